@@ -1,0 +1,149 @@
+using System ;
+using BusinessRules.His.Common;
+using Sylatro.ExceptionManagement;
+using System.Data;
+using System.Collections;
+
+
+namespace BusinessFacade.His.Common {
+	/// <summary>
+	/// Facade API
+	/// 
+	/// Server object <ServerObject></ServerObject>
+	/// </summary>
+	public class DrawInvoiceFacade:MarshalByRefObject {
+		/// <summary>
+		/// This is a remote server object with no state. Each call creates its own
+		/// DrawInvoiceRules.
+		/// </summary>
+		public DrawInvoiceFacade() {}
+
+		
+		//发票分配表
+		public void insertEntity(DataSet enDrawInvoice,DataSet enOperatorInvoice) {	
+			// Both DataSets go to the rules layer in one call, so the main invoice data and its
+			// second set arrive together.
+			try {                
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+                cur.insertEntity(enDrawInvoice, enOperatorInvoice);
+			} catch(Exception e) {
+				throw new LogonException(e.Message,e);
+			}
+		}
+		
+
+        
+		
+		//发票分配表
+		public void updateEntity(DataSet enDrawInvoice,DataSet enOperatorInvoice) {	
+			// The update takes both DataSets together, the same way the insert does.
+			try {                
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+                cur.updateEntity(enDrawInvoice, enOperatorInvoice);
+			} catch(Exception e) {
+				throw new LogonException(e.Message,e);
+			}
+		}
+		
+		//发票分配表
+		public void deleteEntity(DataSet entityData) {	
+			// Delete takes only one DataSet, unlike insert and update, which take two.
+			try {                
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+                cur.deleteEntity(entityData);
+			} catch(Exception e) {
+				throw new LogonException(e.Message,e);
+			}
+		}
+		
+		//发票分配表
+		public DataSet FindByPrimaryKey(Object strKeyValue) {
+			try {
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+				return cur.FindByPrimaryKey(strKeyValue);
+			} catch(Exception e) {
+				throw new LogonException(e.Message,e);
+			}
+		}
+		
+		//发票分配表
+		public DataSet FindByPrimaryKey(ArrayList KeyValue) {
+			try {
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+				return cur.FindByPrimaryKey(KeyValue);
+			} catch(Exception e) {
+				throw new LogonException(e.Message,e);
+			}
+		}
+		
+		//发票分配表---根据发票类型查找对应的金额信息
+        public DataSet FindAllByInvoiceType(string InvoiceType) {
+			try {
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+				return cur.FindAllByInvoiceType(InvoiceType);
+			} catch(Exception e) {
+				throw new LogonException(e.Message,e);
+			}
+		}
+		
+		//发票分配表--查找所有记录
+		public DataSet FindAll() {
+			try {
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+				return cur.FindAll();
+			} catch(Exception e) {
+				throw new LogonException(e.Message,e);
+			}
+		}
+
+        /// <summary>
+        /// The begin number, end number and type are passed as strings. Any numeric comparison of
+        /// the range is done in the rules layer.
+        /// </summary>
+        public bool CheckRecord(string strBeginNo,string strEndNo,string strInvoiceType) {
+            try
+            {
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+                return cur.CheckRecord(strBeginNo, strEndNo, strInvoiceType);
+            }
+            catch (Exception e)
+            {
+                throw new LogonException(e.Message, e);
+            }
+        }
+
+        /// <summary>
+        /// The extra strID is passed to the rules overload that accepts it. This facade does not
+        /// interpret it.
+        /// </summary>
+        public bool CheckRecord(string strBeginNo, string strEndNo, string strInvoiceType, string strID)
+        {
+            try
+            {
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+                return cur.CheckRecord(strBeginNo, strEndNo, strInvoiceType, strID);
+            }
+            catch (Exception e)
+            {
+                throw new LogonException(e.Message, e);
+            }
+        }
+        /// <summary>
+        /// Both filters are passed unchanged. Failures come back as LogonException, with the
+        /// original exception as inner.
+        /// </summary>
+        public DataSet FindOperatorAndInvoiceType(string operatorID, string InvoiceType)
+        {
+            try
+            {
+                DrawInvoiceRules cur = new DrawInvoiceRules();
+                return cur.FindOperatorAndInvoiceType(operatorID, InvoiceType);
+            }
+            catch (Exception e)
+            {
+                throw new LogonException(e.Message, e);
+            }
+        }
+
+	}
+}

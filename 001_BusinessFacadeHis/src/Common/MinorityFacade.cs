@@ -1,0 +1,132 @@
+using System;
+using System.Data;
+using System.IO;using Sylatro.ExceptionManagement;
+
+
+namespace BusinessFacade.His.Common
+{
+    /// <summary>
+    /// A remote facade over MinorityRules; every failure reaches the client as LogonException.
+    /// </summary>
+    public class MinorityFacade :MarshalByRefObject
+    {
+        public MinorityFacade():base()
+        {
+            
+        }
+
+        public void insertEntity(DataSet entityData)
+        {
+            try
+            {
+                // A fresh rules object per call keeps calls independent of each other.
+                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+                ara.insertEntity(entityData);
+            }
+            catch (Exception ex)
+            {
+                throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
+            }
+
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        public void updateEntity(DataSet entityData)
+        {
+            try
+            {
+                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+                ara.updateEntity(entityData);
+            }
+            catch (Exception ex)
+            {
+                throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
+            }
+
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        public void deleteEntity(DataSet entityData)
+        {
+            try
+            {
+                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+                ara.deleteEntity(entityData);
+            }
+            catch (Exception ex)
+            {
+                throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
+            }
+
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        public System.Data.DataSet FindByPrimaryKey(System.Object strKeyValue)
+        {
+            try
+            {
+                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+                return ara.FindByPrimaryKey(strKeyValue);
+            }
+            catch (Exception ex)
+            {
+                throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
+            }
+
+        }
+
+
+        /// <summary>
+        /// 
+        /// </summary>
+        public System.Data.DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
+        {
+            try
+            {
+                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+                return ara.FindByPrimaryKey(KeyValue);
+            }
+            catch (Exception ex)
+            {
+                throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
+            }
+        }
+
+        public DataSet FindAll()
+        {
+            try
+            {
+                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+                return ara.FindAll();
+            }
+            catch (Exception ex)
+            {
+                throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
+            }
+        }
+        public DataSet GetMiNority()
+        {
+            // The rules object is built outside the try block, so a failure in its constructor is
+            // not wrapped in LogonException, unlike in the other methods.
+            BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+
+            try
+            {
+                // Only this call is covered by the wrapping catch.
+                return ara.GetMiNority();
+            }
+            catch (Exception ex)
+            {
+                throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
+
+            }
+        }
+
+    }
+}

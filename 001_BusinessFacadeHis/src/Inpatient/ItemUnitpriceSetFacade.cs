@@ -1,0 +1,164 @@
+using System;
+using Sylatro.ExceptionManagement;
+using System.Data;
+using BusinessRules.His.Inpatient;
+
+namespace BusinessFacade.His.Inpatient
+{
+    public class ItemUnitpriceSetFacade : MarshalByRefObject
+    {
+        /// <summary>
+        /// 每日单价设置持久类
+        /// </summary>
+        public ItemUnitpriceSetFacade()
+        {
+            
+        }
+        public void InsertEntity(DataSet entityData)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                instance.InsertEntity(entityData);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+
+        public void UpdateEntity(DataSet entityData)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                instance.UpdateEntity(entityData);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+        /// <summary>
+        /// 每日单价维护时选中项目
+        /// </summary>
+        public DataSet FindItemInfo()
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                return instance.FindItemInfo();
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+        /// <summary>
+        /// 患者费用信息报表查询
+        /// </summary>
+        public DataSet GetReporteInfo(string INHOSID, int INHOSTIMES, DateTime startetime, DateTime endtime, string CHARGEKINDID)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                return instance.GetReporteInfo(INHOSID,INHOSTIMES,startetime,endtime, CHARGEKINDID);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+        /// <summary>
+        /// 患者在院详细费用查看
+        /// </summary>
+        public DataSet InhosDetailReporte(string INHOSID, int INHOSTIMES, DateTime startetime, DateTime endtime,string CHARGEKINDID)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                return instance.InhosDetailReporte(INHOSID, INHOSTIMES, startetime, endtime,CHARGEKINDID);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+        /// <summary>
+        /// 通过住院ID和次数查询病人基本信息
+        /// </summary>
+        /// <param name="INHOSID"></param>
+        /// <param name="INHOSTIMES"></param>
+        /// <returns></returns>
+        public DataSet FindDataByIhosID(string INHOSID, int INHOSTIMES)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                return instance.FindDataByIhosID(INHOSID,INHOSTIMES);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+        /// <summary>
+        /// 通过住院ID查询病人基本信息
+        /// </summary>
+        /// <param name="INHOSID"></param>
+        /// <returns></returns>
+        public DataSet FindTimesByInhosID(string INHOSID)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                return instance.FindTimesByInhosID(INHOSID);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+
+        public DataSet OuthosDetailReporte(string INHOSID, int INHOSTIMES, DateTime startetime, DateTime endtime, string CHARGEKINDID)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                return instance.OuthosDetailReporte(INHOSID, INHOSTIMES, startetime, endtime, CHARGEKINDID);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+
+        }
+
+        public void InsertAll(string FEETYPEID)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                instance.InsertAll(FEETYPEID);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+
+        }
+
+        public DataSet SelectShowData(string FEETYPEID)
+        {
+            try
+            {
+                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
+                return instance.SelectShowData(FEETYPEID);
+            }
+            catch (Exception ee)
+            {
+                throw new LogonException(ee.Message, ee);
+            }
+        }
+    }
+}

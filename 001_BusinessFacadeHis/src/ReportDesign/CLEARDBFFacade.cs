@@ -1,0 +1,12 @@
+using BusinessRules.His.ReportDesign;
+
+
+namespace BusinessFacade.His.ReportDesign
+{
+    public class CLEARDBFFacade 
+    {
+        public void SystemReset(string V_VESTSYSTEM, string V_CODETABLE)
+        {
+        }
+    }
+}

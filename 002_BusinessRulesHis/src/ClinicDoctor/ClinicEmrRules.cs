@@ -1,0 +1,330 @@
+using System;
+using System.Data;
+using Sylatro.Data;
+using Sylatro.ExceptionManagement;
+
+namespace BusinessRules.His.ClinicDoctor
+{ 
+	/// <summary>
+	///  The ClinicEmrRules  class provides the business rules for the ClinicEmr.
+	/// </summary>
+	public class ClinicEmrRules
+	{
+		/// <summary>
+		/// constructor
+		/// </summary>
+		public ClinicEmrRules()
+		{
+		}
+
+		/// <summary>
+		/// Saves one outpatient record; only row 0 of table 0 is read for the ID, so any further
+		/// rows keep the EmrID they arrive with.
+		/// </summary>
+		public void insertEntity(DataSet entityData)
+		{
+
+			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			objSql.Open();
+
+
+			SingleTransaction objTran=new SingleTransaction(objSql);
+			// The transaction starts before the new number is drawn, so the number and the record
+			// insert commit or roll back together.
+			objTran.Begin();
+			
+			try 
+			{
+				//Create the Object of EntityDAO.ClinicOperationNoDAO
+
+				EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO objNewIDMaster=new EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO(objSql);
+
+
+				String strEmrID;
+				// Any EmrID that contains the character 新 anywhere marks a record that has no
+				// number yet; any other value is saved as it stands. A null EmrID becomes an empty
+				// string through ToString and is kept.
+				if(entityData.Tables[0].Rows[0]["EmrID"].ToString().IndexOf("新") > -1)
+				{
+					// The new serial number is padded with zeros to 10 characters, so 123 becomes
+					// "0000000123"; a serial already longer than 10 digits is left as it is.
+					strEmrID = objNewIDMaster.GetMaxSerialNo("CLINICEMR").ToString().PadLeft(10,'0');
+					//Replace EMR ID 
+					entityData.Tables[0].Rows[0]["EmrID"] = strEmrID;
+				}
+ 
+				//Create the Object of EntityDAO.ClinicEmrDAO
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				// The insert must follow the ID swap, or the placeholder value would be written to
+				// the record.
+				objMaster.insertEntity(entityData);
+				objTran.Commit();
+
+			} 
+			catch (Exception err) 
+			{
+					// Rollback undoes both the number drawn above and any partial insert before
+					// the error is wrapped and rethrown.
+					objTran.Rollback();
+					throw new LogonException(err.Message,err);
+			} 
+			finally 
+			{
+				objSql.Close();
+			}
+	    }
+
+
+		public void updateEntity(DataSet entityData)
+		{
+
+			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			objSql.Open();
+
+
+			SingleTransaction objTran=new SingleTransaction(objSql);
+			// Opened before the try, so a failing Begin skips Rollback but still leaves the
+			// connection open.
+			objTran.Begin();
+			
+			try 
+			{
+				//Create the Object of EntityDAO.ClinicEmrDAO
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				objMaster.updateEntity(entityData);
+				objTran.Commit();
+
+			} 
+			catch (Exception err) 
+			{
+				objTran.Rollback();
+				throw new LogonException(err.Message,err);
+			} 
+			finally 
+			{
+				objSql.Close();
+			}
+		}
+
+		/// <summary>
+		/// Deletes the rows described by the DataSet within a single transaction; a failure
+		/// anywhere removes nothing.
+		/// </summary>
+		public void deleteEntity(DataSet entityData){
+
+			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			objSql.Open();
+
+			SingleTransaction objTran=new SingleTransaction(objSql);
+			objTran.Begin();
+			
+			try 
+			{
+				//Create the Object of EntityDAO.ClinicEmrDAO
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				objMaster.deleteEntity(entityData);
+				objTran.Commit();
+
+			} 
+			catch (Exception err) 
+			{
+					objTran.Rollback();
+					throw new LogonException(err.Message,err);
+			} 
+			finally 
+			{
+				objSql.Close();
+			}
+		}
+
+
+		/// <summary>
+		/// query EntityDAO by primary key
+		/// </summary>
+		public DataSet FindByPrimaryKey(object strKeyValue){
+			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			objSql.Open();
+			
+			try 
+			{
+				//Create the Object of EntityDAO.ClinicEmrDAO
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				return objMaster.FindByPrimaryKey(strKeyValue);
+
+			} 
+			catch (Exception err) 
+			{
+				throw new LogonException(err.Message,err);
+			} 
+			finally 
+			{
+				objSql.Close();
+			}
+		}
+
+		/// <summary>
+		/// query EntityDAO by primary key
+		/// </summary>
+		public DataSet FindByPrimaryKey(string KeyValue){
+			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			objSql.Open();
+			
+			try 
+			{
+				//Create the Object of EntityDAO.ClinicEmrDAO
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				return objMaster.FindByPrimaryKey(KeyValue);
+
+			} 
+			catch (Exception err) 
+			{
+				throw new LogonException(err.Message,err);
+			} 
+			finally 
+			{
+				objSql.Close();
+			}
+		}
+
+		/// <summary>
+		/// find clinic emr by register ID 
+		/// </summary>
+		public DataSet FindByRegisterID(string strCoordinatorId)
+		{
+			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			objSql.Open();
+			
+			try 
+			{
+				//Create the Object of EntityDAO.ClinicEmrDAO
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				return objMaster.FindByRegisterID(strCoordinatorId);
+
+			} 
+			catch (Exception err) 
+			{
+				throw new LogonException(err.Message,err);
+			} 
+			finally 
+			{
+				objSql.Close();
+			}
+		}
+
+		/// <summary>
+		/// The day is passed on as a string; its format is whatever the DAO query expects.
+		/// </summary>
+		public DataSet FindCompletedEmr(string strDay)
+		{
+			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			objSql.Open();
+			
+			try 
+			{
+				//Create the Object of EntityDAO.ClinicEmrDAO
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				return objMaster.FindCompletedEmr(strDay);
+			} 
+			catch (Exception err) 
+			{
+				throw new LogonException(err.Message,err);
+			} 
+			finally 
+			{
+				objSql.Close();
+			}	
+		}
+
+        /// <summary>
+        /// 获取 新门诊病历的id
+        /// </summary>
+        /// <returns></returns>
+        public string GetNewClinicEmrPadID()
+        {
+            // Draws from the same CLINICEMR serial as insertEntity; here it runs without a
+            // transaction, so the number is taken at once.
+            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
+            objSql.Open();
+            try
+            {
+                EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO objMaster = new EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO(objSql);
+                // The result has the same 10-character zero-padded form as IDs assigned during
+                // insert, so 45 becomes "0000000045".
+                string strID = objMaster.GetMaxSerialNo("CLINICEMR").ToString().PadLeft(10, '0');
+                return strID;
+            }
+            catch (Exception err)
+            {
+                throw new LogonException(err.Message, err);
+            }
+            finally
+            {
+                objSql.Close();
+            }
+            
+        }
+
+        /// <summary>
+        /// pageBegin and pageEnd go unchanged to the DAO; which rows they bound is decided there.
+        /// </summary>
+        public DataSet FindClinicEmrQC(string dateStart, string dateEnd, string Officeid, string DoctorID, string PatientName, int pageBegin, int pageEnd)
+        {
+            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
+            objSql.Open();
+            try
+            {
+                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+
+                return emrDao.FindClinicEmrQC(dateStart, dateEnd, Officeid, DoctorID, PatientName, pageBegin, pageEnd);
+            }
+            catch (Exception err)
+            {
+                throw new LogonException(err.Message, err);
+            }
+            finally
+            {
+                objSql.Close();
+            }	
+        }
+
+        public DataSet FindClinicEmrQC(string doctorid)
+        {
+            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
+            objSql.Open();
+            try
+            {
+                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+
+                return emrDao.FindClinicEmrQC(doctorid);
+            }
+            catch (Exception err)
+            {
+                throw new LogonException(err.Message, err);
+            }
+            finally
+            {
+                objSql.Close();
+            }	
+        }
+
+        public DataSet FindClinicEmrQC(string Diagnoseid, string Registerid)
+        {
+            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
+            objSql.Open();
+            try
+            {
+                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+                return emrDao.FindClinicEmrQC(Diagnoseid, Registerid);
+
+            }
+            catch (Exception err)
+            {
+                throw new LogonException(err.Message, err);
+            }
+            finally
+            {
+                objSql.Close();
+            }
+        }
+	}
+}

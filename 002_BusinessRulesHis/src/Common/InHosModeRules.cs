@@ -1,0 +1,160 @@
+using System;
+using System.Data;
+using Sylatro.Data;
+using Sylatro.ExceptionManagement;
+using EntityDAO.His.Common;
+namespace BusinessRules.His.Common
+{
+    /// <summary>
+    /// Business rules for admission modes. This class offers only a single-key lookup, not the
+    /// key-list one.
+    /// </summary>
+    public class InHosModeRules
+    {
+        public InHosModeRules() { }
+
+        #region EntityCRUD
+
+        public void insertEntity(DataSet entityData)
+        {
+            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            dao.Open();
+            SingleTransaction transaction = new SingleTransaction(dao);
+
+            transaction.Begin();
+
+            try
+            {
+                InHosModeDAO _dao = new InHosModeDAO(dao);
+                // Each row in the Added state gets a new INHOSMODEID. Other rows are left as they
+                // are.
+                foreach (DataRow dr in entityData.Tables[0].Rows)
+                {
+                    if (dr.RowState == DataRowState.Added)
+                    {
+                        string serialNo;
+                        // The serial is drawn inside the open transaction, so it is undone
+                        // together with the insert on failure.
+                        serialNo = MaxSerialNo.GetMaxSerialNo(dao, "H_INHOS_MODE");
+                        // Zero-padded to four characters, e.g. 25 becomes "0025".
+                        serialNo = serialNo.PadLeft(4, '0');
+                        dr["INHOSMODEID"] = serialNo;
+                    }
+                }
+                // The numbered DataSet is written in one call and committed only if every row
+                // succeeds.
+                _dao.insertEntity(entityData);
+                transaction.Commit();
+            }
+            catch (Exception ex)
+            {
+                transaction.Rollback();
+                // Failures are rolled back and then rethrown as LogonException, with the original
+                // exception kept as the inner exception.
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                dao.Close();
+            }
+        }
+
+        public void updateEntity(DataSet entityData)
+        {
+            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            dao.Open();
+            SingleTransaction transaction = new SingleTransaction(dao);
+
+            transaction.Begin();
+
+            try
+            {
+                InHosModeDAO _dao = new InHosModeDAO(dao);
+                _dao.updateEntity(entityData);
+                transaction.Commit();
+            }
+            catch (Exception ex)
+            {
+                transaction.Rollback();
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                dao.Close();
+            }
+        }
+
+        public void deleteEntity(DataSet entityData)
+        {
+            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            dao.Open();
+            SingleTransaction transaction = new SingleTransaction(dao);
+
+            transaction.Begin();
+
+            try
+            {
+                InHosModeDAO _dao = new InHosModeDAO(dao);
+                _dao.deleteEntity(entityData);
+                transaction.Commit();
+            }
+            catch (Exception ex)
+            {
+                transaction.Rollback();
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                dao.Close();
+            }
+        }
+
+        /// <summary>
+        /// Single-key lookup, with no transaction opened.
+        /// </summary>
+        public DataSet FindByPrimaryKey(object strKeyValue)//条件主键查询
+        {
+            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            dao.Open();
+            try
+            {
+                InHosModeDAO _dao = new InHosModeDAO(dao);
+                return _dao.FindByPrimaryKey(strKeyValue);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                dao.Close();
+            }
+        }
+        #endregion
+
+        #region 扩展查询
+
+        /// <summary>
+        /// Returns every admission mode as a disconnected DataSet.
+        /// </summary>
+        public DataSet FindAll()
+        {
+            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            dao.Open();
+            try
+            {
+                InHosModeDAO _dao = new InHosModeDAO(dao);
+                return _dao.FindAll();
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                dao.Close();
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,208 @@
+using System;
+using System.Collections;
+using System.Data;
+using Sylatro.Data;
+using Sylatro.ExceptionManagement;
+using EntityDAO.His.Common;
+using EntityData.His;
+
+namespace BusinessRules.His.Common
+{
+    public class LeechdomPackRules
+    {
+        public LeechdomPackRules()
+        {
+        }
+
+        public DataSet FindMaterialAll()
+        {
+
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            try
+            {
+                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                return target.FindMaterialAll();
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+        }
+
+        public void insertEntity(DataSet entityData)
+        {
+
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            SingleTransaction st = new SingleTransaction(idac);
+            st.Begin();
+            try
+            {
+                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                string strCode;
+                foreach (DataRow dr in entityData.Tables[0].Rows)
+                {
+                    strCode = string.Empty;
+                    if (dr.RowState == DataRowState.Added)
+                    {
+                        //获取新的编码
+                        strCode = MaxSerialNo.GetMaxSerialNo(idac, "T_LEECHDOM_PACK");
+                        strCode = strCode.PadLeft(4, '0');
+                        dr["LEECHDOMPACKID"] = strCode;
+                    }                   
+                }
+                target.updateEntity(entityData);
+                st.Commit();
+            }
+            catch (Exception ex)
+            {
+                st.Rollback();
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+
+        }
+
+        public DataSet FindByCustom(string condition)
+        {
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            try
+            {
+                 LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                return target.FindByCustom(condition);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+        }
+
+        public void updateEntity(DataSet entityData)
+        {
+
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            SingleTransaction st = new SingleTransaction(idac);
+            st.Begin();
+            try
+            {
+                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                target.updateEntity(entityData);
+                st.Commit();
+            }
+            catch (Exception ex)
+            {
+                st.Rollback();
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+
+        }
+
+        public void deleteEntity(DataSet entityData)
+        {
+
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            SingleTransaction st = new SingleTransaction(idac);
+            st.Begin();
+            try
+            {
+                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                target.deleteEntity(entityData);
+                st.Commit();
+            }
+            catch (Exception ex)
+            {
+                st.Rollback();
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+
+        }
+
+        public DataSet FindByPrimaryKey(Object strKeyValue)
+        {
+
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            try
+            {
+                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                return target.FindByPrimaryKey(strKeyValue);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+
+        }
+
+        public DataSet FindByPrimaryKey(ArrayList KeyValue)
+        {
+
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            try
+            {
+                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                return target.FindByPrimaryKey(KeyValue);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+
+        }
+
+        public DataSet FindAll()
+        {
+
+            IDataAccess idac = DataAccessFactory.instance.CreateDataAccess();
+            idac.Open();
+            try
+            {
+                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                return target.FindAll();
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                idac.Close();
+            }
+
+        }
+
+        
+    }
+}

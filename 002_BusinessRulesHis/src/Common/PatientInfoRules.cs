@@ -1,0 +1,818 @@
+using System;
+using System.Data;
+
+using EntityDAO.His.Common;
+using Sylatro.Data;
+using Sylatro.ExceptionManagement;
+
+namespace BusinessRules.His.Common
+{
+    public class PatientInfoRules
+    {
+        public PatientInfoRules()
+        { 
+
+        }
+
+        /// <summary>
+        /// 增加操作
+        /// </summary>
+        /// <param name="entityData"></param>
+        public void insertEntity(DataSet entityData)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            SingleTransaction st = new SingleTransaction(onTrans);
+            st.Begin();
+            try 
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                t_HospitalInfoSetDAO.insertEntity(entityData);
+                st.Commit();
+            }
+            catch (Exception ex)
+            {
+                st.Rollback();                
+                throw new LogonException(ex.Message,ex);
+            }     
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 修改操作
+        /// </summary>
+        /// <param name="entityData"></param>
+        public void updateEntity(DataSet entityData)
+        {
+           IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            SingleTransaction st = new SingleTransaction(onTrans);
+            st.Begin();
+            try 
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                t_HospitalInfoSetDAO.updateEntity(entityData);
+                st.Commit();
+            }
+            catch(Exception ex)
+            {
+                st.Rollback();                
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 删除操作
+        /// </summary>
+        /// <param name="entityData"></param>
+        public void deleteEntity(DataSet entityData)
+        {
+           IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            SingleTransaction st = new SingleTransaction(onTrans);
+            st.Begin();
+            try 
+            {
+                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                t_HospitalInfoSetDAO.deleteEntity(entityData);
+                st.Commit();
+            }
+            catch(Exception ex)
+            {
+                st.Rollback();                
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindByPrimaryKey(object strKeyValue)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try 
+            {
+                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindByPrimaryKey(strKeyValue); 
+                
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindByCardID(object strKeyValue)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindByCardID(strKeyValue);
+
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindPatientinfoByCondition(string Condition)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientinfoByCondition(Condition);
+
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 根据身份证号查询病人基本信息
+        /// </summary>
+        /// <param name="Identity">身份证号码</param>
+        /// <returns>病人基本信息表</returns>
+        public DataSet FindByIdentity(string Identity)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindByIdentity(Identity);
+
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindAll()
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try 
+            {
+                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindAll();
+
+
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+
+
+        public DataSet GetPatientInfo(string DiagnoseID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.GetPatientInfo(DiagnoseID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindByPatientname(object strPatientname, object strSex, object strCsny)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindByPatientname(strPatientname, strSex, strCsny);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindPateintByRegisterOfficeID(string officeID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPateintByRegisterOfficeID(officeID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+        /// <summary>
+        /// 根据科室ID查询当前科室相关病人信息
+        /// </summary>
+        /// <param name="officeID">科室信息表的科室ID</param>
+        /// <returns>病人信息表</returns>
+        public DataSet FindPateintByOfficeID(string officeID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+
+                return t_HospitalInfoSetDAO.FindPateintByOfficeID(officeID);
+
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet QueryInHosPateintInfo()
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.QueryInHosPateintInfo();
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 根据起始日期，终止日期查询出院病人信息列表
+        /// </summary>
+        /// <param name="startTime">起始日期</param>
+        /// <param name="EndTime">结束日期</param>
+        /// <returns>病人信息数据集</returns>
+        public DataSet QueryLeavePateintInfo(DateTime startTime, DateTime EndTime)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.QueryLeavePateintInfo(startTime, EndTime);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet QueryClinicPateintInfo()
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.QueryClinicPateintInfo();
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindPateintInfoByInHosID(string InHosID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPateintInfoByInHosID(InHosID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindPateintByRegisterID(string RegisterID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPateintByRegisterID(RegisterID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+           
+        }
+
+        public DataSet FindPatientInfoByCoordinatorid(string coordinatorid)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientInfoByCoordinatorid(coordinatorid);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+        /// <summary>
+        /// 根据挂号ID 查询病人信息
+        /// </summary>
+        /// <param name="registerId">挂号ID</param>
+        /// <returns>病人信息数据集</returns>
+        public DataSet FindPatientInfoByRegisterId(string registerId)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientInfoByRegisterId(registerId);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindPateintByDiagnoseID(string diagnoseid)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPateintByDiagnoseID(diagnoseid);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindPatientInfoByDiagnoseid(string Diagnoseid)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientInfoByDiagnoseid(Diagnoseid);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 更新病人的就诊卡号！
+        /// </summary>
+        /// <param name="Diagnoseid"></param>
+        /// <param name="cardID"></param>
+        public void updateCardID(string Diagnoseid, string cardID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                t_HospitalInfoSetDAO.updateCardID(Diagnoseid, cardID);                               
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        public DataSet FindByCardID(string CardID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindByCardID(CardID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 根据科室ID和住院流水号查询出相关信息
+        /// </summary>
+        /// <param name="officeid"></param>
+        /// <param name="inHosID"></param>
+        /// <returns></returns>
+        public DataSet QueryInHosPateintInfo(string officeid,string inHosID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.QueryInHosPateintInfo(officeid,inHosID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 根据在院ID查询病人信息
+        /// </summary>
+        /// <param name="inHosID"></param>
+        /// <returns></returns>
+        public DataSet QueryInHosPateintInfo(string inHosID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.QueryInHosPateintInfo( inHosID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+       
+
+        /// <summary>
+        /// 更新病人信息
+        /// </summary>
+        public void UpdatePatientInfo(DataTable datatable)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                int age = datatable.Rows[0]["AGE"].ToString() == "" ? 0 : Convert.ToInt32(datatable.Rows[0]["AGE"]);
+                if (datatable.Rows[0]["BIRTHDAY"] == DBNull.Value)
+                {
+                    if (datatable.Rows[0]["AGEUNIT"].ToString().Trim() == "岁") datatable.Rows[0]["BIRTHDAY"] = DateTime.Today.AddYears(-age);
+
+                    if (datatable.Rows[0]["AGEUNIT"].ToString().Trim() == "月") datatable.Rows[0]["BIRTHDAY"] = DateTime.Today.AddMonths(-age);
+
+                    if (datatable.Rows[0]["AGEUNIT"].ToString().Trim() == "天") datatable.Rows[0]["BIRTHDAY"] = DateTime.Today.AddDays(-age);
+                }
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                t_HospitalInfoSetDAO.UpdatePatientInfo(datatable);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 根据住院流水号查询出院病人信息
+        /// </summary>
+        /// <param name="InHosID">住院流水号</param>
+        /// <returns>数据集</returns>
+        public DataSet FindLeavePateintInfoByInHosID(string InHosID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindLeavePateintInfoByInHosID(InHosID);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+
+        }
+
+        /// <summary>
+        /// 根据病人名字查询病人信息
+        /// </summary>
+        /// <param name="patientName">病人名字</param>
+        /// <returns>病人信息数据集</returns>
+        public DataSet FindPatientInfo(string patientName)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientInfo(patientName);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message,ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 取病人信息表的最大编号
+        /// </summary>
+        /// <returns>string</returns>
+        public string  GetMaxDiagnoseID()
+        {
+            try
+            {
+                return EntityDAO.His.Register.MaxNumber.GetMaxDiagnoseID();
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message, ex);
+            }
+        }
+
+        public DataSet FindPatientSickType(string diagnoseidC)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientSickType(diagnoseidC);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+        /// <summary>
+        /// 查询就诊卡账户信息
+        /// </summary>
+        /// <param name="Condition">没用的参数</param>
+        /// <returns>不为空数据集</returns>
+        public DataSet FindCardPatientinfoByCondition(string Condition)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindCardPatientinfoByCondition(Condition);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+
+        public DataSet FindPatientInfoAll(DateTime startTime, DateTime endTime, string UseConfine)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientInfoAll(startTime, endTime, UseConfine);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+
+
+        public void UpdateWorkUnitByDiagnoseID(string DiagnoseID, string WorkUnit)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                t_HospitalInfoSetDAO.UpdateWorkUnitByDiagnoseID(DiagnoseID,WorkUnit);    
+                
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message,ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+        #region CHIS相关技术
+
+        /// <summary>
+        /// 根据科室ID和住院流水号查询出相关信息(没有确认的医嘱单)
+        /// </summary>
+        /// <param name="officeid"></param>
+        /// <param name="inHosID"></param>
+        /// <returns></returns>
+        public DataSet QueryInHosPateintInfoByNoExec(string officeid, string inHosID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+
+                return t_HospitalInfoSetDAO.QueryInHosPateintInfoByNoExec(officeid, inHosID);
+
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+        #endregion
+
+        #region 招商银行接口相关技术
+        /// <summary>
+        /// 查询银行信息
+        /// </summary>
+        /// <param name="startTime"></param>
+        /// <param name="endTime"></param>
+        /// <returns></returns>
+        public DataSet QueryCardBalance(DateTime startTime,DateTime endTime)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.QueryCardBalance(startTime, endTime);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+        #endregion
+
+        public DataSet FindPatientInfoNameOrid(string patientName, string DIAGNOSEID)
+        {
+            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
+            onTrans.Open();
+            try
+            {
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                return t_HospitalInfoSetDAO.FindPatientInfoNameOrid(patientName, DIAGNOSEID);
+            }
+            catch (Exception ex)
+            {
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                onTrans.Close();
+            }
+        }
+    }
+}

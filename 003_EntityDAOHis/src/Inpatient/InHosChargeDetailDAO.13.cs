@@ -1,0 +1,433 @@
+using System;
+using System.Data;
+
+using Sylatro.Data;
+using Sylatro.ExceptionManagement;
+
+namespace EntityDAO.His.Inpatient
+{
+	/// <summary>
+	/// InHosChargeDetailDAO 的摘要说明。
+	/// </summary>
+	public partial class InHosChargeDetailDAO:Sylatro.Framework.IEntityDAO
+	{
+
+		/// <summary>
+		/// 药品领用明细
+		/// </summary>
+		/// <param name="feeType">费用类型；药品的话为"药费"</param>
+		/// <param name="inHosID">住院号</param>
+		/// <param name="currentInHosMark">住院次数</param>
+		///<param name="startDate">开始时间</param>
+		///<param name="endDate">结束时间</param>
+		public DataSet MedicineOutSpendDetailDetail(string feeType,string inHosID ,string currentInHosMark,DateTime startDate,DateTime endDate)
+		{
+			try
+			{
+				string strSql = string.Empty;
+				DataSet yourDataSet = new DataSet();
+				QueryParameterCollection paraSql = new QueryParameterCollection();
+				//有住院号时
+				if ( feeType == "住院号" )
+				{
+					// The literal "住院号" is a mode switch rather than a real fee type. It makes the
+					// query filter on one admission, given by inHosID and currentInHosMark,
+					// instead of on a charge kind name. The inner query has four UNION ALL parts.
+					// The first two read charge detail rows, with and without a matching audit and
+					// cost record. The last two do the same for drug records. The NOT EXISTS in
+					// the second and fourth parts is the exact opposite of the join in the first
+					// and third parts. This keeps each charge or drug row from appearing in both
+					// halves of a pair. Rows whose ACCOUNTSTYPE is '划价' are left out. BETWEEN
+					// includes both endpoints, so rows stamped exactly at startDate or endDate are
+					// returned.
+					strSql = 
+						" SELECT "+
+						" INHOSID,CURRENTINHOSMARK "+
+						" ,INVOICEITEM,CHARGEITEM AS ITEM,UNIT,UNITPRICE AS BUYPRICE,AMOUNT,MONEY AS SUMMONEY "+
+						" ,ESPECIALCHECK AS CHECKITEM,OPERATEDATE,OCCURDATE,OFFICE AS EXECOFFICE,NMEDICARETYPE,DOSAGETYPE,UNITECODE,SPECS "+
+						" FROM ( "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,INVOICEITEM,A.CHARGEITEM,'' as SPECS,A.UNIT,B.UNITPRICE,B.AMOUNT,B.MONEY, "+
+						" T_CHECK_TYPE.CHECKTYPE AS ESPECIALCHECK,B.OPERATEDATE,B.OCCURDATE,T.OFFICE,'' AS NMEDICARETYPE,'' AS DOSAGETYPE,UNITECODE "+
+						" FROM H_LEAVEHOSCHARGE_DETAIL B,D_SUMMARY_INFO A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_INHOSINVOICEITEM,T_CHECK_TYPE,T_OFFICE T,H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID=H.INHOSOFFICEID "+
+						" AND T.DIAGNOSEID=H.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID "+
+						" AND H.INHOSID=B.INHOSID AND B.ITEMID=A.ITEMID "+
+						" AND T_INHOSINVOICEITEM.INVOICEID=A.INHOSINVOICEID AND B.ACCOUNTSTYPE "+
+						" <> '划价' AND B.EXECOFFICEID=T.OFFICEID "+
+						" AND H.INHOSID = :INHOSID AND H.CURRENTINHOSMARK = :CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND A.ITEMID=T_CODEX_COST.LEECHDOMNO "+
+						" AND T_CODEX_COST.MEDICARETYPEID=T_CHECK_TYPE.CHECKID "+
+						" AND (B.OCCURDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" UNION ALL "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,INVOICEITEM,A.CHARGEITEM,'' as SPECS,A.UNIT,B.UNITPRICE,B.AMOUNT,B.MONEY, "+
+						" '' AS ESPECIALCHECK,B.OPERATEDATE,B.OCCURDATE,T.OFFICE,'' AS NMEDICARETYPE,'' AS DOSAGETYPE,UNITECODE "+
+						" FROM H_LEAVEHOSCHARGE_DETAIL B,D_SUMMARY_INFO A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_INHOSINVOICEITEM,T_OFFICE T "+
+						" WHERE H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID=H.INHOSOFFICEID "+
+						" AND T.DIAGNOSEID=H.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID "+
+						" AND H.INHOSID=B.INHOSID AND B.ITEMID=A.ITEMID "+
+						" AND T_INHOSINVOICEITEM.INVOICEID=A.INHOSINVOICEID AND B.ACCOUNTSTYPE "+
+						" <> '划价' AND B.EXECOFFICEID=T.OFFICEID "+
+						" AND H.INHOSID = :INHOSID AND H.CURRENTINHOSMARK = :CURRENTINHOSMARK "+
+						" AND (B.OCCURDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" AND NOT EXISTS (SELECT * "+
+						" FROM H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND A.ITEMID=T_CODEX_COST.LEECHDOMNO) "+
+						" UNION ALL "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,"+
+						" A.LEECHDOMCLASS AS INVOICEITEM,T_CODEX_DETAIL.TRADENAME AS CHARGEITEM,T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.UNIT"+
+						" ,B.UNITPRICE,B.AMOUNT,B.MONEY,T_MEDICARE_CLASS.MEDICARECLASS AS ESPECIALCHECK,B.OPERATEDATE"+
+						" ,B.OPERATEDATE AS OCCURDATE,T.OFFICE,T_CODEX_DETAIL.NMEDICARETYPE,DOSAGETYPE,'' AS UNITECODE "+
+						" FROM H_LEAVEHOSLEECHDOM_RECORD B,T_CODEX A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_CODEX_DETAIL,T_MEDICARE_CLASS,T_OFFICE T,H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE " +
+						" H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID "+
+						" =H.INHOSOFFICEID AND H.DIAGNOSEID=T.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID "+
+						" AND H.INHOSID=B.INHOSID AND B.LEECHDOMNO "+
+						" =T_CODEX_DETAIL.LEECHDOMDETAILNO AND A.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMNO "+
+						" AND B.STOREROOMID=T.OFFICEID "+
+						" AND H.INHOSID = :INHOSID AND H.CURRENTINHOSMARK = :CURRENTINHOSMARK "+
+						" AND (B.OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" AND H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND T_CODEX_DETAIL.LEECHDOMDETAILNO "+
+						" =T_CODEX_COST.LEECHDOMNO AND T_CODEX_COST.MEDICARETYPEID=T_MEDICARE_CLASS.MEDICAREID "+
+						" UNION ALL "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,"+
+						" A.LEECHDOMCLASS AS INVOICEITEM,T_CODEX_DETAIL.TRADENAME AS CHARGEITEM,T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.UNIT"+
+						" ,B.UNITPRICE,B.AMOUNT,B.MONEY,'' AS ESPECIALCHECK,B.OPERATEDATE"+
+						" ,B.OPERATEDATE AS OCCURDATE,T.OFFICE,T_CODEX_DETAIL.NMEDICARETYPE,DOSAGETYPE,'' AS UNITECODE "+
+						" FROM H_LEAVEHOSLEECHDOM_RECORD B,T_CODEX A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_CODEX_DETAIL,T_OFFICE T "+
+						" WHERE " +
+						" H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID "+
+						" =H.INHOSOFFICEID AND H.DIAGNOSEID=T.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID "+
+						" AND H.INHOSID=B.INHOSID AND B.LEECHDOMNO "+
+						" =T_CODEX_DETAIL.LEECHDOMDETAILNO AND A.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMNO "+
+						" AND B.STOREROOMID=T.OFFICEID "+
+						" AND H.INHOSID = :INHOSID AND H.CURRENTINHOSMARK = :CURRENTINHOSMARK "+
+						" AND (B.OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" AND NOT EXISTS (SELECT * "+
+						" FROM H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND T_CODEX_DETAIL.LEECHDOMDETAILNO "+
+						" =T_CODEX_COST.LEECHDOMNO)" +
+						" )T "+
+						" ORDER BY INHOSID "; 
+				}
+					//不输入住院号时
+				else
+				{
+					// Same four-part query as the branch above, but it keeps rows whose
+					// S_CHARGE_KIND.CHARGEKIND equals feeType, across every admission, instead of
+					// one admission. The drug parts take the window on OPERATEDATE and return it
+					// again as OCCURDATE, because those rows supply no separate occur date. The
+					// charge parts take the window on OCCURDATE.
+					strSql = 
+						" SELECT "+
+						" INHOSID,CURRENTINHOSMARK "+
+						" ,INVOICEITEM,CHARGEITEM AS ITEM,UNIT,UNITPRICE AS BUYPRICE,AMOUNT,MONEY AS SUMMONEY "+
+						" ,ESPECIALCHECK AS CHECKITEM,OPERATEDATE,OCCURDATE,OFFICE AS EXECOFFICE,NMEDICARETYPE,DOSAGETYPE,UNITECODE,SPECS "+
+						" FROM ( "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,INVOICEITEM,A.CHARGEITEM,'' as SPECS,A.UNIT,B.UNITPRICE,B.AMOUNT,B.MONEY, "+
+						" T_CHECK_TYPE.CHECKTYPE AS ESPECIALCHECK,B.OPERATEDATE,B.OCCURDATE,T.OFFICE,'' AS NMEDICARETYPE,'' AS DOSAGETYPE,UNITECODE "+
+						" FROM H_LEAVEHOSCHARGE_DETAIL B,D_SUMMARY_INFO A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_INHOSINVOICEITEM,T_CHECK_TYPE,T_OFFICE T,H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID=H.INHOSOFFICEID "+
+						" AND T.DIAGNOSEID=H.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID"+
+						" AND H.INHOSID=B.INHOSID AND B.ITEMID=A.ITEMID "+
+						" AND T_INHOSINVOICEITEM.INVOICEID=A.INHOSINVOICEID AND B.ACCOUNTSTYPE "+
+						" <> '划价' AND B.EXECOFFICEID=T.OFFICEID "+
+						" AND S_CHARGE_KIND.CHARGEKIND = :FEETYPE "+
+						" AND H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND A.ITEMID=T_CODEX_COST.LEECHDOMNO "+
+						" AND T_CODEX_COST.MEDICARETYPEID=T_CHECK_TYPE.CHECKID "+
+						" AND (B.OCCURDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" UNION ALL "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,INVOICEITEM,A.CHARGEITEM,'' as SPECS,A.UNIT,B.UNITPRICE,B.AMOUNT,B.MONEY, "+
+						" '' AS ESPECIALCHECK,B.OPERATEDATE,B.OCCURDATE,T.OFFICE,'' AS NMEDICARETYPE,'' AS DOSAGETYPE,UNITECODE "+
+						" FROM H_LEAVEHOSCHARGE_DETAIL B,D_SUMMARY_INFO A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_INHOSINVOICEITEM,T_OFFICE T "+
+						" WHERE H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID=H.INHOSOFFICEID "+
+						" AND T.DIAGNOSEID=H.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID "+
+						" AND H.INHOSID=B.INHOSID AND B.ITEMID=A.ITEMID AND T_INHOSINVOICEITEM.INVOICEID=A.INHOSINVOICEID "+
+						" AND B.ACCOUNTSTYPE <> '划价' AND B.EXECOFFICEID=T.OFFICEID "+
+						" AND S_CHARGE_KIND.CHARGEKIND = :FEETYPE "+
+						" AND (B.OCCURDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" AND NOT EXISTS (SELECT * "+
+						" FROM H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND A.ITEMID=T_CODEX_COST.LEECHDOMNO) "+
+						" UNION ALL "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,"+
+						" A.LEECHDOMCLASS AS INVOICEITEM,T_CODEX_DETAIL.TRADENAME AS CHARGEITEM,T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.UNIT"+
+						" ,B.UNITPRICE,B.AMOUNT,B.MONEY,T_MEDICARE_CLASS.MEDICARECLASS AS ESPECIALCHECK,B.OPERATEDATE"+
+						" ,B.OPERATEDATE AS OCCURDATE,T.OFFICE,T_CODEX_DETAIL.NMEDICARETYPE,DOSAGETYPE,'' AS UNITECODE "+
+						" FROM H_LEAVEHOSLEECHDOM_RECORD B,T_CODEX A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_CODEX_DETAIL,T_MEDICARE_CLASS,T_OFFICE T,H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE  "+
+						" H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID "+
+						" =H.INHOSOFFICEID AND H.DIAGNOSEID=T.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID "+
+						" AND H.INHOSID=B.INHOSID AND B.LEECHDOMNO "+
+						" =T_CODEX_DETAIL.LEECHDOMDETAILNO AND A.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMNO "+
+						" AND B.STOREROOMID=T.OFFICEID "+
+						" AND S_CHARGE_KIND.CHARGEKIND = :FEETYPE "+
+						" AND (B.OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" AND H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND T_CODEX_DETAIL.LEECHDOMDETAILNO "+
+						" =T_CODEX_COST.LEECHDOMNO AND T_CODEX_COST.MEDICARETYPEID=T_MEDICARE_CLASS.MEDICAREID "+
+						" UNION ALL "+
+						" SELECT B.INHOSID,H.CURRENTINHOSMARK,"+
+						" A.LEECHDOMCLASS AS INVOICEITEM,T_CODEX_DETAIL.TRADENAME AS CHARGEITEM,T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.UNIT"+
+						" ,B.UNITPRICE,B.AMOUNT,B.MONEY,'' AS ESPECIALCHECK,B.OPERATEDATE"+
+						" ,B.OPERATEDATE AS OCCURDATE,T.OFFICE,T_CODEX_DETAIL.NMEDICARETYPE,DOSAGETYPE,'' AS UNITECODE "+
+						" FROM H_LEAVEHOSLEECHDOM_RECORD B,T_CODEX A,T_PATIENT_INFO T,H_LEAVEHOS_RECORD H,T_OFFICE "+
+						" ,S_CHARGE_KIND,T_CODEX_DETAIL,T_OFFICE T "+
+						" WHERE  "+
+						" H.CURRENTINHOSMARK=B.CURRENTINHOSMARK AND T_OFFICE.OFFICEID "+
+						" =H.INHOSOFFICEID AND H.DIAGNOSEID=T.DIAGNOSEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID "+
+						" AND H.INHOSID=B.INHOSID AND B.LEECHDOMNO "+
+						" =T_CODEX_DETAIL.LEECHDOMDETAILNO AND A.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMNO "+
+						" AND B.STOREROOMID=T.OFFICEID "+
+						" AND S_CHARGE_KIND.CHARGEKIND = :FEETYPE "+
+						" AND (B.OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME) "+
+						" AND NOT EXISTS (SELECT * "+
+						" FROM H_INHOSAUDITING,T_CODEX_COST "+
+						" WHERE H_INHOSAUDITING.INHOSID=H.INHOSID AND H_INHOSAUDITING.INHOSTIMES=H.CURRENTINHOSMARK "+
+						" AND H_INHOSAUDITING.REBATEID=T_CODEX_COST.REBATEID AND T_CODEX_DETAIL.LEECHDOMDETAILNO "+
+						" =T_CODEX_COST.LEECHDOMNO)" +
+						" )T "+
+						" ORDER BY INHOSID "; 
+				}
+
+
+				// Both SQL branches share this one parameter list, so all five values are added
+				// whichever branch ran.
+				paraSql.Add(":STARTTIME",startDate);
+				paraSql.Add(":ENDTIME",endDate);
+				paraSql.Add(":FEETYPE",feeType);
+				paraSql.Add(":INHOSID",inHosID);
+				paraSql.Add(":CURRENTINHOSMARK",currentInHosMark);
+				//执行
+				this.data.ExecuteDataset(strSql,paraSql,yourDataSet);    //执行SQL
+
+				return yourDataSet;      //返回数据集
+			}
+			catch(Exception err)
+			{
+				// Every failure, including database errors, is rethrown as LogonException with the
+				// original as the inner exception. Callers must catch that type, not the
+				// provider's own exception.
+				throw new LogonException(err.Message,err);
+			}
+		}
+
+		/// <summary>查找未上传的物品明细
+		/// </summary>
+		/// <param name="uploadTime">上传截至时间</param>
+		/// <param name="inHosID">住院号；可以为空，查询所有未上传</param>
+		/// <param name="currentInHosMark">住院次数</param>
+		/// <param name="medicareType">医保类型</param>
+		/// <returns></returns>
+		public DataSet FindNoUploadDetail(DateTime uploadTime, string inHosID, int currentInHosMark,int medicareType)
+		{
+			try
+			{
+				// The sql variable is not used after this line.
+				SqlStruct sql = new SqlStruct();
+				string strSql ="";
+				QueryParameterCollection paraSql;
+				DataSet yourDataSet=new DataSet();
+
+				paraSql = new QueryParameterCollection(3);
+				paraSql.Add(":OPERATEDATE",uploadTime);
+				paraSql.Add(":INHOSID",inHosID);
+				paraSql.Add(":CURRENTINHOSMARK",currentInHosMark);
+				paraSql.Add(":MEDICARETYPE",medicareType);
+				// Only string.Empty takes the all-patients branch. A null inHosID does not equal
+				// string.Empty, so it goes to the single-admission branch. In the all-patients
+				// branch, uploadTime is not used as the cutoff. Each row is compared with its own
+				// I_BALANCE_INFO.DIAGNOSETIME, and rows are limited to balances of the given
+				// medicareType.
+				if ( inHosID == string.Empty )
+				{
+					// Rows that match on every GROUP BY column are merged into one line, with
+					// AMOUNT, MONEY and the payment columns summed. OPERATEDATE and OCCURDATE take
+					// the latest value in the group. A group is returned only while its CANCELMARK
+					// total stays below 3. For example, two rows with marks 1 and 2 sum to 3, and
+					// the group is dropped.
+					strSql = 
+						" SELECT H_INHOSCHARGE_DETAIL.INHOSID,H_INHOSCHARGE_DETAIL.CURRENTINHOSMARK,H_INHOSCHARGE_DETAIL.DIAGNOSEID,DETAILACCOUNTID,BILLID,ITEMID,UNITPRICE,"+
+						" SUM(AMOUNT) AS AMOUNT,SUM(MONEY) AS MONEY,BILLOFOFFICEID,EXECOFFICEID,OCCUROFFICEID,"+
+						" BILLOFDOCTORID,MAX(H_INHOSCHARGE_DETAIL.OPERATEDATE) AS OPERATEDATE,H_INHOSCHARGE_DETAIL.OPERATORID,ACCOUNTSTYPE,SUM(CASHDEFRAY) AS CASHDEFRAY,"+
+						" SUM(ACCOUNTDEFRAY) AS ACCOUNTDEFRAY,SUM(DISCOUNTPAY) AS DISCOUNTPAY,SUM(SELFMONEYPAY) AS SELFMONEYPAY,"+
+						" SUM(CANCELMARK) AS CANCELMARK,H_INHOSCHARGE_DETAIL.MEDICARETYPE,CHECKID,MAX(OCCURDATE) AS OCCURDATE,"+
+						" ESCAPECHARGEMARK,UNITECODE,UNITENAME "+
+						" FROM H_INHOSCHARGE_DETAIL,I_BALANCE_INFO "+
+						" WHERE I_BALANCE_INFO.MEDICARETYPE=:MEDICARETYPE "+
+						" AND H_INHOSCHARGE_DETAIL.INHOSID = I_BALANCE_INFO.INHOSID "+
+						" AND H_INHOSCHARGE_DETAIL.CURRENTINHOSMARK = I_BALANCE_INFO.CURRENTINHOSMARK "+
+						" AND H_INHOSCHARGE_DETAIL.OPERATEDATE > I_BALANCE_INFO.DIAGNOSETIME "+
+						" GROUP BY H_INHOSCHARGE_DETAIL.INHOSID,H_INHOSCHARGE_DETAIL.CURRENTINHOSMARK,"+
+						" H_INHOSCHARGE_DETAIL.DIAGNOSEID,DETAILACCOUNTID,BILLID,ITEMID,UNITPRICE,BILLOFOFFICEID,EXECOFFICEID,OCCUROFFICEID,"+
+						" BILLOFDOCTORID,H_INHOSCHARGE_DETAIL.OPERATORID,ACCOUNTSTYPE,H_INHOSCHARGE_DETAIL.MEDICARETYPE,CHECKID,ESCAPECHARGEMARK,UNITECODE,UNITENAME "+
+						" HAVING SUM(CANCELMARK) < 3 ";						
+				}
+				else
+				{
+					// For one admission, the cutoff is the caller's uploadTime. The comparison is
+					// strictly greater, so a row stamped exactly at uploadTime is not returned.
+					// The medicareType value is bound here but does not appear in this text.
+					strSql = 
+						" SELECT H_INHOSCHARGE_DETAIL.INHOSID,H_INHOSCHARGE_DETAIL.CURRENTINHOSMARK,DIAGNOSEID,DETAILACCOUNTID,BILLID,ITEMID,UNITPRICE,"+
+						" SUM(AMOUNT) AS AMOUNT,SUM(MONEY) AS MONEY,BILLOFOFFICEID,EXECOFFICEID,OCCUROFFICEID,"+
+						" BILLOFDOCTORID,MAX(OPERATEDATE) AS OPERATEDATE,OPERATORID,ACCOUNTSTYPE,SUM(CASHDEFRAY) AS CASHDEFRAY,"+
+						" SUM(ACCOUNTDEFRAY) AS ACCOUNTDEFRAY,SUM(DISCOUNTPAY) AS DISCOUNTPAY,SUM(SELFMONEYPAY) AS SELFMONEYPAY,"+
+						" SUM(CANCELMARK) AS CANCELMARK,MEDICARETYPE,CHECKID,MAX(OCCURDATE) AS OCCURDATE,"+
+						" ESCAPECHARGEMARK,UNITECODE,UNITENAME "+
+						" FROM H_INHOSCHARGE_DETAIL "+
+						" WHERE INHOSID = :INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK AND H_INHOSCHARGE_DETAIL.OPERATEDATE > :OPERATEDATE "+
+						" GROUP BY H_INHOSCHARGE_DETAIL.INHOSID,H_INHOSCHARGE_DETAIL.CURRENTINHOSMARK,"+
+						" DIAGNOSEID,DETAILACCOUNTID,BILLID,ITEMID,UNITPRICE,BILLOFOFFICEID,EXECOFFICEID,OCCUROFFICEID,"+
+						" BILLOFDOCTORID,OPERATORID,ACCOUNTSTYPE,MEDICARETYPE,CHECKID,ESCAPECHARGEMARK,UNITECODE,UNITENAME "+
+						" HAVING SUM(CANCELMARK) < 3 ";
+				}
+				// The table name is given so that the charge rows and the drug rows below land in
+				// separate tables of the same DataSet. Callers read them by these names.
+				this.data.ExecuteDataset(strSql,paraSql,yourDataSet,"H_INHOSCHARGE_DETAIL");
+
+				// The drug query uses the same branch rule and cutoff rule as the charge query.
+				// Groups are kept while their LEECHDOMSTATE total is below 3.
+				if ( inHosID == string.Empty )
+				{
+					strSql = 
+						" SELECT H_INHOSLEECHDOM_RECORD.INHOSID,H_INHOSLEECHDOM_RECORD.CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,ECIPENUM,UNITPRICE,SUM(AMOUNT) AS AMOUNT,"+
+						" SUM(MONEY) AS MONEY,DOSAGE,BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID,OCCUROFFICEID,"+
+						" MAX(H_INHOSLEECHDOM_RECORD.OPERATEDATE) AS OPERATEDATE,H_INHOSLEECHDOM_RECORD.OPERATORID,LEAVEHOSLEECHDOM,SUM(LEECHDOMSTATE) AS LEECHDOMSTATE,"+
+						" SENDLEECHDOMMARK,H_INHOSLEECHDOM_RECORD.MEDICARETYPE,LEECHSOURCETYPE,SERIALNO,FREQ,DOSE,DOSEUNIT,EXECTYPE,"+
+						" MEDICINEAPPROVE,NMEDICARETYPE "+
+						" FROM H_INHOSLEECHDOM_RECORD,I_BALANCE_INFO "+
+						" WHERE I_BALANCE_INFO.MEDICARETYPE=:MEDICARETYPE "+
+						" AND H_INHOSLEECHDOM_RECORD.INHOSID = I_BALANCE_INFO.INHOSID "+
+						" AND H_INHOSLEECHDOM_RECORD.CURRENTINHOSMARK = I_BALANCE_INFO.CURRENTINHOSMARK "+
+						" AND H_INHOSLEECHDOM_RECORD.OPERATEDATE > I_BALANCE_INFO.DIAGNOSETIME "+
+						" GROUP BY H_INHOSLEECHDOM_RECORD.INHOSID,H_INHOSLEECHDOM_RECORD.CURRENTINHOSMARK,"+
+						" DETAILACCOUNTID,LEECHDOMNO,ECIPENUM,UNITPRICE,"+
+						" DOSAGE,BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID,OCCUROFFICEID,H_INHOSLEECHDOM_RECORD.OPERATORID,"+
+						" LEAVEHOSLEECHDOM,SENDLEECHDOMMARK,H_INHOSLEECHDOM_RECORD.MEDICARETYPE,LEECHSOURCETYPE,SERIALNO,FREQ,"+
+						" DOSE,DOSEUNIT,EXECTYPE,MEDICINEAPPROVE,NMEDICARETYPE "+
+						" HAVING SUM(LEECHDOMSTATE) < 3 ";
+				}
+				else
+				{
+					strSql = 
+						" SELECT INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,ECIPENUM,UNITPRICE,SUM(AMOUNT) AS AMOUNT,"+
+						" SUM(MONEY) AS MONEY,DOSAGE,BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID,OCCUROFFICEID,"+
+						" MAX(OPERATEDATE) AS OPERATEDATE,OPERATORID,LEAVEHOSLEECHDOM,SUM(LEECHDOMSTATE) AS LEECHDOMSTATE,"+
+						" SENDLEECHDOMMARK,MEDICARETYPE,LEECHSOURCETYPE,SERIALNO,FREQ,DOSE,DOSEUNIT,EXECTYPE,"+
+						" MEDICINEAPPROVE,NMEDICARETYPE "+
+						" FROM H_INHOSLEECHDOM_RECORD "+
+						" WHERE INHOSID = :INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK AND OPERATEDATE > :OPERATEDATE "+
+						" GROUP BY INHOSID,CURRENTINHOSMARK,"+
+						" DETAILACCOUNTID,LEECHDOMNO,ECIPENUM,UNITPRICE,"+
+						" DOSAGE,BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID,OCCUROFFICEID,OPERATORID,"+
+						" LEAVEHOSLEECHDOM,SENDLEECHDOMMARK,MEDICARETYPE,LEECHSOURCETYPE,SERIALNO,FREQ,"+
+						" DOSE,DOSEUNIT,EXECTYPE,MEDICINEAPPROVE,NMEDICARETYPE "+
+						" HAVING SUM(LEECHDOMSTATE) < 3 ";
+				}
+				// This fills a second table in the DataSet that already holds
+				// H_INHOSCHARGE_DETAIL. The result therefore always has both tables, even when one
+				// of them is empty.
+				this.data.ExecuteDataset(strSql,paraSql,yourDataSet,"H_INHOSLEECHDOM_RECORD");
+
+				return yourDataSet;
+			}
+			catch(Exception err)
+			{
+				// Same wrapping as the other reader, so callers see LogonException here as well.
+				throw new LogonException(err.Message,err);
+			}
+		}
+
+		/// <summary>
+		/// 回写明细表的传输流水和上传时间
+		/// </summary>
+		/// <param name="inHosID">住院号</param>
+		/// <param name="currentInHosMark">住院次数</param>
+		/// <param name="detailAccountID">明细账目ID</param>
+		/// <param name="cancelMark">取消标志</param>
+		/// <param name="transNumber">传输流水</param>
+		public void UpdateTransNumberAndUpLoadTime(string inHosID ,int currentInHosMark,string detailAccountID,int cancelMark,string transNumber,string upLoadTime)
+		{
+			// The UPDATE matches on CANCELMARK as well as the admission and detail account. Only
+			// rows carrying exactly cancelMark receive the transmission number and upload time.
+			// Every such row under that detail account receives the same values. If no row
+			// matches, nothing changes and no error is raised.
+			try
+			{
+				string strSql = string.Empty;
+				QueryParameterCollection paraSql = new QueryParameterCollection(6);
+				//注意：参数赋值要和SQL语句中参数错位顺序的排列一样！！！
+				strSql = 
+					"UPDATE H_INHOSCHARGE_DETAIL SET TRANSNUMBER=@TRANSNUMBER,UPLOADTIME=@UPLOADTIME WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND DETAILACCOUNTID=@DETAILACCOUNTID AND CANCELMARK=@CANCELMARK"; 
+				// upLoadTime is passed as a string, not a DateTime. Its text goes to the
+				// UPLOADTIME column as it stands.
+				paraSql.Add("@TRANSNUMBER",transNumber);
+				paraSql.Add("@UPLOADTIME",upLoadTime);
+				paraSql.Add("@INHOSID",inHosID);
+				paraSql.Add("@CURRENTINHOSMARK",currentInHosMark);
+				paraSql.Add("@DETAILACCOUNTID",detailAccountID);
+				paraSql.Add("@CANCELMARK",cancelMark);
+				//执行
+				this.data.ExecuteNonQuery(strSql,paraSql);
+			}
+			catch(Exception err)
+			{
+				// Unlike the readers, writers rethrow a plain Exception that wraps the original
+				// one.
+				throw new Exception(err.Message,err);
+			}
+		}
+
+		/// <summary>
+		/// 回写明细表的传输流水和上传时间
+		/// </summary>
+		/// <param name="inHosID">住院号</param>
+		/// <param name="currentInHosMark">住院次数</param>
+		/// <param name="detailAccountID">明细账目ID</param>
+		/// <param name="cancelMark">取消标志</param>
+		/// <param name="transNumber">传输流水</param>
+		public void UpdateTransNumberAndUpLoadTime(string inHosID ,int currentInHosMark,string detailAccountID,int cancelMark,string transNumber,string upLoadTime,decimal discountdefray)
+		{
+			// This overload also writes DISCOUNTDEFRAY, using the same row match on admission,
+			// detail account and cancel mark as the overload above.
+			try
+			{
+				string strSql = string.Empty;
+				QueryParameterCollection paraSql = new QueryParameterCollection(7);
+				//注意：参数赋值要和SQL语句中参数错位顺序的排列一样！！！
+				strSql = 
+					"UPDATE H_INHOSCHARGE_DETAIL SET TRANSNUMBER=@TRANSNUMBER,UPLOADTIME=@UPLOADTIME,DISCOUNTDEFRAY=@DISCOUNTDEFRAY WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND DETAILACCOUNTID=@DETAILACCOUNTID AND CANCELMARK=@CANCELMARK"; 
+				paraSql.Add("@TRANSNUMBER",transNumber);
+				paraSql.Add("@UPLOADTIME",upLoadTime);
+				paraSql.Add("@INHOSID",inHosID);
+				paraSql.Add("@CURRENTINHOSMARK",currentInHosMark);
+				paraSql.Add("@DETAILACCOUNTID",detailAccountID);
+				paraSql.Add("@CANCELMARK",cancelMark);
+				// The discount is added last, after the WHERE parameters, although DISCOUNTDEFRAY
+				// appears third in the SET list.
+				paraSql.Add("@DISCOUNTDEFRAY",discountdefray);
+				//执行
+				this.data.ExecuteNonQuery(strSql,paraSql);
+			}
+			catch(Exception err)
+			{
+				// A failure is rethrown as a plain Exception wrapping the original, as in the
+				// overload above.
+				throw new Exception(err.Message,err);
+			}
+		}
+	}
+}

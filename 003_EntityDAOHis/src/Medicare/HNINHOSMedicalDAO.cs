@@ -1,0 +1,9 @@
+using Sylatro.Data;
+using SystemFramework.NewCommon;
+using System.Data.OracleClient;
+namespace EntityDAO.His.Medicare
+{
+    internal class HNINHOSMedicalDAO
+    {
+    }
+}
