@@ -45,7 +45,7 @@ namespace LorvaLia
         /// </summary>
         public override DatabaseType DatabaseType
         {
-            get { return DatabaseType.Db2; }
+            get { return DatabaseType.DB2; }
         }
 
         /// <summary>

@@ -254,7 +254,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 // Set only after the rules call has returned, so an entity whose save failed keeps
                 // its edit state and can be saved again; setting it first would make a retry look
                 // as if there were nothing to write.
-                entity.EditState = EntityState.Original;
+                entity.EditState = EntityState.UnChanged;
             }
             catch (System.Exception ex)
             {
@@ -270,7 +270,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 rules.Save(entity, otherConnectionStringIndex);
                 // Same ordering as the single-connection Save, where the state is marked Original
                 // only once the write succeeds.
-                entity.EditState = EntityState.Original;
+                entity.EditState = EntityState.UnChanged;
             }
             catch (System.Exception ex)
             {

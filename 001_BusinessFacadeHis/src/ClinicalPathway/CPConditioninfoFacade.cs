@@ -247,7 +247,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 // Only entities whose EditState is not Unchanged are passed to the rules, so rows
                 // loaded and left untouched cause no write; an empty list still reaches Save with
                 // just the pending deletions.
-                var newList = list.Where(o => o.EditState != EntityState.Unchanged).ToEntityList();
+                var newList = list.Where(o => o.EditState != EntityState.UnChanged).ToEntityList();
                 // The deletion list is carried over by reference from the caller's list, because
                 // the Where/ToEntityList copy starts with its own DeleteList and the removed rows
                 // would otherwise never be deleted.
@@ -256,7 +256,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 // State is reset only after dbRules.Save returns; if it throws, the catch is
                 // reached first and every entity keeps its edit state, so the caller can retry the
                 // same list.
-                list.ForEach(o => o.EditState = EntityState.Unchanged);
+                list.ForEach(o => o.EditState = EntityState.UnChanged);
                 // Clearing the shared DeleteList after the save keeps a later Save on the same
                 // list from deleting the same rows again.
                 list.DeleteList.Clear();

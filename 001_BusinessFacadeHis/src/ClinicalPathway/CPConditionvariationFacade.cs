@@ -288,12 +288,12 @@ namespace BusinessFacade.His.ClinicalPathway
 			try
 			{
 				ICPConditionvariationRules rules = new CPConditionvariationRules();
-        EntityList<CPConditionvariationData> insertList = list.Where(o => o.EditState != EntityState.Unchanged).ToEntityList();
+        EntityList<CPConditionvariationData> insertList = list.Where(o => o.EditState != EntityState.UnChanged).ToEntityList();
         insertList.DeleteList = list.DeleteList;
         rules.Save(insertList);
 
         //Save操作后，上级调用使用list作为入参，需要同步更新edit state
-        list.ForEach(o => o.EditState = EntityState.Unchanged);
+        list.ForEach(o => o.EditState = EntityState.UnChanged);
         list.DeleteList.Clear();
       }
 				

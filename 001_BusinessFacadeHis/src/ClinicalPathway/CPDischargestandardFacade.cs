@@ -252,7 +252,7 @@ namespace BusinessFacade.His.ClinicalPathway
             {
                 ICPDischargestandardRules rules = new BusinessRules.His.ClinicalPathway.CPDischargestandardRules();
                 //拷贝一份数据给保存使用
-                EntityList<CPDischargestandardData> saveList = Enlarge.ToEntityList<CPDischargestandardData>(list.Where<CPDischargestandardData>(o => o.EditState != EntityState.Unchanged));
+                EntityList<CPDischargestandardData> saveList = Enlarge.ToEntityList<CPDischargestandardData>(list.Where<CPDischargestandardData>(o => o.EditState != EntityState.UnChanged));
                 // Rows removed from the list are not in the filtered copy, so the pending
                 // deletions must be carried over explicitly or they would never reach the
                 // database.
@@ -262,7 +262,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 rules.Save(saveList);
                 // Reset only after a successful save; moving this earlier would make a failed save
                 // forget which rows were dirty.
-                list.ForEach(o => o.EditState = EntityState.Unchanged);
+                list.ForEach(o => o.EditState = EntityState.UnChanged);
                 // Clearing the source delete list also empties the copy's delete list, since both
                 // hold the same list object; this is safe only because the save has already run.
                 list.DeleteList.Clear();

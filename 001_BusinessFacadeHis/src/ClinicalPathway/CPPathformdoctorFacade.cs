@@ -282,7 +282,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 // Only entities whose EditState is not Unchanged are passed on, so a list of 10
                 // with 3 edited sends 3 rows to the rules layer. An empty or all-unchanged list
                 // still reaches rule.Save, with no entities but possibly with pending deletions.
-                EntityList<CPPathformdoctorData> changedList = Enlarge.ToEntityList(list.Where(o => o.EditState != EntityState.Unchanged));
+                EntityList<CPPathformdoctorData> changedList = Enlarge.ToEntityList(list.Where(o => o.EditState != EntityState.UnChanged));
                 // The new list does not carry the caller's pending deletions on its own, so
                 // DeleteList is handed over by reference. Without this line, removed rows would
                 // never reach the rules layer.
@@ -291,7 +291,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 // States are reset only after rule.Save returns. If saving throws, control jumps
                 // to the catch first, so every entity keeps its edit state and a retry sends the
                 // same changes again.
-                list.ForEach(o => o.EditState = EntityState.Unchanged);
+                list.ForEach(o => o.EditState = EntityState.UnChanged);
                 // The deletions have now been persisted, and clearing them stops the next Save
                 // from deleting the same rows again. This runs after the reset above and after a
                 // successful save, never on failure.

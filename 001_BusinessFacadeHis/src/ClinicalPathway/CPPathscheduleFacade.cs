@@ -241,7 +241,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 IBusinessRules.His.ClinicalPathway.ICPPathscheduleRules Rules = new BusinessRules.His.ClinicalPathway.CPPathscheduleRules();
                 // The filtered list is a new EntityList. Its own DeleteList would be empty, so the
                 // next line copies the reference across.
-                SystemFramework.NewCommon.EntityList<EntityData.His.ClinicalPathway.CPPathscheduleData> temp = list.Where(o => o.EditState != SystemFramework.NewCommon.EntityState.Unchanged).ToEntityList();
+                SystemFramework.NewCommon.EntityList<EntityData.His.ClinicalPathway.CPPathscheduleData> temp = list.Where(o => o.EditState != SystemFramework.NewCommon.EntityState.UnChanged).ToEntityList();
                 temp.DeleteList = list.DeleteList;
                 // This runs before the states are reset. If Save throws, control jumps to the
                 // catch, and the caller's edit states and DeleteList stay as they were so the save
@@ -250,7 +250,7 @@ namespace BusinessFacade.His.ClinicalPathway
 
                 // Once the save succeeds, every item is marked Unchanged and the deletion list is
                 // cleared. Without this, the next save would write the same rows again.
-                list.ForEach(o => o.EditState = SystemFramework.NewCommon.EntityState.Unchanged);
+                list.ForEach(o => o.EditState = SystemFramework.NewCommon.EntityState.UnChanged);
                 list.DeleteList.Clear();
 
             }

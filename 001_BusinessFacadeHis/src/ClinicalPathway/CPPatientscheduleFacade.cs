@@ -337,7 +337,7 @@ namespace BusinessFacade.His.ClinicalPathway
 
                 // Unchanged rows are filtered out so they are never sent again. With a list of 10
                 // rows where 2 were edited, only those 2 go to the rules layer.
-                EntityList<CPPatientscheduleData> temp = list.Where(o => o.EditState != EntityState.Unchanged).ToEntityList<CPPatientscheduleData>();
+                EntityList<CPPatientscheduleData> temp = list.Where(o => o.EditState != EntityState.UnChanged).ToEntityList<CPPatientscheduleData>();
                 // The filtered copy carries no removed rows of its own, so the deletion queue is
                 // attached from the original list. Deletions still run even when every remaining
                 // row is Unchanged or the list is empty.
@@ -348,7 +348,7 @@ namespace BusinessFacade.His.ClinicalPathway
 
                 // Runs only after a successful save, so the client-side copy matches the database.
                 // Without it, the next Save would send the same rows again.
-                list.ForEach(o => o.EditState = EntityState.Unchanged);
+                list.ForEach(o => o.EditState = EntityState.UnChanged);
                 // Clearing the queue stops already-deleted rows from being deleted a second time
                 // on a later Save.
                 list.DeleteList.Clear();

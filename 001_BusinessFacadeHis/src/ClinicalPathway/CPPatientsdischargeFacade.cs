@@ -334,7 +334,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 // wrapped like any other error. With an empty list, or one where every entry is
                 // Unchanged, the filtered list is empty, but the pending deletions below are still
                 // passed on.
-                SystemFramework.NewCommon.EntityList<EntityData.His.ClinicalPathway.CPPatientsdischargeData> add_or_change_list = SystemFramework.NewCommon.Enlarge.ToEntityList(list.Where(o => o.EditState != SystemFramework.NewCommon.EntityState.Unchanged));
+                SystemFramework.NewCommon.EntityList<EntityData.His.ClinicalPathway.CPPatientsdischargeData> add_or_change_list = SystemFramework.NewCommon.Enlarge.ToEntityList(list.Where(o => o.EditState != SystemFramework.NewCommon.EntityState.UnChanged));
                 // The filtered copy carries no deletions of its own, so the caller's DeleteList is
                 // attached to it. Without this, rows removed from the list would never be deleted
                 // in the database.
@@ -347,7 +347,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 // Modified state so the same list can be saved again. Run the reset before the
                 // save and a failed save would leave the list looking clean while the database
                 // still lacks the changes.
-                list.ForEach(o => o.EditState = SystemFramework.NewCommon.EntityState.Unchanged);
+                list.ForEach(o => o.EditState = SystemFramework.NewCommon.EntityState.UnChanged);
                 // The deletions are cleared last, for the same reason as the reset above. After a
                 // successful save, a second call with the same list finds no pending deletions, so
                 // it does not try to delete those rows again. If the save threw, the deletions

@@ -271,7 +271,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 ICPPatientsdoctorRules Rule = new CPPatientsdoctorRules();
                 // ToEntityList builds a new list, so this filtering does not drop the unchanged
                 // rows from the caller's list.
-                var saveList = list.Where(o => o.EditState != EntityState.None).ToEntityList();
+                var saveList = list.Where(o => o.EditState != EntityState.UnChanged).ToEntityList();
                 // The pending deletions are shared with saveList, not copied. Clearing
                 // list.DeleteList below therefore clears what saveList holds as well.
                 saveList.DeleteList = list.DeleteList;
@@ -280,7 +280,7 @@ namespace BusinessFacade.His.ClinicalPathway
                 Rule.Save(saveList);
                 // Marks every row, including the ones that were skipped, as unchanged. A second
                 // Save straight afterwards sends nothing.
-                list.ForEach(o => o.EditState = EntityState.None);
+                list.ForEach(o => o.EditState = EntityState.UnChanged);
                 // Without this, the same rows would be deleted again on the next Save.
                 list.DeleteList.Clear();
             }

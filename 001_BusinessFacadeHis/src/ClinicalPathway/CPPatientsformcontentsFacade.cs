@@ -293,7 +293,7 @@ namespace BusinessFacade.His.ClinicalPathway
             // Only rows whose EditState is not Unchanged are forwarded, so untouched rows are not
             // written again. Example: a list of 10 rows with 3 edited and 7 unchanged sends 3
             // rows.
-            EntityList<CPPatientsformcontentsData> updateList = list.Where(o => o.EditState != EntityState.Unchanged).ToEntityList();
+            EntityList<CPPatientsformcontentsData> updateList = list.Where(o => o.EditState != EntityState.UnChanged).ToEntityList();
             // The filtered list is built from the list's items only, so it has no deletions of its
             // own. The caller's pending deletions are handed over here; without this line, removed
             // rows would never reach the rules layer.
@@ -302,7 +302,7 @@ namespace BusinessFacade.His.ClinicalPathway
             // This runs only if Save above returned without throwing. After a successful save,
             // every row is marked Unchanged so that the next Save does not resend it. If Save
             // throws, the states stay as they were, so the same list can be saved again.
-            list.ForEach(o => o.EditState =  EntityState.Unchanged);
+            list.ForEach(o => o.EditState =  EntityState.UnChanged);
             // Pending deletions are cleared only after a successful save, so a later Save does not
             // try to delete the same rows a second time.
             list.DeleteList.Clear();

@@ -268,7 +268,7 @@ namespace BusinessRules.His.Clinic
                 // their change state.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         clinicReturnLeechdomApplyDAO.Update(entity);
                         break;
                     case EntityState.Added:
@@ -308,9 +308,9 @@ namespace BusinessRules.His.Clinic
                     switch (entity.EditState)
                     {
                         // New rows are skipped, as are unlisted states; neither is written.
-                        case EntityState.New:
+                        case EntityState.Added:
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             clinicReturnLeechdomApplyDAO.Update(entity);
                             break;
                         case EntityState.Added:

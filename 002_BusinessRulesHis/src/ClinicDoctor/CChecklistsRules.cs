@@ -425,13 +425,13 @@ namespace BusinessRules.His.ClinicDoctor
 
                     switch (entity.EditState)
                     {
-                        case EntityState.Old: //原来的"OLD"
+                        case EntityState.UnChanged: //原来的"OLD"
                             {
                                 /* 修改 */
                                 dao.Update(entity);
                                 break;
                             }
-                        case EntityState.New:
+                        case EntityState.Added:
                             {
                                 /* 新建 */
                                 dao.Insert(entity);
@@ -499,13 +499,13 @@ namespace BusinessRules.His.ClinicDoctor
 
                         switch (entity.EditState)
                         {
-                            case EntityState.Old: //原来的"OLD"
+                            case EntityState.UnChanged: //原来的"OLD"
                                 {
                                     /* 修改 */
                                     dao.Update(entity);
                                     break;
                                 }
-                            case EntityState.New:
+                            case EntityState.Added:
                                 {
                                     /* 新建 */
                                     dao.Insert(entity);

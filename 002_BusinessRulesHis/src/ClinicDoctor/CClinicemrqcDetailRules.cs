@@ -108,7 +108,7 @@ namespace BusinessRules.His.ClinicDoctor
              {
                  switch (acc.EditState)
                  {
-                     case EntityState.New:
+                     case EntityState.Added:
                          // The insert list is created for any new entry, even one that is skipped,
                          // so it may be non-null and empty, in which case the loop below does
                          // nothing.
@@ -119,10 +119,10 @@ namespace BusinessRules.His.ClinicDoctor
                          if (acc.Questiontype!=""&&acc.Questiontype!=null)
                              insert.Add(acc);
                          break;
-                     case EntityState.Changed:
+                     case EntityState.Modified:
                      // Unchanged entries are written too, so every entry in the list that is not
                      // new or deleted gets an update, unlike Save, which skips unchanged ones.
-                     case EntityState.Unchanged:
+                     case EntityState.UnChanged:
                          if (update == null) update = new EntityList<CClinicemrqcDetailData>();
                          update.Add(acc);
                          break;
@@ -271,14 +271,14 @@ namespace BusinessRules.His.ClinicDoctor
          {
              switch (entity.EditState)
              {
-                 case EntityState.Changed:
+                 case EntityState.Modified:
                      dao.Update(entity);
                      break;
-                 case EntityState.Unchanged:
+                 case EntityState.UnChanged:
                      // Unchanged returns early, so no write happens and AcceptChange is not
                      // called; any other state falls through to AcceptChange.
                      return 1;
-                 case EntityState.New:
+                 case EntityState.Added:
                      dao.Insert(entity);
                      break;
                  case EntityState.Deleted:
@@ -304,12 +304,12 @@ namespace BusinessRules.His.ClinicDoctor
              {
                  switch (acc.EditState)
                  {
-                     case EntityState.Changed:
+                     case EntityState.Modified:
                          dao.Update(acc);
                          break;
-                     case EntityState.Unchanged:
+                     case EntityState.UnChanged:
                          break;
-                     case EntityState.New:
+                     case EntityState.Added:
                          dao.Insert(acc);
                          break;
                      case EntityState.Deleted:

@@ -76,7 +76,7 @@ namespace BusinessRules.His.ClinicDoctor
                     case EntityState.Modified:
                     // ModifiedAndAdded is treated as an update here. Save has no case for it and
                     // does not write it.
-                    case EntityState.ModifiedAndAdded:
+                    case EntityState.Modified:
                         i = dao.Update(entity);
                         break;
                     case EntityState.Deleted:

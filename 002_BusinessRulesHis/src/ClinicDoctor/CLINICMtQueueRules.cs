@@ -181,10 +181,10 @@ namespace BusinessRules.His.ClinicDoctor
                 // without calling AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         // Inserts with the Queueid the entity already carries. No serial number is
                         // assigned on this path, unlike Insert.
                         dao.Insert(entity);
@@ -213,10 +213,10 @@ namespace BusinessRules.His.ClinicDoctor
                     // AcceptChange below still covers them.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

@@ -282,12 +282,12 @@ namespace BusinessRules.His.ClinicDoctor
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                     {
                         dao.Insert(entity);
                         break;
                     }
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                     {
                         dao.Update(entity);
                         break;
@@ -332,12 +332,12 @@ namespace BusinessRules.His.ClinicDoctor
                     // default branch.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                         {
                             dao.Insert(entity);
                             break;
                         }
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                         {
                             dao.Update(entity);
                             break;

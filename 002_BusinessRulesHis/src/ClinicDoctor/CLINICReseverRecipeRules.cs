@@ -204,7 +204,7 @@ namespace BusinessRules.His.ClinicDoctor
                 // the DAO call and AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Modified:
@@ -239,7 +239,7 @@ namespace BusinessRules.His.ClinicDoctor
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Modified:

@@ -370,7 +370,7 @@ namespace BusinessRules.His.ClinicDoctor
                         dao.Update(entity);
                         break;
 
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
 
@@ -422,7 +422,7 @@ namespace BusinessRules.His.ClinicDoctor
                             dao.Update(lab);
                             break;
 
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(lab);
                             break;
 

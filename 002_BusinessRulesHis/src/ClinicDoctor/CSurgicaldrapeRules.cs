@@ -274,7 +274,7 @@ namespace BusinessRules.His.ClinicDoctor
                 {
                     case EntityState.Modified:
                         dao.Update(entity); break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity); break;
                     case EntityState.Deleted:
                         dao.Delete(entity.Id); break;
@@ -309,7 +309,7 @@ namespace BusinessRules.His.ClinicDoctor
                     {
                         case EntityState.Modified:
                              dao.Update(data1); break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(data1); break;
                         case EntityState.Deleted:
                             dao.Delete(data1.Id); break;

@@ -222,9 +222,9 @@ namespace BusinessRules.His.ClinicalPathway
                 // 1 without touching the database or calling AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged: return 1;
+                    case EntityState.UnChanged: return 1;
                     case EntityState.Modified: dao.Update(entity); break;
-                    case EntityState.New: dao.Insert(entity); break;
+                    case EntityState.Added: dao.Insert(entity); break;
                     // A Deleted entity is removed by Reasonid only, so the other fields are not
                     // checked.
                     case EntityState.Deleted: dao.Delete(entity.Reasonid); break;
@@ -261,9 +261,9 @@ namespace BusinessRules.His.ClinicalPathway
                     // fails, every earlier write in the same Save is rolled back too.
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged: break;
+                        case EntityState.UnChanged: break;
                         case EntityState.Modified: dao.Update(entity); break;
-                        case EntityState.New: dao.Insert(entity); break;
+                        case EntityState.Added: dao.Insert(entity); break;
                         case EntityState.Deleted: dao.Delete(entity.Reasonid); break;
                     }
                 }

@@ -197,7 +197,7 @@ namespace BusinessRules.His.ClinicalPathway
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -233,7 +233,7 @@ namespace BusinessRules.His.ClinicalPathway
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

@@ -265,14 +265,14 @@ namespace BusinessRules.His.ClinicalPathway {
                 // data class does not derive from it. That exception is then wrapped as a
                 // LogonException.
                 switch (((EntityBase)entity).EditState) {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         // An unchanged entity returns before AcceptChange is called. Its state is
                         // left as it was, and the empty transaction still commits.
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -322,12 +322,12 @@ namespace BusinessRules.His.ClinicalPathway {
                     // The same state switch as in the single Save, except that unchanged and
                     // unknown states only skip that item.
                     switch (((EntityBase)entity).EditState) {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

@@ -223,7 +223,7 @@ namespace BusinessRules.His.ClinicalPathway
                 {
                     // Unchanged returns 1 without touching the database or calling AcceptChange.
                     // An empty transaction is still opened and committed.
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
@@ -281,7 +281,7 @@ namespace BusinessRules.His.ClinicalPathway
                     {
                         switch (entity.EditState)
                         {
-                            case EntityState.Unchanged:
+                            case EntityState.UnChanged:
                                 break;
                             case EntityState.Modified:
                                 dao.Update(entity);

@@ -246,12 +246,12 @@ namespace BusinessRules.His.ClinicalPathway
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -292,12 +292,12 @@ namespace BusinessRules.His.ClinicalPathway
                 {
                     switch (entity.EditState)
                     {
-                        case SystemFramework.NewCommon.EntityState.Unchanged:
+                        case SystemFramework.NewCommon.EntityState.UnChanged:
                             continue;
                         case SystemFramework.NewCommon.EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case SystemFramework.NewCommon.EntityState.New:
+                        case SystemFramework.NewCommon.EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case SystemFramework.NewCommon.EntityState.Deleted:

@@ -195,10 +195,10 @@ namespace BusinessRules.His.ClinicalPathway
                 // know whether the record exists yet.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Deleted:
@@ -229,10 +229,10 @@ namespace BusinessRules.His.ClinicalPathway
                     // state are skipped without error.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Deleted:

@@ -171,7 +171,7 @@ namespace BusinessRules.His.ClinicalPathway
                 // the entity's state is left as it was.
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:  //未改变
+                    case EntityState.UnChanged:  //未改变
                     default:
                         return 1;
                     case EntityState.Modified:  //修改
@@ -215,7 +215,7 @@ namespace BusinessRules.His.ClinicalPathway
                     // twice.
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:  //未改变
+                        case EntityState.UnChanged:  //未改变
                             break;
                         case EntityState.Modified:  //修改
                             dao.Update(entity);

@@ -253,10 +253,10 @@ namespace BusinessRules.His.ClinicalPathway
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Delete:
+                    case EntityState.Deleted:
 
                         //可能存在子表 一并删除
                         var dao1 = new CPDoctorcorrespondenceDAO(data);
@@ -316,10 +316,10 @@ namespace BusinessRules.His.ClinicalPathway
                         case EntityState.Modified:
                             dao.Update(item);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(item);
                             break;
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
 
                             //可能存在子表 一并删除
                             var dao1 = new CPDoctorcorrespondenceDAO(data);

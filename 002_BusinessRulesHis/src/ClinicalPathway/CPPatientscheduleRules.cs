@@ -175,10 +175,10 @@ namespace BusinessRules.His.ClinicalPathway
                 // without calling AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted :
@@ -217,10 +217,10 @@ namespace BusinessRules.His.ClinicalPathway
                     // runs for the whole list.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

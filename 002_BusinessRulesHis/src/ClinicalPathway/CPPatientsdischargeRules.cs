@@ -165,12 +165,12 @@ namespace BusinessRules.His.ClinicalPathway
                 // early without AcceptChange, but an empty transaction is still committed.
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -206,12 +206,12 @@ namespace BusinessRules.His.ClinicalPathway
                     // present in both DeleteList and the list gets a second delete call.
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

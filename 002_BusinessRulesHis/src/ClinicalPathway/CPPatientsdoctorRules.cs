@@ -234,7 +234,7 @@ namespace BusinessRules.His.ClinicalPathway
 		/// <summary>
 		/// 提交修改
 		/// </summary>
-		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Update,EntityState.Create,EntityState.Deleted</param>
+		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Modified,EntityState.Added,EntityState.Deleted</param>
 		public void Save(CPPatientsdoctorData entity)
 		{
 			Save(entity, null);
@@ -243,7 +243,7 @@ namespace BusinessRules.His.ClinicalPathway
 		/// <summary>
 		/// 提交修改
 		/// </summary>
-		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Update,EntityState.Create,EntityState.Deleted</param>
+		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Modified,EntityState.Added,EntityState.Deleted</param>
 		public void Save(CPPatientsdoctorData entity, int? otherConnectionStringIndex)
 		{
 			Common(otherConnectionStringIndex,(data, dao) => {
@@ -251,16 +251,16 @@ namespace BusinessRules.His.ClinicalPathway
 				// which skips AcceptChange.
 				switch(entity.EditState)
 				{
-					case EntityState.Update:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Deleted:
 						dao.Delete(entity.Patientsdoctorid); 
 						break;
-					case EntityState.Unchanged:
+					case EntityState.UnChanged:
 					default:
 						return 1;
 				}
@@ -276,7 +276,7 @@ namespace BusinessRules.His.ClinicalPathway
 		/// <summary>
 		/// 提交修改
 		/// </summary>
-		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Update,EntityState.Create,EntityState.Deleted</param>
+		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Modified,EntityState.Added,EntityState.Deleted</param>
 		public void Save(EntityList<CPPatientsdoctorData> list)
 		{
 			Save(list, null);
@@ -285,7 +285,7 @@ namespace BusinessRules.His.ClinicalPathway
 		/// <summary>
 		/// 提交修改
 		/// </summary>
-		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Update,EntityState.Create,EntityState.Deleted</param>
+		/// <param name="entity">实体经修改后的状态,分以下几种EntityState.Unchanged,EntityState.Modified,EntityState.Added,EntityState.Deleted</param>
 		public void Save(EntityList<CPPatientsdoctorData> list, int? otherConnectionStringIndex)
 		{
 			Common(otherConnectionStringIndex, (data, dao) =>{
@@ -305,12 +305,12 @@ namespace BusinessRules.His.ClinicalPathway
 				{
 					switch(entity.EditState)
 					{
-						case EntityState.Unchanged:
+						case EntityState.UnChanged:
 							break;
-						case EntityState.Update:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Deleted:

@@ -270,12 +270,12 @@ namespace BusinessRules.His.ClinicalPathway
                     // and the state is left as it was.
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             return 1;
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
@@ -322,12 +322,12 @@ namespace BusinessRules.His.ClinicalPathway
                         // the same transaction as the deletes above.
                         switch (entity.EditState)
                         {
-                            case EntityState.Unchanged:
+                            case EntityState.UnChanged:
                                 break;
                             case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
                             case EntityState.Deleted:

@@ -291,11 +291,11 @@ namespace BusinessRules.His.Common
                 // Deleted rows use their existing Entrustid.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
 
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         //primary key auto increase
 				entity.Entrustid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("C_ENTRUST").PadLeft(6, '0');
 				
@@ -341,10 +341,10 @@ namespace BusinessRules.His.Common
                     // entity in the list is visited.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             continue;
-                        case EntityState.New:
+                        case EntityState.Added:
                             //primary key auto increase
 				entity.Entrustid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("C_ENTRUST").PadLeft(6, '0');
 				

@@ -184,7 +184,7 @@ namespace BusinessRules.His.Common
                      case EntityState.Modified:
                          dao.Update(entity);
                          break;
-                     case EntityState.New:
+                     case EntityState.Added:
                          dao.Insert(entity);
                          break;
                      case EntityState.Deleted:
@@ -214,7 +214,7 @@ namespace BusinessRules.His.Common
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

@@ -206,14 +206,14 @@ namespace BusinessRules.His.Common
               {
                   switch (entity.EditState)
                   {
-                      case EntityState.New:
+                      case EntityState.Added:
                           dao.Insert(entity);
                           break;
-                      case EntityState.Update:
+                      case EntityState.Modified:
                           dao.Update(entity);
                           break;
 
-                      case EntityState.Delete:
+                      case EntityState.Deleted:
                           dao.Delete(entity.Tablename, entity.Fieldname);
                           break;
 
@@ -243,14 +243,14 @@ namespace BusinessRules.His.Common
                   {
                       switch (entity.EditState)
                       {
-                          case EntityState.New:
+                          case EntityState.Added:
                               dao.Insert(entity);
                               break;
-                          case EntityState.Update:
+                          case EntityState.Modified:
                               dao.Update(entity);
                               break;
 
-                          case EntityState.Delete:
+                          case EntityState.Deleted:
                               dao.Delete(entity.Tablename, entity.Fieldname);
                               break;
                       }

@@ -281,12 +281,12 @@ namespace BusinessRules.His.Common
                     // caller must set EditState before saving.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             {
                                 dao.Insert(entity);
                                 break;
                             }
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             {
                                 dao.Update(entity);
                                 break;
@@ -340,12 +340,12 @@ namespace BusinessRules.His.Common
                         // other state are skipped without error.
                         switch (entity.EditState)
                         {
-                            case EntityState.New:
+                            case EntityState.Added:
                                 {
                                     dao.Insert(entity);
                                     break;
                                 }
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 {
                                     dao.Update(entity);
                                     break;

@@ -264,10 +264,10 @@ namespace BusinessRules.His.Common
                 // skipped for them.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Deleted:
@@ -308,10 +308,10 @@ namespace BusinessRules.His.Common
                     // without ending the loop.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Deleted:

@@ -249,10 +249,10 @@ namespace BusinessRules.His.Common
                     // nothing.
                     switch (entity.EditState)
 					{
-						case EntityState.Changed:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Deleted:
@@ -290,10 +290,10 @@ namespace BusinessRules.His.Common
 						// statement.
 						switch (entity.EditState)
 						{
-							case EntityState.Changed:
+							case EntityState.Modified:
 								dao.Update(entity);
 								break;
-							case EntityState.New:
+							case EntityState.Added:
 								dao.Insert(entity);
 								break;
 							case EntityState.Deleted:

@@ -219,12 +219,12 @@ namespace BusinessRules.His.Common
 					// falls through to AcceptChange below.
 					switch (entity.EditState)
 					{
-						case EntityState.Unchanged:
+						case EntityState.UnChanged:
 							return 1;
 						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
                             String strPk = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "T_INSPECTIONCATEGORY");
                             strPk = strPk.PadLeft(4, '0');
                             string Inspectionid = strPk;
@@ -258,12 +258,12 @@ namespace BusinessRules.His.Common
 						// removed from the list are deleted through DeleteList after the loop.
 						switch (entity.EditState)
 						{
-							case EntityState.Unchanged:
+							case EntityState.UnChanged:
 								break;
 							case EntityState.Modified:
 								dao.Update(entity);
 								break;
-							case EntityState.New:
+							case EntityState.Added:
                                 String strPk = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "T_INSPECTIONCATEGORY");
                                 strPk = strPk.PadLeft(4, '0');
                                 string Inspectionid = strPk;

@@ -294,12 +294,12 @@ namespace BusinessRules.His.Common
                 // without writing and without calling AcceptChange.
                 switch (entity.EditState)
                 {
-                    case SystemFramework.NewCommon.EntityState.Unchanged:
+                    case SystemFramework.NewCommon.EntityState.UnChanged:
                         return 1;
-                    case SystemFramework.NewCommon.EntityState.Changed:
+                    case SystemFramework.NewCommon.EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case SystemFramework.NewCommon.EntityState.New:
+                    case SystemFramework.NewCommon.EntityState.Added:
                         // A new entity gets its running number here, just before the insert. Any
                         // Allergyid already set on it is overwritten.
                         entity.Allergyid = EMaxValueDAO.GetMaxNo("T_LEECHDOM_ALLERGY").PadLeft(6, '0');//过敏标识号
@@ -342,12 +342,12 @@ namespace BusinessRules.His.Common
                     // in the list are deleted here, as well as the items in DeleteList below.
                     switch (temp.EditState)
                     {
-                        case SystemFramework.NewCommon.EntityState.Unchanged:
+                        case SystemFramework.NewCommon.EntityState.UnChanged:
                             break;
-                        case SystemFramework.NewCommon.EntityState.Changed:
+                        case SystemFramework.NewCommon.EntityState.Modified:
                             dao.Update(temp);
                             break;
-                        case SystemFramework.NewCommon.EntityState.New:
+                        case SystemFramework.NewCommon.EntityState.Added:
                             temp.Allergyid = EMaxValueDAO.GetMaxNo("T_LEECHDOM_ALLERGY").PadLeft(6, '0');//过敏标识号
                             dao.Insert(temp);
                             break;

@@ -265,7 +265,7 @@ namespace BusinessRules.His.Common
                 switch (entity.EditState)
                 {
                     // 更新和删除由调用者控制缓存，因为很可能调用后还需要读取
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                     // Unchanged and any state not listed return before AcceptChange, so nothing is
                     // written and the entity keeps its state.
                     default:
@@ -278,7 +278,7 @@ namespace BusinessRules.His.Common
                         dao.Update(entity);
                         break;
                     // 新增了需要重新缓存表数据
-                    case EntityState.New:
+                    case EntityState.Added:
 
                         // A new entity always gets a fresh generated id here, even if one was
                         // already assigned.
@@ -315,7 +315,7 @@ namespace BusinessRules.His.Common
                     switch (entity.EditState)
                     {
                         // 更新和删除由调用者控制缓存，因为很可能调用后还需要读取
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
 
                             // An unchanged item is skipped. Unlike the single-entity Save, any
                             // state not listed here also falls through silently.
@@ -327,7 +327,7 @@ namespace BusinessRules.His.Common
                             dao.Update(entity);
                             break;
                         // 新增了需要重新缓存表数据
-                        case EntityState.New:
+                        case EntityState.Added:
 
                             entity.Nurseaffairid = EMaxValueDAO.GetMaxNo("T_NURSEAFFAIR").PadLeft(10, '0');;
                             dao.Insert(entity);

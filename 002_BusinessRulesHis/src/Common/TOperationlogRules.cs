@@ -258,7 +258,7 @@ namespace BusinessRules.His.Common
                                                    switch (entity.EditState)
                                                    {
                                                        case SystemFramework.NewCommon.EntityState.Modified: { dao.Update(entity); break; }
-                                                       case SystemFramework.NewCommon.EntityState.New: { dao.Insert(entity); break; }
+                                                       case SystemFramework.NewCommon.EntityState.Added: { dao.Insert(entity); break; }
                                                        case SystemFramework.NewCommon.EntityState.Deleted:
                                                            {
                                                                dao.Delete(entity.Operatorid, entity.Operatortime);
@@ -298,9 +298,9 @@ namespace BusinessRules.His.Common
                                                        // skipped; each of the others issues one statement.
                                                        switch (entity.EditState)
                                                        {
-                                                           case SystemFramework.NewCommon.EntityState.Unchanged: break;
+                                                           case SystemFramework.NewCommon.EntityState.UnChanged: break;
                                                            case SystemFramework.NewCommon.EntityState.Modified: dao.Update(entity); break;
-                                                           case SystemFramework.NewCommon.EntityState.New: dao.Insert(entity); break;
+                                                           case SystemFramework.NewCommon.EntityState.Added: dao.Insert(entity); break;
                                                            case SystemFramework.NewCommon.EntityState.Deleted: dao.Delete(entity.Operatorid, entity.Operatortime); break;
                                                        }
                                                    }

@@ -221,7 +221,7 @@ namespace BusinessRules.His.Common
                             dao.Update(entity);
                             break;
 
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
 
@@ -261,7 +261,7 @@ namespace BusinessRules.His.Common
                                 dao.Update(entity);
                                 break;
 
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
 

@@ -218,13 +218,13 @@ namespace BusinessRules.His.Common
 					// returns at once without calling AcceptChange.
 					switch (entity.EditState)
 					{
-						case EntityState.Changed:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
-						case EntityState.Deleteted:
+						case EntityState.Deleted:
 							dao.Delete(entity.Statusid);
 							break;
 						default:
@@ -253,13 +253,13 @@ namespace BusinessRules.His.Common
 					{
 						switch (entity.EditState)
 						{
-							case EntityState.Changed:
+							case EntityState.Modified:
 								dao.Update(entity);
 								break;
-							case EntityState.New:
+							case EntityState.Added:
 								dao.Insert(entity);
 								break;
-							case EntityState.Deleteted:
+							case EntityState.Deleted:
 								dao.Delete(entity.Statusid);
 								break;
 						}

@@ -263,12 +263,12 @@ namespace BusinessRules.His.Common
                 // key.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         {
                             dao.Update(entity);
                             break;
                         }
-                    case EntityState.Created:
+                    case EntityState.Added:
                         {
                             entity.Stateid = EMaxValueDAO.GetMaxNo("T_PHYSIOLOGYSTATE").PadLeft(6, '0');
                             dao.Insert(entity);
@@ -314,12 +314,12 @@ namespace BusinessRules.His.Common
                     // single-entity Save.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             {
                                 dao.Update(entity);
                                 break;
                             }
-                        case EntityState.Created:
+                        case EntityState.Added:
                             {
                                 entity.Stateid = EMaxValueDAO.GetMaxNo("T_PHYSIOLOGYSTATE").PadLeft(6, '0');
                                 dao.Insert(entity);

@@ -213,7 +213,7 @@ namespace BusinessRules.His.DeliveryRoom
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         // Only new entities get a generated number, padded to 10 characters as in
                         // Insert. Modified and deleted entities keep their existing key.
                         entity.Birthregistration = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("DR_ANTEPARTUMCHECKIN").PadLeft(10, '0');
@@ -251,7 +251,7 @@ namespace BusinessRules.His.DeliveryRoom
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             entity.Birthregistration = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("DR_ANTEPARTUMCHECKIN").PadLeft(10, '0');
                             dao.Insert(entity);
                             break;

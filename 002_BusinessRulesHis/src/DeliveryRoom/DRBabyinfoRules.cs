@@ -256,13 +256,13 @@ namespace BusinessRules.His.DeliveryRoom
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Update(entity);
                         break;
-                    case EntityState.Add:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Delete:
+                    case EntityState.Deleted:
                         dao.Delete(entity.Babyid);
                         break;
                     default:
@@ -294,13 +294,13 @@ namespace BusinessRules.His.DeliveryRoom
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Update(entity);
                             break;
-                        case EntityState.Add:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                             dao.Delete(entity.Babyid);
                             break;
                         default:

@@ -297,7 +297,7 @@ namespace BusinessRules.His.DeliveryRoom
                 // returns at once without calling AcceptChange, leaving the entity as it was.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         // This is the same key assignment as Insert, so a New entity gets a fresh
                         // id even if Birthprocessid was already set.
                         entity.Birthprocessid = Convert.ToInt32(EMaxValueDAO.GetMaxNo("DR_BIRTHPROCESSOBSERVATIONRECORD").PadLeft(12, '0'));
@@ -306,7 +306,7 @@ namespace BusinessRules.His.DeliveryRoom
                     case EntityState.Deleted:
                         dao.Delete(entity.Birthprocessid);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     default:
@@ -343,14 +343,14 @@ namespace BusinessRules.His.DeliveryRoom
                     // Unlike the single-entity Save, the loop continues with the next entity.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             entity.Birthprocessid = Convert.ToInt32(EMaxValueDAO.GetMaxNo("DR_BIRTHPROCESSOBSERVATIONRECORD").PadLeft(12, '0'));
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
                             dao.Delete(entity.Birthprocessid);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                     }

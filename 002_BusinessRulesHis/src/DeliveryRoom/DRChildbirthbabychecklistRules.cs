@@ -184,12 +184,12 @@ namespace BusinessRules.His.DeliveryRoom
 				// AcceptChange, so nothing is written or reset.
 				switch (entity.EditState)
 				{
-					case EntityState.Unchanged:
+					case EntityState.UnChanged:
 						return 1;
 					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Deleted:
@@ -219,12 +219,12 @@ namespace BusinessRules.His.DeliveryRoom
 				{
 					switch (entity.EditState)
 					{
-						case EntityState.Unchanged:
+						case EntityState.UnChanged:
 							break;
 						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Deleted:

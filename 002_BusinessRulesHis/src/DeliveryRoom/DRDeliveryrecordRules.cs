@@ -366,12 +366,12 @@ namespace BusinessRules.His.DeliveryRoom
                         break;
 
                     //状态为新增
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
 
                     //状态为删除
-                    case EntityState.Removed:
+                    case EntityState.Deleted:
                         dao.Delete(entity.Childbirthid);
                         break;
 
@@ -405,12 +405,12 @@ namespace BusinessRules.His.DeliveryRoom
                             break;
 
                         //状态为新增
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
 
                         //状态为删除
-                        case EntityState.Removed:
+                        case EntityState.Deleted:
                             dao.Delete(entity.Childbirthid);
                             break;
                     }

@@ -222,13 +222,13 @@ namespace BusinessRules.His.DeliveryRoom
         	Common(otherConnectionStringIndex,(data,dao)=>{
         		switch (((EntityBase)entity).EditState)
 				{
-					case SystemFramework.NewCommon.EntityState.Update:
+					case SystemFramework.NewCommon.EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case SystemFramework.NewCommon.EntityState.Add:
+					case SystemFramework.NewCommon.EntityState.Added:
 						dao.Insert(entity);
 						break;
-					case SystemFramework.NewCommon.EntityState.Delete:
+					case SystemFramework.NewCommon.EntityState.Deleted:
 						dao.Delete(entity.Diagnoseid, entity.Outpatientid);
 						break;
 					default:
@@ -258,13 +258,13 @@ namespace BusinessRules.His.DeliveryRoom
 				{
 					switch (((EntityBase)item).EditState)
 					{
-						case SystemFramework.NewCommon.EntityState.Update:
+						case SystemFramework.NewCommon.EntityState.Modified:
 							dao.Update(item);
 							break;
-						case SystemFramework.NewCommon.EntityState.Add:
+						case SystemFramework.NewCommon.EntityState.Added:
 							dao.Insert(item);
 							break;
-						case SystemFramework.NewCommon.EntityState.Delete:
+						case SystemFramework.NewCommon.EntityState.Deleted:
 							dao.Delete(item.Diagnoseid, item.Outpatientid);
 							break;
 					}

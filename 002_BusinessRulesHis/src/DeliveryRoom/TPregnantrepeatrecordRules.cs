@@ -292,10 +292,10 @@ namespace BusinessRules.His.DeliveryRoom
                 // once, without a database call and without AcceptChange.
                 switch (entity.EditState)
                 {
-                    case Base.EntityState.New:
+                    case Base.EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case Base.EntityState.Changed:
+                    case Base.EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case Base.EntityState.Deleted:
@@ -334,10 +334,10 @@ namespace BusinessRules.His.DeliveryRoom
                     {
                         switch (entity.EditState)
                         {
-                            case Base.EntityState.New:
+                            case Base.EntityState.Added:
                                 dao.Insert(entity);
                                 break;
-                            case Base.EntityState.Changed:
+                            case Base.EntityState.Modified:
                                 dao.Update(entity);
                                 break;
                             case Base.EntityState.Deleted:

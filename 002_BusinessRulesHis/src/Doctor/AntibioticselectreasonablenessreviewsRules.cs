@@ -251,12 +251,12 @@ namespace BusinessRules.His.Doctor
                 // nothing but is still passed through AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         break;
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -290,12 +290,12 @@ namespace BusinessRules.His.Doctor
                     // saving an untouched list runs no statements.
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

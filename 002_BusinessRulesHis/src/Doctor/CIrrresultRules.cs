@@ -219,10 +219,10 @@ namespace BusinessRules.His.Doctor
                  // nothing and skipping AcceptChange.
                  switch (entity.EditState)
                  {
-                     case EntityState.Update:
+                     case EntityState.Modified:
                          dao.Update(entity);
                          break;
-                     case EntityState.New:
+                     case EntityState.Added:
                          entity.Irrresultid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("C_IRRRESULT").PadLeft(10, '0');
                          dao.Insert(entity);
                          break;
@@ -254,10 +254,10 @@ namespace BusinessRules.His.Doctor
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Update:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             // New entities in the list get a freshly generated 10-character key,
                             // as in Insert.
                             entity.Irrresultid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("C_IRRRESULT").PadLeft(10, '0');

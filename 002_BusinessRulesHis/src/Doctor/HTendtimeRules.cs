@@ -153,13 +153,13 @@ namespace BusinessRules.His.Doctor {
 				// Only New, Changed and Deleted entities reach the database; any other state
 				// returns at once without calling AcceptChange.
 				switch (entity.EditState) {
-					case EntityState.New:
+					case EntityState.Added:
 						// A new id is assigned here as well, so any Tendtimeid already set on a
 						// New entity is overwritten.
 						entity.Tendtimeid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("H_TENDTIME").PadLeft(6, '0');
 						dao.Insert(entity);
 						break;
-					case EntityState.Changed:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
 					case EntityState.Deleted:
@@ -185,11 +185,11 @@ namespace BusinessRules.His.Doctor {
 			this.Common(otherConnectionStringIndex, (data, dao) => {
 				foreach (HTendtimeData entity in list) {
 					switch (entity.EditState) {
-						case EntityState.New:
+						case EntityState.Added:
 							entity.Tendtimeid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("H_TENDTIME").PadLeft(6, '0');
 							dao.Insert(entity);
 							break;
-						case EntityState.Changed:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
 						case EntityState.Deleted:

@@ -236,13 +236,13 @@ namespace BusinessRules.His.EMRPAD
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.None:
+                    case EntityState.UnChanged:
                     default:
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -275,12 +275,12 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.None:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

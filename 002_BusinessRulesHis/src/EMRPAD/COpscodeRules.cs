@@ -246,17 +246,17 @@ namespace BusinessRules.His.EMRPAD
                 // AcceptChange, so their state is left as it was.
                 switch (entity.EditState)
                 {
-                    case SystemFramework.NewCommon.EntityState.Unchanged:
+                    case SystemFramework.NewCommon.EntityState.UnChanged:
                         return 1;
                     case SystemFramework.NewCommon.EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case SystemFramework.NewCommon.EntityState.New:
+                    case SystemFramework.NewCommon.EntityState.Added:
                         dao.Insert(entity);
                         break;
                     // A row flagged for deletion is removed by key, then AcceptChange runs like it
                     // does for the other handled states.
-                    case SystemFramework.NewCommon.EntityState.Delete:
+                    case SystemFramework.NewCommon.EntityState.Deleted:
                         dao.Delete(entity.Opsid);
                         break;
                     default:
@@ -292,15 +292,15 @@ namespace BusinessRules.His.EMRPAD
                     {
                         // Unchanged rows are skipped without a database call; a state that is not
                         // listed is skipped the same way, because no default case exists.
-                        case SystemFramework.NewCommon.EntityState.Unchanged:
+                        case SystemFramework.NewCommon.EntityState.UnChanged:
                             break;
                         case SystemFramework.NewCommon.EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case SystemFramework.NewCommon.EntityState.New:
+                        case SystemFramework.NewCommon.EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case SystemFramework.NewCommon.EntityState.Delete:
+                        case SystemFramework.NewCommon.EntityState.Deleted:
                             dao.Delete(entity.Opsid);
                             break;
                     }

@@ -228,12 +228,12 @@ namespace BusinessRules.His.EMRPAD
 				// are still committed and accepted.
 				switch (entity.EditState)
 				{
-				case EntityState.Unchanged:
+				case EntityState.UnChanged:
 					break;
 				case EntityState.Modified:
 					dao.Update(entity);
 					break;
-				case EntityState.New:
+				case EntityState.Added:
 					// New entities receive a freshly generated padded key just before insert, as
 					// in Insert.
 					entity.Epistemeid = EMaxValueDAO.GetMaxNo("E_ERPEPISTEMEROOM").PadLeft(10, '0');
@@ -269,12 +269,12 @@ namespace BusinessRules.His.EMRPAD
 				{
 					switch (entity.EditState)
 					{
-					case EntityState.Unchanged:
+					case EntityState.UnChanged:
 						break;
 					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						entity.Epistemeid = EMaxValueDAO.GetMaxNo("E_ERPEPISTEMEROOM").PadLeft(10, '0');
 						dao.Insert(entity);
 						break;

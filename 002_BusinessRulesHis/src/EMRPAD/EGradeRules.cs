@@ -236,12 +236,12 @@ namespace BusinessRules.His.EMRPAD
 
                 switch (entity.EditState)
                 {
-                    case SystemFramework.NewCommon.EntityState.Unchanged:
+                    case SystemFramework.NewCommon.EntityState.UnChanged:
                         return 1;
                     case SystemFramework.NewCommon.EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case SystemFramework.NewCommon.EntityState.New:
+                    case SystemFramework.NewCommon.EntityState.Added:
                         entity.Gradeid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_GRADE").PadLeft(4, '0');
                         dao.Insert(entity);
                         break;
@@ -282,12 +282,12 @@ namespace BusinessRules.His.EMRPAD
                     {
                         switch (entity.EditState)
                         {
-                            case SystemFramework.NewCommon.EntityState.Unchanged:
+                            case SystemFramework.NewCommon.EntityState.UnChanged:
                                 break;
                             case SystemFramework.NewCommon.EntityState.Modified:
                                 dao.Update(entity);
                                 break;
-                            case SystemFramework.NewCommon.EntityState.New:
+                            case SystemFramework.NewCommon.EntityState.Added:
                                 entity.Gradeid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_GRADE").PadLeft(4, '0');
                                 dao.Insert(entity);
                                 break;

@@ -198,7 +198,7 @@ namespace BusinessRules.His.EMRPAD
                     // returns early, so AcceptChange is skipped and nothing is written.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Modified:
@@ -231,7 +231,7 @@ namespace BusinessRules.His.EMRPAD
                     {
                         switch (entity.EditState)
                         {
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
                             case EntityState.Modified:

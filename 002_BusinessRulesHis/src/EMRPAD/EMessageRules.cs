@@ -156,7 +156,7 @@ namespace BusinessRules.His.EMRPAD
 				{
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         {
                             dao.Update(entity);
                         }
@@ -192,7 +192,7 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             {
                                 dao.Update(entity);
                             }

@@ -228,7 +228,7 @@ namespace BusinessRules.His.EMRPAD
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.Created:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -266,7 +266,7 @@ namespace BusinessRules.His.EMRPAD
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.Created:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

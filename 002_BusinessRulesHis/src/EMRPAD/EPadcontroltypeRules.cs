@@ -205,7 +205,7 @@ namespace BusinessRules.His.EMRPAD
                 {
                     // An unchanged entity causes no database work and no AcceptChange call. Any
                     // state other than the four listed is treated the same way.
-                    case EntityState.Unchanged: return 1;
+                    case EntityState.UnChanged: return 1;
                     case EntityState.Modified: dao.Update(entity); break;
                     case EntityState.Added: dao.Insert(entity); break;
                     case EntityState.Deleted: dao.Delete(entity.Padcontrolid); break;
@@ -236,7 +236,7 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged: break;
+                        case EntityState.UnChanged: break;
                         case EntityState.Modified: dao.Update(entity); break;
                         case EntityState.Added: dao.Insert(entity); break;
                         case EntityState.Deleted: dao.Delete(entity.Padcontrolid); break;

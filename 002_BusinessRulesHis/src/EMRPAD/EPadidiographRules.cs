@@ -299,7 +299,7 @@ namespace BusinessRules.His.EMRPAD
                 // and Deleted to Delete; other states write nothing.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Modified:
@@ -346,7 +346,7 @@ namespace BusinessRules.His.EMRPAD
                     // any database call.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Modified:

@@ -206,10 +206,10 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
@@ -243,10 +243,10 @@ namespace BusinessRules.His.EMRPAD
                     {
                         switch (record.EditState)
                         {
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 dao.Update(record);
                                 continue;
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(record);
                                 continue;
                             case EntityState.Deleted:

@@ -250,7 +250,7 @@ namespace BusinessRules.His.EMRPAD
             {
                 switch (entity.EditState)
                 {
-                    case (EntityState.Updated):
+                    case (EntityState.Modified):
                         dao.Update(entity);
                         break;
                     case (EntityState.Added):
@@ -289,7 +289,7 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case (EntityState.Updated):
+                        case (EntityState.Modified):
                             dao.Update(entity);
                             break;
                         case (EntityState.Added):

@@ -197,11 +197,11 @@ namespace BusinessRules.His.EMRPAD
                 // is assigned before the insert so the row is written with it.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         entity.Padruletypeid = EMaxValueDAO.GetMaxNo("E_PADRULETYPE").PadLeft(5, '0');
                         dao.Insert(entity);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Deleted:
@@ -209,7 +209,7 @@ namespace BusinessRules.His.EMRPAD
                         lineDAO.DeleteByPadRuleTypeId(entity.Padruletypeid);
                         dao.Delete(entity.Elementname, entity.Padruletypeid, entity.Padtypeid);
                         break;
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         // An unchanged entity returns before AcceptChange, so its state is left as
                         // it was.
                         return 1;
@@ -236,11 +236,11 @@ namespace BusinessRules.His.EMRPAD
                     entity = item;
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             entity.Padruletypeid = EMaxValueDAO.GetMaxNo("E_PADRULETYPE").PadLeft(5, '0');
                             dao.Insert(entity);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Deleted:
@@ -248,7 +248,7 @@ namespace BusinessRules.His.EMRPAD
                             lineDAO.DeleteByPadRuleTypeId(entity.Padruletypeid);
                             dao.Delete(entity.Elementname, entity.Padruletypeid, entity.Padtypeid);
                             break;
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         default:
                             break;

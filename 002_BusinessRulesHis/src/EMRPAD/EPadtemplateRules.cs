@@ -243,16 +243,16 @@ namespace BusinessRules.His.EMRPAD
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         entity.Templateid=EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_PADTYPE").PadLeft(4, '0');
                         dao.Insert(entity);
                         break;
-                    case EntityState.Delete:
+                    case EntityState.Deleted:
                         dao.Delete(entity.Templateid);
                         break;
                     default:
@@ -285,16 +285,16 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             entity.Templateid=EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_PADTYPE").PadLeft(4, '0');
                             dao.Insert(entity);
                             break;
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                             dao.Delete(entity.Templateid);
                             break;
                         default:

@@ -158,7 +158,7 @@ namespace BusinessRules.His.EMRPAD
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed: dao.Update(entity); break;
+                    case EntityState.Modified: dao.Update(entity); break;
                     case EntityState.Added: dao.Insert(entity); break;
                     case EntityState.Deleted: dao.Delete(entity.Padnameid); break;
                     default: return 1;
@@ -180,7 +180,7 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed: dao.Update(entity); break;
+                        case EntityState.Modified: dao.Update(entity); break;
                         case EntityState.Added: dao.Insert(entity); break;
                         case EntityState.Deleted: dao.Delete(entity.Padnameid); break;
                     }

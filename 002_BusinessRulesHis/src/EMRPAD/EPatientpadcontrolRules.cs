@@ -294,13 +294,13 @@ namespace BusinessRules.His.EMRPAD
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Insert:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Update:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                             dao.Delete(entity.Inhostimes, entity.Inhosid, entity.Padnameid, entity.Padrecordno);
                             break;
                         // Any other state writes nothing and returns before AcceptChange, so the
@@ -340,13 +340,13 @@ namespace BusinessRules.His.EMRPAD
                     {
                         switch (entity.EditState)
                         {
-                            case EntityState.Insert:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
-                            case EntityState.Update:
+                            case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
-                            case EntityState.Delete:
+                            case EntityState.Deleted:
                                 dao.Delete(entity.Inhostimes, entity.Inhosid, entity.Padnameid, entity.Padrecordno);
                                 break;
                         }

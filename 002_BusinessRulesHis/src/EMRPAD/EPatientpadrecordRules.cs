@@ -160,9 +160,9 @@ namespace BusinessRules.His.EMRPAD
 		this.Common(otherConnectionStringIndex, (data,dao) => {
 		switch(entity.EditState)
 		{
-			case EntityState.Unchanged : break;
+			case EntityState.UnChanged : break;
 			case EntityState.Modified : dao.Update(entity); break;
-			case EntityState.New : dao.Insert(entity); break;
+			case EntityState.Added : dao.Insert(entity); break;
 			case EntityState.Deleted : dao.Delete(entity.Padrecordno); break;
 		}
 		entity.AcceptChange();
@@ -179,9 +179,9 @@ namespace BusinessRules.His.EMRPAD
 		{
 			switch(entity.EditState)
 			{
-				case EntityState.Unchanged : break;
+				case EntityState.UnChanged : break;
 				case EntityState.Modified : dao.Update(entity); break;
-				case EntityState.New : dao.Insert(entity); break;
+				case EntityState.Added : dao.Insert(entity); break;
 				case EntityState.Deleted : dao.Delete(entity.Padrecordno); break;
 			}
 		}
@@ -404,7 +404,7 @@ namespace BusinessRules.His.EMRPAD
                 entity.Lockdate = DateTime.Now;
                 entity.Lockdoctorid = lockoperatorid;
             }
-            if (entity.EditState == EntityState.New)		//state = New 新病历，在锁定病历时，有可能才刚保存到内存
+            if (entity.EditState == EntityState.Added)		//state = New 新病历，在锁定病历时，有可能才刚保存到内存
             {
                 entity.Registerdate = entity.Endoperatedate = DateTime.Now;
                 entity.Endoperatorid = lockoperatorid;

@@ -230,7 +230,7 @@ namespace BusinessRules.His.EMRPAD
                         dao.Insert(entity);
                         break;
 
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
 
@@ -267,7 +267,7 @@ namespace BusinessRules.His.EMRPAD
                             dao.Insert(entity);
                             break;
 
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
 

@@ -175,12 +175,12 @@ namespace BusinessRules.His.EMRPAD
 				// made and AcceptChange is skipped.
 				switch(entity.EditState)
 				{
-					case EntityState.Unchanged:
+					case EntityState.UnChanged:
 						return 1;
-					case EntityState.Updated:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.Inserted:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Deleted:
@@ -208,12 +208,12 @@ namespace BusinessRules.His.EMRPAD
 				{
 					switch(entity.EditState)
 					{
-						case EntityState.Unchanged:
+						case EntityState.UnChanged:
 							break;
-						case EntityState.Updated:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.Inserted:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Deleted:

@@ -208,12 +208,12 @@ namespace BusinessRules.His.EMRPAD
                     // issued and the entity's state is left as it was.
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             return 1;
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
@@ -248,12 +248,12 @@ namespace BusinessRules.His.EMRPAD
                     {
                         switch (entity.EditState)
                         {
-                            case EntityState.Unchanged:
+                            case EntityState.UnChanged:
                                 break;
                             case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
                             case EntityState.Deleted:

@@ -275,10 +275,10 @@ namespace BusinessRules.His.EMRPAD
                     // early and leaves the entity's state untouched.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
@@ -319,10 +319,10 @@ namespace BusinessRules.His.EMRPAD
                         // statement run.
                         switch (entity.EditState)
                         {
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
                             case EntityState.Deleted:

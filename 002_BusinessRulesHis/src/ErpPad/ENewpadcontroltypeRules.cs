@@ -204,11 +204,11 @@ namespace BusinessRules.His.ErpPad
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             entity.Padcontrolid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_NEWPADCONTROLTYPE").PadLeft(10, '0');
                             dao.Insert(entity);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Deleted:
@@ -241,11 +241,11 @@ namespace BusinessRules.His.ErpPad
                         // call.
                         switch (entity.EditState)
                         {
-                            case EntityState.New:
+                            case EntityState.Added:
                                 entity.Padcontrolid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_NEWPADCONTROLTYPE").PadLeft(10, '0');
                                 dao.Insert(entity);
                                 break;
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
                             case EntityState.Deleted:

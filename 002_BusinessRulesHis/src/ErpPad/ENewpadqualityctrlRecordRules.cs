@@ -271,12 +271,12 @@ namespace BusinessRules.His.ErpPad
                 // The edit state picks the operation. An entity in any other state is left alone.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         {
                             dao.Update(entity);
                             break;
                         }
-                    case EntityState.New:
+                    case EntityState.Added:
                         {
                             dao.Insert(entity);
                             break;
@@ -323,12 +323,12 @@ namespace BusinessRules.His.ErpPad
                     // Items in any other state are skipped without error.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             {
                                 dao.Update(entity);
                                 break;
                             }
-                        case EntityState.New:
+                        case EntityState.Added:
                             {
                                 dao.Insert(entity);
                                 break;

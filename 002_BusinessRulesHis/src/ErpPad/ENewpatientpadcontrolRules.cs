@@ -168,7 +168,7 @@ namespace BusinessRules.His.ErpPad
                                                                 case EntityState.Modified:
                                                                     dao.Update(entity);
                                                                     break;
-                                                                case EntityState.Insert:
+                                                                case EntityState.Added:
                                                                     entity.Padcontrolrecordid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_NEWPATIENTPADCONTROL").PadLeft(10, '0');
                                                                     dao.Insert(entity);
                                                                     break;
@@ -201,7 +201,7 @@ namespace BusinessRules.His.ErpPad
                                                                     case EntityState.Modified:
                                                                         dao.Update(entity);
                                                                         break;
-                                                                    case EntityState.Insert:
+                                                                    case EntityState.Added:
                                                                         entity.Padcontrolrecordid = EntityDAO.His.Common.EMaxValueDAO.GetMaxNo("E_NEWPATIENTPADCONTROL").PadLeft(10, '0');
                                                                         dao.Insert(entity);
                                                                         break;

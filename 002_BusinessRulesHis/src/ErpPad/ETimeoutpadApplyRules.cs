@@ -187,12 +187,12 @@ public class ETimeoutpadApplyRules : BusinessRulesBase , IETimeoutpadApplyRules
             {
                 // Unchanged and unknown states return before AcceptChange, so nothing is written
                 // and the state stays as it was.
-                case EntityState.Unchanged:
+                case EntityState.UnChanged:
                     return 1;
-                case EntityState.Updated:
+                case EntityState.Modified:
                     dao.Update(entity);
                     break;
-                case EntityState.New:
+                case EntityState.Added:
                     dao.Insert(entity);
                     break;
                 case EntityState.Deleted:
@@ -222,13 +222,13 @@ public class ETimeoutpadApplyRules : BusinessRulesBase , IETimeoutpadApplyRules
     			// database call.
     			switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         //do nothing
                         break;
-                    case EntityState.Updated:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:

@@ -185,13 +185,13 @@ namespace BusinessRules.His.ErpPad
 			{
 				switch (entity.EditState)
 				{
-					case EntityState.Modify:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
-					case EntityState.Delete:
+					case EntityState.Deleted:
 						dao.Delete(entity.Diagnoseid, entity.Appno);
 						break;
 					// Any other state writes nothing and returns early, so AcceptChange is skipped
@@ -223,13 +223,13 @@ namespace BusinessRules.His.ErpPad
 				{
 					switch (entity.EditState)
 					{
-						case EntityState.Modify:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
-						case EntityState.Delete:
+						case EntityState.Deleted:
 							dao.Delete(entity.Diagnoseid, entity.Appno);
 							break;
 						default:

@@ -297,12 +297,12 @@ namespace BusinessRules.His.ErpPad
                 // made. The transaction is still opened and committed empty.
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -362,12 +362,12 @@ namespace BusinessRules.His.ErpPad
                     switch (entity.EditState)
                     {
                         // Unchanged entries are skipped and cost no database call.
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Modified:
                             if (dao.Update(entity) != 1) Rst = false;
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             if (dao.Insert(entity) != 1) Rst = false;
                             break;
                         // For a Deleted entry the delete's row count is ignored, unlike Modified
@@ -447,11 +447,11 @@ namespace BusinessRules.His.ErpPad
                     // Only Added and Modified rows lead to a write. Any other state becomes
                     // Unchanged, and Save skips it.
                     if (dt.Rows[i].RowState == DataRowState.Added)
-                        TDoctorDetailData.EditState = EntityState.New;
+                        TDoctorDetailData.EditState = EntityState.Added;
                     else if (dt.Rows[i].RowState == DataRowState.Modified)
                         TDoctorDetailData.EditState = EntityState.Modified;
                     else
-                        TDoctorDetailData.EditState = EntityState.Unchanged;
+                        TDoctorDetailData.EditState = EntityState.UnChanged;
 
                     list.Add(TDoctorDetailData);
                 }

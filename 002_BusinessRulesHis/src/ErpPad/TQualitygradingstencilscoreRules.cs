@@ -187,7 +187,7 @@ namespace BusinessRules.His.ErpPad
 				// between insert, update and delete.
 				switch (entity.EditState)
 				{
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Modified:
@@ -222,7 +222,7 @@ namespace BusinessRules.His.ErpPad
 					// Items in other states are skipped silently.
 					switch (entity.EditState)
 					{
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Modified:

@@ -191,13 +191,13 @@ namespace BusinessRules.His.ErpPad
                 // without touching the database and without calling AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Change:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Delete:
+                    case EntityState.Deleted:
                         dao.Delete(entity.Scoreid);
                         break;
                     default:
@@ -223,13 +223,13 @@ namespace BusinessRules.His.ErpPad
                     // Rows in any other state are skipped without error.
                     switch (entity.EditState)
                     {
-                        case EntityState.Change:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                             dao.Delete(entity.Scoreid);
                             break;
                     }

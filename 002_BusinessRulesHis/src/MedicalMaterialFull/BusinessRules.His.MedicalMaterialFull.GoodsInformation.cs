@@ -143,10 +143,10 @@ namespace BusinessRules.His.MedicalMaterialFull
                             GoodsInformationData eData = tmpEntity;
                             switch (eData.EditState)
                             {
-                                case EntityState.New:
+                                case EntityState.Added:
                                     dao.Insert(eData);
                                     break;
-                                case EntityState.Changed:
+                                case EntityState.Modified:
                                     dao.Update(eData);
                                     break;
                                 case EntityState.Deleted:
@@ -194,10 +194,10 @@ namespace BusinessRules.His.MedicalMaterialFull
                         // Only New, Changed and Deleted touch the database.
                         switch (entity.EditState)
                         {
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
                             case EntityState.Deleted:

@@ -214,13 +214,13 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // before Save.
                 switch (entity.EditState)
                 {
-                    case EntityState.EntityUpdated:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.EntityInsert:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.EntityDelete:
+                    case EntityState.Deleted:
                         dao.Delete(entity.Goodsnogoodsno);
                         break;
                     default:
@@ -252,13 +252,13 @@ namespace BusinessRules.His.MedicalMaterialFull
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.EntityUpdated:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.EntityInsert:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.EntityDelete:
+                        case EntityState.Deleted:
                             dao.Delete(entity.Goodsnogoodsno);
                             break;
                     }

@@ -332,7 +332,7 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // path does not generate a barcode or advance the counter.
                 switch(entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
 						dao.Insert(entity);
                         break;
                     case EntityState.Modified:
@@ -371,7 +371,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 					// Items whose state is not New, Modified or Deleted are skipped.
 					switch(item.EditState)
 					{
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(item);
 							break;
 						case EntityState.Modified:

@@ -219,11 +219,11 @@ namespace BusinessRules.His.MedicalMaterialFull
               // without AcceptChange, and the transaction commits with no writes.
               switch (entity.EditState)
               {
-                  case EntityState.Changed:
+                  case EntityState.Modified:
                       dao.Update(entity);
                       break;
                       
-                  case EntityState.New :
+                  case EntityState.Added :
                       dao.Insert(entity);
                       break;
                       
@@ -259,11 +259,11 @@ namespace BusinessRules.His.MedicalMaterialFull
               {
                   switch (entity.EditState)
                   {
-                      case EntityState.Changed:
+                      case EntityState.Modified:
                           dao.Update(entity);
                           break;
                           
-                      case EntityState.New :
+                      case EntityState.Added :
                           dao.Insert(entity);
                           break;
                           

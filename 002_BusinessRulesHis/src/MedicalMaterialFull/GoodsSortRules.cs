@@ -191,7 +191,7 @@ namespace BusinessRules.His.MedicalMaterialFull
             {
                 switch (entity.EditState)
                 {
-                case EntityState.Changed:
+                case EntityState.Modified:
                     dao.Update(entity);
                     break;
                 case EntityState.Added:
@@ -227,7 +227,7 @@ namespace BusinessRules.His.MedicalMaterialFull
                     // States with no matching case are skipped without error.
                     switch (entity.EditState)
                     {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Added:

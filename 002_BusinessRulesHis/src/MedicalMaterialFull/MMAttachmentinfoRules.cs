@@ -174,10 +174,10 @@ namespace BusinessRules.His.MedicalMaterialFull
 			{
 				switch (entity.EditState)
 				{
-					case EntityState.Changed:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Deleted:
@@ -215,10 +215,10 @@ namespace BusinessRules.His.MedicalMaterialFull
                     {
                         switch (entity.EditState)
                         {
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
                             case EntityState.Deleted:

@@ -180,12 +180,12 @@ namespace BusinessRules.His.MedicalMaterialFull
 				// without touching the database or calling AcceptChange.
 				switch (entity.EditState)
 				{
-					case EntityState.NoChanged:
+					case EntityState.UnChanged:
 						return 1;
-					case EntityState.Changed:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Deleted:
@@ -214,12 +214,12 @@ namespace BusinessRules.His.MedicalMaterialFull
 					// Entities with NoChanged or an unlisted state are skipped.
 					switch (entity.EditState)
 					{
-						case EntityState.NoChanged:
+						case EntityState.UnChanged:
 							break;
-						case EntityState.Changed:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Deleted:

@@ -198,7 +198,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 						// written gets reset.
 						switch(entity.EditState)
 						{
-							case SystemFramework.NewCommon.EntityState.Unchanged: return 1;
+							case SystemFramework.NewCommon.EntityState.UnChanged: return 1;
 							case SystemFramework.NewCommon.EntityState.Modified:	dao.Update(entity);break; 
 							case SystemFramework.NewCommon.EntityState.Added:		dao.Insert(entity); break; 
 							case SystemFramework.NewCommon.EntityState.Deleted:		dao.Delete(entity.Gsid);break; 
@@ -229,7 +229,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 						{
 							switch(entity.EditState)
 							{
-								case SystemFramework.NewCommon.EntityState.Unchanged: break;
+								case SystemFramework.NewCommon.EntityState.UnChanged: break;
 								case SystemFramework.NewCommon.EntityState.Modified:dao.Update(entity);break; 
 								case SystemFramework.NewCommon.EntityState.Added:	dao.Insert(entity); break; 
 								case SystemFramework.NewCommon.EntityState.Deleted:dao.Delete(entity.Gsid);	break; 

@@ -284,7 +284,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 		        // The edit state decides the single statement run for this entity.
 		        switch (entity.EditState)
                 {
-                    case EntityState.Updated:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Added:
@@ -328,7 +328,7 @@ namespace BusinessRules.His.MedicalMaterialFull
                     // statement.
                     switch (i.EditState)
                     {
-                        case EntityState.Updated:
+                        case EntityState.Modified:
                             dao.Update(i);
                             break;
                         case EntityState.Added:

@@ -231,7 +231,7 @@ namespace BusinessRules.His.MedicalMaterialFull
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.Created:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -267,7 +267,7 @@ namespace BusinessRules.His.MedicalMaterialFull
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.Created:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

@@ -198,13 +198,13 @@ namespace BusinessRules.His.MedicalMaterialFull
 				// The entity's edit state chooses the operation.
 				switch (entity.EditState)
 				{
-					case EntityState.Create:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
-					case EntityState.Delete:
+					case EntityState.Deleted:
 						dao.Delete(entity.Useid);
 						break;
-					case EntityState.Modify:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
 					// Any other state returns before AcceptChange, so the entity's state is left
@@ -238,13 +238,13 @@ namespace BusinessRules.His.MedicalMaterialFull
 					// Entities in other edit states are skipped without error.
 					switch (entity.EditState)
 					{
-						case EntityState.Create:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
-						case EntityState.Delete:
+						case EntityState.Deleted:
 							dao.Delete(entity.Useid);
 							break;
-						case EntityState.Modify:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
 					}

@@ -164,13 +164,13 @@ namespace BusinessRules.His.MedicalMaterialFull
                     // Save is called.
                     switch (entity.EditState)
                     {
-                        case EntityState.Update:
+                        case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                        case EntityState.Insert:
+                        case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                         dao.Delete(entity.Manuphotono);
                         break;
                         // An entity in any other state is left untouched: nothing is sent to the
@@ -198,13 +198,13 @@ namespace BusinessRules.His.MedicalMaterialFull
 		                // Entities in any other state are skipped without error.
 		                switch (entity.EditState)
 		                {
-		                    case EntityState.Update:
+		                    case EntityState.Modified:
 		                        dao.Update(entity);
 		                        break;
-		                    case EntityState.Insert:
+		                    case EntityState.Added:
 		                        dao.Insert(entity);
 		                        break;
-		                    case EntityState.Delete:
+		                    case EntityState.Deleted:
 		                        dao.Delete(entity.Manuphotono);
 		                        break;
 		                }

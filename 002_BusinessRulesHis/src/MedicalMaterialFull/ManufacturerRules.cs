@@ -202,8 +202,8 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // database call and no AcceptChange, and the empty transaction is still committed.
                 switch (entity.EditState)
                 {
-                    case EntityState.Updated: dao.Update(entity); break;
-                    case EntityState.New: dao.Insert(entity); break;
+                    case EntityState.Modified: dao.Update(entity); break;
+                    case EntityState.Added: dao.Insert(entity); break;
                     case EntityState.Deleted: dao.Delete(entity.Manufacturerno); break;
                     default: return 1;
                 }
@@ -224,8 +224,8 @@ namespace BusinessRules.His.MedicalMaterialFull
                     // Entities in any other state are passed over without a database call.
                     switch (entity.EditState)
                     {
-                        case EntityState.Updated: dao.Update(entity); break;
-                        case EntityState.New: dao.Insert(entity); break;
+                        case EntityState.Modified: dao.Update(entity); break;
+                        case EntityState.Added: dao.Insert(entity); break;
                         case EntityState.Deleted: dao.Delete(entity.Manufacturerno); break;
                     }
                 }

@@ -282,15 +282,15 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Update:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
 
-                    case EntityState.Insert:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
 
-                    case EntityState.Delete:
+                    case EntityState.Deleted:
                         dao.Delete(entity.Supplierphotono);
                         break;
 
@@ -315,15 +315,15 @@ namespace BusinessRules.His.MedicalMaterialFull
                     // States other than Update, Insert and Delete are passed over with no call.
                     switch (data1.EditState)
                     {
-                        case EntityState.Update:
+                        case EntityState.Modified:
                             dao.Update(data1);
                             break;
 
-                        case EntityState.Insert:
+                        case EntityState.Added:
                             dao.Insert(data1);
                             break;
 
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                             dao.Delete(data1.Supplierphotono);
                             break;
                     }

@@ -192,16 +192,16 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // before AcceptChange, so nothing is written and nothing is reset.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Deleted:
                         dao.Delete(entity.Supplierno);
                         break;
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
                     default:
                         return 1;
@@ -224,10 +224,10 @@ namespace BusinessRules.His.MedicalMaterialFull
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Deleted:

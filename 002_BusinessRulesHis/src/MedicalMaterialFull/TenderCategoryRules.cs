@@ -180,10 +180,10 @@ namespace BusinessRules.His.MedicalMaterialFull
 				// state commits an empty transaction and leaves the entity as it is.
 				switch (entity.EditState)
 				{
-					case EntityState.Changed:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Deleted:
@@ -210,10 +210,10 @@ namespace BusinessRules.His.MedicalMaterialFull
 					// Entities in any other state are skipped without a database call.
 					switch (entity.EditState)
 					{
-						case EntityState.Changed:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Deleted:

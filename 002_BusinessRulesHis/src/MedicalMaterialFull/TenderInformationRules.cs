@@ -202,10 +202,10 @@ namespace BusinessRules.His.MedicalMaterialFull
                         case EntityState.Deleted:
                             dao.Delete(entity.Tenderinfono);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Update:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         default:
@@ -236,10 +236,10 @@ namespace BusinessRules.His.MedicalMaterialFull
                           case EntityState.Deleted:
                               dao.Delete(entity.Tenderinfono);
                               break;
-                          case EntityState.New:
+                          case EntityState.Added:
                               dao.Insert(entity);
                               break;
-                          case EntityState.Update:
+                          case EntityState.Modified:
                               dao.Update(entity);
                               break;
                       }

@@ -239,7 +239,7 @@ namespace BusinessRules.His.MedicalRecord
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -277,7 +277,7 @@ namespace BusinessRules.His.MedicalRecord
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
@@ -594,7 +594,7 @@ namespace BusinessRules.His.MedicalRecord
                         {
                             foreach (MRDiagnosisinfoData diag in diagnos)
                             {
-                                if (diag.EditState == SystemFramework.NewCommon.EntityState.New) //新增：
+                                if (diag.EditState == SystemFramework.NewCommon.EntityState.Added) //新增：
                                 {
                                     diagnosdao.Insert(diag);
                                 }
@@ -613,7 +613,7 @@ namespace BusinessRules.His.MedicalRecord
                         {
                             foreach (MRSurgeryinfoData surg in surgery)
                             {
-                                if (surg.EditState == SystemFramework.NewCommon.EntityState.New) //新增：
+                                if (surg.EditState == SystemFramework.NewCommon.EntityState.Added) //新增：
                                 {
                                     surgerydao.Insert(surg);
                                 }
@@ -632,7 +632,7 @@ namespace BusinessRules.His.MedicalRecord
                         {
                             foreach (MRSetinfoData seri in serinfo)
                             {
-                                if (seri.EditState == SystemFramework.NewCommon.EntityState.New) //新增：
+                                if (seri.EditState == SystemFramework.NewCommon.EntityState.Added) //新增：
                                 {
                                     serinfodao.Insert(seri);
                                 }
@@ -647,7 +647,7 @@ namespace BusinessRules.His.MedicalRecord
                             }
                         }
                         break;
-                    case SystemFramework.NewCommon.EntityState.New:
+                    case SystemFramework.NewCommon.EntityState.Added:
                         result = baseinfodao.Insert(basedata);
                         if (diagnos != null)
                         {

@@ -264,9 +264,9 @@ namespace BusinessRules.His.MedicalRecord
                 // returns 1.
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         entity.AcceptChange();
                         break;
@@ -308,9 +308,9 @@ namespace BusinessRules.His.MedicalRecord
                 {
                     switch (item.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(item);
                             break;
                         case EntityState.Added:

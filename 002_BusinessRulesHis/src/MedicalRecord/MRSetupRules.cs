@@ -187,10 +187,10 @@ namespace BusinessRules.His.MedicalRecord
                 // return early, so AcceptChange is skipped for them.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -220,10 +220,10 @@ namespace BusinessRules.His.MedicalRecord
                     // the list-wide AcceptChange below still covers those items.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

@@ -267,11 +267,11 @@ namespace BusinessRules.His.Medicare
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
 
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
 
                         dao.Insert(entity);
                         break;
@@ -320,11 +320,11 @@ namespace BusinessRules.His.Medicare
                     entity = list[i] as IBalanceInfodetailData;
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
 
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
 
                             dao.Insert(entity);
                             break;

@@ -196,13 +196,13 @@ namespace BusinessRules.His.Medicare
                 // New, Modified and Deleted map to insert, update and delete by Medicineid.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                     // Unchanged and any other state return at once, so nothing is written and
                     // AcceptChange is skipped.
                     default:
@@ -229,7 +229,7 @@ namespace BusinessRules.His.Medicare
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Modified:
@@ -237,7 +237,7 @@ namespace BusinessRules.His.Medicare
                             break;
                         // In the list form, unknown states are skipped silently. There is no
                         // default case, so the loop simply continues.
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Deleted:
                             dao.Delete(entity.Medicineid);

@@ -274,7 +274,7 @@ namespace BusinessRules.His.Medicare
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
@@ -322,7 +322,7 @@ namespace BusinessRules.His.Medicare
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Modified:
                             dao.Update(entity);

@@ -234,7 +234,7 @@ namespace BusinessRules.His.Medicare
 						}
 						// Marks the line as Updated so the later Update of the detail list writes
 						// the new used amount.
-						ApplyDetailDataTemp.EditState = EntityState.Updated;
+						ApplyDetailDataTemp.EditState = EntityState.Modified;
 					}
 				}
 				// Insert(list) goes through Common, which opens a data access and transaction of
@@ -305,7 +305,7 @@ namespace BusinessRules.His.Medicare
 						{//撤销，更新为删除了
 							ApplyDetailDataTemp.Usedtotalamount -= iTotalAmount;
 						}
-						ApplyDetailDataTemp.EditState = EntityState.Updated;
+						ApplyDetailDataTemp.EditState = EntityState.Modified;
 					}
 				}
 				// Same write order as the other overload, with the fee lines saved last through
@@ -439,9 +439,9 @@ namespace BusinessRules.His.Medicare
 				// skipped.
 				switch (entity.EditState)
 				{
-					case EntityState.Unchanged:
+					case EntityState.UnChanged:
 						break;
-					case EntityState.Updated:
+					case EntityState.Modified:
 						dao.Update(entity);
 						break;
 					case EntityState.Added:
@@ -483,9 +483,9 @@ namespace BusinessRules.His.Medicare
 					// Rows still in the list are written according to their own EditState.
 					switch (entity.EditState)
 					{
-						case EntityState.Unchanged:
+						case EntityState.UnChanged:
 							break;
-						case EntityState.Updated:
+						case EntityState.Modified:
 							dao.Update(entity);
 							break;
 						case EntityState.Added:

@@ -360,7 +360,7 @@ namespace BusinessRules.His.Medicare
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                         return 1;
                     case EntityState.Modified:
                         dao.Update(entity);
@@ -368,7 +368,7 @@ namespace BusinessRules.His.Medicare
                     case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Removed:
+                    case EntityState.Deleted:
                         dao.Delete(entity.Mtadvanceno, entity.Cancelmark);
                         break;
                     default:
@@ -410,7 +410,7 @@ namespace BusinessRules.His.Medicare
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             break;
                         case EntityState.Modified:
                             dao.Update(entity);
@@ -418,7 +418,7 @@ namespace BusinessRules.His.Medicare
                         case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Removed:
+                        case EntityState.Deleted:
                             dao.Delete(entity.Mtadvanceno, entity.Cancelmark);
                             break;
                     }

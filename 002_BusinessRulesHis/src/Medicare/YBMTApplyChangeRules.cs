@@ -245,10 +245,10 @@ namespace BusinessRules.His.Medicare
                 // Deleted deletes by key.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         _ybmtapplychangeDAO.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         _ybmtapplychangeDAO.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -285,10 +285,10 @@ namespace BusinessRules.His.Medicare
                     // error.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             _ybmtapplychangeDAO.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             _ybmtapplychangeDAO.Insert(entity);
                             break;
                         case EntityState.Deleted:

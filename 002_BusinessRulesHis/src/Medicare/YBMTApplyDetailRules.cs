@@ -231,16 +231,16 @@ namespace BusinessRules.His.Medicare
                 // nothing and skips AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Deleted:
                         dao.Delete(entity.Mtapplydetailno);
                         break;
-                    case EntityState.Unchanged:
+                    case EntityState.UnChanged:
                     default:
                         return 1;
                 }
@@ -269,16 +269,16 @@ namespace BusinessRules.His.Medicare
                 {
                     switch (item.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(item);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(item);
                             break;
                         case EntityState.Deleted:
                             dao.Delete(item.Mtapplydetailno);
                             break;
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                         default:
                             // continue moves on to the next item, so unchanged items are neither
                             // written nor individually accepted.

@@ -173,7 +173,7 @@ namespace BusinessRules.His.Medicare
                            case EntityState.Modified:
                                dao.Update(entity);
                                break;
-                           case EntityState.New:
+                           case EntityState.Added:
                                dao.Insert(entity);
                                break;
                            case EntityState.Deleted:
@@ -203,7 +203,7 @@ namespace BusinessRules.His.Medicare
                                case EntityState.Modified:
                                    dao.Update(entity);
                                    break;
-                               case EntityState.New:
+                               case EntityState.Added:
                                    dao.Insert(entity);
                                    break;
                                case EntityState.Deleted:
@@ -713,7 +713,7 @@ namespace BusinessRules.His.Medicare
                 {
                     switch (entityDetail.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             if (InsertDetailList == null) InsertDetailList = new EntityList<YBMTApplyDetailData>();
                             entityDetail.Mtapplyno = entity.Mtapplyno;
                             InsertDetailList.Add(entityDetail);
@@ -748,7 +748,7 @@ namespace BusinessRules.His.Medicare
                     switch (entityCheckItem.EditState)
                     {
                         //插入
-                        case EntityState.New:
+                        case EntityState.Added:
                             if (InsertCheckItemList == null) InsertCheckItemList = new EntityList<YBMTApplyCheckItemData>();
                             entityCheckItem.Mtapplyno = entity.Mtapplyno;
                             InsertCheckItemList.Add(entityCheckItem);
@@ -870,7 +870,7 @@ namespace BusinessRules.His.Medicare
                             entityadd.Mtcycle = int.Parse(row["MTCYCLE"].ToString());
                             entityadd.Useamount = decimal.Parse(row["USEAMOUNT"].ToString());
                             entityadd.Applytotalamount = decimal.Parse(row["APPLYTOTALAMOUNT"].ToString());
-                            entityadd.EditState = EntityState.New;
+                            entityadd.EditState = EntityState.Added;
                             applyChangeList.Add(entityadd);
                         }
                         else
@@ -903,7 +903,7 @@ namespace BusinessRules.His.Medicare
                                 entityadd.Mtcycle1 = int.Parse(row["MTCYCLE1"].ToString());
                                 entityadd.Useamount1 = decimal.Parse(row["USEAMOUNT1"].ToString());
                                 entityadd.Applytotalamount1 = decimal.Parse(row["APPLYTOTALAMOUNT1"].ToString());
-                                entityadd.EditState = EntityState.New;
+                                entityadd.EditState = EntityState.Added;
                                 applyChangeList.Add(entityadd);
                             }
                         }
@@ -927,7 +927,7 @@ namespace BusinessRules.His.Medicare
                         entityadd.Mtcycle1 = int.Parse(row["MTCYCLE1"].ToString());
                         entityadd.Useamount1 = decimal.Parse(row["USEAMOUNT1"].ToString());
                         entityadd.Applytotalamount1 = decimal.Parse(row["APPLYTOTALAMOUNT1"].ToString());
-                        entityadd.EditState = EntityState.New;
+                        entityadd.EditState = EntityState.Added;
                         applyChangeList.Add(entityadd);
                     }
 
@@ -988,7 +988,7 @@ namespace BusinessRules.His.Medicare
                         entityMED.Useamount = entityDetail.Useamount;
                         entityMED.Operatorid = entity.Auditman;
                         entityMED.Uploadtime = DateTime.Now;
-                        entityMED.EditState = EntityState.New;
+                        entityMED.EditState = EntityState.Added;
 
                         APPLYMEDDETAILLIST.Add(entityMED);
                     }

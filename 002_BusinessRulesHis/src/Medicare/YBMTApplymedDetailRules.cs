@@ -234,7 +234,7 @@ namespace BusinessRules.His.Medicare
 				// deletes by key.
 				switch (entity.EditState)
 				{
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert(entity);
 						break;
 					case EntityState.Modified:
@@ -275,7 +275,7 @@ namespace BusinessRules.His.Medicare
 					// list.AcceptChange below.
 					switch (entity.EditState)
 					{
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Modified:

@@ -192,12 +192,12 @@ namespace BusinessRules.His.Medicare
                 // called.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
 
                         dao.Update(entity);
 
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Insert(entity);
 
 
@@ -230,13 +230,13 @@ namespace BusinessRules.His.Medicare
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
 
                             dao.Update(entity);
 
 
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Insert(entity);
 
 

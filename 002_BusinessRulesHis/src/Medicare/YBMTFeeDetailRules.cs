@@ -283,12 +283,12 @@ namespace BusinessRules.His.Medicare
                             dao.Update(entity);
                             break;
                         }
-                        case EntityState.New:
+                        case EntityState.Added:
                     {
                             dao.Insert(entity);
                             break;
                         }
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                         {
                             dao.Delete(entity.Mtfeedetailno);
                             break;
@@ -336,12 +336,12 @@ namespace BusinessRules.His.Medicare
                             dao.Update(entity);
                             break;
                         }
-                        case EntityState.New:
+                        case EntityState.Added:
                     {
                             dao.Insert(entity);
                             break;
                         }
-                        case EntityState.Delete:
+                        case EntityState.Deleted:
                         {
                             dao.Delete(entity.Mtfeedetailno);
                             break;

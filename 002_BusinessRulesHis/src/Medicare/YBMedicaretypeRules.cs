@@ -198,10 +198,10 @@ namespace BusinessRules.His.Medicare
                 // writes nothing and leaves the tracking as it is.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         // Unlike Insert(entity), Save does not assign a serial number; a new
                         // entity must already have its Lid set.
                         dao.Insert(entity);
@@ -232,10 +232,10 @@ namespace BusinessRules.His.Medicare
                     // called on the whole list afterwards, their state is reset as well.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

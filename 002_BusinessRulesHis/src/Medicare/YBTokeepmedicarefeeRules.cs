@@ -271,12 +271,12 @@ namespace BusinessRules.His.Medicare
                 // dao.Insert, with no serial number or timestamps set, unlike Insert.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         {
                             dao.Insert(entity);
                             break;
                         }
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         {
                             dao.Update(entity);
                             break;
@@ -315,12 +315,12 @@ namespace BusinessRules.His.Medicare
                         // rejected.
                         switch (entity.EditState)
                         {
-                            case EntityState.New:
+                            case EntityState.Added:
                                 {
                                     dao.Insert(entity);
                                     break;
                                 }
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 {
                                     dao.Update(entity);
                                     break;

@@ -225,10 +225,10 @@ namespace BusinessRules.His.MedicareTools
                     case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Removed:
+                    case EntityState.Deleted:
                         dao.Delete(entity.BalanceID);
                         break;
                     // Any other state writes nothing and skips AcceptChange, but the empty
@@ -265,10 +265,10 @@ namespace BusinessRules.His.MedicareTools
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Removed:
+                        case EntityState.Deleted:
                             dao.Delete(entity.BalanceID);
                             break;
                     }

@@ -158,7 +158,7 @@ namespace BusinessRules.His.MedicareTools
                 // once without calling AcceptChange, so the entity keeps its state.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Modified:
@@ -192,7 +192,7 @@ namespace BusinessRules.His.MedicareTools
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Modified:

@@ -194,7 +194,7 @@ namespace BusinessRules.His.MedicareTools
                     case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Deleted:
@@ -228,13 +228,13 @@ namespace BusinessRules.His.MedicareTools
                         case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Deleted:
                             dao.Delete(entity.IllnessID);
                             break;
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             continue;
                     }
                 }

@@ -280,10 +280,10 @@ namespace BusinessRules.His.MobileDoctor
                 // without touching the DAO or calling AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Updated:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -324,10 +324,10 @@ namespace BusinessRules.His.MobileDoctor
                     // AcceptChange below still covers the whole list.
                     switch (entity.EditState)
                     {
-                        case EntityState.Updated:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

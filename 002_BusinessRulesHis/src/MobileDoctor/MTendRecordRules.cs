@@ -317,7 +317,7 @@ namespace BusinessRules.His.MobileDoctor
                     // update, Added writes with an insert, and Deleted deletes by key.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             {
                                 dao.Update(entity);
                                 break;
@@ -379,7 +379,7 @@ namespace BusinessRules.His.MobileDoctor
                         // the single-entity save. Entities in any other state are skipped.
                         switch (entity.EditState)
                         {
-                            case EntityState.New:
+                            case EntityState.Added:
                                 {
                                     dao.Update(entity);
                                     break;

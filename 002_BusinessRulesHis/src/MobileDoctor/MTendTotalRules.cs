@@ -214,7 +214,7 @@ namespace BusinessRules.His.MobileDoctor
 				
 				switch( entity.EditState )
 				{
-					case EntityState.Unchanged:
+					case EntityState.UnChanged:
 						return 1;
 				
 					case EntityState.Modified:
@@ -222,7 +222,7 @@ namespace BusinessRules.His.MobileDoctor
 						dao.Update( entity );
 						break;
 				
-					case EntityState.New:
+					case EntityState.Added:
 
 						dao.Insert( entity );
 						break;
@@ -262,7 +262,7 @@ namespace BusinessRules.His.MobileDoctor
 
 					switch( entity.EditState )
 					{
-						case EntityState.Unchanged:
+						case EntityState.UnChanged:
 							break;
 				
 						case EntityState.Modified:
@@ -270,7 +270,7 @@ namespace BusinessRules.His.MobileDoctor
 							dao.Update( entity );
 							break;
 				
-						case EntityState.New:
+						case EntityState.Added:
 
 							dao.Insert( entity );
 							break;

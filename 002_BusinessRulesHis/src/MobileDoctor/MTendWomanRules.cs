@@ -204,7 +204,7 @@ namespace BusinessRules.His.MobileDoctor
                                dao.Delete(entity.Tendid);
 
                                break;
-                           case EntityState.Unchanged:
+                           case EntityState.UnChanged:
                            default:
                                return 1;
                        }
@@ -231,7 +231,7 @@ namespace BusinessRules.His.MobileDoctor
 
                            switch (entity.EditState)
                            {
-                               case EntityState.Unchanged:
+                               case EntityState.UnChanged:
                                    break;
                                case EntityState.Modified:
                                    dao.Update(entity);

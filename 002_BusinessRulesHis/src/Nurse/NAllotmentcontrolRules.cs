@@ -241,13 +241,13 @@ namespace BusinessRules.His.Nurse
                     // Changed and Deleted write nothing.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             // Here the serial number is padded to at least 4 characters, not 10:
                             // "123" becomes "0123". Operatordate is not stamped on this path.
                             entity.Allotmentcontrolid = new MaxSerialNo().GetMaxSerialNo("N_ALLOTMENTCONTROL").PadLeft(4, '0');
                             dao.Insert(entity);
                             break;
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Deleted:
@@ -282,12 +282,12 @@ namespace BusinessRules.His.Nurse
                         // are skipped without error.
                         switch (entity.EditState)
                         {
-                            case EntityState.New:
+                            case EntityState.Added:
                                 // Padded to at least 4 characters, the same as single-entity Save.
                                 entity.Allotmentcontrolid = new MaxSerialNo().GetMaxSerialNo("N_ALLOTMENTCONTROL").PadLeft(4, '0');
                                 dao.Insert(entity);
                                 break;
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
                             case EntityState.Deleted:

@@ -311,10 +311,10 @@ namespace BusinessRules.His.Nurse
                     case EntityState.Deleted:
                         dao.Delete(entity.Examregistrationid);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Updated:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     // For any other state nothing is written and AcceptChange is skipped, so the
@@ -364,10 +364,10 @@ namespace BusinessRules.His.Nurse
                         case EntityState.Deleted:
                             dao.Delete(entity.Examregistrationid);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
-                        case EntityState.Updated:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                     }

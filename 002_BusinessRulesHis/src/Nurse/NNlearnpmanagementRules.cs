@@ -265,12 +265,12 @@ namespace BusinessRules.His.Nurse
 			{
 				switch( entity.EditState )
 				{
-					case EntityState.Unchanged:
+					case EntityState.UnChanged:
 						return 1;
-					case EntityState.Edited:
+					case EntityState.Modified:
 						dao.Update( entity );
 						break;
-					case EntityState.New:
+					case EntityState.Added:
 						dao.Insert( entity );
 						break;
 					case EntityState.Deleted:
@@ -307,12 +307,12 @@ namespace BusinessRules.His.Nurse
 				{
 					switch( entity.EditState )
 					{
-						case EntityState.Unchanged:
+						case EntityState.UnChanged:
 							continue;
-						case EntityState.Edited:
+						case EntityState.Modified:
 							dao.Update( entity );
 							continue;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert( entity );
 							continue;
 						case EntityState.Deleted:

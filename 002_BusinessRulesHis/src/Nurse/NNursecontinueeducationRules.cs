@@ -251,10 +251,10 @@ namespace BusinessRules.His.Nurse
                 // entity must already carry its Continueeducationid.
                 switch (entity.EditState)
                 {
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert(entity);
                         break;
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Deleted:
@@ -290,12 +290,12 @@ namespace BusinessRules.His.Nurse
                     // are.
                     switch (entity.EditState)
                     {
-                        case EntityState.New:
+                        case EntityState.Added:
                             {
                                 dao.Insert(entity);
                                 break;
                             }
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             {
                                 dao.Update(entity);
                                 break;

@@ -250,7 +250,7 @@ namespace BusinessRules.His.Nurse
           // already carry its Nursefilesid.
           switch(entity.EditState)
           {
-              case EntityState.Unchanged:
+              case EntityState.UnChanged:
                   {
                       // Unchanged and unknown states return at once, so no write is made and
                       // AcceptChange is skipped.
@@ -310,7 +310,7 @@ namespace BusinessRules.His.Nurse
           {
               switch(entity.EditState)
               {
-                  case EntityState.Unchanged:
+                  case EntityState.UnChanged:
                       {
                           // In a switch inside foreach, continue moves on to the next entity. Any
                           // state not named in a case falls out of the switch and still counts

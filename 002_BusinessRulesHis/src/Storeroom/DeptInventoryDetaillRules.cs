@@ -213,10 +213,10 @@ namespace BusinessRules.His.Storeroom
                 // AcceptChange.
                 switch (entity.EditState)
                 {
-                    case EntityState.Changed:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         dao.Insert( entity );
                         break;
                     case EntityState.Deleted:
@@ -248,10 +248,10 @@ namespace BusinessRules.His.Storeroom
                     // Entities in any other state are skipped without error.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:

@@ -440,7 +440,7 @@ namespace BusinessRules.His.Storeroom
                     // On Oracle each null field becomes "is null". On other databases ToString
                     // turns a null into an empty string, so the filter compares against '' and
                     // null rows can fail to join their group.
-                    if (da.DatabaseType == DatabaseType.ORACLE)
+                    if (da.DatabaseType == DatabaseType.Oracle)
                     {
                         // Each single quote is doubled so that a name such as O'Brien stays a
                         // valid string literal inside the filter expression.

@@ -270,7 +270,7 @@ new ParamField(":HANGID","HANGID")
             {
                 // The SERIALNO numbering differs per database, so the branch is chosen from the
                 // configured database type.
-                if (PersistenceProperty.DatabaseType == DatabaseType.SqlClient)
+                if (PersistenceProperty.DatabaseType == DatabaseType.SqlServer)
                 {
                     entityDataSql = "SELECT 0 as SERIALNO,D_ECIPE_MEDICINE_HANG.ORDERID,D_ECIPE_MEDICINE_HANG.LEECHDOMNO,D_ECIPE_MEDICINE_HANG.DIAGNOSEID,D_ECIPE_MEDICINE_HANG.AMOUNT,D_ECIPE_MEDICINE_HANG.UNITPRICE,D_ECIPE_MEDICINE_HANG.TOTALMONEY,D_ECIPE_MEDICINE_HANG.REGISTEROFFICEID,D_ECIPE_MEDICINE_HANG.DOCTORID,D_ECIPE_MEDICINE_HANG.OPERATEDATE,D_ECIPE_MEDICINE_HANG.STOREROOMID,D_ECIPE_MEDICINE_HANG.DOSAGE,D_ECIPE_MEDICINE_HANG.OPERATORID,D_ECIPE_MEDICINE_HANG.CANCELMARK,D_ECIPE_MEDICINE_HANG.DETAILACCOUNTID,D_ECIPE_MEDICINE_HANG.ECIPENUM,T_CODEX.LEECHDOMCLASS AS SUMMARY, T_CODEX_DETAIL.TRADENAME as LEECHDOMNAME,SPECS,UNIT,D_ECIPE_MEDICINE_HANG.SENDLEECHDOMMARK,T_CODEX_DETAIL.OUTPATIENTUNIT,T_CODEX_DETAIL.CHANGERATIO,T_CODEX_DETAIL.MEDICARETYPE,T_CODEX_DETAIL.RETAILPRICE AS OLDUNITPRICE,0 as DOSE FROM D_ECIPE_MEDICINE_HANG,T_CODEX,T_CODEX_DETAIL WHERE D_ECIPE_MEDICINE_HANG.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMDETAILNO AND HANGID=:HANGID and T_CODEX.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMNO ";
 
@@ -293,7 +293,7 @@ new ParamField(":HANGID","HANGID")
                     }
                     return dataset;
                 }
-                else if (PersistenceProperty.DatabaseType == DatabaseType.OracleClient)
+                else if (PersistenceProperty.DatabaseType == DatabaseType.Oracle)
                 {
                     // ROWNUM is given as rows are fetched, and there is no ORDER BY, so the
                     // numbers follow the fetch order and not any column.

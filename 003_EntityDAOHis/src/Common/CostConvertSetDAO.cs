@@ -32,7 +32,7 @@ namespace EntityDAO.His.Common
                 SELECT b.ITEMID ITEMID, b.CHARGEITEM ITEMNAME,b.SPELLNO SPELLNO,a.OWNTYPE OWNTYPE,a.TYPE TYPE,b.SUMMARY SUMMARY 
                 FROM E_COSTCONVERTSET a join D_SUMMARY_INFO b on a.ITEMID = b.ITEMID and a.TYPE = 1 where stopflag = 0 "
                     :
-                        data.DatabaseType == DatabaseType.MS_SQL_SERVER ?
+                        data.DatabaseType == DatabaseType.SqlServer ?
                         @"SELECT b.LEECHDOMNO ITEMID, b.CURRENCYNAME ITEMNAME,b.SPELLNO SPELLNO,a.OWNTYPE OWNTYPE,a.TYPE TYPE,b.LEECHDOMCLASS SUMMARY 
                 FROM E_COSTCONVERTSET a join T_CODEX b on a.ITEMID = b.LEECHDOMNO and a.TYPE = 2  "
                     :

@@ -319,7 +319,7 @@ namespace EntityDAO.His.Common
                 // Stored numbers are text, so each branch casts them with its own function:
                 // to_number on Oracle and BIGINT on the other database. Changing the cast on one
                 // side alone would let the two databases disagree about overlaps.
-                if (data.DatabaseType == DatabaseType.OracleDatabase)
+                if (data.DatabaseType == DatabaseType.Oracle)
                 {
                     // This first query catches a new range whose start or end falls inside an
                     // existing range. For example, new 150-250 against stored 100-200 matches
@@ -359,7 +359,7 @@ namespace EntityDAO.His.Common
                 // because 100 lies within 50-300. The two checks together flag every pair of
                 // ranges that overlap, including ones that only touch at a shared end number.
                 QueryParameterCollection qParam = new QueryParameterCollection(3);
-                if(data.DatabaseType == DatabaseType.OracleDatabase)
+                if(data.DatabaseType == DatabaseType.Oracle)
                 {
                     strSQL = " SELECT * FROM S_DRAW_INVOICE" +
                         " WHERE INVOICETYPE = :INVOICETYPE" +
@@ -408,7 +408,7 @@ namespace EntityDAO.His.Common
             {
                 //1.进行区间范围点值向量相交检查
                 string sqlString = "";
-                if (data.DatabaseType == DatabaseType.OracleDatabase)
+                if (data.DatabaseType == DatabaseType.Oracle)
                 {
                     sqlString = "SELECT * FROM S_DRAW_INVOICE " +
                         " WHERE (:STRBEGINNO Between to_number(BEGININVOICENO) And to_number(ENDINVOICENO) " +
@@ -442,7 +442,7 @@ namespace EntityDAO.His.Common
                 // The parameters are again added in the order their placeholders appear in each
                 // branch's SQL, so the Oracle and other branches add them in different orders.
                 QueryParameterCollection qParam = new QueryParameterCollection(4);
-                if(data.DatabaseType == DatabaseType.OracleDatabase)
+                if(data.DatabaseType == DatabaseType.Oracle)
                 {
                     strSQL = " SELECT * FROM S_DRAW_INVOICE" +
                         " WHERE INVOICETYPE = :INVOICETYPE AND ID <> :STRID" +

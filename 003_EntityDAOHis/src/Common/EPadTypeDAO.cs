@@ -361,7 +361,7 @@ namespace EntityDAO.His.Common
                 // On Oracle both halves of the UNION ALL name their columns one by one and turn
                 // the dates into text with to_char, so the real dates and the literal date of the
                 // fixed rows have the same type in the same column.
-                if (this.data.DatabaseType == Sylatro.Data.DatabaseType.OracleClient) 
+                if (this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle) 
                 {
                     strSql = @" SELECT A.* FROM  (  SELECT E_PADTYPE.padnameid, E_PADTYPE.padtypeid, E_PADTYPE.padname, E_PADTYPE.type, E_PADTYPE.remark, E_PADTYPE.padwriter, E_PADTYPE.padnameorder, E_PADTYPE.allowmanypad, E_PADTYPE.isfixed,E_PADTYPE.PADCONTROLTYPE,  E_PATIENTPADRECORD.PADRECORDNO,to_char(REGISTERDATE,'YYYY-MM-DD HH24:MI:SS') AS REGISTERDATE ,to_char(E_PATIENTPADRECORD.PADTIME,'YYYY-MM-DD HH24:MI:SS') AS PADTIME,E_PATIENTPADRECORD.PADTITLE  FROM E_PADTYPE,E_PATIENTPADRECORD  WHERE E_PADTYPE.PADNAMEID = E_PATIENTPADRECORD.PADNAMEID  AND INHOSID = @INHOSID AND INHOSTIMES = @INHOSTIMES AND PADTYPEID = @PADTYPEID AND E_PATIENTPADRECORD.PADTYPE<>'过度病程记录'  UNION ALL  SELECT E_PADTYPE.padnameid, E_PADTYPE.padtypeid, E_PADTYPE.padname, E_PADTYPE.type, E_PADTYPE.remark, E_PADTYPE.padwriter, E_PADTYPE.padnameorder, E_PADTYPE.allowmanypad, E_PADTYPE.isfixed,E_PADTYPE.PADCONTROLTYPE,  '' AS PADRECORDNO,'" + Time + "' AS REGISTERDATE, '" + Time + "' as PADTIME,'' as PADTITLE FROM E_PADTYPE WHERE ISFIXED = 1 AND PADTYPEID = @PADTYPEID  )  A ORDER BY A.PADTIME ";
                 }
@@ -484,7 +484,7 @@ namespace EntityDAO.His.Common
 
                 DateTime Time = Convert.ToDateTime("1900-01-01");
 
-                if (this.data.DatabaseType == Sylatro.Data.DatabaseType.OracleClient)
+                if (this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle)
                 {
                     // On Oracle REGISTERDATE is text in the form YYYY-MM-DD HH24:MI:SS, and that
                     // form sorts in the same order as the dates, so DESC still puts the newest

@@ -48,7 +48,7 @@ namespace EntityDAO.His.Common
                 // database kind, so the table name is chosen together with the dialect.
                 switch (this.data.DatabaseType)
                 {
-                    case DatabaseType.ORACLE_ODP:
+                    case DatabaseType.Oracle:
                         tablename = "R_INPATIENTDYNAMICDAILYREPORT";
                         cmdText = "SELECT SUM(RI.INHOSCOUNT) FROM " + tablename + "  RI WHERE TO_CHAR(RI.REGISTERDATETIME,'yyyy')>= @bDateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')>= @bDateMonth AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')<= @eDateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')<= @eDateMonth AND OFFICEID = @OfficeID";
                         break;
@@ -67,7 +67,7 @@ namespace EntityDAO.His.Common
                 this.data.ExecuteDataset(cmdText, paramData, dataSet, "ACCORDINOUTAll");
                 switch (this.data.DatabaseType)
                 {
-                    case DatabaseType.ORACLE_ODP:
+                    case DatabaseType.Oracle:
                         // TRUNC removes the time of day, so the difference is whole calendar days.
                         // A diagnosis on the admission day gives 0 and is counted. A row with a
                         // null diagnosis date gives a null difference and is not counted.
@@ -83,7 +83,7 @@ namespace EntityDAO.His.Common
                 this.data.ExecuteDataset(cmdText, paramData, dataSet, "ThreeDaysDiagnosedCount");
                 switch (this.data.DatabaseType)
                 {
-                    case DatabaseType.ORACLE_ODP:
+                    case DatabaseType.Oracle:
                         cmdText = "SELECT COUNT(EPG.INHOSID) FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.INHOSID <>' ' AND (TRUNC(EPG.INHOSDIAGNOSEDATE)-TRUNC(EPG.ENTERHOSDATE))<=7  AND EPG.LEAVEOFFICEID  = @OfficeID AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate ";
                         break;
 
@@ -109,7 +109,7 @@ namespace EntityDAO.His.Common
                 this.data.ExecuteDataset(cmdText, paramData, dataSet, "INHOSDAYSTotal");
                 switch (this.data.DatabaseType)
                 {
-                    case DatabaseType.ORACLE_ODP:
+                    case DatabaseType.Oracle:
                         // Days from the first operation to discharge, summed over records that
                         // have a first operation code. Rows whose operation date is null add
                         // nothing to the sum.
@@ -123,7 +123,7 @@ namespace EntityDAO.His.Common
                 this.data.ExecuteDataset(cmdText, paramData, dataSet, "DAYSOFAFTEROPSTotal");
                 switch (this.data.DatabaseType)
                 {
-                    case DatabaseType.ORACLE_ODP:
+                    case DatabaseType.Oracle:
                         // Days from entering the office to the first operation. The result is
                         // negative for a record whose operation is dated before office entry.
                         cmdText = " SELECT SUM (TRUNC(EPG.OPSDATE_0) - TRUNC(EPG.ENTEROFFICEDATE)) AS DAYSOFBEFOREOPS FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.OPSHANDLENO_0 <> ' '  AND EPG.LEAVEOFFICEID  = @OfficeID AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate ";

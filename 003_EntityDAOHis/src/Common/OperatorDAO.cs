@@ -860,7 +860,7 @@ namespace EntityDAO.His.Common
                             + "ORDER BY OPERATORNAME";
                         break;
                     case "门诊结账":
-                        if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlDatabase)
+                        if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer)
                         {
                             strSql = " SELECT * FROM ( "
                                    + " SELECT DISTINCT T_OPERATOR.OPERATORID,T_OPERATOR.CODENO,T_OPERATOR.OPERATORNAME,MAX(T_RECKONACCOUNTS_TIME.ENDTIME) AS ENDTIME "
@@ -880,7 +880,7 @@ namespace EntityDAO.His.Common
                                    + "  AND T_RECKONACCOUNTS_TIME.RECKONACCOUNTSTYPE = '门诊')) T "
                                    + " ORDER BY CODENO ";
                         }
-                        else if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.OracleDatabase)
+                        else if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.Oracle)
                         {
                             // Same shape as the SQL Server text. Both bind :ENDTIME, which is set
                             // after the switch.
@@ -926,7 +926,7 @@ namespace EntityDAO.His.Common
                         break;
 
                     case "住院结账":
-                        if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlDatabase)
+                        if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer)
                         {
                             strSql = " SELECT * FROM ( "
                                   + " SELECT DISTINCT T_OPERATOR.OPERATORID,T_OPERATOR.CODENO,T_OPERATOR.OPERATORNAME,MAX(T_RECKONACCOUNTS_TIME.ENDTIME) AS ENDTIME "
@@ -946,7 +946,7 @@ namespace EntityDAO.His.Common
                                   + " AND T_RECKONACCOUNTS_TIME.RECKONACCOUNTSTYPE = '住院')) T "
                                   + " ORDER BY CODENO ";
                         }
-                        else if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.OracleDatabase)
+                        else if (Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.Oracle)
                         {
                             // Same two-part result as the outpatient case, for inpatient closings
                             // (RECKONACCOUNTSTYPE '住院').

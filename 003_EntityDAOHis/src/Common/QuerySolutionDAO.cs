@@ -275,7 +275,7 @@ namespace EntityDAO.His.Common
             {
                 QueryParameterCollection paramters = new QueryParameterCollection();
 
-                if (data.DatabaseType == DatabaseType.SqlDB2)
+                if (data.DatabaseType == DatabaseType.DB2)
                 {
                     string strSql = @"SELECT ROUTINENAME PROCNAME,SPECIFICNAME as PROCID,PARMNAME, TYPENAME,LENGTH,CASE ROWTYPE WHEN 'P' THEN 'IN' WHEN 'O' THEN 'OUT' END STATUS,ORDINAL INDEX,SCALE
                                                 FROM SYSCAT.ROUTINEPARMS

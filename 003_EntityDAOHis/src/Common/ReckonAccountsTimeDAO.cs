@@ -124,7 +124,7 @@ namespace EntityDAO.His.Common
                 int rowCount = Convert.ToInt32(Days);
                 // Each branch returns the operator's newest closings by ENDTIME, limited to the
                 // same row count in that database's syntax.
-                if (Sylatro.Data.PersistenceProperty.DatabaseType == DatabaseType.SQLServer)
+                if (Sylatro.Data.PersistenceProperty.DatabaseType == DatabaseType.SqlServer)
                 {
                     sql = "SELECT top " + rowCount + " * FROM T_RECKONACCOUNTS_TIME WHERE OPERATORID = :OPERATORID AND RECKONACCOUNTSTYPE = :RECKONACCOUNTTYPE " +
                           " ORDER BY ENDTIME DESC";

@@ -144,7 +144,7 @@ namespace EntityDAO.His.Common
                     {
                         case Sylatro.Data.DatabaseType.DB2:
                             { queryParam = new QueryParameter(keysEnum.Current.ToString(), inParamList[keysEnum.Current]); break; }
-                        case Sylatro.Data.DatabaseType.MSSQL:
+                        case Sylatro.Data.DatabaseType.SqlServer:
 
                             { queryParam = new QueryParameter(keysEnum.Current.ToString(), inParamList[keysEnum.Current]); break; }
                         case Sylatro.Data.DatabaseType.Oracle:
@@ -160,7 +160,7 @@ namespace EntityDAO.His.Common
                     {
                         case Sylatro.Data.DatabaseType.DB2:
                             { queryParam = new QueryParameter(keysEnum.Current.ToString(), outParamList[keysEnum.Current], outParamList[keysEnum.Current].ToString(), ParameterDirection.Output); break; }
-                        case Sylatro.Data.DatabaseType.MSSQL:
+                        case Sylatro.Data.DatabaseType.SqlServer:
                             {
                                 queryParam = new QueryParameter(keysEnum.Current.ToString(), outParamList[keysEnum.Current], outParamList[keysEnum.Current].ToString(), ParameterDirection.Output); break;
                             }

@@ -1704,7 +1704,7 @@ namespace EntityDAO.His.Disjoin
                 qpc.Add("@DOCTORID", doctorid);
                 qpc.Add("@SCHEDULTYPE", schedultype);
                 qpc.Add("@GetDATE", date.Date);
-                if (this.data.DatabaseType == DatabaseType.OracleDatabase)
+                if (this.data.DatabaseType == DatabaseType.Oracle)
                 {
                     // In Oracle an empty string is NULL, so QUEUEID != '' is never true. On Oracle
                     // the count therefore rests on QUEUEID IS NOT NULL.

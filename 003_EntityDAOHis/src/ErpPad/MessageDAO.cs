@@ -274,7 +274,7 @@ namespace EntityDAO.His.ErpPad
                 // Server branch takes 10 characters from position 4 as INHOSID and 1 character at
                 // 15 as the stay count. The other branch uses positions 6 and 17. Only one
                 // character is compared with INHOSTIMES.
-                if (data.DatabaseType == DatabaseType.SQLSERVER)
+                if (data.DatabaseType == DatabaseType.SqlServer)
                 {
                     
                     subSql = " SUBSTR(E.MESSAGEID,4,10) = H.INHOSID AND  SUBSTR(E.MESSAGEID,15,1) = CAST(H.INHOSTIMES AS CHAR) ";
@@ -364,7 +364,7 @@ namespace EntityDAO.His.ErpPad
                 DataSet de = new DataSet();
 
                 string subSql = "";
-                if (data.DatabaseType == Sylatro.Data.DatabaseType.SQLSERVER)
+                if (data.DatabaseType == Sylatro.Data.DatabaseType.SqlServer)
                 {
 
                     subSql = " SUBSTR(E.MESSAGEID,4,10) = H.INHOSID AND  SUBSTR(E.MESSAGEID,15,1) = CAST(H.INHOSTIMES as CHAR) ";

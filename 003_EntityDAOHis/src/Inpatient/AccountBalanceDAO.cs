@@ -376,7 +376,7 @@ namespace EntityDAO.His.Inpatient
 			{
 				// For a patient still in hospital, LEAVEHOSTRANSACTDATE is the database's current
 				// time, so the SQL has a separate form for each database's clock function.
-				if(Sylatro.Data.PersistenceProperty.DatabaseType == DatabaseType.SqlSever2000)///SQLSever版本
+				if(Sylatro.Data.PersistenceProperty.DatabaseType == DatabaseType.SqlServer)///SQLSever版本
 				{
 					sqlString = "SELECT H_INHOS_RECORD.*,S_CHARGE_KIND.CHARGEKIND AS FEETYPE,GETDATE() AS LEAVEHOSTRANSACTDATE FROM H_INHOS_RECORD,S_CHARGE_KIND WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND H_INHOS_RECORD.FEETYPEID = S_CHARGE_KIND.CHARGEKINDID";
 				}
@@ -1594,7 +1594,7 @@ namespace EntityDAO.His.Inpatient
 			try
 			{
 				string strSql = "";
-				if(Sylatro.Data.PersistenceProperty.DatabaseType == DatabaseType.IBMDB2)///db2版本
+				if(Sylatro.Data.PersistenceProperty.DatabaseType == DatabaseType.DB2)///db2版本
 				{
 					// DB2 has no TOP, so it uses FETCH FIRST 1 ROWS ONLY. Both forms keep the stay
 					// with the highest CURRENTINHOSMARK.

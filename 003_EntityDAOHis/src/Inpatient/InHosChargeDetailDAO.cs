@@ -370,7 +370,7 @@ namespace EntityDAO.His.Inpatient
                 QueryParameterCollection parms = new QueryParameterCollection();
                 // Only the current-time function differs between the branches. Any other database
                 // type falls to the third text, which uses "current timestamp".
-                if (PersistenceProperty.DatabaseType == DatabaseType.SqlServer2000)
+                if (PersistenceProperty.DatabaseType == DatabaseType.SqlServer)
                 {
                     str_SQL = " INSERT INTO H_INHOSCHARGE_DETAIL(INHOSID,CURRENTINHOSMARK,DIAGNOSEID,DETAILACCOUNTID,BILLID,ITEMID,UNITPRICE,AMOUNT,MONEY,BILLOFOFFICEID,EXECOFFICEID, ";
                     str_SQL += " OCCUROFFICEID,BILLOFDOCTORID,OPERATEDATE,OPERATORID,ACCOUNTSTYPE,CASHDEFRAY,ACCOUNTDEFRAY,DISCOUNTPAY,SELFMONEYPAY,CANCELMARK,MEDICARETYPE,OCCURDATE) ";
@@ -383,7 +383,7 @@ namespace EntityDAO.His.Inpatient
                     // while both rows stay on record.
                     str_SQL += " WHERE INHOSID=:INHOSID AND ACCOUNTSTYPE LIKE '%滚动%' AND  OCCURDATE >= :OPERATEDATE AND CANCELMARK=0";
                 }
-                else if (PersistenceProperty.DatabaseType == DatabaseType.Oracle9i)
+                else if (PersistenceProperty.DatabaseType == DatabaseType.Oracle)
                 {
                     str_SQL = " INSERT INTO H_INHOSCHARGE_DETAIL(INHOSID,CURRENTINHOSMARK,DIAGNOSEID,DETAILACCOUNTID,BILLID,ITEMID,UNITPRICE,AMOUNT,MONEY,BILLOFOFFICEID,EXECOFFICEID, ";
                     str_SQL += " OCCUROFFICEID,BILLOFDOCTORID,OPERATEDATE,OPERATORID,ACCOUNTSTYPE,CASHDEFRAY,ACCOUNTDEFRAY,DISCOUNTPAY,SELFMONEYPAY,CANCELMARK,MEDICARETYPE,OCCURDATE) ";

@@ -1823,7 +1823,7 @@ namespace EntityDAO.His.Inpatient
             // SqlClient lets the database supply the key, so the ID column is left out there. The
             // OleDb branch below takes its key from InHosMaxSerialNo instead. Other providers bind
             // the SQL with :ID but add no ID parameter.
-            if (data.DatabaseType == DatabaseType.SqlClient)
+            if (data.DatabaseType == DatabaseType.SqlServer)
             {
                 strSQL = "INSERT INTO H_DELINHOS_INFO(INHOSID,OPERATEDATE,OPERATORID,AGAINUSEMARK,CURRENTINHOSMARK,OLDFEETYPEID,"
                     + "NEWFEETYPEID,OLDLINKMAN,NEWLINKMAN,OLDRELATION,NEWRELATION , OLDADDRESS,NEWADDRESS,OLDPOSTCODE,"
@@ -3151,13 +3151,13 @@ namespace EntityDAO.His.Inpatient
                 {
                     switch (data.DatabaseType)
                     {
-                        case DatabaseType.SqlClient:
+                        case DatabaseType.SqlServer:
                             tmpParam = new QueryParameter(item.ToString(), inParamList[item]);
                             break;
                         case DatabaseType.OleDbClient:
                             tmpParam = new QueryParameter(item.ToString (), inParamList[item]);
                             break;
-                        case DatabaseType.OracleClient:
+                        case DatabaseType.Oracle:
                             tmpParam = new QueryParameter(item.ToString(), inParamList[item]);
                             break;
                     }
@@ -3167,13 +3167,13 @@ namespace EntityDAO.His.Inpatient
                 {
                     switch (data.DatabaseType)
                     {
-                        case DatabaseType.SqlClient:
+                        case DatabaseType.SqlServer:
                             tmpParam = new QueryParameter(item.ToString(), outParamList[item], outParamList[item].ToString(), ParameterDirection.Output);
                             break;
                         case DatabaseType.OleDbClient:
                             tmpParam = new QueryParameter(item.ToString(), outParamList[item], outParamList[item].ToString(), ParameterDirection.Output);
                             break;
-                        case DatabaseType.OracleClient:
+                        case DatabaseType.Oracle:
                             tmpParam = new QueryParameter(item.ToString(), outParamList[item],  ParameterDirection.Output);
                             break;
                     }

@@ -2366,7 +2366,7 @@ namespace EntityDAO.His.Pharmacy
                 {
                     vdateSql = " :SENDLEEDATETIME";
                 }
-                else if (data.DatabaseType == DatabaseType.OracleDirect)
+                else if (data.DatabaseType == DatabaseType.Oracle)
                 {
                     // Converting to text and back keeps the timestamp only to whole seconds. The
                     // match against OPERATEDATE is exact equality, so a stored value with
@@ -2741,7 +2741,7 @@ namespace EntityDAO.His.Pharmacy
                 {
                     vdateSql = " :SENDLEEDATETIME";
                 }
-                else if (data.DatabaseType == DatabaseType.OracleDirect)
+                else if (data.DatabaseType == DatabaseType.Oracle)
                 {
                     vdateSql = " to_date(to_char(:SENDLEEDATETIME,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd HH24:mi:ss')";
                 }

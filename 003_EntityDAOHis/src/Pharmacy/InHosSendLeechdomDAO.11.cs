@@ -64,7 +64,7 @@ namespace EntityDAO.His.Pharmacy
               // line of 5.
               queryCmdText += " GROUP BY TC.DOSAGETYPE,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.UNIT,P.UNITPRICE,TD.EXECTYPE,TC.TOXICITY,TD.PACK,TD.CHANGERATIO,TD.INHOSPITALUNIT ORDER BY TC.DOSAGETYPE";
               
-              if (this.data.DatabaseType == DatabaseType.OracleClient)
+              if (this.data.DatabaseType == DatabaseType.Oracle)
               {
                   // Oracle is given the time after a round trip through a "yyyy-MM-dd HH:mm:ss"
                   // string, which drops fractional seconds. OPERATEDATE is matched with equality,
@@ -114,7 +114,7 @@ namespace EntityDAO.His.Pharmacy
               queryLeftCmd = @"SELECT P.APPLYID,P.LEECHDOMNO,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.RETAILPRICE,TD.UNIT,SUM(P.AMOUNT)  AMOUNT,SUM(P.MONEY)  MONEY FROM P_INHOSSENDLEECHDOM  P,T_CODEX  TC,T_CODEX_DETAIL  TD WHERE P.APPLYID = :APPLYID AND P.OPERATEDATE = :SENDTIME	AND P.LEECHDOMNO = TD.LEECHDOMDETAILNO AND P.LEECHDOMSTATE = 0	AND TC.LEECHDOMNO = TD.LEECHDOMNO GROUP BY P.APPLYID,P.LEECHDOMNO,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.RETAILPRICE,TD.UNIT";
               queryParm.Add(":APPLYID", applyId);
 
-              if (this.data.DatabaseType == DatabaseType.OracleClient)
+              if (this.data.DatabaseType == DatabaseType.Oracle)
               {
                   queryParm.Add(":SENDTIME", Convert.ToDateTime(sendTime.ToString("yyyy-MM-dd HH:mm:ss")));
               }
@@ -168,7 +168,7 @@ namespace EntityDAO.His.Pharmacy
               queryLeftCmd = @"SELECT P.APPLYID,P.LEECHDOMNO,P.UNITPRICE,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.RETAILPRICE,TD.UNIT,SUM(P.AMOUNT)  AMOUNT,SUM(P.MONEY)  MONEY,TD.PACK,TD.INHOSPITALUNIT,TD.CHANGERATIO FROM P_INHOSSENDLEECHDOM  P,T_CODEX  TC,T_CODEX_DETAIL  TD WHERE P.APPLYID = :APPLYID AND P.OPERATEDATE = :SENDTIME	AND P.LEECHDOMNO = TD.LEECHDOMDETAILNO AND P.LEECHDOMSTATE = 0	AND TC.LEECHDOMNO = TD.LEECHDOMNO" + str + " GROUP BY P.APPLYID,P.LEECHDOMNO,P.UNITPRICE,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.RETAILPRICE,TD.UNIT,TD.PACK,TD.INHOSPITALUNIT,TD.CHANGERATIO";
               queryParm.Add(":APPLYID", applyId);
 
-              if (this.data.DatabaseType == DatabaseType.OracleClient)
+              if (this.data.DatabaseType == DatabaseType.Oracle)
               {
                   queryParm.Add(":SENDTIME", Convert.ToDateTime(sendTime.ToString("yyyy-MM-dd HH:mm:ss")));
               }

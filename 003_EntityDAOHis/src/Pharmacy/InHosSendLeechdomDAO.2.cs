@@ -124,7 +124,7 @@ namespace EntityDAO.His.Pharmacy
                 // seconds before binding. For example, 2:15:30.750 becomes 2:15:30, so the match
                 // against OPERATEDATE is made at whole-second precision. Other databases bind the
                 // value unchanged.
-                if (this.data.DatabaseType == DatabaseType.SQLSERVER)
+                if (this.data.DatabaseType == DatabaseType.SqlServer)
                 {
                     parms.Add(":SENDLEETIME", Convert.ToDateTime(sendLeeTime.ToString("yyyy-MM-dd HH:mm:ss")));
                 }

@@ -412,11 +412,11 @@ namespace EntityDAO.His.Pharmacy
                 DataSet ds = new DataSet();
                 string timeFormat = "";
                 //MSSQL
-                if (data.DatabaseType == DatabaseType.MSSQL)
+                if (data.DatabaseType == DatabaseType.SqlServer)
                 {
                     timeFormat = " :SENDLEETIME";
                 }
-                else if (data.DatabaseType == DatabaseType.ORACLE)
+                else if (data.DatabaseType == DatabaseType.Oracle)
                 {
                     // On Oracle the parameter is round-tripped through a second-precision string.
                     // On MSSQL it is compared directly. On other database types timeFormat stays
@@ -677,7 +677,7 @@ namespace EntityDAO.His.Pharmacy
 			QueryParameterCollection qpc = new QueryParameterCollection();
 			try
 			{
-                if(data.DatabaseType == DatabaseType.ORACLE)
+                if(data.DatabaseType == DatabaseType.Oracle)
                 {
                     // On Oracle the ordering must happen inside the subquery before ROWNUM is
                     // applied, or ten arbitrary rows would be sorted afterwards.

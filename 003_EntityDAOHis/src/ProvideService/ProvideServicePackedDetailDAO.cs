@@ -200,9 +200,9 @@ namespace EntityDAO.His.ProvideService
           // The highest line number is read from characters 9 and 10 of PACKAGEDETAILID, so detail
           // ids must keep a two-digit sequence at that position; for example "XXXXXXXX07" gives 7.
           // Any other database type leaves the query text empty.
-          if(data.DatabaseType==DatabaseType.AccessDB)
+          if(data.DatabaseType==DatabaseType.MsAccess)
             sqlStr="SELECT MAX(INTEGER(SUBSTR(PACKAGEDETAILID,9,2))) PACKAGEDETAILID FROM PRS_PACKAGEDICTIONARY_DETAIL WHERE PACKAGEID=@PACKAGEID";
-          else if(data.DatabaseType==DatabaseType.OracleDB)
+          else if(data.DatabaseType==DatabaseType.Oracle)
 				  	sqlStr="SELECT MAX(TO_NUMBER(SUBSTR(PACKAGEDETAILID,9,2))) PACKAGEDETAILID FROM PRS_PACKAGEDICTIONARY_DETAIL WHERE PACKAGEID=@PACKAGEID";
           QueryParameterCollection paraCol=new QueryParameterCollection(1);
 					paraCol.Add("@PACKAGEID",PackageID);

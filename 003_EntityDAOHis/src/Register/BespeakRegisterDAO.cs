@@ -935,7 +935,7 @@ namespace EntityDAO.His.Register
             {
                 // REGISTERTYPEID is cast to a string so it can be compared with BESPEAKMODE. The
                 // cast type name differs between Oracle (VARCHAR) and other databases (CHAR).
-                if (data.DatabaseType == DatabaseType.OracleDatabase)
+                if (data.DatabaseType == DatabaseType.Oracle)
                 {
                     chgType = @"VarCHAR(20)";
                 }
@@ -972,11 +972,11 @@ namespace EntityDAO.His.Register
                 QueryParameterCollection comm = new QueryParameterCollection();
                 // The same-day filter is only added for these two database types. On any other
                 // type, only the "at or after date" condition applies.
-                if (this.data.DatabaseType == DatabaseType.SqlDatabaseType)
+                if (this.data.DatabaseType == DatabaseType.SqlServer)
                 {
                     date2 = " AND DATE(BESPEAKDATE) = @DATE";
                 }
-                else if (this.data.DatabaseType == DatabaseType.OracleDatabase)
+                else if (this.data.DatabaseType == DatabaseType.Oracle)
                 {
                     date2 = " AND to_date(to_char(BESPEAKDATE,'yyyy-MM-dd'),'yyyy-MM-dd HH24:mi:ss') = @\"DATE\"";
                 }
@@ -1010,11 +1010,11 @@ namespace EntityDAO.His.Register
                 QueryParameterCollection comm = new QueryParameterCollection(5);
                 // The same-day filter exists only for these two database types. On any other type,
                 // no day limit is added.
-                if (this.data.DatabaseType == DatabaseType.SqlDatabaseType)
+                if (this.data.DatabaseType == DatabaseType.SqlServer)
                 {
                     date2 = " AND DATE(BESPEAKDATE) = @DATE";
                 }
-                else if (this.data.DatabaseType == DatabaseType.OracleDatabase)
+                else if (this.data.DatabaseType == DatabaseType.Oracle)
                 {
                     date2 = " AND to_date(to_char(BESPEAKDATE,'yyyy-MM-dd'),'yyyy-MM-dd HH24:mi:ss') = @\"DATE\"";
                 }

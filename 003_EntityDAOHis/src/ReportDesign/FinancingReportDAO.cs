@@ -290,7 +290,7 @@ namespace EntityDAO.His.ReportDesign
                 string operatorColumn = string.Empty;
                 // Oracle needs the OPERATOR column quoted. The ODBC branch and the fallback branch
                 // both use the bare name.
-                if (data.DatabaseType == Sylatro.Data.DatabaseType.OracleClient)
+                if (data.DatabaseType == Sylatro.Data.DatabaseType.Oracle)
                 {
                     operatorColumn = "\"OPERATOR\"";
                 }

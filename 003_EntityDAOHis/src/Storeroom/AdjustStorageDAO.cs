@@ -708,7 +708,7 @@ namespace EntityDAO.His.Storeroom
                                 detailData.Factstorage = detailData.Factstorage - detailMinusvalue;
                                 detailData.Minusvalue = (-1) * detailMinusvalue;
                                 detailData.Adjustmark = 2;
-                                detailData.EditState = EntityState.Changed;
+                                detailData.EditState = EntityState.Modified;
                                 break;
                             }
                         }
@@ -719,7 +719,7 @@ namespace EntityDAO.His.Storeroom
                             // empties the detail.
                             detailData.Factstorage = detailData.Existingstorage + detailData.Minusvalue;
                             detailData.Adjustmark = 2;
-                            detailData.EditState = EntityState.Changed;
+                            detailData.EditState = EntityState.Modified;
 
                             detailMinusvalue = (decimal)(detailMinusvalue - detailData.Existingstorage);
                         }
@@ -825,7 +825,7 @@ namespace EntityDAO.His.Storeroom
                                 detailData.Factstorage = detailData.Factstorage - detailMinusvalue;
                                 detailData.Minusvalue = (-1) * detailMinusvalue;
                                 detailData.Adjustmark = 2;
-                                detailData.EditState = EntityState.Changed;
+                                detailData.EditState = EntityState.Modified;
                                 break;
                             }
                         }
@@ -834,7 +834,7 @@ namespace EntityDAO.His.Storeroom
                             detailData.Minusvalue = detailData.Existingstorage * -1;
                             detailData.Factstorage = detailData.Existingstorage + detailData.Minusvalue;
                             detailData.Adjustmark = 2;
-                            detailData.EditState = EntityState.Changed;
+                            detailData.EditState = EntityState.Modified;
 
                             detailMinusvalue = (decimal)(detailMinusvalue - detailData.Existingstorage);
                         }
@@ -942,7 +942,7 @@ namespace EntityDAO.His.Storeroom
                                 detailData.Factstorage = detailData.Factstorage - detailMinusvalue;
                                 detailData.Minusvalue = (-1) * detailMinusvalue;
                                 detailData.Adjustmark = 2;
-                                detailData.EditState = EntityState.Changed;
+                                detailData.EditState = EntityState.Modified;
                                 break;
                             }
                         }
@@ -951,7 +951,7 @@ namespace EntityDAO.His.Storeroom
                             detailData.Minusvalue = detailData.Existingstorage * -1;
                             detailData.Factstorage = detailData.Existingstorage + detailData.Minusvalue;
                             detailData.Adjustmark = 2;
-                            detailData.EditState = EntityState.Changed;
+                            detailData.EditState = EntityState.Modified;
 
                             detailMinusvalue = (decimal)(detailMinusvalue - detailData.Existingstorage);
                         }

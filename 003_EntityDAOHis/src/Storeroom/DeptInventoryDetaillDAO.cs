@@ -190,7 +190,7 @@ namespace EntityDAO.His.Storeroom
                 int count = 0;
                 foreach (DeptInventoryDetaillData entity in entitys)
                 {
-                    if (entity.EditState != EntityState.Changed) continue;
+                    if (entity.EditState != EntityState.Modified) continue;
                     QueryParameterCollection parameters = new QueryParameterCollection();
                     parameters.Add("@ADJUSTMARK", entity.Adjustmark);
                     parameters.Add("@BUYPRICE", entity.Buyprice);

@@ -288,7 +288,7 @@ namespace EntityDAO.His.Storeroom
                 string strSql = string.Empty;
                 // SQL Server and Oracle need different string conversion and concatenation syntax,
                 // so the statement is chosen by the configured database type.
-                if (PersistenceProperty.DatabaseType == DatabaseType.MsSql)//判断数据库类型
+                if (PersistenceProperty.DatabaseType == DatabaseType.SqlServer)//判断数据库类型
                 {
                     // Style 20 renders a date as 19 characters, year through seconds. The Oracle
                     // branch casts to 19 characters to give the same width. DISTINCT applies to

@@ -19,7 +19,7 @@ namespace EntityDAO.His.Storeroom
 				// officeType is ignored.
 				if(officeID == "All")
 				{
-					if(Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer2000)
+					if(Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer)
 					{
 						// UNION ALL needs both halves to keep the same column count and order, and
 						// the result takes its column names from the first half. That is why
@@ -41,7 +41,7 @@ namespace EntityDAO.His.Storeroom
 							"AND  T_CODEX.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMNO AND T_MEDIC_STORAGE.PHARMACYID = T_OFFICE.OFFICEID "+ 
 							"AND AMOUNT > 0 AND PERIODVALIDITY <= :VALIDITYDAYS ORDER BY OFFICE";
 					}
-					else if(this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle8i)
+					else if(this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle)
 					{
 						// to_date(to_char(...)) drops the time of day from the expiry date, but
 						// sysdate keeps it. Example: expiry tomorrow, checked at 18:00 today,
@@ -103,7 +103,7 @@ namespace EntityDAO.His.Storeroom
 					// T_LISTDRUG_STORAGE through DRUGSTOREID.
 					if(officeType == "药房")
 					{
-						if(Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer2000)
+						if(Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer)
 						{
 							// DATENOW carries the database's current date into the result
 							// alongside each row.
@@ -116,7 +116,7 @@ namespace EntityDAO.His.Storeroom
 								"AND T_CODEX.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMNO AND T_LISTDRUG_STORAGE.DRUGSTOREID = T_OFFICE.OFFICEID "+ 
 								"AND T_OFFICE.OFFICEID = :OFFICEID AND AMOUNT > 0 AND VALIDITY <= :VALIDITYDAYS ORDER BY OFFICE";
 						}
-						else if(this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle8i)
+						else if(this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle)
 						{
 							// AMOUNT is qualified with its table because T_COUNT_STORAGE is also
 							// joined here.
@@ -156,7 +156,7 @@ namespace EntityDAO.His.Storeroom
 					}
 					else
 					{
-						if(Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer2000)
+						if(Sylatro.Data.PersistenceProperty.DatabaseType == Sylatro.Data.DatabaseType.SqlServer)
 						{
 							// Expiry here comes from PERIODVALIDITY, aliased VALIDITY so callers
 							// read the same column name in every branch.
@@ -169,7 +169,7 @@ namespace EntityDAO.His.Storeroom
 								"AND T_CODEX.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMNO AND T_MEDIC_STORAGE.PHARMACYID = T_OFFICE.OFFICEID "+ 
 								"AND T_OFFICE.OFFICEID = :OFFICEID AND AMOUNT > 0 AND PERIODVALIDITY <= :VALIDITYDAYS ORDER BY OFFICE";
 						}
-						else if(this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle8i)
+						else if(this.data.DatabaseType == Sylatro.Data.DatabaseType.Oracle)
 						{
                             // The expiry is truncated to a date so that VALIDITY shows no time
                             // part. VALIDITYDAYS rounds toward zero, as in the all-office query.

@@ -76,7 +76,7 @@ namespace EntityData.His.Clinic
                     // set, so loading values does not count as an edit and an Added or Deleted
                     // state is kept as it is.
                     if (!_isInitalize 
-                        && EditState == EntityState.Unchanged) EditState = EntityState.Modified;
+                        && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -99,7 +99,7 @@ namespace EntityData.His.Clinic
                 {
                     spectypeid = value;
                     if (!_isInitalize 
-                        && EditState == EntityState.Unchanged) EditState = EntityState.Modified;
+                        && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -120,7 +120,7 @@ namespace EntityData.His.Clinic
                 {
                     diagnosticsitem = value;
                     if (!_isInitalize 
-                        && EditState == EntityState.Unchanged) EditState = EntityState.Modified;
+                        && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace EntityData.His.Clinic
                 {
                     specification = value;
                     if (!_isInitalize 
-                        && EditState == EntityState.Unchanged) EditState = EntityState.Modified;
+                        && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace EntityData.His.Clinic
                 {
                     medicalcode = value;
                     if (!_isInitalize 
-                        && EditState == EntityState.Unchanged) EditState = EntityState.Modified;
+                        && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }

@@ -93,8 +93,8 @@ namespace EntityData.His.ClinicDoctor
 				if(applyoffice!=value)
 				{
 					applyoffice = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -130,8 +130,8 @@ namespace EntityData.His.ClinicDoctor
 				if(applyperson!=value)
 				{
 					applyperson = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -148,8 +148,8 @@ namespace EntityData.His.ClinicDoctor
 				if (applyuser != value)
 				{
 					applyuser = value;
-					if (!_isInitalize && EditState == EntityState.Old)
-						EditState = EntityState.Changed;
+					if (!_isInitalize && EditState == EntityState.UnChanged)
+						EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -172,8 +172,8 @@ namespace EntityData.His.ClinicDoctor
 				if(applytime!=value)
 				{
 					applytime = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -193,8 +193,8 @@ namespace EntityData.His.ClinicDoctor
 				if(diagnoseid!=value)
 				{
 					diagnoseid = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -214,8 +214,8 @@ namespace EntityData.His.ClinicDoctor
 				if(_Registerid!=value)
 				{
 					_Registerid = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -235,8 +235,8 @@ namespace EntityData.His.ClinicDoctor
 				if(docstate!=value)
 				{
 					docstate = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -256,8 +256,8 @@ namespace EntityData.His.ClinicDoctor
 				if(_Amount!=value)
 				{
 					_Amount = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -278,8 +278,8 @@ namespace EntityData.His.ClinicDoctor
 				if(_Unitprice!=value)
 				{
 					_Unitprice = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -300,8 +300,8 @@ namespace EntityData.His.ClinicDoctor
 				{
 					_Totalmoney = value;
 
-					if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+					if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -321,8 +321,8 @@ namespace EntityData.His.ClinicDoctor
 				if(exemplar!=value)
 				{
 					exemplar = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -342,8 +342,8 @@ namespace EntityData.His.ClinicDoctor
 				if(exemplarexplain!=value)
 				{
 					exemplarexplain = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -365,8 +365,8 @@ namespace EntityData.His.ClinicDoctor
 				if(id!=value)
 				{
 					id = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -386,8 +386,8 @@ namespace EntityData.His.ClinicDoctor
 				if(laboratoryitem!=value)
 				{
 					laboratoryitem = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -407,8 +407,8 @@ namespace EntityData.His.ClinicDoctor
 				if(laboratoryname!=value)
 				{
 					laboratoryname = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -428,8 +428,8 @@ namespace EntityData.His.ClinicDoctor
 				if(laboratoryunit!=value)
 				{
 					laboratoryunit = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -449,8 +449,8 @@ namespace EntityData.His.ClinicDoctor
 				if(laboratoryoffice!=value)
 				{
 					laboratoryoffice = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -470,8 +470,8 @@ namespace EntityData.His.ClinicDoctor
 				if(officename!=value)
 				{
 					officename = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -491,8 +491,8 @@ namespace EntityData.His.ClinicDoctor
 				if(laboratoryreportno!=value)
 				{
 					laboratoryreportno = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -512,8 +512,8 @@ namespace EntityData.His.ClinicDoctor
 				if(precedence!=value)
 				{
 					precedence = value;
-								if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+								if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}
@@ -534,8 +534,8 @@ namespace EntityData.His.ClinicDoctor
 				if(_Coordinatorid!=value)
 				{
 					_Coordinatorid = value;
-					if(!_isInitalize&&EditState==EntityState.Old)
-						EditState=EntityState.Changed;
+					if(!_isInitalize&&EditState==EntityState.UnChanged)
+						EditState=EntityState.Modified;
 				}
 			}
 		}

@@ -42,7 +42,7 @@ namespace EntityData.His.ClinicalPathway
             {
                 this.currentinhosmark = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -65,7 +65,7 @@ namespace EntityData.His.ClinicalPathway
             {
                 this.icdcode = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -88,7 +88,7 @@ namespace EntityData.His.ClinicalPathway
             {
                 this.inhosid = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -113,7 +113,7 @@ namespace EntityData.His.ClinicalPathway
             {
                 this.operatortime = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -136,7 +136,7 @@ namespace EntityData.His.ClinicalPathway
             {
                 this.operatoruser = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -159,7 +159,7 @@ namespace EntityData.His.ClinicalPathway
             {
                 this.reasoncontent = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -182,7 +182,7 @@ namespace EntityData.His.ClinicalPathway
             {
                 this.reasonid = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }

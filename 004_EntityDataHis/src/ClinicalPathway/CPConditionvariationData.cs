@@ -86,9 +86,9 @@ namespace EntityData.His.ClinicalPathway
 					this.conditiontype = value;
 					// Only an Original entity moves to Changed; a New or Deleted state is kept,
 					// and nothing changes while _isInitalize is set.
-					if (!this._isInitalize && this.EditState == EntityState.Original)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -106,9 +106,9 @@ namespace EntityData.His.ClinicalPathway
 				if (this.conditionvariation != value)
 				{
 					this.conditionvariation = value;
-					if (!this._isInitalize && this.EditState == EntityState.Original)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -126,9 +126,9 @@ namespace EntityData.His.ClinicalPathway
 				if (this.patientsclinicalid != value)
 				{
 					this.patientsclinicalid = value;
-					if (!this._isInitalize && this.EditState == EntityState.Original)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -148,9 +148,9 @@ namespace EntityData.His.ClinicalPathway
 				if (this.patientsid != value)
 				{
 					this.patientsid = value;
-					if (!this._isInitalize && this.EditState == EntityState.Original)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -168,9 +168,9 @@ namespace EntityData.His.ClinicalPathway
 				if (this.variationreason != value)
 				{
 					this.variationreason = value;
-					if (!this._isInitalize && this.EditState == EntityState.Original)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}

@@ -82,9 +82,9 @@ namespace EntityData.His.ClinicalPathway
 				if(this.clinicalpathid != value)
 				{
 					this.clinicalpathid = value;
-					if (!this._isInitalize&&this.EditState==EntityState.Old)
+					if (!this._isInitalize&&this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Changed;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -105,9 +105,9 @@ namespace EntityData.His.ClinicalPathway
 				if(this.content != value)
 				{
 					this.content = value;
-					if (!this._isInitalize&&this.EditState==EntityState.Old)
+					if (!this._isInitalize&&this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Changed;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -130,9 +130,9 @@ namespace EntityData.His.ClinicalPathway
 				if(this.dsnumber != value)
 				{
 					this.dsnumber = value;
-					if (!this._isInitalize&&this.EditState==EntityState.Old)
+					if (!this._isInitalize&&this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Changed;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -153,9 +153,9 @@ namespace EntityData.His.ClinicalPathway
                 if (this.outhostype != value)
                 {
                     this.outhostype = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Old)
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
                 }
             }

@@ -63,7 +63,7 @@ namespace EntityData.His.ClinicalPathway
 					// deleted, keeps that state, so it is not turned into an update.
 					if (!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -86,7 +86,7 @@ namespace EntityData.His.ClinicalPathway
 					this.dicname = value;
 					if (!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -109,7 +109,7 @@ namespace EntityData.His.ClinicalPathway
 					this.dictype = value;
 					if (!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -132,7 +132,7 @@ namespace EntityData.His.ClinicalPathway
 					this.dicvalue = value;
 					if (!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -155,7 +155,7 @@ namespace EntityData.His.ClinicalPathway
 					this.expention = value;
 					if (!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -178,7 +178,7 @@ namespace EntityData.His.ClinicalPathway
 					this.parentid = value;
 					if (!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -201,7 +201,7 @@ namespace EntityData.His.ClinicalPathway
 					this.spellno = value;
 					if (!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}

@@ -67,7 +67,7 @@ public class CPPatientsclinicalData : EntityBase{
 				this.patientsclinicalid = value;
 				// Only an Original entity becomes Modified; New or Deleted states are left as they
 				// are, and no change is tracked while _isInitalize is set during loading.
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -78,7 +78,7 @@ public class CPPatientsclinicalData : EntityBase{
 		set {
 			if(this.clinicalpathid!=value) {
 				this.clinicalpathid = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -89,7 +89,7 @@ public class CPPatientsclinicalData : EntityBase{
 		set {
 			if(this.inhosid!=value) {
 				this.inhosid = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -101,7 +101,7 @@ public class CPPatientsclinicalData : EntityBase{
 		set {
 			if(this.dateofadmissioncount!=value) {
 				this.dateofadmissioncount = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -113,7 +113,7 @@ public class CPPatientsclinicalData : EntityBase{
 		set {
 			if(this.currentinhosmark!=value) {
 				this.currentinhosmark = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -124,7 +124,7 @@ public class CPPatientsclinicalData : EntityBase{
 		set {
 			if(this.intopathtime!=value) {
 				this.intopathtime = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -137,7 +137,7 @@ public class CPPatientsclinicalData : EntityBase{
 			// time also marks the row Modified.
 			if(this.outpathtime!=value) {
 				this.outpathtime = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -149,7 +149,7 @@ public class CPPatientsclinicalData : EntityBase{
 		set {
 			if(this.isnormal!=value) {
 				this.isnormal = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}
@@ -160,7 +160,7 @@ public class CPPatientsclinicalData : EntityBase{
 		set {
 			if(this.operationuser!=value) {
 				this.operationuser = value;
-				if(!_isInitalize && EditState == EntityState.Original) EditState = EntityState.Modified;
+				if(!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
 			}
 		}
 	}

@@ -71,7 +71,7 @@ namespace EntityData.His.ClinicalPathway
 			get {return this.content ;}
 			// Only a real change outside initialisation moves an Original entity to Modified;
 			// other states stay untouched.
-			set {if (this.content != value){this.content = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.content != value){this.content = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// ISCOMPLETE NUMBER (4,0) NOT NULL 
@@ -81,7 +81,7 @@ namespace EntityData.His.ClinicalPathway
 		{
 			get {return this.iscomplete ;}
 			// Plain int compare; setting the same number leaves the edit state alone.
-			set {if (this.iscomplete != value){this.iscomplete = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.iscomplete != value){this.iscomplete = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// OPERATIME DATE   
@@ -91,7 +91,7 @@ namespace EntityData.His.ClinicalPathway
 		{
 			get {return this.operatime ;}
 			// Nullable compare: null and a date differ, so clearing the time counts as a change.
-			set {if (this.operatime != value){this.operatime = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.operatime != value){this.operatime = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// OPERATIONUSER VARCHAR2 (50) NOT NULL 
@@ -100,7 +100,7 @@ namespace EntityData.His.ClinicalPathway
 		public string Operationuser
 		{
 			get {return this.operationuser ;}
-			set {if (this.operationuser != value){this.operationuser = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.operationuser != value){this.operationuser = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// PATIENTSCLINICALID VARCHAR2 (30) NOT NULL 
@@ -111,7 +111,7 @@ namespace EntityData.His.ClinicalPathway
 			get {return this.patientsclinicalid ;}
 			// Key part; editing it on a loaded entity marks it Modified rather than creating a new
 			// key.
-			set {if (this.patientsclinicalid != value){this.patientsclinicalid = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.patientsclinicalid != value){this.patientsclinicalid = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// PDNUMBER NUMBER (4,0) NOT NULL 
@@ -120,7 +120,7 @@ namespace EntityData.His.ClinicalPathway
 		public int Pdnumber
 		{
 			get {return this.pdnumber ;}
-			set {if (this.pdnumber != value){this.pdnumber = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.pdnumber != value){this.pdnumber = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// CONTENTTYPE VARCHAR2 (50) NOT NULL 
@@ -129,7 +129,7 @@ namespace EntityData.His.ClinicalPathway
 		public string Contenttype
 		{
 			get {return this.contenttype ;}
-			set {if (this.contenttype != value){this.contenttype = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.contenttype != value){this.contenttype = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 	
 

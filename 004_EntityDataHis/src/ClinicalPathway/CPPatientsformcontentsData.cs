@@ -74,9 +74,9 @@ namespace EntityData.His.ClinicalPathway {
           {
             // Only Unchanged becomes Update. Any other state, such as a new or deleted entity, is
             // kept as it is.
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -97,9 +97,9 @@ namespace EntityData.His.ClinicalPathway {
           iscomplete = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -120,9 +120,9 @@ namespace EntityData.His.ClinicalPathway {
           isedit = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -143,9 +143,9 @@ namespace EntityData.His.ClinicalPathway {
           isoptional = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -166,9 +166,9 @@ namespace EntityData.His.ClinicalPathway {
           isvariation = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -189,9 +189,9 @@ namespace EntityData.His.ClinicalPathway {
           itemtype = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -214,9 +214,9 @@ namespace EntityData.His.ClinicalPathway {
           operatime = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -237,9 +237,9 @@ namespace EntityData.His.ClinicalPathway {
           operationuser = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -260,9 +260,9 @@ namespace EntityData.His.ClinicalPathway {
           patientscheduleid = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -285,9 +285,9 @@ namespace EntityData.His.ClinicalPathway {
           patientsformcontentsid = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -310,9 +310,9 @@ namespace EntityData.His.ClinicalPathway {
           remark = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }
@@ -335,9 +335,9 @@ namespace EntityData.His.ClinicalPathway {
           sortnumber = value;
           if (!_isInitalize)
           {
-            if (base.EditState == EntityState.Unchanged)
+            if (base.EditState == EntityState.UnChanged)
             { 
-              base.EditState = EntityState.Update;
+              base.EditState = EntityState.Modified;
             }
           }
         }

@@ -70,7 +70,7 @@ namespace EntityData.His.ClinicalPathway
 			// Assigning an equal value changes nothing; a different value outside initialisation
 			// turns Original into Modified, while New or already Modified states are left as they
 			// are.
-			set {if (this.conditiontype != value){this.conditiontype = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.conditiontype != value){this.conditiontype = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// OPERATIME DATE   
@@ -79,7 +79,7 @@ namespace EntityData.His.ClinicalPathway
 		public DateTime? Operatime
 		{
 			get {return this.operatime ;}
-			set {if (this.operatime != value){this.operatime = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.operatime != value){this.operatime = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// OPERATIONUSER VARCHAR2 (50) NOT NULL 
@@ -88,7 +88,7 @@ namespace EntityData.His.ClinicalPathway
 		public string Operationuser
 		{
 			get {return this.operationuser ;}
-			set {if (this.operationuser != value){this.operationuser = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.operationuser != value){this.operationuser = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// PATIENTSCLINICALID VARCHAR2 (30) NOT NULL 
@@ -97,7 +97,7 @@ namespace EntityData.His.ClinicalPathway
 		public string Patientsclinicalid
 		{
 			get {return this.patientsclinicalid ;}
-			set {if (this.patientsclinicalid != value){this.patientsclinicalid = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.patientsclinicalid != value){this.patientsclinicalid = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// PATIENTSVARIATIONID VARCHAR2 (30) NOT NULL 
@@ -108,7 +108,7 @@ namespace EntityData.His.ClinicalPathway
 			get {return this.patientsvariationid ;}
 			// This property is the mapped key; changing it on a loaded entity marks it Modified
 			// like any other column.
-			set {if (this.patientsvariationid != value){this.patientsvariationid = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.patientsvariationid != value){this.patientsvariationid = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// VARIAITONSTATUS NUMBER   
@@ -119,7 +119,7 @@ namespace EntityData.His.ClinicalPathway
 			get {return this.variaitonstatus ;}
 			// Nullable int compare: assigning null over a value, or a value over null, counts as a
 			// change.
-			set {if (this.variaitonstatus != value){this.variaitonstatus = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.variaitonstatus != value){this.variaitonstatus = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 		/// <summary>
 		/// VARIATIONREASON VARCHAR2 (100) NOT NULL 
@@ -128,7 +128,7 @@ namespace EntityData.His.ClinicalPathway
 		public string Variationreason
 		{
 			get {return this.variationreason ;}
-			set {if (this.variationreason != value){this.variationreason = value; if(!this._isInitalize && this.EditState == EntityState.Original) this.EditState = EntityState.Modified;}}
+			set {if (this.variationreason != value){this.variationreason = value; if(!this._isInitalize && this.EditState == EntityState.UnChanged) this.EditState = EntityState.Modified;}}
 		}		
 	
 

@@ -69,7 +69,7 @@ namespace EntityData.His.ClinicalPathway
 					clinicalpathid = value;
 					// While _isInitalize is set, values loaded from the database do not mark the
 					// entity Modified.
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -86,7 +86,7 @@ namespace EntityData.His.ClinicalPathway
 				if(correspondenceid != value)
 				{
 					correspondenceid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -103,7 +103,7 @@ namespace EntityData.His.ClinicalPathway
 				if(dicid != value)
 				{
 					dicid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -120,7 +120,7 @@ namespace EntityData.His.ClinicalPathway
 				if(dose != value)
 				{
 					dose = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -137,7 +137,7 @@ namespace EntityData.His.ClinicalPathway
 				if(execcofficeid != value)
 				{
 					execcofficeid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -154,7 +154,7 @@ namespace EntityData.His.ClinicalPathway
 				if(expention != value)
 				{
 					expention = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -171,7 +171,7 @@ namespace EntityData.His.ClinicalPathway
 				if(freqid != value)
 				{
 					freqid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -192,7 +192,7 @@ namespace EntityData.His.ClinicalPathway
 				if(medordgroup != value)
 				{
 					medordgroup = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -209,7 +209,7 @@ namespace EntityData.His.ClinicalPathway
 				if(medordid != value)
 				{
 					medordid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -226,7 +226,7 @@ namespace EntityData.His.ClinicalPathway
 				if(medordtype != value)
 				{
 					medordtype = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -243,7 +243,7 @@ namespace EntityData.His.ClinicalPathway
 				if(officename != value)
 				{
 					officename = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -260,7 +260,7 @@ namespace EntityData.His.ClinicalPathway
 				if(pathformdoctorid != value)
 				{
 					pathformdoctorid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -277,7 +277,7 @@ namespace EntityData.His.ClinicalPathway
 				if(pathscheduleid != value)
 				{
 					pathscheduleid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -297,7 +297,7 @@ namespace EntityData.His.ClinicalPathway
 				if(remark != value)
 				{
 					remark = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -314,7 +314,7 @@ namespace EntityData.His.ClinicalPathway
 				if(unit != value)
 				{
 					unit = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -333,7 +333,7 @@ namespace EntityData.His.ClinicalPathway
 				if(unitprice != value)
 				{
 					unitprice = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -350,7 +350,7 @@ namespace EntityData.His.ClinicalPathway
 				if(usageid != value)
 				{
 					usageid = value;
-					if(!_isInitalize && this.EditState == EntityState.Original)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}

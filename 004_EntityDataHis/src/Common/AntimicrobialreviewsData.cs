@@ -54,7 +54,7 @@ namespace EntityData.His.Common
                     // The state moves to Modified only when the entity is not initializing and its
                     // state is still Unknown. Any other state, such as a new entity, is kept.
                     // Every setter below follows this same rule.
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }
@@ -75,7 +75,7 @@ namespace EntityData.His.Common
                 if(drugcombination != value)
                 {
                     drugcombination = value;
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }
@@ -96,7 +96,7 @@ namespace EntityData.His.Common
                 if(drugcombinationresult != value)
                 {
                     drugcombinationresult = value;
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }
@@ -117,7 +117,7 @@ namespace EntityData.His.Common
                 if(inhosid != value)
                 {
                     inhosid = value;
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }
@@ -138,7 +138,7 @@ namespace EntityData.His.Common
                 if(leechdomno != value)
                 {
                     leechdomno = value;
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }
@@ -161,7 +161,7 @@ namespace EntityData.His.Common
                 if(commentperson != value)
                 {
                     commentperson = value;
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }
@@ -183,7 +183,7 @@ namespace EntityData.His.Common
                 if(commentTime != value)
                 {
                     commentTime = value;
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }
@@ -203,7 +203,7 @@ namespace EntityData.His.Common
                 if(medicationtime != value)
                 {
                     medicationtime = value;
-                    if(!(_isInitalize || base.EditState != EntityState.Unknown))
+                    if(!(_isInitalize || base.EditState != EntityState.UnChanged))
                         base.EditState = EntityState.Modified;
                 }
             }

@@ -51,8 +51,8 @@ namespace EntityData.His.Common
                 
 					// Setter changes mark only a persistent, already initialised entity as dirty;
 					// equal values are ignored.
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 
@@ -70,8 +70,8 @@ namespace EntityData.His.Common
 
 					entrustid = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 
@@ -89,8 +89,8 @@ namespace EntityData.His.Common
 
 					entrustname = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 
@@ -106,8 +106,8 @@ namespace EntityData.His.Common
 
 					entrusttype = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 
@@ -123,8 +123,8 @@ namespace EntityData.His.Common
 
 					spellno = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 
@@ -141,8 +141,8 @@ namespace EntityData.His.Common
 
 					strokeno = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			#endregion

@@ -71,8 +71,8 @@ namespace EntityData.His.Common
 					// Dirty marking is skipped while the entity is being initialised and applies
 					// only to an entity in the Persistent state; new or already dirty entities
 					// keep their state.
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			// Nullable so that a missing edit time maps to a database null instead of
@@ -88,8 +88,8 @@ namespace EntityData.His.Common
 
 					edittime = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			[ColumnMap("FIRSTCLASS","T_OPERLEVEANDAUTIMICROBIAL",DbType.String,true,"",10)]
@@ -103,8 +103,8 @@ namespace EntityData.His.Common
 
 					firstclass = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			[ColumnMap("FOURCLASS","T_OPERLEVEANDAUTIMICROBIAL",DbType.String,true,"",10)]
@@ -118,8 +118,8 @@ namespace EntityData.His.Common
 
 					fourclass = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			// The only column mapped as not nullable, and it is the TableMap key, so it must be
@@ -135,8 +135,8 @@ namespace EntityData.His.Common
 
 					leechdomdetailno = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			[ColumnMap("SECODECLASS","T_OPERLEVEANDAUTIMICROBIAL",DbType.String,true,"",10)]
@@ -150,8 +150,8 @@ namespace EntityData.His.Common
 
 					secodeclass = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			[ColumnMap("THREECLASS","T_OPERLEVEANDAUTIMICROBIAL",DbType.String,true,"",10)]
@@ -165,8 +165,8 @@ namespace EntityData.His.Common
 
 					threeclass = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			[ColumnMap("SPECS","T_OPERLEVEANDAUTIMICROBIAL",DbType.String,true,"",20)]
@@ -180,8 +180,8 @@ namespace EntityData.His.Common
 
 					SPECS = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			[ColumnMap("DOSAGETYPE","T_OPERLEVEANDAUTIMICROBIAL",DbType.String,true,"",20)]
@@ -195,8 +195,8 @@ namespace EntityData.His.Common
 
 					DOSAGETYPE = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			// The property name differs from the column and field name; callers must use Tradname.
@@ -211,8 +211,8 @@ namespace EntityData.His.Common
 
 					TRADENAME = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			[ColumnMap("SPELLNO","T_OPERLEVEANDAUTIMICROBIAL",DbType.String,true,"",20)]
@@ -226,8 +226,8 @@ namespace EntityData.His.Common
 
 					SPELLNO = value;
                 
-					if( !_isInitalize && EditState == EntityState.Persistent )
-						EditState = EntityState.PersistentDirty;
+					if( !_isInitalize && EditState == EntityState.UnChanged )
+						EditState = EntityState.Modified;
 				}
 			}
 			#endregion

@@ -33,7 +33,7 @@ namespace EntityData.His.Common
             		chargekindid = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -54,7 +54,7 @@ namespace EntityData.His.Common
             		doctype = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -76,7 +76,7 @@ namespace EntityData.His.Common
             		memo = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }

@@ -50,9 +50,9 @@ namespace EntityData.His.Common
                     this.allergycode = value;
                     // Only an entity that is neither initializing nor New moves to Changed;
                     // changes made while it is New are sent with the insert.
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -71,9 +71,9 @@ namespace EntityData.His.Common
                 if (this.allergyid != value)
                 {
                     this.allergyid = value;
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -92,9 +92,9 @@ namespace EntityData.His.Common
                 if (this.allergyname != value)
                 {
                     this.allergyname = value;
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -113,9 +113,9 @@ namespace EntityData.His.Common
                 if (this.mark != value)
                 {
                     this.mark = value;
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -134,9 +134,9 @@ namespace EntityData.His.Common
                 if (this.spellno != value)
                 {
                     this.spellno = value;
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }

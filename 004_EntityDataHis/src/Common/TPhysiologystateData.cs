@@ -45,7 +45,7 @@ namespace EntityData.His.Common
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -69,7 +69,7 @@ namespace EntityData.His.Common
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -91,7 +91,7 @@ namespace EntityData.His.Common
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}

@@ -39,7 +39,7 @@ namespace EntityData.His.DeliveryRoom
                     // setter below follows this rule.
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -65,7 +65,7 @@ namespace EntityData.His.DeliveryRoom
             		birthregistration = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -89,7 +89,7 @@ namespace EntityData.His.DeliveryRoom
             		bloodpressure = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -113,7 +113,7 @@ namespace EntityData.His.DeliveryRoom
             		caul = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -139,7 +139,7 @@ namespace EntityData.His.DeliveryRoom
             		cervical = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -163,7 +163,7 @@ namespace EntityData.His.DeliveryRoom
             		cervicaldilatation = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -187,7 +187,7 @@ namespace EntityData.His.DeliveryRoom
             		contractioninterval = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -211,7 +211,7 @@ namespace EntityData.His.DeliveryRoom
             		contractionsustained = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -237,7 +237,7 @@ namespace EntityData.His.DeliveryRoom
             		fetalheart = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -261,7 +261,7 @@ namespace EntityData.His.DeliveryRoom
             		fetalposition = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -287,7 +287,7 @@ namespace EntityData.His.DeliveryRoom
             		observetime = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -311,7 +311,7 @@ namespace EntityData.His.DeliveryRoom
             		presentationheight = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -335,7 +335,7 @@ namespace EntityData.His.DeliveryRoom
             		presentationpart = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -359,7 +359,7 @@ namespace EntityData.His.DeliveryRoom
             		scrutator = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -383,7 +383,7 @@ namespace EntityData.His.DeliveryRoom
             		treatment = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }
@@ -407,7 +407,7 @@ namespace EntityData.His.DeliveryRoom
             		uterinecontraction = value;
                     if (!( _isInitalize == true || EditState != default(EntityState)))
             		{
-            			EditState = EntityState.Modify;
+            			EditState = EntityState.Modified;
             		}
             	}
             }

@@ -80,7 +80,7 @@ namespace EntityData.His.DeliveryRoom
 						// state would be overwritten to Changed and could be saved the wrong way.
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -106,7 +106,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -131,7 +131,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -158,7 +158,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -183,7 +183,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -208,7 +208,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -233,7 +233,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -258,7 +258,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -283,7 +283,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -308,7 +308,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -333,7 +333,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -358,7 +358,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -383,7 +383,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -408,7 +408,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -433,7 +433,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -458,7 +458,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -483,7 +483,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -508,7 +508,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -533,7 +533,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}
@@ -558,7 +558,7 @@ namespace EntityData.His.DeliveryRoom
 					{
 						if (base.EditState == EntityState.UnChanged)
 						{
-							base.EditState = EntityState.Changed;
+							base.EditState = EntityState.Modified;
 						}
 					}
 				}

@@ -120,9 +120,9 @@ namespace EntityData.His.DeliveryRoom
 					// the value is stored without touching EditState. A record in the New state
 					// stays New. Only a record in any other state moves to Modify, and only when
 					// the value actually differed.
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -142,9 +142,9 @@ namespace EntityData.His.DeliveryRoom
 				if (bloodpressure != value)
 				{
 					bloodpressure = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -161,9 +161,9 @@ namespace EntityData.His.DeliveryRoom
 				if (breast != value)
 				{
 					breast = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -183,9 +183,9 @@ namespace EntityData.His.DeliveryRoom
 				if (childre != value || !(childre == value))
 				{
 					childre = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -202,9 +202,9 @@ namespace EntityData.His.DeliveryRoom
 				if (datehour != value)
 				{
 					datehour = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -224,9 +224,9 @@ namespace EntityData.His.DeliveryRoom
 				if (diagnoseid != value)
 				{
 					diagnoseid = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -243,9 +243,9 @@ namespace EntityData.His.DeliveryRoom
 				if (diagnosis != value)
 				{
 					diagnosis = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -262,9 +262,9 @@ namespace EntityData.His.DeliveryRoom
 				if (direction != value)
 				{
 					direction = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -281,9 +281,9 @@ namespace EntityData.His.DeliveryRoom
 				if (doctor != value)
 				{
 					doctor = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -303,9 +303,9 @@ namespace EntityData.His.DeliveryRoom
 				if (expectchildbirthdate != value || !(expectchildbirthdate == value))
 				{
 					expectchildbirthdate = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -322,9 +322,9 @@ namespace EntityData.His.DeliveryRoom
 				if (familyhistory != value)
 				{
 					familyhistory = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -341,9 +341,9 @@ namespace EntityData.His.DeliveryRoom
 				if (fetalheart != value)
 				{
 					fetalheart = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -362,9 +362,9 @@ namespace EntityData.His.DeliveryRoom
 				if (firstdiagnosis != value || !(firstdiagnosis == value))
 				{
 					firstdiagnosis = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -381,9 +381,9 @@ namespace EntityData.His.DeliveryRoom
 				if (firstperiod != value)
 				{
 					firstperiod = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -400,9 +400,9 @@ namespace EntityData.His.DeliveryRoom
 				if (fundushigh != value || !(fundushigh == value))
 				{
 					fundushigh = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -419,9 +419,9 @@ namespace EntityData.His.DeliveryRoom
 				if (gecrestdiameter != value || !(gecrestdiameter == value))
 				{
 					gecrestdiameter = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -438,9 +438,9 @@ namespace EntityData.His.DeliveryRoom
 				if (geratchetdiameter != value || !(geratchetdiameter == value))
 				{
 					geratchetdiameter = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -457,9 +457,9 @@ namespace EntityData.His.DeliveryRoom
 				if (geshamediameter != value || !(geshamediameter == value))
 				{
 					geshamediameter = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -476,9 +476,9 @@ namespace EntityData.His.DeliveryRoom
 				if (heart != value)
 				{
 					heart = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -498,9 +498,9 @@ namespace EntityData.His.DeliveryRoom
 				if (height != value || !(height == value))
 				{
 					height = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -517,9 +517,9 @@ namespace EntityData.His.DeliveryRoom
 				if (hemachrome != value)
 				{
 					hemachrome = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -536,9 +536,9 @@ namespace EntityData.His.DeliveryRoom
 				if (husbandblood != value)
 				{
 					husbandblood = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -555,9 +555,9 @@ namespace EntityData.His.DeliveryRoom
 				if (husbandrh != value)
 				{
 					husbandrh = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -574,9 +574,9 @@ namespace EntityData.His.DeliveryRoom
 				if (limbs != value)
 				{
 					limbs = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -593,9 +593,9 @@ namespace EntityData.His.DeliveryRoom
 				if (liver != value)
 				{
 					liver = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -612,9 +612,9 @@ namespace EntityData.His.DeliveryRoom
 				if (lung != value)
 				{
 					lung = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -631,9 +631,9 @@ namespace EntityData.His.DeliveryRoom
 				if (lying != value || !(lying == value))
 				{
 					lying = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -650,9 +650,9 @@ namespace EntityData.His.DeliveryRoom
 				if (nipple != value)
 				{
 					nipple = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -669,9 +669,9 @@ namespace EntityData.His.DeliveryRoom
 				if (other != value)
 				{
 					other = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -691,9 +691,9 @@ namespace EntityData.His.DeliveryRoom
 				if (outpatientid != value)
 				{
 					outpatientid = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -710,9 +710,9 @@ namespace EntityData.His.DeliveryRoom
 				if (period != value)
 				{
 					period = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -729,9 +729,9 @@ namespace EntityData.His.DeliveryRoom
 				if (periodweek != value)
 				{
 					periodweek = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -748,9 +748,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pharmacy != value)
 				{
 					pharmacy = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -767,9 +767,9 @@ namespace EntityData.His.DeliveryRoom
 				if (plateletcount != value || !(plateletcount == value))
 				{
 					plateletcount = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -786,9 +786,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pregnancyknowledge != value)
 				{
 					pregnancyknowledge = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -805,9 +805,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pregnantblood != value)
 				{
 					pregnantblood = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -824,9 +824,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pregnantprevioushistory != value)
 				{
 					pregnantprevioushistory = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -843,9 +843,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pregnantreaction != value)
 				{
 					pregnantreaction = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -862,9 +862,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pregnantrh != value)
 				{
 					pregnantrh = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -881,9 +881,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pregnanttime != value || !(pregnanttime == value))
 				{
 					pregnanttime = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -900,9 +900,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pregnantweek != value)
 				{
 					pregnantweek = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -919,9 +919,9 @@ namespace EntityData.His.DeliveryRoom
 				if (presentillnesshistory != value)
 				{
 					presentillnesshistory = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -938,9 +938,9 @@ namespace EntityData.His.DeliveryRoom
 				if (pressentation != value)
 				{
 					pressentation = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -957,9 +957,9 @@ namespace EntityData.His.DeliveryRoom
 				if (previoushistory != value)
 				{
 					previoushistory = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -978,9 +978,9 @@ namespace EntityData.His.DeliveryRoom
 				if (printtype != value || !(printtype == value))
 				{
 					printtype = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -997,9 +997,9 @@ namespace EntityData.His.DeliveryRoom
 				if (quickening != value)
 				{
 					quickening = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1016,9 +1016,9 @@ namespace EntityData.His.DeliveryRoom
 				if (spinal != value)
 				{
 					spinal = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1035,9 +1035,9 @@ namespace EntityData.His.DeliveryRoom
 				if (spleen != value)
 				{
 					spleen = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1056,9 +1056,9 @@ namespace EntityData.His.DeliveryRoom
 				if (theperiod != value || !(theperiod == value))
 				{
 					theperiod = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1077,9 +1077,9 @@ namespace EntityData.His.DeliveryRoom
 				if (times != value || !(times == value))
 				{
 					times = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1096,9 +1096,9 @@ namespace EntityData.His.DeliveryRoom
 				if (touchpoison != value)
 				{
 					touchpoison = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1115,9 +1115,9 @@ namespace EntityData.His.DeliveryRoom
 				if (touchradiation != value)
 				{
 					touchradiation = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1136,9 +1136,9 @@ namespace EntityData.His.DeliveryRoom
 					// The value is stored before EditState is checked, so the field always holds
 					// the new value even when the record is left unmarked.
 					transverseoutletdiameter = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1155,9 +1155,9 @@ namespace EntityData.His.DeliveryRoom
 				if (urineprotein != value)
 				{
 					urineprotein = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1174,9 +1174,9 @@ namespace EntityData.His.DeliveryRoom
 				if (virusinfection != value)
 				{
 					virusinfection = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}
@@ -1195,9 +1195,9 @@ namespace EntityData.His.DeliveryRoom
 				if (weight != value || !(weight == value))
 				{
 					weight = value;
-					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.New))
+					if (!_isInitalize && (EditState != SystemFramework.NewCommon.EntityState.Added))
 					{
-						EditState = SystemFramework.NewCommon.EntityState.Modify;
+						EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
 				}
 			}

@@ -46,8 +46,8 @@ namespace EntityData.His.DeliveryRoom {
                 // Only an Unchanged record moves to Updated; any other state is left as it is.
                 // While _isInitalize is set, as when fields are filled from a row, no edit is
                 // recorded, so a freshly loaded record stays Unchanged.
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -65,8 +65,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(bloodpressure == value) return;
                     bloodpressure = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -87,8 +87,8 @@ namespace EntityData.His.DeliveryRoom {
                 // change.
                 if(checkupdate == value) return;
                     checkupdate = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -108,8 +108,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(diagnoseid == value) return;
                     diagnoseid = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -127,8 +127,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(direction == value) return;
                     direction = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -146,8 +146,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(doctor == value) return;
                     doctor = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -165,8 +165,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(edema == value) return;
                     edema = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -184,8 +184,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(fetalheartrate == value) return;
                     fetalheartrate = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -203,8 +203,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(fundushigh == value) return;
                     fundushigh = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -222,8 +222,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(guidanceprocessing == value) return;
                     guidanceprocessing = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -241,8 +241,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(hemachrome == value) return;
                     hemachrome = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -260,8 +260,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(linkup == value) return;
                     linkup = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -279,8 +279,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(outpatientid == value) return;
                     outpatientid = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -298,8 +298,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(pregnantweek == value) return;
                     pregnantweek = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -317,8 +317,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(pressentation == value) return;
                     pressentation = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -336,8 +336,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(printtype == value) return;
                     printtype = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -360,8 +360,8 @@ namespace EntityData.His.DeliveryRoom {
                 // any other field.
                 if(repeaterid == value) return;
                     repeaterid = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -379,8 +379,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(subjectivesympton == value) return;
                     subjectivesympton = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -398,8 +398,8 @@ namespace EntityData.His.DeliveryRoom {
             set {
                 if(urineprotein == value) return;
                     urineprotein = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }
@@ -420,8 +420,8 @@ namespace EntityData.His.DeliveryRoom {
                 // Unchanged record as Updated.
                 if(weight == value) return;
                     weight = value;
-                if (!_isInitalize && EditState == EntityState.Unchanged) {
-                    EditState = EntityState.Updated;
+                if (!_isInitalize && EditState == EntityState.UnChanged) {
+                    EditState = EntityState.Modified;
                 }
             }
         }

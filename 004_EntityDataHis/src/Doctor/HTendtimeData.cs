@@ -47,9 +47,9 @@ namespace EntityData.His.Doctor
                     this.mark = value;
                     // A New entity stays New, so it is inserted rather than updated; during
                     // initialization no state change is recorded.
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -68,9 +68,9 @@ namespace EntityData.His.Doctor
                 if (this.tendtime != value)
                 {
                     this.tendtime = value;
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -89,9 +89,9 @@ namespace EntityData.His.Doctor
                 if (this.tendtimeid != value)
                 {
                     this.tendtimeid = value;
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }

@@ -78,9 +78,9 @@ namespace EntityData.His.EMRPAD
                     // Skips marking while the entity is being initialized, so loading from the
                     // database does not flag it dirty, and keeps New entities New so they are
                     // inserted rather than updated.
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -103,9 +103,9 @@ namespace EntityData.His.EMRPAD
                 {
                     this.customno = value;
 
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -128,9 +128,9 @@ namespace EntityData.His.EMRPAD
                 {
                     this.medrecid = value;
 
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -153,9 +153,9 @@ namespace EntityData.His.EMRPAD
                 {
                     this.medrectype = value;
 
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -180,9 +180,9 @@ namespace EntityData.His.EMRPAD
                 {
                     this.orderid = value;
 
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -205,9 +205,9 @@ namespace EntityData.His.EMRPAD
                 {
                     this.spellno = value;
 
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -230,9 +230,9 @@ namespace EntityData.His.EMRPAD
                 {
                     this.strokeno = value;
 
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }
@@ -255,9 +255,9 @@ namespace EntityData.His.EMRPAD
                 {
                     this.usetype = value;
 
-                    if (!this._isInitalize && this.EditState != EntityState.New)
+                    if (!this._isInitalize && this.EditState != EntityState.Added)
                     {
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
 
                     }
                 }

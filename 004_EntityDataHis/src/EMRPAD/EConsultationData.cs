@@ -36,7 +36,7 @@ namespace EntityData.His.EMRPAD
 					// Only a real change while not initializing dirties the record, and only from
 					// Unchanged, so a load never marks it Modified and states other than Unchanged
 					// are never overwritten.
-					if (!_isInitalize && this.EditState == EntityState.Unchanged)
+					if (!_isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -53,7 +53,7 @@ namespace EntityData.His.EMRPAD
 				if(currentinhosmark != value)
 				{
 					currentinhosmark = value;
-					if (!_isInitalize && this.EditState == EntityState.Unchanged)
+					if (!_isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -70,7 +70,7 @@ namespace EntityData.His.EMRPAD
 				if(doctorid != value)
 				{
 					doctorid = value;
-					if (!_isInitalize && this.EditState == EntityState.Unchanged)
+					if (!_isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -87,7 +87,7 @@ namespace EntityData.His.EMRPAD
 				if(inhosid != value)
 				{
 					inhosid = value;
-					if (!_isInitalize && this.EditState == EntityState.Unchanged)
+					if (!_isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -104,7 +104,7 @@ namespace EntityData.His.EMRPAD
 				if(padrecordno != value)
 				{
 					padrecordno = value;
-					if (!_isInitalize && this.EditState == EntityState.Unchanged)
+					if (!_isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -121,7 +121,7 @@ namespace EntityData.His.EMRPAD
 				if(consultationdate != value)
 				{
 					consultationdate = value;
-					if (!_isInitalize && this.EditState == EntityState.Unchanged)
+					if (!_isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -138,7 +138,7 @@ namespace EntityData.His.EMRPAD
 				if(memo != value)
 				{
 					memo = value;
-					if (!_isInitalize && this.EditState == EntityState.Unchanged)
+					if (!_isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}

@@ -44,7 +44,7 @@ namespace EntityData.His.EMRPAD
 					this.codeno = value;
 					// Only the NoChanged state is promoted; any other state is left alone, so for
 					// example an entity already marked as new stays new.
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -66,7 +66,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.customno != value )
 				{
 					this.customno = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -88,7 +88,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.filename != value )
 				{
 					this.filename = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -110,7 +110,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.keycontent != value )
 				{
 					this.keycontent = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -132,7 +132,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.keystring != value )
 				{
 					this.keystring = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -154,7 +154,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.keytype != value )
 				{
 					this.keytype = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -176,7 +176,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.officeid != value )
 				{
 					this.officeid = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -198,7 +198,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.ownerid != value )
 				{
 					this.ownerid = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -220,7 +220,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.ownertype != value )
 				{
 					this.ownertype = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -242,7 +242,7 @@ namespace EntityData.His.EMRPAD
 				if ( this.spellno != value )
 				{
 					this.spellno = value;
-					if ( !_isInitalize && this.EditState == EntityState.NoChanged )
+					if ( !_isInitalize && this.EditState == EntityState.UnChanged )
 					{
 						this.EditState = EntityState.Modified;
 					}

@@ -47,7 +47,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -64,7 +64,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -81,7 +81,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -98,7 +98,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -115,7 +115,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -134,7 +134,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }

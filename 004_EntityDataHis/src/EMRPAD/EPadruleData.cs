@@ -33,7 +33,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(aimelementname != value)
 				{
 					aimelementname = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -51,7 +51,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(keyword != value)
 				{
 					keyword = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -69,7 +69,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(padruletypeid != value)
 				{
 					padruletypeid = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   

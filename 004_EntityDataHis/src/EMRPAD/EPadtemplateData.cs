@@ -80,7 +80,7 @@ namespace EntityData.His.EMRPAD
                     // Only an Unchanged entity outside initialization becomes Changed. Any other
                     // edit state is kept, and values assigned while _isInitalize is set never mark
                     // the entity as edited.
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace EntityData.His.EMRPAD
                 if (filename != value)
                 {
                     filename = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -114,7 +114,7 @@ namespace EntityData.His.EMRPAD
                 if (filepath != value)
                 {
                     filepath = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -131,7 +131,7 @@ namespace EntityData.His.EMRPAD
                 if (ownerid != value)
                 {
                     ownerid = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -150,7 +150,7 @@ namespace EntityData.His.EMRPAD
                 if (padnameid != value)
                 {
                     padnameid = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -167,7 +167,7 @@ namespace EntityData.His.EMRPAD
                 if (padofficeid != value)
                 {
                     padofficeid = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace EntityData.His.EMRPAD
                 if (templateid != value)
                 {
                     templateid = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -203,7 +203,7 @@ namespace EntityData.His.EMRPAD
                 if (templatename != value)
                 {
                     templatename = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace EntityData.His.EMRPAD
                 if (templatetype != value)
                 {
                     templatetype = value;
-                    if (!_isInitalize && EditState == EntityState.Unchanged) EditState = EntityState.Changed;
+                    if (!_isInitalize && EditState == EntityState.UnChanged) EditState = EntityState.Modified;
                 }
             }
         }

@@ -109,7 +109,7 @@ using SystemFramework.NewCommon;
 				if(inhostimes != value)
 				{
 					inhostimes = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -131,7 +131,7 @@ using SystemFramework.NewCommon;
 				if(endtime != value)
 				{
 					endtime = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -151,7 +151,7 @@ using SystemFramework.NewCommon;
 				if(inhosid != value)
 				{
 					inhosid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -171,7 +171,7 @@ using SystemFramework.NewCommon;
 				if(padnameid != value)
 				{
 					padnameid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -191,7 +191,7 @@ using SystemFramework.NewCommon;
 				if(starttime != value)
 				{
 					starttime = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -213,7 +213,7 @@ using SystemFramework.NewCommon;
 				if(padrecordno != value)
 				{
 					padrecordno = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}

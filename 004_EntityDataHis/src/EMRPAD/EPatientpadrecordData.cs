@@ -226,7 +226,7 @@ using SystemFramework.NewCommon;
 					// keeps that state, so a new row is still inserted rather than updated. While
 					// _isInitalize is set, for example during loading, no state change happens at
 					// all.
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -246,7 +246,7 @@ using SystemFramework.NewCommon;
 				if(caseid != value)
 				{
 					caseid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -266,7 +266,7 @@ using SystemFramework.NewCommon;
 				if(currentinhosmark != value)
 				{
 					currentinhosmark = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -288,7 +288,7 @@ using SystemFramework.NewCommon;
 				if(directorauditingdate != value)
 				{
 					directorauditingdate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -308,7 +308,7 @@ using SystemFramework.NewCommon;
 				if(directorauditingid != value)
 				{
 					directorauditingid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -330,7 +330,7 @@ using SystemFramework.NewCommon;
 				if(endoperatedate != value)
 				{
 					endoperatedate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -352,7 +352,7 @@ using SystemFramework.NewCommon;
 				if (endoperatorcomputerip != value)
 				{
 					endoperatorcomputerip = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -373,7 +373,7 @@ using SystemFramework.NewCommon;
 				if(endoperatorid != value)
 				{
 					endoperatorid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -395,7 +395,7 @@ using SystemFramework.NewCommon;
 				if(enterhosdate != value)
 				{
 					enterhosdate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -415,7 +415,7 @@ using SystemFramework.NewCommon;
 				if(filename != value)
 				{
 					filename = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -435,7 +435,7 @@ using SystemFramework.NewCommon;
 				if(filepath != value)
 				{
 					filepath = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -457,7 +457,7 @@ using SystemFramework.NewCommon;
 				if(inhosid != value)
 				{
 					inhosid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -479,7 +479,7 @@ using SystemFramework.NewCommon;
 				if(inhostimes != value)
 				{
 					inhostimes = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -501,7 +501,7 @@ using SystemFramework.NewCommon;
 				if(islock != value)
 				{
 					islock = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -521,7 +521,7 @@ using SystemFramework.NewCommon;
 				if(isouthos != value)
 				{
 					isouthos = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -541,7 +541,7 @@ using SystemFramework.NewCommon;
 				if(ispigeonhole != value)
 				{
 					ispigeonhole = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -563,7 +563,7 @@ using SystemFramework.NewCommon;
 				if(lockdate != value)
 				{
 					lockdate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -583,7 +583,7 @@ using SystemFramework.NewCommon;
 				if(lockdoctorid != value)
 				{
 					lockdoctorid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -603,7 +603,7 @@ using SystemFramework.NewCommon;
 				if(outhosdate != value)
 				{
 					outhosdate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -623,7 +623,7 @@ using SystemFramework.NewCommon;
 				if(padname != value)
 				{
 					padname = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -643,7 +643,7 @@ using SystemFramework.NewCommon;
 				if(padnameid != value)
 				{
 					padnameid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -666,7 +666,7 @@ using SystemFramework.NewCommon;
 				if(padrecordno != value)
 				{
 					padrecordno = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -686,7 +686,7 @@ using SystemFramework.NewCommon;
 				if(padstate != value)
 				{
 					padstate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -706,7 +706,7 @@ using SystemFramework.NewCommon;
 				if(padtype != value)
 				{
 					padtype = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -728,7 +728,7 @@ using SystemFramework.NewCommon;
 				if(pigeonholedate != value)
 				{
 					pigeonholedate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -748,7 +748,7 @@ using SystemFramework.NewCommon;
 				if(pigeonholeoperatorid != value)
 				{
 					pigeonholeoperatorid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -770,7 +770,7 @@ using SystemFramework.NewCommon;
 				if(registerdate != value)
 				{
 					registerdate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -790,7 +790,7 @@ using SystemFramework.NewCommon;
 				if(registerdoctorid != value)
 				{
 					registerdoctorid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -810,7 +810,7 @@ using SystemFramework.NewCommon;
 				if(remark != value)
 				{
 					remark = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -830,7 +830,7 @@ using SystemFramework.NewCommon;
 				if(superiorauditingdate != value)
 				{
 					superiorauditingdate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -850,7 +850,7 @@ using SystemFramework.NewCommon;
 				if(superiorauditingid != value)
 				{
 					superiorauditingid = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}
@@ -873,7 +873,7 @@ using SystemFramework.NewCommon;
 				if (submitdate != value)
 				{
 					submitdate = value;
-					if (!_isInitalize && EditState == EntityState.Unchanged)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
 						EditState = EntityState.Modified;
 					}

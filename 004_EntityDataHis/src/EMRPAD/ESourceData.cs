@@ -50,7 +50,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -70,7 +70,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -90,7 +90,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -110,7 +110,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -130,7 +130,7 @@ namespace EntityData.His.EMRPAD
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }

@@ -46,7 +46,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.codeno = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -69,7 +69,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.customno = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -92,7 +92,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.haschild = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -116,7 +116,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.icd = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -136,7 +136,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.icd1 = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -156,7 +156,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.icd2 = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -176,7 +176,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.icd3 = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -201,7 +201,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.parentid = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -226,7 +226,7 @@ namespace EntityData.His.EMRPAD
                 // modified like any other field.
                 this.sicknessid = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -249,7 +249,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.sicknessname = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -272,7 +272,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.spellno = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -295,7 +295,7 @@ namespace EntityData.His.EMRPAD
             {
                 this.strokeno = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }

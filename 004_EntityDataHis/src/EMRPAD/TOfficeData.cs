@@ -35,7 +35,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(bedamount != value)
 				{
 					bedamount = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -55,7 +55,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(codeno != value)
 				{
 					codeno = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -73,7 +73,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(customno != value)
 				{
 					customno = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -91,7 +91,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(department != value)
 				{
 					department = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -109,7 +109,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(diseasearea != value)
 				{
 					diseasearea = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -127,7 +127,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(explanation != value)
 				{
 					explanation = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -147,7 +147,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(haschild != value)
 				{
 					haschild = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -165,7 +165,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(limitfund != value)
 				{
 					limitfund = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -183,7 +183,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(link != value)
 				{
 					link = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -201,7 +201,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(office != value)
 				{
 					office = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -219,7 +219,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(officeaddress != value)
 				{
 					officeaddress = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -239,7 +239,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(officeid != value)
 				{
 					officeid = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -257,7 +257,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(officetype != value)
 				{
 					officetype = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -275,7 +275,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(parentid != value)
 				{
 					parentid = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -293,7 +293,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(position != value)
 				{
 					position = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -311,7 +311,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(serviceobject != value)
 				{
 					serviceobject = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -329,7 +329,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(spellno != value)
 				{
 					spellno = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -345,7 +345,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(stopdate != value)
 				{
 					stopdate = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -362,7 +362,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(stopflag != value)
 				{
 					stopflag = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -377,7 +377,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(stopoperator != value)
 				{
 					stopoperator = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -395,7 +395,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(strokeno != value)
 				{
 					strokeno = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   
@@ -413,7 +413,7 @@ namespace EntityData.His.EMRPAD
 			set{ if(workkind != value)
 				{
 					workkind = value;
-					if(!_isInitalize && base.EditState == EntityState.Persistent)
+					if(!_isInitalize && base.EditState == EntityState.UnChanged)
 						base.EditState = EntityState.Modified;
 				}
 			}   

@@ -33,7 +33,7 @@ namespace EntityData.His.ErpPad
                     // The state moves to Modified only from NoChanged and only outside
                     // initialization, so loading values does not count as an edit and other states
                     // are never overwritten here.
-                    if (!this._isInitalize && this.EditState == EntityState.NoChanged)
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                         this.EditState = EntityState.Modified;
                 }
             }
@@ -50,7 +50,7 @@ namespace EntityData.His.ErpPad
                 if (this.cavalue != value)
                 {
                     this.cavalue = value;
-                    if (!this._isInitalize && this.EditState == EntityState.NoChanged)
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                         this.EditState = EntityState.Modified;
                 }
             }
@@ -66,7 +66,7 @@ namespace EntityData.His.ErpPad
                 if (this.certsn != value)
                 {
                     this.certsn = value;
-                    if (!this._isInitalize && this.EditState == EntityState.NoChanged)
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                         this.EditState = EntityState.Modified;
                 }
             }
@@ -82,7 +82,7 @@ namespace EntityData.His.ErpPad
                 if (this.idiographrecordid != value)
                 {
                     this.idiographrecordid = value;
-                    if (!this._isInitalize && this.EditState == EntityState.NoChanged)
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                         this.EditState = EntityState.Modified;
                 }
             }
@@ -98,7 +98,7 @@ namespace EntityData.His.ErpPad
                 if (this.reporttimes != value)
                 {
                     this.reporttimes = value;
-                    if (!this._isInitalize && this.EditState == EntityState.NoChanged)
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                         this.EditState = EntityState.Modified;
                 }
             }

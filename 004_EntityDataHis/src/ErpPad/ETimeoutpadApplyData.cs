@@ -72,7 +72,7 @@ namespace EntityData.His.ErpPad
 					// an entity already in another state keeps that state.
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -92,7 +92,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -112,7 +112,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -132,7 +132,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -149,7 +149,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -171,7 +171,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -193,7 +193,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -213,7 +213,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -233,7 +233,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -253,7 +253,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -273,7 +273,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -293,7 +293,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -313,7 +313,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -333,7 +333,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -352,7 +352,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -369,7 +369,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }
@@ -386,7 +386,7 @@ namespace EntityData.His.ErpPad
 
 					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Changed;
+						this.EditState = EntityState.Modified;
 					}
 
                 }

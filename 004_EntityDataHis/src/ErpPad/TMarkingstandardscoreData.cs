@@ -46,7 +46,7 @@ namespace EntityData.His.ErpPad
 
                 // Only an entity in the Original state moves to Modified. While _isInitalize is
                 // true, or when the state is anything else, EditState is left as it is.
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -66,7 +66,7 @@ namespace EntityData.His.ErpPad
             {
                 this.isindividualveto = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -86,7 +86,7 @@ namespace EntityData.His.ErpPad
             {
                 this.isqualified = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -111,7 +111,7 @@ namespace EntityData.His.ErpPad
             {
                 this.item = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -133,7 +133,7 @@ namespace EntityData.His.ErpPad
             {
                 this.score = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -156,7 +156,7 @@ namespace EntityData.His.ErpPad
             {
                 this.scoreexplain = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -179,7 +179,7 @@ namespace EntityData.His.ErpPad
             {
                 this.scoreunits = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -202,7 +202,7 @@ namespace EntityData.His.ErpPad
             {
                 this.standardid = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -222,7 +222,7 @@ namespace EntityData.His.ErpPad
             {
                 this.standardindex = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -245,7 +245,7 @@ namespace EntityData.His.ErpPad
             {
                 this.stencilid = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }
@@ -270,7 +270,7 @@ namespace EntityData.His.ErpPad
                 // or "2" for a forced deduction, not a number.
                 this.vetotype = value;
 
-                if (!this._isInitalize && this.EditState == EntityState.Original)
+                if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                 {
                     this.EditState = EntityState.Modified;
                 }

@@ -53,8 +53,8 @@ namespace EntityData.His.ErpPad
                 if (this.inhosid != value)
                 {
                     this.inhosid = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -72,8 +72,8 @@ namespace EntityData.His.ErpPad
                 if (this.scoreid != value)
                 {
                     this.scoreid = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -89,8 +89,8 @@ namespace EntityData.His.ErpPad
                 if (this.examinetype != value)
                 {
                     this.examinetype = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -106,8 +106,8 @@ namespace EntityData.His.ErpPad
                 if (this.examinetypeid != value)
                 {
                     this.examinetypeid = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -123,8 +123,8 @@ namespace EntityData.His.ErpPad
                 if (this.gradedate != value)
                 {
                     this.gradedate = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -146,8 +146,8 @@ namespace EntityData.His.ErpPad
                         this.examinetypedate = Convert.ToDateTime(value);
                     else
                         this.examinetypedate = null;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -163,8 +163,8 @@ namespace EntityData.His.ErpPad
                 if (this.gradeuser != value)
                 {
                     this.gradeuser = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -180,8 +180,8 @@ namespace EntityData.His.ErpPad
                 if (this.inhostime != value)
                 {
                     this.inhostime = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -199,8 +199,8 @@ namespace EntityData.His.ErpPad
                 if (this.finalscore != value)
                 {
                     this.finalscore = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}
@@ -216,8 +216,8 @@ namespace EntityData.His.ErpPad
                 if (this.casehistorylevel != value)
                 {
                     this.casehistorylevel = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Original)
-                        this.EditState = EntityState.Edited;
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+                        this.EditState = EntityState.Modified;
                 }
 			}
 		}

@@ -61,9 +61,9 @@ namespace EntityData.His.ErpPad
 					// While _isInitalize is set, for example when the entity is being filled,
 					// changes do not alter EditState. Only a None state becomes Updated, so a
 					// state that is already set is kept as it is.
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -85,9 +85,9 @@ namespace EntityData.His.ErpPad
 				if (certid != value)
 				{
 					certid = value;
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -109,9 +109,9 @@ namespace EntityData.His.ErpPad
 				if (certinfo != value)
 				{
 					certinfo = value;
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -135,9 +135,9 @@ namespace EntityData.His.ErpPad
 				if (certsn != value)
 				{
 					certsn = value;
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -159,9 +159,9 @@ namespace EntityData.His.ErpPad
 				if (codeno != value)
 				{
 					codeno = value;
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -183,9 +183,9 @@ namespace EntityData.His.ErpPad
 				if (registtime != value)
 				{
 					registtime = value;
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -207,9 +207,9 @@ namespace EntityData.His.ErpPad
 				if (regoperatorid != value)
 				{
 					regoperatorid = value;
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}
@@ -232,9 +232,9 @@ namespace EntityData.His.ErpPad
 				if (status != value)
 				{
 					status = value;
-					if(!this._isInitalize && this.EditState==EntityState.None)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 					{
-						this.EditState=EntityState.Updated;
+						this.EditState=EntityState.Modified;
 					}
 				}
 			}

@@ -106,7 +106,7 @@ namespace EntityData.His.Inpatient
 					// another state, such as one not yet saved, keeps that state. While
 					// _isInitalize is set, assignments store the value without touching EditState.
 					// Every setter below follows this same rule.
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -130,7 +130,7 @@ namespace EntityData.His.Inpatient
 				if(this.age != value)
 				{
 					this.age = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -152,7 +152,7 @@ namespace EntityData.His.Inpatient
 				if(this.ccl != value)
 				{
 					this.ccl = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -174,7 +174,7 @@ namespace EntityData.His.Inpatient
 				if(this.contactaddress != value)
 				{
 					this.contactaddress = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -196,7 +196,7 @@ namespace EntityData.His.Inpatient
 				if(this.contactname != value)
 				{
 					this.contactname = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -218,7 +218,7 @@ namespace EntityData.His.Inpatient
 				if(this.deathaddress != value)
 				{
 					this.deathaddress = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -244,7 +244,7 @@ namespace EntityData.His.Inpatient
 				if(!(this.deathday == value))
 				{
 					this.deathday = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -266,7 +266,7 @@ namespace EntityData.His.Inpatient
 				if(this.deathhos != value)
 				{
 					this.deathhos = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -288,7 +288,7 @@ namespace EntityData.His.Inpatient
 				if(this.deathreason1 != value)
 				{
 					this.deathreason1 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -310,7 +310,7 @@ namespace EntityData.His.Inpatient
 				if(this.deathreason2 != value)
 				{
 					this.deathreason2 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -332,7 +332,7 @@ namespace EntityData.His.Inpatient
 				if(this.deathreason3 != value)
 				{
 					this.deathreason3 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -354,7 +354,7 @@ namespace EntityData.His.Inpatient
 				if(this.deathreason4 != value)
 				{
 					this.deathreason4 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -376,7 +376,7 @@ namespace EntityData.His.Inpatient
 				if(this.diagaccord != value)
 				{
 					this.diagaccord = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -398,7 +398,7 @@ namespace EntityData.His.Inpatient
 				if(this.diagunit != value)
 				{
 					this.diagunit = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -420,7 +420,7 @@ namespace EntityData.His.Inpatient
 				if(this.disease1 != value)
 				{
 					this.disease1 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -442,7 +442,7 @@ namespace EntityData.His.Inpatient
 				if(this.disease2 != value)
 				{
 					this.disease2 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -464,7 +464,7 @@ namespace EntityData.His.Inpatient
 				if(this.disease3 != value)
 				{
 					this.disease3 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -486,7 +486,7 @@ namespace EntityData.His.Inpatient
 				if(this.docter != value)
 				{
 					this.docter = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -510,7 +510,7 @@ namespace EntityData.His.Inpatient
 				if(!(this.filldate == value))
 				{
 					this.filldate = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -534,7 +534,7 @@ namespace EntityData.His.Inpatient
 				if(this.inhosid != value)
 				{
 					this.inhosid = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -556,7 +556,7 @@ namespace EntityData.His.Inpatient
 				if(this.office != value)
 				{
 					this.office = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -578,7 +578,7 @@ namespace EntityData.His.Inpatient
 				if(this.pid != value)
 				{
 					this.pid = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -600,7 +600,7 @@ namespace EntityData.His.Inpatient
 				if(this.reason != value)
 				{
 					this.reason = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -622,7 +622,7 @@ namespace EntityData.His.Inpatient
 				if(this.serverprovider != value)
 				{
 					this.serverprovider = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -644,7 +644,7 @@ namespace EntityData.His.Inpatient
 				if(this.timeinterval1 != value)
 				{
 					this.timeinterval1 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -666,7 +666,7 @@ namespace EntityData.His.Inpatient
 				if(this.timeinterval2 != value)
 				{
 					this.timeinterval2 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -688,7 +688,7 @@ namespace EntityData.His.Inpatient
 				if(this.timeinterval3 != value)
 				{
 					this.timeinterval3 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -710,7 +710,7 @@ namespace EntityData.His.Inpatient
 				if(this.timeinterval4 != value)
 				{
 					this.timeinterval4 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -732,7 +732,7 @@ namespace EntityData.His.Inpatient
 				if(this.timeinterval5 != value)
 				{
 					this.timeinterval5 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -754,7 +754,7 @@ namespace EntityData.His.Inpatient
 				if(this.timeinterval6 != value)
 				{
 					this.timeinterval6 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -776,7 +776,7 @@ namespace EntityData.His.Inpatient
 				if(this.timeinterval7 != value)
 				{
 					this.timeinterval7 = value;
-					if(!this._isInitalize && this.EditState == EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
 					}

@@ -80,9 +80,9 @@ namespace EntityData.His.MedicalMaterialFull
 					// Only a Normal entity becomes Update; New or Delete states are kept, and
 					// nothing changes while _isInitalize is set, so loading from the database does
 					// not mark rows as edited.
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -101,9 +101,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.barcode!= value)
 				{
 					barcode = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -124,9 +124,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.barcodenum!= value)
 				{
 					barcodenum = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -145,9 +145,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.printoperator!= value)
 				{
 					printoperator = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -166,9 +166,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.printtime!= value)
 				{
 					printtime = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -187,9 +187,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.isinvalid!= value)
 				{
 					isinvalid = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -208,9 +208,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.invalidtime!= value)
 				{
 					invalidtime = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -231,9 +231,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.barcoderecordid!= value)
 				{
 					barcoderecordid = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}
@@ -252,9 +252,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (this.supplierno!= value)
 				{
 					supplierno = value;
-					if (!this._isInitalize && this.EditState == EntityState.Normal)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.Update;
+						this.EditState = EntityState.Modified;
 					}
 				   
 				}

@@ -54,9 +54,9 @@ namespace EntityData.His.MedicalMaterialFull
 					// Only an entity in Original state moves to Update; changes made while
 					// initializing, or on entities that are new or already updated, leave the
 					// state as it is.
-					if (!_isInitalize && EditState == EntityState.Original)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
-						EditState = EntityState.Update;
+						EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -73,9 +73,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if (maxvalue != value)
 				{
 					maxvalue = value;
-					if (!_isInitalize && EditState == EntityState.Original)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 					{
-						EditState = EntityState.Update;
+						EditState = EntityState.Modified;
 					}
 				}
 			}

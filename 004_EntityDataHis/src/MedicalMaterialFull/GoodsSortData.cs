@@ -57,9 +57,9 @@ namespace EntityData.His.MedicalMaterialFull
 					// The state moves only from Original to Dirty, and never while _isInitalize is
 					// set, so filling fields during a load does not mark the entity changed, and a
 					// New entity stays New.
-					if( !_isInitalize && EditState == EntityState.Original )
+					if( !_isInitalize && EditState == EntityState.UnChanged )
 					{
-						base.EditState = EntityState.Dirty;
+						base.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -76,9 +76,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if( mediumtypename != value )
 				{
 					mediumtypename = value;
-					if( !_isInitalize && EditState == EntityState.Original )
+					if( !_isInitalize && EditState == EntityState.UnChanged )
 					{
-						base.EditState = EntityState.Dirty;
+						base.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -95,9 +95,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if( mediumtypeno != value )
 				{
 					mediumtypeno = value;
-					if( !_isInitalize && EditState == EntityState.Original )
+					if( !_isInitalize && EditState == EntityState.UnChanged )
 					{
-						base.EditState = EntityState.Dirty;
+						base.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -114,9 +114,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if( managertype != value )
 				{
 					managertype = value;
-					if( !_isInitalize && EditState == EntityState.Original )
+					if( !_isInitalize && EditState == EntityState.UnChanged )
 					{
-						base.EditState = EntityState.Dirty;
+						base.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -133,9 +133,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if( sortlistno != value )
 				{
 					sortlistno = value;
-					if( !_isInitalize && EditState == EntityState.Original )
+					if( !_isInitalize && EditState == EntityState.UnChanged )
 					{
-						base.EditState = EntityState.Dirty;
+						base.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -152,9 +152,9 @@ namespace EntityData.His.MedicalMaterialFull
 				if( maintypename != value )
 				{
 					maintypename = value;
-					if( !_isInitalize && EditState == EntityState.Original )
+					if( !_isInitalize && EditState == EntityState.UnChanged )
 					{
-						base.EditState = EntityState.Dirty;
+						base.EditState = EntityState.Modified;
 					}
 				}
 			}

@@ -46,7 +46,7 @@ namespace EntityData.His.MedicalMaterialFull{
 					useid = value;
 					// The same dirty rule holds for every setter: a real change marks Modified
 					// only after initialization and only from Current.
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -58,7 +58,7 @@ namespace EntityData.His.MedicalMaterialFull{
 			set{
 				if(usename!=value){
 					usename = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -70,7 +70,7 @@ namespace EntityData.His.MedicalMaterialFull{
 			set{
 				if(speelno!=value){
 					speelno = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -83,7 +83,7 @@ namespace EntityData.His.MedicalMaterialFull{
 			set{
 				if(strokeno!=value){
 					strokeno = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -96,7 +96,7 @@ namespace EntityData.His.MedicalMaterialFull{
 			set{
 				if(customno!=value){
 					customno = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -114,7 +114,7 @@ namespace EntityData.His.MedicalMaterialFull{
 					// Nothing here links this flag to Disabletime; setting either one leaves the
 					// other unchanged.
 					isdisable = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -132,7 +132,7 @@ namespace EntityData.His.MedicalMaterialFull{
 				// against null does not.
 				if(disabletime!=value){
 					disabletime = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}

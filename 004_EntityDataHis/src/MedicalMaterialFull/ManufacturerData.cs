@@ -49,7 +49,7 @@ namespace EntityData.His.MedicalMaterialFull
 					// Only a NoChange record becomes Modified; any other edit state is kept. While
 					// _isInitalize is set, no assignment marks the record. Every setter below
 					// repeats this rule.
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -65,7 +65,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (prolicenseenddate != value)
 				{
 					prolicenseenddate = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -80,7 +80,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (medicaldevicesregno != value)
 				{
 					medicaldevicesregno = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -95,7 +95,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (medicaldevproregno != value)
 				{
 					medicaldevproregno = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -112,7 +112,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (manufacturerno != value)
 				{
 					manufacturerno = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -129,7 +129,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (tel != value)
 				{
 					tel = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -144,7 +144,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (address != value)
 				{
 					address = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -159,7 +159,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (fax != value)
 				{
 					fax = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -174,7 +174,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (contactperson != value)
 				{
 					contactperson = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -189,7 +189,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (email != value)
 				{
 					email = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -204,7 +204,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (productionlicenseno != value)
 				{
 					productionlicenseno = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -219,7 +219,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (remarks != value)
 				{
 					remarks = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -234,7 +234,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (spellcode != value)
 				{
 					spellcode = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}
@@ -249,7 +249,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if (definecode != value)
 				{
 					definecode = value; 
-					if (!_isInitalize && EditState == EntityState.NoChange)
+					if (!_isInitalize && EditState == EntityState.UnChanged)
 						EditState = EntityState.Modified;
 				}
 			}

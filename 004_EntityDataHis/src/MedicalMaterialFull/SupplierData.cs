@@ -89,7 +89,7 @@ namespace EntityData.His.MedicalMaterialFull
 					// state is kept, and nothing is marked while _isInitalize is true, so filling
 					// the object from a row does not make it look edited. Every setter below
 					// follows this same rule.
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -106,7 +106,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != suppliername)
                 {
 					suppliername = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -123,7 +123,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != tel)
                 {
 					tel = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -140,7 +140,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != address)
                 {
 					address = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -157,7 +157,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != corporation)
                 {
 					corporation = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -174,7 +174,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != email)
                 {
 					email = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -191,7 +191,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != postcode)
                 {
 					postcode = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -208,7 +208,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != remarks)
                 {
 					remarks = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -225,7 +225,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != permitno)
                 {
 					permitno = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -245,7 +245,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != permitenddate)
                 {
 					permitenddate = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -262,7 +262,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != licenseno)
                 {
 					licenseno = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -279,7 +279,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != licenseenddate)
                 {
 					licenseenddate = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -296,7 +296,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != taxregno)
                 {
 					taxregno = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -313,7 +313,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != organizationcode)
                 {
 					organizationcode = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -330,7 +330,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != fax)
                 {
 					fax = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -347,7 +347,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != identityid)
                 {
 					identityid = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -364,7 +364,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != torightno)
                 {
 					torightno = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -381,7 +381,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != torightenddate)
                 {
 					torightenddate = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -398,7 +398,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != qano)
                 {
 					qano = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -418,7 +418,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != qaenddate)
                 {
 					qaenddate = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -437,7 +437,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != highersupplierno)
                 {
 					highersupplierno = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -454,7 +454,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != spellcode)
                 {
 					spellcode = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -471,7 +471,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != organienddate)
                 {
 					organienddate = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -488,7 +488,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != attorneyno)
                 {
 					attorneyno = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -505,7 +505,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != attorneyenddate)
                 {
 					attorneyenddate = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -522,7 +522,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != definecode)
                 {
 					definecode = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }
@@ -539,7 +539,7 @@ namespace EntityData.His.MedicalMaterialFull
 				if(value != supplierlevel)
                 {
 					supplierlevel = value;
-					if(this._isInitalize==false && this.EditState == EntityState.Unchanged)
+					if(this._isInitalize==false && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
                 }
             }

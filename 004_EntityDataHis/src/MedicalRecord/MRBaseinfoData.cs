@@ -143,9 +143,9 @@ namespace EntityData.His.MedicalRecord
 					this.educationphysician = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -166,9 +166,9 @@ namespace EntityData.His.MedicalRecord
 					this.practicephysician = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -189,9 +189,9 @@ namespace EntityData.His.MedicalRecord
 					this.coders = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -212,9 +212,9 @@ namespace EntityData.His.MedicalRecord
 					this.recordquality = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -235,9 +235,9 @@ namespace EntityData.His.MedicalRecord
 					this.qualitycontrolphysician = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -258,9 +258,9 @@ namespace EntityData.His.MedicalRecord
 					this.qualitycontrolnurse = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -283,9 +283,9 @@ namespace EntityData.His.MedicalRecord
 					this.qualitycontroldate = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -306,9 +306,9 @@ namespace EntityData.His.MedicalRecord
 					this.discharged = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -329,9 +329,9 @@ namespace EntityData.His.MedicalRecord
 					this.receivemedicalname = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -352,9 +352,9 @@ namespace EntityData.His.MedicalRecord
 					this.isreadmission = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -375,9 +375,9 @@ namespace EntityData.His.MedicalRecord
 					this.readmissionpurpose = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -400,9 +400,9 @@ namespace EntityData.His.MedicalRecord
 					this.comastartday = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -423,9 +423,9 @@ namespace EntityData.His.MedicalRecord
 					this.comastarthour = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -446,9 +446,9 @@ namespace EntityData.His.MedicalRecord
 					this.comastartminute = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -469,9 +469,9 @@ namespace EntityData.His.MedicalRecord
 					this.comaentday = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -492,9 +492,9 @@ namespace EntityData.His.MedicalRecord
 					this.comaenthour = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -515,9 +515,9 @@ namespace EntityData.His.MedicalRecord
 					this.comaentminute = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -540,9 +540,9 @@ namespace EntityData.His.MedicalRecord
 					this.baseinfoid = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -563,9 +563,9 @@ namespace EntityData.His.MedicalRecord
 					this.inhosid = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -588,9 +588,9 @@ namespace EntityData.His.MedicalRecord
 					this.currentinhosmark = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -611,9 +611,9 @@ namespace EntityData.His.MedicalRecord
 					this.healthcard = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -634,9 +634,9 @@ namespace EntityData.His.MedicalRecord
 					this.organizationcode = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -659,9 +659,9 @@ namespace EntityData.His.MedicalRecord
 					this.birthweight = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -682,9 +682,9 @@ namespace EntityData.His.MedicalRecord
 					this.admissionweight = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -705,9 +705,9 @@ namespace EntityData.His.MedicalRecord
 					this.hometownaddress = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -728,9 +728,9 @@ namespace EntityData.His.MedicalRecord
 					this.presentaddress = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -751,9 +751,9 @@ namespace EntityData.His.MedicalRecord
 					this.presentzipcode = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -774,9 +774,9 @@ namespace EntityData.His.MedicalRecord
 					this.medicalpayment = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -797,9 +797,9 @@ namespace EntityData.His.MedicalRecord
 					this.medicalcode = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -820,9 +820,9 @@ namespace EntityData.His.MedicalRecord
 					this.admissionoffice = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -843,9 +843,9 @@ namespace EntityData.His.MedicalRecord
 					this.admissionward = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -866,9 +866,9 @@ namespace EntityData.His.MedicalRecord
 					this.switchoffice = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -889,9 +889,9 @@ namespace EntityData.His.MedicalRecord
 					this.dischargeddatetime = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -912,9 +912,9 @@ namespace EntityData.His.MedicalRecord
 					this.dischargedoffice = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -935,9 +935,9 @@ namespace EntityData.His.MedicalRecord
 					this.dischargedward = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -958,9 +958,9 @@ namespace EntityData.His.MedicalRecord
 					this.presentphone = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -981,9 +981,9 @@ namespace EntityData.His.MedicalRecord
 					this.admissionpathway = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1007,9 +1007,9 @@ namespace EntityData.His.MedicalRecord
 					this.admissiondatetime = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1030,9 +1030,9 @@ namespace EntityData.His.MedicalRecord
 					this.pathologyno = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1053,9 +1053,9 @@ namespace EntityData.His.MedicalRecord
 					this.pathologydiagnosis = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1076,9 +1076,9 @@ namespace EntityData.His.MedicalRecord
 					this.pathologyicd = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1099,9 +1099,9 @@ namespace EntityData.His.MedicalRecord
 					this.isdrugallergy = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1125,9 +1125,9 @@ namespace EntityData.His.MedicalRecord
 					this.hospitalday = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1148,9 +1148,9 @@ namespace EntityData.His.MedicalRecord
 					this.diagnosis = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1171,9 +1171,9 @@ namespace EntityData.His.MedicalRecord
 					this.diagnosisicd = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1194,9 +1194,9 @@ namespace EntityData.His.MedicalRecord
 					this.externalcauses = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1217,9 +1217,9 @@ namespace EntityData.His.MedicalRecord
 					this.externalicd = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1240,9 +1240,9 @@ namespace EntityData.His.MedicalRecord
 					this.drugallergy = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1263,9 +1263,9 @@ namespace EntityData.His.MedicalRecord
 					this.isautopsy = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1286,9 +1286,9 @@ namespace EntityData.His.MedicalRecord
 					this.bloodgroup = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1309,9 +1309,9 @@ namespace EntityData.His.MedicalRecord
 					this.rh = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1332,9 +1332,9 @@ namespace EntityData.His.MedicalRecord
 					this.officedirector = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1355,9 +1355,9 @@ namespace EntityData.His.MedicalRecord
 					this.directorphysician = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1378,9 +1378,9 @@ namespace EntityData.His.MedicalRecord
 					this.indicationsphysician = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1401,9 +1401,9 @@ namespace EntityData.His.MedicalRecord
 					this.hospitalphysician = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}
@@ -1424,9 +1424,9 @@ namespace EntityData.His.MedicalRecord
 					this.responsibilitynurse = value ;
 					if(!this._isInitalize)
 					{
-                        if (base.EditState == EntityState.CurrentRowUnchanged)
+                        if (base.EditState == EntityState.UnChanged)
 					    {
-						    this.EditState = EntityState.CurrentRowModified;
+						    this.EditState = EntityState.Modified;
 					    }
 					}
 				}

@@ -55,7 +55,7 @@ namespace EntityData.His.MedicalRecord
 					// Any EditState other than Original is kept as it is. Edits made while
 					// _isInitalize is set leave EditState untouched, so filling the entity does
 					// not flag it Modified.
-					if((!_isInitalize && this.EditState == EntityState.Original))
+					if((!_isInitalize && this.EditState == EntityState.UnChanged))
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -72,7 +72,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.id != value)
 				{
 					this.id = value;
-					if((!_isInitalize && this.EditState == EntityState.Original))
+					if((!_isInitalize && this.EditState == EntityState.UnChanged))
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -89,7 +89,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.diagnosistype != value)
 				{
 					this.diagnosistype = value;
-					if((!_isInitalize && this.EditState == EntityState.Original))
+					if((!_isInitalize && this.EditState == EntityState.UnChanged))
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -106,7 +106,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.icdcode != value)
 				{
 					this.icdcode = value;
-					if((!_isInitalize && this.EditState == EntityState.Original))
+					if((!_isInitalize && this.EditState == EntityState.UnChanged))
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -123,7 +123,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.maindiagnosis != value)
 				{
 					this.maindiagnosis = value;
-					if((!_isInitalize && this.EditState == EntityState.Original))
+					if((!_isInitalize && this.EditState == EntityState.UnChanged))
 					{
 						this.EditState = EntityState.Modified;
 					}
@@ -142,7 +142,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.admissioncondition != value)
 				{
 					this.admissioncondition = value;
-					if((!_isInitalize && this.EditState == EntityState.Original))
+					if((!_isInitalize && this.EditState == EntityState.UnChanged))
 					{
 						this.EditState = EntityState.Modified;
 					}

@@ -45,7 +45,7 @@ namespace EntityData.His.MedicalRecord
 					// Marks the record changed only when the value really differs, not while
 					// _isInitalize is set during loading, and only from Original, so other states
 					// such as Added are left as they are.
-					if(!_isInitalize&&this.EditState==EntityState.Original)
+					if(!_isInitalize&&this.EditState==EntityState.UnChanged)
 						this.EditState=EntityState.Modified;
 				}
 			}
@@ -66,7 +66,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.id!=value)
 				{
 					this.id = value;
-					if(!_isInitalize&&this.EditState==EntityState.Original)
+					if(!_isInitalize&&this.EditState==EntityState.UnChanged)
 						this.EditState=EntityState.Modified;
 				}
 			}
@@ -85,7 +85,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.setname!=value)
 				{
 					this.setname = value;
-					if(!_isInitalize&&this.EditState==EntityState.Original)
+					if(!_isInitalize&&this.EditState==EntityState.UnChanged)
 						this.EditState=EntityState.Modified;
 				}
 			}
@@ -104,7 +104,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.groupname!=value)
 				{
 					this.groupname = value;
-					if(!_isInitalize&&this.EditState==EntityState.Original)
+					if(!_isInitalize&&this.EditState==EntityState.UnChanged)
 						this.EditState=EntityState.Modified;
 				}
 			}
@@ -125,7 +125,7 @@ namespace EntityData.His.MedicalRecord
 				if(this.setvalue!=value)
 				{
 					this.setvalue = value;
-					if(!_isInitalize&&this.EditState==EntityState.Original)
+					if(!_isInitalize&&this.EditState==EntityState.UnChanged)
 						this.EditState=EntityState.Modified;
 				}
 			}

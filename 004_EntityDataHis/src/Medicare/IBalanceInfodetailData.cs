@@ -79,7 +79,7 @@ namespace EntityData.His.Medicare
 					// record as edited. The Current check means a record that is already Added,
 					// Modified or in any other state keeps that state; it is not overwritten to
 					// Modified.
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -102,7 +102,7 @@ namespace EntityData.His.Medicare
 					// as a change. Null to empty string also counts as a change, because the two
 					// are not equal.
 					balanceid = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -122,7 +122,7 @@ namespace EntityData.His.Medicare
 				if(medtype != value)
 				{
 					medtype = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -142,7 +142,7 @@ namespace EntityData.His.Medicare
 				if(detailid != value)
 				{
 					detailid = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -162,7 +162,7 @@ namespace EntityData.His.Medicare
 				if(item1 != value)
 				{
 					item1 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -182,7 +182,7 @@ namespace EntityData.His.Medicare
 				if(item4 != value)
 				{
 					item4 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -202,7 +202,7 @@ namespace EntityData.His.Medicare
 				if(item5 != value)
 				{
 					item5 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -222,7 +222,7 @@ namespace EntityData.His.Medicare
 				if(item6 != value)
 				{
 					item6 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -242,7 +242,7 @@ namespace EntityData.His.Medicare
 				if(item7 != value)
 				{
 					item7 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -262,7 +262,7 @@ namespace EntityData.His.Medicare
 				if(item8 != value)
 				{
 					item8 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -282,7 +282,7 @@ namespace EntityData.His.Medicare
 				if(item9 != value)
 				{
 					item9 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -302,7 +302,7 @@ namespace EntityData.His.Medicare
 				if(item10 != value)
 				{
 					item10 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -322,7 +322,7 @@ namespace EntityData.His.Medicare
 				if(item2 != value)
 				{
 					item2 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -342,7 +342,7 @@ namespace EntityData.His.Medicare
 				if(item3 != value)
 				{
 					item3 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -362,7 +362,7 @@ namespace EntityData.His.Medicare
 				if(item12 != value)
 				{
 					item12 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -385,7 +385,7 @@ namespace EntityData.His.Medicare
 				if(item13 != value)
 				{
 					item13 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -405,7 +405,7 @@ namespace EntityData.His.Medicare
 				if(item14 != value)
 				{
 					item14 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -425,7 +425,7 @@ namespace EntityData.His.Medicare
 				if(item15 != value)
 				{
 					item15 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -445,7 +445,7 @@ namespace EntityData.His.Medicare
 				if(detailtype != value)
 				{
 					detailtype = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -465,7 +465,7 @@ namespace EntityData.His.Medicare
 				if(item11 != value)
 				{
 					item11 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -485,7 +485,7 @@ namespace EntityData.His.Medicare
 				if(item16 != value)
 				{
 					item16 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -505,7 +505,7 @@ namespace EntityData.His.Medicare
 				if(item17 != value)
 				{
 					item17 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -525,7 +525,7 @@ namespace EntityData.His.Medicare
 				if(item18 != value)
 				{
 					item18 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -545,7 +545,7 @@ namespace EntityData.His.Medicare
 				if(item19 != value)
 				{
 					item19 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -565,7 +565,7 @@ namespace EntityData.His.Medicare
 				if(item20 != value)
 				{
 					item20 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -585,7 +585,7 @@ namespace EntityData.His.Medicare
 				if(item21 != value)
 				{
 					item21 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -605,7 +605,7 @@ namespace EntityData.His.Medicare
 				if(item22 != value)
 				{
 					item22 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -625,7 +625,7 @@ namespace EntityData.His.Medicare
 				if(item23 != value)
 				{
 					item23 = value;
-					if((!_isInitalize) && (EditState == EntityState.Current))
+					if((!_isInitalize) && (EditState == EntityState.UnChanged))
 					{
 						EditState = EntityState.Modified;
 					}

@@ -85,7 +85,7 @@ namespace EntityData.His.Medicare
 					// left as it is, so a row in another state keeps that state when a property
 					// changes.
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -109,7 +109,7 @@ namespace EntityData.His.Medicare
 				{
 					this.yab003 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -135,7 +135,7 @@ namespace EntityData.His.Medicare
 				{
 					this.yke151 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -159,7 +159,7 @@ namespace EntityData.His.Medicare
 				{
 					this.startdate = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -183,7 +183,7 @@ namespace EntityData.His.Medicare
 				{
 					this.ykb037 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -207,7 +207,7 @@ namespace EntityData.His.Medicare
 				{
 					this.yka316 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -233,7 +233,7 @@ namespace EntityData.His.Medicare
 				{
 					this.yka055 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -257,7 +257,7 @@ namespace EntityData.His.Medicare
 				{
 					this.yka065 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -283,7 +283,7 @@ namespace EntityData.His.Medicare
 				{
 					this.yka107 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -309,7 +309,7 @@ namespace EntityData.His.Medicare
 				{
 					this.status = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -333,7 +333,7 @@ namespace EntityData.His.Medicare
 				{
 					this.ykb053 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -357,7 +357,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item1 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -381,7 +381,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item2 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -405,7 +405,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item3 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -429,7 +429,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item4 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -453,7 +453,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item5 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -477,7 +477,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item6 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -501,7 +501,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item7 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}
@@ -525,7 +525,7 @@ namespace EntityData.His.Medicare
 				{
 					this.item8 = value;
 					if (!this._isInitalize
-						&& this.EditState==SystemFramework.NewCommon.EntityState.Unchanged)
+						&& this.EditState==SystemFramework.NewCommon.EntityState.UnChanged)
 					{
 						this.EditState = SystemFramework.NewCommon.EntityState.Modified;
 					}

@@ -162,7 +162,7 @@ namespace EntityData.His.Medicare
 					// Assignments made while _isInitalize is set never mark the record as changed.
 					// Only an Unchanged record moves to Modified, so Added and Deleted states
 					// survive later edits.
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -187,7 +187,7 @@ namespace EntityData.His.Medicare
 				{
 					this.mtapplychangeno = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -210,7 +210,7 @@ namespace EntityData.His.Medicare
 				{
 					this.mtapplyno = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -236,7 +236,7 @@ namespace EntityData.His.Medicare
 				{
 					this.changedate = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -259,7 +259,7 @@ namespace EntityData.His.Medicare
 				{
 					this.changetype = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -282,7 +282,7 @@ namespace EntityData.His.Medicare
 				{
 					this.mtapplydetailno = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -305,7 +305,7 @@ namespace EntityData.His.Medicare
 				{
 					this.hisitemno = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -328,7 +328,7 @@ namespace EntityData.His.Medicare
 				{
 					this.hisitemname = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -351,7 +351,7 @@ namespace EntityData.His.Medicare
 				{
 					this.meditemno = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -375,7 +375,7 @@ namespace EntityData.His.Medicare
 					// Nullable int comparison: null to 0 is a change, and 0 to 0 is not.
 					this.mtusage = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -400,7 +400,7 @@ namespace EntityData.His.Medicare
 				{
 					this.useamount = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -423,7 +423,7 @@ namespace EntityData.His.Medicare
 				{
 					this.mtcycle = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -446,7 +446,7 @@ namespace EntityData.His.Medicare
 				{
 					this.applytotalamount = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -469,7 +469,7 @@ namespace EntityData.His.Medicare
 				{
 					this.hisitemno1 = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -492,7 +492,7 @@ namespace EntityData.His.Medicare
 				{
 					this.hisitemname1 = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -515,7 +515,7 @@ namespace EntityData.His.Medicare
 				{
 					this.meditemno1 = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -538,7 +538,7 @@ namespace EntityData.His.Medicare
 				{
 					this.mtusage1 = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -561,7 +561,7 @@ namespace EntityData.His.Medicare
 				{
 					this.useamount1 = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -584,7 +584,7 @@ namespace EntityData.His.Medicare
 				{
 					this.mtcycle1 = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -607,7 +607,7 @@ namespace EntityData.His.Medicare
 				{
 					this.applytotalamount1 = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -632,7 +632,7 @@ namespace EntityData.His.Medicare
 				{
 					this.recordmake = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -657,7 +657,7 @@ namespace EntityData.His.Medicare
 					// length. A longer value only shows up when it reaches the database.
 					this.lastoperatorid = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -682,7 +682,7 @@ namespace EntityData.His.Medicare
 					// another property changes. Callers have to set it.
 					this.lastoperatertime = value;
 
-					if(!_isInitalize && this.EditState == EntityState.Unchanged)
+					if(!_isInitalize && this.EditState == EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}

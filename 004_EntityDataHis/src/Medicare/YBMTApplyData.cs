@@ -110,7 +110,7 @@ namespace EntityData.His.Medicare
 					// values are stored without marking the record changed. Every setter in this
 					// class repeats this guard, and a new column property needs the same guard or
 					// edits to it alone will not flag the record.
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -135,7 +135,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.registerid!=value)
 		   	    {
 		  			this.registerid = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -160,7 +160,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.diagnoseid!=value)
 		   	    {
 		  			this.diagnoseid = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -185,7 +185,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.name!=value)
 		   	    {
 		  			this.name = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -210,7 +210,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.medicarno!=value)
 		   	    {
 		  			this.medicarno = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -235,7 +235,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.sex!=value)
 		   	    {
 		  			this.sex = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -260,7 +260,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.age!=value)
 		   	    {
 		  			this.age = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -285,7 +285,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.workunitcode!=value)
 		   	    {
 		  			this.workunitcode = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -310,7 +310,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.workunitname!=value)
 		   	    {
 		  			this.workunitname = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -335,7 +335,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.applydisease!=value)
 		   	    {
 		  			this.applydisease = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -360,7 +360,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.diagnosisdiseases!=value)
 		   	    {
 		  			this.diagnosisdiseases = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -388,7 +388,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.startdate!=value)
 		   	    {
 		  			this.startdate = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -413,7 +413,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.enddate!=value)
 		   	    {
 		  			this.enddate = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -438,7 +438,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.auditmake!=value)
 		   	    {
 		  			this.auditmake = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -463,7 +463,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.uploadmake!=value)
 		   	    {
 		  			this.uploadmake = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -488,7 +488,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.balancemake!=value)
 		   	    {
 		  			this.balancemake = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -513,7 +513,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.registermake!=value)
 		   	    {
 		  			this.registermake = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -538,7 +538,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.doctorid!=value)
 		   	    {
 		  			this.doctorid = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -563,7 +563,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.auditman!=value)
 		   	    {
 		  			this.auditman = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -588,7 +588,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.auditdate!=value)
 		   	    {
 		  			this.auditdate = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -613,7 +613,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.applydate!=value)
 		   	    {
 		  			this.applydate = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -638,7 +638,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.balancedate!=value)
 		   	    {
 		  			this.balancedate = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -663,7 +663,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.telephone!=value)
 		   	    {
 		  			this.telephone = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -688,7 +688,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnykc112!=value)
 		   	    {
 		  			this.returnykc112 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -713,7 +713,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnaac001!=value)
 		   	    {
 		  			this.returnaac001 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -738,7 +738,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnaka130!=value)
 		   	    {
 		  			this.returnaka130 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -763,7 +763,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnakc021!=value)
 		   	    {
 		  			this.returnakc021 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -788,7 +788,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnyab003!=value)
 		   	    {
 		  			this.returnyab003 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -813,7 +813,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnakc190!=value)
 		   	    {
 		  			this.returnakc190 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -838,7 +838,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnaac006!=value)
 		   	    {
 		  			this.returnaac006 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -863,7 +863,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnyka115!=value)
 		   	    {
 		  			this.returnyka115 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -888,7 +888,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.returnyka119!=value)
 		   	    {
 		  			this.returnyka119 = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -915,7 +915,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.totalconsumemoney!=value)
 		   	    {
 		  			this.totalconsumemoney = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -940,7 +940,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.advancemoney!=value)
 		   	    {
 		  			this.advancemoney = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -965,7 +965,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.allowarrearagemoney!=value)
 		   	    {
 		  			this.allowarrearagemoney = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }
@@ -992,7 +992,7 @@ namespace EntityData.His.Medicare
 		   	    if(this.selfmoney!=value)
 		   	    {
 		  			this.selfmoney = value;
-					if(!this._isInitalize && this.EditState==EntityState.Unchanged)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
                     {
                         this.EditState = EntityState.Modified;
                     }

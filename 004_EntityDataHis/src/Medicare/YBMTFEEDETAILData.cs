@@ -98,8 +98,8 @@ namespace EntityData.His.Medicare
 					feetype = value;
 					// Values set while _isInitalize is true leave the state untouched. A state
 					// other than Unchanged is never overwritten here.
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -117,8 +117,8 @@ namespace EntityData.His.Medicare
 				if (recordmake != value) 
 				{
 					recordmake = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -134,8 +134,8 @@ namespace EntityData.His.Medicare
 				if (mtfeedetailno != value) 
 				{
 					mtfeedetailno = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -151,8 +151,8 @@ namespace EntityData.His.Medicare
 				if (mtapplyno != value) 
 				{
 					mtapplyno = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -168,8 +168,8 @@ namespace EntityData.His.Medicare
 				if (diagnoseid != value) 
 				{
 					diagnoseid = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -185,8 +185,8 @@ namespace EntityData.His.Medicare
 				if (thetotalmoney != value) 
 				{
 					thetotalmoney = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -202,8 +202,8 @@ namespace EntityData.His.Medicare
 				if (theselfmoney != value) 
 				{
 					theselfmoney = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -219,8 +219,8 @@ namespace EntityData.His.Medicare
 				if (diagnoseno != value) 
 				{
 					diagnoseno = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -236,8 +236,8 @@ namespace EntityData.His.Medicare
 				if (lastoperatorid != value) 
 				{
 					lastoperatorid = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -253,8 +253,8 @@ namespace EntityData.His.Medicare
 				if (lastoperatertime != value) 
 				{
 					lastoperatertime = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -270,8 +270,8 @@ namespace EntityData.His.Medicare
 				if (theselfcopemoney != value) 
 				{
 					theselfcopemoney = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -287,8 +287,8 @@ namespace EntityData.His.Medicare
 				if (feemake != value) 
 				{
 					feemake = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -305,8 +305,8 @@ namespace EntityData.His.Medicare
 				if (invoiceid != value) 
 				{
 					invoiceid = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -322,8 +322,8 @@ namespace EntityData.His.Medicare
 				if (item1 != value) 
 				{
 					item1 = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}
@@ -339,8 +339,8 @@ namespace EntityData.His.Medicare
 				if (item2 != value) 
 				{
 					item2 = value;
-					if( !this._isInitalize && base.EditState == EntityState.Unchanged)
-							base.EditState = EntityState.Changed;
+					if( !this._isInitalize && base.EditState == EntityState.UnChanged)
+							base.EditState = EntityState.Modified;
 				}
 			}
 		}

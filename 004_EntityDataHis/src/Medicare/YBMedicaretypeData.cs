@@ -43,7 +43,7 @@ namespace EntityData.His.Medicare{
 					codeno = value;
 					// An equal value never changes state. A different value marks Modified only
 					// after initialization and only from Current; any other edit state is kept.
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -58,7 +58,7 @@ namespace EntityData.His.Medicare{
 			set{
 				if(lid!=value){
 					lid = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -73,7 +73,7 @@ namespace EntityData.His.Medicare{
 			set{
 				if(memo!=value){
 					memo = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -88,7 +88,7 @@ namespace EntityData.His.Medicare{
 			set{
 				if(speelno!=value){
 					speelno = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}
@@ -103,7 +103,7 @@ namespace EntityData.His.Medicare{
 			set{
 				if(typename!=value){
 					typename = value;
-					if(!this._isInitalize && this.EditState==EntityState.Current)
+					if(!this._isInitalize && this.EditState==EntityState.UnChanged)
 						this.EditState = EntityState.Modified;
 				}
 			}

@@ -97,7 +97,7 @@ namespace EntityData.His.Medicare
                     // Only the move from Initialized to Modified happens here, and any other state
                     // is left as is. While _isInitalize is true, the value still changes but the
                     // state never does. Every setter below follows this same rule.
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -114,7 +114,7 @@ namespace EntityData.His.Medicare
 				if(selfmoney!=value)
 				{
 					this.selfmoney=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -135,7 +135,7 @@ namespace EntityData.His.Medicare
 				if(mtaccountdetailno!=value)
 				{
 					this.mtaccountdetailno=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -152,7 +152,7 @@ namespace EntityData.His.Medicare
 				if(clinicrecipeid!=value)
 				{
 					this.clinicrecipeid=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -171,7 +171,7 @@ namespace EntityData.His.Medicare
 				if(recipelistnum!=value)
 				{
 					this.recipelistnum=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -188,7 +188,7 @@ namespace EntityData.His.Medicare
 				if(itemid!=value)
 				{
 					this.itemid=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -205,7 +205,7 @@ namespace EntityData.His.Medicare
 				if(totalamount!=value)
 				{
 					this.totalamount=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -222,7 +222,7 @@ namespace EntityData.His.Medicare
 				if(totalmoney!=value)
 				{
 					this.totalmoney=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -239,7 +239,7 @@ namespace EntityData.His.Medicare
 				if(diagnoseid!=value)
 				{
 					this.diagnoseid=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -256,7 +256,7 @@ namespace EntityData.His.Medicare
 			    if(registerid!=value)
 				{
 					this.registerid=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -273,7 +273,7 @@ namespace EntityData.His.Medicare
 				if(mtapplyno!=value)
 				{
 					this.mtapplyno=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -290,7 +290,7 @@ namespace EntityData.His.Medicare
 				if(recordmake!=value)
 				{
 					this.recordmake=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -309,7 +309,7 @@ namespace EntityData.His.Medicare
 				if(operatrtime!=value)
 				{
 					this.operatrtime=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -326,7 +326,7 @@ namespace EntityData.His.Medicare
 				if(recipetime!=value)
 				{
 					this.recipetime=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -343,7 +343,7 @@ namespace EntityData.His.Medicare
 				if(returnyka056!=value)
 				{
 					this.returnyka056=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -360,7 +360,7 @@ namespace EntityData.His.Medicare
 				if(returnyka096!=value)
 				{
 					this.returnyka096=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -377,7 +377,7 @@ namespace EntityData.His.Medicare
 				if(returnyka057!=value)
 				{
 					this.returnyka057=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -394,7 +394,7 @@ namespace EntityData.His.Medicare
 				if(returnyka299!=value)
 				{
 					this.returnyka299=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -411,7 +411,7 @@ namespace EntityData.His.Medicare
 				if(returnyka111!=value)
 				{
 					this.returnyka111=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -428,7 +428,7 @@ namespace EntityData.His.Medicare
 				if(recipetype!=value)
 				{
 					this.recipetype=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -445,7 +445,7 @@ namespace EntityData.His.Medicare
 				if(cancelmake!=value)
 				{
 					this.cancelmake=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -462,7 +462,7 @@ namespace EntityData.His.Medicare
 				if(diagnoseno!=value)
 				{
 					this.diagnoseno=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -479,7 +479,7 @@ namespace EntityData.His.Medicare
 				if(lastoperator!=value)
 				{
 					this.lastoperator=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -496,7 +496,7 @@ namespace EntityData.His.Medicare
 				if(item1!=value)
 				{
 					this.item1=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -513,7 +513,7 @@ namespace EntityData.His.Medicare
 				if(item2!=value)
 				{
 					this.item2=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -530,7 +530,7 @@ namespace EntityData.His.Medicare
 				if(itemname!=value)
 				{
 					this.itemname=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -547,7 +547,7 @@ namespace EntityData.His.Medicare
 				if(unitprice!=value)
 				{
 					this.unitprice=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -564,7 +564,7 @@ namespace EntityData.His.Medicare
 				if(specs!=value)
 				{
 					this.specs=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -581,7 +581,7 @@ namespace EntityData.His.Medicare
 				if(unit!=value)
 				{
 					this.unit=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -598,7 +598,7 @@ namespace EntityData.His.Medicare
 				if(item3!=value)
 				{
 					this.item3=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -615,7 +615,7 @@ namespace EntityData.His.Medicare
 				if(item4!=value)
 				{
 					this.item4=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -632,7 +632,7 @@ namespace EntityData.His.Medicare
 				if(item5!=value)
 				{
 					this.item5=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}
@@ -649,7 +649,7 @@ namespace EntityData.His.Medicare
 				if(summary!=value)
 				{
 					this.summary=value;
-                    if (!_isInitalize && base.EditState == EntityState.Initialized)
+                    if (!_isInitalize && base.EditState == EntityState.UnChanged)
                     {
 						base.EditState = EntityState.Modified;
 					}

@@ -113,9 +113,9 @@ namespace EntityData.His.MedicareTools
 					this.illnessid = value;
 					// An entity is marked ContentChanged only when it is not initializing and is
 					// still NoChange; other states such as new or deleted are not overwritten.
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -136,9 +136,9 @@ namespace EntityData.His.MedicareTools
 				if (this.serialno != value)
 				{
 					this.serialno = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -159,9 +159,9 @@ namespace EntityData.His.MedicareTools
 				if (this.illname != value)
 				{
 					this.illname = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -184,9 +184,9 @@ namespace EntityData.His.MedicareTools
 				if (this.name_pyjm != value)
 				{
 					this.name_pyjm = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -207,9 +207,9 @@ namespace EntityData.His.MedicareTools
 				if (this.rationstan != value)
 				{
 					this.rationstan = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -230,9 +230,9 @@ namespace EntityData.His.MedicareTools
 				if (this.subsidystan != value)
 				{
 					this.subsidystan = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -253,9 +253,9 @@ namespace EntityData.His.MedicareTools
 				if (this.selfstan != value)
 				{
 					this.selfstan = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -276,9 +276,9 @@ namespace EntityData.His.MedicareTools
 				if (this.remark != value)
 				{
 					this.remark = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -299,9 +299,9 @@ namespace EntityData.His.MedicareTools
 				if (this.operatorid != value)
 				{
 					this.operatorid = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -322,9 +322,9 @@ namespace EntityData.His.MedicareTools
                 if (this.operatorname != value)
                 {
                     this.operatorname = value;
-                    if (!this._isInitalize && this.EditState == EntityState.NoChange)
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged)
                     {
-                        this.EditState = EntityState.ContentChanged;
+                        this.EditState = EntityState.Modified;
                     }
                 }
             }
@@ -345,9 +345,9 @@ namespace EntityData.His.MedicareTools
 				if (this.createdate != value)
 				{
 					this.createdate = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -368,9 +368,9 @@ namespace EntityData.His.MedicareTools
 				if (this.operatedate != value)
 				{
 					this.operatedate = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}
@@ -392,9 +392,9 @@ namespace EntityData.His.MedicareTools
 				if (this.is_enable != value)
 				{
 					this.is_enable = value;
-					if (!this._isInitalize && this.EditState == EntityState.NoChange)
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
-						this.EditState = EntityState.ContentChanged;
+						this.EditState = EntityState.Modified;
 					}
 				}
 			}

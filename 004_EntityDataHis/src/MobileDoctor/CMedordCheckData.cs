@@ -70,9 +70,9 @@ namespace EntityData.His.MobileDoctor
                     // Marks the record Changed only after initialization and only from Unchanged,
                     // so loading does not count as an edit and an existing non-Unchanged state is
                     // kept.
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -91,9 +91,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.inhosid != value)
 				{
 					this.inhosid = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -114,9 +114,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.inhostimes != value)
 				{
 					this.inhostimes = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -135,9 +135,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.medordtype != value)
 				{
 					this.medordtype = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -158,9 +158,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.parentno != value)
 				{
 					this.parentno = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -181,9 +181,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.operatetime != value)
 				{
 					this.operatetime = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -205,9 +205,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checkoperatorid1 != value)
 				{
 					this.checkoperatorid1 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -226,9 +226,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checkoperatorid2 != value)
 				{
 					this.checkoperatorid2 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -247,9 +247,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checkoperatorid3 != value)
 				{
 					this.checkoperatorid3 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -268,9 +268,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checkoperatorid4 != value)
 				{
 					this.checkoperatorid4 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -289,9 +289,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checktime1 != value)
 				{
 					this.checktime1 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -310,9 +310,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checktime2 != value)
 				{
 					this.checktime2 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -331,9 +331,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checktime4 != value)
 				{
 					this.checktime4 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -352,9 +352,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checkitem != value)
 				{
 					this.checkitem = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -375,9 +375,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checkstate != value)
 				{
 					this.checkstate = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -396,9 +396,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.checktime3 != value)
 				{
 					this.checktime3 = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -417,9 +417,9 @@ namespace EntityData.His.MobileDoctor
 				if( this.exectimes != value)
 				{
 					this.exectimes = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}

@@ -67,9 +67,9 @@ namespace EntityData.His.MobileDoctor
 		            // deleted records keep their state, and nothing is flagged while _isInitalize
 		            // is set, for example while filling from the database. Every setter below
 		            // repeats this rule.
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -86,9 +86,9 @@ namespace EntityData.His.MobileDoctor
                 if (tenddetailid != value)
 		        {
 		            tenddetailid = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -105,9 +105,9 @@ namespace EntityData.His.MobileDoctor
                 if (tendtype != value)
 		        {
 		            tendtype = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -124,9 +124,9 @@ namespace EntityData.His.MobileDoctor
                 if (vaginameasure != value)
 		        {
 		            vaginameasure = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -143,9 +143,9 @@ namespace EntityData.His.MobileDoctor
                 if (drainagenature != value)
 		        {
 		            drainagenature = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -164,9 +164,9 @@ namespace EntityData.His.MobileDoctor
                 if (drainagemeasure != value)
 		        {
 		            drainagemeasure = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -183,9 +183,9 @@ namespace EntityData.His.MobileDoctor
                 if (dry != value)
 		        {
 		            dry = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -202,9 +202,9 @@ namespace EntityData.His.MobileDoctor
                 if (exudation != value)
 		        {
 		            exudation = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -221,9 +221,9 @@ namespace EntityData.His.MobileDoctor
                 if (limb != value)
 		        {
 		            limb = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -240,9 +240,9 @@ namespace EntityData.His.MobileDoctor
                 if (standup != value)
 		        {
 		            standup = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -259,9 +259,9 @@ namespace EntityData.His.MobileDoctor
                 if (nausea != value)
 		        {
 		            nausea = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -278,9 +278,9 @@ namespace EntityData.His.MobileDoctor
                 if (bellyache != value)
 		        {
 		            bellyache = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -297,9 +297,9 @@ namespace EntityData.His.MobileDoctor
                 if (hairloss != value)
 		        {
 		            hairloss = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -316,9 +316,9 @@ namespace EntityData.His.MobileDoctor
                 if (oralmucosa != value)
 		        {
 		            oralmucosa = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -335,9 +335,9 @@ namespace EntityData.His.MobileDoctor
                 if (injectionsite != value)
 		        {
 		            injectionsite = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }
@@ -354,9 +354,9 @@ namespace EntityData.His.MobileDoctor
                 if (leukocytecount != value)
 		        {
 		            leukocytecount = value;
-		            if (!_isInitalize&&EditState == EntityState.Original)
+		            if (!_isInitalize&&EditState == EntityState.UnChanged)
 		            {
- 					    EditState = EntityState.Update;
+ 					    EditState = EntityState.Modified;
                     }
                 }
 		    }

@@ -78,9 +78,9 @@ namespace EntityData.His.Storeroom
                     // Loading from the database never marks a record edited, and any other state
                     // the base class sets, such as a new-record state, is never overwritten by
                     // Changed.
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -101,9 +101,9 @@ namespace EntityData.His.Storeroom
 				if( this.batchserial != value)
 				{
 					this.batchserial = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -124,9 +124,9 @@ namespace EntityData.His.Storeroom
 				if( this.buyprice != value)
 				{
 					this.buyprice = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -145,9 +145,9 @@ namespace EntityData.His.Storeroom
 				if( this.existingstorage != value)
 				{
 					this.existingstorage = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -166,9 +166,9 @@ namespace EntityData.His.Storeroom
 				if( this.factstorage != value)
 				{
 					this.factstorage = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -190,9 +190,9 @@ namespace EntityData.His.Storeroom
 				if( this.id != value)
 				{
 					this.id = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -211,9 +211,9 @@ namespace EntityData.His.Storeroom
 				if( this.inventorydate != value)
 				{
 					this.inventorydate = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -232,9 +232,9 @@ namespace EntityData.His.Storeroom
 				if( this.inventorydeptid != value)
 				{
 					this.inventorydeptid = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -253,9 +253,9 @@ namespace EntityData.His.Storeroom
 				if( this.leechdomno != value)
 				{
 					this.leechdomno = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -274,9 +274,9 @@ namespace EntityData.His.Storeroom
 				if( this.minusvalue != value)
 				{
 					this.minusvalue = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -295,9 +295,9 @@ namespace EntityData.His.Storeroom
 				if( this.putplace != value)
 				{
 					this.putplace = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -316,9 +316,9 @@ namespace EntityData.His.Storeroom
 				if( this.remark != value)
 				{
 					this.remark = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -337,9 +337,9 @@ namespace EntityData.His.Storeroom
 				if( this.retailprice != value)
 				{
 					this.retailprice = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -360,9 +360,9 @@ namespace EntityData.His.Storeroom
 				if( this.summark != value)
 				{
 					this.summark = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}
@@ -381,9 +381,9 @@ namespace EntityData.His.Storeroom
 				if( this.wholesaleprice != value)
 				{
 					this.wholesaleprice = value;
-                    if (!this._isInitalize && this.EditState == EntityState.Unchanged) 
+                    if (!this._isInitalize && this.EditState == EntityState.UnChanged) 
 					{
-                        this.EditState = EntityState.Changed;
+                        this.EditState = EntityState.Modified;
                     }
 				}
 			}

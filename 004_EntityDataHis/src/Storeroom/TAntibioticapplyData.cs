@@ -70,7 +70,7 @@ namespace EntityData.His.Storeroom
 					// A record in New state stays New and is never downgraded to Modified. While
 					// _isInitalize is set, assignments store values without flagging. Every setter
 					// below follows this same rule.
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -106,7 +106,7 @@ namespace EntityData.His.Storeroom
 				{
 					applyid=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -143,7 +143,7 @@ namespace EntityData.His.Storeroom
 				{
 					applyofficeauditdate=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -177,7 +177,7 @@ namespace EntityData.His.Storeroom
 				{
 					applyofficeauditman=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -211,7 +211,7 @@ namespace EntityData.His.Storeroom
 				{
 					applyofficeopinion=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -247,7 +247,7 @@ namespace EntityData.His.Storeroom
 				{
 					applytimes=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -281,7 +281,7 @@ namespace EntityData.His.Storeroom
 				{
 					commissiondate=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -315,7 +315,7 @@ namespace EntityData.His.Storeroom
 				{
 					commissionhead=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -349,7 +349,7 @@ namespace EntityData.His.Storeroom
 				{
 					commissionopinion=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -383,7 +383,7 @@ namespace EntityData.His.Storeroom
 				{
 					corporation=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -417,7 +417,7 @@ namespace EntityData.His.Storeroom
 				{
 					corporationdate=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -451,7 +451,7 @@ namespace EntityData.His.Storeroom
 				{
 					corporationopinion=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -487,7 +487,7 @@ namespace EntityData.His.Storeroom
 				{
 					dosagetype=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -521,7 +521,7 @@ namespace EntityData.His.Storeroom
 				{
 					drugname=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -556,7 +556,7 @@ namespace EntityData.His.Storeroom
 				{
 					examinetype=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -590,7 +590,7 @@ namespace EntityData.His.Storeroom
 				{
 					examinetypedate=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -624,7 +624,7 @@ namespace EntityData.His.Storeroom
 				{
 					examinetypeid=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -658,7 +658,7 @@ namespace EntityData.His.Storeroom
 				{
 					factory=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -692,7 +692,7 @@ namespace EntityData.His.Storeroom
 				{
 					medicalevidence=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -726,7 +726,7 @@ namespace EntityData.His.Storeroom
 				{
 					orgauditdate=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -760,7 +760,7 @@ namespace EntityData.His.Storeroom
 				{
 					orgauditman=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -794,7 +794,7 @@ namespace EntityData.His.Storeroom
 				{
 					orgauditopinion=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -828,7 +828,7 @@ namespace EntityData.His.Storeroom
 				{
 					phardeptauditdate=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -862,7 +862,7 @@ namespace EntityData.His.Storeroom
 				{
 					phardeptauditman=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -896,7 +896,7 @@ namespace EntityData.His.Storeroom
 				{
 					phardeptbuycondition=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -930,7 +930,7 @@ namespace EntityData.His.Storeroom
 				{
 					quantity=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -964,7 +964,7 @@ namespace EntityData.His.Storeroom
 				{
 					registerdate=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1000,7 +1000,7 @@ namespace EntityData.His.Storeroom
 				{
 					registerid=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1034,7 +1034,7 @@ namespace EntityData.His.Storeroom
 				{
 					registernameid=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1068,7 +1068,7 @@ namespace EntityData.His.Storeroom
 				{
 					spec=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1102,7 +1102,7 @@ namespace EntityData.His.Storeroom
 				{
 					storeroomid=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1138,7 +1138,7 @@ namespace EntityData.His.Storeroom
 				{
 					unitprice=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1172,7 +1172,7 @@ namespace EntityData.His.Storeroom
 				{
 					usage=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1206,7 +1206,7 @@ namespace EntityData.His.Storeroom
 				{
 					useobject=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}
@@ -1240,7 +1240,7 @@ namespace EntityData.His.Storeroom
 				{
 					usereason=value;
 
-					if((!_isInitalize)&&(EditState != EntityState.New))
+					if((!_isInitalize)&&(EditState != EntityState.Added))
 					{
 						EditState = EntityState.Modified;
 					}

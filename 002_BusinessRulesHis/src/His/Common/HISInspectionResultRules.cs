@@ -194,7 +194,7 @@ namespace BusinessRules.His.His.Common
 						case EntityState.Modified:
 							dao.Update(entity);
 							break;
-						case EntityState.New:
+						case EntityState.Added:
 							dao.Insert(entity);
 							break;
 						case EntityState.Deleted:
@@ -226,7 +226,7 @@ namespace BusinessRules.His.His.Common
 							case EntityState.Modified:
 								dao.Update(entity);
 								break;
-							case EntityState.New:
+							case EntityState.Added:
 								dao.Insert(entity);
 								break;
 							case EntityState.Deleted:

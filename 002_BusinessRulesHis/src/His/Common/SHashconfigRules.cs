@@ -192,13 +192,13 @@ namespace BusinessRules.His.His.Common
                                     // entity's state is left unchanged.
                                     switch (entity.EditState)
                                     {
-                                        case EntityState.Update:
+                                        case EntityState.Modified:
                                             dao.Update(entity);
                                             break;
-                                        case EntityState.Insert:
+                                        case EntityState.Added:
                                             dao.Insert(entity);
                                             break;
-                                        case EntityState.Delete:
+                                        case EntityState.Deleted:
                                             dao.Delete();
                                             break;
                                         default:
@@ -230,13 +230,13 @@ namespace BusinessRules.His.His.Common
                                         {
                                             switch (entity.EditState)
                                             {
-                                                case EntityState.Update:
+                                                case EntityState.Modified:
                                                     dao.Update(entity);
                                                     break;
-                                                case EntityState.Insert:
+                                                case EntityState.Added:
                                                     dao.Insert(entity);
                                                     break;
-                                                case EntityState.Delete:
+                                                case EntityState.Deleted:
                                                     dao.Delete();
                                                     break;
                                             }

@@ -193,7 +193,7 @@ namespace BusinessRules.His.His.ErpPad
 
                                                        switch (entity.EditState)
                                                        {
-                                                           case EntityState.Changed:
+                                                           case EntityState.Modified:
                                                                dao.Update(entity );
                                                                break;
                                                            case EntityState.Added:
@@ -225,7 +225,7 @@ namespace BusinessRules.His.His.ErpPad
                                                        {
                                                            switch (entity.EditState)
                                                            {
-                                                               case EntityState.Changed:
+                                                               case EntityState.Modified:
                                                                    dao.Update(entity );
                                                                    break;
                                                                case EntityState.Added:

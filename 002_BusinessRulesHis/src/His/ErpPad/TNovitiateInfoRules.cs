@@ -219,12 +219,12 @@ namespace BusinessRules.His.His.ErpPad
                     // real write.
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             return 1;
                         case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
@@ -269,12 +269,12 @@ namespace BusinessRules.His.His.ErpPad
                     {
                         switch (entity.EditState)
                         {
-                            case EntityState.Unchanged:
+                            case EntityState.UnChanged:
                                 break;
                             case EntityState.Modified:
                                 if (dao.Update(entity) != 1) Rst = false;
                                 break;
-                            case EntityState.New:
+                            case EntityState.Added:
                                 if (dao.Insert(entity) != 1) Rst = false;
                                 break;
                             case EntityState.Deleted:
@@ -334,11 +334,11 @@ namespace BusinessRules.His.His.ErpPad
                         // modified row must carry an operator time.
                         entity.Operatortime = DateTime.Parse(table.Rows[i]["OPERATORTIME"].ToString());
                         if (table.Rows[i].RowState == DataRowState.Added)
-                            entity.EditState = EntityState.New;
+                            entity.EditState = EntityState.Added;
                         else if (table.Rows[i].RowState == DataRowState.Modified)
                             entity.EditState = EntityState.Modified;
                         else
-                            entity.EditState = EntityState.Unchanged;
+                            entity.EditState = EntityState.UnChanged;
 
                         list.Add(entity);
                     }

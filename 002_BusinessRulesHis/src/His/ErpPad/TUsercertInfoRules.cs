@@ -230,7 +230,7 @@ namespace BusinessRules.His.His.ErpPad
                     case EntityState.Modified:
                         tUsercertInfoDao.Update(entity);
                         break;
-                    case EntityState.New:
+                    case EntityState.Added:
                         tUsercertInfoDao.Insert(entity);
                         break;
                     case EntityState.Deleted:
@@ -268,14 +268,14 @@ namespace BusinessRules.His.His.ErpPad
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Unchanged:
+                        case EntityState.UnChanged:
                             // continue here moves on to the next entity in the foreach, not past
                             // the switch. Every case ends this way, so no case falls through.
                             continue;
                         case EntityState.Modified:
                             tUsercertInfoDao.Update(entity);
                             continue;
-                        case EntityState.New:
+                        case EntityState.Added:
                             tUsercertInfoDao.Insert(entity);
                             continue;
                         case EntityState.Deleted:

@@ -246,10 +246,10 @@ namespace BusinessRules.His.His.Medicare
                     // default case returns before AcceptChange.
                     switch (entity.EditState)
                     {
-                        case EntityState.Changed:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
-                        case EntityState.New:
+                        case EntityState.Added:
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
@@ -287,10 +287,10 @@ namespace BusinessRules.His.His.Medicare
                         // silently and the loop goes on.
                         switch (entity.EditState)
                         {
-                            case EntityState.Changed:
+                            case EntityState.Modified:
                                 dao.Update(entity);
                                 break;
-                            case EntityState.New:
+                            case EntityState.Added:
                                 dao.Insert(entity);
                                 break;
                             case EntityState.Deleted:

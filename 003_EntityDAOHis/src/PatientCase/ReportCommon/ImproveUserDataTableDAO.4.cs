@@ -71,7 +71,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                 // and bound the dates differently.
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleDataAccess:
+                    case DatabaseType.Oracle:
                         {
 
                             parmes = new QueryParameterCollection(2);
@@ -167,7 +167,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                 string TableName = "";
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleDataAccess:
+                    case DatabaseType.Oracle:
                         {
                             TableName = "R_OUTLAYINCOMEEXPENSESRECORD";
                         }
@@ -193,7 +193,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                 {
                     switch (data.DatabaseType)
                     {
-                        case DatabaseType.OracleDataAccess:
+                        case DatabaseType.Oracle:
                             {
                                 // A period spanning months takes the start month and the end month
                                 // only and halves their sum. For example, 200 staff in the start
@@ -323,7 +323,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleDataAccess:
+                    case DatabaseType.Oracle:
                         {
                             parmes = new QueryParameterCollection(2);
                             parmes.Add("@EndDateYear", EndDate.Year);

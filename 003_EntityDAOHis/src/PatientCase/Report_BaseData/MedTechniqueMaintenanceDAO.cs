@@ -236,7 +236,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 					strSQL = "SELECT * FROM R_MEDTECHNIQUEMAINTENANCE WHERE TO_CHAR(REGISTERDATETIME,'yyyy') =@YEAR AND TO_CHAR(REGISTERDATETIME,'mm') = @MONTH";
 					break;
 				//如果是MS Sql Server数据库
-				case DatabaseType.Sql:      
+				case DatabaseType.SqlServer:      
 					break;
 			}
 			QueryParameterCollection _cmdParms = new QueryParameterCollection(2);

@@ -423,7 +423,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // other branch sets the end bound to midnight at the start of EndDate.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
                         parameters.Add("@StartDate", StartDate.Date);
                         parameters.Add("@EndDate",   System.Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
@@ -459,7 +459,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
 				//从病人表得到 期初、期末、入院等数据
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
                         parameters.Add("@StartDate", StartDate.Date);
                         // The opening-balance query covers only the first day of the period, from
@@ -519,7 +519,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 {
                     switch (data.DatabaseType)
                     {
-                        case Sylatro.Data.DatabaseType.Sql:
+                        case Sylatro.Data.DatabaseType.SqlServer:
                             parameters = new Sylatro.Data.QueryParameterCollection(3);
                             parameters.Add("@OfficeID", officeID);
                             parameters.Add("@StartDate", StartDate.Date);
@@ -588,7 +588,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 {
                     switch (data.DatabaseType)
                     {
-                        case Sylatro.Data.DatabaseType.Sql:
+                        case Sylatro.Data.DatabaseType.SqlServer:
                             parameters = new Sylatro.Data.QueryParameterCollection(3);
                             parameters.Add("@OfficeID", officeID);
                             parameters.Add("@StartDate", StartDate.Date);
@@ -632,7 +632,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // calendar dates of the effective daily reports.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
                         parameters.Add("@OfficeID", officeID);
                         parameters.Add("@StartDate", StartDate.Date);
@@ -701,7 +701,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // of the two fixed names set in this switch.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         #region 医院工作报表
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
                         // For Sql the start bound keeps whatever time StartDate carries, while the
@@ -755,7 +755,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // three calendar days later gives 3 and is counted within three days.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         // 入院三日确诊 “ThreeDaysDiagnosedCount”
                         strSql = "SELECT COUNT(EPG.INHOSID) FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.INHOSID <>' ' AND (TRUNC(EPG.INHOSDIAGNOSEDATE) - TRUNC(EPG.ENTERHOSDATE))<=3  AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate AND EPG.LEAVEOFFICEID  = @OfficeID ";
                         data.ExecuteDataset(strSql, parameters, ds, "ThreeDaysDiagnosedCount");
@@ -840,7 +840,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // operation. Both use only slot 0.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         // 手术者总术后住院天数: "DAYSOFAFTEROPSTotal"
                         strSql = " SELECT SUM(TRUNC(EPG.LEAVEHOSDATE) - TRUNC(EPG.OPSDATE_0)) AS DAYSOFAFTEROPS FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.OPSHANDLENO_0 <> ' '" +
                                  "  AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate AND EPG.LEAVEOFFICEID  = @OfficeID ";
@@ -930,7 +930,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // above replaced the parameter set with fixed end-of-day bounds.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
                         parameters.Add("@StartDate", StartDate);
                         parameters.Add("@EndDate", System.Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
@@ -986,7 +986,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // sums that follow.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
                         parameters.Add("@StartDate", StartDate);
                         parameters.Add("@EndDate", System.Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
@@ -1035,7 +1035,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 // sum, so both reads come from the same report table.
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         #region 医院工作报表
                         strTableName = "R_INPATIENTDYNAMICDAILYREPORT";
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
@@ -1154,7 +1154,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 data.ExecuteDataset(strSql, parameters, ds, "ACCORDINOUTCountFH");
                 switch (data.DatabaseType)
                 {
-                    case Sylatro.Data.DatabaseType.Sql:
+                    case Sylatro.Data.DatabaseType.SqlServer:
                         // 入院三日确诊 “ThreeDaysDiagnosedCount”
                         strSql = "SELECT COUNT(EPG.INHOSID) FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.INHOSID <>' ' AND (TRUNC(EPG.INHOSDIAGNOSEDATE) - TRUNC(EPG.ENTERHOSDATE))<=3  AND EPG.LEAVEOFFICEID  = @OfficeID AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate ";
                         data.ExecuteDataset(strSql, parameters, ds, "ThreeDaysDiagnosedCount");

@@ -269,7 +269,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
                 // YEAR(). Both branches must keep the same parameter names.
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleClient:
+                    case DatabaseType.Oracle:
                         sqlString = "SELECT RI.*,T.OFFICE,TU.USERNAME AS DOCTOR "
                                   + "FROM R_DOCTORWORKCASEREPORT  RI,T_OFFICE T,T_USERS  TU "
                                   + "WHERE RI.OFFICEID = @OFFICEID AND RI.DOCTORID = @DOCTORID AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')= @StartDate  "
@@ -316,7 +316,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
 
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleClient:
+                    case DatabaseType.Oracle:
                         sqlString = "SELECT RI.*,TU.CODENO AS DOCTORIDTEMP,T.OFFICE,TU.USERNAME AS DOCTOR,RI.DOCTORID AS DOCTORIDold "
                                   + "FROM R_DOCTORWORKCASEREPORT  RI,T_OFFICE T,T_USERS  TU "
                                   + "WHERE RI.OFFICEID = @OFFICEID AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')= @DateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')= @StartMonth "
@@ -363,7 +363,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
 
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleClient:
+                    case DatabaseType.Oracle:
                         sqlString = "SELECT TU.USERNAME,T.OFFICE,SUM(RI.UNIVERSALCOUNT) AS UNIVERSALCOUNT,SUM(RI.EMERGENCYCOUNT) AS EMERGENCYCOUNT, "
                                     + "SUM(RI.CONSULTATIONCOUNT) AS CONSULTATIONCOUNT,SUM(RI.DIPLOMATECOUNT) AS DIPLOMATECOUNT,SUM(RI.EXPERTCOUNT) AS EXPERTCOUNT, "
                                     + "SUM(RI.EXAMINECOUNT) AS EXAMINECOUNT,SUM(RI.OTHERCOUNT) AS OTHERCOUNT,SUM(RI.OPERATIONCOUNT) AS OPERATIONCOUNT "
@@ -407,7 +407,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
 
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleClient:
+                    case DatabaseType.Oracle:
                         sqlString = "SELECT TU.USERNAME,T.OFFICE,SUM(RI.UNIVERSALCOUNT) AS UNIVERSALCOUNT,SUM(RI.EMERGENCYCOUNT) AS EMERGENCYCOUNT, "
                                     + "SUM(RI.CONSULTATIONCOUNT) AS CONSULTATIONCOUNT,SUM(RI.DIPLOMATECOUNT) AS DIPLOMATECOUNT,SUM(RI.EXPERTCOUNT) AS EXPERTCOUNT, "
                                     + "SUM(RI.EXAMINECOUNT) AS EXAMINECOUNT,SUM(RI.OTHERCOUNT) AS OTHERCOUNT,SUM(RI.OPERATIONCOUNT) AS OPERATIONCOUNT "
@@ -524,7 +524,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
 
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleClient:
+                    case DatabaseType.Oracle:
                         sqlString = "SELECT T.OFFICE,SUM(RI.UNIVERSALCOUNT) AS UNIVERSALCOUNT,SUM(RI.EMERGENCYCOUNT) AS EMERGENCYCOUNT, "
                                     + "SUM(RI.CONSULTATIONCOUNT) AS CONSULTATIONCOUNT,SUM(RI.DIPLOMATECOUNT) AS DIPLOMATECOUNT,SUM(RI.EXPERTCOUNT) AS EXPERTCOUNT, "
                                     + "SUM(RI.EXAMINECOUNT) AS EXAMINECOUNT,SUM(RI.OTHERCOUNT) AS OTHERCOUNT,SUM(RI.OPERATIONCOUNT) AS OPERATIONCOUNT "
@@ -568,7 +568,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
 
                 switch (data.DatabaseType)
                 {
-                    case DatabaseType.OracleClient:
+                    case DatabaseType.Oracle:
                         sqlString = "SELECT T.OFFICE,SUM(RI.UNIVERSALCOUNT) AS UNIVERSALCOUNT,SUM(RI.EMERGENCYCOUNT) AS EMERGENCYCOUNT, "
                                     + "SUM(RI.CONSULTATIONCOUNT) AS CONSULTATIONCOUNT,SUM(RI.DIPLOMATECOUNT) AS DIPLOMATECOUNT,SUM(RI.EXPERTCOUNT) AS EXPERTCOUNT, "
                                     + "SUM(RI.EXAMINECOUNT) AS EXAMINECOUNT,SUM(RI.OTHERCOUNT) AS OTHERCOUNT,SUM(RI.OPERATIONCOUNT) AS OPERATIONCOUNT "
@@ -647,7 +647,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
 
             switch (data.DatabaseType)
             {
-                case DatabaseType.OracleClient:
+                case DatabaseType.Oracle:
                     // There is no join here, so entries count even when their office or doctor has
                     // no row in T_OFFICE or T_USERS. This differs from FindRecordByOfficeIdDAO,
                     // which would not return such entries.
@@ -689,7 +689,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
 
             switch (data.DatabaseType)
             {
-                case DatabaseType.OracleClient:
+                case DatabaseType.Oracle:
                     sqlString = "SELECT RI.* "
                               + "FROM R_DOCTORWORKCASEREPORT  RI "
                               + "WHERE RI.OFFICEID = @OFFICEID AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')= @DateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')= @StartMonth";

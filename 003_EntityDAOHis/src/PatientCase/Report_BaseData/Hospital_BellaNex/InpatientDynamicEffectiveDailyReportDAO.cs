@@ -37,7 +37,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
             this.data = data;
             switch (data.DatabaseType)
             {
-                case DatabaseType.Oracle9i:
+                case DatabaseType.Oracle:
                     _TableName = "R_INPATIENTDYNAMICDAILYREPORT";
                     break;
                 default:
@@ -248,7 +248,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
                 // as a four-digit year string, and the other databases use YEAR().
                 switch (data.DatabaseType)
                 { 
-                    case DatabaseType.Oracle9i:
+                    case DatabaseType.Oracle:
                         // This is an inner join, so a report whose ward has no T_OFFICE row is
                         // left out of the result.
                         sqlcmd = "SELECT RI.*,T.OFFICE FROM " + _TableName + "  RI,T_OFFICE T " +
@@ -291,7 +291,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
             string sqlcmd = string.Empty;
             switch (data.DatabaseType)
             {
-                case DatabaseType.Oracle9i:
+                case DatabaseType.Oracle:
                     sqlcmd = "SELECT RI.*,T.OFFICE FROM " + _TableName + "  RI,T_OFFICE T " +
                         "WHERE RI.OFFICEID = @OFFICEID AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')= @DateTemp AND RI.OFFICEID = T.OFFICEID";
                     break;

@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Sylatro.ExceptionManagement
+{
+    /// <summary>
+    /// 业务层和数据层抛给客户端的异常，内部异常保存原始错误
+    /// </summary>
+    [Serializable]
+    public class LogonException : ApplicationException
+    {
+        public LogonException()
+        {
+        }
+
+        public LogonException(string message)
+            : base(message)
+        {
+        }
+
+        public LogonException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+
+        protected LogonException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Sylatro.Data;
+
+namespace SystemFramework.NewCommon
+{
+    /// <summary>
+    /// 业务规则的基类
+    /// </summary>
+    public class BusinessRulesBase
+    {
+        /// <summary>
+        /// 按连接串序号创建数据访问对象，null为默认连接串
+        /// </summary>
+        protected IDataAccess GetDataAccessByConnectionStringIndex(int? otherConnectionStringIndex)
+        {
+            if (otherConnectionStringIndex.HasValue)
+            {
+                return DataAccessFactory.instance.CreateDataAccess(otherConnectionStringIndex.Value);
+            }
+            return DataAccessFactory.instance.CreateDataAccess();
+        }
+    }
+
+    /// <summary>
+    /// 业务外观的基类：客户端通过.NET Remoting调用
+    /// </summary>
+    public class BusinessFacadeBase : System.MarshalByRefObject
+    {
+    }
+}
