@@ -6,16 +6,16 @@ using SystemFramework.NewCommon;
 namespace EntityData.His.Clinic
 {
     /// <summary>
-    /// Row of D_CLINICRETURNLEECHDOMAPPLY, keyed by APPLYID, DIAGNOSEID, DETAILACCOUNTID, LEECHDOMNO, SERIALNO.
+    /// Row of D_CLINICRETURNLEECHDOMAPPLY, keyed by APPLYID, DETAILACCOUNTID, LEECHDOMNO, SERIALNO.
     /// </summary>
-    [TableMap("D_CLINICRETURNLEECHDOMAPPLY", "APPLYID", "DIAGNOSEID", "DETAILACCOUNTID", "LEECHDOMNO", "SERIALNO")] // 表名，主键名之间使用逗号分隔
+    [TableMap("D_CLINICRETURNLEECHDOMAPPLY", "APPLYID", "DETAILACCOUNTID", "LEECHDOMNO", "SERIALNO")] // 表名，主键名之间使用逗号分隔
 	[Serializable] // 设置可序列化
 	public class ClinicReturnLeechdomApplyData : EntityBase
 	{
 		protected string applyid = string.Empty;
 		protected string clinicrecipeid = null;
 		protected string detailaccountid = string.Empty;
-		protected string diagnoseID = string.Empty;
+		protected string diagnoseID = null;
 		protected int existingamount = 0;
 		protected string leechdomno = string.Empty;
 		protected DateTime operatedate = DateTime.MinValue;
@@ -104,7 +104,7 @@ namespace EntityData.His.Clinic
 			}
 		}
 		
-		[ColumnMap("DIAGNOSEID", "D_CLINICRETURNLEECHDOMAPPLY", DbType.String, false, "", 20)]
+		[ColumnMap("DIAGNOSEID", "D_CLINICRETURNLEECHDOMAPPLY", DbType.String, true, "", 20)]
 		public string DiagnoseID
 		{
 			get

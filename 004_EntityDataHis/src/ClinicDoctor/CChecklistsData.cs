@@ -31,11 +31,13 @@ namespace EntityData.His.ClinicDoctor
 		protected string diagnoseid = null;
 		protected int docstate = 0;
 		protected string id = string.Empty;
+		protected string inspectcategory = null;
 		protected string officename = null;
 		protected int precedence = 0;
 		protected string registerid = null;
 		protected string reporter = null;
 		protected DateTime reporttime = DateTime.MinValue;
+		protected string subcategory = null;
 		protected decimal totalmoney = 0;
 		protected decimal unitprice = 0;
 		
@@ -437,6 +439,26 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
+		[ColumnMap("INSPECTCATEGORY", "C_CHECKLISTS", DbType.String, true, "", 0)]
+		public string Inspectcategory
+		{
+			get
+			{
+				return this.inspectcategory;
+			}
+			set
+			{
+				if (this.inspectcategory != value)
+				{
+					this.inspectcategory = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		public string Officename
 		{
 			get
@@ -528,6 +550,26 @@ namespace EntityData.His.ClinicDoctor
 				if (this.reporttime != value)
 				{
 					this.reporttime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("SUBCATEGORY", "C_CHECKLISTS", DbType.String, true, "", 0)]
+		public string Subcategory
+		{
+			get
+			{
+				return this.subcategory;
+			}
+			set
+			{
+				if (this.subcategory != value)
+				{
+					this.subcategory = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -17,6 +17,7 @@ namespace EntityData.His.ClinicDoctor
 		protected DateTime? checktime = null;
 		protected string id = string.Empty;
 		protected string level = null;
+		protected DateTime operatordate = DateTime.MinValue;
 		protected string questioncontent = null;
 		protected string questionmesgname = null;
 		protected string questiontype = null;
@@ -136,6 +137,26 @@ namespace EntityData.His.ClinicDoctor
 				if (this.level != value)
 				{
 					this.level = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OPERATORDATE", "C_CLINICEMRQC_DETAIL", DbType.DateTime, false, "", 10)]
+		public DateTime Operatordate
+		{
+			get
+			{
+				return this.operatordate;
+			}
+			set
+			{
+				if (this.operatordate != value)
+				{
+					this.operatordate = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

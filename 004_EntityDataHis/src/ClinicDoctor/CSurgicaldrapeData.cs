@@ -17,6 +17,7 @@ namespace EntityData.His.ClinicDoctor
 		protected string applyperson = null;
 		protected string applypersonname = null;
 		protected DateTime applytime = DateTime.MinValue;
+		protected string applyuser = null;
 		protected string diagnoseid = null;
 		protected int docstate = 0;
 		protected string id = string.Empty;
@@ -144,6 +145,26 @@ namespace EntityData.His.ClinicDoctor
 				if (this.applytime != value)
 				{
 					this.applytime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("USERID", "C_SURGICALDRAPE", DbType.String, true, "", 0)]
+		public string Applyuser
+		{
+			get
+			{
+				return this.applyuser;
+			}
+			set
+			{
+				if (this.applyuser != value)
+				{
+					this.applyuser = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -13,26 +13,36 @@ namespace EntityData.His.ClinicDoctor
 	public class ClinicBriefemrData : EntityBase
 	{
 		protected string admitOffice = null;
+		protected string aGE = null;
 		protected string allergen = null;
 		protected string caseinChief = null;
 		protected string diagnoseId = null;
 		protected int diagnoseTimes = 0;
 		protected string diagResult = null;
+		protected string eMPLOYMENT = null;
 		protected string emrcontent = null;
 		protected string emrid = string.Empty;
 		protected int emrstate = 0;
 		protected string gETPDATE = null;
+		protected string iDENTITYCARD = null;
+		protected string iDENTITYNAME = null;
 		protected string morbidity = null;
 		protected string notice = null;
 		protected string office = null;
+		protected string oFFICENAME = null;
+		protected string pATIENTNAME = null;
 		protected string physical = null;
+		protected string pROOFNOTICE = null;
 		protected int rEEXAM = 0;
 		protected string registerid = null;
 		protected string secDiagnosis = null;
+		protected string sEX = null;
 		protected string sickCircs = null;
 		protected string sICKNESSNAME = null;
+		protected string sICKNESSNAME1 = null;
 		protected string tranConceit = null;
 		protected string visitDoctor = null;
+		protected string visitDoctorName = null;
 		protected string visitOffice = null;
 		protected string visitTime = null;
 		
@@ -70,6 +80,26 @@ namespace EntityData.His.ClinicDoctor
 				if (this.admitOffice != value)
 				{
 					this.admitOffice = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("AGE", "CLINICBRIEFEMR", DbType.String, true, "", 10)]
+		public string AGE
+		{
+			get
+			{
+				return this.aGE;
+			}
+			set
+			{
+				if (this.aGE != value)
+				{
+					this.aGE = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -178,6 +208,25 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
+		public string EMPLOYMENT
+		{
+			get
+			{
+				return this.eMPLOYMENT;
+			}
+			set
+			{
+				if (this.eMPLOYMENT != value)
+				{
+					this.eMPLOYMENT = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("EMRCONTENT", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
 		public string Emrcontent
 		{
@@ -258,6 +307,44 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
+		public string IDENTITYCARD
+		{
+			get
+			{
+				return this.iDENTITYCARD;
+			}
+			set
+			{
+				if (this.iDENTITYCARD != value)
+				{
+					this.iDENTITYCARD = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string IDENTITYNAME
+		{
+			get
+			{
+				return this.iDENTITYNAME;
+			}
+			set
+			{
+				if (this.iDENTITYNAME != value)
+				{
+					this.iDENTITYNAME = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("MORBIDITY", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
 		public string Morbidity
 		{
@@ -318,6 +405,46 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
+		[ColumnMap("OFFICE", "CLINICBRIEFEMR", DbType.String, true, "", 50)]
+		public string OFFICENAME
+		{
+			get
+			{
+				return this.oFFICENAME;
+			}
+			set
+			{
+				if (this.oFFICENAME != value)
+				{
+					this.oFFICENAME = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PATIENTNAME", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
+		public string PATIENTNAME
+		{
+			get
+			{
+				return this.pATIENTNAME;
+			}
+			set
+			{
+				if (this.pATIENTNAME != value)
+				{
+					this.pATIENTNAME = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("PHYSICAL", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
 		public string Physical
 		{
@@ -330,6 +457,25 @@ namespace EntityData.His.ClinicDoctor
 				if (this.physical != value)
 				{
 					this.physical = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string PROOFNOTICE
+		{
+			get
+			{
+				return this.pROOFNOTICE;
+			}
+			set
+			{
+				if (this.pROOFNOTICE != value)
+				{
+					this.pROOFNOTICE = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -398,6 +544,26 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
+		[ColumnMap("SEX", "CLINICBRIEFEMR", DbType.String, true, "", 6)]
+		public string SEX
+		{
+			get
+			{
+				return this.sEX;
+			}
+			set
+			{
+				if (this.sEX != value)
+				{
+					this.sEX = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("SICKCIRCS", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
 		public string SickCircs
 		{
@@ -438,6 +604,25 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
+		public string SICKNESSNAME1
+		{
+			get
+			{
+				return this.sICKNESSNAME1;
+			}
+			set
+			{
+				if (this.sICKNESSNAME1 != value)
+				{
+					this.sICKNESSNAME1 = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("TRANCONCEIT", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
 		public string TranConceit
 		{
@@ -470,6 +655,25 @@ namespace EntityData.His.ClinicDoctor
 				if (this.visitDoctor != value)
 				{
 					this.visitDoctor = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string VisitDoctorName
+		{
+			get
+			{
+				return this.visitDoctorName;
+			}
+			set
+			{
+				if (this.visitDoctorName != value)
+				{
+					this.visitDoctorName = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -6,9 +6,9 @@ using SystemFramework.NewCommon;
 namespace EntityData.His.Common
 {
     /// <summary>
-    /// Row of T_FIELD_DICTIONARY.
+    /// Row of T_FIELD_DICTIONARY, keyed by TABLENAME, FIELDNAME.
     /// </summary>
-    [TableMap("T_FIELD_DICTIONARY")] // 表名，主键名之间使用逗号分隔
+    [TableMap("T_FIELD_DICTIONARY", "TABLENAME", "FIELDNAME")] // 表名，主键名之间使用逗号分隔
 	[Serializable] // 设置可序列化
 	public class FieldDictionaryData : EntityBase
 	{
@@ -19,7 +19,7 @@ namespace EntityData.His.Common
 		protected string computeformula = null;
 		protected string dictionaryid = null;
 		protected int fieldlength = 0;
-		protected string fieldname = null;
+		protected string fieldname = string.Empty;
 		protected int fieldprecision = 0;
 		protected string fieldtype = null;
 		protected string isforergnkey = null;
@@ -27,7 +27,7 @@ namespace EntityData.His.Common
 		protected string show = null;
 		protected int showorder = 0;
 		protected int showwidth = 0;
-		protected string tablename = null;
+		protected string tablename = string.Empty;
 		
 		public FieldDictionaryData()
 		{
@@ -191,7 +191,7 @@ namespace EntityData.His.Common
 			}
 		}
 		
-		[ColumnMap("FIELDNAME", "T_FIELD_DICTIONARY", DbType.String, true, "", 0)]
+		[ColumnMap("FIELDNAME", "T_FIELD_DICTIONARY", DbType.String, false, "", 0)]
 		public string Fieldname
 		{
 			get
@@ -351,7 +351,7 @@ namespace EntityData.His.Common
 			}
 		}
 		
-		[ColumnMap("TABLENAME", "T_FIELD_DICTIONARY", DbType.String, true, "", 0)]
+		[ColumnMap("TABLENAME", "T_FIELD_DICTIONARY", DbType.String, false, "", 0)]
 		public string Tablename
 		{
 			get

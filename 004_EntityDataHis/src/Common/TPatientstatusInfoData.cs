@@ -13,9 +13,11 @@ namespace EntityData.His.Common
 	public class TPatientstatusInfoData : EntityBase
 	{
 		protected int isdisplay = 0;
+		protected string isdisplayStr = null;
 		protected string operatorid = null;
 		protected DateTime operatortime = DateTime.MinValue;
 		protected string statuemedord = null;
+		protected string statuemedordName = null;
 		protected string statusid = string.Empty;
 		protected string statusname = null;
 		protected string statustype = null;
@@ -54,6 +56,25 @@ namespace EntityData.His.Common
 				if (this.isdisplay != value)
 				{
 					this.isdisplay = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string IsdisplayStr
+		{
+			get
+			{
+				return this.isdisplayStr;
+			}
+			set
+			{
+				if (this.isdisplayStr != value)
+				{
+					this.isdisplayStr = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -114,6 +135,25 @@ namespace EntityData.His.Common
 				if (this.statuemedord != value)
 				{
 					this.statuemedord = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string StatuemedordName
+		{
+			get
+			{
+				return this.statuemedordName;
+			}
+			set
+			{
+				if (this.statuemedordName != value)
+				{
+					this.statuemedordName = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -6,20 +6,36 @@ using SystemFramework.NewCommon;
 namespace EntityData.His.DeliveryRoom
 {
     /// <summary>
-    /// Row of DR_ANTEPARTUMCHECKIN, keyed by INHOSID, CURRENTINHOSMARK.
+    /// Row of DR_ANTEPARTUMCHECKIN, keyed by BIRTHREGISTRATION.
     /// </summary>
-    [TableMap("DR_ANTEPARTUMCHECKIN", "INHOSID", "CURRENTINHOSMARK")] // 表名，主键名之间使用逗号分隔
+    [TableMap("DR_ANTEPARTUMCHECKIN", "BIRTHREGISTRATION")] // 表名，主键名之间使用逗号分隔
 	[Serializable] // 设置可序列化
 	public class DRAntepartumcheckinData : EntityBase
 	{
-		protected string birthregistration = null;
+		protected string address = null;
+		protected decimal advanceMoney = 0;
+		protected int age = 0;
+		protected decimal balanceMoney = 0;
+		protected string birthregistration = string.Empty;
+		protected string chargekind = null;
 		protected int currentinhosmark = 0;
 		protected string educationallevel = null;
+		protected string employMent = null;
+		protected DateTime enterHosDate = DateTime.MinValue;
+		protected DateTime fetalChildbirthTime = DateTime.MinValue;
 		protected DateTime gestationperiod = DateTime.MinValue;
-		protected string inhosid = string.Empty;
+		protected string inhosid = null;
 		protected string invalidorigin = null;
+		protected string linkMan = null;
+		protected string office = null;
+		protected string officebedID = null;
+		protected string patientName = null;
 		protected string recorder = null;
 		protected DateTime recordingtime = DateTime.MinValue;
+		protected string telephone = null;
+		protected decimal totalconSumeMoney = 0;
+		protected string userName = null;
+		protected string workUnit = null;
 		
 		public DRAntepartumcheckinData()
 		{
@@ -43,7 +59,87 @@ namespace EntityData.His.DeliveryRoom
 			return "DR_ANTEPARTUMCHECKIN";
 		}
 		
-		[ColumnMap("BIRTHREGISTRATION", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "分娩登记号", 20)]
+		[ColumnMap("ADDRESS", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 50)]
+		public string Address
+		{
+			get
+			{
+				return this.address;
+			}
+			set
+			{
+				if (this.address != value)
+				{
+					this.address = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("ADVANCEMONEY", "DR_ANTEPARTUMCHECKIN", DbType.Decimal, false, "", 18)]
+		public decimal AdvanceMoney
+		{
+			get
+			{
+				return this.advanceMoney;
+			}
+			set
+			{
+				if (this.advanceMoney != value)
+				{
+					this.advanceMoney = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("AGE", "DR_ANTEPARTUMCHECKIN", DbType.Int32, false, "", 4)]
+		public int Age
+		{
+			get
+			{
+				return this.age;
+			}
+			set
+			{
+				if (this.age != value)
+				{
+					this.age = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("BALANCEMONEY", "DR_ANTEPARTUMCHECKIN", DbType.Decimal, false, "", 18)]
+		public decimal BalanceMoney
+		{
+			get
+			{
+				return this.balanceMoney;
+			}
+			set
+			{
+				if (this.balanceMoney != value)
+				{
+					this.balanceMoney = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("BIRTHREGISTRATION", "DR_ANTEPARTUMCHECKIN", DbType.String, false, "分娩登记号", 20)]
 		public string Birthregistration
 		{
 			get
@@ -55,6 +151,26 @@ namespace EntityData.His.DeliveryRoom
 				if (this.birthregistration != value)
 				{
 					this.birthregistration = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("CHARGEKIND", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
+		public string Chargekind
+		{
+			get
+			{
+				return this.chargekind;
+			}
+			set
+			{
+				if (this.chargekind != value)
+				{
+					this.chargekind = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -103,6 +219,66 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
+		[ColumnMap("EMPLOYMENT", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
+		public string EmployMent
+		{
+			get
+			{
+				return this.employMent;
+			}
+			set
+			{
+				if (this.employMent != value)
+				{
+					this.employMent = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("ENTERHOSDATE", "DR_ANTEPARTUMCHECKIN", DbType.DateTime, false, "入科日期", 10)]
+		public DateTime EnterHosDate
+		{
+			get
+			{
+				return this.enterHosDate;
+			}
+			set
+			{
+				if (this.enterHosDate != value)
+				{
+					this.enterHosDate = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("FETALCHILDBIRTHTIME", "DR_ANTEPARTUMCHECKIN", DbType.DateTime, false, "", 10)]
+		public DateTime FetalChildbirthTime
+		{
+			get
+			{
+				return this.fetalChildbirthTime;
+			}
+			set
+			{
+				if (this.fetalChildbirthTime != value)
+				{
+					this.fetalChildbirthTime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("GESTATIONPERIOD", "DR_ANTEPARTUMCHECKIN", DbType.DateTime, false, "", 10)]
 		public DateTime Gestationperiod
 		{
@@ -123,7 +299,7 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("INHOSID", "DR_ANTEPARTUMCHECKIN", DbType.String, false, "", 12)]
+		[ColumnMap("INHOSID", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 12)]
 		public string Inhosid
 		{
 			get
@@ -155,6 +331,86 @@ namespace EntityData.His.DeliveryRoom
 				if (this.invalidorigin != value)
 				{
 					this.invalidorigin = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("LINKMAN", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
+		public string LinkMan
+		{
+			get
+			{
+				return this.linkMan;
+			}
+			set
+			{
+				if (this.linkMan != value)
+				{
+					this.linkMan = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OFFICE", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 50)]
+		public string Office
+		{
+			get
+			{
+				return this.office;
+			}
+			set
+			{
+				if (this.office != value)
+				{
+					this.office = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OFFICEBEDID", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
+		public string OfficebedID
+		{
+			get
+			{
+				return this.officebedID;
+			}
+			set
+			{
+				if (this.officebedID != value)
+				{
+					this.officebedID = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PATIENTNAME", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
+		public string PatientName
+		{
+			get
+			{
+				return this.patientName;
+			}
+			set
+			{
+				if (this.patientName != value)
+				{
+					this.patientName = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -195,6 +451,86 @@ namespace EntityData.His.DeliveryRoom
 				if (this.recordingtime != value)
 				{
 					this.recordingtime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("TELEPHONE", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 20)]
+		public string Telephone
+		{
+			get
+			{
+				return this.telephone;
+			}
+			set
+			{
+				if (this.telephone != value)
+				{
+					this.telephone = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("TOTALCONSUMEMONEY", "DR_ANTEPARTUMCHECKIN", DbType.Decimal, false, "", 18)]
+		public decimal TotalconSumeMoney
+		{
+			get
+			{
+				return this.totalconSumeMoney;
+			}
+			set
+			{
+				if (this.totalconSumeMoney != value)
+				{
+					this.totalconSumeMoney = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("USERNAME", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
+		public string UserName
+		{
+			get
+			{
+				return this.userName;
+			}
+			set
+			{
+				if (this.userName != value)
+				{
+					this.userName = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("WORKUNIT", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
+		public string WorkUnit
+		{
+			get
+			{
+				return this.workUnit;
+			}
+			set
+			{
+				if (this.workUnit != value)
+				{
+					this.workUnit = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -6,9 +6,9 @@ using SystemFramework.NewCommon;
 namespace EntityData.His.Doctor
 {
     /// <summary>
-    /// Row of C_IRRRESULT.
+    /// Row of C_IRRRESULT, keyed by IRRRESULTID.
     /// </summary>
-    [TableMap("C_IRRRESULT")] // 表名，主键名之间使用逗号分隔
+    [TableMap("C_IRRRESULT", "IRRRESULTID")] // 表名，主键名之间使用逗号分隔
 	[Serializable] // 设置可序列化
 	public class CIrrresultData : EntityBase
 	{
@@ -16,7 +16,7 @@ namespace EntityData.His.Doctor
 		protected int currentinhosmark = 0;
 		protected string inhosid = null;
 		protected string irrresult = null;
-		protected string irrresultid = null;
+		protected string irrresultid = string.Empty;
 		protected string narid = null;
 		protected DateTime operatordate = DateTime.MinValue;
 		protected string operatorid = null;
@@ -124,7 +124,7 @@ namespace EntityData.His.Doctor
 			}
 		}
 		
-		[ColumnMap("IRRRESULTID", "C_IRRRESULT", DbType.String, true, "", 0)]
+		[ColumnMap("IRRRESULTID", "C_IRRRESULT", DbType.String, false, "", 0)]
 		public string Irrresultid
 		{
 			get

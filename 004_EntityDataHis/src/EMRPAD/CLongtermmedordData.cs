@@ -43,6 +43,7 @@ namespace EntityData.His.EMRPAD
 		protected string medordtype = null;
 		protected string note = null;
 		protected DateTime occurdate = DateTime.MinValue;
+		protected string office = null;
 		protected string operatorid = null;
 		protected int outhosmed = 0;
 		protected int parentno = 0;
@@ -691,6 +692,26 @@ namespace EntityData.His.EMRPAD
 				if (this.occurdate != value)
 				{
 					this.occurdate = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OFFICE", "C_LONGTERMMEDORD", DbType.String, true, "", 50)]
+		public string Office
+		{
+			get
+			{
+				return this.office;
+			}
+			set
+			{
+				if (this.office != value)
+				{
+					this.office = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

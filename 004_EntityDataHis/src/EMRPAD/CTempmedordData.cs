@@ -41,6 +41,7 @@ namespace EntityData.His.EMRPAD
 		protected string narid = null;
 		protected string note = null;
 		protected DateTime occurdate = DateTime.MinValue;
+		protected string office = null;
 		protected string operationid = null;
 		protected string operatorid = null;
 		protected int outhosmed = 0;
@@ -646,6 +647,26 @@ namespace EntityData.His.EMRPAD
 				if (this.occurdate != value)
 				{
 					this.occurdate = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OFFICE", "C_TEMPMEDORD", DbType.String, true, "", 50)]
+		public string Office
+		{
+			get
+			{
+				return this.office;
+			}
+			set
+			{
+				if (this.office != value)
+				{
+					this.office = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

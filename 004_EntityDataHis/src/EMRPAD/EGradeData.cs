@@ -17,7 +17,9 @@ namespace EntityData.His.EMRPAD
 		protected string gradename = null;
 		protected int isauto = 0;
 		protected int isomonomialverrule = 0;
+		protected bool isOverrule = false;
 		protected string phase = null;
+		protected int score = 0;
 		protected int source = 0;
 		
 		public EGradeData()
@@ -142,6 +144,26 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("ISOMONOMIALVERRULE", "E_GRADE", DbType.Boolean, false, "", 1)]
+		public bool IsOverrule
+		{
+			get
+			{
+				return this.isOverrule;
+			}
+			set
+			{
+				if (this.isOverrule != value)
+				{
+					this.isOverrule = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("PHASE", "E_GRADE", DbType.String, true, "", 0)]
 		public string Phase
 		{
@@ -154,6 +176,25 @@ namespace EntityData.His.EMRPAD
 				if (this.phase != value)
 				{
 					this.phase = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public int Score
+		{
+			get
+			{
+				return this.score;
+			}
+			set
+			{
+				if (this.score != value)
+				{
+					this.score = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

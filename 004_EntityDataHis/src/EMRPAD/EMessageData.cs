@@ -18,8 +18,8 @@ namespace EntityData.His.EMRPAD
 		protected string messageid = string.Empty;
 		protected string receiver = null;
 		protected string recontent = null;
-		protected string resendtime = null;
-		protected string sendtime = null;
+		protected DateTime resendtime = DateTime.MinValue;
+		protected DateTime sendtime = DateTime.MinValue;
 		
 		public EMessageData()
 		{
@@ -163,8 +163,8 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("RESENDTIME", "E_MESSAGE", DbType.String, true, "", 0)]
-		public string Resendtime
+		[ColumnMap("RESENDTIME", "E_MESSAGE", DbType.DateTime, false, "", 10)]
+		public DateTime Resendtime
 		{
 			get
 			{
@@ -183,8 +183,8 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("SENDTIME", "E_MESSAGE", DbType.String, true, "", 0)]
-		public string Sendtime
+		[ColumnMap("SENDTIME", "E_MESSAGE", DbType.DateTime, false, "", 10)]
+		public DateTime Sendtime
 		{
 			get
 			{

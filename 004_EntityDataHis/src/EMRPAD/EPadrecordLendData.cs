@@ -13,15 +13,23 @@ namespace EntityData.His.EMRPAD
 	public class EPadrecordLendData : EntityBase
 	{
 		protected DateTime? applytime = null;
+		protected string chargeDoctorName = null;
 		protected string inhosid = string.Empty;
+		protected string inhosOfficeName = null;
+		protected DateTime inhosTime = DateTime.MinValue;
 		protected int inhostimes = 0;
 		protected string lenddoctorid = string.Empty;
 		protected string lendofficeid = null;
 		protected DateTime? lendtime = null;
 		protected string operatorid = null;
+		protected DateTime outHosTime = DateTime.MinValue;
 		protected DateTime? overtime = null;
+		protected string patientname = null;
 		protected string remark = null;
+		protected string sex = null;
 		protected int state = 0;
+		protected string stateType = null;
+		protected string username = null;
 		
 		public EPadrecordLendData()
 		{
@@ -65,6 +73,25 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		public string ChargeDoctorName
+		{
+			get
+			{
+				return this.chargeDoctorName;
+			}
+			set
+			{
+				if (this.chargeDoctorName != value)
+				{
+					this.chargeDoctorName = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("INHOSID", "E_PADRECORD_LEND", DbType.String, false, "", 12)]
 		public string Inhosid
 		{
@@ -77,6 +104,46 @@ namespace EntityData.His.EMRPAD
 				if (this.inhosid != value)
 				{
 					this.inhosid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OFFICE", "E_PADRECORD_LEND", DbType.String, true, "", 50)]
+		public string InhosOfficeName
+		{
+			get
+			{
+				return this.inhosOfficeName;
+			}
+			set
+			{
+				if (this.inhosOfficeName != value)
+				{
+					this.inhosOfficeName = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("ENTERHOSDATE", "E_PADRECORD_LEND", DbType.DateTime, false, "入科日期", 10)]
+		public DateTime InhosTime
+		{
+			get
+			{
+				return this.inhosTime;
+			}
+			set
+			{
+				if (this.inhosTime != value)
+				{
+					this.inhosTime = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -185,6 +252,26 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("LEAVEHOSDATE", "E_PADRECORD_LEND", DbType.DateTime, false, "", 10)]
+		public DateTime OutHosTime
+		{
+			get
+			{
+				return this.outHosTime;
+			}
+			set
+			{
+				if (this.outHosTime != value)
+				{
+					this.outHosTime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("OVERTIME", "E_PADRECORD_LEND", DbType.DateTime, true, "", 10)]
 		public DateTime? Overtime
 		{
@@ -197,6 +284,26 @@ namespace EntityData.His.EMRPAD
 				if (this.overtime != value)
 				{
 					this.overtime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PATIENTNAME", "E_PADRECORD_LEND", DbType.String, true, "", 0)]
+		public string Patientname
+		{
+			get
+			{
+				return this.patientname;
+			}
+			set
+			{
+				if (this.patientname != value)
+				{
+					this.patientname = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -225,6 +332,26 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("SEX", "E_PADRECORD_LEND", DbType.String, true, "", 6)]
+		public string Sex
+		{
+			get
+			{
+				return this.sex;
+			}
+			set
+			{
+				if (this.sex != value)
+				{
+					this.sex = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("STATE", "E_PADRECORD_LEND", DbType.Int32, false, "", 4)]
 		public int State
 		{
@@ -237,6 +364,45 @@ namespace EntityData.His.EMRPAD
 				if (this.state != value)
 				{
 					this.state = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string StateType
+		{
+			get
+			{
+				return this.stateType;
+			}
+			set
+			{
+				if (this.stateType != value)
+				{
+					this.stateType = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("USERNAME", "E_PADRECORD_LEND", DbType.String, true, "", 0)]
+		public string Username
+		{
+			get
+			{
+				return this.username;
+			}
+			set
+			{
+				if (this.username != value)
+				{
+					this.username = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -14,12 +14,17 @@ namespace EntityData.His.EMRPAD
 	{
 		protected int currentinhosmark = 0;
 		protected DateTime dealtime = DateTime.MinValue;
+		protected string indoctor = null;
 		protected string indoctorid = null;
 		protected string inhosid = null;
 		protected int inhostimes = 0;
+		protected string inoffice = null;
 		protected string inofficeid = null;
 		protected string operatorid = null;
+		protected string operatorname = null;
+		protected string outdoctor = null;
 		protected string outdoctorid = null;
+		protected string outoffice = null;
 		protected string outofficeid = null;
 		protected string padrecordtransid = string.Empty;
 		
@@ -77,6 +82,25 @@ namespace EntityData.His.EMRPAD
 				if (this.dealtime != value)
 				{
 					this.dealtime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Indoctor
+		{
+			get
+			{
+				return this.indoctor;
+			}
+			set
+			{
+				if (this.indoctor != value)
+				{
+					this.indoctor = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -145,6 +169,25 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		public string Inoffice
+		{
+			get
+			{
+				return this.inoffice;
+			}
+			set
+			{
+				if (this.inoffice != value)
+				{
+					this.inoffice = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("INOFFICEID", "E_PADRECORD_TRANS", DbType.String, true, "", 0)]
 		public string Inofficeid
 		{
@@ -185,6 +228,45 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("OPERATORNAME", "E_PADRECORD_TRANS", DbType.String, true, "", 0)]
+		public string Operatorname
+		{
+			get
+			{
+				return this.operatorname;
+			}
+			set
+			{
+				if (this.operatorname != value)
+				{
+					this.operatorname = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Outdoctor
+		{
+			get
+			{
+				return this.outdoctor;
+			}
+			set
+			{
+				if (this.outdoctor != value)
+				{
+					this.outdoctor = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("OUTDOCTORID", "E_PADRECORD_TRANS", DbType.String, true, "", 0)]
 		public string Outdoctorid
 		{
@@ -197,6 +279,25 @@ namespace EntityData.His.EMRPAD
 				if (this.outdoctorid != value)
 				{
 					this.outdoctorid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Outoffice
+		{
+			get
+			{
+				return this.outoffice;
+			}
+			set
+			{
+				if (this.outoffice != value)
+				{
+					this.outoffice = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

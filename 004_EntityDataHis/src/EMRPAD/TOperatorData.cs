@@ -19,15 +19,23 @@ namespace EntityData.His.EMRPAD
 		protected int canwestmed = 0;
 		protected string chinesemedstore = null;
 		protected string codeno = null;
+		protected int markid = 0;
 		protected string materialstore = null;
+		protected string office = null;
+		protected string officeid = null;
 		protected string operatorid = string.Empty;
 		protected string operatorname = null;
 		protected string password = null;
 		protected string patentmedstore = null;
+		protected string postrank = null;
+		protected string posttype = null;
 		protected string purviewitem = null;
 		protected string roleid = null;
+		protected string technicalpost = null;
+		protected int technicalpostorder = 0;
 		protected string userid = null;
 		protected string westmedstore = null;
+		protected string workkind = null;
 		
 		public TOperatorData()
 		{
@@ -191,6 +199,26 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("MARKID", "T_OPERATOR", DbType.Int32, false, "", 4)]
+		public int Markid
+		{
+			get
+			{
+				return this.markid;
+			}
+			set
+			{
+				if (this.markid != value)
+				{
+					this.markid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("MATERIALSTORE", "T_OPERATOR", DbType.String, true, "", 0)]
 		public string Materialstore
 		{
@@ -203,6 +231,46 @@ namespace EntityData.His.EMRPAD
 				if (this.materialstore != value)
 				{
 					this.materialstore = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OFFICE", "T_OPERATOR", DbType.String, true, "", 50)]
+		public string Office
+		{
+			get
+			{
+				return this.office;
+			}
+			set
+			{
+				if (this.office != value)
+				{
+					this.office = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OFFICEID", "T_OPERATOR", DbType.String, true, "科室ID", 20)]
+		public string Officeid
+		{
+			get
+			{
+				return this.officeid;
+			}
+			set
+			{
+				if (this.officeid != value)
+				{
+					this.officeid = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -291,6 +359,46 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("POSTRANK", "T_OPERATOR", DbType.String, true, "", 0)]
+		public string Postrank
+		{
+			get
+			{
+				return this.postrank;
+			}
+			set
+			{
+				if (this.postrank != value)
+				{
+					this.postrank = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("POSTTYPE", "T_OPERATOR", DbType.String, true, "", 0)]
+		public string Posttype
+		{
+			get
+			{
+				return this.posttype;
+			}
+			set
+			{
+				if (this.posttype != value)
+				{
+					this.posttype = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("PURVIEWITEM", "T_OPERATOR", DbType.String, true, "", 0)]
 		public string Purviewitem
 		{
@@ -331,6 +439,46 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("TECHNICALPOST", "T_OPERATOR", DbType.String, true, "", 0)]
+		public string Technicalpost
+		{
+			get
+			{
+				return this.technicalpost;
+			}
+			set
+			{
+				if (this.technicalpost != value)
+				{
+					this.technicalpost = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("TECHNICALPOSTORDER", "T_OPERATOR", DbType.Int32, false, "", 4)]
+		public int Technicalpostorder
+		{
+			get
+			{
+				return this.technicalpostorder;
+			}
+			set
+			{
+				if (this.technicalpostorder != value)
+				{
+					this.technicalpostorder = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("USERID", "T_OPERATOR", DbType.String, true, "", 0)]
 		public string Userid
 		{
@@ -363,6 +511,26 @@ namespace EntityData.His.EMRPAD
 				if (this.westmedstore != value)
 				{
 					this.westmedstore = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("WORKKIND", "T_OPERATOR", DbType.String, true, "工作性质", 40)]
+		public string Workkind
+		{
+			get
+			{
+				return this.workkind;
+			}
+			set
+			{
+				if (this.workkind != value)
+				{
+					this.workkind = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

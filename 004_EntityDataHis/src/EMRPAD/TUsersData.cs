@@ -22,7 +22,9 @@ namespace EntityData.His.EMRPAD
 		protected string examinename = null;
 		protected string laborageno = null;
 		protected string nation = null;
+		protected string office = null;
 		protected string officeid = null;
+		protected string operatorid = null;
 		protected byte[] photo = null;
 		protected decimal pledgemoney = 0;
 		protected int prescriptionright = 0;
@@ -34,6 +36,7 @@ namespace EntityData.His.EMRPAD
 		protected int stopflag = 0;
 		protected string stopoperator = null;
 		protected string strokeno = null;
+		protected string technicalpost = null;
 		protected string userid = string.Empty;
 		protected string username = null;
 		protected string vestdept = null;
@@ -261,6 +264,26 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
+		[ColumnMap("OFFICE", "T_USERS", DbType.String, true, "", 50)]
+		public string Office
+		{
+			get
+			{
+				return this.office;
+			}
+			set
+			{
+				if (this.office != value)
+				{
+					this.office = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("OFFICEID", "T_USERS", DbType.String, true, "科室ID", 20)]
 		public string Officeid
 		{
@@ -273,6 +296,26 @@ namespace EntityData.His.EMRPAD
 				if (this.officeid != value)
 				{
 					this.officeid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("OPERATORID", "T_USERS", DbType.String, true, "", 0)]
+		public string Operatorid
+		{
+			get
+			{
+				return this.operatorid;
+			}
+			set
+			{
+				if (this.operatorid != value)
+				{
+					this.operatorid = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -493,6 +536,26 @@ namespace EntityData.His.EMRPAD
 				if (this.strokeno != value)
 				{
 					this.strokeno = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("TECHNICALPOST", "T_USERS", DbType.String, true, "", 0)]
+		public string Technicalpost
+		{
+			get
+			{
+				return this.technicalpost;
+			}
+			set
+			{
+				if (this.technicalpost != value)
+				{
+					this.technicalpost = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

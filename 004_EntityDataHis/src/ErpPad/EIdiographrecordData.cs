@@ -6,17 +6,17 @@ using SystemFramework.NewCommon;
 namespace EntityData.His.ErpPad
 {
     /// <summary>
-    /// Row of E_IDIOGRAPHRECORD, keyed by IDIOGRAPHDOCTORID, PADRECORDNO.
+    /// Row of E_IDIOGRAPHRECORD, keyed by IDIOGRAPHRECORDID.
     /// </summary>
-    [TableMap("E_IDIOGRAPHRECORD", "IDIOGRAPHDOCTORID", "PADRECORDNO")] // 表名，主键名之间使用逗号分隔
+    [TableMap("E_IDIOGRAPHRECORD", "IDIOGRAPHRECORDID")] // 表名，主键名之间使用逗号分隔
 	[Serializable] // 设置可序列化
 	public class EIdiographrecordData : EntityBase
 	{
 		protected DateTime? idiographdate = null;
-		protected string idiographdoctorid = string.Empty;
-		protected string idiographrecordid = null;
+		protected string idiographdoctorid = null;
+		protected string idiographrecordid = string.Empty;
 		protected int? iseffective = null;
-		protected string padrecordno = string.Empty;
+		protected string padrecordno = null;
 		
 		public EIdiographrecordData()
 		{
@@ -60,7 +60,7 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("IDIOGRAPHDOCTORID", "E_IDIOGRAPHRECORD", DbType.String, false, "", 0)]
+		[ColumnMap("IDIOGRAPHDOCTORID", "E_IDIOGRAPHRECORD", DbType.String, true, "", 0)]
 		public string Idiographdoctorid
 		{
 			get
@@ -80,7 +80,7 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("IDIOGRAPHRECORDID", "E_IDIOGRAPHRECORD", DbType.String, true, "", 0)]
+		[ColumnMap("IDIOGRAPHRECORDID", "E_IDIOGRAPHRECORD", DbType.String, false, "", 0)]
 		public string Idiographrecordid
 		{
 			get
@@ -120,7 +120,7 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("PADRECORDNO", "E_IDIOGRAPHRECORD", DbType.String, false, "", 0)]
+		[ColumnMap("PADRECORDNO", "E_IDIOGRAPHRECORD", DbType.String, true, "", 0)]
 		public string Padrecordno
 		{
 			get

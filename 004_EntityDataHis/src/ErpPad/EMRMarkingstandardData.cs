@@ -14,6 +14,7 @@ namespace EntityData.His.ErpPad
 	{
 		protected string content = null;
 		protected int isindividualveto = 0;
+		protected string projectname = null;
 		protected decimal score = 0;
 		protected string scoreexplain = null;
 		protected string scoreunits = null;
@@ -76,6 +77,26 @@ namespace EntityData.His.ErpPad
 				if (this.isindividualveto != value)
 				{
 					this.isindividualveto = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PROJECTNAME", "EMR_MARKINGSTANDARD", DbType.String, true, "", 0)]
+		public string Projectname
+		{
+			get
+			{
+				return this.projectname;
+			}
+			set
+			{
+				if (this.projectname != value)
+				{
+					this.projectname = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

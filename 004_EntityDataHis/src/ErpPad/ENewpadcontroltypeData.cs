@@ -16,13 +16,17 @@ namespace EntityData.His.ErpPad
 		protected string iscycle = null;
 		protected int isinvocation = 0;
 		protected string keyWords = null;
+		protected string medrecType = null;
 		protected DateTime operatordate = DateTime.MinValue;
 		protected string operatorid = null;
+		protected string operatorName = null;
 		protected string padcontroldate = null;
 		protected string padcontrolid = string.Empty;
 		protected string padcontrolmedrectype = null;
 		protected string padcontrolrelationship = null;
 		protected int padcontroltime = 0;
+		protected string padControlType = null;
+		protected string padName = null;
 		protected string padnameid = null;
 		
 		public ENewpadcontroltypeData()
@@ -127,6 +131,26 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
+		[ColumnMap("MEDRECTYPE", "E_NEWPADCONTROLTYPE", DbType.String, true, "病例类型", 20)]
+		public string MedrecType
+		{
+			get
+			{
+				return this.medrecType;
+			}
+			set
+			{
+				if (this.medrecType != value)
+				{
+					this.medrecType = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("OPERATORDATE", "E_NEWPADCONTROLTYPE", DbType.DateTime, false, "", 10)]
 		public DateTime Operatordate
 		{
@@ -159,6 +183,25 @@ namespace EntityData.His.ErpPad
 				if (this.operatorid != value)
 				{
 					this.operatorid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string OperatorName
+		{
+			get
+			{
+				return this.operatorName;
+			}
+			set
+			{
+				if (this.operatorName != value)
+				{
+					this.operatorName = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -259,6 +302,46 @@ namespace EntityData.His.ErpPad
 				if (this.padcontroltime != value)
 				{
 					this.padcontroltime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PADCONTROLTYPE", "E_NEWPADCONTROLTYPE", DbType.String, true, "", 0)]
+		public string PadControlType
+		{
+			get
+			{
+				return this.padControlType;
+			}
+			set
+			{
+				if (this.padControlType != value)
+				{
+					this.padControlType = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PADNAME", "E_NEWPADCONTROLTYPE", DbType.String, true, "病历名称", 50)]
+		public string PadName
+		{
+			get
+			{
+				return this.padName;
+			}
+			set
+			{
+				if (this.padName != value)
+				{
+					this.padName = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

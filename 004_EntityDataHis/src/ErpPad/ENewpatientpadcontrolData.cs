@@ -18,6 +18,8 @@ namespace EntityData.His.ErpPad
 		protected int inhostimes = 0;
 		protected int iscomplete = 0;
 		protected string padcontrolrecordid = string.Empty;
+		protected int padControlTime = 0;
+		protected string padName = null;
 		protected string padnameid = null;
 		protected DateTime starttime = DateTime.MinValue;
 		
@@ -155,6 +157,46 @@ namespace EntityData.His.ErpPad
 				if (this.padcontrolrecordid != value)
 				{
 					this.padcontrolrecordid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PADCONTROLTIME", "E_NEWPATIENTPADCONTROL", DbType.Int32, false, "", 4)]
+		public int PadControlTime
+		{
+			get
+			{
+				return this.padControlTime;
+			}
+			set
+			{
+				if (this.padControlTime != value)
+				{
+					this.padControlTime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		[ColumnMap("PADNAME", "E_NEWPATIENTPADCONTROL", DbType.String, true, "病历名称", 50)]
+		public string PadName
+		{
+			get
+			{
+				return this.padName;
+			}
+			set
+			{
+				if (this.padName != value)
+				{
+					this.padName = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

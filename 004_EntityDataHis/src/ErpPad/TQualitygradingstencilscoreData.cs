@@ -13,13 +13,24 @@ namespace EntityData.His.ErpPad
 	public class TQualitygradingstencilscoreData : EntityBase
 	{
 		protected string basicrequirements = null;
+		protected int conformity = 0;
+		protected string content = null;
+		protected int? count = null;
 		protected DateTime createtime = DateTime.MinValue;
 		protected string createuser = null;
+		protected int isindividualveto = 0;
 		protected int projectindex = 0;
 		protected string projectname = null;
 		protected decimal score = 0;
+		protected string scoreexplain = null;
 		protected string scoreid = null;
+		protected decimal scoremark = 0;
+		protected string scoreunits = null;
+		protected string standardid = null;
+		protected int standardindex = 0;
 		protected string stencilid = string.Empty;
+		protected string stencilidmark = null;
+		protected string vetotype = null;
 		
 		public TQualitygradingstencilscoreData()
 		{
@@ -63,6 +74,63 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
+		public int Conformity
+		{
+			get
+			{
+				return this.conformity;
+			}
+			set
+			{
+				if (this.conformity != value)
+				{
+					this.conformity = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Content
+		{
+			get
+			{
+				return this.content;
+			}
+			set
+			{
+				if (this.content != value)
+				{
+					this.content = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public int? Count
+		{
+			get
+			{
+				return this.count;
+			}
+			set
+			{
+				if (this.count != value)
+				{
+					this.count = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("CREATETIME", "T_QUALITYGRADINGSTENCILSCORE", DbType.DateTime, false, "", 10)]
 		public DateTime Createtime
 		{
@@ -95,6 +163,25 @@ namespace EntityData.His.ErpPad
 				if (this.createuser != value)
 				{
 					this.createuser = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public int Isindividualveto
+		{
+			get
+			{
+				return this.isindividualveto;
+			}
+			set
+			{
+				if (this.isindividualveto != value)
+				{
+					this.isindividualveto = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -163,6 +250,25 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
+		public string Scoreexplain
+		{
+			get
+			{
+				return this.scoreexplain;
+			}
+			set
+			{
+				if (this.scoreexplain != value)
+				{
+					this.scoreexplain = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("SCOREID", "T_QUALITYGRADINGSTENCILSCORE", DbType.String, true, "", 0)]
 		public string Scoreid
 		{
@@ -183,6 +289,82 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
+		public decimal Scoremark
+		{
+			get
+			{
+				return this.scoremark;
+			}
+			set
+			{
+				if (this.scoremark != value)
+				{
+					this.scoremark = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Scoreunits
+		{
+			get
+			{
+				return this.scoreunits;
+			}
+			set
+			{
+				if (this.scoreunits != value)
+				{
+					this.scoreunits = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Standardid
+		{
+			get
+			{
+				return this.standardid;
+			}
+			set
+			{
+				if (this.standardid != value)
+				{
+					this.standardid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public int Standardindex
+		{
+			get
+			{
+				return this.standardindex;
+			}
+			set
+			{
+				if (this.standardindex != value)
+				{
+					this.standardindex = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("STENCILID", "T_QUALITYGRADINGSTENCILSCORE", DbType.String, false, "", 0)]
 		public string Stencilid
 		{
@@ -195,6 +377,44 @@ namespace EntityData.His.ErpPad
 				if (this.stencilid != value)
 				{
 					this.stencilid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Stencilidmark
+		{
+			get
+			{
+				return this.stencilidmark;
+			}
+			set
+			{
+				if (this.stencilidmark != value)
+				{
+					this.stencilidmark = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Vetotype
+		{
+			get
+			{
+				return this.vetotype;
+			}
+			set
+			{
+				if (this.vetotype != value)
+				{
+					this.vetotype = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
