@@ -20,6 +20,7 @@ namespace EntityData.His.Clinic
 		protected string leechdomno = string.Empty;
 		protected DateTime operatedate = DateTime.MinValue;
 		protected string operatorid = null;
+		protected int sendLeechdomMark = 0;
 		protected int serialno = 0;
 		
 		public ClinicReturnLeechdomApplyData()
@@ -196,6 +197,25 @@ namespace EntityData.His.Clinic
 				if (this.operatorid != value)
 				{
 					this.operatorid = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public int SendLeechdomMark
+		{
+			get
+			{
+				return this.sendLeechdomMark;
+			}
+			set
+			{
+				if (this.sendLeechdomMark != value)
+				{
+					this.sendLeechdomMark = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -20,6 +20,7 @@ namespace EntityData.His.ClinicDoctor
 		protected string applyremark = null;
 		protected DateTime applytime = DateTime.MinValue;
 		protected string applyuser = null;
+		protected string cardId = null;
 		protected string checkadvice = null;
 		protected string checkfind = null;
 		protected string checkitem = null;
@@ -28,6 +29,7 @@ namespace EntityData.His.ClinicDoctor
 		protected string checkoffice = null;
 		protected string checkresult = null;
 		protected string checkunit = null;
+		protected string coordinatorid = null;
 		protected string diagnoseid = null;
 		protected int docstate = 0;
 		protected string id = string.Empty;
@@ -221,6 +223,25 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
+		public string CardId
+		{
+			get
+			{
+				return this.cardId;
+			}
+			set
+			{
+				if (this.cardId != value)
+				{
+					this.cardId = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
 		[ColumnMap("CHECKADVICE", "C_CHECKLISTS", DbType.String, true, "", 40)]
 		public string Checkadvice
 		{
@@ -371,6 +392,25 @@ namespace EntityData.His.ClinicDoctor
 				if (this.checkunit != value)
 				{
 					this.checkunit = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Coordinatorid
+		{
+			get
+			{
+				return this.coordinatorid;
+			}
+			set
+			{
+				if (this.coordinatorid != value)
+				{
+					this.coordinatorid = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

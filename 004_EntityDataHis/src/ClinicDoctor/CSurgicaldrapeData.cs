@@ -18,6 +18,8 @@ namespace EntityData.His.ClinicDoctor
 		protected string applypersonname = null;
 		protected DateTime applytime = DateTime.MinValue;
 		protected string applyuser = null;
+		protected string cardId = null;
+		protected string coordinatorid = null;
 		protected string diagnoseid = null;
 		protected int docstate = 0;
 		protected string id = string.Empty;
@@ -165,6 +167,44 @@ namespace EntityData.His.ClinicDoctor
 				if (this.applyuser != value)
 				{
 					this.applyuser = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string CardId
+		{
+			get
+			{
+				return this.cardId;
+			}
+			set
+			{
+				if (this.cardId != value)
+				{
+					this.cardId = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Coordinatorid
+		{
+			get
+			{
+				return this.coordinatorid;
+			}
+			set
+			{
+				if (this.coordinatorid != value)
+				{
+					this.coordinatorid = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -23,6 +23,7 @@ namespace EntityData.His.DeliveryRoom
 		protected string employMent = null;
 		protected DateTime enterHosDate = DateTime.MinValue;
 		protected DateTime fetalChildbirthTime = DateTime.MinValue;
+		protected string gestationalWeeks = null;
 		protected DateTime gestationperiod = DateTime.MinValue;
 		protected string inhosid = null;
 		protected string invalidorigin = null;
@@ -271,6 +272,25 @@ namespace EntityData.His.DeliveryRoom
 				if (this.fetalChildbirthTime != value)
 				{
 					this.fetalChildbirthTime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string GestationalWeeks
+		{
+			get
+			{
+				return this.gestationalWeeks;
+			}
+			set
+			{
+				if (this.gestationalWeeks != value)
+				{
+					this.gestationalWeeks = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -12,6 +12,7 @@ namespace EntityData.His.ErpPad
 	[Serializable] // 设置可序列化
 	public class EIdiographrecordData : EntityBase
 	{
+		protected ECaIdiographrecordData cadata = null;
 		protected DateTime? idiographdate = null;
 		protected string idiographdoctorid = null;
 		protected string idiographrecordid = string.Empty;
@@ -38,6 +39,25 @@ namespace EntityData.His.ErpPad
 		public override string ToString()
 		{
 			return "E_IDIOGRAPHRECORD";
+		}
+		
+		public ECaIdiographrecordData Cadata
+		{
+			get
+			{
+				return this.cadata;
+			}
+			set
+			{
+				if (this.cadata != value)
+				{
+					this.cadata = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
 		}
 		
 		[ColumnMap("IDIOGRAPHDATE", "E_IDIOGRAPHRECORD", DbType.DateTime, true, "", 10)]

@@ -12,8 +12,11 @@ namespace EntityData.His.ErpPad
 	[Serializable] // 设置可序列化
 	public class ENewpatientpadcontrolData : EntityBase
 	{
+		protected string colorState = null;
 		protected DateTime completetime = DateTime.MinValue;
 		protected int currentinhosmark = 0;
+		protected DateTime endTime = DateTime.MinValue;
+		protected string hint = null;
 		protected string inhosid = null;
 		protected int inhostimes = 0;
 		protected int iscomplete = 0;
@@ -22,6 +25,7 @@ namespace EntityData.His.ErpPad
 		protected string padName = null;
 		protected string padnameid = null;
 		protected DateTime starttime = DateTime.MinValue;
+		protected string surplusTime = null;
 		
 		public ENewpatientpadcontrolData()
 		{
@@ -43,6 +47,25 @@ namespace EntityData.His.ErpPad
 		public override string ToString()
 		{
 			return "E_NEWPATIENTPADCONTROL";
+		}
+		
+		public string ColorState
+		{
+			get
+			{
+				return this.colorState;
+			}
+			set
+			{
+				if (this.colorState != value)
+				{
+					this.colorState = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
 		}
 		
 		[ColumnMap("COMPLETETIME", "E_NEWPATIENTPADCONTROL", DbType.DateTime, false, "", 10)]
@@ -77,6 +100,44 @@ namespace EntityData.His.ErpPad
 				if (this.currentinhosmark != value)
 				{
 					this.currentinhosmark = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public DateTime EndTime
+		{
+			get
+			{
+				return this.endTime;
+			}
+			set
+			{
+				if (this.endTime != value)
+				{
+					this.endTime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string Hint
+		{
+			get
+			{
+				return this.hint;
+			}
+			set
+			{
+				if (this.hint != value)
+				{
+					this.hint = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -237,6 +298,25 @@ namespace EntityData.His.ErpPad
 				if (this.starttime != value)
 				{
 					this.starttime = value;
+					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
+					{
+						this.EditState = EntityState.Modified;
+					}
+				}
+			}
+		}
+		
+		public string SurplusTime
+		{
+			get
+			{
+				return this.surplusTime;
+			}
+			set
+			{
+				if (this.surplusTime != value)
+				{
+					this.surplusTime = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
