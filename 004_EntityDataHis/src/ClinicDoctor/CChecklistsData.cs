@@ -479,7 +479,6 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("INSPECTCATEGORY", "C_CHECKLISTS", DbType.String, true, "", 0)]
 		public string Inspectcategory
 		{
 			get
@@ -598,7 +597,6 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("SUBCATEGORY", "C_CHECKLISTS", DbType.String, true, "", 0)]
 		public string Subcategory
 		{
 			get

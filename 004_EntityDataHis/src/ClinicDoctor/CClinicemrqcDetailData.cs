@@ -145,7 +145,6 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("OPERATORDATE", "C_CLINICEMRQC_DETAIL", DbType.DateTime, false, "", 10)]
 		public DateTime Operatordate
 		{
 			get

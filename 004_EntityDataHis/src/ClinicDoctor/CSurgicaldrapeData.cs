@@ -155,7 +155,6 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("USERID", "C_SURGICALDRAPE", DbType.String, true, "", 0)]
 		public string Applyuser
 		{
 			get

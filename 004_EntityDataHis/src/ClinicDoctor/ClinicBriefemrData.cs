@@ -13,33 +13,33 @@ namespace EntityData.His.ClinicDoctor
 	public class ClinicBriefemrData : EntityBase
 	{
 		protected string admitOffice = null;
-		protected string aGE = null;
+		protected string age = null;
 		protected string allergen = null;
 		protected string caseinChief = null;
 		protected string diagnoseId = null;
 		protected int diagnoseTimes = 0;
 		protected string diagResult = null;
-		protected string eMPLOYMENT = null;
+		protected string employment = null;
 		protected string emrcontent = null;
 		protected string emrid = string.Empty;
 		protected int emrstate = 0;
-		protected string gETPDATE = null;
-		protected string iDENTITYCARD = null;
-		protected string iDENTITYNAME = null;
+		protected string getpdate = null;
+		protected string identitycard = null;
+		protected string identityname = null;
 		protected string morbidity = null;
 		protected string notice = null;
 		protected string office = null;
-		protected string oFFICENAME = null;
-		protected string pATIENTNAME = null;
+		protected string officename = null;
+		protected string patientname = null;
 		protected string physical = null;
-		protected string pROOFNOTICE = null;
-		protected int rEEXAM = 0;
+		protected string proofnotice = null;
+		protected int reexam = 0;
 		protected string registerid = null;
 		protected string secDiagnosis = null;
-		protected string sEX = null;
+		protected string sex = null;
 		protected string sickCircs = null;
-		protected string sICKNESSNAME = null;
-		protected string sICKNESSNAME1 = null;
+		protected string sicknessname = null;
+		protected string sicknessname1 = null;
 		protected string tranConceit = null;
 		protected string visitDoctor = null;
 		protected string visitDoctorName = null;
@@ -88,18 +88,17 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("AGE", "CLINICBRIEFEMR", DbType.String, true, "", 10)]
 		public string AGE
 		{
 			get
 			{
-				return this.aGE;
+				return this.age;
 			}
 			set
 			{
-				if (this.aGE != value)
+				if (this.age != value)
 				{
-					this.aGE = value;
+					this.age = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -212,13 +211,13 @@ namespace EntityData.His.ClinicDoctor
 		{
 			get
 			{
-				return this.eMPLOYMENT;
+				return this.employment;
 			}
 			set
 			{
-				if (this.eMPLOYMENT != value)
+				if (this.employment != value)
 				{
-					this.eMPLOYMENT = value;
+					this.employment = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -292,13 +291,13 @@ namespace EntityData.His.ClinicDoctor
 		{
 			get
 			{
-				return this.gETPDATE;
+				return this.getpdate;
 			}
 			set
 			{
-				if (this.gETPDATE != value)
+				if (this.getpdate != value)
 				{
-					this.gETPDATE = value;
+					this.getpdate = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -311,13 +310,13 @@ namespace EntityData.His.ClinicDoctor
 		{
 			get
 			{
-				return this.iDENTITYCARD;
+				return this.identitycard;
 			}
 			set
 			{
-				if (this.iDENTITYCARD != value)
+				if (this.identitycard != value)
 				{
-					this.iDENTITYCARD = value;
+					this.identitycard = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -330,13 +329,13 @@ namespace EntityData.His.ClinicDoctor
 		{
 			get
 			{
-				return this.iDENTITYNAME;
+				return this.identityname;
 			}
 			set
 			{
-				if (this.iDENTITYNAME != value)
+				if (this.identityname != value)
 				{
-					this.iDENTITYNAME = value;
+					this.identityname = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -385,7 +384,6 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("OFFICE", "CLINICBRIEFEMR", DbType.String, true, "", 50)]
 		public string Office
 		{
 			get
@@ -405,18 +403,17 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("OFFICE", "CLINICBRIEFEMR", DbType.String, true, "", 50)]
 		public string OFFICENAME
 		{
 			get
 			{
-				return this.oFFICENAME;
+				return this.officename;
 			}
 			set
 			{
-				if (this.oFFICENAME != value)
+				if (this.officename != value)
 				{
-					this.oFFICENAME = value;
+					this.officename = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -425,18 +422,17 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("PATIENTNAME", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
 		public string PATIENTNAME
 		{
 			get
 			{
-				return this.pATIENTNAME;
+				return this.patientname;
 			}
 			set
 			{
-				if (this.pATIENTNAME != value)
+				if (this.patientname != value)
 				{
-					this.pATIENTNAME = value;
+					this.patientname = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -469,13 +465,13 @@ namespace EntityData.His.ClinicDoctor
 		{
 			get
 			{
-				return this.pROOFNOTICE;
+				return this.proofnotice;
 			}
 			set
 			{
-				if (this.pROOFNOTICE != value)
+				if (this.proofnotice != value)
 				{
-					this.pROOFNOTICE = value;
+					this.proofnotice = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -489,13 +485,13 @@ namespace EntityData.His.ClinicDoctor
 		{
 			get
 			{
-				return this.rEEXAM;
+				return this.reexam;
 			}
 			set
 			{
-				if (this.rEEXAM != value)
+				if (this.reexam != value)
 				{
-					this.rEEXAM = value;
+					this.reexam = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -544,18 +540,17 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("SEX", "CLINICBRIEFEMR", DbType.String, true, "", 6)]
 		public string SEX
 		{
 			get
 			{
-				return this.sEX;
+				return this.sex;
 			}
 			set
 			{
-				if (this.sEX != value)
+				if (this.sex != value)
 				{
-					this.sEX = value;
+					this.sex = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -584,18 +579,17 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("SICKNESSNAME", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
 		public string SICKNESSNAME
 		{
 			get
 			{
-				return this.sICKNESSNAME;
+				return this.sicknessname;
 			}
 			set
 			{
-				if (this.sICKNESSNAME != value)
+				if (this.sicknessname != value)
 				{
-					this.sICKNESSNAME = value;
+					this.sicknessname = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -608,13 +602,13 @@ namespace EntityData.His.ClinicDoctor
 		{
 			get
 			{
-				return this.sICKNESSNAME1;
+				return this.sicknessname1;
 			}
 			set
 			{
-				if (this.sICKNESSNAME1 != value)
+				if (this.sicknessname1 != value)
 				{
-					this.sICKNESSNAME1 = value;
+					this.sicknessname1 = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

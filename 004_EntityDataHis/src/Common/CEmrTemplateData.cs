@@ -150,7 +150,6 @@ namespace EntityData.His.Common
 			}
 		}
 		
-		[ColumnMap("OFFICE", "C_EMRTEMPLATE", DbType.String, true, "", 50)]
 		public string OfficeName
 		{
 			get

@@ -60,7 +60,6 @@ namespace EntityData.His.DeliveryRoom
 			return "DR_ANTEPARTUMCHECKIN";
 		}
 		
-		[ColumnMap("ADDRESS", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 50)]
 		public string Address
 		{
 			get
@@ -80,7 +79,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("ADVANCEMONEY", "DR_ANTEPARTUMCHECKIN", DbType.Decimal, false, "", 18)]
 		public decimal AdvanceMoney
 		{
 			get
@@ -100,7 +98,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("AGE", "DR_ANTEPARTUMCHECKIN", DbType.Int32, false, "", 4)]
 		public int Age
 		{
 			get
@@ -120,7 +117,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("BALANCEMONEY", "DR_ANTEPARTUMCHECKIN", DbType.Decimal, false, "", 18)]
 		public decimal BalanceMoney
 		{
 			get
@@ -160,7 +156,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("CHARGEKIND", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
 		public string Chargekind
 		{
 			get
@@ -220,7 +215,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("EMPLOYMENT", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
 		public string EmployMent
 		{
 			get
@@ -240,7 +234,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("ENTERHOSDATE", "DR_ANTEPARTUMCHECKIN", DbType.DateTime, false, "入科日期", 10)]
 		public DateTime EnterHosDate
 		{
 			get
@@ -260,7 +253,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("FETALCHILDBIRTHTIME", "DR_ANTEPARTUMCHECKIN", DbType.DateTime, false, "", 10)]
 		public DateTime FetalChildbirthTime
 		{
 			get
@@ -359,7 +351,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("LINKMAN", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
 		public string LinkMan
 		{
 			get
@@ -379,7 +370,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("OFFICE", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 50)]
 		public string Office
 		{
 			get
@@ -399,7 +389,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("OFFICEBEDID", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
 		public string OfficebedID
 		{
 			get
@@ -419,7 +408,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("PATIENTNAME", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
 		public string PatientName
 		{
 			get
@@ -479,7 +467,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("TELEPHONE", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 20)]
 		public string Telephone
 		{
 			get
@@ -499,7 +486,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("TOTALCONSUMEMONEY", "DR_ANTEPARTUMCHECKIN", DbType.Decimal, false, "", 18)]
 		public decimal TotalconSumeMoney
 		{
 			get
@@ -519,7 +505,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("USERNAME", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
 		public string UserName
 		{
 			get
@@ -539,7 +524,6 @@ namespace EntityData.His.DeliveryRoom
 			}
 		}
 		
-		[ColumnMap("WORKUNIT", "DR_ANTEPARTUMCHECKIN", DbType.String, true, "", 0)]
 		public string WorkUnit
 		{
 			get

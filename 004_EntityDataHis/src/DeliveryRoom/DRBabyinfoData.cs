@@ -56,9 +56,9 @@ namespace EntityData.His.DeliveryRoom
 		protected int hematomasize = 0;
 		protected string hilum = null;
 		protected string isinoculation = null;
-		protected string iSOILBATH = null;
+		protected string isoilbath = null;
 		protected string isSuck = null;
-		protected string iSWARM = null;
+		protected string iswarm = null;
 		protected string limb = null;
 		protected string liver = null;
 		protected string lung = null;
@@ -993,13 +993,13 @@ namespace EntityData.His.DeliveryRoom
 		{
 			get
 			{
-				return this.iSOILBATH;
+				return this.isoilbath;
 			}
 			set
 			{
-				if (this.iSOILBATH != value)
+				if (this.isoilbath != value)
 				{
-					this.iSOILBATH = value;
+					this.isoilbath = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
@@ -1033,13 +1033,13 @@ namespace EntityData.His.DeliveryRoom
 		{
 			get
 			{
-				return this.iSWARM;
+				return this.iswarm;
 			}
 			set
 			{
-				if (this.iSWARM != value)
+				if (this.iswarm != value)
 				{
-					this.iSWARM = value;
+					this.iswarm = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -12,7 +12,7 @@ namespace EntityData.His.DeliveryRoom
 	[Serializable] // 设置可序列化
 	public class DRDeliveryrecordData : EntityBase
 	{
-		protected string aFTERLKPDIAGNOSE1 = null;
+		protected string afterlkpdiagnose1 = null;
 		protected string alltime = null;
 		protected string amnioticffluidproperties = null;
 		protected string amnioticfluidelse = null;
@@ -115,13 +115,13 @@ namespace EntityData.His.DeliveryRoom
 		{
 			get
 			{
-				return this.aFTERLKPDIAGNOSE1;
+				return this.afterlkpdiagnose1;
 			}
 			set
 			{
-				if (this.aFTERLKPDIAGNOSE1 != value)
+				if (this.afterlkpdiagnose1 != value)
 				{
-					this.aFTERLKPDIAGNOSE1 = value;
+					this.afterlkpdiagnose1 = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;

@@ -700,7 +700,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OFFICE", "C_LONGTERMMEDORD", DbType.String, true, "", 50)]
 		public string Office
 		{
 			get

@@ -655,7 +655,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OFFICE", "C_TEMPMEDORD", DbType.String, true, "", 50)]
 		public string Office
 		{
 			get

@@ -112,7 +112,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OFFICE", "E_PADRECORD_LEND", DbType.String, true, "", 50)]
 		public string InhosOfficeName
 		{
 			get
@@ -132,7 +131,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("ENTERHOSDATE", "E_PADRECORD_LEND", DbType.DateTime, false, "入科日期", 10)]
 		public DateTime InhosTime
 		{
 			get
@@ -252,7 +250,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("LEAVEHOSDATE", "E_PADRECORD_LEND", DbType.DateTime, false, "", 10)]
 		public DateTime OutHosTime
 		{
 			get
@@ -292,7 +289,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("PATIENTNAME", "E_PADRECORD_LEND", DbType.String, true, "", 0)]
 		public string Patientname
 		{
 			get
@@ -332,7 +328,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("SEX", "E_PADRECORD_LEND", DbType.String, true, "", 6)]
 		public string Sex
 		{
 			get
@@ -391,7 +386,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("USERNAME", "E_PADRECORD_LEND", DbType.String, true, "", 0)]
 		public string Username
 		{
 			get

@@ -228,7 +228,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OPERATORNAME", "E_PADRECORD_TRANS", DbType.String, true, "", 0)]
 		public string Operatorname
 		{
 			get

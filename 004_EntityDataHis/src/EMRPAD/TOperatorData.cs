@@ -199,7 +199,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("MARKID", "T_OPERATOR", DbType.Int32, false, "", 4)]
 		public int Markid
 		{
 			get
@@ -239,7 +238,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OFFICE", "T_OPERATOR", DbType.String, true, "", 50)]
 		public string Office
 		{
 			get
@@ -259,7 +257,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OFFICEID", "T_OPERATOR", DbType.String, true, "科室ID", 20)]
 		public string Officeid
 		{
 			get
@@ -359,7 +356,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("POSTRANK", "T_OPERATOR", DbType.String, true, "", 0)]
 		public string Postrank
 		{
 			get
@@ -379,7 +375,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("POSTTYPE", "T_OPERATOR", DbType.String, true, "", 0)]
 		public string Posttype
 		{
 			get
@@ -439,7 +434,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("TECHNICALPOST", "T_OPERATOR", DbType.String, true, "", 0)]
 		public string Technicalpost
 		{
 			get
@@ -459,7 +453,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("TECHNICALPOSTORDER", "T_OPERATOR", DbType.Int32, false, "", 4)]
 		public int Technicalpostorder
 		{
 			get
@@ -519,7 +512,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("WORKKIND", "T_OPERATOR", DbType.String, true, "工作性质", 40)]
 		public string Workkind
 		{
 			get

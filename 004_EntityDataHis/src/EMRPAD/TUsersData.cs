@@ -264,7 +264,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OFFICE", "T_USERS", DbType.String, true, "", 50)]
 		public string Office
 		{
 			get
@@ -304,7 +303,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("OPERATORID", "T_USERS", DbType.String, true, "", 0)]
 		public string Operatorid
 		{
 			get
@@ -544,7 +542,6 @@ namespace EntityData.His.EMRPAD
 			}
 		}
 		
-		[ColumnMap("TECHNICALPOST", "T_USERS", DbType.String, true, "", 0)]
 		public string Technicalpost
 		{
 			get

@@ -85,7 +85,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("PROJECTNAME", "EMR_MARKINGSTANDARD", DbType.String, true, "", 0)]
 		public string Projectname
 		{
 			get

@@ -131,7 +131,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("MEDRECTYPE", "E_NEWPADCONTROLTYPE", DbType.String, true, "病例类型", 20)]
 		public string MedrecType
 		{
 			get
@@ -310,7 +309,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("PADCONTROLTYPE", "E_NEWPADCONTROLTYPE", DbType.String, true, "", 0)]
 		public string PadControlType
 		{
 			get
@@ -330,7 +328,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("PADNAME", "E_NEWPADCONTROLTYPE", DbType.String, true, "病历名称", 50)]
 		public string PadName
 		{
 			get

@@ -153,7 +153,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("CODENO", "E_NEWPADQUALITYCTRL_DETAIL", DbType.String, true, "代码", 10)]
 		public string CodeNo
 		{
 			get
@@ -393,7 +392,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("SPELLNO", "E_NEWPADQUALITYCTRL_DETAIL", DbType.String, true, "拼音码", 10)]
 		public string SpelNo
 		{
 			get

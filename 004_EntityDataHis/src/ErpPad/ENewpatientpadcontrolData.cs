@@ -226,7 +226,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("PADCONTROLTIME", "E_NEWPATIENTPADCONTROL", DbType.Int32, false, "", 4)]
 		public int PadControlTime
 		{
 			get
@@ -246,7 +245,6 @@ namespace EntityData.His.ErpPad
 			}
 		}
 		
-		[ColumnMap("PADNAME", "E_NEWPATIENTPADCONTROL", DbType.String, true, "病历名称", 50)]
 		public string PadName
 		{
 			get
