@@ -14,7 +14,7 @@ namespace EntityData.His.Nurse
 		protected string errorentryid = string.Empty;
 		protected string incident = null;
 		protected string inhosid = null;
-		protected DateTime? eRRORDATE = null;
+		protected DateTime? errordate = null;
 		protected DateTime? operatordate = null;
 		protected string operatorid = null;
 		protected string pname = null;
@@ -142,13 +142,13 @@ namespace EntityData.His.Nurse
 		{
 			get
 			{
-				return this.eRRORDATE;
+				return this.errordate;
 			}
 			set
 			{
-				if (this.eRRORDATE != value)
+				if (this.errordate != value)
 				{
-					this.eRRORDATE = value;
+					this.errordate = value;
 					if (!this._isInitalize && this.EditState == EntityState.UnChanged)
 					{
 						this.EditState = EntityState.Modified;
