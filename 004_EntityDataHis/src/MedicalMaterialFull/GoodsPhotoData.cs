@@ -32,7 +32,7 @@ namespace EntityData.His.MedicalMaterialFull
 			return "T_GOODSPHOTO";
 		}
 		
-		[ColumnMap("GOODSPHOTONO", "T_GOODSPHOTO", DbType.String, false, "null in the database never throws here.", 0)]
+		[ColumnMap("GOODSPHOTONO", "T_GOODSPHOTO", DbType.String, false, "", 0)]
 		public string Goodsphotono
 		{
 			get

@@ -28,7 +28,7 @@ namespace EntityData.His.MedicalMaterialFull
 			return "T_TENDERCATEGORY";
 		}
 		
-		[ColumnMap("TENDERCATEGORYNO", "T_TENDERCATEGORY", DbType.String, false, "检查DBNULL值", 0)]
+		[ColumnMap("TENDERCATEGORYNO", "T_TENDERCATEGORY", DbType.String, false, "", 0)]
 		public string Tendercategoryno
 		{
 			get

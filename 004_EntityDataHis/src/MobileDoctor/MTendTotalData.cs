@@ -55,7 +55,7 @@ namespace EntityData.His.MobileDoctor
 			return "M_TEND_TOTAL";
 		}
 		
-		[ColumnMap("INHOSID", "M_TEND_TOTAL", DbType.String, true, "INHOSID", 0)]
+		[ColumnMap("INHOSID", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Inhosid
 		{
 			get
@@ -75,7 +75,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("CURRENTINHOSMARK", "M_TEND_TOTAL", DbType.Int32, true, "CURRENTINHOSMARK", 0)]
+		[ColumnMap("CURRENTINHOSMARK", "M_TEND_TOTAL", DbType.Int32, true, "", 0)]
 		public int? Currentinhosmark
 		{
 			get
@@ -95,7 +95,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("TENDDATE", "M_TEND_TOTAL", DbType.DateTime, true, "TENDDATE", 0)]
+		[ColumnMap("TENDDATE", "M_TEND_TOTAL", DbType.DateTime, true, "", 0)]
 		public DateTime? Tenddate
 		{
 			get
@@ -115,7 +115,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("TENDTIME", "M_TEND_TOTAL", DbType.String, true, "TENDTIME", 0)]
+		[ColumnMap("TENDTIME", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Tendtime
 		{
 			get
@@ -135,7 +135,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("TENDDETAILID", "M_TEND_TOTAL", DbType.String, false, "TENDDETAILID", 0)]
+		[ColumnMap("TENDDETAILID", "M_TEND_TOTAL", DbType.String, false, "", 0)]
 		public string Tenddetailid
 		{
 			get
@@ -155,7 +155,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("TENDTYPE", "M_TEND_TOTAL", DbType.String, true, "TENDTYPE", 0)]
+		[ColumnMap("TENDTYPE", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Tendtype
 		{
 			get
@@ -175,7 +175,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("HEAT", "M_TEND_TOTAL", DbType.Decimal, true, "HEAT", 0)]
+		[ColumnMap("HEAT", "M_TEND_TOTAL", DbType.Decimal, true, "", 0)]
 		public decimal? Heat
 		{
 			get
@@ -195,7 +195,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("PULSE", "M_TEND_TOTAL", DbType.Decimal, true, "PULSE", 0)]
+		[ColumnMap("PULSE", "M_TEND_TOTAL", DbType.Decimal, true, "", 0)]
 		public decimal? Pulse
 		{
 			get
@@ -215,7 +215,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("BREATH", "M_TEND_TOTAL", DbType.Decimal, true, "BREATH", 0)]
+		[ColumnMap("BREATH", "M_TEND_TOTAL", DbType.Decimal, true, "", 0)]
 		public decimal? Breath
 		{
 			get
@@ -235,7 +235,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("BLOODPRESSURE", "M_TEND_TOTAL", DbType.String, true, "BLOODPRESSURE", 0)]
+		[ColumnMap("BLOODPRESSURE", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Bloodpressure
 		{
 			get
@@ -255,7 +255,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("SATURATION", "M_TEND_TOTAL", DbType.String, true, "SATURATION", 0)]
+		[ColumnMap("SATURATION", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Saturation
 		{
 			get
@@ -275,7 +275,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("STOOLCONSISTENCY", "M_TEND_TOTAL", DbType.String, true, "STOOLCONSISTENCY", 0)]
+		[ColumnMap("STOOLCONSISTENCY", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Stoolconsistency
 		{
 			get
@@ -295,7 +295,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("STOOLFREQUENCY", "M_TEND_TOTAL", DbType.String, true, "STOOLFREQUENCY", 0)]
+		[ColumnMap("STOOLFREQUENCY", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Stoolfrequency
 		{
 			get
@@ -315,7 +315,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("URINATE", "M_TEND_TOTAL", DbType.String, true, "URINATE", 0)]
+		[ColumnMap("URINATE", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Urinate
 		{
 			get
@@ -335,7 +335,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("INMEASURE", "M_TEND_TOTAL", DbType.String, true, "INMEASURE", 0)]
+		[ColumnMap("INMEASURE", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Inmeasure
 		{
 			get
@@ -355,7 +355,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("INNAME", "M_TEND_TOTAL", DbType.String, true, "INNAME", 0)]
+		[ColumnMap("INNAME", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Inname
 		{
 			get
@@ -375,7 +375,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("INNAME2", "M_TEND_TOTAL", DbType.String, true, "INNAME2", 0)]
+		[ColumnMap("INNAME2", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Inname2
 		{
 			get
@@ -395,7 +395,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("INMEASURE2", "M_TEND_TOTAL", DbType.String, true, "INMEASURE2", 0)]
+		[ColumnMap("INMEASURE2", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Inmeasure2
 		{
 			get
@@ -415,7 +415,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("INNAME3", "M_TEND_TOTAL", DbType.String, true, "INNAME3", 0)]
+		[ColumnMap("INNAME3", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Inname3
 		{
 			get
@@ -435,7 +435,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("INMEASURE3", "M_TEND_TOTAL", DbType.String, true, "INMEASURE3", 0)]
+		[ColumnMap("INMEASURE3", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Inmeasure3
 		{
 			get
@@ -455,7 +455,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OUTNAME", "M_TEND_TOTAL", DbType.String, true, "OUTNAME", 0)]
+		[ColumnMap("OUTNAME", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Outname
 		{
 			get
@@ -475,7 +475,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OUTMEASURE", "M_TEND_TOTAL", DbType.String, true, "OUTMEASURE", 0)]
+		[ColumnMap("OUTMEASURE", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Outmeasure
 		{
 			get
@@ -495,7 +495,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OUTNAME1", "M_TEND_TOTAL", DbType.String, true, "OUTNAME1", 0)]
+		[ColumnMap("OUTNAME1", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Outname1
 		{
 			get
@@ -515,7 +515,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OUTMEASURE1", "M_TEND_TOTAL", DbType.String, true, "OUTMEASURE1", 0)]
+		[ColumnMap("OUTMEASURE1", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Outmeasure1
 		{
 			get
@@ -535,7 +535,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OUTNAME2", "M_TEND_TOTAL", DbType.String, true, "OUTNAME2", 0)]
+		[ColumnMap("OUTNAME2", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Outname2
 		{
 			get
@@ -555,7 +555,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OUTMEASURE2", "M_TEND_TOTAL", DbType.String, true, "OUTMEASURE2", 0)]
+		[ColumnMap("OUTMEASURE2", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Outmeasure2
 		{
 			get
@@ -575,7 +575,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("ILLNESSOBEVERANDNURSEEFFECT", "M_TEND_TOTAL", DbType.String, true, "ILLNESSOBEVERANDNURSEEFFECT", 0)]
+		[ColumnMap("ILLNESSOBEVERANDNURSEEFFECT", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Illnessobeverandnurseeffect
 		{
 			get
@@ -595,7 +595,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OPERATORID", "M_TEND_TOTAL", DbType.String, true, "OPERATORID", 0)]
+		[ColumnMap("OPERATORID", "M_TEND_TOTAL", DbType.String, true, "", 0)]
 		public string Operatorid
 		{
 			get
@@ -615,7 +615,7 @@ namespace EntityData.His.MobileDoctor
 			}
 		}
 		
-		[ColumnMap("OPERATORTIME", "M_TEND_TOTAL", DbType.DateTime, true, "OPERATORTIME", 0)]
+		[ColumnMap("OPERATORTIME", "M_TEND_TOTAL", DbType.DateTime, true, "", 0)]
 		public DateTime? Operatortime
 		{
 			get
