@@ -58,8 +58,8 @@ namespace Sylatro.Framework
 				this.MdiParent = (Form)parentForm;
 			//用以保证内部窗口最大化
 			this.WindowState = FormWindowState.Maximized;
-			// Blocks until the window closes.
-			this.ShowDialog();
+			// An MDI child can't be modal, so the window is shown inside its parent without blocking.
+			this.Show();
 		}
 
 		/// <summary>
