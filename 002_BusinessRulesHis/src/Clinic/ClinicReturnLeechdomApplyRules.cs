@@ -307,9 +307,6 @@ namespace BusinessRules.His.Clinic
                 {
                     switch (entity.EditState)
                     {
-                        // New rows are skipped, as are unlisted states; neither is written.
-                        case EntityState.Added:
-                            break;
                         case EntityState.Modified:
                             clinicReturnLeechdomApplyDAO.Update(entity);
                             break;

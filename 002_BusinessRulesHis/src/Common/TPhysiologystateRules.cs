@@ -258,12 +258,12 @@ namespace BusinessRules.His.Common
         {
             Common(otherConnectionStringIndex, (data, dao) =>
             {
-                // The edit state decides the single statement that runs. New runs an Update,
-                // Created gets a generated id and an Insert, and Deleted removes the row by its
+                // The edit state decides the single statement that runs. Modified runs an Update,
+                // Added gets a generated id and an Insert, and Deleted removes the row by its
                 // key.
                 switch (entity.EditState)
                 {
-                    case EntityState.Added:
+                    case EntityState.Modified:
                         {
                             dao.Update(entity);
                             break;
@@ -314,7 +314,7 @@ namespace BusinessRules.His.Common
                     // single-entity Save.
                     switch (entity.EditState)
                     {
-                        case EntityState.Added:
+                        case EntityState.Modified:
                             {
                                 dao.Update(entity);
                                 break;

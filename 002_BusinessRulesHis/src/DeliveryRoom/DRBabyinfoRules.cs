@@ -256,7 +256,7 @@ namespace BusinessRules.His.DeliveryRoom
             {
                 switch (entity.EditState)
                 {
-                    case EntityState.Added:
+                    case EntityState.Modified:
                         dao.Update(entity);
                         break;
                     case EntityState.Added:
@@ -294,7 +294,7 @@ namespace BusinessRules.His.DeliveryRoom
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Added:
+                        case EntityState.Modified:
                             dao.Update(entity);
                             break;
                         case EntityState.Added:

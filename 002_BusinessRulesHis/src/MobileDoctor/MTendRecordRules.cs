@@ -313,11 +313,11 @@ namespace BusinessRules.His.MobileDoctor
             this.Common(otherConnectionStringIndex, (data, dao) =>
                 {
 
-                    // The DAO call is chosen from the entity's edit state. New writes with an
-                    // update, Added writes with an insert, and Deleted deletes by key.
+                    // The DAO call is chosen from the entity's edit state. Modified writes with
+                    // an update, Added writes with an insert, and Deleted deletes by key.
                     switch (entity.EditState)
                     {
-                        case EntityState.Added:
+                        case EntityState.Modified:
                             {
                                 dao.Update(entity);
                                 break;
@@ -379,7 +379,7 @@ namespace BusinessRules.His.MobileDoctor
                         // the single-entity save. Entities in any other state are skipped.
                         switch (entity.EditState)
                         {
-                            case EntityState.Added:
+                            case EntityState.Modified:
                                 {
                                     dao.Update(entity);
                                     break;
