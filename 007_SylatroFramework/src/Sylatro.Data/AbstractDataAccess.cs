@@ -77,6 +77,11 @@ namespace Sylatro.Data
             return ExecuteDataset(CommandType.Text, commandText, null, ds, tableName);
         }
 
+        public DataSet ExecuteDataset(string commandText, string tableName)
+        {
+            return ExecuteDataset(CommandType.Text, commandText, null, new DataSet(), tableName);
+        }
+
         public DataSet ExecuteDataset(string commandText, QueryParameterCollection commandParameters)
         {
             return ExecuteDataset(CommandType.Text, commandText, commandParameters, new DataSet(), null);
@@ -100,6 +105,11 @@ namespace Sylatro.Data
         public DataSet ExecuteDataset(CommandType commandType, string commandText, QueryParameterCollection commandParameters)
         {
             return ExecuteDataset(commandType, commandText, commandParameters, new DataSet(), null);
+        }
+
+        public DataSet ExecuteDataset(CommandType commandType, string commandText, QueryParameterCollection commandParameters, DataSet ds)
+        {
+            return ExecuteDataset(commandType, commandText, commandParameters, ds, null);
         }
         #endregion
 
@@ -156,6 +166,14 @@ namespace Sylatro.Data
         public virtual string GetClob(IDataReader reader, int index)
         {
             return reader.IsDBNull(index) ? string.Empty : reader.GetValue(index).ToString();
+        }
+
+        /// <summary>
+        /// 从DataReader获取Blob类型的值，空值为null
+        /// </summary>
+        public virtual byte[] GetBlob(IDataReader reader, int index)
+        {
+            return reader.IsDBNull(index) ? null : (byte[])reader.GetValue(index);
         }
 
         /// <summary>

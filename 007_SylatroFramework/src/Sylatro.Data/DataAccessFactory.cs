@@ -43,13 +43,33 @@ namespace Sylatro.Data
 
         private IDataAccess Create(string connectionString)
         {
+            return (IDataAccess)Activator.CreateInstance(DataAccessClass(), connectionString);
+        }
+
+        /// <summary>
+        /// 创建与配置的数据访问类同一程序集中的IDbTypeEnum实现，用于把数据库类型名称转换成类型枚举值
+        /// </summary>
+        public IDbTypeEnum CreateDbTypeEnum()
+        {
+            Type dataAccessType = DataAccessClass();
+            foreach (Type type in dataAccessType.Assembly.GetTypes())
+            {
+                if (typeof(IDbTypeEnum).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract)
+                {
+                    return (IDbTypeEnum)Activator.CreateInstance(type);
+                }
+            }
+            throw new ConfigurationErrorsException(dataAccessType.Assembly.GetName().Name + "中没有IDbTypeEnum的实现");
+        }
+
+        private static Type DataAccessClass()
+        {
             string typeName = ConfigurationManager.AppSettings["DataAccessType"];
             if (string.IsNullOrEmpty(typeName))
             {
                 throw new ConfigurationErrorsException("appSettings中没有DataAccessType");
             }
-            Type type = Type.GetType(typeName, true);
-            return (IDataAccess)Activator.CreateInstance(type, connectionString);
+            return Type.GetType(typeName, true);
         }
     }
 

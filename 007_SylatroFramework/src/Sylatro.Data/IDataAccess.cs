@@ -19,11 +19,13 @@ namespace Sylatro.Data
         DataSet ExecuteDataset(string commandText);
         DataSet ExecuteDataset(string commandText, DataSet ds);
         DataSet ExecuteDataset(string commandText, DataSet ds, string tableName);
+        DataSet ExecuteDataset(string commandText, string tableName);
         DataSet ExecuteDataset(string commandText, QueryParameterCollection commandParameters);
         DataSet ExecuteDataset(string commandText, QueryParameterCollection commandParameters, DataSet ds);
         DataSet ExecuteDataset(string commandText, QueryParameterCollection commandParameters, string tableName);
         DataSet ExecuteDataset(string commandText, QueryParameterCollection commandParameters, DataSet ds, string tableName);
         DataSet ExecuteDataset(CommandType commandType, string commandText, QueryParameterCollection commandParameters);
+        DataSet ExecuteDataset(CommandType commandType, string commandText, QueryParameterCollection commandParameters, DataSet ds);
         DataSet ExecuteDataset(CommandType commandType, string commandText, QueryParameterCollection commandParameters, DataSet ds, string tableName);
         DataSet ExecuteDataset(string commandText, QueryParameterCollection commandParameters, DataSet ds, int startRecord, int maxRecords, string tableName);
 
@@ -44,5 +46,6 @@ namespace Sylatro.Data
         XmlReader ExecuteXmlReader(CommandType commandType, string commandText, QueryParameterCollection commandParameters);
 
         string GetClob(IDataReader reader, int index);
+        byte[] GetBlob(IDataReader reader, int index);
     }
 }

@@ -27,6 +27,16 @@ namespace Sylatro.Data
             this.direction = direction;
         }
 
+        /// <summary>
+        /// 指定数据库类型名称（如"VARCHAR"、"INTEGER"、"TIMESTAMP"）的参数，
+        /// 名称由当前配置的数据访问所带的IDbTypeEnum转换成类型枚举值
+        /// </summary>
+        public QueryParameter(string parameterName, object value, string dbType, ParameterDirection direction)
+            : this(parameterName, value, direction)
+        {
+            this.dbType = DataAccessFactory.instance.CreateDbTypeEnum().GetTypeEnum(dbType);
+        }
+
         public string ParameterName
         {
             get { return parameterName; }
@@ -68,6 +78,17 @@ namespace Sylatro.Data
         public QueryParameterCollection(int capacity)
         {
             this.InnerList.Capacity = capacity;
+        }
+
+        /// <summary>
+        /// 以给定的参数按顺序建立集合
+        /// </summary>
+        public QueryParameterCollection(params QueryParameter[] parameters)
+        {
+            foreach (QueryParameter parameter in parameters)
+            {
+                this.Add(parameter);
+            }
         }
 
         public QueryParameter this[int index]
