@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using SystemFramework.LoggingService;
 
 namespace Sylatro.LoggingService
 {
@@ -14,6 +15,7 @@ namespace Sylatro.LoggingService
         private static readonly object syncRoot = new object();
         private static readonly Dictionary<string, LogService> instances = new Dictionary<string, LogService>();
         private static int level = -1;
+        private static ILogWriter logWriter;
         private readonly string name;
 
         private LogService(string name)
@@ -58,6 +60,20 @@ namespace Sylatro.LoggingService
         public bool IsDebugEnabled
         {
             get { return Level == 0; }
+        }
+
+        public bool IsInfoEnabled
+        {
+            get { return Level <= 1; }
+        }
+
+        /// <summary>
+        /// 写操作日志的对象，为null时操作日志只作为调试信息输出
+        /// </summary>
+        public static ILogWriter LogWriter
+        {
+            get { return logWriter; }
+            set { logWriter = value; }
         }
 
         public void Debug(string message)
@@ -107,5 +123,13 @@ namespace Sylatro.LoggingService
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// 操作日志的写入者
+    /// </summary>
+    public interface ILogWriter
+    {
+        void Writer(LogWriterEntity entity);
     }
 }

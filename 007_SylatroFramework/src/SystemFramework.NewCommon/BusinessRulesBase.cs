@@ -18,6 +18,14 @@ namespace SystemFramework.NewCommon
             }
             return DataAccessFactory.instance.CreateDataAccess();
         }
+
+        /// <summary>
+        /// 在默认连接串上创建数据访问对象
+        /// </summary>
+        protected IDataAccess GetDataAccessByConnectionStringIndex()
+        {
+            return GetDataAccessByConnectionStringIndex(null);
+        }
     }
 
     /// <summary>

@@ -26,6 +26,7 @@ namespace SystemFramework.NewCommon
         public List<T> DeleteList
         {
             get { return deleteList; }
+            set { deleteList = value; }
         }
 
         /// <summary>

@@ -1,0 +1,28 @@
+using System;
+
+namespace SystemFramework.LoggingService
+{
+    /// <summary>
+    /// 客户端提交的一条操作日志
+    /// </summary>
+    [Serializable]
+    public class LogWriterEntity
+    {
+        private string content;
+        private string operatorInfo;
+
+        /// <summary>日志内容</summary>
+        public string Content
+        {
+            get { return content; }
+            set { content = value; }
+        }
+
+        /// <summary>操作员信息</summary>
+        public string OperatorInfo
+        {
+            get { return operatorInfo; }
+            set { operatorInfo = value; }
+        }
+    }
+}
