@@ -1,0 +1,12617 @@
+-- PostgreSQL schema for the back end, standing in for its DB2 database (see stubs/IBM.Data.DB2).
+-- Generated: one table for each table that 004_EntityDataHis's typed DataSets and entity classes name,
+-- with their columns and types, plus columns that 003_EntityDAOHis's SQL uses on those tables.
+-- Load: psql -h 127.0.0.1 -U his -d his -v ON_ERROR_STOP=1 -f HisServer/db/schema.sql
+
+-- DB2's functions, for the ones the stand-in (stubs/IBM.Data.DB2/Db2Sql.cs) leaves by name; the cast
+-- functions whose names are PostgreSQL keywords (CHAR, INT, DECIMAL, ...) it renames to DB2_CHAR, ...
+CREATE OR REPLACE FUNCTION db2_timestamp(text) RETURNS timestamp LANGUAGE sql IMMUTABLE AS
+$$ SELECT regexp_replace(trim($1), '^(\d{4}-\d{1,2}-\d{1,2})-(\d{1,2})\.(\d{1,2})\.(\d{1,2})', '\1 \2:\3:\4')::timestamp $$;
+CREATE OR REPLACE FUNCTION db2_timestamp(timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 $$;
+CREATE OR REPLACE FUNCTION db2_timestamp(date, time) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 + $2 $$;
+CREATE OR REPLACE FUNCTION db2_timestamp(text, text) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1::date + $2::time $$;
+CREATE OR REPLACE FUNCTION db2_time(timestamp) RETURNS time LANGUAGE sql IMMUTABLE AS $$ SELECT $1::time $$;
+CREATE OR REPLACE FUNCTION db2_time(text) RETURNS time LANGUAGE sql IMMUTABLE AS $$ SELECT replace(trim($1), '.', ':')::time $$;
+CREATE OR REPLACE FUNCTION db2_time(time) RETURNS time LANGUAGE sql IMMUTABLE AS $$ SELECT $1 $$;
+
+CREATE OR REPLACE FUNCTION days(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT ($1::date - date '0001-01-01') + 1 $$;
+CREATE OR REPLACE FUNCTION days(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT days(db2_timestamp($1)) $$;
+CREATE OR REPLACE FUNCTION year(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(year FROM $1)::integer $$;
+CREATE OR REPLACE FUNCTION year(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT year(db2_timestamp($1)) $$;
+CREATE OR REPLACE FUNCTION month(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(month FROM $1)::integer $$;
+CREATE OR REPLACE FUNCTION month(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT month(db2_timestamp($1)) $$;
+CREATE OR REPLACE FUNCTION day(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(day FROM $1)::integer $$;
+CREATE OR REPLACE FUNCTION day(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT day(db2_timestamp($1)) $$;
+CREATE OR REPLACE FUNCTION hour(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(hour FROM $1)::integer $$;
+CREATE OR REPLACE FUNCTION hour(time) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(hour FROM $1)::integer $$;
+CREATE OR REPLACE FUNCTION minute(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(minute FROM $1)::integer $$;
+CREATE OR REPLACE FUNCTION minute(time) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(minute FROM $1)::integer $$;
+CREATE OR REPLACE FUNCTION second(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT floor(extract(second FROM $1))::integer $$;
+CREATE OR REPLACE FUNCTION second(time) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT floor(extract(second FROM $1))::integer $$;
+CREATE OR REPLACE FUNCTION dayofweek(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(dow FROM $1)::integer + 1 $$;
+CREATE OR REPLACE FUNCTION midnight_seconds(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(epoch FROM $1::time)::integer $$;
+CREATE OR REPLACE FUNCTION midnight_seconds(time) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT extract(epoch FROM $1)::integer $$;
+
+CREATE OR REPLACE FUNCTION value(anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS $$ SELECT coalesce($1, $2) $$;
+CREATE OR REPLACE FUNCTION value(anycompatible, anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS $$ SELECT coalesce($1, $2, $3) $$;
+CREATE OR REPLACE FUNCTION locate(text, text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT strpos($2, $1) $$;
+CREATE OR REPLACE FUNCTION locate(text, text, integer) RETURNS integer LANGUAGE sql IMMUTABLE AS
+$$ SELECT CASE WHEN strpos(substr($2, $3), $1) = 0 THEN 0 ELSE strpos(substr($2, $3), $1) + $3 - 1 END $$;
+CREATE OR REPLACE FUNCTION posstr(text, text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT strpos($1, $2) $$;
+CREATE OR REPLACE FUNCTION round(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT round($1::numeric, $2)::double precision $$;
+CREATE OR REPLACE FUNCTION trunc(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1::numeric, $2)::double precision $$;
+
+-- CHAR and VARCHAR: DB2's forms of dates and times; numbers as text
+CREATE OR REPLACE FUNCTION db2_char(text) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1 $$;
+CREATE OR REPLACE FUNCTION db2_char(text, integer) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT rpad($1, $2) $$;
+CREATE OR REPLACE FUNCTION db2_char(timestamp) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT to_char($1, 'YYYY-MM-DD-HH24.MI.SS.US') $$;
+CREATE OR REPLACE FUNCTION db2_char(date) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT to_char($1, 'YYYY-MM-DD') $$;
+CREATE OR REPLACE FUNCTION db2_char(time) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT to_char($1, 'HH24.MI.SS') $$;
+CREATE OR REPLACE FUNCTION db2_char(integer) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text $$;
+CREATE OR REPLACE FUNCTION db2_char(bigint) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text $$;
+CREATE OR REPLACE FUNCTION db2_char(numeric) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text $$;
+CREATE OR REPLACE FUNCTION db2_char(double precision) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text $$;
+CREATE OR REPLACE FUNCTION db2_varchar(text) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1 $$;
+CREATE OR REPLACE FUNCTION db2_varchar(text, integer) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT left($1, $2) $$;
+CREATE OR REPLACE FUNCTION db2_varchar(timestamp) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT db2_char($1) $$;
+CREATE OR REPLACE FUNCTION db2_varchar(date) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT db2_char($1) $$;
+CREATE OR REPLACE FUNCTION db2_varchar(numeric) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text $$;
+CREATE OR REPLACE FUNCTION db2_varchar(double precision) RETURNS varchar LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text $$;
+CREATE OR REPLACE FUNCTION db2_clob(text) RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT $1 $$;
+
+-- Numbers: DB2 truncates toward zero where PostgreSQL's casts round
+CREATE OR REPLACE FUNCTION db2_int(numeric) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1)::integer $$;
+CREATE OR REPLACE FUNCTION db2_int(double precision) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1)::integer $$;
+CREATE OR REPLACE FUNCTION db2_int(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT trunc(trim($1)::numeric)::integer $$;
+CREATE OR REPLACE FUNCTION db2_integer(numeric) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT db2_int($1) $$;
+CREATE OR REPLACE FUNCTION db2_integer(double precision) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT db2_int($1) $$;
+CREATE OR REPLACE FUNCTION db2_integer(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT db2_int($1) $$;
+CREATE OR REPLACE FUNCTION db2_smallint(numeric) RETURNS smallint LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1)::smallint $$;
+CREATE OR REPLACE FUNCTION db2_smallint(text) RETURNS smallint LANGUAGE sql IMMUTABLE AS $$ SELECT trunc(trim($1)::numeric)::smallint $$;
+CREATE OR REPLACE FUNCTION db2_bigint(numeric) RETURNS bigint LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1)::bigint $$;
+CREATE OR REPLACE FUNCTION db2_bigint(double precision) RETURNS bigint LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1)::bigint $$;
+CREATE OR REPLACE FUNCTION db2_bigint(text) RETURNS bigint LANGUAGE sql IMMUTABLE AS $$ SELECT trunc(trim($1)::numeric)::bigint $$;
+CREATE OR REPLACE FUNCTION db2_decimal(numeric) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(numeric, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(numeric, integer, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1, $3) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(double precision) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1::numeric) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(double precision, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1::numeric) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(double precision, integer, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1::numeric, $3) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(text) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc(trim($1)::numeric) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(text, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc(trim($1)::numeric) $$;
+CREATE OR REPLACE FUNCTION db2_decimal(text, integer, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc(trim($1)::numeric, $3) $$;
+CREATE OR REPLACE FUNCTION db2_dec(numeric, integer, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1, $3) $$;
+CREATE OR REPLACE FUNCTION db2_double(double precision) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT $1 $$;
+CREATE OR REPLACE FUNCTION db2_double(numeric) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT $1::double precision $$;
+CREATE OR REPLACE FUNCTION db2_double(text) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT trim($1)::double precision $$;
+CREATE OR REPLACE FUNCTION db2_float(double precision) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT $1 $$;
+CREATE OR REPLACE FUNCTION db2_float(text) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT trim($1)::double precision $$;
+CREATE OR REPLACE FUNCTION db2_real(double precision) RETURNS real LANGUAGE sql IMMUTABLE AS $$ SELECT $1::real $$;
+
+-- DB2's catalog, as far as the DAOs read it
+CREATE SCHEMA IF NOT EXISTS sysibm;
+DROP TABLE IF EXISTS sysibm.sysdummy1;
+CREATE TABLE sysibm.sysdummy1 (ibmreqd char(1));
+INSERT INTO sysibm.sysdummy1 VALUES ('Y');
+CREATE OR REPLACE VIEW sysibm.systables AS
+    SELECT upper(table_name)::varchar AS name, 'DB2ADMIN'::varchar AS creator,
+           CASE table_type WHEN 'VIEW' THEN 'V' ELSE 'T' END::varchar AS type
+    FROM information_schema.tables WHERE table_schema = 'public';
+CREATE OR REPLACE VIEW sysibm.syscolumns AS
+    SELECT upper(column_name)::varchar AS name, upper(table_name)::varchar AS tbname, 'DB2ADMIN'::varchar AS tbcreator,
+           upper(data_type)::varchar AS coltype, coalesce(character_maximum_length, numeric_precision, 0) AS length,
+           ordinal_position - 1 AS colno
+    FROM information_schema.columns WHERE table_schema = 'public';
+
+DROP TABLE IF EXISTS CLINICCHECKREQUISITIONREPORT CASCADE;
+CREATE TABLE CLINICCHECKREQUISITIONREPORT (
+    BILLID varchar,
+    CHECKTYPE varchar,
+    CLINICRECIPEID varchar,
+    DIAGNOSEID varchar,
+    REGISTERID varchar,
+    COMPAGESID varchar,
+    COMPAGESMARKER integer,
+    SUMMARY varchar,
+    EXECOFFICEID varchar,
+    REQUISITIONDOCTORID varchar,
+    REQUISITIONTIME timestamp,
+    DETAILACCOUNTID varchar,
+    CHECKFLAG integer,
+    CHECKITEMID varchar,
+    CHECKITEM varchar,
+    CHECKITEMNAME varchar,
+    FILEPATH varchar,
+    REPORTDOCTORID varchar,
+    REPORTTIME timestamp,
+    CHARGEFLAG integer,
+    RESULTONE varchar,
+    RESULTTWO varchar,
+    CHECKONE varchar,
+    CHECKTWO varchar
+);
+
+DROP TABLE IF EXISTS CLINICDIAGENREGISTER CASCADE;
+CREATE TABLE CLINICDIAGENREGISTER (
+    DIAGNOSEID varchar,
+    DIAGNOSEDEGREE integer,
+    REGISTEROFFICEID varchar,
+    DIAGNOSISOFFICE varchar,
+    DIAGNOSISDOCTORID varchar,
+    DIAGNOSISTIME timestamp,
+    DIAGNOSISSTATE integer,
+    OPERATETIME timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS CLINICPHYSICIANRECIPE CASCADE;
+CREATE TABLE CLINICPHYSICIANRECIPE (
+    CLINICRECIPEID varchar,
+    RECIPELISTNUM integer,
+    DIAGNOSEID varchar,
+    NAME varchar,
+    RECIPECONTENT varchar,
+    SPECS varchar,
+    UNIT varchar,
+    CARDID varchar,
+    USAGEID varchar,
+    REGISTEROFFICEID varchar,
+    DOSE numeric,
+    REGISTERID varchar,
+    DOSEUNIT varchar,
+    DOSECOUNT numeric,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    TOTALMONEY numeric,
+    EXECOFFICEID varchar,
+    EXECOFFICE varchar,
+    DOCTORID varchar,
+    OPERATETIME timestamp,
+    OPERATORID varchar,
+    RECIPESTATE integer,
+    RECIPETYPE varchar,
+    TOTALAMOUNT varchar,
+    MEDUSAGE varchar,
+    TOHAVEMEDICINEFREQUENCY varchar,
+    COMPAGESID varchar,
+    COMPAGESMARKER varchar,
+    REQUISITIONSTATE varchar,
+    WARN integer,
+    CURRENCYNAME varchar,
+    REMARK varchar,
+    USEDAYS integer,
+    TIMES integer,
+    SPEC numeric,
+    CHANGERATIO integer,
+    POSITION varchar,
+    ADVICE varchar,
+    COORDINATORID varchar,
+    OFFICEADDRESS varchar,
+    HUNITPRICE numeric,
+    HAMOUNT numeric,
+    TOXICITY varchar,
+    EXEDOCTORID varchar,
+    EXEOPERATETIME timestamp,
+    APPLYDOCNO varchar,
+    GROUPNUM integer,
+    GROUPNUMCHECK smallint,
+    ISSPLIT integer,
+    DOSAGETYPE varchar,
+    PACK varchar,
+    UNITOLD varchar,
+    LEECHDOMCLASS varchar,
+    USETYPE varchar,
+    ANTIBACTERIALLEVEL varchar,
+    RESERVESTATE varchar
+);
+
+DROP TABLE IF EXISTS CP_CANELINPATHREASON CASCADE;
+CREATE TABLE CP_CANELINPATHREASON (
+    CURRENTINHOSMARK integer,
+    ICDCODE varchar,
+    INHOSID varchar,
+    OPERATORTIME timestamp,
+    OPERATORUSER varchar,
+    REASONCONTENT varchar,
+    REASONID varchar
+);
+
+DROP TABLE IF EXISTS CP_CONDITIONINFO CASCADE;
+CREATE TABLE CP_CONDITIONINFO (
+    CLINICALPATHID varchar,
+    CONDITIONID varchar,
+    CONDITIONNAME varchar,
+    DECRIPTION varchar,
+    ICDCODE varchar
+);
+
+DROP TABLE IF EXISTS CP_CONDITIONVARIATION CASCADE;
+CREATE TABLE CP_CONDITIONVARIATION (
+    CONDITIONTYPE varchar,
+    CONDITIONVARIATION double precision,
+    PATIENTSCLINICALID double precision,
+    PATIENTSID varchar,
+    VARIATIONREASON varchar
+);
+
+DROP TABLE IF EXISTS CP_DISCHARGESTANDARD CASCADE;
+CREATE TABLE CP_DISCHARGESTANDARD (
+    CLINICALPATHID varchar,
+    CONTENT varchar,
+    DSNUMBER varchar,
+    OUTHOSTYPE varchar
+);
+
+DROP TABLE IF EXISTS CP_PATHDIC CASCADE;
+CREATE TABLE CP_PATHDIC (
+    DICID varchar,
+    DICNAME varchar,
+    DICTYPE varchar,
+    DICVALUE varchar,
+    EXPENTION varchar,
+    PARENTID varchar,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS CP_PATIENTSCLINICAL CASCADE;
+CREATE TABLE CP_PATIENTSCLINICAL (
+    PATIENTSCLINICALID varchar,
+    CLINICALPATHID varchar,
+    INHOSID varchar,
+    DATEOFADMISSIONCOUNT numeric,
+    CURRENTINHOSMARK integer,
+    INTOPATHTIME timestamp,
+    OUTPATHTIME timestamp,
+    ISNORMAL integer,
+    OPERATIONUSER varchar
+);
+
+DROP TABLE IF EXISTS CP_PATIENTSDOCTOR CASCADE;
+CREATE TABLE CP_PATIENTSDOCTOR (
+    DOSE varchar,
+    EXPENTION varchar,
+    FREQID varchar,
+    ISGENERATE integer,
+    MEDORDGROUP varchar,
+    MEDORDID varchar,
+    MEDORDTYPE varchar,
+    OFFICEID varchar,
+    OFFICENAME varchar,
+    PATIENTSCLINICALID varchar,
+    PATIENTSDOCTORID varchar,
+    PATIENTSFORMCONTENTSID varchar,
+    REMARK varchar,
+    UNIT varchar,
+    UNITPRICE numeric,
+    USAGEID varchar
+);
+
+DROP TABLE IF EXISTS CP_PATIENTSFORMCONTENTS CASCADE;
+CREATE TABLE CP_PATIENTSFORMCONTENTS (
+    CONTENT varchar,
+    ISCOMPLETE integer,
+    ISEDIT integer,
+    ISOPTIONAL integer,
+    ISVARIATION integer,
+    ITEMTYPE varchar,
+    OPERATIME timestamp,
+    OPERATIONUSER varchar,
+    PATIENTSCHEDULEID varchar,
+    PATIENTSFORMCONTENTSID varchar,
+    REMARK varchar,
+    SORTNUMBER integer
+);
+
+DROP TABLE IF EXISTS C_AUTOMEDORD_DETAIL CASCADE;
+CREATE TABLE C_AUTOMEDORD_DETAIL (
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    AMOUNT numeric,
+    EXECOFFICEID varchar,
+    AUTOMEDORDID varchar,
+    OPERATORID varchar,
+    ITEM varchar,
+    EXECOFFICENAME varchar
+);
+
+DROP TABLE IF EXISTS C_AUTOMEDORD_NEW CASCADE;
+CREATE TABLE C_AUTOMEDORD_NEW (
+    EXECOFFICE varchar,
+    USAGEID varchar,
+    MEDUSAGE varchar,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    MEDORD varchar,
+    UNIT varchar,
+    AMOUNT integer,
+    OPERATORID varchar,
+    ISEXEOFFICE integer
+);
+
+DROP TABLE IF EXISTS C_BATMEDORD CASCADE;
+CREATE TABLE C_BATMEDORD (
+    BATMEDORD varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    MEDORD varchar,
+    FREQID varchar,
+    USAGEID varchar,
+    DOSE numeric,
+    DOSEUNIT varchar,
+    DOSECOUNT numeric,
+    AMOUNT numeric,
+    TOTALAMOUNT numeric,
+    EXECOFFICEID varchar,
+    CHILDREN varchar,
+    OUTHOSMED varchar,
+    BATMEDORDID varchar,
+    CODENO varchar,
+    OPERATORID varchar,
+    CUSTOMNO varchar,
+    OWER varchar,
+    USEDAYS numeric,
+    REMARK varchar,
+    BATMEDORDMAINID varchar,
+    PERFORMFREQ varchar,
+    TIMES integer,
+    MEDUSAGE varchar,
+    TYPE varchar,
+    EXECOFFICENAME varchar,
+    UNITPRICE numeric,
+    TYPEINTIME timestamp,
+    GROUPNUM integer
+);
+
+DROP TABLE IF EXISTS C_CHECKLISTS CASCADE;
+CREATE TABLE C_CHECKLISTS (
+    CHECKADVICE varchar,
+    APPLYOFFICE varchar,
+    APPLYPERSON varchar,
+    APPLYREMARK varchar,
+    APPLYTIME timestamp,
+    CHECKITEM varchar,
+    CHECKLISTNO varchar,
+    CHECKOFFICE varchar,
+    DIAGNOSEID varchar,
+    REGISTERID varchar,
+    DOCSTATE integer,
+    ID varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    TOTALMONEY numeric,
+    PRECEDENCE integer,
+    REPORTTIME timestamp,
+    REPORTER varchar,
+    CHECKFIND varchar,
+    CHECKRESULT varchar
+);
+
+DROP TABLE IF EXISTS C_DOSAGE_MODE CASCADE;
+CREATE TABLE C_DOSAGE_MODE (
+    ID varchar,
+    DOSAGETYPE varchar,
+    STARTEXETIME varchar,
+    ENDEXETIME varchar,
+    DOSAGEBATCH varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS C_ENTRUST CASCADE;
+CREATE TABLE C_ENTRUST (
+    CUSTOMNO varchar,
+    ENTRUSTID varchar,
+    ENTRUSTNAME varchar,
+    ENTRUSTTYPE varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS C_EXECFAILLOG CASCADE;
+CREATE TABLE C_EXECFAILLOG (
+    EXECDATE timestamp,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    REASON varchar,
+    DIAGNOSEID varchar,
+    FROMTYPE varchar
+);
+
+DROP TABLE IF EXISTS C_EXEMPLAR CASCADE;
+CREATE TABLE C_EXEMPLAR (
+    ID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    EXEMPLAR varchar
+);
+
+DROP TABLE IF EXISTS C_GLOSSARY CASCADE;
+CREATE TABLE C_GLOSSARY (
+    GLOSSARYID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STORKENO varchar,
+    CUSTOMNO varchar,
+    GLOSSARY varchar,
+    OWER varchar,
+    TYPE varchar,
+    ISMANAGEMENT varchar
+);
+
+DROP TABLE IF EXISTS C_INSPECTCATEGORY CASCADE;
+CREATE TABLE C_INSPECTCATEGORY (
+    ID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    INSPECTCATEGORY varchar
+);
+
+DROP TABLE IF EXISTS C_LABORATORYREPORT CASCADE;
+CREATE TABLE C_LABORATORYREPORT (
+    APPLYOFFICE varchar,
+    APPLYPERSON varchar,
+    APPLYUSER varchar,
+    APPLYTIME timestamp,
+    DIAGNOSEID varchar,
+    REGISTERID varchar,
+    DOCSTATE integer,
+    AMOUNT integer,
+    UNITPRICE numeric,
+    TOTALMONEY numeric,
+    EXEMPLAR varchar,
+    EXEMPLAREXPLAIN varchar,
+    ID varchar,
+    LABORATORYITEM varchar,
+    LABORATORYNAME varchar,
+    LABORATORYUNIT varchar,
+    LABORATORYOFFICE varchar,
+    OFFICENAME varchar,
+    LABORATORYREPORTNO varchar,
+    PRECEDENCE integer
+);
+
+DROP TABLE IF EXISTS C_LONGDOCADVICECONPRT CASCADE;
+CREATE TABLE C_LONGDOCADVICECONPRT (
+    CHILDNO integer,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    ISSTOP integer,
+    PAGENO integer,
+    PARENTNO integer,
+    ROWNO integer,
+    ISEXEC integer
+);
+
+DROP TABLE IF EXISTS C_LONGTERMMEDORD CASCADE;
+CREATE TABLE C_LONGTERMMEDORD (
+    STARTTIME timestamp,
+    PARENTNO integer,
+    CHILDNO integer,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    MEDORD varchar,
+    FREQID varchar,
+    USAGEID varchar,
+    DOSE numeric,
+    DOSEUNIT varchar,
+    DOSECOUNT integer,
+    AMOUNT numeric,
+    TOTALAMOUNT numeric,
+    EXECOFFICEID varchar,
+    UNITPRICE numeric,
+    PAYSUM numeric,
+    IRRRESULT varchar,
+    CHILDREN varchar,
+    OCCURDATE timestamp,
+    STOPDATE timestamp,
+    LSTEXECDATE timestamp,
+    EXECTIMES integer,
+    OUTHOSMED integer,
+    MEDORDDOCTORID varchar,
+    MEDORDNURSEID varchar,
+    STOPDOCTORID varchar,
+    STOPNURSEID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    MEDICARETYPE varchar,
+    PERFORMFREQ varchar,
+    TIMES integer,
+    MEDUSAGE varchar,
+    TYPE varchar,
+    EXECOFFICENAME varchar,
+    WARN integer,
+    MEDORDDOCTOR varchar,
+    MEDORDNURSE varchar,
+    STOPDOCTOR varchar,
+    STOPNURSE varchar,
+    OPERATOR varchar,
+    UNIT varchar,
+    NOTE varchar,
+    STORAGE varchar,
+    ISSENDLEECHDOM integer,
+    INVALIDMARK integer,
+    INVALIDOPERATOR varchar,
+    INVALIDTIME timestamp,
+    SPEC numeric,
+    DAYAMOUNT numeric,
+    ISAFFIRM integer,
+    AFFIRMTIME timestamp,
+    AFFIRMANT varchar,
+    STOPDOCDATE timestamp,
+    FIRSTEXECDATE timestamp,
+    FIRSTEXECNURSEID varchar,
+    NARID varchar,
+    TRUEEXECDATE timestamp,
+    TRUEEXECOPERATORID varchar,
+    PATIENTSDOCTORINFO varchar,
+    AUSECHOICE varchar,
+    AUSESPECIALDRUGR varchar,
+    ANTIBACTERIALLEVEL varchar
+);
+
+DROP TABLE IF EXISTS C_LTATTMEDORD CASCADE;
+CREATE TABLE C_LTATTMEDORD (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    STOPDATE timestamp,
+    PARENTNO integer,
+    ATTACHNO integer,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    AMOUNT numeric,
+    EXECOFFICEID varchar,
+    UNITPRICE numeric,
+    PAYSUM numeric,
+    OCCURDATE timestamp,
+    LSTEXECDATE timestamp,
+    EXECTIMES integer,
+    MEDORDNURSEID varchar,
+    MEDICARETYPE varchar,
+    MEDORD varchar,
+    DOSUNIT varchar,
+    EXECOFFICENAME varchar,
+    MEDORDNURSE varchar,
+    INVALIDMARK integer,
+    INVALIDOPERATOR varchar,
+    INVALIDTIME timestamp,
+    OFFICETYPE varchar
+);
+
+DROP TABLE IF EXISTS C_LTATTMEDORDEXEC CASCADE;
+CREATE TABLE C_LTATTMEDORDEXEC (
+    PARENTNO integer,
+    ATTACHNO integer,
+    DETAILACCOUNTID varchar,
+    EXECTYPE varchar,
+    EXECDATE timestamp,
+    EXECTIMES integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    INVALIDMARK integer
+);
+
+DROP TABLE IF EXISTS C_LTMEDORDEXEC CASCADE;
+CREATE TABLE C_LTMEDORDEXEC (
+    PARENTNO integer,
+    CHILDNO integer,
+    DETAILACCOUNTID varchar,
+    EXECTYPE varchar,
+    EXECDATE timestamp,
+    EXECTIMES integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    AUDITINGMARK integer,
+    AUDITINGOPERATORID varchar,
+    AUDITINGDATE timestamp,
+    REVIEWOPERATORID varchar,
+    REVIEWDATE timestamp,
+    AUDITINGPASS smallint,
+    AUDITINGFAIL smallint,
+    OFFICEBEDID varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE integer,
+    AGEUNIT varchar,
+    TRADENAME varchar,
+    PATIENTINFO varchar,
+    INHOSOFFICE varchar,
+    MEDORDDOCTOR varchar,
+    MEDORDNURSE varchar,
+    SPECS varchar,
+    UNIT varchar,
+    DOSE varchar,
+    TIMES varchar,
+    SPEC varchar,
+    LEVEL varchar,
+    SERIALNO varchar,
+    DRUGTRUTHACTION varchar,
+    EDITTYPE varchar,
+    MEDORDID varchar,
+    ITEMID varchar,
+    MEDORDAMOUNT numeric,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    MONEY numeric,
+    BILLOFOFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    EXECOFFICEID varchar,
+    ISCHARGE integer,
+    CHARGEITEM varchar,
+    CONFIGBATCH varchar,
+    CONFIGMODE varchar,
+    OPERATETIME timestamp,
+    ORIBATCH varchar,
+    ISEDIT integer,
+    WARN integer,
+    INVALIDMARK integer,
+    DOSAGEUNIT varchar,
+    TAKEOPERATTIME timestamp,
+    TAKEOPERATORID varchar,
+    TAKEPLANTIME timestamp,
+    TRUEEXECDATE timestamp,
+    TRUEEXECOPERATORID varchar,
+    TRUEOPERATEDATE timestamp
+);
+
+DROP TABLE IF EXISTS C_MATERIALSEXPEND_DETAIL CASCADE;
+CREATE TABLE C_MATERIALSEXPEND_DETAIL (
+    CLINICDETAILACCOUNTID varchar,
+    INVOICEID varchar,
+    PATIENTNAME varchar,
+    ACCOUNTAMOUNT varchar,
+    OPERATOR varchar,
+    CHARGEITEM varchar,
+    DETAILACCOUNTID varchar,
+    CANCELMARK integer,
+    DRUGSTOREID varchar,
+    DRUGSTORE varchar,
+    REGISTEROFFICEID varchar,
+    REGISTEROFFICE varchar,
+    REGISTERID varchar,
+    DIAGNOSEID varchar,
+    LEECHDOMDETAILNO varchar,
+    AMOUNT numeric,
+    RETAILPRICE numeric,
+    TOTALMONEY numeric,
+    WHOLESALEPRICE numeric,
+    BUYPRICE numeric,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    LEECHDOMNAME varchar,
+    CURRENCYNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    PRODUCTAREA varchar,
+    BATCHCALCULATE integer,
+    LEAVEFACTORYDATE timestamp,
+    INVALIDATIONDATE timestamp,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    PACKAMOUNT varchar,
+    RATIO numeric,
+    PACKRETAILPRICE numeric,
+    MONEY numeric,
+    PAYMENT numeric,
+    CHANGERATIO integer,
+    PLCODE varchar,
+    ETRADEMARK varchar,
+    NEWBATCHSERIAL smallint,
+    BUYMONEY numeric,
+    DOSAGETYPE varchar,
+    RECIPROCITY varchar,
+    BARCODE varchar,
+    STORAGEAMOUNT varchar,
+    AUDITINGTIME timestamp,
+    AUDITINGPERSONID varchar
+);
+
+DROP TABLE IF EXISTS C_MEDORD_CHECK CASCADE;
+CREATE TABLE C_MEDORD_CHECK (
+    CHECKID varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    MEDORDTYPE varchar,
+    PARENTNO integer,
+    OPERATETIME timestamp,
+    CHECKOPERATORID1 varchar,
+    CHECKOPERATORID2 varchar,
+    CHECKOPERATORID3 varchar,
+    CHECKOPERATORID4 varchar,
+    CHECKTIME1 timestamp,
+    CHECKTIME2 timestamp,
+    CHECKTIME4 timestamp,
+    CHECKITEM varchar,
+    CHECKSTATE integer,
+    CHECKTIME3 timestamp,
+    EXECTIMES integer
+);
+
+DROP TABLE IF EXISTS C_MEDRECTYPE CASCADE;
+CREATE TABLE C_MEDRECTYPE (
+    CODENO varchar,
+    CUSTOMNO varchar,
+    MEDRECID varchar,
+    MEDRECTYPE varchar,
+    ORDERID integer,
+    SPELLNO varchar,
+    STROKENO varchar,
+    USETYPE varchar
+);
+
+DROP TABLE IF EXISTS C_NARCOSISCODE CASCADE;
+CREATE TABLE C_NARCOSISCODE (
+    NARID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    NARCOSIS varchar
+);
+
+DROP TABLE IF EXISTS C_OPSCODE CASCADE;
+CREATE TABLE C_OPSCODE (
+    OPSID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    OPERATIONS varchar,
+    OPERATIONDISTINCTION varchar,
+    INTERVENTIONALOPERATION varchar
+);
+
+DROP TABLE IF EXISTS C_OUTHOSLTMEDORD CASCADE;
+CREATE TABLE C_OUTHOSLTMEDORD (
+    STARTTIME timestamp,
+    PARENTNO integer,
+    CHILDNO integer,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    MEDORD varchar,
+    FREQID varchar,
+    USAGEID varchar,
+    DOSE numeric,
+    DOSEUNIT varchar,
+    DOSECOUNT integer,
+    AMOUNT numeric,
+    TOTALAMOUNT numeric,
+    EXECOFFICEID varchar,
+    UNITPRICE numeric,
+    PAYSUM numeric,
+    IRRRESULT varchar,
+    CHILDREN varchar,
+    OCCURDATE timestamp,
+    STOPDATE timestamp,
+    LSTEXECDATE timestamp,
+    EXECTIMES integer,
+    OUTHOSMED integer,
+    MEDORDDOCTORID integer,
+    MEDORDNURSEID integer,
+    STOPDOCTORID integer,
+    STOPNURSEID integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    PATIENTSDOCTORINFO varchar,
+    PERFORMFREQ varchar,
+    MEDUSAGE varchar
+);
+
+DROP TABLE IF EXISTS C_OUTHOSTEMPMEDORD CASCADE;
+CREATE TABLE C_OUTHOSTEMPMEDORD (
+    STARTTIME timestamp,
+    PARENTNO integer,
+    CHILDNO integer,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    MEDORD varchar,
+    FREQID varchar,
+    USAGEID varchar,
+    DOSE numeric,
+    DOSEUNIT varchar,
+    DOSECOUNT integer,
+    AMOUNT numeric,
+    TOTALAMOUNT numeric,
+    EXECOFFICEID varchar,
+    UNITPRICE numeric,
+    PAYSUM numeric,
+    IRRRESULT varchar,
+    CHILDREN varchar,
+    OCCURDATE timestamp,
+    LSTEXECDATE timestamp,
+    EXECTIMES integer,
+    OUTHOSMED integer,
+    MEDORDDOCTORID integer,
+    MEDORDNURSEID integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    PATIENTSDOCTORINFO varchar,
+    INVALIDMARK integer,
+    INVALIDOPERATOR varchar,
+    INVALIDTIME timestamp,
+    NOTE varchar,
+    PERFORMFREQ varchar,
+    MEDUSAGE varchar
+);
+
+DROP TABLE IF EXISTS C_PATIENTINOFFICE_RECORD CASCADE;
+CREATE TABLE C_PATIENTINOFFICE_RECORD (
+    INHOSID varchar,
+    CURRENTOFFICEID varchar,
+    SOURCEOFFICEID varchar,
+    INOFFICETIME timestamp,
+    OPERATORID varchar,
+    INOFFICEID integer,
+    OUTOFFICETIME timestamp,
+    CURRENTINHOSMARK integer
+);
+
+DROP TABLE IF EXISTS C_PERFORMFREQ CASCADE;
+CREATE TABLE C_PERFORMFREQ (
+    FREQID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    PERFORMFREQ varchar,
+    TIMES numeric,
+    CHINESENAME varchar,
+    SPACEDAY integer,
+    BEGINTIME varchar,
+    SPACETIME varchar,
+    MONDAY integer,
+    TUESDAY integer,
+    WEDNESDAY integer,
+    THURSDAY integer,
+    FRIDAY integer,
+    SATURDAY integer,
+    SUNDAY integer,
+    HERBSSELF integer,
+    STOPFLAG integer
+);
+
+DROP TABLE IF EXISTS C_REQUISITION CASCADE;
+CREATE TABLE C_REQUISITION (
+    ITEMID varchar,
+    REQUISITIONNO varchar,
+    CHECKTYPE varchar,
+    AMOUNT numeric,
+    EXECOFFICEID varchar,
+    OCCURDATE timestamp,
+    DOCTORID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    FROMTYPE varchar,
+    CHECKFLAG integer,
+    DETAILACCOUNTID varchar
+);
+
+DROP TABLE IF EXISTS C_SICKCIRCS CASCADE;
+CREATE TABLE C_SICKCIRCS (
+    ID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    SICKCIRCS varchar
+);
+
+DROP TABLE IF EXISTS C_SUBCATEGORY CASCADE;
+CREATE TABLE C_SUBCATEGORY (
+    ID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    INSPECTCATEGORY varchar,
+    SUBCATEGORY varchar,
+    IDTYPE varchar
+);
+
+DROP TABLE IF EXISTS C_TEMPATTMEDORD CASCADE;
+CREATE TABLE C_TEMPATTMEDORD (
+    PARENTNO integer,
+    ATTACHNO integer,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    AMOUNT numeric,
+    EXECOFFICEID varchar,
+    UNITPRICE numeric,
+    PAYSUM numeric,
+    OCCURDATE timestamp,
+    LSTEXECDATE timestamp,
+    EXECTIMES integer,
+    MEDORDNURSEID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    MEDICARETYPE varchar,
+    ISAPPLICATION integer,
+    MEDORD varchar,
+    EXECOFFICENAME varchar,
+    DOSEUNIT varchar,
+    MEDORDNURSE varchar,
+    INVALIDMARK integer,
+    INVALIDOPERATOR varchar,
+    INVALIDTIME timestamp,
+    OFFICETYPE varchar,
+    BATCHSERIAL varchar
+);
+
+DROP TABLE IF EXISTS C_TEMPATTMEDORDEXEC CASCADE;
+CREATE TABLE C_TEMPATTMEDORDEXEC (
+    PARENTNO integer,
+    ATTACHNO integer,
+    DETAILACCOUNTID varchar,
+    EXECTYPE varchar,
+    EXECDATE timestamp,
+    EXECTIMES integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    INVALIDMARK integer
+);
+
+DROP TABLE IF EXISTS C_TEMPDOCADVICECONPRT CASCADE;
+CREATE TABLE C_TEMPDOCADVICECONPRT (
+    CHILDNO integer,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    PAGENO integer,
+    PARENTNO integer,
+    ROWNO integer,
+    ISEXEC integer
+);
+
+DROP TABLE IF EXISTS C_TEMPMEDORD CASCADE;
+CREATE TABLE C_TEMPMEDORD (
+    TRUEEXECDATE timestamp,
+    TRUEEXECOPERATORID varchar,
+    DIAGNOSEID varchar,
+    INVALIDMARK integer,
+    EXECTIMES integer,
+    INHOSID varchar,
+    MEDORDDOCTORID integer,
+    PARENTNO integer,
+    CHILDNO integer,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    DOSEUNIT varchar,
+    ISAPPLICATION integer,
+    NOTE varchar,
+    LSTEXECDATE timestamp,
+    MEDORDTYPE varchar,
+    ITEMNO varchar,
+    EXECOFFICEID varchar,
+    CURRENTINHOSMARK integer,
+    MEDORD varchar,
+    DOSE numeric,
+    DOSECOUNT integer,
+    PAYSUM numeric,
+    USAGEID varchar,
+    FREQID varchar,
+    STARTTIME timestamp,
+    TOTALAMOUNT numeric,
+    IRRRESULT varchar,
+    CHILDREN varchar,
+    OCCURDATE timestamp,
+    OUTHOSMED integer,
+    MEDORDNURSEID varchar,
+    OPERATORID varchar,
+    AFFIRMANT varchar,
+    AFFIRMTIME timestamp,
+    INVALIDOPERATOR varchar,
+    INVALIDTIME timestamp,
+    ISAFFIRM integer,
+    NARID varchar,
+    OPERATIONID varchar,
+    WARN integer,
+    EXECDATE timestamp,
+    STOPDOCTORID integer,
+    PATIENTSDOCTORINFO varchar,
+    AUSECHOICE varchar,
+    AUSESPECIALDRUGR varchar,
+    RECIPESTATE integer,
+    COORDINATORID varchar,
+    REGISTEROFFICEID varchar,
+    CLINICRECIPEID varchar,
+    REGISTERID varchar,
+    RECIPETYPE varchar,
+    OPERATETIME timestamp,
+    RESERVESTATE varchar
+);
+
+DROP TABLE IF EXISTS C_TEMPMEDORDEXEC CASCADE;
+CREATE TABLE C_TEMPMEDORDEXEC (
+    PARENTNO integer,
+    CHILDNO integer,
+    DETAILACCOUNTID varchar,
+    EXECTYPE varchar,
+    EXECDATE timestamp,
+    EXECTIMES integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    DIAGNOSEID varchar,
+    MEDORDID varchar,
+    ITEMID varchar,
+    MEDORDAMOUNT numeric,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    MONEY numeric,
+    BILLOFOFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    EXECOFFICEID varchar,
+    ISCHARGE integer,
+    CHARGEITEM varchar,
+    ESPECIALCHECK varchar,
+    INVALIDMARK integer,
+    TAKEOPERATTIME timestamp,
+    TAKEOPERATORID varchar,
+    TAKEPLANTIME timestamp,
+    OPERATETIME timestamp,
+    TRUEEXECDATE timestamp,
+    TRUEEXECOPERATORID varchar,
+    TRUEOPERATEDATE timestamp,
+    COORDINATORID varchar,
+    REGISTEROFFICEID varchar,
+    CLINICRECIPEID varchar
+);
+
+DROP TABLE IF EXISTS C_TENDDETAIL CASCADE;
+CREATE TABLE C_TENDDETAIL (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    TENDTIME varchar,
+    HEAT numeric,
+    PULSE numeric,
+    BREATH numeric,
+    PHYTEMPERATURE numeric,
+    HEARTFREQ numeric,
+    ASSISBREATH integer,
+    TENDDATE timestamp,
+    TEMPASSISBREATH varchar,
+    NOTE varchar,
+    INNAME varchar,
+    INMEASURE numeric,
+    OUTNAME varchar,
+    OUTMEASURE numeric,
+    ILLNESSOBEVERANDNURSEEFFECT varchar,
+    BLOODPRESSURE varchar,
+    BLOODSUGAR varchar,
+    OPERATORID varchar,
+    SATURATION varchar,
+    TENDDETAILID varchar,
+    CONSCIOUSNESS varchar,
+    COLORCHARACTER varchar,
+    INHALEOXYGEN numeric,
+    INHALEOXYGENMODE varchar,
+    CUTISCIRCS varchar,
+    TENDMANAGE varchar,
+    PAINDEGREE varchar
+);
+
+DROP TABLE IF EXISTS C_TENDRECORD CASCADE;
+CREATE TABLE C_TENDRECORD (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    TENDDATE timestamp,
+    ENTERITEM varchar,
+    ENTER varchar,
+    COMEOUTITEM varchar,
+    COMEOUT varchar,
+    BLOODPRESSURE varchar,
+    STOOL varchar,
+    ILLNESSNOTE varchar,
+    SIGNATURE varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    DIAGNOSEPROBLEM varchar,
+    CONTENTI varchar,
+    CONTENTII varchar,
+    CONTENTIII varchar,
+    AFTEROPSDAY varchar,
+    PEE varchar,
+    WEIGHT varchar,
+    HEIGHT varchar,
+    BASECODE varchar,
+    MEDHYPER varchar,
+    TEMPOUTHOS integer,
+    PEECAP varchar,
+    BLOODPRESSUREPM varchar,
+    LEADCAP varchar,
+    BLOODPRESSURE_3 varchar,
+    BLOODPRESSURE_4 varchar,
+    ABDOMEN varchar,
+    REMARK varchar,
+    WATERINTAKE varchar
+);
+
+DROP TABLE IF EXISTS C_TRANCONCEIT CASCADE;
+CREATE TABLE C_TRANCONCEIT (
+    ID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    TRANCONCEIT varchar
+);
+
+DROP TABLE IF EXISTS DEATHREGIST CASCADE;
+CREATE TABLE DEATHREGIST (
+    ADDRESS varchar,
+    AGE varchar,
+    CCL varchar,
+    CONTACTADDRESS varchar,
+    CONTACTNAME varchar,
+    DEATHADDRESS varchar,
+    DEATHDAY timestamp,
+    DEATHHOS varchar,
+    DEATHREASON1 varchar,
+    DEATHREASON2 varchar,
+    DEATHREASON3 varchar,
+    DEATHREASON4 varchar,
+    DIAGACCORD varchar,
+    DIAGUNIT varchar,
+    DISEASE1 varchar,
+    DISEASE2 varchar,
+    DISEASE3 varchar,
+    DOCTER varchar,
+    FILLDATE timestamp,
+    INHOSID varchar,
+    OFFICE varchar,
+    PID varchar,
+    REASON varchar,
+    SERVERPROVIDER varchar,
+    TIMEINTERVAL1 varchar,
+    TIMEINTERVAL2 varchar,
+    TIMEINTERVAL3 varchar,
+    TIMEINTERVAL4 varchar,
+    TIMEINTERVAL5 varchar,
+    TIMEINTERVAL6 varchar,
+    TIMEINTERVAL7 varchar
+);
+
+DROP TABLE IF EXISTS DOCTORRECIPEMANAGE CASCADE;
+CREATE TABLE DOCTORRECIPEMANAGE (
+    USERID varchar,
+    DOCTORCOMPETENCYNO varchar,
+    DOCTOREXECUTANTNO varchar,
+    IS_PT_AUTHORITY integer,
+    IS_JMD_AUTHORITY integer,
+    IS_JMDTWO_AUTHORITY integer,
+    OPERATIONDISTINCTION varchar,
+    OPERATOR varchar,
+    BATDOCTORADVICERIGHT varchar,
+    OUTEPRTEMPLATERIGHT varchar,
+    ANTIBACTERIALAUTHORITY varchar,
+    OPERATIONDISTINCTIONVERIFY varchar,
+    TOXICDRUGS integer,
+    HIGHRISKDRUG integer
+);
+
+DROP TABLE IF EXISTS DR_BIRTHPROCESSOBSERVATIONRECORD CASCADE;
+CREATE TABLE DR_BIRTHPROCESSOBSERVATIONRECORD (
+    BIRTHPROCESSID integer,
+    BIRTHREGISTRATION varchar,
+    BLOODPRESSURE varchar,
+    CAUL varchar,
+    CERVICAL varchar,
+    CERVICALDILATATION varchar,
+    CONTRACTIONINTERVAL varchar,
+    CONTRACTIONSUSTAINED varchar,
+    FETALHEART integer,
+    FETALPOSITION varchar,
+    OBSERVETIME timestamp,
+    PRESENTATIONHEIGHT varchar,
+    PRESENTATIONPART varchar,
+    SCRUTATOR varchar,
+    TREATMENT varchar,
+    UTERINECONTRACTION varchar
+);
+
+DROP TABLE IF EXISTS DR_FIRSTVISITRECORD CASCADE;
+CREATE TABLE DR_FIRSTVISITRECORD (
+    ATTIMES integer,
+    ANIMALHEAT numeric,
+    ANUSCUNTINSPECT varchar,
+    BIRTHREGISTRATION varchar,
+    BLOODPRESSURE varchar,
+    CAUL varchar,
+    CERVICAL varchar,
+    CERVICALDILATATION varchar,
+    CONTRACTIONTIME timestamp,
+    FETALHEART integer,
+    FETALPOSITION varchar,
+    FETALWEIGHT integer,
+    FETALYIELDFREQUENCY varchar,
+    FIRSTVISITTIME timestamp,
+    PRESENTATIONHEIGHT varchar,
+    PRESENTATIONPART varchar,
+    PULSE integer,
+    RUPTUREOFMEMBRANESTIME timestamp,
+    SCRUTATOR varchar,
+    UTERINECONTRACTION varchar
+);
+
+DROP TABLE IF EXISTS D_BALANCE_MODE CASCADE;
+CREATE TABLE D_BALANCE_MODE (
+    ORDERID varchar,
+    CODENO varchar,
+    BALANCEMODE varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS D_CHARGE_REPORT CASCADE;
+CREATE TABLE D_CHARGE_REPORT (
+    ORDERID varchar,
+    INVOICEID varchar,
+    RECIPETYPE varchar,
+    SUBJECTID varchar,
+    SUMMARY varchar,
+    MONEY numeric,
+    PITCHON smallint,
+    EXECOFFICE varchar,
+    ECIPENUM varchar,
+    EXECOFFICEID varchar,
+    EXECOFFICENAME varchar,
+    OLDORDERID varchar,
+    STARTDETAILACCOUNTID varchar,
+    ENDDETAILACCOUNTID varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    OVERTYPETIMES numeric,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS D_CLINICBALANCE CASCADE;
+CREATE TABLE D_CLINICBALANCE (
+    CLINICBALANCEID varchar,
+    DIAGNOSEID varchar,
+    SICKTYPEID varchar,
+    INVOICEID varchar,
+    BALANCEMODE varchar,
+    MONEY numeric,
+    CANCELMARK integer,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    ISSTOREDCARD integer,
+    REMARKS varchar
+);
+
+DROP TABLE IF EXISTS D_CLINICCASH CASCADE;
+CREATE TABLE D_CLINICCASH (
+    OPERATEDATE timestamp,
+    BALANCEMONEY numeric,
+    OPERATETIME timestamp,
+    CHECKTIME timestamp,
+    ISBALANCE integer,
+    OPERATORID varchar,
+    OFFICETYPE varchar,
+    OPERATORNAME varchar
+);
+
+DROP TABLE IF EXISTS D_CLINICCASHCOLLECT CASCADE;
+CREATE TABLE D_CLINICCASHCOLLECT (
+    ADDUPBALANCE numeric,
+    ADVANCE numeric,
+    BALANCE numeric,
+    COLLECTNO varchar,
+    HANDINMONEY numeric,
+    INCOMECASH numeric,
+    INCOMECHECK numeric,
+    INCOMEPOS numeric,
+    INCOMETOTAL numeric,
+    OPERATETIME timestamp,
+    OPERATORID varchar,
+    TURNINMONEY numeric,
+    OPERATORNAME varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp
+);
+
+DROP TABLE IF EXISTS D_DETAIL_ACCOUNT CASCADE;
+CREATE TABLE D_DETAIL_ACCOUNT (
+    ORDERID varchar,
+    DETAILACCOUNTID varchar,
+    INVOICEID varchar,
+    ITEMID varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    AMOUNT numeric,
+    EXISTINGAMOUNT numeric,
+    MONEY numeric,
+    DIAGNOSEID varchar,
+    UNITPRICE numeric,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    OVERTYPE numeric,
+    SELFMONEY numeric,
+    REGISTERID varchar,
+    CARDID varchar,
+    EXECOFFICEID varchar,
+    BALANCEMARK varchar,
+    OPERATEORDERID varchar,
+    UNITENAME varchar,
+    UNITECODE varchar,
+    BALANCEMODE varchar,
+    CANCELMARK numeric,
+    REGISTEROFFICE varchar,
+    REGISTEROFFICEID varchar,
+    DOCTOR varchar,
+    DOCTORID varchar,
+    PITCHON smallint,
+    SUMMARY varchar,
+    SICKTYPEID varchar,
+    SICKTYPE varchar,
+    MEDICARETYPE varchar,
+    ESCAPECHARGEMARK integer,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTDEFRAY numeric,
+    CASHDEFRAY numeric,
+    ACCOUNTBALANCE numeric,
+    BILLFEE numeric,
+    OLDAMOUNT numeric,
+    OLDMONEY numeric,
+    OLDSELFMONEY numeric,
+    LISITEM varchar,
+    HANGID varchar,
+    HANGITEMID varchar,
+    HANGTIME timestamp,
+    OFFICE varchar,
+    ECIPENUM varchar,
+    OLDORDERID varchar,
+    CLINICRECIPEID varchar,
+    INVOICEITEM varchar,
+    CODENO varchar,
+    WINDOWID varchar,
+    INVOICEIDFLAG integer,
+    INVOICEIDIS smallint,
+    SORTID integer,
+    TRANSNUMBER varchar,
+    UPLOADTIME varchar,
+    BALANCESTATE integer,
+    BALANCEDATE timestamp,
+    BALANCEOPERATOR varchar,
+    INVOICEDATE timestamp,
+    INVOICEOPERATOR varchar,
+    UNITCODE varchar,
+    LEECHDOMNO varchar,
+    TOTALMONEY numeric,
+    SENDLEECHDOMMARK integer,
+    OPERATORNAME varchar,
+    INHOSID varchar
+);
+
+DROP TABLE IF EXISTS D_DETAIL_ACCOUNT_HANG CASCADE;
+CREATE TABLE D_DETAIL_ACCOUNT_HANG (
+    DETAILACCOUNTID varchar,
+    INVOICEID varchar,
+    REGISTERID varchar,
+    CARDID varchar,
+    ITEMID varchar,
+    UNITECODE varchar,
+    REGISTEROFFICEID varchar,
+    DOCTORID varchar,
+    EXECOFFICEID varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    BILLFEE numeric,
+    OPERATEDATE timestamp,
+    BALANCEMODE varchar,
+    BALANCEMARK varchar,
+    OPERATEORDERID varchar,
+    OPERATORID varchar,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTDEFRAY numeric,
+    CASHDEFRAY numeric,
+    DIAGNOSEID varchar,
+    HANGID varchar,
+    HANGTIME timestamp,
+    HANGITEMID varchar,
+    CANCELMARK varchar,
+    ECIPENUM varchar,
+    SELFMONEY numeric,
+    OVERTYPE integer,
+    SICKTYPEID varchar
+);
+
+DROP TABLE IF EXISTS D_ECIPE_DETAIL CASCADE;
+CREATE TABLE D_ECIPE_DETAIL (
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    LEECHDOMAMOUNT numeric,
+    DRUGSTORENAME varchar,
+    DRUGSTOREID varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    OPERATEDATE timestamp,
+    CANCELMARK varchar,
+    ORDERID varchar,
+    SERIALNO varchar,
+    ITEMID varchar
+);
+
+DROP TABLE IF EXISTS D_ECIPE_MEDICINE_HANG CASCADE;
+CREATE TABLE D_ECIPE_MEDICINE_HANG (
+    ORDERID varchar,
+    LEECHDOMNO varchar,
+    DIAGNOSEID varchar,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    TOTALMONEY numeric,
+    REGISTEROFFICEID varchar,
+    DOCTORID varchar,
+    OPERATEDATE timestamp,
+    STOREROOMID varchar,
+    DOSAGE numeric,
+    OPERATORID varchar,
+    CANCELMARK integer,
+    HANGTIME timestamp,
+    HANGITEMID varchar,
+    DETAILACCOUNTID varchar,
+    SENDLEECHDOMMARK integer,
+    ECIPENUM varchar,
+    HANGID varchar
+);
+
+DROP TABLE IF EXISTS D_GATHERING_INVOICEUSEDETAIL CASCADE;
+CREATE TABLE D_GATHERING_INVOICEUSEDETAIL (
+    CURRENTINVOICE varchar,
+    GATHERINGID varchar,
+    ID integer,
+    MONEY numeric,
+    OPERATETYPE varchar,
+    OPERATORID varchar,
+    QUONDAMINVOICE varchar,
+    SUMMARY varchar,
+    ACTUALMONEY numeric
+);
+
+DROP TABLE IF EXISTS D_GATHERING_MASTER CASCADE;
+CREATE TABLE D_GATHERING_MASTER (
+    DIAGNOSISMONEY numeric,
+    ENDDATE timestamp,
+    ENDINVOICE varchar,
+    GATHERINGID varchar,
+    HANGMONEY numeric,
+    INFACTMONEY numeric,
+    INVOICECOUNT integer,
+    INVOICESEGMENT varchar,
+    NULLITYCOUNT integer,
+    NULLITYINVOICE varchar,
+    NULLITYMONEY numeric,
+    NULLITYPAYMENT numeric,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    PAYMENTMONEY numeric,
+    PERSONMONEY numeric,
+    PLANMONEY numeric,
+    POSHANG numeric,
+    POSMONEY numeric,
+    POSPAYMENT numeric,
+    REBATEMONEY numeric,
+    REGISTERMONEY numeric,
+    REJECTCOUNT integer,
+    REPRINTCOUNT integer,
+    RETURNCOUNT integer,
+    RETURNINVOICE varchar,
+    RETURNMONEY numeric,
+    RETURNPAYMENT numeric,
+    STARTDATE timestamp,
+    STARTINVOICE varchar,
+    STUFFMONEY numeric,
+    SUBJOINHANG numeric,
+    SUBJOINMONEY numeric,
+    SUBJOINPAYMENT numeric,
+    CARDPAY numeric,
+    NOPRINTMONEY numeric,
+    NOPRINTSELFMONEY numeric,
+    CHRONICPLAN numeric,
+    BESPEAKMONEY numeric
+);
+
+DROP TABLE IF EXISTS D_GROUPDETAIL CASCADE;
+CREATE TABLE D_GROUPDETAIL (
+    ITEMNAME varchar,
+    DOCTORID varchar,
+    INDATE timestamp,
+    OUTDATE timestamp
+);
+
+DROP TABLE IF EXISTS D_SICKTYPE CASCADE;
+CREATE TABLE D_SICKTYPE (
+    SICKTYPEID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    SICKTYPE varchar
+);
+
+DROP TABLE IF EXISTS E_CA_IDIOGRAPHRECORD CASCADE;
+CREATE TABLE E_CA_IDIOGRAPHRECORD (
+    CAVALUE varchar,
+    CERTSN varchar,
+    IDIOGRAPHRECORDID varchar,
+    REPORTTIMES varchar,
+    CAID varchar
+);
+
+DROP TABLE IF EXISTS E_CHECKREQUISITIONREPORT CASCADE;
+CREATE TABLE E_CHECKREQUISITIONREPORT (
+    BILLID varchar,
+    CHECKTYPE varchar,
+    FROMTYPE varchar,
+    SUMMARYITEMID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    SUMMARY varchar,
+    AMOUNT integer,
+    EXECOFFICEID varchar,
+    DIAGNOSEID varchar,
+    REQUISITIONDOCTORID varchar,
+    REQUISITIONTIME timestamp,
+    DETAILACCOUNTID varchar,
+    CHECKFLAG integer,
+    CHECKITEMID varchar,
+    CHECKITEM varchar,
+    CHECKITEMNAME varchar,
+    FILEPATH varchar,
+    REPORTDOCTORID varchar,
+    REPORTTIME timestamp,
+    CHARGEFLAG integer,
+    RESULTONE varchar,
+    RESULTTWO varchar,
+    MEDORDPARENTNO integer,
+    MEDORDCHILDNO integer,
+    CHECKONE varchar,
+    CHECKTWO varchar,
+    MEDORDDATE timestamp,
+    FILENAME varchar,
+    SCHEMETIME timestamp
+);
+
+DROP TABLE IF EXISTS E_CONSULTATION CASCADE;
+CREATE TABLE E_CONSULTATION (
+    CASEID varchar,
+    CURRENTINHOSMARK integer,
+    DOCTORID varchar,
+    INHOSID varchar,
+    PADRECORDNO varchar,
+    CONSULTATIONDATE timestamp,
+    MEMO varchar
+);
+
+DROP TABLE IF EXISTS E_GRADEMEDRECTYPE CASCADE;
+CREATE TABLE E_GRADEMEDRECTYPE (
+    ISCHECKED smallint,
+    MEDRECID varchar,
+    GRADEID varchar
+);
+
+DROP TABLE IF EXISTS E_KNOWLEDGECODE CASCADE;
+CREATE TABLE E_KNOWLEDGECODE (
+    CODENO varchar,
+    CUSTOMNO varchar,
+    FILENAME varchar,
+    KEYCONTENT varchar,
+    KEYSTRING varchar,
+    KEYTYPE varchar,
+    OFFICEID varchar,
+    OWNERID varchar,
+    OWNERTYPE varchar,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS E_OFFICEDAYREP_MAININFO CASCADE;
+CREATE TABLE E_OFFICEDAYREP_MAININFO (
+    OFFICE varchar,
+    OFFICEID varchar,
+    RPTDATETIME timestamp,
+    INHOSID varchar,
+    INHOSTIMES varchar,
+    PATIENTNAME varchar,
+    OFFICEBEDID varchar,
+    OUTORINSTATUS varchar,
+    SEX varchar,
+    OPERATORID varchar,
+    TRANSOFFICEID varchar,
+    TRANSOFFICE varchar
+);
+
+DROP TABLE IF EXISTS E_PADCONTROLTYPE CASCADE;
+CREATE TABLE E_PADCONTROLTYPE (
+    REMARK varchar,
+    PADCONTROLID varchar,
+    PADCONTROLTYPE varchar,
+    PADCONTROLTIME integer,
+    PADCONTROLUNIT varchar,
+    PADCONTROLOBJECT varchar,
+    PADNAMEID varchar
+);
+
+DROP TABLE IF EXISTS E_PADQUESTION_MESG CASCADE;
+CREATE TABLE E_PADQUESTION_MESG (
+    QUESTIONMSGID varchar,
+    QUESTIONTYPEID varchar,
+    QUESTIONMSGNAME varchar,
+    QUESTIONTYPE varchar,
+    SCORE numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS E_PADQUESTION_TYPE CASCADE;
+CREATE TABLE E_PADQUESTION_TYPE (
+    QUESTIONTYPEID varchar,
+    QUESTIONTYPE varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS E_PADRECORD_TRANS CASCADE;
+CREATE TABLE E_PADRECORD_TRANS (
+    PADRECORDTRANSID varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    CURRENTINHOSMARK integer,
+    OUTOFFICEID varchar,
+    OUTDOCTORID varchar,
+    INOFFICEID varchar,
+    INDOCTORID varchar,
+    OPERATORID varchar,
+    DEALTIME timestamp
+);
+
+DROP TABLE IF EXISTS E_PADRULE CASCADE;
+CREATE TABLE E_PADRULE (
+    AIMELEMENTNAME varchar,
+    KEYWORD varchar,
+    PADRULETYPEID varchar
+);
+
+DROP TABLE IF EXISTS E_PADRULETYPE CASCADE;
+CREATE TABLE E_PADRULETYPE (
+    ELEMENTNAME varchar,
+    KEYWORD varchar,
+    PADRULETYPEID varchar,
+    PADTYPEID varchar
+);
+
+DROP TABLE IF EXISTS E_PADTEMPLATE CASCADE;
+CREATE TABLE E_PADTEMPLATE (
+    COMMENTARY varchar,
+    FILENAME varchar,
+    FILEPATH varchar,
+    OWNERID varchar,
+    PADNAMEID varchar,
+    PADOFFICEID varchar,
+    TEMPLATEID varchar,
+    TEMPLATENAME varchar,
+    TEMPLATETYPE varchar,
+    APPOPERATORID varchar,
+    APPTIME timestamp,
+    STATUS varchar,
+    AUDITOPERATOR varchar,
+    AUDITTIME timestamp,
+    AUDITOPINION varchar
+);
+
+DROP TABLE IF EXISTS E_PADTYPE CASCADE;
+CREATE TABLE E_PADTYPE (
+    PADNAME varchar,
+    ALLOWMANYPAD integer,
+    PADNAMEID varchar,
+    PADNAMEORDER integer,
+    PADTYPEID varchar,
+    PADWRITER varchar,
+    REMARK varchar,
+    TYPE varchar,
+    ISFIXED integer,
+    PADCONTROLTYPE varchar
+);
+
+DROP TABLE IF EXISTS E_PATHOLOGICALFIRSTPAGE CASCADE;
+CREATE TABLE E_PATHOLOGICALFIRSTPAGE (
+    INHOSID varchar,
+    CASEID varchar,
+    CURRENTINHOSMARK integer,
+    CHARGETYPEID varchar,
+    CTNO varchar,
+    PHOTOGRAPHNO varchar,
+    DIENO varchar,
+    LEAVEHOSDATE timestamp,
+    LEAVEOFFICE varchar,
+    LEAVEDISEASEOFFICE varchar,
+    INHOSDAYS integer,
+    CLINICDIAGNOSE varchar,
+    CLINICDIAGNOSENO varchar,
+    INHOSSCENE varchar,
+    INHOSDIAGNOSE varchar,
+    INHOSDIAGNOSENO varchar,
+    INHOSDIAGNOSEDATE timestamp,
+    HERDOCDIAGNOSE varchar,
+    SEMIOTICS varchar,
+    LEAVEHOSDIAGNOSE_0 varchar,
+    LEAVEHOSSCENE_0 varchar,
+    ICD_10CODE_0 varchar,
+    STARCODE_0 varchar,
+    LEAVEHOSDIAGNOSE_1 varchar,
+    LEAVEHOSSCENE_1 varchar,
+    ICD_10CODE_1 varchar,
+    STARCODE_1 varchar,
+    LEAVEHOSDIAGNOSE_2 varchar,
+    LEAVEHOSSCENE_2 varchar,
+    ICD_10CODE_2 varchar,
+    STARCODE_2 varchar,
+    LEAVEHOSDIAGNOSE_3 varchar,
+    LEAVEHOSSCENE_3 varchar,
+    ICD_10CODE_3 varchar,
+    STARCODE_3 varchar,
+    LEAVEHOSDIAGNOSE_4 varchar,
+    LEAVEHOSSCENE_4 varchar,
+    ICD_10CODE_4 varchar,
+    STARCODE_4 varchar,
+    LEAVEHOSDIAGNOSE_5 varchar,
+    LEAVEHOSSCENE_5 varchar,
+    ICD_10CODE_5 varchar,
+    STARCODE_5 varchar,
+    LEAVEHOSDIAGNOSE_6 varchar,
+    LEAVEHOSSCENE_6 varchar,
+    ICD_10CODE_6 varchar,
+    STARCODE_6 varchar,
+    LEAVEHOSDIAGNOSE_7 varchar,
+    LEAVEHOSSCENE_7 varchar,
+    ICD_10CODE_7 varchar,
+    STARCODE_7 varchar,
+    LEAVEHOSDIAGNOSE_8 varchar,
+    LEAVEHOSSCENE_8 varchar,
+    ICD_10CODE_8 varchar,
+    STARCODE_8 varchar,
+    SYNDROME_0 varchar,
+    SYNDROME_1 varchar,
+    SYNDROME_2 varchar,
+    SYNDROME_3 varchar,
+    SYNDROME_4 varchar,
+    PATHOLOGYNO varchar,
+    PATHOLOGYDIAGNOSENO varchar,
+    PATHOLOGYDIAGNODE varchar,
+    OUTERFACTOR varchar,
+    MEDEXCITABLE varchar,
+    HBSAG varchar,
+    HCV_AB varchar,
+    HIV_AB varchar,
+    ACCORDCLIOUT varchar,
+    ACCORDINOUT varchar,
+    ACCORDOPERABEGINEND varchar,
+    ACCORDCLIPATH varchar,
+    ACCORDRADPATH varchar,
+    OPSHANDLENO_0 varchar,
+    OPSDATE_0 timestamp,
+    OPSHANDLENAME_0 varchar,
+    OPSDOCTOR_0 varchar,
+    FIRSTASSISTANT_0 varchar,
+    SECONDASSISTANT_0 varchar,
+    NARCOSISWAY_0 varchar,
+    CUT_0 varchar,
+    CLOSEUP_0 varchar,
+    NARCOSISDOCTOR_0 varchar,
+    OPSHANDLENO_1 varchar,
+    OPSDATE_1 timestamp,
+    OPSHANDLENAME_1 varchar,
+    OPSDOCTOR_1 varchar,
+    FIRSTASSISTANT_1 varchar,
+    SECONDASSISTANT_1 varchar,
+    NARCOSISWAY_1 varchar,
+    CUT_1 varchar,
+    CLOSEUP_1 varchar,
+    NARCOSISDOCTOR_1 varchar,
+    OPSHANDLENO_2 varchar,
+    OPSDATE_2 timestamp,
+    OPSHANDLENAME_2 varchar,
+    OPSDOCTOR_2 varchar,
+    FIRSTASSISTANT_2 varchar,
+    SECONDASSISTANT_2 varchar,
+    NARCOSISWAY_2 varchar,
+    CUT_2 varchar,
+    CLOSEUP_2 varchar,
+    NARCOSISDOCTOR_2 varchar,
+    OPSHANDLENO_3 varchar,
+    OPSDATE_3 timestamp,
+    OPSHANDLENAME_3 varchar,
+    OPSDOCTOR_3 varchar,
+    FIRSTASSISTANT_3 varchar,
+    SECONDASSISTANT_3 varchar,
+    NARCOSISWAY_3 varchar,
+    CUT_3 varchar,
+    CLOSEUP_3 varchar,
+    NARCOSISDOCTOR_3 varchar,
+    OPSHANDLENO_4 varchar,
+    OPSDATE_4 timestamp,
+    OPSHANDLENAME_4 varchar,
+    OPSDOCTOR_4 varchar,
+    FIRSTASSISTANT_4 varchar,
+    SECONDASSISTANT_4 varchar,
+    NARCOSISWAY_4 varchar,
+    CUT_4 varchar,
+    CLOSEUP_4 varchar,
+    NARCOSISDOCTOR_4 varchar,
+    AUTOPSY varchar,
+    ACCORDFIRSTOPS varchar,
+    SALVECOUNT integer,
+    SUCCESCOUNT integer,
+    WITHDIAGNOSE varchar,
+    LIMITWITHDIAGNOSE varchar,
+    TRANSBLOODTYPE varchar,
+    TRANSBLOODREFLECT varchar,
+    RH varchar,
+    REDCELL varchar,
+    BLOODPLATELET varchar,
+    BLOODPLASMA varchar,
+    WHOLEBLOOD varchar,
+    BLOODOTHER varchar,
+    OFFICEDIRECTOR varchar,
+    INHOSDOCTOR varchar,
+    STUDYDOCTOR varchar,
+    CODINGMAN varchar,
+    GRADUATEPRACTICEDOCTOR varchar,
+    PRACTICEDOCTOR varchar,
+    QUALITYDOCTOR varchar,
+    QUALITYNURSE varchar,
+    DIRCASSIDOCTOR varchar,
+    QUALITYPATHOLOGICAL varchar,
+    DEMOPATHOLOGICAL varchar,
+    CLIHERDOCDIADIRILL varchar,
+    CLIHERDOCDIADIRATTESTATION varchar,
+    INHOSHERDOCDIADIRILL varchar,
+    INHOSHERDOCDIADIRATTESTATION varchar,
+    OUTHOSHERDOCDIADIRILL varchar,
+    OUTHOSHERDOCDIADIRATTESTATION varchar,
+    HERDOCBOTHILLNAME varchar,
+    HERDOCBOTHILLSEMIOTICS varchar,
+    HERDOCLAPSETO varchar,
+    VERACITYARGUE varchar,
+    VERACITYCURE varchar,
+    VERACITYMED varchar,
+    ACCORDCLIOUTHERDOC varchar,
+    ACCORDINOUTHERDOC varchar,
+    OPERATORID varchar,
+    OPERATORDATETIME timestamp,
+    ISPIGEONHOLE integer,
+    PIGEONHOLEOPERATOR varchar,
+    PIGEONHOLEDATE timestamp,
+    ISOUTHOS integer,
+    SUPERIORDOCTOR varchar,
+    CHARGEBED numeric,
+    CHARGENURSE numeric,
+    CHARGEWESTMED numeric,
+    CHARGEMIDMED numeric,
+    CHARGECHINESEMED numeric,
+    CHARGERADIA numeric,
+    CHARGEASSAY numeric,
+    CHARGEOXYGEN numeric,
+    CHARGEBLOOD numeric,
+    CHARGEDIAGNOSE numeric,
+    CHARGEOPS numeric,
+    CHARGEACCOUCHE numeric,
+    CHARGECHECK numeric,
+    CHARGENARCOSIS numeric,
+    CHARGEBABA numeric,
+    CHARGEACCOMPANYBED numeric,
+    CHARGETREATMENT numeric,
+    CHARGEOTHER numeric,
+    STANDBY varchar,
+    COMEHOSDOCTOR varchar,
+    DIEDATE timestamp,
+    DISEASEOFFICE varchar,
+    TURNOFFICE varchar,
+    ENTERHOSDATE timestamp,
+    ENTEROFFICEDATE timestamp,
+    INHOSTIMES varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    BIRTHDAY timestamp,
+    AGE varchar,
+    MARRIAGESTATUS varchar,
+    EMPLOYMENT varchar,
+    HOMEPLACE varchar,
+    COUNTYSANJAK varchar,
+    NATIONALITY varchar,
+    NATION varchar,
+    IDENTITYNAME varchar,
+    IDENTITYCARD varchar,
+    TELEPHONE varchar,
+    WORKUNIT varchar,
+    UNITPOSTCODE varchar,
+    REGISTEREDADDRESS varchar,
+    POSTALCODE varchar,
+    LINKMAN varchar,
+    RELATION varchar,
+    ADDRESS varchar,
+    RELATIONTELEPHONE varchar,
+    ENTERHOSOFFICE varchar,
+    CLINICDOCTOR varchar,
+    CLINICDOCTORID varchar,
+    AGEUNIT varchar,
+    DIEDCASE varchar,
+    DIEDDATETIMEOFINHOS varchar,
+    ORIGINOFLEAVEHOS varchar,
+    CHARGEDOCTOR varchar,
+    CHARGEDOCTORID varchar,
+    INHOSDIAGNOSE_1 varchar,
+    INHOSDIAGNOSE_2 varchar,
+    INHOSDIAGNOSE_3 varchar,
+    LEAVEOFFICEID varchar,
+    OUTERFACTORICD varchar,
+    FETUS integer,
+    OPSDAYS_0 integer,
+    OPSDAYS_1 integer,
+    OPSDAYS_2 integer,
+    OPSDAYS_3 integer,
+    OPSDAYS_4 integer,
+    CHARGETYPEIDID varchar,
+    TOTALCONSUMEMONEY numeric,
+    ENTERHOSOFFICEID varchar,
+    SZUNIT varchar,
+    OPSTIMES varchar,
+    CHARGETYPE varchar,
+    REGISTEREDTELE varchar,
+    UNITTELEPHONE varchar,
+    CSD_COUNTY varchar,
+    LEAVEHOSMODE varchar,
+    ISOTHERCURE varchar,
+    CURETYPE varchar,
+    SELFCHINESEMED varchar,
+    ISAPPERSERIOUS varchar,
+    STUDYCASE varchar,
+    ENTERHOSMETHOD varchar,
+    TURNDISEASEOFFICE varchar,
+    DIEDIAGNOSE varchar,
+    DIEDIAGNOSENO varchar,
+    SALVEMETHOD varchar,
+    INFUSIONEFFECT varchar,
+    CLIHERDOCDIADIRILLCODE varchar,
+    CLIHERDOCDIADIRILL_1 varchar,
+    CLIHERDOCDIADIRILLCODE_1 varchar,
+    CLIHERDOCDIADIRATTCODE varchar,
+    CLIHERDOCDIADIRATT_1 varchar,
+    CLIHERDOCDIADIRATTCODE_1 varchar,
+    INHOSHERDOCDIADIRILLCODE varchar,
+    INHOSHERDOCDIADIRILL_1 varchar,
+    INHOSHERDOCDIADIRILLCODE_1 varchar,
+    INHOSHERDOCDIADIRATTCODE varchar,
+    INHOSHERDOCDIADIRATT_1 varchar,
+    INHOSHERDOCDIADIRATTCODE_1 varchar,
+    OUTHOSHERDOCDIADIRILLSCENE varchar,
+    OUTHOSHERDOCDIADIRILLCODE varchar,
+    OUTHOSHERDOCDIADIRATTSCENE varchar,
+    OUTHOSHERDOCDIADIRATTCODE varchar,
+    OUTHOSOTHERCHINADIAGNOS varchar,
+    OUTHOSOTHERCHINADIAGNOSSCENE varchar,
+    OUTHOSOTHERCHINADIAGNOSCODE varchar,
+    INHOSHEALTHYDIAGNOSIS_0 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_0 varchar,
+    ICIDH_0 varchar,
+    INHOSHEALTHYDIAGNOSIS_1 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_1 varchar,
+    ICIDH_1 varchar,
+    INHOSHEALTHYDIAGNOSIS_2 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_2 varchar,
+    ICIDH_2 varchar,
+    INHOSHEALTHYDIAGNOSIS_3 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_3 varchar,
+    ICIDH_3 varchar,
+    INHOSHEALTHYDIAGNOSIS_4 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_4 varchar,
+    ICIDH_4 varchar,
+    DISABILITYCASE_JIBIN integer,
+    DISABILITYCASE_XIANTIAN integer,
+    DISABILITYCASE_GONGSHANG integer,
+    DISABILITYCASE_JTSG integer,
+    DISABILITYCASE_CHANSHANG integer,
+    DISABILITYCASE_YLSG integer,
+    DISABILITYCASE_ZHANSHANG integer,
+    DISABILITYCASE_ZHONGDU integer,
+    DISABILITYCASE_QITA integer,
+    FOCUSCHECK_MRI integer,
+    FOCUSCHECK_CT integer,
+    FOCUSCHECK_JIDIANTU integer,
+    FOCUSCHECK_NAODIANTU integer,
+    FOCUSCHECK_GUMIDU integer,
+    FOCUSCHECK_XRAY integer,
+    FOCUSCHECK_XINDIANTU integer,
+    FOCUSCHECK_CHAOSHENGBO integer,
+    TRAINING_PT integer,
+    TRAINING_OT integer,
+    TRAINING_ST integer,
+    TRAINING_WENTI integer,
+    TRAINING_LILIAO integer,
+    TRAINING_SHUILIAO integer,
+    TRAINING_XINLI integer,
+    TRAINING_SHEKANG integer,
+    TRAINING_JIAOYU integer,
+    TRAINING_YINDAO integer,
+    TRAINING_ZHENJIU integer,
+    TRAINING_ANMO integer,
+    TRAINING_PINGHENG integer,
+    TRAINING_RENZHI integer,
+    ORTHOSIS_DATE_0 timestamp,
+    ORTHOSIS_NAME_0 varchar,
+    ORTHOSIS_EFFECT_0 varchar,
+    ORTHOSIS_TECHNICIAN_0 varchar,
+    ORTHOSIS_DATE_1 timestamp,
+    ORTHOSIS_NAME_1 varchar,
+    ORTHOSIS_EFFECT_1 varchar,
+    ORTHOSIS_TECHNICIAN_1 varchar,
+    ORTHOSIS_DATE_2 timestamp,
+    ORTHOSIS_NAME_2 varchar,
+    ORTHOSIS_EFFECT_2 varchar,
+    ORTHOSIS_TECHNICIAN_2 varchar,
+    INHOSOBSTACLES varchar,
+    OUTHOSOBSTACLES varchar,
+    INHOS_ADL_SCORE varchar,
+    OUTHOS_ADL_SCORE varchar,
+    SOCIETY_ADVICE varchar,
+    CAUSE_ADVICE varchar,
+    HEALTHYEFFECT varchar,
+    HEALTHYTIME_0 timestamp,
+    HEALTHYTIME_1 timestamp,
+    HEALTHYTIME_2 timestamp,
+    FIRSTPAGEDOCTOR varchar,
+    FINISHING varchar,
+    REGISTRATION varchar,
+    CATALOGING varchar,
+    INTOMACHINE varchar,
+    FOLLOWUP varchar,
+    ARCHIVE varchar,
+    ISMEDEXCITABLE varchar,
+    MEDICALNICK varchar,
+    HEALTHCARDNO varchar,
+    INHOSCIRCS_0 varchar,
+    INHOSCIRCS_1 varchar,
+    INHOSCIRCS_2 varchar,
+    INHOSCIRCS_3 varchar,
+    INHOSCIRCS_4 varchar,
+    INHOSCIRCS_5 varchar,
+    INHOSCIRCS_6 varchar,
+    INHOSCIRCS_7 varchar,
+    INHOSCIRCS_8 varchar,
+    ISHOSPLANAGAIN varchar,
+    INHOSPURPOSE varchar,
+    BEFOREHOS_DAYS integer,
+    BEFOREHOS_HOURS integer,
+    BEFOREHOS_MINUTES integer,
+    AFTERHOS_DAYS integer,
+    AFTERHOS_HOURS integer,
+    AFTERHOS_MINUTES integer,
+    QUALITYDATE timestamp,
+    OPERATIONLEVEL_0 varchar,
+    OPERATIONLEVEL_1 varchar,
+    OPERATIONLEVEL_2 varchar,
+    OPERATIONLEVEL_3 varchar,
+    OPERATIONLEVEL_4 varchar,
+    INHOSSCENCE_ZB varchar,
+    INHOSSCENCE_ZZ varchar,
+    INBHOSSCENCE_QT varchar,
+    USECLINICPATHWAY varchar,
+    ISUSEZYZDSB varchar,
+    ISUSEZYZJ varchar,
+    ISUSEZYZDJS varchar,
+    ISBZSH varchar,
+    BIRTHWEIGHT numeric,
+    INHOSWEIGHT numeric,
+    JIGUAN varchar,
+    XZZ varchar,
+    XZZTEL varchar,
+    XZZPOSTCODE varchar,
+    ZRNURSE varchar,
+    LEAVEHOSDIAGNOSE_9 varchar,
+    LEAVEHOSDIAGNOSE_10 varchar,
+    LEAVEHOSDIAGNOSE_11 varchar,
+    LEAVEHOSDIAGNOSE_12 varchar,
+    LEAVEHOSDIAGNOSE_13 varchar,
+    LEAVEHOSDIAGNOSE_14 varchar,
+    LEAVEHOSDIAGNOSE_15 varchar,
+    LEAVEHOSDIAGNOSE_16 varchar,
+    LEAVEHOSDIAGNOSE_17 varchar,
+    LEAVEHOSDIAGNOSE_18 varchar,
+    LEAVEHOSDIAGNOSE_19 varchar,
+    LEAVEHOSDIAGNOSE_20 varchar,
+    LEAVEHOSDIAGNOSE_21 varchar,
+    LEAVEHOSDIAGNOSE_22 varchar,
+    LEAVEHOSDIAGNOSE_23 varchar,
+    LEAVEHOSDIAGNOSE_24 varchar,
+    INHOSCIRCS_9 varchar,
+    INHOSCIRCS_10 varchar,
+    INHOSCIRCS_11 varchar,
+    INHOSCIRCS_12 varchar,
+    INHOSCIRCS_13 varchar,
+    INHOSCIRCS_14 varchar,
+    INHOSCIRCS_15 varchar,
+    INHOSCIRCS_16 varchar,
+    INHOSCIRCS_17 varchar,
+    INHOSCIRCS_18 varchar,
+    INHOSCIRCS_19 varchar,
+    INHOSCIRCS_20 varchar,
+    INHOSCIRCS_21 varchar,
+    INHOSCIRCS_22 varchar,
+    INHOSCIRCS_23 varchar,
+    INHOSCIRCS_24 varchar,
+    LEAVEHOSSCENE_9 varchar,
+    LEAVEHOSSCENE_10 varchar,
+    LEAVEHOSSCENE_11 varchar,
+    LEAVEHOSSCENE_12 varchar,
+    LEAVEHOSSCENE_13 varchar,
+    LEAVEHOSSCENE_14 varchar,
+    LEAVEHOSSCENE_15 varchar,
+    LEAVEHOSSCENE_16 varchar,
+    LEAVEHOSSCENE_17 varchar,
+    LEAVEHOSSCENE_18 varchar,
+    LEAVEHOSSCENE_19 varchar,
+    LEAVEHOSSCENE_20 varchar,
+    LEAVEHOSSCENE_21 varchar,
+    LEAVEHOSSCENE_22 varchar,
+    LEAVEHOSSCENE_23 varchar,
+    LEAVEHOSSCENE_24 varchar,
+    ICD_10CODE_9 varchar,
+    ICD_10CODE_10 varchar,
+    ICD_10CODE_11 varchar,
+    ICD_10CODE_12 varchar,
+    ICD_10CODE_13 varchar,
+    ICD_10CODE_14 varchar,
+    ICD_10CODE_15 varchar,
+    ICD_10CODE_16 varchar,
+    ICD_10CODE_17 varchar,
+    ICD_10CODE_18 varchar,
+    ICD_10CODE_19 varchar,
+    ICD_10CODE_20 varchar,
+    ICD_10CODE_21 varchar,
+    ICD_10CODE_22 varchar,
+    ICD_10CODE_23 varchar,
+    ICD_10CODE_24 varchar,
+    STARCODE_9 varchar,
+    STARCODE_10 varchar,
+    STARCODE_11 varchar,
+    STARCODE_12 varchar,
+    STARCODE_13 varchar,
+    STARCODE_14 varchar,
+    STARCODE_15 varchar,
+    STARCODE_16 varchar,
+    STARCODE_17 varchar,
+    STARCODE_18 varchar,
+    STARCODE_19 varchar,
+    STARCODE_20 varchar,
+    STARCODE_21 varchar,
+    STARCODE_22 varchar,
+    STARCODE_23 varchar,
+    STARCODE_24 varchar,
+    BIRTHWEIGHT1 varchar,
+    BIRTHWEIGHT2 varchar,
+    BIRTHWEIGHT3 varchar,
+    BIRTHWEIGHT4 varchar,
+    ISPATH varchar,
+    MONEY1 numeric,
+    MONEY2 numeric,
+    MONEY3 numeric,
+    MONEY4 numeric,
+    MONEY5 numeric,
+    MONEY6 numeric,
+    MONEY7 numeric,
+    MONEY8 numeric,
+    MONEY9 numeric,
+    MONEY9_1 numeric,
+    MONEY10_1 numeric,
+    MONEY10_2 numeric,
+    MONEY11 numeric,
+    MONEY12 numeric,
+    MONEY13 numeric,
+    MONEY13_1 numeric,
+    MONEY14 numeric,
+    MONEY15 numeric,
+    MONEY16 numeric,
+    MONEY17 numeric,
+    MONEY18 numeric,
+    MONEY19 numeric,
+    MONEY20 numeric,
+    MONEY21 numeric,
+    MONEY22 numeric,
+    MONEY23 numeric,
+    MONEY24 numeric
+);
+
+DROP TABLE IF EXISTS E_PATHOLOGICALFIRSTPAGE_THIRD CASCADE;
+CREATE TABLE E_PATHOLOGICALFIRSTPAGE_THIRD (
+    INHOSID varchar,
+    CASEID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORDATETIME timestamp,
+    OPERATOR varchar,
+    ISLATROGENICPNEUMOTHORAX varchar,
+    ISLATROGENICPENETRATING varchar,
+    ISFALLINHOSPITAL varchar,
+    FALLINHOSPITALDEGREE varchar,
+    ISSURGICALPATHOLOGYCONDITION varchar,
+    INTERVALDAYS integer,
+    WEIGHTLEVEL varchar,
+    OPSHANDLENO_0 varchar,
+    OPSHANDLENO_1 varchar,
+    OPSHANDLENO_2 varchar,
+    OPSHANDLENO_3 varchar,
+    OPSHANDLENO_4 varchar,
+    OPSDATE_0 timestamp,
+    OPSDATE_1 timestamp,
+    OPSDATE_2 timestamp,
+    OPSDATE_3 timestamp,
+    OPSDATE_4 timestamp,
+    OPSHANDLENAME_0 varchar,
+    OPSHANDLENAME_1 varchar,
+    OPSHANDLENAME_2 varchar,
+    OPSHANDLENAME_3 varchar,
+    OPSHANDLENAME_4 varchar,
+    NARCOSISLEVLE_0 varchar,
+    NARCOSISLEVLE_1 varchar,
+    NARCOSISLEVLE_2 varchar,
+    NARCOSISLEVLE_3 varchar,
+    NARCOSISLEVLE_4 varchar,
+    OPSLEVEL_1 varchar,
+    OPSLEVEL_0 varchar,
+    OPSLEVEL_2 varchar,
+    OPSLEVEL_3 varchar,
+    OPSLEVEL_4 varchar,
+    OPSBACK_0 varchar,
+    OPSBACK_1 varchar,
+    OPSBACK_2 varchar,
+    OPSBACK_3 varchar,
+    OPSBACK_4 varchar,
+    PERIOPERATIVEPERIOD_0 varchar,
+    PERIOPERATIVEPERIOD_1 varchar,
+    PERIOPERATIVEPERIOD_2 varchar,
+    PERIOPERATIVEPERIOD_3 varchar,
+    PERIOPERATIVEPERIOD_4 varchar,
+    OPSFOREIGNBODY_0 varchar,
+    OPSFOREIGNBODY_1 varchar,
+    OPSFOREIGNBODY_2 varchar,
+    OPSFOREIGNBODY_3 varchar,
+    OPSFOREIGNBODY_4 varchar,
+    ELECTIVE_0 varchar,
+    ELECTIVE_1 varchar,
+    ELECTIVE_2 varchar,
+    ELECTIVE_3 varchar,
+    ELECTIVE_4 varchar,
+    ANTIBACTERIALDRUGS_0 varchar,
+    ANTIBACTERIALDRUGS_1 varchar,
+    ANTIBACTERIALDRUGS_2 varchar,
+    ANTIBACTERIALDRUGS_3 varchar,
+    ANTIBACTERIALDRUGS_4 varchar,
+    ANTIBACTERIALDRUGSDAYS_0 integer,
+    ANTIBACTERIALDRUGSDAYS_1 integer,
+    ANTIBACTERIALDRUGSDAYS_2 integer,
+    ANTIBACTERIALDRUGSDAYS_3 integer,
+    ANTIBACTERIALDRUGSDAYS_4 integer,
+    PREOPERATIVEDRUG_0 varchar,
+    PREOPERATIVEDRUG_1 varchar,
+    PREOPERATIVEDRUG_2 varchar,
+    PREOPERATIVEDRUG_3 varchar,
+    PREOPERATIVEDRUG_4 varchar
+);
+
+DROP TABLE IF EXISTS E_PATHOLOGICALMANAGE CASCADE;
+CREATE TABLE E_PATHOLOGICALMANAGE (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    CASENUMBER varchar,
+    LENDOPERATORID varchar,
+    LENDTIME timestamp,
+    GIVEBACKOPERATOR varchar,
+    GIVEBACKTIME timestamp,
+    LOSTOPERATORID varchar,
+    LOSTTIME timestamp,
+    LOSTCAUSE varchar,
+    FINDOPERATORID varchar,
+    FINDTIME timestamp,
+    OPERATECHECKNO integer,
+    OPERATETYPE integer,
+    LENDPURPOSE varchar,
+    COPYPURPOSE varchar,
+    COPYOPERATORID varchar,
+    COPYTIME timestamp,
+    MARK varchar,
+    OPERATORID varchar,
+    ISTURE smallint,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE varchar,
+    REGISTEREDADDRESS varchar,
+    TELEPHONE varchar,
+    COMEHOSDOCTOR varchar,
+    INHOSDATE timestamp,
+    OUTHOSDATE timestamp,
+    OUTHOSOFFICE varchar,
+    OUTHOSDIAGNOSE varchar,
+    INHOSTIMES varchar,
+    LOSTOPERATORNAME varchar
+);
+
+DROP TABLE IF EXISTS E_PATIENTPADCONTROL CASCADE;
+CREATE TABLE E_PATIENTPADCONTROL (
+    INHOSTIMES integer,
+    ENDTIME timestamp,
+    INHOSID varchar,
+    PADNAMEID varchar,
+    STARTTIME timestamp,
+    PADRECORDNO timestamp,
+    CURRENTINHOSMARK integer,
+    PADNAME varchar,
+    SPARETIME varchar,
+    HINT varchar,
+    ISCOMPLETE integer,
+    COMPLETETIME timestamp,
+    CONTROLDOCTORID varchar,
+    ISCONTROL integer
+);
+
+DROP TABLE IF EXISTS E_PATIENTPADRECORD CASCADE;
+CREATE TABLE E_PATIENTPADRECORD (
+    PADNAME varchar,
+    PADSTATE varchar,
+    REGISTERDATE timestamp,
+    APPLYNO varchar,
+    CASEID varchar,
+    CURRENTINHOSMARK integer,
+    DIRECTORAUDITINGDATE timestamp,
+    DIRECTORAUDITINGID varchar,
+    ENDOPERATEDATE timestamp,
+    ENDOPERATORCOMPUTERIP varchar,
+    ENDOPERATORIP varchar,
+    ENTERHOSDATE timestamp,
+    FILENAME varchar,
+    FILEPATH varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    ISLOCK integer,
+    ISOUTHOS integer,
+    ISPIGEONHOLE integer,
+    LOCKDATE timestamp,
+    LOCKDOCTORID varchar,
+    OUTHOSDATE timestamp,
+    PADNAMEID varchar,
+    PADRECORDNO varchar,
+    PADTYPE varchar,
+    PIGEONHOLEDATE timestamp,
+    PIGEONHOLEOPERATORID varchar,
+    REGISTERDOCTORID varchar,
+    REMARK varchar,
+    SUPERIORAUDITINGDATE timestamp,
+    SUPERIORAUDITINGID varchar,
+    SUBMITDATE timestamp,
+    ENDOPERATORID varchar,
+    STARTLINEINDEX integer,
+    ENDLINEINDEX integer,
+    PADTIME timestamp,
+    PADTITLE varchar
+);
+
+DROP TABLE IF EXISTS E_TECHNICALPOST CASCADE;
+CREATE TABLE E_TECHNICALPOST (
+    COMMENTARY varchar,
+    TECHNICALPOSTORDER integer,
+    TECHNICALPOSTID varchar,
+    TECHNICALPOST varchar,
+    MARKID varchar,
+    POSTTYPE varchar,
+    POSTRANK varchar,
+    REGISTERTYPEID integer,
+    CANQUEUE varchar
+);
+
+DROP TABLE IF EXISTS F_DIAGNOSE CASCADE;
+CREATE TABLE F_DIAGNOSE (
+    COORDINATORID varchar,
+    OFFICEID varchar,
+    DOCTORID varchar,
+    REGISTERID varchar,
+    SCHEDULTYPE varchar,
+    SICKNESS1 varchar,
+    SICKNESSNAME1 varchar,
+    SICKNESS2 varchar,
+    SICKNESSNAME2 varchar,
+    SICKNESS3 varchar,
+    SICKNESSNAME3 varchar,
+    OPERATORTIME timestamp,
+    ILLNESSDATE timestamp,
+    REPORTDATE timestamp,
+    RETURNSEEDOCTORDATE timestamp,
+    FIRSTSEEDOCTORDATE timestamp,
+    SEEDOCTORDATE timestamp,
+    CONTAGION varchar
+);
+
+DROP TABLE IF EXISTS F_SCHECUL_MAX CASCADE;
+CREATE TABLE F_SCHECUL_MAX (
+    DATE timestamp,
+    DOCTORID varchar,
+    MAX integer,
+    OFFICEID varchar,
+    SCHEDULTYPE varchar
+);
+
+DROP TABLE IF EXISTS F_SCHEDUL CASCADE;
+CREATE TABLE F_SCHEDUL (
+    CALLDOCTORID varchar,
+    CALLFINISH timestamp,
+    CALLTIME timestamp,
+    DOCTORID varchar,
+    EXAMINENAME varchar,
+    OFFICEID varchar,
+    OPERATORID varchar,
+    PRIORITY varchar,
+    QUEUEDATE timestamp,
+    QUEUEID varchar,
+    QUEUEORDER integer,
+    QUEUESTATE varchar,
+    QUEUETIME timestamp,
+    REGISTERCLASS varchar,
+    REGISTERID varchar,
+    SCHEDULTYPE varchar,
+    DIAGNOSEID varchar,
+    COORDINATORID varchar,
+    CANCELMARK integer,
+    PATIENTNAME varchar,
+    USERNAME varchar,
+    ROLE varchar,
+    WORKTYPE varchar
+);
+
+DROP TABLE IF EXISTS HQMS_ICDCODE CASCADE;
+CREATE TABLE HQMS_ICDCODE (
+    ID varchar,
+    ICDBH varchar,
+    ICDNAME varchar,
+    ICDTYPE varchar
+);
+
+DROP TABLE IF EXISTS HQMS_INTERFACE CASCADE;
+CREATE TABLE HQMS_INTERFACE (
+    ID varchar,
+    INTERFACEVALUE varchar,
+    OURCONTENT varchar,
+    INTERFACECONTENT varchar,
+    INTERFACENAME varchar
+);
+
+DROP TABLE IF EXISTS H_BALANCE_DETAIL CASCADE;
+CREATE TABLE H_BALANCE_DETAIL (
+    BALANCEID integer,
+    INHOSID varchar,
+    INVOICEITEMID varchar,
+    CURRENTINHOSMARK integer,
+    PAYMENTMONEY numeric,
+    INFACTMONEY numeric
+);
+
+DROP TABLE IF EXISTS H_BALANCE_RECORD CASCADE;
+CREATE TABLE H_BALANCE_RECORD (
+    BALANCEID integer,
+    OPERATETYPE integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    LEAVEHOSDATE timestamp,
+    INHOSDAYS integer,
+    BALANCEDATE timestamp,
+    INVOICEID varchar,
+    TOTALCONSUMEMONEY numeric,
+    PAYMENTMONEY numeric,
+    CHEQUEADVANCE numeric,
+    PATCHMONEY numeric,
+    DISCOUNTPAY numeric,
+    PERSONALMONEY numeric,
+    AGREEMENTMONEY numeric,
+    OUTHOSARREARAGE numeric,
+    YEARDISCOUNTPAYACCUMULATIVE numeric,
+    YEARDISCOUNTPAYMONEY numeric,
+    STARTMONEY numeric,
+    MEDICAREACCUMULATIVEMONEY numeric,
+    PERSONALACCOUNTPAY numeric,
+    INFACTMONEY numeric,
+    CASHRETURN numeric,
+    CHEQUERETURN numeric,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    CASHADVANCE numeric,
+    MIDACCOUNTMARK integer,
+    MARGINMONEY numeric,
+    PREPAY0 numeric,
+    PREPAY1 numeric,
+    PREPAY2 numeric,
+    PREPAY3 numeric,
+    PREPAY4 numeric,
+    PREPAY5 numeric,
+    PREPAY6 numeric,
+    SPECIALMONEY numeric,
+    POSADVANCE numeric,
+    OTHERALLOWANCE numeric,
+    CHARGEDOCTORID varchar,
+    DIAGNOSEID varchar,
+    FEETYPEID varchar,
+    INHOSOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS H_BALANCE_RETURN CASCADE;
+CREATE TABLE H_BALANCE_RETURN (
+    RETURNID numeric,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    ENTERHOSDATE timestamp,
+    LEAVEHOSDATE timestamp,
+    INHOSDAYS numeric,
+    BALANCEOPERATORID varchar,
+    BALANCETIME timestamp,
+    RETURNOPERATORID varchar,
+    RETURNTIME timestamp,
+    RETURNMODE numeric,
+    INVOICEID varchar,
+    TOTALCONSUMEMONEY numeric,
+    PAYMENTMONEY numeric,
+    INFACTMONEY numeric,
+    CASHRETURN numeric,
+    CHEQUERETURN numeric,
+    CASHADVANCE numeric,
+    CHEQUEADVANCE numeric,
+    POSADVANCE numeric,
+    PATCHMONEY numeric,
+    DISCOUNTPAY numeric,
+    PERSONALMONEY numeric,
+    AGREEMENTMONEY numeric,
+    OUTHOSARREARAGE numeric,
+    YEARDISCOUNTPAYACCUMULATIVE numeric,
+    YEARDISCOUNTPAYMONEY numeric,
+    STARTMONEY numeric,
+    MEDICAREACCUMULATIVEMONEY numeric,
+    PERSONALACCOUNTPAY numeric,
+    RETURNDAYSMARK integer
+);
+
+DROP TABLE IF EXISTS H_BAR_CODE CASCADE;
+CREATE TABLE H_BAR_CODE (
+    CODEID varchar,
+    CREATEDATE timestamp,
+    OPERATORNAME varchar,
+    PRINTDATE timestamp
+);
+
+DROP TABLE IF EXISTS H_BED_FILE CASCADE;
+CREATE TABLE H_BED_FILE (
+    OFFICEID varchar,
+    BEDID varchar,
+    BEDSTATE numeric,
+    ADDBED numeric,
+    ROLLITEM varchar,
+    BEDISUSE numeric,
+    FIXEDCHARGE numeric,
+    OFFICE varchar,
+    ROLLITEMID varchar,
+    BEDTYPE varchar
+);
+
+DROP TABLE IF EXISTS H_BED_ROLLITEM CASCADE;
+CREATE TABLE H_BED_ROLLITEM (
+    OFFICEID varchar,
+    BEDID varchar,
+    CHARGEITEMID varchar,
+    OFFICE varchar,
+    CHARGEITEM varchar,
+    UNITPRICE varchar,
+    UNIT varchar,
+    SELITEM smallint,
+    PRICE numeric,
+    NEWPRICE numeric
+);
+
+DROP TABLE IF EXISTS H_BESPEAK_RECORD CASCADE;
+CREATE TABLE H_BESPEAK_RECORD (
+    BESPEAKID varchar,
+    DIAGNOSEID varchar,
+    BESPEAKMODEID varchar,
+    BESPEAKOFFICEID varchar,
+    BESPEAKDOCTORID varchar,
+    BESPEAKDATE timestamp,
+    LINKMAN varchar,
+    LINKMODE varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    BESPEAKSTATE numeric
+);
+
+DROP TABLE IF EXISTS H_CAUTIONER CASCADE;
+CREATE TABLE H_CAUTIONER (
+    ID integer,
+    CAUTIONERID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    INHOSSTATE integer,
+    ASSUREMONEY numeric,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    CAUTIONER varchar,
+    REASON varchar,
+    NOTES varchar
+);
+
+DROP TABLE IF EXISTS H_CHARGESEGMENTATION CASCADE;
+CREATE TABLE H_CHARGESEGMENTATION (
+    AMOUNT numeric,
+    CHARGEKINDID varchar,
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    INHOSID varchar,
+    ITEMID varchar,
+    MEDICARETYPE varchar,
+    MONEY numeric,
+    ORDERID varchar,
+    UNITPRICE numeric,
+    CHARGEKIND varchar,
+    CHARGEITEM varchar,
+    CHECKTYPE varchar
+);
+
+DROP TABLE IF EXISTS H_CHARGE_TYPE CASCADE;
+CREATE TABLE H_CHARGE_TYPE (
+    CHARGETYPEID integer,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    CHARGETYPE varchar,
+    MARK varchar
+);
+
+DROP TABLE IF EXISTS H_CONTRACTOR_BED CASCADE;
+CREATE TABLE H_CONTRACTOR_BED (
+    CID varchar,
+    INHOSID varchar,
+    BEDID varchar,
+    OFFICEID varchar,
+    OPERATORDATE timestamp,
+    MARK integer,
+    OPERATORID varchar,
+    CONTRACTORTIME timestamp
+);
+
+DROP TABLE IF EXISTS H_DETAILCHARGEKIND CASCADE;
+CREATE TABLE H_DETAILCHARGEKIND (
+    CHARGEKINDID varchar,
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    INHOSID varchar,
+    ITEMID varchar
+);
+
+DROP TABLE IF EXISTS H_ENTHOS_MODE CASCADE;
+CREATE TABLE H_ENTHOS_MODE (
+    ID varchar,
+    INHOSTIMES integer,
+    MEDICTYPE varchar,
+    PATIENTTYPE varchar,
+    STANDARD varchar
+);
+
+DROP TABLE IF EXISTS H_FOREGIFT_DETAIL CASCADE;
+CREATE TABLE H_FOREGIFT_DETAIL (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    FOREGIFTITEMID varchar,
+    MONEY numeric,
+    CANCELMARK integer,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    CURRENTINHOSMARK integer
+);
+
+DROP TABLE IF EXISTS H_FOREGIFT_RECORD CASCADE;
+CREATE TABLE H_FOREGIFT_RECORD (
+    FOREGIFTITEM varchar,
+    FOREGIFTITEMID varchar,
+    MONEY numeric
+);
+
+DROP TABLE IF EXISTS H_HOSPITAL_CARD CASCADE;
+CREATE TABLE H_HOSPITAL_CARD (
+    DIAGNOSEID varchar,
+    INHOSCONDITION varchar,
+    OPERATIONNAME varchar,
+    DESIGNINHOSDATE timestamp,
+    ISOLATIONMETHOD varchar,
+    TRANSFERMETHOD varchar,
+    FOOD varchar,
+    REMARKS varchar,
+    DOCTRONAME varchar,
+    DOCTORID varchar,
+    CONTACTPERSON varchar,
+    INHOSOFFICE varchar
+);
+
+DROP TABLE IF EXISTS H_HOSTRANSFERCHARGEUPVOUCHER CASCADE;
+CREATE TABLE H_HOSTRANSFERCHARGEUPVOUCHER (
+    VOUCHERTYPE varchar,
+    COLLECTDATE timestamp,
+    MONEY numeric,
+    PRESENTPERIODBALANCE numeric,
+    CHARGEUPID integer,
+    VOUCHERNO integer,
+    OPERATEDATE timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSCHARGE_DETAIL CASCADE;
+CREATE TABLE H_INHOSCHARGE_DETAIL (
+    ORDERID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DIAGNOSEID varchar,
+    DETAILACCOUNTID varchar,
+    BILLID varchar,
+    ITEMID varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    BILLOFOFFICEID varchar,
+    EXECOFFICEID varchar,
+    OCCUROFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    ACCOUNTSTYPE varchar,
+    CASHDEFRAY numeric,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTPAY numeric,
+    SELFMONEYPAY numeric,
+    CANCELMARK numeric,
+    MEDICARETYPE varchar,
+    CHECKID varchar,
+    ESCAPECHARGEMARK integer,
+    EXECOFFICE varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    SUMMARY varchar,
+    INHOSINVOICEID varchar,
+    INHOSINVOICEITEM varchar,
+    PITCHON smallint,
+    HANGID varchar,
+    HANGITEMID varchar,
+    HANGTIME timestamp,
+    UNITECODE varchar,
+    UNITENAME varchar,
+    OCCURDATE timestamp,
+    LISITEM varchar,
+    ECIPENUM varchar,
+    TRANSNUMBER varchar,
+    UPLOADTIME varchar,
+    DISCOUNTDEFRAY numeric,
+    NMEDICARETYPE varchar,
+    LEECHDOMNO varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSLEECHDOM_DETAIL CASCADE;
+CREATE TABLE H_INHOSLEECHDOM_DETAIL (
+    ID numeric,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    LEECHDOMBATCH varchar,
+    BUYPRICE numeric,
+    AMOUNT numeric,
+    WHOLESALEPRICE numeric,
+    MONEY numeric,
+    RETAILPRICE numeric,
+    STOREROOMID varchar,
+    OPERATEDATE timestamp,
+    LEECHDOMSTATE numeric,
+    CHANGERATIO numeric
+);
+
+DROP TABLE IF EXISTS H_INHOSLEECHDOM_RECORD CASCADE;
+CREATE TABLE H_INHOSLEECHDOM_RECORD (
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    ECIPENUM varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    DOSAGE numeric,
+    BILLOFOFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    STOREROOM varchar,
+    OCCUROFFICEID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    LEAVEHOSLEECHDOM numeric,
+    LEECHDOMSTATE numeric,
+    SENDLEECHDOMMARK integer,
+    MEDICARETYPE varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    UNIT varchar,
+    STOREROOMID varchar,
+    SUMMARY varchar,
+    PITCHON smallint,
+    HANGID varchar,
+    HANGITEMID varchar,
+    HANGTIME timestamp,
+    PATIENTNAME varchar,
+    OLDAMOUNT numeric,
+    CURRENCYNAME varchar,
+    UNITAMOUNT numeric,
+    OLDUNITAMOUNT numeric,
+    INHOSPITALUNIT varchar,
+    CHANGERATIO integer,
+    OLDUNITPRICE numeric,
+    DIAGNOSEID varchar,
+    LEECHSOURCETYPE varchar,
+    APPLYID varchar,
+    SERIALNO integer,
+    TJHMONEY numeric,
+    TJHUNITPRICE numeric,
+    ISCHANGEPHARMACY integer,
+    MESSAGESTATE integer,
+    CHANGELEECHDOMNO varchar,
+    CHANGEUNITPRICE numeric,
+    CHANGEMONEY numeric,
+    ISCHANGELEECHDOMSTATE integer,
+    SENDLEECHDOMPHARMACYID varchar,
+    LEECHDOMCLASS varchar,
+    EXECTYPE varchar,
+    PACK varchar,
+    DOSAGEPHYSICIAN varchar,
+    FREQ varchar,
+    DOSE numeric,
+    DOSEUNIT varchar,
+    CODEXEXECTYPE varchar,
+    CHARGESTATE integer,
+    DOSAGETYPE varchar,
+    NMEDICARETYPE varchar,
+    MEDICINEAPPROVE varchar,
+    EXECOFFICETYPE varchar,
+    TRANSNUMBER varchar,
+    UPLOADTIME varchar,
+    DISCOUNTDEFRAY numeric,
+    OCCURDATE timestamp,
+    BATCHSERIAL varchar,
+    ANTIBACTERIALLEVEL varchar,
+    LEECHDOMALIAS varchar,
+    COLOR integer,
+    LEECHDOMCHANGECOLOR integer,
+    SHOWAMOUNT varchar,
+    PHARMACYID varchar,
+    PHARMACYSHOWPACK varchar,
+    PRODUCTAREA varchar,
+    ITEMID varchar,
+    ACCOUNTSTYPE varchar,
+    EXECOFFICEID varchar,
+    TYPE varchar,
+    EXECOFFICE varchar,
+    PRICE numeric,
+    SPACE varchar,
+    RUNIT varchar,
+    OPERATEDTIME timestamp
+);
+
+DROP TABLE IF EXISTS H_INHOSLEECHDOM_RECORD_HANG CASCADE;
+CREATE TABLE H_INHOSLEECHDOM_RECORD_HANG (
+    BILLOFDOCTORID varchar,
+    STOREROOM varchar,
+    OCCUROFFICEID varchar,
+    HANGID varchar,
+    INHOSID varchar,
+    HANGITEMID varchar,
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    ECIPENUM varchar,
+    UNITPRICE numeric,
+    AMOUNT integer,
+    MONEY numeric,
+    DOSAGE integer,
+    BILLOFOFFICEID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    LEECHDOMSTATE integer,
+    HANGTIME timestamp,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    UNIT varchar,
+    STOREROOMID varchar,
+    SUMMARY varchar,
+    ORDERID varchar,
+    LEAVEHOSLEECHDOM integer,
+    SENDLEECHDOMMARK integer
+);
+
+DROP TABLE IF EXISTS H_INHOSPATIENTGROUP CASCADE;
+CREATE TABLE H_INHOSPATIENTGROUP (
+    GROUPID varchar,
+    OFFICEID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    ENTERGROUPDATE timestamp,
+    OFFICE varchar,
+    OFFICETYPE varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    BIRTHDAY timestamp,
+    AGE integer,
+    CARDID varchar,
+    CASENUMBER varchar,
+    MEDICARESAFETYID varchar,
+    SICKTYPE varchar,
+    MEDICARETYPE varchar,
+    OUTGROUPDATE timestamp,
+    OUTGROUPMARK integer
+);
+
+DROP TABLE IF EXISTS H_INHOSPERSONPAYREPORTBYDAY CASCADE;
+CREATE TABLE H_INHOSPERSONPAYREPORTBYDAY (
+    ARREAR numeric,
+    BLANKOUTINVOICE varchar,
+    BLANKOUTINVOICENUM integer,
+    CASHADVANCE numeric,
+    CHARGEID varchar,
+    CHECKOUTPERSON varchar,
+    CHECKOUTTIME timestamp,
+    CHEQUEADVANCE numeric,
+    ENDTIME timestamp,
+    GATHERINGDATE timestamp,
+    GATHERINGMONEY numeric,
+    INDIVIDUALPAY numeric,
+    INVOICEENDNO varchar,
+    INVOICENUM integer,
+    INVOICESTARTNO varchar,
+    OPERATORID varchar,
+    REMARK varchar,
+    RETURNINVOICE varchar,
+    RETURNINVOICENUM integer,
+    STARTTIME timestamp,
+    JILHOSINVOICENUM integer,
+    SILHOSINVOICENUM integer,
+    JILPERSONNUM integer,
+    CUTRATEMONEY numeric,
+    SILPERSONNUM integer,
+    ADVANCEINVOICENUM integer,
+    NORMALLEAVEHOSNUM integer,
+    REPRTLEAVEHOSNUM integer,
+    LEAVECHANGENUM integer,
+    JICSUM numeric,
+    SIARREAR numeric,
+    JIPPAY numeric,
+    SIPPAY numeric,
+    ACCOUNTBALANCE numeric,
+    CCHADVANCE numeric,
+    CCQADVANCE numeric,
+    CCHADVANCENUM integer,
+    CCQADVANCENUM integer,
+    ARREARAGEINVOICENUM integer,
+    ARREARAGEPERSONNUM integer,
+    ARREARAGEMONEY numeric,
+    FACTMONEY numeric,
+    RETURNARREARAGE numeric,
+    JIHTEMPPAY numeric,
+    REPRTINVOICE varchar,
+    CHANGEINVOICE varchar,
+    BLANKBLANCEINVOICE varchar,
+    BLANKOUTVOICE varchar,
+    ADVANCEINVOICEIDSTART varchar,
+    ADVANCEINVOICEIDEND varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSRECORDCONFIG CASCADE;
+CREATE TABLE H_INHOSRECORDCONFIG (
+    FIELDNAME varchar,
+    DISPNAME varchar,
+    ISUSEABLE varchar
+);
+
+DROP TABLE IF EXISTS H_INHOS_MODE CASCADE;
+CREATE TABLE H_INHOS_MODE (
+    INHOSMODEID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    INHOSMODE varchar
+);
+
+DROP TABLE IF EXISTS H_INHOS_RECORD CASCADE;
+CREATE TABLE H_INHOS_RECORD (
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DIAGNOSEID varchar,
+    CASEID varchar,
+    FEETYPEID varchar,
+    SICKTYPEID varchar,
+    ENTERHOSOFFICEID varchar,
+    LINKMAN varchar,
+    RELATION varchar,
+    INHOSOFFICEID varchar,
+    INHOSOFFICE varchar,
+    ADDRESS varchar,
+    ENTERHOSDATE timestamp,
+    LINKMODE varchar,
+    ENTERMODE varchar,
+    ENTERHOSDIAGNOSEID varchar,
+    ENTEROFFICEDATE timestamp,
+    OFFICEBEDID varchar,
+    BEDDATE timestamp,
+    ADVANCEMONEY numeric,
+    TOTALCONSUMEMONEY numeric,
+    INHOSTRACK varchar,
+    BALANCEMONEY numeric,
+    CLINICDOCTORID varchar,
+    INTRODUCER varchar,
+    CAUTIONERID varchar,
+    INHOSPURPOSEID varchar,
+    INHOSTIMES numeric,
+    INHOSSTATE numeric,
+    MOTHERID varchar,
+    OPERATORID varchar,
+    BESPEAKID varchar,
+    AGE numeric,
+    AGEUNIT varchar,
+    TRANSACTDATE timestamp,
+    MARK varchar,
+    CHARGEDOCTORID varchar,
+    CHARGEDOCTOR varchar,
+    RELATIONTELEPHONE varchar,
+    RELATIONPOSTCODE varchar,
+    PAYMODEID varchar,
+    ALLOWARREARAGEMONEY numeric,
+    PATIENTNAME varchar,
+    SEX varchar,
+    OFFICEID varchar,
+    BIRTHDAY timestamp,
+    CHARGEFEE numeric,
+    CHEQUEFEE numeric,
+    LIMITFUND numeric,
+    FEETYPE varchar,
+    CAUTIONER varchar,
+    CLINICDOCTOR varchar,
+    ENTERHOSDIAGNOSE varchar,
+    ENTERHOSOFFICE varchar,
+    PAYMODE varchar,
+    ISNOTMEDINSURANCE varchar,
+    TENDLEVEL varchar,
+    MEDREGISTERID varchar,
+    SUPDOCTORID varchar,
+    DIRECTORDOCTORID varchar,
+    DUTYNURSEID varchar,
+    STATUS varchar,
+    LEAVEHOSDATE timestamp,
+    INSHOSTIMS varchar
+);
+
+DROP TABLE IF EXISTS H_INHOS_RECORD_FROZENCAPITAL CASCADE;
+CREATE TABLE H_INHOS_RECORD_FROZENCAPITAL (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    CASEID varchar,
+    FEETYPEID varchar,
+    SICKTYPEID varchar,
+    ENTERHOSOFFICEID varchar,
+    LINKMAN varchar,
+    RELATION varchar,
+    INHOSOFFICEID varchar,
+    ADDRESS varchar,
+    ENTERHOSDATE timestamp,
+    LINKMODE varchar,
+    ENTERMODE varchar,
+    ENTERHOSDIAGNOSEID varchar,
+    ENTEROFFICEDATE timestamp,
+    OFFICEBEDID varchar,
+    ADVANCEMONEY numeric,
+    TOTALCONSUMEMONEY numeric,
+    INHOSTRACK varchar,
+    BALANCEMONEY numeric,
+    CLINICDOCTORID varchar,
+    INTRODUCER varchar,
+    CAUTIONERID varchar,
+    INHOSPURPOSEID varchar,
+    INHOSTIMES integer,
+    INHOSSTATE integer,
+    MOTHERID varchar,
+    OPERATORID varchar,
+    BESPEAKID varchar,
+    AGE integer,
+    AGEUNIT varchar,
+    BEDDATE timestamp,
+    TRANSACTDATE timestamp,
+    MARK varchar,
+    CHARGEDOCTORID varchar,
+    RELATIONTELEPHONE varchar,
+    RELATIONPOSTCODE varchar,
+    FROZENCAPITALTYPE varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    OFFICEID varchar,
+    CHARGEFEE numeric,
+    CHEQUEFEE numeric,
+    LIMITFUND numeric,
+    FEETYPE varchar,
+    CAUTIONER varchar,
+    CLINICDOCTOR varchar,
+    ENTERHOSDIAGNOSE varchar,
+    ENTERHOSOFFICE varchar,
+    PAYMODE varchar,
+    CHARGEDOCTOR varchar,
+    INHOSOFFICE varchar
+);
+
+DROP TABLE IF EXISTS H_INHOS_ROLLFEE CASCADE;
+CREATE TABLE H_INHOS_ROLLFEE (
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    CHARGEITEMID varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    PRICE numeric,
+    OFFICEID varchar,
+    BEDID varchar,
+    COUNTPRICEENDDATE timestamp,
+    SELITEM smallint
+);
+
+DROP TABLE IF EXISTS H_LEAVEHOSCHARGE_DETAIL CASCADE;
+CREATE TABLE H_LEAVEHOSCHARGE_DETAIL (
+    OCCUROFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    ACCOUNTSTYPE varchar,
+    CASHDEFRAY numeric,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTPAY numeric,
+    LOWMONEYPAY numeric,
+    CANCELMARK numeric,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DIAGNOSEID varchar,
+    DETAILACCOUNTID varchar,
+    BILLID varchar,
+    ITEMID varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    BILLOFOFFICEID varchar,
+    EXECOFFICEID varchar,
+    MEDICARETYPE varchar,
+    OCCURDATE timestamp,
+    CANCELDETAILACCOUNTID varchar,
+    ESCAPECHARGEMARK integer,
+    CHECKID varchar,
+    UNITECODE varchar,
+    UNITENAME varchar,
+    TRANSNUMBER varchar,
+    UPLOADTIME varchar,
+    DISCOUNTDEFRAY numeric,
+    LEECHDOMNO varchar,
+    NMEDICARETYPE varchar
+);
+
+DROP TABLE IF EXISTS H_LEAVEHOSLEECHDOM_DETAIL CASCADE;
+CREATE TABLE H_LEAVEHOSLEECHDOM_DETAIL (
+    ID numeric,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    LEECHDOMBATCH varchar,
+    BUYPRICE numeric,
+    AMOUNT numeric,
+    WHOLESALEPRICE numeric,
+    MONEY numeric,
+    RETAILPRICE numeric,
+    STOREROOMID varchar,
+    OPERATEDATE timestamp,
+    LEECHDOMSTATE numeric,
+    LEECHDOMAMOUNT numeric,
+    DRUGSTOREID varchar,
+    SERIALNO integer,
+    CANCELMARK integer
+);
+
+DROP TABLE IF EXISTS H_LEAVEHOSLEECHDOM_RECORD CASCADE;
+CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    ECIPENUM varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    DOSAGE numeric,
+    BILLOFOFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    STOREROOM varchar,
+    OCCUROFFICEID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    LEAVEHOSLEECHDOM numeric,
+    LEECHDOMSTATE numeric,
+    ORDERID varchar,
+    SENDLEECHDOMMARK integer,
+    MEDICARETYPE varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    UNIT varchar,
+    STOREROOMID integer,
+    SUMMARY varchar,
+    PITCHON smallint,
+    HANGID varchar,
+    HANGITEMID varchar,
+    HANGTIME timestamp,
+    PATIENTNAME varchar,
+    OLDAMOUNT numeric,
+    CURRENCYNAME varchar,
+    DOSAGEPHYSICIAN varchar,
+    SENDLEECHDOMPHARMACYID varchar,
+    NMEDICARETYPE varchar,
+    ISCHANGEPHARMACY varchar,
+    LEECHSOURCETYPE varchar,
+    EXECTYPE varchar,
+    MESSAGESTATE varchar,
+    CHANGELEECHDOMNO varchar,
+    CHANGEUNITPRICE numeric,
+    CHANGEMONEY numeric,
+    ISCHANGELEECHDOMSTATE integer,
+    LEECHDOMCLASS varchar,
+    TRANSNUMBER varchar,
+    UPLOADTIME varchar,
+    DISCOUNTDEFRAY numeric,
+    INHOSTIMES integer,
+    OCCURDATE timestamp,
+    ITEMID varchar,
+    ACCOUNTSTYPE varchar,
+    EXECOFFICEID varchar,
+    SERIALNO integer,
+    LEECHDOMDETAILNO varchar,
+    DRUGSTOREID varchar,
+    TOTALMONEY numeric,
+    CANCELMARK integer
+);
+
+DROP TABLE IF EXISTS H_LEAVEHOS_MODE CASCADE;
+CREATE TABLE H_LEAVEHOS_MODE (
+    LEAVEMODEID numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    LEAVEMODE varchar
+);
+
+DROP TABLE IF EXISTS H_LEAVEHOS_RECORD CASCADE;
+CREATE TABLE H_LEAVEHOS_RECORD (
+    ENTERHOSDATE timestamp,
+    LINKMODE varchar,
+    RELATIONTELEPHONE varchar,
+    CHARGEDOCTORID varchar,
+    CHARGEDOCTOR varchar,
+    ENTERHOSDIAGNOSEID varchar,
+    ENTERMODE varchar,
+    ENTEROFFICEDATE timestamp,
+    OFFICEBEDID varchar,
+    BEDDATE timestamp,
+    ADVANCEMONEY numeric,
+    INHOSTRACK varchar,
+    TOTALCONSUMEMONEY numeric,
+    BALANCEMONEY numeric,
+    CLINICDOCTORID varchar,
+    INTRODUCER varchar,
+    AFTERABATEMOENY numeric,
+    CAUTIONERID varchar,
+    INHOSPURPOSEID varchar,
+    INHOSTIMES numeric,
+    INHOSSTATE numeric,
+    MOTHERID varchar,
+    AGE numeric,
+    AGEUNIT varchar,
+    ENTERHOSOPERATORID varchar,
+    LEAVEHOSDIAGNOSEID varchar,
+    LEAVEHOSMODE varchar,
+    ENTERHOSTRANSACTDATE timestamp,
+    LEAVEHOSDATE timestamp,
+    MARK varchar,
+    INHOSDAYS numeric,
+    LEAVEHOSOPERATORID varchar,
+    LEAVEHOSTRANSACTDATE timestamp,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    DIAGNOSEID varchar,
+    CASEID varchar,
+    FEETYPEID varchar,
+    SICKTYPEID varchar,
+    ENTERHOSOFFICEID varchar,
+    LINKMAN varchar,
+    RELATION varchar,
+    INHOSOFFICEID varchar,
+    INHOSOFFICE varchar,
+    ADDRESS varchar,
+    RELATIONPOSTCODE varchar,
+    CHARGEFEE numeric,
+    CHEQUEFEE numeric,
+    LIMITFUND numeric,
+    FEETYPE varchar,
+    CAUTIONER varchar,
+    CLINICDOCTOR varchar,
+    ENTERHOSDIAGNOSE varchar,
+    ENTERHOSOFFICE varchar,
+    PAYMODE varchar,
+    CHARGEKIND varchar,
+    ISNOTMEDINSURANCE varchar,
+    OPERATEDATE timestamp,
+    TRANSACTDATE timestamp,
+    TENDLEVEL varchar,
+    INSHOSTIMS varchar
+);
+
+DROP TABLE IF EXISTS H_LEAVEHOS_ROLLFEE CASCADE;
+CREATE TABLE H_LEAVEHOS_ROLLFEE (
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    CHARGEITEMID varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    PRICE numeric,
+    COUNTPRICEENDDATE timestamp
+);
+
+DROP TABLE IF EXISTS H_MATERIALSEXPEND_DETAIL CASCADE;
+CREATE TABLE H_MATERIALSEXPEND_DETAIL (
+    DETAILACCOUNTID varchar,
+    CANCELMARK integer,
+    DRUGSTOREID varchar,
+    DRUGSTORE varchar,
+    ENTERHOSOFFICEID varchar,
+    CURRENTINHOSMARK varchar,
+    ENTERHOSOFFICE varchar,
+    INHOSID varchar,
+    DIAGNOSEID varchar,
+    LEECHDOMDETAILNO varchar,
+    AMOUNT numeric,
+    RETAILPRICE numeric,
+    TOTALMONEY numeric,
+    WHOLESALEPRICE numeric,
+    BUYPRICE numeric,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    LEECHDOMNAME varchar,
+    CURRENCYNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    PRODUCTAREA varchar,
+    BATCHCALCULATE integer,
+    LEAVEFACTORYDATE timestamp,
+    INVALIDATIONDATE timestamp,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    PACKAMOUNT varchar,
+    RATIO numeric,
+    PACKRETAILPRICE numeric,
+    MONEY numeric,
+    PAYMENT numeric,
+    CHANGERATIO integer,
+    PLCODE varchar,
+    ETRADEMARK varchar,
+    NEWBATCHSERIAL smallint,
+    BUYMONEY numeric,
+    DOSAGETYPE varchar,
+    RECIPROCITY varchar,
+    BARCODE varchar,
+    STORAGEAMOUNT varchar
+);
+
+DROP TABLE IF EXISTS H_MEDICALDEBT CASCADE;
+CREATE TABLE H_MEDICALDEBT (
+    INHOSID varchar,
+    MEDICALDEBTPROJECT varchar,
+    MEDICALDEBTMONEY numeric,
+    OPERATOR varchar,
+    OPERATETIME timestamp,
+    MEMO varchar,
+    INHOSTIMES integer
+);
+
+DROP TABLE IF EXISTS H_MEDMATERIALS_ACCOUNT CASCADE;
+CREATE TABLE H_MEDMATERIALS_ACCOUNT (
+    AMOUNT numeric,
+    PACKAMOUNT varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    EXECOFFICEID varchar,
+    ID varchar,
+    INHOSID varchar,
+    INHOSSTATE integer,
+    LEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    UNITPRICE numeric,
+    SPECS varchar,
+    LEECHDOMCLASS varchar,
+    DOSAGETYPE varchar,
+    UNIT varchar,
+    BATCHSERIAL varchar,
+    AUDITINGTIME timestamp,
+    AUDITINGPERSONID varchar
+);
+
+DROP TABLE IF EXISTS H_OFFICEGROUP CASCADE;
+CREATE TABLE H_OFFICEGROUP (
+    OFFICEID varchar,
+    OFFICE varchar,
+    OFFICETYPE varchar,
+    GROUPID varchar
+);
+
+DROP TABLE IF EXISTS H_OUTHOSAUDITING CASCADE;
+CREATE TABLE H_OUTHOSAUDITING (
+    DISEASECODE varchar,
+    HOSPITALLEVEL integer,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    OPERATECODE varchar,
+    OUTHOSAUDITDATE timestamp,
+    OUTHOSSTATE integer,
+    TRANSFERHOSPITAL varchar,
+    ALLPAY numeric,
+    CASHPAY numeric,
+    ACCOUNTPAY numeric,
+    MEDICINECODE varchar,
+    DIAGNOSEID varchar,
+    OUTHOSDISEASE varchar,
+    OUTHOSOFFICEID varchar,
+    FEETYPEID varchar,
+    OUTHOSCOSTDATE timestamp
+);
+
+DROP TABLE IF EXISTS H_REFUNDAPPLICATION_RECORD CASCADE;
+CREATE TABLE H_REFUNDAPPLICATION_RECORD (
+    APPLICATIONID varchar,
+    APPLICATIONDETAILID integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    CANCELMARK integer,
+    APPLICANTID varchar,
+    APPLICATIONTIME timestamp,
+    REFUNDTIME timestamp,
+    APPLICATIONMARK integer,
+    APPLICATIONCANCELID varchar,
+    APPLICATIONCANCELTIME timestamp
+);
+
+DROP TABLE IF EXISTS H_RELATION CASCADE;
+CREATE TABLE H_RELATION (
+    RELATIONID numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    RELATION varchar
+);
+
+DROP TABLE IF EXISTS H_TENDTIME CASCADE;
+CREATE TABLE H_TENDTIME (
+    MARK varchar,
+    TENDTIME varchar,
+    TENDTIMEID varchar
+);
+
+DROP TABLE IF EXISTS H_TRANSFER_OFFICE CASCADE;
+CREATE TABLE H_TRANSFER_OFFICE (
+    TRANSFEROFFICEID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    TRANSFEROUTOFFICEID varchar,
+    PRIMEBEDID varchar,
+    TRANSFERINOFFICEID varchar,
+    NOWBEDID varchar,
+    TRANSFERTIME timestamp,
+    DEALTIME timestamp,
+    OPERATORID varchar,
+    MARK varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS IF_ILLSUB CASCADE;
+CREATE TABLE IF_ILLSUB (
+    SUBILLID integer,
+    ILLCODE varchar,
+    SUBILLSUBNAME varchar,
+    STATE integer,
+    ILLCODENAME varchar
+);
+
+DROP TABLE IF EXISTS IF_INFECTIOUSILL CASCADE;
+CREATE TABLE IF_INFECTIOUSILL (
+    ILLCODE varchar,
+    ICD_10 varchar,
+    ILLNAME varchar,
+    ILLTYPEID integer,
+    ILLGRADEID integer,
+    STATE integer,
+    ILLTYPE varchar,
+    ILLGRADE varchar
+);
+
+DROP TABLE IF EXISTS IF_OCCUPATION CASCADE;
+CREATE TABLE IF_OCCUPATION (
+    OCCUPATIONID integer,
+    OCCUPATIONNAME varchar,
+    STATE integer
+);
+
+DROP TABLE IF EXISTS IF_SUFFERCASE CASCADE;
+CREATE TABLE IF_SUFFERCASE (
+    CASEID integer,
+    REPORTID integer
+);
+
+DROP TABLE IF EXISTS IF_SUFFERILL CASCADE;
+CREATE TABLE IF_SUFFERILL (
+    SUFFERILLID integer,
+    REPORTID integer,
+    ILLCODE varchar,
+    SUBILLID integer,
+    PARTICIPANTSTAT integer
+);
+
+DROP TABLE IF EXISTS INHOSPERSONPAYREPORTDETIALS CASCADE;
+CREATE TABLE INHOSPERSONPAYREPORTDETIALS (
+    CHARGEID varchar,
+    OPERATORID varchar,
+    CHARGEMONEY numeric,
+    CHARGENAME varchar,
+    CHARGETYPE varchar
+);
+
+DROP TABLE IF EXISTS INHOSRECORD CASCADE;
+CREATE TABLE INHOSRECORD (
+    LINKMAN varchar,
+    RELATION varchar,
+    ADDRESS varchar,
+    RELATIONPOSTCODE varchar
+);
+
+DROP TABLE IF EXISTS INPUTTYPE CASCADE;
+CREATE TABLE INPUTTYPE (
+    TYPEID varchar,
+    CONTENT varchar,
+    PYM varchar,
+    ZJM varchar,
+    MARK varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_INFODETAIL CASCADE;
+CREATE TABLE I_BALANCE_INFODETAIL (
+    MEDICARETYPE integer,
+    BALANCEID varchar,
+    MEDTYPE varchar,
+    DETAILID varchar,
+    ITEM1 varchar,
+    ITEM4 varchar,
+    ITEM5 varchar,
+    ITEM6 varchar,
+    ITEM7 varchar,
+    ITEM8 varchar,
+    ITEM9 varchar,
+    ITEM10 integer,
+    ITEM2 varchar,
+    ITEM3 varchar,
+    ITEM12 integer,
+    ITEM13 double precision,
+    ITEM14 double precision,
+    ITEM15 varchar,
+    DETAILTYPE varchar,
+    ITEM11 integer,
+    ITEM16 varchar,
+    ITEM17 varchar,
+    ITEM18 varchar,
+    ITEM19 varchar,
+    ITEM20 double precision,
+    ITEM21 varchar,
+    ITEM22 varchar,
+    ITEM23 varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_OTHERINFO CASCADE;
+CREATE TABLE I_BALANCE_OTHERINFO (
+    DIAGNOSEID varchar,
+    ITEMNAME varchar,
+    ITEMVALUE varchar,
+    MEDTYPE integer,
+    INVOICEID varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_RECORD CASCADE;
+CREATE TABLE I_BALANCE_RECORD (
+    BALANCEID varchar,
+    MEDICARETYPE integer,
+    REGISTERTIMES integer,
+    INVOICEID varchar,
+    CLINICTYPE integer,
+    TRANTYPE integer,
+    BALANCESIGN integer,
+    REFUNDSIGN integer,
+    REGISTERNO varchar,
+    CARDNO varchar,
+    MEDREGISTERNO varchar,
+    MEDTRADENO varchar,
+    MEDORDERNO varchar,
+    OPERATORID varchar,
+    MEDTYPE varchar,
+    PERSONTYPE varchar,
+    MEDICARENO varchar,
+    OPERATEDATE timestamp,
+    ACCOUNTBALANCE numeric,
+    CASHPAY numeric,
+    ACCOUNTPAY numeric,
+    MEDICAREPAY numeric,
+    PREPAY1 numeric,
+    PREPAY2 numeric,
+    SICKNO varchar,
+    SICKNAME varchar,
+    PREPAY3 numeric,
+    PREPAY4 numeric,
+    PREPAY5 numeric,
+    PREPAY6 numeric,
+    PREPAY7 varchar,
+    PREPAY8 varchar,
+    PREPAY9 varchar,
+    PREPAY0 numeric,
+    PREPAY10 varchar,
+    PREPAY11 varchar,
+    PREPAY12 varchar,
+    PREPAY13 varchar,
+    PREPAY14 varchar,
+    PREPAY15 varchar,
+    PREPAY16 varchar,
+    PREPAY17 varchar,
+    PREPAY18 varchar,
+    PREPAY19 varchar,
+    PREPAY20 varchar
+);
+
+DROP TABLE IF EXISTS I_DETAIL_RELATIONS CASCADE;
+CREATE TABLE I_DETAIL_RELATIONS (
+    OPTYPE integer,
+    REDETAIL_ID varchar,
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    OPERATORDATE timestamp,
+    MRMO_0 varchar,
+    DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS I_ITEMRELATIONYP CASCADE;
+CREATE TABLE I_ITEMRELATIONYP (
+    MEDICARETYPE integer,
+    ITEMIDHIS varchar,
+    ITEMIDMED varchar,
+    OPID varchar,
+    IMPORTDT timestamp,
+    TRANDT timestamp,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    ITEMIDHISMAIN varchar,
+    CLINICTYPE integer
+);
+
+DROP TABLE IF EXISTS I_NH_DICT_ILLNESS CASCADE;
+CREATE TABLE I_NH_DICT_ILLNESS (
+    ILLNESSID varchar,
+    SERIALNO integer,
+    ILLNAME varchar,
+    NAME_PYJM varchar,
+    RATIONSTAN numeric,
+    SUBSIDYSTAN numeric,
+    SELFSTAN numeric,
+    REMARK varchar,
+    OPERATORID varchar,
+    CREATEDATE timestamp,
+    OPERATEDATE timestamp,
+    IS_ENABLE integer
+);
+
+DROP TABLE IF EXISTS I_RALATIONINHOSREG CASCADE;
+CREATE TABLE I_RALATIONINHOSREG (
+    INHOSFLOWNO varchar,
+    INHOSID varchar,
+    REMARK varchar,
+    MEDTYPE varchar
+);
+
+DROP TABLE IF EXISTS I_UPLOADSUCCESSRECORDS CASCADE;
+CREATE TABLE I_UPLOADSUCCESSRECORDS (
+    DATAILID varchar,
+    OPERATEDATE timestamp,
+    TRANSNUMBER varchar,
+    REQUESTNUMBER varchar,
+    REMARK integer
+);
+
+DROP TABLE IF EXISTS MM_USE CASCADE;
+CREATE TABLE MM_USE (
+    USEID varchar,
+    USENAME varchar,
+    SPEELNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    ISDISABLE integer,
+    DISABLETIME timestamp
+);
+
+DROP TABLE IF EXISTS MR_BASEINFO CASCADE;
+CREATE TABLE MR_BASEINFO (
+    EDUCATIONPHYSICIAN varchar,
+    PRACTICEPHYSICIAN varchar,
+    CODERS varchar,
+    RECORDQUALITY varchar,
+    QUALITYCONTROLPHYSICIAN varchar,
+    QUALITYCONTROLNURSE varchar,
+    QUALITYCONTROLDATE timestamp,
+    DISCHARGED varchar,
+    RECEIVEMEDICALNAME varchar,
+    ISREADMISSION varchar,
+    READMISSIONPURPOSE varchar,
+    COMASTARTDAY integer,
+    COMASTARTHOUR integer,
+    COMASTARTMINUTE integer,
+    COMAENTDAY integer,
+    COMAENTHOUR integer,
+    COMAENTMINUTE integer,
+    BASEINFOID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    HEALTHCARD varchar,
+    ORGANIZATIONCODE varchar,
+    BIRTHWEIGHT numeric,
+    ADMISSIONWEIGHT numeric,
+    HOMETOWNADDRESS varchar,
+    PRESENTADDRESS varchar,
+    PRESENTZIPCODE varchar,
+    MEDICALPAYMENT varchar,
+    MEDICALCODE varchar,
+    ADMISSIONOFFICE varchar,
+    ADMISSIONWARD varchar,
+    SWITCHOFFICE varchar,
+    DISCHARGEDDATETIME timestamp,
+    DISCHARGEDOFFICE varchar,
+    DISCHARGEDWARD varchar,
+    PRESENTPHONE varchar,
+    ADMISSIONPATHWAY varchar,
+    ADMISSIONDATETIME timestamp,
+    PATHOLOGYNO varchar,
+    PATHOLOGYDIAGNOSIS varchar,
+    PATHOLOGYICD varchar,
+    ISDRUGALLERGY varchar,
+    HOSPITALDAY numeric,
+    DIAGNOSIS varchar,
+    DIAGNOSISICD varchar,
+    EXTERNALCAUSES varchar,
+    EXTERNALICD varchar,
+    DRUGALLERGY varchar,
+    ISAUTOPSY varchar,
+    BLOODGROUP varchar,
+    RH varchar,
+    OFFICEDIRECTOR varchar,
+    DIRECTORPHYSICIAN varchar,
+    INDICATIONSPHYSICIAN varchar,
+    HOSPITALPHYSICIAN varchar,
+    RESPONSIBILITYNURSE varchar
+);
+
+DROP TABLE IF EXISTS MR_DIAGNOSISINFO CASCADE;
+CREATE TABLE MR_DIAGNOSISINFO (
+    BASEINFOID varchar,
+    ID integer,
+    DIAGNOSISTYPE varchar,
+    ICDCODE varchar,
+    MAINDIAGNOSIS varchar,
+    ADMISSIONCONDITION varchar
+);
+
+DROP TABLE IF EXISTS MR_SETINFO CASCADE;
+CREATE TABLE MR_SETINFO (
+    BASEINFOID varchar,
+    ID integer,
+    SETNAME varchar,
+    GROUPNAME varchar,
+    SETVALUE varchar
+);
+
+DROP TABLE IF EXISTS M_TEND_WOMAN CASCADE;
+CREATE TABLE M_TEND_WOMAN (
+    TENDID varchar,
+    TENDDETAILID varchar,
+    TENDTYPE varchar,
+    VAGINAMEASURE varchar,
+    DRAINAGENATURE varchar,
+    DRAINAGEMEASURE numeric,
+    DRY varchar,
+    EXUDATION varchar,
+    LIMB varchar,
+    STANDUP varchar,
+    NAUSEA varchar,
+    BELLYACHE varchar,
+    HAIRLOSS varchar,
+    ORALMUCOSA varchar,
+    INJECTIONSITE varchar,
+    LEUKOCYTECOUNT varchar
+);
+
+DROP TABLE IF EXISTS N04_CHARGE_KIND CASCADE;
+CREATE TABLE N04_CHARGE_KIND (
+    CHARGEKINDID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CHARGEKIND varchar,
+    USECONFINE varchar,
+    N04CHARGEKINDID varchar,
+    N04CHARGEKIND varchar
+);
+
+DROP TABLE IF EXISTS NH_INFO CASCADE;
+CREATE TABLE NH_INFO (
+    BNW varchar,
+    JG varchar,
+    JYLY varchar,
+    MEDTYPE varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PYZJM varchar,
+    SPEC varchar,
+    UNIT varchar,
+    UPDATETIME timestamp,
+    XMBM varchar,
+    XMLB varchar,
+    XMMC varchar,
+    ZFBL varchar
+);
+
+DROP TABLE IF EXISTS O_DISINFECTREGISTER CASCADE;
+CREATE TABLE O_DISINFECTREGISTER (
+    DISINFECTTIME numeric,
+    DUTYMANID varchar,
+    EFFECTCHECKID varchar,
+    CHECKAGE varchar,
+    EXISTPROBLEM varchar,
+    DISINFECTCHECKNO varchar,
+    REGISTERNO varchar,
+    REGISTERDATE timestamp,
+    DISINFECTUNIT varchar,
+    DISINFECTTYPE varchar,
+    ADOPTSTEP varchar,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS O_DISINFECTTIME CASCADE;
+CREATE TABLE O_DISINFECTTIME (
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    DISINFECTTIME numeric,
+    DISINFECTTIMENO varchar
+);
+
+DROP TABLE IF EXISTS O_LIQUIDMETE CASCADE;
+CREATE TABLE O_LIQUIDMETE (
+    NOTEID varchar,
+    INHOSID varchar,
+    INITEM varchar,
+    INNUM numeric,
+    INUNIT varchar,
+    OPERATEDTIME timestamp,
+    OUTITEM varchar,
+    OUTNUM numeric,
+    OUTUNIT varchar
+);
+
+DROP TABLE IF EXISTS O_LUMINOSITY CASCADE;
+CREATE TABLE O_LUMINOSITY (
+    ASTIGMOMETER varchar,
+    DIOPTER varchar,
+    ID integer,
+    MARK varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATIONAPPLICATION CASCADE;
+CREATE TABLE O_OPERATIONAPPLICATION (
+    AFTERDIAGNOSEID varchar,
+    AFTERDIAGNOSENAME varchar,
+    APPLYTIME timestamp,
+    ARRANGEID varchar,
+    ARRANGETIME timestamp,
+    ATTENDINGDOCTORID varchar,
+    BEFOREDIAGNOSEID varchar,
+    BEFOREDIAGNOSENAME varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    EXAMERID varchar,
+    EXAMIDEA varchar,
+    EXAMSTATE integer,
+    EXAMTIME timestamp,
+    FIRSTASSISTANT varchar,
+    FIRSTCIRCUIT varchar,
+    FIRSTNARCOSISDOCTOR varchar,
+    FIRSTOPERATIONID varchar,
+    FIRSTOPERATIONNAME varchar,
+    FIRSTWASHNURSE varchar,
+    INHOSID varchar,
+    NARCOSISARRANGEID varchar,
+    NARCOSISARRANGETIME timestamp,
+    NARCOSISTYPE varchar,
+    NARCOSISTYPEID varchar,
+    OFFICEID varchar,
+    OPERATIONOFFICE varchar,
+    OPERATIONDEGREE integer,
+    OPERATIONDOCTOR varchar,
+    OPERATIONEDTIME timestamp,
+    OPERATIONNO varchar,
+    OPERATIONSPACE varchar,
+    PROPOSERID varchar,
+    REMARK varchar,
+    SECONDASSISTANT varchar,
+    SECONDCIRCUIT varchar,
+    SECONDNARCOSISDOCTOR varchar,
+    SECONDOPERATIONID varchar,
+    SECONDOPERATIONNAME varchar,
+    SECONDWASHNURSE varchar,
+    STATE integer,
+    THREEOPERATIONID varchar,
+    THREEOPERATIONNAME varchar,
+    PLANOPERATIONTIME timestamp,
+    PARENTNO integer,
+    CHILDNO integer,
+    THIRDASSISTANT varchar,
+    FOURTHASSISTANT varchar,
+    VISITORS varchar,
+    ISINVALID integer,
+    INDICATIONS varchar,
+    DELIVERYTYPE integer,
+    INCISIONLEVEL1 varchar,
+    INCISIONLEVEL2 varchar,
+    INCISIONLEVEL3 varchar,
+    OPERATIONSTARTTIME timestamp,
+    OPERATIONENDTIME timestamp
+);
+
+DROP TABLE IF EXISTS O_OPERATIONCHANGE CASCADE;
+CREATE TABLE O_OPERATIONCHANGE (
+    BEDID varchar,
+    CLINICID varchar,
+    INHOSID varchar,
+    PATIENTNAME varchar,
+    AGE integer,
+    SEX varchar,
+    XRAYNO integer,
+    OCCUPATION varchar,
+    REGISTERLOCUS varchar,
+    DIAGNOSEID varchar,
+    OPERATIONNAMEID varchar,
+    OPERATIONDOCTOR varchar,
+    FIRSTASSISTANT varchar,
+    SECONDASSISTANT varchar,
+    WASHNURSE varchar,
+    SECONDWASHNURSE varchar,
+    HOCUSTYPE varchar,
+    HOCUSDOCTOR varchar,
+    SECONDHOCUSDOCTOR varchar,
+    OPERATEDTIME timestamp,
+    DOCTORINCHARGEID varchar,
+    OPERATORID varchar,
+    EXAMSTATE integer,
+    OPERATIONOFFICE varchar,
+    APPLYTIME timestamp,
+    EXAMERID varchar,
+    EXAMTIME timestamp,
+    CHANGENO varchar,
+    STATE integer,
+    OPERATIONINFORMNO varchar,
+    OPERATIONNO varchar,
+    OFFICEID varchar,
+    SICKROOM varchar,
+    OPERATIONDOCTORID varchar,
+    DOCTORINCHARGE varchar,
+    OPERATIONOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATIONGOODS CASCADE;
+CREATE TABLE O_OPERATIONGOODS (
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    GOODSNAME varchar,
+    OPERATIONGOODSNO varchar,
+    BEFORESNUM integer,
+    AFTERSNUM integer,
+    TYPE varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATIONINFORM CASCADE;
+CREATE TABLE O_OPERATIONINFORM (
+    REGISTERLOCUS varchar,
+    DIAGNOSEID varchar,
+    OPERATIONNAMEID varchar,
+    OPERATIONDOCTORID varchar,
+    OPERATIONINFORMNO varchar,
+    OPERATIONNO varchar,
+    OFFICE varchar,
+    OFFICEID varchar,
+    SICKROOM varchar,
+    BEDID varchar,
+    CLINICID varchar,
+    INHOSID varchar,
+    PATIENTNAME varchar,
+    AGE integer,
+    SEX varchar,
+    XRAYNO integer,
+    OCCUPATION varchar,
+    OPERATEDTIME timestamp,
+    NARCOSISTYPEID varchar,
+    ATTENDINGDOCTORID varchar,
+    PROPOSERID varchar,
+    EXAMSTATE integer,
+    OPERATIONOFFICEID varchar,
+    APPLYTIME timestamp,
+    EXAMERID varchar,
+    EXAMTIME timestamp,
+    STATE integer,
+    DIAGNOSE varchar,
+    OPERATIONNAME varchar,
+    OPERATIONDOCTOR varchar,
+    NARCOSISDOCTOR varchar,
+    NARCOSISDOCTOR2 varchar,
+    ASSISTANT1 varchar,
+    ASSISTANT2 varchar,
+    WASHNURSE varchar,
+    WASHNURSE2 varchar,
+    NARCOSISTYPE varchar,
+    ATTENDINGDOCTOR varchar,
+    PROPOSER varchar,
+    OPERATIONOFFICE varchar,
+    EXAMER varchar,
+    REMARK varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATIONSPACE CASCADE;
+CREATE TABLE O_OPERATIONSPACE (
+    OFFICEID varchar,
+    OPERATIONSPACE varchar,
+    SPACESATE integer
+);
+
+DROP TABLE IF EXISTS O_OPERATION_GOODS CASCADE;
+CREATE TABLE O_OPERATION_GOODS (
+    ORDERID varchar,
+    OPERATIONNAME varchar,
+    BEFORESNUM integer,
+    AFTERSNUM integer,
+    OPERATIONNO varchar,
+    OPERATIONGOODSNO varchar,
+    GOODSNAME varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATION_MODRECORD CASCADE;
+CREATE TABLE O_OPERATION_MODRECORD (
+    OPERATIONNO varchar,
+    INHOSID varchar,
+    ITEM varchar,
+    OLDVALUE varchar,
+    NEWVALUE varchar,
+    MODTIME timestamp,
+    OPERATOR varchar,
+    LID varchar
+);
+
+DROP TABLE IF EXISTS O_OPER_SUMMARY CASCADE;
+CREATE TABLE O_OPER_SUMMARY (
+    TYPE varchar,
+    ITEMID varchar,
+    CODENO varchar,
+    SUMMARY varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    UNITPRICE numeric
+);
+
+DROP TABLE IF EXISTS PER_BONUSALLOT_DETAIL CASCADE;
+CREATE TABLE PER_BONUSALLOT_DETAIL (
+    BONUSID varchar,
+    HEADID integer,
+    HEADNAME varchar,
+    ACCOUNTTYPE integer,
+    NIGHTGRADEAMOUNT numeric,
+    MIDDLEGRADEAMOUNT numeric,
+    DAYGRADEAMOUNT numeric,
+    TREATGRADEAMOUNT numeric,
+    ALLGRADEAMOUNT numeric,
+    HEADAMOUNT numeric,
+    HEADMONEY numeric,
+    HEADBONUS numeric,
+    HEADBONUSPOR numeric,
+    BONUSMONEY numeric,
+    BONUSGRADES integer,
+    EXPCODE integer
+);
+
+DROP TABLE IF EXISTS PER_BONUSALLOT_PLANS CASCADE;
+CREATE TABLE PER_BONUSALLOT_PLANS (
+    PLANID varchar,
+    FORMSID integer,
+    FORMSNAME varchar,
+    HEADID integer,
+    HEADNAME varchar,
+    BONUSOBJ varchar,
+    BONUSOBJNAME varchar,
+    BONUSOBJSTYLE integer,
+    PLANNAME varchar,
+    PLANTYPE varchar,
+    CONSULTVALUE numeric,
+    LOSSADDVALUE numeric,
+    PLANVALUE numeric,
+    PLANLEVEL integer,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    CODENO varchar,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS PER_BONUSALLOT_RECORD CASCADE;
+CREATE TABLE PER_BONUSALLOT_RECORD (
+    BONUSID varchar,
+    BGMONTH varchar,
+    FORMSID integer,
+    DEPARTMENTID varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    BONUSOBJECTCODE varchar,
+    BONUSOBJECTNAME varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    COMMITFLAG integer,
+    COMMITPERSON varchar,
+    COMMITTIME timestamp,
+    AUDITINGFLAG integer,
+    AUDITINGPERSON varchar,
+    AUDITINGTIME timestamp,
+    GATHERFLAG integer,
+    GATHERPERSON varchar,
+    GATHERTIME timestamp,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS PER_BONUSGATHER_DETAIL CASCADE;
+CREATE TABLE PER_BONUSGATHER_DETAIL (
+    BONUSGATHERID varchar,
+    BONUSOBJECTCODE varchar,
+    BONUSOBJECTNAME varchar,
+    HEADID integer,
+    HEADNAME varchar,
+    ITEMBONUS numeric,
+    ITEMSUMAMOUNT numeric,
+    ITEMBONUSPOR numeric,
+    ITEMSUMMONEY numeric,
+    BONUSSUMMONEY numeric,
+    BONUSALLOTMONEY numeric,
+    FORMSNAME varchar,
+    BONUSMONTH varchar,
+    FORMSHEAD varchar,
+    ITEMSUM varchar,
+    BONUSSUM varchar
+);
+
+DROP TABLE IF EXISTS PER_BONUSGATHER_RECORD CASCADE;
+CREATE TABLE PER_BONUSGATHER_RECORD (
+    BONUSGATHERID varchar,
+    FORMSID integer,
+    BGMONTH varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    BONUSSUMMONEY numeric,
+    BONUSALLOTMONEY numeric,
+    OPERATOR varchar,
+    OPERATEDATE timestamp,
+    AUDITINGFLAG integer,
+    AUDITINGPERSON varchar,
+    AUDITINGTIME timestamp,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS PER_BONUSOBJECT CASCADE;
+CREATE TABLE PER_BONUSOBJECT (
+    OBJECTTYPE integer,
+    FORMSID integer,
+    FORMSNAME varchar,
+    HEADID integer,
+    HEADNAME varchar,
+    BONUSOBJECT varchar,
+    BONUSOBJECTNAME varchar
+);
+
+DROP TABLE IF EXISTS PER_EXPRESSIONS CASCADE;
+CREATE TABLE PER_EXPRESSIONS (
+    EXPID integer,
+    SERIALNO integer,
+    EXPNAME varchar,
+    EXPDETAIL varchar,
+    EXPCLASS varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    CODENO varchar,
+    STROKENO varchar,
+    COMMENTARY varchar,
+    EXPCODE integer
+);
+
+DROP TABLE IF EXISTS PER_FORMS_HEAD CASCADE;
+CREATE TABLE PER_FORMS_HEAD (
+    FORMSID integer,
+    FORMSNAME varchar,
+    HEADID integer,
+    HEADNAME varchar,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    SPELLNO varchar,
+    STORKENO varchar,
+    ENCOURAGEMENTCHARGE numeric,
+    ENCOURAGEMENTPOR numeric,
+    ACCOUNTTYPE integer,
+    STOPFLAG integer,
+    CREATEOPERATORID varchar,
+    CREATEDATE timestamp,
+    EXPCODE integer,
+    COMMENTARY varchar,
+    ACCOUNTTYPE_CH varchar,
+    STOPFLAG_CH varchar,
+    EXPNAME varchar,
+    SERIALNO integer,
+    FORMSHEAD varchar,
+    DISABLED varchar,
+    STICKDATE timestamp,
+    INPUTCODE varchar,
+    PYCODE varchar,
+    WBCODE varchar,
+    BONUSMONTH varchar
+);
+
+DROP TABLE IF EXISTS PER_FORMS_TITLE CASCADE;
+CREATE TABLE PER_FORMS_TITLE (
+    FORMSID integer,
+    FORMSNAME varchar,
+    FORMSCLASS varchar,
+    FORMSMETHOD varchar,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    SPELLNO varchar,
+    STORKENO varchar,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS PRS_DELIVERDRAW_LIST CASCADE;
+CREATE TABLE PRS_DELIVERDRAW_LIST (
+    AMOUNT integer,
+    BATCHSERIAL varchar,
+    DELIVERDRAWNO varchar,
+    DESINFECTIONPRICE numeric,
+    MONEY numeric,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    SMALLNO integer,
+    DRAWAMOUNT integer,
+    PACKAGENAME varchar,
+    SPECS varchar,
+    STORAGEAMOUNT varchar,
+    SELECTSTATE smallint,
+    UNIT varchar,
+    STOPFLAG integer
+);
+
+DROP TABLE IF EXISTS PRS_DELIVERDRAW_RECORD CASCADE;
+CREATE TABLE PRS_DELIVERDRAW_RECORD (
+    AUDITINGOPERATORID varchar,
+    AUDITINGSTATE integer,
+    AUDITINGTIME timestamp,
+    BELONGOFFICEID varchar,
+    DELIVERDRAWNO varchar,
+    MARK varchar,
+    OFFICEID varchar,
+    OPERATEDATE timestamp,
+    OPERATETIME timestamp,
+    OPERATORID varchar,
+    STOREROOMID varchar,
+    TYPE varchar,
+    DRAWSTATE integer,
+    DELIVERNO varchar
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTION CASCADE;
+CREATE TABLE PRS_DESINFECTION (
+    AMOUNT integer,
+    AUDITINGOPERATORID varchar,
+    AUDITINGSTATE integer,
+    AUDITINGTIME timestamp,
+    BELONGOFFICEID varchar,
+    BOILERNO varchar,
+    BOILERTIME integer,
+    DESINFECTIONEFFECT varchar,
+    DESINFECTIONMODE varchar,
+    DESINFECTIONNO varchar,
+    DESINFECTIONPRICE numeric,
+    DESINFECTIONRECORDNO varchar,
+    DESINFECTIONRECORDSMALLNO integer,
+    DESINFECTIONSMALLNO integer,
+    DESINFECTIONTIME integer,
+    ENDTIME timestamp,
+    MARK varchar,
+    MONEY numeric,
+    OPERATETIME timestamp,
+    OPERATORID varchar,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    STARTTIME timestamp,
+    STOREROOMID varchar,
+    PACKAGENAME varchar,
+    SPECS varchar,
+    BELONGOFFICE varchar,
+    STORAGEAMOUNT integer,
+    SELECTSTATE smallint,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTIONEFFECT CASCADE;
+CREATE TABLE PRS_DESINFECTIONEFFECT (
+    EFFECTID varchar,
+    EFFECT varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTIONFEE CASCADE;
+CREATE TABLE PRS_DESINFECTIONFEE (
+    DESINFECTIONNO varchar,
+    PACKAGEID integer,
+    DESINFECTIONPRICE numeric,
+    AMOUNT integer,
+    MONEY numeric,
+    STOREROOMID varchar,
+    OFFICEID varchar,
+    BATCHSERIAL varchar,
+    PACKAGESOURCE varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTIONSTATE CASCADE;
+CREATE TABLE PRS_DESINFECTIONSTATE (
+    STATEID varchar,
+    STATE varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTION_DETAIL CASCADE;
+CREATE TABLE PRS_DESINFECTION_DETAIL (
+    DESINFECTIONNO varchar,
+    DESINFECTIONSMALLNO integer,
+    AMOUNT integer,
+    STOREROOMAMOUNT integer,
+    COMMENTARY varchar,
+    DESINFECTIONMODE varchar,
+    DESINFECTIONPRICE numeric,
+    PACKAGEID integer,
+    PACKAGENAME varchar,
+    MONEY numeric,
+    SPECS varchar,
+    UNIT varchar,
+    STOREROOMID varchar,
+    OFFICEID varchar,
+    RESPONSIBILITYPERSON varchar,
+    DESINFECTIONEFFECT varchar,
+    DESINFECTIONSTATE varchar
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTION_MANAGE CASCADE;
+CREATE TABLE PRS_DESINFECTION_MANAGE (
+    AMOUNT integer,
+    BELONGOFFICEID varchar,
+    DESINFECTIONNO varchar,
+    DESINFECTIONPRICE numeric,
+    DESINFECTIONSMALLNO integer,
+    MONEY numeric,
+    OPERATEDATE timestamp,
+    PACKAGEID integer,
+    PACKSTATE integer,
+    PROVIDEPRICE numeric,
+    STOREROOMID varchar,
+    ADDSTATE integer
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTION_RECORD CASCADE;
+CREATE TABLE PRS_DESINFECTION_RECORD (
+    DESINFECTIONNO varchar,
+    COMMENTARY varchar,
+    DESINFECTIONEFFECT varchar,
+    DESINFECTIONSTATE varchar,
+    ENDTIME timestamp,
+    OFFICEID varchar,
+    STOREROOMID varchar,
+    PACKAGESOURCE varchar,
+    RESPONSIBILITYPERSON varchar,
+    STARTTIME timestamp,
+    DESINFECTIONTIME integer,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    AUDITINGFLAG integer,
+    AUDITINGPERSON varchar,
+    AUDITINGTIME timestamp
+);
+
+DROP TABLE IF EXISTS PRS_INOUTBORROWDETAIL CASCADE;
+CREATE TABLE PRS_INOUTBORROWDETAIL (
+    EXCHANGENO varchar,
+    EXCHANGESMALLNO integer,
+    BATCHSERIAL varchar,
+    AMOUNT integer,
+    STORAGEAMOUNT integer,
+    PROVIDEPRICE numeric,
+    DESINFECTIONPRICE numeric,
+    MONEY numeric,
+    PACKAGEID integer,
+    PACKAGENAME varchar,
+    SPECS varchar,
+    RETURNAMOUNT integer,
+    SELECTSTATE smallint,
+    UNIT varchar,
+    STOPFLAG integer,
+    STOAMOUNT integer
+);
+
+DROP TABLE IF EXISTS PRS_INOUTBORROWRECORD CASCADE;
+CREATE TABLE PRS_INOUTBORROWRECORD (
+    EXCHANGENO varchar,
+    ACCEPTPERSON varchar,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    EXCHANGEMODE varchar,
+    EXCHANGESTATE integer,
+    EXCHANGEDATE timestamp,
+    EXCHANGETIME timestamp,
+    MARK varchar,
+    OFFICEID varchar,
+    STOREROOMID varchar,
+    TABLEMAKERID varchar,
+    RETURNSTATE integer,
+    BORROWRENO varchar
+);
+
+DROP TABLE IF EXISTS PRS_LAUNDER CASCADE;
+CREATE TABLE PRS_LAUNDER (
+    AMOUNT integer,
+    AUDITINGOPERATORID varchar,
+    AUDITINGTIME timestamp,
+    BELONGOFFICEID varchar,
+    DESINFECTIONNO varchar,
+    DESINFECTIONPRICE numeric,
+    DESINFECTIONSMALLNO integer,
+    LAUNDERNO varchar,
+    MARK varchar,
+    MONEY numeric,
+    OPERATEDATE timestamp,
+    OPERATETIME timestamp,
+    OPERATORID varchar,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    LAUNDERSMALLNO integer,
+    STOREROOMID varchar,
+    LAUNDERSTATE integer,
+    PACKAGENAME varchar,
+    SPECS varchar,
+    BELONGOFFICE varchar,
+    STORAGEAMOUNT integer,
+    SELECTSTATE smallint,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS PRS_PACK CASCADE;
+CREATE TABLE PRS_PACK (
+    AMOUNT integer,
+    AUDITINGOPERATORID varchar,
+    AUDITINGTIME timestamp,
+    BELONGOFFICEID varchar,
+    DESINFECTIONNO varchar,
+    DESINFECTIONPRICE numeric,
+    DESINFECTIONSMALLNO integer,
+    MARK varchar,
+    MONEY numeric,
+    OPERATEDATE timestamp,
+    OPERATETIME timestamp,
+    OPERATORID varchar,
+    PACKAGEID integer,
+    PACKNO varchar,
+    PROVIDEPRICE numeric,
+    PACKSMALLNO integer,
+    STOREROOMID varchar,
+    PACKSTATE integer,
+    PACKAGENAME varchar,
+    SPECS varchar,
+    BELONGOFFICE varchar,
+    STORAGEAMOUNT integer,
+    SELECTSTATE smallint,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGECOUNTSTORAGE CASCADE;
+CREATE TABLE PRS_PACKAGECOUNTSTORAGE (
+    AMOUNT integer,
+    OFFICEID varchar,
+    PACKAGEID integer,
+    PUTPLACE varchar,
+    STORAGELOWERLIMIT integer,
+    STORAGEUPERLIMIT integer
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEDESINFECTION CASCADE;
+CREATE TABLE PRS_PACKAGEDESINFECTION (
+    AMOUNT integer,
+    DESINFECTIONSOURCE varchar,
+    MONEY numeric,
+    OFFICEID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    PACKAGEID integer
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEINITIALIZE CASCADE;
+CREATE TABLE PRS_PACKAGEINITIALIZE (
+    AMOUNT integer,
+    BATCHSERIAL varchar,
+    DESINFECTIONPRICE numeric,
+    INITIALIZENO varchar,
+    MONEY numeric,
+    OFFICEID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    STOREROOMID varchar,
+    VALIDITYDATE timestamp,
+    BELONGOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEINSTORAGE_DETAIL CASCADE;
+CREATE TABLE PRS_PACKAGEINSTORAGE_DETAIL (
+    PACKAGEINSTORAGENO varchar,
+    SMALLPACKAGEINSTORAGENO integer,
+    PACKAGEID integer,
+    PACKAGENAME varchar,
+    MAXPACKAGENUM integer,
+    BATCHSERIAL varchar,
+    PROVIDEPRICE numeric,
+    DESINFECTIONPRICE numeric,
+    AMOUNT integer,
+    SPECS varchar,
+    INVALIDATIONDATE timestamp,
+    STOPFLAG integer
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEINSTORAGE_RECORD CASCADE;
+CREATE TABLE PRS_PACKAGEINSTORAGE_RECORD (
+    PACKAGEINSTORAGENO varchar,
+    INSTORAGEMODE varchar,
+    STOREROOMID varchar,
+    PACKAGEDATE timestamp,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    ACCOUNTANT varchar,
+    AUDITINGFLAG integer,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    COMMENTARY varchar,
+    BELONGOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGELISTSTORAGE CASCADE;
+CREATE TABLE PRS_PACKAGELISTSTORAGE (
+    AMOUNT integer,
+    BATCHSERIAL varchar,
+    DESINFECTIONPRICE numeric,
+    OFFICEID varchar,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    BELONGOFFICEID varchar,
+    VALIDITYDATE timestamp
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEMEDICINESTORE CASCADE;
+CREATE TABLE PRS_PACKAGEMEDICINESTORE (
+    PACKAGEID integer,
+    PACKBATCHSERIAL varchar,
+    STOREBATCHSERIAL varchar,
+    LEECHDOMNO varchar,
+    STOREROOMID varchar,
+    AMOUNT integer
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGESTOREROOMSTORAGE CASCADE;
+CREATE TABLE PRS_PACKAGESTOREROOMSTORAGE (
+    AMOUNT integer,
+    BATCHSERIAL varchar,
+    DESINFECTIONPRICE numeric,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    PUTPLACE varchar,
+    STOREROOMID varchar,
+    BELONGOFFICEID varchar,
+    VALIDITYDATE timestamp
+);
+
+DROP TABLE IF EXISTS PRS_PACKEXCHANGE CASCADE;
+CREATE TABLE PRS_PACKEXCHANGE (
+    AUDITINGOPERATORID varchar,
+    AUDITINGTIME timestamp,
+    BELONGOFFICEID varchar,
+    EXCHANGENO varchar,
+    OPERATORID varchar,
+    EXCHANGESTATE integer,
+    EXCHANGEDATE timestamp,
+    EXCHANGETIME timestamp,
+    EXISTINGOFFICEID varchar,
+    MARK varchar,
+    ORIGINALOFFICEID varchar,
+    EXCHANGEOPERATORID varchar
+);
+
+DROP TABLE IF EXISTS PRS_PACKEXCHANGELIST CASCADE;
+CREATE TABLE PRS_PACKEXCHANGELIST (
+    AMOUNT integer,
+    BATCHSERIAL varchar,
+    DESINFECTIONPRICE numeric,
+    EXCHANGENO varchar,
+    EXCHANGESMALLNO numeric,
+    MONEY numeric,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    STORAGEAMOUNT integer,
+    PACKAGENAME varchar,
+    SPECS varchar,
+    BELONGOFFICE varchar,
+    UNIT varchar,
+    VALIDITYDATE timestamp,
+    STOPFLAG integer
+);
+
+DROP TABLE IF EXISTS PRS_UNPACKAGE_DETAIL CASCADE;
+CREATE TABLE PRS_UNPACKAGE_DETAIL (
+    UNPACKAGENO varchar,
+    UNPACKAGESMALLNO integer,
+    BATCHSERIALNO varchar,
+    PACKAGEID integer,
+    AMOUNT integer,
+    PROVIDEPRICE numeric,
+    DESINFECTIONPRICE numeric,
+    PACKAGENAME varchar,
+    SPECS varchar,
+    UNIT varchar,
+    STORAGEAMOUNT integer
+);
+
+DROP TABLE IF EXISTS PRS_UNPACKAGE_RECORD CASCADE;
+CREATE TABLE PRS_UNPACKAGE_RECORD (
+    UNPACKAGENO varchar,
+    STOREROOMID varchar,
+    TABLEMAKERID varchar,
+    UNPACKAGEDATE timestamp,
+    AUDITINGFLAG integer,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    ACCOUNTANT varchar,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS P_CLINICLEECHDOMCHANGE_RECORD CASCADE;
+CREATE TABLE P_CLINICLEECHDOMCHANGE_RECORD (
+    DETAILACCOUNTID varchar,
+    OLDLEECHDOMNO varchar,
+    NEWLEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    BALANCEMONEY numeric,
+    SERIALNO integer
+);
+
+DROP TABLE IF EXISTS P_INHOSSENDLEECHDOM CASCADE;
+CREATE TABLE P_INHOSSENDLEECHDOM (
+    ID numeric,
+    INHOSID varchar,
+    DETAILACCOUNTID varchar,
+    EXECPHARMACYID varchar,
+    LEECHDOMSTATE numeric,
+    DOSAGEPHYSICIANID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    CURRENTINHOSMARK numeric,
+    LEECHDOMNO varchar,
+    UNITPRICE numeric,
+    AMOUNT integer,
+    MONEY numeric,
+    DOSAGE integer,
+    BILLOFOFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    ECIPESTOREROOMID varchar,
+    OCCUROFFICEID varchar,
+    ECIPEOPERATEDATE timestamp,
+    ECIPEOPERATORID varchar,
+    LEAVEHOSLEECHDOM varchar,
+    CURRENCYNAME varchar,
+    BILLOFOFFICENAME varchar,
+    SENDLEECHDOMOFFICEID varchar,
+    ISCHANGEPHARMACY integer,
+    APPLYID varchar,
+    LEECHSOURCETYPE varchar,
+    EXECTYPE varchar,
+    SERIALNO integer,
+    FREQ varchar,
+    DOSE numeric,
+    DOSEUNIT varchar
+);
+
+DROP TABLE IF EXISTS P_LEAVEHOSSENDLEECHDOM CASCADE;
+CREATE TABLE P_LEAVEHOSSENDLEECHDOM (
+    ID numeric,
+    INHOSID varchar,
+    DETAILACCOUNTID varchar,
+    EXECPHARMACYID varchar,
+    LEECHDOMSTATE numeric,
+    DOSAGEPHYSICIANID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    CURRENTINHOSMARK numeric,
+    LEECHDOMNO varchar,
+    UNITPRICE numeric,
+    MONEY numeric,
+    DOSAGE integer,
+    BILLOFOFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    ECIPESTOREROOMID varchar,
+    OCCUROFFICEID varchar,
+    ECIPEOPERATEDATE timestamp,
+    ECIPEOPERATORID varchar,
+    LEAVEHOSLEECHDOM integer,
+    CURRENCYNAME varchar,
+    SENDLEECHDOMOFFICEID varchar,
+    ISCHANGEPHARMACY integer,
+    OFFICESENDLEENUM varchar,
+    SENDLEECHDOMPHARMACYID varchar,
+    LEECHSOURCETYPE varchar,
+    EXECTYPE varchar,
+    AMOUNT numeric,
+    SERIALNO integer,
+    FREQ varchar,
+    DOSE numeric,
+    DOSEUNIT varchar,
+    DIAGNOSEID varchar,
+    CLINICDOCTORID varchar,
+    TOTALMONEY numeric,
+    REGISTEROFFICEID varchar
+);
+
+DROP TABLE IF EXISTS P_LEECHDOMCHANGE CASCADE;
+CREATE TABLE P_LEECHDOMCHANGE (
+    OLDLEECHDOMNO varchar,
+    NEWLEECHDOMNO varchar,
+    OLDLEECHDOMNAME varchar,
+    NEWLEECHDOMNAME varchar,
+    OLDLEECHDOMSPECS varchar,
+    NEWLEECHDOMSPECS varchar,
+    OLDLEECHDOMUNITPRICE numeric,
+    NEWLEECHDOMUNITPRICE numeric
+);
+
+DROP TABLE IF EXISTS P_LEECHDOMCHANGE_RECORD CASCADE;
+CREATE TABLE P_LEECHDOMCHANGE_RECORD (
+    INHOSID varchar,
+    DETAILACCOUNTID varchar,
+    OLDLEECHDOMNO varchar,
+    NEWLEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    BALANCEMONEY numeric
+);
+
+DROP TABLE IF EXISTS P_PHARMACYACCOUNTDETAILS CASCADE;
+CREATE TABLE P_PHARMACYACCOUNTDETAILS (
+    DETAILID integer,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    VOUCHERNO integer,
+    SUMMARY varchar,
+    BORROWMONEY numeric,
+    LEADMONEY numeric,
+    BORROWING varchar,
+    BALANCEMONEY numeric,
+    OPERATEDYEAR varchar,
+    PHARMACYID varchar,
+    PAYMENTDATE timestamp,
+    OPERATORID varchar,
+    SUBSYSTEM varchar,
+    VOUCHERTYPE varchar,
+    PHARMACY varchar,
+    INVENTORYSTATE varchar,
+    SHOWBORROW varchar,
+    SHOWLEAD varchar,
+    OFFICEID varchar,
+    OFFICENAME varchar
+);
+
+DROP TABLE IF EXISTS P_PHARMACYREQULEECH CASCADE;
+CREATE TABLE P_PHARMACYREQULEECH (
+    REQUISITIONNO varchar,
+    REQUISITIONSMALLNO numeric,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    REQUISITIONAMOUNT numeric,
+    MONEY numeric,
+    STOREROOMID varchar,
+    REQUISITIONDEPARTID varchar,
+    REQUISITIONDATE timestamp,
+    REQUISITIONPERSONID varchar,
+    STATE numeric,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    LEECHDOMCLASS varchar,
+    PACK varchar,
+    UNIT varchar,
+    MEDICARETYPE varchar,
+    BID varchar,
+    AMOUNT numeric,
+    PACKREQUISITIONAMOUNT varchar,
+    CHANGERATIO numeric,
+    CURRENCYNAME varchar,
+    STOREROOMNAME varchar,
+    SPELLNO varchar,
+    ALIASNO varchar,
+    CUSTOMNO varchar,
+    DOSAGETYPE varchar,
+    LEECHDOMALIAS varchar,
+    MARK varchar,
+    PACKAMOUNT varchar,
+    STORAGEUPERLIMIT integer,
+    PACKSTORAGEUPERLIMIT varchar
+);
+
+DROP TABLE IF EXISTS P_PHARMACYWINDOW CASCADE;
+CREATE TABLE P_PHARMACYWINDOW (
+    PHARMACYID varchar,
+    WINDOWID varchar,
+    RECIPENUM integer,
+    OPENSTATE integer,
+    OPENTIME timestamp,
+    STOPTIME timestamp,
+    OPERATORID varchar,
+    WINDOWNAME varchar,
+    PHARMACYNAME varchar,
+    PHARMARYWINDOWID varchar,
+    WINDOWTYPE varchar,
+    OPENSTATENAME varchar,
+    PHARMACYOPERATORID varchar
+);
+
+DROP TABLE IF EXISTS REBATE CASCADE;
+CREATE TABLE REBATE (
+    ID varchar,
+    TYPE integer,
+    TYPEID varchar,
+    MONEY numeric,
+    AFTERREBATEMONEY numeric,
+    PAYPLANINCLUDE numeric
+);
+
+DROP TABLE IF EXISTS R_BONENURSE CASCADE;
+CREATE TABLE R_BONENURSE (
+    ANIMALHEAT numeric,
+    BLOODMATION varchar,
+    BLOODPRESSURE varchar,
+    BONEID varchar,
+    BREATH numeric,
+    COLOURLUSTRE varchar,
+    FEEL varchar,
+    ILLNESSOBEVER varchar,
+    INHOSID varchar,
+    MOTION varchar,
+    NURSEEFFECT varchar,
+    NURSENAME varchar,
+    PULSE numeric,
+    RECORDDATE timestamp,
+    TEMPERATURE varchar,
+    OPERATEDATE timestamp
+);
+
+DROP TABLE IF EXISTS R_BREATHWARDSHIP CASCADE;
+CREATE TABLE R_BREATHWARDSHIP (
+    BALLONET numeric,
+    BE numeric,
+    BREATH varchar,
+    BREATHMODE varchar,
+    FREQUEWCY integer,
+    GASRESSTANCE varchar,
+    HUMIDITY numeric,
+    ILLNESSOBSEVRE varchar,
+    INHOSID varchar,
+    NURSEEFFECT varchar,
+    NURSENAME varchar,
+    OXYGEN numeric,
+    PCO numeric,
+    PH numeric,
+    PO numeric,
+    REACORDID varchar,
+    RECORDDATE timestamp,
+    SPILEDEEPTH numeric
+);
+
+DROP TABLE IF EXISTS R_DAILYREPORTOFCLINICWORK CASCADE;
+CREATE TABLE R_DAILYREPORTOFCLINICWORK (
+    OFFICEID varchar,
+    REGISTERDATETIME timestamp,
+    OPERATOR varchar,
+    OPERATIONMARK integer,
+    CLINICPERSONTIMETOTAL integer,
+    REGISTRATIONTOTAL integer,
+    DIRECTORDOCTORREGISTRATION integer,
+    DIRECTORDOCTORCLINICPERSONTIME integer,
+    DIRECTORDOCTORWORKHOUR integer,
+    DIRECTORDOCTORPEOPLECOUNT integer,
+    ASTDOCTORREGISTRATION integer,
+    ASTDOCTORCLINICPERSONTIME integer,
+    ASSISTANTDOCTORWORKHOUR integer,
+    ASSISTANTDOCTORPEOPLECOUNT integer,
+    HOSTDOCTORREGISTRATION integer,
+    HOSTDOCTORCLINICPERSONTIME integer,
+    HOSTDOCTORWORKHOUR integer,
+    HOSTDOCTORPEOPLECOUNT integer,
+    INHOSDOCTORREGISTRATION integer,
+    INHOSDOCTORCLINICPERSONTIME integer,
+    INHOSDOCTORWORKHOUR integer,
+    INHOSDOCTORPEOPLECOUNT integer,
+    STDUTYDOCTORREGISTRATION integer,
+    STDUTYDOCTORCLINICPERSONTIME integer,
+    STDUTYDOCTORWORKHOUR integer,
+    STDUTYDOCTORPEOPLECOUNT integer,
+    EMERGENCIESPERSONTIMETOTAL integer,
+    ERGPERSONTIMEDEATHCOUNT integer,
+    OBSERVEROOMACCEPTCOUNT integer,
+    OBSERVEROOMDEATHCOUNT integer,
+    REGISTERCOUNT integer,
+    OTHEREXAMINE integer,
+    CLINICWORKDAYS integer,
+    HEALTHCHECKCOUNT integer,
+    RESCUECCOUNT integer,
+    RESCUECSUCCESSCOUNT integer,
+    OFFICE varchar
+);
+
+DROP TABLE IF EXISTS R_DOCTORWORKCASEREPORT CASCADE;
+CREATE TABLE R_DOCTORWORKCASEREPORT (
+    OFFICEID varchar,
+    REGISTERDATETIME timestamp,
+    DOCTORID varchar,
+    OPERATOR varchar,
+    UNIVERSALCOUNT integer,
+    EMERGENCYCOUNT integer,
+    CONSULTATIONCOUNT integer,
+    DIPLOMATECOUNT integer,
+    EXPERTCOUNT integer,
+    EXAMINECOUNT integer,
+    OTHERCOUNT integer,
+    OPERATIONCOUNT integer,
+    OBSERVERASYLUMCOUNT integer,
+    ENTRANCEDEATHCOUNT integer,
+    SALVAGECOUNT integer,
+    SALVAGSUCCESSECOUNT integer,
+    OFFICE varchar,
+    DOCTORIDTEMP varchar,
+    DOCTOR varchar
+);
+
+DROP TABLE IF EXISTS R_FIXEDDATATABLE CASCADE;
+CREATE TABLE R_FIXEDDATATABLE (
+    REPORTID varchar,
+    FIELDID varchar,
+    FIELDIDFIXEDVALUE varchar,
+    FIXEDVALUEINDEX integer,
+    REMARK varchar,
+    ISAGGREGATE varchar,
+    FORMULA varchar
+);
+
+DROP TABLE IF EXISTS R_IMPROVEUSERDATATABLE CASCADE;
+CREATE TABLE R_IMPROVEUSERDATATABLE (
+    REPORTID varchar,
+    FIELDID varchar,
+    FIELDIDRESULT varchar,
+    ISTRANSITIONCOLUMNMARK integer,
+    DATEMARK integer,
+    OPERATOR varchar,
+    OPERATIONDATETIME timestamp,
+    REMARK varchar,
+    RECORDSERIALNUMBER varchar,
+    USERDATAID integer,
+    REPORTKIND_MONTH integer,
+    REPORTKIND_QUARTER integer,
+    REPORTKIND_ANNUAL integer
+);
+
+DROP TABLE IF EXISTS R_INPATIENTWORKCASEREPORT CASCADE;
+CREATE TABLE R_INPATIENTWORKCASEREPORT (
+    OFFICEID varchar,
+    REGISTERDATETIME timestamp,
+    OPERATOR varchar,
+    RUYUAN integer,
+    SIWANG integer,
+    SHIJIKAICHUANG integer,
+    SHIJIYONGCHUANG integer,
+    SHOUSHU integer,
+    MAZUI integer,
+    PEIRENSHU integer,
+    WEIZHONG integer,
+    OFFICE varchar,
+    ZHUANJIA varchar,
+    PUTONG varchar,
+    JIZHEN varchar,
+    LIUGUAN varchar,
+    QIANGJIU varchar,
+    SHUYE varchar,
+    JIZHENSIWANG varchar,
+    JIANKANGCHATI varchar,
+    XIADIDUAN varchar
+);
+
+DROP TABLE IF EXISTS R_MEDTECHNIQUEOFFICEWORKLOADREPORT CASCADE;
+CREATE TABLE R_MEDTECHNIQUEOFFICEWORKLOADREPORT (
+    OFFICEID varchar,
+    ITEMNAME varchar,
+    ITEMVALUE numeric,
+    REGISTERDATETIME timestamp,
+    ITEMNO varchar,
+    ITEMID varchar
+);
+
+DROP TABLE IF EXISTS R_NERVENURSE CASCADE;
+CREATE TABLE R_NERVENURSE (
+    ANIMALHEAT numeric,
+    BLOODPRESSURE varchar,
+    BREATH numeric,
+    CONSCIOUSNESS varchar,
+    DRUGNAME varchar,
+    ILLNESSOBEVER varchar,
+    INHOSID varchar,
+    INMEASURE numeric,
+    NERVEID varchar,
+    NURSEEFFECT varchar,
+    NURSENAME varchar,
+    OUTMEASURE numeric,
+    OUTNAME varchar,
+    PULSE numeric,
+    PUPILSHINELEFT varchar,
+    PUPILSHINERIGHT varchar,
+    PUPILSIZEFIGHT varchar,
+    PUPILSIZELEFT varchar,
+    RECORDDATE timestamp,
+    SPO numeric
+);
+
+DROP TABLE IF EXISTS R_SELFDESCRIPTIONTABLE CASCADE;
+CREATE TABLE R_SELFDESCRIPTIONTABLE (
+    REPORTID varchar,
+    REPORTNAME varchar,
+    REPORTCHINESENAME varchar,
+    ISFIXEDDATA integer,
+    REPORTDATAUNIT integer,
+    OPERATOR varchar,
+    DATE timestamp,
+    REFLECTIONCLASSNAME varchar
+);
+
+DROP TABLE IF EXISTS R_SICKINTODEATH CASCADE;
+CREATE TABLE R_SICKINTODEATH (
+    ANIMALHEAT numeric,
+    BLOODPRESSURE varchar,
+    BREATH numeric,
+    DRUGNAME varchar,
+    ILLNESSOBEVER varchar,
+    INHOSID varchar,
+    INMEASURE numeric,
+    NURSEEFFECT varchar,
+    NURSENAME varchar,
+    OUTMEASURE numeric,
+    OUTNAME varchar,
+    PULSE numeric,
+    RECORDDATE timestamp,
+    RECORDID varchar,
+    SPO numeric
+);
+
+DROP TABLE IF EXISTS S_CHARGE_CONNECT_DOCTYPE CASCADE;
+CREATE TABLE S_CHARGE_CONNECT_DOCTYPE (
+    CHARGEKINDID varchar,
+    DOCTYPE varchar,
+    MEMO varchar
+);
+
+DROP TABLE IF EXISTS S_CHARGE_KIND CASCADE;
+CREATE TABLE S_CHARGE_KIND (
+    CHARGEKINDID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    CHARGEKIND varchar,
+    USECONFINE varchar,
+    ALLOWARREARAGE numeric,
+    ISNOTMEDINSURANCE varchar,
+    MEDICAREINTERFACENAME varchar
+);
+
+DROP TABLE IF EXISTS S_CONTRACTUNIT CASCADE;
+CREATE TABLE S_CONTRACTUNIT (
+    CONTRACTUNITID varchar,
+    CONTRACTUNIT varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS S_DRAW_INVOICE CASCADE;
+CREATE TABLE S_DRAW_INVOICE (
+    ID numeric,
+    INVOICETYPE varchar,
+    BEGININVOICENO varchar,
+    ENDINVOICENO varchar,
+    DRAWMAN varchar,
+    USEMODE varchar,
+    BOOKER varchar,
+    REGISTERTIME varchar,
+    INVOICEPREFIXION varchar
+);
+
+DROP TABLE IF EXISTS S_INSURERKIND CASCADE;
+CREATE TABLE S_INSURERKIND (
+    INSURERKINDID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    INSURERKIND varchar
+);
+
+DROP TABLE IF EXISTS S_MEDORD_EXCLUDETYPE CASCADE;
+CREATE TABLE S_MEDORD_EXCLUDETYPE (
+    EXCLUDETYPEID varchar,
+    EXCLUDETYPE varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS S_MEDORD_MAIN CASCADE;
+CREATE TABLE S_MEDORD_MAIN (
+    MEDORDID varchar,
+    MEDORDNAME varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    TYPE varchar,
+    CHECKITEMID varchar,
+    LISITEMID varchar,
+    CHECKITEM varchar,
+    LISITEM varchar,
+    MEDORDTYPE varchar,
+    EXCLUDETYPE varchar,
+    UNIT varchar,
+    INSPECTTYPE varchar,
+    INSPECTCATEGORY varchar,
+    SUBCATEGORY varchar,
+    REMARK varchar,
+    EXEMPLAR varchar,
+    STOPFLAG integer,
+    ISMANAGEMENT varchar,
+    GLOSSARYID varchar,
+    OFFICE varchar,
+    OFFICEID varchar,
+    CURRENCYNAME varchar,
+    LEECHDOMNO varchar
+);
+
+DROP TABLE IF EXISTS S_MEDORD_OFFICE CASCADE;
+CREATE TABLE S_MEDORD_OFFICE (
+    MEDORDID varchar,
+    EXECOFFICEID varchar,
+    EXECOFFICE varchar,
+    MEDORDNAME varchar,
+    UNIT varchar,
+    TYPE varchar,
+    CHECKITEM varchar,
+    LISITEM varchar,
+    MEDORDTYPE varchar,
+    EXCLUDETYPE varchar
+);
+
+DROP TABLE IF EXISTS S_METIER CASCADE;
+CREATE TABLE S_METIER (
+    METIERID numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    METIERNAME varchar,
+    MEDRECNAME varchar
+);
+
+DROP TABLE IF EXISTS S_OPS_OFFICE CASCADE;
+CREATE TABLE S_OPS_OFFICE (
+    OPSID varchar,
+    EXECOFFICEID varchar,
+    EXECOFFICE varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    OPERATIONS varchar
+);
+
+DROP TABLE IF EXISTS S_SICKNESSCODE CASCADE;
+CREATE TABLE S_SICKNESSCODE (
+    CODENO varchar,
+    CUSTOMNO varchar,
+    HASCHILD integer,
+    ICD varchar,
+    ICD1 varchar,
+    ICD2 varchar,
+    ICD3 varchar,
+    PARENTID varchar,
+    SICKNESSID varchar,
+    SICKNESSNAME varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS S_UNITE_CHARGE CASCADE;
+CREATE TABLE S_UNITE_CHARGE (
+    UNITECODE varchar,
+    CODEID varchar,
+    AMOUNT numeric,
+    DOSECOUNT integer,
+    EXECOFFICEID varchar,
+    FREQID varchar,
+    UNITENAME varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    SUMMARYID varchar,
+    USAGEID varchar,
+    DOSE numeric,
+    DOSEUNIT varchar,
+    TOTALAMOUNT numeric,
+    OWER varchar,
+    USINGSUBSYS varchar,
+    UNITECLASS integer,
+    CHECKITEMID varchar,
+    USEDAYS integer,
+    EXECOFFICE varchar,
+    USAGE varchar,
+    CHARGEITEM varchar,
+    CHECKITEM varchar,
+    FREQ varchar,
+    SUMMARY varchar,
+    ADVICE varchar,
+    SPECS varchar,
+    GROUPNUM integer,
+    UNITEORDER integer,
+    MEDORDTYPE varchar,
+    TYPEID integer
+);
+
+DROP TABLE IF EXISTS T_ACCOUNTANT_PERIOD CASCADE;
+CREATE TABLE T_ACCOUNTANT_PERIOD (
+    PERIOD varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_ACCOUNTSUBJECT CASCADE;
+CREATE TABLE T_ACCOUNTSUBJECT (
+    ID varchar,
+    PARENTID varchar,
+    SUBJECT varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    HASCHILD numeric
+);
+
+DROP TABLE IF EXISTS T_ADJUST_STORAGE CASCADE;
+CREATE TABLE T_ADJUST_STORAGE (
+    ADJUSTSTORAGENO varchar,
+    ID integer,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    DEPARTMENTID varchar,
+    INVENTORYDATE timestamp,
+    FACTSTORAGE numeric,
+    EXISTINGSTORAGE numeric,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    PACKRETAILPRICE numeric,
+    ADJUSTPERSONID varchar,
+    ADJUSTTIME timestamp,
+    ADJUSTREASON varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    CHANGERATIO integer,
+    PACKFACTSTORAGE varchar,
+    PACKEXISTINGSTORAGE varchar,
+    PACKMINUSVALUE varchar,
+    MINUSVALUE integer,
+    STOCKUNITID integer,
+    CURRENCYNAME varchar,
+    LEECHDOMALIAS varchar,
+    DOSAGETYPE varchar,
+    PRODUCTAREA varchar
+);
+
+DROP TABLE IF EXISTS T_ANTIBIOTICAPPLY CASCADE;
+CREATE TABLE T_ANTIBIOTICAPPLY (
+    APPLYID varchar,
+    DOSAGETYPE varchar,
+    DRUGNAME varchar,
+    EXAMINETYPE integer,
+    QUANTITY varchar,
+    REGISTERDATE timestamp,
+    REGISTERID varchar,
+    REGISTERNAMEID varchar,
+    SPEC varchar,
+    STOREROOMID varchar,
+    USEOBJECT varchar,
+    USEREASON varchar,
+    APPLYTIMES varchar,
+    ANTIBACTERIALLEVEL varchar,
+    APPLYOFFICEAUDITDATE timestamp,
+    APPLYOFFICEAUDITMAN varchar,
+    APPLYOFFICEOPINION varchar,
+    COMMISSIONDATE timestamp,
+    COMMISSIONHEAD varchar,
+    COMMISSIONOPINION varchar,
+    CORPORATION varchar,
+    CORPORATIONDATE timestamp,
+    CORPORATIONOPINION varchar,
+    EXAMINETYPEDATE timestamp,
+    EXAMINETYPEID varchar,
+    FACTORY varchar,
+    MEDICALEVIDENCE varchar,
+    ORGAUDITDATE timestamp,
+    ORGAUDITMAN varchar,
+    ORGAUDITOPINION varchar,
+    PHARDEPTAUDITDATE timestamp,
+    PHARDEPTAUDITMAN varchar,
+    PHARDEPTBUYCONDITION varchar,
+    UNITPRICE numeric,
+    USAGE varchar
+);
+
+DROP TABLE IF EXISTS T_ANTIMICROBIALREVIEWS CASCADE;
+CREATE TABLE T_ANTIMICROBIALREVIEWS (
+    CURRENTINHOSMARK integer,
+    DRUGCOMBINATION varchar,
+    DRUGCOMBINATIONRESULT varchar,
+    INHOSID varchar,
+    LEECHDOMNO varchar,
+    COMMENTPERSON varchar,
+    COMMENTTIME timestamp,
+    MEDICATIONTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_ARRANAGE_BASE CASCADE;
+CREATE TABLE T_ARRANAGE_BASE (
+    USERNAME varchar,
+    OFFICE varchar,
+    ROLE varchar,
+    BESPOKEMAX integer,
+    DOCTORID varchar,
+    OFFICEID varchar,
+    REGISTMAX integer,
+    WEEKNUM varchar,
+    WORKTYPE varchar,
+    WEEKORDER integer,
+    FLAG integer,
+    REMARK varchar,
+    ARRANAGEID varchar,
+    EXPERTSPECIALNUM integer
+);
+
+DROP TABLE IF EXISTS T_ARRANAGE_RECORD CASCADE;
+CREATE TABLE T_ARRANAGE_RECORD (
+    USERNAME varchar,
+    OFFICE varchar,
+    ROLE varchar,
+    OFFICEID varchar,
+    DOCTORID varchar,
+    WORKTYPE varchar,
+    EXECDATE timestamp,
+    WEEKNUM varchar,
+    REGISTMAX integer,
+    REGISTREMAIN integer,
+    BESPOKEMAX integer,
+    BESPOKEREMAIN integer,
+    ONDUTY time,
+    OFFDUTY time,
+    OPERATORID varchar,
+    OPERATDATE timestamp,
+    FLAG varchar,
+    REMARK varchar,
+    BESPEAKREGISTERAMOUNT integer,
+    EXPERTSPECIALNUM integer,
+    EXPERTSPECIALREGISTER integer,
+    BECLINICMAKEMAX varchar,
+    BECLINICMAKEMIN varchar
+);
+
+DROP TABLE IF EXISTS T_BUSINESS_MIDST CASCADE;
+CREATE TABLE T_BUSINESS_MIDST (
+    MOVEOUTAMOUNT numeric,
+    MOVEOUTBUYMONEY numeric,
+    MOVEOUTWHOLESALEMONEY numeric,
+    MOVEOUTRETAILMONEY numeric,
+    ADJUSTAMOUNT numeric,
+    ADJUSTBUYMONEY numeric,
+    ADJUSTWHOLESALEMONEY numeric,
+    ADJUSTRETAILMONEY numeric,
+    ADJUSTPRICEAMOUNT numeric,
+    ADJUSTPRICEBUYMONEY numeric,
+    ADJUSTPRICEWHOLESALEMONEY numeric,
+    ADJUSTPRICERETAILMONEY numeric,
+    DOWMAMOUNT numeric,
+    DOWMBUYMONEY numeric,
+    DOWNWHOLESALEMONEY numeric,
+    DOWNRETAILMONEY numeric,
+    UPTIME timestamp,
+    ENDTIME timestamp,
+    PERIOD varchar,
+    OFFICEID varchar,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    UPAMOUNT numeric,
+    UPBUYMONEY numeric,
+    UPWHOLESALEMONEY numeric,
+    UPRETAILMONEY numeric,
+    INAMOUNT numeric,
+    INBUYMONEY numeric,
+    INWHOLESALEMONEY numeric,
+    INRETAILMONEY numeric,
+    OUTAMOUNT numeric,
+    OUTBUYMONEY numeric,
+    OUTWHOLESALEMONEY numeric,
+    OUTRETAILMONEY numeric,
+    DISCARDAMOUNT numeric,
+    DISCARDBUYMONEY numeric,
+    DISCARDWHOLESALEMONEY numeric,
+    DISCARDRETAILMONEY numeric,
+    WITHDRAWINAMOUNT numeric,
+    WITHDRAWINBUYMONEY numeric,
+    WITHDRAWINWHOLESALEMONEY numeric,
+    WITHDRAWINRETAILMONEY numeric,
+    WITHDRAWOUTAMOUNT numeric,
+    WITHDRAWOUTBUYMONEY numeric,
+    WITHDRAWOUTWHOLESALEMONEY numeric,
+    WITHDRAWOUTRETAILMONEY numeric,
+    MOVEINAMOUNT numeric,
+    MOVEINBUYMONEY numeric,
+    MOVEINWHOLESALEMONEY numeric,
+    MOVEINRETAILMONEY numeric
+);
+
+DROP TABLE IF EXISTS T_CARDREGISTER CASCADE;
+CREATE TABLE T_CARDREGISTER (
+    ENDCARDID varchar,
+    ID integer,
+    REGISTERDATE timestamp,
+    STARTCARDID varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_ADUIT_RECORD CASCADE;
+CREATE TABLE T_CARD_ADUIT_RECORD (
+    ACCOUNT_ID varchar,
+    CARDID varchar,
+    INSPECTORID varchar,
+    ADUIT_DATE timestamp,
+    RES1 integer,
+    RES2 integer
+);
+
+DROP TABLE IF EXISTS T_CARD_AUTHORIZATION CASCADE;
+CREATE TABLE T_CARD_AUTHORIZATION (
+    ACCOUNT_ID varchar,
+    CARDID varchar,
+    BALANCE numeric,
+    PROVIDECARDDATE timestamp,
+    CARDVALIDDATE timestamp,
+    OPERATOR varchar,
+    DIAGNOSEID varchar,
+    TYPEID integer,
+    CIRCUIT_STATE integer,
+    MODEID integer,
+    MODE_NAME varchar,
+    AUDITING_STATE integer,
+    LASTPASSWORDCHANGEDDATE timestamp,
+    LASTLOGINDATE timestamp,
+    PASSWORD varchar,
+    CARD_SCORE integer,
+    MOTHER_CARDID varchar,
+    UNITID integer,
+    TYPE_NO integer,
+    TYPE_NAME varchar,
+    INTERNAL_AUDITING integer,
+    INTERNAL_AUDITING_NAME varchar,
+    COMPACTUNIT varchar,
+    USEFUL_LIFE integer,
+    USEFUL_LIFE_UNIT varchar,
+    INITIAL_COST numeric,
+    IS_SET_PWD integer,
+    DEPOSIT numeric,
+    INITMONEY numeric,
+    ADDMONEY numeric,
+    SAVINGMODE numeric,
+    OPERATETIME timestamp,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE numeric,
+    EMPLOYMENT varchar,
+    NATION varchar,
+    MARRIAGESTATUS varchar,
+    TELEPHONE varchar,
+    UNITTELEPHONE varchar,
+    BIRTHDAY timestamp,
+    IDENTITYCARD varchar,
+    IDENTITYNAME varchar,
+    WORKUNIT varchar,
+    HOMEPLACE varchar,
+    ADDRESS varchar,
+    SPELLNO varchar,
+    REGISTEREDADDRESS varchar,
+    UNITPOSTCODE varchar,
+    NATIONALITY varchar,
+    RANDOMCODE varchar,
+    POSTALCODE varchar,
+    BUSINESSTYPE varchar,
+    MODETYPE varchar,
+    UNIT varchar,
+    CHECKLOT varchar,
+    CARDSECTION_FROM varchar,
+    CARDSECTION_TO varchar,
+    MEMBERID integer,
+    SICKTYPE varchar,
+    RANK varchar,
+    SECRECYCLASS varchar,
+    PERSONPHOTO bytea,
+    ADDMONEYDATE varchar,
+    AGEUNIT varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_AUTHORIZATION_MODE CASCADE;
+CREATE TABLE T_CARD_AUTHORIZATION_MODE (
+    MODE_NO integer,
+    MODE_NAME varchar,
+    MODE_USEAGE integer,
+    ADD_DT varchar,
+    USE_DT varchar,
+    CANCEL_DT varchar,
+    DELETE_DT varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_AUTHORIZATION_SAVEMODE CASCADE;
+CREATE TABLE T_CARD_AUTHORIZATION_SAVEMODE (
+    SAVINGMODE integer,
+    SAVING_NAME varchar,
+    MODE_USEAGE integer,
+    ADD_DT varchar,
+    USE_DT varchar,
+    CANCEL_DT varchar,
+    DELETE_DT varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_FRANCHISER_RECORD CASCADE;
+CREATE TABLE T_CARD_FRANCHISER_RECORD (
+    ACCOUNT_ID varchar,
+    CARDID varchar,
+    TAKECARD_DATETIME timestamp,
+    CARDSECTION_FROM varchar,
+    CARDSECTION_TO varchar,
+    MEMBERID integer,
+    OPERATOR varchar,
+    TAKECARK_DATETIME timestamp
+);
+
+DROP TABLE IF EXISTS T_CARD_FREEZE_THAW CASCADE;
+CREATE TABLE T_CARD_FREEZE_THAW (
+    TRANSACTION_ID varchar,
+    DIAGNOSEID varchar,
+    CARDID varchar,
+    LOCKCAUSE varchar,
+    LOCKDATE timestamp,
+    LOCKOPERATOR varchar,
+    UNLOCKCAUSE varchar,
+    UNLOCKDATE timestamp,
+    UNLOCKOPERATOR varchar,
+    LASTPASSWORDCHANGEDDATE timestamp,
+    LASTLOGINDATE timestamp,
+    PASSWORD varchar,
+    BALANCE numeric,
+    PROVIDECARDDATE timestamp,
+    CARDVALIDDATE timestamp,
+    OPERATOR varchar,
+    TYPEID integer,
+    CIRCUIT_STATE integer,
+    MODEID integer,
+    AUDITING_STATE integer,
+    ACCOUNT_ID varchar,
+    TYPE_NO integer,
+    TYPE_NAME varchar,
+    INTERNAL_AUDITING integer,
+    INTERNAL_AUDITING_NAME varchar,
+    USEFUL_LIFE integer,
+    USEFUL_LIFE_UNIT varchar,
+    INITIAL_COST numeric,
+    IS_SET_PWD integer,
+    INITMONEY numeric,
+    ADDMONEY numeric,
+    SAVINGMODE numeric,
+    OPERATETIME timestamp,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE numeric,
+    EMPLOYMENT varchar,
+    NATION varchar,
+    MARRIAGESTATUS varchar,
+    TELEPHONE varchar,
+    UNITTELEPHONE varchar,
+    BIRTHDAY timestamp,
+    IDENTITYCARD varchar,
+    IDENTITYNAME varchar,
+    WORKUNIT varchar,
+    HOMEPLACE varchar,
+    ADDRESS varchar,
+    POSTALCODE varchar,
+    REGISTEREDADDRESS varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_FREEZE_THAW_ATHU CASCADE;
+CREATE TABLE T_CARD_FREEZE_THAW_ATHU (
+    TRANSACTION_ID varchar,
+    DIAGNOSEID varchar,
+    CARDID varchar,
+    LOCKCAUSE varchar,
+    LOCKDATE timestamp,
+    LOCKOPERATOR varchar,
+    UNLOCKCAUSE varchar,
+    UNLOCKDATE timestamp,
+    UNLOCKOPERATOR varchar,
+    LASTPASSWORDCHANGEDDATE timestamp,
+    LASTLOGINDATE timestamp,
+    PASSWORD varchar,
+    BALANCE numeric,
+    PROVIDECARDDATE timestamp,
+    CARDVALIDDATE timestamp,
+    OPERATOR varchar,
+    TYPEID integer,
+    CIRCUIT_STATE integer,
+    MODEID integer,
+    AUDITING_STATE integer,
+    ACCOUNT_ID varchar,
+    TYPE_NO integer,
+    TYPE_NAME varchar,
+    INTERNAL_AUDITING integer,
+    INTERNAL_AUDITING_NAME varchar,
+    USEFUL_LIFE integer,
+    USEFUL_LIFE_UNIT varchar,
+    INITIAL_COST numeric,
+    IS_SET_PWD integer,
+    INITMONEY numeric,
+    ADDMONEY numeric,
+    SAVINGMODE numeric,
+    OPERATETIME timestamp,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE numeric,
+    EMPLOYMENT varchar,
+    NATION varchar,
+    MARRIAGESTATUS varchar,
+    TELEPHONE varchar,
+    UNITTELEPHONE varchar,
+    BIRTHDAY timestamp,
+    IDENTITYCARD varchar,
+    IDENTITYNAME varchar,
+    WORKUNIT varchar,
+    HOMEPLACE varchar,
+    ADDRESS varchar,
+    POSTALCODE varchar,
+    REGISTEREDADDRESS varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_LOGOUT CASCADE;
+CREATE TABLE T_CARD_LOGOUT (
+    ACCOUNT_ID varchar,
+    DIAGNOSEID varchar,
+    CARDID varchar,
+    PROVIDECARDOPERATOR varchar,
+    PROVIDECARDDATE timestamp,
+    LOGOUTCAUSE varchar,
+    LOGOUTDATE timestamp,
+    OPERATOR varchar,
+    DEPOSIT numeric,
+    BALANCE numeric,
+    CARDVALIDDATE timestamp,
+    TYPEID integer,
+    CIRCUIT_STATE integer,
+    MODEID integer,
+    MODE_NAME varchar,
+    AUDITING_STATE integer,
+    PASSWORD varchar,
+    LASTPASSWORDCHANGEDDATE timestamp,
+    LASTLOGINDATE timestamp,
+    TYPE_NO integer,
+    TYPE_NAME varchar,
+    INTERNAL_AUDITING integer,
+    INTERNAL_AUDITING_NAME varchar,
+    USEFUL_LIFE integer,
+    USEFUL_LIFE_UNIT varchar,
+    INITIAL_COST numeric,
+    IS_SET_PWD integer,
+    INITMONEY numeric,
+    ADDMONEY numeric,
+    SAVINGMODE numeric,
+    OPERATETIME timestamp,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE numeric,
+    EMPLOYMENT varchar,
+    NATION varchar,
+    MARRIAGESTATUS varchar,
+    TELEPHONE varchar,
+    UNITTELEPHONE varchar,
+    BIRTHDAY timestamp,
+    IDENTITYNAME varchar,
+    IDENTITYCARD varchar,
+    WORKUNIT varchar,
+    HOMEPLACE varchar,
+    ADDRESS varchar,
+    POSTALCODE varchar,
+    REGISTEREDADDRESS varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_SAVING CASCADE;
+CREATE TABLE T_CARD_SAVING (
+    TRANSACTION_ID varchar,
+    DIAGNOSEID varchar,
+    CARDID varchar,
+    ADDMONEY numeric,
+    ADDMONEYDATE timestamp,
+    SAVINGMODE integer,
+    OPERATOR varchar,
+    ACCOUNT_ID varchar,
+    MODETYPE varchar,
+    BUSINESSTYPE varchar,
+    UNIT varchar,
+    CHECKLOT varchar,
+    PATIENTNAME varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_TYPES CASCADE;
+CREATE TABLE T_CARD_TYPES (
+    TYPE_NO integer,
+    TYPE_NAME varchar,
+    INTERNAL_AUDITING integer,
+    INTERNAL_AUDITING_NAME varchar,
+    FEES numeric,
+    USEFUL_LIFE integer,
+    USEFUL_LIFE_UNIT varchar,
+    INITIAL_COST varchar,
+    IS_SET_PWD integer,
+    IS_SET_PWD_C varchar,
+    ACTIVE_CONDITION integer,
+    ACTIVE_CONDITION_C varchar,
+    CREATE_DT timestamp,
+    ACTIVE_DT timestamp,
+    FIRE_DT timestamp,
+    IS_FEECHARGING_CARD integer,
+    IS_FEECHARGING_CARD_C varchar,
+    CARDKIND integer,
+    CARDKIND_C varchar
+);
+
+DROP TABLE IF EXISTS T_CHARGEATTITEM CASCADE;
+CREATE TABLE T_CHARGEATTITEM (
+    ID integer,
+    ITEMID varchar,
+    LEECHDOMNO varchar,
+    AMOUNT numeric,
+    ITEMNAME varchar,
+    LEECHDOMNAME varchar
+);
+
+DROP TABLE IF EXISTS T_CHECK_COST CASCADE;
+CREATE TABLE T_CHECK_COST (
+    CHECKCOSTID varchar,
+    REBATEID varchar,
+    CHECKID varchar,
+    SELFRATE numeric,
+    REBATE varchar,
+    CHECKTYPE varchar,
+    HOSPAYSCALE numeric,
+    SPECNEEDCOUNT integer,
+    MATERIAID varchar,
+    CHECKTYPEID varchar
+);
+
+DROP TABLE IF EXISTS T_CHECK_TYPE CASCADE;
+CREATE TABLE T_CHECK_TYPE (
+    CHECKID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    CHECKTYPE varchar,
+    MEDICARECLASS varchar,
+    MEDICAREID varchar
+);
+
+DROP TABLE IF EXISTS T_CITY CASCADE;
+CREATE TABLE T_CITY (
+    CITYID varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    CITY varchar,
+    MARK varchar,
+    FLAG varchar,
+    PARENTID varchar
+);
+
+DROP TABLE IF EXISTS T_CLASS_PURPOSE CASCADE;
+CREATE TABLE T_CLASS_PURPOSE (
+    LEECHDOMCLASSNO varchar,
+    CLASSPURPOSE varchar,
+    LEECHDOMPURPOSENO varchar
+);
+
+DROP TABLE IF EXISTS T_CLINICINVOICEITEM CASCADE;
+CREATE TABLE T_CLINICINVOICEITEM (
+    INVOICEID varchar,
+    INVOICEITEM varchar,
+    ORDERID numeric
+);
+
+DROP TABLE IF EXISTS T_CODEXNODES CASCADE;
+CREATE TABLE T_CODEXNODES (
+    NODEID varchar,
+    NODENAME varchar,
+    PARENTNODEID varchar,
+    NODETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_CODEX_COST CASCADE;
+CREATE TABLE T_CODEX_COST (
+    ISSTOP integer,
+    LEECHDOMNO varchar,
+    MEDICARETYPEID varchar,
+    REBATEID varchar,
+    SUMMERY varchar,
+    TRADENAME varchar,
+    UNIT varchar,
+    REBATENAME varchar,
+    MEDICARECLASS varchar,
+    SPELLNO varchar,
+    TYPEMARK integer
+);
+
+DROP TABLE IF EXISTS T_CODEX_DETAIL CASCADE;
+CREATE TABLE T_CODEX_DETAIL (
+    LEECHDOMDETAILNO varchar,
+    LEECHDOMNO varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    DOSAGEUNIT varchar,
+    CHANGERATIO integer,
+    PRODUCTAREA varchar,
+    RATIFYNO varchar,
+    REGISTERBRAND varchar,
+    OUTPATIENTUNIT varchar,
+    INHOSPITALUNIT varchar,
+    WORTH varchar,
+    SOURCE varchar,
+    BARCODE varchar,
+    GMP varchar,
+    BUYPRICE numeric,
+    BID varchar,
+    RATIO numeric,
+    WHOLESALEPRICE numeric,
+    USAGEDOSAGE varchar,
+    ENHANCERATIO numeric,
+    RETAILPRICE numeric,
+    BATCHCALCULATE integer,
+    TRADENAME varchar,
+    SPELLNO varchar,
+    ALIASNO varchar,
+    CUSTOMNO varchar,
+    MEDICARETYPE varchar,
+    EXECTYPE varchar,
+    SPEC varchar,
+    TOPBUYPRICE numeric,
+    TOPWHOLESALEPRICE numeric,
+    TOPRETAILPRICE numeric,
+    REMARK varchar,
+    PACKRETAILPRICE numeric,
+    NMEDICARETYPE varchar,
+    STOPFLAG integer,
+    CREATEOPERATOR varchar,
+    CREATEDATE timestamp,
+    EDITOPERATOR varchar,
+    EDITDATE timestamp,
+    DRUGSDDD numeric,
+    UNITG numeric,
+    APPENDPRICE numeric,
+    ISACCOUNT varchar,
+    ANTIBACTERIALLEVEL varchar,
+    BASICDRUGSTYPE varchar,
+    SPLITTYPE integer,
+    ISSETVIRTUAL varchar,
+    MEDICARECLASS varchar,
+    MEDICAREID varchar,
+    DIAGNOSEID varchar,
+    CHECKTYPE varchar,
+    CHECKID varchar,
+    CHARGEITEM varchar,
+    UNITPRICE numeric,
+    ITEMID varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_CODEX_NODENO CASCADE;
+CREATE TABLE T_CODEX_NODENO (
+    NODEID varchar,
+    NODEMAXNO integer
+);
+
+DROP TABLE IF EXISTS T_CORPORATION_INFO CASCADE;
+CREATE TABLE T_CORPORATION_INFO (
+    CORPID varchar,
+    SPELLNO varchar,
+    CORPNAME varchar,
+    CUSTOMNO varchar
+);
+
+DROP TABLE IF EXISTS T_COUNT_STORAGE CASCADE;
+CREATE TABLE T_COUNT_STORAGE (
+    LEECHDOMNO varchar,
+    DRUGSTOREID varchar,
+    AMOUNT numeric,
+    BANSELL varchar,
+    PUTPLACE varchar,
+    AMOUNTLOWERLIMIT varchar,
+    STORAGEUPERLIMIT integer,
+    OFFICEID varchar,
+    OFFICE varchar,
+    OUTSTORAGENO varchar,
+    ACCEPTUNITID varchar,
+    OUTSTORAGESTATE integer,
+    AUDITINGTIME timestamp,
+    OUTUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_DATA_PRIVILEGE CASCADE;
+CREATE TABLE T_DATA_PRIVILEGE (
+    PRIVILEGEID varchar,
+    PRIVILEGE varchar,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS T_DECOCT CASCADE;
+CREATE TABLE T_DECOCT (
+    CODENO varchar,
+    CUSTOMNO varchar,
+    DECOCT varchar,
+    DECOCTID varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_DEPT_INVENTORY_DETAIL CASCADE;
+CREATE TABLE T_DEPT_INVENTORY_DETAIL (
+    ADJUSTMARK integer,
+    BATCHSERIAL varchar,
+    BUYPRICE numeric,
+    EXISTINGSTORAGE numeric,
+    FACTSTORAGE numeric,
+    ID varchar,
+    INVENTORYDATE timestamp,
+    INVENTORYDEPTID varchar,
+    LEECHDOMNO varchar,
+    MINUSVALUE numeric,
+    PUTPLACE varchar,
+    REMARK varchar,
+    RETAILPRICE numeric,
+    SUMMARK integer,
+    WHOLESALEPRICE numeric
+);
+
+DROP TABLE IF EXISTS T_DIAGNOSE CASCADE;
+CREATE TABLE T_DIAGNOSE (
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    SICKNESSNAME varchar,
+    OFFICETYPE varchar,
+    ICD varchar,
+    OFFICE varchar,
+    CONTAGION varchar,
+    SPECIAL varchar
+);
+
+DROP TABLE IF EXISTS T_DIAGNOSTICSSPEC CASCADE;
+CREATE TABLE T_DIAGNOSTICSSPEC (
+    ID integer,
+    SPECTYPEID integer,
+    DIAGNOSTICSITEM varchar,
+    SPECIFICATION varchar,
+    MEDICALCODE varchar
+);
+
+DROP TABLE IF EXISTS T_DIAGSPECTYPE CASCADE;
+CREATE TABLE T_DIAGSPECTYPE (
+    ID integer,
+    SPECNAME varchar,
+    SPECTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_DIPLOMA CASCADE;
+CREATE TABLE T_DIPLOMA (
+    DIPLOMAID varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    DIPLOMA varchar
+);
+
+DROP TABLE IF EXISTS T_DISCARD CASCADE;
+CREATE TABLE T_DISCARD (
+    DISCARDNO varchar,
+    DISCARDDEPTID varchar,
+    DISCARDDATE timestamp,
+    DISCARDCAUSE varchar,
+    CHARGEIDEA varchar,
+    AUDITINGIDEA varchar,
+    RESPRINCIPAL varchar,
+    ACCOUNTENT varchar,
+    OPERATIONPRINCIPAL varchar,
+    TABLEMAKERID varchar,
+    DISCARDTIME timestamp,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    DISCARDSTATE integer,
+    DISCARDDEPTNAME varchar,
+    DISCARDMARK varchar,
+    SUMMARK smallint
+);
+
+DROP TABLE IF EXISTS T_DOCTORINFO CASCADE;
+CREATE TABLE T_DOCTORINFO (
+    USERID varchar,
+    AGE integer,
+    IDENTITYCARDID varchar,
+    JOINWORKDATE timestamp,
+    PROFESSIONTYPE varchar,
+    PROFESSIONAREA varchar,
+    QUALIFICATIONID varchar,
+    EXECUTEID varchar,
+    OCCUPYWORKDATE timestamp,
+    REMARK varchar,
+    GRADUATESCHOOL varchar,
+    SPECIALITY varchar,
+    SCIENCEFRUIT varchar,
+    RESUME varchar
+);
+
+DROP TABLE IF EXISTS T_DRUGSTOREACCOUNTDETAILS CASCADE;
+CREATE TABLE T_DRUGSTOREACCOUNTDETAILS (
+    DETAILID integer,
+    DRUGETYPE varchar,
+    VOUCHERTYPE varchar,
+    SUPPLIERSID varchar,
+    FORMULATION varchar,
+    OFFICEID varchar,
+    STARTTIME timestamp,
+    LEADDETAILSUBJECT varchar,
+    ENDTIME timestamp,
+    VOUCHERNO integer,
+    ABSTRACT varchar,
+    BORROWMONEY numeric,
+    LEADMONEY numeric,
+    BUYMONEY numeric,
+    WHOLESALEMONEY numeric,
+    BORROWING varchar,
+    OPERATEDYEAR varchar,
+    ACCOUNTINGTIME timestamp,
+    OPERATORID varchar,
+    BORROWDETAILSUBJECT varchar,
+    DRUGSTOREID varchar,
+    DRUGSTORE varchar,
+    OFFICE varchar,
+    OFFICETYPE varchar,
+    DRUGSTORETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_EXAMINE CASCADE;
+CREATE TABLE T_EXAMINE (
+    EXAMINENAME varchar,
+    OFFICEID varchar,
+    EXAMINELOC varchar,
+    REMARK varchar,
+    EXAMINELIMIT varchar
+);
+
+DROP TABLE IF EXISTS T_FIELD_DICTIONARY CASCADE;
+CREATE TABLE T_FIELD_DICTIONARY (
+    DICTIONARYID varchar,
+    TABLENAME varchar,
+    FIELDNAME varchar,
+    CHINESENAME varchar,
+    FIELDTYPE varchar,
+    FIELDLENGTH integer,
+    FIELDPRECISION integer,
+    ISPRIMARY varchar,
+    ISFORERGNKEY varchar,
+    SHOW varchar,
+    SHOWORDER integer,
+    SHOWWIDTH integer,
+    COMPUTEFIELD varchar,
+    COMPUTEFORMULA varchar,
+    COMMENTARY varchar,
+    CHINESETABLENAME varchar
+);
+
+DROP TABLE IF EXISTS T_GOODSBARCODE CASCADE;
+CREATE TABLE T_GOODSBARCODE (
+    GOODSNO varchar,
+    BARCODE varchar,
+    BARCODENUM integer,
+    PRINTOPERATOR varchar,
+    PRINTTIME timestamp,
+    ISINVALID integer,
+    INVALIDTIME timestamp,
+    BARCODERECORDID varchar,
+    SUPPLIERNO varchar
+);
+
+DROP TABLE IF EXISTS T_GOODSBARCODEMAXVALUE CASCADE;
+CREATE TABLE T_GOODSBARCODEMAXVALUE (
+    GOODSNOGOODSNO varchar,
+    MAXVALUE integer
+);
+
+DROP TABLE IF EXISTS T_GOODSSORT CASCADE;
+CREATE TABLE T_GOODSSORT (
+    MAINTYPENO varchar,
+    MEDIUMTYPENAME varchar,
+    MEDIUMTYPENO varchar,
+    MANAGERTYPE varchar,
+    SORTLISTNO varchar,
+    MAINTYPENAME varchar
+);
+
+DROP TABLE IF EXISTS T_INOUTSTOREROOMGATHER CASCADE;
+CREATE TABLE T_INOUTSTOREROOMGATHER (
+    BUYPRICE numeric,
+    ENDTIME timestamp,
+    GATHERCLASS varchar,
+    ID bigint,
+    LEECHDOMCLASS varchar,
+    OFFICEID varchar,
+    OPERATORID varchar,
+    OPERATTIME timestamp,
+    RETAILPRICE numeric,
+    STARTTIME timestamp,
+    WHOLESALEPRICE numeric,
+    DOSAGETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_INVOICEUSEDETAIL CASCADE;
+CREATE TABLE T_INVOICEUSEDETAIL (
+    ID numeric,
+    CURRENTINVOICE varchar,
+    OLDINVOICE varchar,
+    INVOICESTATE numeric,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    INVOICETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_ITEMUNITPRICE_SET CASCADE;
+CREATE TABLE T_ITEMUNITPRICE_SET (
+    FEETYPEID varchar,
+    ITEMID varchar,
+    MEDICAREUNITPRICE varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_ACCOUNTDETAIL CASCADE;
+CREATE TABLE T_LEECHDOM_ACCOUNTDETAIL (
+    BORROWAMOUNT integer,
+    BORROWLEAD varchar,
+    BORROWMONEY numeric,
+    BORROWRETAILPRICE numeric,
+    ID integer,
+    LEADAMOUNT integer,
+    LEADMONEY numeric,
+    LEADRETAILPRICE numeric,
+    LEECHDOMNO varchar,
+    MARK varchar,
+    OFFICEID varchar,
+    OPERATEDATE timestamp,
+    OPERATEDMONTH varchar,
+    OPERATEDYEAR varchar,
+    OPERATORID varchar,
+    STOREROOMID varchar,
+    SUMMARY varchar,
+    TERMENDAMOUNT integer,
+    TERMENDMONEY numeric,
+    VOUCHERNO varchar,
+    VOUCHERTYPE varchar,
+    BORROWPACKAMOUNT varchar,
+    LEADPACKAMOUNT varchar,
+    TERMENDPACKAMOUNT varchar,
+    BORROWPACKRETAILPRICE numeric,
+    LEADPACKRETAILPRICE numeric,
+    LEECHDOMNAME varchar,
+    RETAILPRICE numeric,
+    CHANGERATIO integer,
+    LEECHDOMCLASS varchar,
+    SPECS varchar,
+    UNIT varchar,
+    PACK varchar,
+    STARTDATETIME timestamp,
+    ENDDATETIME timestamp,
+    STOCKUNITID varchar,
+    OPERATIONDATE timestamp
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_ALLERGY CASCADE;
+CREATE TABLE T_LEECHDOM_ALLERGY (
+    ALLERGYCODE varchar,
+    ALLERGYID varchar,
+    ALLERGYNAME varchar,
+    MARK varchar,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_CLASS CASCADE;
+CREATE TABLE T_LEECHDOM_CLASS (
+    LEECHDOMCLASSNO varchar,
+    LEECHDOMCLASS varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_COPE CASCADE;
+CREATE TABLE T_LEECHDOM_COPE (
+    COPEID integer,
+    STOCKUNITID varchar,
+    UNITNAME varchar,
+    BANK varchar,
+    ACCOUNTS varchar,
+    INVOICENO varchar,
+    INVOICEDATE timestamp,
+    INVOICEMONEY numeric,
+    PAYMONEY numeric,
+    MONEY numeric
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_COPERECORD CASCADE;
+CREATE TABLE T_LEECHDOM_COPERECORD (
+    VOUCHERNO integer,
+    SUPPLIERSID varchar,
+    DRUGETYPE varchar,
+    VOUCHERDATE timestamp,
+    COPEMONEY numeric,
+    PAYMENTMONEY numeric,
+    BALANCEMONEY numeric
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_INITIALIZE CASCADE;
+CREATE TABLE T_LEECHDOM_INITIALIZE (
+    INITIALIZENO varchar,
+    DRUGSTOREID integer,
+    DRUGSTORE varchar,
+    STOREROOMID integer,
+    STOREROOM varchar,
+    LEECHDOMNO varchar,
+    BATCHNO varchar,
+    BATCHSERIAL varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    AMOUNT integer,
+    MONEY numeric,
+    OPERATOR varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    CHANGERATIO numeric,
+    LEECHDOMCLASS varchar,
+    DOSAGETYPE varchar,
+    OPERATETIME timestamp,
+    OFFICETYPE varchar,
+    CURRENCYNAME varchar,
+    PRODUCTAREA varchar,
+    PACKAMOUNT varchar,
+    PACKRETAILPRICE numeric,
+    VALIDITYDATE timestamp,
+    OUTFACTORYDATE timestamp,
+    OUTSTORAGENO varchar,
+    MOVEAMOUNT numeric,
+    MOVENO varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_PACK CASCADE;
+CREATE TABLE T_LEECHDOM_PACK (
+    LEECHDOMPACKID numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    LEECHDOMPACK varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_PAYMENT CASCADE;
+CREATE TABLE T_LEECHDOM_PAYMENT (
+    PAYMENTID integer,
+    COPEID integer,
+    BILLNO varchar,
+    STOCKUNITID varchar,
+    UNITNAME varchar,
+    MONEY numeric,
+    BLANCEMODE varchar,
+    SUMMARY varchar,
+    TABLEMAKERID varchar,
+    TABLEMAKERTIME timestamp,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    PAYMENTSTATE integer
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_PAYMENTDETAIL CASCADE;
+CREATE TABLE T_LEECHDOM_PAYMENTDETAIL (
+    ID integer,
+    VOUCHERNO integer,
+    BILLNO varchar,
+    SUMMARY varchar,
+    PAYMENTTYPE varchar,
+    BEGININGBORROWING varchar,
+    LEADMONEY numeric,
+    TERMENDBORROWING varchar,
+    TERMENDBALANCE numeric,
+    BEGININGBALANCE numeric,
+    BORROWMONEY numeric,
+    OPERATEDYEAR varchar,
+    PAYMENTDATE timestamp,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    SUPPLIERSID varchar,
+    DRUGETYPE varchar,
+    UNITNAME varchar,
+    LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PRODUCTAREA varchar,
+    CHANGERATIO integer,
+    SPELLNO varchar,
+    BEGININGAMOUNT integer,
+    TERMENDAMOUNT integer,
+    BORROWAMOUNT integer,
+    LEADAMOUNT integer,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    BEGININGPACKAMOUNT varchar,
+    TERMENDPACKAMOUNT varchar,
+    BORROWPACKAMOUNT varchar,
+    LEADPACKAMOUNT varchar,
+    INVOICEID varchar,
+    CUSTOMNO varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_QUOTA CASCADE;
+CREATE TABLE T_LEECHDOM_QUOTA (
+    STOREROOMID varchar,
+    OFFICE varchar,
+    LEECHDOMNO varchar,
+    STORAGEUPERLIMIT numeric,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    CHANGERATIO numeric,
+    DOSAGEUNIT varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    LEECHDOMCLASS varchar,
+    STORAGELOWERLIMIT numeric,
+    MEDICARECLASS varchar,
+    MEDICAREID varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_SOURCE CASCADE;
+CREATE TABLE T_LEECHDOM_SOURCE (
+    LEEDOMSOURCEID numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    LEECHDOMSOURCE varchar
+);
+
+DROP TABLE IF EXISTS T_LISTMOVE_LEECHDOM CASCADE;
+CREATE TABLE T_LISTMOVE_LEECHDOM (
+    MOVENO varchar,
+    SMALLMOVENO integer,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    PACKRETAILPRICE numeric,
+    MOVEAMOUNT numeric,
+    AMOUNT numeric,
+    STOCKUNITID varchar,
+    VALIDITY timestamp,
+    PUTPLACE varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    DRUGSTOREID varchar,
+    MONEY numeric,
+    PACKAMOUNT varchar,
+    PACKSTOREGEAMOUNT varchar,
+    CHANGERATIO integer,
+    CURRENCYNAME varchar,
+    PRODUCTAREA varchar,
+    LEECHDOMALIAS varchar,
+    DOSAGETYPE varchar,
+    RECIPROCITY varchar
+);
+
+DROP TABLE IF EXISTS T_LISTWITH_LEECHDOM CASCADE;
+CREATE TABLE T_LISTWITH_LEECHDOM (
+    WITHDRAWNO varchar,
+    SMALLWITHDRAWNO integer,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    PACKRETAILPRICE numeric,
+    WITHDRAWAMOUNT numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    STOCKUNITID varchar,
+    PERIODVALIDITY timestamp,
+    PUTPLACE varchar,
+    PACKAMOUNT varchar,
+    WITHDRAWAMOUNTSHOW varchar,
+    CHANGERATIO integer,
+    CURRENCYNAME varchar,
+    PRODUCTAREA varchar,
+    RECIPROCITY varchar,
+    CODEXBUYPRICE numeric,
+    CODEXWHOLESALEPRICE numeric,
+    CODEXRETAILPRICE numeric,
+    LEECHDOMALIAS varchar,
+    DOSAGETYPE varchar,
+    LEECHDOMCLASS varchar,
+    BUYMONEY numeric,
+    BARCODE varchar,
+    LEECHDOMUSE varchar,
+    INSTORAGENO varchar
+);
+
+DROP TABLE IF EXISTS T_LIST_DISCARD CASCADE;
+CREATE TABLE T_LIST_DISCARD (
+    DISCARDNO varchar,
+    SMALLDISCARDNO integer,
+    LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    PRODUCTAREA varchar,
+    BATCHCALCULATE integer,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    PACKRETAILPRICE numeric,
+    DISCARDAMOUNT numeric,
+    MONEY numeric,
+    BUYMONEY numeric,
+    PERIODVALIDITY timestamp,
+    AMOUNTSHOW varchar,
+    AMOUNT varchar,
+    DISCARDAMOUNTSHOW varchar,
+    CHANGERATIO numeric,
+    CURRENCYNAME varchar,
+    DISCARDCAUSE varchar,
+    LEECHDOMALIAS varchar,
+    DOSAGETYPE varchar,
+    BARCODE varchar
+);
+
+DROP TABLE IF EXISTS T_LIST_STOCKPLAN CASCADE;
+CREATE TABLE T_LIST_STOCKPLAN (
+    STOCKNO varchar,
+    SMALLSTOCKNO integer,
+    LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    STOCKPRICE numeric,
+    STOCKAMOUNT numeric,
+    RECEIVEAMOUNT numeric,
+    STOCKUNITID varchar,
+    UNITNAME varchar,
+    BID varchar,
+    PRODUCAREA varchar,
+    AUDITPRICE numeric,
+    MONEY numeric,
+    CURRENCYNAME varchar,
+    DOSAGETYPE varchar,
+    LEECHDOMALIAS varchar,
+    SALEAMOUNT integer,
+    CUSTOMNO varchar,
+    PRODUCTAREA varchar,
+    RETAILPRICE varchar,
+    SPELLNO varchar,
+    ALIASNO varchar,
+    NSALEAMOUNT varchar,
+    NOWDRUGSTOREAMOUNT varchar,
+    NOWSTOREROOMAMOUNT varchar
+);
+
+DROP TABLE IF EXISTS T_LIS_ITEM CASCADE;
+CREATE TABLE T_LIS_ITEM (
+    ITEMID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    LISNAME varchar
+);
+
+DROP TABLE IF EXISTS T_MANUFACTURER CASCADE;
+CREATE TABLE T_MANUFACTURER (
+    FACTORYNAME varchar,
+    PROLICENSEENDDATE timestamp,
+    MEDICALDEVICESREGNO varchar,
+    MEDICALDEVPROREGNO varchar,
+    MANUFACTURERNO varchar,
+    TEL varchar,
+    ADDRESS varchar,
+    FAX varchar,
+    CONTACTPERSON varchar,
+    EMAIL varchar,
+    PRODUCTIONLICENSENO varchar,
+    REMARKS varchar,
+    SPELLCODE varchar,
+    DEFINECODE varchar
+);
+
+DROP TABLE IF EXISTS T_MARKINGSTANDARDSCORE CASCADE;
+CREATE TABLE T_MARKINGSTANDARDSCORE (
+    CONTENT varchar,
+    ISINDIVIDUALVETO integer,
+    ISQUALIFIED integer,
+    ITEM integer,
+    SCORE numeric,
+    SCOREEXPLAIN varchar,
+    SCOREUNITS varchar,
+    STANDARDID varchar,
+    STANDARDINDEX integer,
+    STENCILID varchar,
+    VETOTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_MATCH_GLASS_PRESCRIPTION CASCADE;
+CREATE TABLE T_MATCH_GLASS_PRESCRIPTION (
+    MATCHGLASSPRESCRIPTIONID varchar,
+    DIAGNOSEID varchar,
+    MATCHGLASSTYPEID integer,
+    EYEBALLLENSLEFT varchar,
+    EYEBALLLENSRIGHT varchar,
+    POLELENSLEFT varchar,
+    POLELENSRIGHT varchar,
+    AXESBITLEFT varchar,
+    AXESBITRIGHT varchar,
+    PRISMLEFT varchar,
+    PRISMRIGHT varchar,
+    FUNDUSDIRECTIONLEFT varchar,
+    FUNDUSDIRECTIONRIGHT varchar,
+    EYESIGHTLEFT varchar,
+    EYESIGHTRIGHT varchar,
+    REDRESSEYESIGHTLEFT varchar,
+    REDRESSEYESIGHTRIGHT varchar,
+    FARHALFPUPILDISTANCELEFT double precision,
+    FARHALFPUPILDISTANCERIGHT double precision,
+    NEARHALFPUPILDISTANCELEFT double precision,
+    NEARHALFPUPILDISTANCERIGHT double precision,
+    PUPILHIGHLEFT varchar,
+    PUPILHIGHRIGHT varchar,
+    DOWNADDLIGHTLEFT varchar,
+    DOWNADDLIGHTRIGHT varchar,
+    FARPUPILDISTANCE double precision,
+    NEARPUPILDISTANCE double precision,
+    DOCTORID varchar,
+    MATCHGLASSPRESCRIPTIONDATE timestamp,
+    OPERATORID varchar,
+    MATCHGLASSSTATE integer,
+    MATCHGLASSREMARK varchar,
+    NAME varchar,
+    UNIT varchar,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    TOTALMONEY numeric,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE numeric,
+    USERNAME varchar,
+    MACTHGLASSTYPENAME varchar,
+    CLINICRECIPEID varchar
+);
+
+DROP TABLE IF EXISTS T_MATERIALMAXID CASCADE;
+CREATE TABLE T_MATERIALMAXID (
+    MARK varchar,
+    MATERIALNO varchar,
+    MAXID integer
+);
+
+DROP TABLE IF EXISTS T_MEDICARESPECIALSET CASCADE;
+CREATE TABLE T_MEDICARESPECIALSET (
+    CODE integer,
+    SPECIALSETNAME varchar,
+    STANDARDNAME varchar,
+    STANDARDVALUE double precision
+);
+
+DROP TABLE IF EXISTS T_MEDICARETYPE_REPORT CASCADE;
+CREATE TABLE T_MEDICARETYPE_REPORT (
+    BALANCEDATE timestamp,
+    BIGMEDICAREMONEY numeric,
+    CHECKSELFMONEY numeric,
+    COMMONS varchar,
+    INHOSDAYS integer,
+    INMEDICAREMONEY numeric,
+    LEECHDOMSELFMONEY numeric,
+    LEECHDOMYIMONEY numeric,
+    MEDICAREMONEY numeric,
+    MEDICATETYPE varchar,
+    OUTHOSDIAGNOSE varchar,
+    OUTTOTALMONEY numeric,
+    PATIENTNAME varchar,
+    PERSONTYPE varchar,
+    PUBLICPERSONMONEY numeric,
+    REPORTID integer,
+    SPECIALCHECKMONEY numeric,
+    STARTMONEY numeric,
+    TOTALCHARGEMONEY numeric,
+    TOTALCHECKMONEY numeric,
+    TOTALLEECHDOMMONEY numeric,
+    TOTALMEDICAREMONEY numeric,
+    TOTALMONEY numeric,
+    TOTALSELFMONEY numeric,
+    TOTALSERVICEMONEY numeric,
+    WORKUNITTYPE varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    WORKUNIT varchar,
+    MEDICARENUMBER varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICARE_INOUTAUDITING CASCADE;
+CREATE TABLE T_MEDICARE_INOUTAUDITING (
+    C_COMMUNITYNUM varchar,
+    PERSONTYPEID varchar,
+    INHOSID varchar,
+    INHOSNUMBER varchar,
+    OUTHOSDIAGNOSE varchar,
+    C_COMMUNITYNAME varchar,
+    MEDICARETOTAL varchar,
+    MEDICAREINHOSNUMBER varchar,
+    INHOSDIAGNOSE varchar,
+    DIAGNOSECARDID varchar,
+    HEALCOMPLEXION varchar,
+    C_HOUSEHOLDCARDNUM varchar,
+    C_TIMEJOINMEDICARE varchar,
+    R_TREATMENT varchar,
+    R_RELATIVETEL varchar,
+    SINGLEDISEASEID varchar,
+    DIAGNOSEID varchar,
+    REBATEID varchar,
+    INAUDITINGTIME timestamp,
+    STATUSFLAG varchar,
+    MAXARREARAGE varchar,
+    MEDICAREPAYMENT varchar,
+    OUTAUDITINGPERSONID varchar,
+    OUTAUDITINGTIME timestamp,
+    INAUDITINGCONCEIT varchar,
+    INAUDITINGPERSONID varchar,
+    WORKUNITTYPE varchar,
+    RETIRE varchar,
+    BASICMONEY varchar,
+    INHOSTYPE varchar,
+    MEDICPAY varchar,
+    OFFICIAL varchar,
+    TOTALASSISTANCE varchar,
+    REGISTERID varchar,
+    INHOSOFFICEID varchar,
+    INHOSDATE timestamp,
+    REGISTERDATE timestamp,
+    SINGLELIMITMONEY varchar,
+    SINGLEREMINDMONEY varchar,
+    FEETYPEID varchar,
+    INDUSTRIALINJURY varchar,
+    WORKUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICINE_CLASS CASCADE;
+CREATE TABLE T_MEDICINE_CLASS (
+    CLASSID integer,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    MEDICINECLASS varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICREPORT_DETAIL CASCADE;
+CREATE TABLE T_MEDICREPORT_DETAIL (
+    DETAILNAME varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    MONEY numeric
+);
+
+DROP TABLE IF EXISTS T_MEDIC_STORAGE CASCADE;
+CREATE TABLE T_MEDIC_STORAGE (
+    LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
+    CURRENCYNAME varchar,
+    LEECHDOMCLASS varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    PRODUCTAREA varchar,
+    MEDICARETYPE varchar,
+    BATCHSERIAL varchar,
+    PHARMACYID varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    AMOUNT numeric,
+    PACKAMOUNT varchar,
+    STOCKUNITID varchar,
+    PERIODVALIDITY timestamp,
+    PUTPLACE varchar,
+    BATCHCALCULATE integer,
+    CHANGERATIO integer,
+    SPELLNO varchar,
+    CODENO varchar,
+    ALIASNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    NEWBATCHSERIAL smallint,
+    LEECHDOMALIAS varchar,
+    DOSAGETYPE varchar,
+    TOPWHOLESALEPRICE varchar,
+    TOPBUYPRICE varchar,
+    TOPRETAILPRICE varchar,
+    BANSELL varchar
+);
+
+DROP TABLE IF EXISTS T_METHODS CASCADE;
+CREATE TABLE T_METHODS (
+    MID varchar,
+    MNAME varchar,
+    COMMENTARY varchar,
+    DETAIL varchar,
+    VALUETYPE varchar,
+    METHODTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_MINORITY CASCADE;
+CREATE TABLE T_MINORITY (
+    MINORITYID varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    MINORITY varchar
+);
+
+DROP TABLE IF EXISTS T_MOVE_LEECHDOM CASCADE;
+CREATE TABLE T_MOVE_LEECHDOM (
+    MOVENO varchar,
+    ORIGINALDEPTID varchar,
+    EXISTINGDEPTID varchar,
+    MOVEDATE timestamp,
+    MOVEPERSON varchar,
+    ACCEPTPERSON varchar,
+    TABLEMAKERID varchar,
+    MOVETIME timestamp,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    MOVESTATE integer,
+    COMMENTARY varchar,
+    OUTSUMMARK integer,
+    INSUMMARK integer,
+    OUTSTORAGENO varchar,
+    ACCEPTUNITID varchar,
+    OUTSTORAGESTATE integer,
+    OUTSTORAGEMODE varchar,
+    OUTUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_OFFICE CASCADE;
+CREATE TABLE T_OFFICE (
+    OFFICE varchar,
+    BEDAMOUNT numeric,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    DEPARTMENT varchar,
+    DISEASEAREA varchar,
+    EXPLANATION varchar,
+    HASCHILD numeric,
+    LIMITFUND numeric,
+    LINK integer,
+    OFFICEADDRESS varchar,
+    OFFICEID varchar,
+    OFFICETYPE varchar,
+    PARENTID numeric,
+    POSITION varchar,
+    SERVICEOBJECT varchar,
+    SPELLNO varchar,
+    STOPDATE timestamp,
+    STOPFLAG varchar,
+    STOPOPERATOR varchar,
+    STROKENO varchar,
+    WORKKIND varchar,
+    APPLYOFFICENAME varchar,
+    ITEMID varchar,
+    CHARGEITEM varchar,
+    REPORTITEM varchar,
+    SUMMARY varchar,
+    MONEY numeric,
+    UNITNAME varchar,
+    STOCKUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_OFFICECOUNT_STORAGE CASCADE;
+CREATE TABLE T_OFFICECOUNT_STORAGE (
+    OFFICEID varchar,
+    AMOUNT numeric,
+    BANSELL varchar,
+    PUTPLACE varchar,
+    LEECHDOMNO varchar
+);
+
+DROP TABLE IF EXISTS T_OFFICEDRUG_STORAGE CASCADE;
+CREATE TABLE T_OFFICEDRUG_STORAGE (
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    OFFICEID varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    AMOUNT numeric,
+    VALIDITY timestamp,
+    PUTPLACE varchar,
+    STOCKUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_OFFICELISTSTOCK_PLAN CASCADE;
+CREATE TABLE T_OFFICELISTSTOCK_PLAN (
+    APPNO varchar,
+    APPSMALLNO integer,
+    LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    WHOLESALEPRICE numeric,
+    STOCKAMOUNT numeric,
+    REMARK varchar,
+    BID varchar,
+    USEAMOUNT varchar,
+    MONEY numeric,
+    CURRENCYNAME varchar,
+    DOSAGETYPE varchar,
+    LEECHDOMALIAS varchar,
+    AMOUNT varchar,
+    CUSTOMNO varchar,
+    PRODUCTAREA varchar,
+    RETAILPRICE varchar,
+    SPELLNO varchar,
+    ALIASNO varchar,
+    CHANGERATIO integer
+);
+
+DROP TABLE IF EXISTS T_OFFICESTOCK_PLAN CASCADE;
+CREATE TABLE T_OFFICESTOCK_PLAN (
+    APPNO varchar,
+    APPOFFICEID varchar,
+    APPDATE timestamp,
+    OPERATORID varchar,
+    APPSTATUS integer,
+    SUBMITOFFICEID varchar,
+    AUDITINGDATE timestamp,
+    AUDITINGPERSONID varchar,
+    BACKCAUSE varchar,
+    BACKOPERATORID varchar,
+    BACKDATE timestamp,
+    ISSUMMARY integer,
+    APPREMARK varchar
+);
+
+DROP TABLE IF EXISTS T_OPERATOR CASCADE;
+CREATE TABLE T_OPERATOR (
+    OPERATORNAME varchar,
+    APPLYPERSONNAME varchar,
+    OPERATORID varchar,
+    USERID varchar,
+    REGISTERCLASS varchar,
+    REGISTERTYPEID integer,
+    OFFICEID varchar,
+    OFFICE varchar,
+    ACCEPTMSGTYPE varchar,
+    CANCHINESEMED varchar,
+    CANMATERIAL varchar,
+    CANPATENTMED varchar,
+    CANWESTMED varchar,
+    CHINESEMEDSTORE varchar,
+    CODENO varchar,
+    MATERIALSTORE varchar,
+    PASSWORD varchar,
+    PATENTMEDSTORE varchar,
+    PURVIEWITEM varchar,
+    ROLEID varchar,
+    WESTMEDSTORE varchar,
+    PATIENTNAME varchar,
+    DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS T_OPERATOR_INVOICE CASCADE;
+CREATE TABLE T_OPERATOR_INVOICE (
+    CURRNUMBER varchar,
+    OPERATORID varchar,
+    SURPLUSNUMBER varchar,
+    INVOICETYPE varchar,
+    STARTNUMBER varchar,
+    ENDNUMBER varchar,
+    ID varchar
+);
+
+DROP TABLE IF EXISTS T_OPERLEVEANDAUTIMICROBIAL CASCADE;
+CREATE TABLE T_OPERLEVEANDAUTIMICROBIAL (
+    EDITPEOPLE varchar,
+    EDITTIME timestamp,
+    FIRSTCLASS varchar,
+    FOURCLASS varchar,
+    LEECHDOMDETAILNO varchar,
+    SECODECLASS varchar,
+    THREECLASS varchar,
+    SPECS varchar,
+    DOSAGETYPE varchar,
+    TRADENAME varchar,
+    SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS T_OUTLIST_STOREROOM CASCADE;
+CREATE TABLE T_OUTLIST_STOREROOM (
+    OUTSTORAGENO varchar,
+    SMALLSTORAGENO integer,
+    LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
+    LEECHDOMALIAS varchar,
+    LEECHDOMCLASS varchar,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    PACKRETAILPRICE numeric,
+    AMOUNT integer,
+    MONEY numeric,
+    BUYMONEY numeric,
+    PACKAMOUNT varchar,
+    STORAGEAMOUNT integer,
+    STORAGEPACKAMOUNT varchar,
+    STOCKUNITID varchar,
+    VALIDITY timestamp,
+    SPECS varchar,
+    CHANGERATIO integer,
+    PACK varchar,
+    UNIT varchar,
+    CURRENCYNAME varchar,
+    PRODUCTAREA varchar,
+    DOSAGETYPE varchar,
+    APPENDPRICE numeric,
+    APPENDMONEY numeric,
+    BARCODE varchar,
+    RECIPROCITY varchar,
+    PLCODE varchar,
+    LEAVEFACTORYDATE timestamp,
+    INVALIDATIONDATE timestamp,
+    INSPECTIONCERNO varchar,
+    INSTORAGENO varchar,
+    WITHDRAWAMOUNT numeric,
+    WITHDRAWNO varchar
+);
+
+DROP TABLE IF EXISTS T_OUT_STOREROOM CASCADE;
+CREATE TABLE T_OUT_STOREROOM (
+    OUTSTORAGENO varchar,
+    OUTUNITID varchar,
+    ACCEPTUNITID varchar,
+    OUTSTORAGEDATE timestamp,
+    ACCEPTPERSON varchar,
+    ACCOUNTANT varchar,
+    OUTSTORAGEPERSON varchar,
+    TABLEMAKERID varchar,
+    OUTSTORAGETIME timestamp,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    OUTSTORAGESTATE integer,
+    COMMENTARY varchar,
+    OUTSTORAGEMODE varchar,
+    SUMMARK integer,
+    WITHDRAWNO varchar,
+    WITHDRAWUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_PATIENT_INFO CASCADE;
+CREATE TABLE T_PATIENT_INFO (
+    PATIENTNAME varchar,
+    SEX varchar,
+    BIRTHDAY timestamp,
+    AGE numeric,
+    AGEUNIT varchar,
+    DIAGNOSEID varchar,
+    WORKUNIT varchar,
+    OFFICE varchar,
+    OFFICEID varchar,
+    POSTALCODE varchar,
+    MARRIAGESTATUS varchar,
+    NATION varchar,
+    EMPLOYMENT varchar,
+    HOMEPLACE varchar,
+    MARK varchar,
+    TELEPHONE varchar,
+    ADDRESS varchar,
+    IDENTITYCARD varchar,
+    REGISTEREDADDRESS varchar,
+    IDENTITYNAME varchar,
+    RANK varchar,
+    SICKTYPE varchar,
+    SECRECYCLASS varchar,
+    SPELLNO varchar,
+    COMPACTUNIT varchar,
+    NATIONALITY varchar,
+    UNITPOSTCODE varchar,
+    CARDID varchar,
+    INHOSID varchar,
+    MOBILE varchar,
+    COUNTYSANJAK varchar,
+    ISBLOCKADE varchar,
+    AVOIRDUPOIS varchar,
+    MEDICARESAFETYID varchar,
+    MEDICARETYPE varchar,
+    POLICY varchar,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    CASENUMBER varchar,
+    UNITTELEPHONE varchar,
+    REGISTEREDTELE varchar,
+    ACCESSIONTIME timestamp,
+    INSURER varchar,
+    PATHOPHYSIOLOGICAL varchar,
+    ALLERGY varchar,
+    CSD_COUNTY varchar,
+    FEEOTHER varchar
+);
+
+DROP TABLE IF EXISTS T_PHYSIOLOGYSTATE CASCADE;
+CREATE TABLE T_PHYSIOLOGYSTATE (
+    MARK varchar,
+    STATEID varchar,
+    STATENAME varchar
+);
+
+DROP TABLE IF EXISTS T_PREGNANTREPEATRECORD CASCADE;
+CREATE TABLE T_PREGNANTREPEATRECORD (
+    ABDOMINALROUND varchar,
+    BLOODPRESSURE varchar,
+    CHECKUPDATE timestamp,
+    DIAGNOSEID varchar,
+    DIRECTION varchar,
+    DOCTOR varchar,
+    EDEMA varchar,
+    FETALHEARTRATE integer,
+    FUNDUSHIGH integer,
+    GUIDANCEPROCESSING varchar,
+    HEMACHROME varchar,
+    LINKUP varchar,
+    OUTPATIENTID varchar,
+    PREGNANTWEEK varchar,
+    PRESSENTATION varchar,
+    PRINTTYPE integer,
+    REPEATERID integer,
+    SUBJECTIVESYMPTON varchar,
+    URINEPROTEIN varchar,
+    WEIGHT double precision
+);
+
+DROP TABLE IF EXISTS T_PRIVILEGE_SET CASCADE;
+CREATE TABLE T_PRIVILEGE_SET (
+    PRIVILEGEITEMID varchar,
+    PRIVILEGEITEM varchar,
+    PRIVILEGEITEMSCAL numeric
+);
+
+DROP TABLE IF EXISTS T_PRODUCTAREA CASCADE;
+CREATE TABLE T_PRODUCTAREA (
+    PRODUCTAREAID varchar,
+    PRODUCTAREA varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_PROVINCE CASCADE;
+CREATE TABLE T_PROVINCE (
+    PROVINCEID varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    PROVINCE varchar
+);
+
+DROP TABLE IF EXISTS T_REBATESETTING CASCADE;
+CREATE TABLE T_REBATESETTING (
+    REBATESETTINGID varchar,
+    REBATEID varchar,
+    CLINICSTARTMONEY integer,
+    INHOSSTARTMONEY integer,
+    CLINICSECTACCOUNT integer,
+    INHOSSECTACCOUNT integer,
+    REBATE varchar
+);
+
+DROP TABLE IF EXISTS T_RECKONACCOUNTS CASCADE;
+CREATE TABLE T_RECKONACCOUNTS (
+    SETTLEID numeric,
+    OPERATORID varchar,
+    SETTLEDATE timestamp,
+    OPERATEDATE timestamp,
+    SETTLEOPERATORID varchar,
+    SETTLETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_RECKONACCOUNTS_TIME CASCADE;
+CREATE TABLE T_RECKONACCOUNTS_TIME (
+    OPERATORID varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    RECKONACCOUNTSTYPE varchar,
+    ACCOUNTMARK integer,
+    PHARMACYBALANCETIME timestamp
+);
+
+DROP TABLE IF EXISTS T_REGISTER_BLACKLIST CASCADE;
+CREATE TABLE T_REGISTER_BLACKLIST (
+    IDENTITYCARD varchar,
+    IDENTITYNAME varchar,
+    LOCKSTATE integer,
+    PATIENTNAME varchar,
+    TELEPHONE varchar
+);
+
+DROP TABLE IF EXISTS T_REGISTER_INFO CASCADE;
+CREATE TABLE T_REGISTER_INFO (
+    REGISTERID varchar,
+    DIAGNOSEID varchar,
+    BESPEAKID varchar,
+    REGISTERCLASS varchar,
+    REGISTERFEE numeric,
+    EXAMINEMONEY numeric,
+    CASECOST numeric,
+    OPERATEDATE timestamp,
+    BALANCEMARK varchar,
+    OVERTYPETIMES numeric,
+    INVOICEID varchar,
+    CHARGEMARK varchar,
+    CANCELMARK varchar,
+    CASHDEFRAY numeric,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTDEFRAY numeric,
+    OFFICE varchar,
+    REGISTEROFFICEID varchar,
+    USERNAME varchar,
+    DOCTORID varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    BIRTHDAY timestamp,
+    AGE numeric,
+    CARDID varchar,
+    CASENUMBER varchar,
+    MEDICARESAFETYID varchar,
+    SICKTYPE varchar,
+    MEDICARETYPE varchar,
+    ADDRESS varchar,
+    TELEPHONE varchar,
+    MOBILE varchar,
+    NAME varchar,
+    OPERATORID varchar,
+    OFFICEADDRESS varchar,
+    DIAGNOSESTATE integer,
+    CHECKFEE numeric,
+    WORKTYPE varchar,
+    QUEUEID varchar,
+    BESPEAKDATE timestamp,
+    BESPEAKMONEY numeric,
+    BALANCESTATE integer,
+    BALANCEDATE timestamp,
+    BALANCEOPERATOR varchar,
+    INVOICEDATE timestamp,
+    INVOICEOPERATOR varchar,
+    EXECDATE timestamp,
+    AGEUNIT varchar,
+    OPERATIONDATE timestamp,
+    REGISTEROFFICE varchar,
+    DOCTOR varchar,
+    OPERATOR varchar,
+    DETAILACCOUNTID varchar,
+    MONEY numeric,
+    SELFMONEY numeric,
+    CLINICRECIPEID varchar,
+    BILLFEE numeric,
+    EXECOFFICEID varchar,
+    ECIPENUM varchar,
+    ACCOUNTBALANCE numeric,
+    ITEMID varchar,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    SICKTYPEID varchar,
+    UNITECODE varchar
+);
+
+DROP TABLE IF EXISTS T_RELIEF CASCADE;
+CREATE TABLE T_RELIEF (
+    USERID varchar,
+    TYPEID varchar,
+    WORKDATE timestamp,
+    BESPEAKLIMITNO integer,
+    BESPEAKNO integer,
+    REGISTERLIMITNO integer,
+    REGISTERNO integer,
+    STOPFLAG integer
+);
+
+DROP TABLE IF EXISTS T_REQUESTINVALIDRECORD CASCADE;
+CREATE TABLE T_REQUESTINVALIDRECORD (
+    REQUISITIONNO varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp
+);
+
+DROP TABLE IF EXISTS T_ROLE CASCADE;
+CREATE TABLE T_ROLE (
+    ROLEID varchar,
+    CODENO varchar,
+    ROLE varchar,
+    SPELLNO varchar,
+    COMMENTARY varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_ROLE_PRIVILEGE CASCADE;
+CREATE TABLE T_ROLE_PRIVILEGE (
+    PRIVID varchar,
+    NODENAME varchar,
+    PLUGINID varchar,
+    IMAGE bytea,
+    COMMENTARY varchar,
+    NODEID varchar,
+    PARENTNODE varchar,
+    ISENDNODE varchar,
+    ROLEID varchar,
+    ISTOOLBAR integer,
+    BARCAPTION varchar,
+    BARORDER integer,
+    TYPE integer
+);
+
+DROP TABLE IF EXISTS T_SCOREINFO CASCADE;
+CREATE TABLE T_SCOREINFO (
+    INHOSID varchar,
+    SCOREID varchar,
+    EXAMINETYPE integer,
+    EXAMINETYPEID varchar,
+    GRADEDATE timestamp,
+    EXAMINETYPEDATE timestamp,
+    GRADEUSER varchar,
+    INHOSTIME integer,
+    FINALSCORE numeric,
+    CASEHISTORYLEVEL varchar
+);
+
+DROP TABLE IF EXISTS T_SECT_MONEY_SETTINT CASCADE;
+CREATE TABLE T_SECT_MONEY_SETTINT (
+    ID varchar,
+    REBATEID varchar,
+    SHAREPUBLICSCALE numeric,
+    COMMENT varchar,
+    STOPMONEY numeric,
+    SELFRATE numeric,
+    REBATE varchar
+);
+
+DROP TABLE IF EXISTS T_SINGLEDISEASE CASCADE;
+CREATE TABLE T_SINGLEDISEASE (
+    SICKNESSID varchar,
+    LIMITEDMONEY numeric,
+    REMINDMONEY numeric,
+    SICKNESSNAME varchar,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_SPICEACTION CASCADE;
+CREATE TABLE T_SPICEACTION (
+    ACTIONID varchar,
+    SPICEACTION varchar,
+    ITEMID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_STOCK_PLAN CASCADE;
+CREATE TABLE T_STOCK_PLAN (
+    STOCKNO varchar,
+    STOREROOMID varchar,
+    PLANTYPE varchar,
+    PLANDATE timestamp,
+    WEAVEPERSONID varchar,
+    WEAVETIME timestamp,
+    AUDITINGPERSONID varchar,
+    AUDITINGIDEA varchar,
+    AUDITINGTIME timestamp,
+    STOCKSTATE integer,
+    BUILDMETHOD varchar
+);
+
+DROP TABLE IF EXISTS T_STORAGEMIDST CASCADE;
+CREATE TABLE T_STORAGEMIDST (
+    ENDTIME timestamp,
+    OFFICEID varchar,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    UPAMOUNT numeric,
+    INAMOUNT numeric,
+    OUTAMOUNT numeric,
+    DISCARDAMOUNT numeric,
+    WITHDRAWINAMOUNT numeric,
+    WITHDRAWOUTAMOUNT numeric,
+    MOVEINAMOUNT numeric,
+    MOVEOUTAMOUNT numeric,
+    ADJUSTAMOUNT numeric,
+    DOWMAMOUNT numeric,
+    PERIOD varchar,
+    UPTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_SUPPLIER CASCADE;
+CREATE TABLE T_SUPPLIER (
+    SUPPLIERNO varchar,
+    SUPPLIERNAME varchar,
+    TEL varchar,
+    ADDRESS varchar,
+    CORPORATION varchar,
+    EMAIL varchar,
+    POSTCODE varchar,
+    REMARKS varchar,
+    PERMITNO varchar,
+    PERMITENDDATE timestamp,
+    LICENSENO varchar,
+    LICENSEENDDATE timestamp,
+    TAXREGNO varchar,
+    ORGANIZATIONCODE varchar,
+    FAX varchar,
+    IDENTITYID varchar,
+    TORIGHTNO varchar,
+    TORIGHTENDDATE timestamp,
+    QANO varchar,
+    QAENDDATE timestamp,
+    HIGHERSUPPLIERNO varchar,
+    SPELLCODE varchar,
+    ORGANIENDDATE timestamp,
+    ATTORNEYNO varchar,
+    ATTORNEYENDDATE timestamp,
+    DEFINECODE varchar,
+    SUPPLIERLEVEL integer
+);
+
+DROP TABLE IF EXISTS T_SYSTEM_MODULE CASCADE;
+CREATE TABLE T_SYSTEM_MODULE (
+    MODULENO varchar,
+    MODULENAME varchar,
+    MAINVERSIONNO varchar,
+    SUBVERSIONNO varchar,
+    REGISTERTIME timestamp,
+    LASTCHANGETIME timestamp,
+    ISREGISTER integer
+);
+
+DROP TABLE IF EXISTS T_TABLE_DICTIONARY CASCADE;
+CREATE TABLE T_TABLE_DICTIONARY (
+    DICTIONARYID varchar,
+    TABLENAME varchar,
+    CHINESENAME varchar,
+    RELATIONTABLE varchar,
+    RELATION varchar,
+    TABLETYPE varchar,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS T_TOXICITY_TYPE CASCADE;
+CREATE TABLE T_TOXICITY_TYPE (
+    TOXICITYID numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    TOXICITY varchar
+);
+
+DROP TABLE IF EXISTS T_TWO_STORAGE CASCADE;
+CREATE TABLE T_TWO_STORAGE (
+    LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
+    SPECS varchar,
+    PACK varchar,
+    UNIT varchar,
+    PRODUCTAREA varchar,
+    MEDICARETYPE varchar,
+    BATCHSERIAL varchar,
+    DRUGSTOREID integer,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    AMOUNT numeric,
+    STOCKUNITID varchar,
+    VALIDITY timestamp,
+    PUTPLACE varchar,
+    CHANGERATIO integer,
+    PACKAMOUNT varchar,
+    LEECHDOMCLASS varchar
+);
+
+DROP TABLE IF EXISTS T_USERS CASCADE;
+CREATE TABLE T_USERS (
+    USERNAME varchar,
+    SEX varchar,
+    VESTDEPT varchar,
+    USERID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    BIRTHDAY timestamp,
+    NATION varchar,
+    DIPLOMA varchar,
+    OFFICEID varchar,
+    LABORAGENO varchar,
+    DUTY varchar,
+    ROLE varchar,
+    EXAMINEMONEY numeric,
+    REGISTERLIMITNO numeric,
+    BESPEAKLIMITNO numeric,
+    PLEDGEMONEY numeric,
+    WORKKIND varchar,
+    OFFICE varchar,
+    PRESCRIPTIONRIGHT integer,
+    STOPFLAG varchar,
+    STOPDATE timestamp,
+    STOPOPERATOR varchar,
+    CONTROLAREA varchar,
+    REGISTERID varchar,
+    EXAMINENAME varchar,
+    PHOTO varchar
+);
+
+DROP TABLE IF EXISTS T_WITHDRAW_LEECHDOM CASCADE;
+CREATE TABLE T_WITHDRAW_LEECHDOM (
+    WITHDRAWNO varchar,
+    WITHDRAWMODE varchar,
+    DEPARTMENTID varchar,
+    WITHDRAWUNITID varchar,
+    WITHDRAWDATE timestamp,
+    WITHDRAWCAUSE varchar,
+    SUBSPRINCIPAL varchar,
+    ACCOUNTANT varchar,
+    OPERTSPRINCIPAL varchar,
+    TABLEMAKERID varchar,
+    WITHDRAWTIME timestamp,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
+    WITHDRAWSTATE integer,
+    WITHDRAWMONEY varchar,
+    PAYMENT varchar,
+    INSTORAGENO varchar,
+    SUMMARK integer,
+    STOREROOMID varchar,
+    INSTORAGEMODE varchar,
+    STOCKUNITID varchar,
+    INSTORAGESTATE varchar,
+    ACCEPTUNITID varchar,
+    OUTSTORAGENO varchar,
+    OUTSTORAGESTATE integer,
+    OUTUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_WORKKIND CASCADE;
+CREATE TABLE T_WORKKIND (
+    WORKKINDID varchar,
+    WORKKIND varchar,
+    SPELLNO varchar,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_WORKSETTING CASCADE;
+CREATE TABLE T_WORKSETTING (
+    OPERATORID varchar,
+    ATTRIBUTE varchar,
+    ATTRIBUTEVALUE varchar,
+    CONTROLTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_WORKSETTING_DIC CASCADE;
+CREATE TABLE T_WORKSETTING_DIC (
+    WORKSETTINGID varchar,
+    WORKSETTINGNAME varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    DEFAULTVALUE varchar,
+    WORKSETTINGTYPE varchar,
+    REFERENCEVALUE varchar,
+    STOPFLAG integer,
+    REMARK varchar,
+    CONTROLTYPE varchar,
+    CREATETIME timestamp
+);
+
+DROP TABLE IF EXISTS T_WORTH_TYPE CASCADE;
+CREATE TABLE T_WORTH_TYPE (
+    WORTHID numeric,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    WORTH varchar
+);
+
+DROP TABLE IF EXISTS VEINDROPPINGBILL CASCADE;
+CREATE TABLE VEINDROPPINGBILL (
+    INHOSID varchar,
+    CURRENTINHOSMARK varchar,
+    PARENTNO varchar,
+    CHILDNO varchar,
+    DOSE varchar,
+    DOSEUNIT varchar,
+    MEDORD varchar,
+    DIAGNOSEID varchar,
+    EXECTYPE varchar,
+    EXECDATE varchar,
+    MEDUSAGE varchar,
+    PERFORMFREQ varchar,
+    TIMES varchar,
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    TOTALAMOUNT varchar,
+    EXECOFFICE varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    OFFICE varchar,
+    INHOSOFFICE varchar,
+    ORDERID varchar
+);
+
+DROP TABLE IF EXISTS YBJK_CENTERITEM CASCADE;
+CREATE TABLE YBJK_CENTERITEM (
+    FLAG varchar,
+    ITEMDATAYB numeric,
+    ITEMMEMO varchar,
+    ITEMNAMEYB varchar,
+    ITEMNOYB varchar,
+    ITEMTYPE varchar,
+    PYM varchar,
+    REIMBURSEID smallint,
+    SCALESELF double precision,
+    FPXMMC varchar,
+    YBXM varchar,
+    YPLBMC varchar,
+    SPECS varchar,
+    UNIT varchar,
+    UNITPRICE double precision,
+    FPXMBH smallint,
+    YPLBBH varchar
+);
+
+DROP TABLE IF EXISTS YBJK_CORRESPONDINGITEM CASCADE;
+CREATE TABLE YBJK_CORRESPONDINGITEM (
+    FLAG varchar,
+    ITEMDATAHIS numeric,
+    ITEMDATAYB numeric,
+    ITEMMEMO varchar,
+    ITEMNAMEHIS varchar,
+    ITEMNAMEYB varchar,
+    ITEMNOHIS varchar,
+    ITEMNOYB varchar,
+    ITEMTYPE varchar,
+    REIMBURSEID smallint,
+    SCALESELF double precision,
+    SPECS varchar,
+    RETAILPRICE double precision,
+    FPXMMCYB varchar,
+    FPXMBH smallint,
+    YBXMYB varchar
+);
+
+DROP TABLE IF EXISTS YBJK_MAXLSH CASCADE;
+CREATE TABLE YBJK_MAXLSH (
+    LSHTYPE varchar,
+    MZLSH integer,
+    ZYLSH integer
+);
+
+DROP TABLE IF EXISTS YBMTACCOUNTDETAIL CASCADE;
+CREATE TABLE YBMTACCOUNTDETAIL (
+    RETURNSELFMONEY numeric,
+    SELFMONEY numeric,
+    MTACCOUNTDETAILNO varchar,
+    CLINICRECIPEID varchar,
+    RECIPELISTNUM integer,
+    ITEMID varchar,
+    TOTALAMOUNT numeric,
+    TOTALMONEY numeric,
+    DIAGNOSEID varchar,
+    REGISTERID varchar,
+    MTAPPLYNO varchar,
+    RECORDMAKE integer,
+    OPERATRTIME timestamp,
+    RECIPETIME timestamp,
+    RETURNYKA056 numeric,
+    RETURNYKA096 numeric,
+    RETURNYKA057 numeric,
+    RETURNYKA299 numeric,
+    RETURNYKA111 numeric,
+    RECIPETYPE varchar,
+    CANCELMAKE integer,
+    DIAGNOSENO integer,
+    LASTOPERATOR varchar,
+    ITEM1 varchar,
+    ITEM2 varchar,
+    ITEMNAME varchar,
+    UNITPRICE numeric,
+    SPECS varchar,
+    UNIT varchar,
+    ITEM3 varchar,
+    ITEM4 varchar,
+    ITEM5 varchar,
+    SUMMARY varchar
+);
+
+DROP TABLE IF EXISTS YBMTADVANCERECORD CASCADE;
+CREATE TABLE YBMTADVANCERECORD (
+    MTADVANCENO varchar,
+    LASTOPERATERTIME timestamp,
+    CANCELMARK integer,
+    PAYMODE varchar,
+    RECEIPTID varchar,
+    CHEQUENO varchar,
+    BUSINEBANK varchar,
+    MTAPPLYNO varchar,
+    MONEY numeric,
+    LASTOPERATORID varchar
+);
+
+DROP TABLE IF EXISTS YBMTAPPLY CASCADE;
+CREATE TABLE YBMTAPPLY (
+    MTAPPLYNO varchar,
+    REGISTERID varchar,
+    DIAGNOSEID varchar,
+    NAME varchar,
+    MEDICARNO varchar,
+    SEX varchar,
+    AGE varchar,
+    WORKUNITCODE varchar,
+    WORKUNITNAME varchar,
+    APPLYDISEASE varchar,
+    DIAGNOSISDISEASES varchar,
+    STARTDATE timestamp,
+    ENDDATE timestamp,
+    AUDITMAKE integer,
+    UPLOADMAKE integer,
+    BALANCEMAKE integer,
+    REGISTERMAKE integer,
+    DOCTORID varchar,
+    AUDITMAN varchar,
+    AUDITDATE timestamp,
+    APPLYDATE timestamp,
+    BALANCEDATE timestamp,
+    TELEPHONE varchar,
+    RETURNYKC112 varchar,
+    RETURNAAC001 varchar,
+    RETURNAKA130 varchar,
+    RETURNAKC021 varchar,
+    RETURNYAB003 varchar,
+    RETURNAKC190 varchar,
+    RETURNAAC006 timestamp,
+    RETURNYKA115 varchar,
+    RETURNYKA119 varchar,
+    TOTALCONSUMEMONEY numeric,
+    ADVANCEMONEY numeric,
+    ALLOWARREARAGEMONEY numeric,
+    SELFMONEY numeric
+);
+
+DROP TABLE IF EXISTS YBMTAPPLYCHANGE CASCADE;
+CREATE TABLE YBMTAPPLYCHANGE (
+    RECORDID varchar,
+    MTAPPLYCHANGENO varchar,
+    MTAPPLYNO varchar,
+    CHANGEDATE timestamp,
+    CHANGETYPE varchar,
+    MTAPPLYDETAILNO varchar,
+    HISITEMNO varchar,
+    HISITEMNAME varchar,
+    MEDITEMNO varchar,
+    MTUSAGE integer,
+    USEAMOUNT numeric,
+    MTCYCLE integer,
+    APPLYTOTALAMOUNT numeric,
+    HISITEMNO1 varchar,
+    HISITEMNAME1 varchar,
+    MEDITEMNO1 varchar,
+    MTUSAGE1 integer,
+    USEAMOUNT1 numeric,
+    MTCYCLE1 integer,
+    APPLYTOTALAMOUNT1 numeric,
+    RECORDMAKE integer,
+    LASTOPERATORID varchar,
+    LASTOPERATERTIME timestamp
+);
+
+DROP TABLE IF EXISTS YBMTAPPLYCHECKITEM CASCADE;
+CREATE TABLE YBMTAPPLYCHECKITEM (
+    MTAPPLYNO varchar,
+    HISITEMNO varchar,
+    MTUSAGE integer,
+    USEAMOUNT integer,
+    MTCYCLE integer,
+    MTAPPLYCHECKITEMLNO varchar,
+    HISITEMNAME varchar,
+    UNPRICE numeric,
+    APPLYTOTALAMOUNT numeric,
+    MONEY numeric,
+    STOPDATE timestamp,
+    STOPFLAG integer,
+    UNIT varchar
+);
+
+DROP TABLE IF EXISTS YBMTFEEDETAIL CASCADE;
+CREATE TABLE YBMTFEEDETAIL (
+    FEETYPE varchar,
+    RECORDMAKE integer,
+    MTFEEDETAILNO varchar,
+    MTAPPLYNO varchar,
+    DIAGNOSEID varchar,
+    THETOTALMONEY numeric,
+    THESELFMONEY numeric,
+    DIAGNOSENO integer,
+    LASTOPERATORID varchar,
+    LASTOPERATERTIME timestamp,
+    THESELFCOPEMONEY numeric,
+    FEEMAKE integer,
+    INVOICEID varchar,
+    ITEM1 varchar,
+    ITEM2 varchar
+);
+
+DROP TABLE IF EXISTS YB_BZ_INFO CASCADE;
+CREATE TABLE YB_BZ_INFO (
+    JBBM varchar,
+    JBDJ varchar,
+    JBMC varchar,
+    JBZL varchar,
+    PRE0 varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    PYZJM varchar,
+    REMARK varchar,
+    WBZJM varchar,
+    MEDICARETYPE integer
+);
+
+DROP TABLE IF EXISTS YB_EXAMINE_INFO CASCADE;
+CREATE TABLE YB_EXAMINE_INFO (
+    AAA104 varchar,
+    AAE011 varchar,
+    AAE013 varchar,
+    AAE030 timestamp,
+    AAE031 timestamp,
+    AAE035 timestamp,
+    AAE036 timestamp,
+    AAE101 varchar,
+    AKA021 varchar,
+    AKA031 varchar,
+    AKA032 varchar,
+    AKA063 varchar,
+    AKA064 varchar,
+    AKA065 varchar,
+    AKA066 varchar,
+    AKA068 numeric,
+    AKA070 numeric,
+    AKA071 numeric,
+    AKA072 varchar,
+    AKA073 numeric,
+    AKA074 numeric,
+    AKA075 numeric,
+    AKA080 varchar,
+    AKA082 varchar,
+    AKA090 varchar,
+    AKA091 varchar,
+    AKA101 varchar,
+    AKC069 numeric,
+    ZKA001 numeric,
+    ZKA004 varchar,
+    DW varchar,
+    JTXM varchar,
+    YBLB varchar,
+    SFLBDM varchar,
+    XMBM varchar,
+    XMMC varchar
+);
+
+DROP TABLE IF EXISTS YB_HNJSMED CASCADE;
+CREATE TABLE YB_HNJSMED (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    LEECHDOMNO varchar,
+    FEETYPEID varchar,
+    MEDICARETYPEID varchar,
+    DETAILACCOUNTID varchar
+);
+
+DROP TABLE IF EXISTS YB_MEDICARETYPE CASCADE;
+CREATE TABLE YB_MEDICARETYPE (
+    CODENO varchar,
+    LID varchar,
+    MEMO varchar,
+    SPEELNO varchar,
+    TYPENAME varchar
+);
+
+DROP TABLE IF EXISTS YB_MEDICINE_INFO CASCADE;
+CREATE TABLE YB_MEDICINE_INFO (
+    YPMC varchar,
+    SFLB varchar,
+    JX varchar,
+    SPELLNO varchar,
+    YPBM varchar,
+    AAE011 varchar,
+    AAE013 varchar,
+    AAE030 timestamp,
+    AAE031 timestamp,
+    AAE035 timestamp,
+    AAE036 timestamp,
+    AAE101 varchar,
+    AKA021 varchar,
+    AKA032 varchar,
+    AKA033 varchar,
+    AKA060 varchar,
+    AKA061 varchar,
+    AKA062 varchar,
+    AKA063 varchar,
+    AKA064 varchar,
+    AKA065 varchar,
+    AKA066 varchar,
+    AKA067 varchar,
+    AKA068 numeric,
+    AKA070 varchar,
+    AKA071 numeric,
+    AKA072 varchar,
+    AKA073 varchar,
+    AKA074 varchar,
+    AKA075 varchar,
+    AKA076 varchar,
+    AKA077 varchar,
+    AKA078 varchar,
+    AKA079 varchar,
+    AKA080 varchar,
+    AKA081 varchar,
+    AKA082 varchar,
+    AKA083 integer,
+    AKA088 numeric,
+    AKC069 numeric,
+    AKC321 varchar,
+    SPECID numeric
+);
+
+DROP TABLE IF EXISTS YB_MZSJGS CASCADE;
+CREATE TABLE YB_MZSJGS (
+    XMDM varchar,
+    SXH varchar,
+    XMMC varchar,
+    JYJGDM varchar,
+    JYJGJB varchar,
+    OPERATOR varchar,
+    OPERATETIME timestamp
+);
+
+DROP TABLE IF EXISTS YB_YP_INFO CASCADE;
+CREATE TABLE YB_YP_INFO (
+    MEDICARETYPE integer,
+    YPBM varchar,
+    YPMC varchar,
+    SFLB varchar,
+    YPDJ varchar,
+    PYZJM varchar,
+    WBZJM varchar,
+    PRICE varchar,
+    JX varchar,
+    GG varchar,
+    UNIT varchar,
+    REMARK varchar,
+    PRE0 varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    PRE10 varchar,
+    PRE11 varchar,
+    PRE12 varchar,
+    PRE13 varchar,
+    PRE14 varchar,
+    PRE15 varchar,
+    XMBM varchar
+);
+
+-- Tables that only the DAOs' SQL names (no DataSet or entity class in 004 yet): the columns that their
+-- INSERT, UPDATE and qualified references use, typed as the same column name elsewhere (else by name).
+
+DROP TABLE IF EXISTS CLINICBRIEFEMR CASCADE;
+CREATE TABLE CLINICBRIEFEMR (
+    REEXAM varchar,
+    GETPDATE timestamp,
+    TRANCONCEIT varchar,
+    REGISTERID varchar,
+    VISITDOCTOR varchar,
+    EMRID varchar,
+    DIAGNOSEID varchar,
+    DIAGNOSETIMES varchar,
+    VISITTIME timestamp,
+    SICKCIRCS varchar,
+    CASEINCHIEF varchar,
+    EMRCONTENT varchar,
+    PHYSICAL varchar,
+    DIAGRESULT varchar,
+    SECDIAGNOSIS varchar,
+    NOTICE varchar,
+    ALLERGEN varchar,
+    MORBIDITY varchar,
+    VISITOFFICE varchar,
+    ADMITOFFICE varchar,
+    EMRSTATE varchar,
+    PROOFNOTICE varchar
+);
+
+DROP TABLE IF EXISTS CLINICEMR CASCADE;
+CREATE TABLE CLINICEMR (
+    EMRID varchar,
+    REGISTERID varchar,
+    DIAGNOSEID varchar,
+    EMRFILEPATH varchar,
+    CREATEDOCTORID varchar,
+    CREATETIME timestamp,
+    EMRSTATE varchar,
+    PADNAME varchar,
+    COORDINATORID varchar
+);
+
+DROP TABLE IF EXISTS CLINICOPERATIONNO CASCADE;
+CREATE TABLE CLINICOPERATIONNO (
+    CURRENTVALUE varchar,
+    OPERATIONID varchar,
+    PREFIXMARKER varchar
+);
+
+DROP TABLE IF EXISTS CLINIC_MT_QUEUE CASCADE;
+CREATE TABLE CLINIC_MT_QUEUE (
+    QUEUENO varchar,
+    RESERVEID varchar,
+    PRIORITY varchar,
+    QUEUEID varchar,
+    QUEUEDATE timestamp
+);
+
+DROP TABLE IF EXISTS CLINIC_MT_RESERVE CASCADE;
+CREATE TABLE CLINIC_MT_RESERVE (
+    RESERVESTARTTIME timestamp,
+    REGISTERID varchar,
+    RESSTATUS varchar,
+    RESERVEID varchar,
+    DIAGNOSEID varchar,
+    OFFICEID varchar,
+    EXAMINENAME varchar,
+    RESERVETYPE varchar,
+    SUSPENDTIME timestamp,
+    CHECKSTATUS varchar,
+    CHECKINTIMES varchar,
+    CHECKDOCTORID varchar,
+    COMPLETIONTIME timestamp,
+    OPERATORID varchar,
+    RESERVEENDTIME timestamp
+);
+
+DROP TABLE IF EXISTS CLINIC_RESEVER_RECIPE CASCADE;
+CREATE TABLE CLINIC_RESEVER_RECIPE (
+    CLINICRECIPEID varchar,
+    RESERVEID varchar
+);
+
+DROP TABLE IF EXISTS CP_CLINICALPATH CASCADE;
+CREATE TABLE CP_CLINICALPATH (
+    CLINICALPATHID varchar,
+    OFFICEID varchar,
+    CLINICALPATHNAME varchar,
+    DATEOFADMISSION varchar,
+    ISENABLE varchar,
+    PATHTYPE varchar,
+    APPROVALTIME timestamp,
+    APPROVALUSER varchar,
+    CREATETIME timestamp,
+    CREATEUSER varchar,
+    CUSTOMCODE varchar,
+    DATEOFADMISSIONCOUNT numeric,
+    DESCRIPTION varchar,
+    DIAGNOSISBASIS varchar,
+    DRUGCHOICE varchar,
+    INSPECTIONITEMS varchar,
+    ISAPPROVAL varchar,
+    ISFORCEDPATH varchar,
+    OFFICENAME varchar,
+    SPELLNO varchar,
+    TREATMENT varchar,
+    VARIATIONOFANALYSIS varchar
+);
+
+DROP TABLE IF EXISTS CP_CLINICALTYPE CASCADE;
+CREATE TABLE CP_CLINICALTYPE (
+    TYPEINDEX varchar,
+    CLINICALTYPEID varchar,
+    CLINICALPATHID varchar,
+    TYPENAME varchar,
+    TYPECONTENT varchar
+);
+
+DROP TABLE IF EXISTS CP_DOCTORCORRESPONDENCE CASCADE;
+CREATE TABLE CP_DOCTORCORRESPONDENCE (
+    CLINICALPATHID varchar,
+    CORRESPONDENCEID varchar,
+    DICID varchar,
+    DOSE numeric,
+    EXECCOFFICEID varchar,
+    EXPENTION varchar,
+    FREQID varchar,
+    MEDORDGROUP varchar,
+    MEDORDID varchar,
+    MEDORDTYPE varchar,
+    OFFICENAME varchar,
+    PATHFORMDOCTORID varchar,
+    PATHSCHEDULEID varchar,
+    REMARK varchar,
+    UNIT varchar,
+    UNITPRICE numeric,
+    USAGEID varchar
+);
+
+DROP TABLE IF EXISTS CP_PATHFORMDOCTOR CASCADE;
+CREATE TABLE CP_PATHFORMDOCTOR (
+    CLINICALPATHID varchar,
+    CONTENT varchar,
+    DICID varchar,
+    DICNAME varchar,
+    ISOPTIONAL integer,
+    MEDORDTYPE varchar,
+    PATHFORMDOCTORID varchar,
+    PATHSCHEDULEID varchar,
+    REMARK varchar,
+    SORTNUMBER integer
+);
+
+DROP TABLE IF EXISTS CP_PATHSCHEDULE CASCADE;
+CREATE TABLE CP_PATHSCHEDULE (
+    CLINICALPATHID varchar,
+    DATEDESCRIPTION varchar,
+    DATEOFADMISSIONCOUNT numeric,
+    ENDDAY varchar,
+    PATHSCHEDULEID varchar,
+    STARTDAY varchar,
+    UNITTEXT varchar
+);
+
+DROP TABLE IF EXISTS CP_PATIENTSCHEDULE CASCADE;
+CREATE TABLE CP_PATIENTSCHEDULE (
+    PATIENTSCLINICALID varchar,
+    DATEDESCRIPTION varchar,
+    DATEOFADMISSIONCOUNT numeric,
+    ENDDAY varchar,
+    ENDTIME timestamp,
+    FIRSTENDTIME timestamp,
+    FIRSTSTARTTIME timestamp,
+    OPERATIME timestamp,
+    OPERATIONUSER varchar,
+    PATIENTSCHEDULEID varchar,
+    STARTDAY varchar,
+    STARTTIME timestamp,
+    UNITTEXT varchar
+);
+
+DROP TABLE IF EXISTS CP_PATIENTSDISCHARGE CASCADE;
+CREATE TABLE CP_PATIENTSDISCHARGE (
+    CONTENT varchar,
+    CONTENTTYPE varchar,
+    ISCOMPLETE integer,
+    OPERATIME timestamp,
+    OPERATIONUSER varchar,
+    PATIENTSCLINICALID varchar,
+    PDNUMBER varchar
+);
+
+DROP TABLE IF EXISTS CP_PATIENTSVARIATION CASCADE;
+CREATE TABLE CP_PATIENTSVARIATION (
+    VARIATIONREASON varchar,
+    PATIENTSCLINICALID varchar,
+    CONDITIONTYPE varchar,
+    OPERATIME timestamp,
+    OPERATIONUSER varchar,
+    PATIENTSVARIATIONID varchar,
+    VARIAITONSTATUS varchar
+);
+
+DROP TABLE IF EXISTS C_ANTIMICROBIALDRUGSUSEAPPLY CASCADE;
+CREATE TABLE C_ANTIMICROBIALDRUGSUSEAPPLY (
+    PROPHYSICIANS1 varchar,
+    PROPHYSICIANS2 varchar,
+    PHARMACIST varchar,
+    INFECTEDOCTOR varchar,
+    MICROORGANISMDOCTOR varchar,
+    INHOSID varchar,
+    PARENTNO integer,
+    CHILDNO integer,
+    CURRENTINHOSMARK integer,
+    PROPHYSICIANS10PINION varchar,
+    PROPHYSICIANS20PINION varchar,
+    PHARMACISTOPINION varchar,
+    INFECTEDDOCTOROPIION varchar,
+    MICROORGANISMDOCTOROPINION varchar,
+    SUMMARYCOMMENTS varchar,
+    CONSULTATIONRESULTS varchar,
+    OPERATEDATE timestamp,
+    LONGORTEMP varchar,
+    APPLYDATE timestamp,
+    USEROFREASON varchar,
+    BODYTEMPRATURE varchar,
+    CHILLS varchar,
+    LEUKOCYTE varchar,
+    NEUTROPHIL varchar,
+    HOSPITALACQUIREDPNEUMONIA varchar,
+    CATHETERUSEOFMORETHAN24 varchar,
+    PATHOGENDETECTION varchar,
+    PATHOGENDETECTIONRESULTS varchar,
+    SUSCEPTIBILITYTESTING varchar,
+    DAYSUSEDANTIMICROBIALDRUGS90 varchar,
+    OTHERSPECIFIED varchar,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS C_APPLYDRAWLEECHDOM CASCADE;
+CREATE TABLE C_APPLYDRAWLEECHDOM (
+    APPLYID varchar,
+    LEECHDOMTYPE varchar,
+    SENDMARK varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    EXECPHARMACYID varchar,
+    OFFICEID varchar,
+    APPLYPERSONID varchar,
+    APPLYTIME timestamp,
+    FLOORNUM varchar,
+    REMARK varchar,
+    ISURGENCY varchar
+);
+
+DROP TABLE IF EXISTS C_AUTOMEDORD_MASTER CASCADE;
+CREATE TABLE C_AUTOMEDORD_MASTER (
+    ITEMNO varchar,
+    MEDORDTYPE varchar,
+    MEDORD varchar,
+    FREQID varchar,
+    USAGEID varchar,
+    CHILDREN varchar,
+    AUTOMEDORDID varchar,
+    OPERATORID varchar,
+    OWER varchar
+);
+
+DROP TABLE IF EXISTS C_BATCHEDITRECORD CASCADE;
+CREATE TABLE C_BATCHEDITRECORD (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    PARENTNO integer,
+    ORIBATCH varchar,
+    CURRENTBATCH varchar,
+    ORICONFIGMODE varchar,
+    CURRENTCONFIGMODE varchar,
+    EDITTYPE varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    ACTIVESTATE varchar,
+    EXECDATE timestamp
+);
+
+DROP TABLE IF EXISTS C_CLINICEMRQC_DETAIL CASCADE;
+CREATE TABLE C_CLINICEMRQC_DETAIL (
+    ID varchar,
+    RECORDID varchar,
+    QUESTIONTYPE varchar,
+    QUESTIONMESGNAME varchar,
+    QUESTIONCONTENT varchar,
+    LEVEL varchar,
+    CHECKDOCTORID varchar,
+    CHECKTIME timestamp,
+    CHECKSTATE integer
+);
+
+DROP TABLE IF EXISTS C_CLINICEMRQC_RECORD CASCADE;
+CREATE TABLE C_CLINICEMRQC_RECORD (
+    OPERATORDATE timestamp,
+    RECORDID varchar,
+    DIAGNOSEID varchar,
+    REGISTERID varchar,
+    STATE integer,
+    OPERATORID varchar,
+    DOCTORID varchar,
+    OFFICEID varchar
+);
+
+DROP TABLE IF EXISTS C_EMRTEMPLATE CASCADE;
+CREATE TABLE C_EMRTEMPLATE (
+    TEMPLATEID varchar,
+    TEMPLATETYPE varchar,
+    TEMPLATENAME varchar,
+    CASEINCHIEF varchar,
+    EMRCONTENT varchar,
+    OWNEROFFICE varchar,
+    OWNERDOCTOR varchar,
+    SPELLNO varchar,
+    CODENO varchar,
+    WUBI varchar,
+    PHYSICAL varchar,
+    NOTICE varchar,
+    OPERATOR varchar,
+    OPERATETIME timestamp
+);
+
+DROP TABLE IF EXISTS C_INFUSION_CANCEL CASCADE;
+CREATE TABLE C_INFUSION_CANCEL (
+    LONGTEMPTYPE varchar,
+    PARENTNO integer,
+    CHILDNO integer,
+    EXECTIMES integer,
+    INHOSID varchar,
+    CANCEIREASON varchar,
+    CURRENTINHOSMARK integer,
+    OPERATETIME timestamp,
+    EXECDATE timestamp
+);
+
+DROP TABLE IF EXISTS C_IRRRESULT CASCADE;
+CREATE TABLE C_IRRRESULT (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    IRRRESULT varchar,
+    NARID varchar,
+    OPERATORDATE timestamp,
+    PARENTNO integer,
+    CHILDNO integer,
+    OPERATORID varchar,
+    IRRRESULTID varchar
+);
+
+DROP TABLE IF EXISTS C_MEDORDTYPE CASCADE;
+CREATE TABLE C_MEDORDTYPE (
+    TYPEID integer,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    MEDORDTYPE varchar
+);
+
+DROP TABLE IF EXISTS C_MEDORD_CHECKITEM CASCADE;
+CREATE TABLE C_MEDORD_CHECKITEM (
+    CHECKITME varchar,
+    CHECKOFFICEID varchar,
+    OPERATORTIME timestamp,
+    OPERATORID varchar,
+    ITEMID varchar
+);
+
+DROP TABLE IF EXISTS C_MEDUSAGE CASCADE;
+CREATE TABLE C_MEDUSAGE (
+    MEDUSAGE varchar,
+    USAGEID varchar,
+    TYPE varchar,
+    EXECDATE timestamp,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    PARENTNO integer,
+    CHILDNO integer,
+    TRUEEXECOPERATORID varchar,
+    CUSTOMNO varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    HERBSSELF integer,
+    STOPFLAG integer
+);
+
+DROP TABLE IF EXISTS C_NOEXECLOG CASCADE;
+CREATE TABLE C_NOEXECLOG (
+    PARENTNO integer,
+    CHILDNO integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    EXECDATE timestamp,
+    DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS C_OUTHOSLTMEDORDEXEC CASCADE;
+CREATE TABLE C_OUTHOSLTMEDORDEXEC (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    LSTEXECDATE timestamp,
+    ITEMNO varchar,
+    DIAGNOSEID varchar,
+    EXECDATE timestamp,
+    ITEMID varchar
+);
+
+DROP TABLE IF EXISTS C_OUTHOSTEMPMEDORDEXEC CASCADE;
+CREATE TABLE C_OUTHOSTEMPMEDORDEXEC (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    PARENTNO integer,
+    CHILDNO integer,
+    DIAGNOSEID varchar,
+    CLINICALPATHNAME varchar,
+    DATEOFADMISSION varchar,
+    CLINICALPATHID varchar,
+    ISENABLE varchar,
+    OFFICEID varchar,
+    MEDORDAMOUNT numeric,
+    EXECOFFICEID varchar,
+    EXECDATE timestamp,
+    BILLOFOFFICEID varchar,
+    ISCHARGE integer,
+    TAKEOPERATORID varchar,
+    TAKEOPERATTIME timestamp
+);
+
+DROP TABLE IF EXISTS C_SURGICALDRAPE CASCADE;
+CREATE TABLE C_SURGICALDRAPE (
+    AMOUNT numeric,
+    APPLYOFFICE varchar,
+    APPLYPERSON varchar,
+    APPLYTIME timestamp,
+    DIAGNOSEID varchar,
+    DOCSTATE integer,
+    ID varchar,
+    REGISTERID varchar,
+    SURGDATE timestamp,
+    SURGICALDRAPE varchar,
+    SURGICALDRAPENO varchar,
+    SURGOFFICE varchar,
+    TOTALMONEY numeric,
+    UNITPRICE numeric,
+    PRECEDENCE integer
+);
+
+DROP TABLE IF EXISTS DBA_TAB_COLUMNS CASCADE;
+CREATE TABLE DBA_TAB_COLUMNS (
+    TABLE_NAME varchar,
+    COLUMN_NAME varchar,
+    DATA_TYPE varchar
+);
+
+DROP TABLE IF EXISTS DR_ANTEPARTUMCHECKIN CASCADE;
+CREATE TABLE DR_ANTEPARTUMCHECKIN (
+    BIRTHREGISTRATION varchar,
+    CURRENTINHOSMARK integer,
+    EDUCATIONALLEVEL varchar,
+    GESTATIONPERIOD varchar,
+    INHOSID varchar,
+    INVALIDORIGIN varchar,
+    RECORDER varchar,
+    RECORDINGTIME timestamp
+);
+
+DROP TABLE IF EXISTS DR_BABYINFO CASCADE;
+CREATE TABLE DR_BABYINFO (
+    ELSEBIRTHMODE varchar,
+    BIRTHTYPE varchar,
+    BIRTHWEEK varchar,
+    BIRTHBREATH varchar,
+    BIRTHASPHYXIA varchar,
+    ASPHYXIAMINUTE varchar,
+    BABYID varchar,
+    BABYBIRTH varchar,
+    BIRTHMODE varchar,
+    COMMONLYCIRCS varchar,
+    BIRTHWEIGHT numeric,
+    BIRTHWERE varchar,
+    SEX varchar,
+    DEFORMITY varchar,
+    OUTWEIGHT varchar,
+    TURNWHERE varchar,
+    DEATHCAUSE varchar,
+    OUTHOSPITALCHECK varchar,
+    ISINOCULATION varchar,
+    SIGNATURE1 varchar,
+    SIGNATURE2 varchar,
+    ANNALDATE timestamp,
+    UMBILICALCORDWEIGHT varchar,
+    UMBILICALCORDSTATE varchar,
+    SPECIALCIRCUMSTANCES varchar,
+    COMPLICATIONS varchar,
+    THEFINALDIAGNOSIS varchar,
+    SUGGEST varchar,
+    HEART varchar,
+    HILUM varchar,
+    ANNALMAN varchar,
+    CHILDBIRTHID varchar,
+    HEADDEGREE varchar,
+    HEADSIZE varchar,
+    HEMATOMA varchar,
+    HEMATOMASIZE varchar,
+    HEMATOMAPOSITION varchar,
+    EYE varchar,
+    EAR varchar,
+    LUNG varchar,
+    GENITALIA varchar,
+    NOSE varchar,
+    ABDOMEN varchar,
+    ANUS varchar,
+    MOUTH varchar,
+    LIVER varchar,
+    ELSECHECK varchar,
+    SKIN varchar,
+    SPLEEN varchar,
+    CATFACEKIND varchar,
+    LIMB varchar,
+    SERUMREACTION varchar,
+    EFFECT varchar,
+    SIGNATURE3 varchar,
+    ESPECIALLYANNAL varchar,
+    PREGNANCIES varchar,
+    AUDITSTATE varchar,
+    SIGNATURE0 varchar,
+    AUDITMAN varchar,
+    AUDITDATE timestamp,
+    AUDITID varchar,
+    BIRTHTYPE2 varchar,
+    BABYHEALTH varchar,
+    TURNHOSPITALDATE timestamp,
+    DEATHDATE timestamp,
+    OUTHOSPITALDATE timestamp,
+    BABYRECOVERY varchar,
+    ISSUCK varchar,
+    PREGNANCYCOMPLICATIONS varchar,
+    FETALMEMBRANEBREAKTIME timestamp,
+    PREGNANCYCOMPSOTHERRESON varchar,
+    ISWARM varchar,
+    ISOILBATH varchar
+);
+
+DROP TABLE IF EXISTS DR_CHILDBIRTHBABYCHECKLIST CASCADE;
+CREATE TABLE DR_CHILDBIRTHBABYCHECKLIST (
+    CHECKID varchar,
+    CHECKMINUTES varchar,
+    HEARTRATE varchar,
+    ANNALDATE timestamp,
+    ANNALMAN varchar,
+    BREATHING varchar,
+    MUSCLETENSION varchar,
+    STIMULATIONREACTIONS varchar,
+    SKINCOLOR varchar,
+    TOTALSCORE varchar,
+    CHILDBIRTHID varchar
+);
+
+DROP TABLE IF EXISTS DR_DELIVERYRECORD CASCADE;
+CREATE TABLE DR_DELIVERYRECORD (
+    FETALCHILDBIRTHTIME timestamp,
+    MOTHBH varchar,
+    CURRENTINHOSMARK integer,
+    DELIVERYORDER varchar,
+    FETALCHILDBIRTHWAY varchar,
+    CHILDBIRTHID varchar,
+    REASON varchar,
+    PRODUCEDATE timestamp,
+    CAULBREAKMODE varchar,
+    CAULBREAKDATE timestamp,
+    PALACEDATE timestamp,
+    AMNIOTICFFLUIDPROPERTIES varchar,
+    TURBIDITYLEVEL varchar,
+    AMNIOTICFLUIDQUANTITY varchar,
+    PLACENTACHILDBIRTHTIME timestamp,
+    PLACENTATHICKNESS varchar,
+    PLACENTAWEIGHT varchar,
+    FIRSTTIME timestamp,
+    SECONDTIME timestamp,
+    THIRDTIME timestamp,
+    ALLTIME timestamp,
+    PLACENTAINTEGRITY varchar,
+    PLACENTASIZE varchar,
+    LONGNESS varchar,
+    SIZEWIDTH varchar,
+    PLACENTAESPECIALLYCIRCS varchar,
+    TIREMEMBRANEINTEGRITY varchar,
+    AMNIOTICMEMBRANESDEFECT varchar,
+    AMNIOTICMEMBRANESOTHER varchar,
+    UMBILICALCORDLENGTH varchar,
+    UMBILICALCORDCIRCS varchar,
+    AMNIOTICFLUIDPROPERTIES varchar,
+    AMNIOTICFLUIDTURBIDITYLEVEL varchar,
+    AMNIOTICFLUIDELSE varchar,
+    AMNIOTICFLUIDTOTALWEIGHT varchar,
+    PERINEALTRAITS varchar,
+    PERINEALSIZE varchar,
+    SUTUREPINNUMBER varchar,
+    PERINEALELSE varchar,
+    CERVICALTRAITS varchar,
+    CERVICALPOINT varchar,
+    CERVICALDEPTH varchar,
+    CERVICALELSE varchar,
+    SURGERYTYPE varchar,
+    SURGERYELSE varchar,
+    CUTTINGBLOODLOSS varchar,
+    VAGINALBLOODLOSS varchar,
+    GUIDEPERSON varchar,
+    BIRTHPERSON varchar,
+    NURSE varchar,
+    SIGNATURE1 varchar,
+    ANNALDATE timestamp,
+    ANNALMAN varchar,
+    SYMPTOMSSET varchar,
+    RAOGENGWEEKS varchar,
+    TIREORIENTATION varchar,
+    PLACENTAWAY varchar,
+    SUTURESITUATION varchar,
+    AUDITSTATE varchar,
+    SYMPTOMSSETELSE varchar,
+    PRIMARYDIAGNOSIS varchar,
+    AUDITMAN varchar,
+    AUDITDATE timestamp,
+    AUDITID varchar,
+    LINDICATIONS varchar,
+    WAYOFBIRTH varchar,
+    BLOODPIPE varchar,
+    BLOODPIPEELSE varchar,
+    REMARK varchar,
+    PERINEALTRAITS2 varchar,
+    RAOGENGWEEKS2 varchar,
+    RAOGENGWEEKS3 varchar,
+    RAOGENGWEEKS4 varchar,
+    UMBILICALFOUR varchar,
+    AFTERLKPDIAGNOSE varchar
+);
+
+DROP TABLE IF EXISTS D_CLINICRETURNLEECHDOMAPPLY CASCADE;
+CREATE TABLE D_CLINICRETURNLEECHDOMAPPLY (
+    APPLYID varchar,
+    DIAGNOSEID varchar,
+    CLINICRECIPEID varchar,
+    DETAILACCOUNTID varchar,
+    EXISTINGAMOUNT numeric,
+    LEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    SERIALNO integer
+);
+
+DROP TABLE IF EXISTS D_ECIPE_MEDICINE CASCADE;
+CREATE TABLE D_ECIPE_MEDICINE (
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    STOREROOMID varchar,
+    REGISTEROFFICEID varchar,
+    SERIALNO integer,
+    CANCELMARK integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    BILLOFOFFICEID varchar,
+    LEECHDOMSTATE numeric,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    TOTALMONEY numeric,
+    DOCTORID varchar,
+    OPERATEDATE timestamp,
+    DIAGNOSEID varchar,
+    SENDLEECHDOMMARK integer,
+    DOSAGE numeric,
+    OPERATORID varchar,
+    ECIPENUM varchar,
+    EXISTINGAMOUNT numeric,
+    MEDICARETYPE varchar,
+    DOSE numeric,
+    TRANSNUMBER varchar,
+    UPLOADTIME varchar,
+    GIVELEECHDOMTIME timestamp,
+    GIVELEECHDOMWORKER varchar,
+    ORDERID varchar,
+    EXITAMOUNT varchar
+);
+
+DROP TABLE IF EXISTS D_GATHERING_DETAIL CASCADE;
+CREATE TABLE D_GATHERING_DETAIL (
+    GATHERINGID varchar,
+    HANGMONEY numeric,
+    INFACTMONEY numeric,
+    ITEM varchar,
+    PAYMENTMONEY numeric,
+    PERSONMONEY numeric,
+    PLANMONEY numeric,
+    OPERATORID varchar,
+    PAYMENTRETURN varchar,
+    INFACTRETURN varchar
+);
+
+DROP TABLE IF EXISTS D_GROUPDATA CASCADE;
+CREATE TABLE D_GROUPDATA (
+    BUILDDATE timestamp,
+    REM varchar,
+    ITEMNAME varchar
+);
+
+DROP TABLE IF EXISTS D_KEY_MAXVALUE CASCADE;
+CREATE TABLE D_KEY_MAXVALUE (
+    MAXNUMBER varchar,
+    DATATABLENAME varchar
+);
+
+DROP TABLE IF EXISTS D_MAX_ORDER CASCADE;
+CREATE TABLE D_MAX_ORDER (
+    MAXVALUE integer,
+    OPERATIONMARK integer
+);
+
+DROP TABLE IF EXISTS D_PATIENT_INFO_HANG CASCADE;
+CREATE TABLE D_PATIENT_INFO_HANG (
+    CODENO varchar,
+    DIAGNOSEID varchar,
+    IDENTITYNAME varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    MOBILE varchar,
+    SICKTYPE varchar,
+    CARDID varchar,
+    MEDICARESAFETYID varchar,
+    MARK varchar,
+    MEDICARETYPE varchar,
+    WORKUNIT varchar,
+    NATION varchar,
+    ACCESSIONTIME timestamp,
+    HANGID varchar,
+    HANGTIME timestamp,
+    BIRTHDAY timestamp,
+    AGE numeric,
+    IDENTITYCARD varchar,
+    ADDRESS varchar,
+    CASENUMBER varchar,
+    TELEPHONE varchar
+);
+
+DROP TABLE IF EXISTS D_SUMMARY_INFO CASCADE;
+CREATE TABLE D_SUMMARY_INFO (
+    MEDORDNAME varchar,
+    MEDORDID varchar,
+    CHARGEITEM varchar,
+    ITEMID varchar,
+    SUMMARY varchar,
+    INHOSINVOICEID varchar,
+    MEDICAREPRICEFIXING varchar,
+    TRADENAME varchar,
+    TOPRETAILPRICE varchar,
+    LEECHDOMDETAILNO varchar,
+    UNIT varchar,
+    LEECHDOMCLASS varchar,
+    LEECHDOMNO varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    REPORTITEM varchar,
+    LISITEM varchar,
+    ROLLTYPE varchar,
+    UNITPRICE numeric,
+    SUBJECTID varchar,
+    CURRENCYNAME varchar,
+    SPECS varchar,
+    FIXEDPRICE varchar,
+    TYPE varchar,
+    CHECKITEM varchar,
+    EXPLAIN1 varchar,
+    EXPLAIN2 varchar,
+    EXPLAIN3 varchar,
+    ESPECIALCHECK varchar,
+    CLINICINVOICEID varchar,
+    STOPFLAG integer,
+    RETAILPRICE numeric,
+    CREATEDATE timestamp,
+    CREATEOPERATOR varchar,
+    ACCESSIONMODALITY varchar,
+    ETIOLOGYCHECK varchar,
+    NMEDICARETYPE varchar,
+    EDITDATE timestamp,
+    EDITOPERATOR varchar,
+    OWNTYPE varchar,
+    ATTITEMID varchar,
+    PERCENT varchar
+);
+
+DROP TABLE IF EXISTS D_SUMMARY_OFFICE CASCADE;
+CREATE TABLE D_SUMMARY_OFFICE (
+    ITEMID varchar,
+    EXECOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS D_UNITE_CHARGE CASCADE;
+CREATE TABLE D_UNITE_CHARGE (
+    UNITECODE varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    UNITENAME varchar,
+    OWNERID varchar,
+    AMOUNT numeric,
+    STROKENO varchar,
+    CODENO varchar,
+    USINGSUBSYS varchar,
+    UNITETYPE varchar,
+    EXECOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS EMR_MARKINGSTANDARD CASCADE;
+CREATE TABLE EMR_MARKINGSTANDARD (
+    CONTENT varchar,
+    ISINDIVIDUALVETO integer,
+    SCORE numeric,
+    SCOREEXPLAIN varchar,
+    SCOREUNITS varchar,
+    STANDARDID varchar,
+    STANDARDINDEX integer,
+    STENCILID varchar,
+    VETOTYPE varchar
+);
+
+DROP TABLE IF EXISTS EMR_QUALITYGRADINGSTENCIL CASCADE;
+CREATE TABLE EMR_QUALITYGRADINGSTENCIL (
+    PROJECTNAME varchar,
+    STENCILID varchar,
+    BASICREQUIREMENTS varchar,
+    CREATETIME timestamp,
+    CREATEUSER varchar,
+    PROJECTINDEX varchar,
+    SCORE numeric
+);
+
+DROP TABLE IF EXISTS EM_INDICATORS CASCADE;
+CREATE TABLE EM_INDICATORS (
+    INDICATORSID varchar,
+    INDICATORSTYPEID varchar,
+    INDICATORSCLASS varchar,
+    INDICATORSCLASS1 varchar,
+    INDICATORSNAME varchar,
+    CUSTOMCODE varchar,
+    ICD varchar,
+    CALCULATIONMODE varchar,
+    MEMO varchar
+);
+
+DROP TABLE IF EXISTS EM_INDICATORSTYPE CASCADE;
+CREATE TABLE EM_INDICATORSTYPE (
+    INDICATORSTYPEID varchar,
+    CUSTOMCODE varchar,
+    INDICATORSTYPE varchar,
+    MEMO varchar
+);
+
+DROP TABLE IF EXISTS EQ_NUMBERCONTROL CASCADE;
+CREATE TABLE EQ_NUMBERCONTROL (
+    MAXNUMBER varchar
+);
+
+DROP TABLE IF EXISTS E_BEUSEFORFIRSTPAGEFEE_TMP CASCADE;
+CREATE TABLE E_BEUSEFORFIRSTPAGEFEE_TMP (
+    INHOSID varchar
+);
+
+DROP TABLE IF EXISTS E_CHECKITEM CASCADE;
+CREATE TABLE E_CHECKITEM (
+    CHECKITEM varchar,
+    CHECKITEMID varchar,
+    CHECKITEMNAME varchar,
+    CHECKITEMTYPE varchar,
+    FILEPATH varchar,
+    CHECKITEMMARK varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    USEAREA varchar
+);
+
+DROP TABLE IF EXISTS E_COSTCONVERTSET CASCADE;
+CREATE TABLE E_COSTCONVERTSET (
+    OWNTYPE varchar,
+    ITEMID varchar,
+    TYPE varchar
+);
+
+DROP TABLE IF EXISTS E_ERPEPISTEMEROOM CASCADE;
+CREATE TABLE E_ERPEPISTEMEROOM (
+    AUDITINGDATE timestamp,
+    AUDITINGOPERATORID varchar,
+    CODENO varchar,
+    CONTENT varchar,
+    CUSTOMNO varchar,
+    EPISTEMEID varchar,
+    ISAUDITING varchar,
+    ISSTOP integer,
+    LEAVEL varchar,
+    NODENAME varchar,
+    PARENTNODEID varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    TEMPNAME varchar,
+    TEMPPATH varchar,
+    PROJECTTYPE varchar,
+    TEMPTYPE varchar,
+    OFFICEID varchar,
+    CREATOPERATORID varchar,
+    CREATETIME timestamp,
+    UPDATETIME timestamp
+);
+
+DROP TABLE IF EXISTS E_GRADE CASCADE;
+CREATE TABLE E_GRADE (
+    AUTOMARK varchar,
+    GRADEID varchar,
+    GRADENAME varchar,
+    ISAUTO varchar,
+    ISOMONOMIALVERRULE varchar,
+    PHASE varchar,
+    SOURCE varchar
+);
+
+DROP TABLE IF EXISTS E_IDIOGRAPHRECORD CASCADE;
+CREATE TABLE E_IDIOGRAPHRECORD (
+    IDIOGRAPHRECORDID varchar,
+    ISEFFECTIVE varchar,
+    IDIOGRAPHDOCTORID varchar,
+    PADRECORDNO varchar,
+    IDIOGRAPHDATE timestamp
+);
+
+DROP TABLE IF EXISTS E_MAXVALUE CASCADE;
+CREATE TABLE E_MAXVALUE (
+    NUM varchar,
+    TABLENAME varchar
+);
+
+DROP TABLE IF EXISTS E_MESSAGE CASCADE;
+CREATE TABLE E_MESSAGE (
+    CONTENT varchar,
+    FROMER varchar,
+    ISREADED varchar,
+    MESSAGEID varchar,
+    RECEIVER varchar,
+    RECONTENT varchar,
+    RESENDTIME timestamp,
+    SENDTIME timestamp,
+    ID varchar
+);
+
+DROP TABLE IF EXISTS E_MSGTEMPLATE CASCADE;
+CREATE TABLE E_MSGTEMPLATE (
+    CODENO varchar,
+    CONTENT varchar,
+    OWER varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    TEMPLATEID varchar
+);
+
+DROP TABLE IF EXISTS E_NEWPADCONTROLTYPE CASCADE;
+CREATE TABLE E_NEWPADCONTROLTYPE (
+    ISAUDIT varchar,
+    ISINVOCATION varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PADCONTROLDATE timestamp,
+    PADCONTROLID varchar,
+    PADCONTROLMEDRECTYPE varchar,
+    PADCONTROLRELATIONSHIP varchar,
+    PADCONTROLTIME integer,
+    PADNAMEID varchar,
+    KEYWORDS varchar,
+    ISCYCLE varchar
+);
+
+DROP TABLE IF EXISTS E_NEWPADQUALITYCTRL_DETAIL CASCADE;
+CREATE TABLE E_NEWPADQUALITYCTRL_DETAIL (
+    QDETAILID varchar,
+    QRECORDID varchar,
+    ERPADRECORDID varchar,
+    PADNAMEID varchar,
+    QUESTIONLINEINDEX varchar,
+    MSGSTATUS varchar,
+    QESTIONLEAVEL varchar,
+    QUESTIONCONTENT varchar,
+    QUESTIONMSGID varchar,
+    QUESTIONMSGNAME varchar,
+    QUESTIONTYPE varchar,
+    CHECKDATE timestamp,
+    CHECKEDBY varchar,
+    ASKMEGDATE timestamp,
+    ASKMEGBY varchar,
+    CHECKDOCTORID varchar
+);
+
+DROP TABLE IF EXISTS E_NEWPADQUALITYCTRL_RECORD CASCADE;
+CREATE TABLE E_NEWPADQUALITYCTRL_RECORD (
+    QRECORDID varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    CHECKESTATUS varchar,
+    VISITTIMES varchar,
+    DIAGNOSEID varchar,
+    INHOSOFFICEID varchar,
+    CHARGEDOCTORID varchar,
+    CURRENTINHOSMARK integer,
+    ENTERHOSOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS E_NEWPATIENTPADCONTROL CASCADE;
+CREATE TABLE E_NEWPATIENTPADCONTROL (
+    COMPLETETIME timestamp,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    ISCOMPLETE integer,
+    PADCONTROLRECORDID varchar,
+    PADNAMEID varchar,
+    STARTTIME timestamp
+);
+
+DROP TABLE IF EXISTS E_OFFICEDAYREP_OTHERINFO CASCADE;
+CREATE TABLE E_OFFICEDAYREP_OTHERINFO (
+    OFFICEID varchar,
+    RPTDATETIME timestamp,
+    PATIENTHAVENOW varchar,
+    PATIENTHAVEORIGINAL varchar,
+    PATIENTCRITICAL varchar,
+    PATIENTCOMPANION varchar,
+    TREATMENTDININGCOUNT varchar,
+    PATIENTDININGCOUNT varchar
+);
+
+DROP TABLE IF EXISTS E_PADIDIOGRAPH CASCADE;
+CREATE TABLE E_PADIDIOGRAPH (
+    IDIOGRAPHPICTURE varchar,
+    ISENABLED varchar,
+    OPERADATE timestamp,
+    OPERATORID varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS E_PADNODE CASCADE;
+CREATE TABLE E_PADNODE (
+    NODEID varchar,
+    NODENAME varchar,
+    NODETYPE varchar,
+    APPLYITEM varchar,
+    ALLOWNULL varchar,
+    ALLOWUSE varchar,
+    OPERATORID varchar,
+    OPERATORDATE timestamp
+);
+
+DROP TABLE IF EXISTS E_PADNODECONTENT CASCADE;
+CREATE TABLE E_PADNODECONTENT (
+    EPADNODEID varchar,
+    EPADNODENAME varchar,
+    EPADNODECONTENT varchar,
+    EPADTYPE varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    OPERATORDATE timestamp
+);
+
+DROP TABLE IF EXISTS E_PADQUALITYCTRL_DETAIL CASCADE;
+CREATE TABLE E_PADQUALITYCTRL_DETAIL (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    INHOSTIMES integer,
+    DIAGNOSEID varchar,
+    VISITTIMES varchar,
+    ENTERHOSOFFICEID varchar,
+    INHOSOFFICEID varchar,
+    CHARGEDOCTOR varchar,
+    CLINICDOCTOR varchar,
+    QUESTIONTYPE varchar,
+    QUESTIONMSGID varchar,
+    QUESTIONMSGNAME varchar,
+    ISSUEDBY varchar,
+    ISSUEDDATE timestamp,
+    MSGSTATUS varchar,
+    ASKMEGDATE timestamp,
+    QESTIONLEAVEL varchar,
+    QUESTIONCONTENT varchar
+);
+
+DROP TABLE IF EXISTS E_PADQUALITYCTRL_RECORD CASCADE;
+CREATE TABLE E_PADQUALITYCTRL_RECORD (
+    CHECKEDBY varchar,
+    CHECKEDDATE timestamp,
+    CHECKESTATUS varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    VISITTIMES varchar,
+    INHOSTIMES integer,
+    DIAGNOSEID varchar,
+    ENTERHOSOFFICEID varchar,
+    INHOSOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS E_PADRECORD_LEND CASCADE;
+CREATE TABLE E_PADRECORD_LEND (
+    APPLYTIME timestamp,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    LENDDOCTORID varchar,
+    LENDOFFICEID varchar,
+    LENDTIME timestamp,
+    OPERATORID varchar,
+    OVERTIME timestamp,
+    REMARK varchar,
+    STATE integer
+);
+
+DROP TABLE IF EXISTS E_PATHOLOGICALFIRSTPAGE_HEATHY CASCADE;
+CREATE TABLE E_PATHOLOGICALFIRSTPAGE_HEATHY (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    INHOSHEALTHYDIAGNOSIS_0 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_0 varchar,
+    ICIDH_0 varchar,
+    INHOSHEALTHYDIAGNOSIS_1 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_1 varchar,
+    ICIDH_1 varchar,
+    INHOSHEALTHYDIAGNOSIS_2 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_2 varchar,
+    ICIDH_2 varchar,
+    INHOSHEALTHYDIAGNOSIS_3 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_3 varchar,
+    ICIDH_3 varchar,
+    INHOSHEALTHYDIAGNOSIS_4 varchar,
+    OUTHOSHEALTHYDIAGNOSIS_4 varchar,
+    ICIDH_4 varchar,
+    DISABILITYCASE_JIBIN integer,
+    DISABILITYCASE_XIANTIAN integer,
+    DISABILITYCASE_GONGSHANG integer,
+    DISABILITYCASE_JTSG integer,
+    DISABILITYCASE_CHANSHANG integer,
+    DISABILITYCASE_YLSG integer,
+    DISABILITYCASE_ZHANSHANG integer,
+    DISABILITYCASE_ZHONGDU integer,
+    DISABILITYCASE_QITA integer,
+    FOCUSCHECK_MRI integer,
+    FOCUSCHECK_CT integer,
+    FOCUSCHECK_JIDIANTU integer,
+    FOCUSCHECK_NAODIANTU integer,
+    FOCUSCHECK_GUMIDU integer,
+    FOCUSCHECK_XRAY integer,
+    FOCUSCHECK_XINDIANTU integer,
+    FOCUSCHECK_CHAOSHENGBO integer,
+    TRAINING_PT integer,
+    TRAINING_OT integer,
+    TRAINING_ST integer,
+    TRAINING_WENTI integer,
+    TRAINING_LILIAO integer,
+    TRAINING_SHUILIAO integer,
+    TRAINING_XINLI integer,
+    TRAINING_SHEKANG integer,
+    TRAINING_JIAOYU integer,
+    TRAINING_YINDAO integer,
+    TRAINING_ZHENJIU integer,
+    TRAINING_ANMO integer,
+    TRAINING_PINGHENG integer,
+    TRAINING_RENZHI integer,
+    ORTHOSIS_DATE_0 timestamp,
+    ORTHOSIS_NAME_0 varchar,
+    ORTHOSIS_EFFECT_0 varchar,
+    ORTHOSIS_TECHNICIAN_0 varchar,
+    ORTHOSIS_DATE_1 timestamp,
+    ORTHOSIS_NAME_1 varchar,
+    ORTHOSIS_EFFECT_1 varchar,
+    ORTHOSIS_TECHNICIAN_1 varchar,
+    ORTHOSIS_DATE_2 timestamp,
+    ORTHOSIS_NAME_2 varchar,
+    ORTHOSIS_EFFECT_2 varchar,
+    ORTHOSIS_TECHNICIAN_2 varchar,
+    INHOSOBSTACLES varchar,
+    OUTHOSOBSTACLES varchar,
+    INHOS_ADL_SCORE varchar,
+    OUTHOS_ADL_SCORE varchar,
+    SOCIETY_ADVICE varchar,
+    CAUSE_ADVICE varchar,
+    HEALTHYEFFECT varchar,
+    HEALTHYTIME_0 timestamp,
+    HEALTHYTIME_1 timestamp,
+    HEALTHYTIME_2 timestamp,
+    FIRSTPAGEDOCTOR varchar,
+    FINISHING varchar,
+    REGISTRATION varchar,
+    CATALOGING varchar,
+    INTOMACHINE varchar,
+    FOLLOWUP varchar,
+    ARCHIVE varchar
+);
+
+DROP TABLE IF EXISTS E_PATHOLOGICAL_INSTORAGE CASCADE;
+CREATE TABLE E_PATHOLOGICAL_INSTORAGE (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    CASENUMBER varchar,
+    INSTORAGEOPTIME timestamp,
+    INSTORAGEOPID varchar,
+    INSTORAGEOPSHOW varchar,
+    MARK varchar,
+    STORAGEMARK varchar,
+    ARCHIVES varchar,
+    FRAME varchar,
+    SURFACE varchar,
+    FLOOR varchar
+);
+
+DROP TABLE IF EXISTS E_P_ATTACHEDPAGE CASCADE;
+CREATE TABLE E_P_ATTACHEDPAGE (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer
+);
+
+DROP TABLE IF EXISTS E_P_COST CASCADE;
+CREATE TABLE E_P_COST (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer
+);
+
+DROP TABLE IF EXISTS E_SOURCE CASCADE;
+CREATE TABLE E_SOURCE (
+    SOURCE varchar,
+    GRADEID varchar,
+    GRADER varchar,
+    GRADETIME timestamp,
+    PADNAMEID varchar
+);
+
+DROP TABLE IF EXISTS E_SURGERMAMAGER CASCADE;
+CREATE TABLE E_SURGERMAMAGER (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    CASEID varchar,
+    PATIENTNAME varchar,
+    AGE numeric,
+    SEX varchar,
+    LEAVEOFFICE varchar,
+    LEAVEOFFICEID varchar,
+    LEAVEHOSDIAGNOSE_0 varchar,
+    ICD_10CODE_0 varchar,
+    STARCODE_0 varchar,
+    OPSHANDLENO_0 varchar,
+    OPSHANDLENAME_0 varchar,
+    OPSDOCTOR_0 varchar,
+    ROUNDINGYNURSE varchar,
+    SCRUBNURSE varchar,
+    FIRSTASSISTANT_0 varchar,
+    SECONDASSISTANT_0 varchar,
+    THIRDASSISTANT_0 varchar,
+    NARCOSISWAY_0 varchar,
+    NARCOSISDOCTOR_1 varchar,
+    IS_EXAMINE_ILL varchar,
+    OPSDATE_BEGIN varchar,
+    OPSDATE_END varchar,
+    OPSDOCTOR_ROOM varchar,
+    OPSCOMMENT varchar,
+    OPERATION_DATE timestamp,
+    OPERATOR varchar
+);
+
+DROP TABLE IF EXISTS E_SURGERMAMAGERDOCANDOPS CASCADE;
+CREATE TABLE E_SURGERMAMAGERDOCANDOPS (
+    UCODENO varchar,
+    OCODENO varchar
+);
+
+DROP TABLE IF EXISTS E_TIMEOUTPAD_APPLY CASCADE;
+CREATE TABLE E_TIMEOUTPAD_APPLY (
+    APPID varchar,
+    APPOPERATORID varchar,
+    APPTIME timestamp,
+    AUDITOPERATORID varchar,
+    AUDITQUESTION varchar,
+    AUDITSTATE varchar,
+    AUDITTIME timestamp,
+    FILLTIME timestamp,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    PADNAMEID varchar,
+    TIMEOUTREASON varchar,
+    TIMEOUTTIMES varchar,
+    OFFICEAUDITOPERATORID varchar,
+    OFFICEAUDITTIME timestamp,
+    OFFICEAUDITQUESTION varchar,
+    ISREADED varchar
+);
+
+DROP TABLE IF EXISTS E_ZKZBINFO CASCADE;
+CREATE TABLE E_ZKZBINFO (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    ISYYXQX varchar,
+    ISYYQXYWCCSHSLS varchar,
+    ISYNZCHDD varchar,
+    SSBDYSLBLZDQK varchar,
+    SHYZCD varchar,
+    SPACEDAYS varchar,
+    WEIGHTLEVEL varchar,
+    OPSDRAGELEVEL_0 varchar,
+    OPSDRAGELEVEL_1 varchar,
+    OPSDRAGELEVEL_2 varchar,
+    OPSDRAGELEVEL_3 varchar,
+    OPSDRAGELEVEL_4 varchar,
+    OPSDRAGELEVEL_5 varchar,
+    ISRETURNOPS_0 varchar,
+    ISRETURNOPS_1 varchar,
+    ISRETURNOPS_2 varchar,
+    ISRETURNOPS_3 varchar,
+    ISRETURNOPS_4 varchar,
+    ISRETURNOPS_5 varchar,
+    ISWSSQ_0 varchar,
+    ISWSSQ_1 varchar,
+    ISWSSQ_2 varchar,
+    ISWSSQ_3 varchar,
+    ISWSSQ_4 varchar,
+    ISWSSQ_5 varchar,
+    ISZQ_0 varchar,
+    ISZQ_1 varchar,
+    ISZQ_2 varchar,
+    ISZQ_3 varchar,
+    ISZQ_4 varchar,
+    ISZQ_5 varchar,
+    ISYWYL_0 varchar,
+    ISYWYL_1 varchar,
+    ISYWYL_2 varchar,
+    ISYWYL_3 varchar,
+    ISYWYL_4 varchar,
+    ISYWYL_5 varchar,
+    ISUSEKJYW_0 varchar,
+    ISUSEKJYW_1 varchar,
+    ISUSEKJYW_2 varchar,
+    ISUSEKJYW_3 varchar,
+    ISUSEKJYW_4 varchar,
+    ISUSEKJYW_5 varchar,
+    KJYWUSEDAYS_0 varchar,
+    KJYWUSEDAYS_1 varchar,
+    KJYWUSEDAYS_2 varchar,
+    KJYWUSEDAYS_3 varchar,
+    KJYWUSEDAYS_4 varchar,
+    KJYWUSEDAYS_5 varchar,
+    ISSQGY_0 varchar,
+    ISSQGY_1 varchar,
+    ISSQGY_2 varchar,
+    ISSQGY_3 varchar,
+    ISSQGY_4 varchar,
+    ISSQGY_5 varchar
+);
+
+DROP TABLE IF EXISTS HIS_INSPECTION_RESULT CASCADE;
+CREATE TABLE HIS_INSPECTION_RESULT (
+    CHINESE_NAME varchar,
+    ENGLISH_NAME varchar,
+    INSPECTION_ID varchar,
+    ORIGINAL_RESULT varchar,
+    QUALITATIVE_RESULT varchar,
+    QUANTITATIVE_RESULT varchar,
+    REMARK varchar,
+    TEST_ITEM_ID varchar,
+    TEST_ITEM_REFERENCE varchar,
+    TEST_ITEM_SORT varchar,
+    TEST_ITEM_UNIT varchar
+);
+
+DROP TABLE IF EXISTS HIS_INSPECTION_SAMPLE CASCADE;
+CREATE TABLE HIS_INSPECTION_SAMPLE (
+    CHECK_TIME timestamp,
+    OUTPATIENT_ID varchar,
+    TEST_ORDER_NAME varchar,
+    INSPECTION_ID varchar,
+    PATIENT_TYPE varchar,
+    AGE_INPUT varchar,
+    CHECK_PERSON varchar,
+    CLINICAL_DIAGNOSES varchar,
+    INPATIENT_ID varchar,
+    INSPECTION_PERSON varchar,
+    INSPECTION_STATE varchar,
+    PATIENT_BED varchar,
+    PATIENT_DEPT varchar,
+    PATIENT_NAME varchar,
+    PATIENT_SEX varchar,
+    PATIENT_WARD varchar,
+    READ_PERSON varchar,
+    READ_STATE varchar,
+    READ_TIME timestamp,
+    REMARK varchar,
+    REMARK_NAME varchar,
+    REQUISITION_ID varchar,
+    REQUISITION_PERSON varchar,
+    SAMPLE_CLASS_NAME varchar,
+    SAMPLING_TIME timestamp
+);
+
+DROP TABLE IF EXISTS HIS_REQUISITION CASCADE;
+CREATE TABLE HIS_REQUISITION (
+    BLOODTYPE_ABO varchar,
+    BLOODTYPE_RH varchar,
+    CHARGE varchar,
+    CHARGE_ITEM_ID varchar,
+    CHARGE_ITEM_ID_LIS varchar,
+    CHARGE_ITEM_STATE varchar,
+    CHARGE_NAME varchar,
+    CHARGE_NUM varchar,
+    CHARGE_PERSON varchar,
+    CHARGE_STATE varchar,
+    CHARGE_TIME timestamp,
+    CHARGE_TYPE varchar,
+    CLINICAL_DIAGNOSES varchar,
+    ESPECIAL_CONDITION varchar,
+    EXECUTE_DEPT varchar,
+    EXECUTE_PERSON varchar,
+    EXECUTE_TIME timestamp,
+    HIS_ID varchar,
+    ID varchar,
+    INFECTION varchar,
+    INPATIENT_ID varchar,
+    INSPECTED_INFO varchar,
+    MEDICAL_RECORD varchar,
+    OUTPATIENT_ID varchar,
+    PATIENT_AGE varchar,
+    PATIENT_BED varchar,
+    PATIENT_DEPT varchar,
+    PATIENT_NAME varchar,
+    PATIENT_NATION varchar,
+    PATIENT_SEX varchar,
+    PATIENT_TYPE varchar,
+    PATIENT_WARD varchar,
+    PRINT_DEPT varchar,
+    PRINT_PERSON varchar,
+    PRINT_TIME timestamp,
+    RECEIVE_DEPT varchar,
+    RECEIVE_PERSON varchar,
+    RECEIVE_TIME timestamp,
+    REMARK varchar,
+    REQUISITION_DEPT varchar,
+    REQUISITION_ID varchar,
+    REQUISITION_PERSON varchar,
+    REQUISITION_STATE varchar,
+    REQUISITION_TIME timestamp,
+    SAMPLE_CLASS varchar,
+    SAMPLING_DEPT varchar,
+    SAMPLING_PERSON varchar,
+    SAMPLING_POSITION varchar,
+    SAMPLING_TIME timestamp
+);
+
+DROP TABLE IF EXISTS H_ACCESSION CASCADE;
+CREATE TABLE H_ACCESSION (
+    ACCESSIONNO varchar,
+    ADMISSION_ID varchar,
+    CHECKDATE timestamp,
+    CHECKITEM varchar,
+    DETAILACCOUNTID varchar,
+    ITEMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    PETIENTID varchar,
+    STUDYUID varchar,
+    USEFLAG varchar,
+    USETYPE varchar
+);
+
+DROP TABLE IF EXISTS H_ADVANCE_RECORD CASCADE;
+CREATE TABLE H_ADVANCE_RECORD (
+    OFFICEID varchar,
+    ADVANCEID varchar,
+    INHOSID varchar,
+    RECEIPTID varchar,
+    CURRENTINHOSMARK integer,
+    PAYMONEY numeric,
+    PAYMODEID varchar,
+    CHEQUEID varchar,
+    BUSINESSBANK varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    CANCELMARK integer
+);
+
+DROP TABLE IF EXISTS H_APPITEM_INFO CASCADE;
+CREATE TABLE H_APPITEM_INFO (
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    INHOSID varchar,
+    ITEMID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    TOPPERCENT varchar,
+    TOPPRICE varchar
+);
+
+DROP TABLE IF EXISTS H_ARREARAGESETTING CASCADE;
+CREATE TABLE H_ARREARAGESETTING (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    SETINGMONEY varchar
+);
+
+DROP TABLE IF EXISTS H_BALANCE_DETAIL_RETURN CASCADE;
+CREATE TABLE H_BALANCE_DETAIL_RETURN (
+    RETURNID numeric,
+    INHOSID varchar,
+    INVOICEITEMID varchar,
+    CURRENTINHOSMARK integer,
+    PAYMENTMONEY numeric,
+    INFACTMONEY numeric
+);
+
+DROP TABLE IF EXISTS H_CHANGEHOS CASCADE;
+CREATE TABLE H_CHANGEHOS (
+    CHANGETYPE varchar,
+    ID varchar,
+    MEDICTYPE varchar,
+    STANDARD varchar
+);
+
+DROP TABLE IF EXISTS H_CHECKLISTS CASCADE;
+CREATE TABLE H_CHECKLISTS (
+    CHECKLISTNO varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    MEDORDPARENTNO integer,
+    MEDORDCHILDNO integer,
+    CHECKSERIALNUM varchar,
+    CHECKOFFICEID varchar,
+    CHECKITEMID varchar,
+    CHECKPURPOSE varchar,
+    APPLYDOCTORID varchar,
+    APPLYTIME timestamp,
+    APPLYOFFICEID varchar,
+    DIAGNOSEID varchar,
+    AMMOUNT varchar,
+    UNITPRICE numeric,
+    TOTALMONEY numeric,
+    ISCHARGESTATE varchar,
+    ISPRECEDENCE varchar,
+    EXEMPLAR varchar,
+    APPLYSTATE varchar,
+    CHECKTYPE varchar,
+    REMARK varchar
+);
+
+DROP TABLE IF EXISTS H_CHECKLISTSDETAIL CASCADE;
+CREATE TABLE H_CHECKLISTSDETAIL (
+    CHECKLISTNO varchar,
+    DETAILSERIALNUM varchar,
+    CHECKNODENAME varchar,
+    CHECKNODECONTENT varchar
+);
+
+DROP TABLE IF EXISTS H_COSTTOTAL CASCADE;
+CREATE TABLE H_COSTTOTAL (
+    ACCOUNTPAY numeric,
+    ALLPAY numeric,
+    CASHPAY numeric,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    MEDICINECODE varchar
+);
+
+DROP TABLE IF EXISTS H_DEAL_ADVANCE CASCADE;
+CREATE TABLE H_DEAL_ADVANCE (
+    OPERATEDATE timestamp,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OFFICEID varchar,
+    PAYMODEID varchar,
+    OPERATORID varchar,
+    MONEY numeric,
+    ADVANCEID varchar,
+    CANCELMARK integer,
+    RECEIPTID varchar,
+    CHEQUEID varchar,
+    BUSINESSBANK varchar,
+    LEAVEHOSTRANSACTDATE timestamp,
+    LEAVEHOSOPERATORID varchar
+);
+
+DROP TABLE IF EXISTS H_DELINHOS_INFO CASCADE;
+CREATE TABLE H_DELINHOS_INFO (
+    AGAINUSEMARK varchar,
+    AGAINCASEID varchar,
+    INHOSID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    CURRENTINHOSMARK integer,
+    OLDFEETYPEID varchar,
+    NEWFEETYPEID varchar,
+    OLDLINKMAN varchar,
+    NEWLINKMAN varchar,
+    OLDRELATION varchar,
+    NEWRELATION varchar,
+    OLDADDRESS varchar,
+    NEWADDRESS varchar,
+    OLDPOSTCODE varchar,
+    NEWPOSTCODE varchar,
+    OLDLINKMODE varchar,
+    NEWLINKMODE varchar,
+    OLDTELEPHONE varchar,
+    NEWTELEPHONE varchar,
+    OLDENTERHOSDIAGNOSEID varchar,
+    NEWENTERHOSDIAGNOSEID varchar,
+    OLDENTERMODE varchar,
+    NEWENTERMODE varchar,
+    OLDINHOSPURPOSEID varchar,
+    NEWINHOSPURPOSEID varchar,
+    OLDINHOSTRACK varchar,
+    NEWINHOSTRACK varchar,
+    OLDAGE varchar,
+    NEWAGE varchar,
+    OLDAGEUNIT varchar,
+    NEWAGEUNIT varchar,
+    OLDCASEID varchar,
+    NEWCASEID varchar,
+    OPERATETYPE integer,
+    OLDPATIENTNAME varchar,
+    NEWPATIENTNAME varchar,
+    ID varchar
+);
+
+DROP TABLE IF EXISTS H_HOSACCOUNTDETAIL CASCADE;
+CREATE TABLE H_HOSACCOUNTDETAIL (
+    ACCOUNTID varchar,
+    GENERALLEDGERTYPE varchar,
+    BORROWMONEY numeric,
+    LEADMONEY numeric,
+    BORROWING varchar,
+    PRESENTPERIODBALANCE numeric,
+    RECORDSTATE varchar,
+    CHARGEUPDATE timestamp,
+    VOUCHERNO integer,
+    SUMMARY varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSAUDITING CASCADE;
+CREATE TABLE H_INHOSAUDITING (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    REBATEID varchar,
+    AUDITNO varchar,
+    CHARGEDOCTOR varchar,
+    DIAGNOSEID varchar,
+    ENTERHOSOFFICEID varchar,
+    FAMILYID varchar,
+    INHOSAUDITDATE timestamp,
+    INHOSSTATE integer,
+    MEDICALID varchar,
+    MEDTYPE varchar,
+    ISTOTAL varchar,
+    DISEASECODE varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSCHARGE_DETAIL_HANG CASCADE;
+CREATE TABLE H_INHOSCHARGE_DETAIL_HANG (
+    HANGITEMID varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    INHOSID varchar,
+    CASHDEFRAY numeric,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTPAY numeric,
+    DETAILACCOUNTID varchar,
+    HANGID varchar,
+    BILLID varchar,
+    ITEMID varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    BILLOFOFFICEID varchar,
+    EXECOFFICE varchar,
+    OCCUROFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    ACCOUNTSTYPE varchar,
+    SELFMONEYPAY numeric,
+    CANCELMARK integer,
+    HANGTIME timestamp,
+    EXECOFFICEID varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    SUMMARY varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSINCOMESTATIC CASCADE;
+CREATE TABLE H_INHOSINCOMESTATIC (
+    EXECOFFICE varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSPERSONPAYREPORTDETIALS CASCADE;
+CREATE TABLE H_INHOSPERSONPAYREPORTDETIALS (
+    CHARGEID varchar,
+    OPERATORID varchar,
+    CHARGEMONEY numeric,
+    CHARGENAME varchar,
+    CHARGETYPE varchar
+);
+
+DROP TABLE IF EXISTS H_INHOS_MAXID CASCADE;
+CREATE TABLE H_INHOS_MAXID (
+    MAXID integer,
+    BUSINESSMARK varchar,
+    MARK varchar
+);
+
+DROP TABLE IF EXISTS H_INHOS_PURPOSE CASCADE;
+CREATE TABLE H_INHOS_PURPOSE (
+    INHOSPURPOSEID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    INHOSPURPOSE varchar
+);
+
+DROP TABLE IF EXISTS H_LEAVEHOS_SELFBALANCE CASCADE;
+CREATE TABLE H_LEAVEHOS_SELFBALANCE (
+    ACCOUTPAY varchar,
+    CURRENTINHOSMARK integer,
+    INHOSDATE timestamp,
+    INHOSID varchar,
+    LEAVEHOSDATE timestamp,
+    MARK varchar,
+    PATINENTNAME varchar,
+    SECONDDURG varchar,
+    SELFDURG varchar,
+    SUPERSCALEFEE varchar
+);
+
+DROP TABLE IF EXISTS H_MEDIC_BED CASCADE;
+CREATE TABLE H_MEDIC_BED (
+    ID varchar,
+    MEDICTYPE varchar,
+    PERSONTYPE varchar,
+    STANDARD varchar
+);
+
+DROP TABLE IF EXISTS H_MEDORDAUDITL_RECORD CASCADE;
+CREATE TABLE H_MEDORDAUDITL_RECORD (
+    AUDITCONTENT varchar,
+    AUDITORID varchar,
+    AUDITSTATE varchar,
+    AUDITTIME timestamp,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    MEDORDTYPE varchar,
+    PARENTNO integer
+);
+
+DROP TABLE IF EXISTS H_PATIENTBUSINESSID CASCADE;
+CREATE TABLE H_PATIENTBUSINESSID (
+    INHOSID varchar,
+    MAXDETAILACCOUNT varchar,
+    MAXBILLID varchar
+);
+
+DROP TABLE IF EXISTS H_TIMEROLLFEE CASCADE;
+CREATE TABLE H_TIMEROLLFEE (
+    RELATIONID numeric,
+    BEDTYPE varchar,
+    MASTERITEMID varchar,
+    TIMEROLLFEEITEMID varchar,
+    ROLLTIME_BEGIN varchar,
+    ROLLTIME_END varchar,
+    STOPFLAG integer,
+    STOPDATE timestamp,
+    STOPOPERATOR varchar
+);
+
+DROP TABLE IF EXISTS IF_CASE CASCADE;
+CREATE TABLE IF_CASE (
+    CASEID varchar,
+    CASENAME varchar,
+    CASETYPE varchar,
+    STATE integer
+);
+
+DROP TABLE IF EXISTS IF_INFECTIONREPORTCARD CASCADE;
+CREATE TABLE IF_INFECTIONREPORTCARD (
+    REPORTID varchar,
+    REPORTTYPE varchar,
+    INFECTIONTYPE varchar,
+    CARDCODE varchar,
+    CARDTYPE varchar,
+    DIAGNOSEID varchar,
+    FULLAGE varchar,
+    BIRTHDAY timestamp,
+    FULLAGEUNIT varchar,
+    UNIT varchar,
+    PHONE varchar,
+    PROVINCEID varchar,
+    CITYID varchar,
+    COUNTY varchar,
+    VILLAGE varchar,
+    HAMLET varchar,
+    GATESIGN varchar,
+    BETAKENBADDATE timestamp,
+    DIAGNOSEDATE timestamp,
+    DIEDATE timestamp,
+    OTHERILLNESS varchar,
+    CORRECTILLNAME varchar,
+    UNTREADREASON varchar,
+    REPORTUNIT varchar,
+    REPORTUNITPHONE varchar,
+    PARENTNAME varchar,
+    OPERATORID varchar,
+    REPORTDATE timestamp,
+    REPORTSTATE varchar,
+    MEMO varchar,
+    STATE integer,
+    ATTRIBUTE varchar,
+    REPORTDOCTORID varchar
+);
+
+DROP TABLE IF EXISTS IF_SUFFEROCCUPATION CASCADE;
+CREATE TABLE IF_SUFFEROCCUPATION (
+    OCCUPATIONID integer,
+    REPORTID varchar
+);
+
+DROP TABLE IF EXISTS INHOSAUDITINGINFO CASCADE;
+CREATE TABLE INHOSAUDITINGINFO (
+    REBATEID varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    AREA varchar,
+    CURRENTSTARTEMONEY varchar,
+    HISTORYSTARTEMONEY varchar,
+    MEDICALYEARS varchar
+);
+
+DROP TABLE IF EXISTS ITEM_TYPE_PARALLELISM CASCADE;
+CREATE TABLE ITEM_TYPE_PARALLELISM (
+    ITEMID varchar,
+    REGISTERTYPEID integer
+);
+
+DROP TABLE IF EXISTS I_BALANCE_DETAIL CASCADE;
+CREATE TABLE I_BALANCE_DETAIL (
+    BALANCEID varchar,
+    ITEMNAME varchar,
+    ITEMVALUES varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_INFO CASCADE;
+CREATE TABLE I_BALANCE_INFO (
+    INHOSID varchar,
+    MEDICARETYPE varchar,
+    CURRENTINHOSMARK integer,
+    REGISTFLOWNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    FLAG varchar,
+    BALANCESIGN integer,
+    ACCOUNTBALANCE numeric,
+    ACCOUNTPAY numeric,
+    BALANCEID varchar,
+    BALANCEINFO varchar,
+    CARDNO varchar,
+    DIAGNOSEID varchar,
+    DIAGNOSETIME timestamp,
+    DISACOUNTPAY varchar,
+    INHOSCHECK varchar,
+    INVOICEID varchar,
+    MEDAREAID varchar,
+    MEDICARENO varchar,
+    MEDTYPE varchar,
+    OTHERPAY varchar,
+    OUTHOSCHECK varchar,
+    PERSONMONEY numeric,
+    PERSONTYPE varchar,
+    PRE0 varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    REMARK varchar,
+    RETURNMEDNO varchar,
+    TOTALMONEY numeric,
+    UPLOADSIGN varchar,
+    MEDBALANCEID varchar,
+    ITEM1 varchar,
+    ITEM2 varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_LIQUIDATIONAPPLY CASCADE;
+CREATE TABLE I_BALANCE_LIQUIDATIONAPPLY (
+    ICODE varchar,
+    YAB003 varchar,
+    YKE151 varchar,
+    YKB037 varchar,
+    YKA316 varchar,
+    YKA055 varchar,
+    YKA065 varchar,
+    YKA107 varchar,
+    STATUS varchar,
+    YKB053 varchar,
+    ITEM1 varchar,
+    ITEM2 varchar,
+    ITEM3 varchar,
+    ITEM4 varchar,
+    STARTDATE timestamp,
+    ITEM5 varchar,
+    ITEM6 varchar,
+    ITEM7 varchar,
+    ITEM8 varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_OTHERMONEYINFO CASCADE;
+CREATE TABLE I_BALANCE_OTHERMONEYINFO (
+    DIAGNOSEID varchar,
+    ITEMNAME varchar,
+    ITEMVALUE numeric,
+    MEDTYPE varchar,
+    INVOICEID varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_OUTINFO CASCADE;
+CREATE TABLE I_BALANCE_OUTINFO (
+    OPERATORNAME varchar,
+    COMPUTERNAME varchar,
+    JYBH varchar,
+    JYLSH varchar,
+    JYYZM varchar,
+    JYKZ varchar,
+    JYSR varchar,
+    RETURNCODE varchar,
+    BUSSINESSTYPE varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    RETURNMSG varchar,
+    ICODE varchar,
+    OPERATORID varchar,
+    PCCODE varchar,
+    BUSINESSCODE varchar,
+    OPERATORTIME timestamp,
+    BALANCEID varchar,
+    OUTPROJECT varchar,
+    OUTCONTENT varchar,
+    BUSSINESSTIME timestamp,
+    BUSSINESSFLAG varchar
+);
+
+DROP TABLE IF EXISTS I_DETAIL_RELATIONSINHOS CASCADE;
+CREATE TABLE I_DETAIL_RELATIONSINHOS (
+    OPTYPE integer,
+    REDETAIL_ID varchar,
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    OPERATORDATE timestamp,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    MRMO_0 varchar,
+    DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS I_ITEMRELATIONJB CASCADE;
+CREATE TABLE I_ITEMRELATIONJB (
+    ITEMIDHIS varchar,
+    ITEMIDMED varchar,
+    OPID varchar,
+    IMPORTDT timestamp,
+    TRANDT timestamp,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar
+);
+
+DROP TABLE IF EXISTS I_ITEMRELATIONZL CASCADE;
+CREATE TABLE I_ITEMRELATIONZL (
+    MEDICARETYPE varchar,
+    ITEMIDHIS varchar,
+    ITEMIDMED varchar,
+    OPID varchar,
+    IMPORTDT timestamp,
+    TRANDT timestamp,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    CLINICTYPE integer
+);
+
+DROP TABLE IF EXISTS I_ITEMYP CASCADE;
+CREATE TABLE I_ITEMYP (
+    ITEMID varchar,
+    ITEMNAME varchar,
+    SPEC varchar,
+    DOSAGETYPE varchar,
+    UNIT varchar,
+    UNITPRICE numeric,
+    SPELLNO varchar,
+    ITEMTYPE varchar,
+    FEETYPE varchar,
+    GRADE varchar,
+    PAYRATE varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    OPID varchar,
+    TRANDT timestamp
+);
+
+DROP TABLE IF EXISTS I_ITEMZL CASCADE;
+CREATE TABLE I_ITEMZL (
+    ITEMID varchar,
+    ITEMNAME varchar,
+    SPEC varchar,
+    DOSAGETYPE varchar,
+    UNIT varchar,
+    UNITPRICE numeric,
+    SPELLNO varchar,
+    ITEMTYPE varchar,
+    FEETYPE varchar,
+    GRADE varchar,
+    PAYRATE varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    OPID varchar,
+    TRANDT timestamp
+);
+
+DROP TABLE IF EXISTS I_NH_BALANCE_INFO CASCADE;
+CREATE TABLE I_NH_BALANCE_INFO (
+    BALANCEID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE numeric,
+    LINKMODE varchar,
+    ADDRESS varchar,
+    ENTERHOSDATE timestamp,
+    LEAVEHOSDATE timestamp,
+    INHOSDAYS integer,
+    HOUSEHOLDER varchar,
+    RELATION varchar,
+    MEDICARENO varchar,
+    COUNTYID varchar,
+    DISCOUNTRATE varchar,
+    ILLNESSID varchar,
+    RATIONSTAN numeric,
+    SUBSIDYSTAN numeric,
+    SELFSTAN numeric,
+    CUREWAY varchar,
+    CUREDEGREE varchar,
+    YEARHOSTIMES varchar,
+    YEARREDEEM varchar,
+    SPECIALCHECKS varchar,
+    SPECIALCHECKSIN varchar,
+    TOTAFEE varchar,
+    HOSBURDEN varchar,
+    HOSBALANCE varchar,
+    BLOODFEE varchar,
+    BLOODSUBSIDY varchar,
+    MEDICARESUBSIDY varchar,
+    BOORSUBSIDY varchar,
+    LOWSUBSIDY varchar,
+    FACTSUBSIDY varchar,
+    ISMEDICAREFIVE varchar,
+    ISMEDICARELOW varchar,
+    ISMEDICAREBOOR varchar,
+    ISMEDICAREILL varchar,
+    ISMEDICAREILL3 varchar,
+    ISMEDICAREILL13 varchar,
+    DRUGFEE varchar,
+    DRUGFEERATE varchar,
+    SELFDRUGFEE varchar,
+    SELFDRUGFEERATE varchar,
+    STUFFFEE varchar,
+    STUFFFEEIN varchar,
+    TOTAFEEOUT varchar,
+    TOTAFEEIN varchar,
+    FLOATSTAN varchar,
+    MEDICAREILL3 varchar,
+    MEDICAREILL13 varchar,
+    MEDICAREILLSUM varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp
+);
+
+DROP TABLE IF EXISTS I_NH_DICT_COUNTY CASCADE;
+CREATE TABLE I_NH_DICT_COUNTY (
+    COUNTYID varchar,
+    COUNTYNAME varchar,
+    CREATEDATE timestamp,
+    DISCOUNTRATE varchar,
+    IS_ENABLE integer,
+    NAME_PYJM varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    SERIALNO integer
+);
+
+DROP TABLE IF EXISTS I_UPLOADFAILURERECORDS CASCADE;
+CREATE TABLE I_UPLOADFAILURERECORDS (
+    DETAILID integer,
+    OPERATEDATE timestamp
+);
+
+DROP TABLE IF EXISTS MM_ATTACHMENTINFO CASCADE;
+CREATE TABLE MM_ATTACHMENTINFO (
+    ATTACHMENTID varchar,
+    ATTACHMENTNAME varchar,
+    RELATIONID numeric,
+    RELATIONNAME varchar,
+    RELATIONTYPE varchar,
+    FILED varchar,
+    FILENO varchar,
+    FILEENDDATE timestamp,
+    OPERATORID varchar,
+    CREATEDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp
+);
+
+DROP TABLE IF EXISTS MM_GOODSANDTENDERINFO CASCADE;
+CREATE TABLE MM_GOODSANDTENDERINFO (
+    GOODSID varchar,
+    MANUFACTURERID varchar,
+    GSID varchar,
+    SUPPLIERID varchar,
+    GOODSNAME varchar,
+    GENERICNAME varchar,
+    GNSPEELNO varchar,
+    GNCUSTOMNO varchar,
+    REGISTERNAME varchar,
+    RNSPEELNO varchar,
+    RNCUSTOMNO varchar,
+    ITEMSPECIFICATION varchar,
+    UNIT varchar,
+    USESTATE varchar,
+    MANAGECATEGORY varchar,
+    DOMESTICANDIMPORT varchar,
+    YIELDLY varchar,
+    USEID varchar,
+    ISSTOPSIGNS varchar,
+    ISWHOLETRACE varchar,
+    GOODSREMARK varchar,
+    CONTACTPERSON varchar,
+    CONTACTPERSONIDENTITY varchar,
+    ADDREASS varchar,
+    PHONE varchar,
+    ISMULTISTAGEAGENCY varchar,
+    SUPERIORSUPPLIER varchar,
+    MANDATARY varchar,
+    MANDATARYIDENTITY varchar,
+    MANDATARYPHONE varchar,
+    BIDDINGTYPE varchar,
+    BIDDINGDATE timestamp,
+    SUPPLYPRICE varchar,
+    ISACCOUNTING varchar,
+    CHARGECODE varchar,
+    DRUGADDRATE varchar,
+    RETAILPRICE numeric,
+    CHARGESTATE integer,
+    FILENO varchar,
+    TENDERREMARK varchar,
+    VERIFY varchar,
+    VERIFYTIME timestamp,
+    OFFICEID varchar,
+    OPERATORID varchar,
+    UPDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp,
+    SUPPLYENDDATE timestamp
+);
+
+DROP TABLE IF EXISTS MM_GOODSSORT CASCADE;
+CREATE TABLE MM_GOODSSORT (
+    GSID varchar,
+    GSNAME varchar,
+    SPEELNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    ISDISABLE integer,
+    DISABLETIME timestamp
+);
+
+DROP TABLE IF EXISTS MM_GOODSSTATE CASCADE;
+CREATE TABLE MM_GOODSSTATE (
+    GOODSSTATEID varchar,
+    LEECHDOMNO varchar,
+    BARCODE varchar,
+    STATE integer,
+    OPERATORID varchar,
+    OPERATETIME timestamp
+);
+
+DROP TABLE IF EXISTS MM_MANUFACTURER CASCADE;
+CREATE TABLE MM_MANUFACTURER (
+    MANUFACTURERID varchar,
+    MANUFACTURERNAME varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    FAXES varchar,
+    EMIAL varchar,
+    ADDRESS varchar,
+    PHONE varchar,
+    REMARK varchar,
+    OPERATORID varchar,
+    CREATEDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp
+);
+
+DROP TABLE IF EXISTS MM_SUPPLIER CASCADE;
+CREATE TABLE MM_SUPPLIER (
+    SUPPLIERID varchar,
+    SUPPLIERNAME varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    FAXES varchar,
+    POSTCODE varchar,
+    LEGALPERSON varchar,
+    LEAGALPERSONIDENTITY varchar,
+    EMIAL varchar,
+    REMARK varchar,
+    OPERATORID varchar,
+    CREATEDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp
+);
+
+DROP TABLE IF EXISTS MR_SETUP CASCADE;
+CREATE TABLE MR_SETUP (
+    ID varchar,
+    SETNAME varchar,
+    GROUPNAME varchar,
+    SETUPINDEX varchar
+);
+
+DROP TABLE IF EXISTS MR_SURGERYINFO CASCADE;
+CREATE TABLE MR_SURGERYINFO (
+    SURGERYDATE timestamp,
+    LEVEL varchar,
+    NAME varchar,
+    DOCTOR varchar,
+    FIRSTASSISTANT varchar,
+    BASEINFOID varchar,
+    ID varchar,
+    SURGERYCODE varchar,
+    SECONDASSISTANT varchar,
+    HEALLEVEL varchar,
+    ANESTHESIA varchar,
+    ANESTHESIADOCTOR varchar
+);
+
+DROP TABLE IF EXISTS MTL_NUMBERCONTROL CASCADE;
+CREATE TABLE MTL_NUMBERCONTROL (
+    MAXNUMBER varchar
+);
+
+DROP TABLE IF EXISTS M_MOBILE_EMR CASCADE;
+CREATE TABLE M_MOBILE_EMR (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    OPERAOTRID varchar,
+    OPERATORTIME timestamp,
+    PADCONTENT varchar,
+    PADCREATETIME timestamp,
+    PADNAMEID varchar,
+    PADPATH varchar,
+    PADRECORDNO varchar,
+    PADTYPE varchar,
+    MPADID varchar
+);
+
+DROP TABLE IF EXISTS M_PLANMEDIC CASCADE;
+CREATE TABLE M_PLANMEDIC (
+    ID varchar,
+    MDEICCONFINE varchar,
+    MEDICTYPE varchar,
+    OFFICIAL varchar,
+    PATIENTSTATE varchar,
+    PATIENTTYPE varchar,
+    RATE varchar,
+    MAXVALUE integer,
+    MINVALUE varchar
+);
+
+DROP TABLE IF EXISTS M_TEND_ASSISTANT CASCADE;
+CREATE TABLE M_TEND_ASSISTANT (
+    ID varchar,
+    SPELLNO varchar,
+    NAME varchar,
+    CONTENT varchar,
+    OPERATORID varchar,
+    OPERATORDATE timestamp
+);
+
+DROP TABLE IF EXISTS M_TEND_BABY CASCADE;
+CREATE TABLE M_TEND_BABY (
+    TENDID varchar,
+    TENDDETAILID varchar,
+    TENDTYPE varchar,
+    CRYING varchar,
+    SKIN varchar,
+    HEAD varchar,
+    UMBILICAL varchar,
+    FEEDINGVIEWS varchar
+);
+
+DROP TABLE IF EXISTS M_TEND_OBSTETRICS CASCADE;
+CREATE TABLE M_TEND_OBSTETRICS (
+    TENDID varchar,
+    TENDDETAILID varchar,
+    TENDTYPE varchar,
+    PALACEEND varchar,
+    UTREUSTEXTURE varchar,
+    LIMB varchar,
+    LACTATION varchar,
+    LOCHIANORMAL varchar,
+    LOCHIA varchar,
+    FETALHEART integer,
+    FETALMOVEMENT varchar,
+    CONTRACTIONSDEGREE varchar,
+    CONTRACTIONSINTERMITTENT varchar,
+    CONTRACTIONSCONTINUED varchar,
+    CERVIX varchar,
+    VAGINAWATERCOLOR varchar,
+    VAGINAWATERMEASURE varchar,
+    VAGINABLEEDINGCOLOR varchar,
+    VAGINABLEEDINGMEASURE varchar,
+    PERINEALWOUND varchar
+);
+
+DROP TABLE IF EXISTS M_TEND_RECORD CASCADE;
+CREATE TABLE M_TEND_RECORD (
+    AWARENESS varchar,
+    BLOODPRESSURE varchar,
+    BLOODSATURATION varchar,
+    BREATH numeric,
+    EATORDRINKAMOUNT varchar,
+    EATORDRINKNAME varchar,
+    INFUSIONAMOUNT varchar,
+    INFUSIONNAME varchar,
+    INHALEFOG varchar,
+    INHALEOXYGEN numeric,
+    INHALESPUTUM varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    LEFTEYERAYL varchar,
+    LEFTEYERAYR varchar,
+    LINENAME varchar,
+    NOTE varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    OUTAMOUNT numeric,
+    OUTAMOUNTR varchar,
+    OUTNAME varchar,
+    PIPELINENAME varchar,
+    PULSE numeric,
+    PUPILSIZEL varchar,
+    PUPILSIZER varchar,
+    SKINSTATUS varchar,
+    TEMPERATURE varchar,
+    TENDNOTE varchar,
+    TENDTIME varchar,
+    TENDDAY varchar,
+    TENDTYPE varchar,
+    ISSUM varchar,
+    ASSISBREATH integer,
+    BCOUNT varchar,
+    DELOPERATORID varchar,
+    DELOPERATORTIME timestamp
+);
+
+DROP TABLE IF EXISTS M_TEND_TOTAL CASCADE;
+CREATE TABLE M_TEND_TOTAL (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    TENDDATE timestamp,
+    TENDTIME varchar,
+    TENDDETAILID varchar,
+    TENDTYPE varchar,
+    HEAT numeric,
+    PULSE numeric,
+    BREATH numeric,
+    BLOODPRESSURE varchar,
+    SATURATION varchar,
+    STOOLCONSISTENCY varchar,
+    STOOLFREQUENCY varchar,
+    URINATE varchar,
+    INMEASURE numeric,
+    INNAME varchar,
+    INNAME2 varchar,
+    INMEASURE2 varchar,
+    INNAME3 varchar,
+    INMEASURE3 varchar,
+    OUTNAME varchar,
+    OUTMEASURE numeric,
+    OUTNAME1 varchar,
+    OUTMEASURE1 varchar,
+    OUTNAME2 varchar,
+    OUTMEASURE2 varchar,
+    ILLNESSOBEVERANDNURSEEFFECT varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
+DROP TABLE IF EXISTS NH_RELATION_INFO CASCADE;
+CREATE TABLE NH_RELATION_INFO (
+    IMPORTTIME timestamp,
+    ITEMIDHIS varchar,
+    ITEMIDMED varchar,
+    MEDTYPE varchar,
+    OPERATORID varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    TRANTIME timestamp
+);
+
+DROP TABLE IF EXISTS NH_ZLANDYP_INFO CASCADE;
+CREATE TABLE NH_ZLANDYP_INFO (
+    INSUREID varchar,
+    CLASSNO varchar,
+    GRADE varchar,
+    NAME varchar,
+    SPEC varchar,
+    CONF varchar,
+    UNIT varchar,
+    PRICE numeric,
+    EVERYMONEY varchar,
+    RATIO numeric,
+    ADMINLEVEL varchar,
+    ISCLINIC varchar,
+    REMARK varchar,
+    INPUTPYCODE varchar,
+    UPDATE_TIME timestamp,
+    INPUTWBCODE varchar,
+    APPROVEMAXPRICE varchar
+);
+
+DROP TABLE IF EXISTS N_ALLOTMENTCONTROL CASCADE;
+CREATE TABLE N_ALLOTMENTCONTROL (
+    ALLOTMENTCONTROLID varchar,
+    CHANGEWAY varchar,
+    NOWDEPARTMENT varchar,
+    NOWDUTY varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    ORIGINALDEPARTMENT varchar,
+    ORIGINALDUTY varchar,
+    REMARK varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_COMPREHENSIVEASSESSMENT CASCADE;
+CREATE TABLE N_COMPREHENSIVEASSESSMENT (
+    ASSESSMENTMONTH varchar,
+    ASSESSMENTYEAR varchar,
+    ATTENDANCEDAYS varchar,
+    COMPREHENSIVEASSESSMENTID varchar,
+    NERRORACCIDENT varchar,
+    NIGHTSHIFTDAYS varchar,
+    OPERATE varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PEACETIMEWORKPERFORMANCE varchar,
+    POSTQUALITYASSESSMENT varchar,
+    QUESTIONSTIMES varchar,
+    THEORY varchar,
+    TOTAL varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NERRORENTRY CASCADE;
+CREATE TABLE N_NERRORENTRY (
+    BEDCODE varchar,
+    DIAGNOSE varchar,
+    ERRORENTRYID varchar,
+    INCIDENT varchar,
+    INHOSID varchar,
+    ERRORDATE timestamp,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PNAME varchar,
+    PROCESSING varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NEXAMREGISTRATION CASCADE;
+CREATE TABLE N_NEXAMREGISTRATION (
+    ASSESSMENTPEOPLE varchar,
+    EXAMDATE timestamp,
+    EXAMREGISTRATIONID varchar,
+    OPERATESCORE varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    TECHNOLOGYOPERATIONCONTENT varchar,
+    THEORETICALKNOWLEDGE varchar,
+    THEORYSCORE varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NLEARNPMANAGEMENT CASCADE;
+CREATE TABLE N_NLEARNPMANAGEMENT (
+    AGE numeric,
+    COMETIME timestamp,
+    CONTACTINFO varchar,
+    GRADUATESCHOOL varchar,
+    LEARNPMANAGEMENTID varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PRACTICESPECIALTY varchar,
+    PRESENTUNIT varchar,
+    PROFESSIONCARDCODE varchar,
+    REMARK varchar,
+    RETURNTIME timestamp,
+    USERID varchar,
+    ISTATE varchar
+);
+
+DROP TABLE IF EXISTS N_NURSECONTINUEEDUCATION CASCADE;
+CREATE TABLE N_NURSECONTINUEEDUCATION (
+    AGE numeric,
+    CONTACTADD varchar,
+    CONTACTTEL varchar,
+    CONTINUEEDUCATIONID varchar,
+    GETCREDIT varchar,
+    LEAVETIME timestamp,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    REMARK varchar,
+    RETURNTIME timestamp,
+    STUDYSITE varchar,
+    STUDYSUBJECTS varchar,
+    STUDYTIME timestamp,
+    STUDYUNIT varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NURSEFILES CASCADE;
+CREATE TABLE N_NURSEFILES (
+    AGE numeric,
+    CONTACTADD varchar,
+    CONTACTTEL varchar,
+    DEGREE varchar,
+    GRADUATESCHOOL varchar,
+    GRADUATETIME timestamp,
+    HOSPITALWORKTIME timestamp,
+    NOWDEGREE varchar,
+    NOWGRADUATESCHOOL varchar,
+    NOWGRADUATETIME timestamp,
+    NURSEFILESID varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PERSONALRELATION varchar,
+    POSITIONGAINTIME timestamp,
+    REMARK varchar,
+    RESUME varchar,
+    SPECIALTY varchar,
+    USERID varchar,
+    WORKTIME timestamp
+);
+
+DROP TABLE IF EXISTS O_CHARGRREGISTER CASCADE;
+CREATE TABLE O_CHARGRREGISTER (
+    OPERATIONNO varchar,
+    INHOSID varchar,
+    TYPEORDER varchar,
+    CURRENTINHOSMARK integer,
+    CHARGEORDER varchar,
+    ITEMID varchar,
+    AMOUNT numeric,
+    MONEY numeric,
+    OPERATORID varchar,
+    OPERATEDTIME timestamp,
+    TYPE varchar,
+    DISCOUNT varchar,
+    PRICE numeric,
+    SPACE varchar,
+    OPENDOCTOR varchar,
+    EXECOFFICE varchar,
+    RUNIT varchar,
+    EXECOFFICEID varchar,
+    DIGANOSEID varchar,
+    BILLOFOFFICEID varchar,
+    UNITPRICE numeric
+);
+
+DROP TABLE IF EXISTS O_DISINFECTTYPE CASCADE;
+CREATE TABLE O_DISINFECTTYPE (
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    DISINFECTTYPE varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    DISINFECTTYPENO varchar
+);
+
+DROP TABLE IF EXISTS O_DISINFECTUNIT CASCADE;
+CREATE TABLE O_DISINFECTUNIT (
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    DISINFECTUNIT varchar,
+    ALARMTIME timestamp,
+    TOTALTIME timestamp,
+    DISINFECTUNITNO varchar
+);
+
+DROP TABLE IF EXISTS O_EFFECTCHECK CASCADE;
+CREATE TABLE O_EFFECTCHECK (
+    EFFECT varchar,
+    EFFECTCHECKID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar
+);
+
+DROP TABLE IF EXISTS O_GLASSESCODEX CASCADE;
+CREATE TABLE O_GLASSESCODEX (
+    BARCODE varchar,
+    BRAND varchar,
+    BREED varchar,
+    BUYPRICE numeric,
+    ID varchar,
+    MARK varchar,
+    NAME varchar,
+    RETAILPRICE numeric,
+    SPECS varchar,
+    TYPENO varchar,
+    UNIT varchar,
+    WHOLESALEPRICE numeric,
+    SPELLNO varchar,
+    CUSTOMNO varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATIONRECODE CASCADE;
+CREATE TABLE O_OPERATIONRECODE (
+    INHOSID varchar,
+    CLINICID varchar,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE numeric,
+    BEFORESDATE timestamp,
+    DIAGNOSEBEFORE varchar,
+    DIAGNOSEAFTER varchar,
+    OPERATIONNAME varchar,
+    HOCUSMAN varchar,
+    HOCUSTYPE varchar,
+    OPERATIONSTEP varchar,
+    AFTERSINSTANCE varchar,
+    OPERATIONOFFICE varchar,
+    ID varchar,
+    OPERATOR varchar,
+    ASSISTANT varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATIONREGISTER CASCADE;
+CREATE TABLE O_OPERATIONREGISTER (
+    OPERATIONCHECKNO varchar,
+    OPERATIONNO varchar,
+    INHOSID varchar,
+    CLINICID varchar,
+    PATIENTNAME varchar,
+    OFFICEID varchar,
+    SEX varchar,
+    AGE numeric,
+    HOCUSDOCTOR varchar,
+    SECONDHOCUSDOCTOR varchar,
+    CIRCUIT varchar,
+    SECONDCIRCUIT varchar,
+    WASHNURSE varchar,
+    SECONDWASHNURSE varchar,
+    FIRSTASSISTANT varchar,
+    SECONDASSISTANT varchar,
+    DOCTORINCHARGEID varchar,
+    OPERATORID varchar,
+    OPERATEDTIME timestamp,
+    REGISTERDATE timestamp,
+    OPERATIONOFFICEID varchar,
+    OPERATIONNAMEID varchar,
+    DIAGNOSEAFTERID varchar,
+    OPERATIONDOCTORID varchar,
+    HOCUSTYPE varchar,
+    OPERATIONSATE varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATION_MAN CASCADE;
+CREATE TABLE O_OPERATION_MAN (
+    OPERATIONNO varchar,
+    INHOSID varchar,
+    OPERATIONNAMEID varchar,
+    RECORDID varchar,
+    CHECKAGEID varchar,
+    CIRCUIT varchar,
+    CARRYON varchar,
+    WASHNURSE varchar,
+    AUDITINGSIGN varchar,
+    BEDID varchar,
+    OPERATEDTIME timestamp
+);
+
+DROP TABLE IF EXISTS PER_BONUSGATHER_MASTER CASCADE;
+CREATE TABLE PER_BONUSGATHER_MASTER (
+    BONUSID varchar,
+    ACCOUNTTYPE integer,
+    DEPTCODE varchar,
+    FORMSNAME varchar,
+    FORMSHEAD varchar,
+    BONUSTIME1 varchar,
+    BONUSTIME2 varchar,
+    AUDITINGUSER varchar,
+    AUDITINGTIME timestamp
+);
+
+DROP TABLE IF EXISTS PER_CHECK_DATE CASCADE;
+CREATE TABLE PER_CHECK_DATE (
+    CHECKSTATE integer,
+    FORMSID integer,
+    BGMONTH varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp
+);
+
+DROP TABLE IF EXISTS PER_HEADITEMRELATIONS CASCADE;
+CREATE TABLE PER_HEADITEMRELATIONS (
+    FORMSID integer,
+    HEADID integer,
+    ITEMID varchar,
+    AMOUNT numeric
+);
+
+DROP TABLE IF EXISTS PER_PARAMETERS CASCADE;
+CREATE TABLE PER_PARAMETERS (
+    PARAMID varchar,
+    PARAMNAME varchar,
+    PARAMSTYPE varchar,
+    CONSULTVALUE numeric,
+    LOSSADDVALUE numeric,
+    PARAMVALUE varchar,
+    PARAMLEVEL varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    CODENO varchar,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS PER_RECKONACCOUNTS CASCADE;
+CREATE TABLE PER_RECKONACCOUNTS (
+    SETTLEDATE timestamp,
+    OPERATEDATE timestamp,
+    BGMONTH varchar,
+    FORMSID integer,
+    BONUSOBJECTCODE varchar
+);
+
+DROP TABLE IF EXISTS PRS_DESINFECTIONMODE CASCADE;
+CREATE TABLE PRS_DESINFECTIONMODE (
+    MODEID integer,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    MODE varchar
+);
+
+DROP TABLE IF EXISTS PRS_MAXID CASCADE;
+CREATE TABLE PRS_MAXID (
+    SERIALNO integer,
+    OPERATIONMARK integer,
+    MARK varchar
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEDICTIONARY_DETAIL CASCADE;
+CREATE TABLE PRS_PACKAGEDICTIONARY_DETAIL (
+    AMOUNT numeric,
+    LEECHDOMNO varchar,
+    PACKAGEID integer,
+    PACKAGEDETAILID varchar,
+    MATERIALTYPE varchar,
+    SPECS varchar,
+    UNIT varchar,
+    PROVIDEPRICE numeric,
+    APPENDPRICE numeric,
+    PACK varchar
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEDICTIONARY_RECORD CASCADE;
+CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
+    PACKAGEID integer,
+    PACKAGENAME varchar,
+    PROVIDEPRICE numeric,
+    SPECS varchar,
+    UNIT varchar,
+    SPELLNO varchar,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    STOPFLAG integer,
+    COMMENTARY varchar,
+    DESINFECTIONPRICE numeric,
+    STOPOPERATORID varchar,
+    STOPDATE timestamp
+);
+
+DROP TABLE IF EXISTS PRS_PACKAGEREQUEST CASCADE;
+CREATE TABLE PRS_PACKAGEREQUEST (
+    DESINFECTIONPRICE numeric,
+    MONEY numeric,
+    PACKAGEID integer,
+    PROVIDEPRICE numeric,
+    REQUESTDETAILID varchar,
+    REQUESTID varchar,
+    REQUISITIONAMOUNT numeric,
+    REQUISITIONDATE timestamp,
+    REQUISITIONDEPARTID varchar,
+    REQUISITIONPERSONID varchar,
+    STATE integer,
+    STOREROOMID varchar,
+    REQUESTTYPE varchar,
+    BATCHSERIAL varchar,
+    AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp
+);
+
+DROP TABLE IF EXISTS PRS_PROVIDESERVICE_NUMCONTROL CASCADE;
+CREATE TABLE PRS_PROVIDESERVICE_NUMCONTROL (
+    SERIALNO integer
+);
+
+DROP TABLE IF EXISTS P_CLINICPHARMACYDAYSALESTAT CASCADE;
+CREATE TABLE P_CLINICPHARMACYDAYSALESTAT (
+    ID varchar,
+    PHARMACYID varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    CLINICOPERATORID varchar,
+    CLINICOPERATEDATE timestamp,
+    SUMMARK integer,
+    XCYMONEY varchar,
+    ZCYMONEY varchar,
+    YBMONEY varchar,
+    TYWTFMONEY varchar,
+    WFYTFMONEY varchar
+);
+
+DROP TABLE IF EXISTS P_DIAGSENDLEECHDOM CASCADE;
+CREATE TABLE P_DIAGSENDLEECHDOM (
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    EXECPHARMACYID varchar,
+    REGISTEROFFICEID varchar,
+    LEECHDOMSTATE numeric,
+    SERIALNO integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    BILLOFOFFICEID varchar,
+    OPERATORID varchar,
+    TOTALMONEY numeric,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    OPERATEDATE timestamp,
+    DOSAGE numeric,
+    ECIPEOPERATORID varchar,
+    DIAGNOSEID varchar,
+    ECIPEOPERATEDATE timestamp,
+    CLINICDOCTORID varchar,
+    DOSAGEPHYSICIANID varchar,
+    SUMMARY varchar,
+    ID varchar,
+    ECIPESTOREROOMID varchar,
+    DOSAGETIME timestamp
+);
+
+DROP TABLE IF EXISTS P_DOSAGE CASCADE;
+CREATE TABLE P_DOSAGE (
+    DETAILACCOUNTID varchar,
+    PHARMACYID varchar,
+    WINDOWID varchar,
+    DOSAGESTATE varchar,
+    OPERATORID varchar,
+    OPERATETIME timestamp,
+    PRINTSTATE varchar
+);
+
+DROP TABLE IF EXISTS P_DOSAGECOMPLETE CASCADE;
+CREATE TABLE P_DOSAGECOMPLETE (
+    DETAILACCOUNTID varchar,
+    PHARMACYID varchar,
+    WINDOWID varchar,
+    DOSAGESTATE varchar,
+    OPERATORID varchar,
+    OPERATETIME timestamp,
+    PHARMARYWINDOWID varchar
+);
+
+DROP TABLE IF EXISTS P_LEAVELEECHDOMCHANGE_RECORD CASCADE;
+CREATE TABLE P_LEAVELEECHDOMCHANGE_RECORD (
+    BALANCEMONEY numeric,
+    DETAILACCOUNTID varchar,
+    INHOSID varchar,
+    NEWLEECHDOMNO varchar,
+    OLDLEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS P_LEECHDOMECIPEINFO CASCADE;
+CREATE TABLE P_LEECHDOMECIPEINFO (
+    REGISTERID varchar,
+    ECIPENUM varchar,
+    DETAILNO varchar,
+    DIAGNOSEID varchar,
+    LEECHDOMNO varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    DOSAGE numeric,
+    MONEY numeric,
+    SUMMARY varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    RECORDSTATE varchar,
+    STOREROOMID varchar
+);
+
+DROP TABLE IF EXISTS P_MAXID CASCADE;
+CREATE TABLE P_MAXID (
+    MAXID integer,
+    BUSINESSMARK varchar,
+    MARK varchar
+);
+
+DROP TABLE IF EXISTS P_OFFICEINFUSIONSUM CASCADE;
+CREATE TABLE P_OFFICEINFUSIONSUM (
+    OFFICEID varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    SUMSTATE varchar
+);
+
+DROP TABLE IF EXISTS P_WEBLEECHDOMCHANGE CASCADE;
+CREATE TABLE P_WEBLEECHDOMCHANGE (
+    NEWWETNO varchar,
+    OLDWETNO varchar
+);
+
+DROP TABLE IF EXISTS RIS_COMMONREPORT CASCADE;
+CREATE TABLE RIS_COMMONREPORT (
+    DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS RS_REPORT_PACS CASCADE;
+CREATE TABLE RS_REPORT_PACS (
+    DIAGNOSEID varchar,
+    APPNO varchar,
+    CHECKITEM varchar,
+    CHECKRESULT varchar,
+    INHOSDIAGNOSE varchar,
+    AUDITTIME timestamp,
+    REPORTOPERATOR varchar,
+    REPORTTIME timestamp,
+    AUDITPERSON varchar
+);
+
+DROP TABLE IF EXISTS R_BUSINESSINCOMEMAINTENANCE CASCADE;
+CREATE TABLE R_BUSINESSINCOMEMAINTENANCE (
+    FIRSTPAGECHARGEITEM varchar,
+    FORMULAR varchar,
+    FORMULAR_CH varchar
+);
+
+DROP TABLE IF EXISTS R_DOCTORGETMONEYBASE CASCADE;
+CREATE TABLE R_DOCTORGETMONEYBASE (
+    OFFICEID varchar,
+    ROLE varchar,
+    GETMONEY varchar
+);
+
+DROP TABLE IF EXISTS R_DYNAMICEFFECTIVEDAILYREPORT CASCADE;
+CREATE TABLE R_DYNAMICEFFECTIVEDAILYREPORT (
+    OFFICEID varchar,
+    REGISTERDATETIME timestamp,
+    OPERATOR varchar,
+    OPERATIONMARK integer,
+    ENDDATEBEDTOTAL varchar,
+    YESTERDAYREMAINCOUNT varchar,
+    BEGINDATEORGPATIENTTOTAL varchar,
+    INHOSCOUNT varchar,
+    TRANSFERFROMOFFICECOUNT varchar,
+    LEAVEHOSSCENE_TOTAL varchar,
+    LEAVEHOSSCENE_ALL varchar,
+    LEAVEHOSSCENECOUNT_ZY varchar,
+    LEAVEHOSSCENECOUNT_HZ varchar,
+    LEAVEHOSSCENECOUNT_WY varchar,
+    LEAVEHOSSCENECOUNT_SW varchar,
+    LEAVEHOSSCENECOUNT_QT varchar,
+    TRANSFERTOOFFICECOUNT varchar,
+    TODAYREMAINCOUNT varchar,
+    IMPROPRIATESICKBEDCOUNT varchar,
+    ACCOMPANYCOUNT varchar
+);
+
+DROP TABLE IF EXISTS R_FIELDDESCRIPTIONTABLE CASCADE;
+CREATE TABLE R_FIELDDESCRIPTIONTABLE (
+    ISTWODIMENSIONAL varchar,
+    DEFAULTVALUE varchar,
+    ISSELECTED varchar,
+    REPORTID varchar,
+    FIELDID varchar,
+    FIELDNAME varchar,
+    FIELDCHINESENAME varchar,
+    DATATYPE varchar,
+    LENGTH varchar,
+    PRECISION varchar,
+    DATASOURCEREFERENCE varchar,
+    FIELDNAMEDISPLAYINDEX varchar,
+    FORMULA varchar,
+    OPTIONVALUES varchar
+);
+
+DROP TABLE IF EXISTS R_INPATIENTDYNAMICDAILYREPORT CASCADE;
+CREATE TABLE R_INPATIENTDYNAMICDAILYREPORT (
+    IMPROPRIATESICKBEDCOUNT varchar,
+    INHOSCOUNT varchar,
+    REGISTERDATETIME timestamp,
+    EMERGENCYCOUNT integer
+);
+
+DROP TABLE IF EXISTS R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT CASCADE;
+CREATE TABLE R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT (
+    IMPROPRIATESICKBEDCOUNT varchar,
+    REGISTERDATETIME timestamp,
+    INHOSCOUNT varchar,
+    EMERGENCYCOUNT integer
+);
+
+DROP TABLE IF EXISTS R_MEDTECHNIQUEMAINTENANCE CASCADE;
+CREATE TABLE R_MEDTECHNIQUEMAINTENANCE (
+    ITEMNO varchar,
+    COMPUTETYPE varchar,
+    ITEMNAME varchar,
+    COMPUTEFORMULA varchar,
+    ITEMNAMEALIAS varchar,
+    OFFICEID varchar,
+    ITEMID varchar
+);
+
+DROP TABLE IF EXISTS R_OFFICEPATIENTCASEAMOUNT CASCADE;
+CREATE TABLE R_OFFICEPATIENTCASEAMOUNT (
+    AMOUNT numeric,
+    OFFICEID varchar
+);
+
+DROP TABLE IF EXISTS R_OUTPATIENTWORKCASEREPORT CASCADE;
+CREATE TABLE R_OUTPATIENTWORKCASEREPORT (
+    OFFICEID varchar,
+    REGISTERDATETIME timestamp,
+    DOCTORID varchar,
+    ZHUANJIA varchar,
+    PUTONG varchar,
+    JIZHEN varchar,
+    LIUGUAN varchar,
+    QIANGJIU varchar,
+    SIWANG integer,
+    SHUYE varchar,
+    JIZHENSIWANG varchar,
+    JIANKANGCHATI varchar,
+    XIADIDUAN varchar,
+    ZHUANJIASHOURU varchar,
+    PUTONGSHOURU varchar,
+    JIZHENSHOURU varchar,
+    OPERATOR varchar
+);
+
+DROP TABLE IF EXISTS R_REPORTIDANDFIELDIDMAXNO CASCADE;
+CREATE TABLE R_REPORTIDANDFIELDIDMAXNO (
+    CURRENTVALUE varchar,
+    OPERATIONID varchar,
+    PREFIXMARKER varchar
+);
+
+DROP TABLE IF EXISTS R_USERDATATABLE CASCADE;
+CREATE TABLE R_USERDATATABLE (
+    REPORTID varchar,
+    FIELDID varchar,
+    STATITEM varchar,
+    USERDATAID integer,
+    FIELDIDRESULT varchar,
+    ISTRANSITIONCOLUMNMARK integer,
+    DATEMARK integer,
+    REMARK varchar,
+    RECORDVALUE varchar,
+    STARTDATE timestamp,
+    ENDDATE timestamp,
+    OPERATOR varchar,
+    DATE timestamp
+);
+
+DROP TABLE IF EXISTS S_HASHCONFIG CASCADE;
+CREATE TABLE S_HASHCONFIG (
+    SID varchar,
+    SKEY varchar,
+    SVALUE varchar,
+    SREMARK varchar
+);
+
+DROP TABLE IF EXISTS S_INSURER CASCADE;
+CREATE TABLE S_INSURER (
+    INSURERID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    INSURER varchar
+);
+
+DROP TABLE IF EXISTS S_MEDORD_DETAIL CASCADE;
+CREATE TABLE S_MEDORD_DETAIL (
+    AMOUNT numeric,
+    ITEMID varchar,
+    MEDORDID varchar
+);
+
+DROP TABLE IF EXISTS T_ADJUST_PRICE CASCADE;
+CREATE TABLE T_ADJUST_PRICE (
+    ADJUSTNO varchar,
+    ADJUSTDATE timestamp,
+    AUDITMARK varchar,
+    AUDITTIME timestamp,
+    COMMENTARY varchar,
+    FILENO varchar
+);
+
+DROP TABLE IF EXISTS T_ANTIBIOTICSELECTREASONABLENESSREVIEWS CASCADE;
+CREATE TABLE T_ANTIBIOTICSELECTREASONABLENESSREVIEWS (
+    CHILDNO integer,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    ISREASONABLE varchar,
+    LEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATIONNO varchar,
+    OPERATORID varchar,
+    PARENTNO integer,
+    REASON varchar
+);
+
+DROP TABLE IF EXISTS T_BESPEAK_MODE CASCADE;
+CREATE TABLE T_BESPEAK_MODE (
+    BESPEAKMONEY numeric,
+    BESPEAKMODE varchar,
+    BESPEAKMODEID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_BESPEAK_REGISTER CASCADE;
+CREATE TABLE T_BESPEAK_REGISTER (
+    BESPEAKID varchar,
+    DIAGNOSEID varchar,
+    BESPEAKOFFICEID varchar,
+    BESPEAKDOCTORID varchar,
+    BESPEAKMODE varchar,
+    OPERATEDATE timestamp,
+    USEMARK varchar,
+    BESPEAKDATE timestamp,
+    BESPEAKMONEY numeric,
+    CANCELMARK integer,
+    INVOICEID varchar,
+    OVERTYPETIMES numeric,
+    CASHDEFRAY numeric,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTDEFRAY numeric,
+    OPERATORID varchar,
+    REGISTERCLASS varchar,
+    REGISTERID varchar,
+    DOCTORID varchar,
+    REGISTEROFFICEID varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_AUTHUNIT CASCADE;
+CREATE TABLE T_CARD_AUTHUNIT (
+    UNITNAME varchar,
+    ADDRESS varchar,
+    SPELLNO varchar,
+    TEL varchar,
+    OPERATIONDATE timestamp,
+    OPERATOR varchar,
+    EMPLOYEES varchar,
+    POSTCODE varchar,
+    WEBSITE varchar,
+    FAX varchar,
+    COMMENT varchar,
+    RELATIONMAIN varchar,
+    EMAIL varchar,
+    CARDSECTION_FROM varchar,
+    CARDSECTION_TO varchar,
+    UNITID integer
+);
+
+DROP TABLE IF EXISTS T_CARD_AUTHUNIT_RECORD CASCADE;
+CREATE TABLE T_CARD_AUTHUNIT_RECORD (
+    UNITID integer,
+    TAKECARD_DATETIME timestamp,
+    CARDSECTION_FROM varchar,
+    CARDSECTION_TO varchar,
+    OPERATOR varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_FRANCHISER CASCADE;
+CREATE TABLE T_CARD_FRANCHISER (
+    ADDRESS varchar,
+    GENDER varchar,
+    IDENTITYCARD varchar,
+    NAME varchar,
+    SPELLNO varchar,
+    TEL varchar,
+    OPERATOR varchar,
+    OPERATIONDATE timestamp,
+    CARDID varchar,
+    ACCOUNT_ID varchar,
+    POSTCODE varchar,
+    WEBSITE varchar,
+    EMAIL varchar,
+    FAX varchar,
+    COMMENT varchar,
+    MEMBERID integer
+);
+
+DROP TABLE IF EXISTS T_CARD_REISSUE CASCADE;
+CREATE TABLE T_CARD_REISSUE (
+    NEWCARDID varchar,
+    OPERATIONDATE timestamp,
+    CAUSE varchar,
+    DIAGNOSEID varchar,
+    OLDCARDID varchar,
+    OPERATOR varchar,
+    TRANSACTION_ID varchar,
+    ACCOUNT_ID varchar
+);
+
+DROP TABLE IF EXISTS T_CHARGEITEM_MAINTENANCE CASCADE;
+CREATE TABLE T_CHARGEITEM_MAINTENANCE (
+    CHARGEITEMID varchar,
+    CHARGETYPEID integer,
+    CHARGEITEMTYPEID varchar
+);
+
+DROP TABLE IF EXISTS T_CODEX CASCADE;
+CREATE TABLE T_CODEX (
+    LEECHDOMCLASS varchar,
+    LEECHDOMNO varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    SUMMARY varchar,
+    ITEMID varchar,
+    CURRENCYNAME varchar,
+    MEDICAREPRICEFIXING varchar,
+    DOSAGETYPE varchar,
+    LEECHDOMALIAS varchar,
+    TOXICITY varchar,
+    RETAILPRICE numeric,
+    SPECS varchar,
+    LEECHDOMNAME varchar,
+    PRODUCTAREA varchar,
+    OUTPATIENTUNIT varchar,
+    INHOSPITALUNIT varchar,
+    ANTIBACTERIALLEVEL varchar,
+    SPELLNO varchar,
+    CHANGERATIO integer,
+    LEECHDOMUSE varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    RECIPROCITY varchar,
+    ALIASNO varchar,
+    MANAGETYPE varchar,
+    PACK varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    DOSAGEUNIT varchar,
+    SPEC varchar,
+    MEDICARETYPE varchar,
+    EXECTYPE varchar,
+    LEECHDOMCHEMNAME varchar,
+    STORAGE varchar,
+    CHARACTER varchar,
+    FUNCTIONSORT varchar,
+    DRUGTRUTHACTION varchar,
+    FITDISEASE varchar,
+    TABU varchar,
+    ADVERT varchar,
+    BADNESSFEEDBACK varchar,
+    RECIPEHEADSHIP varchar,
+    EXPLAIN varchar,
+    ARCHIVESTIME timestamp,
+    STOPTIME timestamp,
+    SHARE varchar,
+    MEDORDTYPE varchar,
+    MEDORDNAME varchar,
+    MEDORDID varchar,
+    NMEDICARETYPE varchar,
+    CODENO varchar,
+    GMP varchar,
+    WORTH varchar,
+    SOURCE varchar,
+    BID varchar
+);
+
+DROP TABLE IF EXISTS T_CODEXNODESLEVEL CASCADE;
+CREATE TABLE T_CODEXNODESLEVEL (
+    NODELEVEL varchar,
+    NODETYPE varchar,
+    TYPELENGTH varchar
+);
+
+DROP TABLE IF EXISTS T_DEPT_INVENTORY CASCADE;
+CREATE TABLE T_DEPT_INVENTORY (
+    ID varchar,
+    INVENTORYDATE timestamp,
+    INVENTORYDEPTID varchar,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    EXISTINGSTORAGE numeric,
+    FACTSTORAGE numeric,
+    PUTPLACE varchar,
+    OPERATORID varchar,
+    AUDITINGPERSONID varchar,
+    MINUSVALUE integer,
+    ADJUSTMARK integer,
+    SUMMARK integer
+);
+
+DROP TABLE IF EXISTS T_DISCOUNTCARDS CASCADE;
+CREATE TABLE T_DISCOUNTCARDS (
+    CARDTYPEID varchar,
+    DISABLE varchar,
+    DISCOUNTRATE varchar,
+    FEETYPEID varchar,
+    ID varchar,
+    ITEMID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    USEOFREGIONAL varchar,
+    DISCOUNTTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_DOCTOR_DETAIL CASCADE;
+CREATE TABLE T_DOCTOR_DETAIL (
+    GROUPID varchar,
+    GROUPDOCTORID varchar,
+    GROUPWORK varchar,
+    LEVEL varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    OFFICEID varchar,
+    STOPFLAG integer,
+    USERID varchar,
+    WORKKIND varchar
+);
+
+DROP TABLE IF EXISTS T_DOCTOR_GROUP CASCADE;
+CREATE TABLE T_DOCTOR_GROUP (
+    USERID varchar,
+    USERNAME varchar,
+    ROLE varchar,
+    USERINFO varchar,
+    OFFICEID varchar,
+    GROUPID varchar,
+    GROUPNAME varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_DRUGSTORELEECHDOMACCOUNT CASCADE;
+CREATE TABLE T_DRUGSTORELEECHDOMACCOUNT (
+    ACCOUNTID varchar,
+    VOUCHERNO integer,
+    SUPPLIERSID varchar,
+    DRUGETYPE varchar,
+    DRUGSTOREID varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    SUMMARY varchar,
+    BORROWMONEY numeric,
+    LEADMONEY numeric,
+    BORROWING varchar,
+    BALANCEMONEY numeric,
+    OPERATEDYEAR varchar,
+    PAYMENTDATE timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS T_ESCAPECHARGEMARK CASCADE;
+CREATE TABLE T_ESCAPECHARGEMARK (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    HOSORCLINIC varchar
+);
+
+DROP TABLE IF EXISTS T_GOODSINFORMATION CASCADE;
+CREATE TABLE T_GOODSINFORMATION (
+    GOODSNO varchar,
+    COMMONNAME varchar,
+    REGISTERNAME varchar,
+    COMNAMESPELLCODE varchar,
+    REGNAMESPELLCODE varchar,
+    GOODSNAME varchar,
+    GOODSMODEL varchar,
+    UNIT varchar,
+    ISREUSE varchar,
+    COMNAMEDEFINECODE varchar,
+    REGNAMEDEFINECODE varchar,
+    GOODSUSAGE varchar,
+    PRODUCTADDRESS varchar,
+    REGTRADEMARK varchar,
+    STOPFLAG integer,
+    APPROVALNO varchar,
+    INSPECCERTIFICODE varchar,
+    REGISTRATIONNO varchar,
+    PURCHASEPRICE varchar,
+    ISACCOUNTING varchar,
+    CREATETIME timestamp,
+    REMARKS varchar,
+    ISTRACKING varchar,
+    RETAILPRICE numeric,
+    WHOLESALEPRICE numeric,
+    SORTLISTNO varchar,
+    MANUFACTURERNO varchar,
+    GOODSID varchar,
+    MAXNUM varchar
+);
+
+DROP TABLE IF EXISTS T_GOODSPHOTO CASCADE;
+CREATE TABLE T_GOODSPHOTO (
+    GOODSPHOTONO varchar,
+    PHOTONAME varchar,
+    PHOTOPATH varchar,
+    PHOTOTYPE varchar,
+    PHOTO varchar,
+    GOODSID varchar
+);
+
+DROP TABLE IF EXISTS T_IDENTITYTYPE CASCADE;
+CREATE TABLE T_IDENTITYTYPE (
+    IDENTITYID varchar,
+    IDENTITYNAME varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    CODENO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_INHOSINVOICEITEM CASCADE;
+CREATE TABLE T_INHOSINVOICEITEM (
+    INVOICEID varchar,
+    INVOICEITEM varchar,
+    ORDERID varchar
+);
+
+DROP TABLE IF EXISTS T_INLIST_STOREROOM CASCADE;
+CREATE TABLE T_INLIST_STOREROOM (
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    INSTORAGENO varchar,
+    SMALLSTORAGENO integer,
+    LEAVEFACTORYDATE timestamp,
+    INVALIDATIONDATE timestamp,
+    BATCHNO varchar,
+    AMOUNT numeric,
+    BUYPRICE numeric,
+    RATIO numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    MONEY numeric,
+    PLCODE varchar,
+    ETRADEMARK varchar,
+    INSPECTIONCERNO varchar,
+    WITHDRAWAMOUNT numeric,
+    WITHDRAWNO varchar
+);
+
+DROP TABLE IF EXISTS T_INOUTLEECHDOMGATHER CASCADE;
+CREATE TABLE T_INOUTLEECHDOMGATHER (
+    LEECHDOMNO varchar,
+    OFFICEID varchar
+);
+
+DROP TABLE IF EXISTS T_INSPECTIONCATEGORY CASCADE;
+CREATE TABLE T_INSPECTIONCATEGORY (
+    INSPECTIONCATE varchar,
+    INSPECTIONID varchar,
+    CODENO varchar,
+    CUSTOMERNO varchar,
+    REMARK varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_INSTORAGE_MODE CASCADE;
+CREATE TABLE T_INSTORAGE_MODE (
+    INSTORAGEMODEID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    INSTORAGEMODE varchar
+);
+
+DROP TABLE IF EXISTS T_INVOICERETURN_RECORD CASCADE;
+CREATE TABLE T_INVOICERETURN_RECORD (
+    CHARGEOPERATORID varchar,
+    ENDINVOIEID varchar,
+    INVOICETYPE varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    STARTINVOICEID varchar
+);
+
+DROP TABLE IF EXISTS T_IN_STOREROOM CASCADE;
+CREATE TABLE T_IN_STOREROOM (
+    INSTORAGENO varchar,
+    STOCKUNITID varchar,
+    INSTORAGESTATE varchar,
+    AUDITINGTIME timestamp,
+    STOREROOMID varchar,
+    SUMMARK integer,
+    INSTORAGEMODE varchar,
+    CONSIGNMENTNO varchar,
+    INVOICENO varchar,
+    INVOICEDATE timestamp,
+    INVOICEMONEY numeric,
+    INSTORAGEDATE timestamp,
+    STOCKPERSON varchar,
+    ACCOUNTANT varchar,
+    PROVEPERSON varchar,
+    TABLEMAKERID varchar,
+    INSTORAGETIME timestamp,
+    AUDITINGPERSONID varchar,
+    COMMENTARY varchar,
+    PAYMENT numeric,
+    LEECHDOMSOURCE varchar,
+    HANGINSTORAGENO varchar,
+    DUTYPERSON varchar,
+    CHECKNO varchar,
+    OUTSTORAGENO varchar,
+    ACCEPTUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOMUNITPRICE_SET CASCADE;
+CREATE TABLE T_LEECHDOMUNITPRICE_SET (
+    MEDICAREUNITPRICE varchar,
+    LEECHDOMNO varchar,
+    FEETYPEID varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_BRAND CASCADE;
+CREATE TABLE T_LEECHDOM_BRAND (
+    LEECHDOMBRANDID varchar,
+    CUSTOMNO varchar,
+    LEECHDOMBRAND varchar,
+    LEECHDOMBRANDNO varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_DOSAGE CASCADE;
+CREATE TABLE T_LEECHDOM_DOSAGE (
+    DOSAGENO varchar,
+    LEECHDOMDOSAGE varchar,
+    SPELLNO varchar,
+    ENHANCERATIO numeric,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    LEECHDOMCLASS varchar,
+    LEECHDOMPURPOSE varchar,
+    ISSPLIT integer
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_MAXVALUE CASCADE;
+CREATE TABLE T_LEECHDOM_MAXVALUE (
+    MAXVALUE integer,
+    LEECHDOMNO varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_PURPOSE CASCADE;
+CREATE TABLE T_LEECHDOM_PURPOSE (
+    LEECHDOMPURPOSE varchar,
+    STROKENO varchar,
+    LEECHDOMPURPOSENO varchar,
+    LEECHDOMCLASSNO varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar
+);
+
+DROP TABLE IF EXISTS T_LEECHDOM_UNIT CASCADE;
+CREATE TABLE T_LEECHDOM_UNIT (
+    UNITID integer,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    LEECHDOMUNIT varchar
+);
+
+DROP TABLE IF EXISTS T_LISTADJUST_PRICE CASCADE;
+CREATE TABLE T_LISTADJUST_PRICE (
+    ADJUSTNO varchar,
+    SMALLADJUSTNO varchar,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    BATCHNO varchar,
+    OBUYPRICE varchar,
+    OWHOLESALEPRICE varchar,
+    ORETAILPRICE varchar,
+    NBUYPRICE varchar,
+    NWHOLESALEPRICE varchar,
+    NRETAILPRICE varchar,
+    STORAGE varchar,
+    EFFECTDEPARTMENT varchar,
+    NEWADDMARK varchar
+);
+
+DROP TABLE IF EXISTS T_LISTDRUG_STORAGE CASCADE;
+CREATE TABLE T_LISTDRUG_STORAGE (
+    DRUGSTOREID varchar,
+    STOCKUNITID varchar,
+    BATCHSERIAL varchar,
+    LEECHDOMNO varchar,
+    AMOUNT numeric,
+    BUYPRICE numeric,
+    PUTPLACE varchar,
+    WHOLESALEPRICE numeric,
+    VALIDITY timestamp,
+    BATCHNO varchar
+);
+
+DROP TABLE IF EXISTS T_MANUFACTURERPHOTO CASCADE;
+CREATE TABLE T_MANUFACTURERPHOTO (
+    MANUPHOTONO varchar,
+    PHOTONAME varchar,
+    PHOTOPATH varchar,
+    PHOTOTYPE varchar,
+    PHOTO varchar,
+    MANUFACTURERNO varchar
+);
+
+DROP TABLE IF EXISTS T_MATCH_GLASS_TYPE CASCADE;
+CREATE TABLE T_MATCH_GLASS_TYPE (
+    MATCHGLASSTYPEID integer,
+    MATCHGLASSTYPENAME varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_MATERIAL_ACCOUNT CASCADE;
+CREATE TABLE T_MATERIAL_ACCOUNT (
+    OFFICEID varchar,
+    ACCOUNTID varchar,
+    YBMONEY varchar,
+    TSMONEY varchar,
+    VIRTUALMONEY varchar,
+    STARTDATE timestamp,
+    ENDDATE timestamp,
+    STATISTICTIME timestamp,
+    OPERATORID varchar,
+    OUTOFFICEID varchar,
+    LASTOFFICETSMONEY varchar,
+    LASTVIRTUALMONEY varchar,
+    CANUSEOFFICETSMONEY varchar,
+    USETSMONEY varchar
+);
+
+DROP TABLE IF EXISTS T_MATERIA_COST CASCADE;
+CREATE TABLE T_MATERIA_COST (
+    SELFRATE numeric,
+    MATERIAID varchar,
+    REBATEID varchar,
+    CHECKID varchar,
+    MATERIACOSTID varchar,
+    HOSPAYSCALE numeric
+);
+
+DROP TABLE IF EXISTS T_MEDIBALANCE_CLINIC CASCADE;
+CREATE TABLE T_MEDIBALANCE_CLINIC (
+    BALANCEID varchar,
+    MEDICARECODE varchar,
+    PERSONNAME varchar,
+    PERSONUNIT varchar,
+    PERSONTYPE varchar,
+    INVOICEID varchar,
+    TOTALMONEY numeric,
+    MEDICAREPAY numeric,
+    SELFPAY varchar,
+    HOSPAY varchar,
+    BALANCETIME timestamp,
+    BALANCEPERSONID varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICAL_MATCH CASCADE;
+CREATE TABLE T_MEDICAL_MATCH (
+    YILEISCAL varchar,
+    SPECIALSCAL varchar,
+    BEDMONEY varchar,
+    PERSONTYPE varchar,
+    MEDICALDEPART varchar,
+    REBATETYPE varchar,
+    TATOLSTARTEMONEY varchar,
+    STARTEMONEY varchar,
+    CAPMONEY varchar,
+    STARTESCAL varchar,
+    REIMBURSESCAL varchar,
+    MATERIALSCAL varchar,
+    MEDICINESCAL varchar,
+    PREVIOUSPAYSCAL varchar,
+    LEASTREIMBURSE varchar,
+    CIVISERVANTSTARTEMONEY1 varchar,
+    CIVISERVANTSCAL1 varchar,
+    CIVISERVANTSCAL2 varchar,
+    CIVISERVANTSTARTEMONEY2 varchar,
+    REIMBURSECOUNID varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICAREBALANCE_DETAIL CASCADE;
+CREATE TABLE T_MEDICAREBALANCE_DETAIL (
+    BALANCEID varchar,
+    MEDICAREMONEY numeric,
+    BALANCECODE varchar,
+    BALANCEENTRY varchar,
+    SELFSCALE varchar,
+    SELFMONEY numeric,
+    PUBLICVALUE varchar,
+    INMEDICAREMONEY numeric,
+    STATUS varchar,
+    OFFICIALASSISTANCESCALE varchar,
+    OFFICIALASSISTANCEMONEY varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICARE_CANCEL CASCADE;
+CREATE TABLE T_MEDICARE_CANCEL (
+    CHECKDATE timestamp,
+    CHECKOPERATORID varchar,
+    CREATEDATE timestamp,
+    CREATEOPERATORID varchar,
+    ENTERHOSDATE timestamp,
+    INHOSID varchar,
+    MARK varchar,
+    PATIENTNAME varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICARE_CLASS CASCADE;
+CREATE TABLE T_MEDICARE_CLASS (
+    OPERATORNAME varchar,
+    OPERATORID varchar,
+    MEDICARECLASS varchar,
+    MEDICAREID varchar,
+    CHECKTYPE varchar,
+    CHECKID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICARE_OPERATIONNO CASCADE;
+CREATE TABLE T_MEDICARE_OPERATIONNO (
+    CURRENTVALUE varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICARE_RATE CASCADE;
+CREATE TABLE T_MEDICARE_RATE (
+    COMMENT varchar,
+    ID varchar,
+    REBATEID varchar,
+    SELFRATE numeric,
+    STOPMONEY numeric
+);
+
+DROP TABLE IF EXISTS T_MEDICINE_MAINTENANCE CASCADE;
+CREATE TABLE T_MEDICINE_MAINTENANCE (
+    MEDICINEID varchar,
+    CHARGETYPEID integer,
+    MEDICINETYPEID varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICINE_TYPE CASCADE;
+CREATE TABLE T_MEDICINE_TYPE (
+    MATERIAID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    MATERIATYPE varchar
+);
+
+DROP TABLE IF EXISTS T_MEDIPERSON_TYPE CASCADE;
+CREATE TABLE T_MEDIPERSON_TYPE (
+    PERSONTYPE varchar,
+    PERSONTYPEID varchar,
+    TYPEID integer,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    MEDORDTYPE varchar,
+    REBATEID varchar
+);
+
+DROP TABLE IF EXISTS T_NATION CASCADE;
+CREATE TABLE T_NATION (
+    NATIONID varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    NATION varchar
+);
+
+DROP TABLE IF EXISTS T_NOVITIATE_INFO CASCADE;
+CREATE TABLE T_NOVITIATE_INFO (
+    NOVID varchar,
+    NOVTEACHERID varchar,
+    NOVWORK varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_NURSEAFFAIR CASCADE;
+CREATE TABLE T_NURSEAFFAIR (
+    NURSEAFFAIRID varchar,
+    NURSEAFFAIRNAME varchar,
+    REMARK varchar
+);
+
+DROP TABLE IF EXISTS T_OFFICEATTACH CASCADE;
+CREATE TABLE T_OFFICEATTACH (
+    OFFICEID varchar,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS T_OPERATIONLOG CASCADE;
+CREATE TABLE T_OPERATIONLOG (
+    DLLNAME varchar,
+    EXECUTIONTIME timestamp,
+    MODULE varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_OPERATIONNO CASCADE;
+CREATE TABLE T_OPERATIONNO (
+    MAXVALUE integer,
+    OPERATIONMARK integer
+);
+
+DROP TABLE IF EXISTS T_OPERATORLOGINLOG CASCADE;
+CREATE TABLE T_OPERATORLOGINLOG (
+    LOGINOFFICEID varchar,
+    LOGINSUCCESS varchar,
+    OPERATORCODE varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS T_OPERATORMAXNO CASCADE;
+CREATE TABLE T_OPERATORMAXNO (
+    MAXNO varchar,
+    OPERATORID varchar,
+    REPORTTYPE varchar,
+    MARK varchar
+);
+
+DROP TABLE IF EXISTS T_OPERATOR_PRIVILEGE CASCADE;
+CREATE TABLE T_OPERATOR_PRIVILEGE (
+    OPERATORID varchar,
+    NODEID varchar,
+    PRIVID varchar,
+    PARENTNODE varchar,
+    ISENDNODE varchar,
+    ISTOOLBAR integer,
+    BARCAPTION varchar,
+    BARORDER integer
+);
+
+DROP TABLE IF EXISTS T_OPERDATAPRIV CASCADE;
+CREATE TABLE T_OPERDATAPRIV (
+    PRIVID varchar,
+    OPERATORID varchar,
+    PRIVVALUE varchar
+);
+
+DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
+CREATE TABLE T_OUTSALE_UNIT (
+    OUTSALEUNITID varchar,
+    UNITNAME varchar,
+    OFFICE varchar,
+    OFFICEID varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    PERMITNO varchar,
+    PERMITTIMELIMIT varchar,
+    BUSNESSPERMIT varchar,
+    PATENTTIMELIMIT varchar,
+    TAXNO varchar,
+    UNITADD varchar,
+    UNITPHONE varchar,
+    POSTNO varchar,
+    BANK varchar,
+    ACCOUNTS varchar,
+    LINKMAN varchar,
+    LINKPHONE varchar,
+    ARCHIVESTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_PATIENTSTATUS_INFO CASCADE;
+CREATE TABLE T_PATIENTSTATUS_INFO (
+    ISDISPLAY varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    STATUEMEDORD varchar,
+    STATUSID varchar,
+    STATUSNAME varchar,
+    STATUSTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_PATIENTSTATUS_RECORD CASCADE;
+CREATE TABLE T_PATIENTSTATUS_RECORD (
+    INHOSTIMES integer,
+    INHOSID varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    STATUSCONTENT varchar,
+    STATUSID varchar
+);
+
+DROP TABLE IF EXISTS T_PLUS_FEE CASCADE;
+CREATE TABLE T_PLUS_FEE (
+    REMARK varchar,
+    OFFICEID varchar,
+    PLUSFEE varchar
+);
+
+DROP TABLE IF EXISTS T_PRECARD CASCADE;
+CREATE TABLE T_PRECARD (
+    CARDID varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp
+);
+
+DROP TABLE IF EXISTS T_PREGNANTFIRSTRECORD CASCADE;
+CREATE TABLE T_PREGNANTFIRSTRECORD (
+    ABDOMINALROUND varchar,
+    BLOODPRESSURE varchar,
+    BREAST varchar,
+    CHILDRE varchar,
+    DATEHOUR varchar,
+    DIAGNOSEID varchar,
+    DIAGNOSIS varchar,
+    DIRECTION varchar,
+    DOCTOR varchar,
+    EXPECTCHILDBIRTHDATE timestamp,
+    FAMILYHISTORY varchar,
+    FETALHEART integer,
+    FIRSTDIAGNOSIS varchar,
+    FIRSTPERIOD varchar,
+    FUNDUSHIGH integer,
+    GECRESTDIAMETER varchar,
+    GERATCHETDIAMETER varchar,
+    GESHAMEDIAMETER varchar,
+    HEART varchar,
+    HEIGHT varchar,
+    HEMACHROME varchar,
+    HUSBANDBLOOD varchar,
+    HUSBANDRH varchar,
+    LIMBS varchar,
+    LIVER varchar,
+    LUNG varchar,
+    LYING varchar,
+    NIPPLE varchar,
+    OTHER varchar,
+    OUTPATIENTID varchar,
+    PERIOD varchar,
+    PERIODWEEK varchar,
+    PHARMACY varchar,
+    PLATELETCOUNT varchar,
+    PREGNANCYKNOWLEDGE varchar,
+    PREGNANTBLOOD varchar,
+    PREGNANTPREVIOUSHISTORY varchar,
+    PREGNANTREACTION varchar,
+    PREGNANTRH varchar,
+    PREGNANTTIME timestamp,
+    PREGNANTWEEK varchar,
+    PRESENTILLNESSHISTORY varchar,
+    PRESSENTATION varchar,
+    PREVIOUSHISTORY varchar,
+    PRINTTYPE integer,
+    QUICKENING varchar,
+    SPINAL varchar,
+    SPLEEN varchar,
+    THEPERIOD varchar,
+    TIMES integer,
+    TOUCHPOISON varchar,
+    TOUCHRADIATION varchar,
+    TRANSVERSEOUTLETDIAMETER varchar,
+    URINEPROTEIN varchar,
+    VIRUSINFECTION varchar,
+    WEIGHT double precision
+);
+
+DROP TABLE IF EXISTS T_PURPOSE_DOSAGE CASCADE;
+CREATE TABLE T_PURPOSE_DOSAGE (
+    DOSAGENO varchar,
+    LEECHDOMPURPOSENO varchar,
+    PURPOSEDOSAGE varchar,
+    CLASSPURPOSE varchar
+);
+
+DROP TABLE IF EXISTS T_QUALITYGRADINGSTENCILSCORE CASCADE;
+CREATE TABLE T_QUALITYGRADINGSTENCILSCORE (
+    BASICREQUIREMENTS varchar,
+    CREATETIME timestamp,
+    CREATEUSER varchar,
+    PROJECTINDEX varchar,
+    PROJECTNAME varchar,
+    SCORE numeric,
+    SCOREID varchar,
+    STENCILID varchar
+);
+
+DROP TABLE IF EXISTS T_QUERYSOLU CASCADE;
+CREATE TABLE T_QUERYSOLU (
+    QUERYID varchar,
+    QUERYNAME varchar,
+    COMMENTARY varchar,
+    DETAIL varchar
+);
+
+DROP TABLE IF EXISTS T_REBATETYPE CASCADE;
+CREATE TABLE T_REBATETYPE (
+    CUSTOMNO varchar,
+    CODENO varchar,
+    CHARGKINDID varchar,
+    REBATENAME varchar,
+    REBATEID varchar,
+    BEDFEESTANDARD varchar,
+    SPELLNO varchar,
+    AUDITING varchar,
+    APPLYAREA varchar,
+    REBATEAREA varchar,
+    SPECIALBALANCESCALE varchar,
+    PUBPERSONSCALE varchar,
+    MEDPAYLIMITATION varchar,
+    BEDFEEASSISTANCE varchar,
+    EXCESSASSISTANCE varchar,
+    OWN varchar,
+    SUPPLEMENTLIMITMONEY varchar,
+    SUPPLEMENTSELFSCALE varchar,
+    STARTMONEY_CFG varchar,
+    PHASEINFO_CFG varchar,
+    SUPPLEMENT_CFG varchar,
+    YILEECHDOM_CFG varchar,
+    BALANCESINGLE_PTH varchar,
+    BALANCEACCOUNT_PTH varchar,
+    SPECIALACCOUNT_PTH varchar,
+    SINGLEACCOUNT_PTH varchar,
+    BALANCESERVANT_PTH varchar
+);
+
+DROP TABLE IF EXISTS T_RECKONACCOUNTCANCEL CASCADE;
+CREATE TABLE T_RECKONACCOUNTCANCEL (
+    ENDSETTLEDATE timestamp,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    RECKONACCOUNTTYPE varchar,
+    SETTLEOPERATORID varchar
+);
+
+DROP TABLE IF EXISTS T_REGISTER_TYPE CASCADE;
+CREATE TABLE T_REGISTER_TYPE (
+    REGISTERCLASS varchar,
+    REGISTERFEE numeric,
+    EXAMINEMONEY numeric,
+    MEDICALRECORDFEE varchar,
+    REGISTERTYPEID integer,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_REG_MAXVALUE CASCADE;
+CREATE TABLE T_REG_MAXVALUE (
+    MAXVALUE integer,
+    OPERATIONMARK integer
+);
+
+DROP TABLE IF EXISTS T_ROLEDATAPRIV CASCADE;
+CREATE TABLE T_ROLEDATAPRIV (
+    ROLEID varchar,
+    PRIVID varchar,
+    PRIVVALUE varchar
+);
+
+DROP TABLE IF EXISTS T_SERIALNO CASCADE;
+CREATE TABLE T_SERIALNO (
+    MAXVALUE integer,
+    OPERATIONMARK integer
+);
+
+DROP TABLE IF EXISTS T_START_MONEY_SETTING CASCADE;
+CREATE TABLE T_START_MONEY_SETTING (
+    ID varchar,
+    REBATEID varchar,
+    STARTMONEYTYPE varchar,
+    STARTMONEY numeric,
+    INHOSTIMES integer,
+    STARTISSTOP varchar,
+    STARTISSTOPDATE timestamp
+);
+
+DROP TABLE IF EXISTS T_STOCK_UNIT CASCADE;
+CREATE TABLE T_STOCK_UNIT (
+    STOCKUNITID varchar,
+    UNITNAME varchar,
+    CUSTOMNO varchar,
+    BANK varchar,
+    ACCOUNTS varchar,
+    OFFICE varchar,
+    OFFICEID varchar,
+    CODENO varchar,
+    SPEELNO varchar,
+    STROKENO varchar,
+    PERMITNO varchar,
+    PERMITTIMELIMIT varchar,
+    BUSNESSPERMIT varchar,
+    PATENTTIMELIMIT varchar,
+    TAXNO varchar,
+    UNITADD varchar,
+    UNITPHONE varchar,
+    POSTNO varchar,
+    LINKMAN varchar,
+    LINKPHONE varchar,
+    ARCHIVESTIME timestamp,
+    DELETEFLAG varchar
+);
+
+DROP TABLE IF EXISTS T_SUPPLIERPHOTO CASCADE;
+CREATE TABLE T_SUPPLIERPHOTO (
+    SUPPLIERNO varchar,
+    PHOTO varchar,
+    SUPPLIERPHOTONO varchar,
+    PHOTONAME varchar,
+    PHOTOPATH varchar,
+    PHOTOTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_SYSTEM_CONFIG CASCADE;
+CREATE TABLE T_SYSTEM_CONFIG (
+    CONFIGURENO varchar,
+    SETTYPE varchar,
+    SETCONTENT varchar,
+    DEFAULTVALUE varchar,
+    DETAIL varchar,
+    OPTIONALPARA varchar
+);
+
+DROP TABLE IF EXISTS T_TCQD CASCADE;
+CREATE TABLE T_TCQD (
+    OPERATORID varchar,
+    QDTIME timestamp,
+    BUSICYCLENO varchar,
+    QTTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_TENDERCATEGORY CASCADE;
+CREATE TABLE T_TENDERCATEGORY (
+    TENDERCATEGORYNO varchar,
+    TENDERCATEGORY varchar
+);
+
+DROP TABLE IF EXISTS T_TENDERINFORMATION CASCADE;
+CREATE TABLE T_TENDERINFORMATION (
+    TENDERINFONO varchar,
+    SUPPLIERNO varchar,
+    TENDERCATEGORYNO varchar,
+    GOODSID varchar,
+    TENDERDATE timestamp,
+    SUPPLYSTARTDATE timestamp,
+    SUPPLYSTOPDATE timestamp,
+    SINGLEPRICE varchar,
+    STATE integer,
+    ARCHIVENO varchar,
+    REMARKS varchar
+);
+
+DROP TABLE IF EXISTS T_USERCERT_INFO CASCADE;
+CREATE TABLE T_USERCERT_INFO (
+    CAPIC varchar,
+    CERTID varchar,
+    CERTINFO varchar,
+    CERTSN varchar,
+    CODENO varchar,
+    REGISTTIME timestamp,
+    REGOPERATORID varchar,
+    STATUS varchar
+);
+
+DROP TABLE IF EXISTS T_VIRTUAL_STORAGE CASCADE;
+CREATE TABLE T_VIRTUAL_STORAGE (
+    VIRTUALNO varchar,
+    DRUGSTOREID varchar,
+    LEECHDOMNO varchar,
+    AMOUNT numeric,
+    CREATETIME timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS T_WHOLEMENU CASCADE;
+CREATE TABLE T_WHOLEMENU (
+    NODEID varchar,
+    NODENAME varchar,
+    PARENTNODE varchar,
+    ISENDNODE varchar,
+    PLUGINID varchar,
+    COMMENTARY varchar,
+    IMAGE bytea,
+    DISPORDER varchar,
+    TYPE varchar
+);
+
+DROP TABLE IF EXISTS T_WORKDEPARTE CASCADE;
+CREATE TABLE T_WORKDEPARTE (
+    DEPARTEID varchar,
+    DEPARTENAME varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_WORKTYPE CASCADE;
+CREATE TABLE T_WORKTYPE (
+    WORKTYPE varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    TYPEID integer
+);
+
+DROP TABLE IF EXISTS YBMTAPPLYDETAIL CASCADE;
+CREATE TABLE YBMTAPPLYDETAIL (
+    UNPRICE numeric,
+    UNIT varchar,
+    UNITAMOUNT numeric,
+    MONEY numeric,
+    MTAPPLYNO varchar,
+    HISITEMNO varchar,
+    HISITEMNAME varchar,
+    MEDITEMNO varchar,
+    MTUSAGE integer,
+    USEAMOUNT varchar,
+    MTCYCLE integer,
+    APPLYTOTALAMOUNT numeric,
+    USEDTOTALAMOUNT varchar,
+    MTAPPLYDETAILNO varchar,
+    STOPFLAG integer,
+    STOPDATE timestamp,
+    WJBM varchar,
+    ITEM1 varchar,
+    ITEM2 varchar,
+    ITEMTYPE varchar
+);
+
+DROP TABLE IF EXISTS YBMTAPPLYMEDDETAIL CASCADE;
+CREATE TABLE YBMTAPPLYMEDDETAIL (
+    MTAPPLYNO varchar,
+    HISITEMNO varchar,
+    MEDITEMNO varchar,
+    MTUSAGE integer,
+    USEAMOUNT varchar,
+    MTCYCLE integer,
+    APPLYTOTALAMOUNT numeric,
+    MTAPPLYMEDDETAILNO varchar,
+    HISITEMNAME varchar,
+    UPLOADTIME varchar,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS YBMTBALANCE CASCADE;
+CREATE TABLE YBMTBALANCE (
+    PAYFEETOTALMONEY varchar,
+    BALANCEDATE timestamp,
+    SELFCOPEMONEY varchar,
+    MTBALANCENO varchar,
+    MTAPPLYNO varchar,
+    MEDICALAKA190 varchar,
+    RETURNYKA103 varchar,
+    RETURNAKA130 varchar,
+    RETURNYKD007 varchar,
+    RETURNAAC001 varchar,
+    RETURNAKB020 varchar,
+    RETURNAAE011 varchar,
+    RETURNAAE036 varchar,
+    RETURNYKA055 varchar,
+    RETURNYKA056 numeric,
+    RETURNYKA111 numeric,
+    RETURNYKA057 numeric,
+    RETURNYKC177 varchar,
+    RETURNYKA107 varchar,
+    RETURNYKA065 varchar,
+    RETURNYKH012 varchar,
+    RETURNYAB003 varchar,
+    LASTOPERATORID varchar,
+    LASTOPERATERTIME timestamp,
+    RECORDMAKE integer,
+    TOTALMONEY numeric,
+    DISCOUNTDEFRAY numeric,
+    SELFMONEY numeric
+);
+
+DROP TABLE IF EXISTS YB_CHARGETYPE_INFO CASCADE;
+CREATE TABLE YB_CHARGETYPE_INFO (
+    AKA063 varchar,
+    AKA110 varchar,
+    AKA111 varchar,
+    AKA112 varchar
+);
+
+DROP TABLE IF EXISTS YB_CODE_INFO CASCADE;
+CREATE TABLE YB_CODE_INFO (
+    MEDICARETYPE varchar,
+    CLASSCODE varchar,
+    CLASSNAME varchar,
+    CODE integer,
+    CODENAME varchar
+);
+
+DROP TABLE IF EXISTS YB_EQUIPMENT_INFO CASCADE;
+CREATE TABLE YB_EQUIPMENT_INFO (
+    AAE013 varchar,
+    AAE035 timestamp,
+    AKA030 varchar,
+    AKA032 varchar,
+    AKA063 varchar,
+    AKA064 varchar,
+    AKA066 varchar,
+    AKA068 numeric,
+    AKA070 varchar,
+    AKA071 numeric,
+    AKA072 varchar,
+    AKA100 varchar,
+    AKA101 varchar,
+    AKA102 varchar,
+    AKA103 varchar,
+    AKA104 varchar,
+    AKA105 varchar,
+    AKA106 varchar
+);
+
+DROP TABLE IF EXISTS YB_FWSS_INFO CASCADE;
+CREATE TABLE YB_FWSS_INFO (
+    DW varchar,
+    FWSSBM varchar,
+    FWSSMC varchar,
+    PRE0 varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    PRICE numeric,
+    PYZJM varchar,
+    REMARK varchar,
+    SFLB varchar,
+    WBZJM varchar,
+    XMDJ varchar,
+    MEDICARETYPE varchar
+);
+
+DROP TABLE IF EXISTS YB_HNJSCHARG CASCADE;
+CREATE TABLE YB_HNJSCHARG (
+    INHOSID varchar,
+    DETAILACCOUNTID varchar,
+    CURRENTINHOSMARK integer,
+    MEDICARETYPEID varchar,
+    FEETYPEID varchar,
+    ITEMID varchar
+);
+
+DROP TABLE IF EXISTS YB_ILLNESS_INFO CASCADE;
+CREATE TABLE YB_ILLNESS_INFO (
+    AAE011 varchar,
+    AAE036 timestamp,
+    AAE041 varchar,
+    AAE042 varchar,
+    AAE043 varchar,
+    AAE100 varchar,
+    AKA066 varchar,
+    AKA082 varchar,
+    AKA120 varchar,
+    AKA121 varchar,
+    AKA122 varchar
+);
+
+DROP TABLE IF EXISTS YB_TOKEEPMEDICAREFEE CASCADE;
+CREATE TABLE YB_TOKEEPMEDICAREFEE (
+    AFFIRMOPERATOR varchar,
+    AFFIRMTIME timestamp,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    DISCOUNTPAY numeric,
+    INHOSID varchar,
+    ISAFFIRM integer,
+    ISPAY varchar,
+    LID varchar,
+    MEDICARENO varchar,
+    MEDICARETYPE varchar,
+    MEMO varchar,
+    PAYOPERATOR varchar,
+    PAYTIME timestamp,
+    PERSONALMONEY numeric,
+    TOTALMONEY numeric
+);
+
+DROP TABLE IF EXISTS YB_ZL_INFO CASCADE;
+CREATE TABLE YB_ZL_INFO (
+    XMBM varchar,
+    MEDICARETYPE varchar,
+    DW varchar,
+    FLAG varchar,
+    GG varchar,
+    PRE0 varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    PRICE numeric,
+    PYZJM varchar,
+    REMARK varchar,
+    SFLB varchar,
+    SFXMDJ varchar,
+    WBZJM varchar,
+    XMMC varchar
+);
+
+DROP TABLE IF EXISTS YB_ZYSJGS CASCADE;
+CREATE TABLE YB_ZYSJGS (
+    XMDM varchar,
+    SXH varchar,
+    XMMC varchar,
+    JYJGDM varchar,
+    JYJGJB varchar,
+    OPERATOR varchar,
+    OPERATETIME timestamp
+);
+
