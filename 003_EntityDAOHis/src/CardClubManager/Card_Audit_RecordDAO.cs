@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using EntityData.His.CardClubManager;
 
-using Sylatro.Data.SqlClientManager;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using System.Data.OracleClient;

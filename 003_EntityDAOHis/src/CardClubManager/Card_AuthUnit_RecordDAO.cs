@@ -4,9 +4,7 @@ using System.Data.OracleClient;
 using System.Collections;
 
 using Sylatro.Data;
-using Sylatro.DatabaseFramework;
 using Sylatro.ExceptionManagement;
-using Sylatro.SystemManagement.Entity;
 using Sylatro.Framework;
 
 namespace EntityDAO.His.CardClubManager

@@ -8,7 +8,7 @@ using EntityData.His.CardClubManager;
 
 namespace EntityDAO.His.CardClubManager
 {
-	public partial class PreCardDAO:IEntityDAO
+	public partial class PreCardDAO
 	{
 		private IDataAccess data;
 		

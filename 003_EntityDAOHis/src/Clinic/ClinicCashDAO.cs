@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.UnifyLog;
 using Sylatro.ExceptionManagement;
-using EntityData.COMMON;
 using EntityData.His.Clinic;
 namespace EntityDAO.His.Clinic
 {

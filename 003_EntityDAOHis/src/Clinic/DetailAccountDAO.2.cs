@@ -13,9 +13,8 @@ namespace EntityDAO.His.Clinic
     /// Data access over the outpatient charge-line table D_DETAIL_ACCOUNT and the related
     /// suspended-visit and pharmacy ledger tables; every query goes through the shared data field.
     /// </summary>
-    public class DetailAccountDAO : IEntityDAO
+    public partial class DetailAccountDAO : IEntityDAO
     {
-        private IDataAccess data;
 
         /// <summary>
         /// Lists invoices issued on or after OPERATEDATE, newest first, and returns at most Number

@@ -7,7 +7,6 @@ using Sylatro.ExceptionManagement;
 
 using EntityData.His.Clinic;
 
-using Sylatro.Framework.Common;
 namespace EntityDAO.His.Clinic
 {
     /// <summary>

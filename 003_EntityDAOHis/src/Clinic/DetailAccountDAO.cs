@@ -5,7 +5,6 @@ using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using System.Data;
 using System.Data.OleDb;
-using Sylatro.Framework.Common;
 using EntityData.His.Clinic;
 
 namespace EntityDAO.His.Clinic
@@ -14,7 +13,7 @@ namespace EntityDAO.His.Clinic
     /// Data access for outpatient charge lines in D_DETAIL_ACCOUNT. Every method runs through the
     /// IDataAccess given to the constructor.
     /// </summary>
-    public class DetailAccountDAO : IEntityDAO
+    public partial class DetailAccountDAO : IEntityDAO
     {
         private IDataAccess data;
         

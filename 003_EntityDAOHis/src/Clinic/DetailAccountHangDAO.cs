@@ -4,7 +4,6 @@ using System.Data;
 
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Common;
 
 using EntityData.His.Clinic;
 

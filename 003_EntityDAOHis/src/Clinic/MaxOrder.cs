@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 using Sylatro.LoggingService;
 

@@ -4,7 +4,6 @@ using System.Data.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Framework.Common;
 
 using EntityData.His.ClinicDoctor;
 
@@ -14,9 +13,8 @@ namespace EntityDAO.His.ClinicDoctor
     /// Reads and updates outpatient doctor recipe lines in CLINICPHYSICIANRECIPE. All database work
     /// goes through the data field.
     /// </summary>
-    public class ClinicPhysicianRecipeDAO : IEntityDAO
+    public partial class ClinicPhysicianRecipeDAO : IEntityDAO
     {
-        private IDataAccess data;
 
         #region 获得处方资料
 

@@ -3,8 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro;
 using Sylatro.Framework;
-using Sylatro.Error;
-using Sylatro.Utility;
 using EntityData.His.ClinicDoctor;
 
 namespace EntityDAO.His.ClinicDoctor

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Data.Sql;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Framework.Query;
 
 
 namespace EntityDAO.His.ClinicDoctor

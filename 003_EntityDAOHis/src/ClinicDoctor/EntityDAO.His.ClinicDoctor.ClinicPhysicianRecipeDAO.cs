@@ -6,8 +6,6 @@ using EntityData.His.ClinicDoctor;
 using Sylatro.ExceptionManagement;
 using System.Data.Common;
 using System.Data.SqlClient;
-using Sylatro.Framework.Common;
-using Sylatro.Component.Logging;
 
 namespace EntityDAO.His.ClinicDoctor
 {

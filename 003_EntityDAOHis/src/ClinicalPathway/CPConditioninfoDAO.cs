@@ -7,8 +7,6 @@ using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 
 using EntityData.His.ClinicalPathway;
-using EntityDAO.His.Util;
-using EntityDAO.Util;
 
 namespace EntityDAO.His.ClinicalPathway
 {

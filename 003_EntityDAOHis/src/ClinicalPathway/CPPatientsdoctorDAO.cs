@@ -7,7 +7,6 @@ using System.Data;
 using SystemFramework.NewCommon;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.UnifyLog;
 using Sylatro.ExceptionManagement;
 using EntityData.His.ClinicalPathway;
 

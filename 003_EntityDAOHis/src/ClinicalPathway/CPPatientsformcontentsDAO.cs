@@ -3,9 +3,7 @@ using System.Data;
 using System.Data.OracleClient;
 
 using Sylatro.Data;
-using Sylatro.DatabaseFramework;
 using Sylatro.ExceptionManagement;
-using Sylatro.SystemManagement.Entity;
 using Sylatro.Framework;
 using SystemFramework.NewCommon;
 

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Metadata;
-using Sylatro.Data.Adapters;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;
 

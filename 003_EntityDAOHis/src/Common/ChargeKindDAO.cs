@@ -4,8 +4,6 @@ using System.Data;
 using System.Collections.Generic;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Metadata;
-using Sylatro.Data.Adapters;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;
 

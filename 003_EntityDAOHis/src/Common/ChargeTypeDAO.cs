@@ -2,8 +2,6 @@ using System;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.LogManagement;
-using Sylatro.Utility;
 using System.Data;
 using EntityData.His.Common;
 using System.Collections;

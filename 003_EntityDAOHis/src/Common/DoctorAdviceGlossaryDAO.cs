@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
 using Sylatro.Data;
-using Sylatro.Utility;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;

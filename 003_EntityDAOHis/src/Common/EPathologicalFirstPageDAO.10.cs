@@ -10,13 +10,8 @@ namespace EntityDAO.His.Common
     /// <summary>
     /// 实现病理首页DAO类
     /// </summary>
-    public class EPathologicalFirstPageDAO : IEntityDAO
+    public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
-        /// <summary>
-        /// This data-access object runs every query in the class. It must be set before
-        /// FindAllNotIsPigeonhole is called.
-        /// </summary>
-        private IDataAccess data;
 
         /// <summary>
         /// 查找所有未归档的病理首页

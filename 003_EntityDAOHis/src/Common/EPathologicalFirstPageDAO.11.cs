@@ -12,11 +12,6 @@ namespace EntityDAO.His.Common
 	/// </summary>
 	public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
-        /// <summary>
-        /// All queries run through this data-access object, so it must be assigned before any
-        /// method is called.
-        /// </summary>
-        private IDataAccess data = null;
 
         /// <summary>
         /// Loads the front page of one stay, identified by inpatient ID and stay number, together

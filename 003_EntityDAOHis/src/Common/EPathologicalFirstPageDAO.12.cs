@@ -10,9 +10,8 @@ namespace EntityDAO.His.Common
     /// Data access for the quality statistics taken from discharge front-page records. All queries
     /// run through the injected data access object, whose database kind picks the SQL dialect.
     /// </summary>
-    public class EPathologicalFirstPageDAO : IEntityDAO
+    public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
-        private IDataAccess data;
 
         /// <summary>
         /// Fills one DataSet with a table per statistic for one office. Each table holds a single

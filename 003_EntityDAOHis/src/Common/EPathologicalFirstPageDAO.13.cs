@@ -12,9 +12,8 @@ namespace EntityDAO.His.Common
     /// Every method wraps any failure in a LogonException that carries the original message and
     /// inner exception.
     /// </summary>
-    public class EPathologicalFirstPageDAO : IEntityDAO
+    public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
-        private IDataAccess data;
         /// <summary>
         /// Builds one DataSet with one small table per statistic, and callers read each by its
         /// table name, so renaming a table name here breaks the report. Most tables hold one cell,

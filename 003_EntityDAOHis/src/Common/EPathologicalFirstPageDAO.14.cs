@@ -10,12 +10,8 @@ namespace EntityDAO.His.Common
 	/// <summary>
 	/// 病理系统集成类
 	/// </summary>
-	public class EPathologicalFirstPageDAO:IEntityDAO
+	public partial class EPathologicalFirstPageDAO:IEntityDAO
 	{
-		/// <summary>
-		/// Every query in this class goes through this data access object.
-		/// </summary>
-		private IDataAccess data;
 
         /// <summary>
         /// 根据患者所属科室和出入转封存日期查询病理首页

@@ -14,7 +14,6 @@ namespace EntityDAO.His.Common
     /// </summary>
     public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
-        private IDataAccess data;
 
         /// <summary>
         ///  查询病案首页，不带Browser模式 根据出院时间查询

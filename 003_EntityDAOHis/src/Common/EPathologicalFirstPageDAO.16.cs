@@ -7,11 +7,10 @@ using EntityData.His.Common;
 
 namespace EntityDAO.His.Common
 {
-    public class EPathologicalFirstPageDAO : Sylatro.Framework.IEntityDAO
+    public partial class EPathologicalFirstPageDAO : Sylatro.Framework.IEntityDAO
     {
 
         
-        private IDataAccess data;
 
         /// <summary>
         /// 综合查询

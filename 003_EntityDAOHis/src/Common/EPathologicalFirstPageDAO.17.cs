@@ -12,7 +12,6 @@ namespace EntityDAO.His.Common
 {
     public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
-        IDataAccess data;
 
 
         /// <summary>

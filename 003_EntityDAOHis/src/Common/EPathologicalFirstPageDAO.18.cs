@@ -11,7 +11,6 @@ namespace EntityDAO.His.Common
 {
     public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
-        private IDataAccess data;
 
         /// <summary>
         /// 超级查询取出符合条件的病历

@@ -19,10 +19,9 @@ namespace EntityDAO.His.Common
     ///		2. Sylatro.Data.QueryParameterCollection
     ///		3. Sylatro.ExceptionManagement.LogonException
     /// </remarks>
-    public class EPathologicalFirstPageDAO : IEntityDAO
+    public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
         #region 数据成员
-        private IDataAccess data;
         #endregion
 
         #region 公有函数

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 using Sylatro.Data;
 
 namespace EntityDAO.His.Common

@@ -10,11 +10,6 @@ namespace EntityDAO.His.Common
     public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
         /// <summary>
-        /// One shared data-access instance serves both queries; every call on this DAO goes through
-        /// it.
-        /// </summary>
-        IDataAccess data = DataAccess.GetInstance();
-        /// <summary>
         /// 依据住院号获得临床诊断
         /// </summary>
         /// <param name="inHosID">住院号</param>

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.Security;
 
 namespace EntityDAO.His.Common
 {

@@ -8,7 +8,6 @@ namespace EntityDAO.His.Common
 {
 	public partial class EPathologicalFirstPageDAO : IEntityDAO
 	{
-		private IDataAccess data;
 		#region IEntityDAO 成员
 
 		/// <summary>

@@ -15,7 +15,6 @@ namespace EntityDAO.His.Common
 	public partial class EPathologicalFirstPageDAO : IEntityDAO
 	{
         #region 变量声明
-         private IDataAccess data;
         #endregion
 
         #region 方法.康复病案首页附加信息.更新

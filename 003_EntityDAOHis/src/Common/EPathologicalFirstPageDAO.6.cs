@@ -10,15 +10,9 @@ namespace EntityDAO.His.Common
     /// <summary>
     /// 描 述:理病案首页DAO
     /// </summary>
-    public class EPathologicalFirstPageDAO : IEntityDAO
+    public partial class EPathologicalFirstPageDAO : IEntityDAO
     {
         #region 成员变量
-        /// <summary>
-        /// This is never assigned in this class, so it must be set before any query method is
-        /// called or a NullReferenceException results. That exception would then surface as
-        /// LogonException.
-        /// </summary>
-        private IDataAccess data; //数据操作接口
         #endregion
 
         #region 公共方法

@@ -9,11 +9,6 @@ namespace EntityDAO.His.Common
 {
     public partial class EPathologicalFirstPageDAO : Sylatro.Framework.IEntityDAO
     {
-        /// <summary>
-        /// Every query in this class runs through this accessor. Its DatabaseType also decides
-        /// which catalog FindCommonTableFieldData reads.
-        /// </summary>
-        private IDataAccess data;
 
         #region Private Method
         /// <summary>

@@ -12,10 +12,6 @@ namespace EntityDAO.His.Common
         #region IEntityDAO ≥…‘±
 
 
-        /// <summary>
-        /// Executes all queries; it must be assigned before any Find or Check method is called.
-        /// </summary>
-        private  IDataAccess data;
 
         public DataSet FindAllOutHosFirstPagePatientEntity(string inhosid)
         {

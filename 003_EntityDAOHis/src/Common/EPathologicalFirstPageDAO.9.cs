@@ -8,7 +8,6 @@ namespace EntityDAO.His.Common
 {
     public partial class EPathologicalFirstPageDAO:IEntityDAO
     {
-        private IDataAccess data;
 
         private object[] ReuturnSqlEdit(string OperatorWorkkind, bool bStartUsingERP, string INHOSID)
         {

@@ -2,7 +2,6 @@ using Sylatro.Framework;
 using Sylatro.Data;
 
 using EntityData.His.Common;
-using Sylatro.Common;
 
 namespace EntityDAO.His.Common {
     public partial class EPathologicalFirstPageDAO : IEntityDAO {

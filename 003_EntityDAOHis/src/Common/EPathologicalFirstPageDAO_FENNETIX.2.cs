@@ -4,7 +4,6 @@ using System.Data.OracleClient;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Security;
 using EntityData.His.Common;
 
 namespace EntityDAO.His.Common

@@ -16,10 +16,6 @@ namespace EntityDAO.His.Common
     /// </summary>
     public partial class EPathologicalFirstPageDAO_FENNETIX : IEntityDAO
     {
-        /// <summary>
-        /// 数据访问对象，数据访问的基础
-        /// </summary>
-        private IDataAccess data;
 
         /// <summary>
         /// 删除一条记录

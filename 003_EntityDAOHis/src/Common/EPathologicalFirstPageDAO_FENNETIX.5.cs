@@ -11,10 +11,6 @@ namespace EntityDAO.His.Common
     /// </summary>
     public partial class EPathologicalFirstPageDAO_FENNETIX : Sylatro.Framework.IEntityDAO
     {
-        /// <summary>
-        /// Every query method in this class runs through this data-access object.
-        /// </summary>
-        Sylatro.Data.IDataAccess data;
        
         /// <summary>
         /// return a DataSet from database with matching the specified KeyValue

@@ -3,8 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro;
 using Sylatro.Framework;
-using Sylatro.Framework.EntityDao;
-using Sylatro.CodeGenerated;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;
 
@@ -12,7 +10,6 @@ namespace EntityDAO.His.Common
 {
     public partial class EPathologicalFirstPageDAO_FENNETIX : IEntityDAO
     {
-        private IDataAccess data;
 
         #region 2012.4.21
         /// <summary>

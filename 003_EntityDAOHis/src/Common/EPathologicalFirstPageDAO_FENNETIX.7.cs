@@ -9,11 +9,6 @@ namespace EntityDAO.His.Common
     /// </summary>
     public partial class EPathologicalFirstPageDAO_FENNETIX : Sylatro.Framework.IEntityDAO
     {
-        /// <summary>
-        /// Data access object used by every query in this class; it must be assigned before
-        /// FindOneOutHosFirstPagePatientEntity is called.
-        /// </summary>
-        private IDataAccess data;//数据存取对象
         #region====================查找单个【一个】出院病人病案首页信息 ==============
         /// <summary>
         /// Returns the front page of one admission, identified by inhosid and InhosMark (the

@@ -9,9 +9,8 @@ namespace EntityDAO.His.Common
     /// <summary>
     /// 病理归档数据访问类。
     /// </summary>
-    public class EPathologicalInstorageDAO:Sylatro.Framework.IEntityDAO
+    public partial class EPathologicalInstorageDAO:Sylatro.Framework.IEntityDAO
     {
-        private IDataAccess data = null;
         /// <summary>
         /// 查询病理归档业务信息
         /// </summary>

@@ -10,14 +10,8 @@ namespace EntityDAO.His.Common
 	/// Read-only queries over the medical-records archive. Each method builds one SQL text, binds
 	/// its date bounds, and fills a new EPathologicalInstorageData.
 	/// </summary>
-	public class EPathologicalInstorageDAO : IEntityDAO
+	public partial class EPathologicalInstorageDAO : IEntityDAO
 	{
-		/// <summary>
-		/// Every method reads this field for both the database type and execution. It must be
-		/// assigned before any query runs, or the call fails with a NullReferenceException, which
-		/// is then rethrown as a LogonException.
-		/// </summary>
-		private IDataAccess data;
 
 		#region 从归档管理的病案登记表查询病案信息
 		/// <summary>

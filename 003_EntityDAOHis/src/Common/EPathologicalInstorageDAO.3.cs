@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Utility;
 using EntityData.His.Common;
 
 namespace EntityDAO.His.Common

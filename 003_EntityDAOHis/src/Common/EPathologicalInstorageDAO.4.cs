@@ -12,7 +12,6 @@ using Sylatro.Framework;
 
 using EntityData.His.Common;
 
-using Sylatro.Framework.DynamicDomain;
 
 
 

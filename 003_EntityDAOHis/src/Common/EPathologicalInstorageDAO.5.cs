@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using Sylatro.BLLFactory;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 using Sylatro.Framework;
 using Sylatro.Data;
 using EntityData.His.Common;

@@ -9,7 +9,7 @@ namespace EntityDAO.His.Common
     /// <summary>
     /// EPathologicalInstorageDAO 的摘要说明。
     /// </summary>
-    public class EPathologicalInstorageDAO : IEntityDAO
+    public partial class EPathologicalInstorageDAO : IEntityDAO
     {
         private IDataAccess data;
 

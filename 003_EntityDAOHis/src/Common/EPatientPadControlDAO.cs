@@ -3,9 +3,7 @@ using System;
 using Sylatro.Data;
 using Sylatro.Framework;
 using System.Data;
-using Sylatro.Resource;
 using System.Collections;
-using Sylatro.Sys;
 using EntityData.His.Common;
 namespace EntityDAO.His.Common
 {

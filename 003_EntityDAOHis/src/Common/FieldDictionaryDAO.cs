@@ -5,7 +5,6 @@ using System.Data;
 using EntityData.His.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using SystemFramework.Common;
 using SystemFramework.NewCommon;
 
 namespace EntityDAO.His.Common

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Framework.Common.ConstantDefine;
 using EntityData.His.Common;
 using SystemFramework.NewCommon;
 namespace EntityDAO.His.Common

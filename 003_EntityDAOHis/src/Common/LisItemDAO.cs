@@ -5,7 +5,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityData.His;
 using EntityData.His.Common;
-using Sylatro.Utils;
 
 namespace EntityDAO.His.Common 
 {

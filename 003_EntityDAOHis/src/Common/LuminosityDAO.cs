@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OracleClient;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Log;
 using Sylatro.Framework;
 using EntityData.His.Common;
 namespace EntityDAO.His.Common

@@ -4,9 +4,7 @@ using System.Data;
 using System.Text;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Tracking;
 using Sylatro.ExceptionManagement;
-using Sylatro.FunctionTrace;
 
 namespace EntityDAO.His.Common
 {

@@ -5,7 +5,6 @@ using System.Data.OracleClient;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Log;
 using EntityData.His.Common;
 
 namespace EntityDAO.His.Common

@@ -4,7 +4,6 @@ using System.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Logging;
 using EntityData.His.Common;
 using System.Data.OracleClient;
 

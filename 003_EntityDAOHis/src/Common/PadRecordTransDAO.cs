@@ -4,7 +4,6 @@ using System.Collections;
 
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 using Sylatro.Data;
 using EntityData.His.Common;
 

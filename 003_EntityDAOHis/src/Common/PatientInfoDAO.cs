@@ -6,8 +6,6 @@ using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using Sylatro.Framework;
 using EntityData.His.Common;
-using Sylatro.Framework.Common;
-using EntityData.His.OutPatientArea;
 
 
 namespace EntityDAO.His.Common

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.Logon;
-using Sylatro.Public;
 using Sylatro.Data;			//引入数据层
 using Sylatro.ExceptionManagement;	//异常处理类
 using Sylatro.Framework;

@@ -3,9 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
-using Sylatro.Common;
-using Sylatro.Common.Collections;
-using Sylatro.Common.Enums;
 
 
 namespace EntityDAO.His.Common

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.Data.SqlDataAccess;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;
 

@@ -1,5 +1,4 @@
 using System.Data;
-using Sylatro.Data.SqlDataAccess;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;
 

@@ -2,11 +2,8 @@ using System;
 using System.Data;
 
 using Sylatro.Data;
-using Sylatro.Common;
 using Sylatro.ExceptionManagement;
-using Sylatro.Log;
 using Sylatro.Framework;
-using Sylatro.Security.Cryptography;
 using SystemFramework.NewCommon;
 
 using EntityData.His.Common;

@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Framework.Exceptions;
 using Sylatro.Framework;
 using SystemFramework.NewCommon;
-using EntityData.His.Patient;
 using EntityData.His.Common;
 
 namespace EntityDAO.His.Common

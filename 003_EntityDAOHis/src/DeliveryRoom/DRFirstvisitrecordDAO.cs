@@ -8,7 +8,6 @@ namespace EntityDAO.His.DeliveryRoom
     using System.Data.Common;
     using System.Data.SqlClient;
     using System.Linq;
-    using SystemFramework.Utils;
     public class DRFirstvisitrecordDAO
     {
         #region        初始化

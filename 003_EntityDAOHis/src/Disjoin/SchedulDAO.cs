@@ -3,12 +3,10 @@ namespace EntityDAO.His.Disjoin
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using Sylatro.Framework;
-    using Sylatro.Framework.Common;
     using System;
     using System.Collections;
     using System.Data;
     using EntityData.His.Disjoin;
-    using Sylatro.Framework.SYS.DataModel;
     /// <summary>
     /// Data access for F_SCHEDUL, the queue table. Each row is one patient's place in a doctor's
     /// queue, or in an office queue when DOCTORID is '-1'. Most failures are rethrown as

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Framework;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.DBAccess;
 using EntityData.His.Doctor;
 using SystemFramework;
 using System.Collections;

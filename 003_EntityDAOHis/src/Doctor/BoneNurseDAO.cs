@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using Sylatro.Entity;
 using Sylatro.Data;
 
 namespace EntityDAO.His.Doctor

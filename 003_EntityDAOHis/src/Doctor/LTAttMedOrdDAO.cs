@@ -4,9 +4,7 @@ using EntityData.His;
 using Sylatro.ExceptionManagement;
 using System.Data;
 using Sylatro.Framework;
-using EntityData.His.Code;
 using EntityData.His.Doctor;
-using EntityData.His.Finance;
 
 
 namespace EntityDAO.His.Doctor

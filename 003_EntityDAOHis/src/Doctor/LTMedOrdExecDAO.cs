@@ -5,7 +5,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.EntityData;
 
 using EntityData.His.Doctor;
 

@@ -2,7 +2,6 @@ using System;
 
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.LogManagement;
 using System.Data;
 using Sylatro.Data;
 

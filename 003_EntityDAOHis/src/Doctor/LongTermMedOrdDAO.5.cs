@@ -1,13 +1,9 @@
 using System;
 using Sylatro.Framework;
 using EntityData.His.Doctor;
-using Sylatro.Core;
 using Sylatro.Data;
 using System.Data;
-using Sylatro.DataPortal;
-using Sylatro.DataDeclare;
 using System.Data.SqlClient;
-using EntityData.His.Patient;
 using EntityData.His.Pharmacy;
 
 namespace EntityDAO.His.Doctor
@@ -16,13 +12,8 @@ namespace EntityDAO.His.Doctor
     /// Data access for long-term medicine orders. Its one query reads the ward's intravenous-drip
     /// (静滴) orders and returns rows for the infusion sheet.
     /// </summary>
-    public class LongTermMedOrdDAO:Sylatro.Framework.IEntityDAO
+    public partial class LongTermMedOrdDAO:Sylatro.Framework.IEntityDAO
     {
-        /// <summary>
-        /// Runs every query in this class. It must be assigned before any method is called, because
-        /// nothing here creates it.
-        /// </summary>
-        private Sylatro.Data.IDataAccess data;
         /// <summary>
         /// 根据科室查找所有输液单（及医嘱执行表数据）
         /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.DBFactory;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 using EntityData.His;

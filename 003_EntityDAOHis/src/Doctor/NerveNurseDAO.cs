@@ -3,11 +3,8 @@ using System.Data;
 using System.Data.OracleClient;
 
 using Sylatro.Data;
-using Sylatro.Common;
 using Sylatro.ExceptionManagement;
-using Sylatro.Log;
 using Sylatro.Framework;
-using Sylatro.Security.Cryptography;
 using SystemFramework.NewCommon;
 using EntityData.His.Doctor;
 using EntityData.His.Common;

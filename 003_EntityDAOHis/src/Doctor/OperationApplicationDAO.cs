@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 namespace EntityDAO.His.Doctor
 {

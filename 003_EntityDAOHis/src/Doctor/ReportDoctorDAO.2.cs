@@ -4,16 +4,10 @@ using Sylatro.ExceptionManagement;
 using System.Data;
 namespace EntityDAO.His.Doctor
 {
-    public class ReportDoctorDAO
+    public partial class ReportDoctorDAO
     {
         #region IDataAccess Members
 
-        /// <summary>
-        /// This field is not assigned anywhere in the class, so it must be set before
-        /// FindBillDrawLeechdom runs. If it is still null, the call throws a
-        /// NullReferenceException, which is then wrapped the same way.
-        /// </summary>
-        private Sylatro.Data.IDataAccess data;
 
         /// <summary>
         /// Returns one table with a row per item, price, executing office and execution type,

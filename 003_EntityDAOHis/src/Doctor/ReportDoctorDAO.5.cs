@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.BatchQuery;
-using Sylatro.Common;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using EntityData.His;

@@ -5,9 +5,8 @@ using Sylatro.ExceptionManagement;
 
 namespace EntityDAO.His.Doctor
 {
-    public class ReportDoctorDAO
+    public partial class ReportDoctorDAO
     {
-        private IDataAccess data;
 
 
         /// <summary>

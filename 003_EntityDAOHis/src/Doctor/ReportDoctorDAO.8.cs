@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.OracleClient;
 using Sylatro.Data;
-using Sylatro.Data.Pagination;
 using Sylatro.ExceptionManagement;
 
 namespace EntityDAO.His.Doctor

@@ -4,7 +4,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Framework.Common;
 using EntityData.His.Doctor;
 
 namespace EntityDAO.His.Doctor

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using SystemFramework.NewCommon;
-using EntityData.His.EKT;
 using EntityData.His.EMRPAD;
 
 namespace EntityDAO.His.EMRPAD

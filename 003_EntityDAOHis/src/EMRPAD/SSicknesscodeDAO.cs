@@ -5,11 +5,11 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 
-using EntityData = EntityData.His.EMRPAD;
 
 
 namespace EntityDAO.His.EMRPAD
 {
+    using EntityData = EntityData.His.EMRPAD;
     /// <summary>
     /// 新医疗疾病（表：S_SICKNESSCODE）数据访问层
     /// </summary>

@@ -5,7 +5,6 @@ using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using EntityData.His.ErpPad;
 using SystemFramework.NewCommon;
-using SystemFramework.NewCommon.Utils;
 
 namespace EntityDAO.His.ErpPad
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using Sylatro.LoggingManagement;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.BordParse;
 using SystemFramework.NewCommon;
 using EntityData.His.ErpPad;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.Common;
 using Sylatro.ExceptionManagement;
 
 namespace EntityDAO.His.ErpPad

@@ -3,9 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Data.OracleClient;
 using Sylatro.Data;
-using Sylatro.DataAccess.General;
 using Sylatro.ExceptionManagement;
-using Sylatro.EncloseUtil;
 using EntityData.His.Infection;
 
 

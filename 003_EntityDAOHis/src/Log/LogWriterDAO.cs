@@ -1,7 +1,6 @@
 namespace EntityDAO.His.Log
 {
     using Sylatro.LoggingService;
-    using SystemFramework.LoggingService;
 
     public class LogWriterDAO
     {
