@@ -24,13 +24,13 @@ namespace EntityDAO.His.Clinic
 				SqlStruct sql =new  SqlStruct();
 				sql.SqlString =@"INSERT INTO " + ClinicCashData.TableName  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
 				sql.ParamFields=new ParamField[]{
-													new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.OPERATEDATE_FIELD),
-													new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.BALANCEMONEY_FIELD),
-													new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD),
-													new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.CHECKTIME_FIELD),
-													new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.ISBALANCE_FIELD),
-													new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
-													new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.OFFICETYPE_FIELD)};
+													new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
+													new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
+													new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME),
+													new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_CHECKTIME),
+													new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_ISBALANCE),
+													new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
+													new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OFFICETYPE)};
 				
 				foreach(DataRow row in entityData.Tables[ClinicCashData.TableName].Rows)
 				{
@@ -63,13 +63,13 @@ namespace EntityDAO.His.Clinic
 							case System.Data.DataRowState.Added:
 								sql.SqlString =@"INSERT INTO " + ClinicCashData.TableName  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
 								sql.ParamFields=new ParamField[]{
-																		new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.OPERATEDATE_FIELD),
-																		new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.BALANCEMONEY_FIELD),
-																		new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD),
-																		new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.CHECKTIME_FIELD),
-																		new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.ISBALANCE_FIELD),
-																		new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
-																		new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.OFFICETYPE_FIELD)};
+																		new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
+																		new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
+																		new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME),
+																		new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_CHECKTIME),
+																		new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_ISBALANCE),
+																		new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
+																		new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OFFICETYPE)};
 				
 								data.ExecuteNonQuery(row,sql);		
 								break;
@@ -77,7 +77,7 @@ namespace EntityDAO.His.Clinic
 							case System.Data.DataRowState.Deleted:
 
 								sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND BALANCETIME=@BALANCETIME";
-								sql.ParamFields = new ParamField[]{new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
+								sql.ParamFields = new ParamField[]{new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
                                                                         new ParamField("@BALANCETIME",EntityData.His.Clinic.ClinicCashData.BALANCETIME_FIELD)};
 								row.RejectChanges();
 								data.ExecuteNonQuery(row,sql );
@@ -87,13 +87,13 @@ namespace EntityDAO.His.Clinic
 	
 								sql.SqlString=@"UPDATE "+ClinicCashData.TableName +" SET OFFICETYPE=@OFFICETYPE,OPERATEDATE=@OPERATEDATE,BALANCEMONEY=@BALANCEMONEY,CHECKTIME=@CHECKTIME,ISBALANCE=@ISBALANCE WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
 								sql.ParamFields= new ParamField[]{
-																	 new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.OPERATEDATE_FIELD),
-																	 new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.BALANCEMONEY_FIELD),
-																	 new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.CHECKTIME_FIELD),
-																	 new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.ISBALANCE_FIELD),
-																	 new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
-																	 new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD),
-                                                                     new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.OFFICETYPE_FIELD)};
+																	 new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
+																	 new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
+																	 new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_CHECKTIME),
+																	 new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_ISBALANCE),
+																	 new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
+																	 new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME),
+                                                                     new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OFFICETYPE)};
 								data.ExecuteNonQuery(row,sql);
 								break;
 
@@ -123,8 +123,8 @@ namespace EntityDAO.His.Clinic
 					SqlStruct sql = new SqlStruct();
 					sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
 									sql.ParamFields = new 	ParamField[]{
-											new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
-											new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD)};
+											new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
+											new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME)};
 
 					foreach(DataRow row in entityData.Tables[ClinicCashData.TableName].Rows)
 					{

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
+using Sylatro.Framework.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

@@ -5,6 +5,7 @@ using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using System.Data;
 using System.Data.OleDb;
+using Sylatro.Framework.Common;
 using EntityData.His.Clinic;
 
 namespace EntityDAO.His.Clinic

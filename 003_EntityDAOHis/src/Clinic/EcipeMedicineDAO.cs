@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Text;
 using Sylatro.Framework;
 using Sylatro.Data;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace EntityDAO.His.Clinic

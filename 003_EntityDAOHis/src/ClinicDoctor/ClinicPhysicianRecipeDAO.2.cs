@@ -4,6 +4,7 @@ using System.Data.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
+using Sylatro.Framework.Common;
 
 using EntityData.His.ClinicDoctor;
 

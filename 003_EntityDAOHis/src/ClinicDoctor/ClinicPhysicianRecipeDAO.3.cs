@@ -3,6 +3,7 @@ namespace EntityDAO.His.ClinicDoctor
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using Sylatro.Framework;
+    using Sylatro.Framework.Common;
     using System;
     using System.Data;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Sylatro.Framework;
+using Sylatro.Framework.Common;
 using Sylatro.Data;
 using System.Resources;
 using Sylatro.ExceptionManagement;

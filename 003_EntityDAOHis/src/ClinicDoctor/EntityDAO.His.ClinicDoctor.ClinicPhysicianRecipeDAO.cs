@@ -6,6 +6,7 @@ using EntityData.His.ClinicDoctor;
 using Sylatro.ExceptionManagement;
 using System.Data.Common;
 using System.Data.SqlClient;
+using Sylatro.Framework.Common;
 
 namespace EntityDAO.His.ClinicDoctor
 {

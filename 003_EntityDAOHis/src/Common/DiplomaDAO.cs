@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
+using Sylatro.Framework.Common.ConstantDefine;
 using Sylatro.ExceptionManagement;
 
 using EntityData.His.Common;

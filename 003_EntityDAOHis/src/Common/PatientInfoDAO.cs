@@ -6,6 +6,7 @@ using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using Sylatro.Framework;
 using EntityData.His.Common;
+using Sylatro.Framework.Common;
 
 
 namespace EntityDAO.His.Common

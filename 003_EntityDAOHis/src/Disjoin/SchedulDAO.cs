@@ -3,6 +3,7 @@ namespace EntityDAO.His.Disjoin
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using Sylatro.Framework;
+    using Sylatro.Framework.Common;
     using System;
     using System.Collections;
     using System.Data;

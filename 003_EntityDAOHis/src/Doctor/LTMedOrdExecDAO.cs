@@ -95,7 +95,7 @@ namespace EntityDAO.His.Doctor
                     if (string.IsNullOrEmpty(row["MONEY"].ToString()))
                         row["MONEY"] = 0;
                     else
-                        row["MONEY"] = Common.DecimalRound.Round(Convert.ToDouble(row["MONEY"]), 2);
+                        row["MONEY"] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(row["MONEY"]), 2);
                     row.EndEdit();
                     // Rows are inserted one at a time in table order. Rows already written by
                     // earlier passes are not undone here when a later row fails.

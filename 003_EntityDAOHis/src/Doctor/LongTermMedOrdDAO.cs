@@ -4,6 +4,7 @@ using System.Collections;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
+using Sylatro.Framework.Common;
 using EntityData.His.Doctor;
 
 

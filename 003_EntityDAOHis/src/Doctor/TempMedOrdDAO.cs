@@ -4,6 +4,7 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
+using Sylatro.Framework.Common;
 using EntityData.His.Doctor;
 
 namespace EntityDAO.His.Doctor

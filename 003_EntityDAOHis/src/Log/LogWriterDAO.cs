@@ -1,6 +1,7 @@
 namespace EntityDAO.His.Log
 {
     using Sylatro.LoggingService;
+    using SystemFramework.LoggingService;
 
     public class LogWriterDAO
     {
