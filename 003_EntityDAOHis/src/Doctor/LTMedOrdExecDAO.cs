@@ -5,7 +5,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.EntityData;
 
 using EntityData.His.Doctor;
 
@@ -96,7 +95,7 @@ namespace EntityDAO.His.Doctor
                     if (string.IsNullOrEmpty(row["MONEY"].ToString()))
                         row["MONEY"] = 0;
                     else
-                        row["MONEY"] = Common.DecimalRound.Round(Convert.ToDouble(row["MONEY"]), 2);
+                        row["MONEY"] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(row["MONEY"]), 2);
                     row.EndEdit();
                     // Rows are inserted one at a time in table order. Rows already written by
                     // earlier passes are not undone here when a later row fails.
