@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.Framework.Common;
 using Sylatro.Data;
 using System.Data.SqlTypes;
 

@@ -4,7 +4,6 @@ using System.Collections;
 using Sylatro.Framework;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.EntityManagement;
 using EntityData.His.Inpatient ;
 
 namespace EntityDAO.His.Inpatient

@@ -2,7 +2,6 @@ using System;
 using System.Data.OracleClient;
 using System.Data;
 using Sylatro.Framework;
-using Sylatro.Framework.Architecture;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

@@ -4,7 +4,6 @@ using System.Data.OracleClient;
 
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Framework.IEntityDAO;
 using Sylatro.ExceptionManagement;
 
 using EntityData.His.Inpatient;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Utility;
 using Sylatro.Framework;
 using EntityDAO.His.Common;
 using EntityData.His.Common;

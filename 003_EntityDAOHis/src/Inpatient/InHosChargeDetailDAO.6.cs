@@ -4,8 +4,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using Sylatro;
 using Sylatro.Data;
-using Sylatro.Data.Common;
-using Sylatro.BusinessPlugins;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 

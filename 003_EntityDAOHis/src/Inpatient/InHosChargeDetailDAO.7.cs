@@ -4,7 +4,6 @@ using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.Security;
 
 using EntityData.His.Inpatient;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.Framework.Common;
 using Sylatro.Framework;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
@@ -13,7 +12,7 @@ namespace EntityDAO.His.Inpatient
     /// CURRENTINHOSMARK and DETAILACCOUNTID. CANCELMARK separates live lines (0) from cancelled
     /// ones (1) and their negating copies (2).
     /// </summary>
-    public class InHosChargeDetailDAO : IEntityDAO
+    public partial class InHosChargeDetailDAO : IEntityDAO
     {
         private IDataAccess data = null;
 

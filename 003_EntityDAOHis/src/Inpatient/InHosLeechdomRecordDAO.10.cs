@@ -13,7 +13,7 @@ namespace EntityDAO.His.Inpatient
 	/// TOXICITY has none of the three excluded characters. A NULL TOXICITY also fails NOT LIKE, so
 	/// such rows are excluded.
 	/// </summary>
-	public class InHosLeechdomRecordDAO : Sylatro.Framework.IEntityDAO
+	public partial class InHosLeechdomRecordDAO : Sylatro.Framework.IEntityDAO
 	{		
 		//定义数据接口();
 		private Sylatro.Data.IDataAccess data;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OracleClient;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.SQL;
 using EntityData.His.Inpatient;
 using Sylatro.ExceptionManagement;
 

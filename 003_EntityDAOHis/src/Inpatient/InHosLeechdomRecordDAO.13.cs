@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Sylatro;
 using Sylatro.Data;
-using Sylatro.Util;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
 namespace EntityDAO.His.Inpatient

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.EntityDAO;
 
 namespace EntityDAO.His.Inpatient
 {

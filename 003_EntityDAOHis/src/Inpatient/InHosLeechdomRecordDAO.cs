@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Framework.Common;
 using Sylatro.Data;
 using EntityData.His.Inpatient;
 
@@ -11,7 +10,7 @@ namespace EntityDAO.His.Inpatient
     /// <summary>
     /// 病人未发送医嘱数据访问数据访问层接口的实现类
     /// </summary>
-    public class InHosLeechdomRecordDAO : Sylatro.Framework.IEntityDAO
+    public partial class InHosLeechdomRecordDAO : Sylatro.Framework.IEntityDAO
     {
         /// <summary>
         /// The parameterless constructor leaves this null. Every data method then fails on its

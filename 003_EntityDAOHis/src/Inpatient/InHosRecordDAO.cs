@@ -4,8 +4,6 @@ using System;
 using System.Data;
 using System.Collections;
 using Sylatro.Framework;
-using Sylatro.Framework.Common;
-using Sylatro.Framework.UId;
 
 namespace EntityDAO.His.Inpatient
 {

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Data.Him;
 using EntityData.His.Inpatient;
 
 namespace EntityDAO.His.Inpatient

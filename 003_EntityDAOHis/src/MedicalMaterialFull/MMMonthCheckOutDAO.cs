@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Sylatro.Data;
-using Sylatro.Data.QueryFilter;
 using System.Data;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;

@@ -3,7 +3,6 @@ using System.Data;
 
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 
 using SystemFramework.NewCommon;
 using EntityData.His.MedicalMaterialFull;

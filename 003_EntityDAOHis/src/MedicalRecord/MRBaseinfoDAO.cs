@@ -4,7 +4,6 @@ namespace EntityDAO.His.MedicalRecord
     using EntityData.His.MedicalRecord;
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
-    using SystemFramework.Data;
     using SystemFramework.NewCommon;
     using System;
     using System.Data;

@@ -4,7 +4,6 @@ namespace EntityDAO.His.MedicalRecord {
     using Sylatro.Framework;
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
-    using Sylatro.EntityManagement;
     using EntityData.His.MedicalRecord ;
     using SystemFramework.NewCommon;
     

@@ -2,12 +2,8 @@ using System;
 using System.Linq;
 using EntityDAO.His;
 using Sylatro.Data;
-using SystemFramework.Exceptions;
 using System.Data;
 using Sylatro.LoggingService;
-using EntityDAO.His.HNBilling;
-using SystemFramework.SystemService;
-using Sylatro.Data.Utilities;
 using Sylatro;
 
 namespace EntityDAO.His.Medicare

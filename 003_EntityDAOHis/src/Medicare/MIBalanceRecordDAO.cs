@@ -5,7 +5,6 @@ namespace EntityDAO.His.Medicare
 	using System.Data;
 	using System.Data.OracleClient;
 	using Sylatro.Data;
-	using Sylatro.DataStructure;
 	using Sylatro.ExceptionManagement;
 	using Sylatro.Framework;
 

@@ -4,10 +4,8 @@ using System.Collections;
 
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Data.Common;
 using EntityData.His.Medicare;
 using Sylatro.ExceptionManagement;
-using Sylatro.Framework.Common;
 
 using System.Data.SqlClient;
 

@@ -4,7 +4,6 @@ namespace EntityDAO.His.Medicare
     using System.Data;
     using EntityData.His.Medicare;
     using Sylatro.Data;
-    using Sylatro.Data.QueryFilter;
     using Sylatro.ExceptionManagement;
     using SystemFramework.NewCommon;
 

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using SystemFramework.NewCommon;
-using SystemFramework.Core;
 using EntityData.His.Medicare;
 
 namespace EntityDAO.His.Medicare

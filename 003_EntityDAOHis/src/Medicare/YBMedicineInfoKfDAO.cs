@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.EntityManagement;
 using Sylatro.Data;
 using EntityData.His.Medicare;
 

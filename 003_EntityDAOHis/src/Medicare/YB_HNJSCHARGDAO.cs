@@ -5,7 +5,6 @@ using EntityData.His.Medicare;
 using Sylatro.ExceptionManagement;
 using Sylatro.LoggingService;
 using SystemFramework.NewCommon;
-using Sylatro.DalFactory;
 using EntityDAO.His.Medicare;
 
 namespace EntityDAO.His.Medicare

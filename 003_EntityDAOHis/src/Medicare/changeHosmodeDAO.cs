@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Framework;
-using Sylatro.Lib;
-using Sylatro.DAO;
 
 namespace EntityDAO.His.Medicare
 {

@@ -6,8 +6,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 using Infrastructure.Common;
-using Sylatro.Common.Extensions;
-using Sylatro.Framework.Infrastructure.ComponentData;
 
 namespace EntityDAO.His.MobileDoctor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using SystemFramework.NewCommon;
-using SystemFramework.BaseUtility;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityData.His.MobileDoctor;

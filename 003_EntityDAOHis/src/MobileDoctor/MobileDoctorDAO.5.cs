@@ -10,13 +10,8 @@ namespace EntityDAO.His.MobileDoctor
     /// Queries for the mobile doctor app. Every query fills table "E_PATHOLOGICALFIRSTPAGE" in a
     /// new DataSet, so callers always read Tables[0].
     /// </summary>
-    public class MobileDoctorDAO
+    public partial class MobileDoctorDAO
     {
-        /// <summary>
-        /// This field is used by every query here, but nothing in this class assigns it. It must be
-        /// set before any method is called.
-        /// </summary>
-        private IDataAccess data;
         /// <summary>
         /// 根据输入类型得到查询结果
         /// </summary>

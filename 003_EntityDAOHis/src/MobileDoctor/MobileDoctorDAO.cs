@@ -1,6 +1,5 @@
 using System;
 using Sylatro.Data;
-using Sylatro.Common;
 
 using System.Data;
 using EntityData.His.MobileDoctor;

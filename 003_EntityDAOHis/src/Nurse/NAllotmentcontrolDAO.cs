@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
-using Sylatro.Configuration.Server;
 using Sylatro.Data;
 namespace EntityDAO.His.Nurse
 {

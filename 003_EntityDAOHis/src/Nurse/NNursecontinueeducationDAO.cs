@@ -4,11 +4,6 @@ using System.Data.Common;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Common;
-using SystemFramework.BusinessRule;
-using EntityDAO.SystemFramework.Resource;
-using EntityDAO.Common;
-using EntityDAO.SystemFramework.DynamicSE;
 using EntityData.His.Nurse;
 
 namespace EntityDAO.His.Nurse

@@ -7,7 +7,6 @@ using System.Collections;
 using Sylatro;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Utilities;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Operation;
 namespace EntityDAO.His.Operation

@@ -7,7 +7,6 @@ using System.Collections;
 using Sylatro;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Utilities;
 using EntityData.His.OperationInfo;
 namespace EntityDAO.His.OperationInfo
 {

@@ -6,7 +6,6 @@ using System.Data;
 using Sylatro;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Utilities;
 using Sylatro.ExceptionManagement;
 using EntityData.His;
 namespace EntityDAO.His.Performance

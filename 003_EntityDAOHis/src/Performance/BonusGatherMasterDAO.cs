@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Framework.Schema;
-using Sylatro.ErrCode;
 using Sylatro.ExceptionManagement;
 using System.Data;
 using System.Data.SqlClient;

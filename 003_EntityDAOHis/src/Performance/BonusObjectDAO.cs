@@ -1,13 +1,9 @@
 using System;
 using System.Data;
 using Sylatro.Framework;
-using Sylatro.Framework.Infrastructure;
-using Sylatro.Framework.Infrastructure.ComponentData;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.ExceptionManagement.Properties;
 using System.Runtime.Serialization.Formatters.Binary;
-using Sylatro.Common.Extensions;
 using EntityData.His.Performance;
 
 

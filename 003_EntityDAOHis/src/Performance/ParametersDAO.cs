@@ -5,7 +5,6 @@ using System.Collections;
 
 using Sylatro.Framework ;
 using EntityData.His.Performance;
-using Sylatro.Log;
 using Sylatro.ExceptionManagement ;
 using Sylatro.Data ;
 

@@ -4,7 +4,6 @@ using System.Data.OracleClient;
 using Sylatro.Data;
 using Sylatro.Framework;
 using EntityData.His;
-using Sylatro.Messaging;
 using Sylatro.ExceptionManagement;
 
 namespace EntityDAO.His.Pharmacy

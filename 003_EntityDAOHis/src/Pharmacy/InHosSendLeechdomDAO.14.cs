@@ -5,7 +5,6 @@ using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
 using Sylatro.Data;
 
-using Sylatro.BusinessEntity.His.Config;
 
 namespace EntityDAO.His.Pharmacy
 {
@@ -13,7 +12,7 @@ namespace EntityDAO.His.Pharmacy
     /// Queries for ward drug requests: items to dispense, controlled-drug lists and totals, and
     /// infusion counts per dispensing batch.
     /// </summary>
-    public class InHosSendLeechdomDAO : IEntityDAO
+    public partial class InHosSendLeechdomDAO : IEntityDAO
     {
         private IDataAccess data;
 

@@ -6,11 +6,8 @@ using EntityData.His.Pharmacy;
 using EntityData.His.MedicalTech;
 using EntityData.His.MedicalRecord;
 using Sylatro.Data;
-using Sylatro.Common.Util;
-using Sylatro.EntityManagement;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Common.Collections;
 namespace EntityDAO.His.Pharmacy
 {
     /// <summary>

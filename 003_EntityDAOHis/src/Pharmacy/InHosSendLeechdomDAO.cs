@@ -9,7 +9,7 @@ namespace EntityDAO.His.Pharmacy
 	/// Reads and writes P_INHOSSENDLEECHDOM rows; every public method wraps any failure in
 	/// LogonException carrying the original message and inner exception.
 	/// </summary>
-	public class InHosSendLeechdomDAO : Sylatro.Framework.IEntityDAO
+	public partial class InHosSendLeechdomDAO : Sylatro.Framework.IEntityDAO
 	{
 		IDataAccess data;
 		/// <summary>

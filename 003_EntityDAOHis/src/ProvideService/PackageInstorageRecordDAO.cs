@@ -4,7 +4,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.DesignPattern;
 using EntityData.His.ProvideService;
 
 namespace EntityDAO.His.ProvideService {

@@ -4,8 +4,6 @@ using EntityData.His.Register;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using Sylatro.Framework.Base;
-using Sylatro.Framework.Common;
 
 
 namespace EntityDAO.His.Register

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Framework.Common;
 
 namespace EntityDAO.His.ReportDesign
 {

@@ -1,4 +1,3 @@
-using Sylatro.Configuration;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

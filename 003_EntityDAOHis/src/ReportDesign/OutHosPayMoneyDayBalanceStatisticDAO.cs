@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.LoggerService;
 
 namespace EntityDAO.His.ReportDesign
 {

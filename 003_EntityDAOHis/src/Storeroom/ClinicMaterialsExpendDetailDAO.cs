@@ -4,8 +4,6 @@ using System;
 using System.Collections;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.EventLog;
-using Sylatro.Reflection;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Storeroom;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Parameter;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
 

@@ -5,7 +5,6 @@ using System.Data;
 using Sylatro.ExceptionManagement;
 using System.Collections;
 using System.Data.OracleClient;
-using Sylatro.Management.Configuration;
 using Sylatro.Framework;
 using Sylatro.Data;
 

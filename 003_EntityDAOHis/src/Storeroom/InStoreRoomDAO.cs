@@ -4,14 +4,12 @@ namespace EntityDAO.His.Storeroom
 	using System.Data;
 	using Sylatro.Data;
 	using Sylatro.Framework;
-	using Sylatro.Framework.Common;
 	using Sylatro.ExceptionManagement;
 
     using EntityData.His.Storeroom;
 	using EntityData.His.Common;
 	using EntityData.His.DataDictionary;
     using EntityDAO.His.Common;
-	using EntityDAO.His.DataDictionary;
 
 	/// <summary>
 	/// 数据层，供业务层通过工厂调用,实现IEntityDAO接口

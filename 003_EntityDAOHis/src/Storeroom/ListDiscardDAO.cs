@@ -1,11 +1,9 @@
 namespace EntityDAO.His.Storeroom
 {
     using EntityData.His.Storeroom;
-    using Sylatro.Common;
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using Sylatro.Framework;
-    using Sylatro.Framework.Common;
     using System;
     using System.Data;
     using EntityDAO.His.Common;

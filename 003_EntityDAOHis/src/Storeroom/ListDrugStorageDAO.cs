@@ -6,9 +6,7 @@ namespace EntityDAO.His.Storeroom
     using System.Data.SqlClient;
 
     using Sylatro.Data;
-    using Sylatro.DateTimeExpress;
     using Sylatro.Framework;
-    using Sylatro.Framework.Common;
     using Sylatro.ExceptionManagement;
 
     #endregion

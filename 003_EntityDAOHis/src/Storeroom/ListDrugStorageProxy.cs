@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Data.DataAccessLayer;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
 

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using EntityData.His.Storeroom;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 using Sylatro.Framework;
 
 namespace EntityDAO.His.Storeroom

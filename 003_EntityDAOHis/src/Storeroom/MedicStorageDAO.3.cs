@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using Sylatro.ExceptionManagement;
 using System.Data.SqlClient;
-using Sylatro.Common;
 
 namespace EntityDAO.His.Storeroom
 {

@@ -1,7 +1,7 @@
 namespace EntityDAO.His.Storeroom
 {
 	// 药品、器械有效期查询
-	public class MedicStorageDAO:Sylatro.Framework.IEntityDAO
+	public partial class MedicStorageDAO:Sylatro.Framework.IEntityDAO
 	{
 		private Sylatro.Data.IDataAccess data;
 

@@ -13,7 +13,7 @@ namespace EntityDAO.His.Storeroom
     /// <summary>
     /// 库存表DAO
     /// </summary>
-    public class MedicStorageDAO : IEntityDAO
+    public partial class MedicStorageDAO : IEntityDAO
     {
         IDataAccess data;
 

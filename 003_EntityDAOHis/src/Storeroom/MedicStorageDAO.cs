@@ -9,7 +9,7 @@ using EntityData.His.Storeroom;
 
 namespace EntityDAO.His.Storeroom
 {
-    public class MedicStorageDAO : IEntityDAO
+    public partial class MedicStorageDAO : IEntityDAO
     {
         private IDataAccess data = null;
 

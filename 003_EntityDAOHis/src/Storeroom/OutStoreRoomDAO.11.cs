@@ -10,7 +10,7 @@ namespace EntityDAO.His.Storeroom
   /// them. Every public method wraps failures in an exception with the message carried over, so
   /// callers catch one type.
   /// </summary>
-  public class OutStoreRoomDAO: Sylatro.Framework.IEntityDAO
+  public partial class OutStoreRoomDAO: Sylatro.Framework.IEntityDAO
   {
     private IDataAccess data;
 

@@ -4,9 +4,6 @@ using System.Data.OracleClient;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.Manager;
-using Sylatro.Facade;
-using Sylatro.Business;
 
 namespace EntityDAO.His.Storeroom
 {

@@ -4,10 +4,8 @@ using System.Data;
 using EntityData.His;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.BusinessObjects.SystemManagement;
 using Sylatro.ExceptionManagement;
 using EntityData.His.StoreroomManage;
-using Sylatro.BusinessObjects.Storeroom;
 
 namespace EntityDAO.His.Storeroom
 {

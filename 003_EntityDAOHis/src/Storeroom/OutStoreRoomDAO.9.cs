@@ -10,7 +10,7 @@ namespace EntityDAO.His.Storeroom
     /// <summary>
     /// 药库药剂出库数据操作类
     /// </summary>
-    public class OutStoreRoomDAO : IEntityDAO
+    public partial class OutStoreRoomDAO : IEntityDAO
     {
         /// <summary>
         /// Data access object that every query in this class runs through.

@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using EntityData.His.Storeroom;
 using Sylatro.Framework;
 using DataAccess.His.Storeroom;
-using Sylatro.Framework.Common;
 
 
 namespace EntityDAO.His.Storeroom
@@ -14,7 +13,7 @@ namespace EntityDAO.His.Storeroom
     /// <summary>
     /// 功能：出库单数据库访问
     /// </summary>
-    public class OutStoreRoomDAO : IEntityDAO
+    public partial class OutStoreRoomDAO : IEntityDAO
     {
         /// <summary>
         /// 药库库存保存操作对象

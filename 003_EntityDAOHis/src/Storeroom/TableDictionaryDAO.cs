@@ -3,8 +3,6 @@ using System.Data;
 
 using EntityData.His.Storeroom;
 
-using Sylatro.Data.SqlClientManager;
-using Sylatro.Data.OracleClientManager;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Org;
 using EntityData.His.PatientCase.ReportCommon;
 
 
@@ -13,7 +12,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
     /// Data access object for the statistics shown on the bed add/remove request screen; each
     /// method fills one DataSet with one single-value table per figure.
     /// </summary>
-    public class ImproveUserDataTableDAO :IEntityDAO
+    public partial class ImproveUserDataTableDAO :IEntityDAO
     {
         /// <summary>
         /// Used by every query; it must be set before either load method is called.

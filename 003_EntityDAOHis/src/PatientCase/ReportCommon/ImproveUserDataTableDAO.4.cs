@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Sylatro.Framework;
 using Sylatro.Data;
-using Sylatro.Data.OracleDataAccess;
 using System.Data;
 
 namespace EntityDAO.His.PatientCase.ReportCommon
@@ -10,7 +9,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
     /// <summary>
     /// EntityName 的数据库交互类
     /// </summary>
-    public class ImproveUserDataTableDAO : IEntityDAO
+    public partial class ImproveUserDataTableDAO : IEntityDAO
     {
         private IDataAccess data;
 

@@ -4,7 +4,6 @@ using Sylatro.Data;
 using Sylatro.Framework;
 using System.Text.RegularExpressions;
 using Sylatro.ExceptionManagement;
-using Sylatro.Utility;
 using EntityData.His.PatientCase.ReportCommon;
 
 namespace EntityDAO.His.PatientCase.ReportCommon

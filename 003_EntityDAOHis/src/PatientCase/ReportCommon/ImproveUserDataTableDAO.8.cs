@@ -1,6 +1,5 @@
 using System;
 using Sylatro.Framework;
-using Sylatro.Utils;
 namespace EntityDAO.His.PatientCase.ReportCommon
 {
 	public partial class ImproveUserDataTableDAO : IEntityDAO

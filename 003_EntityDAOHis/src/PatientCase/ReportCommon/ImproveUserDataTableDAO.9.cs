@@ -5,16 +5,13 @@ namespace EntityDAO.His.PatientCase.ReportCommon
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using Sylatro.Framework;
-    using Sylatro.LoggingManagement;
-    using Sylatro.Security;
-    using Sylatro.Utility;
     using EntityData.His.PatientCase.ReportCommon;
 
     /// <summary>
     /// Reads rows of R_IMPROVEUSERDATATABLE for quality-improvement reports; every public method
     /// wraps failures in LogonException with the original as inner exception.
     /// </summary>
-    public class ImproveUserDataTableDAO : IEntityDAO
+    public partial class ImproveUserDataTableDAO : IEntityDAO
     {
         /// <summary>
         /// 数据库操作类

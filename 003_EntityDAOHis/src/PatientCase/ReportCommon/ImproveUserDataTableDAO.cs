@@ -22,7 +22,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
     #endregion
 
 
-    public class ImproveUserDataTableDAO : IEntityDAO
+    public partial class ImproveUserDataTableDAO : IEntityDAO
     {
         /// <summary>
         /// Stays null when the parameterless constructor is used, so every data method needs the

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 
 using Sylatro.Framework ;
 using EntityData.His.PatientCase.ReportObjects;
-using Sylatro.Log;
 using Sylatro.ExceptionManagement ;
 using Sylatro.Data ;
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using Sylatro;
 using Sylatro.ExceptionManagement;
-using Sylatro.LoggingManagement;
 using Sylatro.Framework;
 using Sylatro.Data;
 
