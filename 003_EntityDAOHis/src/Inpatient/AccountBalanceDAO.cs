@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Sylatro.Framework.Common;
 using Sylatro.Data;
 using System.Data.SqlTypes;
 

@@ -15,9 +15,6 @@ namespace EntityDAO.His.Inpatient
 	/// </summary>
 	public partial class InHosLeechdomRecordDAO : Sylatro.Framework.IEntityDAO
 	{		
-		//定义数据接口();
-		private Sylatro.Data.IDataAccess data;
-
         /// <summary>
         /// 查询可发药药品信息()
         /// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 using Sylatro.Data;
 using EntityData.His.Inpatient;
 

@@ -3,6 +3,7 @@ using System.Data;
 
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 
 namespace EntityDAO.His.Inpatient
 {

@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Collections;
 using Sylatro.Framework;
+using Sylatro.Framework.Common;
 
 namespace EntityDAO.His.Inpatient
 {

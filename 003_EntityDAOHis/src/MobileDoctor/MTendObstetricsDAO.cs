@@ -5,7 +5,6 @@ using EntityDAO.His.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
-using Infrastructure.Common;
 
 namespace EntityDAO.His.MobileDoctor
 {

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 namespace EntityDAO.His.Pharmacy
 {
 	public partial class InHosSendLeechdomDAO : Sylatro.Framework.IEntityDAO

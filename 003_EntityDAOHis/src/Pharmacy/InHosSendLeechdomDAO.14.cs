@@ -14,8 +14,6 @@ namespace EntityDAO.His.Pharmacy
     /// </summary>
     public partial class InHosSendLeechdomDAO : IEntityDAO
     {
-        private IDataAccess data;
-
         /// <summary>
         /// 按请领单 执行时间查询请领单药品信息
         /// </summary>

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using EntityData.His.BaseInfo;
-using EntityData.His.Drug;
 using EntityData.His.Pharmacy;
-using EntityData.His.MedicalTech;
 using EntityData.His.MedicalRecord;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;

@@ -13,8 +13,6 @@ namespace EntityDAO.His.Pharmacy
     /// </summary>
     public partial class InHosSendLeechdomDAO : IEntityDAO
     {
-        private IDataAccess data;
-
         /// <summary>
         /// 查询出库科室医师中药汇总表
         /// </summary>

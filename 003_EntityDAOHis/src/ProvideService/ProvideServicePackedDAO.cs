@@ -5,7 +5,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
 using System.Data.OracleClient;
-using EntityData.His.DictionaryMaintain;
 
 namespace EntityDAO.His.ProvideService
 {

@@ -4,6 +4,7 @@ using EntityData.His.Register;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 
 
 namespace EntityDAO.His.Register

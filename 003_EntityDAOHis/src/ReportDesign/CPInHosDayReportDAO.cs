@@ -1,4 +1,3 @@
-using EntityData.His.ReportDesign;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;

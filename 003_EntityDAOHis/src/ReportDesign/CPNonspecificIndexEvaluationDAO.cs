@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Sylatro.Data;
+using Sylatro.Framework.Common;
 
 namespace EntityDAO.His.ReportDesign
 {

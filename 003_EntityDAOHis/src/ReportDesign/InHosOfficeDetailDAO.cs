@@ -1,7 +1,6 @@
 using System;
 using Sylatro.Data;
 using System.Data;
-using EntityData.His.ReportDesign;
 
 namespace EntityDAO.His.ReportDesign
 {

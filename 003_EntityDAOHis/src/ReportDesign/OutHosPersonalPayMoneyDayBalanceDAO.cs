@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using EntityData.His.ReportDesign;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using EntityData.His.BasicData;
-using EntityData.His.BillingAndChargeManager;
 
 namespace EntityDAO.His.ReportDesign
 {

@@ -4,11 +4,11 @@ namespace EntityDAO.His.Storeroom
 	using System.Data;
 	using Sylatro.Data;
 	using Sylatro.Framework;
+	using Sylatro.Framework.Common;
 	using Sylatro.ExceptionManagement;
 
     using EntityData.His.Storeroom;
 	using EntityData.His.Common;
-	using EntityData.His.DataDictionary;
     using EntityDAO.His.Common;
 
 	/// <summary>

@@ -4,6 +4,7 @@ namespace EntityDAO.His.Storeroom
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using Sylatro.Framework;
+    using Sylatro.Framework.Common;
     using System;
     using System.Data;
     using EntityDAO.His.Common;

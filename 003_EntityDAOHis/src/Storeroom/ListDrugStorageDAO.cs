@@ -7,6 +7,7 @@ namespace EntityDAO.His.Storeroom
 
     using Sylatro.Data;
     using Sylatro.Framework;
+    using Sylatro.Framework.Common;
     using Sylatro.ExceptionManagement;
 
     #endregion

@@ -3,8 +3,6 @@ namespace EntityDAO.His.Storeroom
 	// 药品、器械有效期查询
 	public partial class MedicStorageDAO:Sylatro.Framework.IEntityDAO
 	{
-		private Sylatro.Data.IDataAccess data;
-
 		/// <summary>
 		/// validityDays is a cutoff date, not a count of days. Batches already past expiry also
 		/// pass the filter and show a negative day count.

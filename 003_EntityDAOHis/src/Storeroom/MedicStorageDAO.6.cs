@@ -15,8 +15,6 @@ namespace EntityDAO.His.Storeroom
     /// </summary>
     public partial class MedicStorageDAO : IEntityDAO
     {
-        IDataAccess data;
-
         #region 查询药品基础信息
 
         /// <summary>

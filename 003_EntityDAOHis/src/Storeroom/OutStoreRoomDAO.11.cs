@@ -12,8 +12,6 @@ namespace EntityDAO.His.Storeroom
   /// </summary>
   public partial class OutStoreRoomDAO: Sylatro.Framework.IEntityDAO
   {
-    private IDataAccess data;
-
     /// <summary>
     /// 由出库窗体调用，执行更新汇总表中数据的操作【智能字段处理】
     /// </summary>

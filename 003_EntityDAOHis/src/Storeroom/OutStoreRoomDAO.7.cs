@@ -5,7 +5,6 @@ using EntityData.His;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
-using EntityData.His.StoreroomManage;
 
 namespace EntityDAO.His.Storeroom
 {

@@ -13,11 +13,6 @@ namespace EntityDAO.His.Storeroom
     public partial class OutStoreRoomDAO : IEntityDAO
     {
         /// <summary>
-        /// Data access object that every query in this class runs through.
-        /// </summary>
-        private IDataAccess data;
-
-        /// <summary>
         /// 统计计价发药金额按库房汇总
         /// </summary>
         /// <param name="startTime">起始时间</param>

@@ -5,7 +5,7 @@ using Sylatro.Data;
 using System.Data.OleDb;
 using EntityData.His.Storeroom;
 using Sylatro.Framework;
-using DataAccess.His.Storeroom;
+using Sylatro.Framework.Common;
 
 
 namespace EntityDAO.His.Storeroom

@@ -14,11 +14,6 @@ namespace EntityDAO.His.PatientCase.ReportCommon
     /// </summary>
     public partial class ImproveUserDataTableDAO :IEntityDAO
     {
-        /// <summary>
-        /// Used by every query; it must be set before either load method is called.
-        /// </summary>
-        private IDataAccess data;
-
  
         /// <summary>
         /// 加装，卸下病床申请界面，各信息查询表

@@ -11,8 +11,6 @@ namespace EntityDAO.His.PatientCase.ReportCommon
     /// </summary>
     public partial class ImproveUserDataTableDAO : IEntityDAO
     {
-        private IDataAccess data;
-
 
         /// <summary>
         /// 提高使用率自动数据获取专用

@@ -14,10 +14,6 @@ namespace EntityDAO.His.PatientCase.ReportCommon
     public partial class ImproveUserDataTableDAO : IEntityDAO
     {
         /// <summary>
-        /// 数据库操作类
-        /// </summary>
-        private IDataAccess data;
-        /// <summary>
         /// 取改进自定义数据
         /// </summary>
         /// <param name="reportId">报表Id</param>

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Sylatro.Framework ;
-using EntityData.His.PatientCase.ReportObjects;
 using Sylatro.ExceptionManagement ;
 using Sylatro.Data ;
 
