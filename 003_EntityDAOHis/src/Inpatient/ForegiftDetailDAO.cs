@@ -5,7 +5,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
 
-using EntityData = EntityData.His.Inpatient;
 
 namespace EntityDAO.His.Inpatient
 {
@@ -176,7 +175,7 @@ namespace EntityDAO.His.Inpatient
 
 				string strSql = "";
 				QueryParameterCollection parms;
-				EntityData.ForegiftDetailData ds = new EntityData.ForegiftDetailData();
+				EntityData.His.Inpatient.ForegiftDetailData ds = new EntityData.His.Inpatient.ForegiftDetailData();
 
 				strSql = "SELECT H_FOREGIFT_DETAIL.INHOSID,H_FOREGIFT_DETAIL.INHOSTIMES,H_FOREGIFT_DETAIL.FOREGIFTITEMID,H_FOREGIFT_DETAIL.MONEY,H_FOREGIFT_DETAIL.CANCELMARK,H_FOREGIFT_DETAIL.OPERATEDATE,H_FOREGIFT_DETAIL.OPERATORID from H_FOREGIFT_DETAIL WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES AND CANCELMARK=:CANCELMARK AND FOREGIFTITEMID=:FOREGIFTITEMID";
 				parms = new QueryParameterCollection( 4 );	
@@ -206,7 +205,7 @@ namespace EntityDAO.His.Inpatient
 
 				string strSql = "";
 				QueryParameterCollection parms;
-				EntityData.ForegiftDetailData ds = new EntityData.ForegiftDetailData();
+				EntityData.His.Inpatient.ForegiftDetailData ds = new EntityData.His.Inpatient.ForegiftDetailData();
 
 				strSql = "SELECT H_FOREGIFT_DETAIL.INHOSID,H_FOREGIFT_DETAIL.INHOSTIMES,H_FOREGIFT_DETAIL.FOREGIFTITEMID,H_FOREGIFT_DETAIL.MONEY,H_FOREGIFT_DETAIL.CANCELMARK,H_FOREGIFT_DETAIL.OPERATEDATE,H_FOREGIFT_DETAIL.OPERATORID from H_FOREGIFT_DETAIL WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES AND CANCELMARK=:CANCELMARK AND FOREGIFTITEMID=:FOREGIFTITEMID";
 				parms = new QueryParameterCollection( 4 );	
@@ -235,7 +234,7 @@ namespace EntityDAO.His.Inpatient
 			{
 				string strSql = "";
 				QueryParameterCollection parms;
-				EntityData.ForegiftDetailData ds = new EntityData.ForegiftDetailData();
+				EntityData.His.Inpatient.ForegiftDetailData ds = new EntityData.His.Inpatient.ForegiftDetailData();
 
 				strSql = "SELECT * from H_FOREGIFT_DETAIL WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES ";
 				parms = new QueryParameterCollection( 2 );
@@ -263,7 +262,7 @@ namespace EntityDAO.His.Inpatient
 			{
 				string strSql = "";
 				QueryParameterCollection parms;
-				EntityData.ForegiftDetailData ds = new EntityData.ForegiftDetailData();
+				EntityData.His.Inpatient.ForegiftDetailData ds = new EntityData.His.Inpatient.ForegiftDetailData();
 
 				strSql = "SELECT * from H_FOREGIFT_DETAIL WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES AND CANCELMARK = 0 ";
 				parms = new QueryParameterCollection( 2 );
