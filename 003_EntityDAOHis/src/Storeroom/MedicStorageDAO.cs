@@ -51,7 +51,7 @@ namespace EntityDAO.His.Storeroom
             {
                 //检查药库药房药柜设置是否启用批号管理
                 //1-启用  0-不启用
-                string batchflag = Common.SystemInfo.SystemConfigs["药库是否启用批号管理"].DefaultValue.Trim();
+                string batchflag = Sylatro.Framework.Common.SystemInfo.SystemConfigs["药库是否启用批号管理"].DefaultValue.Trim();
                 foreach (DataRow row in entityData.Tables[0].Rows)
                 {
                     // Rows whose serial already contains "PC" carry a serial from a stock count,
