@@ -903,7 +903,7 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 strSql = "SELECT ID,OLDCASEID FROM H_DELINHOS_INFO WHERE AGAINCASEID=0 ORDER BY ID ASC";
-                ds = data.ExecuteDataset(strSql, ds, "H_DELINHOS_INFO");
+                ds = data.ExecuteDataset(strSql, "H_DELINHOS_INFO");
                 if (ds.Tables[0].Rows.Count != 0)
                 {
                     // A released entry with no old case number is of no use. It is marked used and
@@ -995,7 +995,7 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 strSql = "SELECT ID,OLDCASEID FROM H_DELINHOS_INFO WHERE AGAINCASEID=0 ORDER BY ID ASC";
-                ds = data.ExecuteDataset(strSql, ds, "H_DELINHOS_INFO");
+                ds = data.ExecuteDataset(strSql, "H_DELINHOS_INFO");
                 if (ds.Tables[0].Rows.Count != 0)
                 {
                     // Both the blank and the already-taken cases mark the entry used, then fall

@@ -3187,7 +3187,7 @@ namespace EntityDAO.His.Inpatient
                 Sylatro.LoggingService.LogService.GlobalInfoMessage("开始执行");
                 data.ExecuteDataset(CommandType.StoredProcedure,storedProc, 
                                     tmpArrayList,
-                                    tmpDataSet, null);
+                                    tmpDataSet);
                 Sylatro.LoggingService.LogService.GlobalInfoMessage("执行完成");
 
                 // Copies the output values back into the caller's Hashtable. Only names that

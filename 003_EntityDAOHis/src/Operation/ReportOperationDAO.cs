@@ -132,7 +132,7 @@ namespace EntityDAO.His.Operation
                 myParam.Add(param);
                 // The parameter names must match the procedure's declared argument names.
                 data.ExecuteDataset(CommandType.StoredProcedure, "PH_HOCUSREPORT", myParam,
-                    myDataSet, null);
+                    myDataSet);
             }
             catch (Exception ex)
             {
