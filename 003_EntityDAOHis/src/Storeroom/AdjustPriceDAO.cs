@@ -42,7 +42,7 @@ namespace EntityDAO.His.Storeroom
 			    SqlGenerator sg	= SqlGenerator.Instance();
                 // The generated header select takes its key as the first parameter, so the key
                 // value must be added at index 0.
-                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.Select);
+                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.FindByPrimaryKey);
 			    QueryParameterCollection qpc	= new QueryParameterCollection();
 			    qpc.Add( ss.ParamFields[0].ParamName, strKeyValue );
                 data.ExecuteDataset(ss.SqlString, qpc, dsData, "T_ADJUST_PRICE");
@@ -97,7 +97,7 @@ namespace EntityDAO.His.Storeroom
             {
                 AdjustPriceData dsData = new AdjustPriceData();
                 SqlGenerator sg = SqlGenerator.Instance();
-                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.Select);
+                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.FindByPrimaryKey);
                 QueryParameterCollection qpc = new QueryParameterCollection();
                 qpc.Add(ss.ParamFields[0].ParamName, adjustNo);
                 data.ExecuteDataset(ss.SqlString, qpc, dsData, "T_ADJUST_PRICE");
@@ -145,7 +145,7 @@ namespace EntityDAO.His.Storeroom
             {
                 AdjustPriceData dsData = new AdjustPriceData();
                 SqlGenerator sg = SqlGenerator.Instance();
-                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.Select);
+                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.FindByPrimaryKey);
                 QueryParameterCollection qpc = new QueryParameterCollection();
                 qpc.Add(ss.ParamFields[0].ParamName, strKeyValue);
                 data.ExecuteDataset(ss.SqlString, qpc, dsData, "T_ADJUST_PRICE");
@@ -198,7 +198,7 @@ namespace EntityDAO.His.Storeroom
             {
                 AdjustPriceData dsData = new AdjustPriceData();
                 SqlGenerator sg = SqlGenerator.Instance();
-                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.Select);
+                ss = sg.GenerateSql(dsData, "T_ADJUST_PRICE", SqlOperationType.FindByPrimaryKey);
                 QueryParameterCollection qpc = new QueryParameterCollection();
                 qpc.Add(ss.ParamFields[0].ParamName, adjustNo);
                 data.ExecuteDataset(ss.SqlString, qpc, dsData, "T_ADJUST_PRICE");

@@ -49,7 +49,7 @@ namespace EntityDAO.His.Storeroom
                 Sylatro.Data.SqlGenerator SqlGen = Sylatro.Data.SqlGenerator.Instance();
                 // The generated SELECT takes the key value as its first parameter, so strKeyValue
                 // must be the MOVENO.
-                Sylatro.Data.SqlStruct SqlStr = SqlGen.GenerateSql(dsMove, "T_MOVE_LEECHDOM", Sylatro.Data.SqlOperationType.SELECT);  
+                Sylatro.Data.SqlStruct SqlStr = SqlGen.GenerateSql(dsMove, "T_MOVE_LEECHDOM", Sylatro.Data.SqlOperationType.FindByPrimaryKey);  
                 Sylatro.Data.QueryParameterCollection Parameters = new Sylatro.Data.QueryParameterCollection();
                 Parameters.Add(SqlStr.ParamFields[0].ParamName, strKeyValue);
 
@@ -83,7 +83,7 @@ namespace EntityDAO.His.Storeroom
                 int iResult;
               
                 Sylatro.Data.SqlGenerator SqlGen = Sylatro.Data.SqlGenerator.Instance();
-                Sylatro.Data.SqlStruct SqlStr = SqlGen.GenerateSql(entityData, Sylatro.Data.SqlOperationType.INSERT);
+                Sylatro.Data.SqlStruct SqlStr = SqlGen.GenerateSql(entityData, Sylatro.Data.SqlOperationType.Insert);
                 // Both summary marks start at 0. The X summary queries select only orders whose
                 // INSUMMARK or OUTSUMMARK is still 0.
                 foreach (DataRow dtr in entityData.Tables["T_MOVE_LEECHDOM"].Rows)
@@ -157,7 +157,7 @@ namespace EntityDAO.His.Storeroom
                 // is left alone.
                 if (dr.RowState == DataRowState.Modified)
                 {
-                    SqlStr = SqlGen.GenerateSql(entityData, Sylatro.Data.SqlOperationType.UPDATE);
+                    SqlStr = SqlGen.GenerateSql(entityData, Sylatro.Data.SqlOperationType.Update);
                     DBCon.ExecuteNonQuery(dr, SqlStr); 
                 }
                 if (dr.RowState == DataRowState.Deleted)
@@ -165,7 +165,7 @@ namespace EntityDAO.His.Storeroom
                     // A deleted row's values can't be read, so RejectChanges restores them before
                     // they are bound to the DELETE statement. After that call the row is no longer
                     // marked Deleted in the DataSet.
-                    SqlStr = SqlGen.GenerateSql(entityData, 0, Sylatro.Data.SqlOperationType.DELETE);
+                    SqlStr = SqlGen.GenerateSql(entityData, 0, Sylatro.Data.SqlOperationType.Delete);
                     dr.RejectChanges();
                     // The header delete runs before the line loop, so when a detail row references
                     // the header and a foreign key exists, the header delete can fail.
@@ -204,7 +204,7 @@ namespace EntityDAO.His.Storeroom
                             // Same restore-then-bind rule as for the header. Because RejectChanges
                             // changes the row state while the foreach is running, later rows still
                             // see their own states.
-                            SqlStr = SqlGen.GenerateSql(entityData, 1, Sylatro.Data.SqlOperationType.DELETE);
+                            SqlStr = SqlGen.GenerateSql(entityData, 1, Sylatro.Data.SqlOperationType.Delete);
                             drTemp.RejectChanges();
                             int iResult1 = DBCon.ExecuteNonQuery(drTemp, SqlStr);
 
@@ -257,16 +257,16 @@ namespace EntityDAO.His.Storeroom
                 //删除方法
                 Sylatro.Data.SqlGenerator SqlGen = Sylatro.Data.SqlGenerator.Instance();
                 // Lines go before the header so that no detail row is left pointing at a removed
-                // header. DELETEALL binds from the first detail row, so it assumes Tables[1] has
+                // header. DeleteByForeignKey binds from the first detail row, so it assumes Tables[1] has
                 // at least one row. An order with no lines throws, and then the header is not
                 // removed.
-                Sylatro.Data.SqlStruct SqlStr = SqlGen.GenerateSql(entityData, 1, Sylatro.Data.SqlOperationType.DELETEALL);
+                Sylatro.Data.SqlStruct SqlStr = SqlGen.GenerateSql(entityData, 1, Sylatro.Data.SqlOperationType.DeleteByForeignKey);
                 int iResult = DBCon.ExecuteNonQuery(entityData.Tables[1].Rows[0], SqlStr);
                 // Zero affected rows counts as failure, so deleting an order that has already been
                 // removed raises an error.
                 if (iResult == 0) { throw new LogonException("删除没有成功"); }
 
-                SqlStr = SqlGen.GenerateSql(entityData, Sylatro.Data.SqlOperationType.DELETE);
+                SqlStr = SqlGen.GenerateSql(entityData, Sylatro.Data.SqlOperationType.Delete);
                 int iResult1 = DBCon.ExecuteNonQuery(entityData.Tables[0].Rows[0], SqlStr);
                 if (iResult1 == 0) { throw new LogonException("删除没有成功"); }
             }

@@ -77,7 +77,7 @@ namespace EntityDAO.His.Storeroom
 			try
 			{
 				SqlGenerator SqlGene = SqlGenerator.Instance();
-				SqlStruct sqlStruct = SqlGene.GenerateSql(entityData, SqlOperationType.Add);
+				SqlStruct sqlStruct = SqlGene.GenerateSql(entityData, SqlOperationType.Insert);
 				entityData.AcceptChanges();
 				int count = data.ExecuteNonQuery(entityData.Tables[0].Rows[0], sqlStruct);
 				if (count == 0) 
@@ -255,7 +255,7 @@ namespace EntityDAO.His.Storeroom
 					throw new LogonException("删除没有成功");
 				}
 				
-				sqlStruct = SqlGene.GenerateSql(entityData , 1 , SqlOperationType.DeleteAssociations );
+				sqlStruct = SqlGene.GenerateSql(entityData , 1 , SqlOperationType.DeleteByForeignKey );
 				int count_0 = data.ExecuteNonQuery(entityData.Tables[1].Rows[0] , sqlStruct  );
 				if (count_0 == 0) 
 				{
@@ -475,7 +475,7 @@ namespace EntityDAO.His.Storeroom
 			try
 			{
 				SqlGenerator SqlGene = SqlGenerator.Instance();
-				SqlStruct sqlStruct = SqlGene.GenerateSql(entityData, SqlOperationType.Add);
+				SqlStruct sqlStruct = SqlGene.GenerateSql(entityData, SqlOperationType.Insert);
 				entityData.AcceptChanges();
 				int count = data.ExecuteNonQuery(entityData.Tables[0].Rows[0], sqlStruct);
 				if (count == 0) 

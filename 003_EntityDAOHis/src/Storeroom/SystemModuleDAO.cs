@@ -18,7 +18,7 @@ namespace EntityDAO.His.Storeroom
             try
             {
                 SqlGenerator s = SqlGenerator.Instance();
-                SqlStruct sqlStruct = s.GenerateSql(entityData, SqlOperationType.Inserte);
+                SqlStruct sqlStruct = s.GenerateSql(entityData, SqlOperationType.Insert);
 
 
                 // Only the first table of the dataset is written; the SQL is generated once from
@@ -77,7 +77,7 @@ namespace EntityDAO.His.Storeroom
                     {
 
                         case DataRowState.Added:
-                            sqlStruct = s.GenerateSql(entityData, SqlOperationType.Inserte);
+                            sqlStruct = s.GenerateSql(entityData, SqlOperationType.Insert);
                             result = data.ExecuteNonQuery(row, sqlStruct);
                             if (result == 0)
                             {

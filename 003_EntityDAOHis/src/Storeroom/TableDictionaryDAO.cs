@@ -41,7 +41,7 @@ namespace EntityDAO.His.Storeroom
                 TableDictionaryData entity = new TableDictionaryData();
 
                 SqlGenerator sge = SqlGenerator.Instance();
-                sqlSru = sge.GenerateSql(entity, "T_Table_Dictionary", SqlOperationType.Select);
+                sqlSru = sge.GenerateSql(entity, "T_Table_Dictionary", SqlOperationType.FindByPrimaryKey);
                 QueryParameterCollection parameters = new QueryParameterCollection();
                 parameters.Add(sqlSru.ParamFields[0].ParamName, strKeyValue);
 
@@ -49,7 +49,7 @@ namespace EntityDAO.His.Storeroom
                 iData.Open();
 
                 iData.ExecuteDataset(sqlSru.SqlString, parameters, entity, "T_Table_Dictionary");
-                sqlSru = sge.GenerateSql(entity, "T_Field_Dictionary", SqlOperationType.By_FK);
+                sqlSru = sge.GenerateSql(entity, "T_Field_Dictionary", SqlOperationType.FindByForeignKey);
                 parameters.Clear();
                 parameters.Add(sqlSru.ParamFields[0].ParamName, strKeyValue);
                 iData.ExecuteDataset(sqlSru.SqlString, parameters, entity, "T_Field_Dictionary");

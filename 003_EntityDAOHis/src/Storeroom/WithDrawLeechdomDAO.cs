@@ -43,7 +43,7 @@ namespace EntityDAO.His.Storeroom
 			{
 				WithDrawLeechdomData objWithDrawLeechdomData = new WithDrawLeechdomData();
 				SqlGenerator sqlGen = SqlGenerator.Instance();		//根据表明生成查询语句
-				sqlStruct = sqlGen.GenerateSql(objWithDrawLeechdomData, "T_WITHDRAW_LEECHDOM", SqlOperationType.FindByKey);
+				sqlStruct = sqlGen.GenerateSql(objWithDrawLeechdomData, "T_WITHDRAW_LEECHDOM", SqlOperationType.FindByPrimaryKey);
 				QueryParameterCollection parameterCollection = new QueryParameterCollection();
 				// The header is read by the generated key query, and its lines are then read into
 				// a second table of the same DataSet under the name T_LISTWITH_LEECHDOM.
