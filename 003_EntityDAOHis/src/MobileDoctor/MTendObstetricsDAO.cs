@@ -5,9 +5,6 @@ using EntityDAO.His.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
-using Infrastructure.Common;
-using Sylatro.Common.Extensions;
-using Sylatro.Framework.Infrastructure.ComponentData;
 
 namespace EntityDAO.His.MobileDoctor
 {

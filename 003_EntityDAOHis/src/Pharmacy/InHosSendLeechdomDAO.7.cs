@@ -1,16 +1,10 @@
 using System;
 using System.Data;
-using EntityData.His.BaseInfo;
-using EntityData.His.Drug;
 using EntityData.His.Pharmacy;
-using EntityData.His.MedicalTech;
 using EntityData.His.MedicalRecord;
 using Sylatro.Data;
-using Sylatro.Common.Util;
-using Sylatro.EntityManagement;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework;
-using Sylatro.Common.Collections;
 namespace EntityDAO.His.Pharmacy
 {
     /// <summary>
