@@ -6,7 +6,7 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Configuration;
 using EntityDAO.His.Common;
-using IBusRules.His.Common;
+using IBusinessRules.His.Common;
 
 namespace BusinessRules.His.Common
 {

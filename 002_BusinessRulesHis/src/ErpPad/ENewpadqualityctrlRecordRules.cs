@@ -5,6 +5,7 @@ using Sylatro.ExceptionManagement;
 using EntityDAO.His.Common;
 using EntityDAO.His.ErpPad;
 using EntityData.His.ErpPad;
+using IBusinessRules.His.ErpPad;
 using System.Data;
 
 namespace BusinessRules.His.ErpPad
