@@ -13,7 +13,7 @@ namespace BusinessRules.His.Clinic
     /// Business layer over DetailAccountDAO. Each method opens its own connection and always closes
     /// it. The escape mark methods also update recipe records in one transaction.
     /// </summary>
-    public class DetailAccountRules
+    public partial class DetailAccountRules
     {
         /// <summary>
         /// 根据发票号查询明细

@@ -8,7 +8,7 @@ namespace BusinessRules.His.Clinic
 	/// <summary>
 	/// This class object provides the methods for the dynamic queries. Normally you don't need to change this class.
 	/// </summary>
-	public class DetailAccountRules
+	public partial class DetailAccountRules
 	{	
 		/// <summary>
 		/// 按处方查询发票

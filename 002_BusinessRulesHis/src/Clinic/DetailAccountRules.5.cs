@@ -13,7 +13,7 @@ namespace BusinessRules.His.Clinic
 	/// Turns outpatient charge lines into wide print tables. Each row holds up to n numbered slots
 	/// of item columns, and the column name carries the slot number, for example 金额1 to 金额n.
 	/// </summary>
-	public class DetailAccountRules
+	public partial class DetailAccountRules
 	{
 		/// <summary>
 		/// 根据单人账户 查询明细账单

@@ -4,12 +4,12 @@ using System.Data;
 using SystemFramework.NewCommon;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using EntityData = EntityData.His.ErpPad;
-using IBusinessRules = IBusinessRules.His.ErpPad;
-using EntityDAO = EntityDAO.His.ErpPad;
 
 namespace BusinessRules.His.ErpPad
 {
+    using EntityData = EntityData.His.ErpPad;
+    using IBusinessRules = IBusinessRules.His.ErpPad;
+    using EntityDAO = EntityDAO.His.ErpPad;
     /// <summary>
     /// 功能：商品采购质量控制报告明细
     /// 表抽象类:ENewpadqualityctrlDetail

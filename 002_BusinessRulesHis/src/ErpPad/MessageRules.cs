@@ -4,13 +4,14 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.ErpPad;
+using IBusinessRules.His.ErpPad;
 
 namespace BusinessRules.His.ErpPad
 {
     /// <summary>
     ///Message 的摘要说明
     /// </summary>
-    public class MessageRules
+    public class MessageRules : IMessageRules
     {
         public MessageRules()
         {
