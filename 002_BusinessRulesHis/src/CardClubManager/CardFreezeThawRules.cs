@@ -4,7 +4,6 @@ using System.Data;
 using EntityDAO.His.CardClubManager;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.DataAccess;
 
 namespace BusinessRules.His.CardClubManager
 {

@@ -4,10 +4,7 @@ using System.Collections;
 
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Logging;
-using Sylatro.Trace;
 using Sylatro.ExceptionManagement;
-using Sylatro.Reporting;
 
 namespace BusinessRules.His.Clinic
 {

@@ -2,24 +2,16 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using System.Collections;
-using Sylatro.Common;
 using Sylatro.ExceptionManagement;
-using Sylatro.Framework.IDCard;
 using Sylatro.Framework.Common;
 using EntityData.His.Clinic;
 using EntityDAO.His.Clinic;
 using EntityDAO.His.Common;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Personnel;
-using EntityDAO.His.Charge;
-using EntityDAO.His.Registration;
-using BusinessRules.His.Management;
 using BusinessRules.His.Storeroom;
 using BusinessRules.His.CardClubManager;
 using EntityDAO.His.Pharmacy;
 using EntityDAO.His.CardClubManager;
-using Sylatro.Newtonsoft.Json.Linq;
-using EntityData.His.Vote;
 
 namespace BusinessRules.His.Clinic
 {

@@ -6,7 +6,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Framework.Common;
-using Sylatro.Security;
 
 using EntityData.His.Pharmacy;
 using EntityData.His.Clinic;

@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using Sylatro.Framework;
 using Sylatro.Framework.Common;
-using Sylatro.EntityManagement;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 
@@ -15,16 +14,7 @@ using EntityDAO.His.Common;
 using EntityDAO.His.Clinic;
 using EntityDAO.His.Register;
 using EntityData.His.Clinic;
-using EntityDAO.His.Store;
-using EntityData.His.Store;
-using EntityDAO.His.DrugStore;
-using EntityData.His.DrugStore;
-using EntityDAO.His.ChargeManage;
-using EntityData.His.ChargeManage;
 using EntityData.His.Common;
-using EntityDAO.His.Clinic.Determine;
-using EntityDAO.His.Inpatient.Execute;
-using Sylatro.Flowing;
 
 namespace BusinessRules.His.Clinic
 {

@@ -8,22 +8,15 @@ using EntityDAO.His.Clinic;
 using EntityData.His.Clinic;
 using EntityData.His.Storeroom;
 using EntityDAO.His.Common;
-using EntityDAO.His.CardClub;
 using EntityDAO.His.Storeroom;
 using BusinessRules.His.Storeroom;
 using EntityData.His.Pharmacy;
-using EntityDAO.His.OutPharmacoryManager;
-using EntityDAO.His.AssayManager;
 using EntityDAO.His.Pharmacy;
-using EntityDAO.His.OutPatient;
 using BusinessRules.His.Pharmacy;
 using System.Collections;
 using EntityDAO.His.ClinicDoctor;
 using BusinessRules.His.CardClubManager;
 using EntityDAO.His.CardClubManager;
-using EntityData.His.CommonRoute;
-using EntityData.His.Doctorstation;
-using EntityDAO.His.ClinicPharmacy;
 
 namespace BusinessRules.His.Clinic
 {

@@ -2,19 +2,14 @@
 
 using System;
 using System.Data;
-using Sylatro.Transaction;
-using Sylatro.LogManagement;
-using Sylatro.EntLib;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using EntityData.His.Clinic;
 using EntityDAO.His.Clinic;
 using EntityData.His.Common;
-using EntityDAO.His.Item;
 using EntityDAO.His.Common;
 using EntityDAO.His.Pharmacy;
 using Sylatro.Framework.Common;
-using EntityDAO.Administration;
 
 #endregion 命名空间引用
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.DBC;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Clinic;

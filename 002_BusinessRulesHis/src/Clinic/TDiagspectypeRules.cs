@@ -3,10 +3,7 @@ using System.Data;
 
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Logging;
-using Sylatro.Trace;
 using Sylatro.ExceptionManagement;
-using Sylatro.Reporting;
 namespace BusinessRules.His.Clinic
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Data.Entity;
 using Sylatro.ExceptionManagement;
 using System.Collections;
 using EntityDAO.His.ClinicDoctor;

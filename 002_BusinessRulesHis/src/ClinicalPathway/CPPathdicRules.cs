@@ -2,12 +2,10 @@ using System;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 
-using SystemFramework.Common;
 using SystemFramework.NewCommon;
 
 using EntityData.His;
 using EntityData.His.ClinicalPathway;
-using DataAccess.His;
 using EntityDAO.His;
 using EntityDAO.His.ClinicalPathway;
 using IBusinessRules.His;

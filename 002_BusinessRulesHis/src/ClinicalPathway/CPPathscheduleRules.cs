@@ -1,5 +1,4 @@
 using IBusinessRules.His.ClinicalPathway;
-using Sylatro.Cec;
 using Sylatro.Data;
 using SystemFramework.NewCommon;
 using System;

@@ -1,11 +1,8 @@
 using System;
 using System.Data;
 
-using DataAccess;
 using EntityData.His.ClinicalPathway;
-using EntityDAO.Common;
 using EntityDAO.His.ClinicalPathway;
-using IEntityDAO.His.ClinicalPathway;
 using IBusinessRules.His.ClinicalPathway;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;

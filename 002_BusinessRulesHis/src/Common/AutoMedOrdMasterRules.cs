@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.DBC;
 using EntityData.His.Common;
 using EntityDAO.His.Common;
 using IBusinessRules.His.Common;

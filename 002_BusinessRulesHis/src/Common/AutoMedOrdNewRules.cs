@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using Sylatro.Configuration;
 using Sylatro.Data;
 using BusinessRules.His;
 using IBusinessRules.His;

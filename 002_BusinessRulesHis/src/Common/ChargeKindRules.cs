@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.LogManagement;
 using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Common

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.BusinessRuleInterface;
 using DataAccess=EntityDAO.His.Common;
 using DataEntity=EntityData.His.Common;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using IBusinessRules.Common;
+using IBusinessRules.His.Common;
 using EntityDAO.His.Common;
 using Sylatro.ExceptionManagement;
 

@@ -4,7 +4,6 @@ using System.Collections;
 
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.BusinessRuleInterface;
 
 using DataEntity=EntityData.His.Common;
 using DataAccess=EntityDAO.His.Common;

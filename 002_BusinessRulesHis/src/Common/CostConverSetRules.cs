@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using Sylatro.Common.DataProcessHelper;     
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 using EntityDAO.His.Common;
 namespace BusinessRules.His.Common
 {

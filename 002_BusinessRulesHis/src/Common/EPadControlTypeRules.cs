@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using Sylatro.LoggingService;
-using Sylatro.Util;
 using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Common {

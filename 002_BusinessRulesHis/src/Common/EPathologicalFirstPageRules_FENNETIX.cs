@@ -10,12 +10,6 @@ using EntityData.His.Register;
 using EntityData.His.Inpatient;
 using EntityDAO.His.Inpatient;
 using Sylatro.LoggingService;
-using EntityDAO.His.BalanceAccounts;
-using EntityDAO.His.InpatientArea;
-using EntityData.His.InpatientArea;
-using EntityDAO.His.Configuration;
-using EntityDAO.His.TransferWO;
-using IBusinessRules.His.Outpatientworkstation70;
 
 namespace BusinessRules.His.Common
 {

@@ -1,7 +1,6 @@
 using System;
 using Sylatro.Data;
 using EntityData.His.Common;
-using BusinessRules.His.SrvPub;
 using EntityDAO.His.Common;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;

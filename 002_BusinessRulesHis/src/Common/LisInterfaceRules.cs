@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using EntityDAO.His.Common;
 using Sylatro.Data;
-using Sylatro.Data.Base;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.Common

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Configuration;
 using BusinessRules.His;
 using IBusinessRules.His;
 using EntityData.His.Common;

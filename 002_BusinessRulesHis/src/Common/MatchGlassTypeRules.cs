@@ -5,7 +5,6 @@ using EntityDAO.His.Common;
 using EntityData.His.Common;
 using IBusinessRules.His.Common;
 using Sylatro.Data;
-using Sylatro.Data.Base;
 using Sylatro.ExceptionManagement;
 namespace BusinessRules.His.Common
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.Configuration;
 using Sylatro.Data;
 using BusinessRules.His;
 using IBusinessRules.His;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using BusinessRules.Security.Util;
 using System.Collections;
 
 

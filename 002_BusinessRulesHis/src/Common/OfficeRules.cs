@@ -7,7 +7,6 @@ using Sylatro.ExceptionManagement;
 
 using EntityData.His.Common;
 using EntityDAO.His.Common;
-using EntityDAO.His.SmallTicket;
 
 namespace BusinessRules.His.Common
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using EntityDAO.His.Common;
 using Sylatro.Data;
-using Sylatro.Data.Base;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;
 using SystemFramework.NewCommon;

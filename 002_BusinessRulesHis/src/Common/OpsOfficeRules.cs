@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Collections;
-using Sylatro.Common.DataProcessHelper;     
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 using EntityDAO.His.Common;
 namespace BusinessRules.His.Common
 {

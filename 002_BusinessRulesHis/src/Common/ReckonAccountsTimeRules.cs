@@ -6,7 +6,6 @@ using Sylatro;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 
-using EntityDAO.His.Outpatient;
 using EntityDAO.His.Common;
 using EntityDAO.His.Clinic;
 using EntityDAO.His.Pharmacy;
@@ -16,10 +15,8 @@ using EntityData.His.Clinic;
 using EntityData.His.Pharmacy;
 using EntityData.His.Inpatient;
 
-using IBusinessRules.His.Outpatient;
 using IBusinessRules.His.Common;
 using IBusinessRules.His.Clinic;
-using IBusinessRules.His.Pharmacy;
 using IBusinessRules.His.Inpatient;
 
 using BusinessRules;

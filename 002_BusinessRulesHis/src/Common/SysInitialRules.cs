@@ -4,7 +4,6 @@ using EntityDAO.His.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using BusinessRules.His.ReportDesign;
-using BusinessRules.His.MedicalRecordManage;
 using Sylatro.Framework.Common;
 
 namespace BusinessRules.His.Common

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using Sylatro.Framework.Util;
 using Sylatro.Data;
-using Sylatro.EncryptDecrypt;
 using Sylatro.ExceptionManagement;
 using BusinessRules.His.Common;
 using EntityDAO.His.Common;

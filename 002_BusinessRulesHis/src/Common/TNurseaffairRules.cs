@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Cache;
-using Sylatro.BusinessObject;
 using Sylatro.ExceptionManagement;
 using SystemFramework;
 using IBusinessRules.His.Common;

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 
 using Sylatro.Data;
-using Sylatro.Data.Rules;
-using Sylatro.Log;
 using Sylatro.ExceptionManagement;
 
 using SystemFramework.NewCommon;

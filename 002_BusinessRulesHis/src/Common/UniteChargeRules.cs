@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using Sylatro.Data;
-using The.Business.Interface.His;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.Common

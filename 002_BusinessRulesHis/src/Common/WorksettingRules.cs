@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using The.Business.Interface.His;
 using Sylatro.ExceptionManagement;
 namespace BusinessRules.His.Common
 {

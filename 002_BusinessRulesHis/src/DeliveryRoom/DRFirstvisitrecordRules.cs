@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Utilities;
-using Sylatro.DataAccess;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 

@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using System.Collections;
-using IBusinessRules.His.Disjoin;
 using EntityDAO.His.Disjoin;
 using System.Data.SqlClient;
 using EntityData.His.Disjoin;
-using EntityData.His.Outpatient;
 using Sylatro.ExceptionManagement;
 namespace BusinessRules.His.Disjoin
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Sylatro.DBHelper;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 
 using EntityData;
 using EntityData.His.Doctor;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.DBQuery;
 using EntityData.His.Doctor;
 using EntityDAO.His.Doctor;
 using Sylatro.ExceptionManagement;

@@ -7,8 +7,6 @@ using EntityDAO.His.Doctor;
 using Sylatro.Data;
 using EntityData.His.Doctor;
 using BusinessRules.His.Common;
-using Sylatro.Framework.Common;
-using Sylatro.Base;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.Doctor

@@ -2,12 +2,10 @@ using System;
 using System.Data;
 using System.Collections;
 
-using SystemFramework.ExceptionManagement;
 using SystemFramework.NewCommon;
 
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Encoding;
 using Sylatro.LoggingService;
 
 using EntityData.His;

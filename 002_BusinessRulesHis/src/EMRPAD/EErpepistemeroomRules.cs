@@ -3,7 +3,6 @@ using System.Data;
 
 using EntityData.His.EMRPAD;
 using EntityDAO.His.EMRPAD;
-using SystemFramework.CacheManagement;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using SystemFramework.NewCommon;

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 
 using Sylatro.LoggingService;
 using Sylatro.ExceptionManagement;
-using Sylatro.EncryptionService;
 using Sylatro.Data;
 using SystemFramework.NewCommon;
 
@@ -12,8 +11,6 @@ using EntityData.His.EMRPAD;
 using EntityDAO.His.EMRPAD;
 
 using IBusinessRules.His.EMRPAD;
-using Sylatro.Threading;
-using Sylatro.Utility;
 
 namespace BusinessRules.His.EMRPAD
 {

@@ -5,7 +5,6 @@ using EntityData.His.EMRPAD;
 using EntityDAO.His.EMRPAD;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 using System.Data.SqlClient;
 
 namespace BusinessRules.His.EMRPAD

@@ -2,14 +2,12 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.LogManagement;
 
 using EntityData.His;
 using EntityData.His.EMRPAD;
 using EntityDAO.His;
 using EntityDAO.His.Common;
 using EntityDAO.His.EMRPAD;
-using EntityDAO.His.Personnel;
 
 using IBusinessRules.His.EMRPAD;
 using SystemFramework.NewCommon;

@@ -1,11 +1,9 @@
 using System;
-using Sylatro.EntLib;
 using SystemFramework.NewCommon;
 using EntityData.His.EMRPAD;
 using EntityDAO.His.EMRPAD;
 using Sylatro.Data;
 using IBusinessRules.His.EMRPAD;
-using Sylatro.DataAccess.DataFactory;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.EMRPAD

@@ -2,7 +2,6 @@ using SystemFramework.NewCommon;
 using EntityData.His.ErpPad;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Log;
 using System;
 using EntityDAO.His.ErpPad;
 using IBusinessRules.His.ErpPad;

@@ -3,8 +3,6 @@ using System;
 using SystemFramework.NewCommon;
 
 using Sylatro.Data;
-using Sylatro.App.Param;
-using Sylatro.Database;
 using Sylatro.ExceptionManagement;
 
 using EntityData.His.ErpPad;

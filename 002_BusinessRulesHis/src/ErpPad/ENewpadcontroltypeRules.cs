@@ -1,6 +1,5 @@
 using System;
 using Sylatro.ExceptionManagement;
-using Sylatro.DBHelper;
 using Sylatro.Data;
 using EntityData.His.ErpPad;
 using EntityDAO.His.ErpPad;

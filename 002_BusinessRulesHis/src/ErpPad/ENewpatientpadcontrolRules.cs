@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 
 using SystemFramework.NewCommon;
-using Sylatro.Framework.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

@@ -1,9 +1,6 @@
 using System;
 using Sylatro.Data;
-using DataAccess.Data;
-using BusinessRules.His.Security;
 using BusinessRules.His.Common;
-using BusinessRules.His.ConstantValue;
 using EntityDAO.His.ErpPad;
 using Sylatro.ExceptionManagement;
 using System.Collections;

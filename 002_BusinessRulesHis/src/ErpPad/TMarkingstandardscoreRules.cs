@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using DataAccess.Data;
-using BusinessRules.His.ConstantValue;
 using SystemFramework.NewCommon;
 using IBusinessRules.His.ErpPad;
 using EntityData.His.ErpPad;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 
@@ -11,7 +10,6 @@ using EntityDAO.His.Infection;
 using EntityData.His.Common;
 using EntityData.His.Infection;
 
-using DataAccess;
 
 namespace BusinessRules.His.Infection
 {

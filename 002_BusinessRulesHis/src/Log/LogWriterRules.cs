@@ -1,14 +1,10 @@
 using System;
 
-using Sylatro.Common;
 using Sylatro.ExceptionManagement;
-using Sylatro.StringUtilities;
 
 using EntityDAO.His.Log;
 
 using SystemFramework.NewCommon;
-using SystemFramework.LoggingService;
-using SystemFramework.CacheManagement;
 
 
 namespace BusinessRules.His.Log

@@ -6,7 +6,6 @@ using EntityData.His.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.LoggingService;
-using Sylatro.Util;
 using SystemFramework.NewCommon;
 namespace BusinessRules.His.His.Common
 {

@@ -3,7 +3,6 @@ using SystemFramework.NewCommon;
 using EntityDAO.His.ErpPad;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Framework.Appender;
 using BusinessRules.His.His.ErpPad;
 using IBusinessRules.His.ErpPad;
 using EntityData.His.ErpPad;

@@ -8,7 +8,6 @@ using EntityData.His.Medicare;
 
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.Data.Common;
 
 namespace BusinessRules.His.His.Medicare
 {

@@ -3,7 +3,6 @@ using System.Data;
 
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.DataAccess;
 
 namespace BusinessFacade.His.CardClubManager {
     /// <summary>
