@@ -468,7 +468,7 @@ namespace BusinessRules.His.EMRPAD
         /// <param name="starttime"></param>
         /// <param name="otherConnectionStringIndex">应用程序配置文件中连接字符串的序号</param>
         /// <returns></returns>
-        public DateTime? GetPadcontroltimeByPadnameidAndStarttime(string padnameid, DateTime starttime, int? otherConnectionStringIndex)
+        public DateTime? GetPadcontroltimeByPadnameidAndStarttime(string padnameid, DateTime starttime, int? otherConnectionStringIndex = null)
         {
             IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
             data.Open();

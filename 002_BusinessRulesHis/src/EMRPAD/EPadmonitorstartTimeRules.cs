@@ -17,7 +17,7 @@ namespace BusinessRules.His.EMRPAD
     {
         #region IEPadmonitorstartTimeRules 自定义方法
 
-        public DateTime GetPadMonitorStartTime(string padnameid, int? otherConnectionStringIndex, params object[] arguments)
+        public DateTime GetPadMonitorStartTime(string padnameid, int? otherConnectionStringIndex = null, params object[] arguments)
         {
             //打开连接
             //SingleTransaction互为事务

@@ -50,6 +50,6 @@ namespace IBusinessRules.His.EMRPAD
         EPadcontroltypeData GetByPrimaryKey(string padcontrolid, string sqlText);
         EPadcontroltypeData GetByPrimaryKey(string padcontrolid, string sqlText, int? otherConnectionStringIndex);
 
-        DateTime? GetPadcontroltimeByPadnameidAndStarttime(string padnameid, DateTime starttime, int? otherConnectionStringIndex);
+        DateTime? GetPadcontroltimeByPadnameidAndStarttime(string padnameid, DateTime starttime, int? otherConnectionStringIndex = null);
     }
 }
