@@ -9,7 +9,7 @@ namespace BusinessRules.His.Inpatient
     /// connection and closes it in finally, so no connection outlives a call. Database errors reach
     /// callers only as LogonException wrapping the original exception.
     /// </summary>
-    public class InHosChargeDetailHangRules
+    public class InHosChargeDetailHangRules : IBusinessRules.His.Inpatient.IInHosChargeDetailHangRules
     {
 
         public InHosChargeDetailHangRules()

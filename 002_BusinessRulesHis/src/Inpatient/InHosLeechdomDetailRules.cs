@@ -18,7 +18,7 @@ namespace BusinessRules.His.Inpatient
     /// closes it in finally; writes run in one transaction and any failure is rethrown as
     /// LogonException with the original as inner exception.
     /// </summary>
-    public   class InHosLeechdomDetailRules
+    public   class InHosLeechdomDetailRules : IBusinessRules.His.Inpatient.IInHosLeechdomDetailRules
     {
         public  InHosLeechdomDetailRules()
         {}

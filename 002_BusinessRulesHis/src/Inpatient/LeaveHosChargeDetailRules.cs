@@ -11,7 +11,7 @@ namespace BusinessRules.His.Inpatient
 	/// <summary>
     /// LeaveHosChargeDetailRules 的摘要说明。
 	/// </summary>
-	public class LeaveHosChargeDetailRules
+	public class LeaveHosChargeDetailRules : IBusinessRules.His.Inpatient.ILeaveHosChargeDetailRules
 	{
         public LeaveHosChargeDetailRules()
 		{
