@@ -10,7 +10,6 @@ using EntityDAO.His.Inpatient;
 
 using EntityData.His.Inpatient;
 
-using DataAccess;
 #endregion
 
 /************************************************

@@ -1,7 +1,6 @@
 #region
 using System;
 using System.Data;
-using Sylatro.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 
@@ -14,7 +13,6 @@ using EntityData.His.Common;
 using EntityData.His.Inpatient;
 using EntityData.His.Pharmacy;
 
-using DataAccess;
 #endregion
 
 /************************************************

@@ -4,7 +4,6 @@ using ExceptionPro = Sylatro.ExceptionManagement;
 using Sylatro.Data;
 
 using SystemFramework.NewCommon;
-using SystemFramework.BFunction; 
 namespace BusinessRules.His.Inpatient
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Data;
 
 using Sylatro.Data;
 using EntityDAO.His.Inpatient;
-using Sylatro.DataAccess;
 using IBusinessRules.His.Inpatient;
 using Sylatro.ExceptionManagement;
 

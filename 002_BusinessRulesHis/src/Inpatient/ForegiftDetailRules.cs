@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using EntityDAO.His.Inpatient;
-using EntityDAO.His.Outpatient;
 using Sylatro.ExceptionManagement;
 using System.Collections;
-using BusinessRules.His.Outpatient;
 using BusinessRules.His.Common;
 using EntityDAO.His.Common;
 

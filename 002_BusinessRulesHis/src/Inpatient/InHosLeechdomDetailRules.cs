@@ -6,10 +6,8 @@ using EntityDAO.His.Inpatient;
 using System.Data;
 using System.Collections;
 using EntityDAO.His.Common;
-using EntityDAO.His.StoreRoom;
-using EntityData.His.StoreRoom;
-using EntityDAO.His.Drugmanage;
-using EntityData.His.Drugmanage;
+using EntityDAO.His.Storeroom;
+using EntityData.His.Storeroom;
 
 namespace BusinessRules.His.Inpatient
 {

@@ -6,7 +6,6 @@ using System;
 using System.Data;
 using System.Collections;
 using Sylatro.Data;
-using Sylatro.Data.Exceptions;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Common;
 using EntityData.His.Inpatient;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using Sylatro.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Inpatient;

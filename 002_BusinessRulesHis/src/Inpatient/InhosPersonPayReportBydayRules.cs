@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Permissions;
 using Sylatro.Framework;
 using EntityDAO.His.Inpatient;
 using EntityData.His.Inpatient;

@@ -3,7 +3,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using IBusinessRules.His.Inpatient;
 using BusinessRules;
-using DataAccess.DataAccessComponent;
 using SystemFramework;
 using System;
 using System.Collections;

@@ -10,8 +10,6 @@ using EntityData.His.Inpatient;
 using EntityDAO.His.Common;
 using EntityData.His.Common;
 using EntityData.His;
-using Sylatro.Framework.Log;
-using BusinessRules.His.Report;
 
 namespace BusinessRules.His.Inpatient
 {

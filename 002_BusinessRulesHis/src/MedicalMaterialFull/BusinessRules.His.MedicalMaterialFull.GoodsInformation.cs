@@ -1,16 +1,12 @@
 using System;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using SystemFramework.Data;
 using SystemFramework.NewCommon;
 using EntityData.His.MedicalMaterialFull;
 using EntityDAO.His.MedicalMaterialFull;
 using BusinessRules.His.Common;
 using IBusinessRules.His.MedicalMaterialFull;
-using BusinessRules.His.BaseDataRelated;
-using EntityData.His.Common.MessageQuery;
 using System.Data;
-using EntityDAO.His.Common.MessageQuery;
 using System.Web;
 using EntityData.His.MedicalRecord;
 

@@ -4,8 +4,6 @@ using System.Data.Sql;
 using System.Data.SqlClient;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using SystemFramework.Common;
-using SystemFramework.Common.CodeDom;
 using EntityDAO.His.MedicalMaterialFull;
 using EntityData.His.MedicalMaterialFull;
 using IBusinessRules.His.MedicalMaterialFull;

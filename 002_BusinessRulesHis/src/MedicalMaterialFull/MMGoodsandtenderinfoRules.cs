@@ -6,7 +6,6 @@ using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 using IBusinessRules.His.MedicalMaterialFull;
 using BusinessRules;
-using DataAccess.DataAccessComponent;
 using SystemFramework;
 using EntityData.His.MedicalMaterialFull;
 using EntityDAO.His.MedicalMaterialFull;

@@ -4,7 +4,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 	/// <summary>
 	/// Summary description for MMGoodssortRules.
 	/// </summary>
-	public class MMGoodssortRules : SystemFramework.NewCommon.BusinessRulesBase, IBusinessRules.His.MedicalMaterialFull.IMMGoodssortRules
+	public class MMGoodssortRules : SystemFramework.NewCommon.BusinessRulesBase
 		,IBusinessRules.His.MedicalMaterialFull.IMMGoodssortRules
 	{
 		/// <summary>

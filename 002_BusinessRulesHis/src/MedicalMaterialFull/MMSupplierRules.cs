@@ -7,7 +7,6 @@ using SystemFramework.NewCommon;
 
 using EntityDAO.His.MedicalMaterialFull;
 using EntityData.His.MedicalMaterialFull;
-using Sylatro.Data.RecordSet;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

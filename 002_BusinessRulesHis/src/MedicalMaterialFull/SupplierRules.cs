@@ -3,7 +3,6 @@ using System.Data;
 
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Common;
 
 using EntityData.His.MedicalMaterialFull;
 using EntityDAO.His.MedicalMaterialFull;

@@ -3,8 +3,6 @@ using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using System.Data;
 using SystemFramework.NewCommon;
-using SystemFramework.BaseData.DataDictionary;
-using SystemFramework.BaseData.Enum;
 using EntityDAO.His.MedicalRecord;
 using EntityData.His.MedicalRecord;
  

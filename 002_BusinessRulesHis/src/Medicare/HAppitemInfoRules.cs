@@ -5,7 +5,6 @@ using SystemFramework.NewCommon;
 using IBusinessRules.His.Medicare;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 using EntityDAO.His.Medicare;
 using EntityData.His.Medicare;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Sylatro.Data;
-using Sylatro.Encrypt;
 using Sylatro.ExceptionManagement;
 
 using EntityDAO;

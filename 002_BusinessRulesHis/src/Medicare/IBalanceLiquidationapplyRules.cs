@@ -2,10 +2,7 @@ using System;
 using System.Data;
 
 using Sylatro.Data;
-using Sylatro.Encrypt;
 using Sylatro.ExceptionManagement;
-using Sylatro.Loggic;
-using Sylatro.Loggic.BaseAccess;
 
 using IBusinessRules.His.Medicare;
 

@@ -9,7 +9,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using System;
 using System.Data;
-using Sylatro.LogManagement;
 
 namespace BusinessRules.His.Medicare
 {

@@ -1,7 +1,6 @@
 using System;
 
 using Sylatro.Data;
-using Sylatro.Data.Sql;
 using Sylatro.ExceptionManagement;
 
 using System.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Configuration;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Medicare;
 namespace BusinessRules.His.Medicare

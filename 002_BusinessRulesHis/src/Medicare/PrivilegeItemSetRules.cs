@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Data.Sql;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.Medicare

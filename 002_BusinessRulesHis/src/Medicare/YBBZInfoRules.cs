@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.LogManagement;
 using SystemFramework.NewCommon;
 using IBusinessRules.His.Medicare;
 using EntityDAO.His.Medicare;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using Sylatro.Data;
-using Sylatro.LogManagement;
 using Sylatro.ExceptionManagement;
 
 using SystemFramework.NewCommon;

@@ -3,8 +3,6 @@ using System.Data.SqlClient;
 using SystemFramework.NewCommon;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using IBusinessRules.His.Base;
-using BusinessRules.His.Base;
 using EntityData.His.Medicare;
 using EntityDAO.His.Medicare;
 

@@ -8,7 +8,6 @@ namespace BusinessRules.His.Medicare
     using Sylatro.ExceptionManagement;
     using EntityDAO.His.Medicare;
     using EntityData.His.Medicare;
-    using EntityData.His.Hospital;
     using IBusinessRules.His.Medicare;
 
     public class YBMTApplyCheckItemRules : BusinessRulesBase, IYBMTApplyCheckItemRules

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using SystemFramework.NewCommon;
-using Sylatro.Logging;
 using Sylatro.ExceptionManagement;
-using Sylatro.CommonUtility;
 
 using IBusinessRules.His.Medicare;
 using EntityDAO.His.Medicare;

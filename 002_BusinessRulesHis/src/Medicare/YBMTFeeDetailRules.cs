@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using System.Data.Common;
-using DataAccess;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Medicare;

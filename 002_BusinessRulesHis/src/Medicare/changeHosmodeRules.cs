@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 using IBusinessRules.His.Medicare;
 using EntityDAO.His.Medicare;
  

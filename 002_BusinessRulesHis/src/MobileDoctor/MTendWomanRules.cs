@@ -7,15 +7,10 @@ using System.Data;
 
 #region Sylatro
 
-using Sylatro.Configuration;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
-using Sylatro.XML;
-using SystemFramework.Attributes;
 using SystemFramework.NewCommon;
 using EntityData.His.MobileDoctor;
-using DataAccess;
 using EntityDAO.His.MobileDoctor;
 
 #endregion

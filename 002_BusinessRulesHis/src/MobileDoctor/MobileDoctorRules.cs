@@ -2,14 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Sylatro.Data;                              //数据库访问
-using Sylatro.Common.Log;
 using Sylatro.ExceptionManagement;               //异常处理
-using Sylatro.Common.Security;                   //安全
-using Sylatro.Common.Validator;                  //输入验证
-using Sylatro.Common;                            //公用
-using Sylatro.Common.Tracker;
-using Sylatro.Common.Serialize;
-using Sylatro.Common.Json;
 using EntityData.His.MobileDoctor;
 using System.Data.SqlClient;
 using EntityDAO.His.MobileDoctor;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.LogManagement;
 using Sylatro.ExceptionManagement;
 
 using SystemFramework.NewCommon;

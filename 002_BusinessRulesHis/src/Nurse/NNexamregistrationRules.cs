@@ -6,7 +6,6 @@ using SystemFramework.NewCommon;
 using EntityData.His.Nurse;
 using EntityDAO.His.Nurse;
 using EntityDAO.His.Common;
-using EntityDAO.His.ProjectManager;
 using IBusinessRules.His.Nurse;
 
 namespace BusinessRules.His.Nurse

@@ -1,14 +1,12 @@
 using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Security.BusinessRules;
 using Sylatro.Data;
 using IBusinessRules.His.Nurse;
 using EntityData.His.Nurse;
 using EntityDAO.His.Nurse;
 using EntityDAO.His.Common;
 using SystemFramework.NewCommon;
-using EntityData.His.Admin;
 namespace BusinessRules.His.Nurse
 {
     /// <summary>

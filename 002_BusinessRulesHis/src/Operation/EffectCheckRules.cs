@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.LogManagement;
 using Sylatro.ExceptionManagement;
-using Sylatro.EventManagement;
 using System.Collections;
 using EntityData.His.Inpatient;
 using BusinessRules.His.Inpatient;

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.CommonFunctionality;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Operation;
-using Sylatro.Environment;
 
 namespace BusinessRules.His.Operation
 {

@@ -5,7 +5,6 @@ using Sylatro.ExceptionManagement;
 using System.Collections;
 using EntityData.His.Performance;
 using EntityDAO.His.Performance;
-using IBusinessRules.His.PerFormance;
 
 namespace BusinessRules.His.Performance
 {

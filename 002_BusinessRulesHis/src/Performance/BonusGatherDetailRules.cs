@@ -4,7 +4,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Performance;
 using EntityDAO.His.Performance;
-using IBusinessRules.His.PerFormance;
 
 namespace BusinessRules.His.Performance
 {

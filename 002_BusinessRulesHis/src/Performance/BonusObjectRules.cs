@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using Sylatro.Common;
 using EntityDAO.His.Performance;
 
 namespace BusinessRules.His.Performance

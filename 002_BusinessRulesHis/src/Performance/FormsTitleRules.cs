@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.ConfigurationSectionHandler;
-using Sylatro.Log;
 using EntityDAO.His.Performance;
 
 namespace BusinessRules.His.Performance

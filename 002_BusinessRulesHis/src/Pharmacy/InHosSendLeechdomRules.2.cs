@@ -5,7 +5,6 @@ using Sylatro.LoggingService;
 using Sylatro.ExceptionManagement;
 using System.Data;
 
-using Sylatro.EntLib;
 
 using EntityDAO.His;
 using EntityDAO.His.Pharmacy;

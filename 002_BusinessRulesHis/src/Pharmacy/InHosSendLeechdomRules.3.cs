@@ -7,14 +7,11 @@ using EntityData.His.Pharmacy;
 using EntityDAO.His.Pharmacy;
 using EntityData.His.Storeroom;
 using EntityDAO.His.Storeroom;
-using EntityData.His.Finance;
-using EntityDAO.His.Finance;
 using EntityData.His.Inpatient;
 using EntityDAO.His.Inpatient;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Doctor;
 using BusinessRules.His.Storeroom;
-using BusinessRules.His.Finance;
 namespace BusinessRules.His.Pharmacy
 {
 	public partial class InHosSendLeechdomRules

@@ -12,12 +12,6 @@ namespace BusinessRules.His.Pharmacy
     public partial class InHosSendLeechdomRules
     {
         /// <summary>
-        /// This field is separate from the endTime parameters of the query methods. Those
-        /// parameters hide it inside each method body.
-        /// </summary>
-        private DateTime endTime;
-
-        /// <summary>
         /// 按照处方类型查询终端发药统计表的数据，形成草药终端发药统计表
         /// </summary>
         /// <param name="type">医嘱类型</param>

@@ -3,7 +3,7 @@ namespace BusinessRules.His.Pharmacy
     using System.Collections;
     using System.Data;
 
-    public class InHosSendLeechdomRules
+    public partial class InHosSendLeechdomRules
     {
         #region CreateTable 创建表
         /// <summary>

@@ -20,7 +20,7 @@ namespace BusinessRules.His.Pharmacy
     /// <summary>
     /// 描　　述：住院发药表业务规则层
     /// </summary>
-    public class InHosSendLeechdomRules
+    public partial class InHosSendLeechdomRules
     {
         private LogService log;
         private DateTime beginTime;

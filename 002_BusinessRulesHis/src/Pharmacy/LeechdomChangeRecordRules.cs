@@ -5,7 +5,6 @@ using System.Data;
 using Sylatro.Data;
 //引入药房管理数据实体的DAO类
 using EntityDAO.His.Pharmacy;
-using IBusinessRules.His.Pharmacy;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.Pharmacy

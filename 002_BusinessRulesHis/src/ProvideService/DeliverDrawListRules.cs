@@ -4,7 +4,6 @@ using System.Data;
 //引入SkynetDAL命名空间
 using Sylatro.Data;
 //引入物流管理模块接口命名空间
-using IBusinessRules.His.ProvideService;
 //引入物流管理数据实体的DAO类
 using EntityDAO.His.ProvideService;
 using Sylatro.ExceptionManagement;

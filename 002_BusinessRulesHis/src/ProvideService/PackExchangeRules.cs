@@ -7,11 +7,9 @@ using EntityData.His.Storeroom;
 using EntityData.His.ProvideService;
 using EntityDAO.His.ProvideService;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Storeroom.TreePackageConsume;
 using EntityDAO.His.Common;
 
 
-using EntityDAO.His.Unit;
 
 namespace BusinessRules.His.ProvideService
 {

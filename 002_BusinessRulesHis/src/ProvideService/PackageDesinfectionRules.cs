@@ -7,7 +7,6 @@ using EntityDAO.His.ProvideService;
 using EntityDAO.His.Common;
 
 
-using EntityDAO.His.Unit;
 
 namespace BusinessRules.His.ProvideService
 {

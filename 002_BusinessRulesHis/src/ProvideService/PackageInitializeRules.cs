@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using EntityDAO.His.ProvideService;
 using EntityData.His.ProvideService;
-using IBusinessRules.His.ProvideService;
-using Sylatro.Configuration;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

@@ -1,5 +1,4 @@
 using System;
-using Sylatro.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using System.Data;

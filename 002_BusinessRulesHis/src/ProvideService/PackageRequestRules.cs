@@ -3,7 +3,6 @@ using System.Data;
 
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 
 using EntityDAO.His.ProvideService;
 using EntityDAO.His.Common;

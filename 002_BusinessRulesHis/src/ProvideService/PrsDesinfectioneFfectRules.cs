@@ -2,13 +2,9 @@ using System;
 using System.Data;
 using System.Collections;
 
-using DataAccess;
 using EntityData.His.ProvideService;
-using EntityDAO.Common;
 using EntityDAO.His.ProvideService;
 using EntityDAO.His.Common;
-using IEntityDAO.His.ProvideService;
-using IBusinessRules.His.ProvideService;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 

@@ -1,17 +1,12 @@
 using System;
 using System.Data;
-using SystemFramework.NewBusiness;
-using IBusinessRules.IHisInterface;
 using EntityData.His.ProvideService;
 using SystemFramework.NewCommon;
 using EntityData.His.Common;
-using EntityData.His.Business;
 using EntityDAO.His.ProvideService;
 using EntityDAO.His.Common;
-using EntityDAO.His.Business;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Caching;
 namespace BusinessRules.His.ProvideService
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SystemFramework.NewCommon;
-using IBusinessRules.IHisInterface;
 using EntityData.His.ClinicalPathway;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;

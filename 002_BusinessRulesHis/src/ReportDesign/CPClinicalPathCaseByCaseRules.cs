@@ -1,12 +1,7 @@
 using System;
 using System.Data;
 
-using DataAccess;
-using EntityData.His.ReportDesign;
-using EntityDAO.Common;
 using EntityDAO.His.ReportDesign;
-using IEntityDAO.His.ReportDesign;
-using IBusinessRules.His.ReportDesign;
 using Sylatro.ExceptionManagement;
 
 using Sylatro.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Sylatro.Data;
-using SystemFramework.InformationManagement;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
 using System.Data.SqlClient;

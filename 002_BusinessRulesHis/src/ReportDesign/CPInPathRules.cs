@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Sylatro.Data;
 using System.Data;
-using Sylatro.Common;
 using SystemFramework.NewCommon;
 using EntityDAO.His.ReportDesign;
 using EntityData.His.ClinicalPathway;

@@ -2,7 +2,6 @@ using System;
 using Sylatro.Data;
 using System.Data;
 using EntityDAO.His.ReportDesign;
-using EntityData.His.ReportDesign;
 
 namespace BusinessRules.His.ReportDesign
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using EntityDAO.His.ReportDesign;
-using IBusinessRules.His.ReportDesign;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

@@ -1,4 +1,3 @@
-using Sylatro.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using System;

@@ -4,7 +4,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 
-using EntityData.His.ReportDesign;
 using EntityDAO.His.ReportDesign;
 
 namespace BusinessRules.His.ReportDesign

@@ -8,7 +8,6 @@ using EntityDAO.His;
 using EntityDAO.His.Common;
 using EntityDAO.His.ReportDesign;
 using Sylatro.Data;
-using Sylatro.DateTimeManagement;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.ReportDesign

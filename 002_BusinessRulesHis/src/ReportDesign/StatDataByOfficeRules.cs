@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using EntityDAO.His.Bespeak;
-using EntityDAO.His.Manager;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.ReportDesign;
 namespace BusinessRules.His.ReportDesign

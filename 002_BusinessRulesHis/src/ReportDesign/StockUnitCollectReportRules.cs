@@ -1,6 +1,5 @@
 using System;
 //相关类的引用
-using DataAccess.ReportDesign;
 using EntityDAO.His.ReportDesign;
 using Sylatro;
 using Sylatro.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.Data;
-using SystemFramework.InformationManagement;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
 using System.Data.SqlClient;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using Sylatro.Data;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Manager;
 using Sylatro.ExceptionManagement;
 
 

@@ -7,7 +7,6 @@ using Sylatro.Data;
 using EntityDAO.His.Storeroom;
 using EntityDAO.His.Common;
 using Sylatro.ExceptionManagement;
-using DataAccess;
 using EntityData.His.Common;
 using BusinessRules.His.Common;
 

@@ -4,9 +4,7 @@ using System.Data;
 using EntityData.His.Storeroom;
 using EntityDAO.His.Storeroom;
 using Sylatro.Data;
-using EntityDAO.Common;
 using Sylatro.ExceptionManagement;
-using BusinessRules.Common;
 
 
 namespace BusinessRules.His.Storeroom

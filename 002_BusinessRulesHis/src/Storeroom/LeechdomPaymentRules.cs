@@ -1,9 +1,7 @@
 using System;
 using Sylatro.Data;
 using System.Data;
-using Sylatro.DAO;
 using Sylatro.ExceptionManagement;
-using Sylatro.VO;
 using EntityDAO.His.Storeroom;
 namespace BusinessRules.His.Storeroom
 {

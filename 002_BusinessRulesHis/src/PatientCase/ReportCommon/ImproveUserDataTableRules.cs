@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.ConfigurationSectionHandler;
 using EntityDAO.His.PatientCase.ReportCommon;
 
 namespace BusinessRules.His.PatientCase.ReportCommon

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using BusinessRules.His.PatientCase.ReportBase;
 using EntityDAO.His.PatientCase.ReportCommon;
-using EntityDAO.His.PatientCase.PatientCaseCommon;
 using EntityData.His.PatientCase.ReportCommon;
 using Sylatro.ExceptionManagement;
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
-using Sylatro.Globalization;
 using Sylatro.Data;
 
 using EntityDAO.His.PatientCase.ReportCommon;

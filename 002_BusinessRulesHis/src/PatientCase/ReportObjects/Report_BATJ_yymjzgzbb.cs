@@ -8,7 +8,6 @@ using EntityData.His.PatientCase.ReportCommon;
 
 using BusinessRules.His.PatientCase.ReportBase;
 
-using Democracy.DataBase.SqlSugarUtility.Code;
 using Sylatro.ExceptionManagement;
 
 

@@ -1,12 +1,8 @@
 using System;
 using System.Data;
 using EntityData.His.PatientCase.Report_BaseData;
-using EntityData.His.PatientCase.Write_ObjectsData;
 using EntityDAO.His.PatientCase.Report_BaseData;
-using EntityDAO.His.PatientCase.Write_ObjectsDAO;
 using BusinessRules.His.PatientCase.ReportBase;
-using DataObject.Resources.Application;
-using UnitOfWork;
 
 namespace BusinessRules.His.PatientCase.ReportObjects
 {

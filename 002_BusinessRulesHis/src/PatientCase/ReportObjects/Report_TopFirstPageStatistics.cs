@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
-using Sylatro.ConfigurationSectionHandler;
 using EntityDAO.His.PatientCase.ReportObjects;
 
 

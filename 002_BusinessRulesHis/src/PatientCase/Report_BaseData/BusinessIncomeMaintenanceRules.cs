@@ -1,7 +1,6 @@
 namespace BusinessRules.His.PatientCase.Report_BaseData
 {
     using EntityDAO.His.PatientCase.Report_BaseData;
-    using IBusinessRules.His.PatientCase.Report_BaseData;
     using SystemFramework.NewCommon;
     using Sylatro.Data;
     using System;

@@ -4,7 +4,6 @@ namespace IBusinessRules.His.Medicare
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using EntityData.His.Medicare;
-    using EntityData.His.Hospital;
     using IBusinessRules.His;
 
     /// <summary>

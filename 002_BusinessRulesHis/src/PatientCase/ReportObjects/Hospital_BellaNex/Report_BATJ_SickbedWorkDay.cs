@@ -1,7 +1,6 @@
 using System;
 using Sylatro.ExceptionManagement;
 using EntityData.His.PatientCase;
-using EntityData.His.PatientCase.ReportObjects.Hospital_BellaNex;
 using Sylatro.Data;
 using EntityDAO.His.PatientCase.ReportObjects.Hospital_BellaNex;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Sylatro.Data;
-using Sylatro.LogManager;
 using Sylatro.ExceptionManagement;
 
 using BusinessRules.His.PatientCase.ReportBase;
@@ -11,7 +10,6 @@ using BusinessRules.His.PatientCase.ReportObjects;
 using EntityDAO.His.PatientCase.ReportCommon;
 using EntityData.His.PatientCase.ReportCommon;
 using EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex;
-using EntityData.His.PatientCase.ReportCommon.Hospital_BellaNex;
 
 namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
 {
