@@ -758,7 +758,7 @@ namespace BusinessRules.His.Inpatient
                             // nothing is collected, so neither restock branch has rows to return.
                             if (dr["SENDLEECHDOMMARK"].ToString().Trim() == "1" || currentStockMark == "1")
                             {
-                                _LeaveHosEcipeDetailData = _leaveHosStockChargeDetailDAO.FindEcipeDetail(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["DETAILACCOUNTID"].ToString());
+                                _LeaveHosEcipeDetailData = (EntityData.His.Inpatient.LeaveHosLeechdomDetailData)_leaveHosStockChargeDetailDAO.FindEcipeDetail(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["DETAILACCOUNTID"].ToString());
                                 if (_LeaveHosEcipeDetailData.Tables[0].Rows.Count > 0)
                                 {
                                     foreach (DataRow drDetail in _LeaveHosEcipeDetailData.Tables[0].Rows)
@@ -942,7 +942,7 @@ namespace BusinessRules.His.Inpatient
                                 // are reversed.
                                 if (dr["SENDLEECHDOMMARK"].ToString().Trim() == "1")
                                 {
-                                    _LeaveHosSendEcipeData = _LeaveHosSendEcipeDAO.FindSenLeechdomInfo(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["DETAILACCOUNTID"].ToString());
+                                    _LeaveHosSendEcipeData = (EntityData.His.Pharmacy.LeaveHosSendLeechdomData)_LeaveHosSendEcipeDAO.FindSenLeechdomInfo(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["DETAILACCOUNTID"].ToString());
                                     //发药药品与退药药品一一对应
 
                                     if (_LeaveHosSendEcipeData.Tables[0].Rows.Count > 0)

@@ -6,6 +6,7 @@ using Sylatro.Data;
 using EntityDAO.His.Storeroom;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Common;
+using Sylatro.Framework.Common;
 using EntityDAO.His.Clinic;
 
 namespace BusinessRules.His.Storeroom
