@@ -1076,7 +1076,7 @@ namespace BusinessRules.His.Pharmacy
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO inHosSendLeechdomDAO = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(data);
-                resultDataSet = inHosSendLeechdomDAO.SyyFindSumApplyIdSendLeeInfo(applyId, sendTime, leechdomSource, execType);
+                resultDataSet = inHosSendLeechdomDAO.GarrotraFindSumApplyIdSendLeeInfo(applyId, sendTime, leechdomSource, execType);
                 return resultDataSet;
             }
             catch (Exception e)
