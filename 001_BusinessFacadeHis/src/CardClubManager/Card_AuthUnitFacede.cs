@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using SystemFramework.Common;
-using BusinessRules.His.AuthorizationManager;
 using BusinessRules.His.CardClubManager;
 using System.Data;
 

@@ -1,6 +1,5 @@
 using System;
 using BusinessRules.His.ClinicDoctor;
-using BusinessRules.His.StaticData;
 using SystemFramework.NewCommon;
 using EntityData.His.ClinicDoctor;
 using Sylatro.ExceptionManagement;

@@ -1,6 +1,5 @@
 using System;
 using Sylatro.ExceptionManagement;
-using Sylatro.DatabaseManager;
 using BusinessRules.His.ClinicDoctor;
 using IBusinessRules.His.ClinicDoctor;
 using SystemFramework.NewCommon;

@@ -5,10 +5,7 @@ using System.Data.SqlClient;
 using EntityData.His.ClinicalPathway;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
-using SystemFramework.DAL;
-using Database.DALFactory.H2K;
 using BusinessRules.His.ClinicalPathway;
-using DataBase.DataAccess.H2K.ClinicalPathway;
 using IBusinessRules.His.ClinicalPathway;
 
 

@@ -1,6 +1,5 @@
 using System;
 
-using SystemFramework.Resources;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
 using Ado = BusinessRules.His.ClinicalPathway;

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Sylatro.LoggingService;
-using Sylatro.EventMonitor;
 using Sylatro.ExceptionManagement;
-using Sylatro.DataAccessObject;
 using System.Data.SqlClient;
 using BusinessRules.His.Common;
 

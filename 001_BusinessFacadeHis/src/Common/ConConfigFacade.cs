@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using SystemFramework.ConConfig;
 
 namespace BusinessFacade.His.Common
 {

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using BusinessRules.His.Common;
 using Sylatro.ExceptionManagement;
-using Sylatro.LogManagement;
-using Sylatro.CacheManagement;
 
 namespace BusinessFacade.His.Common
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.LogManagement;
 using System.Collections;
 using BusinessRules.His.Common;
 using IBusinessRules.His.Common;

@@ -1,11 +1,8 @@
 using System;
 
 using Sylatro.LoggingService;
-using Sylatro.EventMonitor;
 using Sylatro.ExceptionManagement;
-using Sylatro.DataAccessObject;
 
-using MilaRex.Service;
 
 using EntityData.His;
 using SystemFramework.NewCommon;

@@ -3,9 +3,7 @@ using System.Data;
 
 using IBusinessRules.His.Common;
 using BusinessRules.His.Common;
-using EntityData.Base;
 using Sylatro.ExceptionManagement;
-using Sylatro.LoggingRecords;
 
 namespace BusinessFacade.His.Common
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Sylatro.ExceptionManagement;
-using SystemFramework.ExceptionManagement;
 using System.Runtime.Remoting.Messaging;
 using EntityData.His.Common;
 using SystemFramework.NewCommon;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.LogManagement;
 using BusinessRules.His.Common;
 using System.Collections;
 namespace BusinessFacade.His.Common

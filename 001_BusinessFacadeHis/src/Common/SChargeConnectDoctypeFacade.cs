@@ -1,6 +1,5 @@
 using System;
 using Sylatro.ExceptionManagement;
-using Sylatro.LogManagement;
 using SystemFramework.NewCommon;
 using BusinessRules.His.Common;
 using IBusinessRules.His.Common;

@@ -1,14 +1,12 @@
 using System;
 using System.Data;
 using System.Collections;
-using Sylatro.SqlDom;
 using BusinessRules.His.Common;
 
 using Config=Sylatro.CommonServices.ConfigurationManager;
 using Utility=BusinessFacade.His.Common.Functions;
 using Lib=Sylatro.Library;
 using Sylatro.ExceptionManagement;
-using Sylatro.CommonServices ;
 namespace BusinessFacade.His.Common
 {
 	/// <summary>

@@ -1,12 +1,10 @@
 using System;
-using SystemFramework.Data;
 using System.Data;
 using System.Data.SqlClient;
 using Sylatro.ExceptionManagement;
 
 using EntityData.His.DeliveryRoom;
 using SystemFramework.NewCommon;
-using SystemFramework.Common;
 
 namespace BusinessFacade.His.DeliveryRoom
 {

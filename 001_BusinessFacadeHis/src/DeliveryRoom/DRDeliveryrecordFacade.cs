@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using SystemFramework.NewCommon;
-using Sylatro.LoggingManagement;
 using Sylatro.ExceptionManagement;
 using IBusinessRules.His.DeliveryRoom;
 using BusinessRules.His.DeliveryRoom;

@@ -2,11 +2,9 @@ using System;
 using SystemFramework.NewCommon;
 using Sylatro.ExceptionManagement;
 
-using EntityData.Base;
 using EntityData.His.Doctor;
 
 using IBusinessRules.Base;
-using BusinessRules.Base;
 using IBusinessRules.His.Doctor;
 using BusinessRules.His.Doctor;
 

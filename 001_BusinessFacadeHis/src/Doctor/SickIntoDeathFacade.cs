@@ -6,7 +6,6 @@ using IBusinessRules.His.Doctor;
 using BusinessRules.His.Doctor;
 using EntityData.His.Doctor;
 using Sylatro.ExceptionManagement;
-using Sylatro.LoggingRecords;
 
 namespace BusinessFacade.His.Doctor
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 
 using Sylatro.ExceptionManagement;
-using SystemFramework.Com.Util;
 
 using EntityData.His.Doctor;
 

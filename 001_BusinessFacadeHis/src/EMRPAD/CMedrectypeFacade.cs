@@ -1,15 +1,7 @@
 using System;
 
 using Sylatro.ExceptionManagement;
-using Sylatro.LoggingRecords;
-using Sylatro.Configuration;
-using Sylatro.Encryption;
-using Sylatro.FileTransfer;
-using Sylatro.Reflection;
 using SystemFramework;
-using SystemFramework.Net;
-using SystemFramework.Web;
-using SystemFramework.Windows.Forms;
 using SystemFramework.NewCommon;
 
 using IBusinessRules.His.EMRPAD;

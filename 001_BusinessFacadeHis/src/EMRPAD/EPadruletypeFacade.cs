@@ -1,6 +1,5 @@
 using System;
 using SystemFramework.NewCommon;
-using SystemFramework.Common;
 using EntityData.His.EMRPAD;
 
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using Sylatro.ExceptionManagement;
 
-using SystemFramework.Com.Util;
 using BusinessRules.His.ErpPad;
 using IBusinessRules.His.ErpPad;
 

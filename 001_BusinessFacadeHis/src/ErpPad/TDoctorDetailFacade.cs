@@ -3,7 +3,6 @@ using System.Data;
 
 using Sylatro.ExceptionManagement;
 
-using SystemFramework.Com.Util;
 using SystemFramework.NewCommon;
 using BusinessRules.His.ErpPad;
 using IBusinessRules.His.ErpPad;

@@ -1,8 +1,6 @@
 using System;
 using BusinessRules.His.MedicalMaterialFull;
 using Sylatro.ExceptionManagement;
-using SystemFramework.DataAccess;
-using SystemFramework.Common;
 using SystemFramework.NewCommon;
 using IBusinessRules.His.MedicalMaterialFull;
 using BusinessFacade.His.MedicalMaterialFull;

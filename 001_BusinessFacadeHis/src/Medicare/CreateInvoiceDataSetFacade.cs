@@ -1,5 +1,4 @@
 using System;
-using SystemFramework.Common;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using IBusinessRules.His.Medicare;

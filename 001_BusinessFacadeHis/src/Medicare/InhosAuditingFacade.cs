@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Sylatro.LogManagement;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 using EntityData.His.Medicare;

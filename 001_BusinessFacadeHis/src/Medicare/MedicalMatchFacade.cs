@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using BusinessRules.His.Medicare;
 using SystemFramework;
-using BaseDataRules;
 using Sylatro.ExceptionManagement;
-using HRPServerObject;
 namespace BusinessFacade.His.Medicare
 {
 	/// <summary>

@@ -3,9 +3,7 @@ using System.Data;
 using System.Collections;
 using BusinessRules.His.Medicare;
 using SystemFramework;
-using BaseDataRules;
 using Sylatro.ExceptionManagement;
-using HRPServerObject;
 
 namespace BusinessFacade.His.Medicare
 {

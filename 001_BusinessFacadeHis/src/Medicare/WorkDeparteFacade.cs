@@ -1,5 +1,4 @@
 using System;
-using HRPServerObject;
 using BusinessRules.His.Medicare;
 using System.Data;
 using Sylatro.ExceptionManagement;

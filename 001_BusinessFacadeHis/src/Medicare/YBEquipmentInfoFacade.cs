@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
-using Sylatro.DataAccess.Common;
-using Sylatro.Configuration;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 
 namespace BusinessFacade.His.Medicare
 {

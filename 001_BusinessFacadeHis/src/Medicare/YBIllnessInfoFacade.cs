@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using Sylatro.LogManagement;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 using EntityData.His.Medicare;

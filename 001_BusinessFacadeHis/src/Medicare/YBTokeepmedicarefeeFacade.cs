@@ -4,7 +4,6 @@ using EntityData.His.Medicare;
 using BusinessRules.His.Medicare;
 using IBusinessRules.His.Medicare;
 using Sylatro.ExceptionManagement;
-using Sylatro.Common;
 using SystemFramework.NewCommon;
 using System.Transactions;
 

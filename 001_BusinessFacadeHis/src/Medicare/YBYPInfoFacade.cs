@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using BusinessRules.His.Medicare;
 using Sylatro.ExceptionManagement;
-using Sylatro.Common;
 using SystemFramework.NewCommon;
 using System.Transactions;
 using Sylatro.LoggingService;

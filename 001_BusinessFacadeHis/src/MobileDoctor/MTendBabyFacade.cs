@@ -7,10 +7,7 @@ using System.Web;
 using System.Security.Cryptography;
 
 using SystemFramework.NewCommon;
-using Sylatro.DatabaseManagement;
 using Sylatro.ExceptionManagement;
-using Sylatro.CombineControlManagement;
-using FrameworkDataAccess;
 
 using EntityData.His.MobileDoctor;
 using BusinessRules.His.MobileDoctor;

@@ -1,9 +1,7 @@
 #region
 using System;
 using System.Data;
-using SystemFramework.HospitalProfile; 
 using System.Web; 
-using Sylatro.Configuration; 
 using Sylatro.ExceptionManagement; 
 using SystemFramework.NewCommon;
 using EntityData.His.MobileDoctor; 

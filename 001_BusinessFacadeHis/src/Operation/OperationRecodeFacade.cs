@@ -5,7 +5,6 @@ using EntityData.His.Operation;
 using BusinessRules.His.Operation;
 using IBusinessRules.His.Operation;
 using Sylatro.ExceptionManagement;
-using Sylatro.Common;
 using SystemFramework.NewCommon;
 using System.Transactions;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using Sylatro.DataAccess.Common;
-using Sylatro.Configuration;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 
 namespace BusinessFacade.His.Pharmacy
 {

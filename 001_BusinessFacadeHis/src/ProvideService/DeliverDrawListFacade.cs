@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using SystemFramework.Common;
 using BusinessRules.His.ProvideService;
 using System.Data;
 

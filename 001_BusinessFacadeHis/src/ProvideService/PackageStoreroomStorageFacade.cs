@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 
-using Sylatro.Framework.Integration;
-using Sylatro.Framework.BaseClass;
 using Sylatro.ExceptionManagement;
 using EntityData.His.ProvideService;
 

@@ -2,13 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Sylatro.Framework.Integration;
-using Sylatro.Framework.BaseClass;
 using Sylatro.ExceptionManagement;
 using EntityData.His.DayBalance;
 using EntityData.His.InPatient;
-using BusinessRules.His.Security;
-using EntityData.Base.Security;
 using BusinessRules.His.ReportDesign;
 
 

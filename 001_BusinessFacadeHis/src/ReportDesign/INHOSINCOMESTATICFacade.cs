@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using BusinessRules.His.ReportDesign;
-using Sylatro.LogManager;
 using Sylatro.ExceptionManagement;
 namespace BusinessFacade.His.ReportDesign
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using Sylatro.BaseClassLibrary;
 using Sylatro.ExceptionManagement;
 using BusinessRules.His.ReportDesign;
 namespace BusinessFacade.His.ReportDesign

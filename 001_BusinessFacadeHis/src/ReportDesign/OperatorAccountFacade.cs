@@ -4,7 +4,6 @@ using System.Data;
 using BusinessRules.His.ReportDesign;
 using EntityData.His.ReportDesign;
 
-using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.ReportDesign

@@ -1,5 +1,4 @@
 using System;
-using SystemFramework.Common;
 using BusinessRules.His.ReportDesign;
 using System.Data;
 

@@ -2,13 +2,10 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Sylatro.Framework.Integration;
 using Sylatro.LoggingService;
-using Sylatro.Framework.BaseClass;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Storeroom;
 using BusinessRules.His.Storeroom;
-using Sylatro.Framework.Common;
 
 namespace BusinessFacade.His.Storeroom
 {

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using Sylatro.ExceptionManagement;
-using Sylatro.BaseClassLibrary;
 using BusinessFacade.His.Common;
 using BusinessRules.His.Storeroom; 
 namespace BusinessFacade.His.Storeroom

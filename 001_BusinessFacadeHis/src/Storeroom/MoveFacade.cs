@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Sylatro.ExceptionManagement;
-using Sylatro.Framework.Common;
 
 using EntityData.His;
 using EntityData.His.Storeroom;

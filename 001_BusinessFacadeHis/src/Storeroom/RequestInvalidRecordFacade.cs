@@ -5,7 +5,6 @@ using System.Data ;
 using BusinessRules.His.Storeroom ;
 using IBusinessRules.His.Storeroom ;
 using SystemFramework.NewCommon;
-using SystemFramework.NewCommon.ConfigurationTool;
 #endregion
 
 namespace BusinessFacade.His.Storeroom

@@ -2,11 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using Sylatro.ExceptionManagement;
-using SystemFramework.DAL;
-using SystemFramework.QueryAnalysis;
-using SystemFramework.QueryAnalysis.Translate;
-using SystemFramework.QueryAnalysis.TranslateMsSql;
-using SystemFramework.Constant;
 using BusinessRules.His.Storeroom;
 
 namespace BusinessFacade.His.Storeroom

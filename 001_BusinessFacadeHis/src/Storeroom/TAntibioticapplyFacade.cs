@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using Sylatro.DBAccess;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Storeroom;
 using SystemFramework.NewCommon;

@@ -5,7 +5,6 @@ using EntityData.His.PatientCase.Report_BaseData.DorreNo;
 using BusinessRules.His.PatientCase.Report_BaseData.DorreNo;
 using IBusinessRules.His.PatientCase.Report_BaseData.DorreNo;
 using Sylatro.ExceptionManagement;
-using Sylatro.Common;
 using SystemFramework.NewCommon;
 using System.Transactions;
 
