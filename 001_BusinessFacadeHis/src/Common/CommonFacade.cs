@@ -7,6 +7,7 @@ using System.Text;
 using System.Security.Cryptography;
 
 using BusinessRules.His.Log;
+using SystemFramework.LoggingService;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.Common

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using BusinessRules.His.Common;
+using Sylatro.Framework.Common;
 
 namespace BusinessFacade.His.Common
 {

@@ -6,6 +6,7 @@ using Sylatro.LoggingService;
 using Sylatro.ExceptionManagement;
 using EntityData.His.Storeroom;
 using BusinessRules.His.Storeroom;
+using Sylatro.Framework.Common;
 
 namespace BusinessFacade.His.Storeroom
 {

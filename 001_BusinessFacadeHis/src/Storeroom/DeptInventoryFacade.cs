@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using BusinessRules.His.Storeroom;
 using EntityData.His.Storeroom;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 using System.Management;
 using System.Runtime.Remoting;

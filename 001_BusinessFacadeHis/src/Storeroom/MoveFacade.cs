@@ -2,6 +2,7 @@ using System;
 using System.Data;
 
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 
 using EntityData.His;
 using EntityData.His.Storeroom;

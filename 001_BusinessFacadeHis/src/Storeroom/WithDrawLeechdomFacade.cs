@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 using BusinessRules.His.Storeroom ;
 using EntityData.His.Storeroom;
 namespace BusinessFacade.His.Storeroom
