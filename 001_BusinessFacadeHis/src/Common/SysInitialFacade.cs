@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using BusinessRules.His.Common;
 
-using Config=Sylatro.CommonServices.ConfigurationManager;
-using Utility=BusinessFacade.His.Common.Functions;
-using Lib=Sylatro.Library;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.Common

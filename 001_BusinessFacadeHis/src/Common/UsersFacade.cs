@@ -3,9 +3,6 @@ using System.Data;
 using System.Collections;
 using BusinessRules.His.Common;
 
-using Config=Sylatro.CommonServices.ConfigurationManager;
-using Utility=BusinessFacade.His.Common.Functions;
-using Lib=Sylatro.Library;
 using Sylatro.ExceptionManagement;
 namespace BusinessFacade.His.Common
 {
