@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Sylatro.ExceptionManagement;
-using EntityData.His.DayBalance;
-using EntityData.His.InPatient;
 using BusinessRules.His.ReportDesign;
 
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Sylatro.ExceptionManagement;
-using EntityData.His.DayBalance;
-using EntityData.His.InPatient;
 
 namespace BusinessFacade.His.ReportDesign
 {

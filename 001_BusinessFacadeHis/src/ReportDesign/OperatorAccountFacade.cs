@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using BusinessRules.His.ReportDesign;
-using EntityData.His.ReportDesign;
 
 using Sylatro.ExceptionManagement;
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using Sylatro.ExceptionManagement;
 using BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex;
-using EntityData.His.PublicCommon;
 using EntityData.His.PatientCase.Report_BaseData.Hospital_BellaNex;
 
 namespace BusinessFacade.His.PatientCase.Report_BaseData.Hospital_BellaNex
