@@ -17,5 +17,5 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='his'\"" | gre
   || su postgres -c "psql -qc \"create user his password 'his'\""
 su postgres -c "psql -qc 'drop database if exists his'" >/dev/null
 su postgres -c "psql -qc 'create database his owner his'"
-PGPASSWORD=his psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U his -d his -f HisServer/db/schema.sql >/dev/null
+PGOPTIONS=--client-min-messages=warning PGPASSWORD=his psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U his -d his -f HisServer/db/schema.sql >/dev/null
 echo "database his ready"
