@@ -22,7 +22,7 @@ namespace EntityDAO.His.Clinic
             try
             {		 
 				SqlStruct sql =new  SqlStruct();
-				sql.SqlString =@"INSERT INTO " + ClinicCashData.TableName  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
+				sql.SqlString =@"INSERT INTO " + "D_CLINICCASH"  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
 				sql.ParamFields=new ParamField[]{
 													new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
 													new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
@@ -32,7 +32,7 @@ namespace EntityDAO.His.Clinic
 													new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
 													new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OFFICETYPE)};
 				
-				foreach(DataRow row in entityData.Tables[ClinicCashData.TableName].Rows)
+				foreach(DataRow row in entityData.Tables["D_CLINICCASH"].Rows)
 				{
 					data.ExecuteNonQuery(row,sql);
 				}
@@ -56,12 +56,12 @@ namespace EntityDAO.His.Clinic
 				{	           
 					SqlStruct sql=new SqlStruct();
 					DataSet dirty=entityData.GetChanges();
-					foreach(DataRow row in dirty.Tables[ClinicCashData.TableName].Rows)
+					foreach(DataRow row in dirty.Tables["D_CLINICCASH"].Rows)
 					{	
 						switch(row.RowState)
 						{
 							case System.Data.DataRowState.Added:
-								sql.SqlString =@"INSERT INTO " + ClinicCashData.TableName  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
+								sql.SqlString =@"INSERT INTO " + "D_CLINICCASH"  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
 								sql.ParamFields=new ParamField[]{
 																		new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
 																		new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
@@ -76,16 +76,16 @@ namespace EntityDAO.His.Clinic
 
 							case System.Data.DataRowState.Deleted:
 
-								sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND BALANCETIME=@BALANCETIME";
+								sql.SqlString = @"DELETE from " + "D_CLINICCASH" + @" WHERE OPERATORID=@OPERATORID AND BALANCETIME=@BALANCETIME";
 								sql.ParamFields = new ParamField[]{new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
-                                                                        new ParamField("@BALANCETIME",EntityData.His.Clinic.ClinicCashData.BALANCETIME_FIELD)};
+                                                                        new ParamField("@BALANCETIME","BALANCETIME")};
 								row.RejectChanges();
 								data.ExecuteNonQuery(row,sql );
 								break;
 
 						case System.Data.DataRowState.Modified:
 	
-								sql.SqlString=@"UPDATE "+ClinicCashData.TableName +" SET OFFICETYPE=@OFFICETYPE,OPERATEDATE=@OPERATEDATE,BALANCEMONEY=@BALANCEMONEY,CHECKTIME=@CHECKTIME,ISBALANCE=@ISBALANCE WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
+								sql.SqlString=@"UPDATE "+"D_CLINICCASH" +" SET OFFICETYPE=@OFFICETYPE,OPERATEDATE=@OPERATEDATE,BALANCEMONEY=@BALANCEMONEY,CHECKTIME=@CHECKTIME,ISBALANCE=@ISBALANCE WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
 								sql.ParamFields= new ParamField[]{
 																	 new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
 																	 new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
@@ -121,12 +121,12 @@ namespace EntityDAO.His.Clinic
 				try
 				{			
 					SqlStruct sql = new SqlStruct();
-					sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
+					sql.SqlString = @"DELETE from " + "D_CLINICCASH" + @" WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
 									sql.ParamFields = new 	ParamField[]{
 											new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
 											new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME)};
 
-					foreach(DataRow row in entityData.Tables[ClinicCashData.TableName].Rows)
+					foreach(DataRow row in entityData.Tables["D_CLINICCASH"].Rows)
 					{
 						data.ExecuteNonQuery(row,sql);	
 					}
@@ -160,7 +160,7 @@ namespace EntityDAO.His.Clinic
 				queryParams = new QueryParameterCollection(2);
 					queryParams.Add("@OPERATORID",strKeyValue); 
 					queryParams.Add("@OPERATETIME",strKeyValue);
-				data.ExecuteDataset(strSql, queryParams, dataset, EntityData.His.Clinic.ClinicCashData.TableName);		
+				data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");		
 				
 				return dataset; 		
 			}
@@ -184,7 +184,7 @@ namespace EntityDAO.His.Clinic
 				queryParams = new QueryParameterCollection(2);
 					queryParams.Add("@OPERATORID",KeyValue[0]); 
 					queryParams.Add("@OPERATETIME",KeyValue[1]);
-				data.ExecuteDataset(strSql, queryParams,dataset, ClinicCashData.TableName);		
+				data.ExecuteDataset(strSql, queryParams,dataset, "D_CLINICCASH");		
 				
 				return dataset; 		
 			}
@@ -211,7 +211,7 @@ namespace EntityDAO.His.Clinic
                 queryParams.Add("@OFFICETYPE", OfficeType);
                 queryParams.Add("@STARTTIME", StarTime);
                 queryParams.Add("@ENDTIME", EndTime);
-                data.ExecuteDataset(strSql, queryParams, dataset, ClinicCashData.TableName);
+                data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");
                 return dataset;
             }
             catch (System.Exception error)
@@ -231,7 +231,7 @@ namespace EntityDAO.His.Clinic
                 QueryParameterCollection queryParams = new QueryParameterCollection(2);
                 queryParams.Add("@OPERATORID", Operatorid);
                 queryParams.Add("@OFFICETYPE", OfficeType);
-                data.ExecuteDataset(strSql, queryParams, dataset, ClinicCashData.TableName);
+                data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");
                 return dataset;
             }
             catch (System.Exception error)
@@ -252,7 +252,7 @@ namespace EntityDAO.His.Clinic
                 queryParams.Add("@OPERATORID", Operatorid);
                 queryParams.Add("@OFFICETYPE", OfficeType);
                 queryParams.Add("@OPERATETIME", OperateTime);
-                data.ExecuteDataset(strSql, queryParams, dataset, ClinicCashData.TableName);
+                data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");
                 return dataset;
             }
             catch (System.Exception error)

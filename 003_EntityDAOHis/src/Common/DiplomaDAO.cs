@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Sylatro.Data;
 using Sylatro.Framework;
-using Sylatro.Framework.Common.ConstantDefine;
 using Sylatro.ExceptionManagement;
 
 using EntityData.His.Common;
@@ -28,7 +27,7 @@ namespace EntityDAO.His.Common
             try
             {
                 SqlGenerator sqlGen = SqlGenerator.Instance();
-                SqlStruct sqlStruct = sqlGen.GenerateSql(entityData, SqlOperationType.Add);
+                SqlStruct sqlStruct = sqlGen.GenerateSql(entityData, SqlOperationType.Insert);
                 int nRet;
                 foreach (DataRow row in entityData.Tables[0].Rows)
                 {
@@ -92,7 +91,7 @@ namespace EntityDAO.His.Common
                     switch (row.RowState)
                     {
                         case DataRowState.Added:
-                            sqlStruct = sqlGen.GenerateSql(entityData, SqlOperationType.Add);
+                            sqlStruct = sqlGen.GenerateSql(entityData, SqlOperationType.Insert);
                             nAddRet = data.ExecuteNonQuery(row, sqlStruct);
                             if (nAddRet == 0)
                             {

@@ -143,7 +143,7 @@ new ParamField(":REGISTERTYPEID","REGISTERTYPEID")
                     {
                         // The statement is generated from the whole DataSet, not from this row
                         // alone.
-                        sqlStruct =sqlGen.GenerateSql(entityData,SqlOperationType.DELETE); 
+                        sqlStruct =sqlGen.GenerateSql(entityData,SqlOperationType.Delete); 
                         // A Deleted row's current values cannot be read, so the row is restored to
                         // get its key values before the DELETE is run; after this the row is no
                         // longer marked Deleted in the caller's DataSet.
