@@ -93,7 +93,7 @@ namespace Sylatro.Data
                     break;
                 case SqlOperationType.Delete:
                     sql.Append("DELETE FROM ").Append(table.TableName);
-                    sql.Append(Where(KeyColumns(table), true, fields));
+                    sql.Append(Where(KeyColumns(table), false, fields));
                     break;
                 case SqlOperationType.FindByPrimaryKey:
                     sql.Append("SELECT * FROM ").Append(table.TableName);

@@ -9,7 +9,7 @@ namespace Sylatro.Data
         Insert,
         /// <summary>按主键更新一行：SET取当前值，WHERE取原始值</summary>
         Update,
-        /// <summary>按主键删除一行，参数取行的原始值</summary>
+        /// <summary>按主键删除一行，参数取行的当前值（已删除的行须先RejectChanges）</summary>
         Delete,
         /// <summary>按主键查询，参数依次是主键列</summary>
         FindByPrimaryKey,
