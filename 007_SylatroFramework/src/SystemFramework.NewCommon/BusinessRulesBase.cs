@@ -8,6 +8,19 @@ namespace SystemFramework.NewCommon
     public class BusinessRulesBase
     {
         /// <summary>
+        /// CreateDataAccessByConnectionStringIndex创建的共用数据访问对象
+        /// </summary>
+        protected IDataAccess dataAccess;
+
+        /// <summary>
+        /// 按连接串序号创建共用的数据访问对象dataAccess，null为默认连接串
+        /// </summary>
+        protected void CreateDataAccessByConnectionStringIndex(int? otherConnectionStringIndex)
+        {
+            dataAccess = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+        }
+
+        /// <summary>
         /// 按连接串序号创建数据访问对象，null为默认连接串
         /// </summary>
         protected IDataAccess GetDataAccessByConnectionStringIndex(int? otherConnectionStringIndex)
