@@ -10,6 +10,7 @@ namespace SystemFramework.LoggingService
     {
         private string content;
         private string operatorInfo;
+        private DateTime currentTime;
 
         /// <summary>日志内容</summary>
         public string Content
@@ -23,6 +24,13 @@ namespace SystemFramework.LoggingService
         {
             get { return operatorInfo; }
             set { operatorInfo = value; }
+        }
+
+        /// <summary>记录时间</summary>
+        public DateTime CurrentTime
+        {
+            get { return currentTime; }
+            set { currentTime = value; }
         }
     }
 }
