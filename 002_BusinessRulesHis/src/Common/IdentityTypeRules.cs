@@ -1,11 +1,9 @@
 using System;
 using System.Data;
-using Sylatro.Common.DataProcessHelper;     
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Configuration;
 using EntityDAO.His.Common;
-using IBusRules.His.Common;
+using IBusinessRules.His.Common;
 
 namespace BusinessRules.His.Common
 {

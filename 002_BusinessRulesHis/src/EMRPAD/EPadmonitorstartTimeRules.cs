@@ -5,7 +5,6 @@ using EntityData.His.EMRPAD;
 using EntityDAO.His.EMRPAD;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
-using Sylatro.Logging;
 using System.Data.SqlClient;
 
 namespace BusinessRules.His.EMRPAD
@@ -18,7 +17,7 @@ namespace BusinessRules.His.EMRPAD
     {
         #region IEPadmonitorstartTimeRules 自定义方法
 
-        public DateTime GetPadMonitorStartTime(string padnameid, int? otherConnectionStringIndex, params object[] arguments)
+        public DateTime GetPadMonitorStartTime(string padnameid, int? otherConnectionStringIndex = null, params object[] arguments)
         {
             //打开连接
             //SingleTransaction互为事务

@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections;
 using Sylatro.Framework;
 using Sylatro.Framework.Common;
-using Sylatro.Framework.UId;
 
 namespace EntityDAO.His.Inpatient
 {

@@ -10,10 +10,8 @@ namespace EntityDAO.His.Storeroom
   /// them. Every public method wraps failures in an exception with the message carried over, so
   /// callers catch one type.
   /// </summary>
-  public class OutStoreRoomDAO: Sylatro.Framework.IEntityDAO
+  public partial class OutStoreRoomDAO: Sylatro.Framework.IEntityDAO
   {
-    private IDataAccess data;
-
     /// <summary>
     /// 由出库窗体调用，执行更新汇总表中数据的操作【智能字段处理】
     /// </summary>

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using Sylatro;
 using Sylatro.ExceptionManagement;
-using Sylatro.LoggingManagement;
 using Sylatro.Framework;
 using Sylatro.Data;
 
@@ -100,7 +99,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 
                 // The table is looked up by the name constant of DailyReportOfClinicWorkData, so
                 // the DataSet passed in must contain a table with that name.
-                foreach (DataRow dr in entityData.Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
+                foreach (DataRow dr in entityData.Tables["R_DAILYREPORTOFCLINICWORK"].Rows)
                 {
                 if (dr.RowState == DataRowState.Added)
 	            {
@@ -138,7 +137,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             SqlStruct insertSql = new SqlStruct();
             // GetChanges returns a copy holding only the changed rows, so the original DataSet
             // keeps its row states after this call.
-            foreach (DataRow dr in entityData.GetChanges().Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
+            foreach (DataRow dr in entityData.GetChanges().Tables["R_DAILYREPORTOFCLINICWORK"].Rows)
             {
 
                 switch (dr.RowState)
@@ -265,7 +264,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 		                                                        new ParamField("@REGISTERDATETIME","REGISTERDATETIME")};
                 deleteSql.ParamFields = insertParam;
 
-                foreach (DataRow dr in entityData.Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
+                foreach (DataRow dr in entityData.Tables["R_DAILYREPORTOFCLINICWORK"].Rows)
                 {
                     data.ExecuteNonQuery(dr, deleteSql);
                 }
@@ -337,7 +336,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@officeID", officeID);            
                 queryParam.Add("@StartDate", begindate);
                 queryParam.Add("@EndDate", enddate);
-                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
                 return ds;
             }
             catch (Exception ex)
@@ -370,7 +369,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@OFFICEID", officeID);            
                 queryParam.Add("@StartDate", begindate);
                 queryParam.Add("@EndDate", enddate);
-                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
                 return ds;
             }
             catch (Exception ex)
@@ -402,7 +401,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@StartDate", begindate);
                 queryParam.Add("@EndDate", enddate);
                 queryParam.Add("@Operator", Operator);
-                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
                 return ds;
             }
             catch (Exception ex)
@@ -454,7 +453,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam = new QueryParameterCollection(2);           
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
             return ds;
         }
 
@@ -483,7 +482,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@OFFICEID", officeID);            
                 queryParam.Add("@DateYear", Date.Year);
                 queryParam.Add("@StartMonth", Date.Month);
-                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
                 return ds;
             }
             catch (Exception ex)
@@ -513,7 +512,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam.Add("@OFFICEID", officeID);           
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
             return ds;
         }
        
@@ -536,7 +535,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam = new QueryParameterCollection(2);            
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
             // ExecuteDataset fills the table into an empty DataSet here, so Tables[0] is that
             // result table.
             if ((ds.Tables[0].Rows.Count > 0))
@@ -573,7 +572,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam.Add("@OFFICEID", officeID);        
             queryParam.Add("@DateYear", Date.Year);
             queryParam.Add("@StartMonth", Date.Month);
-            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
+            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
             if ((ds.Tables[0].Rows.Count > 0))
                 b = true;
             else
@@ -603,7 +602,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam = new QueryParameterCollection(2);             
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds,DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);   
+            data.ExecuteDataset(SQL, queryParam, ds,"R_DAILYREPORTOFCLINICWORK");   
             if ((ds.Tables[0].Rows.Count > 0))
                  if(Convert.ToInt32(ds.Tables[0].Rows[0]["OPERATIONMARK"])==1)
                     b = true;
@@ -633,7 +632,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam.Add("@OFFICEID", officeID);            
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds,DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);   
+            data.ExecuteDataset(SQL, queryParam, ds,"R_DAILYREPORTOFCLINICWORK");   
             if ((ds.Tables[0].Rows.Count > 0))
                 b = true;
             else
