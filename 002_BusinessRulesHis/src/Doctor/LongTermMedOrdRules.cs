@@ -2174,10 +2174,10 @@ namespace BusinessRules.His.Doctor
 
         #region
         /// <summary>
-        /// 根据住院流水号查询医嘱信息
+        /// 抗菌药物判断使用
         /// </summary>
         /// <returns></returns>
-        public DataSet IsYesOrNoSYNEVEL()
+        public DataSet IsYesOrNoKANNGJUN()
         {
             Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
@@ -2185,7 +2185,7 @@ namespace BusinessRules.His.Doctor
             try
             {
                 EntityDAO.His.Doctor.LongTermMedOrdDAO myLongTermDAO = new EntityDAO.His.Doctor.LongTermMedOrdDAO(data);
-                return myLongTermDAO.IsYesOrNoSYNEVEL();
+                return myLongTermDAO.IsYesOrNoKANNGJUN();
             }
             catch (Exception ex)
             {
