@@ -11,7 +11,7 @@ namespace EntityDAO.His.Inpatient
     /// <summary>
     /// 病人未发送医嘱数据访问数据访问层接口的实现类
     /// </summary>
-    public class InHosLeechdomRecordDAO : Sylatro.Framework.IEntityDAO
+    public partial class InHosLeechdomRecordDAO : Sylatro.Framework.IEntityDAO
     {
         /// <summary>
         /// The parameterless constructor leaves this null. Every data method then fails on its
