@@ -7,6 +7,7 @@ using EntityDAO.His.Doctor;
 using Sylatro.Data;
 using EntityData.His.Doctor;
 using BusinessRules.His.Common;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.Doctor

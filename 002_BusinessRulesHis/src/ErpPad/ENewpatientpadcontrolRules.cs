@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 
 using SystemFramework.NewCommon;
+using Sylatro.Framework.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

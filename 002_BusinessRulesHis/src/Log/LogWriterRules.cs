@@ -5,6 +5,7 @@ using Sylatro.ExceptionManagement;
 using EntityDAO.His.Log;
 
 using SystemFramework.NewCommon;
+using SystemFramework.LoggingService;
 
 
 namespace BusinessRules.His.Log
