@@ -5,10 +5,9 @@ using BusinessRules.His.CardClubManager;
 namespace BusinessFacade.His.CardClubManager
 {
     /// <summary>
-    /// Facade over Card_Franchiser_RecordRules. Unlike the sibling facades it does not derive from
-    /// MarshalByRefObject, so it cannot be called by reference across an application domain.
+    /// Facade over Card_Franchiser_RecordRules.
     /// </summary>
-    public class Card_Franchiser_RecordFacede
+    public class Card_Franchiser_RecordFacede : MarshalByRefObject
     {
         #region 构造函数
 

@@ -10,7 +10,7 @@ namespace BusinessFacade.His.CardClubManager
     /// Facade over E_SURGERMAMAGERules for surgery records and doctor–operation links. Each method
     /// builds a fresh rules object per call, so no state is kept between calls.
     /// </summary>
-    public class E_SURGERMAMAGEFacade
+    public class E_SURGERMAMAGEFacade : MarshalByRefObject
     {
         public E_SURGERMAMAGEFacade()
         {

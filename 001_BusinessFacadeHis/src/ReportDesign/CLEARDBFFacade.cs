@@ -3,7 +3,7 @@ using BusinessRules.His.ReportDesign;
 
 namespace BusinessFacade.His.ReportDesign
 {
-    public class CLEARDBFFacade 
+    public class CLEARDBFFacade : System.MarshalByRefObject
     {
         public void SystemReset(string V_VESTSYSTEM, string V_CODETABLE)
         {
