@@ -7,7 +7,7 @@ namespace Sylatro.ExceptionManagement
     /// 业务层和数据层抛给客户端的异常，内部异常保存原始错误
     /// </summary>
     [Serializable]
-    public class LogonException : ApplicationException
+    public class LogonException : ProjectException
     {
         public LogonException()
         {
@@ -24,6 +24,32 @@ namespace Sylatro.ExceptionManagement
         }
 
         protected LogonException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+
+    /// <summary>
+    /// 项目异常的基类
+    /// </summary>
+    [Serializable]
+    public class ProjectException : ApplicationException
+    {
+        public ProjectException()
+        {
+        }
+
+        public ProjectException(string message)
+            : base(message)
+        {
+        }
+
+        public ProjectException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+
+        protected ProjectException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
         }
