@@ -4,8 +4,6 @@ using Sylatro.Data;
 using Sylatro.Framework;
 using System.Collections;
 using Sylatro.ExceptionManagement;
-using Sylatro.DataProcessingHIS;
-using Sylatro.Management;
 
 namespace EntityDAO.His.ProvideService
 {
