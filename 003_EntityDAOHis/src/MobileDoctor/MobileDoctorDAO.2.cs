@@ -16,11 +16,11 @@ namespace EntityDAO.His.MobileDoctor
             {
                 String strSql = String.Empty;
 
-                QueryParameterCollection paras = new QueryParameterCollection{
+                QueryParameterCollection paras = new QueryParameterCollection(
                                                                               new QueryParameter(":INHOSID", InhosID),
                                                                               new QueryParameter(":TRUEOPERATEDATE", TRUEOPERATEDATE),
                                                                               new QueryParameter(":EXECTYPE", ExecType)
-                                                                             };
+                                                                             );
                 DataSet ds = new DataSet();
 
                 // Each half unions three branches by order kind. One branch covers '医嘱术语', one
@@ -64,10 +64,10 @@ namespace EntityDAO.His.MobileDoctor
                 // The RIGHT JOIN keeps admissions that have no E_PATHOLOGICALFIRSTPAGE row. For
                 // those rows ISPIGEONHOLE is null and TIPS is null.
                 string sql = @" SELECT '在院' AS HOSSTATE,CASE WHEN ISPIGEONHOLE=5 THEN '超期' WHEN ISPIGEONHOLE=0 THEN '正常'  WHEN ISPIGEONHOLE=14 THEN '打回' END AS TIPS,0 AS COLOR,C.*  ,D.UNITPOSTCODE,D.PATIENTNAME,D.POSTALCODE,  D.IDENTITYCARD,D.ADDRESS,D.TELEPHONE,D.SEX,D.HOMEPLACE,D.REGISTEREDADDRESS,D.ADDRESS  ,D.BIRTHDAY,  D.MARRIAGESTATUS,D.NATION,D.IDENTITYCARD,D.EMPLOYMENT  ,D.TELEPHONE,D.MOBILE,D.WORKUNIT  ,D.NATIONALITY,  D.IDENTITYNAME,D.COUNTYSANJAK,D.SPELLNO  ,E.USERNAME,F.OFFICE,G.CHARGEKIND,F.OFFICEID ,(DAYS(CURRENT DATE)-DAYS(C.ENTERHOSDATE)) AS INHOSDAYS  FROM (  SELECT B.RELATIONTELEPHONE,B.INHOSID,B.INHOSTIMES,B.CURRENTINHOSMARK ,B.INHOSSTATE ,A.ISPIGEONHOLE,  A.INHOSDIAGNOSE,A.CASEID  ,B.CHARGEDOCTORID,B.FEETYPEID,B.INHOSOFFICEID,B.DIAGNOSEID  ,B.OFFICEBEDID,  B.AGE,B.AGEUNIT,B.LINKMAN,B.RELATION  ,B.INHOSTRACK,B.ADDRESS,B.TENDLEVEL  ,B.BALANCEMONEY,B.ADVANCEMONEY,B.TOTALCONSUMEMONEY,  B.ENTEROFFICEDATE,B.ENTERHOSDATE  ,A.ENTERHOSOFFICE,A.PIGEONHOLEDATE ,A.INHOSSCENE,'2900-1-1-00.00.00' AS LEAVEHOSDATE,  '2900-1-1-00.00.00' AS DIEDATE FROM E_PATHOLOGICALFIRSTPAGE  A  RIGHT JOIN H_INHOS_RECORD  B  ON A.INHOSID = B.INHOSID AND A.CURRENTINHOSMARK = B.INHOSTIMES  WHERE (A.ISPIGEONHOLE IN (0 , 14)  OR A.ISPIGEONHOLE IS NULL) AND B.INHOSOFFICEID=@OFFICEID  AND B.INHOSID NOT LIKE '%G%' AND B.INHOSID  NOT LIKE '%D%' AND B.INHOSSTATE=0  )  C LEFT JOIN T_USERS E ON C.CHARGEDOCTORID = E.USERID ,  T_PATIENT_INFO  D  ,T_OFFICE  F  ,S_CHARGE_KIND  G  WHERE C.DIAGNOSEID = D.DIAGNOSEID  AND C.FEETYPEID=G.CHARGEKINDID AND C.INHOSOFFICEID= F.OFFICEID  ORDER BY OFFICEBEDID, INHOSID ,  INHOSTIMES,CURRENTINHOSMARK ";
-                QueryParameterCollection paras = new QueryParameterCollection{
+                QueryParameterCollection paras = new QueryParameterCollection(
                                                                               new QueryParameter("@OFFICEID", officeID)
 
-                                                                              };
+                                                                              );
 
                 // The order by bed, then INHOSID and admission count, is the order the ward list
                 // shows.
@@ -103,9 +103,9 @@ namespace EntityDAO.His.MobileDoctor
                 sql = @" SELECT H_INHOS_RECORD.*,CHARGEKIND AS FEETYPE,T_OFFICE.LIMITFUND,T_OFFICE.OFFICE AS INHOSOFFICE  ,USERNAME AS CAUTIONER,T_PATIENT_INFO.PATIENTNAME,T_PATIENT_INFO.SEX,T_PATIENT_INFO.MARRIAGESTATUS  ,T_PATIENT_INFO.NATION,T_PATIENT_INFO.EMPLOYMENT,T_PATIENT_INFO.HOMEPLACE,T_PATIENT_INFO.MEDICARESAFETYID  ,T_PATIENT_INFO.IDENTITYCARD,S_CHARGE_KIND.ISNOTMEDINSURANCE,T_PATIENT_INFO.WORKUNIT  FROM H_INHOS_RECORD LEFT JOIN T_USERS ON T_USERS.USERID=CAUTIONERID  ,T_PATIENT_INFO,T_OFFICE,S_CHARGE_KIND  WHERE T_OFFICE.OFFICEID=INHOSOFFICEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID  AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID  AND INHOSID=@INHOSID ";
                 //参数
                 QueryParameterCollection paras = new QueryParameterCollection
-                                                                              {
+                                                                              (
                                                                                new QueryParameter(":INHOSID", InHosNo)
-                                                                              };
+                                                                              );
 
                 // The result table is named H_INHOS_RECORD.
                 data.ExecuteDataset(sql, paras, ds, "H_INHOS_RECORD");
@@ -139,12 +139,12 @@ namespace EntityDAO.His.MobileDoctor
                 // branch below turns it into the OPERATETIME filter or a blank.
                 sql = sql = @" SELECT D.*,C.PERFORMFREQ,LEECHDOMSTATE,SENDLEECHDOMMARK FROM (  SELECT  A.MEDORDTYPE,Z.PARENTNO,A.MEDORD,Z.EXECTIMES,Z.OPERATETIME,A.DOSE,A.DOSEUNIT,A.DOSECOUNT,Z.EXECTYPE ,A.DAYAMOUNT,A.FREQID,Q.LEECHDOMSTATE,Q.SENDLEECHDOMMARK  FROM C_LONGTERMMEDORD A ,C_LTMEDORDEXEC Z,H_INHOSLEECHDOM_RECORD Q  WHERE A.INHOSID = Z.INHOSID AND A.CURRENTINHOSMARK=Z.CURRENTINHOSMARK  AND A.PARENTNO = Z.PARENTNO AND A.CHILDNO=Z.CHILDNO AND A.INVALIDMARK = 0  AND Z.INHOSID=Q.INHOSID AND Z.CURRENTINHOSMARK=Q.CURRENTINHOSMARK  AND Z.DETAILACCOUNTID=Q.DETAILACCOUNTID AND Z.ITEMID=Q.LEECHDOMNO  AND Z.INHOSID=:INHOSID AND Z.CURRENTINHOSMARK=:CURRENTINHOSMARK  AND Z.PARENTNO=:PARENTNO AND Z.EXECTIMES=:EXECTIMES  ~@~ GROUP BY A.MEDORDTYPE,Z.PARENTNO,A.MEDORD,Z.EXECTIMES,Z.OPERATETIME,A.DOSE,A.DOSEUNIT,A.DOSECOUNT,Z.EXECTYPE ,A.DAYAMOUNT ,A.FREQID,Q.LEECHDOMSTATE,Q.SENDLEECHDOMMARK  ) D LEFT JOIN C_PERFORMFREQ C ON  D.FREQID=C.FREQID ";
                 QueryParameterCollection paras = new QueryParameterCollection
-                                                                              {
+                                                                              (
                                                                                new QueryParameter(":INHOSID", InHosID),
 
                                                                                new QueryParameter(":CURRENTINHOSMARK", InhosTimes),
                                                                                new QueryParameter(":PARENTNO", Convert.ToInt32(ParentNo)),
-                                                                               new QueryParameter(":EXECTIMES", Exectimes)};
+                                                                               new QueryParameter(":EXECTIMES", Exectimes));
                 // DateTime.ToString always returns non-empty text, so this test always passes and
                 // the OPERATETIME filter is always added.
                 if (Operatetime.ToString().Trim().Length > 0)
@@ -186,12 +186,12 @@ namespace EntityDAO.His.MobileDoctor
                 // several operate times can come back together.
                 sql = sql = @" SELECT D.*,C.PERFORMFREQ,LEECHDOMSTATE,SENDLEECHDOMMARK FROM (  SELECT  A.MEDORDTYPE,Z.PARENTNO,A.MEDORD,Z.EXECTIMES,Z.OPERATETIME,A.DOSE,A.DOSEUNIT,A.DOSECOUNT,Z.EXECTYPE ,A.DAYAMOUNT,A.FREQID,Q.LEECHDOMSTATE,Q.SENDLEECHDOMMARK  FROM C_LONGTERMMEDORD A ,C_LTMEDORDEXEC Z,H_INHOSLEECHDOM_RECORD Q  WHERE A.INHOSID = Z.INHOSID AND A.CURRENTINHOSMARK=Z.CURRENTINHOSMARK  AND A.PARENTNO = Z.PARENTNO AND A.CHILDNO=Z.CHILDNO AND A.INVALIDMARK = 0  AND Z.INHOSID=Q.INHOSID AND Z.CURRENTINHOSMARK=Q.CURRENTINHOSMARK  AND Z.DETAILACCOUNTID=Q.DETAILACCOUNTID AND Z.ITEMID=Q.LEECHDOMNO  AND Z.INHOSID=:INHOSID AND Z.CURRENTINHOSMARK=:CURRENTINHOSMARK  AND Z.PARENTNO=:PARENTNO AND Z.EXECTIMES=:EXECTIMES  GROUP BY A.MEDORDTYPE,Z.PARENTNO,A.MEDORD,Z.EXECTIMES,Z.OPERATETIME,A.DOSE,A.DOSEUNIT,A.DOSECOUNT,Z.EXECTYPE ,A.DAYAMOUNT ,A.FREQID,Q.LEECHDOMSTATE,Q.SENDLEECHDOMMARK  ) D LEFT JOIN C_PERFORMFREQ C ON  D.FREQID=C.FREQID ";
                 QueryParameterCollection paras = new QueryParameterCollection
-                                                                              {
+                                                                              (
                                                                                new QueryParameter(":INHOSID", InHosID),
 
                                                                                new QueryParameter(":CURRENTINHOSMARK", InhosTimes),
                                                                                new QueryParameter(":PARENTNO", Convert.ToInt32(ParentNo)),
-                                                                               new QueryParameter(":EXECTIMES", Exectimes)};
+                                                                               new QueryParameter(":EXECTIMES", Exectimes));
 
 
                 data.ExecuteDataset(sql, paras, ds, "C_LTMEDORDEXEC");
