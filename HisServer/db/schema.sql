@@ -149,10 +149,7 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     CLINICRECIPEID varchar,
     RECIPELISTNUM integer,
     DIAGNOSEID varchar,
-    NAME varchar,
     RECIPECONTENT varchar,
-    SPECS varchar,
-    UNIT varchar,
     CARDID varchar,
     USAGEID varchar,
     REGISTEROFFICEID varchar,
@@ -171,38 +168,25 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     RECIPESTATE integer,
     RECIPETYPE varchar,
     TOTALAMOUNT varchar,
-    MEDUSAGE varchar,
     TOHAVEMEDICINEFREQUENCY varchar,
     COMPAGESID varchar,
     COMPAGESMARKER varchar,
-    REQUISITIONSTATE varchar,
+    REQUISITIONSTATE integer,
     WARN integer,
-    CURRENCYNAME varchar,
     REMARK varchar,
     USEDAYS integer,
-    TIMES integer,
-    SPEC numeric,
-    CHANGERATIO integer,
-    POSITION varchar,
     ADVICE varchar,
     COORDINATORID varchar,
-    OFFICEADDRESS varchar,
     HUNITPRICE numeric,
     HAMOUNT numeric,
-    TOXICITY varchar,
     EXEDOCTORID varchar,
     EXEOPERATETIME timestamp,
     APPLYDOCNO varchar,
     GROUPNUM integer,
     GROUPNUMCHECK smallint,
-    ISSPLIT integer,
-    DOSAGETYPE varchar,
-    PACK varchar,
     UNITOLD varchar,
-    LEECHDOMCLASS varchar,
     USETYPE varchar,
-    ANTIBACTERIALLEVEL varchar,
-    RESERVESTATE varchar
+    RESERVESTATE integer
 );
 
 DROP TABLE IF EXISTS CP_CANELINPATHREASON CASCADE;
@@ -309,16 +293,13 @@ CREATE TABLE C_AUTOMEDORD_DETAIL (
     AMOUNT numeric,
     EXECOFFICEID varchar,
     AUTOMEDORDID varchar,
-    OPERATORID varchar,
-    ITEM varchar,
-    EXECOFFICENAME varchar
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_NEW CASCADE;
 CREATE TABLE C_AUTOMEDORD_NEW (
     EXECOFFICE varchar,
     USAGEID varchar,
-    MEDUSAGE varchar,
     ITEMNO varchar,
     MEDORDTYPE varchar,
     MEDORD varchar,
@@ -351,15 +332,9 @@ CREATE TABLE C_BATMEDORD (
     OPERATORID varchar,
     CUSTOMNO varchar,
     OWER varchar,
-    USEDAYS numeric,
-    REMARK varchar,
     BATMEDORDMAINID varchar,
     PERFORMFREQ varchar,
-    TIMES integer,
     MEDUSAGE varchar,
-    TYPE varchar,
-    EXECOFFICENAME varchar,
-    UNITPRICE numeric,
     TYPEINTIME timestamp,
     GROUPNUM integer
 );
@@ -471,7 +446,6 @@ CREATE TABLE C_LABORATORYREPORT (
     LABORATORYNAME varchar,
     LABORATORYUNIT varchar,
     LABORATORYOFFICE varchar,
-    OFFICENAME varchar,
     LABORATORYREPORTNO varchar,
     PRECEDENCE integer
 );
@@ -521,26 +495,16 @@ CREATE TABLE C_LONGTERMMEDORD (
     CURRENTINHOSMARK numeric,
     OPERATORID varchar,
     DIAGNOSEID varchar,
-    MEDICARETYPE varchar,
-    PERFORMFREQ varchar,
-    TIMES integer,
-    MEDUSAGE varchar,
-    TYPE varchar,
-    EXECOFFICENAME varchar,
     WARN integer,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
     STOPDOCTOR varchar,
     STOPNURSE varchar,
-    OPERATOR varchar,
-    UNIT varchar,
     NOTE varchar,
-    STORAGE varchar,
     ISSENDLEECHDOM integer,
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp,
-    SPEC numeric,
     DAYAMOUNT numeric,
     ISAFFIRM integer,
     AFFIRMTIME timestamp,
@@ -549,12 +513,9 @@ CREATE TABLE C_LONGTERMMEDORD (
     FIRSTEXECDATE timestamp,
     FIRSTEXECNURSEID varchar,
     NARID varchar,
-    TRUEEXECDATE timestamp,
-    TRUEEXECOPERATORID varchar,
     PATIENTSDOCTORINFO varchar,
     AUSECHOICE varchar,
-    AUSESPECIALDRUGR varchar,
-    ANTIBACTERIALLEVEL varchar
+    AUSESPECIALDRUGR varchar
 );
 
 DROP TABLE IF EXISTS C_LTATTMEDORD CASCADE;
@@ -583,8 +544,7 @@ CREATE TABLE C_LTATTMEDORD (
     MEDORDNURSE varchar,
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
-    INVALIDTIME timestamp,
-    OFFICETYPE varchar
+    INVALIDTIME timestamp
 );
 
 DROP TABLE IF EXISTS C_LTATTMEDORDEXEC CASCADE;
@@ -621,25 +581,11 @@ CREATE TABLE C_LTMEDORDEXEC (
     REVIEWDATE timestamp,
     AUDITINGPASS smallint,
     AUDITINGFAIL smallint,
-    OFFICEBEDID varchar,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE integer,
-    AGEUNIT varchar,
-    TRADENAME varchar,
     PATIENTINFO varchar,
     INHOSOFFICE varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
-    SPECS varchar,
-    UNIT varchar,
-    DOSE varchar,
-    TIMES varchar,
     SPEC varchar,
-    LEVEL varchar,
-    SERIALNO varchar,
-    DRUGTRUTHACTION varchar,
-    EDITTYPE varchar,
     MEDORDID varchar,
     ITEMID varchar,
     MEDORDAMOUNT numeric,
@@ -650,15 +596,11 @@ CREATE TABLE C_LTMEDORDEXEC (
     BILLOFDOCTORID varchar,
     EXECOFFICEID varchar,
     ISCHARGE integer,
-    CHARGEITEM varchar,
     CONFIGBATCH varchar,
     CONFIGMODE varchar,
     OPERATETIME timestamp,
     ORIBATCH varchar,
-    ISEDIT integer,
-    WARN integer,
     INVALIDMARK integer,
-    DOSAGEUNIT varchar,
     TAKEOPERATTIME timestamp,
     TAKEOPERATORID varchar,
     TAKEPLANTIME timestamp,
@@ -670,17 +612,12 @@ CREATE TABLE C_LTMEDORDEXEC (
 DROP TABLE IF EXISTS C_MATERIALSEXPEND_DETAIL CASCADE;
 CREATE TABLE C_MATERIALSEXPEND_DETAIL (
     CLINICDETAILACCOUNTID varchar,
-    INVOICEID varchar,
-    PATIENTNAME varchar,
     ACCOUNTAMOUNT varchar,
-    OPERATOR varchar,
-    CHARGEITEM varchar,
     DETAILACCOUNTID varchar,
     CANCELMARK integer,
     DRUGSTOREID varchar,
     DRUGSTORE varchar,
     REGISTEROFFICEID varchar,
-    REGISTEROFFICE varchar,
     REGISTERID varchar,
     DIAGNOSEID varchar,
     LEECHDOMDETAILNO varchar,
@@ -691,30 +628,9 @@ CREATE TABLE C_MATERIALSEXPEND_DETAIL (
     BUYPRICE numeric,
     OPERATEDATE timestamp,
     OPERATORID varchar,
-    LEECHDOMNAME varchar,
-    CURRENCYNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    PRODUCTAREA varchar,
-    BATCHCALCULATE integer,
-    LEAVEFACTORYDATE timestamp,
-    INVALIDATIONDATE timestamp,
     BATCHSERIAL varchar,
-    BATCHNO varchar,
     PACKAMOUNT varchar,
-    RATIO numeric,
-    PACKRETAILPRICE numeric,
-    MONEY numeric,
-    PAYMENT numeric,
-    CHANGERATIO integer,
-    PLCODE varchar,
-    ETRADEMARK varchar,
     NEWBATCHSERIAL smallint,
-    BUYMONEY numeric,
-    DOSAGETYPE varchar,
-    RECIPROCITY varchar,
-    BARCODE varchar,
     STORAGEAMOUNT varchar,
     AUDITINGTIME timestamp,
     AUDITINGPERSONID varchar
@@ -808,7 +724,6 @@ CREATE TABLE C_OUTHOSLTMEDORD (
     CURRENTINHOSMARK integer,
     OPERATORID varchar,
     DIAGNOSEID varchar,
-    PATIENTSDOCTORINFO varchar,
     PERFORMFREQ varchar,
     MEDUSAGE varchar
 );
@@ -843,7 +758,6 @@ CREATE TABLE C_OUTHOSTEMPMEDORD (
     CURRENTINHOSMARK integer,
     OPERATORID varchar,
     DIAGNOSEID varchar,
-    PATIENTSDOCTORINFO varchar,
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp,
@@ -953,7 +867,6 @@ CREATE TABLE C_TEMPATTMEDORD (
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp,
-    OFFICETYPE varchar,
     BATCHSERIAL varchar
 );
 
@@ -985,13 +898,11 @@ CREATE TABLE C_TEMPDOCADVICECONPRT (
 
 DROP TABLE IF EXISTS C_TEMPMEDORD CASCADE;
 CREATE TABLE C_TEMPMEDORD (
-    TRUEEXECDATE timestamp,
-    TRUEEXECOPERATORID varchar,
     DIAGNOSEID varchar,
     INVALIDMARK integer,
     EXECTIMES integer,
     INHOSID varchar,
-    MEDORDDOCTORID integer,
+    MEDORDDOCTORID varchar,
     PARENTNO integer,
     CHILDNO integer,
     UNITPRICE numeric,
@@ -1026,19 +937,12 @@ CREATE TABLE C_TEMPMEDORD (
     NARID varchar,
     OPERATIONID varchar,
     WARN integer,
-    EXECDATE timestamp,
-    STOPDOCTORID integer,
     PATIENTSDOCTORINFO varchar,
     AUSECHOICE varchar,
     AUSESPECIALDRUGR varchar,
-    RECIPESTATE integer,
-    COORDINATORID varchar,
     REGISTEROFFICEID varchar,
     CLINICRECIPEID varchar,
-    REGISTERID varchar,
-    RECIPETYPE varchar,
-    OPERATETIME timestamp,
-    RESERVESTATE varchar
+    RESERVESTATE integer
 );
 
 DROP TABLE IF EXISTS C_TEMPMEDORDEXEC CASCADE;
@@ -1063,17 +967,13 @@ CREATE TABLE C_TEMPMEDORDEXEC (
     BILLOFDOCTORID varchar,
     EXECOFFICEID varchar,
     ISCHARGE integer,
-    CHARGEITEM varchar,
-    ESPECIALCHECK varchar,
     INVALIDMARK integer,
     TAKEOPERATTIME timestamp,
     TAKEOPERATORID varchar,
     TAKEPLANTIME timestamp,
-    OPERATETIME timestamp,
     TRUEEXECDATE timestamp,
     TRUEEXECOPERATORID varchar,
     TRUEOPERATEDATE timestamp,
-    COORDINATORID varchar,
     REGISTEROFFICEID varchar,
     CLINICRECIPEID varchar
 );
@@ -1266,16 +1166,6 @@ CREATE TABLE D_BALANCE_MODE (
 DROP TABLE IF EXISTS D_CHARGE_REPORT CASCADE;
 CREATE TABLE D_CHARGE_REPORT (
     ORDERID varchar,
-    INVOICEID varchar,
-    RECIPETYPE varchar,
-    SUBJECTID varchar,
-    SUMMARY varchar,
-    MONEY numeric,
-    PITCHON smallint,
-    EXECOFFICE varchar,
-    ECIPENUM varchar,
-    EXECOFFICEID varchar,
-    EXECOFFICENAME varchar,
     OLDORDERID varchar,
     STARTDETAILACCOUNTID varchar,
     ENDDETAILACCOUNTID varchar,
@@ -1308,8 +1198,7 @@ CREATE TABLE D_CLINICCASH (
     CHECKTIME timestamp,
     ISBALANCE integer,
     OPERATORID varchar,
-    OFFICETYPE varchar,
-    OPERATORNAME varchar
+    OFFICETYPE varchar
 );
 
 DROP TABLE IF EXISTS D_CLINICCASHCOLLECT CASCADE;
@@ -1326,7 +1215,6 @@ CREATE TABLE D_CLINICCASHCOLLECT (
     OPERATETIME timestamp,
     OPERATORID varchar,
     TURNINMONEY numeric,
-    OPERATORNAME varchar,
     STARTTIME timestamp,
     ENDTIME timestamp
 );
@@ -1337,10 +1225,7 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     DETAILACCOUNTID varchar,
     INVOICEID varchar,
     ITEMID varchar,
-    CHARGEITEM varchar,
-    UNIT varchar,
     AMOUNT numeric,
-    EXISTINGAMOUNT numeric,
     MONEY numeric,
     DIAGNOSEID varchar,
     UNITPRICE numeric,
@@ -1353,18 +1238,13 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     EXECOFFICEID varchar,
     BALANCEMARK varchar,
     OPERATEORDERID varchar,
-    UNITENAME varchar,
     UNITECODE varchar,
     BALANCEMODE varchar,
     CANCELMARK numeric,
     REGISTEROFFICE varchar,
     REGISTEROFFICEID varchar,
-    DOCTOR varchar,
     DOCTORID varchar,
-    PITCHON smallint,
-    SUMMARY varchar,
     SICKTYPEID varchar,
-    SICKTYPE varchar,
     MEDICARETYPE varchar,
     ESCAPECHARGEMARK integer,
     ACCOUNTDEFRAY numeric,
@@ -1375,17 +1255,9 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     OLDAMOUNT numeric,
     OLDMONEY numeric,
     OLDSELFMONEY numeric,
-    LISITEM varchar,
-    HANGID varchar,
-    HANGITEMID varchar,
-    HANGTIME timestamp,
-    OFFICE varchar,
     ECIPENUM varchar,
     OLDORDERID varchar,
     CLINICRECIPEID varchar,
-    INVOICEITEM varchar,
-    CODENO varchar,
-    WINDOWID varchar,
     INVOICEIDFLAG integer,
     INVOICEIDIS smallint,
     SORTID integer,
@@ -1398,7 +1270,6 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     INVOICEOPERATOR varchar,
     UNITCODE varchar,
     LEECHDOMNO varchar,
-    TOTALMONEY numeric,
     SENDLEECHDOMMARK integer,
     OPERATORNAME varchar,
     INHOSID varchar
@@ -1450,10 +1321,9 @@ CREATE TABLE D_ECIPE_DETAIL (
     WHOLESALEPRICE numeric,
     RETAILPRICE numeric,
     OPERATEDATE timestamp,
-    CANCELMARK varchar,
+    CANCELMARK integer,
     ORDERID varchar,
-    SERIALNO varchar,
-    ITEMID varchar
+    SERIALNO varchar
 );
 
 DROP TABLE IF EXISTS D_ECIPE_MEDICINE_HANG CASCADE;
@@ -1630,14 +1500,13 @@ CREATE TABLE E_KNOWLEDGECODE (
 
 DROP TABLE IF EXISTS E_OFFICEDAYREP_MAININFO CASCADE;
 CREATE TABLE E_OFFICEDAYREP_MAININFO (
-    OFFICE varchar,
     OFFICEID varchar,
     RPTDATETIME timestamp,
     INHOSID varchar,
     INHOSTIMES varchar,
     PATIENTNAME varchar,
     OFFICEBEDID varchar,
-    OUTORINSTATUS varchar,
+    OUTORINSTATUS integer,
     SEX varchar,
     OPERATORID varchar,
     TRANSOFFICEID varchar,
@@ -1660,7 +1529,6 @@ CREATE TABLE E_PADQUESTION_MESG (
     QUESTIONMSGID varchar,
     QUESTIONTYPEID varchar,
     QUESTIONMSGNAME varchar,
-    QUESTIONTYPE varchar,
     SCORE numeric,
     CODENO varchar,
     SPELLNO varchar,
@@ -1720,7 +1588,7 @@ CREATE TABLE E_PADTEMPLATE (
     TEMPLATETYPE varchar,
     APPOPERATORID varchar,
     APPTIME timestamp,
-    STATUS varchar,
+    STATUS integer,
     AUDITOPERATOR varchar,
     AUDITTIME timestamp,
     AUDITOPINION varchar
@@ -1936,32 +1804,9 @@ CREATE TABLE E_PATHOLOGICALFIRSTPAGE (
     TURNOFFICE varchar,
     ENTERHOSDATE timestamp,
     ENTEROFFICEDATE timestamp,
-    INHOSTIMES varchar,
-    PATIENTNAME varchar,
-    SEX varchar,
-    BIRTHDAY timestamp,
-    AGE varchar,
-    MARRIAGESTATUS varchar,
-    EMPLOYMENT varchar,
-    HOMEPLACE varchar,
-    COUNTYSANJAK varchar,
-    NATIONALITY varchar,
-    NATION varchar,
-    IDENTITYNAME varchar,
-    IDENTITYCARD varchar,
-    TELEPHONE varchar,
-    WORKUNIT varchar,
-    UNITPOSTCODE varchar,
-    REGISTEREDADDRESS varchar,
-    POSTALCODE varchar,
-    LINKMAN varchar,
-    RELATION varchar,
     ADDRESS varchar,
-    RELATIONTELEPHONE varchar,
     ENTERHOSOFFICE varchar,
     CLINICDOCTOR varchar,
-    CLINICDOCTORID varchar,
-    AGEUNIT varchar,
     DIEDCASE varchar,
     DIEDDATETIMEOFINHOS varchar,
     ORIGINOFLEAVEHOS varchar,
@@ -1979,14 +1824,9 @@ CREATE TABLE E_PATHOLOGICALFIRSTPAGE (
     OPSDAYS_3 integer,
     OPSDAYS_4 integer,
     CHARGETYPEIDID varchar,
-    TOTALCONSUMEMONEY numeric,
-    ENTERHOSOFFICEID varchar,
     SZUNIT varchar,
     OPSTIMES varchar,
     CHARGETYPE varchar,
-    REGISTEREDTELE varchar,
-    UNITTELEPHONE varchar,
-    CSD_COUNTY varchar,
     LEAVEHOSMODE varchar,
     ISOTHERCURE varchar,
     CURETYPE varchar,
@@ -2018,81 +1858,6 @@ CREATE TABLE E_PATHOLOGICALFIRSTPAGE (
     OUTHOSOTHERCHINADIAGNOS varchar,
     OUTHOSOTHERCHINADIAGNOSSCENE varchar,
     OUTHOSOTHERCHINADIAGNOSCODE varchar,
-    INHOSHEALTHYDIAGNOSIS_0 varchar,
-    OUTHOSHEALTHYDIAGNOSIS_0 varchar,
-    ICIDH_0 varchar,
-    INHOSHEALTHYDIAGNOSIS_1 varchar,
-    OUTHOSHEALTHYDIAGNOSIS_1 varchar,
-    ICIDH_1 varchar,
-    INHOSHEALTHYDIAGNOSIS_2 varchar,
-    OUTHOSHEALTHYDIAGNOSIS_2 varchar,
-    ICIDH_2 varchar,
-    INHOSHEALTHYDIAGNOSIS_3 varchar,
-    OUTHOSHEALTHYDIAGNOSIS_3 varchar,
-    ICIDH_3 varchar,
-    INHOSHEALTHYDIAGNOSIS_4 varchar,
-    OUTHOSHEALTHYDIAGNOSIS_4 varchar,
-    ICIDH_4 varchar,
-    DISABILITYCASE_JIBIN integer,
-    DISABILITYCASE_XIANTIAN integer,
-    DISABILITYCASE_GONGSHANG integer,
-    DISABILITYCASE_JTSG integer,
-    DISABILITYCASE_CHANSHANG integer,
-    DISABILITYCASE_YLSG integer,
-    DISABILITYCASE_ZHANSHANG integer,
-    DISABILITYCASE_ZHONGDU integer,
-    DISABILITYCASE_QITA integer,
-    FOCUSCHECK_MRI integer,
-    FOCUSCHECK_CT integer,
-    FOCUSCHECK_JIDIANTU integer,
-    FOCUSCHECK_NAODIANTU integer,
-    FOCUSCHECK_GUMIDU integer,
-    FOCUSCHECK_XRAY integer,
-    FOCUSCHECK_XINDIANTU integer,
-    FOCUSCHECK_CHAOSHENGBO integer,
-    TRAINING_PT integer,
-    TRAINING_OT integer,
-    TRAINING_ST integer,
-    TRAINING_WENTI integer,
-    TRAINING_LILIAO integer,
-    TRAINING_SHUILIAO integer,
-    TRAINING_XINLI integer,
-    TRAINING_SHEKANG integer,
-    TRAINING_JIAOYU integer,
-    TRAINING_YINDAO integer,
-    TRAINING_ZHENJIU integer,
-    TRAINING_ANMO integer,
-    TRAINING_PINGHENG integer,
-    TRAINING_RENZHI integer,
-    ORTHOSIS_DATE_0 timestamp,
-    ORTHOSIS_NAME_0 varchar,
-    ORTHOSIS_EFFECT_0 varchar,
-    ORTHOSIS_TECHNICIAN_0 varchar,
-    ORTHOSIS_DATE_1 timestamp,
-    ORTHOSIS_NAME_1 varchar,
-    ORTHOSIS_EFFECT_1 varchar,
-    ORTHOSIS_TECHNICIAN_1 varchar,
-    ORTHOSIS_DATE_2 timestamp,
-    ORTHOSIS_NAME_2 varchar,
-    ORTHOSIS_EFFECT_2 varchar,
-    ORTHOSIS_TECHNICIAN_2 varchar,
-    INHOSOBSTACLES varchar,
-    OUTHOSOBSTACLES varchar,
-    INHOS_ADL_SCORE varchar,
-    OUTHOS_ADL_SCORE varchar,
-    SOCIETY_ADVICE varchar,
-    CAUSE_ADVICE varchar,
-    HEALTHYEFFECT varchar,
-    HEALTHYTIME_0 timestamp,
-    HEALTHYTIME_1 timestamp,
-    HEALTHYTIME_2 timestamp,
-    FIRSTPAGEDOCTOR varchar,
-    FINISHING varchar,
-    REGISTRATION varchar,
-    CATALOGING varchar,
-    INTOMACHINE varchar,
-    FOLLOWUP varchar,
-    ARCHIVE varchar,
     ISMEDEXCITABLE varchar,
     MEDICALNICK varchar,
     HEALTHCARDNO varchar,
@@ -2347,17 +2112,7 @@ CREATE TABLE E_PATHOLOGICALMANAGE (
     MARK varchar,
     OPERATORID varchar,
     ISTURE smallint,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE varchar,
-    REGISTEREDADDRESS varchar,
-    TELEPHONE varchar,
-    COMEHOSDOCTOR varchar,
-    INHOSDATE timestamp,
-    OUTHOSDATE timestamp,
     OUTHOSOFFICE varchar,
-    OUTHOSDIAGNOSE varchar,
-    INHOSTIMES varchar,
     LOSTOPERATORNAME varchar
 );
 
@@ -2485,8 +2240,6 @@ CREATE TABLE F_SCHEDUL (
     DIAGNOSEID varchar,
     COORDINATORID varchar,
     CANCELMARK integer,
-    PATIENTNAME varchar,
-    USERNAME varchar,
     ROLE varchar,
     WORKTYPE varchar
 );
@@ -2557,7 +2310,6 @@ CREATE TABLE H_BALANCE_RECORD (
     PREPAY5 numeric,
     PREPAY6 numeric,
     SPECIALMONEY numeric,
-    POSADVANCE numeric,
     OTHERALLOWANCE numeric,
     CHARGEDOCTORID varchar,
     DIAGNOSEID varchar,
@@ -2617,7 +2369,6 @@ CREATE TABLE H_BED_FILE (
     ROLLITEM varchar,
     BEDISUSE numeric,
     FIXEDCHARGE numeric,
-    OFFICE varchar,
     ROLLITEMID varchar,
     BEDTYPE varchar
 );
@@ -2627,10 +2378,6 @@ CREATE TABLE H_BED_ROLLITEM (
     OFFICEID varchar,
     BEDID varchar,
     CHARGEITEMID varchar,
-    OFFICE varchar,
-    CHARGEITEM varchar,
-    UNITPRICE varchar,
-    UNIT varchar,
     SELITEM smallint,
     PRICE numeric,
     NEWPRICE numeric
@@ -2677,10 +2424,7 @@ CREATE TABLE H_CHARGESEGMENTATION (
     MEDICARETYPE varchar,
     MONEY numeric,
     ORDERID varchar,
-    UNITPRICE numeric,
-    CHARGEKIND varchar,
-    CHARGEITEM varchar,
-    CHECKTYPE varchar
+    UNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS H_CHARGE_TYPE CASCADE;
@@ -2799,24 +2543,14 @@ CREATE TABLE H_INHOSCHARGE_DETAIL (
     CHECKID varchar,
     ESCAPECHARGEMARK integer,
     EXECOFFICE varchar,
-    CHARGEITEM varchar,
-    UNIT varchar,
-    SUMMARY varchar,
     INHOSINVOICEID varchar,
     INHOSINVOICEITEM varchar,
-    PITCHON smallint,
-    HANGID varchar,
-    HANGITEMID varchar,
-    HANGTIME timestamp,
     UNITECODE varchar,
     UNITENAME varchar,
     OCCURDATE timestamp,
-    LISITEM varchar,
-    ECIPENUM varchar,
     TRANSNUMBER varchar,
     UPLOADTIME varchar,
     DISCOUNTDEFRAY numeric,
-    NMEDICARETYPE varchar,
     LEECHDOMNO varchar
 );
 
@@ -2835,8 +2569,7 @@ CREATE TABLE H_INHOSLEECHDOM_DETAIL (
     RETAILPRICE numeric,
     STOREROOMID varchar,
     OPERATEDATE timestamp,
-    LEECHDOMSTATE numeric,
-    CHANGERATIO numeric
+    LEECHDOMSTATE numeric
 );
 
 DROP TABLE IF EXISTS H_INHOSLEECHDOM_RECORD CASCADE;
@@ -2852,7 +2585,6 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     DOSAGE numeric,
     BILLOFOFFICEID varchar,
     BILLOFDOCTORID varchar,
-    STOREROOM varchar,
     OCCUROFFICEID varchar,
     OPERATEDATE timestamp,
     OPERATORID varchar,
@@ -2860,26 +2592,12 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     LEECHDOMSTATE numeric,
     SENDLEECHDOMMARK integer,
     MEDICARETYPE varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    UNIT varchar,
     STOREROOMID varchar,
-    SUMMARY varchar,
     PITCHON smallint,
-    HANGID varchar,
-    HANGITEMID varchar,
-    HANGTIME timestamp,
-    PATIENTNAME varchar,
     OLDAMOUNT numeric,
-    CURRENCYNAME varchar,
-    UNITAMOUNT numeric,
     OLDUNITAMOUNT numeric,
-    INHOSPITALUNIT varchar,
-    CHANGERATIO integer,
     OLDUNITPRICE numeric,
-    DIAGNOSEID varchar,
     LEECHSOURCETYPE varchar,
-    APPLYID varchar,
     SERIALNO integer,
     TJHMONEY numeric,
     TJHUNITPRICE numeric,
@@ -2890,16 +2608,12 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     CHANGEMONEY numeric,
     ISCHANGELEECHDOMSTATE integer,
     SENDLEECHDOMPHARMACYID varchar,
-    LEECHDOMCLASS varchar,
     EXECTYPE varchar,
-    PACK varchar,
     DOSAGEPHYSICIAN varchar,
     FREQ varchar,
     DOSE numeric,
     DOSEUNIT varchar,
     CODEXEXECTYPE varchar,
-    CHARGESTATE integer,
-    DOSAGETYPE varchar,
     NMEDICARETYPE varchar,
     MEDICINEAPPROVE varchar,
     EXECOFFICETYPE varchar,
@@ -2907,15 +2621,10 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     UPLOADTIME varchar,
     DISCOUNTDEFRAY numeric,
     OCCURDATE timestamp,
-    BATCHSERIAL varchar,
-    ANTIBACTERIALLEVEL varchar,
-    LEECHDOMALIAS varchar,
     COLOR integer,
     LEECHDOMCHANGECOLOR integer,
     SHOWAMOUNT varchar,
-    PHARMACYID varchar,
     PHARMACYSHOWPACK varchar,
-    PRODUCTAREA varchar,
     ITEMID varchar,
     ACCOUNTSTYPE varchar,
     EXECOFFICEID varchar,
@@ -2966,17 +2675,6 @@ CREATE TABLE H_INHOSPATIENTGROUP (
     CURRENTINHOSMARK integer,
     DIAGNOSEID varchar,
     ENTERGROUPDATE timestamp,
-    OFFICE varchar,
-    OFFICETYPE varchar,
-    PATIENTNAME varchar,
-    SEX varchar,
-    BIRTHDAY timestamp,
-    AGE integer,
-    CARDID varchar,
-    CASENUMBER varchar,
-    MEDICARESAFETYID varchar,
-    SICKTYPE varchar,
-    MEDICARETYPE varchar,
     OUTGROUPDATE timestamp,
     OUTGROUPMARK integer
 );
@@ -3091,32 +2789,20 @@ CREATE TABLE H_INHOS_RECORD (
     TRANSACTDATE timestamp,
     MARK varchar,
     CHARGEDOCTORID varchar,
-    CHARGEDOCTOR varchar,
     RELATIONTELEPHONE varchar,
     RELATIONPOSTCODE varchar,
-    PAYMODEID varchar,
     ALLOWARREARAGEMONEY numeric,
-    PATIENTNAME varchar,
-    SEX varchar,
     OFFICEID varchar,
-    BIRTHDAY timestamp,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    LIMITFUND numeric,
     FEETYPE varchar,
-    CAUTIONER varchar,
-    CLINICDOCTOR varchar,
     ENTERHOSDIAGNOSE varchar,
-    ENTERHOSOFFICE varchar,
-    PAYMODE varchar,
-    ISNOTMEDINSURANCE varchar,
     TENDLEVEL varchar,
     MEDREGISTERID varchar,
     SUPDOCTORID varchar,
     DIRECTORDOCTORID varchar,
     DUTYNURSEID varchar,
     STATUS varchar,
-    LEAVEHOSDATE timestamp,
     INSHOSTIMS varchar
 );
 
@@ -3161,19 +2847,8 @@ CREATE TABLE H_INHOS_RECORD_FROZENCAPITAL (
     RELATIONTELEPHONE varchar,
     RELATIONPOSTCODE varchar,
     FROZENCAPITALTYPE varchar,
-    PATIENTNAME varchar,
-    SEX varchar,
-    OFFICEID varchar,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    LIMITFUND numeric,
-    FEETYPE varchar,
-    CAUTIONER varchar,
-    CLINICDOCTOR varchar,
-    ENTERHOSDIAGNOSE varchar,
-    ENTERHOSOFFICE varchar,
-    PAYMODE varchar,
-    CHARGEDOCTOR varchar,
     INHOSOFFICE varchar
 );
 
@@ -3221,11 +2896,7 @@ CREATE TABLE H_LEAVEHOSCHARGE_DETAIL (
     CHECKID varchar,
     UNITECODE varchar,
     UNITENAME varchar,
-    TRANSNUMBER varchar,
-    UPLOADTIME varchar,
-    DISCOUNTDEFRAY numeric,
-    LEECHDOMNO varchar,
-    NMEDICARETYPE varchar
+    LEECHDOMNO varchar
 );
 
 DROP TABLE IF EXISTS H_LEAVEHOSLEECHDOM_DETAIL CASCADE;
@@ -3244,7 +2915,6 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_DETAIL (
     STOREROOMID varchar,
     OPERATEDATE timestamp,
     LEECHDOMSTATE numeric,
-    LEECHDOMAMOUNT numeric,
     DRUGSTOREID varchar,
     SERIALNO integer,
     CANCELMARK integer
@@ -3263,7 +2933,6 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
     DOSAGE numeric,
     BILLOFOFFICEID varchar,
     BILLOFDOCTORID varchar,
-    STOREROOM varchar,
     OCCUROFFICEID varchar,
     OPERATEDATE timestamp,
     OPERATORID varchar,
@@ -3272,18 +2941,8 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
     ORDERID varchar,
     SENDLEECHDOMMARK integer,
     MEDICARETYPE varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    UNIT varchar,
     STOREROOMID integer,
-    SUMMARY varchar,
-    PITCHON smallint,
-    HANGID varchar,
-    HANGITEMID varchar,
-    HANGTIME timestamp,
-    PATIENTNAME varchar,
     OLDAMOUNT numeric,
-    CURRENCYNAME varchar,
     DOSAGEPHYSICIAN varchar,
     SENDLEECHDOMPHARMACYID varchar,
     NMEDICARETYPE varchar,
@@ -3294,21 +2953,11 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
     CHANGELEECHDOMNO varchar,
     CHANGEUNITPRICE numeric,
     CHANGEMONEY numeric,
-    ISCHANGELEECHDOMSTATE integer,
-    LEECHDOMCLASS varchar,
-    TRANSNUMBER varchar,
-    UPLOADTIME varchar,
-    DISCOUNTDEFRAY numeric,
-    INHOSTIMES integer,
-    OCCURDATE timestamp,
     ITEMID varchar,
     ACCOUNTSTYPE varchar,
     EXECOFFICEID varchar,
     SERIALNO integer,
-    LEECHDOMDETAILNO varchar,
-    DRUGSTOREID varchar,
-    TOTALMONEY numeric,
-    CANCELMARK integer
+    DRUGSTOREID varchar
 );
 
 DROP TABLE IF EXISTS H_LEAVEHOS_MODE CASCADE;
@@ -3327,7 +2976,6 @@ CREATE TABLE H_LEAVEHOS_RECORD (
     LINKMODE varchar,
     RELATIONTELEPHONE varchar,
     CHARGEDOCTORID varchar,
-    CHARGEDOCTOR varchar,
     ENTERHOSDIAGNOSEID varchar,
     ENTERMODE varchar,
     ENTEROFFICEDATE timestamp,
@@ -3371,17 +3019,7 @@ CREATE TABLE H_LEAVEHOS_RECORD (
     RELATIONPOSTCODE varchar,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    LIMITFUND numeric,
     FEETYPE varchar,
-    CAUTIONER varchar,
-    CLINICDOCTOR varchar,
-    ENTERHOSDIAGNOSE varchar,
-    ENTERHOSOFFICE varchar,
-    PAYMODE varchar,
-    CHARGEKIND varchar,
-    ISNOTMEDINSURANCE varchar,
-    OPERATEDATE timestamp,
-    TRANSACTDATE timestamp,
     TENDLEVEL varchar,
     INSHOSTIMS varchar
 );
@@ -3405,7 +3043,6 @@ CREATE TABLE H_MATERIALSEXPEND_DETAIL (
     DRUGSTORE varchar,
     ENTERHOSOFFICEID varchar,
     CURRENTINHOSMARK varchar,
-    ENTERHOSOFFICE varchar,
     INHOSID varchar,
     DIAGNOSEID varchar,
     LEECHDOMDETAILNO varchar,
@@ -3416,30 +3053,9 @@ CREATE TABLE H_MATERIALSEXPEND_DETAIL (
     BUYPRICE numeric,
     OPERATEDATE timestamp,
     OPERATORID varchar,
-    LEECHDOMNAME varchar,
-    CURRENCYNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    PRODUCTAREA varchar,
-    BATCHCALCULATE integer,
-    LEAVEFACTORYDATE timestamp,
-    INVALIDATIONDATE timestamp,
     BATCHSERIAL varchar,
-    BATCHNO varchar,
     PACKAMOUNT varchar,
-    RATIO numeric,
-    PACKRETAILPRICE numeric,
-    MONEY numeric,
-    PAYMENT numeric,
-    CHANGERATIO integer,
-    PLCODE varchar,
-    ETRADEMARK varchar,
     NEWBATCHSERIAL smallint,
-    BUYMONEY numeric,
-    DOSAGETYPE varchar,
-    RECIPROCITY varchar,
-    BARCODE varchar,
     STORAGEAMOUNT varchar
 );
 
@@ -3468,10 +3084,6 @@ CREATE TABLE H_MEDMATERIALS_ACCOUNT (
     OPERATEDATE timestamp,
     OPERATORID varchar,
     UNITPRICE numeric,
-    SPECS varchar,
-    LEECHDOMCLASS varchar,
-    DOSAGETYPE varchar,
-    UNIT varchar,
     BATCHSERIAL varchar,
     AUDITINGTIME timestamp,
     AUDITINGPERSONID varchar
@@ -3480,8 +3092,6 @@ CREATE TABLE H_MEDMATERIALS_ACCOUNT (
 DROP TABLE IF EXISTS H_OFFICEGROUP CASCADE;
 CREATE TABLE H_OFFICEGROUP (
     OFFICEID varchar,
-    OFFICE varchar,
-    OFFICETYPE varchar,
     GROUPID varchar
 );
 
@@ -3598,23 +3208,6 @@ CREATE TABLE IF_SUFFERILL (
     ILLCODE varchar,
     SUBILLID integer,
     PARTICIPANTSTAT integer
-);
-
-DROP TABLE IF EXISTS INHOSPERSONPAYREPORTDETIALS CASCADE;
-CREATE TABLE INHOSPERSONPAYREPORTDETIALS (
-    CHARGEID varchar,
-    OPERATORID varchar,
-    CHARGEMONEY numeric,
-    CHARGENAME varchar,
-    CHARGETYPE varchar
-);
-
-DROP TABLE IF EXISTS INHOSRECORD CASCADE;
-CREATE TABLE INHOSRECORD (
-    LINKMAN varchar,
-    RELATION varchar,
-    ADDRESS varchar,
-    RELATIONPOSTCODE varchar
 );
 
 DROP TABLE IF EXISTS INPUTTYPE CASCADE;
@@ -4035,7 +3628,6 @@ CREATE TABLE O_OPERATIONCHANGE (
     REGISTERLOCUS varchar,
     DIAGNOSEID varchar,
     OPERATIONNAMEID varchar,
-    OPERATIONDOCTOR varchar,
     FIRSTASSISTANT varchar,
     SECONDASSISTANT varchar,
     WASHNURSE varchar,
@@ -4047,13 +3639,11 @@ CREATE TABLE O_OPERATIONCHANGE (
     DOCTORINCHARGEID varchar,
     OPERATORID varchar,
     EXAMSTATE integer,
-    OPERATIONOFFICE varchar,
     APPLYTIME timestamp,
     EXAMERID varchar,
     EXAMTIME timestamp,
     CHANGENO varchar,
     STATE integer,
-    OPERATIONINFORMNO varchar,
     OPERATIONNO varchar,
     OFFICEID varchar,
     SICKROOM varchar,
@@ -4070,8 +3660,6 @@ CREATE TABLE O_OPERATIONGOODS (
     CUSTOMNO varchar,
     GOODSNAME varchar,
     OPERATIONGOODSNO varchar,
-    BEFORESNUM integer,
-    AFTERSNUM integer,
     TYPE varchar
 );
 
@@ -4083,7 +3671,6 @@ CREATE TABLE O_OPERATIONINFORM (
     OPERATIONDOCTORID varchar,
     OPERATIONINFORMNO varchar,
     OPERATIONNO varchar,
-    OFFICE varchar,
     OFFICEID varchar,
     SICKROOM varchar,
     BEDID varchar,
@@ -4095,7 +3682,6 @@ CREATE TABLE O_OPERATIONINFORM (
     XRAYNO integer,
     OCCUPATION varchar,
     OPERATEDTIME timestamp,
-    NARCOSISTYPEID varchar,
     ATTENDINGDOCTORID varchar,
     PROPOSERID varchar,
     EXAMSTATE integer,
@@ -4104,8 +3690,6 @@ CREATE TABLE O_OPERATIONINFORM (
     EXAMERID varchar,
     EXAMTIME timestamp,
     STATE integer,
-    DIAGNOSE varchar,
-    OPERATIONNAME varchar,
     OPERATIONDOCTOR varchar,
     NARCOSISDOCTOR varchar,
     NARCOSISDOCTOR2 varchar,
@@ -4116,7 +3700,6 @@ CREATE TABLE O_OPERATIONINFORM (
     NARCOSISTYPE varchar,
     ATTENDINGDOCTOR varchar,
     PROPOSER varchar,
-    OPERATIONOFFICE varchar,
     EXAMER varchar,
     REMARK varchar
 );
@@ -4154,19 +3737,13 @@ CREATE TABLE O_OPERATION_MODRECORD (
 DROP TABLE IF EXISTS O_OPER_SUMMARY CASCADE;
 CREATE TABLE O_OPER_SUMMARY (
     TYPE varchar,
-    ITEMID varchar,
-    CODENO varchar,
-    SUMMARY varchar,
-    CHARGEITEM varchar,
-    UNIT varchar,
-    UNITPRICE numeric
+    ITEMID varchar
 );
 
 DROP TABLE IF EXISTS PER_BONUSALLOT_DETAIL CASCADE;
 CREATE TABLE PER_BONUSALLOT_DETAIL (
     BONUSID varchar,
     HEADID integer,
-    HEADNAME varchar,
     ACCOUNTTYPE integer,
     NIGHTGRADEAMOUNT numeric,
     MIDDLEGRADEAMOUNT numeric,
@@ -4186,9 +3763,7 @@ DROP TABLE IF EXISTS PER_BONUSALLOT_PLANS CASCADE;
 CREATE TABLE PER_BONUSALLOT_PLANS (
     PLANID varchar,
     FORMSID integer,
-    FORMSNAME varchar,
     HEADID integer,
-    HEADNAME varchar,
     BONUSOBJ varchar,
     BONUSOBJNAME varchar,
     BONUSOBJSTYLE integer,
@@ -4235,7 +3810,6 @@ CREATE TABLE PER_BONUSGATHER_DETAIL (
     BONUSOBJECTCODE varchar,
     BONUSOBJECTNAME varchar,
     HEADID integer,
-    HEADNAME varchar,
     ITEMBONUS numeric,
     ITEMSUMAMOUNT numeric,
     ITEMBONUSPOR numeric,
@@ -4257,7 +3831,6 @@ CREATE TABLE PER_BONUSGATHER_RECORD (
     STARTTIME timestamp,
     ENDTIME timestamp,
     BONUSSUMMONEY numeric,
-    BONUSALLOTMONEY numeric,
     OPERATOR varchar,
     OPERATEDATE timestamp,
     AUDITINGFLAG integer,
@@ -4270,11 +3843,8 @@ DROP TABLE IF EXISTS PER_BONUSOBJECT CASCADE;
 CREATE TABLE PER_BONUSOBJECT (
     OBJECTTYPE integer,
     FORMSID integer,
-    FORMSNAME varchar,
     HEADID integer,
-    HEADNAME varchar,
-    BONUSOBJECT varchar,
-    BONUSOBJECTNAME varchar
+    BONUSOBJECT varchar
 );
 
 DROP TABLE IF EXISTS PER_EXPRESSIONS CASCADE;
@@ -4312,7 +3882,6 @@ CREATE TABLE PER_FORMS_HEAD (
     COMMENTARY varchar,
     ACCOUNTTYPE_CH varchar,
     STOPFLAG_CH varchar,
-    EXPNAME varchar,
     SERIALNO integer,
     FORMSHEAD varchar,
     DISABLED varchar,
@@ -4347,12 +3916,8 @@ CREATE TABLE PRS_DELIVERDRAW_LIST (
     PROVIDEPRICE numeric,
     SMALLNO integer,
     DRAWAMOUNT integer,
-    PACKAGENAME varchar,
-    SPECS varchar,
     STORAGEAMOUNT varchar,
-    SELECTSTATE smallint,
-    UNIT varchar,
-    STOPFLAG integer
+    SELECTSTATE smallint
 );
 
 DROP TABLE IF EXISTS PRS_DELIVERDRAW_RECORD CASCADE;
@@ -4399,12 +3964,9 @@ CREATE TABLE PRS_DESINFECTION (
     PROVIDEPRICE numeric,
     STARTTIME timestamp,
     STOREROOMID varchar,
-    PACKAGENAME varchar,
-    SPECS varchar,
     BELONGOFFICE varchar,
     STORAGEAMOUNT integer,
-    SELECTSTATE smallint,
-    SPELLNO varchar
+    SELECTSTATE smallint
 );
 
 DROP TABLE IF EXISTS PRS_DESINFECTIONEFFECT CASCADE;
@@ -4452,13 +4014,9 @@ CREATE TABLE PRS_DESINFECTION_DETAIL (
     DESINFECTIONMODE varchar,
     DESINFECTIONPRICE numeric,
     PACKAGEID integer,
-    PACKAGENAME varchar,
     MONEY numeric,
-    SPECS varchar,
-    UNIT varchar,
     STOREROOMID varchar,
     OFFICEID varchar,
-    RESPONSIBILITYPERSON varchar,
     DESINFECTIONEFFECT varchar,
     DESINFECTIONSTATE varchar
 );
@@ -4510,12 +4068,8 @@ CREATE TABLE PRS_INOUTBORROWDETAIL (
     DESINFECTIONPRICE numeric,
     MONEY numeric,
     PACKAGEID integer,
-    PACKAGENAME varchar,
-    SPECS varchar,
     RETURNAMOUNT integer,
     SELECTSTATE smallint,
-    UNIT varchar,
-    STOPFLAG integer,
     STOAMOUNT integer
 );
 
@@ -4557,12 +4111,9 @@ CREATE TABLE PRS_LAUNDER (
     LAUNDERSMALLNO integer,
     STOREROOMID varchar,
     LAUNDERSTATE integer,
-    PACKAGENAME varchar,
-    SPECS varchar,
     BELONGOFFICE varchar,
     STORAGEAMOUNT integer,
-    SELECTSTATE smallint,
-    SPELLNO varchar
+    SELECTSTATE smallint
 );
 
 DROP TABLE IF EXISTS PRS_PACK CASCADE;
@@ -4585,12 +4136,9 @@ CREATE TABLE PRS_PACK (
     PACKSMALLNO integer,
     STOREROOMID varchar,
     PACKSTATE integer,
-    PACKAGENAME varchar,
-    SPECS varchar,
     BELONGOFFICE varchar,
     STORAGEAMOUNT integer,
-    SELECTSTATE smallint,
-    SPELLNO varchar
+    SELECTSTATE smallint
 );
 
 DROP TABLE IF EXISTS PRS_PACKAGECOUNTSTORAGE CASCADE;
@@ -4636,15 +4184,12 @@ CREATE TABLE PRS_PACKAGEINSTORAGE_DETAIL (
     PACKAGEINSTORAGENO varchar,
     SMALLPACKAGEINSTORAGENO integer,
     PACKAGEID integer,
-    PACKAGENAME varchar,
     MAXPACKAGENUM integer,
     BATCHSERIAL varchar,
     PROVIDEPRICE numeric,
     DESINFECTIONPRICE numeric,
     AMOUNT integer,
-    SPECS varchar,
-    INVALIDATIONDATE timestamp,
-    STOPFLAG integer
+    INVALIDATIONDATE timestamp
 );
 
 DROP TABLE IF EXISTS PRS_PACKAGEINSTORAGE_RECORD CASCADE;
@@ -4725,12 +4270,7 @@ CREATE TABLE PRS_PACKEXCHANGELIST (
     PACKAGEID integer,
     PROVIDEPRICE numeric,
     STORAGEAMOUNT integer,
-    PACKAGENAME varchar,
-    SPECS varchar,
-    BELONGOFFICE varchar,
-    UNIT varchar,
-    VALIDITYDATE timestamp,
-    STOPFLAG integer
+    BELONGOFFICE varchar
 );
 
 DROP TABLE IF EXISTS PRS_UNPACKAGE_DETAIL CASCADE;
@@ -4742,9 +4282,6 @@ CREATE TABLE PRS_UNPACKAGE_DETAIL (
     AMOUNT integer,
     PROVIDEPRICE numeric,
     DESINFECTIONPRICE numeric,
-    PACKAGENAME varchar,
-    SPECS varchar,
-    UNIT varchar,
     STORAGEAMOUNT integer
 );
 
@@ -4795,7 +4332,6 @@ CREATE TABLE P_INHOSSENDLEECHDOM (
     ECIPEOPERATEDATE timestamp,
     ECIPEOPERATORID varchar,
     LEAVEHOSLEECHDOM varchar,
-    CURRENCYNAME varchar,
     BILLOFOFFICENAME varchar,
     SENDLEECHDOMOFFICEID varchar,
     ISCHANGEPHARMACY integer,
@@ -4830,7 +4366,6 @@ CREATE TABLE P_LEAVEHOSSENDLEECHDOM (
     ECIPEOPERATEDATE timestamp,
     ECIPEOPERATORID varchar,
     LEAVEHOSLEECHDOM integer,
-    CURRENCYNAME varchar,
     SENDLEECHDOMOFFICEID varchar,
     ISCHANGEPHARMACY integer,
     OFFICESENDLEENUM varchar,
@@ -4844,7 +4379,6 @@ CREATE TABLE P_LEAVEHOSSENDLEECHDOM (
     DOSEUNIT varchar,
     DIAGNOSEID varchar,
     CLINICDOCTORID varchar,
-    TOTALMONEY numeric,
     REGISTEROFFICEID varchar
 );
 
@@ -4888,12 +4422,9 @@ CREATE TABLE P_PHARMACYACCOUNTDETAILS (
     OPERATORID varchar,
     SUBSYSTEM varchar,
     VOUCHERTYPE varchar,
-    PHARMACY varchar,
     INVENTORYSTATE varchar,
     SHOWBORROW varchar,
-    SHOWLEAD varchar,
-    OFFICEID varchar,
-    OFFICENAME varchar
+    SHOWLEAD varchar
 );
 
 DROP TABLE IF EXISTS P_PHARMACYREQULEECH CASCADE;
@@ -4912,26 +4443,9 @@ CREATE TABLE P_PHARMACYREQULEECH (
     REQUISITIONDATE timestamp,
     REQUISITIONPERSONID varchar,
     STATE numeric,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    LEECHDOMCLASS varchar,
-    PACK varchar,
-    UNIT varchar,
-    MEDICARETYPE varchar,
-    BID varchar,
-    AMOUNT numeric,
     PACKREQUISITIONAMOUNT varchar,
-    CHANGERATIO numeric,
-    CURRENCYNAME varchar,
     STOREROOMNAME varchar,
-    SPELLNO varchar,
-    ALIASNO varchar,
-    CUSTOMNO varchar,
-    DOSAGETYPE varchar,
-    LEECHDOMALIAS varchar,
-    MARK varchar,
     PACKAMOUNT varchar,
-    STORAGEUPERLIMIT integer,
     PACKSTORAGEUPERLIMIT varchar
 );
 
@@ -4954,10 +4468,6 @@ CREATE TABLE P_PHARMACYWINDOW (
 
 DROP TABLE IF EXISTS REBATE CASCADE;
 CREATE TABLE REBATE (
-    ID varchar,
-    TYPE integer,
-    TYPEID varchar,
-    MONEY numeric,
     AFTERREBATEMONEY numeric,
     PAYPLANINCLUDE numeric
 );
@@ -5041,8 +4551,7 @@ CREATE TABLE R_DAILYREPORTOFCLINICWORK (
     CLINICWORKDAYS integer,
     HEALTHCHECKCOUNT integer,
     RESCUECCOUNT integer,
-    RESCUECSUCCESSCOUNT integer,
-    OFFICE varchar
+    RESCUECSUCCESSCOUNT integer
 );
 
 DROP TABLE IF EXISTS R_DOCTORWORKCASEREPORT CASCADE;
@@ -5063,9 +4572,7 @@ CREATE TABLE R_DOCTORWORKCASEREPORT (
     ENTRANCEDEATHCOUNT integer,
     SALVAGECOUNT integer,
     SALVAGSUCCESSECOUNT integer,
-    OFFICE varchar,
-    DOCTORIDTEMP varchar,
-    DOCTOR varchar
+    DOCTORIDTEMP varchar
 );
 
 DROP TABLE IF EXISTS R_FIXEDDATATABLE CASCADE;
@@ -5108,27 +4615,7 @@ CREATE TABLE R_INPATIENTWORKCASEREPORT (
     SHOUSHU integer,
     MAZUI integer,
     PEIRENSHU integer,
-    WEIZHONG integer,
-    OFFICE varchar,
-    ZHUANJIA varchar,
-    PUTONG varchar,
-    JIZHEN varchar,
-    LIUGUAN varchar,
-    QIANGJIU varchar,
-    SHUYE varchar,
-    JIZHENSIWANG varchar,
-    JIANKANGCHATI varchar,
-    XIADIDUAN varchar
-);
-
-DROP TABLE IF EXISTS R_MEDTECHNIQUEOFFICEWORKLOADREPORT CASCADE;
-CREATE TABLE R_MEDTECHNIQUEOFFICEWORKLOADREPORT (
-    OFFICEID varchar,
-    ITEMNAME varchar,
-    ITEMVALUE numeric,
-    REGISTERDATETIME timestamp,
-    ITEMNO varchar,
-    ITEMID varchar
+    WEIZHONG integer
 );
 
 DROP TABLE IF EXISTS R_NERVENURSE CASCADE;
@@ -5261,7 +4748,6 @@ CREATE TABLE S_MEDORD_MAIN (
     CHECKITEMID varchar,
     LISITEMID varchar,
     CHECKITEM varchar,
-    LISITEM varchar,
     MEDORDTYPE varchar,
     EXCLUDETYPE varchar,
     UNIT varchar,
@@ -5273,7 +4759,6 @@ CREATE TABLE S_MEDORD_MAIN (
     STOPFLAG integer,
     ISMANAGEMENT varchar,
     GLOSSARYID varchar,
-    OFFICE varchar,
     OFFICEID varchar,
     CURRENCYNAME varchar,
     LEECHDOMNO varchar
@@ -5282,15 +4767,7 @@ CREATE TABLE S_MEDORD_MAIN (
 DROP TABLE IF EXISTS S_MEDORD_OFFICE CASCADE;
 CREATE TABLE S_MEDORD_OFFICE (
     MEDORDID varchar,
-    EXECOFFICEID varchar,
-    EXECOFFICE varchar,
-    MEDORDNAME varchar,
-    UNIT varchar,
-    TYPE varchar,
-    CHECKITEM varchar,
-    LISITEM varchar,
-    MEDORDTYPE varchar,
-    EXCLUDETYPE varchar
+    EXECOFFICEID varchar
 );
 
 DROP TABLE IF EXISTS S_METIER CASCADE;
@@ -5307,13 +4784,7 @@ CREATE TABLE S_METIER (
 DROP TABLE IF EXISTS S_OPS_OFFICE CASCADE;
 CREATE TABLE S_OPS_OFFICE (
     OPSID varchar,
-    EXECOFFICEID varchar,
-    EXECOFFICE varchar,
-    CODENO varchar,
-    SPELLNO varchar,
-    STROKENO varchar,
-    CUSTOMNO varchar,
-    OPERATIONS varchar
+    EXECOFFICEID varchar
 );
 
 DROP TABLE IF EXISTS S_SICKNESSCODE CASCADE;
@@ -5354,18 +4825,10 @@ CREATE TABLE S_UNITE_CHARGE (
     UNITECLASS integer,
     CHECKITEMID varchar,
     USEDAYS integer,
-    EXECOFFICE varchar,
-    USAGE varchar,
-    CHARGEITEM varchar,
-    CHECKITEM varchar,
-    FREQ varchar,
-    SUMMARY varchar,
     ADVICE varchar,
-    SPECS varchar,
     GROUPNUM integer,
     UNITEORDER integer,
-    MEDORDTYPE varchar,
-    TYPEID integer
+    TYPEID varchar
 );
 
 DROP TABLE IF EXISTS T_ACCOUNTANT_PERIOD CASCADE;
@@ -5401,24 +4864,12 @@ CREATE TABLE T_ADJUST_STORAGE (
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
     RETAILPRICE numeric,
-    PACKRETAILPRICE numeric,
     ADJUSTPERSONID varchar,
     ADJUSTTIME timestamp,
     ADJUSTREASON varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    CHANGERATIO integer,
     PACKFACTSTORAGE varchar,
     PACKEXISTINGSTORAGE varchar,
-    PACKMINUSVALUE varchar,
-    MINUSVALUE integer,
-    STOCKUNITID integer,
-    CURRENCYNAME varchar,
-    LEECHDOMALIAS varchar,
-    DOSAGETYPE varchar,
-    PRODUCTAREA varchar
+    PACKMINUSVALUE varchar
 );
 
 DROP TABLE IF EXISTS T_ANTIBIOTICAPPLY CASCADE;
@@ -5474,9 +4925,6 @@ CREATE TABLE T_ANTIMICROBIALREVIEWS (
 
 DROP TABLE IF EXISTS T_ARRANAGE_BASE CASCADE;
 CREATE TABLE T_ARRANAGE_BASE (
-    USERNAME varchar,
-    OFFICE varchar,
-    ROLE varchar,
     BESPOKEMAX integer,
     DOCTORID varchar,
     OFFICEID varchar,
@@ -5492,9 +4940,6 @@ CREATE TABLE T_ARRANAGE_BASE (
 
 DROP TABLE IF EXISTS T_ARRANAGE_RECORD CASCADE;
 CREATE TABLE T_ARRANAGE_RECORD (
-    USERNAME varchar,
-    OFFICE varchar,
-    ROLE varchar,
     OFFICEID varchar,
     DOCTORID varchar,
     WORKTYPE varchar,
@@ -5604,7 +5049,6 @@ CREATE TABLE T_CARD_AUTHORIZATION (
     TYPEID integer,
     CIRCUIT_STATE integer,
     MODEID integer,
-    MODE_NAME varchar,
     AUDITING_STATE integer,
     LASTPASSWORDCHANGEDDATE timestamp,
     LASTLOGINDATE timestamp,
@@ -5612,53 +5056,14 @@ CREATE TABLE T_CARD_AUTHORIZATION (
     CARD_SCORE integer,
     MOTHER_CARDID varchar,
     UNITID integer,
-    TYPE_NO integer,
-    TYPE_NAME varchar,
-    INTERNAL_AUDITING integer,
-    INTERNAL_AUDITING_NAME varchar,
-    COMPACTUNIT varchar,
-    USEFUL_LIFE integer,
-    USEFUL_LIFE_UNIT varchar,
-    INITIAL_COST numeric,
-    IS_SET_PWD integer,
     DEPOSIT numeric,
     INITMONEY numeric,
-    ADDMONEY numeric,
-    SAVINGMODE numeric,
-    OPERATETIME timestamp,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE numeric,
-    EMPLOYMENT varchar,
-    NATION varchar,
-    MARRIAGESTATUS varchar,
-    TELEPHONE varchar,
-    UNITTELEPHONE varchar,
-    BIRTHDAY timestamp,
-    IDENTITYCARD varchar,
-    IDENTITYNAME varchar,
-    WORKUNIT varchar,
-    HOMEPLACE varchar,
-    ADDRESS varchar,
-    SPELLNO varchar,
-    REGISTEREDADDRESS varchar,
-    UNITPOSTCODE varchar,
-    NATIONALITY varchar,
     RANDOMCODE varchar,
-    POSTALCODE varchar,
     BUSINESSTYPE varchar,
     MODETYPE varchar,
     UNIT varchar,
     CHECKLOT varchar,
-    CARDSECTION_FROM varchar,
-    CARDSECTION_TO varchar,
-    MEMBERID integer,
-    SICKTYPE varchar,
-    RANK varchar,
-    SECRECYCLASS varchar,
-    PERSONPHOTO bytea,
-    ADDMONEYDATE varchar,
-    AGEUNIT varchar
+    PERSONPHOTO bytea
 );
 
 DROP TABLE IF EXISTS T_CARD_AUTHORIZATION_MODE CASCADE;
@@ -5706,99 +5111,13 @@ CREATE TABLE T_CARD_FREEZE_THAW (
     UNLOCKCAUSE varchar,
     UNLOCKDATE timestamp,
     UNLOCKOPERATOR varchar,
-    LASTPASSWORDCHANGEDDATE timestamp,
-    LASTLOGINDATE timestamp,
-    PASSWORD varchar,
-    BALANCE numeric,
-    PROVIDECARDDATE timestamp,
-    CARDVALIDDATE timestamp,
-    OPERATOR varchar,
-    TYPEID integer,
-    CIRCUIT_STATE integer,
-    MODEID integer,
-    AUDITING_STATE integer,
     ACCOUNT_ID varchar,
-    TYPE_NO integer,
-    TYPE_NAME varchar,
-    INTERNAL_AUDITING integer,
-    INTERNAL_AUDITING_NAME varchar,
-    USEFUL_LIFE integer,
-    USEFUL_LIFE_UNIT varchar,
-    INITIAL_COST numeric,
-    IS_SET_PWD integer,
-    INITMONEY numeric,
-    ADDMONEY numeric,
-    SAVINGMODE numeric,
-    OPERATETIME timestamp,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE numeric,
-    EMPLOYMENT varchar,
-    NATION varchar,
-    MARRIAGESTATUS varchar,
-    TELEPHONE varchar,
-    UNITTELEPHONE varchar,
-    BIRTHDAY timestamp,
-    IDENTITYCARD varchar,
-    IDENTITYNAME varchar,
-    WORKUNIT varchar,
-    HOMEPLACE varchar,
-    ADDRESS varchar,
-    POSTALCODE varchar,
-    REGISTEREDADDRESS varchar
+    INITMONEY numeric
 );
 
 DROP TABLE IF EXISTS T_CARD_FREEZE_THAW_ATHU CASCADE;
 CREATE TABLE T_CARD_FREEZE_THAW_ATHU (
-    TRANSACTION_ID varchar,
-    DIAGNOSEID varchar,
-    CARDID varchar,
-    LOCKCAUSE varchar,
-    LOCKDATE timestamp,
-    LOCKOPERATOR varchar,
-    UNLOCKCAUSE varchar,
-    UNLOCKDATE timestamp,
-    UNLOCKOPERATOR varchar,
-    LASTPASSWORDCHANGEDDATE timestamp,
-    LASTLOGINDATE timestamp,
-    PASSWORD varchar,
-    BALANCE numeric,
-    PROVIDECARDDATE timestamp,
-    CARDVALIDDATE timestamp,
-    OPERATOR varchar,
-    TYPEID integer,
-    CIRCUIT_STATE integer,
-    MODEID integer,
-    AUDITING_STATE integer,
-    ACCOUNT_ID varchar,
-    TYPE_NO integer,
-    TYPE_NAME varchar,
-    INTERNAL_AUDITING integer,
-    INTERNAL_AUDITING_NAME varchar,
-    USEFUL_LIFE integer,
-    USEFUL_LIFE_UNIT varchar,
-    INITIAL_COST numeric,
-    IS_SET_PWD integer,
-    INITMONEY numeric,
-    ADDMONEY numeric,
-    SAVINGMODE numeric,
-    OPERATETIME timestamp,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE numeric,
-    EMPLOYMENT varchar,
-    NATION varchar,
-    MARRIAGESTATUS varchar,
-    TELEPHONE varchar,
-    UNITTELEPHONE varchar,
-    BIRTHDAY timestamp,
-    IDENTITYCARD varchar,
-    IDENTITYNAME varchar,
-    WORKUNIT varchar,
-    HOMEPLACE varchar,
-    ADDRESS varchar,
-    POSTALCODE varchar,
-    REGISTEREDADDRESS varchar
+    INITMONEY numeric
 );
 
 DROP TABLE IF EXISTS T_CARD_LOGOUT CASCADE;
@@ -5812,44 +5131,7 @@ CREATE TABLE T_CARD_LOGOUT (
     LOGOUTDATE timestamp,
     OPERATOR varchar,
     DEPOSIT numeric,
-    BALANCE numeric,
-    CARDVALIDDATE timestamp,
-    TYPEID integer,
-    CIRCUIT_STATE integer,
-    MODEID integer,
-    MODE_NAME varchar,
-    AUDITING_STATE integer,
-    PASSWORD varchar,
-    LASTPASSWORDCHANGEDDATE timestamp,
-    LASTLOGINDATE timestamp,
-    TYPE_NO integer,
-    TYPE_NAME varchar,
-    INTERNAL_AUDITING integer,
-    INTERNAL_AUDITING_NAME varchar,
-    USEFUL_LIFE integer,
-    USEFUL_LIFE_UNIT varchar,
-    INITIAL_COST numeric,
-    IS_SET_PWD integer,
-    INITMONEY numeric,
-    ADDMONEY numeric,
-    SAVINGMODE numeric,
-    OPERATETIME timestamp,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE numeric,
-    EMPLOYMENT varchar,
-    NATION varchar,
-    MARRIAGESTATUS varchar,
-    TELEPHONE varchar,
-    UNITTELEPHONE varchar,
-    BIRTHDAY timestamp,
-    IDENTITYNAME varchar,
-    IDENTITYCARD varchar,
-    WORKUNIT varchar,
-    HOMEPLACE varchar,
-    ADDRESS varchar,
-    POSTALCODE varchar,
-    REGISTEREDADDRESS varchar
+    INITMONEY numeric
 );
 
 DROP TABLE IF EXISTS T_CARD_SAVING CASCADE;
@@ -5865,8 +5147,7 @@ CREATE TABLE T_CARD_SAVING (
     MODETYPE varchar,
     BUSINESSTYPE varchar,
     UNIT varchar,
-    CHECKLOT varchar,
-    PATIENTNAME varchar
+    CHECKLOT varchar
 );
 
 DROP TABLE IF EXISTS T_CARD_TYPES CASCADE;
@@ -5897,9 +5178,7 @@ CREATE TABLE T_CHARGEATTITEM (
     ID integer,
     ITEMID varchar,
     LEECHDOMNO varchar,
-    AMOUNT numeric,
-    ITEMNAME varchar,
-    LEECHDOMNAME varchar
+    AMOUNT numeric
 );
 
 DROP TABLE IF EXISTS T_CHECK_COST CASCADE;
@@ -5923,7 +5202,6 @@ CREATE TABLE T_CHECK_TYPE (
     SPELLNO varchar,
     CUSTOMNO varchar,
     CHECKTYPE varchar,
-    MEDICARECLASS varchar,
     MEDICAREID varchar
 );
 
@@ -5969,11 +5247,6 @@ CREATE TABLE T_CODEX_COST (
     MEDICARETYPEID varchar,
     REBATEID varchar,
     SUMMERY varchar,
-    TRADENAME varchar,
-    UNIT varchar,
-    REBATENAME varchar,
-    MEDICARECLASS varchar,
-    SPELLNO varchar,
     TYPEMARK integer
 );
 
@@ -6029,15 +5302,10 @@ CREATE TABLE T_CODEX_DETAIL (
     BASICDRUGSTYPE varchar,
     SPLITTYPE integer,
     ISSETVIRTUAL varchar,
-    MEDICARECLASS varchar,
     MEDICAREID varchar,
     DIAGNOSEID varchar,
-    CHECKTYPE varchar,
     CHECKID varchar,
-    CHARGEITEM varchar,
-    UNITPRICE numeric,
-    ITEMID varchar,
-    STROKENO varchar
+    ITEMID varchar
 );
 
 DROP TABLE IF EXISTS T_CODEX_NODENO CASCADE;
@@ -6063,8 +5331,6 @@ CREATE TABLE T_COUNT_STORAGE (
     PUTPLACE varchar,
     AMOUNTLOWERLIMIT varchar,
     STORAGEUPERLIMIT integer,
-    OFFICEID varchar,
-    OFFICE varchar,
     OUTSTORAGENO varchar,
     ACCEPTUNITID varchar,
     OUTSTORAGESTATE integer,
@@ -6127,8 +5393,7 @@ CREATE TABLE T_DIAGNOSTICSSPEC (
     ID integer,
     SPECTYPEID integer,
     DIAGNOSTICSITEM varchar,
-    SPECIFICATION varchar,
-    MEDICALCODE varchar
+    SPECIFICATION varchar
 );
 
 DROP TABLE IF EXISTS T_DIAGSPECTYPE CASCADE;
@@ -6159,7 +5424,6 @@ CREATE TABLE T_DISCARD (
     RESPRINCIPAL varchar,
     ACCOUNTENT varchar,
     OPERATIONPRINCIPAL varchar,
-    TABLEMAKERID varchar,
     DISCARDTIME timestamp,
     AUDITINGPERSONID varchar,
     AUDITINGTIME timestamp,
@@ -6211,8 +5475,6 @@ CREATE TABLE T_DRUGSTOREACCOUNTDETAILS (
     BORROWDETAILSUBJECT varchar,
     DRUGSTOREID varchar,
     DRUGSTORE varchar,
-    OFFICE varchar,
-    OFFICETYPE varchar,
     DRUGSTORETYPE varchar
 );
 
@@ -6336,13 +5598,6 @@ CREATE TABLE T_LEECHDOM_ACCOUNTDETAIL (
     TERMENDPACKAMOUNT varchar,
     BORROWPACKRETAILPRICE numeric,
     LEADPACKRETAILPRICE numeric,
-    LEECHDOMNAME varchar,
-    RETAILPRICE numeric,
-    CHANGERATIO integer,
-    LEECHDOMCLASS varchar,
-    SPECS varchar,
-    UNIT varchar,
-    PACK varchar,
     STARTDATETIME timestamp,
     ENDDATETIME timestamp,
     STOCKUNITID varchar,
@@ -6372,9 +5627,6 @@ DROP TABLE IF EXISTS T_LEECHDOM_COPE CASCADE;
 CREATE TABLE T_LEECHDOM_COPE (
     COPEID integer,
     STOCKUNITID varchar,
-    UNITNAME varchar,
-    BANK varchar,
-    ACCOUNTS varchar,
     INVOICENO varchar,
     INVOICEDATE timestamp,
     INVOICEMONEY numeric,
@@ -6399,7 +5651,6 @@ CREATE TABLE T_LEECHDOM_INITIALIZE (
     DRUGSTOREID integer,
     DRUGSTORE varchar,
     STOREROOMID integer,
-    STOREROOM varchar,
     LEECHDOMNO varchar,
     BATCHNO varchar,
     BATCHSERIAL varchar,
@@ -6409,19 +5660,8 @@ CREATE TABLE T_LEECHDOM_INITIALIZE (
     AMOUNT integer,
     MONEY numeric,
     OPERATOR varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    CHANGERATIO numeric,
-    LEECHDOMCLASS varchar,
-    DOSAGETYPE varchar,
     OPERATETIME timestamp,
-    OFFICETYPE varchar,
-    CURRENCYNAME varchar,
-    PRODUCTAREA varchar,
     PACKAMOUNT varchar,
-    PACKRETAILPRICE numeric,
     VALIDITYDATE timestamp,
     OUTFACTORYDATE timestamp,
     OUTSTORAGENO varchar,
@@ -6445,7 +5685,6 @@ CREATE TABLE T_LEECHDOM_PAYMENT (
     COPEID integer,
     BILLNO varchar,
     STOCKUNITID varchar,
-    UNITNAME varchar,
     MONEY numeric,
     BLANCEMODE varchar,
     SUMMARY varchar,
@@ -6475,13 +5714,7 @@ CREATE TABLE T_LEECHDOM_PAYMENTDETAIL (
     OPERATEDATE timestamp,
     SUPPLIERSID varchar,
     DRUGETYPE varchar,
-    UNITNAME varchar,
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PRODUCTAREA varchar,
-    CHANGERATIO integer,
-    SPELLNO varchar,
     BEGININGAMOUNT integer,
     TERMENDAMOUNT integer,
     BORROWAMOUNT integer,
@@ -6493,26 +5726,14 @@ CREATE TABLE T_LEECHDOM_PAYMENTDETAIL (
     TERMENDPACKAMOUNT varchar,
     BORROWPACKAMOUNT varchar,
     LEADPACKAMOUNT varchar,
-    INVOICEID varchar,
-    CUSTOMNO varchar
+    INVOICEID varchar
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_QUOTA CASCADE;
 CREATE TABLE T_LEECHDOM_QUOTA (
     STOREROOMID varchar,
-    OFFICE varchar,
     LEECHDOMNO varchar,
     STORAGEUPERLIMIT numeric,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    CHANGERATIO numeric,
-    DOSAGEUNIT varchar,
-    BUYPRICE numeric,
-    WHOLESALEPRICE numeric,
-    RETAILPRICE numeric,
-    LEECHDOMCLASS varchar,
     STORAGELOWERLIMIT numeric,
     MEDICARECLASS varchar,
     MEDICAREID varchar
@@ -6538,64 +5759,29 @@ CREATE TABLE T_LISTMOVE_LEECHDOM (
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
     RETAILPRICE numeric,
-    PACKRETAILPRICE numeric,
     MOVEAMOUNT numeric,
-    AMOUNT numeric,
-    STOCKUNITID varchar,
-    VALIDITY timestamp,
-    PUTPLACE varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    DRUGSTOREID varchar,
     MONEY numeric,
     PACKAMOUNT varchar,
-    PACKSTOREGEAMOUNT varchar,
-    CHANGERATIO integer,
-    CURRENCYNAME varchar,
-    PRODUCTAREA varchar,
-    LEECHDOMALIAS varchar,
-    DOSAGETYPE varchar,
-    RECIPROCITY varchar
+    PACKSTOREGEAMOUNT varchar
 );
 
 DROP TABLE IF EXISTS T_LISTWITH_LEECHDOM CASCADE;
 CREATE TABLE T_LISTWITH_LEECHDOM (
     WITHDRAWNO varchar,
     SMALLWITHDRAWNO integer,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
     LEECHDOMNO varchar,
     BATCHSERIAL varchar,
     BATCHNO varchar,
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
     RETAILPRICE numeric,
-    PACKRETAILPRICE numeric,
     WITHDRAWAMOUNT numeric,
-    AMOUNT numeric,
     MONEY numeric,
-    STOCKUNITID varchar,
-    PERIODVALIDITY timestamp,
-    PUTPLACE varchar,
     PACKAMOUNT varchar,
     WITHDRAWAMOUNTSHOW varchar,
-    CHANGERATIO integer,
-    CURRENCYNAME varchar,
-    PRODUCTAREA varchar,
-    RECIPROCITY varchar,
     CODEXBUYPRICE numeric,
     CODEXWHOLESALEPRICE numeric,
     CODEXRETAILPRICE numeric,
-    LEECHDOMALIAS varchar,
-    DOSAGETYPE varchar,
-    LEECHDOMCLASS varchar,
-    BUYMONEY numeric,
-    BARCODE varchar,
-    LEECHDOMUSE varchar,
     INSTORAGENO varchar
 );
 
@@ -6604,31 +5790,17 @@ CREATE TABLE T_LIST_DISCARD (
     DISCARDNO varchar,
     SMALLDISCARDNO integer,
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    PRODUCTAREA varchar,
-    BATCHCALCULATE integer,
     BATCHSERIAL varchar,
     BATCHNO varchar,
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
     RETAILPRICE numeric,
-    PACKRETAILPRICE numeric,
     DISCARDAMOUNT numeric,
     MONEY numeric,
-    BUYMONEY numeric,
     PERIODVALIDITY timestamp,
     AMOUNTSHOW varchar,
-    AMOUNT varchar,
     DISCARDAMOUNTSHOW varchar,
-    CHANGERATIO numeric,
-    CURRENCYNAME varchar,
-    DISCARDCAUSE varchar,
-    LEECHDOMALIAS varchar,
-    DOSAGETYPE varchar,
-    BARCODE varchar
+    DISCARDCAUSE varchar
 );
 
 DROP TABLE IF EXISTS T_LIST_STOCKPLAN CASCADE;
@@ -6636,28 +5808,14 @@ CREATE TABLE T_LIST_STOCKPLAN (
     STOCKNO varchar,
     SMALLSTOCKNO integer,
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
     STOCKPRICE numeric,
     STOCKAMOUNT numeric,
     RECEIVEAMOUNT numeric,
     STOCKUNITID varchar,
-    UNITNAME varchar,
     BID varchar,
     PRODUCAREA varchar,
     AUDITPRICE numeric,
-    MONEY numeric,
-    CURRENCYNAME varchar,
-    DOSAGETYPE varchar,
-    LEECHDOMALIAS varchar,
     SALEAMOUNT integer,
-    CUSTOMNO varchar,
-    PRODUCTAREA varchar,
-    RETAILPRICE varchar,
-    SPELLNO varchar,
-    ALIASNO varchar,
     NSALEAMOUNT varchar,
     NOWDRUGSTOREAMOUNT varchar,
     NOWSTOREROOMAMOUNT varchar
@@ -6741,16 +5899,7 @@ CREATE TABLE T_MATCH_GLASS_PRESCRIPTION (
     MATCHGLASSSTATE integer,
     MATCHGLASSREMARK varchar,
     NAME varchar,
-    UNIT varchar,
-    AMOUNT numeric,
-    UNITPRICE numeric,
-    TOTALMONEY numeric,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE numeric,
-    USERNAME varchar,
-    MACTHGLASSTYPENAME varchar,
-    CLINICRECIPEID varchar
+    MACTHGLASSTYPENAME varchar
 );
 
 DROP TABLE IF EXISTS T_MATERIALMAXID CASCADE;
@@ -6807,7 +5956,7 @@ CREATE TABLE T_MEDICARE_INOUTAUDITING (
     C_COMMUNITYNUM varchar,
     PERSONTYPEID varchar,
     INHOSID varchar,
-    INHOSNUMBER varchar,
+    INHOSNUMBER integer,
     OUTHOSDIAGNOSE varchar,
     C_COMMUNITYNAME varchar,
     MEDICARETOTAL varchar,
@@ -6823,7 +5972,7 @@ CREATE TABLE T_MEDICARE_INOUTAUDITING (
     DIAGNOSEID varchar,
     REBATEID varchar,
     INAUDITINGTIME timestamp,
-    STATUSFLAG varchar,
+    STATUSFLAG integer,
     MAXARREARAGE varchar,
     MEDICAREPAYMENT varchar,
     OUTAUDITINGPERSONID varchar,
@@ -6869,38 +6018,17 @@ CREATE TABLE T_MEDICREPORT_DETAIL (
 DROP TABLE IF EXISTS T_MEDIC_STORAGE CASCADE;
 CREATE TABLE T_MEDIC_STORAGE (
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
-    CURRENCYNAME varchar,
-    LEECHDOMCLASS varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    PRODUCTAREA varchar,
-    MEDICARETYPE varchar,
     BATCHSERIAL varchar,
     PHARMACYID varchar,
     BATCHNO varchar,
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
-    RETAILPRICE numeric,
     AMOUNT numeric,
     PACKAMOUNT varchar,
     STOCKUNITID varchar,
     PERIODVALIDITY timestamp,
     PUTPLACE varchar,
-    BATCHCALCULATE integer,
-    CHANGERATIO integer,
-    SPELLNO varchar,
-    CODENO varchar,
-    ALIASNO varchar,
-    CUSTOMNO varchar,
-    STROKENO varchar,
     NEWBATCHSERIAL smallint,
-    LEECHDOMALIAS varchar,
-    DOSAGETYPE varchar,
-    TOPWHOLESALEPRICE varchar,
-    TOPBUYPRICE varchar,
-    TOPRETAILPRICE varchar,
     BANSELL varchar
 );
 
@@ -6932,12 +6060,9 @@ CREATE TABLE T_MOVE_LEECHDOM (
     MOVEDATE timestamp,
     MOVEPERSON varchar,
     ACCEPTPERSON varchar,
-    TABLEMAKERID varchar,
     MOVETIME timestamp,
     AUDITINGPERSONID varchar,
-    AUDITINGTIME timestamp,
     MOVESTATE integer,
-    COMMENTARY varchar,
     OUTSUMMARK integer,
     INSUMMARK integer,
     OUTSTORAGENO varchar,
@@ -6967,17 +6092,11 @@ CREATE TABLE T_OFFICE (
     SERVICEOBJECT varchar,
     SPELLNO varchar,
     STOPDATE timestamp,
-    STOPFLAG varchar,
+    STOPFLAG integer,
     STOPOPERATOR varchar,
     STROKENO varchar,
     WORKKIND varchar,
     APPLYOFFICENAME varchar,
-    ITEMID varchar,
-    CHARGEITEM varchar,
-    REPORTITEM varchar,
-    SUMMARY varchar,
-    MONEY numeric,
-    UNITNAME varchar,
     STOCKUNITID varchar
 );
 
@@ -7009,26 +6128,11 @@ CREATE TABLE T_OFFICELISTSTOCK_PLAN (
     APPNO varchar,
     APPSMALLNO integer,
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    WHOLESALEPRICE numeric,
     STOCKAMOUNT numeric,
     REMARK varchar,
-    BID varchar,
     USEAMOUNT varchar,
     MONEY numeric,
-    CURRENCYNAME varchar,
-    DOSAGETYPE varchar,
-    LEECHDOMALIAS varchar,
-    AMOUNT varchar,
-    CUSTOMNO varchar,
-    PRODUCTAREA varchar,
-    RETAILPRICE varchar,
-    SPELLNO varchar,
-    ALIASNO varchar,
-    CHANGERATIO integer
+    AMOUNT varchar
 );
 
 DROP TABLE IF EXISTS T_OFFICESTOCK_PLAN CASCADE;
@@ -7036,11 +6140,9 @@ CREATE TABLE T_OFFICESTOCK_PLAN (
     APPNO varchar,
     APPOFFICEID varchar,
     APPDATE timestamp,
-    OPERATORID varchar,
     APPSTATUS integer,
     SUBMITOFFICEID varchar,
     AUDITINGDATE timestamp,
-    AUDITINGPERSONID varchar,
     BACKCAUSE varchar,
     BACKOPERATORID varchar,
     BACKDATE timestamp,
@@ -7054,10 +6156,8 @@ CREATE TABLE T_OPERATOR (
     APPLYPERSONNAME varchar,
     OPERATORID varchar,
     USERID varchar,
-    REGISTERCLASS varchar,
     REGISTERTYPEID integer,
     OFFICEID varchar,
-    OFFICE varchar,
     ACCEPTMSGTYPE varchar,
     CANCHINESEMED varchar,
     CANMATERIAL varchar,
@@ -7071,7 +6171,6 @@ CREATE TABLE T_OPERATOR (
     PURVIEWITEM varchar,
     ROLEID varchar,
     WESTMEDSTORE varchar,
-    PATIENTNAME varchar,
     DIAGNOSEID varchar
 );
 
@@ -7094,11 +6193,7 @@ CREATE TABLE T_OPERLEVEANDAUTIMICROBIAL (
     FOURCLASS varchar,
     LEECHDOMDETAILNO varchar,
     SECODECLASS varchar,
-    THREECLASS varchar,
-    SPECS varchar,
-    DOSAGETYPE varchar,
-    TRADENAME varchar,
-    SPELLNO varchar
+    THREECLASS varchar
 );
 
 DROP TABLE IF EXISTS T_OUTLIST_STOREROOM CASCADE;
@@ -7106,9 +6201,6 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     OUTSTORAGENO varchar,
     SMALLSTORAGENO integer,
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
-    LEECHDOMALIAS varchar,
-    LEECHDOMCLASS varchar,
     BATCHSERIAL varchar,
     BATCHNO varchar,
     BUYPRICE numeric,
@@ -7121,25 +6213,14 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     PACKAMOUNT varchar,
     STORAGEAMOUNT integer,
     STORAGEPACKAMOUNT varchar,
-    STOCKUNITID varchar,
     VALIDITY timestamp,
-    SPECS varchar,
-    CHANGERATIO integer,
     PACK varchar,
-    UNIT varchar,
-    CURRENCYNAME varchar,
-    PRODUCTAREA varchar,
-    DOSAGETYPE varchar,
     APPENDPRICE numeric,
     APPENDMONEY numeric,
-    BARCODE varchar,
-    RECIPROCITY varchar,
-    PLCODE varchar,
     LEAVEFACTORYDATE timestamp,
     INVALIDATIONDATE timestamp,
     INSPECTIONCERNO varchar,
     INSTORAGENO varchar,
-    WITHDRAWAMOUNT numeric,
     WITHDRAWNO varchar
 );
 
@@ -7160,8 +6241,7 @@ CREATE TABLE T_OUT_STOREROOM (
     COMMENTARY varchar,
     OUTSTORAGEMODE varchar,
     SUMMARK integer,
-    WITHDRAWNO varchar,
-    WITHDRAWUNITID varchar
+    WITHDRAWNO varchar
 );
 
 DROP TABLE IF EXISTS T_PATIENT_INFO CASCADE;
@@ -7173,7 +6253,6 @@ CREATE TABLE T_PATIENT_INFO (
     AGEUNIT varchar,
     DIAGNOSEID varchar,
     WORKUNIT varchar,
-    OFFICE varchar,
     OFFICEID varchar,
     POSTALCODE varchar,
     MARRIAGESTATUS varchar,
@@ -7194,7 +6273,6 @@ CREATE TABLE T_PATIENT_INFO (
     NATIONALITY varchar,
     UNITPOSTCODE varchar,
     CARDID varchar,
-    INHOSID varchar,
     MOBILE varchar,
     COUNTYSANJAK varchar,
     ISBLOCKADE varchar,
@@ -7327,59 +6405,28 @@ CREATE TABLE T_REGISTER_INFO (
     BALANCEMARK varchar,
     OVERTYPETIMES numeric,
     INVOICEID varchar,
-    CHARGEMARK varchar,
-    CANCELMARK varchar,
+    CHARGEMARK integer,
+    CANCELMARK integer,
     CASHDEFRAY numeric,
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
-    OFFICE varchar,
     REGISTEROFFICEID varchar,
-    USERNAME varchar,
     DOCTORID varchar,
-    PATIENTNAME varchar,
-    SEX varchar,
-    BIRTHDAY timestamp,
-    AGE numeric,
-    CARDID varchar,
-    CASENUMBER varchar,
-    MEDICARESAFETYID varchar,
-    SICKTYPE varchar,
-    MEDICARETYPE varchar,
-    ADDRESS varchar,
-    TELEPHONE varchar,
-    MOBILE varchar,
-    NAME varchar,
     OPERATORID varchar,
-    OFFICEADDRESS varchar,
     DIAGNOSESTATE integer,
     CHECKFEE numeric,
-    WORKTYPE varchar,
-    QUEUEID varchar,
-    BESPEAKDATE timestamp,
     BESPEAKMONEY numeric,
     BALANCESTATE integer,
     BALANCEDATE timestamp,
     BALANCEOPERATOR varchar,
     INVOICEDATE timestamp,
     INVOICEOPERATOR varchar,
-    EXECDATE timestamp,
-    AGEUNIT varchar,
     OPERATIONDATE timestamp,
     REGISTEROFFICE varchar,
     DOCTOR varchar,
     OPERATOR varchar,
-    DETAILACCOUNTID varchar,
-    MONEY numeric,
-    SELFMONEY numeric,
-    CLINICRECIPEID varchar,
-    BILLFEE numeric,
     EXECOFFICEID varchar,
-    ECIPENUM varchar,
-    ACCOUNTBALANCE numeric,
     ITEMID varchar,
-    AMOUNT numeric,
-    UNITPRICE numeric,
-    SICKTYPEID varchar,
     UNITECODE varchar
 );
 
@@ -7416,18 +6463,13 @@ CREATE TABLE T_ROLE (
 DROP TABLE IF EXISTS T_ROLE_PRIVILEGE CASCADE;
 CREATE TABLE T_ROLE_PRIVILEGE (
     PRIVID varchar,
-    NODENAME varchar,
-    PLUGINID varchar,
-    IMAGE bytea,
-    COMMENTARY varchar,
     NODEID varchar,
     PARENTNODE varchar,
     ISENDNODE varchar,
     ROLEID varchar,
     ISTOOLBAR integer,
     BARCAPTION varchar,
-    BARORDER integer,
-    TYPE integer
+    BARORDER integer
 );
 
 DROP TABLE IF EXISTS T_SCOREINFO CASCADE;
@@ -7459,12 +6501,7 @@ DROP TABLE IF EXISTS T_SINGLEDISEASE CASCADE;
 CREATE TABLE T_SINGLEDISEASE (
     SICKNESSID varchar,
     LIMITEDMONEY numeric,
-    REMINDMONEY numeric,
-    SICKNESSNAME varchar,
-    CODENO varchar,
-    CUSTOMNO varchar,
-    SPELLNO varchar,
-    STROKENO varchar
+    REMINDMONEY numeric
 );
 
 DROP TABLE IF EXISTS T_SPICEACTION CASCADE;
@@ -7482,7 +6519,6 @@ DROP TABLE IF EXISTS T_STOCK_PLAN CASCADE;
 CREATE TABLE T_STOCK_PLAN (
     STOCKNO varchar,
     STOREROOMID varchar,
-    PLANTYPE varchar,
     PLANDATE timestamp,
     WEAVEPERSONID varchar,
     WEAVETIME timestamp,
@@ -7554,20 +6590,16 @@ CREATE TABLE T_SYSTEM_MODULE (
     MODULENAME varchar,
     MAINVERSIONNO varchar,
     SUBVERSIONNO varchar,
-    REGISTERTIME timestamp,
     LASTCHANGETIME timestamp,
     ISREGISTER integer
 );
 
 DROP TABLE IF EXISTS T_TABLE_DICTIONARY CASCADE;
 CREATE TABLE T_TABLE_DICTIONARY (
-    DICTIONARYID varchar,
     TABLENAME varchar,
     CHINESENAME varchar,
     RELATIONTABLE varchar,
-    RELATION varchar,
-    TABLETYPE varchar,
-    COMMENTARY varchar
+    TABLETYPE varchar
 );
 
 DROP TABLE IF EXISTS T_TOXICITY_TYPE CASCADE;
@@ -7583,25 +6615,16 @@ CREATE TABLE T_TOXICITY_TYPE (
 DROP TABLE IF EXISTS T_TWO_STORAGE CASCADE;
 CREATE TABLE T_TWO_STORAGE (
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
-    SPECS varchar,
-    PACK varchar,
-    UNIT varchar,
-    PRODUCTAREA varchar,
-    MEDICARETYPE varchar,
     BATCHSERIAL varchar,
     DRUGSTOREID integer,
     BATCHNO varchar,
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
-    RETAILPRICE numeric,
     AMOUNT numeric,
     STOCKUNITID varchar,
     VALIDITY timestamp,
     PUTPLACE varchar,
-    CHANGERATIO integer,
-    PACKAMOUNT varchar,
-    LEECHDOMCLASS varchar
+    PACKAMOUNT varchar
 );
 
 DROP TABLE IF EXISTS T_USERS CASCADE;
@@ -7626,9 +6649,8 @@ CREATE TABLE T_USERS (
     BESPEAKLIMITNO numeric,
     PLEDGEMONEY numeric,
     WORKKIND varchar,
-    OFFICE varchar,
     PRESCRIPTIONRIGHT integer,
-    STOPFLAG varchar,
+    STOPFLAG integer,
     STOPDATE timestamp,
     STOPOPERATOR varchar,
     CONTROLAREA varchar,
@@ -7646,25 +6668,18 @@ CREATE TABLE T_WITHDRAW_LEECHDOM (
     WITHDRAWDATE timestamp,
     WITHDRAWCAUSE varchar,
     SUBSPRINCIPAL varchar,
-    ACCOUNTANT varchar,
     OPERTSPRINCIPAL varchar,
-    TABLEMAKERID varchar,
     WITHDRAWTIME timestamp,
     AUDITINGPERSONID varchar,
-    AUDITINGTIME timestamp,
     WITHDRAWSTATE integer,
     WITHDRAWMONEY varchar,
-    PAYMENT varchar,
     INSTORAGENO varchar,
     SUMMARK integer,
-    STOREROOMID varchar,
     INSTORAGEMODE varchar,
     STOCKUNITID varchar,
-    INSTORAGESTATE varchar,
+    INSTORAGESTATE integer,
     ACCEPTUNITID varchar,
-    OUTSTORAGENO varchar,
-    OUTSTORAGESTATE integer,
-    OUTUNITID varchar
+    OUTSTORAGENO varchar
 );
 
 DROP TABLE IF EXISTS T_WORKKIND CASCADE;
@@ -7710,32 +6725,6 @@ CREATE TABLE T_WORTH_TYPE (
     WORTH varchar
 );
 
-DROP TABLE IF EXISTS VEINDROPPINGBILL CASCADE;
-CREATE TABLE VEINDROPPINGBILL (
-    INHOSID varchar,
-    CURRENTINHOSMARK varchar,
-    PARENTNO varchar,
-    CHILDNO varchar,
-    DOSE varchar,
-    DOSEUNIT varchar,
-    MEDORD varchar,
-    DIAGNOSEID varchar,
-    EXECTYPE varchar,
-    EXECDATE varchar,
-    MEDUSAGE varchar,
-    PERFORMFREQ varchar,
-    TIMES varchar,
-    ITEMNO varchar,
-    MEDORDTYPE varchar,
-    TOTALAMOUNT varchar,
-    EXECOFFICE varchar,
-    PATIENTNAME varchar,
-    SEX varchar,
-    OFFICE varchar,
-    INHOSOFFICE varchar,
-    ORDERID varchar
-);
-
 DROP TABLE IF EXISTS YBJK_CENTERITEM CASCADE;
 CREATE TABLE YBJK_CENTERITEM (
     FLAG varchar,
@@ -7744,16 +6733,9 @@ CREATE TABLE YBJK_CENTERITEM (
     ITEMNAMEYB varchar,
     ITEMNOYB varchar,
     ITEMTYPE varchar,
-    PYM varchar,
-    REIMBURSEID smallint,
-    SCALESELF double precision,
     FPXMMC varchar,
     YBXM varchar,
     YPLBMC varchar,
-    SPECS varchar,
-    UNIT varchar,
-    UNITPRICE double precision,
-    FPXMBH smallint,
     YPLBBH varchar
 );
 
@@ -8134,7 +7116,7 @@ CREATE TABLE CLINICBRIEFEMR (
     MORBIDITY varchar,
     VISITOFFICE varchar,
     ADMITOFFICE varchar,
-    EMRSTATE varchar,
+    EMRSTATE integer,
     PROOFNOTICE varchar
 );
 
@@ -8153,7 +7135,7 @@ CREATE TABLE CLINICEMR (
 
 DROP TABLE IF EXISTS CLINICOPERATIONNO CASCADE;
 CREATE TABLE CLINICOPERATIONNO (
-    CURRENTVALUE varchar,
+    CURRENTVALUE integer,
     OPERATIONID varchar,
     PREFIXMARKER varchar
 );
@@ -8171,14 +7153,14 @@ DROP TABLE IF EXISTS CLINIC_MT_RESERVE CASCADE;
 CREATE TABLE CLINIC_MT_RESERVE (
     RESERVESTARTTIME timestamp,
     REGISTERID varchar,
-    RESSTATUS varchar,
+    RESSTATUS integer,
     RESERVEID varchar,
     DIAGNOSEID varchar,
     OFFICEID varchar,
     EXAMINENAME varchar,
     RESERVETYPE varchar,
     SUSPENDTIME timestamp,
-    CHECKSTATUS varchar,
+    CHECKSTATUS integer,
     CHECKINTIMES varchar,
     CHECKDOCTORID varchar,
     COMPLETIONTIME timestamp,
@@ -8197,9 +7179,9 @@ CREATE TABLE CP_CLINICALPATH (
     CLINICALPATHID varchar,
     OFFICEID varchar,
     CLINICALPATHNAME varchar,
-    DATEOFADMISSION varchar,
-    ISENABLE varchar,
     PATHTYPE varchar,
+    DATEOFADMISSION varchar,
+    ISENABLE integer,
     APPROVALTIME timestamp,
     APPROVALUSER varchar,
     CREATETIME timestamp,
@@ -8352,7 +7334,7 @@ DROP TABLE IF EXISTS C_APPLYDRAWLEECHDOM CASCADE;
 CREATE TABLE C_APPLYDRAWLEECHDOM (
     APPLYID varchar,
     LEECHDOMTYPE varchar,
-    SENDMARK varchar,
+    SENDMARK integer,
     STARTTIME timestamp,
     ENDTIME timestamp,
     EXECPHARMACYID varchar,
@@ -8389,7 +7371,7 @@ CREATE TABLE C_BATCHEDITRECORD (
     EDITTYPE varchar,
     OPERATORID varchar,
     OPERATEDATE timestamp,
-    ACTIVESTATE varchar,
+    ACTIVESTATE integer,
     EXECDATE timestamp
 );
 
@@ -8452,7 +7434,7 @@ CREATE TABLE C_INFUSION_CANCEL (
 DROP TABLE IF EXISTS C_IRRRESULT CASCADE;
 CREATE TABLE C_IRRRESULT (
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     IRRRESULT varchar,
     NARID varchar,
     OPERATORDATE timestamp,
@@ -8464,7 +7446,7 @@ CREATE TABLE C_IRRRESULT (
 
 DROP TABLE IF EXISTS C_MEDORDTYPE CASCADE;
 CREATE TABLE C_MEDORDTYPE (
-    TYPEID integer,
+    TYPEID varchar,
     CODENO varchar,
     SPELLNO varchar,
     STROKENO varchar,
@@ -8486,9 +7468,8 @@ CREATE TABLE C_MEDUSAGE (
     MEDUSAGE varchar,
     USAGEID varchar,
     TYPE varchar,
-    EXECDATE timestamp,
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     PARENTNO integer,
     CHILDNO integer,
     TRUEEXECOPERATORID varchar,
@@ -8505,7 +7486,7 @@ CREATE TABLE C_NOEXECLOG (
     PARENTNO integer,
     CHILDNO integer,
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     EXECDATE timestamp,
     DIAGNOSEID varchar
 );
@@ -8514,7 +7495,6 @@ DROP TABLE IF EXISTS C_OUTHOSLTMEDORDEXEC CASCADE;
 CREATE TABLE C_OUTHOSLTMEDORDEXEC (
     INHOSID varchar,
     CURRENTINHOSMARK integer,
-    LSTEXECDATE timestamp,
     ITEMNO varchar,
     DIAGNOSEID varchar,
     EXECDATE timestamp,
@@ -8532,7 +7512,7 @@ CREATE TABLE C_OUTHOSTEMPMEDORDEXEC (
     CLINICALPATHNAME varchar,
     DATEOFADMISSION varchar,
     CLINICALPATHID varchar,
-    ISENABLE varchar,
+    ISENABLE integer,
     OFFICEID varchar,
     MEDORDAMOUNT numeric,
     EXECOFFICEID varchar,
@@ -8572,7 +7552,7 @@ CREATE TABLE DBA_TAB_COLUMNS (
 DROP TABLE IF EXISTS DR_ANTEPARTUMCHECKIN CASCADE;
 CREATE TABLE DR_ANTEPARTUMCHECKIN (
     BIRTHREGISTRATION varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     EDUCATIONALLEVEL varchar,
     GESTATIONPERIOD varchar,
     INHOSID varchar,
@@ -8677,7 +7657,7 @@ DROP TABLE IF EXISTS DR_DELIVERYRECORD CASCADE;
 CREATE TABLE DR_DELIVERYRECORD (
     FETALCHILDBIRTHTIME timestamp,
     MOTHBH varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     DELIVERYORDER varchar,
     FETALCHILDBIRTHWAY varchar,
     CHILDBIRTHID varchar,
@@ -8771,10 +7751,10 @@ CREATE TABLE D_ECIPE_MEDICINE (
     LEECHDOMNO varchar,
     STOREROOMID varchar,
     REGISTEROFFICEID varchar,
-    SERIALNO integer,
+    SERIALNO varchar,
     CANCELMARK integer,
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     BILLOFOFFICEID varchar,
     LEECHDOMSTATE numeric,
     UNITPRICE numeric,
@@ -8808,8 +7788,8 @@ CREATE TABLE D_GATHERING_DETAIL (
     PERSONMONEY numeric,
     PLANMONEY numeric,
     OPERATORID varchar,
-    PAYMENTRETURN varchar,
-    INFACTRETURN varchar
+    PAYMENTRETURN numeric,
+    INFACTRETURN numeric
 );
 
 DROP TABLE IF EXISTS D_GROUPDATA CASCADE;
@@ -8821,14 +7801,14 @@ CREATE TABLE D_GROUPDATA (
 
 DROP TABLE IF EXISTS D_KEY_MAXVALUE CASCADE;
 CREATE TABLE D_KEY_MAXVALUE (
-    MAXNUMBER varchar,
+    MAXNUMBER integer,
     DATATABLENAME varchar
 );
 
 DROP TABLE IF EXISTS D_MAX_ORDER CASCADE;
 CREATE TABLE D_MAX_ORDER (
     MAXVALUE integer,
-    OPERATIONMARK integer
+    OPERATIONMARK varchar
 );
 
 DROP TABLE IF EXISTS D_PATIENT_INFO_HANG CASCADE;
@@ -8862,18 +7842,15 @@ CREATE TABLE D_PATIENT_INFO_HANG (
 
 DROP TABLE IF EXISTS D_SUMMARY_INFO CASCADE;
 CREATE TABLE D_SUMMARY_INFO (
-    MEDORDNAME varchar,
     MEDORDID varchar,
     CHARGEITEM varchar,
     ITEMID varchar,
     SUMMARY varchar,
     INHOSINVOICEID varchar,
     MEDICAREPRICEFIXING varchar,
-    TRADENAME varchar,
     TOPRETAILPRICE varchar,
     LEECHDOMDETAILNO varchar,
     UNIT varchar,
-    LEECHDOMCLASS varchar,
     LEECHDOMNO varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -8881,13 +7858,11 @@ CREATE TABLE D_SUMMARY_INFO (
     STROKENO varchar,
     REPORTITEM varchar,
     LISITEM varchar,
-    ROLLTYPE varchar,
+    ROLLTYPE integer,
     UNITPRICE numeric,
     SUBJECTID varchar,
-    CURRENCYNAME varchar,
-    SPECS varchar,
-    FIXEDPRICE varchar,
-    TYPE varchar,
+    FIXEDPRICE numeric,
+    TYPE integer,
     CHECKITEM varchar,
     EXPLAIN1 varchar,
     EXPLAIN2 varchar,
@@ -8895,15 +7870,13 @@ CREATE TABLE D_SUMMARY_INFO (
     ESPECIALCHECK varchar,
     CLINICINVOICEID varchar,
     STOPFLAG integer,
-    RETAILPRICE numeric,
     CREATEDATE timestamp,
     CREATEOPERATOR varchar,
     ACCESSIONMODALITY varchar,
-    ETIOLOGYCHECK varchar,
+    ETIOLOGYCHECK integer,
     NMEDICARETYPE varchar,
     EDITDATE timestamp,
     EDITOPERATOR varchar,
-    OWNTYPE varchar,
     ATTITEMID varchar,
     PERCENT varchar
 );
@@ -8976,7 +7949,7 @@ CREATE TABLE EM_INDICATORSTYPE (
 
 DROP TABLE IF EXISTS EQ_NUMBERCONTROL CASCADE;
 CREATE TABLE EQ_NUMBERCONTROL (
-    MAXNUMBER varchar
+    MAXNUMBER integer
 );
 
 DROP TABLE IF EXISTS E_BEUSEFORFIRSTPAGEFEE_TMP CASCADE;
@@ -8991,7 +7964,7 @@ CREATE TABLE E_CHECKITEM (
     CHECKITEMNAME varchar,
     CHECKITEMTYPE varchar,
     FILEPATH varchar,
-    CHECKITEMMARK varchar,
+    CHECKITEMMARK integer,
     CODENO varchar,
     SPELLNO varchar,
     STROKENO varchar,
@@ -9002,8 +7975,7 @@ CREATE TABLE E_CHECKITEM (
 DROP TABLE IF EXISTS E_COSTCONVERTSET CASCADE;
 CREATE TABLE E_COSTCONVERTSET (
     OWNTYPE varchar,
-    ITEMID varchar,
-    TYPE varchar
+    ITEMID varchar
 );
 
 DROP TABLE IF EXISTS E_ERPEPISTEMEROOM CASCADE;
@@ -9045,7 +8017,7 @@ CREATE TABLE E_GRADE (
 DROP TABLE IF EXISTS E_IDIOGRAPHRECORD CASCADE;
 CREATE TABLE E_IDIOGRAPHRECORD (
     IDIOGRAPHRECORDID varchar,
-    ISEFFECTIVE varchar,
+    ISEFFECTIVE integer,
     IDIOGRAPHDOCTORID varchar,
     PADRECORDNO varchar,
     IDIOGRAPHDATE timestamp
@@ -9053,7 +8025,7 @@ CREATE TABLE E_IDIOGRAPHRECORD (
 
 DROP TABLE IF EXISTS E_MAXVALUE CASCADE;
 CREATE TABLE E_MAXVALUE (
-    NUM varchar,
+    NUM integer,
     TABLENAME varchar
 );
 
@@ -9083,7 +8055,7 @@ CREATE TABLE E_MSGTEMPLATE (
 DROP TABLE IF EXISTS E_NEWPADCONTROLTYPE CASCADE;
 CREATE TABLE E_NEWPADCONTROLTYPE (
     ISAUDIT varchar,
-    ISINVOCATION varchar,
+    ISINVOCATION integer,
     OPERATORDATE timestamp,
     OPERATORID varchar,
     PADCONTROLDATE timestamp,
@@ -9133,7 +8105,7 @@ CREATE TABLE E_NEWPADQUALITYCTRL_RECORD (
 DROP TABLE IF EXISTS E_NEWPATIENTPADCONTROL CASCADE;
 CREATE TABLE E_NEWPATIENTPADCONTROL (
     COMPLETETIME timestamp,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     INHOSID varchar,
     INHOSTIMES integer,
     ISCOMPLETE integer,
@@ -9169,8 +8141,8 @@ CREATE TABLE E_PADNODE (
     NODENAME varchar,
     NODETYPE varchar,
     APPLYITEM varchar,
-    ALLOWNULL varchar,
-    ALLOWUSE varchar,
+    ALLOWNULL integer,
+    ALLOWUSE integer,
     OPERATORID varchar,
     OPERATORDATE timestamp
 );
@@ -9227,7 +8199,7 @@ DROP TABLE IF EXISTS E_PADRECORD_LEND CASCADE;
 CREATE TABLE E_PADRECORD_LEND (
     APPLYTIME timestamp,
     INHOSID varchar,
-    INHOSTIMES integer,
+    INHOSTIMES numeric,
     LENDDOCTORID varchar,
     LENDOFFICEID varchar,
     LENDTIME timestamp,
@@ -9327,7 +8299,7 @@ CREATE TABLE E_PATHOLOGICAL_INSTORAGE (
     INSTORAGEOPID varchar,
     INSTORAGEOPSHOW varchar,
     MARK varchar,
-    STORAGEMARK varchar,
+    STORAGEMARK integer,
     ARCHIVES varchar,
     FRAME varchar,
     SURFACE varchar,
@@ -9404,14 +8376,14 @@ CREATE TABLE E_TIMEOUTPAD_APPLY (
     AUDITTIME timestamp,
     FILLTIME timestamp,
     INHOSID varchar,
-    INHOSTIMES integer,
+    INHOSTIMES numeric,
     PADNAMEID varchar,
     TIMEOUTREASON varchar,
     TIMEOUTTIMES varchar,
     OFFICEAUDITOPERATORID varchar,
     OFFICEAUDITTIME timestamp,
     OFFICEAUDITQUESTION varchar,
-    ISREADED varchar
+    ISREADED integer
 );
 
 DROP TABLE IF EXISTS E_ZKZBINFO CASCADE;
@@ -9594,9 +8566,9 @@ CREATE TABLE H_ADVANCE_RECORD (
     ADVANCEID varchar,
     INHOSID varchar,
     RECEIPTID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     PAYMONEY numeric,
-    PAYMODEID varchar,
+    PAYMODEID integer,
     CHEQUEID varchar,
     BUSINESSBANK varchar,
     OPERATEDATE timestamp,
@@ -9606,7 +8578,7 @@ CREATE TABLE H_ADVANCE_RECORD (
 
 DROP TABLE IF EXISTS H_APPITEM_INFO CASCADE;
 CREATE TABLE H_APPITEM_INFO (
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     DETAILACCOUNTID varchar,
     INHOSID varchar,
     ITEMID varchar,
@@ -9649,7 +8621,7 @@ DROP TABLE IF EXISTS H_CHECKLISTS CASCADE;
 CREATE TABLE H_CHECKLISTS (
     CHECKLISTNO varchar,
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     MEDORDPARENTNO integer,
     MEDORDCHILDNO integer,
     CHECKSERIALNUM varchar,
@@ -9666,7 +8638,7 @@ CREATE TABLE H_CHECKLISTS (
     ISCHARGESTATE varchar,
     ISPRECEDENCE varchar,
     EXEMPLAR varchar,
-    APPLYSTATE varchar,
+    APPLYSTATE integer,
     CHECKTYPE varchar,
     REMARK varchar
 );
@@ -9693,24 +8665,22 @@ DROP TABLE IF EXISTS H_DEAL_ADVANCE CASCADE;
 CREATE TABLE H_DEAL_ADVANCE (
     OPERATEDATE timestamp,
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     OFFICEID varchar,
-    PAYMODEID varchar,
+    PAYMODEID integer,
     OPERATORID varchar,
     MONEY numeric,
     ADVANCEID varchar,
     CANCELMARK integer,
     RECEIPTID varchar,
     CHEQUEID varchar,
-    BUSINESSBANK varchar,
-    LEAVEHOSTRANSACTDATE timestamp,
-    LEAVEHOSOPERATORID varchar
+    BUSINESSBANK varchar
 );
 
 DROP TABLE IF EXISTS H_DELINHOS_INFO CASCADE;
 CREATE TABLE H_DELINHOS_INFO (
-    AGAINUSEMARK varchar,
-    AGAINCASEID varchar,
+    AGAINUSEMARK integer,
+    AGAINCASEID integer,
     INHOSID varchar,
     OPERATEDATE timestamp,
     OPERATORID varchar,
@@ -9768,7 +8738,7 @@ CREATE TABLE H_HOSACCOUNTDETAIL (
 DROP TABLE IF EXISTS H_INHOSAUDITING CASCADE;
 CREATE TABLE H_INHOSAUDITING (
     INHOSID varchar,
-    INHOSTIMES integer,
+    INHOSTIMES numeric,
     REBATEID varchar,
     AUDITNO varchar,
     CHARGEDOCTOR varchar,
@@ -9779,7 +8749,7 @@ CREATE TABLE H_INHOSAUDITING (
     INHOSSTATE integer,
     MEDICALID varchar,
     MEDTYPE varchar,
-    ISTOTAL varchar,
+    ISTOTAL integer,
     DISEASECODE varchar
 );
 
@@ -9848,16 +8818,16 @@ CREATE TABLE H_INHOS_PURPOSE (
 
 DROP TABLE IF EXISTS H_LEAVEHOS_SELFBALANCE CASCADE;
 CREATE TABLE H_LEAVEHOS_SELFBALANCE (
-    ACCOUTPAY varchar,
+    ACCOUTPAY integer,
     CURRENTINHOSMARK integer,
     INHOSDATE timestamp,
     INHOSID varchar,
     LEAVEHOSDATE timestamp,
     MARK varchar,
     PATINENTNAME varchar,
-    SECONDDURG varchar,
-    SELFDURG varchar,
-    SUPERSCALEFEE varchar
+    SECONDDURG integer,
+    SELFDURG integer,
+    SUPERSCALEFEE integer
 );
 
 DROP TABLE IF EXISTS H_MEDIC_BED CASCADE;
@@ -9872,9 +8842,9 @@ DROP TABLE IF EXISTS H_MEDORDAUDITL_RECORD CASCADE;
 CREATE TABLE H_MEDORDAUDITL_RECORD (
     AUDITCONTENT varchar,
     AUDITORID varchar,
-    AUDITSTATE varchar,
+    AUDITSTATE integer,
     AUDITTIME timestamp,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     INHOSID varchar,
     MEDORDTYPE varchar,
     PARENTNO integer
@@ -9883,8 +8853,8 @@ CREATE TABLE H_MEDORDAUDITL_RECORD (
 DROP TABLE IF EXISTS H_PATIENTBUSINESSID CASCADE;
 CREATE TABLE H_PATIENTBUSINESSID (
     INHOSID varchar,
-    MAXDETAILACCOUNT varchar,
-    MAXBILLID varchar
+    MAXDETAILACCOUNT integer,
+    MAXBILLID integer
 );
 
 DROP TABLE IF EXISTS H_TIMEROLLFEE CASCADE;
@@ -9902,7 +8872,7 @@ CREATE TABLE H_TIMEROLLFEE (
 
 DROP TABLE IF EXISTS IF_CASE CASCADE;
 CREATE TABLE IF_CASE (
-    CASEID varchar,
+    CASEID integer,
     CASENAME varchar,
     CASETYPE varchar,
     STATE integer
@@ -9910,7 +8880,7 @@ CREATE TABLE IF_CASE (
 
 DROP TABLE IF EXISTS IF_INFECTIONREPORTCARD CASCADE;
 CREATE TABLE IF_INFECTIONREPORTCARD (
-    REPORTID varchar,
+    REPORTID integer,
     REPORTTYPE varchar,
     INFECTIONTYPE varchar,
     CARDCODE varchar,
@@ -9979,11 +8949,11 @@ DROP TABLE IF EXISTS I_BALANCE_INFO CASCADE;
 CREATE TABLE I_BALANCE_INFO (
     INHOSID varchar,
     MEDICARETYPE varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     REGISTFLOWNO varchar,
     OPERATEDATE timestamp,
     OPERATORID varchar,
-    FLAG varchar,
+    FLAG integer,
     BALANCESIGN integer,
     ACCOUNTBALANCE numeric,
     ACCOUNTPAY numeric,
@@ -9992,7 +8962,7 @@ CREATE TABLE I_BALANCE_INFO (
     CARDNO varchar,
     DIAGNOSEID varchar,
     DIAGNOSETIME timestamp,
-    DISACOUNTPAY varchar,
+    DISACOUNTPAY numeric,
     INHOSCHECK varchar,
     INVOICEID varchar,
     MEDAREAID varchar,
@@ -10002,12 +8972,12 @@ CREATE TABLE I_BALANCE_INFO (
     OUTHOSCHECK varchar,
     PERSONMONEY numeric,
     PERSONTYPE varchar,
-    PRE0 varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    PRE4 varchar,
-    PRE5 varchar,
+    PRE0 numeric,
+    PRE1 numeric,
+    PRE2 numeric,
+    PRE3 numeric,
+    PRE4 numeric,
+    PRE5 numeric,
     PRE6 varchar,
     PRE7 varchar,
     PRE8 varchar,
@@ -10076,7 +9046,7 @@ CREATE TABLE I_BALANCE_OUTINFO (
     OUTPROJECT varchar,
     OUTCONTENT varchar,
     BUSSINESSTIME timestamp,
-    BUSSINESSFLAG varchar
+    BUSSINESSFLAG integer
 );
 
 DROP TABLE IF EXISTS I_DETAIL_RELATIONSINHOS CASCADE;
@@ -10101,7 +9071,8 @@ CREATE TABLE I_ITEMRELATIONJB (
     TRANDT timestamp,
     PRE1 varchar,
     PRE2 varchar,
-    PRE3 varchar
+    PRE3 varchar,
+    CLINICTYPE integer
 );
 
 DROP TABLE IF EXISTS I_ITEMRELATIONZL CASCADE;
@@ -10291,14 +9262,14 @@ CREATE TABLE MM_GOODSANDTENDERINFO (
     BIDDINGTYPE varchar,
     BIDDINGDATE timestamp,
     SUPPLYPRICE varchar,
-    ISACCOUNTING varchar,
+    ISACCOUNTING integer,
     CHARGECODE varchar,
     DRUGADDRATE varchar,
     RETAILPRICE numeric,
     CHARGESTATE integer,
     FILENO varchar,
     TENDERREMARK varchar,
-    VERIFY varchar,
+    VERIFY integer,
     VERIFYTIME timestamp,
     OFFICEID varchar,
     OPERATORID varchar,
@@ -10324,7 +9295,7 @@ CREATE TABLE MM_GOODSSTATE (
     GOODSSTATEID varchar,
     LEECHDOMNO varchar,
     BARCODE varchar,
-    STATE integer,
+    STATE varchar,
     OPERATORID varchar,
     OPERATETIME timestamp
 );
@@ -10390,7 +9361,7 @@ CREATE TABLE MR_SURGERYINFO (
 
 DROP TABLE IF EXISTS MTL_NUMBERCONTROL CASCADE;
 CREATE TABLE MTL_NUMBERCONTROL (
-    MAXNUMBER varchar
+    MAXNUMBER integer
 );
 
 DROP TABLE IF EXISTS M_MOBILE_EMR CASCADE;
@@ -10481,7 +9452,7 @@ CREATE TABLE M_TEND_RECORD (
     INHALEOXYGEN numeric,
     INHALESPUTUM varchar,
     INHOSID varchar,
-    INHOSTIMES integer,
+    INHOSTIMES numeric,
     LEFTEYERAYL varchar,
     LEFTEYERAYR varchar,
     LINENAME varchar,
@@ -10500,7 +9471,7 @@ CREATE TABLE M_TEND_RECORD (
     TENDNOTE varchar,
     TENDTIME varchar,
     TENDDAY varchar,
-    TENDTYPE varchar,
+    TENDTYPE integer,
     ISSUM varchar,
     ASSISBREATH integer,
     BCOUNT varchar,
@@ -10511,7 +9482,7 @@ CREATE TABLE M_TEND_RECORD (
 DROP TABLE IF EXISTS M_TEND_TOTAL CASCADE;
 CREATE TABLE M_TEND_TOTAL (
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     TENDDATE timestamp,
     TENDTIME varchar,
     TENDDETAILID varchar,
@@ -10652,7 +9623,7 @@ CREATE TABLE N_NLEARNPMANAGEMENT (
     REMARK varchar,
     RETURNTIME timestamp,
     USERID varchar,
-    ISTATE varchar
+    ISTATE integer
 );
 
 DROP TABLE IF EXISTS N_NURSECONTINUEEDUCATION CASCADE;
@@ -10821,7 +9792,7 @@ CREATE TABLE O_OPERATIONREGISTER (
     DIAGNOSEAFTERID varchar,
     OPERATIONDOCTORID varchar,
     HOCUSTYPE varchar,
-    OPERATIONSATE varchar
+    OPERATIONSATE integer
 );
 
 DROP TABLE IF EXISTS O_OPERATION_MAN CASCADE;
@@ -10907,7 +9878,7 @@ CREATE TABLE PRS_DESINFECTIONMODE (
 DROP TABLE IF EXISTS PRS_MAXID CASCADE;
 CREATE TABLE PRS_MAXID (
     SERIALNO integer,
-    OPERATIONMARK integer,
+    OPERATIONMARK varchar,
     MARK varchar
 );
 
@@ -10977,11 +9948,11 @@ CREATE TABLE P_CLINICPHARMACYDAYSALESTAT (
     CLINICOPERATORID varchar,
     CLINICOPERATEDATE timestamp,
     SUMMARK integer,
-    XCYMONEY varchar,
-    ZCYMONEY varchar,
-    YBMONEY varchar,
-    TYWTFMONEY varchar,
-    WFYTFMONEY varchar
+    XCYMONEY numeric,
+    ZCYMONEY numeric,
+    YBMONEY numeric,
+    TYWTFMONEY numeric,
+    WFYTFMONEY numeric
 );
 
 DROP TABLE IF EXISTS P_DIAGSENDLEECHDOM CASCADE;
@@ -10993,7 +9964,7 @@ CREATE TABLE P_DIAGSENDLEECHDOM (
     LEECHDOMSTATE numeric,
     SERIALNO integer,
     INHOSID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     BILLOFOFFICEID varchar,
     OPERATORID varchar,
     TOTALMONEY numeric,
@@ -11059,7 +10030,7 @@ CREATE TABLE P_LEECHDOMECIPEINFO (
     SUMMARY varchar,
     OPERATORID varchar,
     OPERATEDATE timestamp,
-    RECORDSTATE varchar,
+    RECORDSTATE integer,
     STOREROOMID varchar
 );
 
@@ -11127,7 +10098,7 @@ CREATE TABLE R_DYNAMICEFFECTIVEDAILYREPORT (
     ENDDATEBEDTOTAL varchar,
     YESTERDAYREMAINCOUNT varchar,
     BEGINDATEORGPATIENTTOTAL varchar,
-    INHOSCOUNT varchar,
+    INHOSCOUNT numeric,
     TRANSFERFROMOFFICECOUNT varchar,
     LEAVEHOSSCENE_TOTAL varchar,
     LEAVEHOSSCENE_ALL varchar,
@@ -11138,8 +10109,8 @@ CREATE TABLE R_DYNAMICEFFECTIVEDAILYREPORT (
     LEAVEHOSSCENECOUNT_QT varchar,
     TRANSFERTOOFFICECOUNT varchar,
     TODAYREMAINCOUNT varchar,
-    IMPROPRIATESICKBEDCOUNT varchar,
-    ACCOMPANYCOUNT varchar
+    IMPROPRIATESICKBEDCOUNT numeric,
+    ACCOMPANYCOUNT numeric
 );
 
 DROP TABLE IF EXISTS R_FIELDDESCRIPTIONTABLE CASCADE;
@@ -11155,24 +10126,22 @@ CREATE TABLE R_FIELDDESCRIPTIONTABLE (
     LENGTH varchar,
     PRECISION varchar,
     DATASOURCEREFERENCE varchar,
-    FIELDNAMEDISPLAYINDEX varchar,
+    FIELDNAMEDISPLAYINDEX integer,
     FORMULA varchar,
     OPTIONVALUES varchar
 );
 
 DROP TABLE IF EXISTS R_INPATIENTDYNAMICDAILYREPORT CASCADE;
 CREATE TABLE R_INPATIENTDYNAMICDAILYREPORT (
-    IMPROPRIATESICKBEDCOUNT varchar,
-    INHOSCOUNT varchar,
-    REGISTERDATETIME timestamp,
+    IMPROPRIATESICKBEDCOUNT numeric,
+    INHOSCOUNT numeric,
     EMERGENCYCOUNT integer
 );
 
 DROP TABLE IF EXISTS R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT CASCADE;
 CREATE TABLE R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT (
-    IMPROPRIATESICKBEDCOUNT varchar,
-    REGISTERDATETIME timestamp,
-    INHOSCOUNT varchar,
+    IMPROPRIATESICKBEDCOUNT numeric,
+    INHOSCOUNT numeric,
     EMERGENCYCOUNT integer
 );
 
@@ -11198,9 +10167,9 @@ CREATE TABLE R_OUTPATIENTWORKCASEREPORT (
     OFFICEID varchar,
     REGISTERDATETIME timestamp,
     DOCTORID varchar,
-    ZHUANJIA varchar,
-    PUTONG varchar,
-    JIZHEN varchar,
+    ZHUANJIA numeric,
+    PUTONG numeric,
+    JIZHEN numeric,
     LIUGUAN varchar,
     QIANGJIU varchar,
     SIWANG integer,
@@ -11208,15 +10177,15 @@ CREATE TABLE R_OUTPATIENTWORKCASEREPORT (
     JIZHENSIWANG varchar,
     JIANKANGCHATI varchar,
     XIADIDUAN varchar,
-    ZHUANJIASHOURU varchar,
-    PUTONGSHOURU varchar,
-    JIZHENSHOURU varchar,
+    ZHUANJIASHOURU numeric,
+    PUTONGSHOURU numeric,
+    JIZHENSHOURU numeric,
     OPERATOR varchar
 );
 
 DROP TABLE IF EXISTS R_REPORTIDANDFIELDIDMAXNO CASCADE;
 CREATE TABLE R_REPORTIDANDFIELDIDMAXNO (
-    CURRENTVALUE varchar,
+    CURRENTVALUE integer,
     OPERATIONID varchar,
     PREFIXMARKER varchar
 );
@@ -11267,7 +10236,7 @@ DROP TABLE IF EXISTS T_ADJUST_PRICE CASCADE;
 CREATE TABLE T_ADJUST_PRICE (
     ADJUSTNO varchar,
     ADJUSTDATE timestamp,
-    AUDITMARK varchar,
+    AUDITMARK integer,
     AUDITTIME timestamp,
     COMMENTARY varchar,
     FILENO varchar
@@ -11306,7 +10275,7 @@ CREATE TABLE T_BESPEAK_REGISTER (
     BESPEAKDOCTORID varchar,
     BESPEAKMODE varchar,
     OPERATEDATE timestamp,
-    USEMARK varchar,
+    USEMARK integer,
     BESPEAKDATE timestamp,
     BESPEAKMONEY numeric,
     CANCELMARK integer,
@@ -11316,7 +10285,6 @@ CREATE TABLE T_BESPEAK_REGISTER (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     OPERATORID varchar,
-    REGISTERCLASS varchar,
     REGISTERID varchar,
     DOCTORID varchar,
     REGISTEROFFICEID varchar
@@ -11386,7 +10354,7 @@ CREATE TABLE T_CARD_REISSUE (
 DROP TABLE IF EXISTS T_CHARGEITEM_MAINTENANCE CASCADE;
 CREATE TABLE T_CHARGEITEM_MAINTENANCE (
     CHARGEITEMID varchar,
-    CHARGETYPEID integer,
+    CHARGETYPEID varchar,
     CHARGEITEMTYPEID varchar
 );
 
@@ -11394,39 +10362,20 @@ DROP TABLE IF EXISTS T_CODEX CASCADE;
 CREATE TABLE T_CODEX (
     LEECHDOMCLASS varchar,
     LEECHDOMNO varchar,
-    CHARGEITEM varchar,
-    UNIT varchar,
-    SUMMARY varchar,
     ITEMID varchar,
     CURRENCYNAME varchar,
     MEDICAREPRICEFIXING varchar,
     DOSAGETYPE varchar,
     LEECHDOMALIAS varchar,
     TOXICITY varchar,
-    RETAILPRICE numeric,
-    SPECS varchar,
     LEECHDOMNAME varchar,
-    PRODUCTAREA varchar,
-    OUTPATIENTUNIT varchar,
-    INHOSPITALUNIT varchar,
-    ANTIBACTERIALLEVEL varchar,
-    SPELLNO varchar,
-    CHANGERATIO integer,
     LEECHDOMUSE varchar,
-    STROKENO varchar,
-    CUSTOMNO varchar,
     RECIPROCITY varchar,
     ALIASNO varchar,
     MANAGETYPE varchar,
-    PACK varchar,
-    BUYPRICE numeric,
-    WHOLESALEPRICE numeric,
-    DOSAGEUNIT varchar,
-    SPEC varchar,
     MEDICARETYPE varchar,
-    EXECTYPE varchar,
     LEECHDOMCHEMNAME varchar,
-    STORAGE varchar,
+    STOPTIME timestamp,
     CHARACTER varchar,
     FUNCTIONSORT varchar,
     DRUGTRUTHACTION varchar,
@@ -11436,18 +10385,10 @@ CREATE TABLE T_CODEX (
     BADNESSFEEDBACK varchar,
     RECIPEHEADSHIP varchar,
     EXPLAIN varchar,
-    ARCHIVESTIME timestamp,
-    STOPTIME timestamp,
     SHARE varchar,
-    MEDORDTYPE varchar,
     MEDORDNAME varchar,
     MEDORDID varchar,
-    NMEDICARETYPE varchar,
-    CODENO varchar,
-    GMP varchar,
-    WORTH varchar,
-    SOURCE varchar,
-    BID varchar
+    NMEDICARETYPE varchar
 );
 
 DROP TABLE IF EXISTS T_CODEXNODESLEVEL CASCADE;
@@ -11480,7 +10421,7 @@ CREATE TABLE T_DEPT_INVENTORY (
 DROP TABLE IF EXISTS T_DISCOUNTCARDS CASCADE;
 CREATE TABLE T_DISCOUNTCARDS (
     CARDTYPEID varchar,
-    DISABLE varchar,
+    DISABLE integer,
     DISCOUNTRATE varchar,
     FEETYPEID varchar,
     ID varchar,
@@ -11604,7 +10545,7 @@ DROP TABLE IF EXISTS T_INHOSINVOICEITEM CASCADE;
 CREATE TABLE T_INHOSINVOICEITEM (
     INVOICEID varchar,
     INVOICEITEM varchar,
-    ORDERID varchar
+    ORDERID integer
 );
 
 DROP TABLE IF EXISTS T_INLIST_STOREROOM CASCADE;
@@ -11670,7 +10611,7 @@ DROP TABLE IF EXISTS T_IN_STOREROOM CASCADE;
 CREATE TABLE T_IN_STOREROOM (
     INSTORAGENO varchar,
     STOCKUNITID varchar,
-    INSTORAGESTATE varchar,
+    INSTORAGESTATE integer,
     AUDITINGTIME timestamp,
     STOREROOMID varchar,
     SUMMARK integer,
@@ -11767,7 +10708,7 @@ CREATE TABLE T_LISTADJUST_PRICE (
     NBUYPRICE varchar,
     NWHOLESALEPRICE varchar,
     NRETAILPRICE varchar,
-    STORAGE varchar,
+    STORAGE numeric,
     EFFECTDEPARTMENT varchar,
     NEWADDMARK varchar
 );
@@ -11844,8 +10785,8 @@ CREATE TABLE T_MEDIBALANCE_CLINIC (
     INVOICEID varchar,
     TOTALMONEY numeric,
     MEDICAREPAY numeric,
-    SELFPAY varchar,
-    HOSPAY varchar,
+    SELFPAY numeric,
+    HOSPAY numeric,
     BALANCETIME timestamp,
     BALANCEPERSONID varchar
 );
@@ -11897,7 +10838,7 @@ CREATE TABLE T_MEDICARE_CANCEL (
     CREATEOPERATORID varchar,
     ENTERHOSDATE timestamp,
     INHOSID varchar,
-    MARK varchar,
+    MARK integer,
     PATIENTNAME varchar
 );
 
@@ -11907,7 +10848,6 @@ CREATE TABLE T_MEDICARE_CLASS (
     OPERATORID varchar,
     MEDICARECLASS varchar,
     MEDICAREID varchar,
-    CHECKTYPE varchar,
     CHECKID varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -11917,7 +10857,7 @@ CREATE TABLE T_MEDICARE_CLASS (
 
 DROP TABLE IF EXISTS T_MEDICARE_OPERATIONNO CASCADE;
 CREATE TABLE T_MEDICARE_OPERATIONNO (
-    CURRENTVALUE varchar
+    CURRENTVALUE integer
 );
 
 DROP TABLE IF EXISTS T_MEDICARE_RATE CASCADE;
@@ -11932,7 +10872,7 @@ CREATE TABLE T_MEDICARE_RATE (
 DROP TABLE IF EXISTS T_MEDICINE_MAINTENANCE CASCADE;
 CREATE TABLE T_MEDICINE_MAINTENANCE (
     MEDICINEID varchar,
-    CHARGETYPEID integer,
+    CHARGETYPEID varchar,
     MEDICINETYPEID varchar
 );
 
@@ -12015,7 +10955,7 @@ CREATE TABLE T_OPERATORLOGINLOG (
 
 DROP TABLE IF EXISTS T_OPERATORMAXNO CASCADE;
 CREATE TABLE T_OPERATORMAXNO (
-    MAXNO varchar,
+    MAXNO integer,
     OPERATORID varchar,
     REPORTTYPE varchar,
     MARK varchar
@@ -12044,7 +10984,6 @@ DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
 CREATE TABLE T_OUTSALE_UNIT (
     OUTSALEUNITID varchar,
     UNITNAME varchar,
-    OFFICE varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -12234,7 +11173,7 @@ CREATE TABLE T_REGISTER_TYPE (
     REGISTERFEE numeric,
     EXAMINEMONEY numeric,
     MEDICALRECORDFEE varchar,
-    REGISTERTYPEID integer,
+    REGISTERTYPEID varchar,
     CODENO varchar,
     SPELLNO varchar,
     CUSTOMNO varchar,
@@ -12244,7 +11183,7 @@ CREATE TABLE T_REGISTER_TYPE (
 DROP TABLE IF EXISTS T_REG_MAXVALUE CASCADE;
 CREATE TABLE T_REG_MAXVALUE (
     MAXVALUE integer,
-    OPERATIONMARK integer
+    OPERATIONMARK varchar
 );
 
 DROP TABLE IF EXISTS T_ROLEDATAPRIV CASCADE;
@@ -12257,14 +11196,14 @@ CREATE TABLE T_ROLEDATAPRIV (
 DROP TABLE IF EXISTS T_SERIALNO CASCADE;
 CREATE TABLE T_SERIALNO (
     MAXVALUE integer,
-    OPERATIONMARK integer
+    OPERATIONMARK varchar
 );
 
 DROP TABLE IF EXISTS T_START_MONEY_SETTING CASCADE;
 CREATE TABLE T_START_MONEY_SETTING (
     ID varchar,
     REBATEID varchar,
-    STARTMONEYTYPE varchar,
+    STARTMONEYTYPE integer,
     STARTMONEY numeric,
     INHOSTIMES integer,
     STARTISSTOP varchar,
@@ -12278,7 +11217,6 @@ CREATE TABLE T_STOCK_UNIT (
     CUSTOMNO varchar,
     BANK varchar,
     ACCOUNTS varchar,
-    OFFICE varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -12294,7 +11232,7 @@ CREATE TABLE T_STOCK_UNIT (
     LINKMAN varchar,
     LINKPHONE varchar,
     ARCHIVESTIME timestamp,
-    DELETEFLAG varchar
+    DELETEFLAG integer
 );
 
 DROP TABLE IF EXISTS T_SUPPLIERPHOTO CASCADE;
@@ -12396,7 +11334,7 @@ CREATE TABLE T_WORKTYPE (
     WORKTYPE varchar,
     STARTTIME timestamp,
     ENDTIME timestamp,
-    TYPEID integer
+    TYPEID varchar
 );
 
 DROP TABLE IF EXISTS YBMTAPPLYDETAIL CASCADE;
@@ -12537,7 +11475,7 @@ DROP TABLE IF EXISTS YB_HNJSCHARG CASCADE;
 CREATE TABLE YB_HNJSCHARG (
     INHOSID varchar,
     DETAILACCOUNTID varchar,
-    CURRENTINHOSMARK integer,
+    CURRENTINHOSMARK numeric,
     MEDICARETYPEID varchar,
     FEETYPEID varchar,
     ITEMID varchar
@@ -12567,7 +11505,7 @@ CREATE TABLE YB_TOKEEPMEDICAREFEE (
     DISCOUNTPAY numeric,
     INHOSID varchar,
     ISAFFIRM integer,
-    ISPAY varchar,
+    ISPAY integer,
     LID varchar,
     MEDICARENO varchar,
     MEDICARETYPE varchar,
