@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Installs what the back end needs on Debian (Mono, PostgreSQL, Xvfb), starts PostgreSQL and (re)creates the
-# database "his" from HisServer/db/schema.sql. Run as root. Used by test.sh and .ci/run.
+# database "his" (or $HIS_DB) from HisServer/db/schema.sql. Run as root. Used by test.sh and .ci/run.
 set -euo pipefail
 cd "$(dirname "$0")"
 need=""
@@ -15,7 +15,7 @@ service postgresql start
 for i in $(seq 1 30); do su postgres -c "psql -qtAc 'select 1'" >/dev/null 2>&1 && break; sleep 1; done
 su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='his'\"" | grep -q 1 \
   || su postgres -c "psql -qc \"create user his password 'his'\""
-su postgres -c "psql -qc 'drop database if exists his'" >/dev/null
-su postgres -c "psql -qc 'create database his owner his'"
-PGOPTIONS=--client-min-messages=warning PGPASSWORD=his psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U his -d his -f HisServer/db/schema.sql >/dev/null
-echo "database his ready"
+su postgres -c "psql -qc 'drop database if exists ${HIS_DB:-his}'" >/dev/null
+su postgres -c "psql -qc 'create database ${HIS_DB:-his} owner his'"
+PGOPTIONS=--client-min-messages=warning PGPASSWORD=his psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U his -d ${HIS_DB:-his} -f HisServer/db/schema.sql >/dev/null
+echo "database ${HIS_DB:-his} ready"

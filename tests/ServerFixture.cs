@@ -14,7 +14,8 @@ namespace Tests
     /// </summary>
     public class ServerFixture : IDisposable
     {
-        public const int Port = 18086;
+        /// <summary>HIS_TEST_PORT, when set, runs the server on another port (default 18086).</summary>
+        public static readonly int Port = int.Parse(Environment.GetEnvironmentVariable("HIS_TEST_PORT") ?? "18086");
         private readonly Process process;
         private readonly List<string> output = new List<string>();
 
