@@ -70,6 +70,31 @@ namespace EntityData.His.Storeroom
 		public const string T_INLIST_STOREROOM_LEECHDOMCLASS = "LEECHDOMCLASS";
 		public const string T_INLIST_STOREROOM_LEECHDOMUSE = "LEECHDOMUSE";
 		public const string T_INLIST_STOREROOM_INSPECTIONCERNO = "INSPECTIONCERNO";
+		//InStoreRoomDAO 使用的字段名
+		public const string INSTORAGENO_FIELD = "INSTORAGENO";
+		public const string INSTORAGEMODE_FIELD = "INSTORAGEMODE";
+		public const string STOREROOMID_FIELD = "STOREROOMID";
+		public const string STOCKUNITID_FIELD = "STOCKUNITID";
+		public const string CONSIGNMENTNO_FIELD = "CONSIGNMENTNO";
+		public const string INVOICENO_FIELD = "INVOICENO";
+		public const string INVOICEDATE_FIELD = "INVOICEDATE";
+		public const string INVOICEMONEY_FIELD = "INVOICEMONEY";
+		public const string INSTORAGEDATE_FIELD = "INSTORAGEDATE";
+		public const string STOCKPERSON_FIELD = "STOCKPERSON";
+		public const string ACCOUNTANT_FIELD = "ACCOUNTANT";
+		public const string PROVEPERSON_FIELD = "PROVEPERSON";
+		public const string TABLEMAKERID_FIELD = "TABLEMAKERID";
+		public const string INSTORAGETIME_FIELD = "INSTORAGETIME";
+		public const string AUDITINGPERSONID_FIELD = "AUDITINGPERSONID";
+		public const string AUDITINGTIME_FIELD = "AUDITINGTIME";
+		public const string INSTORAGESTATE_FIELD = "INSTORAGESTATE";
+		public const string COMMENTARY_FIELD = "COMMENTARY";
+		public const string PAYMENT_FIELD = "PAYMENT";
+		public const string LEECHDOMSOURCE_FIELD = "LEECHDOMSOURCE";
+		public const string HANGINSTORAGENO_FIELD = "HANGINSTORAGENO";
+		public const string DUTYPERSON_FIELD = "DUTYPERSON";
+		public const string CHECKNO_FIELD = "CHECKNO";
+		public const string INSPECTIONCERNO_FIELD = "INSPECTIONCERNO";
 
 		private DataTable table;
 		private DataColumn col;
