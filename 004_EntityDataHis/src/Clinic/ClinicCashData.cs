@@ -45,6 +45,14 @@ namespace EntityData.His.Clinic
 		/// 收费员姓名
 		/// </summary>
 		public const string D_CLINICCASH_OPERATORNAME = "OPERATORNAME";
+		/// <summary>
+		/// 表名
+		/// </summary>
+		public const string TableName = "D_CLINICCASH";
+		/// <summary>
+		/// 交班时间键
+		/// </summary>
+		public const string BALANCETIME_FIELD = "BALANCETIME";
 		private System.Data.DataTable table;
 		private System.Data.DataColumn col;
 		private System.Collections.ArrayList list;
@@ -80,6 +88,7 @@ namespace EntityData.His.Clinic
 			table.Columns.Add(D_CLINICCASH_OPERATORID, typeof(System.String));
 			table.Columns.Add(D_CLINICCASH_OFFICETYPE, typeof(System.String));
 			table.Columns.Add(D_CLINICCASH_OPERATORNAME, typeof(System.String));
+			table.Columns.Add(BALANCETIME_FIELD, typeof(System.DateTime));
 			// The key begins with OPERATORID, so each row must carry a cashier ID.
 			list = new ArrayList();
 			col = table.Columns[D_CLINICCASH_OPERATORID];
