@@ -15,6 +15,7 @@ namespace EntityData.His.Doctor
     public class TempAttMedOrdData : DataSet
     {
         // Fields
+        public const string _TABLE = "C_TEMPATTMEDORD";
         public const string C_TEMPATTMEDORD_PARENTNO = "PARENTNO";
         public const string C_TEMPATTMEDORD_ATTACHNO = "ATTACHNO";
         public const string C_TEMPATTMEDORD_ITEMNO = "ITEMNO";
