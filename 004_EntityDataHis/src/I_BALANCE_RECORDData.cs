@@ -113,6 +113,27 @@ namespace EntityData.His
 		///大额补助
 		///</summary>
 		public const string I_BALANCE_RECORD_PREPAY2 = "PREPAY2";
+		public const string I_BALANCE_RECORD_SICKNO = "SICKNO";
+		public const string I_BALANCE_RECORD_SICKNAME = "SICKNAME";
+		public const string I_BALANCE_RECORD_PREPAY3 = "PREPAY3";
+		public const string I_BALANCE_RECORD_PREPAY4 = "PREPAY4";
+		public const string I_BALANCE_RECORD_PREPAY5 = "PREPAY5";
+		public const string I_BALANCE_RECORD_PREPAY6 = "PREPAY6";
+		public const string I_BALANCE_RECORD_PREPAY7 = "PREPAY7";
+		public const string I_BALANCE_RECORD_PREPAY8 = "PREPAY8";
+		public const string I_BALANCE_RECORD_PREPAY9 = "PREPAY9";
+		public const string I_BALANCE_RECORD_PREPAY0 = "PREPAY0";
+		public const string I_BALANCE_RECORD_PREPAY10 = "PREPAY10";
+		public const string I_BALANCE_RECORD_PREPAY11 = "PREPAY11";
+		public const string I_BALANCE_RECORD_PREPAY12 = "PREPAY12";
+		public const string I_BALANCE_RECORD_PREPAY13 = "PREPAY13";
+		public const string I_BALANCE_RECORD_PREPAY14 = "PREPAY14";
+		public const string I_BALANCE_RECORD_PREPAY15 = "PREPAY15";
+		public const string I_BALANCE_RECORD_PREPAY16 = "PREPAY16";
+		public const string I_BALANCE_RECORD_PREPAY17 = "PREPAY17";
+		public const string I_BALANCE_RECORD_PREPAY18 = "PREPAY18";
+		public const string I_BALANCE_RECORD_PREPAY19 = "PREPAY19";
+		public const string I_BALANCE_RECORD_PREPAY20 = "PREPAY20";
 
 		/// <summary>
 		/// These fields are set only in BuildDataTables. After deserialization they remain null.
@@ -167,6 +188,27 @@ namespace EntityData.His
 			table.Columns.Add(I_BALANCE_RECORD_MEDICAREPAY, typeof(decimal));
 			table.Columns.Add(I_BALANCE_RECORD_PREPAY1, typeof(decimal));
 			table.Columns.Add(I_BALANCE_RECORD_PREPAY2, typeof(decimal));
+			table.Columns.Add(I_BALANCE_RECORD_SICKNO, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_SICKNAME, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY3, typeof(decimal));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY4, typeof(decimal));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY5, typeof(decimal));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY6, typeof(decimal));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY7, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY8, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY9, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY0, typeof(decimal));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY10, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY11, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY12, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY13, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY14, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY15, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY16, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY17, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY18, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY19, typeof(string));
+			table.Columns.Add(I_BALANCE_RECORD_PREPAY20, typeof(string));
 
 			// The key is (BALANCEID, TRANTYPE). One settlement id can therefore hold one row per
 			// transaction type, for example a charge and its refund. A repeated pair raises

@@ -1,0 +1,80 @@
+using System;
+using System.Data;
+using System.Collections;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace EntityData.His.Medicare
+{
+	/// <summary>
+	/// Typed DataSet for the YB_ZL_INFO table, with the columns that its DAO's SQL names.
+	/// </summary>
+	[DesignerCategory("Code")]
+	[System.SerializableAttribute()]
+	public class YBZLInfoData : DataSet
+	{
+		#region YB_ZL_INFO
+		public const string YB_ZL_INFO_XMBM = "XMBM";
+		public const string YB_ZL_INFO_MEDICARETYPE = "MEDICARETYPE";
+		public const string YB_ZL_INFO_DW = "DW";
+		public const string YB_ZL_INFO_FLAG = "FLAG";
+		public const string YB_ZL_INFO_GG = "GG";
+		public const string YB_ZL_INFO_PRE0 = "PRE0";
+		public const string YB_ZL_INFO_PRE1 = "PRE1";
+		public const string YB_ZL_INFO_PRE2 = "PRE2";
+		public const string YB_ZL_INFO_PRE3 = "PRE3";
+		public const string YB_ZL_INFO_PRE4 = "PRE4";
+		public const string YB_ZL_INFO_PRE5 = "PRE5";
+		public const string YB_ZL_INFO_PRE6 = "PRE6";
+		public const string YB_ZL_INFO_PRE7 = "PRE7";
+		public const string YB_ZL_INFO_PRE8 = "PRE8";
+		public const string YB_ZL_INFO_PRE9 = "PRE9";
+		public const string YB_ZL_INFO_PRICE = "PRICE";
+		public const string YB_ZL_INFO_PYZJM = "PYZJM";
+		public const string YB_ZL_INFO_REMARK = "REMARK";
+		public const string YB_ZL_INFO_SFLB = "SFLB";
+		public const string YB_ZL_INFO_SFXMDJ = "SFXMDJ";
+		public const string YB_ZL_INFO_WBZJM = "WBZJM";
+		public const string YB_ZL_INFO_XMMC = "XMMC";
+		#endregion
+
+		DataTable table = null;
+
+		public YBZLInfoData()
+		{
+			BuildDataTables();
+		}
+
+		protected YBZLInfoData(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+		}
+
+		private void BuildDataTables()
+		{
+			table = new DataTable("YB_ZL_INFO");
+			table.Columns.Add(YB_ZL_INFO_XMBM, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_MEDICARETYPE, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_DW, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_FLAG, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_GG, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE0, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE1, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE2, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE3, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE4, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE5, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE6, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE7, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE8, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRE9, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_PRICE, typeof(decimal));
+			table.Columns.Add(YB_ZL_INFO_PYZJM, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_REMARK, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_SFLB, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_SFXMDJ, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_WBZJM, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_XMMC, typeof(string));
+			Tables.Add(table);
+		}
+	}
+}
