@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using IBusinessRules.His.CardClubManager;
 using BusinessRules.His.CardClubManager;
 
 namespace BusinessFacade.His.CardClubManager

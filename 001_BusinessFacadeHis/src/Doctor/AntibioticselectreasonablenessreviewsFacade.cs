@@ -4,7 +4,6 @@ using Sylatro.ExceptionManagement;
 
 using EntityData.His.Doctor;
 
-using IBusinessRules.Base;
 using IBusinessRules.His.Doctor;
 using BusinessRules.His.Doctor;
 

@@ -3,7 +3,6 @@ namespace BusinessFacade.His.MedicalRecord
     using System;
     using System.Collections.Generic;
     using EntityData.His.MedicalRecord;
-    using IBusinessRules.His.MedicalRecord;
     using SystemFramework.NewCommon;
     
     ///<summary>

@@ -10,7 +10,6 @@ using Sylatro.ExceptionManagement;
 
 using System.Data.SqlClient;
 
-using IBusinessRules.His.MedicalRecord;
 using BusinessRules.His.MedicalRecord;
 using EntityData.His.MedicalRecord;
 

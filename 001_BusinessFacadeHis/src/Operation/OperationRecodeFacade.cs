@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using EntityData.His.Operation;
 using BusinessRules.His.Operation;
-using IBusinessRules.His.Operation;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 using System.Transactions;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using BusinessRules.His.Pharmacy;
-using IBusinessRules.His.Pharmacy;
 using Sylatro.ExceptionManagement;
 namespace BusinessFacade.His.Pharmacy
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using IBusinessRules.His.ProvideService;
 using BusinessRules.His.ProvideService;
 
 namespace BusinessFacade.His.ProvideService

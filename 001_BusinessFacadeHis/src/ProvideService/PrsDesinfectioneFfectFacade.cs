@@ -1,6 +1,5 @@
 using System; 
 using System.Data; 
-using IBusinessRules.His.ProvideService;
 using BusinessRules.His.ProvideService; 
 using System.Collections; 
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using EntityData.His.PatientCase.Report_BaseData.DorreNo;
 using BusinessRules.His.PatientCase.Report_BaseData.DorreNo;
-using IBusinessRules.His.PatientCase.Report_BaseData.DorreNo;
 using Sylatro.ExceptionManagement;
 using SystemFramework.NewCommon;
 using System.Transactions;
