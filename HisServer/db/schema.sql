@@ -150,6 +150,7 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     RECIPELISTNUM integer,
     DIAGNOSEID varchar,
     RECIPECONTENT varchar,
+    SPECS varchar,
     CARDID varchar,
     USAGEID varchar,
     REGISTEROFFICEID varchar,
@@ -175,6 +176,7 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     WARN integer,
     REMARK varchar,
     USEDAYS integer,
+    CHANGERATIO integer,
     ADVICE varchar,
     COORDINATORID varchar,
     HUNITPRICE numeric,
@@ -184,6 +186,7 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     APPLYDOCNO varchar,
     GROUPNUM integer,
     GROUPNUMCHECK smallint,
+    PACK varchar,
     UNITOLD varchar,
     USETYPE varchar,
     RESERVESTATE integer
@@ -495,6 +498,7 @@ CREATE TABLE C_LONGTERMMEDORD (
     CURRENTINHOSMARK numeric,
     OPERATORID varchar,
     DIAGNOSEID varchar,
+    TYPE varchar,
     WARN integer,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
@@ -940,8 +944,12 @@ CREATE TABLE C_TEMPMEDORD (
     PATIENTSDOCTORINFO varchar,
     AUSECHOICE varchar,
     AUSESPECIALDRUGR varchar,
+    RECIPESTATE integer,
+    COORDINATORID varchar,
     REGISTEROFFICEID varchar,
     CLINICRECIPEID varchar,
+    REGISTERID varchar,
+    RECIPETYPE varchar,
     RESERVESTATE integer
 );
 
@@ -971,9 +979,11 @@ CREATE TABLE C_TEMPMEDORDEXEC (
     TAKEOPERATTIME timestamp,
     TAKEOPERATORID varchar,
     TAKEPLANTIME timestamp,
+    OPERATETIME timestamp,
     TRUEEXECDATE timestamp,
     TRUEEXECOPERATORID varchar,
     TRUEOPERATEDATE timestamp,
+    COORDINATORID varchar,
     REGISTEROFFICEID varchar,
     CLINICRECIPEID varchar
 );
@@ -1226,6 +1236,7 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     INVOICEID varchar,
     ITEMID varchar,
     AMOUNT numeric,
+    EXISTINGAMOUNT numeric,
     MONEY numeric,
     DIAGNOSEID varchar,
     UNITPRICE numeric,
@@ -1245,6 +1256,7 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     REGISTEROFFICEID varchar,
     DOCTORID varchar,
     SICKTYPEID varchar,
+    SICKTYPE varchar,
     MEDICARETYPE varchar,
     ESCAPECHARGEMARK integer,
     ACCOUNTDEFRAY numeric,
@@ -1258,6 +1270,7 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     ECIPENUM varchar,
     OLDORDERID varchar,
     CLINICRECIPEID varchar,
+    CODENO varchar,
     INVOICEIDFLAG integer,
     INVOICEIDIS smallint,
     SORTID integer,
@@ -1270,7 +1283,6 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     INVOICEOPERATOR varchar,
     UNITCODE varchar,
     LEECHDOMNO varchar,
-    SENDLEECHDOMMARK integer,
     OPERATORNAME varchar,
     INHOSID varchar
 );
@@ -2240,6 +2252,7 @@ CREATE TABLE F_SCHEDUL (
     DIAGNOSEID varchar,
     COORDINATORID varchar,
     CANCELMARK integer,
+    USERNAME varchar,
     ROLE varchar,
     WORKTYPE varchar
 );
@@ -2311,10 +2324,7 @@ CREATE TABLE H_BALANCE_RECORD (
     PREPAY6 numeric,
     SPECIALMONEY numeric,
     OTHERALLOWANCE numeric,
-    CHARGEDOCTORID varchar,
-    DIAGNOSEID varchar,
-    FEETYPEID varchar,
-    INHOSOFFICEID varchar
+    DIAGNOSEID varchar
 );
 
 DROP TABLE IF EXISTS H_BALANCE_RETURN CASCADE;
@@ -2489,7 +2499,6 @@ CREATE TABLE H_FOREGIFT_RECORD (
 
 DROP TABLE IF EXISTS H_HOSPITAL_CARD CASCADE;
 CREATE TABLE H_HOSPITAL_CARD (
-    DIAGNOSEID varchar,
     INHOSCONDITION varchar,
     OPERATIONNAME varchar,
     DESIGNINHOSDATE timestamp,
@@ -2543,6 +2552,7 @@ CREATE TABLE H_INHOSCHARGE_DETAIL (
     CHECKID varchar,
     ESCAPECHARGEMARK integer,
     EXECOFFICE varchar,
+    SUMMARY varchar,
     INHOSINVOICEID varchar,
     INHOSINVOICEITEM varchar,
     UNITECODE varchar,
@@ -2592,7 +2602,9 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     LEECHDOMSTATE numeric,
     SENDLEECHDOMMARK integer,
     MEDICARETYPE varchar,
+    LEECHDOMNAME varchar,
     STOREROOMID varchar,
+    SUMMARY varchar,
     PITCHON smallint,
     OLDAMOUNT numeric,
     OLDUNITAMOUNT numeric,
@@ -2621,6 +2633,7 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     UPLOADTIME varchar,
     DISCOUNTDEFRAY numeric,
     OCCURDATE timestamp,
+    ANTIBACTERIALLEVEL varchar,
     COLOR integer,
     LEECHDOMCHANGECOLOR integer,
     SHOWAMOUNT varchar,
@@ -2896,7 +2909,8 @@ CREATE TABLE H_LEAVEHOSCHARGE_DETAIL (
     CHECKID varchar,
     UNITECODE varchar,
     UNITENAME varchar,
-    LEECHDOMNO varchar
+    LEECHDOMNO varchar,
+    NMEDICARETYPE varchar
 );
 
 DROP TABLE IF EXISTS H_LEAVEHOSLEECHDOM_DETAIL CASCADE;
@@ -2941,8 +2955,10 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
     ORDERID varchar,
     SENDLEECHDOMMARK integer,
     MEDICARETYPE varchar,
+    LEECHDOMNAME varchar,
     STOREROOMID integer,
     OLDAMOUNT numeric,
+    CURRENCYNAME varchar,
     DOSAGEPHYSICIAN varchar,
     SENDLEECHDOMPHARMACYID varchar,
     NMEDICARETYPE varchar,
@@ -2953,8 +2969,8 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
     CHANGELEECHDOMNO varchar,
     CHANGEUNITPRICE numeric,
     CHANGEMONEY numeric,
+    OCCURDATE timestamp,
     ITEMID varchar,
-    ACCOUNTSTYPE varchar,
     EXECOFFICEID varchar,
     SERIALNO integer,
     DRUGSTOREID varchar
@@ -3020,6 +3036,7 @@ CREATE TABLE H_LEAVEHOS_RECORD (
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
     FEETYPE varchar,
+    OPERATEDATE timestamp,
     TENDLEVEL varchar,
     INSHOSTIMS varchar
 );
@@ -3964,7 +3981,6 @@ CREATE TABLE PRS_DESINFECTION (
     PROVIDEPRICE numeric,
     STARTTIME timestamp,
     STOREROOMID varchar,
-    BELONGOFFICE varchar,
     STORAGEAMOUNT integer,
     SELECTSTATE smallint
 );
@@ -4111,7 +4127,6 @@ CREATE TABLE PRS_LAUNDER (
     LAUNDERSMALLNO integer,
     STOREROOMID varchar,
     LAUNDERSTATE integer,
-    BELONGOFFICE varchar,
     STORAGEAMOUNT integer,
     SELECTSTATE smallint
 );
@@ -4136,7 +4151,6 @@ CREATE TABLE PRS_PACK (
     PACKSMALLNO integer,
     STOREROOMID varchar,
     PACKSTATE integer,
-    BELONGOFFICE varchar,
     STORAGEAMOUNT integer,
     SELECTSTATE smallint
 );
@@ -4269,8 +4283,7 @@ CREATE TABLE PRS_PACKEXCHANGELIST (
     MONEY numeric,
     PACKAGEID integer,
     PROVIDEPRICE numeric,
-    STORAGEAMOUNT integer,
-    BELONGOFFICE varchar
+    STORAGEAMOUNT integer
 );
 
 DROP TABLE IF EXISTS PRS_UNPACKAGE_DETAIL CASCADE;
@@ -4379,19 +4392,14 @@ CREATE TABLE P_LEAVEHOSSENDLEECHDOM (
     DOSEUNIT varchar,
     DIAGNOSEID varchar,
     CLINICDOCTORID varchar,
+    TOTALMONEY numeric,
     REGISTEROFFICEID varchar
 );
 
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE CASCADE;
 CREATE TABLE P_LEECHDOMCHANGE (
     OLDLEECHDOMNO varchar,
-    NEWLEECHDOMNO varchar,
-    OLDLEECHDOMNAME varchar,
-    NEWLEECHDOMNAME varchar,
-    OLDLEECHDOMSPECS varchar,
-    NEWLEECHDOMSPECS varchar,
-    OLDLEECHDOMUNITPRICE numeric,
-    NEWLEECHDOMUNITPRICE numeric
+    NEWLEECHDOMNO varchar
 );
 
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE_RECORD CASCADE;
@@ -4445,8 +4453,7 @@ CREATE TABLE P_PHARMACYREQULEECH (
     STATE numeric,
     PACKREQUISITIONAMOUNT varchar,
     STOREROOMNAME varchar,
-    PACKAMOUNT varchar,
-    PACKSTORAGEUPERLIMIT varchar
+    PACKAMOUNT varchar
 );
 
 DROP TABLE IF EXISTS P_PHARMACYWINDOW CASCADE;
@@ -4615,7 +4622,16 @@ CREATE TABLE R_INPATIENTWORKCASEREPORT (
     SHOUSHU integer,
     MAZUI integer,
     PEIRENSHU integer,
-    WEIZHONG integer
+    WEIZHONG integer,
+    ZHUANJIA varchar,
+    PUTONG varchar,
+    JIZHEN varchar,
+    LIUGUAN varchar,
+    QIANGJIU varchar,
+    SHUYE varchar,
+    JIZHENSIWANG varchar,
+    JIANKANGCHATI varchar,
+    XIADIDUAN varchar
 );
 
 DROP TABLE IF EXISTS R_NERVENURSE CASCADE;
@@ -4759,8 +4775,8 @@ CREATE TABLE S_MEDORD_MAIN (
     STOPFLAG integer,
     ISMANAGEMENT varchar,
     GLOSSARYID varchar,
+    OFFICE varchar,
     OFFICEID varchar,
-    CURRENCYNAME varchar,
     LEECHDOMNO varchar
 );
 
@@ -4825,6 +4841,7 @@ CREATE TABLE S_UNITE_CHARGE (
     UNITECLASS integer,
     CHECKITEMID varchar,
     USEDAYS integer,
+    SUMMARY varchar,
     ADVICE varchar,
     GROUPNUM integer,
     UNITEORDER integer,
@@ -5103,7 +5120,6 @@ CREATE TABLE T_CARD_FRANCHISER_RECORD (
 DROP TABLE IF EXISTS T_CARD_FREEZE_THAW CASCADE;
 CREATE TABLE T_CARD_FREEZE_THAW (
     TRANSACTION_ID varchar,
-    DIAGNOSEID varchar,
     CARDID varchar,
     LOCKCAUSE varchar,
     LOCKDATE timestamp,
@@ -5304,6 +5320,7 @@ CREATE TABLE T_CODEX_DETAIL (
     ISSETVIRTUAL varchar,
     MEDICAREID varchar,
     DIAGNOSEID varchar,
+    CHECKTYPE varchar,
     CHECKID varchar,
     ITEMID varchar
 );
@@ -6062,6 +6079,7 @@ CREATE TABLE T_MOVE_LEECHDOM (
     ACCEPTPERSON varchar,
     MOVETIME timestamp,
     AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
     MOVESTATE integer,
     OUTSUMMARK integer,
     INSUMMARK integer,
@@ -6156,6 +6174,7 @@ CREATE TABLE T_OPERATOR (
     APPLYPERSONNAME varchar,
     OPERATORID varchar,
     USERID varchar,
+    REGISTERCLASS varchar,
     REGISTERTYPEID integer,
     OFFICEID varchar,
     ACCEPTMSGTYPE varchar,
@@ -6201,6 +6220,7 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     OUTSTORAGENO varchar,
     SMALLSTORAGENO integer,
     LEECHDOMNO varchar,
+    LEECHDOMNAME varchar,
     BATCHSERIAL varchar,
     BATCHNO varchar,
     BUYPRICE numeric,
@@ -6214,13 +6234,10 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     STORAGEAMOUNT integer,
     STORAGEPACKAMOUNT varchar,
     VALIDITY timestamp,
-    PACK varchar,
     APPENDPRICE numeric,
     APPENDMONEY numeric,
-    LEAVEFACTORYDATE timestamp,
-    INVALIDATIONDATE timestamp,
-    INSPECTIONCERNO varchar,
     INSTORAGENO varchar,
+    WITHDRAWAMOUNT numeric,
     WITHDRAWNO varchar
 );
 
@@ -6241,7 +6258,8 @@ CREATE TABLE T_OUT_STOREROOM (
     COMMENTARY varchar,
     OUTSTORAGEMODE varchar,
     SUMMARK integer,
-    WITHDRAWNO varchar
+    WITHDRAWNO varchar,
+    WITHDRAWUNITID varchar
 );
 
 DROP TABLE IF EXISTS T_PATIENT_INFO CASCADE;
@@ -6253,7 +6271,6 @@ CREATE TABLE T_PATIENT_INFO (
     AGEUNIT varchar,
     DIAGNOSEID varchar,
     WORKUNIT varchar,
-    OFFICEID varchar,
     POSTALCODE varchar,
     MARRIAGESTATUS varchar,
     NATION varchar,
@@ -6411,6 +6428,7 @@ CREATE TABLE T_REGISTER_INFO (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     REGISTEROFFICEID varchar,
+    USERNAME varchar,
     DOCTORID varchar,
     OPERATORID varchar,
     DIAGNOSESTATE integer,
@@ -6425,8 +6443,17 @@ CREATE TABLE T_REGISTER_INFO (
     REGISTEROFFICE varchar,
     DOCTOR varchar,
     OPERATOR varchar,
+    MONEY numeric,
+    SELFMONEY numeric,
+    CLINICRECIPEID varchar,
+    BILLFEE numeric,
     EXECOFFICEID varchar,
+    ECIPENUM varchar,
+    ACCOUNTBALANCE numeric,
     ITEMID varchar,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    SICKTYPEID varchar,
     UNITECODE varchar
 );
 
@@ -6654,7 +6681,6 @@ CREATE TABLE T_USERS (
     STOPDATE timestamp,
     STOPOPERATOR varchar,
     CONTROLAREA varchar,
-    REGISTERID varchar,
     EXAMINENAME varchar,
     PHOTO varchar
 );
@@ -6671,15 +6697,15 @@ CREATE TABLE T_WITHDRAW_LEECHDOM (
     OPERTSPRINCIPAL varchar,
     WITHDRAWTIME timestamp,
     AUDITINGPERSONID varchar,
+    AUDITINGTIME timestamp,
     WITHDRAWSTATE integer,
     WITHDRAWMONEY varchar,
     INSTORAGENO varchar,
     SUMMARK integer,
-    INSTORAGEMODE varchar,
-    STOCKUNITID varchar,
-    INSTORAGESTATE integer,
     ACCEPTUNITID varchar,
-    OUTSTORAGENO varchar
+    OUTSTORAGENO varchar,
+    OUTSTORAGESTATE integer,
+    OUTUNITID varchar
 );
 
 DROP TABLE IF EXISTS T_WORKKIND CASCADE;
@@ -7343,7 +7369,9 @@ CREATE TABLE C_APPLYDRAWLEECHDOM (
     APPLYTIME timestamp,
     FLOORNUM varchar,
     REMARK varchar,
-    ISURGENCY varchar
+    ISURGENCY varchar,
+    EXECPHARMACY varchar,
+    PHARMACY varchar
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_MASTER CASCADE;
@@ -7465,14 +7493,18 @@ CREATE TABLE C_MEDORD_CHECKITEM (
 
 DROP TABLE IF EXISTS C_MEDUSAGE CASCADE;
 CREATE TABLE C_MEDUSAGE (
+    BILLOFDOCTOR varchar,
     MEDUSAGE varchar,
     USAGEID varchar,
     TYPE varchar,
+    EXECDATE timestamp,
     INHOSID varchar,
     CURRENTINHOSMARK numeric,
     PARENTNO integer,
     CHILDNO integer,
     TRUEEXECOPERATORID varchar,
+    MEDUSAGECUSTOMNO varchar,
+    PERFORMFREQCUSTOM varchar,
     CUSTOMNO varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -7493,11 +7525,11 @@ CREATE TABLE C_NOEXECLOG (
 
 DROP TABLE IF EXISTS C_OUTHOSLTMEDORDEXEC CASCADE;
 CREATE TABLE C_OUTHOSLTMEDORDEXEC (
+    EXECDATE timestamp,
     INHOSID varchar,
     CURRENTINHOSMARK integer,
     ITEMNO varchar,
     DIAGNOSEID varchar,
-    EXECDATE timestamp,
     ITEMID varchar
 );
 
@@ -7544,9 +7576,10 @@ CREATE TABLE C_SURGICALDRAPE (
 
 DROP TABLE IF EXISTS DBA_TAB_COLUMNS CASCADE;
 CREATE TABLE DBA_TAB_COLUMNS (
-    TABLE_NAME varchar,
     COLUMN_NAME varchar,
-    DATA_TYPE varchar
+    DATA_TYPE varchar,
+    DATA_LENGTH varchar,
+    TABLE_NAME varchar
 );
 
 DROP TABLE IF EXISTS DR_ANTEPARTUMCHECKIN CASCADE;
@@ -7757,11 +7790,11 @@ CREATE TABLE D_ECIPE_MEDICINE (
     CURRENTINHOSMARK numeric,
     BILLOFOFFICEID varchar,
     LEECHDOMSTATE numeric,
+    OPERATEDATE timestamp,
     UNITPRICE numeric,
     AMOUNT numeric,
     TOTALMONEY numeric,
     DOCTORID varchar,
-    OPERATEDATE timestamp,
     DIAGNOSEID varchar,
     SENDLEECHDOMMARK integer,
     DOSAGE numeric,
@@ -7775,7 +7808,13 @@ CREATE TABLE D_ECIPE_MEDICINE (
     GIVELEECHDOMTIME timestamp,
     GIVELEECHDOMWORKER varchar,
     ORDERID varchar,
-    EXITAMOUNT varchar
+    DOCTOR varchar,
+    NUM varchar,
+    MONEY numeric,
+    STOREROOM varchar,
+    EXITAMOUNT varchar,
+    LEECHDOMNAME varchar,
+    NRETAILPRICE numeric
 );
 
 DROP TABLE IF EXISTS D_GATHERING_DETAIL CASCADE;
@@ -7847,9 +7886,11 @@ CREATE TABLE D_SUMMARY_INFO (
     ITEMID varchar,
     SUMMARY varchar,
     INHOSINVOICEID varchar,
+    ROLLTYPE integer,
     MEDICAREPRICEFIXING varchar,
     TOPRETAILPRICE varchar,
     LEECHDOMDETAILNO varchar,
+    A varchar,
     UNIT varchar,
     LEECHDOMNO varchar,
     CODENO varchar,
@@ -7858,18 +7899,21 @@ CREATE TABLE D_SUMMARY_INFO (
     STROKENO varchar,
     REPORTITEM varchar,
     LISITEM varchar,
-    ROLLTYPE integer,
     UNITPRICE numeric,
+    ESPECIALCHECK varchar,
+    M numeric,
     SUBJECTID varchar,
+    STOPFLAG integer,
     FIXEDPRICE numeric,
     TYPE integer,
     CHECKITEM varchar,
     EXPLAIN1 varchar,
     EXPLAIN2 varchar,
     EXPLAIN3 varchar,
-    ESPECIALCHECK varchar,
     CLINICINVOICEID varchar,
-    STOPFLAG integer,
+    T varchar,
+    DOSUNIT varchar,
+    OFFICE1 varchar,
     CREATEDATE timestamp,
     CREATEOPERATOR varchar,
     ACCESSIONMODALITY varchar,
@@ -7975,7 +8019,8 @@ CREATE TABLE E_CHECKITEM (
 DROP TABLE IF EXISTS E_COSTCONVERTSET CASCADE;
 CREATE TABLE E_COSTCONVERTSET (
     OWNTYPE varchar,
-    ITEMID varchar
+    ITEMID varchar,
+    TYPE integer
 );
 
 DROP TABLE IF EXISTS E_ERPEPISTEMEROOM CASCADE;
@@ -8303,7 +8348,9 @@ CREATE TABLE E_PATHOLOGICAL_INSTORAGE (
     ARCHIVES varchar,
     FRAME varchar,
     SURFACE varchar,
-    FLOOR varchar
+    FLOOR varchar,
+    T varchar,
+    ROWNUM varchar
 );
 
 DROP TABLE IF EXISTS E_P_ATTACHEDPAGE CASCADE;
@@ -8666,10 +8713,10 @@ CREATE TABLE H_DEAL_ADVANCE (
     OPERATEDATE timestamp,
     INHOSID varchar,
     CURRENTINHOSMARK numeric,
+    MONEY numeric,
     OFFICEID varchar,
     PAYMODEID integer,
     OPERATORID varchar,
-    MONEY numeric,
     ADVANCEID varchar,
     CANCELMARK integer,
     RECEIPTID varchar,
@@ -8681,39 +8728,38 @@ DROP TABLE IF EXISTS H_DELINHOS_INFO CASCADE;
 CREATE TABLE H_DELINHOS_INFO (
     AGAINUSEMARK integer,
     AGAINCASEID integer,
-    INHOSID varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    CURRENTINHOSMARK integer,
-    OLDFEETYPEID varchar,
-    NEWFEETYPEID varchar,
     OLDLINKMAN varchar,
-    NEWLINKMAN varchar,
-    OLDRELATION varchar,
-    NEWRELATION varchar,
-    OLDADDRESS varchar,
-    NEWADDRESS varchar,
-    OLDPOSTCODE varchar,
-    NEWPOSTCODE varchar,
-    OLDLINKMODE varchar,
-    NEWLINKMODE varchar,
     OLDTELEPHONE varchar,
+    OLDPOSTCODE varchar,
     NEWTELEPHONE varchar,
+    OLDAGEUNIT varchar,
+    OLDAGE varchar,
+    OLDADDRESS varchar,
+    OLDFEETYPEID varchar,
+    NEWINHOSTRACK varchar,
+    NEWRELATION varchar,
+    OPERATEDATE timestamp,
+    OLDLINKMODE varchar,
+    NEWLINKMAN varchar,
+    INSERT varchar,
+    OLDRELATION varchar,
+    NEWAGE varchar,
+    OLDCASEID varchar,
+    OPERATETYPE integer,
+    NEWFEETYPEID varchar,
+    NEWAGEUNIT varchar,
+    NEWINHOSPURPOSEID varchar,
+    NEWADDRESS varchar,
+    OLDINHOSPURPOSEID varchar,
     OLDENTERHOSDIAGNOSEID varchar,
-    NEWENTERHOSDIAGNOSEID varchar,
     OLDENTERMODE varchar,
     NEWENTERMODE varchar,
-    OLDINHOSPURPOSEID varchar,
-    NEWINHOSPURPOSEID varchar,
+    NEWENTERHOSDIAGNOSEID varchar,
     OLDINHOSTRACK varchar,
-    NEWINHOSTRACK varchar,
-    OLDAGE varchar,
-    NEWAGE varchar,
-    OLDAGEUNIT varchar,
-    NEWAGEUNIT varchar,
-    OLDCASEID varchar,
     NEWCASEID varchar,
-    OPERATETYPE integer,
+    NEWPOSTCODE varchar,
+    NEWLINKMODE varchar,
+    OPERATORID varchar,
     OLDPATIENTNAME varchar,
     NEWPATIENTNAME varchar,
     ID varchar
@@ -8787,7 +8833,11 @@ CREATE TABLE H_INHOSCHARGE_DETAIL_HANG (
 
 DROP TABLE IF EXISTS H_INHOSINCOMESTATIC CASCADE;
 CREATE TABLE H_INHOSINCOMESTATIC (
-    EXECOFFICE varchar
+    OPERATEDATE timestamp,
+    REPORTITEM varchar,
+    INHOSSTATE integer,
+    EXECOFFICE varchar,
+    MONEY numeric
 );
 
 DROP TABLE IF EXISTS H_INHOSPERSONPAYREPORTDETIALS CASCADE;
@@ -9230,8 +9280,8 @@ CREATE TABLE MM_ATTACHMENTINFO (
 DROP TABLE IF EXISTS MM_GOODSANDTENDERINFO CASCADE;
 CREATE TABLE MM_GOODSANDTENDERINFO (
     GOODSID varchar,
-    MANUFACTURERID varchar,
     GSID varchar,
+    MANUFACTURERID varchar,
     SUPPLIERID varchar,
     GOODSNAME varchar,
     GENERICNAME varchar,
@@ -9901,17 +9951,25 @@ CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
     PACKAGEID integer,
     PACKAGENAME varchar,
     PROVIDEPRICE numeric,
+    SOTREROOM varchar,
     SPECS varchar,
     UNIT varchar,
+    BELONGOFFICE varchar,
     SPELLNO varchar,
     CODENO varchar,
     CUSTOMNO varchar,
     STROKENO varchar,
-    STOPFLAG integer,
+    STARTDATE timestamp,
+    ENDDATE timestamp,
+    DESMODE varchar,
     COMMENTARY varchar,
+    STOPFLAG integer,
+    PUTPLACE varchar,
+    VALIDITYDATE timestamp,
     DESINFECTIONPRICE numeric,
     STOPOPERATORID varchar,
-    STOPDATE timestamp
+    STOPDATE timestamp,
+    BATCHSERIALNO varchar
 );
 
 DROP TABLE IF EXISTS PRS_PACKAGEREQUEST CASCADE;
@@ -9931,7 +9989,8 @@ CREATE TABLE PRS_PACKAGEREQUEST (
     REQUESTTYPE varchar,
     BATCHSERIAL varchar,
     AUDITINGPERSONID varchar,
-    AUDITINGTIME timestamp
+    AUDITINGTIME timestamp,
+    STOREROOM varchar
 );
 
 DROP TABLE IF EXISTS PRS_PROVIDESERVICE_NUMCONTROL CASCADE;
@@ -9952,7 +10011,11 @@ CREATE TABLE P_CLINICPHARMACYDAYSALESTAT (
     ZCYMONEY numeric,
     YBMONEY numeric,
     TYWTFMONEY numeric,
-    WFYTFMONEY numeric
+    WFYTFMONEY numeric,
+    TOTALMONEY numeric,
+    RETURNMONEY numeric,
+    DISCOUNTDEFRAY numeric,
+    NOSENDRETURNCHARGE varchar
 );
 
 DROP TABLE IF EXISTS P_DIAGSENDLEECHDOM CASCADE;
@@ -9980,7 +10043,12 @@ CREATE TABLE P_DIAGSENDLEECHDOM (
     SUMMARY varchar,
     ID varchar,
     ECIPESTOREROOMID varchar,
-    DOSAGETIME timestamp
+    DOSAGETIME timestamp,
+    CFS numeric,
+    T varchar,
+    NRETAILPRICE numeric,
+    DOCTORID varchar,
+    SENDLEEDATETIME timestamp
 );
 
 DROP TABLE IF EXISTS P_DOSAGE CASCADE;
@@ -10031,7 +10099,8 @@ CREATE TABLE P_LEECHDOMECIPEINFO (
     OPERATORID varchar,
     OPERATEDATE timestamp,
     RECORDSTATE integer,
-    STOREROOMID varchar
+    STOREROOMID varchar,
+    T varchar
 );
 
 DROP TABLE IF EXISTS P_MAXID CASCADE;
@@ -10054,11 +10123,18 @@ CREATE TABLE P_OFFICEINFUSIONSUM (
 DROP TABLE IF EXISTS P_WEBLEECHDOMCHANGE CASCADE;
 CREATE TABLE P_WEBLEECHDOMCHANGE (
     NEWWETNO varchar,
-    OLDWETNO varchar
+    OLDWETNO varchar,
+    OLDLEECHDOMNAME varchar,
+    NEWLEECHDOMNAME varchar,
+    OLDLEECHDOMSPECS varchar,
+    NEWLEECHDOMUNITPRICE numeric,
+    NEWLEECHDOMSPECS varchar,
+    OLDLEECHDOMUNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS RIS_COMMONREPORT CASCADE;
 CREATE TABLE RIS_COMMONREPORT (
+    REPORTTIME timestamp,
     DIAGNOSEID varchar
 );
 
@@ -10285,6 +10361,8 @@ CREATE TABLE T_BESPEAK_REGISTER (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     OPERATORID varchar,
+    UPDATE timestamp,
+    REGISTERCLASS varchar,
     REGISTERID varchar,
     DOCTORID varchar,
     REGISTEROFFICEID varchar
@@ -10362,33 +10440,73 @@ DROP TABLE IF EXISTS T_CODEX CASCADE;
 CREATE TABLE T_CODEX (
     LEECHDOMCLASS varchar,
     LEECHDOMNO varchar,
+    SUMMARY varchar,
     ITEMID varchar,
     CURRENCYNAME varchar,
-    MEDICAREPRICEFIXING varchar,
     DOSAGETYPE varchar,
+    NAME varchar,
+    CLASS varchar,
     LEECHDOMALIAS varchar,
     TOXICITY varchar,
-    LEECHDOMNAME varchar,
-    LEECHDOMUSE varchar,
-    RECIPROCITY varchar,
-    ALIASNO varchar,
-    MANAGETYPE varchar,
-    MEDICARETYPE varchar,
-    LEECHDOMCHEMNAME varchar,
+    ORDERID varchar,
     STOPTIME timestamp,
-    CHARACTER varchar,
+    STORAGE varchar,
+    RECIPROCITY varchar,
+    ADVERT varchar,
+    BADNESSFEEDBACK varchar,
+    LEECHDOMCHEMNAME varchar,
     FUNCTIONSORT varchar,
     DRUGTRUTHACTION varchar,
     FITDISEASE varchar,
+    CHARACTER varchar,
+    LEECHDOMNAME varchar,
+    ARCHIVESTIME timestamp,
+    STROKENO varchar,
     TABU varchar,
-    ADVERT varchar,
-    BADNESSFEEDBACK varchar,
     RECIPEHEADSHIP varchar,
     EXPLAIN varchar,
+    CODENO varchar,
+    LEECHDOMUSE varchar,
+    SENDSTATE varchar,
+    JE numeric,
+    MEDICINEAPPROVE varchar,
     SHARE varchar,
+    SPELLNO varchar,
+    ALIASNO varchar,
+    AMOUNTUPPERLIMIT varchar,
+    PACKSTORAGEUPERLIMIT varchar,
+    PACKSTORAGELOWERLIMIT varchar,
+    SHOWBANSELL varchar,
+    MANAGETYPE varchar,
+    INVENTORYDEPTID varchar,
+    DATEA varchar,
+    VALIDITYDAYS varchar,
+    DATENOW varchar,
+    SYSDATE timestamp,
+    WHOLESALEMONEY numeric,
+    WHOLEMONEY varchar,
+    OUTOFFICE varchar,
+    ACCEPTUNIT varchar,
+    OUTUNIT varchar,
+    T varchar,
+    GRJMONEY numeric,
+    PFJMONEY numeric,
+    OUTUNITNAME varchar,
+    OUTUNITID varchar,
+    THAMOUNT varchar,
+    THMONEY varchar,
+    D varchar,
+    SOFFICE varchar,
+    STOREROOM varchar,
+    DOCTORID varchar,
+    ROWNUM varchar,
     MEDORDNAME varchar,
     MEDORDID varchar,
-    NMEDICARETYPE varchar
+    ALLMONEY numeric,
+    PERFORMFREQ varchar,
+    EXECPHARMACY varchar,
+    C varchar,
+    RETURNAMOUNT integer
 );
 
 DROP TABLE IF EXISTS T_CODEXNODESLEVEL CASCADE;
@@ -10440,7 +10558,7 @@ CREATE TABLE T_DOCTOR_DETAIL (
     LEVEL varchar,
     OPERATORID varchar,
     OPERATORTIME timestamp,
-    OFFICEID varchar,
+    USERINFO varchar,
     STOPFLAG integer,
     USERID varchar,
     WORKKIND varchar
@@ -10448,13 +10566,9 @@ CREATE TABLE T_DOCTOR_DETAIL (
 
 DROP TABLE IF EXISTS T_DOCTOR_GROUP CASCADE;
 CREATE TABLE T_DOCTOR_GROUP (
-    USERID varchar,
-    USERNAME varchar,
-    ROLE varchar,
-    USERINFO varchar,
-    OFFICEID varchar,
     GROUPID varchar,
     GROUPNAME varchar,
+    OFFICEID varchar,
     OPERATORID varchar,
     OPERATORTIME timestamp
 );
@@ -10543,8 +10657,8 @@ CREATE TABLE T_IDENTITYTYPE (
 
 DROP TABLE IF EXISTS T_INHOSINVOICEITEM CASCADE;
 CREATE TABLE T_INHOSINVOICEITEM (
-    INVOICEID varchar,
     INVOICEITEM varchar,
+    INVOICEID varchar,
     ORDERID integer
 );
 
@@ -10749,16 +10863,16 @@ CREATE TABLE T_MATCH_GLASS_TYPE (
 
 DROP TABLE IF EXISTS T_MATERIAL_ACCOUNT CASCADE;
 CREATE TABLE T_MATERIAL_ACCOUNT (
+    OUTOFFICEID varchar,
+    ENDDATE timestamp,
     OFFICEID varchar,
     ACCOUNTID varchar,
     YBMONEY varchar,
     TSMONEY varchar,
     VIRTUALMONEY varchar,
     STARTDATE timestamp,
-    ENDDATE timestamp,
     STATISTICTIME timestamp,
     OPERATORID varchar,
-    OUTOFFICEID varchar,
     LASTOFFICETSMONEY varchar,
     LASTVIRTUALMONEY varchar,
     CANUSEOFFICETSMONEY varchar,
@@ -10817,13 +10931,13 @@ CREATE TABLE T_MEDICAL_MATCH (
 
 DROP TABLE IF EXISTS T_MEDICAREBALANCE_DETAIL CASCADE;
 CREATE TABLE T_MEDICAREBALANCE_DETAIL (
+    BALANCEENTRY varchar,
+    PUBLICVALUE varchar,
     BALANCEID varchar,
     MEDICAREMONEY numeric,
     BALANCECODE varchar,
-    BALANCEENTRY varchar,
     SELFSCALE varchar,
     SELFMONEY numeric,
-    PUBLICVALUE varchar,
     INMEDICAREMONEY numeric,
     STATUS varchar,
     OFFICIALASSISTANCESCALE varchar,
@@ -10914,7 +11028,8 @@ CREATE TABLE T_NOVITIATE_INFO (
     NOVTEACHERID varchar,
     NOVWORK varchar,
     OPERATORID varchar,
-    OPERATORTIME timestamp
+    OPERATORTIME timestamp,
+    USERINFO varchar
 );
 
 DROP TABLE IF EXISTS T_NURSEAFFAIR CASCADE;
@@ -10927,7 +11042,8 @@ CREATE TABLE T_NURSEAFFAIR (
 DROP TABLE IF EXISTS T_OFFICEATTACH CASCADE;
 CREATE TABLE T_OFFICEATTACH (
     OFFICEID varchar,
-    OPERATORID varchar
+    OPERATORID varchar,
+    USERINFO varchar
 );
 
 DROP TABLE IF EXISTS T_OPERATIONLOG CASCADE;
@@ -10975,15 +11091,19 @@ CREATE TABLE T_OPERATOR_PRIVILEGE (
 
 DROP TABLE IF EXISTS T_OPERDATAPRIV CASCADE;
 CREATE TABLE T_OPERDATAPRIV (
-    PRIVID varchar,
+    PRIVVALUE varchar,
     OPERATORID varchar,
-    PRIVVALUE varchar
+    PRIVID varchar
 );
 
 DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
 CREATE TABLE T_OUTSALE_UNIT (
     OUTSALEUNITID varchar,
     UNITNAME varchar,
+    TABLEMAKER varchar,
+    OUTOFFICETYPE varchar,
+    OFFICENAME varchar,
+    A varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -11217,7 +11337,11 @@ CREATE TABLE T_STOCK_UNIT (
     CUSTOMNO varchar,
     BANK varchar,
     ACCOUNTS varchar,
+    DEPARTMENT varchar,
+    TUIHAI varchar,
+    TUIHUO varchar,
     OFFICEID varchar,
+    WITHDRAWUNIT varchar,
     CODENO varchar,
     SPEELNO varchar,
     STROKENO varchar,
@@ -11293,7 +11417,8 @@ CREATE TABLE T_USERCERT_INFO (
     CODENO varchar,
     REGISTTIME timestamp,
     REGOPERATORID varchar,
-    STATUS varchar
+    STATUS varchar,
+    REGNAME varchar
 );
 
 DROP TABLE IF EXISTS T_VIRTUAL_STORAGE CASCADE;
@@ -11358,7 +11483,10 @@ CREATE TABLE YBMTAPPLYDETAIL (
     WJBM varchar,
     ITEM1 varchar,
     ITEM2 varchar,
-    ITEMTYPE varchar
+    ITEMTYPE varchar,
+    CHECKITEMNAME varchar,
+    ITEMLISTAMOUT varchar,
+    CHECKITEMID varchar
 );
 
 DROP TABLE IF EXISTS YBMTAPPLYMEDDETAIL CASCADE;
