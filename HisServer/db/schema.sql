@@ -2646,7 +2646,8 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     PRICE numeric,
     SPACE varchar,
     RUNIT varchar,
-    OPERATEDTIME timestamp
+    OPERATEDTIME timestamp,
+    "check" integer
 );
 
 DROP TABLE IF EXISTS H_INHOSLEECHDOM_RECORD_HANG CASCADE;
@@ -7503,8 +7504,8 @@ CREATE TABLE C_MEDUSAGE (
     PARENTNO integer,
     CHILDNO integer,
     TRUEEXECOPERATORID varchar,
-    MEDUSAGECUSTOMNO varchar,
     PERFORMFREQCUSTOM varchar,
+    MEDUSAGECUSTOMNO varchar,
     CUSTOMNO varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -7577,8 +7578,8 @@ CREATE TABLE C_SURGICALDRAPE (
 DROP TABLE IF EXISTS DBA_TAB_COLUMNS CASCADE;
 CREATE TABLE DBA_TAB_COLUMNS (
     COLUMN_NAME varchar,
-    DATA_TYPE varchar,
     DATA_LENGTH varchar,
+    DATA_TYPE varchar,
     TABLE_NAME varchar
 );
 
@@ -7899,8 +7900,8 @@ CREATE TABLE D_SUMMARY_INFO (
     STROKENO varchar,
     REPORTITEM varchar,
     LISITEM varchar,
-    UNITPRICE numeric,
     ESPECIALCHECK varchar,
+    UNITPRICE numeric,
     M numeric,
     SUBJECTID varchar,
     STOPFLAG integer,
@@ -8728,37 +8729,37 @@ DROP TABLE IF EXISTS H_DELINHOS_INFO CASCADE;
 CREATE TABLE H_DELINHOS_INFO (
     AGAINUSEMARK integer,
     AGAINCASEID integer,
-    OLDLINKMAN varchar,
-    OLDTELEPHONE varchar,
-    OLDPOSTCODE varchar,
-    NEWTELEPHONE varchar,
-    OLDAGEUNIT varchar,
-    OLDAGE varchar,
-    OLDADDRESS varchar,
-    OLDFEETYPEID varchar,
-    NEWINHOSTRACK varchar,
-    NEWRELATION varchar,
-    OPERATEDATE timestamp,
+    NEWCASEID varchar,
     OLDLINKMODE varchar,
-    NEWLINKMAN varchar,
-    INSERT varchar,
-    OLDRELATION varchar,
+    OLDADDRESS varchar,
+    OPERATEDATE timestamp,
+    OLDENTERHOSDIAGNOSEID varchar,
     NEWAGE varchar,
-    OLDCASEID varchar,
-    OPERATETYPE integer,
+    OLDRELATION varchar,
+    OLDINHOSPURPOSEID varchar,
+    OLDAGE varchar,
+    NEWRELATION varchar,
+    NEWENTERHOSDIAGNOSEID varchar,
     NEWFEETYPEID varchar,
+    INSERT varchar,
+    OLDCASEID varchar,
+    NEWLINKMAN varchar,
+    NEWPOSTCODE varchar,
+    OLDTELEPHONE varchar,
+    OLDENTERMODE varchar,
     NEWAGEUNIT varchar,
+    OLDFEETYPEID varchar,
+    NEWTELEPHONE varchar,
+    NEWENTERMODE varchar,
+    OLDPOSTCODE varchar,
+    NEWLINKMODE varchar,
+    OPERATETYPE integer,
+    NEWINHOSTRACK varchar,
+    OLDLINKMAN varchar,
+    OLDINHOSTRACK varchar,
+    OLDAGEUNIT varchar,
     NEWINHOSPURPOSEID varchar,
     NEWADDRESS varchar,
-    OLDINHOSPURPOSEID varchar,
-    OLDENTERHOSDIAGNOSEID varchar,
-    OLDENTERMODE varchar,
-    NEWENTERMODE varchar,
-    NEWENTERHOSDIAGNOSEID varchar,
-    OLDINHOSTRACK varchar,
-    NEWCASEID varchar,
-    NEWPOSTCODE varchar,
-    NEWLINKMODE varchar,
     OPERATORID varchar,
     OLDPATIENTNAME varchar,
     NEWPATIENTNAME varchar,
@@ -8834,10 +8835,10 @@ CREATE TABLE H_INHOSCHARGE_DETAIL_HANG (
 DROP TABLE IF EXISTS H_INHOSINCOMESTATIC CASCADE;
 CREATE TABLE H_INHOSINCOMESTATIC (
     OPERATEDATE timestamp,
-    REPORTITEM varchar,
+    MONEY numeric,
     INHOSSTATE integer,
-    EXECOFFICE varchar,
-    MONEY numeric
+    REPORTITEM varchar,
+    EXECOFFICE varchar
 );
 
 DROP TABLE IF EXISTS H_INHOSPERSONPAYREPORTDETIALS CASCADE;
@@ -9279,8 +9280,8 @@ CREATE TABLE MM_ATTACHMENTINFO (
 
 DROP TABLE IF EXISTS MM_GOODSANDTENDERINFO CASCADE;
 CREATE TABLE MM_GOODSANDTENDERINFO (
-    GOODSID varchar,
     GSID varchar,
+    GOODSID varchar,
     MANUFACTURERID varchar,
     SUPPLIERID varchar,
     GOODSNAME varchar,
@@ -9732,6 +9733,7 @@ CREATE TABLE O_CHARGRREGISTER (
     OPERATORID varchar,
     OPERATEDTIME timestamp,
     TYPE varchar,
+    "check" integer,
     DISCOUNT varchar,
     PRICE numeric,
     SPACE varchar,
@@ -9959,8 +9961,8 @@ CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
     CODENO varchar,
     CUSTOMNO varchar,
     STROKENO varchar,
-    STARTDATE timestamp,
     ENDDATE timestamp,
+    STARTDATE timestamp,
     DESMODE varchar,
     COMMENTARY varchar,
     STOPFLAG integer,
@@ -10124,12 +10126,12 @@ DROP TABLE IF EXISTS P_WEBLEECHDOMCHANGE CASCADE;
 CREATE TABLE P_WEBLEECHDOMCHANGE (
     NEWWETNO varchar,
     OLDWETNO varchar,
-    OLDLEECHDOMNAME varchar,
-    NEWLEECHDOMNAME varchar,
-    OLDLEECHDOMSPECS varchar,
-    NEWLEECHDOMUNITPRICE numeric,
     NEWLEECHDOMSPECS varchar,
-    OLDLEECHDOMUNITPRICE numeric
+    OLDLEECHDOMSPECS varchar,
+    OLDLEECHDOMUNITPRICE numeric,
+    NEWLEECHDOMNAME varchar,
+    OLDLEECHDOMNAME varchar,
+    NEWLEECHDOMUNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS RIS_COMMONREPORT CASCADE;
@@ -10449,33 +10451,33 @@ CREATE TABLE T_CODEX (
     LEECHDOMALIAS varchar,
     TOXICITY varchar,
     ORDERID varchar,
-    STOPTIME timestamp,
-    STORAGE varchar,
-    RECIPROCITY varchar,
-    ADVERT varchar,
-    BADNESSFEEDBACK varchar,
     LEECHDOMCHEMNAME varchar,
     FUNCTIONSORT varchar,
+    STOPTIME timestamp,
     DRUGTRUTHACTION varchar,
-    FITDISEASE varchar,
-    CHARACTER varchar,
-    LEECHDOMNAME varchar,
-    ARCHIVESTIME timestamp,
-    STROKENO varchar,
-    TABU varchar,
+    RECIPROCITY varchar,
     RECIPEHEADSHIP varchar,
-    EXPLAIN varchar,
+    STROKENO varchar,
+    STORAGE varchar,
     CODENO varchar,
+    LEECHDOMNAME varchar,
+    FITDISEASE varchar,
     LEECHDOMUSE varchar,
+    ARCHIVESTIME timestamp,
+    TABU varchar,
+    CHARACTER varchar,
+    EXPLAIN varchar,
+    ADVERT varchar,
+    BADNESSFEEDBACK varchar,
     SENDSTATE varchar,
     JE numeric,
     MEDICINEAPPROVE varchar,
     SHARE varchar,
     SPELLNO varchar,
     ALIASNO varchar,
-    AMOUNTUPPERLIMIT varchar,
-    PACKSTORAGEUPERLIMIT varchar,
     PACKSTORAGELOWERLIMIT varchar,
+    PACKSTORAGEUPERLIMIT varchar,
+    AMOUNTUPPERLIMIT varchar,
     SHOWBANSELL varchar,
     MANAGETYPE varchar,
     INVENTORYDEPTID varchar,
@@ -10495,8 +10497,8 @@ CREATE TABLE T_CODEX (
     OUTUNITID varchar,
     THAMOUNT varchar,
     THMONEY varchar,
-    D varchar,
     SOFFICE varchar,
+    D varchar,
     STOREROOM varchar,
     DOCTORID varchar,
     ROWNUM varchar,
@@ -10863,8 +10865,8 @@ CREATE TABLE T_MATCH_GLASS_TYPE (
 
 DROP TABLE IF EXISTS T_MATERIAL_ACCOUNT CASCADE;
 CREATE TABLE T_MATERIAL_ACCOUNT (
-    OUTOFFICEID varchar,
     ENDDATE timestamp,
+    OUTOFFICEID varchar,
     OFFICEID varchar,
     ACCOUNTID varchar,
     YBMONEY varchar,
@@ -10931,8 +10933,8 @@ CREATE TABLE T_MEDICAL_MATCH (
 
 DROP TABLE IF EXISTS T_MEDICAREBALANCE_DETAIL CASCADE;
 CREATE TABLE T_MEDICAREBALANCE_DETAIL (
-    BALANCEENTRY varchar,
     PUBLICVALUE varchar,
+    BALANCEENTRY varchar,
     BALANCEID varchar,
     MEDICAREMONEY numeric,
     BALANCECODE varchar,
@@ -11100,10 +11102,10 @@ DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
 CREATE TABLE T_OUTSALE_UNIT (
     OUTSALEUNITID varchar,
     UNITNAME varchar,
-    TABLEMAKER varchar,
     OUTOFFICETYPE varchar,
-    OFFICENAME varchar,
+    TABLEMAKER varchar,
     A varchar,
+    OFFICENAME varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -11338,8 +11340,8 @@ CREATE TABLE T_STOCK_UNIT (
     BANK varchar,
     ACCOUNTS varchar,
     DEPARTMENT varchar,
-    TUIHAI varchar,
     TUIHUO varchar,
+    TUIHAI varchar,
     OFFICEID varchar,
     WITHDRAWUNIT varchar,
     CODENO varchar,
@@ -11484,9 +11486,9 @@ CREATE TABLE YBMTAPPLYDETAIL (
     ITEM1 varchar,
     ITEM2 varchar,
     ITEMTYPE varchar,
-    CHECKITEMNAME varchar,
     ITEMLISTAMOUT varchar,
-    CHECKITEMID varchar
+    CHECKITEMID varchar,
+    CHECKITEMNAME varchar
 );
 
 DROP TABLE IF EXISTS YBMTAPPLYMEDDETAIL CASCADE;
