@@ -3,9 +3,7 @@ using System.Data;
 using System.Collections;
 using EntityData.His.Operation;
 using BusinessRules.His.Operation;
-using IBusinessRules.His.Operation;
 using Sylatro.ExceptionManagement;
-using Sylatro.Common;
 using SystemFramework.NewCommon;
 using System.Transactions;
 

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 
 using BusinessRules.His.ReportDesign;
-using EntityData.His.ReportDesign;
 
-using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.ReportDesign

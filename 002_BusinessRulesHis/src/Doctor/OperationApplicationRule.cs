@@ -8,7 +8,6 @@ using Sylatro.Data;
 using EntityData.His.Doctor;
 using BusinessRules.His.Common;
 using Sylatro.Framework.Common;
-using Sylatro.Base;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessRules.His.Doctor

@@ -6,10 +6,8 @@ using EntityDAO.His.Inpatient;
 using System.Data;
 using System.Collections;
 using EntityDAO.His.Common;
-using EntityDAO.His.StoreRoom;
-using EntityData.His.StoreRoom;
-using EntityDAO.His.Drugmanage;
-using EntityData.His.Drugmanage;
+using EntityDAO.His.Storeroom;
+using EntityData.His.Storeroom;
 
 namespace BusinessRules.His.Inpatient
 {
@@ -18,7 +16,7 @@ namespace BusinessRules.His.Inpatient
     /// closes it in finally; writes run in one transaction and any failure is rethrown as
     /// LogonException with the original as inner exception.
     /// </summary>
-    public   class InHosLeechdomDetailRules
+    public   class InHosLeechdomDetailRules : IBusinessRules.His.Inpatient.IInHosLeechdomDetailRules
     {
         public  InHosLeechdomDetailRules()
         {}

@@ -12,12 +12,6 @@ namespace BusinessRules.His.Pharmacy
     public partial class InHosSendLeechdomRules
     {
         /// <summary>
-        /// This field is separate from the endTime parameters of the query methods. Those
-        /// parameters hide it inside each method body.
-        /// </summary>
-        private DateTime endTime;
-
-        /// <summary>
         /// 按照处方类型查询终端发药统计表的数据，形成草药终端发药统计表
         /// </summary>
         /// <param name="type">医嘱类型</param>
@@ -1082,7 +1076,7 @@ namespace BusinessRules.His.Pharmacy
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO inHosSendLeechdomDAO = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(data);
-                resultDataSet = inHosSendLeechdomDAO.SyyFindSumApplyIdSendLeeInfo(applyId, sendTime, leechdomSource, execType);
+                resultDataSet = inHosSendLeechdomDAO.GarrotraFindSumApplyIdSendLeeInfo(applyId, sendTime, leechdomSource, execType);
                 return resultDataSet;
             }
             catch (Exception e)

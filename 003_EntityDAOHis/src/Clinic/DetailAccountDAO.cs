@@ -14,7 +14,7 @@ namespace EntityDAO.His.Clinic
     /// Data access for outpatient charge lines in D_DETAIL_ACCOUNT. Every method runs through the
     /// IDataAccess given to the constructor.
     /// </summary>
-    public class DetailAccountDAO : IEntityDAO
+    public partial class DetailAccountDAO : IEntityDAO
     {
         private IDataAccess data;
         

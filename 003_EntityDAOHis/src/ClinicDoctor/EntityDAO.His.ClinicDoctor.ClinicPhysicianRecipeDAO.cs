@@ -7,7 +7,6 @@ using Sylatro.ExceptionManagement;
 using System.Data.Common;
 using System.Data.SqlClient;
 using Sylatro.Framework.Common;
-using Sylatro.Component.Logging;
 
 namespace EntityDAO.His.ClinicDoctor
 {

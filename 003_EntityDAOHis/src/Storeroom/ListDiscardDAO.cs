@@ -1,7 +1,6 @@
 namespace EntityDAO.His.Storeroom
 {
     using EntityData.His.Storeroom;
-    using Sylatro.Common;
     using Sylatro.Data;
     using Sylatro.ExceptionManagement;
     using Sylatro.Framework;

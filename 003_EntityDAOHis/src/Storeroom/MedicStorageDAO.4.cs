@@ -1,10 +1,8 @@
 namespace EntityDAO.His.Storeroom
 {
 	// 药品、器械有效期查询
-	public class MedicStorageDAO:Sylatro.Framework.IEntityDAO
+	public partial class MedicStorageDAO:Sylatro.Framework.IEntityDAO
 	{
-		private Sylatro.Data.IDataAccess data;
-
 		/// <summary>
 		/// validityDays is a cutoff date, not a count of days. Batches already past expiry also
 		/// pass the filter and show a negative day count.

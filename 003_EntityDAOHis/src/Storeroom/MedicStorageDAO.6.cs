@@ -13,10 +13,8 @@ namespace EntityDAO.His.Storeroom
     /// <summary>
     /// 库存表DAO
     /// </summary>
-    public class MedicStorageDAO : IEntityDAO
+    public partial class MedicStorageDAO : IEntityDAO
     {
-        IDataAccess data;
-
         #region 查询药品基础信息
 
         /// <summary>

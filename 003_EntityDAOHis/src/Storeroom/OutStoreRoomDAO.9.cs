@@ -10,13 +10,8 @@ namespace EntityDAO.His.Storeroom
     /// <summary>
     /// 药库药剂出库数据操作类
     /// </summary>
-    public class OutStoreRoomDAO : IEntityDAO
+    public partial class OutStoreRoomDAO : IEntityDAO
     {
-        /// <summary>
-        /// Data access object that every query in this class runs through.
-        /// </summary>
-        private IDataAccess data;
-
         /// <summary>
         /// 统计计价发药金额按库房汇总
         /// </summary>

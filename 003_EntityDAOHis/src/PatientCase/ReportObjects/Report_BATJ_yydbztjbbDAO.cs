@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Sylatro.Framework ;
-using EntityData.His.PatientCase.ReportObjects;
-using Sylatro.Log;
 using Sylatro.ExceptionManagement ;
 using Sylatro.Data ;
 
