@@ -103,6 +103,32 @@ CREATE OR REPLACE VIEW sysibm.syscolumns AS
            ordinal_position - 1 AS colno
     FROM information_schema.columns WHERE table_schema = 'public';
 
+DROP TABLE IF EXISTS CLINICBRIEFEMR CASCADE;
+CREATE TABLE CLINICBRIEFEMR (
+    ADMITOFFICE varchar,
+    ALLERGEN varchar,
+    CASEINCHIEF varchar,
+    DIAGNOSEID varchar,
+    DIAGNOSETIMES integer,
+    DIAGRESULT varchar,
+    EMRCONTENT varchar,
+    EMRID varchar,
+    EMRSTATE integer,
+    GETPDATE varchar,
+    MORBIDITY varchar,
+    NOTICE varchar,
+    PHYSICAL varchar,
+    REEXAM integer,
+    REGISTERID varchar,
+    SECDIAGNOSIS varchar,
+    SICKCIRCS varchar,
+    TRANCONCEIT varchar,
+    VISITDOCTOR varchar,
+    VISITOFFICE varchar,
+    VISITTIME varchar,
+    PROOFNOTICE varchar
+);
+
 DROP TABLE IF EXISTS CLINICCHECKREQUISITIONREPORT CASCADE;
 CREATE TABLE CLINICCHECKREQUISITIONREPORT (
     BILLID varchar,
@@ -142,6 +168,13 @@ CREATE TABLE CLINICDIAGENREGISTER (
     DIAGNOSISSTATE integer,
     OPERATETIME timestamp,
     OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS CLINICOPERATIONNO CASCADE;
+CREATE TABLE CLINICOPERATIONNO (
+    CURRENTVALUE integer,
+    OPERATIONID varchar,
+    PREFIXMARKER varchar
 );
 
 DROP TABLE IF EXISTS CLINICPHYSICIANRECIPE CASCADE;
@@ -192,6 +225,40 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     RESERVESTATE integer
 );
 
+DROP TABLE IF EXISTS CLINIC_MT_QUEUE CASCADE;
+CREATE TABLE CLINIC_MT_QUEUE (
+    PRIORITY integer,
+    QUEUEDATE varchar,
+    QUEUEID varchar,
+    QUEUENO integer,
+    RESERVEID varchar
+);
+
+DROP TABLE IF EXISTS CLINIC_MT_RESERVE CASCADE;
+CREATE TABLE CLINIC_MT_RESERVE (
+    CHECKDOCTORID varchar,
+    CHECKINTIMES timestamp,
+    CHECKSTATUS integer,
+    COMPLETIONTIME timestamp,
+    DIAGNOSEID varchar,
+    EXAMINENAME varchar,
+    OFFICEID varchar,
+    OPERATORID varchar,
+    REGISTERID varchar,
+    RESERVEENDTIME timestamp,
+    RESERVEID varchar,
+    RESERVESTARTTIME timestamp,
+    RESSTATUS integer,
+    RESERVETYPE varchar,
+    SUSPENDTIME timestamp
+);
+
+DROP TABLE IF EXISTS CLINIC_RESEVER_RECIPE CASCADE;
+CREATE TABLE CLINIC_RESEVER_RECIPE (
+    CLINICRECIPEID varchar,
+    RESERVEID varchar
+);
+
 DROP TABLE IF EXISTS CP_CANELINPATHREASON CASCADE;
 CREATE TABLE CP_CANELINPATHREASON (
     CURRENTINHOSMARK integer,
@@ -201,6 +268,41 @@ CREATE TABLE CP_CANELINPATHREASON (
     OPERATORUSER varchar,
     REASONCONTENT varchar,
     REASONID varchar
+);
+
+DROP TABLE IF EXISTS CP_CLINICALPATH CASCADE;
+CREATE TABLE CP_CLINICALPATH (
+    APPROVALTIME timestamp,
+    APPROVALUSER varchar,
+    CLINICALPATHID varchar,
+    CLINICALPATHNAME varchar,
+    CREATETIME timestamp,
+    CREATEUSER varchar,
+    CUSTOMCODE varchar,
+    DATEOFADMISSION numeric,
+    DATEOFADMISSIONCOUNT numeric,
+    DESCRIPTION varchar,
+    DIAGNOSISBASIS varchar,
+    DRUGCHOICE varchar,
+    INSPECTIONITEMS varchar,
+    ISAPPROVAL integer,
+    ISENABLE integer,
+    ISFORCEDPATH integer,
+    OFFICEID varchar,
+    OFFICENAME varchar,
+    PATHTYPE varchar,
+    SPELLNO varchar,
+    TREATMENT varchar,
+    VARIATIONOFANALYSIS varchar
+);
+
+DROP TABLE IF EXISTS CP_CLINICALTYPE CASCADE;
+CREATE TABLE CP_CLINICALTYPE (
+    CLINICALPATHID varchar,
+    CLINICALTYPEID varchar,
+    TYPECONTENT varchar,
+    TYPEINDEX integer,
+    TYPENAME varchar
 );
 
 DROP TABLE IF EXISTS CP_CONDITIONINFO CASCADE;
@@ -238,6 +340,48 @@ CREATE TABLE CP_PATHDIC (
     EXPENTION varchar,
     PARENTID varchar,
     SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS CP_PATHFORMDOCTOR CASCADE;
+CREATE TABLE CP_PATHFORMDOCTOR (
+    CLINICALPATHID varchar,
+    CONTENT varchar,
+    DICID varchar,
+    DICNAME varchar,
+    ISOPTIONAL integer,
+    MEDORDTYPE varchar,
+    PATHFORMDOCTORID varchar,
+    PATHSCHEDULEID integer,
+    REMARK varchar,
+    SORTNUMBER integer
+);
+
+DROP TABLE IF EXISTS CP_PATHSCHEDULE CASCADE;
+CREATE TABLE CP_PATHSCHEDULE (
+    CLINICALPATHID varchar,
+    DATEDESCRIPTION varchar,
+    DATEOFADMISSIONCOUNT integer,
+    ENDDAY integer,
+    PATHSCHEDULEID integer,
+    STARTDAY integer,
+    UNITTEXT varchar
+);
+
+DROP TABLE IF EXISTS CP_PATIENTSCHEDULE CASCADE;
+CREATE TABLE CP_PATIENTSCHEDULE (
+    DATEDESCRIPTION varchar,
+    DATEOFADMISSIONCOUNT integer,
+    ENDDAY integer,
+    ENDTIME timestamp,
+    FIRSTENDTIME timestamp,
+    FIRSTSTARTTIME timestamp,
+    OPERATIME timestamp,
+    OPERATIONUSER varchar,
+    PATIENTSCHEDULEID varchar,
+    PATIENTSCLINICALID varchar,
+    STARTDAY integer,
+    STARTTIME timestamp,
+    UNITTEXT varchar
 );
 
 DROP TABLE IF EXISTS CP_PATIENTSCLINICAL CASCADE;
@@ -289,6 +433,58 @@ CREATE TABLE CP_PATIENTSFORMCONTENTS (
     SORTNUMBER integer
 );
 
+DROP TABLE IF EXISTS C_ANTIMICROBIALDRUGSUSEAPPLY CASCADE;
+CREATE TABLE C_ANTIMICROBIALDRUGSUSEAPPLY (
+    APPLYDATE timestamp,
+    BODYTEMPRATURE varchar,
+    CATHETERUSEOFMORETHAN24 varchar,
+    CHILDNO integer,
+    CHILLS varchar,
+    CONSULTATIONRESULTS varchar,
+    CURRENTINHOSMARK integer,
+    DAYSUSEDANTIMICROBIALDRUGS90 varchar,
+    HOSPITALACQUIREDPNEUMONIA varchar,
+    INFECTEDDOCTOROPIION varchar,
+    INFECTEDOCTOR varchar,
+    INHOSID varchar,
+    LEUKOCYTE varchar,
+    LONGORTEMP varchar,
+    MICROORGANISMDOCTOR varchar,
+    MICROORGANISMDOCTOROPINION varchar,
+    NEUTROPHIL varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    OTHERSPECIFIED varchar,
+    PARENTNO integer,
+    PATHOGENDETECTION varchar,
+    PATHOGENDETECTIONRESULTS varchar,
+    PHARMACIST varchar,
+    PHARMACISTOPINION varchar,
+    PROPHYSICIANS1 varchar,
+    PROPHYSICIANS10PINION varchar,
+    PROPHYSICIANS2 varchar,
+    PROPHYSICIANS20PINION varchar,
+    SUMMARYCOMMENTS varchar,
+    SUSCEPTIBILITYTESTING varchar,
+    USEROFREASON varchar
+);
+
+DROP TABLE IF EXISTS C_APPLYDRAWLEECHDOM CASCADE;
+CREATE TABLE C_APPLYDRAWLEECHDOM (
+    APPLYID varchar,
+    LEECHDOMTYPE varchar,
+    SENDMARK integer,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    EXECPHARMACYID varchar,
+    OFFICEID varchar,
+    APPLYPERSONID varchar,
+    APPLYTIME timestamp,
+    FLOORNUM varchar,
+    REMARK varchar,
+    ISURGENCY varchar
+);
+
 DROP TABLE IF EXISTS C_AUTOMEDORD_DETAIL CASCADE;
 CREATE TABLE C_AUTOMEDORD_DETAIL (
     ITEMNO varchar,
@@ -310,6 +506,22 @@ CREATE TABLE C_AUTOMEDORD_NEW (
     AMOUNT integer,
     OPERATORID varchar,
     ISEXEOFFICE integer
+);
+
+DROP TABLE IF EXISTS C_BATCHEDITRECORD CASCADE;
+CREATE TABLE C_BATCHEDITRECORD (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    PARENTNO integer,
+    ORIBATCH varchar,
+    CURRENTBATCH varchar,
+    ORICONFIGMODE varchar,
+    CURRENTCONFIGMODE varchar,
+    EDITTYPE varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    ACTIVESTATE integer,
+    EXECDATE timestamp
 );
 
 DROP TABLE IF EXISTS C_BATMEDORD CASCADE;
@@ -344,26 +556,51 @@ CREATE TABLE C_BATMEDORD (
 
 DROP TABLE IF EXISTS C_CHECKLISTS CASCADE;
 CREATE TABLE C_CHECKLISTS (
-    CHECKADVICE varchar,
+    AMOUNT integer,
     APPLYOFFICE varchar,
     APPLYPERSON varchar,
     APPLYREMARK varchar,
     APPLYTIME timestamp,
+    CHECKADVICE varchar,
+    CHECKFIND varchar,
     CHECKITEM varchar,
     CHECKLISTNO varchar,
     CHECKOFFICE varchar,
+    CHECKRESULT varchar,
     DIAGNOSEID varchar,
-    REGISTERID varchar,
     DOCSTATE integer,
     ID varchar,
-    UNITPRICE numeric,
-    AMOUNT numeric,
-    TOTALMONEY numeric,
     PRECEDENCE integer,
-    REPORTTIME timestamp,
+    REGISTERID varchar,
     REPORTER varchar,
-    CHECKFIND varchar,
-    CHECKRESULT varchar
+    REPORTTIME timestamp,
+    TOTALMONEY numeric,
+    UNITPRICE numeric
+);
+
+DROP TABLE IF EXISTS C_CLINICEMRQC_DETAIL CASCADE;
+CREATE TABLE C_CLINICEMRQC_DETAIL (
+    CHECKDOCTORID varchar,
+    CHECKSTATE integer,
+    CHECKTIME timestamp,
+    ID varchar,
+    LEVEL varchar,
+    QUESTIONCONTENT varchar,
+    QUESTIONMESGNAME varchar,
+    QUESTIONTYPE varchar,
+    RECORDID varchar
+);
+
+DROP TABLE IF EXISTS C_CLINICEMRQC_RECORD CASCADE;
+CREATE TABLE C_CLINICEMRQC_RECORD (
+    DIAGNOSEID varchar,
+    DOCTORID varchar,
+    OFFICEID varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    RECORDID varchar,
+    REGISTERID varchar,
+    STATE integer
 );
 
 DROP TABLE IF EXISTS C_DOSAGE_MODE CASCADE;
@@ -377,6 +614,24 @@ CREATE TABLE C_DOSAGE_MODE (
     SPELLNO varchar,
     CUSTOMNO varchar,
     STROKENO varchar
+);
+
+DROP TABLE IF EXISTS C_EMRTEMPLATE CASCADE;
+CREATE TABLE C_EMRTEMPLATE (
+    CASEINCHIEF varchar,
+    CODENO varchar,
+    EMRCONTENT varchar,
+    NOTICE varchar,
+    OPERATETIME timestamp,
+    OPERATOR varchar,
+    OWNERDOCTOR varchar,
+    OWNEROFFICE varchar,
+    PHYSICAL varchar,
+    SPELLNO varchar,
+    TEMPLATEID varchar,
+    TEMPLATENAME varchar,
+    TEMPLATETYPE varchar,
+    WUBI varchar
 );
 
 DROP TABLE IF EXISTS C_ENTRUST CASCADE;
@@ -430,6 +685,19 @@ CREATE TABLE C_INSPECTCATEGORY (
     INSPECTCATEGORY varchar
 );
 
+DROP TABLE IF EXISTS C_IRRRESULT CASCADE;
+CREATE TABLE C_IRRRESULT (
+    CHILDNO integer,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    IRRRESULT varchar,
+    IRRRESULTID varchar,
+    NARID varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PARENTNO integer
+);
+
 DROP TABLE IF EXISTS C_LABORATORYREPORT CASCADE;
 CREATE TABLE C_LABORATORYREPORT (
     APPLYOFFICE varchar,
@@ -467,55 +735,55 @@ CREATE TABLE C_LONGDOCADVICECONPRT (
 
 DROP TABLE IF EXISTS C_LONGTERMMEDORD CASCADE;
 CREATE TABLE C_LONGTERMMEDORD (
-    STARTTIME timestamp,
-    PARENTNO integer,
-    CHILDNO integer,
-    ITEMNO varchar,
-    MEDORDTYPE varchar,
-    MEDORD varchar,
-    FREQID varchar,
-    USAGEID varchar,
-    DOSE numeric,
-    DOSEUNIT varchar,
-    DOSECOUNT integer,
+    AFFIRMANT varchar,
+    AFFIRMTIME timestamp,
     AMOUNT numeric,
-    TOTALAMOUNT numeric,
-    EXECOFFICEID varchar,
-    UNITPRICE numeric,
-    PAYSUM numeric,
-    IRRRESULT varchar,
+    CHILDNO integer,
     CHILDREN varchar,
-    OCCURDATE timestamp,
-    STOPDATE timestamp,
-    LSTEXECDATE timestamp,
+    CURRENTINHOSMARK numeric,
+    DAYAMOUNT numeric,
+    DIAGNOSEID varchar,
+    DOSE numeric,
+    DOSECOUNT integer,
+    DOSEUNIT varchar,
+    EXECOFFICEID varchar,
     EXECTIMES integer,
-    OUTHOSMED integer,
+    FIRSTEXECDATE timestamp,
+    FIRSTEXECNURSEID varchar,
+    FREQID varchar,
+    INHOSID varchar,
+    INVALIDMARK integer,
+    INVALIDOPERATOR varchar,
+    INVALIDTIME timestamp,
+    IRRRESULT varchar,
+    ISAFFIRM integer,
+    ISSENDLEECHDOM integer,
+    ITEMNO varchar,
+    LSTEXECDATE timestamp,
+    MEDORD varchar,
     MEDORDDOCTORID varchar,
     MEDORDNURSEID varchar,
+    MEDORDTYPE varchar,
+    NOTE varchar,
+    OCCURDATE timestamp,
+    OPERATORID varchar,
+    OUTHOSMED integer,
+    PARENTNO integer,
+    PAYSUM numeric,
+    STARTTIME timestamp,
+    STOPDATE timestamp,
+    STOPDOCDATE timestamp,
     STOPDOCTORID varchar,
     STOPNURSEID varchar,
-    INHOSID varchar,
-    CURRENTINHOSMARK numeric,
-    OPERATORID varchar,
-    DIAGNOSEID varchar,
-    TYPE varchar,
+    TOTALAMOUNT numeric,
+    UNITPRICE numeric,
+    USAGEID varchar,
     WARN integer,
+    TYPE varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
     STOPDOCTOR varchar,
     STOPNURSE varchar,
-    NOTE varchar,
-    ISSENDLEECHDOM integer,
-    INVALIDMARK integer,
-    INVALIDOPERATOR varchar,
-    INVALIDTIME timestamp,
-    DAYAMOUNT numeric,
-    ISAFFIRM integer,
-    AFFIRMTIME timestamp,
-    AFFIRMANT varchar,
-    STOPDOCDATE timestamp,
-    FIRSTEXECDATE timestamp,
-    FIRSTEXECNURSEID varchar,
     NARID varchar,
     PATIENTSDOCTORINFO varchar,
     AUSECHOICE varchar,
@@ -633,7 +901,6 @@ CREATE TABLE C_MATERIALSEXPEND_DETAIL (
     OPERATEDATE timestamp,
     OPERATORID varchar,
     BATCHSERIAL varchar,
-    PACKAMOUNT varchar,
     NEWBATCHSERIAL smallint,
     STORAGEAMOUNT varchar,
     AUDITINGTIME timestamp,
@@ -661,6 +928,15 @@ CREATE TABLE C_MEDORD_CHECK (
     EXECTIMES integer
 );
 
+DROP TABLE IF EXISTS C_MEDORD_CHECKITEM CASCADE;
+CREATE TABLE C_MEDORD_CHECKITEM (
+    CHECKITME varchar,
+    CHECKOFFICEID varchar,
+    OPERATORTIME timestamp,
+    OPERATORID varchar,
+    ITEMID varchar
+);
+
 DROP TABLE IF EXISTS C_MEDRECTYPE CASCADE;
 CREATE TABLE C_MEDRECTYPE (
     CODENO varchar,
@@ -683,14 +959,24 @@ CREATE TABLE C_NARCOSISCODE (
     NARCOSIS varchar
 );
 
+DROP TABLE IF EXISTS C_NOEXECLOG CASCADE;
+CREATE TABLE C_NOEXECLOG (
+    PARENTNO integer,
+    CHILDNO integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    EXECDATE timestamp,
+    DIAGNOSEID varchar
+);
+
 DROP TABLE IF EXISTS C_OPSCODE CASCADE;
 CREATE TABLE C_OPSCODE (
-    OPSID varchar,
     CODENO varchar,
-    SPELLNO varchar,
-    STROKENO varchar,
     CUSTOMNO varchar,
     OPERATIONS varchar,
+    OPSID varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
     OPERATIONDISTINCTION varchar,
     INTERVENTIONALOPERATION varchar
 );
@@ -844,6 +1130,25 @@ CREATE TABLE C_SUBCATEGORY (
     IDTYPE varchar
 );
 
+DROP TABLE IF EXISTS C_SURGICALDRAPE CASCADE;
+CREATE TABLE C_SURGICALDRAPE (
+    AMOUNT integer,
+    APPLYOFFICE varchar,
+    APPLYPERSON varchar,
+    APPLYTIME timestamp,
+    DIAGNOSEID varchar,
+    DOCSTATE integer,
+    ID varchar,
+    PRECEDENCE integer,
+    REGISTERID varchar,
+    SURGDATE timestamp,
+    SURGICALDRAPE varchar,
+    SURGICALDRAPENO varchar,
+    SURGOFFICE varchar,
+    TOTALMONEY numeric,
+    UNITPRICE numeric
+);
+
 DROP TABLE IF EXISTS C_TEMPATTMEDORD CASCADE;
 CREATE TABLE C_TEMPATTMEDORD (
     PARENTNO integer,
@@ -902,44 +1207,44 @@ CREATE TABLE C_TEMPDOCADVICECONPRT (
 
 DROP TABLE IF EXISTS C_TEMPMEDORD CASCADE;
 CREATE TABLE C_TEMPMEDORD (
-    DIAGNOSEID varchar,
-    INVALIDMARK integer,
-    EXECTIMES integer,
-    INHOSID varchar,
-    MEDORDDOCTORID varchar,
-    PARENTNO integer,
-    CHILDNO integer,
-    UNITPRICE numeric,
-    AMOUNT numeric,
-    DOSEUNIT varchar,
-    ISAPPLICATION integer,
-    NOTE varchar,
-    LSTEXECDATE timestamp,
-    MEDORDTYPE varchar,
-    ITEMNO varchar,
-    EXECOFFICEID varchar,
-    CURRENTINHOSMARK integer,
-    MEDORD varchar,
-    DOSE numeric,
-    DOSECOUNT integer,
-    PAYSUM numeric,
-    USAGEID varchar,
-    FREQID varchar,
-    STARTTIME timestamp,
-    TOTALAMOUNT numeric,
-    IRRRESULT varchar,
-    CHILDREN varchar,
-    OCCURDATE timestamp,
-    OUTHOSMED integer,
-    MEDORDNURSEID varchar,
-    OPERATORID varchar,
     AFFIRMANT varchar,
     AFFIRMTIME timestamp,
+    AMOUNT numeric,
+    CHILDNO integer,
+    CHILDREN varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    DOSE numeric,
+    DOSECOUNT integer,
+    DOSEUNIT varchar,
+    EXECOFFICEID varchar,
+    EXECTIMES integer,
+    FREQID varchar,
+    INHOSID varchar,
+    INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp,
+    IRRRESULT varchar,
     ISAFFIRM integer,
+    ISAPPLICATION integer,
+    ITEMNO varchar,
+    LSTEXECDATE timestamp,
+    MEDORD varchar,
+    MEDORDDOCTORID varchar,
+    MEDORDNURSEID varchar,
+    MEDORDTYPE varchar,
     NARID varchar,
+    NOTE varchar,
+    OCCURDATE timestamp,
     OPERATIONID varchar,
+    OPERATORID varchar,
+    OUTHOSMED integer,
+    PARENTNO integer,
+    PAYSUM numeric,
+    STARTTIME timestamp,
+    TOTALAMOUNT numeric,
+    UNITPRICE numeric,
+    USAGEID varchar,
     WARN integer,
     PATIENTSDOCTORINFO varchar,
     AUSECHOICE varchar,
@@ -1119,6 +1424,95 @@ CREATE TABLE DOCTORRECIPEMANAGE (
     HIGHRISKDRUG integer
 );
 
+DROP TABLE IF EXISTS DR_ANTEPARTUMCHECKIN CASCADE;
+CREATE TABLE DR_ANTEPARTUMCHECKIN (
+    BIRTHREGISTRATION varchar,
+    CURRENTINHOSMARK integer,
+    EDUCATIONALLEVEL varchar,
+    GESTATIONPERIOD timestamp,
+    INHOSID varchar,
+    INVALIDORIGIN varchar,
+    RECORDER varchar,
+    RECORDINGTIME timestamp
+);
+
+DROP TABLE IF EXISTS DR_BABYINFO CASCADE;
+CREATE TABLE DR_BABYINFO (
+    ABDOMEN varchar,
+    ANNALDATE timestamp,
+    ANNALMAN varchar,
+    ANUS varchar,
+    ASPHYXIAMINUTE integer,
+    AUDITDATE timestamp,
+    AUDITID varchar,
+    AUDITMAN varchar,
+    AUDITSTATE varchar,
+    BABYBIRTH timestamp,
+    BABYHEALTH varchar,
+    BABYID varchar,
+    BABYRECOVERY varchar,
+    BIRTHASPHYXIA varchar,
+    BIRTHBREATH varchar,
+    BIRTHMODE varchar,
+    BIRTHTYPE varchar,
+    BIRTHTYPE2 varchar,
+    BIRTHWEEK varchar,
+    BIRTHWEIGHT integer,
+    BIRTHWERE integer,
+    CATFACEKIND varchar,
+    CHILDBIRTHID varchar,
+    COMMONLYCIRCS varchar,
+    COMPLICATIONS varchar,
+    DEATHCAUSE varchar,
+    DEATHDATE timestamp,
+    DEFORMITY varchar,
+    EAR varchar,
+    EFFECT varchar,
+    ELSEBIRTHMODE varchar,
+    ELSECHECK varchar,
+    ESPECIALLYANNAL varchar,
+    EYE varchar,
+    FETALMEMBRANEBREAKTIME varchar,
+    GENITALIA varchar,
+    HEADDEGREE varchar,
+    HEADSIZE varchar,
+    HEART varchar,
+    HEMATOMA varchar,
+    HEMATOMAPOSITION varchar,
+    HEMATOMASIZE integer,
+    HILUM varchar,
+    ISINOCULATION varchar,
+    ISOILBATH varchar,
+    ISSUCK varchar,
+    ISWARM varchar,
+    LIMB varchar,
+    LIVER varchar,
+    LUNG varchar,
+    MOUTH varchar,
+    NOSE varchar,
+    OUTHOSPITALCHECK varchar,
+    OUTHOSPITALDATE timestamp,
+    OUTWEIGHT integer,
+    PREGNANCIES integer,
+    PREGNANCYCOMPLICATIONS varchar,
+    PREGNANCYCOMPSOTHERRESON varchar,
+    SERUMREACTION varchar,
+    SEX varchar,
+    SIGNATURE0 varchar,
+    SIGNATURE1 varchar,
+    SIGNATURE2 varchar,
+    SIGNATURE3 varchar,
+    SKIN varchar,
+    SPECIALCIRCUMSTANCES varchar,
+    SPLEEN varchar,
+    SUGGEST varchar,
+    THEFINALDIAGNOSIS varchar,
+    TURNHOSPITALDATE timestamp,
+    TURNWHERE varchar,
+    UMBILICALCORDSTATE varchar,
+    UMBILICALCORDWEIGHT integer
+);
+
 DROP TABLE IF EXISTS DR_BIRTHPROCESSOBSERVATIONRECORD CASCADE;
 CREATE TABLE DR_BIRTHPROCESSOBSERVATIONRECORD (
     BIRTHPROCESSID integer,
@@ -1137,6 +1531,100 @@ CREATE TABLE DR_BIRTHPROCESSOBSERVATIONRECORD (
     SCRUTATOR varchar,
     TREATMENT varchar,
     UTERINECONTRACTION varchar
+);
+
+DROP TABLE IF EXISTS DR_CHILDBIRTHBABYCHECKLIST CASCADE;
+CREATE TABLE DR_CHILDBIRTHBABYCHECKLIST (
+    ANNALDATE timestamp,
+    ANNALMAN varchar,
+    BREATHING integer,
+    CHECKID varchar,
+    CHECKMINUTES integer,
+    CHILDBIRTHID varchar,
+    HEARTRATE integer,
+    MUSCLETENSION integer,
+    SKINCOLOR integer,
+    STIMULATIONREACTIONS integer,
+    TOTALSCORE integer
+);
+
+DROP TABLE IF EXISTS DR_DELIVERYRECORD CASCADE;
+CREATE TABLE DR_DELIVERYRECORD (
+    AFTERLKPDIAGNOSE varchar,
+    ALLTIME varchar,
+    AMNIOTICFFLUIDPROPERTIES varchar,
+    AMNIOTICFLUIDELSE varchar,
+    AMNIOTICFLUIDPROPERTIES varchar,
+    AMNIOTICFLUIDQUANTITY integer,
+    AMNIOTICFLUIDTOTALWEIGHT varchar,
+    AMNIOTICFLUIDTURBIDITYLEVEL varchar,
+    AMNIOTICMEMBRANESDEFECT integer,
+    AMNIOTICMEMBRANESOTHER varchar,
+    ANNALDATE timestamp,
+    ANNALMAN varchar,
+    AUDITDATE timestamp,
+    AUDITID varchar,
+    AUDITMAN varchar,
+    AUDITSTATE varchar,
+    BIRTHPERSON varchar,
+    BLOODPIPE varchar,
+    BLOODPIPEELSE varchar,
+    CAULBREAKDATE timestamp,
+    CAULBREAKMODE varchar,
+    CERVICALDEPTH integer,
+    CERVICALELSE varchar,
+    CERVICALPOINT varchar,
+    CERVICALTRAITS varchar,
+    CHILDBIRTHID varchar,
+    CURRENTINHOSMARK integer,
+    CUTTINGBLOODLOSS integer,
+    DELIVERYORDER integer,
+    FETALCHILDBIRTHTIME timestamp,
+    FETALCHILDBIRTHWAY varchar,
+    FIRSTTIME varchar,
+    GUIDEPERSON varchar,
+    LINDICATIONS varchar,
+    LONGNESS integer,
+    MOTHBH varchar,
+    NURSE varchar,
+    PALACEDATE timestamp,
+    PERINEALELSE varchar,
+    PERINEALSIZE varchar,
+    PERINEALTRAITS varchar,
+    PERINEALTRAITS2 varchar,
+    PLACENTACHILDBIRTHTIME timestamp,
+    PLACENTAESPECIALLYCIRCS varchar,
+    PLACENTAINTEGRITY varchar,
+    PLACENTASIZE varchar,
+    PLACENTATHICKNESS integer,
+    PLACENTAWAY varchar,
+    PLACENTAWEIGHT integer,
+    PRIMARYDIAGNOSIS varchar,
+    PRODUCEDATE timestamp,
+    RAOGENGWEEKS integer,
+    RAOGENGWEEKS2 integer,
+    RAOGENGWEEKS3 integer,
+    RAOGENGWEEKS4 integer,
+    REASON varchar,
+    REMARK varchar,
+    SECONDTIME varchar,
+    SIGNATURE1 varchar,
+    SIZEWIDTH integer,
+    SURGERYELSE varchar,
+    SURGERYTYPE varchar,
+    SUTUREPINNUMBER integer,
+    SUTURESITUATION varchar,
+    SYMPTOMSSET varchar,
+    SYMPTOMSSETELSE varchar,
+    THIRDTIME varchar,
+    TIREMEMBRANEINTEGRITY varchar,
+    TIREORIENTATION varchar,
+    TURBIDITYLEVEL varchar,
+    UMBILICALCORDCIRCS varchar,
+    UMBILICALCORDLENGTH integer,
+    UMBILICALFOUR varchar,
+    VAGINALBLOODLOSS integer,
+    WAYOFBIRTH varchar
 );
 
 DROP TABLE IF EXISTS DR_FIRSTVISITRECORD CASCADE;
@@ -1208,7 +1696,8 @@ CREATE TABLE D_CLINICCASH (
     CHECKTIME timestamp,
     ISBALANCE integer,
     OPERATORID varchar,
-    OFFICETYPE varchar
+    OFFICETYPE varchar,
+    BALANCETIME timestamp
 );
 
 DROP TABLE IF EXISTS D_CLINICCASHCOLLECT CASCADE;
@@ -1227,6 +1716,19 @@ CREATE TABLE D_CLINICCASHCOLLECT (
     TURNINMONEY numeric,
     STARTTIME timestamp,
     ENDTIME timestamp
+);
+
+DROP TABLE IF EXISTS D_CLINICRETURNLEECHDOMAPPLY CASCADE;
+CREATE TABLE D_CLINICRETURNLEECHDOMAPPLY (
+    APPLYID varchar,
+    CLINICRECIPEID varchar,
+    DETAILACCOUNTID varchar,
+    DIAGNOSEID varchar,
+    EXISTINGAMOUNT integer,
+    LEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    SERIALNO integer
 );
 
 DROP TABLE IF EXISTS D_DETAIL_ACCOUNT CASCADE;
@@ -1338,6 +1840,42 @@ CREATE TABLE D_ECIPE_DETAIL (
     SERIALNO varchar
 );
 
+DROP TABLE IF EXISTS D_ECIPE_MEDICINE CASCADE;
+CREATE TABLE D_ECIPE_MEDICINE (
+    ORDERID varchar,
+    DETAILACCOUNTID varchar,
+    DIAGNOSEID varchar,
+    LEECHDOMNO varchar,
+    AMOUNT numeric,
+    EXISTINGAMOUNT numeric,
+    UNITPRICE numeric,
+    TOTALMONEY numeric,
+    DOSAGE numeric,
+    DOSE numeric,
+    REGISTEROFFICEID varchar,
+    DOCTORID varchar,
+    STOREROOMID varchar,
+    SENDLEECHDOMPHARMACYID varchar,
+    ECIPENUM varchar,
+    SERIALNO integer,
+    MEDICARETYPE varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    OLDOPERATOR varchar,
+    OLDORDERID varchar,
+    CANCELMARK integer,
+    SENDLEECHDOMMARK integer,
+    GIVELEECHDOMTIME timestamp,
+    GIVELEECHDOMWORKER varchar,
+    TRANSNUMBER varchar,
+    UPLOADTIME timestamp,
+    INHOSID varchar,
+    CURRENTINHOSMARK numeric,
+    BILLOFOFFICEID varchar,
+    LEECHDOMSTATE numeric,
+    EXITAMOUNT varchar
+);
+
 DROP TABLE IF EXISTS D_ECIPE_MEDICINE_HANG CASCADE;
 CREATE TABLE D_ECIPE_MEDICINE_HANG (
     ORDERID varchar,
@@ -1359,6 +1897,20 @@ CREATE TABLE D_ECIPE_MEDICINE_HANG (
     SENDLEECHDOMMARK integer,
     ECIPENUM varchar,
     HANGID varchar
+);
+
+DROP TABLE IF EXISTS D_GATHERING_DETAIL CASCADE;
+CREATE TABLE D_GATHERING_DETAIL (
+    GATHERINGID varchar,
+    ITEM varchar,
+    PAYMENTMONEY numeric,
+    INFACTMONEY numeric,
+    HANGMONEY numeric,
+    PAYMENTRETURN numeric,
+    INFACTRETURN numeric,
+    PERSONMONEY numeric,
+    PLANMONEY numeric,
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS D_GATHERING_INVOICEUSEDETAIL CASCADE;
@@ -1417,6 +1969,13 @@ CREATE TABLE D_GATHERING_MASTER (
     BESPEAKMONEY numeric
 );
 
+DROP TABLE IF EXISTS D_GROUPDATA CASCADE;
+CREATE TABLE D_GROUPDATA (
+    BUILDDATE timestamp,
+    REM varchar,
+    ITEMNAME varchar
+);
+
 DROP TABLE IF EXISTS D_GROUPDETAIL CASCADE;
 CREATE TABLE D_GROUPDETAIL (
     ITEMNAME varchar,
@@ -1433,6 +1992,51 @@ CREATE TABLE D_SICKTYPE (
     CUSTOMNO varchar,
     STROKENO varchar,
     SICKTYPE varchar
+);
+
+DROP TABLE IF EXISTS EMR_MARKINGSTANDARD CASCADE;
+CREATE TABLE EMR_MARKINGSTANDARD (
+    CONTENT varchar,
+    ISINDIVIDUALVETO integer,
+    SCORE numeric,
+    SCOREEXPLAIN varchar,
+    SCOREUNITS varchar,
+    STANDARDID varchar,
+    STANDARDINDEX integer,
+    STENCILID varchar,
+    VETOTYPE varchar
+);
+
+DROP TABLE IF EXISTS EMR_QUALITYGRADINGSTENCIL CASCADE;
+CREATE TABLE EMR_QUALITYGRADINGSTENCIL (
+    BASICREQUIREMENTS varchar,
+    CREATETIME timestamp,
+    CREATEUSER varchar,
+    PROJECTINDEX integer,
+    PROJECTNAME varchar,
+    SCORE numeric,
+    STENCILID varchar
+);
+
+DROP TABLE IF EXISTS EM_INDICATORS CASCADE;
+CREATE TABLE EM_INDICATORS (
+    CALCULATIONMODE varchar,
+    CUSTOMCODE varchar,
+    ICD varchar,
+    INDICATORSCLASS varchar,
+    INDICATORSCLASS1 varchar,
+    INDICATORSID varchar,
+    INDICATORSNAME varchar,
+    INDICATORSTYPEID varchar,
+    MEMO varchar
+);
+
+DROP TABLE IF EXISTS EM_INDICATORSTYPE CASCADE;
+CREATE TABLE EM_INDICATORSTYPE (
+    CUSTOMCODE varchar,
+    INDICATORSTYPE varchar,
+    INDICATORSTYPEID varchar,
+    MEMO varchar
 );
 
 DROP TABLE IF EXISTS E_CA_IDIOGRAPHRECORD CASCADE;
@@ -1489,11 +2093,56 @@ CREATE TABLE E_CONSULTATION (
     MEMO varchar
 );
 
+DROP TABLE IF EXISTS E_ERPEPISTEMEROOM CASCADE;
+CREATE TABLE E_ERPEPISTEMEROOM (
+    AUDITINGDATE timestamp,
+    AUDITINGOPERATORID varchar,
+    CODENO varchar,
+    CONTENT varchar,
+    CREATOPERATORID varchar,
+    CREATETIME timestamp,
+    CUSTOMNO varchar,
+    EPISTEMEID varchar,
+    ISAUDITING integer,
+    ISSTOP integer,
+    LEAVEL integer,
+    NODENAME varchar,
+    OFFICEID varchar,
+    PARENTNODEID varchar,
+    PROJECTTYPE varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    TEMPNAME varchar,
+    TEMPPATH varchar,
+    TEMPTYPE varchar,
+    UPDATETIME timestamp
+);
+
+DROP TABLE IF EXISTS E_GRADE CASCADE;
+CREATE TABLE E_GRADE (
+    AUTOMARK integer,
+    GRADEID varchar,
+    GRADENAME varchar,
+    ISAUTO integer,
+    ISOMONOMIALVERRULE integer,
+    PHASE varchar,
+    SOURCE integer
+);
+
 DROP TABLE IF EXISTS E_GRADEMEDRECTYPE CASCADE;
 CREATE TABLE E_GRADEMEDRECTYPE (
     ISCHECKED smallint,
-    MEDRECID varchar,
-    GRADEID varchar
+    GRADEID varchar,
+    MEDRECID varchar
+);
+
+DROP TABLE IF EXISTS E_IDIOGRAPHRECORD CASCADE;
+CREATE TABLE E_IDIOGRAPHRECORD (
+    IDIOGRAPHDATE timestamp,
+    IDIOGRAPHDOCTORID varchar,
+    IDIOGRAPHRECORDID varchar,
+    ISEFFECTIVE integer,
+    PADRECORDNO varchar
 );
 
 DROP TABLE IF EXISTS E_KNOWLEDGECODE CASCADE;
@@ -1508,6 +2157,91 @@ CREATE TABLE E_KNOWLEDGECODE (
     OWNERID varchar,
     OWNERTYPE varchar,
     SPELLNO varchar
+);
+
+DROP TABLE IF EXISTS E_MESSAGE CASCADE;
+CREATE TABLE E_MESSAGE (
+    CONTENT varchar,
+    FROMER varchar,
+    ISREADED varchar,
+    MESSAGEID varchar,
+    RECEIVER varchar,
+    RECONTENT varchar,
+    RESENDTIME timestamp,
+    SENDTIME timestamp,
+    ID varchar
+);
+
+DROP TABLE IF EXISTS E_MSGTEMPLATE CASCADE;
+CREATE TABLE E_MSGTEMPLATE (
+    CODENO varchar,
+    CONTENT varchar,
+    OWER varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    TEMPLATEID varchar
+);
+
+DROP TABLE IF EXISTS E_NEWPADCONTROLTYPE CASCADE;
+CREATE TABLE E_NEWPADCONTROLTYPE (
+    ISAUDIT integer,
+    ISCYCLE varchar,
+    ISINVOCATION integer,
+    KEYWORDS varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PADCONTROLDATE varchar,
+    PADCONTROLID varchar,
+    PADCONTROLMEDRECTYPE varchar,
+    PADCONTROLRELATIONSHIP varchar,
+    PADCONTROLTIME integer,
+    PADNAMEID varchar
+);
+
+DROP TABLE IF EXISTS E_NEWPADQUALITYCTRL_DETAIL CASCADE;
+CREATE TABLE E_NEWPADQUALITYCTRL_DETAIL (
+    ASKMEGBY varchar,
+    ASKMEGDATE timestamp,
+    CHECKDATE timestamp,
+    CHECKDOCTORID varchar,
+    CHECKEDBY varchar,
+    ERPADRECORDID varchar,
+    MSGSTATUS integer,
+    PADNAMEID varchar,
+    QDETAILID varchar,
+    QESTIONLEAVEL varchar,
+    QRECORDID varchar,
+    QUESTIONCONTENT varchar,
+    QUESTIONLINEINDEX integer,
+    QUESTIONMSGID varchar,
+    QUESTIONMSGNAME varchar,
+    QUESTIONTYPE varchar
+);
+
+DROP TABLE IF EXISTS E_NEWPADQUALITYCTRL_RECORD CASCADE;
+CREATE TABLE E_NEWPADQUALITYCTRL_RECORD (
+    CHARGEDOCTORID varchar,
+    CHECKESTATUS integer,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    ENTERHOSOFFICEID varchar,
+    INHOSID varchar,
+    INHOSOFFICEID varchar,
+    INHOSTIMES integer,
+    QRECORDID varchar,
+    VISITTIMES integer
+);
+
+DROP TABLE IF EXISTS E_NEWPATIENTPADCONTROL CASCADE;
+CREATE TABLE E_NEWPATIENTPADCONTROL (
+    COMPLETETIME timestamp,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    ISCOMPLETE integer,
+    PADCONTROLRECORDID varchar,
+    PADNAMEID varchar,
+    STARTTIME timestamp
 );
 
 DROP TABLE IF EXISTS E_OFFICEDAYREP_MAININFO CASCADE;
@@ -1527,13 +2261,68 @@ CREATE TABLE E_OFFICEDAYREP_MAININFO (
 
 DROP TABLE IF EXISTS E_PADCONTROLTYPE CASCADE;
 CREATE TABLE E_PADCONTROLTYPE (
-    REMARK varchar,
     PADCONTROLID varchar,
-    PADCONTROLTYPE varchar,
-    PADCONTROLTIME integer,
-    PADCONTROLUNIT varchar,
     PADCONTROLOBJECT varchar,
-    PADNAMEID varchar
+    PADCONTROLTIME integer,
+    PADCONTROLTYPE varchar,
+    PADCONTROLUNIT varchar,
+    PADNAMEID varchar,
+    REMARK varchar
+);
+
+DROP TABLE IF EXISTS E_PADIDIOGRAPH CASCADE;
+CREATE TABLE E_PADIDIOGRAPH (
+    IDIOGRAPHPICTURE bytea,
+    ISENABLED integer,
+    OPERADATE timestamp,
+    OPERATORID varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS E_PADNODE CASCADE;
+CREATE TABLE E_PADNODE (
+    NODEID varchar,
+    NODENAME varchar,
+    NODETYPE varchar,
+    APPLYITEM varchar,
+    ALLOWNULL integer,
+    ALLOWUSE integer,
+    OPERATORID varchar,
+    OPERATORDATE timestamp
+);
+
+DROP TABLE IF EXISTS E_PADNODECONTENT CASCADE;
+CREATE TABLE E_PADNODECONTENT (
+    EPADNODEID varchar,
+    EPADNODENAME varchar,
+    EPADNODECONTENT varchar,
+    EPADTYPE varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    OPERATORID varchar,
+    OPERATORDATE timestamp
+);
+
+DROP TABLE IF EXISTS E_PADQUALITYCTRL_DETAIL CASCADE;
+CREATE TABLE E_PADQUALITYCTRL_DETAIL (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    INHOSTIMES integer,
+    DIAGNOSEID varchar,
+    VISITTIMES varchar,
+    ENTERHOSOFFICEID varchar,
+    INHOSOFFICEID varchar,
+    CHARGEDOCTOR varchar,
+    CLINICDOCTOR varchar,
+    QUESTIONTYPE varchar,
+    QUESTIONMSGID varchar,
+    QUESTIONMSGNAME varchar,
+    ISSUEDBY varchar,
+    ISSUEDDATE timestamp,
+    MSGSTATUS varchar,
+    ASKMEGDATE timestamp,
+    QESTIONLEAVEL varchar,
+    QUESTIONCONTENT varchar
 );
 
 DROP TABLE IF EXISTS E_PADQUESTION_MESG CASCADE;
@@ -1558,18 +2347,32 @@ CREATE TABLE E_PADQUESTION_TYPE (
     STROKENO varchar
 );
 
-DROP TABLE IF EXISTS E_PADRECORD_TRANS CASCADE;
-CREATE TABLE E_PADRECORD_TRANS (
-    PADRECORDTRANSID varchar,
+DROP TABLE IF EXISTS E_PADRECORD_LEND CASCADE;
+CREATE TABLE E_PADRECORD_LEND (
+    APPLYTIME timestamp,
     INHOSID varchar,
     INHOSTIMES integer,
-    CURRENTINHOSMARK integer,
-    OUTOFFICEID varchar,
-    OUTDOCTORID varchar,
-    INOFFICEID varchar,
-    INDOCTORID varchar,
+    LENDDOCTORID varchar,
+    LENDOFFICEID varchar,
+    LENDTIME timestamp,
     OPERATORID varchar,
-    DEALTIME timestamp
+    OVERTIME timestamp,
+    REMARK varchar,
+    STATE integer
+);
+
+DROP TABLE IF EXISTS E_PADRECORD_TRANS CASCADE;
+CREATE TABLE E_PADRECORD_TRANS (
+    CURRENTINHOSMARK integer,
+    DEALTIME timestamp,
+    INDOCTORID varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    INOFFICEID varchar,
+    OPERATORID varchar,
+    OUTDOCTORID varchar,
+    OUTOFFICEID varchar,
+    PADRECORDTRANSID varchar
 );
 
 DROP TABLE IF EXISTS E_PADRULE CASCADE;
@@ -2128,6 +2931,22 @@ CREATE TABLE E_PATHOLOGICALMANAGE (
     LOSTOPERATORNAME varchar
 );
 
+DROP TABLE IF EXISTS E_PATHOLOGICAL_INSTORAGE CASCADE;
+CREATE TABLE E_PATHOLOGICAL_INSTORAGE (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    CASENUMBER varchar,
+    ARCHIVES varchar,
+    FRAME varchar,
+    SURFACE varchar,
+    FLOOR varchar,
+    INSTORAGEOPTIME timestamp,
+    INSTORAGEOPID varchar,
+    INSTORAGEOPSHOW varchar,
+    MARK varchar,
+    STORAGEMARK integer
+);
+
 DROP TABLE IF EXISTS E_PATIENTPADCONTROL CASCADE;
 CREATE TABLE E_PATIENTPADCONTROL (
     INHOSTIMES integer,
@@ -2187,6 +3006,38 @@ CREATE TABLE E_PATIENTPADRECORD (
     PADTITLE varchar
 );
 
+DROP TABLE IF EXISTS E_SURGERMAMAGER CASCADE;
+CREATE TABLE E_SURGERMAMAGER (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    CASEID varchar,
+    PATIENTNAME varchar,
+    AGE numeric,
+    SEX varchar,
+    LEAVEOFFICE varchar,
+    LEAVEOFFICEID varchar,
+    LEAVEHOSDIAGNOSE_0 varchar,
+    ICD_10CODE_0 varchar,
+    STARCODE_0 varchar,
+    OPSHANDLENO_0 varchar,
+    OPSHANDLENAME_0 varchar,
+    OPSDOCTOR_0 varchar,
+    ROUNDINGYNURSE varchar,
+    SCRUBNURSE varchar,
+    FIRSTASSISTANT_0 varchar,
+    SECONDASSISTANT_0 varchar,
+    THIRDASSISTANT_0 varchar,
+    NARCOSISWAY_0 varchar,
+    NARCOSISDOCTOR_1 varchar,
+    IS_EXAMINE_ILL varchar,
+    OPSDATE_BEGIN varchar,
+    OPSDATE_END varchar,
+    OPSDOCTOR_ROOM varchar,
+    OPSCOMMENT varchar,
+    OPERATION_DATE timestamp,
+    OPERATOR varchar
+);
+
 DROP TABLE IF EXISTS E_TECHNICALPOST CASCADE;
 CREATE TABLE E_TECHNICALPOST (
     COMMENTARY varchar,
@@ -2198,6 +3049,67 @@ CREATE TABLE E_TECHNICALPOST (
     POSTRANK varchar,
     REGISTERTYPEID integer,
     CANQUEUE varchar
+);
+
+DROP TABLE IF EXISTS E_ZKZBINFO CASCADE;
+CREATE TABLE E_ZKZBINFO (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    ISYYXQX varchar,
+    ISYYQXYWCCSHSLS varchar,
+    ISYNZCHDD varchar,
+    SSBDYSLBLZDQK varchar,
+    SHYZCD varchar,
+    SPACEDAYS varchar,
+    WEIGHTLEVEL varchar,
+    OPSDRAGELEVEL_0 varchar,
+    OPSDRAGELEVEL_1 varchar,
+    OPSDRAGELEVEL_2 varchar,
+    OPSDRAGELEVEL_3 varchar,
+    OPSDRAGELEVEL_4 varchar,
+    OPSDRAGELEVEL_5 varchar,
+    ISRETURNOPS_0 varchar,
+    ISRETURNOPS_1 varchar,
+    ISRETURNOPS_2 varchar,
+    ISRETURNOPS_3 varchar,
+    ISRETURNOPS_4 varchar,
+    ISRETURNOPS_5 varchar,
+    ISWSSQ_0 varchar,
+    ISWSSQ_1 varchar,
+    ISWSSQ_2 varchar,
+    ISWSSQ_3 varchar,
+    ISWSSQ_4 varchar,
+    ISWSSQ_5 varchar,
+    ISZQ_0 varchar,
+    ISZQ_1 varchar,
+    ISZQ_2 varchar,
+    ISZQ_3 varchar,
+    ISZQ_4 varchar,
+    ISZQ_5 varchar,
+    ISYWYL_0 varchar,
+    ISYWYL_1 varchar,
+    ISYWYL_2 varchar,
+    ISYWYL_3 varchar,
+    ISYWYL_4 varchar,
+    ISYWYL_5 varchar,
+    ISUSEKJYW_0 varchar,
+    ISUSEKJYW_1 varchar,
+    ISUSEKJYW_2 varchar,
+    ISUSEKJYW_3 varchar,
+    ISUSEKJYW_4 varchar,
+    ISUSEKJYW_5 varchar,
+    KJYWUSEDAYS_0 varchar,
+    KJYWUSEDAYS_1 varchar,
+    KJYWUSEDAYS_2 varchar,
+    KJYWUSEDAYS_3 varchar,
+    KJYWUSEDAYS_4 varchar,
+    KJYWUSEDAYS_5 varchar,
+    ISSQGY_0 varchar,
+    ISSQGY_1 varchar,
+    ISSQGY_2 varchar,
+    ISSQGY_3 varchar,
+    ISSQGY_4 varchar,
+    ISSQGY_5 varchar
 );
 
 DROP TABLE IF EXISTS F_DIAGNOSE CASCADE;
@@ -2257,6 +3169,103 @@ CREATE TABLE F_SCHEDUL (
     WORKTYPE varchar
 );
 
+DROP TABLE IF EXISTS HIS_INSPECTION_RESULT CASCADE;
+CREATE TABLE HIS_INSPECTION_RESULT (
+    CHINESE_NAME varchar,
+    ENGLISH_NAME varchar,
+    INSPECTION_ID varchar,
+    ORIGINAL_RESULT varchar,
+    QUALITATIVE_RESULT varchar,
+    QUANTITATIVE_RESULT varchar,
+    REMARK varchar,
+    TEST_ITEM_ID varchar,
+    TEST_ITEM_REFERENCE varchar,
+    TEST_ITEM_SORT varchar,
+    TEST_ITEM_UNIT varchar
+);
+
+DROP TABLE IF EXISTS HIS_INSPECTION_SAMPLE CASCADE;
+CREATE TABLE HIS_INSPECTION_SAMPLE (
+    AGE_INPUT varchar,
+    CHECK_PERSON varchar,
+    CHECK_TIME timestamp,
+    CLINICAL_DIAGNOSES varchar,
+    INPATIENT_ID varchar,
+    INSPECTION_ID varchar,
+    INSPECTION_PERSON varchar,
+    INSPECTION_STATE varchar,
+    OUTPATIENT_ID varchar,
+    PATIENT_BED varchar,
+    PATIENT_DEPT varchar,
+    PATIENT_NAME varchar,
+    PATIENT_SEX varchar,
+    PATIENT_TYPE varchar,
+    PATIENT_WARD varchar,
+    READ_PERSON varchar,
+    READ_STATE varchar,
+    READ_TIME timestamp,
+    REMARK varchar,
+    REMARK_NAME varchar,
+    REQUISITION_ID varchar,
+    REQUISITION_PERSON varchar,
+    SAMPLE_CLASS_NAME varchar,
+    SAMPLING_TIME varchar,
+    TEST_ORDER_NAME varchar
+);
+
+DROP TABLE IF EXISTS HIS_REQUISITION CASCADE;
+CREATE TABLE HIS_REQUISITION (
+    BLOODTYPE_ABO varchar,
+    BLOODTYPE_RH varchar,
+    CHARGE numeric,
+    CHARGE_ITEM_ID varchar,
+    CHARGE_ITEM_ID_LIS varchar,
+    CHARGE_ITEM_STATE varchar,
+    CHARGE_NAME varchar,
+    CHARGE_NUM numeric,
+    CHARGE_PERSON varchar,
+    CHARGE_STATE varchar,
+    CHARGE_TIME timestamp,
+    CHARGE_TYPE varchar,
+    CLINICAL_DIAGNOSES varchar,
+    ESPECIAL_CONDITION varchar,
+    EXECUTE_DEPT varchar,
+    EXECUTE_PERSON varchar,
+    EXECUTE_TIME timestamp,
+    HIS_ID varchar,
+    ID varchar,
+    INFECTION varchar,
+    INPATIENT_ID varchar,
+    INSPECTED_INFO varchar,
+    MEDICAL_RECORD varchar,
+    OUTPATIENT_ID varchar,
+    PATIENT_AGE varchar,
+    PATIENT_BED varchar,
+    PATIENT_DEPT varchar,
+    PATIENT_NAME varchar,
+    PATIENT_NATION varchar,
+    PATIENT_SEX varchar,
+    PATIENT_TYPE varchar,
+    PATIENT_WARD varchar,
+    PRINT_DEPT varchar,
+    PRINT_PERSON varchar,
+    PRINT_TIME timestamp,
+    RECEIVE_DEPT varchar,
+    RECEIVE_PERSON varchar,
+    RECEIVE_TIME timestamp,
+    REMARK varchar,
+    REQUISITION_DEPT varchar,
+    REQUISITION_ID varchar,
+    REQUISITION_PERSON varchar,
+    REQUISITION_STATE varchar,
+    REQUISITION_TIME timestamp,
+    SAMPLE_CLASS varchar,
+    SAMPLING_DEPT varchar,
+    SAMPLING_PERSON varchar,
+    SAMPLING_POSITION varchar,
+    SAMPLING_TIME timestamp
+);
+
 DROP TABLE IF EXISTS HQMS_ICDCODE CASCADE;
 CREATE TABLE HQMS_ICDCODE (
     ID varchar,
@@ -2272,6 +3281,52 @@ CREATE TABLE HQMS_INTERFACE (
     OURCONTENT varchar,
     INTERFACECONTENT varchar,
     INTERFACENAME varchar
+);
+
+DROP TABLE IF EXISTS H_ACCESSION CASCADE;
+CREATE TABLE H_ACCESSION (
+    ACCESSIONNO varchar,
+    ADMISSION_ID varchar,
+    CHECKDATE timestamp,
+    CHECKITEM varchar,
+    DETAILACCOUNTID varchar,
+    ITEMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    PETIENTID varchar,
+    STUDYUID varchar,
+    USEFLAG varchar,
+    USETYPE varchar
+);
+
+DROP TABLE IF EXISTS H_ADVANCE_RECORD CASCADE;
+CREATE TABLE H_ADVANCE_RECORD (
+    OFFICEID varchar,
+    ADVANCEID varchar,
+    INHOSID varchar,
+    RECEIPTID varchar,
+    CURRENTINHOSMARK integer,
+    PAYMONEY numeric,
+    PAYMODEID varchar,
+    CHEQUEID varchar,
+    BUSINESSBANK varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    CANCELMARK integer
+);
+
+DROP TABLE IF EXISTS H_APPITEM_INFO CASCADE;
+CREATE TABLE H_APPITEM_INFO (
+    CURRENTINHOSMARK integer,
+    DETAILACCOUNTID varchar,
+    INHOSID varchar,
+    ITEMID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    TOPPERCENT numeric,
+    TOPPRICE numeric
 );
 
 DROP TABLE IF EXISTS H_BALANCE_DETAIL CASCADE;
@@ -2423,6 +3478,14 @@ CREATE TABLE H_CAUTIONER (
     NOTES varchar
 );
 
+DROP TABLE IF EXISTS H_CHANGEHOS CASCADE;
+CREATE TABLE H_CHANGEHOS (
+    CHANGETYPE varchar,
+    ID varchar,
+    MEDICTYPE varchar,
+    STANDARD varchar
+);
+
 DROP TABLE IF EXISTS H_CHARGESEGMENTATION CASCADE;
 CREATE TABLE H_CHARGESEGMENTATION (
     AMOUNT numeric,
@@ -2446,6 +3509,40 @@ CREATE TABLE H_CHARGE_TYPE (
     STROKENO varchar,
     CHARGETYPE varchar,
     MARK varchar
+);
+
+DROP TABLE IF EXISTS H_CHECKLISTS CASCADE;
+CREATE TABLE H_CHECKLISTS (
+    CHECKLISTNO varchar,
+    CHECKSERIALNUM integer,
+    CHECKOFFICEID varchar,
+    CHECKITEMID varchar,
+    CHECKPURPOSE varchar,
+    APPLYDOCTORID varchar,
+    APPLYTIME timestamp,
+    APPLYOFFICEID varchar,
+    DIAGNOSEID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    AMMOUNT numeric,
+    UNITPRICE numeric,
+    TOTALMONEY numeric,
+    ISCHARGESTATE integer,
+    ISPRECEDENCE integer,
+    MEDORDPARENTNO integer,
+    MEDORDCHILDNO integer,
+    EXEMPLAR varchar,
+    APPLYSTATE integer,
+    CHECKTYPE varchar,
+    REMARK varchar
+);
+
+DROP TABLE IF EXISTS H_CHECKLISTSDETAIL CASCADE;
+CREATE TABLE H_CHECKLISTSDETAIL (
+    CHECKLISTNO varchar,
+    DETAILSERIALNUM varchar,
+    CHECKNODENAME varchar,
+    CHECKNODECONTENT varchar
 );
 
 DROP TABLE IF EXISTS H_CONTRACTOR_BED CASCADE;
@@ -2497,6 +3594,22 @@ CREATE TABLE H_FOREGIFT_RECORD (
     MONEY numeric
 );
 
+DROP TABLE IF EXISTS H_HOSACCOUNTDETAIL CASCADE;
+CREATE TABLE H_HOSACCOUNTDETAIL (
+    ACCOUNTID varchar,
+    GENERALLEDGERTYPE varchar,
+    BORROWMONEY numeric,
+    LEADMONEY numeric,
+    BORROWING varchar,
+    PRESENTPERIODBALANCE numeric,
+    RECORDSTATE varchar,
+    CHARGEUPDATE timestamp,
+    VOUCHERNO integer,
+    SUMMARY varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar
+);
+
 DROP TABLE IF EXISTS H_HOSPITAL_CARD CASCADE;
 CREATE TABLE H_HOSPITAL_CARD (
     INHOSCONDITION varchar,
@@ -2522,6 +3635,24 @@ CREATE TABLE H_HOSTRANSFERCHARGEUPVOUCHER (
     VOUCHERNO integer,
     OPERATEDATE timestamp,
     OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSAUDITING CASCADE;
+CREATE TABLE H_INHOSAUDITING (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    REBATEID varchar,
+    AUDITNO varchar,
+    CHARGEDOCTOR varchar,
+    DIAGNOSEID varchar,
+    ENTERHOSOFFICEID varchar,
+    FAMILYID varchar,
+    INHOSAUDITDATE timestamp,
+    INHOSSTATE integer,
+    MEDICALID varchar,
+    MEDTYPE varchar,
+    ISTOTAL integer,
+    DISEASECODE varchar
 );
 
 DROP TABLE IF EXISTS H_INHOSCHARGE_DETAIL CASCADE;
@@ -2562,6 +3693,38 @@ CREATE TABLE H_INHOSCHARGE_DETAIL (
     UPLOADTIME varchar,
     DISCOUNTDEFRAY numeric,
     LEECHDOMNO varchar
+);
+
+DROP TABLE IF EXISTS H_INHOSCHARGE_DETAIL_HANG CASCADE;
+CREATE TABLE H_INHOSCHARGE_DETAIL_HANG (
+    HANGITEMID varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    INHOSID varchar,
+    CASHDEFRAY numeric,
+    ACCOUNTDEFRAY numeric,
+    DISCOUNTPAY numeric,
+    DETAILACCOUNTID varchar,
+    HANGID varchar,
+    BILLID varchar,
+    ITEMID varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    MONEY numeric,
+    BILLOFOFFICEID varchar,
+    EXECOFFICE varchar,
+    OCCUROFFICEID varchar,
+    BILLOFDOCTORID varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    ACCOUNTSTYPE varchar,
+    SELFMONEYPAY numeric,
+    CANCELMARK integer,
+    HANGTIME timestamp,
+    EXECOFFICEID varchar,
+    CHARGEITEM varchar,
+    UNIT varchar,
+    SUMMARY varchar
 );
 
 DROP TABLE IF EXISTS H_INHOSLEECHDOM_DETAIL CASCADE;
@@ -2636,7 +3799,6 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     ANTIBACTERIALLEVEL varchar,
     COLOR integer,
     LEECHDOMCHANGECOLOR integer,
-    SHOWAMOUNT varchar,
     PHARMACYSHOWPACK varchar,
     ITEMID varchar,
     ACCOUNTSTYPE varchar,
@@ -3072,7 +4234,6 @@ CREATE TABLE H_MATERIALSEXPEND_DETAIL (
     OPERATEDATE timestamp,
     OPERATORID varchar,
     BATCHSERIAL varchar,
-    PACKAMOUNT varchar,
     NEWBATCHSERIAL smallint,
     STORAGEAMOUNT varchar
 );
@@ -3088,10 +4249,17 @@ CREATE TABLE H_MEDICALDEBT (
     INHOSTIMES integer
 );
 
+DROP TABLE IF EXISTS H_MEDIC_BED CASCADE;
+CREATE TABLE H_MEDIC_BED (
+    ID varchar,
+    MEDICTYPE varchar,
+    PERSONTYPE varchar,
+    STANDARD varchar
+);
+
 DROP TABLE IF EXISTS H_MEDMATERIALS_ACCOUNT CASCADE;
 CREATE TABLE H_MEDMATERIALS_ACCOUNT (
     AMOUNT numeric,
-    PACKAMOUNT varchar,
     CURRENTINHOSMARK integer,
     DIAGNOSEID varchar,
     EXECOFFICEID varchar,
@@ -3105,6 +4273,18 @@ CREATE TABLE H_MEDMATERIALS_ACCOUNT (
     BATCHSERIAL varchar,
     AUDITINGTIME timestamp,
     AUDITINGPERSONID varchar
+);
+
+DROP TABLE IF EXISTS H_MEDORDAUDITL_RECORD CASCADE;
+CREATE TABLE H_MEDORDAUDITL_RECORD (
+    AUDITCONTENT varchar,
+    AUDITORID varchar,
+    AUDITSTATE integer,
+    AUDITTIME timestamp,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    MEDORDTYPE varchar,
+    PARENTNO integer
 );
 
 DROP TABLE IF EXISTS H_OFFICEGROUP CASCADE;
@@ -3167,6 +4347,19 @@ CREATE TABLE H_TENDTIME (
     TENDTIMEID varchar
 );
 
+DROP TABLE IF EXISTS H_TIMEROLLFEE CASCADE;
+CREATE TABLE H_TIMEROLLFEE (
+    RELATIONID numeric,
+    BEDTYPE varchar,
+    MASTERITEMID varchar,
+    TIMEROLLFEEITEMID varchar,
+    ROLLTIME_BEGIN varchar,
+    ROLLTIME_END varchar,
+    STOPFLAG integer,
+    STOPDATE timestamp,
+    STOPOPERATOR varchar
+);
+
 DROP TABLE IF EXISTS H_TRANSFER_OFFICE CASCADE;
 CREATE TABLE H_TRANSFER_OFFICE (
     TRANSFEROFFICEID varchar,
@@ -3185,6 +4378,14 @@ CREATE TABLE H_TRANSFER_OFFICE (
     DIAGNOSEID varchar
 );
 
+DROP TABLE IF EXISTS IF_CASE CASCADE;
+CREATE TABLE IF_CASE (
+    CASEID varchar,
+    CASENAME varchar,
+    CASETYPE varchar,
+    STATE integer
+);
+
 DROP TABLE IF EXISTS IF_ILLSUB CASCADE;
 CREATE TABLE IF_ILLSUB (
     SUBILLID integer,
@@ -3192,6 +4393,43 @@ CREATE TABLE IF_ILLSUB (
     SUBILLSUBNAME varchar,
     STATE integer,
     ILLCODENAME varchar
+);
+
+DROP TABLE IF EXISTS IF_INFECTIONREPORTCARD CASCADE;
+CREATE TABLE IF_INFECTIONREPORTCARD (
+    REPORTID varchar,
+    REPORTTYPE varchar,
+    INFECTIONTYPE varchar,
+    CARDCODE varchar,
+    CARDTYPE varchar,
+    DIAGNOSEID varchar,
+    FULLAGE varchar,
+    BIRTHDAY timestamp,
+    FULLAGEUNIT varchar,
+    UNIT varchar,
+    PHONE varchar,
+    PROVINCEID varchar,
+    CITYID varchar,
+    COUNTY varchar,
+    VILLAGE varchar,
+    HAMLET varchar,
+    GATESIGN varchar,
+    BETAKENBADDATE timestamp,
+    DIAGNOSEDATE timestamp,
+    DIEDATE timestamp,
+    OTHERILLNESS varchar,
+    CORRECTILLNAME varchar,
+    UNTREADREASON varchar,
+    REPORTUNIT varchar,
+    REPORTUNITPHONE varchar,
+    PARENTNAME varchar,
+    OPERATORID varchar,
+    REPORTDATE timestamp,
+    REPORTSTATE varchar,
+    MEMO varchar,
+    STATE integer,
+    ATTRIBUTE varchar,
+    REPORTDOCTORID varchar
 );
 
 DROP TABLE IF EXISTS IF_INFECTIOUSILL CASCADE;
@@ -3228,6 +4466,17 @@ CREATE TABLE IF_SUFFERILL (
     PARTICIPANTSTAT integer
 );
 
+DROP TABLE IF EXISTS INHOSAUDITINGINFO CASCADE;
+CREATE TABLE INHOSAUDITINGINFO (
+    REBATEID varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    AREA varchar,
+    CURRENTSTARTEMONEY numeric,
+    HISTORYSTARTEMONEY numeric,
+    MEDICALYEARS integer
+);
+
 DROP TABLE IF EXISTS INPUTTYPE CASCADE;
 CREATE TABLE INPUTTYPE (
     TYPEID varchar,
@@ -3235,6 +4484,59 @@ CREATE TABLE INPUTTYPE (
     PYM varchar,
     ZJM varchar,
     MARK varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_DETAIL CASCADE;
+CREATE TABLE I_BALANCE_DETAIL (
+    BALANCEID varchar,
+    ITEMNAME varchar,
+    ITEMVALUES varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_INFO CASCADE;
+CREATE TABLE I_BALANCE_INFO (
+    ACCOUNTBALANCE numeric,
+    ACCOUNTPAY numeric,
+    BALANCEID varchar,
+    BALANCEINFO varchar,
+    BALANCESIGN varchar,
+    CARDNO varchar,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    DIAGNOSETIME timestamp,
+    DISACOUNTPAY numeric,
+    FLAG integer,
+    INHOSCHECK varchar,
+    INHOSID varchar,
+    INVOICEID varchar,
+    MEDAREAID varchar,
+    MEDICARENO varchar,
+    MEDICARETYPE integer,
+    MEDTYPE varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    OTHERPAY numeric,
+    OUTHOSCHECK varchar,
+    PERSONMONEY numeric,
+    PERSONTYPE varchar,
+    PRE0 numeric,
+    PRE1 numeric,
+    PRE2 numeric,
+    PRE3 numeric,
+    PRE4 numeric,
+    PRE5 numeric,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    REGISTFLOWNO varchar,
+    REMARK varchar,
+    RETURNMEDNO varchar,
+    TOTALMONEY numeric,
+    UPLOADSIGN integer,
+    MEDBALANCEID varchar,
+    ITEM1 varchar,
+    ITEM2 varchar
 );
 
 DROP TABLE IF EXISTS I_BALANCE_INFODETAIL CASCADE;
@@ -3276,6 +4578,32 @@ CREATE TABLE I_BALANCE_OTHERINFO (
     ITEMVALUE varchar,
     MEDTYPE integer,
     INVOICEID varchar
+);
+
+DROP TABLE IF EXISTS I_BALANCE_OUTINFO CASCADE;
+CREATE TABLE I_BALANCE_OUTINFO (
+    OPERATORNAME varchar,
+    COMPUTERNAME varchar,
+    JYBH varchar,
+    JYLSH varchar,
+    JYYZM varchar,
+    JYKZ varchar,
+    JYSR varchar,
+    RETURNCODE varchar,
+    BUSSINESSTYPE varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    RETURNMSG varchar,
+    ICODE varchar,
+    OPERATORID varchar,
+    PCCODE varchar,
+    BUSINESSCODE varchar,
+    OPERATORTIME timestamp,
+    BALANCEID varchar,
+    OUTPROJECT varchar,
+    OUTCONTENT varchar,
+    BUSSINESSTIME timestamp,
+    BUSSINESSFLAG integer
 );
 
 DROP TABLE IF EXISTS I_BALANCE_RECORD CASCADE;
@@ -3338,6 +4666,19 @@ CREATE TABLE I_DETAIL_RELATIONS (
     DIAGNOSEID varchar
 );
 
+DROP TABLE IF EXISTS I_ITEMRELATIONJB CASCADE;
+CREATE TABLE I_ITEMRELATIONJB (
+    ITEMIDHIS varchar,
+    ITEMIDMED varchar,
+    OPID varchar,
+    IMPORTDT timestamp,
+    TRANDT timestamp,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    CLINICTYPE integer
+);
+
 DROP TABLE IF EXISTS I_ITEMRELATIONYP CASCADE;
 CREATE TABLE I_ITEMRELATIONYP (
     MEDICARETYPE integer,
@@ -3351,6 +4692,136 @@ CREATE TABLE I_ITEMRELATIONYP (
     PRE3 varchar,
     ITEMIDHISMAIN varchar,
     CLINICTYPE integer
+);
+
+DROP TABLE IF EXISTS I_ITEMRELATIONZL CASCADE;
+CREATE TABLE I_ITEMRELATIONZL (
+    MEDICARETYPE varchar,
+    ITEMIDHIS varchar,
+    ITEMIDMED varchar,
+    OPID varchar,
+    IMPORTDT timestamp,
+    TRANDT timestamp,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    CLINICTYPE integer
+);
+
+DROP TABLE IF EXISTS I_ITEMYP CASCADE;
+CREATE TABLE I_ITEMYP (
+    ITEMID varchar,
+    ITEMNAME varchar,
+    SPEC varchar,
+    DOSAGETYPE varchar,
+    UNIT varchar,
+    UNITPRICE numeric,
+    SPELLNO varchar,
+    ITEMTYPE varchar,
+    FEETYPE varchar,
+    GRADE varchar,
+    PAYRATE varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    OPID varchar,
+    TRANDT timestamp
+);
+
+DROP TABLE IF EXISTS I_ITEMZL CASCADE;
+CREATE TABLE I_ITEMZL (
+    ITEMID varchar,
+    ITEMNAME varchar,
+    SPEC varchar,
+    DOSAGETYPE varchar,
+    UNIT varchar,
+    UNITPRICE numeric,
+    SPELLNO varchar,
+    ITEMTYPE varchar,
+    FEETYPE varchar,
+    GRADE varchar,
+    PAYRATE varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    OPID varchar,
+    TRANDT timestamp
+);
+
+DROP TABLE IF EXISTS I_NH_BALANCE_INFO CASCADE;
+CREATE TABLE I_NH_BALANCE_INFO (
+    BALANCEID varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    PATIENTNAME varchar,
+    SEX varchar,
+    AGE integer,
+    LINKMODE varchar,
+    ADDRESS varchar,
+    ENTERHOSDATE timestamp,
+    LEAVEHOSDATE timestamp,
+    INHOSDAYS integer,
+    HOUSEHOLDER varchar,
+    RELATION varchar,
+    MEDICARENO varchar,
+    COUNTYID varchar,
+    DISCOUNTRATE numeric,
+    ILLNESSID varchar,
+    RATIONSTAN numeric,
+    SUBSIDYSTAN numeric,
+    SELFSTAN numeric,
+    CUREWAY varchar,
+    CUREDEGREE varchar,
+    YEARHOSTIMES integer,
+    YEARREDEEM numeric,
+    SPECIALCHECKS integer,
+    SPECIALCHECKSIN integer,
+    TOTAFEE numeric,
+    HOSBURDEN numeric,
+    HOSBALANCE numeric,
+    BLOODFEE numeric,
+    BLOODSUBSIDY numeric,
+    MEDICARESUBSIDY numeric,
+    BOORSUBSIDY numeric,
+    LOWSUBSIDY numeric,
+    FACTSUBSIDY numeric,
+    ISMEDICAREFIVE integer,
+    ISMEDICARELOW integer,
+    ISMEDICAREBOOR integer,
+    ISMEDICAREILL integer,
+    ISMEDICAREILL3 integer,
+    ISMEDICAREILL13 integer,
+    DRUGFEE numeric,
+    DRUGFEERATE numeric,
+    SELFDRUGFEE numeric,
+    SELFDRUGFEERATE numeric,
+    STUFFFEE numeric,
+    STUFFFEEIN numeric,
+    TOTAFEEOUT numeric,
+    TOTAFEEIN numeric,
+    FLOATSTAN numeric,
+    MEDICAREILL3 numeric,
+    MEDICAREILL13 numeric,
+    MEDICAREILLSUM numeric,
+    OPERATORID varchar,
+    OPERATEDATE timestamp
+);
+
+DROP TABLE IF EXISTS I_NH_DICT_COUNTY CASCADE;
+CREATE TABLE I_NH_DICT_COUNTY (
+    COUNTYID varchar,
+    SERIALNO integer,
+    COUNTYNAME varchar,
+    NAME_PYJM varchar,
+    DISCOUNTRATE numeric,
+    IS_ENABLE integer,
+    OPERATORID varchar,
+    CREATEDATE timestamp,
+    OPERATEDATE timestamp
 );
 
 DROP TABLE IF EXISTS I_NH_DICT_ILLNESS CASCADE;
@@ -3384,6 +4855,109 @@ CREATE TABLE I_UPLOADSUCCESSRECORDS (
     TRANSNUMBER varchar,
     REQUESTNUMBER varchar,
     REMARK integer
+);
+
+DROP TABLE IF EXISTS MM_ATTACHMENTINFO CASCADE;
+CREATE TABLE MM_ATTACHMENTINFO (
+    ATTACHMENTID varchar,
+    ATTACHMENTNAME varchar,
+    RELATIONID varchar,
+    RELATIONNAME varchar,
+    RELATIONTYPE varchar,
+    FILENO varchar,
+    FILEENDDATE timestamp,
+    OPERATORID varchar,
+    CREATEDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp,
+    FILED bytea
+);
+
+DROP TABLE IF EXISTS MM_GOODSANDTENDERINFO CASCADE;
+CREATE TABLE MM_GOODSANDTENDERINFO (
+    GOODSID varchar,
+    GOODSNAME varchar,
+    GENERICNAME varchar,
+    GNSPEELNO varchar,
+    GNCUSTOMNO varchar,
+    REGISTERNAME varchar,
+    RNSPEELNO varchar,
+    RNCUSTOMNO varchar,
+    ITEMSPECIFICATION varchar,
+    MANUFACTURERID varchar,
+    GSID varchar,
+    UNIT varchar,
+    USESTATE integer,
+    MANAGECATEGORY varchar,
+    DOMESTICANDIMPORT varchar,
+    YIELDLY varchar,
+    USEID varchar,
+    ISSTOPSIGNS integer,
+    ISWHOLETRACE integer,
+    GOODSREMARK varchar,
+    SUPPLIERID varchar,
+    CONTACTPERSON varchar,
+    CONTACTPERSONIDENTITY varchar,
+    ADDREASS varchar,
+    PHONE varchar,
+    ISMULTISTAGEAGENCY integer,
+    SUPERIORSUPPLIER varchar,
+    MANDATARY varchar,
+    MANDATARYIDENTITY varchar,
+    MANDATARYPHONE varchar,
+    BIDDINGTYPE integer,
+    BIDDINGDATE timestamp,
+    SUPPLYPRICE numeric,
+    ISACCOUNTING integer,
+    CHARGECODE varchar,
+    DRUGADDRATE varchar,
+    RETAILPRICE numeric,
+    CHARGESTATE integer,
+    FILENO varchar,
+    TENDERREMARK varchar,
+    VERIFY integer,
+    VERIFYTIME timestamp,
+    OFFICEID varchar,
+    OPERATORID varchar,
+    UPDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp,
+    SUPPLYENDDATE timestamp
+);
+
+DROP TABLE IF EXISTS MM_MANUFACTURER CASCADE;
+CREATE TABLE MM_MANUFACTURER (
+    MANUFACTURERID varchar,
+    MANUFACTURERNAME varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    FAXES varchar,
+    EMIAL varchar,
+    ADDRESS varchar,
+    PHONE varchar,
+    REMARK varchar,
+    OPERATORID varchar,
+    CREATEDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp
+);
+
+DROP TABLE IF EXISTS MM_SUPPLIER CASCADE;
+CREATE TABLE MM_SUPPLIER (
+    SUPPLIERID varchar,
+    SUPPLIERNAME varchar,
+    SPEELNO varchar,
+    CUSTOMNO varchar,
+    FAXES varchar,
+    POSTCODE varchar,
+    LEGALPERSON varchar,
+    LEAGALPERSONIDENTITY varchar,
+    EMIAL varchar,
+    REMARK varchar,
+    OPERATORID varchar,
+    CREATEDATETIME timestamp,
+    ISDISABLE integer,
+    DISABLETIME timestamp
 );
 
 DROP TABLE IF EXISTS MM_USE CASCADE;
@@ -3476,6 +5050,168 @@ CREATE TABLE MR_SETINFO (
     SETVALUE varchar
 );
 
+DROP TABLE IF EXISTS MR_SETUP CASCADE;
+CREATE TABLE MR_SETUP (
+    ID varchar,
+    SETNAME varchar,
+    GROUPNAME varchar,
+    SETUPINDEX integer
+);
+
+DROP TABLE IF EXISTS MR_SURGERYINFO CASCADE;
+CREATE TABLE MR_SURGERYINFO (
+    SURGERYDATE varchar,
+    LEVEL varchar,
+    NAME varchar,
+    DOCTOR varchar,
+    FIRSTASSISTANT varchar,
+    BASEINFOID varchar,
+    ID integer,
+    SURGERYCODE varchar,
+    SECONDASSISTANT varchar,
+    HEALLEVEL varchar,
+    ANESTHESIA varchar,
+    ANESTHESIADOCTOR varchar
+);
+
+DROP TABLE IF EXISTS M_MOBILE_EMR CASCADE;
+CREATE TABLE M_MOBILE_EMR (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    OPERAOTRID varchar,
+    OPERATORTIME timestamp,
+    PADCONTENT varchar,
+    PADCREATETIME timestamp,
+    PADNAMEID varchar,
+    PADPATH varchar,
+    PADRECORDNO varchar,
+    PADTYPE varchar,
+    MPADID varchar
+);
+
+DROP TABLE IF EXISTS M_PLANMEDIC CASCADE;
+CREATE TABLE M_PLANMEDIC (
+    ID varchar,
+    MDEICCONFINE varchar,
+    MEDICTYPE varchar,
+    OFFICIAL varchar,
+    PATIENTSTATE varchar,
+    PATIENTTYPE varchar,
+    RATE varchar,
+    MAXVALUE integer,
+    MINVALUE varchar
+);
+
+DROP TABLE IF EXISTS M_TEND_BABY CASCADE;
+CREATE TABLE M_TEND_BABY (
+    TENDID varchar,
+    TENDDETAILID varchar,
+    TENDTYPE varchar,
+    CRYING varchar,
+    SKIN varchar,
+    HEAD varchar,
+    UMBILICAL varchar,
+    FEEDINGVIEWS varchar
+);
+
+DROP TABLE IF EXISTS M_TEND_OBSTETRICS CASCADE;
+CREATE TABLE M_TEND_OBSTETRICS (
+    TENDID varchar,
+    TENDDETAILID varchar,
+    TENDTYPE varchar,
+    PALACEEND varchar,
+    UTREUSTEXTURE varchar,
+    LIMB varchar,
+    LACTATION varchar,
+    LOCHIANORMAL varchar,
+    LOCHIA varchar,
+    FETALHEART varchar,
+    FETALMOVEMENT varchar,
+    CONTRACTIONSDEGREE varchar,
+    CONTRACTIONSINTERMITTENT varchar,
+    CONTRACTIONSCONTINUED varchar,
+    CERVIX varchar,
+    VAGINAWATERCOLOR varchar,
+    VAGINAWATERMEASURE varchar,
+    VAGINABLEEDINGCOLOR varchar,
+    VAGINABLEEDINGMEASURE varchar,
+    PERINEALWOUND varchar
+);
+
+DROP TABLE IF EXISTS M_TEND_RECORD CASCADE;
+CREATE TABLE M_TEND_RECORD (
+    AWARENESS varchar,
+    BLOODPRESSURE varchar,
+    BLOODSATURATION varchar,
+    BREATH varchar,
+    EATORDRINKAMOUNT varchar,
+    EATORDRINKNAME varchar,
+    INFUSIONAMOUNT varchar,
+    INFUSIONNAME varchar,
+    INHALEFOG varchar,
+    INHALEOXYGEN varchar,
+    INHALESPUTUM varchar,
+    INHOSID varchar,
+    INHOSTIMES integer,
+    LEFTEYERAYL varchar,
+    LEFTEYERAYR varchar,
+    LINENAME varchar,
+    NOTE varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    OUTAMOUNT varchar,
+    OUTAMOUNTR varchar,
+    OUTNAME varchar,
+    PIPELINENAME varchar,
+    PULSE varchar,
+    PUPILSIZEL varchar,
+    PUPILSIZER varchar,
+    SKINSTATUS varchar,
+    TEMPERATURE varchar,
+    TENDNOTE varchar,
+    TENDTIME timestamp,
+    TENDDAY timestamp,
+    TENDTYPE integer,
+    ISSUM varchar,
+    ASSISBREATH varchar,
+    BCOUNT varchar,
+    DELOPERATORID varchar,
+    DELOPERATORTIME timestamp
+);
+
+DROP TABLE IF EXISTS M_TEND_TOTAL CASCADE;
+CREATE TABLE M_TEND_TOTAL (
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    TENDDATE timestamp,
+    TENDTIME varchar,
+    TENDDETAILID varchar,
+    TENDTYPE varchar,
+    HEAT numeric,
+    PULSE numeric,
+    BREATH numeric,
+    BLOODPRESSURE varchar,
+    SATURATION varchar,
+    STOOLCONSISTENCY varchar,
+    STOOLFREQUENCY varchar,
+    URINATE varchar,
+    INMEASURE varchar,
+    INNAME varchar,
+    INNAME2 varchar,
+    INMEASURE2 varchar,
+    INNAME3 varchar,
+    INMEASURE3 varchar,
+    OUTNAME varchar,
+    OUTMEASURE varchar,
+    OUTNAME1 varchar,
+    OUTMEASURE1 varchar,
+    OUTNAME2 varchar,
+    OUTMEASURE2 varchar,
+    ILLNESSOBEVERANDNURSEEFFECT varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
 DROP TABLE IF EXISTS M_TEND_WOMAN CASCADE;
 CREATE TABLE M_TEND_WOMAN (
     TENDID varchar,
@@ -3525,6 +5261,163 @@ CREATE TABLE NH_INFO (
     ZFBL varchar
 );
 
+DROP TABLE IF EXISTS NH_RELATION_INFO CASCADE;
+CREATE TABLE NH_RELATION_INFO (
+    IMPORTTIME timestamp,
+    ITEMIDHIS varchar,
+    ITEMIDMED varchar,
+    MEDTYPE varchar,
+    OPERATORID varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    TRANTIME timestamp
+);
+
+DROP TABLE IF EXISTS NH_ZLANDYP_INFO CASCADE;
+CREATE TABLE NH_ZLANDYP_INFO (
+    INSUREID varchar,
+    CLASSNO varchar,
+    GRADE varchar,
+    NAME varchar,
+    SPEC varchar,
+    CONF varchar,
+    UNIT varchar,
+    PRICE numeric,
+    EVERYMONEY varchar,
+    RATIO numeric,
+    ADMINLEVEL varchar,
+    ISCLINIC varchar,
+    REMARK varchar,
+    INPUTPYCODE varchar,
+    UPDATE_TIME timestamp,
+    INPUTWBCODE varchar,
+    APPROVEMAXPRICE varchar
+);
+
+DROP TABLE IF EXISTS N_ALLOTMENTCONTROL CASCADE;
+CREATE TABLE N_ALLOTMENTCONTROL (
+    ALLOTMENTCONTROLID varchar,
+    CHANGEWAY varchar,
+    NOWDEPARTMENT varchar,
+    NOWDUTY varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    ORIGINALDEPARTMENT varchar,
+    ORIGINALDUTY varchar,
+    REMARK varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_COMPREHENSIVEASSESSMENT CASCADE;
+CREATE TABLE N_COMPREHENSIVEASSESSMENT (
+    ASSESSMENTMONTH integer,
+    ASSESSMENTYEAR integer,
+    ATTENDANCEDAYS double precision,
+    COMPREHENSIVEASSESSMENTID varchar,
+    NERRORACCIDENT double precision,
+    NIGHTSHIFTDAYS double precision,
+    OPERATE double precision,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PEACETIMEWORKPERFORMANCE double precision,
+    POSTQUALITYASSESSMENT double precision,
+    QUESTIONSTIMES double precision,
+    THEORY double precision,
+    TOTAL double precision,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NERRORENTRY CASCADE;
+CREATE TABLE N_NERRORENTRY (
+    BEDCODE varchar,
+    DIAGNOSE varchar,
+    ERRORENTRYID varchar,
+    INCIDENT varchar,
+    INHOSID varchar,
+    ERRORDATE timestamp,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PNAME varchar,
+    PROCESSING varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NEXAMREGISTRATION CASCADE;
+CREATE TABLE N_NEXAMREGISTRATION (
+    ASSESSMENTPEOPLE varchar,
+    EXAMDATE timestamp,
+    EXAMREGISTRATIONID varchar,
+    OPERATESCORE double precision,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    TECHNOLOGYOPERATIONCONTENT varchar,
+    THEORETICALKNOWLEDGE varchar,
+    THEORYSCORE double precision,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NLEARNPMANAGEMENT CASCADE;
+CREATE TABLE N_NLEARNPMANAGEMENT (
+    AGE integer,
+    COMETIME timestamp,
+    CONTACTINFO varchar,
+    GRADUATESCHOOL varchar,
+    LEARNPMANAGEMENTID varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PRACTICESPECIALTY varchar,
+    PRESENTUNIT varchar,
+    PROFESSIONCARDCODE varchar,
+    REMARK varchar,
+    RETURNTIME timestamp,
+    USERID varchar,
+    ISTATE integer
+);
+
+DROP TABLE IF EXISTS N_NURSECONTINUEEDUCATION CASCADE;
+CREATE TABLE N_NURSECONTINUEEDUCATION (
+    AGE integer,
+    CONTACTADD varchar,
+    CONTACTTEL varchar,
+    CONTINUEEDUCATIONID varchar,
+    GETCREDIT double precision,
+    LEAVETIME timestamp,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    REMARK varchar,
+    RETURNTIME timestamp,
+    STUDYSITE varchar,
+    STUDYSUBJECTS varchar,
+    STUDYTIME timestamp,
+    STUDYUNIT varchar,
+    USERID varchar
+);
+
+DROP TABLE IF EXISTS N_NURSEFILES CASCADE;
+CREATE TABLE N_NURSEFILES (
+    AGE integer,
+    CONTACTADD varchar,
+    CONTACTTEL varchar,
+    DEGREE varchar,
+    GRADUATESCHOOL varchar,
+    GRADUATETIME timestamp,
+    HOSPITALWORKTIME timestamp,
+    NOWDEGREE varchar,
+    NOWGRADUATESCHOOL varchar,
+    NOWGRADUATETIME timestamp,
+    NURSEFILESID varchar,
+    OPERATORDATE timestamp,
+    OPERATORID varchar,
+    PERSONALRELATION varchar,
+    POSITIONGAINTIME timestamp,
+    REMARK varchar,
+    RESUME varchar,
+    SPECIALTY varchar,
+    USERID varchar,
+    WORKTIME timestamp
+);
+
 DROP TABLE IF EXISTS O_DISINFECTREGISTER CASCADE;
 CREATE TABLE O_DISINFECTREGISTER (
     DISINFECTTIME numeric,
@@ -3549,6 +5442,28 @@ CREATE TABLE O_DISINFECTTIME (
     CUSTOMNO varchar,
     DISINFECTTIME numeric,
     DISINFECTTIMENO varchar
+);
+
+DROP TABLE IF EXISTS O_DISINFECTUNIT CASCADE;
+CREATE TABLE O_DISINFECTUNIT (
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar,
+    DISINFECTUNIT varchar,
+    ALARMTIME timestamp,
+    TOTALTIME timestamp,
+    DISINFECTUNITNO varchar
+);
+
+DROP TABLE IF EXISTS O_EFFECTCHECK CASCADE;
+CREATE TABLE O_EFFECTCHECK (
+    EFFECT varchar,
+    EFFECTCHECKID varchar,
+    CODENO varchar,
+    SPELLNO varchar,
+    STROKENO varchar,
+    CUSTOMNO varchar
 );
 
 DROP TABLE IF EXISTS O_LIQUIDMETE CASCADE;
@@ -3722,6 +5637,36 @@ CREATE TABLE O_OPERATIONINFORM (
     REMARK varchar
 );
 
+DROP TABLE IF EXISTS O_OPERATIONREGISTER CASCADE;
+CREATE TABLE O_OPERATIONREGISTER (
+    OPERATIONCHECKNO varchar,
+    OPERATIONNO varchar,
+    INHOSID varchar,
+    CLINICID varchar,
+    PATIENTNAME varchar,
+    OFFICEID varchar,
+    SEX varchar,
+    AGE numeric,
+    HOCUSDOCTOR varchar,
+    SECONDHOCUSDOCTOR varchar,
+    CIRCUIT varchar,
+    SECONDCIRCUIT varchar,
+    WASHNURSE varchar,
+    SECONDWASHNURSE varchar,
+    FIRSTASSISTANT varchar,
+    SECONDASSISTANT varchar,
+    DOCTORINCHARGEID varchar,
+    OPERATORID varchar,
+    OPERATEDTIME timestamp,
+    REGISTERDATE timestamp,
+    OPERATIONOFFICEID varchar,
+    OPERATIONNAMEID varchar,
+    DIAGNOSEAFTERID varchar,
+    OPERATIONDOCTORID varchar,
+    HOCUSTYPE varchar,
+    OPERATIONSATE integer
+);
+
 DROP TABLE IF EXISTS O_OPERATIONSPACE CASCADE;
 CREATE TABLE O_OPERATIONSPACE (
     OFFICEID varchar,
@@ -3738,6 +5683,21 @@ CREATE TABLE O_OPERATION_GOODS (
     OPERATIONNO varchar,
     OPERATIONGOODSNO varchar,
     GOODSNAME varchar
+);
+
+DROP TABLE IF EXISTS O_OPERATION_MAN CASCADE;
+CREATE TABLE O_OPERATION_MAN (
+    OPERATIONNO varchar,
+    INHOSID varchar,
+    OPERATIONNAMEID varchar,
+    RECORDID varchar,
+    CHECKAGEID varchar,
+    CIRCUIT varchar,
+    CARRYON varchar,
+    WASHNURSE varchar,
+    AUDITINGSIGN varchar,
+    BEDID varchar,
+    OPERATEDTIME timestamp
 );
 
 DROP TABLE IF EXISTS O_OPERATION_MODRECORD CASCADE;
@@ -3920,6 +5880,30 @@ CREATE TABLE PER_FORMS_TITLE (
     CUSTOMNO varchar,
     SPELLNO varchar,
     STORKENO varchar,
+    COMMENTARY varchar
+);
+
+DROP TABLE IF EXISTS PER_HEADITEMRELATIONS CASCADE;
+CREATE TABLE PER_HEADITEMRELATIONS (
+    FORMSID integer,
+    HEADID integer,
+    ITEMID varchar,
+    AMOUNT numeric
+);
+
+DROP TABLE IF EXISTS PER_PARAMETERS CASCADE;
+CREATE TABLE PER_PARAMETERS (
+    PARAMID varchar,
+    PARAMNAME varchar,
+    PARAMSTYPE varchar,
+    CONSULTVALUE numeric,
+    LOSSADDVALUE numeric,
+    PARAMVALUE varchar,
+    PARAMLEVEL varchar,
+    SPELLNO varchar,
+    CUSTOMNO varchar,
+    STROKENO varchar,
+    CODENO varchar,
     COMMENTARY varchar
 );
 
@@ -4177,6 +6161,20 @@ CREATE TABLE PRS_PACKAGEDESINFECTION (
     PACKAGEID integer
 );
 
+DROP TABLE IF EXISTS PRS_PACKAGEDICTIONARY_DETAIL CASCADE;
+CREATE TABLE PRS_PACKAGEDICTIONARY_DETAIL (
+    PACKAGEID integer,
+    SPECS varchar,
+    UNIT varchar,
+    PROVIDEPRICE numeric,
+    PACKAGEDETAILID varchar,
+    LEECHDOMNO varchar,
+    MATERIALTYPE varchar,
+    PACK varchar,
+    APPENDPRICE numeric,
+    AMOUNT numeric
+);
+
 DROP TABLE IF EXISTS PRS_PACKAGEINITIALIZE CASCADE;
 CREATE TABLE PRS_PACKAGEINITIALIZE (
     AMOUNT integer,
@@ -4323,6 +6321,72 @@ CREATE TABLE P_CLINICLEECHDOMCHANGE_RECORD (
     SERIALNO integer
 );
 
+DROP TABLE IF EXISTS P_CLINICPHARMACYDAYSALESTAT CASCADE;
+CREATE TABLE P_CLINICPHARMACYDAYSALESTAT (
+    ID varchar,
+    PHARMACYID varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    CLINICOPERATORID varchar,
+    CLINICOPERATEDATE timestamp,
+    SUMMARK integer,
+    XCYMONEY numeric,
+    ZCYMONEY numeric,
+    YBMONEY numeric,
+    TYWTFMONEY numeric,
+    WFYTFMONEY numeric
+);
+
+DROP TABLE IF EXISTS P_DIAGSENDLEECHDOM CASCADE;
+CREATE TABLE P_DIAGSENDLEECHDOM (
+    DETAILACCOUNTID varchar,
+    LEECHDOMNO varchar,
+    EXECPHARMACYID varchar,
+    REGISTEROFFICEID varchar,
+    LEECHDOMSTATE numeric,
+    SERIALNO integer,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer,
+    BILLOFOFFICEID varchar,
+    OPERATORID varchar,
+    TOTALMONEY numeric,
+    AMOUNT numeric,
+    UNITPRICE numeric,
+    OPERATEDATE timestamp,
+    DOSAGE numeric,
+    ECIPEOPERATORID varchar,
+    DIAGNOSEID varchar,
+    ECIPEOPERATEDATE timestamp,
+    CLINICDOCTORID varchar,
+    DOSAGEPHYSICIANID varchar,
+    SUMMARY varchar,
+    ID varchar,
+    ECIPESTOREROOMID varchar,
+    DOSAGETIME timestamp
+);
+
+DROP TABLE IF EXISTS P_DOSAGE CASCADE;
+CREATE TABLE P_DOSAGE (
+    DETAILACCOUNTID varchar,
+    PHARMACYID varchar,
+    WINDOWID varchar,
+    DOSAGESTATE varchar,
+    OPERATORID varchar,
+    OPERATETIME timestamp,
+    PRINTSTATE varchar
+);
+
+DROP TABLE IF EXISTS P_DOSAGECOMPLETE CASCADE;
+CREATE TABLE P_DOSAGECOMPLETE (
+    DETAILACCOUNTID varchar,
+    PHARMACYID varchar,
+    WINDOWID varchar,
+    DOSAGESTATE varchar,
+    OPERATORID varchar,
+    OPERATETIME timestamp,
+    PHARMARYWINDOWID varchar
+);
+
 DROP TABLE IF EXISTS P_INHOSSENDLEECHDOM CASCADE;
 CREATE TABLE P_INHOSSENDLEECHDOM (
     ID numeric,
@@ -4397,10 +6461,27 @@ CREATE TABLE P_LEAVEHOSSENDLEECHDOM (
     REGISTEROFFICEID varchar
 );
 
+DROP TABLE IF EXISTS P_LEAVELEECHDOMCHANGE_RECORD CASCADE;
+CREATE TABLE P_LEAVELEECHDOMCHANGE_RECORD (
+    BALANCEMONEY numeric,
+    DETAILACCOUNTID varchar,
+    INHOSID varchar,
+    NEWLEECHDOMNO varchar,
+    OLDLEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar
+);
+
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE CASCADE;
 CREATE TABLE P_LEECHDOMCHANGE (
     OLDLEECHDOMNO varchar,
-    NEWLEECHDOMNO varchar
+    NEWLEECHDOMNO varchar,
+    OLDLEECHDOMNAME varchar,
+    NEWLEECHDOMNAME varchar,
+    OLDLEECHDOMSPECS varchar,
+    NEWLEECHDOMSPECS varchar,
+    OLDLEECHDOMUNITPRICE numeric,
+    NEWLEECHDOMUNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE_RECORD CASCADE;
@@ -4412,6 +6493,34 @@ CREATE TABLE P_LEECHDOMCHANGE_RECORD (
     OPERATEDATE timestamp,
     OPERATORID varchar,
     BALANCEMONEY numeric
+);
+
+DROP TABLE IF EXISTS P_LEECHDOMECIPEINFO CASCADE;
+CREATE TABLE P_LEECHDOMECIPEINFO (
+    REGISTERID varchar,
+    ECIPENUM varchar,
+    DETAILNO varchar,
+    DIAGNOSEID varchar,
+    LEECHDOMNO varchar,
+    UNITPRICE numeric,
+    AMOUNT numeric,
+    DOSAGE numeric,
+    MONEY numeric,
+    SUMMARY varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    RECORDSTATE integer,
+    STOREROOMID varchar
+);
+
+DROP TABLE IF EXISTS P_OFFICEINFUSIONSUM CASCADE;
+CREATE TABLE P_OFFICEINFUSIONSUM (
+    OFFICEID varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    SUMSTATE varchar
 );
 
 DROP TABLE IF EXISTS P_PHARMACYACCOUNTDETAILS CASCADE;
@@ -4453,8 +6562,7 @@ CREATE TABLE P_PHARMACYREQULEECH (
     REQUISITIONPERSONID varchar,
     STATE numeric,
     PACKREQUISITIONAMOUNT varchar,
-    STOREROOMNAME varchar,
-    PACKAMOUNT varchar
+    STOREROOMNAME varchar
 );
 
 DROP TABLE IF EXISTS P_PHARMACYWINDOW CASCADE;
@@ -4474,10 +6582,29 @@ CREATE TABLE P_PHARMACYWINDOW (
     PHARMACYOPERATORID varchar
 );
 
+DROP TABLE IF EXISTS P_WEBLEECHDOMCHANGE CASCADE;
+CREATE TABLE P_WEBLEECHDOMCHANGE (
+    NEWWETNO varchar,
+    OLDWETNO varchar
+);
+
 DROP TABLE IF EXISTS REBATE CASCADE;
 CREATE TABLE REBATE (
     AFTERREBATEMONEY numeric,
     PAYPLANINCLUDE numeric
+);
+
+DROP TABLE IF EXISTS RS_REPORT_PACS CASCADE;
+CREATE TABLE RS_REPORT_PACS (
+    APPNO varchar,
+    AUDITPERSON varchar,
+    AUDITTIME timestamp,
+    CHECKITEM varchar,
+    CHECKRESULT varchar,
+    DIAGNOSEID varchar,
+    INHOSDIAGNOSE varchar,
+    REPORTOPERATOR varchar,
+    REPORTTIME timestamp
 );
 
 DROP TABLE IF EXISTS R_BONENURSE CASCADE;
@@ -4520,6 +6647,13 @@ CREATE TABLE R_BREATHWARDSHIP (
     REACORDID varchar,
     RECORDDATE timestamp,
     SPILEDEEPTH numeric
+);
+
+DROP TABLE IF EXISTS R_BUSINESSINCOMEMAINTENANCE CASCADE;
+CREATE TABLE R_BUSINESSINCOMEMAINTENANCE (
+    FIRSTPAGECHARGEITEM varchar,
+    FORMULAR varchar,
+    FORMULAR_CH varchar
 );
 
 DROP TABLE IF EXISTS R_DAILYREPORTOFCLINICWORK CASCADE;
@@ -4583,6 +6717,30 @@ CREATE TABLE R_DOCTORWORKCASEREPORT (
     DOCTORIDTEMP varchar
 );
 
+DROP TABLE IF EXISTS R_DYNAMICEFFECTIVEDAILYREPORT CASCADE;
+CREATE TABLE R_DYNAMICEFFECTIVEDAILYREPORT (
+    OFFICEID varchar,
+    REGISTERDATETIME timestamp,
+    OPERATOR varchar,
+    OPERATIONMARK integer,
+    ENDDATEBEDTOTAL varchar,
+    YESTERDAYREMAINCOUNT varchar,
+    BEGINDATEORGPATIENTTOTAL varchar,
+    INHOSCOUNT numeric,
+    TRANSFERFROMOFFICECOUNT varchar,
+    LEAVEHOSSCENE_TOTAL varchar,
+    LEAVEHOSSCENE_ALL varchar,
+    LEAVEHOSSCENECOUNT_ZY varchar,
+    LEAVEHOSSCENECOUNT_HZ varchar,
+    LEAVEHOSSCENECOUNT_WY varchar,
+    LEAVEHOSSCENECOUNT_SW varchar,
+    LEAVEHOSSCENECOUNT_QT varchar,
+    TRANSFERTOOFFICECOUNT varchar,
+    TODAYREMAINCOUNT varchar,
+    IMPROPRIATESICKBEDCOUNT numeric,
+    ACCOMPANYCOUNT numeric
+);
+
 DROP TABLE IF EXISTS R_FIXEDDATATABLE CASCADE;
 CREATE TABLE R_FIXEDDATATABLE (
     REPORTID varchar,
@@ -4609,6 +6767,24 @@ CREATE TABLE R_IMPROVEUSERDATATABLE (
     REPORTKIND_MONTH integer,
     REPORTKIND_QUARTER integer,
     REPORTKIND_ANNUAL integer
+);
+
+DROP TABLE IF EXISTS R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT CASCADE;
+CREATE TABLE R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT (
+    OFFICEID varchar,
+    REGISTERDATETIME timestamp,
+    BEGINDATEORGPATIENTTOTAL integer,
+    INHOSCOUNT integer,
+    TRANSFERFROMOFFICECOUNT integer,
+    TRANSFERTOOFFICECOUNT integer,
+    IMPROPRIATESICKBEDCOUNT integer,
+    EMERGENCYCOUNT integer,
+    MATERNALCOUNT integer,
+    MATERNALDEATHCOUNT integer,
+    NEWBORNCOUNT integer,
+    NEWBORNDEATHCOUNT integer,
+    LEAVEHOSCOUNT integer,
+    RESCUECOUNT integer
 );
 
 DROP TABLE IF EXISTS R_INPATIENTWORKCASEREPORT CASCADE;
@@ -4659,6 +6835,39 @@ CREATE TABLE R_NERVENURSE (
     SPO numeric
 );
 
+DROP TABLE IF EXISTS R_OFFICEPATIENTCASEAMOUNT CASCADE;
+CREATE TABLE R_OFFICEPATIENTCASEAMOUNT (
+    AMOUNT numeric,
+    OFFICEID varchar
+);
+
+DROP TABLE IF EXISTS R_OUTLAYINCOMEANDEXPENSESRECORD CASCADE;
+CREATE TABLE R_OUTLAYINCOMEANDEXPENSESRECORD (
+    REGISTEREDCHARGE_CLINIC numeric,
+    CHECKCHARGE_CLINIC numeric,
+    OTHERCHARGE_CLINIC numeric,
+    OPERATIONSUBSIDY numeric,
+    SPECIALTIESSUBSIDY numeric,
+    OTHECHARGE numeric,
+    BEDCHARGE_INHOS numeric,
+    CHECKCHARGE_INHOS numeric,
+    TREATMENTCHARGE_INHOS numeric,
+    OTHERCHARGE_INHOS numeric,
+    LEECHDOMINCOME_INHOS numeric,
+    LEECHDOMINCOME_CLINIC numeric,
+    PERSONNELQUTLAY numeric,
+    RETIREEQUTLAY numeric,
+    LEECHDOMCHARGE numeric,
+    OTHEROPRATIONPAYOUT numeric,
+    OTHERPAYOUT numeric,
+    FIXEDASSETS numeric,
+    FIXTURESUM numeric,
+    INPATIENTCARREARAGESUM numeric,
+    AVERAGEEMPLOYEE integer,
+    AVERAGEDOCTOR integer,
+    REGISTERDATETIME timestamp
+);
+
 DROP TABLE IF EXISTS R_SELFDESCRIPTIONTABLE CASCADE;
 CREATE TABLE R_SELFDESCRIPTIONTABLE (
     REPORTID varchar,
@@ -4688,6 +6897,23 @@ CREATE TABLE R_SICKINTODEATH (
     RECORDDATE timestamp,
     RECORDID varchar,
     SPO numeric
+);
+
+DROP TABLE IF EXISTS R_USERDATATABLE CASCADE;
+CREATE TABLE R_USERDATATABLE (
+    REPORTID varchar,
+    FIELDID varchar,
+    STATITEM varchar,
+    USERDATAID integer,
+    FIELDIDRESULT varchar,
+    ISTRANSITIONCOLUMNMARK integer,
+    DATEMARK integer,
+    REMARK varchar,
+    RECORDVALUE varchar,
+    STARTDATE timestamp,
+    ENDDATE timestamp,
+    OPERATOR varchar,
+    DATE timestamp
 );
 
 DROP TABLE IF EXISTS S_CHARGE_CONNECT_DOCTYPE CASCADE;
@@ -4732,6 +6958,14 @@ CREATE TABLE S_DRAW_INVOICE (
     BOOKER varchar,
     REGISTERTIME varchar,
     INVOICEPREFIXION varchar
+);
+
+DROP TABLE IF EXISTS S_HASHCONFIG CASCADE;
+CREATE TABLE S_HASHCONFIG (
+    SID varchar,
+    SKEY varchar,
+    SREMARK varchar,
+    SVALUE varchar
 );
 
 DROP TABLE IF EXISTS S_INSURERKIND CASCADE;
@@ -4929,6 +7163,20 @@ CREATE TABLE T_ANTIBIOTICAPPLY (
     USAGE varchar
 );
 
+DROP TABLE IF EXISTS T_ANTIBIOTICSELECTREASONABLENESSREVIEWS CASCADE;
+CREATE TABLE T_ANTIBIOTICSELECTREASONABLENESSREVIEWS (
+    CHILDNO integer,
+    CURRENTINHOSMARK integer,
+    INHOSID varchar,
+    ISREASONABLE varchar,
+    LEECHDOMNO varchar,
+    OPERATEDATE timestamp,
+    OPERATIONNO varchar,
+    OPERATORID varchar,
+    PARENTNO integer,
+    REASON varchar
+);
+
 DROP TABLE IF EXISTS T_ANTIMICROBIALREVIEWS CASCADE;
 CREATE TABLE T_ANTIMICROBIALREVIEWS (
     CURRENTINHOSMARK integer,
@@ -5106,6 +7354,55 @@ CREATE TABLE T_CARD_AUTHORIZATION_SAVEMODE (
     DELETE_DT varchar
 );
 
+DROP TABLE IF EXISTS T_CARD_AUTHUNIT CASCADE;
+CREATE TABLE T_CARD_AUTHUNIT (
+    UNITNAME varchar,
+    ADDRESS varchar,
+    SPELLNO varchar,
+    TEL varchar,
+    OPERATIONDATE timestamp,
+    OPERATOR varchar,
+    EMPLOYEES varchar,
+    POSTCODE varchar,
+    WEBSITE varchar,
+    FAX varchar,
+    COMMENT varchar,
+    RELATIONMAIN varchar,
+    EMAIL varchar,
+    CARDSECTION_FROM varchar,
+    CARDSECTION_TO varchar,
+    UNITID integer
+);
+
+DROP TABLE IF EXISTS T_CARD_AUTHUNIT_RECORD CASCADE;
+CREATE TABLE T_CARD_AUTHUNIT_RECORD (
+    UNITID integer,
+    TAKECARD_DATETIME timestamp,
+    CARDSECTION_FROM varchar,
+    CARDSECTION_TO varchar,
+    OPERATOR varchar
+);
+
+DROP TABLE IF EXISTS T_CARD_FRANCHISER CASCADE;
+CREATE TABLE T_CARD_FRANCHISER (
+    ADDRESS varchar,
+    GENDER varchar,
+    IDENTITYCARD varchar,
+    NAME varchar,
+    SPELLNO varchar,
+    TEL varchar,
+    OPERATOR varchar,
+    OPERATIONDATE timestamp,
+    CARDID varchar,
+    ACCOUNT_ID varchar,
+    POSTCODE varchar,
+    WEBSITE varchar,
+    EMAIL varchar,
+    FAX varchar,
+    COMMENT varchar,
+    MEMBERID integer
+);
+
 DROP TABLE IF EXISTS T_CARD_FRANCHISER_RECORD CASCADE;
 CREATE TABLE T_CARD_FRANCHISER_RECORD (
     ACCOUNT_ID varchar,
@@ -5196,6 +7493,13 @@ CREATE TABLE T_CHARGEATTITEM (
     ITEMID varchar,
     LEECHDOMNO varchar,
     AMOUNT numeric
+);
+
+DROP TABLE IF EXISTS T_CHARGEITEM_MAINTENANCE CASCADE;
+CREATE TABLE T_CHARGEITEM_MAINTENANCE (
+    CHARGEITEMID varchar,
+    CHARGEITEMTYPEID varchar,
+    CHARGETYPEID varchar
 );
 
 DROP TABLE IF EXISTS T_CHECK_COST CASCADE;
@@ -5469,6 +7773,28 @@ CREATE TABLE T_DOCTORINFO (
     RESUME varchar
 );
 
+DROP TABLE IF EXISTS T_DOCTOR_DETAIL CASCADE;
+CREATE TABLE T_DOCTOR_DETAIL (
+    GROUPDOCTORID varchar,
+    GROUPID varchar,
+    GROUPWORK varchar,
+    LEVEL varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    STOPFLAG integer,
+    USERID varchar,
+    WORKKIND varchar
+);
+
+DROP TABLE IF EXISTS T_DOCTOR_GROUP CASCADE;
+CREATE TABLE T_DOCTOR_GROUP (
+    GROUPID varchar,
+    GROUPNAME varchar,
+    OFFICEID varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
 DROP TABLE IF EXISTS T_DRUGSTOREACCOUNTDETAILS CASCADE;
 CREATE TABLE T_DRUGSTOREACCOUNTDETAILS (
     DETAILID integer,
@@ -5494,6 +7820,25 @@ CREATE TABLE T_DRUGSTOREACCOUNTDETAILS (
     DRUGSTOREID varchar,
     DRUGSTORE varchar,
     DRUGSTORETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_DRUGSTORELEECHDOMACCOUNT CASCADE;
+CREATE TABLE T_DRUGSTORELEECHDOMACCOUNT (
+    ACCOUNTID varchar,
+    VOUCHERNO integer,
+    SUPPLIERSID varchar,
+    DRUGETYPE varchar,
+    DRUGSTOREID varchar,
+    STARTTIME timestamp,
+    ENDTIME timestamp,
+    SUMMARY varchar,
+    BORROWMONEY numeric,
+    LEADMONEY numeric,
+    BORROWING varchar,
+    BALANCEMONEY numeric,
+    OPERATEDYEAR varchar,
+    PAYMENTDATE timestamp,
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS T_EXAMINE CASCADE;
@@ -5544,6 +7889,49 @@ CREATE TABLE T_GOODSBARCODEMAXVALUE (
     MAXVALUE integer
 );
 
+DROP TABLE IF EXISTS T_GOODSINFORMATION CASCADE;
+CREATE TABLE T_GOODSINFORMATION (
+    GOODSNO varchar,
+    COMMONNAME varchar,
+    REGISTERNAME varchar,
+    COMNAMESPELLCODE varchar,
+    REGNAMESPELLCODE varchar,
+    GOODSNAME varchar,
+    GOODSMODEL varchar,
+    UNIT varchar,
+    ISREUSE integer,
+    MAXNUM integer,
+    COMNAMEDEFINECODE varchar,
+    REGNAMEDEFINECODE varchar,
+    GOODSUSAGE varchar,
+    PRODUCTADDRESS varchar,
+    REGTRADEMARK varchar,
+    STOPFLAG integer,
+    APPROVALNO varchar,
+    INSPECCERTIFICODE varchar,
+    REGISTRATIONNO varchar,
+    PURCHASEPRICE numeric,
+    ISACCOUNTING integer,
+    CREATETIME timestamp,
+    REMARKS varchar,
+    ISTRACKING integer,
+    RETAILPRICE numeric,
+    WHOLESALEPRICE numeric,
+    SORTLISTNO varchar,
+    MANUFACTURERNO varchar,
+    GOODSID varchar
+);
+
+DROP TABLE IF EXISTS T_GOODSPHOTO CASCADE;
+CREATE TABLE T_GOODSPHOTO (
+    GOODSPHOTONO varchar,
+    PHOTONAME varchar,
+    PHOTOPATH varchar,
+    PHOTOTYPE integer,
+    PHOTO bytea,
+    GOODSID varchar
+);
+
 DROP TABLE IF EXISTS T_GOODSSORT CASCADE;
 CREATE TABLE T_GOODSSORT (
     MAINTYPENO varchar,
@@ -5552,6 +7940,28 @@ CREATE TABLE T_GOODSSORT (
     MANAGERTYPE varchar,
     SORTLISTNO varchar,
     MAINTYPENAME varchar
+);
+
+DROP TABLE IF EXISTS T_INLIST_STOREROOM CASCADE;
+CREATE TABLE T_INLIST_STOREROOM (
+    INSPECTIONCERNO varchar,
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    INSTORAGENO varchar,
+    SMALLSTORAGENO integer,
+    LEAVEFACTORYDATE timestamp,
+    INVALIDATIONDATE timestamp,
+    BATCHNO varchar,
+    AMOUNT numeric,
+    BUYPRICE numeric,
+    RATIO numeric,
+    WHOLESALEPRICE numeric,
+    RETAILPRICE numeric,
+    MONEY numeric,
+    PLCODE varchar,
+    ETRADEMARK varchar,
+    WITHDRAWAMOUNT numeric,
+    WITHDRAWNO varchar
 );
 
 DROP TABLE IF EXISTS T_INOUTSTOREROOMGATHER CASCADE;
@@ -5568,6 +7978,27 @@ CREATE TABLE T_INOUTSTOREROOMGATHER (
     STARTTIME timestamp,
     WHOLESALEPRICE numeric,
     DOSAGETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_INSPECTIONCATEGORY CASCADE;
+CREATE TABLE T_INSPECTIONCATEGORY (
+    CODENO varchar,
+    CUSTOMERNO varchar,
+    INSPECTIONCATE varchar,
+    INSPECTIONID varchar,
+    REMARK varchar,
+    SPELLNO varchar,
+    STROKENO varchar
+);
+
+DROP TABLE IF EXISTS T_INVOICERETURN_RECORD CASCADE;
+CREATE TABLE T_INVOICERETURN_RECORD (
+    CHARGEOPERATORID varchar,
+    ENDINVOIEID varchar,
+    INVOICETYPE varchar,
+    OPERATEDATE timestamp,
+    OPERATORID varchar,
+    STARTINVOICEID varchar
 );
 
 DROP TABLE IF EXISTS T_INVOICEUSEDETAIL CASCADE;
@@ -5679,7 +8110,6 @@ CREATE TABLE T_LEECHDOM_INITIALIZE (
     MONEY numeric,
     OPERATOR varchar,
     OPERATETIME timestamp,
-    PACKAMOUNT varchar,
     VALIDITYDATE timestamp,
     OUTFACTORYDATE timestamp,
     OUTSTORAGENO varchar,
@@ -5767,6 +8197,21 @@ CREATE TABLE T_LEECHDOM_SOURCE (
     LEECHDOMSOURCE varchar
 );
 
+DROP TABLE IF EXISTS T_LISTDRUG_STORAGE CASCADE;
+CREATE TABLE T_LISTDRUG_STORAGE (
+    LEECHDOMNO varchar,
+    BATCHSERIAL varchar,
+    DRUGSTOREID varchar,
+    BATCHNO varchar,
+    BUYPRICE numeric,
+    WHOLESALEPRICE numeric,
+    AMOUNT numeric,
+    VALIDITY timestamp,
+    PUTPLACE varchar,
+    STOCKUNITID varchar,
+    BANSELL varchar
+);
+
 DROP TABLE IF EXISTS T_LISTMOVE_LEECHDOM CASCADE;
 CREATE TABLE T_LISTMOVE_LEECHDOM (
     MOVENO varchar,
@@ -5779,7 +8224,6 @@ CREATE TABLE T_LISTMOVE_LEECHDOM (
     RETAILPRICE numeric,
     MOVEAMOUNT numeric,
     MONEY numeric,
-    PACKAMOUNT varchar,
     PACKSTOREGEAMOUNT varchar
 );
 
@@ -5795,7 +8239,6 @@ CREATE TABLE T_LISTWITH_LEECHDOM (
     RETAILPRICE numeric,
     WITHDRAWAMOUNT numeric,
     MONEY numeric,
-    PACKAMOUNT varchar,
     WITHDRAWAMOUNTSHOW varchar,
     CODEXBUYPRICE numeric,
     CODEXWHOLESALEPRICE numeric,
@@ -5867,6 +8310,16 @@ CREATE TABLE T_MANUFACTURER (
     DEFINECODE varchar
 );
 
+DROP TABLE IF EXISTS T_MANUFACTURERPHOTO CASCADE;
+CREATE TABLE T_MANUFACTURERPHOTO (
+    MANUPHOTONO varchar,
+    PHOTONAME varchar,
+    PHOTOPATH varchar,
+    PHOTOTYPE integer,
+    PHOTO bytea,
+    MANUFACTURERNO varchar
+);
+
 DROP TABLE IF EXISTS T_MARKINGSTANDARDSCORE CASCADE;
 CREATE TABLE T_MARKINGSTANDARDSCORE (
     CONTENT varchar,
@@ -5927,6 +8380,61 @@ CREATE TABLE T_MATERIALMAXID (
     MAXID integer
 );
 
+DROP TABLE IF EXISTS T_MEDIBALANCE_CLINIC CASCADE;
+CREATE TABLE T_MEDIBALANCE_CLINIC (
+    BALANCEID varchar,
+    MEDICARECODE varchar,
+    PERSONNAME varchar,
+    PERSONUNIT varchar,
+    PERSONTYPE varchar,
+    INVOICEID varchar,
+    TOTALMONEY numeric,
+    MEDICAREPAY numeric,
+    SELFPAY numeric,
+    HOSPAY numeric,
+    BALANCETIME timestamp,
+    BALANCEPERSONID varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICAL_MATCH CASCADE;
+CREATE TABLE T_MEDICAL_MATCH (
+    YILEISCAL varchar,
+    SPECIALSCAL varchar,
+    BEDMONEY varchar,
+    PERSONTYPE varchar,
+    MEDICALDEPART varchar,
+    REBATETYPE varchar,
+    TATOLSTARTEMONEY varchar,
+    STARTEMONEY varchar,
+    CAPMONEY varchar,
+    STARTESCAL varchar,
+    REIMBURSESCAL varchar,
+    MATERIALSCAL varchar,
+    MEDICINESCAL varchar,
+    PREVIOUSPAYSCAL varchar,
+    LEASTREIMBURSE varchar,
+    CIVISERVANTSTARTEMONEY1 varchar,
+    CIVISERVANTSCAL1 varchar,
+    CIVISERVANTSCAL2 varchar,
+    CIVISERVANTSTARTEMONEY2 varchar,
+    REIMBURSECOUNID varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICAREBALANCE_DETAIL CASCADE;
+CREATE TABLE T_MEDICAREBALANCE_DETAIL (
+    BALANCEID varchar,
+    MEDICAREMONEY numeric,
+    BALANCECODE varchar,
+    BALANCEENTRY varchar,
+    SELFSCALE varchar,
+    SELFMONEY numeric,
+    PUBLICVALUE varchar,
+    INMEDICAREMONEY numeric,
+    STATUS varchar,
+    OFFICIALASSISTANCESCALE varchar,
+    OFFICIALASSISTANCEMONEY varchar
+);
+
 DROP TABLE IF EXISTS T_MEDICARESPECIALSET CASCADE;
 CREATE TABLE T_MEDICARESPECIALSET (
     CODE integer,
@@ -5967,6 +8475,18 @@ CREATE TABLE T_MEDICARETYPE_REPORT (
     CURRENTINHOSMARK integer,
     WORKUNIT varchar,
     MEDICARENUMBER varchar
+);
+
+DROP TABLE IF EXISTS T_MEDICARE_CANCEL CASCADE;
+CREATE TABLE T_MEDICARE_CANCEL (
+    CHECKDATE timestamp,
+    CHECKOPERATORID varchar,
+    CREATEDATE timestamp,
+    CREATEOPERATORID varchar,
+    ENTERHOSDATE timestamp,
+    INHOSID varchar,
+    MARK integer,
+    PATIENTNAME varchar
 );
 
 DROP TABLE IF EXISTS T_MEDICARE_INOUTAUDITING CASCADE;
@@ -6025,6 +8545,13 @@ CREATE TABLE T_MEDICINE_CLASS (
     STROKENO varchar
 );
 
+DROP TABLE IF EXISTS T_MEDICINE_MAINTENANCE CASCADE;
+CREATE TABLE T_MEDICINE_MAINTENANCE (
+    CHARGETYPEID varchar,
+    MEDICINEID varchar,
+    MEDICINETYPEID varchar
+);
+
 DROP TABLE IF EXISTS T_MEDICREPORT_DETAIL CASCADE;
 CREATE TABLE T_MEDICREPORT_DETAIL (
     DETAILNAME varchar,
@@ -6042,7 +8569,6 @@ CREATE TABLE T_MEDIC_STORAGE (
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
     AMOUNT numeric,
-    PACKAMOUNT varchar,
     STOCKUNITID varchar,
     PERIODVALIDITY timestamp,
     PUTPLACE varchar,
@@ -6089,6 +8615,22 @@ CREATE TABLE T_MOVE_LEECHDOM (
     OUTSTORAGESTATE integer,
     OUTSTORAGEMODE varchar,
     OUTUNITID varchar
+);
+
+DROP TABLE IF EXISTS T_NOVITIATE_INFO CASCADE;
+CREATE TABLE T_NOVITIATE_INFO (
+    NOVID varchar,
+    NOVTEACHERID varchar,
+    NOVWORK varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
+DROP TABLE IF EXISTS T_NURSEAFFAIR CASCADE;
+CREATE TABLE T_NURSEAFFAIR (
+    NURSEAFFAIRID varchar,
+    NURSEAFFAIRNAME varchar,
+    REMARK varchar
 );
 
 DROP TABLE IF EXISTS T_OFFICE CASCADE;
@@ -6169,29 +8711,46 @@ CREATE TABLE T_OFFICESTOCK_PLAN (
     APPREMARK varchar
 );
 
+DROP TABLE IF EXISTS T_OPERATIONLOG CASCADE;
+CREATE TABLE T_OPERATIONLOG (
+    DLLNAME varchar,
+    EXECUTIONTIME varchar,
+    MODULE varchar,
+    OPERATORID varchar,
+    OPERATORTIME timestamp
+);
+
 DROP TABLE IF EXISTS T_OPERATOR CASCADE;
 CREATE TABLE T_OPERATOR (
     OPERATORNAME varchar,
-    APPLYPERSONNAME varchar,
-    OPERATORID varchar,
-    USERID varchar,
-    REGISTERCLASS varchar,
-    REGISTERTYPEID integer,
-    OFFICEID varchar,
     ACCEPTMSGTYPE varchar,
-    CANCHINESEMED varchar,
-    CANMATERIAL varchar,
-    CANPATENTMED varchar,
-    CANWESTMED varchar,
+    CANCHINESEMED integer,
+    CANMATERIAL integer,
+    CANPATENTMED integer,
+    CANWESTMED integer,
     CHINESEMEDSTORE varchar,
     CODENO varchar,
     MATERIALSTORE varchar,
+    OPERATORID varchar,
     PASSWORD varchar,
     PATENTMEDSTORE varchar,
     PURVIEWITEM varchar,
     ROLEID varchar,
+    USERID varchar,
     WESTMEDSTORE varchar,
+    APPLYPERSONNAME varchar,
+    REGISTERCLASS varchar,
+    REGISTERTYPEID integer,
+    OFFICEID varchar,
     DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS T_OPERATORLOGINLOG CASCADE;
+CREATE TABLE T_OPERATORLOGINLOG (
+    LOGINOFFICEID varchar,
+    LOGINSUCCESS timestamp,
+    OPERATORCODE varchar,
+    USERID varchar
 );
 
 DROP TABLE IF EXISTS T_OPERATOR_INVOICE CASCADE;
@@ -6231,7 +8790,6 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     AMOUNT integer,
     MONEY numeric,
     BUYMONEY numeric,
-    PACKAMOUNT varchar,
     STORAGEAMOUNT integer,
     STORAGEPACKAMOUNT varchar,
     VALIDITY timestamp,
@@ -6263,53 +8821,74 @@ CREATE TABLE T_OUT_STOREROOM (
     WITHDRAWUNITID varchar
 );
 
+DROP TABLE IF EXISTS T_PATIENTSTATUS_INFO CASCADE;
+CREATE TABLE T_PATIENTSTATUS_INFO (
+    ISDISPLAY integer,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    STATUEMEDORD varchar,
+    STATUSID varchar,
+    STATUSNAME varchar,
+    STATUSTYPE varchar
+);
+
+DROP TABLE IF EXISTS T_PATIENTSTATUS_RECORD CASCADE;
+CREATE TABLE T_PATIENTSTATUS_RECORD (
+    INHOSID varchar,
+    INHOSTIMES integer,
+    OPERATORID varchar,
+    OPERATORTIME timestamp,
+    STATUSCONTENT varchar,
+    STATUSID varchar
+);
+
 DROP TABLE IF EXISTS T_PATIENT_INFO CASCADE;
 CREATE TABLE T_PATIENT_INFO (
     PATIENTNAME varchar,
     SEX varchar,
     BIRTHDAY timestamp,
     AGE numeric,
-    AGEUNIT varchar,
-    DIAGNOSEID varchar,
-    WORKUNIT varchar,
-    POSTALCODE varchar,
+    PATHOPHYSIOLOGICAL varchar,
     MARRIAGESTATUS varchar,
-    NATION varchar,
-    EMPLOYMENT varchar,
-    HOMEPLACE varchar,
-    MARK varchar,
-    TELEPHONE varchar,
-    ADDRESS varchar,
-    IDENTITYCARD varchar,
-    REGISTEREDADDRESS varchar,
-    IDENTITYNAME varchar,
-    RANK varchar,
-    SICKTYPE varchar,
-    SECRECYCLASS varchar,
-    SPELLNO varchar,
-    COMPACTUNIT varchar,
     NATIONALITY varchar,
-    UNITPOSTCODE varchar,
-    CARDID varchar,
-    MOBILE varchar,
     COUNTYSANJAK varchar,
-    ISBLOCKADE varchar,
-    AVOIRDUPOIS varchar,
-    MEDICARESAFETYID varchar,
-    MEDICARETYPE varchar,
-    POLICY varchar,
+    IDENTITYCARD varchar,
+    ADDRESS varchar,
     CODENO varchar,
+    DIAGNOSEID varchar,
+    IDENTITYNAME varchar,
+    SPELLNO varchar,
     CUSTOMNO varchar,
     STROKENO varchar,
+    MARK varchar,
+    MEDICARETYPE varchar,
+    WORKUNIT varchar,
+    REGISTEREDADDRESS varchar,
+    NATION varchar,
     CASENUMBER varchar,
+    EMPLOYMENT varchar,
+    TELEPHONE varchar,
+    MOBILE varchar,
+    UNITPOSTCODE varchar,
+    SICKTYPE varchar,
     UNITTELEPHONE varchar,
+    CARDID varchar,
+    MEDICARESAFETYID varchar,
+    POSTALCODE varchar,
     REGISTEREDTELE varchar,
     ACCESSIONTIME timestamp,
+    HOMEPLACE varchar,
     INSURER varchar,
-    PATHOPHYSIOLOGICAL varchar,
+    POLICY varchar,
+    COMPACTUNIT varchar,
+    AGEUNIT varchar,
+    AVOIRDUPOIS integer,
     ALLERGY varchar,
-    CSD_COUNTY varchar,
-    FEEOTHER varchar
+    FEEOTHER varchar,
+    RANK varchar,
+    SECRECYCLASS varchar,
+    ISBLOCKADE varchar,
+    CSD_COUNTY varchar
 );
 
 DROP TABLE IF EXISTS T_PHYSIOLOGYSTATE CASCADE;
@@ -6317,6 +8896,13 @@ CREATE TABLE T_PHYSIOLOGYSTATE (
     MARK varchar,
     STATEID varchar,
     STATENAME varchar
+);
+
+DROP TABLE IF EXISTS T_PRECARD CASCADE;
+CREATE TABLE T_PRECARD (
+    CARDID varchar,
+    OPERATORID varchar,
+    OPERATEDATE timestamp
 );
 
 DROP TABLE IF EXISTS T_PREGNANTREPEATRECORD CASCADE;
@@ -6368,6 +8954,18 @@ CREATE TABLE T_PROVINCE (
     CUSTOMNO varchar,
     STROKENO varchar,
     PROVINCE varchar
+);
+
+DROP TABLE IF EXISTS T_QUALITYGRADINGSTENCILSCORE CASCADE;
+CREATE TABLE T_QUALITYGRADINGSTENCILSCORE (
+    BASICREQUIREMENTS varchar,
+    CREATETIME timestamp,
+    CREATEUSER varchar,
+    PROJECTINDEX integer,
+    PROJECTNAME varchar,
+    SCORE numeric,
+    SCOREID varchar,
+    STENCILID varchar
 );
 
 DROP TABLE IF EXISTS T_REBATESETTING CASCADE;
@@ -6612,6 +9210,16 @@ CREATE TABLE T_SUPPLIER (
     SUPPLIERLEVEL integer
 );
 
+DROP TABLE IF EXISTS T_SUPPLIERPHOTO CASCADE;
+CREATE TABLE T_SUPPLIERPHOTO (
+    SUPPLIERNO varchar,
+    PHOTO bytea,
+    SUPPLIERPHOTONO varchar,
+    PHOTONAME varchar,
+    PHOTOPATH varchar,
+    PHOTOTYPE integer
+);
+
 DROP TABLE IF EXISTS T_SYSTEM_MODULE CASCADE;
 CREATE TABLE T_SYSTEM_MODULE (
     MODULENO varchar,
@@ -6628,6 +9236,27 @@ CREATE TABLE T_TABLE_DICTIONARY (
     CHINESENAME varchar,
     RELATIONTABLE varchar,
     TABLETYPE varchar
+);
+
+DROP TABLE IF EXISTS T_TENDERCATEGORY CASCADE;
+CREATE TABLE T_TENDERCATEGORY (
+    TENDERCATEGORYNO varchar,
+    TENDERCATEGORY varchar
+);
+
+DROP TABLE IF EXISTS T_TENDERINFORMATION CASCADE;
+CREATE TABLE T_TENDERINFORMATION (
+    TENDERINFONO varchar,
+    SUPPLIERNO varchar,
+    TENDERCATEGORYNO varchar,
+    GOODSID varchar,
+    TENDERDATE timestamp,
+    SUPPLYSTARTDATE timestamp,
+    SUPPLYSTOPDATE timestamp,
+    SINGLEPRICE numeric,
+    STATE integer,
+    ARCHIVENO varchar,
+    REMARKS varchar
 );
 
 DROP TABLE IF EXISTS T_TOXICITY_TYPE CASCADE;
@@ -6651,8 +9280,7 @@ CREATE TABLE T_TWO_STORAGE (
     AMOUNT numeric,
     STOCKUNITID varchar,
     VALIDITY timestamp,
-    PUTPLACE varchar,
-    PACKAMOUNT varchar
+    PUTPLACE varchar
 );
 
 DROP TABLE IF EXISTS T_USERS CASCADE;
@@ -6660,30 +9288,30 @@ CREATE TABLE T_USERS (
     USERNAME varchar,
     SEX varchar,
     VESTDEPT varchar,
-    USERID varchar,
-    CODENO varchar,
-    SPELLNO varchar,
-    CUSTOMNO varchar,
-    STROKENO varchar,
-    BIRTHDAY timestamp,
-    NATION varchar,
-    DIPLOMA varchar,
-    OFFICEID varchar,
-    LABORAGENO varchar,
-    DUTY varchar,
-    ROLE varchar,
-    EXAMINEMONEY numeric,
-    REGISTERLIMITNO numeric,
     BESPEAKLIMITNO numeric,
-    PLEDGEMONEY numeric,
-    WORKKIND varchar,
-    PRESCRIPTIONRIGHT integer,
-    STOPFLAG integer,
-    STOPDATE timestamp,
-    STOPOPERATOR varchar,
-    CONTROLAREA varchar,
+    BIRTHDAY timestamp,
+    CODENO varchar,
+    CUSTOMNO varchar,
+    DIPLOMA varchar,
+    DUTY varchar,
+    EXAMINEMONEY numeric,
     EXAMINENAME varchar,
-    PHOTO varchar
+    LABORAGENO varchar,
+    NATION varchar,
+    OFFICEID varchar,
+    PHOTO bytea,
+    PLEDGEMONEY numeric,
+    PRESCRIPTIONRIGHT integer,
+    REGISTERLIMITNO numeric,
+    ROLE varchar,
+    SPELLNO varchar,
+    STOPDATE timestamp,
+    STOPFLAG integer,
+    STOPOPERATOR varchar,
+    STROKENO varchar,
+    USERID varchar,
+    WORKKIND varchar,
+    CONTROLAREA varchar
 );
 
 DROP TABLE IF EXISTS T_WITHDRAW_LEECHDOM CASCADE;
@@ -6928,6 +9556,77 @@ CREATE TABLE YBMTAPPLYCHECKITEM (
     UNIT varchar
 );
 
+DROP TABLE IF EXISTS YBMTAPPLYDETAIL CASCADE;
+CREATE TABLE YBMTAPPLYDETAIL (
+    UNPRICE numeric,
+    UNIT varchar,
+    UNITAMOUNT numeric,
+    MONEY numeric,
+    MTAPPLYNO varchar,
+    HISITEMNO varchar,
+    HISITEMNAME varchar,
+    MEDITEMNO varchar,
+    MTUSAGE integer,
+    USEAMOUNT numeric,
+    MTCYCLE integer,
+    APPLYTOTALAMOUNT numeric,
+    USEDTOTALAMOUNT integer,
+    MTAPPLYDETAILNO varchar,
+    STOPFLAG integer,
+    STOPDATE timestamp,
+    WJBM varchar,
+    ITEM1 varchar,
+    ITEM2 varchar,
+    ITEMTYPE varchar
+);
+
+DROP TABLE IF EXISTS YBMTAPPLYMEDDETAIL CASCADE;
+CREATE TABLE YBMTAPPLYMEDDETAIL (
+    MTAPPLYNO varchar,
+    HISITEMNO varchar,
+    MEDITEMNO varchar,
+    MTUSAGE integer,
+    USEAMOUNT numeric,
+    MTCYCLE integer,
+    APPLYTOTALAMOUNT numeric,
+    MTAPPLYMEDDETAILNO varchar,
+    HISITEMNAME varchar,
+    UPLOADTIME timestamp,
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS YBMTBALANCE CASCADE;
+CREATE TABLE YBMTBALANCE (
+    PAYFEETOTALMONEY numeric,
+    BALANCEDATE timestamp,
+    SELFCOPEMONEY numeric,
+    MTBALANCENO varchar,
+    MTAPPLYNO varchar,
+    MEDICALAKA190 varchar,
+    RETURNYKA103 varchar,
+    RETURNAKA130 varchar,
+    RETURNYKD007 varchar,
+    RETURNAAC001 varchar,
+    RETURNAKB020 varchar,
+    RETURNAAE011 varchar,
+    RETURNAAE036 timestamp,
+    RETURNYKA055 numeric,
+    RETURNYKA056 numeric,
+    RETURNYKA111 numeric,
+    RETURNYKA057 numeric,
+    RETURNYKC177 numeric,
+    RETURNYKA107 numeric,
+    RETURNYKA065 numeric,
+    RETURNYKH012 numeric,
+    RETURNYAB003 varchar,
+    LASTOPERATORID varchar,
+    LASTOPERATERTIME timestamp,
+    RECORDMAKE integer,
+    TOTALMONEY numeric,
+    DISCOUNTDEFRAY numeric,
+    SELFMONEY numeric
+);
+
 DROP TABLE IF EXISTS YBMTFEEDETAIL CASCADE;
 CREATE TABLE YBMTFEEDETAIL (
     FEETYPE varchar,
@@ -6967,6 +9666,45 @@ CREATE TABLE YB_BZ_INFO (
     REMARK varchar,
     WBZJM varchar,
     MEDICARETYPE integer
+);
+
+DROP TABLE IF EXISTS YB_CHARGETYPE_INFO CASCADE;
+CREATE TABLE YB_CHARGETYPE_INFO (
+    AKA063 varchar,
+    AKA110 varchar,
+    AKA111 varchar,
+    AKA112 varchar
+);
+
+DROP TABLE IF EXISTS YB_CODE_INFO CASCADE;
+CREATE TABLE YB_CODE_INFO (
+    MEDICARETYPE integer,
+    CLASSCODE varchar,
+    CLASSNAME varchar,
+    CODE varchar,
+    CODENAME varchar
+);
+
+DROP TABLE IF EXISTS YB_EQUIPMENT_INFO CASCADE;
+CREATE TABLE YB_EQUIPMENT_INFO (
+    AAE013 varchar,
+    AAE035 timestamp,
+    AKA030 varchar,
+    AKA032 varchar,
+    AKA063 varchar,
+    AKA064 varchar,
+    AKA066 varchar,
+    AKA068 numeric,
+    AKA070 varchar,
+    AKA071 numeric,
+    AKA072 varchar,
+    AKA100 varchar,
+    AKA101 varchar,
+    AKA102 varchar,
+    AKA103 varchar,
+    AKA104 varchar,
+    AKA105 varchar,
+    AKA106 varchar
 );
 
 DROP TABLE IF EXISTS YB_EXAMINE_INFO CASCADE;
@@ -7009,6 +9747,30 @@ CREATE TABLE YB_EXAMINE_INFO (
     XMMC varchar
 );
 
+DROP TABLE IF EXISTS YB_FWSS_INFO CASCADE;
+CREATE TABLE YB_FWSS_INFO (
+    DW varchar,
+    FWSSBM varchar,
+    FWSSMC varchar,
+    PRE0 varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    PRICE numeric,
+    PYZJM varchar,
+    REMARK varchar,
+    SFLB varchar,
+    WBZJM varchar,
+    XMDJ varchar,
+    MEDICARETYPE varchar
+);
+
 DROP TABLE IF EXISTS YB_HNJSMED CASCADE;
 CREATE TABLE YB_HNJSMED (
     INHOSID varchar,
@@ -7017,6 +9779,21 @@ CREATE TABLE YB_HNJSMED (
     FEETYPEID varchar,
     MEDICARETYPEID varchar,
     DETAILACCOUNTID varchar
+);
+
+DROP TABLE IF EXISTS YB_ILLNESS_INFO CASCADE;
+CREATE TABLE YB_ILLNESS_INFO (
+    AAE011 varchar,
+    AAE036 timestamp,
+    AAE041 varchar,
+    AAE042 varchar,
+    AAE043 varchar,
+    AAE100 varchar,
+    AKA066 varchar,
+    AKA082 varchar,
+    AKA120 varchar,
+    AKA121 varchar,
+    AKA122 varchar
 );
 
 DROP TABLE IF EXISTS YB_MEDICARETYPE CASCADE;
@@ -7085,6 +9862,26 @@ CREATE TABLE YB_MZSJGS (
     OPERATETIME timestamp
 );
 
+DROP TABLE IF EXISTS YB_TOKEEPMEDICAREFEE CASCADE;
+CREATE TABLE YB_TOKEEPMEDICAREFEE (
+    AFFIRMOPERATOR varchar,
+    AFFIRMTIME timestamp,
+    CURRENTINHOSMARK integer,
+    DIAGNOSEID varchar,
+    DISCOUNTPAY numeric,
+    INHOSID varchar,
+    ISAFFIRM integer,
+    ISPAY integer,
+    LID varchar,
+    MEDICARENO varchar,
+    MEDICARETYPE varchar,
+    MEMO varchar,
+    PAYOPERATOR varchar,
+    PAYTIME timestamp,
+    PERSONALMONEY numeric,
+    TOTALMONEY numeric
+);
+
 DROP TABLE IF EXISTS YB_YP_INFO CASCADE;
 CREATE TABLE YB_YP_INFO (
     MEDICARETYPE integer,
@@ -7118,34 +9915,45 @@ CREATE TABLE YB_YP_INFO (
     XMBM varchar
 );
 
+DROP TABLE IF EXISTS YB_ZL_INFO CASCADE;
+CREATE TABLE YB_ZL_INFO (
+    XMBM varchar,
+    MEDICARETYPE varchar,
+    DW varchar,
+    FLAG varchar,
+    GG varchar,
+    PRE0 varchar,
+    PRE1 varchar,
+    PRE2 varchar,
+    PRE3 varchar,
+    PRE4 varchar,
+    PRE5 varchar,
+    PRE6 varchar,
+    PRE7 varchar,
+    PRE8 varchar,
+    PRE9 varchar,
+    PRICE numeric,
+    PYZJM varchar,
+    REMARK varchar,
+    SFLB varchar,
+    SFXMDJ varchar,
+    WBZJM varchar,
+    XMMC varchar
+);
+
+DROP TABLE IF EXISTS YB_ZYSJGS CASCADE;
+CREATE TABLE YB_ZYSJGS (
+    XMDM varchar,
+    SXH varchar,
+    XMMC varchar,
+    JYJGDM varchar,
+    JYJGJB varchar,
+    OPERATOR varchar,
+    OPERATETIME timestamp
+);
+
 -- Tables that only the DAOs' SQL names (no DataSet or entity class in 004 yet): the columns that their
 -- INSERT, UPDATE and qualified references use, typed as the same column name elsewhere (else by name).
-
-DROP TABLE IF EXISTS CLINICBRIEFEMR CASCADE;
-CREATE TABLE CLINICBRIEFEMR (
-    REEXAM varchar,
-    GETPDATE timestamp,
-    TRANCONCEIT varchar,
-    REGISTERID varchar,
-    VISITDOCTOR varchar,
-    EMRID varchar,
-    DIAGNOSEID varchar,
-    DIAGNOSETIMES varchar,
-    VISITTIME timestamp,
-    SICKCIRCS varchar,
-    CASEINCHIEF varchar,
-    EMRCONTENT varchar,
-    PHYSICAL varchar,
-    DIAGRESULT varchar,
-    SECDIAGNOSIS varchar,
-    NOTICE varchar,
-    ALLERGEN varchar,
-    MORBIDITY varchar,
-    VISITOFFICE varchar,
-    ADMITOFFICE varchar,
-    EMRSTATE integer,
-    PROOFNOTICE varchar
-);
 
 DROP TABLE IF EXISTS CLINICEMR CASCADE;
 CREATE TABLE CLINICEMR (
@@ -7155,85 +9963,9 @@ CREATE TABLE CLINICEMR (
     EMRFILEPATH varchar,
     CREATEDOCTORID varchar,
     CREATETIME timestamp,
-    EMRSTATE varchar,
+    EMRSTATE integer,
     PADNAME varchar,
     COORDINATORID varchar
-);
-
-DROP TABLE IF EXISTS CLINICOPERATIONNO CASCADE;
-CREATE TABLE CLINICOPERATIONNO (
-    CURRENTVALUE integer,
-    OPERATIONID varchar,
-    PREFIXMARKER varchar
-);
-
-DROP TABLE IF EXISTS CLINIC_MT_QUEUE CASCADE;
-CREATE TABLE CLINIC_MT_QUEUE (
-    QUEUENO varchar,
-    RESERVEID varchar,
-    PRIORITY varchar,
-    QUEUEID varchar,
-    QUEUEDATE timestamp
-);
-
-DROP TABLE IF EXISTS CLINIC_MT_RESERVE CASCADE;
-CREATE TABLE CLINIC_MT_RESERVE (
-    RESERVESTARTTIME timestamp,
-    REGISTERID varchar,
-    RESSTATUS integer,
-    RESERVEID varchar,
-    DIAGNOSEID varchar,
-    OFFICEID varchar,
-    EXAMINENAME varchar,
-    RESERVETYPE varchar,
-    SUSPENDTIME timestamp,
-    CHECKSTATUS integer,
-    CHECKINTIMES varchar,
-    CHECKDOCTORID varchar,
-    COMPLETIONTIME timestamp,
-    OPERATORID varchar,
-    RESERVEENDTIME timestamp
-);
-
-DROP TABLE IF EXISTS CLINIC_RESEVER_RECIPE CASCADE;
-CREATE TABLE CLINIC_RESEVER_RECIPE (
-    CLINICRECIPEID varchar,
-    RESERVEID varchar
-);
-
-DROP TABLE IF EXISTS CP_CLINICALPATH CASCADE;
-CREATE TABLE CP_CLINICALPATH (
-    CLINICALPATHID varchar,
-    OFFICEID varchar,
-    CLINICALPATHNAME varchar,
-    PATHTYPE varchar,
-    DATEOFADMISSION varchar,
-    ISENABLE integer,
-    APPROVALTIME timestamp,
-    APPROVALUSER varchar,
-    CREATETIME timestamp,
-    CREATEUSER varchar,
-    CUSTOMCODE varchar,
-    DATEOFADMISSIONCOUNT numeric,
-    DESCRIPTION varchar,
-    DIAGNOSISBASIS varchar,
-    DRUGCHOICE varchar,
-    INSPECTIONITEMS varchar,
-    ISAPPROVAL varchar,
-    ISFORCEDPATH varchar,
-    OFFICENAME varchar,
-    SPELLNO varchar,
-    TREATMENT varchar,
-    VARIATIONOFANALYSIS varchar
-);
-
-DROP TABLE IF EXISTS CP_CLINICALTYPE CASCADE;
-CREATE TABLE CP_CLINICALTYPE (
-    TYPEINDEX varchar,
-    CLINICALTYPEID varchar,
-    CLINICALPATHID varchar,
-    TYPENAME varchar,
-    TYPECONTENT varchar
 );
 
 DROP TABLE IF EXISTS CP_DOCTORCORRESPONDENCE CASCADE;
@@ -7250,53 +9982,11 @@ CREATE TABLE CP_DOCTORCORRESPONDENCE (
     MEDORDTYPE varchar,
     OFFICENAME varchar,
     PATHFORMDOCTORID varchar,
-    PATHSCHEDULEID varchar,
+    PATHSCHEDULEID integer,
     REMARK varchar,
     UNIT varchar,
     UNITPRICE numeric,
     USAGEID varchar
-);
-
-DROP TABLE IF EXISTS CP_PATHFORMDOCTOR CASCADE;
-CREATE TABLE CP_PATHFORMDOCTOR (
-    CLINICALPATHID varchar,
-    CONTENT varchar,
-    DICID varchar,
-    DICNAME varchar,
-    ISOPTIONAL integer,
-    MEDORDTYPE varchar,
-    PATHFORMDOCTORID varchar,
-    PATHSCHEDULEID varchar,
-    REMARK varchar,
-    SORTNUMBER integer
-);
-
-DROP TABLE IF EXISTS CP_PATHSCHEDULE CASCADE;
-CREATE TABLE CP_PATHSCHEDULE (
-    CLINICALPATHID varchar,
-    DATEDESCRIPTION varchar,
-    DATEOFADMISSIONCOUNT numeric,
-    ENDDAY varchar,
-    PATHSCHEDULEID varchar,
-    STARTDAY varchar,
-    UNITTEXT varchar
-);
-
-DROP TABLE IF EXISTS CP_PATIENTSCHEDULE CASCADE;
-CREATE TABLE CP_PATIENTSCHEDULE (
-    PATIENTSCLINICALID varchar,
-    DATEDESCRIPTION varchar,
-    DATEOFADMISSIONCOUNT numeric,
-    ENDDAY varchar,
-    ENDTIME timestamp,
-    FIRSTENDTIME timestamp,
-    FIRSTSTARTTIME timestamp,
-    OPERATIME timestamp,
-    OPERATIONUSER varchar,
-    PATIENTSCHEDULEID varchar,
-    STARTDAY varchar,
-    STARTTIME timestamp,
-    UNITTEXT varchar
 );
 
 DROP TABLE IF EXISTS CP_PATIENTSDISCHARGE CASCADE;
@@ -7312,67 +10002,24 @@ CREATE TABLE CP_PATIENTSDISCHARGE (
 
 DROP TABLE IF EXISTS CP_PATIENTSVARIATION CASCADE;
 CREATE TABLE CP_PATIENTSVARIATION (
+    HANDINFECTION varchar,
+    BEFORESURGERYDAY varchar,
+    SECONDINOPERATIONROOM varchar,
+    OUTREASON varchar,
+    PREVENTIONDAY varchar,
+    ISCOMPLICATIONS varchar,
+    ISVARIATIONREASON varchar,
+    ISOUTREASON varchar,
+    THEDAYINHOS varchar,
     VARIATIONREASON varchar,
+    ISDEATH varchar,
+    OUT2AND31INAGEIN varchar,
     PATIENTSCLINICALID varchar,
     CONDITIONTYPE varchar,
     OPERATIME timestamp,
     OPERATIONUSER varchar,
     PATIENTSVARIATIONID varchar,
     VARIAITONSTATUS varchar
-);
-
-DROP TABLE IF EXISTS C_ANTIMICROBIALDRUGSUSEAPPLY CASCADE;
-CREATE TABLE C_ANTIMICROBIALDRUGSUSEAPPLY (
-    PROPHYSICIANS1 varchar,
-    PROPHYSICIANS2 varchar,
-    PHARMACIST varchar,
-    INFECTEDOCTOR varchar,
-    MICROORGANISMDOCTOR varchar,
-    INHOSID varchar,
-    PARENTNO integer,
-    CHILDNO integer,
-    CURRENTINHOSMARK integer,
-    PROPHYSICIANS10PINION varchar,
-    PROPHYSICIANS20PINION varchar,
-    PHARMACISTOPINION varchar,
-    INFECTEDDOCTOROPIION varchar,
-    MICROORGANISMDOCTOROPINION varchar,
-    SUMMARYCOMMENTS varchar,
-    CONSULTATIONRESULTS varchar,
-    OPERATEDATE timestamp,
-    LONGORTEMP varchar,
-    APPLYDATE timestamp,
-    USEROFREASON varchar,
-    BODYTEMPRATURE varchar,
-    CHILLS varchar,
-    LEUKOCYTE varchar,
-    NEUTROPHIL varchar,
-    HOSPITALACQUIREDPNEUMONIA varchar,
-    CATHETERUSEOFMORETHAN24 varchar,
-    PATHOGENDETECTION varchar,
-    PATHOGENDETECTIONRESULTS varchar,
-    SUSCEPTIBILITYTESTING varchar,
-    DAYSUSEDANTIMICROBIALDRUGS90 varchar,
-    OTHERSPECIFIED varchar,
-    OPERATORID varchar
-);
-
-DROP TABLE IF EXISTS C_APPLYDRAWLEECHDOM CASCADE;
-CREATE TABLE C_APPLYDRAWLEECHDOM (
-    APPLYID varchar,
-    LEECHDOMTYPE varchar,
-    SENDMARK integer,
-    STARTTIME timestamp,
-    ENDTIME timestamp,
-    EXECPHARMACYID varchar,
-    OFFICEID varchar,
-    APPLYPERSONID varchar,
-    APPLYTIME timestamp,
-    FLOORNUM varchar,
-    REMARK varchar,
-    ISURGENCY varchar,
-    EXECPHARMACY varchar,
-    PHARMACY varchar
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_MASTER CASCADE;
@@ -7388,65 +10035,6 @@ CREATE TABLE C_AUTOMEDORD_MASTER (
     OWER varchar
 );
 
-DROP TABLE IF EXISTS C_BATCHEDITRECORD CASCADE;
-CREATE TABLE C_BATCHEDITRECORD (
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    PARENTNO integer,
-    ORIBATCH varchar,
-    CURRENTBATCH varchar,
-    ORICONFIGMODE varchar,
-    CURRENTCONFIGMODE varchar,
-    EDITTYPE varchar,
-    OPERATORID varchar,
-    OPERATEDATE timestamp,
-    ACTIVESTATE integer,
-    EXECDATE timestamp
-);
-
-DROP TABLE IF EXISTS C_CLINICEMRQC_DETAIL CASCADE;
-CREATE TABLE C_CLINICEMRQC_DETAIL (
-    ID varchar,
-    RECORDID varchar,
-    QUESTIONTYPE varchar,
-    QUESTIONMESGNAME varchar,
-    QUESTIONCONTENT varchar,
-    LEVEL varchar,
-    CHECKDOCTORID varchar,
-    CHECKTIME timestamp,
-    CHECKSTATE integer
-);
-
-DROP TABLE IF EXISTS C_CLINICEMRQC_RECORD CASCADE;
-CREATE TABLE C_CLINICEMRQC_RECORD (
-    OPERATORDATE timestamp,
-    RECORDID varchar,
-    DIAGNOSEID varchar,
-    REGISTERID varchar,
-    STATE integer,
-    OPERATORID varchar,
-    DOCTORID varchar,
-    OFFICEID varchar
-);
-
-DROP TABLE IF EXISTS C_EMRTEMPLATE CASCADE;
-CREATE TABLE C_EMRTEMPLATE (
-    TEMPLATEID varchar,
-    TEMPLATETYPE varchar,
-    TEMPLATENAME varchar,
-    CASEINCHIEF varchar,
-    EMRCONTENT varchar,
-    OWNEROFFICE varchar,
-    OWNERDOCTOR varchar,
-    SPELLNO varchar,
-    CODENO varchar,
-    WUBI varchar,
-    PHYSICAL varchar,
-    NOTICE varchar,
-    OPERATOR varchar,
-    OPERATETIME timestamp
-);
-
 DROP TABLE IF EXISTS C_INFUSION_CANCEL CASCADE;
 CREATE TABLE C_INFUSION_CANCEL (
     LONGTEMPTYPE varchar,
@@ -7460,19 +10048,6 @@ CREATE TABLE C_INFUSION_CANCEL (
     EXECDATE timestamp
 );
 
-DROP TABLE IF EXISTS C_IRRRESULT CASCADE;
-CREATE TABLE C_IRRRESULT (
-    INHOSID varchar,
-    CURRENTINHOSMARK numeric,
-    IRRRESULT varchar,
-    NARID varchar,
-    OPERATORDATE timestamp,
-    PARENTNO integer,
-    CHILDNO integer,
-    OPERATORID varchar,
-    IRRRESULTID varchar
-);
-
 DROP TABLE IF EXISTS C_MEDORDTYPE CASCADE;
 CREATE TABLE C_MEDORDTYPE (
     TYPEID varchar,
@@ -7483,15 +10058,6 @@ CREATE TABLE C_MEDORDTYPE (
     MEDORDTYPE varchar
 );
 
-DROP TABLE IF EXISTS C_MEDORD_CHECKITEM CASCADE;
-CREATE TABLE C_MEDORD_CHECKITEM (
-    CHECKITME varchar,
-    CHECKOFFICEID varchar,
-    OPERATORTIME timestamp,
-    OPERATORID varchar,
-    ITEMID varchar
-);
-
 DROP TABLE IF EXISTS C_MEDUSAGE CASCADE;
 CREATE TABLE C_MEDUSAGE (
     BILLOFDOCTOR varchar,
@@ -7500,7 +10066,7 @@ CREATE TABLE C_MEDUSAGE (
     TYPE varchar,
     EXECDATE timestamp,
     INHOSID varchar,
-    CURRENTINHOSMARK numeric,
+    CURRENTINHOSMARK integer,
     PARENTNO integer,
     CHILDNO integer,
     TRUEEXECOPERATORID varchar,
@@ -7512,16 +10078,6 @@ CREATE TABLE C_MEDUSAGE (
     STROKENO varchar,
     HERBSSELF integer,
     STOPFLAG integer
-);
-
-DROP TABLE IF EXISTS C_NOEXECLOG CASCADE;
-CREATE TABLE C_NOEXECLOG (
-    PARENTNO integer,
-    CHILDNO integer,
-    INHOSID varchar,
-    CURRENTINHOSMARK numeric,
-    EXECDATE timestamp,
-    DIAGNOSEID varchar
 );
 
 DROP TABLE IF EXISTS C_OUTHOSLTMEDORDEXEC CASCADE;
@@ -7543,7 +10099,7 @@ CREATE TABLE C_OUTHOSTEMPMEDORDEXEC (
     CHILDNO integer,
     DIAGNOSEID varchar,
     CLINICALPATHNAME varchar,
-    DATEOFADMISSION varchar,
+    DATEOFADMISSION numeric,
     CLINICALPATHID varchar,
     ISENABLE integer,
     OFFICEID varchar,
@@ -7556,287 +10112,12 @@ CREATE TABLE C_OUTHOSTEMPMEDORDEXEC (
     TAKEOPERATTIME timestamp
 );
 
-DROP TABLE IF EXISTS C_SURGICALDRAPE CASCADE;
-CREATE TABLE C_SURGICALDRAPE (
-    AMOUNT numeric,
-    APPLYOFFICE varchar,
-    APPLYPERSON varchar,
-    APPLYTIME timestamp,
-    DIAGNOSEID varchar,
-    DOCSTATE integer,
-    ID varchar,
-    REGISTERID varchar,
-    SURGDATE timestamp,
-    SURGICALDRAPE varchar,
-    SURGICALDRAPENO varchar,
-    SURGOFFICE varchar,
-    TOTALMONEY numeric,
-    UNITPRICE numeric,
-    PRECEDENCE integer
-);
-
 DROP TABLE IF EXISTS DBA_TAB_COLUMNS CASCADE;
 CREATE TABLE DBA_TAB_COLUMNS (
     COLUMN_NAME varchar,
-    DATA_LENGTH varchar,
     DATA_TYPE varchar,
+    DATA_LENGTH varchar,
     TABLE_NAME varchar
-);
-
-DROP TABLE IF EXISTS DR_ANTEPARTUMCHECKIN CASCADE;
-CREATE TABLE DR_ANTEPARTUMCHECKIN (
-    BIRTHREGISTRATION varchar,
-    CURRENTINHOSMARK numeric,
-    EDUCATIONALLEVEL varchar,
-    GESTATIONPERIOD varchar,
-    INHOSID varchar,
-    INVALIDORIGIN varchar,
-    RECORDER varchar,
-    RECORDINGTIME timestamp
-);
-
-DROP TABLE IF EXISTS DR_BABYINFO CASCADE;
-CREATE TABLE DR_BABYINFO (
-    ELSEBIRTHMODE varchar,
-    BIRTHTYPE varchar,
-    BIRTHWEEK varchar,
-    BIRTHBREATH varchar,
-    BIRTHASPHYXIA varchar,
-    ASPHYXIAMINUTE varchar,
-    BABYID varchar,
-    BABYBIRTH varchar,
-    BIRTHMODE varchar,
-    COMMONLYCIRCS varchar,
-    BIRTHWEIGHT numeric,
-    BIRTHWERE varchar,
-    SEX varchar,
-    DEFORMITY varchar,
-    OUTWEIGHT varchar,
-    TURNWHERE varchar,
-    DEATHCAUSE varchar,
-    OUTHOSPITALCHECK varchar,
-    ISINOCULATION varchar,
-    SIGNATURE1 varchar,
-    SIGNATURE2 varchar,
-    ANNALDATE timestamp,
-    UMBILICALCORDWEIGHT varchar,
-    UMBILICALCORDSTATE varchar,
-    SPECIALCIRCUMSTANCES varchar,
-    COMPLICATIONS varchar,
-    THEFINALDIAGNOSIS varchar,
-    SUGGEST varchar,
-    HEART varchar,
-    HILUM varchar,
-    ANNALMAN varchar,
-    CHILDBIRTHID varchar,
-    HEADDEGREE varchar,
-    HEADSIZE varchar,
-    HEMATOMA varchar,
-    HEMATOMASIZE varchar,
-    HEMATOMAPOSITION varchar,
-    EYE varchar,
-    EAR varchar,
-    LUNG varchar,
-    GENITALIA varchar,
-    NOSE varchar,
-    ABDOMEN varchar,
-    ANUS varchar,
-    MOUTH varchar,
-    LIVER varchar,
-    ELSECHECK varchar,
-    SKIN varchar,
-    SPLEEN varchar,
-    CATFACEKIND varchar,
-    LIMB varchar,
-    SERUMREACTION varchar,
-    EFFECT varchar,
-    SIGNATURE3 varchar,
-    ESPECIALLYANNAL varchar,
-    PREGNANCIES varchar,
-    AUDITSTATE varchar,
-    SIGNATURE0 varchar,
-    AUDITMAN varchar,
-    AUDITDATE timestamp,
-    AUDITID varchar,
-    BIRTHTYPE2 varchar,
-    BABYHEALTH varchar,
-    TURNHOSPITALDATE timestamp,
-    DEATHDATE timestamp,
-    OUTHOSPITALDATE timestamp,
-    BABYRECOVERY varchar,
-    ISSUCK varchar,
-    PREGNANCYCOMPLICATIONS varchar,
-    FETALMEMBRANEBREAKTIME timestamp,
-    PREGNANCYCOMPSOTHERRESON varchar,
-    ISWARM varchar,
-    ISOILBATH varchar
-);
-
-DROP TABLE IF EXISTS DR_CHILDBIRTHBABYCHECKLIST CASCADE;
-CREATE TABLE DR_CHILDBIRTHBABYCHECKLIST (
-    CHECKID varchar,
-    CHECKMINUTES varchar,
-    HEARTRATE varchar,
-    ANNALDATE timestamp,
-    ANNALMAN varchar,
-    BREATHING varchar,
-    MUSCLETENSION varchar,
-    STIMULATIONREACTIONS varchar,
-    SKINCOLOR varchar,
-    TOTALSCORE varchar,
-    CHILDBIRTHID varchar
-);
-
-DROP TABLE IF EXISTS DR_DELIVERYRECORD CASCADE;
-CREATE TABLE DR_DELIVERYRECORD (
-    FETALCHILDBIRTHTIME timestamp,
-    MOTHBH varchar,
-    CURRENTINHOSMARK numeric,
-    DELIVERYORDER varchar,
-    FETALCHILDBIRTHWAY varchar,
-    CHILDBIRTHID varchar,
-    REASON varchar,
-    PRODUCEDATE timestamp,
-    CAULBREAKMODE varchar,
-    CAULBREAKDATE timestamp,
-    PALACEDATE timestamp,
-    AMNIOTICFFLUIDPROPERTIES varchar,
-    TURBIDITYLEVEL varchar,
-    AMNIOTICFLUIDQUANTITY varchar,
-    PLACENTACHILDBIRTHTIME timestamp,
-    PLACENTATHICKNESS varchar,
-    PLACENTAWEIGHT varchar,
-    FIRSTTIME timestamp,
-    SECONDTIME timestamp,
-    THIRDTIME timestamp,
-    ALLTIME timestamp,
-    PLACENTAINTEGRITY varchar,
-    PLACENTASIZE varchar,
-    LONGNESS varchar,
-    SIZEWIDTH varchar,
-    PLACENTAESPECIALLYCIRCS varchar,
-    TIREMEMBRANEINTEGRITY varchar,
-    AMNIOTICMEMBRANESDEFECT varchar,
-    AMNIOTICMEMBRANESOTHER varchar,
-    UMBILICALCORDLENGTH varchar,
-    UMBILICALCORDCIRCS varchar,
-    AMNIOTICFLUIDPROPERTIES varchar,
-    AMNIOTICFLUIDTURBIDITYLEVEL varchar,
-    AMNIOTICFLUIDELSE varchar,
-    AMNIOTICFLUIDTOTALWEIGHT varchar,
-    PERINEALTRAITS varchar,
-    PERINEALSIZE varchar,
-    SUTUREPINNUMBER varchar,
-    PERINEALELSE varchar,
-    CERVICALTRAITS varchar,
-    CERVICALPOINT varchar,
-    CERVICALDEPTH varchar,
-    CERVICALELSE varchar,
-    SURGERYTYPE varchar,
-    SURGERYELSE varchar,
-    CUTTINGBLOODLOSS varchar,
-    VAGINALBLOODLOSS varchar,
-    GUIDEPERSON varchar,
-    BIRTHPERSON varchar,
-    NURSE varchar,
-    SIGNATURE1 varchar,
-    ANNALDATE timestamp,
-    ANNALMAN varchar,
-    SYMPTOMSSET varchar,
-    RAOGENGWEEKS varchar,
-    TIREORIENTATION varchar,
-    PLACENTAWAY varchar,
-    SUTURESITUATION varchar,
-    AUDITSTATE varchar,
-    SYMPTOMSSETELSE varchar,
-    PRIMARYDIAGNOSIS varchar,
-    AUDITMAN varchar,
-    AUDITDATE timestamp,
-    AUDITID varchar,
-    LINDICATIONS varchar,
-    WAYOFBIRTH varchar,
-    BLOODPIPE varchar,
-    BLOODPIPEELSE varchar,
-    REMARK varchar,
-    PERINEALTRAITS2 varchar,
-    RAOGENGWEEKS2 varchar,
-    RAOGENGWEEKS3 varchar,
-    RAOGENGWEEKS4 varchar,
-    UMBILICALFOUR varchar,
-    AFTERLKPDIAGNOSE varchar
-);
-
-DROP TABLE IF EXISTS D_CLINICRETURNLEECHDOMAPPLY CASCADE;
-CREATE TABLE D_CLINICRETURNLEECHDOMAPPLY (
-    APPLYID varchar,
-    DIAGNOSEID varchar,
-    CLINICRECIPEID varchar,
-    DETAILACCOUNTID varchar,
-    EXISTINGAMOUNT numeric,
-    LEECHDOMNO varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    SERIALNO integer
-);
-
-DROP TABLE IF EXISTS D_ECIPE_MEDICINE CASCADE;
-CREATE TABLE D_ECIPE_MEDICINE (
-    DETAILACCOUNTID varchar,
-    LEECHDOMNO varchar,
-    STOREROOMID varchar,
-    REGISTEROFFICEID varchar,
-    SERIALNO varchar,
-    CANCELMARK integer,
-    INHOSID varchar,
-    CURRENTINHOSMARK numeric,
-    BILLOFOFFICEID varchar,
-    LEECHDOMSTATE numeric,
-    OPERATEDATE timestamp,
-    UNITPRICE numeric,
-    AMOUNT numeric,
-    TOTALMONEY numeric,
-    DOCTORID varchar,
-    DIAGNOSEID varchar,
-    SENDLEECHDOMMARK integer,
-    DOSAGE numeric,
-    OPERATORID varchar,
-    ECIPENUM varchar,
-    EXISTINGAMOUNT numeric,
-    MEDICARETYPE varchar,
-    DOSE numeric,
-    TRANSNUMBER varchar,
-    UPLOADTIME varchar,
-    GIVELEECHDOMTIME timestamp,
-    GIVELEECHDOMWORKER varchar,
-    ORDERID varchar,
-    DOCTOR varchar,
-    NUM varchar,
-    MONEY numeric,
-    STOREROOM varchar,
-    EXITAMOUNT varchar,
-    LEECHDOMNAME varchar,
-    NRETAILPRICE numeric
-);
-
-DROP TABLE IF EXISTS D_GATHERING_DETAIL CASCADE;
-CREATE TABLE D_GATHERING_DETAIL (
-    GATHERINGID varchar,
-    HANGMONEY numeric,
-    INFACTMONEY numeric,
-    ITEM varchar,
-    PAYMENTMONEY numeric,
-    PERSONMONEY numeric,
-    PLANMONEY numeric,
-    OPERATORID varchar,
-    PAYMENTRETURN numeric,
-    INFACTRETURN numeric
-);
-
-DROP TABLE IF EXISTS D_GROUPDATA CASCADE;
-CREATE TABLE D_GROUPDATA (
-    BUILDDATE timestamp,
-    REM varchar,
-    ITEMNAME varchar
 );
 
 DROP TABLE IF EXISTS D_KEY_MAXVALUE CASCADE;
@@ -7913,8 +10194,12 @@ CREATE TABLE D_SUMMARY_INFO (
     EXPLAIN3 varchar,
     CLINICINVOICEID varchar,
     T varchar,
-    DOSUNIT varchar,
     OFFICE1 varchar,
+    DOSUNIT varchar,
+    WJBM varchar,
+    JXMED varchar,
+    ITEMNAMEHIS varchar,
+    ITEMIDIDMED varchar,
     CREATEDATE timestamp,
     CREATEOPERATOR varchar,
     ACCESSIONMODALITY varchar,
@@ -7945,51 +10230,6 @@ CREATE TABLE D_UNITE_CHARGE (
     USINGSUBSYS varchar,
     UNITETYPE varchar,
     EXECOFFICEID varchar
-);
-
-DROP TABLE IF EXISTS EMR_MARKINGSTANDARD CASCADE;
-CREATE TABLE EMR_MARKINGSTANDARD (
-    CONTENT varchar,
-    ISINDIVIDUALVETO integer,
-    SCORE numeric,
-    SCOREEXPLAIN varchar,
-    SCOREUNITS varchar,
-    STANDARDID varchar,
-    STANDARDINDEX integer,
-    STENCILID varchar,
-    VETOTYPE varchar
-);
-
-DROP TABLE IF EXISTS EMR_QUALITYGRADINGSTENCIL CASCADE;
-CREATE TABLE EMR_QUALITYGRADINGSTENCIL (
-    PROJECTNAME varchar,
-    STENCILID varchar,
-    BASICREQUIREMENTS varchar,
-    CREATETIME timestamp,
-    CREATEUSER varchar,
-    PROJECTINDEX varchar,
-    SCORE numeric
-);
-
-DROP TABLE IF EXISTS EM_INDICATORS CASCADE;
-CREATE TABLE EM_INDICATORS (
-    INDICATORSID varchar,
-    INDICATORSTYPEID varchar,
-    INDICATORSCLASS varchar,
-    INDICATORSCLASS1 varchar,
-    INDICATORSNAME varchar,
-    CUSTOMCODE varchar,
-    ICD varchar,
-    CALCULATIONMODE varchar,
-    MEMO varchar
-);
-
-DROP TABLE IF EXISTS EM_INDICATORSTYPE CASCADE;
-CREATE TABLE EM_INDICATORSTYPE (
-    INDICATORSTYPEID varchar,
-    CUSTOMCODE varchar,
-    INDICATORSTYPE varchar,
-    MEMO varchar
 );
 
 DROP TABLE IF EXISTS EQ_NUMBERCONTROL CASCADE;
@@ -8024,140 +10264,10 @@ CREATE TABLE E_COSTCONVERTSET (
     TYPE integer
 );
 
-DROP TABLE IF EXISTS E_ERPEPISTEMEROOM CASCADE;
-CREATE TABLE E_ERPEPISTEMEROOM (
-    AUDITINGDATE timestamp,
-    AUDITINGOPERATORID varchar,
-    CODENO varchar,
-    CONTENT varchar,
-    CUSTOMNO varchar,
-    EPISTEMEID varchar,
-    ISAUDITING varchar,
-    ISSTOP integer,
-    LEAVEL varchar,
-    NODENAME varchar,
-    PARENTNODEID varchar,
-    SPELLNO varchar,
-    STROKENO varchar,
-    TEMPNAME varchar,
-    TEMPPATH varchar,
-    PROJECTTYPE varchar,
-    TEMPTYPE varchar,
-    OFFICEID varchar,
-    CREATOPERATORID varchar,
-    CREATETIME timestamp,
-    UPDATETIME timestamp
-);
-
-DROP TABLE IF EXISTS E_GRADE CASCADE;
-CREATE TABLE E_GRADE (
-    AUTOMARK varchar,
-    GRADEID varchar,
-    GRADENAME varchar,
-    ISAUTO varchar,
-    ISOMONOMIALVERRULE varchar,
-    PHASE varchar,
-    SOURCE varchar
-);
-
-DROP TABLE IF EXISTS E_IDIOGRAPHRECORD CASCADE;
-CREATE TABLE E_IDIOGRAPHRECORD (
-    IDIOGRAPHRECORDID varchar,
-    ISEFFECTIVE integer,
-    IDIOGRAPHDOCTORID varchar,
-    PADRECORDNO varchar,
-    IDIOGRAPHDATE timestamp
-);
-
 DROP TABLE IF EXISTS E_MAXVALUE CASCADE;
 CREATE TABLE E_MAXVALUE (
     NUM integer,
     TABLENAME varchar
-);
-
-DROP TABLE IF EXISTS E_MESSAGE CASCADE;
-CREATE TABLE E_MESSAGE (
-    CONTENT varchar,
-    FROMER varchar,
-    ISREADED varchar,
-    MESSAGEID varchar,
-    RECEIVER varchar,
-    RECONTENT varchar,
-    RESENDTIME timestamp,
-    SENDTIME timestamp,
-    ID varchar
-);
-
-DROP TABLE IF EXISTS E_MSGTEMPLATE CASCADE;
-CREATE TABLE E_MSGTEMPLATE (
-    CODENO varchar,
-    CONTENT varchar,
-    OWER varchar,
-    SPELLNO varchar,
-    STROKENO varchar,
-    TEMPLATEID varchar
-);
-
-DROP TABLE IF EXISTS E_NEWPADCONTROLTYPE CASCADE;
-CREATE TABLE E_NEWPADCONTROLTYPE (
-    ISAUDIT varchar,
-    ISINVOCATION integer,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    PADCONTROLDATE timestamp,
-    PADCONTROLID varchar,
-    PADCONTROLMEDRECTYPE varchar,
-    PADCONTROLRELATIONSHIP varchar,
-    PADCONTROLTIME integer,
-    PADNAMEID varchar,
-    KEYWORDS varchar,
-    ISCYCLE varchar
-);
-
-DROP TABLE IF EXISTS E_NEWPADQUALITYCTRL_DETAIL CASCADE;
-CREATE TABLE E_NEWPADQUALITYCTRL_DETAIL (
-    QDETAILID varchar,
-    QRECORDID varchar,
-    ERPADRECORDID varchar,
-    PADNAMEID varchar,
-    QUESTIONLINEINDEX varchar,
-    MSGSTATUS varchar,
-    QESTIONLEAVEL varchar,
-    QUESTIONCONTENT varchar,
-    QUESTIONMSGID varchar,
-    QUESTIONMSGNAME varchar,
-    QUESTIONTYPE varchar,
-    CHECKDATE timestamp,
-    CHECKEDBY varchar,
-    ASKMEGDATE timestamp,
-    ASKMEGBY varchar,
-    CHECKDOCTORID varchar
-);
-
-DROP TABLE IF EXISTS E_NEWPADQUALITYCTRL_RECORD CASCADE;
-CREATE TABLE E_NEWPADQUALITYCTRL_RECORD (
-    QRECORDID varchar,
-    INHOSID varchar,
-    INHOSTIMES integer,
-    CHECKESTATUS varchar,
-    VISITTIMES varchar,
-    DIAGNOSEID varchar,
-    INHOSOFFICEID varchar,
-    CHARGEDOCTORID varchar,
-    CURRENTINHOSMARK integer,
-    ENTERHOSOFFICEID varchar
-);
-
-DROP TABLE IF EXISTS E_NEWPATIENTPADCONTROL CASCADE;
-CREATE TABLE E_NEWPATIENTPADCONTROL (
-    COMPLETETIME timestamp,
-    CURRENTINHOSMARK numeric,
-    INHOSID varchar,
-    INHOSTIMES integer,
-    ISCOMPLETE integer,
-    PADCONTROLRECORDID varchar,
-    PADNAMEID varchar,
-    STARTTIME timestamp
 );
 
 DROP TABLE IF EXISTS E_OFFICEDAYREP_OTHERINFO CASCADE;
@@ -8168,70 +10278,15 @@ CREATE TABLE E_OFFICEDAYREP_OTHERINFO (
     PATIENTHAVEORIGINAL varchar,
     PATIENTCRITICAL varchar,
     PATIENTCOMPANION varchar,
-    TREATMENTDININGCOUNT varchar,
-    PATIENTDININGCOUNT varchar
-);
-
-DROP TABLE IF EXISTS E_PADIDIOGRAPH CASCADE;
-CREATE TABLE E_PADIDIOGRAPH (
-    IDIOGRAPHPICTURE varchar,
-    ISENABLED varchar,
-    OPERADATE timestamp,
-    OPERATORID varchar,
-    USERID varchar
-);
-
-DROP TABLE IF EXISTS E_PADNODE CASCADE;
-CREATE TABLE E_PADNODE (
-    NODEID varchar,
-    NODENAME varchar,
-    NODETYPE varchar,
-    APPLYITEM varchar,
-    ALLOWNULL integer,
-    ALLOWUSE integer,
-    OPERATORID varchar,
-    OPERATORDATE timestamp
-);
-
-DROP TABLE IF EXISTS E_PADNODECONTENT CASCADE;
-CREATE TABLE E_PADNODECONTENT (
-    EPADNODEID varchar,
-    EPADNODENAME varchar,
-    EPADNODECONTENT varchar,
-    EPADTYPE varchar,
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    OPERATORID varchar,
-    OPERATORDATE timestamp
-);
-
-DROP TABLE IF EXISTS E_PADQUALITYCTRL_DETAIL CASCADE;
-CREATE TABLE E_PADQUALITYCTRL_DETAIL (
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    INHOSTIMES integer,
-    DIAGNOSEID varchar,
-    VISITTIMES varchar,
-    ENTERHOSOFFICEID varchar,
-    INHOSOFFICEID varchar,
-    CHARGEDOCTOR varchar,
-    CLINICDOCTOR varchar,
-    QUESTIONTYPE varchar,
-    QUESTIONMSGID varchar,
-    QUESTIONMSGNAME varchar,
-    ISSUEDBY varchar,
-    ISSUEDDATE timestamp,
-    MSGSTATUS varchar,
-    ASKMEGDATE timestamp,
-    QESTIONLEAVEL varchar,
-    QUESTIONCONTENT varchar
+    TREATMENTDININGCOUNT integer,
+    PATIENTDININGCOUNT integer
 );
 
 DROP TABLE IF EXISTS E_PADQUALITYCTRL_RECORD CASCADE;
 CREATE TABLE E_PADQUALITYCTRL_RECORD (
     CHECKEDBY varchar,
     CHECKEDDATE timestamp,
-    CHECKESTATUS varchar,
+    CHECKESTATUS integer,
     INHOSID varchar,
     CURRENTINHOSMARK integer,
     VISITTIMES varchar,
@@ -8239,20 +10294,6 @@ CREATE TABLE E_PADQUALITYCTRL_RECORD (
     DIAGNOSEID varchar,
     ENTERHOSOFFICEID varchar,
     INHOSOFFICEID varchar
-);
-
-DROP TABLE IF EXISTS E_PADRECORD_LEND CASCADE;
-CREATE TABLE E_PADRECORD_LEND (
-    APPLYTIME timestamp,
-    INHOSID varchar,
-    INHOSTIMES numeric,
-    LENDDOCTORID varchar,
-    LENDOFFICEID varchar,
-    LENDTIME timestamp,
-    OPERATORID varchar,
-    OVERTIME timestamp,
-    REMARK varchar,
-    STATE integer
 );
 
 DROP TABLE IF EXISTS E_PATHOLOGICALFIRSTPAGE_HEATHY CASCADE;
@@ -8336,24 +10377,6 @@ CREATE TABLE E_PATHOLOGICALFIRSTPAGE_HEATHY (
     ARCHIVE varchar
 );
 
-DROP TABLE IF EXISTS E_PATHOLOGICAL_INSTORAGE CASCADE;
-CREATE TABLE E_PATHOLOGICAL_INSTORAGE (
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    CASENUMBER varchar,
-    INSTORAGEOPTIME timestamp,
-    INSTORAGEOPID varchar,
-    INSTORAGEOPSHOW varchar,
-    MARK varchar,
-    STORAGEMARK integer,
-    ARCHIVES varchar,
-    FRAME varchar,
-    SURFACE varchar,
-    FLOOR varchar,
-    T varchar,
-    ROWNUM varchar
-);
-
 DROP TABLE IF EXISTS E_P_ATTACHEDPAGE CASCADE;
 CREATE TABLE E_P_ATTACHEDPAGE (
     INHOSID varchar,
@@ -8368,43 +10391,11 @@ CREATE TABLE E_P_COST (
 
 DROP TABLE IF EXISTS E_SOURCE CASCADE;
 CREATE TABLE E_SOURCE (
-    SOURCE varchar,
+    SOURCE integer,
     GRADEID varchar,
     GRADER varchar,
     GRADETIME timestamp,
     PADNAMEID varchar
-);
-
-DROP TABLE IF EXISTS E_SURGERMAMAGER CASCADE;
-CREATE TABLE E_SURGERMAMAGER (
-    INHOSID varchar,
-    INHOSTIMES integer,
-    CASEID varchar,
-    PATIENTNAME varchar,
-    AGE numeric,
-    SEX varchar,
-    LEAVEOFFICE varchar,
-    LEAVEOFFICEID varchar,
-    LEAVEHOSDIAGNOSE_0 varchar,
-    ICD_10CODE_0 varchar,
-    STARCODE_0 varchar,
-    OPSHANDLENO_0 varchar,
-    OPSHANDLENAME_0 varchar,
-    OPSDOCTOR_0 varchar,
-    ROUNDINGYNURSE varchar,
-    SCRUBNURSE varchar,
-    FIRSTASSISTANT_0 varchar,
-    SECONDASSISTANT_0 varchar,
-    THIRDASSISTANT_0 varchar,
-    NARCOSISWAY_0 varchar,
-    NARCOSISDOCTOR_1 varchar,
-    IS_EXAMINE_ILL varchar,
-    OPSDATE_BEGIN varchar,
-    OPSDATE_END varchar,
-    OPSDOCTOR_ROOM varchar,
-    OPSCOMMENT varchar,
-    OPERATION_DATE timestamp,
-    OPERATOR varchar
 );
 
 DROP TABLE IF EXISTS E_SURGERMAMAGERDOCANDOPS CASCADE;
@@ -8434,210 +10425,6 @@ CREATE TABLE E_TIMEOUTPAD_APPLY (
     ISREADED integer
 );
 
-DROP TABLE IF EXISTS E_ZKZBINFO CASCADE;
-CREATE TABLE E_ZKZBINFO (
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    ISYYXQX varchar,
-    ISYYQXYWCCSHSLS varchar,
-    ISYNZCHDD varchar,
-    SSBDYSLBLZDQK varchar,
-    SHYZCD varchar,
-    SPACEDAYS varchar,
-    WEIGHTLEVEL varchar,
-    OPSDRAGELEVEL_0 varchar,
-    OPSDRAGELEVEL_1 varchar,
-    OPSDRAGELEVEL_2 varchar,
-    OPSDRAGELEVEL_3 varchar,
-    OPSDRAGELEVEL_4 varchar,
-    OPSDRAGELEVEL_5 varchar,
-    ISRETURNOPS_0 varchar,
-    ISRETURNOPS_1 varchar,
-    ISRETURNOPS_2 varchar,
-    ISRETURNOPS_3 varchar,
-    ISRETURNOPS_4 varchar,
-    ISRETURNOPS_5 varchar,
-    ISWSSQ_0 varchar,
-    ISWSSQ_1 varchar,
-    ISWSSQ_2 varchar,
-    ISWSSQ_3 varchar,
-    ISWSSQ_4 varchar,
-    ISWSSQ_5 varchar,
-    ISZQ_0 varchar,
-    ISZQ_1 varchar,
-    ISZQ_2 varchar,
-    ISZQ_3 varchar,
-    ISZQ_4 varchar,
-    ISZQ_5 varchar,
-    ISYWYL_0 varchar,
-    ISYWYL_1 varchar,
-    ISYWYL_2 varchar,
-    ISYWYL_3 varchar,
-    ISYWYL_4 varchar,
-    ISYWYL_5 varchar,
-    ISUSEKJYW_0 varchar,
-    ISUSEKJYW_1 varchar,
-    ISUSEKJYW_2 varchar,
-    ISUSEKJYW_3 varchar,
-    ISUSEKJYW_4 varchar,
-    ISUSEKJYW_5 varchar,
-    KJYWUSEDAYS_0 varchar,
-    KJYWUSEDAYS_1 varchar,
-    KJYWUSEDAYS_2 varchar,
-    KJYWUSEDAYS_3 varchar,
-    KJYWUSEDAYS_4 varchar,
-    KJYWUSEDAYS_5 varchar,
-    ISSQGY_0 varchar,
-    ISSQGY_1 varchar,
-    ISSQGY_2 varchar,
-    ISSQGY_3 varchar,
-    ISSQGY_4 varchar,
-    ISSQGY_5 varchar
-);
-
-DROP TABLE IF EXISTS HIS_INSPECTION_RESULT CASCADE;
-CREATE TABLE HIS_INSPECTION_RESULT (
-    CHINESE_NAME varchar,
-    ENGLISH_NAME varchar,
-    INSPECTION_ID varchar,
-    ORIGINAL_RESULT varchar,
-    QUALITATIVE_RESULT varchar,
-    QUANTITATIVE_RESULT varchar,
-    REMARK varchar,
-    TEST_ITEM_ID varchar,
-    TEST_ITEM_REFERENCE varchar,
-    TEST_ITEM_SORT varchar,
-    TEST_ITEM_UNIT varchar
-);
-
-DROP TABLE IF EXISTS HIS_INSPECTION_SAMPLE CASCADE;
-CREATE TABLE HIS_INSPECTION_SAMPLE (
-    CHECK_TIME timestamp,
-    OUTPATIENT_ID varchar,
-    TEST_ORDER_NAME varchar,
-    INSPECTION_ID varchar,
-    PATIENT_TYPE varchar,
-    AGE_INPUT varchar,
-    CHECK_PERSON varchar,
-    CLINICAL_DIAGNOSES varchar,
-    INPATIENT_ID varchar,
-    INSPECTION_PERSON varchar,
-    INSPECTION_STATE varchar,
-    PATIENT_BED varchar,
-    PATIENT_DEPT varchar,
-    PATIENT_NAME varchar,
-    PATIENT_SEX varchar,
-    PATIENT_WARD varchar,
-    READ_PERSON varchar,
-    READ_STATE varchar,
-    READ_TIME timestamp,
-    REMARK varchar,
-    REMARK_NAME varchar,
-    REQUISITION_ID varchar,
-    REQUISITION_PERSON varchar,
-    SAMPLE_CLASS_NAME varchar,
-    SAMPLING_TIME timestamp
-);
-
-DROP TABLE IF EXISTS HIS_REQUISITION CASCADE;
-CREATE TABLE HIS_REQUISITION (
-    BLOODTYPE_ABO varchar,
-    BLOODTYPE_RH varchar,
-    CHARGE varchar,
-    CHARGE_ITEM_ID varchar,
-    CHARGE_ITEM_ID_LIS varchar,
-    CHARGE_ITEM_STATE varchar,
-    CHARGE_NAME varchar,
-    CHARGE_NUM varchar,
-    CHARGE_PERSON varchar,
-    CHARGE_STATE varchar,
-    CHARGE_TIME timestamp,
-    CHARGE_TYPE varchar,
-    CLINICAL_DIAGNOSES varchar,
-    ESPECIAL_CONDITION varchar,
-    EXECUTE_DEPT varchar,
-    EXECUTE_PERSON varchar,
-    EXECUTE_TIME timestamp,
-    HIS_ID varchar,
-    ID varchar,
-    INFECTION varchar,
-    INPATIENT_ID varchar,
-    INSPECTED_INFO varchar,
-    MEDICAL_RECORD varchar,
-    OUTPATIENT_ID varchar,
-    PATIENT_AGE varchar,
-    PATIENT_BED varchar,
-    PATIENT_DEPT varchar,
-    PATIENT_NAME varchar,
-    PATIENT_NATION varchar,
-    PATIENT_SEX varchar,
-    PATIENT_TYPE varchar,
-    PATIENT_WARD varchar,
-    PRINT_DEPT varchar,
-    PRINT_PERSON varchar,
-    PRINT_TIME timestamp,
-    RECEIVE_DEPT varchar,
-    RECEIVE_PERSON varchar,
-    RECEIVE_TIME timestamp,
-    REMARK varchar,
-    REQUISITION_DEPT varchar,
-    REQUISITION_ID varchar,
-    REQUISITION_PERSON varchar,
-    REQUISITION_STATE varchar,
-    REQUISITION_TIME timestamp,
-    SAMPLE_CLASS varchar,
-    SAMPLING_DEPT varchar,
-    SAMPLING_PERSON varchar,
-    SAMPLING_POSITION varchar,
-    SAMPLING_TIME timestamp
-);
-
-DROP TABLE IF EXISTS H_ACCESSION CASCADE;
-CREATE TABLE H_ACCESSION (
-    ACCESSIONNO varchar,
-    ADMISSION_ID varchar,
-    CHECKDATE timestamp,
-    CHECKITEM varchar,
-    DETAILACCOUNTID varchar,
-    ITEMNO varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    PETIENTID varchar,
-    STUDYUID varchar,
-    USEFLAG varchar,
-    USETYPE varchar
-);
-
-DROP TABLE IF EXISTS H_ADVANCE_RECORD CASCADE;
-CREATE TABLE H_ADVANCE_RECORD (
-    OFFICEID varchar,
-    ADVANCEID varchar,
-    INHOSID varchar,
-    RECEIPTID varchar,
-    CURRENTINHOSMARK numeric,
-    PAYMONEY numeric,
-    PAYMODEID integer,
-    CHEQUEID varchar,
-    BUSINESSBANK varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    CANCELMARK integer
-);
-
-DROP TABLE IF EXISTS H_APPITEM_INFO CASCADE;
-CREATE TABLE H_APPITEM_INFO (
-    CURRENTINHOSMARK numeric,
-    DETAILACCOUNTID varchar,
-    INHOSID varchar,
-    ITEMID varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    TOPPERCENT varchar,
-    TOPPRICE varchar
-);
-
 DROP TABLE IF EXISTS H_ARREARAGESETTING CASCADE;
 CREATE TABLE H_ARREARAGESETTING (
     INHOSID varchar,
@@ -8657,48 +10444,6 @@ CREATE TABLE H_BALANCE_DETAIL_RETURN (
     INFACTMONEY numeric
 );
 
-DROP TABLE IF EXISTS H_CHANGEHOS CASCADE;
-CREATE TABLE H_CHANGEHOS (
-    CHANGETYPE varchar,
-    ID varchar,
-    MEDICTYPE varchar,
-    STANDARD varchar
-);
-
-DROP TABLE IF EXISTS H_CHECKLISTS CASCADE;
-CREATE TABLE H_CHECKLISTS (
-    CHECKLISTNO varchar,
-    INHOSID varchar,
-    CURRENTINHOSMARK numeric,
-    MEDORDPARENTNO integer,
-    MEDORDCHILDNO integer,
-    CHECKSERIALNUM varchar,
-    CHECKOFFICEID varchar,
-    CHECKITEMID varchar,
-    CHECKPURPOSE varchar,
-    APPLYDOCTORID varchar,
-    APPLYTIME timestamp,
-    APPLYOFFICEID varchar,
-    DIAGNOSEID varchar,
-    AMMOUNT varchar,
-    UNITPRICE numeric,
-    TOTALMONEY numeric,
-    ISCHARGESTATE varchar,
-    ISPRECEDENCE varchar,
-    EXEMPLAR varchar,
-    APPLYSTATE integer,
-    CHECKTYPE varchar,
-    REMARK varchar
-);
-
-DROP TABLE IF EXISTS H_CHECKLISTSDETAIL CASCADE;
-CREATE TABLE H_CHECKLISTSDETAIL (
-    CHECKLISTNO varchar,
-    DETAILSERIALNUM varchar,
-    CHECKNODENAME varchar,
-    CHECKNODECONTENT varchar
-);
-
 DROP TABLE IF EXISTS H_COSTTOTAL CASCADE;
 CREATE TABLE H_COSTTOTAL (
     ACCOUNTPAY numeric,
@@ -8711,13 +10456,14 @@ CREATE TABLE H_COSTTOTAL (
 
 DROP TABLE IF EXISTS H_DEAL_ADVANCE CASCADE;
 CREATE TABLE H_DEAL_ADVANCE (
+    MONEY numeric,
     OPERATEDATE timestamp,
     INHOSID varchar,
     CURRENTINHOSMARK numeric,
-    MONEY numeric,
     OFFICEID varchar,
     PAYMODEID integer,
     OPERATORID varchar,
+    INSERT varchar,
     ADVANCEID varchar,
     CANCELMARK integer,
     RECEIPTID varchar,
@@ -8729,114 +10475,48 @@ DROP TABLE IF EXISTS H_DELINHOS_INFO CASCADE;
 CREATE TABLE H_DELINHOS_INFO (
     AGAINUSEMARK integer,
     AGAINCASEID integer,
-    NEWCASEID varchar,
-    OLDLINKMODE varchar,
-    OLDADDRESS varchar,
-    OPERATEDATE timestamp,
-    OLDENTERHOSDIAGNOSEID varchar,
     NEWAGE varchar,
+    OLDENTERHOSDIAGNOSEID varchar,
     OLDRELATION varchar,
-    OLDINHOSPURPOSEID varchar,
-    OLDAGE varchar,
-    NEWRELATION varchar,
-    NEWENTERHOSDIAGNOSEID varchar,
-    NEWFEETYPEID varchar,
-    INSERT varchar,
-    OLDCASEID varchar,
-    NEWLINKMAN varchar,
-    NEWPOSTCODE varchar,
-    OLDTELEPHONE varchar,
-    OLDENTERMODE varchar,
-    NEWAGEUNIT varchar,
-    OLDFEETYPEID varchar,
-    NEWTELEPHONE varchar,
-    NEWENTERMODE varchar,
-    OLDPOSTCODE varchar,
-    NEWLINKMODE varchar,
-    OPERATETYPE integer,
-    NEWINHOSTRACK varchar,
+    OLDLINKMODE varchar,
     OLDLINKMAN varchar,
-    OLDINHOSTRACK varchar,
-    OLDAGEUNIT varchar,
-    NEWINHOSPURPOSEID varchar,
+    OLDTELEPHONE varchar,
     NEWADDRESS varchar,
+    NEWTELEPHONE varchar,
+    OLDADDRESS varchar,
+    OLDAGEUNIT varchar,
+    OLDINHOSTRACK varchar,
+    NEWRELATION varchar,
+    OLDINHOSPURPOSEID varchar,
+    NEWLINKMAN varchar,
+    INSERT varchar,
+    NEWFEETYPEID varchar,
+    NEWENTERMODE varchar,
+    NEWAGEUNIT varchar,
+    OPERATEDATE timestamp,
+    NEWPOSTCODE varchar,
+    NEWLINKMODE varchar,
+    NEWINHOSTRACK varchar,
+    NEWENTERHOSDIAGNOSEID varchar,
+    NEWINHOSPURPOSEID varchar,
+    OLDCASEID varchar,
+    OLDAGE varchar,
+    NEWCASEID varchar,
+    OPERATETYPE integer,
+    OLDFEETYPEID varchar,
+    OLDPOSTCODE varchar,
+    OLDENTERMODE varchar,
     OPERATORID varchar,
     OLDPATIENTNAME varchar,
     NEWPATIENTNAME varchar,
     ID varchar
 );
 
-DROP TABLE IF EXISTS H_HOSACCOUNTDETAIL CASCADE;
-CREATE TABLE H_HOSACCOUNTDETAIL (
-    ACCOUNTID varchar,
-    GENERALLEDGERTYPE varchar,
-    BORROWMONEY numeric,
-    LEADMONEY numeric,
-    BORROWING varchar,
-    PRESENTPERIODBALANCE numeric,
-    RECORDSTATE varchar,
-    CHARGEUPDATE timestamp,
-    VOUCHERNO integer,
-    SUMMARY varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar
-);
-
-DROP TABLE IF EXISTS H_INHOSAUDITING CASCADE;
-CREATE TABLE H_INHOSAUDITING (
-    INHOSID varchar,
-    INHOSTIMES numeric,
-    REBATEID varchar,
-    AUDITNO varchar,
-    CHARGEDOCTOR varchar,
-    DIAGNOSEID varchar,
-    ENTERHOSOFFICEID varchar,
-    FAMILYID varchar,
-    INHOSAUDITDATE timestamp,
-    INHOSSTATE integer,
-    MEDICALID varchar,
-    MEDTYPE varchar,
-    ISTOTAL integer,
-    DISEASECODE varchar
-);
-
-DROP TABLE IF EXISTS H_INHOSCHARGE_DETAIL_HANG CASCADE;
-CREATE TABLE H_INHOSCHARGE_DETAIL_HANG (
-    HANGITEMID varchar,
-    CURRENTINHOSMARK integer,
-    DIAGNOSEID varchar,
-    INHOSID varchar,
-    CASHDEFRAY numeric,
-    ACCOUNTDEFRAY numeric,
-    DISCOUNTPAY numeric,
-    DETAILACCOUNTID varchar,
-    HANGID varchar,
-    BILLID varchar,
-    ITEMID varchar,
-    UNITPRICE numeric,
-    AMOUNT numeric,
-    MONEY numeric,
-    BILLOFOFFICEID varchar,
-    EXECOFFICE varchar,
-    OCCUROFFICEID varchar,
-    BILLOFDOCTORID varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    ACCOUNTSTYPE varchar,
-    SELFMONEYPAY numeric,
-    CANCELMARK integer,
-    HANGTIME timestamp,
-    EXECOFFICEID varchar,
-    CHARGEITEM varchar,
-    UNIT varchar,
-    SUMMARY varchar
-);
-
 DROP TABLE IF EXISTS H_INHOSINCOMESTATIC CASCADE;
 CREATE TABLE H_INHOSINCOMESTATIC (
-    OPERATEDATE timestamp,
     MONEY numeric,
     INHOSSTATE integer,
+    OPERATEDATE timestamp,
     REPORTITEM varchar,
     EXECOFFICE varchar
 );
@@ -8881,89 +10561,11 @@ CREATE TABLE H_LEAVEHOS_SELFBALANCE (
     SUPERSCALEFEE integer
 );
 
-DROP TABLE IF EXISTS H_MEDIC_BED CASCADE;
-CREATE TABLE H_MEDIC_BED (
-    ID varchar,
-    MEDICTYPE varchar,
-    PERSONTYPE varchar,
-    STANDARD varchar
-);
-
-DROP TABLE IF EXISTS H_MEDORDAUDITL_RECORD CASCADE;
-CREATE TABLE H_MEDORDAUDITL_RECORD (
-    AUDITCONTENT varchar,
-    AUDITORID varchar,
-    AUDITSTATE integer,
-    AUDITTIME timestamp,
-    CURRENTINHOSMARK numeric,
-    INHOSID varchar,
-    MEDORDTYPE varchar,
-    PARENTNO integer
-);
-
 DROP TABLE IF EXISTS H_PATIENTBUSINESSID CASCADE;
 CREATE TABLE H_PATIENTBUSINESSID (
     INHOSID varchar,
     MAXDETAILACCOUNT integer,
     MAXBILLID integer
-);
-
-DROP TABLE IF EXISTS H_TIMEROLLFEE CASCADE;
-CREATE TABLE H_TIMEROLLFEE (
-    RELATIONID numeric,
-    BEDTYPE varchar,
-    MASTERITEMID varchar,
-    TIMEROLLFEEITEMID varchar,
-    ROLLTIME_BEGIN varchar,
-    ROLLTIME_END varchar,
-    STOPFLAG integer,
-    STOPDATE timestamp,
-    STOPOPERATOR varchar
-);
-
-DROP TABLE IF EXISTS IF_CASE CASCADE;
-CREATE TABLE IF_CASE (
-    CASEID integer,
-    CASENAME varchar,
-    CASETYPE varchar,
-    STATE integer
-);
-
-DROP TABLE IF EXISTS IF_INFECTIONREPORTCARD CASCADE;
-CREATE TABLE IF_INFECTIONREPORTCARD (
-    REPORTID integer,
-    REPORTTYPE varchar,
-    INFECTIONTYPE varchar,
-    CARDCODE varchar,
-    CARDTYPE varchar,
-    DIAGNOSEID varchar,
-    FULLAGE varchar,
-    BIRTHDAY timestamp,
-    FULLAGEUNIT varchar,
-    UNIT varchar,
-    PHONE varchar,
-    PROVINCEID varchar,
-    CITYID varchar,
-    COUNTY varchar,
-    VILLAGE varchar,
-    HAMLET varchar,
-    GATESIGN varchar,
-    BETAKENBADDATE timestamp,
-    DIAGNOSEDATE timestamp,
-    DIEDATE timestamp,
-    OTHERILLNESS varchar,
-    CORRECTILLNAME varchar,
-    UNTREADREASON varchar,
-    REPORTUNIT varchar,
-    REPORTUNITPHONE varchar,
-    PARENTNAME varchar,
-    OPERATORID varchar,
-    REPORTDATE timestamp,
-    REPORTSTATE varchar,
-    MEMO varchar,
-    STATE integer,
-    ATTRIBUTE varchar,
-    REPORTDOCTORID varchar
 );
 
 DROP TABLE IF EXISTS IF_SUFFEROCCUPATION CASCADE;
@@ -8972,74 +10574,10 @@ CREATE TABLE IF_SUFFEROCCUPATION (
     REPORTID varchar
 );
 
-DROP TABLE IF EXISTS INHOSAUDITINGINFO CASCADE;
-CREATE TABLE INHOSAUDITINGINFO (
-    REBATEID varchar,
-    INHOSID varchar,
-    INHOSTIMES integer,
-    AREA varchar,
-    CURRENTSTARTEMONEY varchar,
-    HISTORYSTARTEMONEY varchar,
-    MEDICALYEARS varchar
-);
-
 DROP TABLE IF EXISTS ITEM_TYPE_PARALLELISM CASCADE;
 CREATE TABLE ITEM_TYPE_PARALLELISM (
     ITEMID varchar,
     REGISTERTYPEID integer
-);
-
-DROP TABLE IF EXISTS I_BALANCE_DETAIL CASCADE;
-CREATE TABLE I_BALANCE_DETAIL (
-    BALANCEID varchar,
-    ITEMNAME varchar,
-    ITEMVALUES varchar
-);
-
-DROP TABLE IF EXISTS I_BALANCE_INFO CASCADE;
-CREATE TABLE I_BALANCE_INFO (
-    INHOSID varchar,
-    MEDICARETYPE varchar,
-    CURRENTINHOSMARK numeric,
-    REGISTFLOWNO varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    FLAG integer,
-    BALANCESIGN integer,
-    ACCOUNTBALANCE numeric,
-    ACCOUNTPAY numeric,
-    BALANCEID varchar,
-    BALANCEINFO varchar,
-    CARDNO varchar,
-    DIAGNOSEID varchar,
-    DIAGNOSETIME timestamp,
-    DISACOUNTPAY numeric,
-    INHOSCHECK varchar,
-    INVOICEID varchar,
-    MEDAREAID varchar,
-    MEDICARENO varchar,
-    MEDTYPE varchar,
-    OTHERPAY varchar,
-    OUTHOSCHECK varchar,
-    PERSONMONEY numeric,
-    PERSONTYPE varchar,
-    PRE0 numeric,
-    PRE1 numeric,
-    PRE2 numeric,
-    PRE3 numeric,
-    PRE4 numeric,
-    PRE5 numeric,
-    PRE6 varchar,
-    PRE7 varchar,
-    PRE8 varchar,
-    PRE9 varchar,
-    REMARK varchar,
-    RETURNMEDNO varchar,
-    TOTALMONEY numeric,
-    UPLOADSIGN varchar,
-    MEDBALANCEID varchar,
-    ITEM1 varchar,
-    ITEM2 varchar
 );
 
 DROP TABLE IF EXISTS I_BALANCE_LIQUIDATIONAPPLY CASCADE;
@@ -9074,32 +10612,6 @@ CREATE TABLE I_BALANCE_OTHERMONEYINFO (
     INVOICEID varchar
 );
 
-DROP TABLE IF EXISTS I_BALANCE_OUTINFO CASCADE;
-CREATE TABLE I_BALANCE_OUTINFO (
-    OPERATORNAME varchar,
-    COMPUTERNAME varchar,
-    JYBH varchar,
-    JYLSH varchar,
-    JYYZM varchar,
-    JYKZ varchar,
-    JYSR varchar,
-    RETURNCODE varchar,
-    BUSSINESSTYPE varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    RETURNMSG varchar,
-    ICODE varchar,
-    OPERATORID varchar,
-    PCCODE varchar,
-    BUSINESSCODE varchar,
-    OPERATORTIME timestamp,
-    BALANCEID varchar,
-    OUTPROJECT varchar,
-    OUTCONTENT varchar,
-    BUSSINESSTIME timestamp,
-    BUSSINESSFLAG integer
-);
-
 DROP TABLE IF EXISTS I_DETAIL_RELATIONSINHOS CASCADE;
 CREATE TABLE I_DETAIL_RELATIONSINHOS (
     OPTYPE integer,
@@ -9113,227 +10625,16 @@ CREATE TABLE I_DETAIL_RELATIONSINHOS (
     DIAGNOSEID varchar
 );
 
-DROP TABLE IF EXISTS I_ITEMRELATIONJB CASCADE;
-CREATE TABLE I_ITEMRELATIONJB (
-    ITEMIDHIS varchar,
-    ITEMIDMED varchar,
-    OPID varchar,
-    IMPORTDT timestamp,
-    TRANDT timestamp,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    CLINICTYPE integer
-);
-
-DROP TABLE IF EXISTS I_ITEMRELATIONZL CASCADE;
-CREATE TABLE I_ITEMRELATIONZL (
-    MEDICARETYPE varchar,
-    ITEMIDHIS varchar,
-    ITEMIDMED varchar,
-    OPID varchar,
-    IMPORTDT timestamp,
-    TRANDT timestamp,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    CLINICTYPE integer
-);
-
-DROP TABLE IF EXISTS I_ITEMYP CASCADE;
-CREATE TABLE I_ITEMYP (
-    ITEMID varchar,
-    ITEMNAME varchar,
-    SPEC varchar,
-    DOSAGETYPE varchar,
-    UNIT varchar,
-    UNITPRICE numeric,
-    SPELLNO varchar,
-    ITEMTYPE varchar,
-    FEETYPE varchar,
-    GRADE varchar,
-    PAYRATE varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    PRE4 varchar,
-    PRE5 varchar,
-    OPID varchar,
-    TRANDT timestamp
-);
-
-DROP TABLE IF EXISTS I_ITEMZL CASCADE;
-CREATE TABLE I_ITEMZL (
-    ITEMID varchar,
-    ITEMNAME varchar,
-    SPEC varchar,
-    DOSAGETYPE varchar,
-    UNIT varchar,
-    UNITPRICE numeric,
-    SPELLNO varchar,
-    ITEMTYPE varchar,
-    FEETYPE varchar,
-    GRADE varchar,
-    PAYRATE varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    PRE4 varchar,
-    PRE5 varchar,
-    OPID varchar,
-    TRANDT timestamp
-);
-
-DROP TABLE IF EXISTS I_NH_BALANCE_INFO CASCADE;
-CREATE TABLE I_NH_BALANCE_INFO (
-    BALANCEID varchar,
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    PATIENTNAME varchar,
-    SEX varchar,
-    AGE numeric,
-    LINKMODE varchar,
-    ADDRESS varchar,
-    ENTERHOSDATE timestamp,
-    LEAVEHOSDATE timestamp,
-    INHOSDAYS integer,
-    HOUSEHOLDER varchar,
-    RELATION varchar,
-    MEDICARENO varchar,
-    COUNTYID varchar,
-    DISCOUNTRATE varchar,
-    ILLNESSID varchar,
-    RATIONSTAN numeric,
-    SUBSIDYSTAN numeric,
-    SELFSTAN numeric,
-    CUREWAY varchar,
-    CUREDEGREE varchar,
-    YEARHOSTIMES varchar,
-    YEARREDEEM varchar,
-    SPECIALCHECKS varchar,
-    SPECIALCHECKSIN varchar,
-    TOTAFEE varchar,
-    HOSBURDEN varchar,
-    HOSBALANCE varchar,
-    BLOODFEE varchar,
-    BLOODSUBSIDY varchar,
-    MEDICARESUBSIDY varchar,
-    BOORSUBSIDY varchar,
-    LOWSUBSIDY varchar,
-    FACTSUBSIDY varchar,
-    ISMEDICAREFIVE varchar,
-    ISMEDICARELOW varchar,
-    ISMEDICAREBOOR varchar,
-    ISMEDICAREILL varchar,
-    ISMEDICAREILL3 varchar,
-    ISMEDICAREILL13 varchar,
-    DRUGFEE varchar,
-    DRUGFEERATE varchar,
-    SELFDRUGFEE varchar,
-    SELFDRUGFEERATE varchar,
-    STUFFFEE varchar,
-    STUFFFEEIN varchar,
-    TOTAFEEOUT varchar,
-    TOTAFEEIN varchar,
-    FLOATSTAN varchar,
-    MEDICAREILL3 varchar,
-    MEDICAREILL13 varchar,
-    MEDICAREILLSUM varchar,
-    OPERATORID varchar,
-    OPERATEDATE timestamp
-);
-
-DROP TABLE IF EXISTS I_NH_DICT_COUNTY CASCADE;
-CREATE TABLE I_NH_DICT_COUNTY (
-    COUNTYID varchar,
-    COUNTYNAME varchar,
-    CREATEDATE timestamp,
-    DISCOUNTRATE varchar,
-    IS_ENABLE integer,
-    NAME_PYJM varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    SERIALNO integer
-);
-
 DROP TABLE IF EXISTS I_UPLOADFAILURERECORDS CASCADE;
 CREATE TABLE I_UPLOADFAILURERECORDS (
     DETAILID integer,
     OPERATEDATE timestamp
 );
 
-DROP TABLE IF EXISTS MM_ATTACHMENTINFO CASCADE;
-CREATE TABLE MM_ATTACHMENTINFO (
-    ATTACHMENTID varchar,
-    ATTACHMENTNAME varchar,
-    RELATIONID numeric,
-    RELATIONNAME varchar,
-    RELATIONTYPE varchar,
-    FILED varchar,
-    FILENO varchar,
-    FILEENDDATE timestamp,
-    OPERATORID varchar,
-    CREATEDATETIME timestamp,
-    ISDISABLE integer,
-    DISABLETIME timestamp
-);
-
-DROP TABLE IF EXISTS MM_GOODSANDTENDERINFO CASCADE;
-CREATE TABLE MM_GOODSANDTENDERINFO (
-    GSID varchar,
-    GOODSID varchar,
-    MANUFACTURERID varchar,
-    SUPPLIERID varchar,
-    GOODSNAME varchar,
-    GENERICNAME varchar,
-    GNSPEELNO varchar,
-    GNCUSTOMNO varchar,
-    REGISTERNAME varchar,
-    RNSPEELNO varchar,
-    RNCUSTOMNO varchar,
-    ITEMSPECIFICATION varchar,
-    UNIT varchar,
-    USESTATE varchar,
-    MANAGECATEGORY varchar,
-    DOMESTICANDIMPORT varchar,
-    YIELDLY varchar,
-    USEID varchar,
-    ISSTOPSIGNS varchar,
-    ISWHOLETRACE varchar,
-    GOODSREMARK varchar,
-    CONTACTPERSON varchar,
-    CONTACTPERSONIDENTITY varchar,
-    ADDREASS varchar,
-    PHONE varchar,
-    ISMULTISTAGEAGENCY varchar,
-    SUPERIORSUPPLIER varchar,
-    MANDATARY varchar,
-    MANDATARYIDENTITY varchar,
-    MANDATARYPHONE varchar,
-    BIDDINGTYPE varchar,
-    BIDDINGDATE timestamp,
-    SUPPLYPRICE varchar,
-    ISACCOUNTING integer,
-    CHARGECODE varchar,
-    DRUGADDRATE varchar,
-    RETAILPRICE numeric,
-    CHARGESTATE integer,
-    FILENO varchar,
-    TENDERREMARK varchar,
-    VERIFY integer,
-    VERIFYTIME timestamp,
-    OFFICEID varchar,
-    OPERATORID varchar,
-    UPDATETIME timestamp,
-    ISDISABLE integer,
-    DISABLETIME timestamp,
-    SUPPLYENDDATE timestamp
-);
-
 DROP TABLE IF EXISTS MM_GOODSSORT CASCADE;
 CREATE TABLE MM_GOODSSORT (
-    GSID varchar,
     GSNAME varchar,
+    GSID varchar,
     SPEELNO varchar,
     STROKENO varchar,
     CUSTOMNO varchar,
@@ -9351,96 +10652,9 @@ CREATE TABLE MM_GOODSSTATE (
     OPERATETIME timestamp
 );
 
-DROP TABLE IF EXISTS MM_MANUFACTURER CASCADE;
-CREATE TABLE MM_MANUFACTURER (
-    MANUFACTURERID varchar,
-    MANUFACTURERNAME varchar,
-    SPEELNO varchar,
-    CUSTOMNO varchar,
-    FAXES varchar,
-    EMIAL varchar,
-    ADDRESS varchar,
-    PHONE varchar,
-    REMARK varchar,
-    OPERATORID varchar,
-    CREATEDATETIME timestamp,
-    ISDISABLE integer,
-    DISABLETIME timestamp
-);
-
-DROP TABLE IF EXISTS MM_SUPPLIER CASCADE;
-CREATE TABLE MM_SUPPLIER (
-    SUPPLIERID varchar,
-    SUPPLIERNAME varchar,
-    SPEELNO varchar,
-    CUSTOMNO varchar,
-    FAXES varchar,
-    POSTCODE varchar,
-    LEGALPERSON varchar,
-    LEAGALPERSONIDENTITY varchar,
-    EMIAL varchar,
-    REMARK varchar,
-    OPERATORID varchar,
-    CREATEDATETIME timestamp,
-    ISDISABLE integer,
-    DISABLETIME timestamp
-);
-
-DROP TABLE IF EXISTS MR_SETUP CASCADE;
-CREATE TABLE MR_SETUP (
-    ID varchar,
-    SETNAME varchar,
-    GROUPNAME varchar,
-    SETUPINDEX varchar
-);
-
-DROP TABLE IF EXISTS MR_SURGERYINFO CASCADE;
-CREATE TABLE MR_SURGERYINFO (
-    SURGERYDATE timestamp,
-    LEVEL varchar,
-    NAME varchar,
-    DOCTOR varchar,
-    FIRSTASSISTANT varchar,
-    BASEINFOID varchar,
-    ID varchar,
-    SURGERYCODE varchar,
-    SECONDASSISTANT varchar,
-    HEALLEVEL varchar,
-    ANESTHESIA varchar,
-    ANESTHESIADOCTOR varchar
-);
-
 DROP TABLE IF EXISTS MTL_NUMBERCONTROL CASCADE;
 CREATE TABLE MTL_NUMBERCONTROL (
     MAXNUMBER integer
-);
-
-DROP TABLE IF EXISTS M_MOBILE_EMR CASCADE;
-CREATE TABLE M_MOBILE_EMR (
-    INHOSID varchar,
-    INHOSTIMES integer,
-    OPERAOTRID varchar,
-    OPERATORTIME timestamp,
-    PADCONTENT varchar,
-    PADCREATETIME timestamp,
-    PADNAMEID varchar,
-    PADPATH varchar,
-    PADRECORDNO varchar,
-    PADTYPE varchar,
-    MPADID varchar
-);
-
-DROP TABLE IF EXISTS M_PLANMEDIC CASCADE;
-CREATE TABLE M_PLANMEDIC (
-    ID varchar,
-    MDEICCONFINE varchar,
-    MEDICTYPE varchar,
-    OFFICIAL varchar,
-    PATIENTSTATE varchar,
-    PATIENTTYPE varchar,
-    RATE varchar,
-    MAXVALUE integer,
-    MINVALUE varchar
 );
 
 DROP TABLE IF EXISTS M_TEND_ASSISTANT CASCADE;
@@ -9451,273 +10665,6 @@ CREATE TABLE M_TEND_ASSISTANT (
     CONTENT varchar,
     OPERATORID varchar,
     OPERATORDATE timestamp
-);
-
-DROP TABLE IF EXISTS M_TEND_BABY CASCADE;
-CREATE TABLE M_TEND_BABY (
-    TENDID varchar,
-    TENDDETAILID varchar,
-    TENDTYPE varchar,
-    CRYING varchar,
-    SKIN varchar,
-    HEAD varchar,
-    UMBILICAL varchar,
-    FEEDINGVIEWS varchar
-);
-
-DROP TABLE IF EXISTS M_TEND_OBSTETRICS CASCADE;
-CREATE TABLE M_TEND_OBSTETRICS (
-    TENDID varchar,
-    TENDDETAILID varchar,
-    TENDTYPE varchar,
-    PALACEEND varchar,
-    UTREUSTEXTURE varchar,
-    LIMB varchar,
-    LACTATION varchar,
-    LOCHIANORMAL varchar,
-    LOCHIA varchar,
-    FETALHEART integer,
-    FETALMOVEMENT varchar,
-    CONTRACTIONSDEGREE varchar,
-    CONTRACTIONSINTERMITTENT varchar,
-    CONTRACTIONSCONTINUED varchar,
-    CERVIX varchar,
-    VAGINAWATERCOLOR varchar,
-    VAGINAWATERMEASURE varchar,
-    VAGINABLEEDINGCOLOR varchar,
-    VAGINABLEEDINGMEASURE varchar,
-    PERINEALWOUND varchar
-);
-
-DROP TABLE IF EXISTS M_TEND_RECORD CASCADE;
-CREATE TABLE M_TEND_RECORD (
-    AWARENESS varchar,
-    BLOODPRESSURE varchar,
-    BLOODSATURATION varchar,
-    BREATH numeric,
-    EATORDRINKAMOUNT varchar,
-    EATORDRINKNAME varchar,
-    INFUSIONAMOUNT varchar,
-    INFUSIONNAME varchar,
-    INHALEFOG varchar,
-    INHALEOXYGEN numeric,
-    INHALESPUTUM varchar,
-    INHOSID varchar,
-    INHOSTIMES numeric,
-    LEFTEYERAYL varchar,
-    LEFTEYERAYR varchar,
-    LINENAME varchar,
-    NOTE varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp,
-    OUTAMOUNT numeric,
-    OUTAMOUNTR varchar,
-    OUTNAME varchar,
-    PIPELINENAME varchar,
-    PULSE numeric,
-    PUPILSIZEL varchar,
-    PUPILSIZER varchar,
-    SKINSTATUS varchar,
-    TEMPERATURE varchar,
-    TENDNOTE varchar,
-    TENDTIME varchar,
-    TENDDAY varchar,
-    TENDTYPE integer,
-    ISSUM varchar,
-    ASSISBREATH integer,
-    BCOUNT varchar,
-    DELOPERATORID varchar,
-    DELOPERATORTIME timestamp
-);
-
-DROP TABLE IF EXISTS M_TEND_TOTAL CASCADE;
-CREATE TABLE M_TEND_TOTAL (
-    INHOSID varchar,
-    CURRENTINHOSMARK numeric,
-    TENDDATE timestamp,
-    TENDTIME varchar,
-    TENDDETAILID varchar,
-    TENDTYPE varchar,
-    HEAT numeric,
-    PULSE numeric,
-    BREATH numeric,
-    BLOODPRESSURE varchar,
-    SATURATION varchar,
-    STOOLCONSISTENCY varchar,
-    STOOLFREQUENCY varchar,
-    URINATE varchar,
-    INMEASURE numeric,
-    INNAME varchar,
-    INNAME2 varchar,
-    INMEASURE2 varchar,
-    INNAME3 varchar,
-    INMEASURE3 varchar,
-    OUTNAME varchar,
-    OUTMEASURE numeric,
-    OUTNAME1 varchar,
-    OUTMEASURE1 varchar,
-    OUTNAME2 varchar,
-    OUTMEASURE2 varchar,
-    ILLNESSOBEVERANDNURSEEFFECT varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp
-);
-
-DROP TABLE IF EXISTS NH_RELATION_INFO CASCADE;
-CREATE TABLE NH_RELATION_INFO (
-    IMPORTTIME timestamp,
-    ITEMIDHIS varchar,
-    ITEMIDMED varchar,
-    MEDTYPE varchar,
-    OPERATORID varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    TRANTIME timestamp
-);
-
-DROP TABLE IF EXISTS NH_ZLANDYP_INFO CASCADE;
-CREATE TABLE NH_ZLANDYP_INFO (
-    INSUREID varchar,
-    CLASSNO varchar,
-    GRADE varchar,
-    NAME varchar,
-    SPEC varchar,
-    CONF varchar,
-    UNIT varchar,
-    PRICE numeric,
-    EVERYMONEY varchar,
-    RATIO numeric,
-    ADMINLEVEL varchar,
-    ISCLINIC varchar,
-    REMARK varchar,
-    INPUTPYCODE varchar,
-    UPDATE_TIME timestamp,
-    INPUTWBCODE varchar,
-    APPROVEMAXPRICE varchar
-);
-
-DROP TABLE IF EXISTS N_ALLOTMENTCONTROL CASCADE;
-CREATE TABLE N_ALLOTMENTCONTROL (
-    ALLOTMENTCONTROLID varchar,
-    CHANGEWAY varchar,
-    NOWDEPARTMENT varchar,
-    NOWDUTY varchar,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    ORIGINALDEPARTMENT varchar,
-    ORIGINALDUTY varchar,
-    REMARK varchar,
-    USERID varchar
-);
-
-DROP TABLE IF EXISTS N_COMPREHENSIVEASSESSMENT CASCADE;
-CREATE TABLE N_COMPREHENSIVEASSESSMENT (
-    ASSESSMENTMONTH varchar,
-    ASSESSMENTYEAR varchar,
-    ATTENDANCEDAYS varchar,
-    COMPREHENSIVEASSESSMENTID varchar,
-    NERRORACCIDENT varchar,
-    NIGHTSHIFTDAYS varchar,
-    OPERATE varchar,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    PEACETIMEWORKPERFORMANCE varchar,
-    POSTQUALITYASSESSMENT varchar,
-    QUESTIONSTIMES varchar,
-    THEORY varchar,
-    TOTAL varchar,
-    USERID varchar
-);
-
-DROP TABLE IF EXISTS N_NERRORENTRY CASCADE;
-CREATE TABLE N_NERRORENTRY (
-    BEDCODE varchar,
-    DIAGNOSE varchar,
-    ERRORENTRYID varchar,
-    INCIDENT varchar,
-    INHOSID varchar,
-    ERRORDATE timestamp,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    PNAME varchar,
-    PROCESSING varchar,
-    USERID varchar
-);
-
-DROP TABLE IF EXISTS N_NEXAMREGISTRATION CASCADE;
-CREATE TABLE N_NEXAMREGISTRATION (
-    ASSESSMENTPEOPLE varchar,
-    EXAMDATE timestamp,
-    EXAMREGISTRATIONID varchar,
-    OPERATESCORE varchar,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    TECHNOLOGYOPERATIONCONTENT varchar,
-    THEORETICALKNOWLEDGE varchar,
-    THEORYSCORE varchar,
-    USERID varchar
-);
-
-DROP TABLE IF EXISTS N_NLEARNPMANAGEMENT CASCADE;
-CREATE TABLE N_NLEARNPMANAGEMENT (
-    AGE numeric,
-    COMETIME timestamp,
-    CONTACTINFO varchar,
-    GRADUATESCHOOL varchar,
-    LEARNPMANAGEMENTID varchar,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    PRACTICESPECIALTY varchar,
-    PRESENTUNIT varchar,
-    PROFESSIONCARDCODE varchar,
-    REMARK varchar,
-    RETURNTIME timestamp,
-    USERID varchar,
-    ISTATE integer
-);
-
-DROP TABLE IF EXISTS N_NURSECONTINUEEDUCATION CASCADE;
-CREATE TABLE N_NURSECONTINUEEDUCATION (
-    AGE numeric,
-    CONTACTADD varchar,
-    CONTACTTEL varchar,
-    CONTINUEEDUCATIONID varchar,
-    GETCREDIT varchar,
-    LEAVETIME timestamp,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    REMARK varchar,
-    RETURNTIME timestamp,
-    STUDYSITE varchar,
-    STUDYSUBJECTS varchar,
-    STUDYTIME timestamp,
-    STUDYUNIT varchar,
-    USERID varchar
-);
-
-DROP TABLE IF EXISTS N_NURSEFILES CASCADE;
-CREATE TABLE N_NURSEFILES (
-    AGE numeric,
-    CONTACTADD varchar,
-    CONTACTTEL varchar,
-    DEGREE varchar,
-    GRADUATESCHOOL varchar,
-    GRADUATETIME timestamp,
-    HOSPITALWORKTIME timestamp,
-    NOWDEGREE varchar,
-    NOWGRADUATESCHOOL varchar,
-    NOWGRADUATETIME timestamp,
-    NURSEFILESID varchar,
-    OPERATORDATE timestamp,
-    OPERATORID varchar,
-    PERSONALRELATION varchar,
-    POSITIONGAINTIME timestamp,
-    REMARK varchar,
-    RESUME varchar,
-    SPECIALTY varchar,
-    USERID varchar,
-    WORKTIME timestamp
 );
 
 DROP TABLE IF EXISTS O_CHARGRREGISTER CASCADE;
@@ -9754,28 +10701,6 @@ CREATE TABLE O_DISINFECTTYPE (
     CODENO varchar,
     SPELLNO varchar,
     DISINFECTTYPENO varchar
-);
-
-DROP TABLE IF EXISTS O_DISINFECTUNIT CASCADE;
-CREATE TABLE O_DISINFECTUNIT (
-    CODENO varchar,
-    SPELLNO varchar,
-    STROKENO varchar,
-    CUSTOMNO varchar,
-    DISINFECTUNIT varchar,
-    ALARMTIME timestamp,
-    TOTALTIME timestamp,
-    DISINFECTUNITNO varchar
-);
-
-DROP TABLE IF EXISTS O_EFFECTCHECK CASCADE;
-CREATE TABLE O_EFFECTCHECK (
-    EFFECT varchar,
-    EFFECTCHECKID varchar,
-    CODENO varchar,
-    SPELLNO varchar,
-    STROKENO varchar,
-    CUSTOMNO varchar
 );
 
 DROP TABLE IF EXISTS O_GLASSESCODEX CASCADE;
@@ -9817,51 +10742,6 @@ CREATE TABLE O_OPERATIONRECODE (
     ASSISTANT varchar
 );
 
-DROP TABLE IF EXISTS O_OPERATIONREGISTER CASCADE;
-CREATE TABLE O_OPERATIONREGISTER (
-    OPERATIONCHECKNO varchar,
-    OPERATIONNO varchar,
-    INHOSID varchar,
-    CLINICID varchar,
-    PATIENTNAME varchar,
-    OFFICEID varchar,
-    SEX varchar,
-    AGE numeric,
-    HOCUSDOCTOR varchar,
-    SECONDHOCUSDOCTOR varchar,
-    CIRCUIT varchar,
-    SECONDCIRCUIT varchar,
-    WASHNURSE varchar,
-    SECONDWASHNURSE varchar,
-    FIRSTASSISTANT varchar,
-    SECONDASSISTANT varchar,
-    DOCTORINCHARGEID varchar,
-    OPERATORID varchar,
-    OPERATEDTIME timestamp,
-    REGISTERDATE timestamp,
-    OPERATIONOFFICEID varchar,
-    OPERATIONNAMEID varchar,
-    DIAGNOSEAFTERID varchar,
-    OPERATIONDOCTORID varchar,
-    HOCUSTYPE varchar,
-    OPERATIONSATE integer
-);
-
-DROP TABLE IF EXISTS O_OPERATION_MAN CASCADE;
-CREATE TABLE O_OPERATION_MAN (
-    OPERATIONNO varchar,
-    INHOSID varchar,
-    OPERATIONNAMEID varchar,
-    RECORDID varchar,
-    CHECKAGEID varchar,
-    CIRCUIT varchar,
-    CARRYON varchar,
-    WASHNURSE varchar,
-    AUDITINGSIGN varchar,
-    BEDID varchar,
-    OPERATEDTIME timestamp
-);
-
 DROP TABLE IF EXISTS PER_BONUSGATHER_MASTER CASCADE;
 CREATE TABLE PER_BONUSGATHER_MASTER (
     BONUSID varchar,
@@ -9882,30 +10762,6 @@ CREATE TABLE PER_CHECK_DATE (
     BGMONTH varchar,
     STARTTIME timestamp,
     ENDTIME timestamp
-);
-
-DROP TABLE IF EXISTS PER_HEADITEMRELATIONS CASCADE;
-CREATE TABLE PER_HEADITEMRELATIONS (
-    FORMSID integer,
-    HEADID integer,
-    ITEMID varchar,
-    AMOUNT numeric
-);
-
-DROP TABLE IF EXISTS PER_PARAMETERS CASCADE;
-CREATE TABLE PER_PARAMETERS (
-    PARAMID varchar,
-    PARAMNAME varchar,
-    PARAMSTYPE varchar,
-    CONSULTVALUE numeric,
-    LOSSADDVALUE numeric,
-    PARAMVALUE varchar,
-    PARAMLEVEL varchar,
-    SPELLNO varchar,
-    CUSTOMNO varchar,
-    STROKENO varchar,
-    CODENO varchar,
-    COMMENTARY varchar
 );
 
 DROP TABLE IF EXISTS PER_RECKONACCOUNTS CASCADE;
@@ -9934,20 +10790,6 @@ CREATE TABLE PRS_MAXID (
     MARK varchar
 );
 
-DROP TABLE IF EXISTS PRS_PACKAGEDICTIONARY_DETAIL CASCADE;
-CREATE TABLE PRS_PACKAGEDICTIONARY_DETAIL (
-    AMOUNT numeric,
-    LEECHDOMNO varchar,
-    PACKAGEID integer,
-    PACKAGEDETAILID varchar,
-    MATERIALTYPE varchar,
-    SPECS varchar,
-    UNIT varchar,
-    PROVIDEPRICE numeric,
-    APPENDPRICE numeric,
-    PACK varchar
-);
-
 DROP TABLE IF EXISTS PRS_PACKAGEDICTIONARY_RECORD CASCADE;
 CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
     PACKAGEID integer,
@@ -9961,13 +10803,13 @@ CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
     CODENO varchar,
     CUSTOMNO varchar,
     STROKENO varchar,
+    DESMODE varchar,
     ENDDATE timestamp,
     STARTDATE timestamp,
-    DESMODE varchar,
     COMMENTARY varchar,
     STOPFLAG integer,
-    PUTPLACE varchar,
     VALIDITYDATE timestamp,
+    PUTPLACE varchar,
     DESINFECTIONPRICE numeric,
     STOPOPERATORID varchar,
     STOPDATE timestamp,
@@ -10000,138 +10842,11 @@ CREATE TABLE PRS_PROVIDESERVICE_NUMCONTROL (
     SERIALNO integer
 );
 
-DROP TABLE IF EXISTS P_CLINICPHARMACYDAYSALESTAT CASCADE;
-CREATE TABLE P_CLINICPHARMACYDAYSALESTAT (
-    ID varchar,
-    PHARMACYID varchar,
-    OPERATORID varchar,
-    OPERATEDATE timestamp,
-    CLINICOPERATORID varchar,
-    CLINICOPERATEDATE timestamp,
-    SUMMARK integer,
-    XCYMONEY numeric,
-    ZCYMONEY numeric,
-    YBMONEY numeric,
-    TYWTFMONEY numeric,
-    WFYTFMONEY numeric,
-    TOTALMONEY numeric,
-    RETURNMONEY numeric,
-    DISCOUNTDEFRAY numeric,
-    NOSENDRETURNCHARGE varchar
-);
-
-DROP TABLE IF EXISTS P_DIAGSENDLEECHDOM CASCADE;
-CREATE TABLE P_DIAGSENDLEECHDOM (
-    DETAILACCOUNTID varchar,
-    LEECHDOMNO varchar,
-    EXECPHARMACYID varchar,
-    REGISTEROFFICEID varchar,
-    LEECHDOMSTATE numeric,
-    SERIALNO integer,
-    INHOSID varchar,
-    CURRENTINHOSMARK numeric,
-    BILLOFOFFICEID varchar,
-    OPERATORID varchar,
-    TOTALMONEY numeric,
-    AMOUNT numeric,
-    UNITPRICE numeric,
-    OPERATEDATE timestamp,
-    DOSAGE numeric,
-    ECIPEOPERATORID varchar,
-    DIAGNOSEID varchar,
-    ECIPEOPERATEDATE timestamp,
-    CLINICDOCTORID varchar,
-    DOSAGEPHYSICIANID varchar,
-    SUMMARY varchar,
-    ID varchar,
-    ECIPESTOREROOMID varchar,
-    DOSAGETIME timestamp,
-    CFS numeric,
-    T varchar,
-    NRETAILPRICE numeric,
-    DOCTORID varchar,
-    SENDLEEDATETIME timestamp
-);
-
-DROP TABLE IF EXISTS P_DOSAGE CASCADE;
-CREATE TABLE P_DOSAGE (
-    DETAILACCOUNTID varchar,
-    PHARMACYID varchar,
-    WINDOWID varchar,
-    DOSAGESTATE varchar,
-    OPERATORID varchar,
-    OPERATETIME timestamp,
-    PRINTSTATE varchar
-);
-
-DROP TABLE IF EXISTS P_DOSAGECOMPLETE CASCADE;
-CREATE TABLE P_DOSAGECOMPLETE (
-    DETAILACCOUNTID varchar,
-    PHARMACYID varchar,
-    WINDOWID varchar,
-    DOSAGESTATE varchar,
-    OPERATORID varchar,
-    OPERATETIME timestamp,
-    PHARMARYWINDOWID varchar
-);
-
-DROP TABLE IF EXISTS P_LEAVELEECHDOMCHANGE_RECORD CASCADE;
-CREATE TABLE P_LEAVELEECHDOMCHANGE_RECORD (
-    BALANCEMONEY numeric,
-    DETAILACCOUNTID varchar,
-    INHOSID varchar,
-    NEWLEECHDOMNO varchar,
-    OLDLEECHDOMNO varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar
-);
-
-DROP TABLE IF EXISTS P_LEECHDOMECIPEINFO CASCADE;
-CREATE TABLE P_LEECHDOMECIPEINFO (
-    REGISTERID varchar,
-    ECIPENUM varchar,
-    DETAILNO varchar,
-    DIAGNOSEID varchar,
-    LEECHDOMNO varchar,
-    UNITPRICE numeric,
-    AMOUNT numeric,
-    DOSAGE numeric,
-    MONEY numeric,
-    SUMMARY varchar,
-    OPERATORID varchar,
-    OPERATEDATE timestamp,
-    RECORDSTATE integer,
-    STOREROOMID varchar,
-    T varchar
-);
-
 DROP TABLE IF EXISTS P_MAXID CASCADE;
 CREATE TABLE P_MAXID (
     MAXID integer,
     BUSINESSMARK varchar,
     MARK varchar
-);
-
-DROP TABLE IF EXISTS P_OFFICEINFUSIONSUM CASCADE;
-CREATE TABLE P_OFFICEINFUSIONSUM (
-    OFFICEID varchar,
-    OPERATORID varchar,
-    OPERATEDATE timestamp,
-    STARTTIME timestamp,
-    ENDTIME timestamp,
-    SUMSTATE varchar
-);
-
-DROP TABLE IF EXISTS P_WEBLEECHDOMCHANGE CASCADE;
-CREATE TABLE P_WEBLEECHDOMCHANGE (
-    NEWWETNO varchar,
-    OLDWETNO varchar,
-    NEWLEECHDOMSPECS varchar,
-    OLDLEECHDOMSPECS varchar,
-    OLDLEECHDOMUNITPRICE numeric,
-    NEWLEECHDOMNAME varchar,
-    OLDLEECHDOMNAME varchar,
-    NEWLEECHDOMUNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS RIS_COMMONREPORT CASCADE;
@@ -10140,55 +10855,11 @@ CREATE TABLE RIS_COMMONREPORT (
     DIAGNOSEID varchar
 );
 
-DROP TABLE IF EXISTS RS_REPORT_PACS CASCADE;
-CREATE TABLE RS_REPORT_PACS (
-    DIAGNOSEID varchar,
-    APPNO varchar,
-    CHECKITEM varchar,
-    CHECKRESULT varchar,
-    INHOSDIAGNOSE varchar,
-    AUDITTIME timestamp,
-    REPORTOPERATOR varchar,
-    REPORTTIME timestamp,
-    AUDITPERSON varchar
-);
-
-DROP TABLE IF EXISTS R_BUSINESSINCOMEMAINTENANCE CASCADE;
-CREATE TABLE R_BUSINESSINCOMEMAINTENANCE (
-    FIRSTPAGECHARGEITEM varchar,
-    FORMULAR varchar,
-    FORMULAR_CH varchar
-);
-
 DROP TABLE IF EXISTS R_DOCTORGETMONEYBASE CASCADE;
 CREATE TABLE R_DOCTORGETMONEYBASE (
     OFFICEID varchar,
     ROLE varchar,
     GETMONEY varchar
-);
-
-DROP TABLE IF EXISTS R_DYNAMICEFFECTIVEDAILYREPORT CASCADE;
-CREATE TABLE R_DYNAMICEFFECTIVEDAILYREPORT (
-    OFFICEID varchar,
-    REGISTERDATETIME timestamp,
-    OPERATOR varchar,
-    OPERATIONMARK integer,
-    ENDDATEBEDTOTAL varchar,
-    YESTERDAYREMAINCOUNT varchar,
-    BEGINDATEORGPATIENTTOTAL varchar,
-    INHOSCOUNT numeric,
-    TRANSFERFROMOFFICECOUNT varchar,
-    LEAVEHOSSCENE_TOTAL varchar,
-    LEAVEHOSSCENE_ALL varchar,
-    LEAVEHOSSCENECOUNT_ZY varchar,
-    LEAVEHOSSCENECOUNT_HZ varchar,
-    LEAVEHOSSCENECOUNT_WY varchar,
-    LEAVEHOSSCENECOUNT_SW varchar,
-    LEAVEHOSSCENECOUNT_QT varchar,
-    TRANSFERTOOFFICECOUNT varchar,
-    TODAYREMAINCOUNT varchar,
-    IMPROPRIATESICKBEDCOUNT numeric,
-    ACCOMPANYCOUNT numeric
 );
 
 DROP TABLE IF EXISTS R_FIELDDESCRIPTIONTABLE CASCADE;
@@ -10211,13 +10882,7 @@ CREATE TABLE R_FIELDDESCRIPTIONTABLE (
 
 DROP TABLE IF EXISTS R_INPATIENTDYNAMICDAILYREPORT CASCADE;
 CREATE TABLE R_INPATIENTDYNAMICDAILYREPORT (
-    IMPROPRIATESICKBEDCOUNT numeric,
-    INHOSCOUNT numeric,
-    EMERGENCYCOUNT integer
-);
-
-DROP TABLE IF EXISTS R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT CASCADE;
-CREATE TABLE R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT (
+    TODAYREMAINCOUNT varchar,
     IMPROPRIATESICKBEDCOUNT numeric,
     INHOSCOUNT numeric,
     EMERGENCYCOUNT integer
@@ -10232,12 +10897,6 @@ CREATE TABLE R_MEDTECHNIQUEMAINTENANCE (
     ITEMNAMEALIAS varchar,
     OFFICEID varchar,
     ITEMID varchar
-);
-
-DROP TABLE IF EXISTS R_OFFICEPATIENTCASEAMOUNT CASCADE;
-CREATE TABLE R_OFFICEPATIENTCASEAMOUNT (
-    AMOUNT numeric,
-    OFFICEID varchar
 );
 
 DROP TABLE IF EXISTS R_OUTPATIENTWORKCASEREPORT CASCADE;
@@ -10268,31 +10927,6 @@ CREATE TABLE R_REPORTIDANDFIELDIDMAXNO (
     PREFIXMARKER varchar
 );
 
-DROP TABLE IF EXISTS R_USERDATATABLE CASCADE;
-CREATE TABLE R_USERDATATABLE (
-    REPORTID varchar,
-    FIELDID varchar,
-    STATITEM varchar,
-    USERDATAID integer,
-    FIELDIDRESULT varchar,
-    ISTRANSITIONCOLUMNMARK integer,
-    DATEMARK integer,
-    REMARK varchar,
-    RECORDVALUE varchar,
-    STARTDATE timestamp,
-    ENDDATE timestamp,
-    OPERATOR varchar,
-    DATE timestamp
-);
-
-DROP TABLE IF EXISTS S_HASHCONFIG CASCADE;
-CREATE TABLE S_HASHCONFIG (
-    SID varchar,
-    SKEY varchar,
-    SVALUE varchar,
-    SREMARK varchar
-);
-
 DROP TABLE IF EXISTS S_INSURER CASCADE;
 CREATE TABLE S_INSURER (
     INSURERID varchar,
@@ -10307,7 +10941,11 @@ DROP TABLE IF EXISTS S_MEDORD_DETAIL CASCADE;
 CREATE TABLE S_MEDORD_DETAIL (
     AMOUNT numeric,
     ITEMID varchar,
-    MEDORDID varchar
+    MEDORDID varchar,
+    OUTPATIENTUNIT varchar,
+    SPEC varchar,
+    CHANGERATIO integer,
+    DOSAGEUNIT varchar
 );
 
 DROP TABLE IF EXISTS T_ADJUST_PRICE CASCADE;
@@ -10318,20 +10956,6 @@ CREATE TABLE T_ADJUST_PRICE (
     AUDITTIME timestamp,
     COMMENTARY varchar,
     FILENO varchar
-);
-
-DROP TABLE IF EXISTS T_ANTIBIOTICSELECTREASONABLENESSREVIEWS CASCADE;
-CREATE TABLE T_ANTIBIOTICSELECTREASONABLENESSREVIEWS (
-    CHILDNO integer,
-    CURRENTINHOSMARK integer,
-    INHOSID varchar,
-    ISREASONABLE varchar,
-    LEECHDOMNO varchar,
-    OPERATEDATE timestamp,
-    OPERATIONNO varchar,
-    OPERATORID varchar,
-    PARENTNO integer,
-    REASON varchar
 );
 
 DROP TABLE IF EXISTS T_BESPEAK_MODE CASCADE;
@@ -10370,55 +10994,6 @@ CREATE TABLE T_BESPEAK_REGISTER (
     REGISTEROFFICEID varchar
 );
 
-DROP TABLE IF EXISTS T_CARD_AUTHUNIT CASCADE;
-CREATE TABLE T_CARD_AUTHUNIT (
-    UNITNAME varchar,
-    ADDRESS varchar,
-    SPELLNO varchar,
-    TEL varchar,
-    OPERATIONDATE timestamp,
-    OPERATOR varchar,
-    EMPLOYEES varchar,
-    POSTCODE varchar,
-    WEBSITE varchar,
-    FAX varchar,
-    COMMENT varchar,
-    RELATIONMAIN varchar,
-    EMAIL varchar,
-    CARDSECTION_FROM varchar,
-    CARDSECTION_TO varchar,
-    UNITID integer
-);
-
-DROP TABLE IF EXISTS T_CARD_AUTHUNIT_RECORD CASCADE;
-CREATE TABLE T_CARD_AUTHUNIT_RECORD (
-    UNITID integer,
-    TAKECARD_DATETIME timestamp,
-    CARDSECTION_FROM varchar,
-    CARDSECTION_TO varchar,
-    OPERATOR varchar
-);
-
-DROP TABLE IF EXISTS T_CARD_FRANCHISER CASCADE;
-CREATE TABLE T_CARD_FRANCHISER (
-    ADDRESS varchar,
-    GENDER varchar,
-    IDENTITYCARD varchar,
-    NAME varchar,
-    SPELLNO varchar,
-    TEL varchar,
-    OPERATOR varchar,
-    OPERATIONDATE timestamp,
-    CARDID varchar,
-    ACCOUNT_ID varchar,
-    POSTCODE varchar,
-    WEBSITE varchar,
-    EMAIL varchar,
-    FAX varchar,
-    COMMENT varchar,
-    MEMBERID integer
-);
-
 DROP TABLE IF EXISTS T_CARD_REISSUE CASCADE;
 CREATE TABLE T_CARD_REISSUE (
     NEWCARDID varchar,
@@ -10431,13 +11006,6 @@ CREATE TABLE T_CARD_REISSUE (
     ACCOUNT_ID varchar
 );
 
-DROP TABLE IF EXISTS T_CHARGEITEM_MAINTENANCE CASCADE;
-CREATE TABLE T_CHARGEITEM_MAINTENANCE (
-    CHARGEITEMID varchar,
-    CHARGETYPEID varchar,
-    CHARGEITEMTYPEID varchar
-);
-
 DROP TABLE IF EXISTS T_CODEX CASCADE;
 CREATE TABLE T_CODEX (
     LEECHDOMCLASS varchar,
@@ -10446,29 +11014,28 @@ CREATE TABLE T_CODEX (
     ITEMID varchar,
     CURRENCYNAME varchar,
     DOSAGETYPE varchar,
-    NAME varchar,
     CLASS varchar,
-    LEECHDOMALIAS varchar,
+    NAME varchar,
     TOXICITY varchar,
-    ORDERID varchar,
-    LEECHDOMCHEMNAME varchar,
-    FUNCTIONSORT varchar,
+    LEECHDOMALIAS varchar,
     STOPTIME timestamp,
-    DRUGTRUTHACTION varchar,
-    RECIPROCITY varchar,
-    RECIPEHEADSHIP varchar,
     STROKENO varchar,
-    STORAGE varchar,
-    CODENO varchar,
-    LEECHDOMNAME varchar,
-    FITDISEASE varchar,
+    DRUGTRUTHACTION varchar,
+    RECIPEHEADSHIP varchar,
+    RECIPROCITY varchar,
     LEECHDOMUSE varchar,
-    ARCHIVESTIME timestamp,
-    TABU varchar,
-    CHARACTER varchar,
+    FUNCTIONSORT varchar,
     EXPLAIN varchar,
     ADVERT varchar,
+    ARCHIVESTIME timestamp,
+    LEECHDOMCHEMNAME varchar,
+    TABU varchar,
+    CODENO varchar,
+    FITDISEASE varchar,
+    CHARACTER varchar,
     BADNESSFEEDBACK varchar,
+    LEECHDOMNAME varchar,
+    STORAGE varchar,
     SENDSTATE varchar,
     JE numeric,
     MEDICINEAPPROVE varchar,
@@ -10476,34 +11043,48 @@ CREATE TABLE T_CODEX (
     SPELLNO varchar,
     ALIASNO varchar,
     PACKSTORAGELOWERLIMIT varchar,
-    PACKSTORAGEUPERLIMIT varchar,
     AMOUNTUPPERLIMIT varchar,
+    PACKSTORAGEUPERLIMIT varchar,
     SHOWBANSELL varchar,
+    PACKAMOUNT varchar,
     MANAGETYPE varchar,
     INVENTORYDEPTID varchar,
+    B varchar,
+    WHOLESALEMONEY numeric,
+    PAYMENT numeric,
     DATEA varchar,
     VALIDITYDAYS varchar,
-    DATENOW varchar,
     SYSDATE timestamp,
-    WHOLESALEMONEY numeric,
+    DATENOW varchar,
     WHOLEMONEY varchar,
     OUTOFFICE varchar,
     ACCEPTUNIT varchar,
-    OUTUNIT varchar,
     T varchar,
-    GRJMONEY numeric,
+    OUTUNIT varchar,
     PFJMONEY numeric,
-    OUTUNITNAME varchar,
+    GRJMONEY numeric,
     OUTUNITID varchar,
-    THAMOUNT varchar,
+    OUTUNITNAME varchar,
     THMONEY varchar,
-    SOFFICE varchar,
+    THAMOUNT varchar,
     D varchar,
+    SOFFICE varchar,
     STOREROOM varchar,
     DOCTORID varchar,
+    MEDICAREMONEY numeric,
+    SHOWAMOUNT varchar,
+    HOSPAYMONEY varchar,
+    REGISTEROFFICE varchar,
+    SELFMONEY numeric,
+    DOCTOR varchar,
     ROWNUM varchar,
     MEDORDNAME varchar,
     MEDORDID varchar,
+    SICKNESSNAME3 varchar,
+    SICKNESSNAME2 varchar,
+    USEDAYS integer,
+    SICKNESSNAME1 varchar,
+    USAGEID varchar,
     ALLMONEY numeric,
     PERFORMFREQ varchar,
     EXECPHARMACY varchar,
@@ -10542,7 +11123,7 @@ DROP TABLE IF EXISTS T_DISCOUNTCARDS CASCADE;
 CREATE TABLE T_DISCOUNTCARDS (
     CARDTYPEID varchar,
     DISABLE integer,
-    DISCOUNTRATE varchar,
+    DISCOUNTRATE numeric,
     FEETYPEID varchar,
     ID varchar,
     ITEMID varchar,
@@ -10550,48 +11131,6 @@ CREATE TABLE T_DISCOUNTCARDS (
     OPERATORID varchar,
     USEOFREGIONAL varchar,
     DISCOUNTTYPE varchar
-);
-
-DROP TABLE IF EXISTS T_DOCTOR_DETAIL CASCADE;
-CREATE TABLE T_DOCTOR_DETAIL (
-    GROUPID varchar,
-    GROUPDOCTORID varchar,
-    GROUPWORK varchar,
-    LEVEL varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp,
-    USERINFO varchar,
-    STOPFLAG integer,
-    USERID varchar,
-    WORKKIND varchar
-);
-
-DROP TABLE IF EXISTS T_DOCTOR_GROUP CASCADE;
-CREATE TABLE T_DOCTOR_GROUP (
-    GROUPID varchar,
-    GROUPNAME varchar,
-    OFFICEID varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp
-);
-
-DROP TABLE IF EXISTS T_DRUGSTORELEECHDOMACCOUNT CASCADE;
-CREATE TABLE T_DRUGSTORELEECHDOMACCOUNT (
-    ACCOUNTID varchar,
-    VOUCHERNO integer,
-    SUPPLIERSID varchar,
-    DRUGETYPE varchar,
-    DRUGSTOREID varchar,
-    STARTTIME timestamp,
-    ENDTIME timestamp,
-    SUMMARY varchar,
-    BORROWMONEY numeric,
-    LEADMONEY numeric,
-    BORROWING varchar,
-    BALANCEMONEY numeric,
-    OPERATEDYEAR varchar,
-    PAYMENTDATE timestamp,
-    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS T_ESCAPECHARGEMARK CASCADE;
@@ -10602,49 +11141,6 @@ CREATE TABLE T_ESCAPECHARGEMARK (
     OPERATORID varchar,
     OPERATEDATE timestamp,
     HOSORCLINIC varchar
-);
-
-DROP TABLE IF EXISTS T_GOODSINFORMATION CASCADE;
-CREATE TABLE T_GOODSINFORMATION (
-    GOODSNO varchar,
-    COMMONNAME varchar,
-    REGISTERNAME varchar,
-    COMNAMESPELLCODE varchar,
-    REGNAMESPELLCODE varchar,
-    GOODSNAME varchar,
-    GOODSMODEL varchar,
-    UNIT varchar,
-    ISREUSE varchar,
-    COMNAMEDEFINECODE varchar,
-    REGNAMEDEFINECODE varchar,
-    GOODSUSAGE varchar,
-    PRODUCTADDRESS varchar,
-    REGTRADEMARK varchar,
-    STOPFLAG integer,
-    APPROVALNO varchar,
-    INSPECCERTIFICODE varchar,
-    REGISTRATIONNO varchar,
-    PURCHASEPRICE varchar,
-    ISACCOUNTING varchar,
-    CREATETIME timestamp,
-    REMARKS varchar,
-    ISTRACKING varchar,
-    RETAILPRICE numeric,
-    WHOLESALEPRICE numeric,
-    SORTLISTNO varchar,
-    MANUFACTURERNO varchar,
-    GOODSID varchar,
-    MAXNUM varchar
-);
-
-DROP TABLE IF EXISTS T_GOODSPHOTO CASCADE;
-CREATE TABLE T_GOODSPHOTO (
-    GOODSPHOTONO varchar,
-    PHOTONAME varchar,
-    PHOTOPATH varchar,
-    PHOTOTYPE varchar,
-    PHOTO varchar,
-    GOODSID varchar
 );
 
 DROP TABLE IF EXISTS T_IDENTITYTYPE CASCADE;
@@ -10664,43 +11160,10 @@ CREATE TABLE T_INHOSINVOICEITEM (
     ORDERID integer
 );
 
-DROP TABLE IF EXISTS T_INLIST_STOREROOM CASCADE;
-CREATE TABLE T_INLIST_STOREROOM (
-    LEECHDOMNO varchar,
-    BATCHSERIAL varchar,
-    INSTORAGENO varchar,
-    SMALLSTORAGENO integer,
-    LEAVEFACTORYDATE timestamp,
-    INVALIDATIONDATE timestamp,
-    BATCHNO varchar,
-    AMOUNT numeric,
-    BUYPRICE numeric,
-    RATIO numeric,
-    WHOLESALEPRICE numeric,
-    RETAILPRICE numeric,
-    MONEY numeric,
-    PLCODE varchar,
-    ETRADEMARK varchar,
-    INSPECTIONCERNO varchar,
-    WITHDRAWAMOUNT numeric,
-    WITHDRAWNO varchar
-);
-
 DROP TABLE IF EXISTS T_INOUTLEECHDOMGATHER CASCADE;
 CREATE TABLE T_INOUTLEECHDOMGATHER (
     LEECHDOMNO varchar,
     OFFICEID varchar
-);
-
-DROP TABLE IF EXISTS T_INSPECTIONCATEGORY CASCADE;
-CREATE TABLE T_INSPECTIONCATEGORY (
-    INSPECTIONCATE varchar,
-    INSPECTIONID varchar,
-    CODENO varchar,
-    CUSTOMERNO varchar,
-    REMARK varchar,
-    SPELLNO varchar,
-    STROKENO varchar
 );
 
 DROP TABLE IF EXISTS T_INSTORAGE_MODE CASCADE;
@@ -10711,16 +11174,6 @@ CREATE TABLE T_INSTORAGE_MODE (
     CUSTOMNO varchar,
     STROKENO varchar,
     INSTORAGEMODE varchar
-);
-
-DROP TABLE IF EXISTS T_INVOICERETURN_RECORD CASCADE;
-CREATE TABLE T_INVOICERETURN_RECORD (
-    CHARGEOPERATORID varchar,
-    ENDINVOIEID varchar,
-    INVOICETYPE varchar,
-    OPERATEDATE timestamp,
-    OPERATORID varchar,
-    STARTINVOICEID varchar
 );
 
 DROP TABLE IF EXISTS T_IN_STOREROOM CASCADE;
@@ -10829,30 +11282,6 @@ CREATE TABLE T_LISTADJUST_PRICE (
     NEWADDMARK varchar
 );
 
-DROP TABLE IF EXISTS T_LISTDRUG_STORAGE CASCADE;
-CREATE TABLE T_LISTDRUG_STORAGE (
-    DRUGSTOREID varchar,
-    STOCKUNITID varchar,
-    BATCHSERIAL varchar,
-    LEECHDOMNO varchar,
-    AMOUNT numeric,
-    BUYPRICE numeric,
-    PUTPLACE varchar,
-    WHOLESALEPRICE numeric,
-    VALIDITY timestamp,
-    BATCHNO varchar
-);
-
-DROP TABLE IF EXISTS T_MANUFACTURERPHOTO CASCADE;
-CREATE TABLE T_MANUFACTURERPHOTO (
-    MANUPHOTONO varchar,
-    PHOTONAME varchar,
-    PHOTOPATH varchar,
-    PHOTOTYPE varchar,
-    PHOTO varchar,
-    MANUFACTURERNO varchar
-);
-
 DROP TABLE IF EXISTS T_MATCH_GLASS_TYPE CASCADE;
 CREATE TABLE T_MATCH_GLASS_TYPE (
     MATCHGLASSTYPEID integer,
@@ -10891,73 +11320,6 @@ CREATE TABLE T_MATERIA_COST (
     HOSPAYSCALE numeric
 );
 
-DROP TABLE IF EXISTS T_MEDIBALANCE_CLINIC CASCADE;
-CREATE TABLE T_MEDIBALANCE_CLINIC (
-    BALANCEID varchar,
-    MEDICARECODE varchar,
-    PERSONNAME varchar,
-    PERSONUNIT varchar,
-    PERSONTYPE varchar,
-    INVOICEID varchar,
-    TOTALMONEY numeric,
-    MEDICAREPAY numeric,
-    SELFPAY numeric,
-    HOSPAY numeric,
-    BALANCETIME timestamp,
-    BALANCEPERSONID varchar
-);
-
-DROP TABLE IF EXISTS T_MEDICAL_MATCH CASCADE;
-CREATE TABLE T_MEDICAL_MATCH (
-    YILEISCAL varchar,
-    SPECIALSCAL varchar,
-    BEDMONEY varchar,
-    PERSONTYPE varchar,
-    MEDICALDEPART varchar,
-    REBATETYPE varchar,
-    TATOLSTARTEMONEY varchar,
-    STARTEMONEY varchar,
-    CAPMONEY varchar,
-    STARTESCAL varchar,
-    REIMBURSESCAL varchar,
-    MATERIALSCAL varchar,
-    MEDICINESCAL varchar,
-    PREVIOUSPAYSCAL varchar,
-    LEASTREIMBURSE varchar,
-    CIVISERVANTSTARTEMONEY1 varchar,
-    CIVISERVANTSCAL1 varchar,
-    CIVISERVANTSCAL2 varchar,
-    CIVISERVANTSTARTEMONEY2 varchar,
-    REIMBURSECOUNID varchar
-);
-
-DROP TABLE IF EXISTS T_MEDICAREBALANCE_DETAIL CASCADE;
-CREATE TABLE T_MEDICAREBALANCE_DETAIL (
-    PUBLICVALUE varchar,
-    BALANCEENTRY varchar,
-    BALANCEID varchar,
-    MEDICAREMONEY numeric,
-    BALANCECODE varchar,
-    SELFSCALE varchar,
-    SELFMONEY numeric,
-    INMEDICAREMONEY numeric,
-    STATUS varchar,
-    OFFICIALASSISTANCESCALE varchar,
-    OFFICIALASSISTANCEMONEY varchar
-);
-
-DROP TABLE IF EXISTS T_MEDICARE_CANCEL CASCADE;
-CREATE TABLE T_MEDICARE_CANCEL (
-    CHECKDATE timestamp,
-    CHECKOPERATORID varchar,
-    CREATEDATE timestamp,
-    CREATEOPERATORID varchar,
-    ENTERHOSDATE timestamp,
-    INHOSID varchar,
-    MARK integer,
-    PATIENTNAME varchar
-);
-
 DROP TABLE IF EXISTS T_MEDICARE_CLASS CASCADE;
 CREATE TABLE T_MEDICARE_CLASS (
     OPERATORNAME varchar,
@@ -10983,13 +11345,6 @@ CREATE TABLE T_MEDICARE_RATE (
     REBATEID varchar,
     SELFRATE numeric,
     STOPMONEY numeric
-);
-
-DROP TABLE IF EXISTS T_MEDICINE_MAINTENANCE CASCADE;
-CREATE TABLE T_MEDICINE_MAINTENANCE (
-    MEDICINEID varchar,
-    CHARGETYPEID varchar,
-    MEDICINETYPEID varchar
 );
 
 DROP TABLE IF EXISTS T_MEDICINE_TYPE CASCADE;
@@ -11024,23 +11379,6 @@ CREATE TABLE T_NATION (
     NATION varchar
 );
 
-DROP TABLE IF EXISTS T_NOVITIATE_INFO CASCADE;
-CREATE TABLE T_NOVITIATE_INFO (
-    NOVID varchar,
-    NOVTEACHERID varchar,
-    NOVWORK varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp,
-    USERINFO varchar
-);
-
-DROP TABLE IF EXISTS T_NURSEAFFAIR CASCADE;
-CREATE TABLE T_NURSEAFFAIR (
-    NURSEAFFAIRID varchar,
-    NURSEAFFAIRNAME varchar,
-    REMARK varchar
-);
-
 DROP TABLE IF EXISTS T_OFFICEATTACH CASCADE;
 CREATE TABLE T_OFFICEATTACH (
     OFFICEID varchar,
@@ -11048,27 +11386,10 @@ CREATE TABLE T_OFFICEATTACH (
     USERINFO varchar
 );
 
-DROP TABLE IF EXISTS T_OPERATIONLOG CASCADE;
-CREATE TABLE T_OPERATIONLOG (
-    DLLNAME varchar,
-    EXECUTIONTIME timestamp,
-    MODULE varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp
-);
-
 DROP TABLE IF EXISTS T_OPERATIONNO CASCADE;
 CREATE TABLE T_OPERATIONNO (
     MAXVALUE integer,
     OPERATIONMARK integer
-);
-
-DROP TABLE IF EXISTS T_OPERATORLOGINLOG CASCADE;
-CREATE TABLE T_OPERATORLOGINLOG (
-    LOGINOFFICEID varchar,
-    LOGINSUCCESS varchar,
-    OPERATORCODE varchar,
-    USERID varchar
 );
 
 DROP TABLE IF EXISTS T_OPERATORMAXNO CASCADE;
@@ -11093,8 +11414,8 @@ CREATE TABLE T_OPERATOR_PRIVILEGE (
 
 DROP TABLE IF EXISTS T_OPERDATAPRIV CASCADE;
 CREATE TABLE T_OPERDATAPRIV (
-    PRIVVALUE varchar,
     OPERATORID varchar,
+    PRIVVALUE varchar,
     PRIVID varchar
 );
 
@@ -11102,10 +11423,10 @@ DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
 CREATE TABLE T_OUTSALE_UNIT (
     OUTSALEUNITID varchar,
     UNITNAME varchar,
-    OUTOFFICETYPE varchar,
-    TABLEMAKER varchar,
-    A varchar,
     OFFICENAME varchar,
+    OUTOFFICETYPE varchar,
+    A varchar,
+    TABLEMAKER varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -11126,39 +11447,11 @@ CREATE TABLE T_OUTSALE_UNIT (
     ARCHIVESTIME timestamp
 );
 
-DROP TABLE IF EXISTS T_PATIENTSTATUS_INFO CASCADE;
-CREATE TABLE T_PATIENTSTATUS_INFO (
-    ISDISPLAY varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp,
-    STATUEMEDORD varchar,
-    STATUSID varchar,
-    STATUSNAME varchar,
-    STATUSTYPE varchar
-);
-
-DROP TABLE IF EXISTS T_PATIENTSTATUS_RECORD CASCADE;
-CREATE TABLE T_PATIENTSTATUS_RECORD (
-    INHOSTIMES integer,
-    INHOSID varchar,
-    OPERATORID varchar,
-    OPERATORTIME timestamp,
-    STATUSCONTENT varchar,
-    STATUSID varchar
-);
-
 DROP TABLE IF EXISTS T_PLUS_FEE CASCADE;
 CREATE TABLE T_PLUS_FEE (
     REMARK varchar,
     OFFICEID varchar,
     PLUSFEE varchar
-);
-
-DROP TABLE IF EXISTS T_PRECARD CASCADE;
-CREATE TABLE T_PRECARD (
-    CARDID varchar,
-    OPERATORID varchar,
-    OPERATEDATE timestamp
 );
 
 DROP TABLE IF EXISTS T_PREGNANTFIRSTRECORD CASCADE;
@@ -11229,18 +11522,6 @@ CREATE TABLE T_PURPOSE_DOSAGE (
     CLASSPURPOSE varchar
 );
 
-DROP TABLE IF EXISTS T_QUALITYGRADINGSTENCILSCORE CASCADE;
-CREATE TABLE T_QUALITYGRADINGSTENCILSCORE (
-    BASICREQUIREMENTS varchar,
-    CREATETIME timestamp,
-    CREATEUSER varchar,
-    PROJECTINDEX varchar,
-    PROJECTNAME varchar,
-    SCORE numeric,
-    SCOREID varchar,
-    STENCILID varchar
-);
-
 DROP TABLE IF EXISTS T_QUERYSOLU CASCADE;
 CREATE TABLE T_QUERYSOLU (
     QUERYID varchar,
@@ -11256,6 +11537,8 @@ CREATE TABLE T_REBATETYPE (
     CHARGKINDID varchar,
     REBATENAME varchar,
     REBATEID varchar,
+    B varchar,
+    A varchar,
     BEDFEESTANDARD varchar,
     SPELLNO varchar,
     AUDITING varchar,
@@ -11340,8 +11623,8 @@ CREATE TABLE T_STOCK_UNIT (
     BANK varchar,
     ACCOUNTS varchar,
     DEPARTMENT varchar,
-    TUIHUO varchar,
     TUIHAI varchar,
+    TUIHUO varchar,
     OFFICEID varchar,
     WITHDRAWUNIT varchar,
     CODENO varchar,
@@ -11361,16 +11644,6 @@ CREATE TABLE T_STOCK_UNIT (
     DELETEFLAG integer
 );
 
-DROP TABLE IF EXISTS T_SUPPLIERPHOTO CASCADE;
-CREATE TABLE T_SUPPLIERPHOTO (
-    SUPPLIERNO varchar,
-    PHOTO varchar,
-    SUPPLIERPHOTONO varchar,
-    PHOTONAME varchar,
-    PHOTOPATH varchar,
-    PHOTOTYPE varchar
-);
-
 DROP TABLE IF EXISTS T_SYSTEM_CONFIG CASCADE;
 CREATE TABLE T_SYSTEM_CONFIG (
     CONFIGURENO varchar,
@@ -11387,27 +11660,6 @@ CREATE TABLE T_TCQD (
     QDTIME timestamp,
     BUSICYCLENO varchar,
     QTTIME timestamp
-);
-
-DROP TABLE IF EXISTS T_TENDERCATEGORY CASCADE;
-CREATE TABLE T_TENDERCATEGORY (
-    TENDERCATEGORYNO varchar,
-    TENDERCATEGORY varchar
-);
-
-DROP TABLE IF EXISTS T_TENDERINFORMATION CASCADE;
-CREATE TABLE T_TENDERINFORMATION (
-    TENDERINFONO varchar,
-    SUPPLIERNO varchar,
-    TENDERCATEGORYNO varchar,
-    GOODSID varchar,
-    TENDERDATE timestamp,
-    SUPPLYSTARTDATE timestamp,
-    SUPPLYSTOPDATE timestamp,
-    SINGLEPRICE varchar,
-    STATE integer,
-    ARCHIVENO varchar,
-    REMARKS varchar
 );
 
 DROP TABLE IF EXISTS T_USERCERT_INFO CASCADE;
@@ -11464,143 +11716,6 @@ CREATE TABLE T_WORKTYPE (
     TYPEID varchar
 );
 
-DROP TABLE IF EXISTS YBMTAPPLYDETAIL CASCADE;
-CREATE TABLE YBMTAPPLYDETAIL (
-    UNPRICE numeric,
-    UNIT varchar,
-    UNITAMOUNT numeric,
-    MONEY numeric,
-    MTAPPLYNO varchar,
-    HISITEMNO varchar,
-    HISITEMNAME varchar,
-    MEDITEMNO varchar,
-    MTUSAGE integer,
-    USEAMOUNT varchar,
-    MTCYCLE integer,
-    APPLYTOTALAMOUNT numeric,
-    USEDTOTALAMOUNT varchar,
-    MTAPPLYDETAILNO varchar,
-    STOPFLAG integer,
-    STOPDATE timestamp,
-    WJBM varchar,
-    ITEM1 varchar,
-    ITEM2 varchar,
-    ITEMTYPE varchar,
-    ITEMLISTAMOUT varchar,
-    CHECKITEMID varchar,
-    CHECKITEMNAME varchar
-);
-
-DROP TABLE IF EXISTS YBMTAPPLYMEDDETAIL CASCADE;
-CREATE TABLE YBMTAPPLYMEDDETAIL (
-    MTAPPLYNO varchar,
-    HISITEMNO varchar,
-    MEDITEMNO varchar,
-    MTUSAGE integer,
-    USEAMOUNT varchar,
-    MTCYCLE integer,
-    APPLYTOTALAMOUNT numeric,
-    MTAPPLYMEDDETAILNO varchar,
-    HISITEMNAME varchar,
-    UPLOADTIME varchar,
-    OPERATORID varchar
-);
-
-DROP TABLE IF EXISTS YBMTBALANCE CASCADE;
-CREATE TABLE YBMTBALANCE (
-    PAYFEETOTALMONEY varchar,
-    BALANCEDATE timestamp,
-    SELFCOPEMONEY varchar,
-    MTBALANCENO varchar,
-    MTAPPLYNO varchar,
-    MEDICALAKA190 varchar,
-    RETURNYKA103 varchar,
-    RETURNAKA130 varchar,
-    RETURNYKD007 varchar,
-    RETURNAAC001 varchar,
-    RETURNAKB020 varchar,
-    RETURNAAE011 varchar,
-    RETURNAAE036 varchar,
-    RETURNYKA055 varchar,
-    RETURNYKA056 numeric,
-    RETURNYKA111 numeric,
-    RETURNYKA057 numeric,
-    RETURNYKC177 varchar,
-    RETURNYKA107 varchar,
-    RETURNYKA065 varchar,
-    RETURNYKH012 varchar,
-    RETURNYAB003 varchar,
-    LASTOPERATORID varchar,
-    LASTOPERATERTIME timestamp,
-    RECORDMAKE integer,
-    TOTALMONEY numeric,
-    DISCOUNTDEFRAY numeric,
-    SELFMONEY numeric
-);
-
-DROP TABLE IF EXISTS YB_CHARGETYPE_INFO CASCADE;
-CREATE TABLE YB_CHARGETYPE_INFO (
-    AKA063 varchar,
-    AKA110 varchar,
-    AKA111 varchar,
-    AKA112 varchar
-);
-
-DROP TABLE IF EXISTS YB_CODE_INFO CASCADE;
-CREATE TABLE YB_CODE_INFO (
-    MEDICARETYPE varchar,
-    CLASSCODE varchar,
-    CLASSNAME varchar,
-    CODE integer,
-    CODENAME varchar
-);
-
-DROP TABLE IF EXISTS YB_EQUIPMENT_INFO CASCADE;
-CREATE TABLE YB_EQUIPMENT_INFO (
-    AAE013 varchar,
-    AAE035 timestamp,
-    AKA030 varchar,
-    AKA032 varchar,
-    AKA063 varchar,
-    AKA064 varchar,
-    AKA066 varchar,
-    AKA068 numeric,
-    AKA070 varchar,
-    AKA071 numeric,
-    AKA072 varchar,
-    AKA100 varchar,
-    AKA101 varchar,
-    AKA102 varchar,
-    AKA103 varchar,
-    AKA104 varchar,
-    AKA105 varchar,
-    AKA106 varchar
-);
-
-DROP TABLE IF EXISTS YB_FWSS_INFO CASCADE;
-CREATE TABLE YB_FWSS_INFO (
-    DW varchar,
-    FWSSBM varchar,
-    FWSSMC varchar,
-    PRE0 varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    PRE4 varchar,
-    PRE5 varchar,
-    PRE6 varchar,
-    PRE7 varchar,
-    PRE8 varchar,
-    PRE9 varchar,
-    PRICE numeric,
-    PYZJM varchar,
-    REMARK varchar,
-    SFLB varchar,
-    WBZJM varchar,
-    XMDJ varchar,
-    MEDICARETYPE varchar
-);
-
 DROP TABLE IF EXISTS YB_HNJSCHARG CASCADE;
 CREATE TABLE YB_HNJSCHARG (
     INHOSID varchar,
@@ -11609,77 +11724,5 @@ CREATE TABLE YB_HNJSCHARG (
     MEDICARETYPEID varchar,
     FEETYPEID varchar,
     ITEMID varchar
-);
-
-DROP TABLE IF EXISTS YB_ILLNESS_INFO CASCADE;
-CREATE TABLE YB_ILLNESS_INFO (
-    AAE011 varchar,
-    AAE036 timestamp,
-    AAE041 varchar,
-    AAE042 varchar,
-    AAE043 varchar,
-    AAE100 varchar,
-    AKA066 varchar,
-    AKA082 varchar,
-    AKA120 varchar,
-    AKA121 varchar,
-    AKA122 varchar
-);
-
-DROP TABLE IF EXISTS YB_TOKEEPMEDICAREFEE CASCADE;
-CREATE TABLE YB_TOKEEPMEDICAREFEE (
-    AFFIRMOPERATOR varchar,
-    AFFIRMTIME timestamp,
-    CURRENTINHOSMARK integer,
-    DIAGNOSEID varchar,
-    DISCOUNTPAY numeric,
-    INHOSID varchar,
-    ISAFFIRM integer,
-    ISPAY integer,
-    LID varchar,
-    MEDICARENO varchar,
-    MEDICARETYPE varchar,
-    MEMO varchar,
-    PAYOPERATOR varchar,
-    PAYTIME timestamp,
-    PERSONALMONEY numeric,
-    TOTALMONEY numeric
-);
-
-DROP TABLE IF EXISTS YB_ZL_INFO CASCADE;
-CREATE TABLE YB_ZL_INFO (
-    XMBM varchar,
-    MEDICARETYPE varchar,
-    DW varchar,
-    FLAG varchar,
-    GG varchar,
-    PRE0 varchar,
-    PRE1 varchar,
-    PRE2 varchar,
-    PRE3 varchar,
-    PRE4 varchar,
-    PRE5 varchar,
-    PRE6 varchar,
-    PRE7 varchar,
-    PRE8 varchar,
-    PRE9 varchar,
-    PRICE numeric,
-    PYZJM varchar,
-    REMARK varchar,
-    SFLB varchar,
-    SFXMDJ varchar,
-    WBZJM varchar,
-    XMMC varchar
-);
-
-DROP TABLE IF EXISTS YB_ZYSJGS CASCADE;
-CREATE TABLE YB_ZYSJGS (
-    XMDM varchar,
-    SXH varchar,
-    XMMC varchar,
-    JYJGDM varchar,
-    JYJGJB varchar,
-    OPERATOR varchar,
-    OPERATETIME timestamp
 );
 
