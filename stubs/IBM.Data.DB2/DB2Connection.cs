@@ -68,7 +68,9 @@ namespace IBM.Data.DB2
                         result.SearchPath = text.ToLowerInvariant() + ",public";
                         break;
                     default:
-                        result[key] = given[key];
+                        // DB2's own keys (Protocol, ...) mean nothing to Npgsql and are left out
+                        try { result[key] = given[key]; }
+                        catch (ArgumentException) { }
                         break;
                 }
             }
