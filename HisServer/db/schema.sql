@@ -183,7 +183,6 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     RECIPELISTNUM integer,
     DIAGNOSEID varchar,
     RECIPECONTENT varchar,
-    SPECS varchar,
     CARDID varchar,
     USAGEID varchar,
     REGISTEROFFICEID varchar,
@@ -195,7 +194,6 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     UNITPRICE numeric,
     TOTALMONEY numeric,
     EXECOFFICEID varchar,
-    EXECOFFICE varchar,
     DOCTORID varchar,
     OPERATETIME timestamp,
     OPERATORID varchar,
@@ -209,7 +207,6 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     WARN integer,
     REMARK varchar,
     USEDAYS integer,
-    CHANGERATIO integer,
     ADVICE varchar,
     COORDINATORID varchar,
     HUNITPRICE numeric,
@@ -219,7 +216,6 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     APPLYDOCNO varchar,
     GROUPNUM integer,
     GROUPNUMCHECK smallint,
-    PACK varchar,
     UNITOLD varchar,
     USETYPE varchar,
     RESERVESTATE integer
@@ -492,7 +488,8 @@ CREATE TABLE C_AUTOMEDORD_DETAIL (
     AMOUNT numeric,
     EXECOFFICEID varchar,
     AUTOMEDORDID varchar,
-    OPERATORID varchar
+    OPERATORID varchar,
+    EXECOFFICENAME varchar
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_NEW CASCADE;
@@ -550,6 +547,7 @@ CREATE TABLE C_BATMEDORD (
     BATMEDORDMAINID varchar,
     PERFORMFREQ varchar,
     MEDUSAGE varchar,
+    EXECOFFICENAME varchar,
     TYPEINTIME timestamp,
     GROUPNUM integer
 );
@@ -780,6 +778,7 @@ CREATE TABLE C_LONGTERMMEDORD (
     USAGEID varchar,
     WARN integer,
     TYPE varchar,
+    EXECOFFICENAME varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
     STOPDOCTOR varchar,
@@ -809,7 +808,6 @@ CREATE TABLE C_LTATTMEDORD (
     LSTEXECDATE timestamp,
     EXECTIMES integer,
     MEDORDNURSEID varchar,
-    MEDICARETYPE varchar,
     MEDORD varchar,
     DOSUNIT varchar,
     EXECOFFICENAME varchar,
@@ -1167,7 +1165,6 @@ CREATE TABLE C_TEMPATTMEDORD (
     CURRENTINHOSMARK integer,
     OPERATORID varchar,
     DIAGNOSEID varchar,
-    MEDICARETYPE varchar,
     ISAPPLICATION integer,
     MEDORD varchar,
     EXECOFFICENAME varchar,
@@ -1664,6 +1661,7 @@ CREATE TABLE D_BALANCE_MODE (
 DROP TABLE IF EXISTS D_CHARGE_REPORT CASCADE;
 CREATE TABLE D_CHARGE_REPORT (
     ORDERID varchar,
+    EXECOFFICENAME varchar,
     OLDORDERID varchar,
     STARTDETAILACCOUNTID varchar,
     ENDDETAILACCOUNTID varchar,
@@ -1733,12 +1731,10 @@ CREATE TABLE D_CLINICRETURNLEECHDOMAPPLY (
 
 DROP TABLE IF EXISTS D_DETAIL_ACCOUNT CASCADE;
 CREATE TABLE D_DETAIL_ACCOUNT (
-    ORDERID varchar,
     DETAILACCOUNTID varchar,
     INVOICEID varchar,
     ITEMID varchar,
     AMOUNT numeric,
-    EXISTINGAMOUNT numeric,
     MONEY numeric,
     DIAGNOSEID varchar,
     UNITPRICE numeric,
@@ -1754,11 +1750,9 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     UNITECODE varchar,
     BALANCEMODE varchar,
     CANCELMARK numeric,
-    REGISTEROFFICE varchar,
     REGISTEROFFICEID varchar,
     DOCTORID varchar,
     SICKTYPEID varchar,
-    SICKTYPE varchar,
     MEDICARETYPE varchar,
     ESCAPECHARGEMARK integer,
     ACCOUNTDEFRAY numeric,
@@ -3165,7 +3159,6 @@ CREATE TABLE F_SCHEDUL (
     COORDINATORID varchar,
     CANCELMARK integer,
     USERNAME varchar,
-    ROLE varchar,
     WORKTYPE varchar
 );
 
@@ -3444,7 +3437,6 @@ CREATE TABLE H_BED_ROLLITEM (
     BEDID varchar,
     CHARGEITEMID varchar,
     SELITEM smallint,
-    PRICE numeric,
     NEWPRICE numeric
 );
 
@@ -3682,7 +3674,6 @@ CREATE TABLE H_INHOSCHARGE_DETAIL (
     MEDICARETYPE varchar,
     CHECKID varchar,
     ESCAPECHARGEMARK integer,
-    EXECOFFICE varchar,
     SUMMARY varchar,
     INHOSINVOICEID varchar,
     INHOSINVOICEITEM varchar,
@@ -3971,7 +3962,6 @@ CREATE TABLE H_INHOS_RECORD (
     OFFICEID varchar,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    FEETYPE varchar,
     ENTERHOSDIAGNOSE varchar,
     TENDLEVEL varchar,
     MEDREGISTERID varchar,
@@ -4025,7 +4015,7 @@ CREATE TABLE H_INHOS_RECORD_FROZENCAPITAL (
     FROZENCAPITALTYPE varchar,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    INHOSOFFICE varchar
+    ENTERHOSDIAGNOSE varchar
 );
 
 DROP TABLE IF EXISTS H_INHOS_ROLLFEE CASCADE;
@@ -4193,12 +4183,11 @@ CREATE TABLE H_LEAVEHOS_RECORD (
     LINKMAN varchar,
     RELATION varchar,
     INHOSOFFICEID varchar,
-    INHOSOFFICE varchar,
     ADDRESS varchar,
     RELATIONPOSTCODE varchar,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    FEETYPE varchar,
+    ENTERHOSDIAGNOSE varchar,
     OPERATEDATE timestamp,
     TENDLEVEL varchar,
     INSHOSTIMS varchar
@@ -6998,7 +6987,6 @@ CREATE TABLE S_MEDORD_MAIN (
     TYPE varchar,
     CHECKITEMID varchar,
     LISITEMID varchar,
-    CHECKITEM varchar,
     MEDORDTYPE varchar,
     EXCLUDETYPE varchar,
     UNIT varchar,
@@ -7509,7 +7497,6 @@ CREATE TABLE T_CHECK_COST (
     CHECKID varchar,
     SELFRATE numeric,
     REBATE varchar,
-    CHECKTYPE varchar,
     HOSPAYSCALE numeric,
     SPECNEEDCOUNT integer,
     MATERIAID varchar,
@@ -8369,7 +8356,6 @@ CREATE TABLE T_MATCH_GLASS_PRESCRIPTION (
     OPERATORID varchar,
     MATCHGLASSSTATE integer,
     MATCHGLASSREMARK varchar,
-    NAME varchar,
     MACTHGLASSTYPENAME varchar
 );
 
@@ -10002,18 +9988,18 @@ CREATE TABLE CP_PATIENTSDISCHARGE (
 
 DROP TABLE IF EXISTS CP_PATIENTSVARIATION CASCADE;
 CREATE TABLE CP_PATIENTSVARIATION (
-    HANDINFECTION varchar,
-    BEFORESURGERYDAY varchar,
-    SECONDINOPERATIONROOM varchar,
+    ISDEATH varchar,
     OUTREASON varchar,
+    BEFORESURGERYDAY varchar,
     PREVENTIONDAY varchar,
-    ISCOMPLICATIONS varchar,
     ISVARIATIONREASON varchar,
     ISOUTREASON varchar,
-    THEDAYINHOS varchar,
-    VARIATIONREASON varchar,
-    ISDEATH varchar,
+    SECONDINOPERATIONROOM varchar,
     OUT2AND31INAGEIN varchar,
+    HANDINFECTION varchar,
+    THEDAYINHOS varchar,
+    ISCOMPLICATIONS varchar,
+    VARIATIONREASON varchar,
     PATIENTSCLINICALID varchar,
     CONDITIONTYPE varchar,
     OPERATIME timestamp,
@@ -10112,17 +10098,51 @@ CREATE TABLE C_OUTHOSTEMPMEDORDEXEC (
     TAKEOPERATTIME timestamp
 );
 
+DROP TABLE IF EXISTS DBA_TABLES CASCADE;
+CREATE TABLE DBA_TABLES (
+    TABLE_NAME varchar
+);
+
 DROP TABLE IF EXISTS DBA_TAB_COLUMNS CASCADE;
 CREATE TABLE DBA_TAB_COLUMNS (
-    COLUMN_NAME varchar,
-    DATA_TYPE varchar,
     DATA_LENGTH varchar,
+    DATA_TYPE varchar,
+    COLUMN_NAME varchar,
     TABLE_NAME varchar
+);
+
+DROP TABLE IF EXISTS D_CLINICDOCTORINCOMESTATIC CASCADE;
+CREATE TABLE D_CLINICDOCTORINCOMESTATIC (
+    DOCTORNAME varchar,
+    DOCTOROFFICE varchar,
+    EXECOFFICE varchar,
+    REPORTITEM varchar,
+    SELFMONEY numeric,
+    BILLFEE numeric,
+    WORKCOUNT numeric,
+    OPERATEDATE timestamp,
+    MONEY numeric,
+    SUMMARY varchar,
+    SICKTYPE varchar
+);
+
+DROP TABLE IF EXISTS D_CLINICINCOMESTATIC CASCADE;
+CREATE TABLE D_CLINICINCOMESTATIC (
+    REGISTEROFFICE varchar,
+    EXECOFFICE varchar,
+    REPORTITEM varchar,
+    MONEY numeric,
+    BILLFEE numeric,
+    OPERATEDATE timestamp,
+    SELFMONEY numeric,
+    SUMMARY varchar,
+    SICKTYPE varchar
 );
 
 DROP TABLE IF EXISTS D_KEY_MAXVALUE CASCADE;
 CREATE TABLE D_KEY_MAXVALUE (
     MAXNUMBER integer,
+    OPERATIONMARK integer,
     DATATABLENAME varchar
 );
 
@@ -10134,6 +10154,7 @@ CREATE TABLE D_MAX_ORDER (
 
 DROP TABLE IF EXISTS D_PATIENT_INFO_HANG CASCADE;
 CREATE TABLE D_PATIENT_INFO_HANG (
+    HANGID varchar,
     CODENO varchar,
     DIAGNOSEID varchar,
     IDENTITYNAME varchar,
@@ -10151,14 +10172,15 @@ CREATE TABLE D_PATIENT_INFO_HANG (
     WORKUNIT varchar,
     NATION varchar,
     ACCESSIONTIME timestamp,
-    HANGID varchar,
     HANGTIME timestamp,
     BIRTHDAY timestamp,
     AGE numeric,
     IDENTITYCARD varchar,
     ADDRESS varchar,
     CASENUMBER varchar,
-    TELEPHONE varchar
+    TELEPHONE varchar,
+    S_CHARGE_KIND varchar,
+    D_DETAIL_ACCOUNT_HANG varchar
 );
 
 DROP TABLE IF EXISTS D_SUMMARY_INFO CASCADE;
@@ -10168,6 +10190,9 @@ CREATE TABLE D_SUMMARY_INFO (
     ITEMID varchar,
     SUMMARY varchar,
     INHOSINVOICEID varchar,
+    T_INHOSINVOICEITEM varchar,
+    H_LEAVEHOSCHARGE_DETAIL varchar,
+    H_INHOSCHARGE_DETAIL varchar,
     ROLLTYPE integer,
     MEDICAREPRICEFIXING varchar,
     TOPRETAILPRICE varchar,
@@ -10181,8 +10206,13 @@ CREATE TABLE D_SUMMARY_INFO (
     STROKENO varchar,
     REPORTITEM varchar,
     LISITEM varchar,
-    ESPECIALCHECK varchar,
     UNITPRICE numeric,
+    ESPECIALCHECK varchar,
+    H_BED_ROLLITEM varchar,
+    T_SPICEACTION varchar,
+    H_INHOS_ROLLFEE varchar,
+    T_ITEMUNITPRICE_SET varchar,
+    S_CHARGE_KIND varchar,
     M numeric,
     SUBJECTID varchar,
     STOPFLAG integer,
@@ -10194,10 +10224,10 @@ CREATE TABLE D_SUMMARY_INFO (
     EXPLAIN3 varchar,
     CLINICINVOICEID varchar,
     T varchar,
-    OFFICE1 varchar,
     DOSUNIT varchar,
-    WJBM varchar,
+    OFFICE1 varchar,
     JXMED varchar,
+    WJBM varchar,
     ITEMNAMEHIS varchar,
     ITEMIDIDMED varchar,
     CREATEDATE timestamp,
@@ -10207,14 +10237,21 @@ CREATE TABLE D_SUMMARY_INFO (
     NMEDICARETYPE varchar,
     EDITDATE timestamp,
     EDITOPERATOR varchar,
+    S_UNITE_CHARGE varchar,
+    C_MEDORDTYPE varchar,
+    T_CLINICINVOICEITEM varchar,
+    D_SUMMARY_OFFICE varchar,
+    T_CHECK_TYPE varchar,
     ATTITEMID varchar,
-    PERCENT varchar
+    PERCENT varchar,
+    E_CHECKITEM varchar
 );
 
 DROP TABLE IF EXISTS D_SUMMARY_OFFICE CASCADE;
 CREATE TABLE D_SUMMARY_OFFICE (
     ITEMID varchar,
-    EXECOFFICEID varchar
+    EXECOFFICEID varchar,
+    T_OFFICE varchar
 );
 
 DROP TABLE IF EXISTS D_UNITE_CHARGE CASCADE;
@@ -10229,7 +10266,9 @@ CREATE TABLE D_UNITE_CHARGE (
     CODENO varchar,
     USINGSUBSYS varchar,
     UNITETYPE varchar,
-    EXECOFFICEID varchar
+    EXECOFFICEID varchar,
+    T_OFFICE varchar,
+    SPEELNO varchar
 );
 
 DROP TABLE IF EXISTS EQ_NUMBERCONTROL CASCADE;
@@ -10239,7 +10278,10 @@ CREATE TABLE EQ_NUMBERCONTROL (
 
 DROP TABLE IF EXISTS E_BEUSEFORFIRSTPAGEFEE_TMP CASCADE;
 CREATE TABLE E_BEUSEFORFIRSTPAGEFEE_TMP (
-    INHOSID varchar
+    INHOSID varchar,
+    INHOSDATE timestamp,
+    ISVOID varchar,
+    FORTYPE varchar
 );
 
 DROP TABLE IF EXISTS E_CHECKITEM CASCADE;
@@ -10389,6 +10431,18 @@ CREATE TABLE E_P_COST (
     CURRENTINHOSMARK integer
 );
 
+DROP TABLE IF EXISTS E_SICKNESSCODE CASCADE;
+CREATE TABLE E_SICKNESSCODE (
+    SICK varchar,
+    SICKCODE varchar
+);
+
+DROP TABLE IF EXISTS E_SICKNESSCODEOUT CASCADE;
+CREATE TABLE E_SICKNESSCODEOUT (
+    SICK varchar,
+    SICKCODE varchar
+);
+
 DROP TABLE IF EXISTS E_SOURCE CASCADE;
 CREATE TABLE E_SOURCE (
     SOURCE integer,
@@ -10460,10 +10514,12 @@ CREATE TABLE H_DEAL_ADVANCE (
     OPERATEDATE timestamp,
     INHOSID varchar,
     CURRENTINHOSMARK numeric,
+    H_LEAVEHOS_RECORD varchar,
     OFFICEID varchar,
     PAYMODEID integer,
     OPERATORID varchar,
-    INSERT varchar,
+    H_CHARGE_TYPE varchar,
+    T_OPERATOR varchar,
     ADVANCEID varchar,
     CANCELMARK integer,
     RECEIPTID varchar,
@@ -10474,51 +10530,64 @@ CREATE TABLE H_DEAL_ADVANCE (
 DROP TABLE IF EXISTS H_DELINHOS_INFO CASCADE;
 CREATE TABLE H_DELINHOS_INFO (
     AGAINUSEMARK integer,
+    ID varchar,
+    OLDCASEID varchar,
     AGAINCASEID integer,
-    NEWAGE varchar,
-    OLDENTERHOSDIAGNOSEID varchar,
-    OLDRELATION varchar,
+    OLDTELEPHONE varchar,
+    NEWTELEPHONE varchar,
+    NEWENTERHOSDIAGNOSEID varchar,
+    NEWADDRESS varchar,
     OLDLINKMODE varchar,
     OLDLINKMAN varchar,
-    OLDTELEPHONE varchar,
-    NEWADDRESS varchar,
-    NEWTELEPHONE varchar,
-    OLDADDRESS varchar,
-    OLDAGEUNIT varchar,
-    OLDINHOSTRACK varchar,
     NEWRELATION varchar,
-    OLDINHOSPURPOSEID varchar,
-    NEWLINKMAN varchar,
-    INSERT varchar,
-    NEWFEETYPEID varchar,
+    OLDADDRESS varchar,
+    NEWINHOSPURPOSEID varchar,
+    NEWAGE varchar,
+    OPERATEDATE timestamp,
     NEWENTERMODE varchar,
     NEWAGEUNIT varchar,
-    OPERATEDATE timestamp,
-    NEWPOSTCODE varchar,
-    NEWLINKMODE varchar,
-    NEWINHOSTRACK varchar,
-    NEWENTERHOSDIAGNOSEID varchar,
-    NEWINHOSPURPOSEID varchar,
-    OLDCASEID varchar,
-    OLDAGE varchar,
-    NEWCASEID varchar,
+    NEWLINKMAN varchar,
     OPERATETYPE integer,
-    OLDFEETYPEID varchar,
-    OLDPOSTCODE varchar,
     OLDENTERMODE varchar,
+    NEWPOSTCODE varchar,
+    OLDINHOSTRACK varchar,
+    OLDFEETYPEID varchar,
+    OLDRELATION varchar,
+    NEWCASEID varchar,
+    OLDENTERHOSDIAGNOSEID varchar,
+    NEWINHOSTRACK varchar,
+    NEWLINKMODE varchar,
+    OLDAGE varchar,
+    NEWFEETYPEID varchar,
+    OLDINHOSPURPOSEID varchar,
+    OLDPOSTCODE varchar,
+    OLDAGEUNIT varchar,
     OPERATORID varchar,
     OLDPATIENTNAME varchar,
-    NEWPATIENTNAME varchar,
-    ID varchar
+    NEWPATIENTNAME varchar
+);
+
+DROP TABLE IF EXISTS H_DOCTORINCOMESTATIC CASCADE;
+CREATE TABLE H_DOCTORINCOMESTATIC (
+    DOCTORNAME varchar,
+    DOCTOROFFICE varchar,
+    EXECOFFICE varchar,
+    REPORTITEM varchar,
+    MONEY numeric,
+    WORKCOUNT numeric,
+    INHOSSTATE integer,
+    OPERATEDATE timestamp
 );
 
 DROP TABLE IF EXISTS H_INHOSINCOMESTATIC CASCADE;
 CREATE TABLE H_INHOSINCOMESTATIC (
-    MONEY numeric,
-    INHOSSTATE integer,
     OPERATEDATE timestamp,
     REPORTITEM varchar,
-    EXECOFFICE varchar
+    INHOSSTATE integer,
+    MONEY numeric,
+    EXECOFFICE varchar,
+    T_OFFICE varchar,
+    INHOSOFFICE varchar
 );
 
 DROP TABLE IF EXISTS H_INHOSPERSONPAYREPORTDETIALS CASCADE;
@@ -10563,9 +10632,9 @@ CREATE TABLE H_LEAVEHOS_SELFBALANCE (
 
 DROP TABLE IF EXISTS H_PATIENTBUSINESSID CASCADE;
 CREATE TABLE H_PATIENTBUSINESSID (
-    INHOSID varchar,
     MAXDETAILACCOUNT integer,
-    MAXBILLID integer
+    MAXBILLID integer,
+    INHOSID varchar
 );
 
 DROP TABLE IF EXISTS IF_SUFFEROCCUPATION CASCADE;
@@ -10576,8 +10645,10 @@ CREATE TABLE IF_SUFFEROCCUPATION (
 
 DROP TABLE IF EXISTS ITEM_TYPE_PARALLELISM CASCADE;
 CREATE TABLE ITEM_TYPE_PARALLELISM (
+    REGISTERTYPEID integer,
     ITEMID varchar,
-    REGISTERTYPEID integer
+    D_SUMMARY_INFO varchar,
+    T_REGISTER_TYPE varchar
 );
 
 DROP TABLE IF EXISTS I_BALANCE_LIQUIDATIONAPPLY CASCADE;
@@ -10623,6 +10694,11 @@ CREATE TABLE I_DETAIL_RELATIONSINHOS (
     INHOSTIMES integer,
     MRMO_0 varchar,
     DIAGNOSEID varchar
+);
+
+DROP TABLE IF EXISTS I_TEMP CASCADE;
+CREATE TABLE I_TEMP (
+    INHOSID varchar
 );
 
 DROP TABLE IF EXISTS I_UPLOADFAILURERECORDS CASCADE;
@@ -10690,7 +10766,9 @@ CREATE TABLE O_CHARGRREGISTER (
     EXECOFFICEID varchar,
     DIGANOSEID varchar,
     BILLOFOFFICEID varchar,
-    UNITPRICE numeric
+    UNITPRICE numeric,
+    O_OPERATIONREGISTER varchar,
+    D_SUMMARY_INFO varchar
 );
 
 DROP TABLE IF EXISTS O_DISINFECTTYPE CASCADE;
@@ -10744,43 +10822,67 @@ CREATE TABLE O_OPERATIONRECODE (
 
 DROP TABLE IF EXISTS PER_BONUSGATHER_MASTER CASCADE;
 CREATE TABLE PER_BONUSGATHER_MASTER (
+    FORMSNAME varchar,
+    BONUSMONTH varchar,
+    BONUSOBJECTCODE varchar,
     BONUSID varchar,
     ACCOUNTTYPE integer,
     DEPTCODE varchar,
-    FORMSNAME varchar,
     FORMSHEAD varchar,
     BONUSTIME1 varchar,
     BONUSTIME2 varchar,
+    PER_FORMS_TITLE varchar,
     AUDITINGUSER varchar,
     AUDITINGTIME timestamp
+);
+
+DROP TABLE IF EXISTS PER_BONUS_ALLOT CASCADE;
+CREATE TABLE PER_BONUS_ALLOT (
+    BONUSID varchar,
+    ACCOUNTTYPE integer,
+    FORMSNAME varchar,
+    BONUSMONTH varchar,
+    BONUSOBJECTCODE varchar,
+    BONUSOBJECTNAME varchar,
+    FORMSHEAD varchar,
+    ITEMSUM numeric,
+    ITEMBONUS numeric,
+    BONUSTIME1 varchar,
+    BONUSTIME2 varchar,
+    BONUSSUM numeric,
+    AUDITINGTIME timestamp,
+    AUDITINGUSER varchar
 );
 
 DROP TABLE IF EXISTS PER_CHECK_DATE CASCADE;
 CREATE TABLE PER_CHECK_DATE (
     CHECKSTATE integer,
-    FORMSID integer,
     BGMONTH varchar,
+    FORMSID integer,
+    ENDDATE timestamp,
+    CHECKTYPE varchar,
+    STARTDATE timestamp,
     STARTTIME timestamp,
     ENDTIME timestamp
 );
 
 DROP TABLE IF EXISTS PER_RECKONACCOUNTS CASCADE;
 CREATE TABLE PER_RECKONACCOUNTS (
-    SETTLEDATE timestamp,
-    OPERATEDATE timestamp,
     BGMONTH varchar,
+    BONUSOBJECTCODE varchar,
     FORMSID integer,
-    BONUSOBJECTCODE varchar
+    SETTLEDATE timestamp,
+    OPERATEDATE timestamp
 );
 
 DROP TABLE IF EXISTS PRS_DESINFECTIONMODE CASCADE;
 CREATE TABLE PRS_DESINFECTIONMODE (
     MODEID integer,
+    MODE varchar,
     CODENO varchar,
     SPELLNO varchar,
     CUSTOMNO varchar,
-    STROKENO varchar,
-    MODE varchar
+    STROKENO varchar
 );
 
 DROP TABLE IF EXISTS PRS_MAXID CASCADE;
@@ -10807,10 +10909,10 @@ CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
     ENDDATE timestamp,
     STARTDATE timestamp,
     COMMENTARY varchar,
-    STOPFLAG integer,
-    VALIDITYDATE timestamp,
-    PUTPLACE varchar,
     DESINFECTIONPRICE numeric,
+    STOPFLAG integer,
+    PUTPLACE varchar,
+    VALIDITYDATE timestamp,
     STOPOPERATORID varchar,
     STOPDATE timestamp,
     BATCHSERIALNO varchar
@@ -10839,7 +10941,9 @@ CREATE TABLE PRS_PACKAGEREQUEST (
 
 DROP TABLE IF EXISTS PRS_PROVIDESERVICE_NUMCONTROL CASCADE;
 CREATE TABLE PRS_PROVIDESERVICE_NUMCONTROL (
-    SERIALNO integer
+    OPERATIONMARK varchar,
+    SERIALNO integer,
+    MARK varchar
 );
 
 DROP TABLE IF EXISTS P_MAXID CASCADE;
@@ -10882,9 +10986,12 @@ CREATE TABLE R_FIELDDESCRIPTIONTABLE (
 
 DROP TABLE IF EXISTS R_INPATIENTDYNAMICDAILYREPORT CASCADE;
 CREATE TABLE R_INPATIENTDYNAMICDAILYREPORT (
-    TODAYREMAINCOUNT varchar,
     IMPROPRIATESICKBEDCOUNT numeric,
     INHOSCOUNT numeric,
+    TODAYREMAINCOUNT varchar,
+    BEGINDATEORGPATIENTTOTAL numeric,
+    TRANSFERFROMOFFICECOUNT numeric,
+    TRANSFERTOOFFICECOUNT numeric,
     EMERGENCYCOUNT integer
 );
 
@@ -10896,7 +11003,8 @@ CREATE TABLE R_MEDTECHNIQUEMAINTENANCE (
     COMPUTEFORMULA varchar,
     ITEMNAMEALIAS varchar,
     OFFICEID varchar,
-    ITEMID varchar
+    ITEMID varchar,
+    REGISTERDATETIME timestamp
 );
 
 DROP TABLE IF EXISTS R_OUTPATIENTWORKCASEREPORT CASCADE;
@@ -10927,6 +11035,11 @@ CREATE TABLE R_REPORTIDANDFIELDIDMAXNO (
     PREFIXMARKER varchar
 );
 
+DROP TABLE IF EXISTS S_CHINA_SICKNESSCODE CASCADE;
+CREATE TABLE S_CHINA_SICKNESSCODE (
+    CODENO varchar
+);
+
 DROP TABLE IF EXISTS S_INSURER CASCADE;
 CREATE TABLE S_INSURER (
     INSURERID varchar,
@@ -10942,10 +11055,18 @@ CREATE TABLE S_MEDORD_DETAIL (
     AMOUNT numeric,
     ITEMID varchar,
     MEDORDID varchar,
-    OUTPATIENTUNIT varchar,
     SPEC varchar,
     CHANGERATIO integer,
-    DOSAGEUNIT varchar
+    DOSAGEUNIT varchar,
+    OUTPATIENTUNIT varchar,
+    D_SUMMARY_INFO varchar,
+    S_MEDORD_MAIN varchar
+);
+
+DROP TABLE IF EXISTS S_SICKNESS CASCADE;
+CREATE TABLE S_SICKNESS (
+    HASCHILD integer,
+    SICKNESSID varchar
 );
 
 DROP TABLE IF EXISTS T_ADJUST_PRICE CASCADE;
@@ -10953,9 +11074,11 @@ CREATE TABLE T_ADJUST_PRICE (
     ADJUSTNO varchar,
     ADJUSTDATE timestamp,
     AUDITMARK integer,
+    T_LISTADJUST_PRICE varchar,
     AUDITTIME timestamp,
     COMMENTARY varchar,
-    FILENO varchar
+    FILENO varchar,
+    T_CODEX varchar
 );
 
 DROP TABLE IF EXISTS T_BESPEAK_MODE CASCADE;
@@ -10987,11 +11110,16 @@ CREATE TABLE T_BESPEAK_REGISTER (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     OPERATORID varchar,
-    UPDATE timestamp,
+    T_PATIENT_INFO varchar,
+    T_REGISTER_TYPE varchar,
+    T_OFFICE varchar,
+    T_USERS varchar,
     REGISTERCLASS varchar,
     REGISTERID varchar,
     DOCTORID varchar,
-    REGISTEROFFICEID varchar
+    REGISTEROFFICEID varchar,
+    ITEM_TYPE_PARALLELISM varchar,
+    D_SUMMARY_INFO varchar
 );
 
 DROP TABLE IF EXISTS T_CARD_REISSUE CASCADE;
@@ -11018,37 +11146,40 @@ CREATE TABLE T_CODEX (
     NAME varchar,
     TOXICITY varchar,
     LEECHDOMALIAS varchar,
-    STOPTIME timestamp,
-    STROKENO varchar,
+    STORAGE varchar,
     DRUGTRUTHACTION varchar,
     RECIPEHEADSHIP varchar,
+    LEECHDOMCHEMNAME varchar,
+    FITDISEASE varchar,
     RECIPROCITY varchar,
-    LEECHDOMUSE varchar,
     FUNCTIONSORT varchar,
     EXPLAIN varchar,
     ADVERT varchar,
-    ARCHIVESTIME timestamp,
-    LEECHDOMCHEMNAME varchar,
-    TABU varchar,
-    CODENO varchar,
-    FITDISEASE varchar,
-    CHARACTER varchar,
     BADNESSFEEDBACK varchar,
+    ARCHIVESTIME timestamp,
+    CODENO varchar,
+    STOPTIME timestamp,
+    LEECHDOMUSE varchar,
+    TABU varchar,
     LEECHDOMNAME varchar,
-    STORAGE varchar,
+    CHARACTER varchar,
+    STROKENO varchar,
     SENDSTATE varchar,
     JE numeric,
     MEDICINEAPPROVE varchar,
     SHARE varchar,
     SPELLNO varchar,
     ALIASNO varchar,
-    PACKSTORAGELOWERLIMIT varchar,
-    AMOUNTUPPERLIMIT varchar,
     PACKSTORAGEUPERLIMIT varchar,
+    AMOUNTUPPERLIMIT varchar,
+    PACKSTORAGELOWERLIMIT varchar,
     SHOWBANSELL varchar,
     PACKAMOUNT varchar,
     MANAGETYPE varchar,
     INVENTORYDEPTID varchar,
+    T_CODEX_DETAIL varchar,
+    T_LIST_DISCARD varchar,
+    T_DISCARD varchar,
     B varchar,
     WHOLESALEMONEY numeric,
     PAYMENT numeric,
@@ -11063,28 +11194,30 @@ CREATE TABLE T_CODEX (
     OUTUNIT varchar,
     PFJMONEY numeric,
     GRJMONEY numeric,
-    OUTUNITID varchar,
     OUTUNITNAME varchar,
+    OUTUNITID varchar,
     THMONEY varchar,
     THAMOUNT varchar,
     D varchar,
     SOFFICE varchar,
     STOREROOM varchar,
+    T_MEDICARE_CLASS varchar,
     DOCTORID varchar,
     MEDICAREMONEY numeric,
     SHOWAMOUNT varchar,
-    HOSPAYMONEY varchar,
-    REGISTEROFFICE varchar,
-    SELFMONEY numeric,
     DOCTOR varchar,
+    REGISTEROFFICE varchar,
+    HOSPAYMONEY varchar,
+    SELFMONEY numeric,
     ROWNUM varchar,
+    T_COUNT_STORAGE varchar,
     MEDORDNAME varchar,
     MEDORDID varchar,
-    SICKNESSNAME3 varchar,
-    SICKNESSNAME2 varchar,
-    USEDAYS integer,
     SICKNESSNAME1 varchar,
     USAGEID varchar,
+    USEDAYS integer,
+    SICKNESSNAME3 varchar,
+    SICKNESSNAME2 varchar,
     ALLMONEY numeric,
     PERFORMFREQ varchar,
     EXECPHARMACY varchar,
@@ -11116,6 +11249,10 @@ CREATE TABLE T_DEPT_INVENTORY (
     AUDITINGPERSONID varchar,
     MINUSVALUE integer,
     ADJUSTMARK integer,
+    MINUSVALUEPACK varchar,
+    SL varchar,
+    T_CODEX varchar,
+    T_OFFICE varchar,
     SUMMARK integer
 );
 
@@ -11130,7 +11267,11 @@ CREATE TABLE T_DISCOUNTCARDS (
     OPERATEDATE timestamp,
     OPERATORID varchar,
     USEOFREGIONAL varchar,
-    DISCOUNTTYPE varchar
+    DISCOUNTTYPE varchar,
+    T_CARD_TYPES varchar,
+    S_CHARGE_KIND varchar,
+    D_SUMMARY_INFO varchar,
+    T_OPERATOR varchar
 );
 
 DROP TABLE IF EXISTS T_ESCAPECHARGEMARK CASCADE;
@@ -11156,14 +11297,17 @@ CREATE TABLE T_IDENTITYTYPE (
 DROP TABLE IF EXISTS T_INHOSINVOICEITEM CASCADE;
 CREATE TABLE T_INHOSINVOICEITEM (
     INVOICEITEM varchar,
-    INVOICEID varchar,
-    ORDERID integer
+    ORDERID integer,
+    INVOICEID varchar
 );
 
 DROP TABLE IF EXISTS T_INOUTLEECHDOMGATHER CASCADE;
 CREATE TABLE T_INOUTLEECHDOMGATHER (
     LEECHDOMNO varchar,
-    OFFICEID varchar
+    OFFICEID varchar,
+    T_CODEX varchar,
+    ENDTIME timestamp,
+    GATHERCLASS varchar
 );
 
 DROP TABLE IF EXISTS T_INSTORAGE_MODE CASCADE;
@@ -11182,9 +11326,12 @@ CREATE TABLE T_IN_STOREROOM (
     STOCKUNITID varchar,
     INSTORAGESTATE integer,
     AUDITINGTIME timestamp,
+    T_INLIST_STOREROOM varchar,
+    T_CODEX varchar,
+    INSTORAGEMODE varchar,
     STOREROOMID varchar,
     SUMMARK integer,
-    INSTORAGEMODE varchar,
+    T_STOCK_UNIT varchar,
     CONSIGNMENTNO varchar,
     INVOICENO varchar,
     INVOICEDATE timestamp,
@@ -11201,6 +11348,7 @@ CREATE TABLE T_IN_STOREROOM (
     LEECHDOMSOURCE varchar,
     HANGINSTORAGENO varchar,
     DUTYPERSON varchar,
+    T_OFFICE varchar,
     CHECKNO varchar,
     OUTSTORAGENO varchar,
     ACCEPTUNITID varchar
@@ -11220,7 +11368,8 @@ CREATE TABLE T_LEECHDOM_BRAND (
     LEECHDOMBRAND varchar,
     LEECHDOMBRANDNO varchar,
     SPELLNO varchar,
-    STROKENO varchar
+    STROKENO varchar,
+    CODENO varchar
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_DOSAGE CASCADE;
@@ -11234,7 +11383,8 @@ CREATE TABLE T_LEECHDOM_DOSAGE (
     STROKENO varchar,
     LEECHDOMCLASS varchar,
     LEECHDOMPURPOSE varchar,
-    ISSPLIT integer
+    ISSPLIT integer,
+    T_CODEX varchar
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_MAXVALUE CASCADE;
@@ -11251,17 +11401,18 @@ CREATE TABLE T_LEECHDOM_PURPOSE (
     LEECHDOMCLASSNO varchar,
     CODENO varchar,
     SPELLNO varchar,
-    CUSTOMNO varchar
+    CUSTOMNO varchar,
+    T_LEECHDOM_CLASS varchar
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_UNIT CASCADE;
 CREATE TABLE T_LEECHDOM_UNIT (
+    STROKENO varchar,
+    LEECHDOMUNIT varchar,
     UNITID integer,
     CODENO varchar,
     SPELLNO varchar,
-    CUSTOMNO varchar,
-    STROKENO varchar,
-    LEECHDOMUNIT varchar
+    CUSTOMNO varchar
 );
 
 DROP TABLE IF EXISTS T_LISTADJUST_PRICE CASCADE;
@@ -11294,8 +11445,8 @@ CREATE TABLE T_MATCH_GLASS_TYPE (
 
 DROP TABLE IF EXISTS T_MATERIAL_ACCOUNT CASCADE;
 CREATE TABLE T_MATERIAL_ACCOUNT (
-    ENDDATE timestamp,
     OUTOFFICEID varchar,
+    ENDDATE timestamp,
     OFFICEID varchar,
     ACCOUNTID varchar,
     YBMONEY varchar,
@@ -11317,7 +11468,8 @@ CREATE TABLE T_MATERIA_COST (
     REBATEID varchar,
     CHECKID varchar,
     MATERIACOSTID varchar,
-    HOSPAYSCALE numeric
+    HOSPAYSCALE numeric,
+    T_REBATETYPE varchar
 );
 
 DROP TABLE IF EXISTS T_MEDICARE_CLASS CASCADE;
@@ -11335,16 +11487,18 @@ CREATE TABLE T_MEDICARE_CLASS (
 
 DROP TABLE IF EXISTS T_MEDICARE_OPERATIONNO CASCADE;
 CREATE TABLE T_MEDICARE_OPERATIONNO (
-    CURRENTVALUE integer
+    CURRENTVALUE integer,
+    OPERATIONNO varchar
 );
 
 DROP TABLE IF EXISTS T_MEDICARE_RATE CASCADE;
 CREATE TABLE T_MEDICARE_RATE (
-    COMMENT varchar,
-    ID varchar,
     REBATEID varchar,
+    ID varchar,
+    COMMENT varchar,
     SELFRATE numeric,
-    STOPMONEY numeric
+    STOPMONEY numeric,
+    T_REBATETYPE varchar
 );
 
 DROP TABLE IF EXISTS T_MEDICINE_TYPE CASCADE;
@@ -11366,7 +11520,8 @@ CREATE TABLE T_MEDIPERSON_TYPE (
     STROKENO varchar,
     CUSTOMNO varchar,
     MEDORDTYPE varchar,
-    REBATEID varchar
+    REBATEID varchar,
+    T_REBATETYPE varchar
 );
 
 DROP TABLE IF EXISTS T_NATION CASCADE;
@@ -11383,7 +11538,8 @@ DROP TABLE IF EXISTS T_OFFICEATTACH CASCADE;
 CREATE TABLE T_OFFICEATTACH (
     OFFICEID varchar,
     OPERATORID varchar,
-    USERINFO varchar
+    USERINFO varchar,
+    T_OFFICE varchar
 );
 
 DROP TABLE IF EXISTS T_OPERATIONNO CASCADE;
@@ -11409,14 +11565,16 @@ CREATE TABLE T_OPERATOR_PRIVILEGE (
     ISENDNODE varchar,
     ISTOOLBAR integer,
     BARCAPTION varchar,
-    BARORDER integer
+    BARORDER integer,
+    T_WHOLEMENU varchar
 );
 
 DROP TABLE IF EXISTS T_OPERDATAPRIV CASCADE;
 CREATE TABLE T_OPERDATAPRIV (
-    OPERATORID varchar,
     PRIVVALUE varchar,
-    PRIVID varchar
+    PRIVID varchar,
+    OPERATORID varchar,
+    T_DATA_PRIVILEGE varchar
 );
 
 DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
@@ -11424,9 +11582,9 @@ CREATE TABLE T_OUTSALE_UNIT (
     OUTSALEUNITID varchar,
     UNITNAME varchar,
     OFFICENAME varchar,
+    TABLEMAKER varchar,
     OUTOFFICETYPE varchar,
     A varchar,
-    TABLEMAKER varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -11451,7 +11609,8 @@ DROP TABLE IF EXISTS T_PLUS_FEE CASCADE;
 CREATE TABLE T_PLUS_FEE (
     REMARK varchar,
     OFFICEID varchar,
-    PLUSFEE varchar
+    PLUSFEE varchar,
+    T_OFFICE varchar
 );
 
 DROP TABLE IF EXISTS T_PREGNANTFIRSTRECORD CASCADE;
@@ -11532,14 +11691,14 @@ CREATE TABLE T_QUERYSOLU (
 
 DROP TABLE IF EXISTS T_REBATETYPE CASCADE;
 CREATE TABLE T_REBATETYPE (
+    BEDFEESTANDARD varchar,
+    REBATEID varchar,
     CUSTOMNO varchar,
     CODENO varchar,
     CHARGKINDID varchar,
     REBATENAME varchar,
-    REBATEID varchar,
-    B varchar,
     A varchar,
-    BEDFEESTANDARD varchar,
+    B varchar,
     SPELLNO varchar,
     AUDITING varchar,
     APPLYAREA varchar,
@@ -11560,7 +11719,8 @@ CREATE TABLE T_REBATETYPE (
     BALANCEACCOUNT_PTH varchar,
     SPECIALACCOUNT_PTH varchar,
     SINGLEACCOUNT_PTH varchar,
-    BALANCESERVANT_PTH varchar
+    BALANCESERVANT_PTH varchar,
+    S_CHARGE_KIND varchar
 );
 
 DROP TABLE IF EXISTS T_RECKONACCOUNTCANCEL CASCADE;
@@ -11595,7 +11755,8 @@ DROP TABLE IF EXISTS T_ROLEDATAPRIV CASCADE;
 CREATE TABLE T_ROLEDATAPRIV (
     ROLEID varchar,
     PRIVID varchar,
-    PRIVVALUE varchar
+    PRIVVALUE varchar,
+    T_DATA_PRIVILEGE varchar
 );
 
 DROP TABLE IF EXISTS T_SERIALNO CASCADE;
@@ -11612,23 +11773,26 @@ CREATE TABLE T_START_MONEY_SETTING (
     STARTMONEY numeric,
     INHOSTIMES integer,
     STARTISSTOP varchar,
-    STARTISSTOPDATE timestamp
+    STARTISSTOPDATE timestamp,
+    T_REBATETYPE varchar
 );
 
 DROP TABLE IF EXISTS T_STOCK_UNIT CASCADE;
 CREATE TABLE T_STOCK_UNIT (
     STOCKUNITID varchar,
     UNITNAME varchar,
+    SPEELNO varchar,
     CUSTOMNO varchar,
+    T_CODEX varchar,
+    T_IN_STOREROOM varchar,
     BANK varchar,
     ACCOUNTS varchar,
     DEPARTMENT varchar,
-    TUIHAI varchar,
     TUIHUO varchar,
+    TUIHAI varchar,
     OFFICEID varchar,
     WITHDRAWUNIT varchar,
     CODENO varchar,
-    SPEELNO varchar,
     STROKENO varchar,
     PERMITNO varchar,
     PERMITTIMELIMIT varchar,
@@ -11646,10 +11810,10 @@ CREATE TABLE T_STOCK_UNIT (
 
 DROP TABLE IF EXISTS T_SYSTEM_CONFIG CASCADE;
 CREATE TABLE T_SYSTEM_CONFIG (
-    CONFIGURENO varchar,
-    SETTYPE varchar,
-    SETCONTENT varchar,
     DEFAULTVALUE varchar,
+    SETCONTENT varchar,
+    SETTYPE varchar,
+    CONFIGURENO varchar,
     DETAIL varchar,
     OPTIONALPARA varchar
 );
