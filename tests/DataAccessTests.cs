@@ -18,7 +18,8 @@ namespace Tests
 
         private static int NewTypeNo()
         {
-            lock (random) return random.Next(100000, int.MaxValue);
+            // Negative numbers keep clear of the card types that the facades number from MAX(TYPE_NO) + 1.
+            lock (random) return random.Next(int.MinValue, -1);
         }
 
         private static SqlStruct Insert()
