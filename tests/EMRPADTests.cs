@@ -1,6 +1,7 @@
 using System;
 using BusinessFacade.His.EMRPAD;
 using EntityData.His.EMRPAD;
+using SystemFramework.NewCommon;
 using Xunit;
 
 namespace Tests
@@ -33,6 +34,22 @@ namespace Tests
             Assert.Equal("Admission note " + id, found.Padname);
             Assert.Equal(3, found.Padnameorder);
             Assert.Single(types.Get("PADTYPEID='TYPE" + id + "'"));
+
+            EPatientpadrecord_EMRFacade records = server.Get<EPatientpadrecord_EMRFacade>();
+            EPatientpadrecordData record = new EPatientpadrecordData();
+            record.Inhosid = "IH" + id;
+            record.Inhostimes = 1;
+            record.Padnameid = id;
+            record.Padname = type.Padname;
+            record.Filename = ".xml";
+            record.Registerdoctorid = "D1";
+            record.Padstate = "0";
+            Assert.Equal(1, records.Insert(record));
+
+            EntityList<EPatientpadrecordData> read = records.Get("INHOSID='IH" + id + "' AND INHOSTIMES=1");
+            Assert.Single(read);
+            Assert.Equal(read[0].Padrecordno + ".xml", read[0].Filename);
+            Assert.Equal("Admission note " + id, read[0].Padname);
         }
     }
 }

@@ -2948,7 +2948,7 @@ CREATE TABLE E_PATIENTPADCONTROL (
     INHOSID varchar,
     PADNAMEID varchar,
     STARTTIME timestamp,
-    PADRECORDNO timestamp,
+    PADRECORDNO varchar,
     CURRENTINHOSMARK integer,
     PADNAME varchar,
     SPARETIME varchar,
