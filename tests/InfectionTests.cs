@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using BusinessFacade.His.Infection;
+using EntityData.His.Common;
 using EntityData.His.Infection;
 using Xunit;
 
@@ -34,6 +35,50 @@ namespace Tests
             Assert.Single(listed);
             DataTable found = occupations.FindByPrimaryKey(listed[0]["OCCUPATIONID"]).Tables["IF_OCCUPATION"];
             Assert.Equal(name, found.Rows[0]["OCCUPATIONNAME"]);
+        }
+
+        [Fact]
+        public void ReportCardIsFiledAndRead()
+        {
+            OccupationFacade occupations = server.Get<OccupationFacade>();
+            string id = "IF" + DateTime.Now.Ticks;
+            OccupationData occupation = new OccupationData();
+            DataRow row = occupation.Tables["IF_OCCUPATION"].NewRow();
+            row["OCCUPATIONID"] = 0;
+            row["OCCUPATIONNAME"] = "Farmer " + id;
+            row["STATE"] = 0;
+            occupation.Tables["IF_OCCUPATION"].Rows.Add(row);
+            occupations.insertEntity(occupation);
+            object occupationId = occupations.FindAll().Tables["IF_OCCUPATION"].Select("OCCUPATIONNAME='Farmer " + id + "'")[0]["OCCUPATIONID"];
+
+            PatientInfoData patient = new PatientInfoData();
+            row = patient.Tables["T_PATIENT_INFO"].NewRow();
+            row["DIAGNOSEID"] = id;
+            row["PATIENTNAME"] = "Wang Fang";
+            row["SEX"] = "F";
+            row["ACCESSIONTIME"] = new DateTime(2026, 12, 3);
+            patient.Tables["T_PATIENT_INFO"].Rows.Add(row);
+            InfectionReportCardData card = new InfectionReportCardData();
+            row = card.Tables["IF_INFECTIONREPORTCARD"].NewRow();
+            row["REPORTTYPE"] = "1";
+            row["INFECTIONTYPE"] = "2";
+            row["CARDCODE"] = id;
+            row["DIAGNOSEDATE"] = new DateTime(2026, 12, 3);
+            row["STATE"] = 0;
+            card.Tables["IF_INFECTIONREPORTCARD"].Rows.Add(row);
+            DataSet sufferOccupation = new DataSet();
+            sufferOccupation.Tables.Add("IF_SUFFEROCCUPATION").Columns.Add("OCCUPATIONID", typeof(int));
+            sufferOccupation.Tables[0].Columns.Add("REPORTID", typeof(int));
+            sufferOccupation.Tables[0].Rows.Add(occupationId, 0);
+            InfectionReportCardFacade cards = server.Get<InfectionReportCardFacade>();
+            cards.InsertReport(card, patient, new SufferCaseData(), sufferOccupation, new SufferILLData());
+
+            int reportId = cards.FindMaxReportID();
+            DataSet found = cards.FindEvery(reportId.ToString());
+            Assert.Equal(id, found.Tables["IF_INFECTIONREPORTCARD"].Rows[0]["CARDCODE"]);
+            Assert.Equal("Wang Fang", found.Tables["IF_INFECTIONREPORTCARD"].Rows[0]["PATIENTNAME"]);
+            DataRow[] linked = occupations.FindByReportID(reportId).Tables["IF_OCCUPATION"].Select("OCCUPATIONID=" + occupationId);
+            Assert.Equal(1, Convert.ToInt32(linked[0]["SEL"]));
         }
     }
 }
