@@ -92,5 +92,48 @@ namespace Tests
             Assert.Equal("Zhao Lei", info.Rows[0]["PATIENTNAME"]);
             Assert.Equal("Self pay " + id, info.Rows[0]["FEETYPE"]);
         }
+
+        [Fact]
+        public void AdvanceIsPaidAndSummed()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                QueryParameterCollection p = new QueryParameterCollection(2);
+                p.Add("@ID", id);
+                p.Add("@OPERATORID", "OP" + id);
+                data.ExecuteNonQuery("INSERT INTO T_OPERATOR_INVOICE (ID,OPERATORID,INVOICETYPE,STARTNUMBER,CURRNUMBER,ENDNUMBER,SURPLUSNUMBER) VALUES (@ID,@OPERATORID,'预交款发票','0000000100','0000000100','0000000199','100')", p);
+            }
+            finally
+            {
+                data.Close();
+            }
+
+            AdvanceRecordData advance = new AdvanceRecordData();
+            DataRow row = advance.Tables[0].NewRow();
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["OFFICEID"] = wardAndKind[0];
+            row["PAYMONEY"] = 800m;
+            row["PAYMODEID"] = "1";
+            row["OPERATORID"] = "OP" + id;
+            row["CANCELMARK"] = 0;
+            advance.Tables[0].Rows.Add(row);
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            AdvanceRecordFacade advances = server.Get<AdvanceRecordFacade>();
+            string advanceId = advances.insertEntity(advance, false);
+            string after = DateTime.Now.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss");
+
+            DataTable paid = advances.FindByPrimaryKey(new ArrayList { advanceId, 0 }).Tables[0];
+            Assert.Equal(advanceId, paid.Rows[0]["ADVANCEID"]);
+            Assert.Equal("0000000100", paid.Rows[0]["RECEIPTID"]);
+            DataTable sum = advances.FindAdvanceMoney(before.ToString("yyyy-MM-dd HH:mm:ss"), after).Tables[0];
+            Assert.Equal(800m, Convert.ToDecimal(sum.Rows[0]["ADVANCEMONEY"]));
+            Assert.Equal(800m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ADVANCEMONEY"]));
+        }
     }
 }
