@@ -20,6 +20,7 @@ namespace EntityData.His.ClinicDoctor
 		public const string T_EXAMINE_OFFICEID                       = "OFFICEID";                 
 		public const string T_EXAMINE_EXAMINELOC                     = "EXAMINELOC";               
 		public const string T_EXAMINE_REMARK                         = "REMARK";                   
+		public const string T_EXAMINE_EXAMINELIMIT                   = "EXAMINELIMIT";
 
 		#region Construction & Destruction
 		private DataTable   table = null;
@@ -52,6 +53,7 @@ namespace EntityData.His.ClinicDoctor
 			table.Columns.Add(T_EXAMINE_OFFICEID                        , typeof(string ));
 			table.Columns.Add(T_EXAMINE_EXAMINELOC                      , typeof(string ));
 			table.Columns.Add(T_EXAMINE_REMARK                          , typeof(string ));
+			table.Columns.Add(T_EXAMINE_EXAMINELIMIT                    , typeof(string ));
 
 			// Create constraints
 			list = new ArrayList();

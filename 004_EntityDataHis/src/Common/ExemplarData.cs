@@ -19,6 +19,7 @@ namespace EntityData.His.Common
 		public const string C_ECEMPLAR_SPELLNO = "SPELLNO";
 		public const string C_ECEMPLAR_CUSTOMNO = "CUSTOMNO";
 		public const string C_ECEMPLAR_ECEMPLAR = "EXEMPLAR";
+		public const string EXEMPLAR_TABLE = "C_EXEMPLAR";
 
 		private DataTable table;
 		private DataColumn col;

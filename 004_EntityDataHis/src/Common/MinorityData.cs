@@ -18,6 +18,7 @@ namespace EntityData.His.Common
         public const string T_MINORITY_CUSTOMNO = "CUSTOMNO";
         public const string T_MINORITY_STROKENO = "STROKENO";
         public const string T_MINORITY_MINORITY = "MINORITY";
+        public const string _TABLE_NAME = "T_MINORITY";
 
         private DataTable table;
         private DataColumn col;

@@ -21,6 +21,7 @@ namespace EntityData.His.Common
     public const String T_OPERATOR_INVOICE_OPERATORID = "OPERATORID";//操作员编号
     public const String T_OPERATOR_INVOICE_ID = "ID";
     public const String T_OPERATOR_INVOICE_SURPLUSNUMBER = "SURPLUSNUMBER";//剩余量
+    public const String _TABLE_NAME = "T_OPERATOR_INVOICE";
     #endregion
 
     private DataTable table;
