@@ -38,6 +38,16 @@ namespace EntityData.His.Common
 		#endregion
 
 		#region 定义 DataTable 变量
+		/// <summary>
+		/// Column names of the C_AUTOMEDORD_DETAIL table, as Rules address them (AutoMedOrdDetailData.Entity.COLUMN).
+		/// </summary>
+		public class Entity
+		{
+			public const string AMOUNT = C_AUTOMEDORD_DETAIL_AMOUNT;
+			public const string ITEMNO = C_AUTOMEDORD_DETAIL_ITEMNO;
+			public const string MEDORDTYPE = C_AUTOMEDORD_DETAIL_MEDORDTYPE;
+		}
+
 		private DataTable table;
 		private DataColumn col;
 		private ArrayList list;

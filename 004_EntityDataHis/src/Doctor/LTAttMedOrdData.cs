@@ -138,6 +138,33 @@ namespace EntityData.His.Doctor
         /// </summary>
         public const string C_LTATTMEDORD_INVALIDTIME = "INVALIDTIME";
 
+        /// <summary>
+        /// Column names of the C_LTATTMEDORD table, as Rules address them (LTAttMedOrdData.Entity.COLUMN).
+        /// </summary>
+        public class Entity
+        {
+            public const string AMOUNT = C_LTATTMEDORD_AMOUNT;
+            public const string ATTACHNO = C_LTATTMEDORD_ATTACHNO;
+            public const string CURRENTINHOSMARK = C_LTATTMEDORD_CURRENTINHOSMARK;
+            public const string DIAGNOSEID = C_LTATTMEDORD_DIAGNOSEID;
+            public const string DOSUNIT = C_LTATTMEDORD_DOSUNIT;
+            public const string EXECOFFICEID = C_LTATTMEDORD_EXECOFFICEID;
+            public const string EXECTIMES = C_LTATTMEDORD_EXECTIMES;
+            public const string INHOSID = C_LTATTMEDORD_INHOSID;
+            public const string INVALIDMARK = C_LTATTMEDORD_INVALIDMARK;
+            public const string INVALIDOPERATOR = C_LTATTMEDORD_INVALIDOPERATOR;
+            public const string INVALIDTIME = C_LTATTMEDORD_INVALIDTIME;
+            public const string ITEMNO = C_LTATTMEDORD_ITEMNO;
+            public const string MEDORD = C_LTATTMEDORD_MEDORD;
+            public const string MEDORDTYPE = C_LTATTMEDORD_MEDORDTYPE;
+            public const string OCCURDATE = C_LTATTMEDORD_OCCURDATE;
+            public const string OPERATORID = C_LTATTMEDORD_OPERATORID;
+            public const string PARENTNO = C_LTATTMEDORD_PARENTNO;
+            public const string PAYSUM = C_LTATTMEDORD_PAYSUM;
+            public const string STOPDATE = C_LTATTMEDORD_STOPDATE;
+            public const string UNITPRICE = C_LTATTMEDORD_UNITPRICE;
+        }
+
         private System.Data.DataTable table;
         private System.Data.DataColumn col;
         private System.Collections.ArrayList list;

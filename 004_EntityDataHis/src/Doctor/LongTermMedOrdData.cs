@@ -83,6 +83,31 @@ namespace EntityData.His.Doctor
         public const string C_LONGTERMMEDORD_AUSESPECIALDRUGR = "AUSESPECIALDRUGR";
         public const string C_LONGTERMMEDORD_ANTIBACTERIALLEVEL = "ANTIBACTERIALLEVEL";
 
+        /// <summary>
+        /// Column names of the C_LONGTERMMEDORD table, as Rules address them (LongTermMedOrdData.Entity.COLUMN).
+        /// </summary>
+        public class Entity
+        {
+            public const string CHILDNO = C_LONGTERMMEDORD_CHILDNO;
+            public const string CURRENTINHOSMARK = C_LONGTERMMEDORD_CURRENTINHOSMARK;
+            public const string FREQID = C_LONGTERMMEDORD_FREQID;
+            public const string INHOSID = C_LONGTERMMEDORD_INHOSID;
+            public const string INVALIDMARK = C_LONGTERMMEDORD_INVALIDMARK;
+            public const string ISSENDLEECHDOM = C_LONGTERMMEDORD_ISSENDLEECHDOM;
+            public const string ITEMNO = C_LONGTERMMEDORD_ITEMNO;
+            public const string MEDORD = C_LONGTERMMEDORD_MEDORD;
+            public const string MEDORDDOCTORID = C_LONGTERMMEDORD_MEDORDDOCTORID;
+            public const string MEDORDTYPE = C_LONGTERMMEDORD_MEDORDTYPE;
+            public const string OCCURDATE = C_LONGTERMMEDORD_OCCURDATE;
+            public const string PARENTNO = C_LONGTERMMEDORD_PARENTNO;
+            public const string STOPDATE = C_LONGTERMMEDORD_STOPDATE;
+            public const string STOPDOCDATE = C_LONGTERMMEDORD_STOPDOCDATE;
+            public const string STOPDOCTORID = C_LONGTERMMEDORD_STOPDOCTORID;
+            public const string STOPNURSEID = C_LONGTERMMEDORD_STOPNURSEID;
+            public const string TIMES = C_LONGTERMMEDORD_TIMES;
+            public const string USAGEID = C_LONGTERMMEDORD_USAGEID;
+        }
+
         private DataTable table;
         private DataColumn col;
         private ArrayList list;
