@@ -1,0 +1,62 @@
+using System;
+using System.Data;
+using BusinessFacade.His.Doctor;
+using EntityData.His.Doctor;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 10: Doctor, through the server's facades.</summary>
+    [Collection("server")]
+    public class DoctorTests
+    {
+        private readonly ServerFixture server;
+
+        public DoctorTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        /// <summary>An order row; a row after the first, with no start time, is a child of the first.</summary>
+        private static DataSet Order(DataSet orders, string inHosId, string medOrd)
+        {
+            int childNo = orders.Tables[0].Rows.Count + 1;
+            DataRow row = orders.Tables[0].NewRow();
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["DIAGNOSEID"] = inHosId;
+            row["MEDORDTYPE"] = "护理项目";
+            row["MEDORD"] = medOrd;
+            row["ITEMNO"] = "N1";
+            row["MEDORDDOCTORID"] = "D1";
+            if (orders.Tables[0].Columns.Contains("ISAPPLICATION")) row["ISAPPLICATION"] = 0;
+            row["TOTALAMOUNT"] = 3m;
+            row["UNITPRICE"] = 1.26m;
+            row["PARENTNO"] = 0;
+            row["CHILDNO"] = childNo;
+            if (childNo == 1) row["STARTTIME"] = new DateTime(2026, 12, 5, 8, 0, 0);
+            orders.Tables[0].Rows.Add(row);
+            return orders;
+        }
+
+        [Fact]
+        public void OrdersArePutInForAnInpatientAndFound()
+        {
+            string inHosId = "D" + DateTime.Now.Ticks;
+            LongTermMedOrdFacade longTerm = server.Get<LongTermMedOrdFacade>();
+            longTerm.insertEntity(Order(Order(new LongTermMedOrdData(), inHosId, "Level 1 care"), inHosId, "Oxygen"), "0301", "OP1");
+            TempMedOrdFacade temp = server.Get<TempMedOrdFacade>();
+            temp.insertEntity(Order(new TempMedOrdData(), inHosId, "Blood count"), "0301", "OP1");
+
+            DataRow[] longOrders = longTerm.FindAllByInHosID(inHosId).Tables[0].Select("", "CHILDNO");
+            Assert.Equal(2, longOrders.Length);
+            Assert.Equal("Level 1 care", longOrders[0]["MEDORD"]);
+            Assert.Equal(1, Convert.ToInt32(longOrders[0]["PARENTNO"]));
+            Assert.Equal(2, Convert.ToInt32(longOrders[1]["CHILDNO"]));
+            Assert.Equal(3.78m, Convert.ToDecimal(longOrders[1]["PAYSUM"]));
+            DataTable tempOrders = temp.FindAllByInHosID(inHosId).Tables[0];
+            Assert.Single(tempOrders.Rows);
+            Assert.Equal("Blood count", tempOrders.Rows[0]["MEDORD"]);
+        }
+    }
+}
