@@ -31,6 +31,20 @@ namespace Tests
             MMSupplierData found = suppliers.GetByPrimaryKey(id);
             Assert.Equal("Gauze Co " + id, found.Suppliername);
             Assert.Equal(new DateTime(2026, 12, 1), found.Createdatetime);
+
+            GoodsInformationFacade goods = server.Get<GoodsInformationFacade>();
+            GoodsInformationData item = new GoodsInformationData();
+            item.Goodsid = "G" + id;
+            item.Goodsno = "N" + id;
+            item.Goodsname = "Gauze 10cm";
+            item.Unit = "roll";
+            item.Purchaseprice = 3.5m;
+            item.Manufacturerno = id;
+            Assert.Equal(1, goods.Insert(item));
+            GoodsInformationData foundItem = goods.GetByPrimaryKey("G" + id);
+            Assert.Equal("Gauze 10cm", foundItem.Goodsname);
+            Assert.Equal(3.5m, foundItem.Purchaseprice);
+            Assert.Single(goods.Get("MANUFACTURERNO='" + id + "'"));
         }
     }
 }
