@@ -21,22 +21,27 @@ namespace Tests
             this.server = server;
         }
 
-        /// <summary>A ward of the test's own (no office facade compiles yet), and a charge kind put in through its facade.</summary>
-        private string[] WardAndChargeKind(string id)
+        /// <summary>Puts in a row that no compiled facade writes, with the values as @P0, @P1, ...</summary>
+        private static void Put(string sql, params object[] values)
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
             try
             {
-                QueryParameterCollection p = new QueryParameterCollection(2);
-                p.Add("@OFFICEID", "W" + id);
-                p.Add("@OFFICE", "Ward " + id);
-                data.ExecuteNonQuery("INSERT INTO T_OFFICE (OFFICEID,OFFICE,LIMITFUND) VALUES (@OFFICEID,@OFFICE,0)", p);
+                QueryParameterCollection p = new QueryParameterCollection(values.Length);
+                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
+                data.ExecuteNonQuery(sql, p);
             }
             finally
             {
                 data.Close();
             }
+        }
+
+        /// <summary>A ward of the test's own (no office facade compiles yet), and a charge kind put in through its facade.</summary>
+        private string[] WardAndChargeKind(string id)
+        {
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE,LIMITFUND) VALUES (@P0,@P1,0)", "W" + id, "Ward " + id);
             ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
             ChargeKindData kind = new ChargeKindData();
             DataRow row = kind.Tables["S_CHARGE_KIND"].NewRow();
@@ -99,19 +104,7 @@ namespace Tests
             string id = DateTime.Now.Ticks.ToString();
             string[] wardAndKind = WardAndChargeKind(id);
             string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-            try
-            {
-                QueryParameterCollection p = new QueryParameterCollection(2);
-                p.Add("@ID", id);
-                p.Add("@OPERATORID", "OP" + id);
-                data.ExecuteNonQuery("INSERT INTO T_OPERATOR_INVOICE (ID,OPERATORID,INVOICETYPE,STARTNUMBER,CURRNUMBER,ENDNUMBER,SURPLUSNUMBER) VALUES (@ID,@OPERATORID,'预交款发票','0000000100','0000000100','0000000199','100')", p);
-            }
-            finally
-            {
-                data.Close();
-            }
+            Put("INSERT INTO T_OPERATOR_INVOICE (ID,OPERATORID,INVOICETYPE,STARTNUMBER,CURRNUMBER,ENDNUMBER,SURPLUSNUMBER) VALUES (@P0,@P1,'预交款发票','0000000100','0000000100','0000000199','100')", id, "OP" + id);
 
             AdvanceRecordData advance = new AdvanceRecordData();
             DataRow row = advance.Tables[0].NewRow();
@@ -134,6 +127,17 @@ namespace Tests
             DataTable sum = advances.FindAdvanceMoney(before.ToString("yyyy-MM-dd HH:mm:ss"), after).Tables[0];
             Assert.Equal(800m, Convert.ToDecimal(sum.Rows[0]["ADVANCEMONEY"]));
             Assert.Equal(800m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ADVANCEMONEY"]));
+
+            // The settlement that the stored procedure PH_ACCOUNTBALANCE writes (no file holds it): 300 spent.
+            Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,OPERATETYPE,INVOICEID,INHOSDAYS,TOTALCONSUMEMONEY,CASHADVANCE,CHEQUEADVANCE,CASHRETURN,CHEQUERETURN,PATCHMONEY,INFACTMONEY,"
+                + "OUTHOSARREARAGE,MARGINMONEY,DISCOUNTPAY,PERSONALACCOUNTPAY,PERSONALMONEY,AGREEMENTMONEY,STARTMONEY,PREPAY0,PREPAY1,PREPAY2,PREPAY3,PREPAY4,PREPAY5,PREPAY6,SPECIALMONEY,OTHERALLOWANCE) "
+                + "VALUES (@P0,1,0,@P1,3,300,800,0,500,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0)", inHosId, id);
+            DataTable balance = server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 0).Tables["BuildInvoice"];
+            Assert.Equal("Zhao Lei", balance.Rows[0]["病人姓名"]);
+            Assert.Equal("Ward " + id, balance.Rows[0]["住院科室"]);
+            Assert.Equal(800.0, balance.Rows[0]["现金预交款"]);
+            Assert.Equal(500.0, balance.Rows[0]["余额"]);
+            Assert.Equal(500.0, balance.Rows[0]["现金退款"]);
         }
     }
 }
