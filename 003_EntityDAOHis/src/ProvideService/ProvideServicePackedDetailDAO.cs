@@ -10,7 +10,7 @@ namespace EntityDAO.His.ProvideService
     /// PACKAGEID and PACKAGEDETAILID. Every failure is rethrown as LogonException carrying the
     /// original message.
     /// </summary>
-    public class ProvideServicePackedDetailDAO:IEntityDAO
+    public class ProvideServicePackedDetailDAO
     {
       private IDataAccess data;
       public ProvideServicePackedDetailDAO()
@@ -128,6 +128,26 @@ namespace EntityDAO.His.ProvideService
                 throw new LogonException("消毒包明细信息没有删除成功");
             }
           }
+        }
+        catch(Exception e)
+        {
+          throw new LogonException(e.Message,e);
+        }
+      }
+
+      /// <summary>
+      /// 根据主键PACKAGEDETAILID查找包明细
+      /// </summary>
+      public DataSet FindByPrimaryKey(object strKeyValue)
+      {
+        try
+        {
+          DataSet ds= new EntityData.His.ProvideService.PackageDictionayData();
+          string sqlStr="SELECT PACKAGEID,PACKAGEDETAILID,LEECHDOMNO,MATERIALTYPE,SPECS,PACK,UNIT,PROVIDEPRICE,APPENDPRICE,AMOUNT FROM PRS_PACKAGEDICTIONARY_DETAIL WHERE PACKAGEDETAILID=@PACKAGEDETAILID";
+          QueryParameterCollection paraCol=new QueryParameterCollection(1);
+          paraCol.Add("@PACKAGEDETAILID",strKeyValue);
+          data.ExecuteDataset(sqlStr,paraCol,ds,"PRS_PACKAGEDICTIONARY_DETAIL");
+          return ds;
         }
         catch(Exception e)
         {

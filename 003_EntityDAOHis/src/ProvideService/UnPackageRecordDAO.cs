@@ -12,7 +12,7 @@ namespace EntityDAO.His.ProvideService
     /// UnPackageRecordDAO
     ///</summary>
 
-    public class UnPackageRecordDAO : IEntityDAO
+    public class UnPackageRecordDAO
     {
         /// <summary>
         /// Shared data-access object for every method here; the parameterless constructor leaves it
@@ -261,6 +261,29 @@ namespace EntityDAO.His.ProvideService
                 // Rethrowing with "throw ex" resets the stack trace to this line, unlike the
                 // wrapping done in the other methods.
                 throw ex;
+            }
+        }
+
+        /// <summary>
+        /// 根据拆包单号查找拆包记录
+        /// </summary>
+        /// <param name="strKeyValue">拆包单号</param>
+        /// <returns>拆包记录</returns>
+        public DataSet FindByPrimaryKey(object strKeyValue)
+        {
+            try
+            {
+                string strSql = "SELECT * FROM PRS_UNPACKAGE_RECORD WHERE UNPACKAGENO=@UNPACKAGENO";
+                QueryParameterCollection parm = new QueryParameterCollection(1);
+                parm.Add("@UNPACKAGENO", strKeyValue);
+
+                PrsUnpackageData ds = new PrsUnpackageData();
+                data.ExecuteDataset(strSql, parm, ds, "PRS_UNPACKAGE_RECORD");
+                return ds;
+            }
+            catch (System.Exception Ex)
+            {
+                throw new LogonException(Ex.Message, Ex);
             }
         }
 
