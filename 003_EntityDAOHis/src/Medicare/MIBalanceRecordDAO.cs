@@ -8,6 +8,7 @@ namespace EntityDAO.His.Medicare
 	using Sylatro.ExceptionManagement;
 	using Sylatro.Framework;
 
+	using EntityData.His;
 	using EntityData.His.Medicare;
 
 	/// <summary>
@@ -288,8 +289,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 				string strSql="";
-                MIBalanceRecordData myDataSet;
-				myDataSet = new MIBalanceRecordData();
+                I_BALANCE_RECORDData myDataSet;
+				myDataSet = new I_BALANCE_RECORDData();
 				strSql="SELECT * from I_BALANCE_RECORD WHERE "+"BALANCEID=@BALANCEID AND TRANTYPE=@TRANTYPE";
 				QueryParameterCollection myQueryParameterCollection =
                     new QueryParameterCollection(2);
@@ -316,8 +317,8 @@ namespace EntityDAO.His.Medicare
             {
                 SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
-                MIBalanceRecordData myDataSet;
-                myDataSet = new MIBalanceRecordData();
+                I_BALANCE_RECORDData myDataSet;
+                myDataSet = new I_BALANCE_RECORDData();
                 strSql = "SELECT * from I_BALANCE_RECORD WHERE " + "BALANCEID=@BALANCEID AND TRANTYPE=@TRANTYPE";
                 QueryParameterCollection myQueryParameterCollection =
                     new QueryParameterCollection(2);
@@ -346,8 +347,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 				string strSql="";
-				MIBalanceRecordData myDataSet;
-				myDataSet = new MIBalanceRecordData();
+				I_BALANCE_RECORDData myDataSet;
+				myDataSet = new I_BALANCE_RECORDData();
 				// This matches on BALANCEID alone, so it returns the rows of every TRANTYPE for
 				// that number.
 				strSql="SELECT * from I_BALANCE_RECORD WHERE "+"BALANCEID=@BALANCEID";
@@ -375,8 +376,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 				string strSql;
-				MIBalanceRecordData myDataSet;
-				myDataSet = new MIBalanceRecordData();
+				I_BALANCE_RECORDData myDataSet;
+				myDataSet = new I_BALANCE_RECORDData();
 				strSql="SELECT * from I_BALANCE_RECORD WHERE "+"MEDICARENO=@MEDICARENO AND CLINICTYPE=@CLINICTYPE AND BALANCESIGN=@BALANCESIGN";
 				QueryParameterCollection myQueryParameterCollection =
 					new QueryParameterCollection(3);
@@ -404,8 +405,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 				string strSql;
-				MIBalanceRecordData myDataSet;
-				myDataSet = new MIBalanceRecordData();
+				I_BALANCE_RECORDData myDataSet;
+				myDataSet = new I_BALANCE_RECORDData();
 				strSql="SELECT * from I_BALANCE_RECORD WHERE "+"REGISTERNO=@REGISTERNO AND CLINICTYPE=@CLINICTYPE AND BALANCESIGN=@BALANCESIGN";
 				QueryParameterCollection myQueryParameterCollection =
 					new QueryParameterCollection(3);
@@ -521,8 +522,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 				string strSql="";
-				MIBalanceRecordData myDataSet;
-				myDataSet = new MIBalanceRecordData();
+				I_BALANCE_RECORDData myDataSet;
+				myDataSet = new I_BALANCE_RECORDData();
 				// A visit counts as settled when any row matches. The caller checks whether the
 				// returned table is empty.
 				strSql="SELECT * from I_BALANCE_RECORD WHERE "+"REGISTERNO=@INHOSID and REGISTERTIMES=@INHOSTIMES";
@@ -622,7 +623,7 @@ namespace EntityDAO.His.Medicare
                 // SQL, so those rows are excluded too. Newest records come first.
                 string strSql = " SELECT *  FROM I_BALANCE_RECORD  WHERE MEDICARENO = @MEDICARENO AND REFUNDSIGN <> 1  ORDER BY OPERATEDATE DESC ";
 
-                DataSet result = new MIBalanceRecordData();
+                DataSet result = new I_BALANCE_RECORDData();
                 QueryParameterCollection pc = new QueryParameterCollection(1);
                 pc.Add("@MEDICARENO", MedicareNO);
                 data.ExecuteDataset(strSql, pc, result, "I_BALANCE_RECORD");
@@ -733,8 +734,8 @@ namespace EntityDAO.His.Medicare
             {
                 SqlStruct sqlStruct = new SqlStruct();
                 string strSql;
-                MIBalanceRecordData myDataSet;
-                myDataSet = new MIBalanceRecordData();
+                I_BALANCE_RECORDData myDataSet;
+                myDataSet = new I_BALANCE_RECORDData();
                 // INVOICEID is a separate column from BALANCEID, and this may return several rows.
                 strSql = "SELECT * FROM I_BALANCE_RECORD WHERE INVOICEID = @INVOICEID";
                 QueryParameterCollection myQueryParameterCollection =
