@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using EntityData.His.Common;
+using EntityData.His.ClinicDoctor;
 using Sylatro.Data;
 using Sylatro.Framework;
 using Sylatro.ExceptionManagement;
@@ -167,7 +168,7 @@ namespace EntityDAO.His.Common
     SqlStruct sqlStruct=new SqlStruct();
     string sql="";
     QueryParameterCollection p;
-    ExamineData entityData=new ExamineData();
+    T_EXAMINEData entityData=new T_EXAMINEData();
 
     sql="SELECT T_EXAMINE.EXAMINELOC,T_EXAMINE.EXAMINENAME,T_EXAMINE.OFFICEID,T_EXAMINE.REMARK,T_EXAMINE.EXAMINELIMIT from T_EXAMINE WHERE OFFICEID=@OFFICEID AND EXAMINENAME=@EXAMINENAME";
     p=new QueryParameterCollection(2);
@@ -192,7 +193,7 @@ namespace EntityDAO.His.Common
    {
     string sql="";
     QueryParameterCollection p;
-    ExamineData entityData=new ExamineData();
+    T_EXAMINEData entityData=new T_EXAMINEData();
 
     sql="SELECT T_EXAMINE.EXAMINELOC,T_EXAMINE.EXAMINENAME,T_EXAMINE.OFFICEID,T_EXAMINE.REMARK,T_EXAMINE.EXAMINELIMIT from T_EXAMINE WHERE OFFICEID=@OFFICEID AND EXAMINENAME=@EXAMINENAME";
     p=new QueryParameterCollection(2);
@@ -247,7 +248,7 @@ namespace EntityDAO.His.Common
    {
     string sql="";
     QueryParameterCollection p;
-    ExamineData entityData=new ExamineData();
+    T_EXAMINEData entityData=new T_EXAMINEData();
 
     sql="SELECT *  FROM T_EXAMINE  WHERE OFFICEID=@OfficeID";
     p=new QueryParameterCollection(1);						
@@ -301,7 +302,7 @@ namespace EntityDAO.His.Common
    try
    {
     string sql="";
-    ExamineData entityData=new ExamineData();
+    T_EXAMINEData entityData=new T_EXAMINEData();
 
     // Inner join, so stages whose OFFICEID has no T_OFFICE row are left out.
     sql="SELECT T_EXAMINE.*,T_OFFICE.OFFICE  FROM T_EXAMINE,T_OFFICE where T_EXAMINE.OFFICEID=T_OFFICE.OFFICEID ";
@@ -324,7 +325,7 @@ namespace EntityDAO.His.Common
    {
     string sql="";
     QueryParameterCollection p;
-    ExamineData entityData=new ExamineData();
+    T_EXAMINEData entityData=new T_EXAMINEData();
 
     // Matches on the office name, not its id; several offices sharing a name all contribute rows.
     sql="SELECT T_EXAMINE.*  FROM T_EXAMINE,T_OFFICE WHERE Office=@Office AND T_OFFICE.OFFICEID = T_EXAMINE.OFFICEID";

@@ -213,7 +213,7 @@ namespace EntityDAO.His.Common
 
                 colParams.Add(":CHARGETYPEID", strKeyValue);
 
-                PaymentModeData dsEntity = new PaymentModeData();
+                ChargeTypeData dsEntity = new ChargeTypeData();
 
                 data.ExecuteDataset(strSql, colParams, dsEntity, "H_CHARGE_TYPE");
                 return dsEntity;
@@ -237,7 +237,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = @"SELECT * FROM H_CHARGE_TYPE";
-                PaymentModeData dsEntity = new PaymentModeData();
+                ChargeTypeData dsEntity = new ChargeTypeData();
                 data.ExecuteDataset(strSql, dsEntity, "H_CHARGE_TYPE");
                 return dsEntity;
             }

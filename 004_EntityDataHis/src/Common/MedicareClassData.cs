@@ -1,0 +1,48 @@
+using System;
+using System.Data;
+using System.Collections;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace EntityData.His.Common
+{
+	/// <summary>
+	/// Typed DataSet for the T_MEDICARE_CLASS table, with the columns that MedicareClassDAO writes.
+	/// </summary>
+	[DesignerCategory("Code")]
+	[System.SerializableAttribute()]
+	public class MedicareClassData : DataSet
+	{
+		#region T_MEDICARE_CLASS
+		public const string T_MEDICARE_CLASS_MEDICAREID = "MEDICAREID";
+		public const string T_MEDICARE_CLASS_CODENO = "CODENO";
+		public const string T_MEDICARE_CLASS_SPELLNO = "SPELLNO";
+		public const string T_MEDICARE_CLASS_CUSTOMNO = "CUSTOMNO";
+		public const string T_MEDICARE_CLASS_STROKENO = "STROKENO";
+		public const string T_MEDICARE_CLASS_MEDICARECLASS = "MEDICARECLASS";
+		#endregion
+
+		DataTable table = null;
+
+		public MedicareClassData()
+		{
+			BuildDataTables();
+		}
+
+		protected MedicareClassData(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+		}
+
+		private void BuildDataTables()
+		{
+			table = new DataTable("T_MEDICARE_CLASS");
+			table.Columns.Add(T_MEDICARE_CLASS_MEDICAREID, typeof(string));
+			table.Columns.Add(T_MEDICARE_CLASS_CODENO, typeof(string));
+			table.Columns.Add(T_MEDICARE_CLASS_SPELLNO, typeof(string));
+			table.Columns.Add(T_MEDICARE_CLASS_CUSTOMNO, typeof(string));
+			table.Columns.Add(T_MEDICARE_CLASS_STROKENO, typeof(string));
+			table.Columns.Add(T_MEDICARE_CLASS_MEDICARECLASS, typeof(string));
+			Tables.Add(table);
+		}
+	}
+}

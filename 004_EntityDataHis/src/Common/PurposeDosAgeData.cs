@@ -1,0 +1,44 @@
+using System;
+using System.Data;
+using System.Collections;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace EntityData.His.Common
+{
+	/// <summary>
+	/// Typed DataSet for the T_PURPOSE_DOSAGE table, with the columns that PurposeDosAgeDAO writes.
+	/// </summary>
+	[DesignerCategory("Code")]
+	[System.SerializableAttribute()]
+	public class PurposeDosAgeData : DataSet
+	{
+		#region T_PURPOSE_DOSAGE
+		public const string T_PURPOSE_DOSAGE_CLASSPURPOSE = "CLASSPURPOSE";
+		public const string T_PURPOSE_DOSAGE_PURPOSEDOSAGE = "PURPOSEDOSAGE";
+		public const string T_PURPOSE_DOSAGE_LEECHDOMPURPOSENO = "LEECHDOMPURPOSENO";
+		public const string T_PURPOSE_DOSAGE_DOSAGENO = "DOSAGENO";
+		#endregion
+
+		DataTable table = null;
+
+		public PurposeDosAgeData()
+		{
+			BuildDataTables();
+		}
+
+		protected PurposeDosAgeData(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+		}
+
+		private void BuildDataTables()
+		{
+			table = new DataTable("T_PURPOSE_DOSAGE");
+			table.Columns.Add(T_PURPOSE_DOSAGE_CLASSPURPOSE, typeof(string));
+			table.Columns.Add(T_PURPOSE_DOSAGE_PURPOSEDOSAGE, typeof(string));
+			table.Columns.Add(T_PURPOSE_DOSAGE_LEECHDOMPURPOSENO, typeof(string));
+			table.Columns.Add(T_PURPOSE_DOSAGE_DOSAGENO, typeof(string));
+			Tables.Add(table);
+		}
+	}
+}

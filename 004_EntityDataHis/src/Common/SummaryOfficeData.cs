@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using System.Collections;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace EntityData.His.Common
+{
+	/// <summary>
+	/// Typed DataSet for the D_SUMMARY_OFFICE table, with the columns that SummaryOfficeDAO writes.
+	/// </summary>
+	[DesignerCategory("Code")]
+	[System.SerializableAttribute()]
+	public class SummaryOfficeData : DataSet
+	{
+		#region D_SUMMARY_OFFICE
+		public const string D_SUMMARY_OFFICE_EXECOFFICEID = "EXECOFFICEID";
+		public const string D_SUMMARY_OFFICE_ITEMID = "ITEMID";
+		#endregion
+
+		DataTable table = null;
+
+		public SummaryOfficeData()
+		{
+			BuildDataTables();
+		}
+
+		protected SummaryOfficeData(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+		}
+
+		private void BuildDataTables()
+		{
+			table = new DataTable("D_SUMMARY_OFFICE");
+			table.Columns.Add(D_SUMMARY_OFFICE_EXECOFFICEID, typeof(string));
+			table.Columns.Add(D_SUMMARY_OFFICE_ITEMID, typeof(string));
+			Tables.Add(table);
+		}
+	}
+}
