@@ -336,11 +336,11 @@ namespace BusinessRules.His.Doctor
                 {
                     continue;
                 }
-                string autoOrdId = masterAutoDAO.FindAutoMedOrdID(dr[EntityData.His.Doctor.LTMedOrdData.Entity.MEDORDTYPE],
-                 dr[EntityData.His.Doctor.LTMedOrdData.Entity.ITEMNO],
-                    dr[EntityData.His.Doctor.LTMedOrdData.Entity.MEDORD],
-                    dr[EntityData.His.Doctor.LTMedOrdData.Entity.FREQID],
-                    dr[EntityData.His.Doctor.LTMedOrdData.Entity.USAGEID],
+                string autoOrdId = masterAutoDAO.FindAutoMedOrdID(dr[EntityData.His.Doctor.LongTermMedOrdData.Entity.MEDORDTYPE],
+                 dr[EntityData.His.Doctor.LongTermMedOrdData.Entity.ITEMNO],
+                    dr[EntityData.His.Doctor.LongTermMedOrdData.Entity.MEDORD],
+                    dr[EntityData.His.Doctor.LongTermMedOrdData.Entity.FREQID],
+                    dr[EntityData.His.Doctor.LongTermMedOrdData.Entity.USAGEID],
                     dr["ChildRen"]);  //根据母医嘱信息获得录入附属医嘱的ID
                 // An empty ID means no template matches this mother order, so it gets no attached
                 // orders.
@@ -357,7 +357,7 @@ namespace BusinessRules.His.Doctor
                 int attachNo = attMedOrd.GetMaxAttachNo(dr[EntityData.His.Doctor.LTAttMedOrdData.Entity.INHOSID].ToString(), Convert.ToInt32(dr[EntityData.His.Doctor.LTAttMedOrdData.Entity.CURRENTINHOSMARK]), Convert.ToInt32(dr[EntityData.His.Doctor.LTAttMedOrdData.Entity.PARENTNO]));
                 #region 最终开立数量=输入数量+输入数量*每日频次。卫生部要求。 2009-8-5
                 EntityDAO.His.Common.PerfromFreqDAO performFreq = new EntityDAO.His.Common.PerfromFreqDAO(data);
-                DataSet perform = performFreq.FindByFreqID(dr[EntityData.His.Doctor.LTMedOrdData.Entity.FREQID].ToString());
+                DataSet perform = performFreq.FindByFreqID(dr[EntityData.His.Doctor.LongTermMedOrdData.Entity.FREQID].ToString());
                 int times = 1;
                 if (perform.Tables[0].Rows.Count > 0)
                 {
