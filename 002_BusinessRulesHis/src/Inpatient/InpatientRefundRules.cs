@@ -9,6 +9,7 @@ using EntityDAO.His.Inpatient;
 using EntityDAO.His.Common;
 using EntityDAO.His.Doctor;
 using EntityDAO.His.Storeroom;
+using MaxSerialNo = EntityDAO.His.Common.MaxSerialNo;
 using EntityData.His.Inpatient;
 
 namespace BusinessRules.His.Inpatient

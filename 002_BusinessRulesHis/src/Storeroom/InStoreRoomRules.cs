@@ -7,6 +7,7 @@ using Sylatro.Data;
 using Sylatro.Framework.Common;
 using EntityData.His.Common;
 using EntityDAO.His.Storeroom;
+using MaxSerialNo = EntityDAO.His.Common.MaxSerialNo;
 using EntityData.His.Storeroom;
 
 namespace BusinessRules.His.Storeroom
