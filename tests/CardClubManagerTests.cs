@@ -46,5 +46,57 @@ namespace Tests
             Assert.Equal("是", listed[0]["IS_SET_PWD_C"]);
             Assert.Equal("否", listed[0]["IS_FEECHARGING_CARD_C"]);
         }
+
+        [Fact]
+        public void SavingOnAnIssuedCardIsFoundByCardAndMakesItsBalance()
+        {
+            CardTypesFacade types = server.Get<CardTypesFacade>();
+            int typeNo = types.SelectCurrentItemsNo();
+            CardTypesData type = new CardTypesData();
+            DataRow t = type.Tables["T_CARD_TYPES"].NewRow();
+            t["TYPE_NO"] = typeNo;
+            t["TYPE_NAME"] = "Saving " + typeNo;
+            t["FEES"] = 0m;
+            t["IS_FEECHARGING_CARD"] = 0;
+            t["ACTIVE_CONDITION"] = 1;
+            t["CARDKIND"] = 0;
+            type.Tables["T_CARD_TYPES"].Rows.Add(t);
+            types.insertEntity(type);
+
+            CardAuthorizationData card = new CardAuthorizationData();
+            DataRow c = card.Tables["T_CARD_AUTHORIZATION"].NewRow();
+            c["ACCOUNT_ID"] = "0";
+            c["TYPEID"] = typeNo;
+            c["DIAGNOSEID"] = "";
+            c["RANDOMCODE"] = "77";
+            c["PASSWORD"] = "1234";
+            c["PATIENTNAME"] = "Card holder " + typeNo;
+            c["SEX"] = "男";
+            c["CIRCUIT_STATE"] = 1;
+            card.Tables["T_CARD_AUTHORIZATION"].Rows.Add(c);
+            DataRow issued = server.Get<CardAuthorizationFacade>().insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0];
+            string cardId = issued["CARDID"].ToString(), diagnoseId = issued["DIAGNOSEID"].ToString();
+            Assert.Equal(diagnoseId + "77", cardId);
+
+            CardAuthorizationData saving = new CardAuthorizationData();
+            DataRow s = saving.Tables["T_CARD_AUTHORIZATION"].NewRow();
+            s["ACCOUNT_ID"] = issued["ACCOUNT_ID"];
+            s["CARDID"] = cardId;
+            s["DIAGNOSEID"] = diagnoseId;
+            s["ADDMONEY"] = 150m;
+            s["SAVINGMODE"] = 1;
+            s["OPERATOR"] = "0001";
+            s["MODETYPE"] = "现金";
+            s["BUSINESSTYPE"] = "充值";
+            saving.Tables["T_CARD_AUTHORIZATION"].Rows.Add(s);
+            CardSavingFacade savings = server.Get<CardSavingFacade>();
+            savings.insertEntity(saving);
+
+            DataTable found = savings.FindCardMoneyByCardID(cardId).Tables["T_CARD_SAVING"];
+            Assert.Single(found.Rows);
+            Assert.Equal(150m, found.Rows[0]["ADDMONEY"]);
+            Assert.Equal("Card holder " + typeNo, found.Rows[0]["PATIENTNAME"]);
+            Assert.Equal(150m, server.Get<CardAuthorizationFacade>().FindCardBalance(diagnoseId));
+        }
     }
 }
