@@ -1,0 +1,51 @@
+using System;
+using System.Data;
+using BusinessFacade.His.DeliveryRoom;
+using EntityData.His.DeliveryRoom;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 8: DeliveryRoom, through the server's facades.</summary>
+    [Collection("server")]
+    public class DeliveryRoomTests
+    {
+        private readonly ServerFixture server;
+
+        public DeliveryRoomTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void DeliveryAndItsBabyAreRecordedAndReadBack()
+        {
+            string birthId = "B" + DateTime.Now.Ticks.ToString().Substring(6);
+            DRDeliveryrecordData delivery = new DRDeliveryrecordData();
+            delivery.Childbirthid = birthId;
+            delivery.Fetalchildbirthway = "顺产";
+            delivery.Fetalchildbirthtime = new DateTime(2026, 12, 10, 3, 20, 0);
+            delivery.Deliveryorder = 1;
+            delivery.Birthperson = "李助产";
+            DRDeliveryrecordFacade deliveries = server.Get<DRDeliveryrecordFacade>();
+            Assert.Equal(1, deliveries.Insert(delivery));
+
+            DRBabyinfoData baby = new DRBabyinfoData();
+            baby.Babyid = "Y" + birthId;
+            baby.Childbirthid = birthId;
+            baby.Sex = "女";
+            baby.Birthweight = 3250;
+            baby.Babybirth = new DateTime(2026, 12, 10, 3, 20, 0);
+            DRBabyinfoFacade babies = server.Get<DRBabyinfoFacade>();
+            Assert.Equal(1, babies.Insert(baby));
+
+            Assert.Equal("顺产", deliveries.GetByPrimaryKey(birthId).Fetalchildbirthway);
+            Assert.Equal(3250, babies.GetByPrimaryKey("Y" + birthId).Birthweight);
+            DataTable both = deliveries.GetDeliveryAndBabyList(" and ddr.CHILDBIRTHID='" + birthId + "'");
+            Assert.Single(both.Rows);
+            Assert.Equal("女", both.Rows[0]["SEX"]);
+            Assert.Equal("李助产", both.Rows[0]["BIRTHPERSON"]);
+            Assert.Equal("Y" + birthId, babies.GetBabyInfoByChildBirthID(birthId).Tables[0].Rows[0]["BABYID"]);
+        }
+    }
+}
