@@ -3158,7 +3158,6 @@ CREATE TABLE F_SCHEDUL (
     DIAGNOSEID varchar,
     COORDINATORID varchar,
     CANCELMARK integer,
-    USERNAME varchar,
     WORKTYPE varchar
 );
 

@@ -73,6 +73,7 @@ namespace EntityData.His.Common
 			table.Columns.Add(T_USERS_STOPDATE, typeof(DateTime));
 			table.Columns.Add(T_USERS_STOPOPERATOR, typeof(string));
 			table.Columns.Add(T_USERS_CONTROLAREA, typeof(string));
+			table.Columns.Add(T_USERS_EXAMINENAME, typeof(string));
 			
 			// USERID becomes the primary key, so rows must carry a unique non-null USERID and can
 			// then be found with Rows.Find.
@@ -117,6 +118,7 @@ namespace EntityData.His.Common
 		public const string T_USERS_STOPDATE= "STOPDATE";
 		public const string T_USERS_STOPOPERATOR= "STOPOPERATOR";
 		public const string T_USERS_CONTROLAREA= "CONTROLAREA";
+		public const string T_USERS_EXAMINENAME= "EXAMINENAME";
 		
 	}
 }

@@ -811,6 +811,14 @@ namespace EntityData.His.Disjoin{
 		///</summary>
 		public const string T_ARRANAGE_RECORD_EXPERTSPECIALREGISTER = "EXPERTSPECIALREGISTER";
 			/// <summary>
+		///T_ARRANAGE_RECORD
+		///</summary>
+		public const string T_ARRANAGE_RECORD_BECLINICMAKEMAX = "BECLINICMAKEMAX";
+			/// <summary>
+		///T_ARRANAGE_RECORD
+		///</summary>
+		public const string T_ARRANAGE_RECORD_BECLINICMAKEMIN = "BECLINICMAKEMIN";
+			/// <summary>
 		///T_USERS
 		///</summary>
 		public const string T_USERS_USERNAME = "USERNAME";
@@ -867,6 +875,8 @@ namespace EntityData.His.Disjoin{
 			table.Columns.Add(T_ARRANAGE_RECORD_BESPEAKREGISTERAMOUNT, typeof(int));
 			table.Columns.Add(T_ARRANAGE_RECORD_EXPERTSPECIALNUM, typeof(int));
 			table.Columns.Add(T_ARRANAGE_RECORD_EXPERTSPECIALREGISTER, typeof(int));
+			table.Columns.Add(T_ARRANAGE_RECORD_BECLINICMAKEMAX, typeof(string));
+			table.Columns.Add(T_ARRANAGE_RECORD_BECLINICMAKEMIN, typeof(string));
 			list = new global::System.Collections.ArrayList();
 			col = table.Columns[T_ARRANAGE_RECORD_OFFICEID];
 			list.Add(col);
