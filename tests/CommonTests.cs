@@ -1,0 +1,94 @@
+using System;
+using System.Data;
+using BusinessFacade.His.Common;
+using EntityData.His.Common;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 7: Common, through the server's facades.</summary>
+    [Collection("server")]
+    public class CommonTests
+    {
+        private readonly ServerFixture server;
+
+        public CommonTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        private static string Key()
+        {
+            return DateTime.Now.Ticks.ToString().Substring(8);
+        }
+
+        [Fact]
+        public void CityIsNumberedAddedAndListed()
+        {
+            string name = "城" + Key();
+            CityData input = new CityData();
+            DataRow row = input.Tables["T_CITY"].NewRow();
+            row["CITYID"] = "new";
+            row["CODENO"] = "Z" + name;
+            row["CITY"] = name;
+            row["MARK"] = "市";
+            row["FLAG"] = "县级";
+            input.Tables["T_CITY"].Rows.Add(row);
+            CityFacade cities = server.Get<CityFacade>();
+            cities.insertEntity(input);
+
+            DataRow[] listed = cities.FindAll().Tables["T_CITY"].Select("CITY='" + name + "'");
+            Assert.Single(listed);
+            string cityId = listed[0]["CITYID"].ToString();
+            Assert.Equal(4, cityId.Length);
+            Assert.Equal(name, cities.FindByPrimaryKey(cityId).Tables["T_CITY"].Rows[0]["CITY"]);
+            Assert.Single(cities.FindByCustom("Z" + name).Tables["T_CITY"].Rows);
+            Assert.Single(cities.FindbyFlag().Tables["T_CITY"].Select("CITYID='" + cityId + "'"));
+        }
+
+        [Fact]
+        public void ChargeKindIsNumberedAddedAndListed()
+        {
+            string name = "检查费" + Key();
+            ChargeKindData input = new ChargeKindData();
+            DataRow row = input.Tables["S_CHARGE_KIND"].NewRow();
+            row["CHARGEKINDID"] = "new";
+            row["CODENO"] = "J" + Key();
+            row["CHARGEKIND"] = name;
+            row["USECONFINE"] = "门诊";
+            row["ALLOWARREARAGE"] = 0m;
+            row["ISNOTMEDINSURANCE"] = "是";
+            input.Tables["S_CHARGE_KIND"].Rows.Add(row);
+            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
+            kinds.insertEntity(input);
+
+            DataRow[] listed = kinds.FindAll().Tables["S_CHARGE_KIND"].Select("CHARGEKIND='" + name + "'");
+            Assert.Single(listed);
+            string kindId = listed[0]["CHARGEKINDID"].ToString();
+            Assert.Equal(name, kinds.FindByPrimaryKey(kindId).Tables["S_CHARGE_KIND"].Rows[0]["CHARGEKIND"]);
+            Assert.Single(kinds.FindAllByServiceObject("门诊").Tables[0].Select("CHARGEKINDID='" + kindId + "'"));
+            Assert.Equal(kindId, kinds.HNFindKindIDByKind(name).Tables[0].Rows[0]["CHARGEKINDID"]);
+        }
+
+        [Fact]
+        public void PatientIsPutInAndFoundByCard()
+        {
+            string id = "PI" + Key();
+            PatientInfoData input = new PatientInfoData();
+            DataRow row = input.Tables["T_PATIENT_INFO"].NewRow();
+            row["DIAGNOSEID"] = id;
+            row["CARDID"] = "C" + id;
+            row["PATIENTNAME"] = "张三" + id;
+            row["SEX"] = "男";
+            row["BIRTHDAY"] = new DateTime(1980, 5, 6);
+            input.Tables["T_PATIENT_INFO"].Rows.Add(row);
+            PatientInfoFacade patients = server.Get<PatientInfoFacade>();
+            patients.insertEntity(input);
+
+            DataTable byCard = patients.FindByCardID("C" + id).Tables[0];
+            Assert.Single(byCard.Rows);
+            Assert.Equal("张三" + id, byCard.Rows[0]["PATIENTNAME"]);
+            Assert.Equal(id, patients.FindPatientInfoByDiagnoseid(id).Tables[0].Rows[0]["DIAGNOSEID"]);
+        }
+    }
+}
