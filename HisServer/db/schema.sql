@@ -2948,7 +2948,7 @@ CREATE TABLE E_PATIENTPADCONTROL (
     INHOSID varchar,
     PADNAMEID varchar,
     STARTTIME timestamp,
-    PADRECORDNO timestamp,
+    PADRECORDNO varchar,
     CURRENTINHOSMARK integer,
     PADNAME varchar,
     SPARETIME varchar,
@@ -3928,7 +3928,6 @@ CREATE TABLE H_INHOS_RECORD (
     LINKMAN varchar,
     RELATION varchar,
     INHOSOFFICEID varchar,
-    INHOSOFFICE varchar,
     ADDRESS varchar,
     ENTERHOSDATE timestamp,
     LINKMODE varchar,
@@ -10563,7 +10562,9 @@ CREATE TABLE H_DELINHOS_INFO (
     NEWINHOSTRACK varchar,
     OPERATORID varchar,
     OLDPATIENTNAME varchar,
-    NEWPATIENTNAME varchar
+    NEWPATIENTNAME varchar,
+    INHOSID varchar,
+    CURRENTINHOSMARK integer
 );
 
 DROP TABLE IF EXISTS H_DOCTORINCOMESTATIC CASCADE;

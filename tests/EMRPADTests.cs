@@ -1,0 +1,55 @@
+using System;
+using BusinessFacade.His.EMRPAD;
+using EntityData.His.EMRPAD;
+using SystemFramework.NewCommon;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 11: EMRPAD, through the server's facades.</summary>
+    [Collection("server")]
+    public class EMRPADTests
+    {
+        private readonly ServerFixture server;
+
+        public EMRPADTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void PadTypeIsAddedAndRead()
+        {
+            EPadtype_EMRFacade types = server.Get<EPadtype_EMRFacade>();
+            string id = "T" + (DateTime.Now.Ticks / 10000 % 100000);
+            EPadtypeData type = new EPadtypeData();
+            type.Padnameid = id;
+            type.Padname = "Admission note " + id;
+            type.Padtypeid = "TYPE" + id;
+            type.Allowmanypad = 1;
+            type.Padnameorder = 3;
+            Assert.Equal(1, types.Insert(type));
+
+            EPadtypeData found = types.GetByPrimaryKey(id);
+            Assert.Equal("Admission note " + id, found.Padname);
+            Assert.Equal(3, found.Padnameorder);
+            Assert.Single(types.Get("PADTYPEID='TYPE" + id + "'"));
+
+            EPatientpadrecord_EMRFacade records = server.Get<EPatientpadrecord_EMRFacade>();
+            EPatientpadrecordData record = new EPatientpadrecordData();
+            record.Inhosid = "IH" + id;
+            record.Inhostimes = 1;
+            record.Padnameid = id;
+            record.Padname = type.Padname;
+            record.Filename = ".xml";
+            record.Registerdoctorid = "D1";
+            record.Padstate = "0";
+            Assert.Equal(1, records.Insert(record));
+
+            EntityList<EPatientpadrecordData> read = records.Get("INHOSID='IH" + id + "' AND INHOSTIMES=1");
+            Assert.Single(read);
+            Assert.Equal(read[0].Padrecordno + ".xml", read[0].Filename);
+            Assert.Equal("Admission note " + id, read[0].Padname);
+        }
+    }
+}
