@@ -1,0 +1,45 @@
+using System;
+using System.Data;
+using BusinessFacade.His.Nurse;
+using EntityData.His.Nurse;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 21: Nurse, through the server's facades.</summary>
+    [Collection("server")]
+    public class NurseTests
+    {
+        private readonly ServerFixture server;
+
+        public NurseTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void NurseFileIsAddedAndReadBack()
+        {
+            NNursefilesFacade files = server.Get<NNursefilesFacade>();
+            string id = "NF" + DateTime.Now.Ticks % 10000000000L;
+            NNursefilesData file = new NNursefilesData();
+            file.Userid = "U" + id;
+            file.Age = 31;
+            file.Degree = "Bachelor";
+            file.Specialty = "Nursing";
+            file.Worktime = new DateTime(2015, 7, 1);
+            file.Operatordate = new DateTime(2026, 12, 1);
+            Assert.Equal(1, files.Insert(file));
+
+            DataTable byUser = files.GetUserID("U" + id).Tables[0];
+            Assert.Single(byUser.Rows);
+            string fileId = (string)byUser.Rows[0]["NURSEFILESID"];
+            Assert.Equal(10, fileId.Length);
+
+            NNursefilesData found = files.GetByPrimaryKey(fileId);
+            Assert.Equal(31, found.Age);
+            Assert.Equal("Nursing", found.Specialty);
+            Assert.Equal(new DateTime(2015, 7, 1), found.Worktime);
+        }
+    }
+}
