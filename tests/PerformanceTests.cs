@@ -1,0 +1,63 @@
+using System;
+using System.Data;
+using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.Performance;
+using EntityData.His.EMRPAD;
+using EntityData.His.Performance;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 25: Performance, through the server's facades.</summary>
+    [Collection("server")]
+    public class PerformanceTests
+    {
+        private readonly ServerFixture server;
+
+        public PerformanceTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void BonusObjectIsAddedToAFormAndReadWithItsNames()
+        {
+            string tag = "P" + DateTime.Now.Ticks % 10000000000L;
+            TOfficeData office = new TOfficeData();
+            office.Officeid = tag;
+            office.Office = "Office " + tag;
+            server.Get<TOfficeFacade>().Insert(office);
+
+            FormsTitleFacade forms = server.Get<FormsTitleFacade>();
+            FormsTitleData form = new FormsTitleData();
+            DataRow title = form.Tables["PER_FORMS_TITLE"].NewRow();
+            title["FORMSID"] = 0;
+            title["FORMSNAME"] = "Form " + tag;
+            title["FORMSCLASS"] = tag;
+            form.Tables["PER_FORMS_TITLE"].Rows.Add(title);
+            DataRow head = form.Tables["PER_FORMS_HEAD"].NewRow();
+            head["FORMSID"] = 0;
+            head["HEADID"] = 1;
+            head["HEADNAME"] = "Head " + tag;
+            form.Tables["PER_FORMS_HEAD"].Rows.Add(head);
+            forms.insertEntity(form);
+            int formsId = Convert.ToInt32(forms.FindTitle(tag).Tables[0].Rows[0]["FORMSID"]);
+
+            BonusObjectFacade objects = server.Get<BonusObjectFacade>();
+            BonusObjectData input = new BonusObjectData();
+            DataRow row = input.Tables["PER_BONUSOBJECT"].NewRow();
+            row["OBJECTTYPE"] = 0;
+            row["FORMSID"] = formsId;
+            row["HEADID"] = 1;
+            row["BONUSOBJECT"] = tag;
+            input.Tables["PER_BONUSOBJECT"].Rows.Add(row);
+            objects.insertEntity(input);
+
+            DataTable found = objects.GetBonusObjectInfoByObjectID(0, tag).Tables["PER_BONUSOBJECT"];
+            Assert.Single(found.Rows);
+            Assert.Equal("Form " + tag, found.Rows[0]["FORMSNAME"]);
+            Assert.Equal("Head " + tag, found.Rows[0]["HEADNAME"]);
+            Assert.Equal("Office " + tag, found.Rows[0]["BONUSOBJECTNAME"]);
+        }
+    }
+}
