@@ -59,5 +59,27 @@ namespace Tests
             Assert.Equal("Head " + tag, found.Rows[0]["HEADNAME"]);
             Assert.Equal("Office " + tag, found.Rows[0]["BONUSOBJECTNAME"]);
         }
+
+        [Fact]
+        public void ParameterIsAddedListedAndFoundByKey()
+        {
+            ParametersFacade parameters = server.Get<ParametersFacade>();
+            string name = "Param " + DateTime.Now.Ticks % 10000000000L;
+            ParametersData input = new ParametersData();
+            DataRow row = input.Tables["PER_PARAMETERS"].NewRow();
+            row["PARAMNAME"] = name;
+            row["PARAMSTYPE"] = "1";
+            row["CONSULTVALUE"] = 95.5m;
+            row["PARAMVALUE"] = "0.8";
+            input.Tables["PER_PARAMETERS"].Rows.Add(row);
+            parameters.insertEntity(input);
+
+            DataRow[] listed = parameters.FindAll().Tables["PER_PARAMETERS"].Select("PARAMNAME='" + name + "'");
+            Assert.Single(listed);
+            DataTable found = parameters.FindByPrimaryKey(listed[0]["PARAMID"]).Tables["PER_PARAMETERS"];
+            Assert.Single(found.Rows);
+            Assert.Equal(95.5m, found.Rows[0]["CONSULTVALUE"]);
+            Assert.Equal("0.8", found.Rows[0]["PARAMVALUE"]);
+        }
     }
 }
