@@ -11490,6 +11490,8 @@ CREATE TABLE T_MEDICARE_OPERATIONNO (
     CURRENTVALUE integer,
     OPERATIONNO varchar
 );
+-- The counters MedicareOperationNoDAO raises ("1", "3"); it never adds one, so they stand from the start.
+INSERT INTO T_MEDICARE_OPERATIONNO (OPERATIONNO, CURRENTVALUE) VALUES ('1', 0), ('3', 0);
 
 DROP TABLE IF EXISTS T_MEDICARE_RATE CASCADE;
 CREATE TABLE T_MEDICARE_RATE (

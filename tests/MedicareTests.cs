@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using BusinessFacade.His.Medicare;
+using EntityData.His.Medicare;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 18: Medicare, through the server's facades.</summary>
+    [Collection("server")]
+    public class MedicareTests
+    {
+        private readonly ServerFixture server;
+
+        public MedicareTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void BalanceIsPutInAndFoundByInHosIdAndMedicareNo()
+        {
+            MIBalanceInfoFacade balances = server.Get<MIBalanceInfoFacade>();
+            string id = "MB" + DateTime.Now.Ticks % 10000000000L;
+            MIBalanceInfoData input = new MIBalanceInfoData();
+            DataRow row = input.Tables["I_BALANCE_INFO"].NewRow();
+            row["BALANCEID"] = id;
+            row["MEDICARETYPE"] = 1;
+            row["MEDTYPE"] = "21";
+            row["BALANCESIGN"] = "1";
+            row["INHOSID"] = "IH" + id;
+            row["CURRENTINHOSMARK"] = 2;
+            row["MEDICARENO"] = "NO" + id;
+            row["TOTALMONEY"] = 1200.50m;
+            row["ACCOUNTPAY"] = 300m;
+            row["OPERATEDATE"] = new DateTime(2026, 12, 4, 10, 0, 0);
+            input.Tables["I_BALANCE_INFO"].Rows.Add(row);
+            balances.insertEntity(input);
+
+            DataTable byStay = balances.FindByInhosID("IH" + id, 2).Tables["I_BALANCE_INFO"];
+            Assert.Single(byStay.Rows);
+            Assert.Equal(1200.50m, byStay.Rows[0]["TOTALMONEY"]);
+            DataTable byNo = balances.FindBalanceInfoByMedicareNO("NO" + id, "21", "1").Tables["I_BALANCE_INFO"];
+            Assert.Single(byNo.Rows);
+            Assert.Equal(id, byNo.Rows[0]["BALANCEID"]);
+            Assert.Empty(balances.FindBalanceInfoByMedicareNO("NO" + id, "21", "0").Tables["I_BALANCE_INFO"].Rows);
+        }
+
+        [Fact]
+        public void MedicareTypeReportIsPutInAndReadByStay()
+        {
+            MedicareTypeReportFacade reports = server.Get<MedicareTypeReportFacade>();
+            string inHosId = "MR" + DateTime.Now.Ticks % 10000000000L;
+            MedicareTypeReportData input = new MedicareTypeReportData();
+            DataRow row = input.Tables["T_MEDICARETYPE_REPORT"].NewRow();
+            row["REPORTID"] = 0;
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["PATIENTNAME"] = "Patient " + inHosId;
+            row["MEDICATETYPE"] = "City";
+            row["TOTALMONEY"] = 880m;
+            row["INHOSDAYS"] = 6;
+            input.Tables["T_MEDICARETYPE_REPORT"].Rows.Add(row);
+            reports.insertEntity(input);
+
+            DataTable found = reports.MedicareReportByInHosID(inHosId, 1).Tables["T_MEDICARETYPE_REPORT"];
+            Assert.Single(found.Rows);
+            Assert.Equal(880m, found.Rows[0]["TOTALMONEY"]);
+            Assert.Equal(6, found.Rows[0]["INHOSDAYS"]);
+        }
+    }
+}
