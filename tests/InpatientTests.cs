@@ -139,5 +139,54 @@ namespace Tests
             Assert.Equal(500.0, balance.Rows[0]["余额"]);
             Assert.Equal(500.0, balance.Rows[0]["现金退款"]);
         }
+
+        [Fact]
+        public void ChargesArePutInAndFound()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            InHosRecordFacade records = server.Get<InHosRecordFacade>();
+            string inHosId = Admit(records, id, wardAndKind[0], wardAndKind[1]);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            ChargeItemData item = new ChargeItemData();
+            DataRow row = item.Tables["D_SUMMARY_INFO"].NewRow();
+            row["ITEMID"] = "0";
+            row["CHARGEITEM"] = "X-ray " + id;
+            row["SUMMARY"] = "检查费";
+            row["UNITPRICE"] = 45m;
+            row["STOPFLAG"] = 0;
+            item.Tables["D_SUMMARY_INFO"].Rows.Add(row);
+            items.insertEntity(item);
+            string itemId = items.GetItemID("X-ray " + id);
+
+            InHosChargeDetailData charges = new InHosChargeDetailData();
+            row = charges.Tables[0].NewRow();
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["DIAGNOSEID"] = id;
+            row["ORDERID"] = 0;
+            row["DETAILACCOUNTID"] = "0";
+            row["BILLID"] = "0";
+            row["PITCHON"] = false;
+            row["HANGID"] = string.Empty;
+            row["ITEMID"] = itemId;
+            row["UNITPRICE"] = 45m;
+            row["AMOUNT"] = 2m;
+            row["MONEY"] = 90m;
+            row["EXECOFFICEID"] = wardAndKind[0];
+            row["BILLOFOFFICEID"] = wardAndKind[0];
+            row["OPERATORID"] = "OP1";
+            row["ACCOUNTSTYPE"] = "记账";
+            row["CANCELMARK"] = 0;
+            charges.Tables[0].Rows.Add(row);
+            DataSet medicines = new InHosLeechdomRecordData();
+            server.Get<InHosChargeDetailFacade>().insertEntity(charges, ref medicines);
+
+            DataTable found = server.Get<InHosChargeDetailFacade>().FindInHosChargeData(inHosId, 1).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("X-ray " + id, found.Rows[0]["CHARGEITEM"]);
+            Assert.Equal(90m, Convert.ToDecimal(found.Rows[0]["MONEY"]));
+            Assert.Equal(90m, Convert.ToDecimal(records.FindInHosInfo(inHosId).Tables[0].Rows[0]["TOTALCONSUMEMONEY"]));
+        }
     }
 }

@@ -3648,7 +3648,6 @@ CREATE TABLE H_INHOSAUDITING (
 
 DROP TABLE IF EXISTS H_INHOSCHARGE_DETAIL CASCADE;
 CREATE TABLE H_INHOSCHARGE_DETAIL (
-    ORDERID varchar,
     INHOSID varchar,
     CURRENTINHOSMARK numeric,
     DIAGNOSEID varchar,
@@ -11820,14 +11819,18 @@ CREATE TABLE T_SYSTEM_CONFIG (
     OPTIONALPARA varchar
 );
 -- The settings that the rules read by name (SystemInfo.SystemConfigs loads them once per server), at the values
--- under which the admission, advance, balance and medical-order flows run: numbers made by the system, no all-in-one card.
+-- under which the admission, advance, charge, balance and medical-order flows run: numbers made by the system, no all-in-one card.
 INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('1','住院','住院号产生方式','0'),
     ('2','公共','是否使用一卡通','0'),
     ('3','住院','出院发票领用方式','0'),
     ('4','医生','是否启用新自动附属医嘱','0'),
     ('5','住院','母亲和新生儿发票是否分开打印','0'),
-    ('6','住院','出院发票实际金额是否四舍五入','0');
+    ('6','住院','出院发票实际金额是否四舍五入','0'),
+    ('7','住院','何时减库存','2'),
+    ('8','住院','是否启用药房发药记账配置','0'),
+    ('9','住院','住院是否启用LIS接口','0'),
+    ('10','住院','住院医材减库存方式','0');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (
