@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using BusinessFacade.His.Doctor;
 using EntityData.His.Doctor;
+using Sylatro.Data;
 using Xunit;
 
 namespace Tests
@@ -17,6 +18,23 @@ namespace Tests
             this.server = server;
         }
 
+        /// <summary>Puts in a row that no compiled facade writes, with the values as @P0, @P1, ...</summary>
+        private static void Put(string sql, params object[] values)
+        {
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                QueryParameterCollection p = new QueryParameterCollection(values.Length);
+                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
+                data.ExecuteNonQuery(sql, p);
+            }
+            finally
+            {
+                data.Close();
+            }
+        }
+
         /// <summary>An order row; a row after the first, with no start time, is a child of the first.</summary>
         private static DataSet Order(DataSet orders, string inHosId, string medOrd)
         {
@@ -28,7 +46,7 @@ namespace Tests
             row["MEDORDTYPE"] = "护理项目";
             row["MEDORD"] = medOrd;
             row["ITEMNO"] = "N1";
-            row["MEDORDDOCTORID"] = "D1";
+            row["MEDORDDOCTORID"] = "U" + inHosId;
             if (orders.Tables[0].Columns.Contains("ISAPPLICATION")) row["ISAPPLICATION"] = 0;
             row["TOTALAMOUNT"] = 3m;
             row["UNITPRICE"] = 1.26m;
@@ -57,6 +75,22 @@ namespace Tests
             DataTable tempOrders = temp.FindAllByInHosID(inHosId).Tables[0];
             Assert.Single(tempOrders.Rows);
             Assert.Equal("Blood count", tempOrders.Rows[0]["MEDORD"]);
+        }
+
+        [Fact]
+        public void ExecutionsOfALongTermOrderAreRead()
+        {
+            string inHosId = "E" + DateTime.Now.Ticks;
+            server.Get<LongTermMedOrdFacade>().insertEntity(Order(new LongTermMedOrdData(), inHosId, "Level 1 care"), "0301", "OP1");
+            // Two executions of the order, the first charged already, the second not.
+            for (int times = 1; times <= 2; times++)
+                Put("INSERT INTO C_LTMEDORDEXEC (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,EXECTIMES,DETAILACCOUNTID,EXECTYPE,EXECDATE,AMOUNT,UNITPRICE,MONEY,ISCHARGE,INVALIDMARK) VALUES (@P0,1,1,1,@P1,@P2,'执行',@P3,1,20,20,@P4,0)",
+                    inHosId, times, "A" + times, new DateTime(2026, 12, 5 + times), 2 - times);
+
+            DataTable notCharged = server.Get<LTMedOrdExecFacade>().QuaryNotChargeByInHosID(inHosId).Tables["C_LTMEDORDEXEC"];
+            Assert.Single(notCharged.Rows);
+            Assert.Equal(2, Convert.ToInt32(notCharged.Rows[0]["EXECTIMES"]));
+            Assert.Equal(20m, Convert.ToDecimal(notCharged.Rows[0]["MONEY"]));
         }
     }
 }
