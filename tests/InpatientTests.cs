@@ -104,10 +104,19 @@ namespace Tests
             string id = DateTime.Now.Ticks.ToString();
             string[] wardAndKind = WardAndChargeKind(id);
             string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
-            Put("INSERT INTO T_OPERATOR_INVOICE (ID,OPERATORID,INVOICETYPE,STARTNUMBER,CURRNUMBER,ENDNUMBER,SURPLUSNUMBER) VALUES (@P0,@P1,'预交款发票','0000000100','0000000100','0000000199','100')", id, "OP" + id);
+            OperatorInvoiceData invoices = new OperatorInvoiceData();
+            DataRow row = invoices.Tables["T_OPERATOR_INVOICE"].NewRow();
+            row["ID"] = 0;
+            row["OPERATORID"] = "OP" + id;
+            row["INVOICETYPE"] = "预交款发票";
+            row["STARTNUMBER"] = row["CURRNUMBER"] = "0000000100";
+            row["ENDNUMBER"] = "0000000199";
+            row["SURPLUSNUMBER"] = "100";
+            invoices.Tables["T_OPERATOR_INVOICE"].Rows.Add(row);
+            server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
 
             AdvanceRecordData advance = new AdvanceRecordData();
-            DataRow row = advance.Tables[0].NewRow();
+            row = advance.Tables[0].NewRow();
             row["INHOSID"] = inHosId;
             row["CURRENTINHOSMARK"] = 1;
             row["OFFICEID"] = wardAndKind[0];
