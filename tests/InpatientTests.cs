@@ -196,6 +196,11 @@ namespace Tests
             Assert.Equal("X-ray " + id, found.Rows[0]["CHARGEITEM"]);
             Assert.Equal(90m, Convert.ToDecimal(found.Rows[0]["MONEY"]));
             Assert.Equal(90m, Convert.ToDecimal(records.FindInHosInfo(inHosId).Tables[0].Rows[0]["TOTALCONSUMEMONEY"]));
+            // The execution of a temporary order that the charge belongs to.
+            Put("INSERT INTO C_TEMPMEDORDEXEC (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,EXECTIMES,DETAILACCOUNTID) VALUES (@P0,1,1,1,1,@P1)", inHosId, found.Rows[0]["DETAILACCOUNTID"]);
+            DataTable ofOrder = server.Get<InHosChargeDetailFacade>().FindInHosCharge(inHosId, 1, 1, 1, "在院").Tables[0];
+            Assert.Equal("X-ray " + id, ofOrder.Rows[0]["CHARGEITEM"]);
+            Assert.Equal(2m, Convert.ToDecimal(ofOrder.Rows[0]["AMOUNT"]));
         }
     }
 }
