@@ -3,9 +3,29 @@ using System.Data;
 namespace Sylatro.Data
 {
     /// <summary>
-    /// 一个数据访问对象上的单一事务：Begin开始，Commit提交，Rollback回滚
+    /// 事务：Begin开始，Commit提交，Rollback回滚
     /// </summary>
-    public class SingleTransaction
+    public interface ITransaction
+    {
+        void Begin();
+        void Commit();
+        void Rollback();
+    }
+
+    /// <summary>
+    /// 事务的基类
+    /// </summary>
+    public abstract class Transaction : ITransaction
+    {
+        public abstract void Begin();
+        public abstract void Commit();
+        public abstract void Rollback();
+    }
+
+    /// <summary>
+    /// 一个数据访问对象上的单一事务
+    /// </summary>
+    public class SingleTransaction : Transaction
     {
         private IDataAccess dataAccess;
         private IDbTransaction transaction;
@@ -18,12 +38,12 @@ namespace Sylatro.Data
         /// <summary>
         /// 开始事务，连接须已打开
         /// </summary>
-        public void Begin()
+        public override void Begin()
         {
             transaction = dataAccess.BeginTransaction();
         }
 
-        public void Commit()
+        public override void Commit()
         {
             if (transaction != null)
             {
@@ -35,7 +55,7 @@ namespace Sylatro.Data
         /// <summary>
         /// 回滚事务；事务已结束或未开始时不做任何事
         /// </summary>
-        public void Rollback()
+        public override void Rollback()
         {
             if (transaction != null && transaction.Connection != null)
             {
