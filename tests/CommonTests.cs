@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
 using EntityData.His.Common;
+using EntityData.His.EMRPAD;
 using Xunit;
 
 namespace Tests
@@ -89,6 +91,82 @@ namespace Tests
             Assert.Single(byCard.Rows);
             Assert.Equal("张三" + id, byCard.Rows[0]["PATIENTNAME"]);
             Assert.Equal(id, patients.FindPatientInfoByDiagnoseid(id).Tables[0].Rows[0]["DIAGNOSEID"]);
+        }
+
+        [Fact]
+        public void ChargeItemIsNumberedAddedAndListed()
+        {
+            string name = "血常规" + Key();
+            ChargeItemData input = new ChargeItemData();
+            DataRow row = input.Tables["D_SUMMARY_INFO"].NewRow();
+            row["ITEMID"] = "new";
+            row["CODENO"] = "X" + Key();
+            row["CHARGEITEM"] = name;
+            row["UNIT"] = "次";
+            row["UNITPRICE"] = 25.5m;
+            row["STOPFLAG"] = 0;
+            input.Tables["D_SUMMARY_INFO"].Rows.Add(row);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            items.insertEntity(input);
+
+            DataRow[] listed = items.FindAll().Tables[0].Select("CHARGEITEM='" + name + "'");
+            Assert.Single(listed);
+            Assert.Equal(25.5m, Convert.ToDecimal(listed[0]["UNITPRICE"]));
+            Assert.Equal(listed[0]["ITEMID"].ToString(), items.GetItemID(name));
+        }
+
+        [Fact]
+        public void BedIsAddedToItsOfficeFoundAndCounted()
+        {
+            string office = "W" + Key();
+            TOfficeData ward = new TOfficeData();
+            ward.Officeid = office;
+            ward.Office = "外科病区" + office;
+            ward.Bedamount = 0;
+            TOfficeFacade offices = server.Get<TOfficeFacade>();
+            offices.Insert(ward);
+
+            BedFileData input = new BedFileData();
+            DataRow row = input.Tables["H_BED_FILE"].NewRow();
+            row["OFFICEID"] = office;
+            row["BEDID"] = "01";
+            row["BEDSTATE"] = 1m;
+            row["BEDISUSE"] = 0m;
+            row["ROLLITEM"] = "";
+            input.Tables["H_BED_FILE"].Rows.Add(row);
+            BedFileFacade beds = server.Get<BedFileFacade>();
+            beds.insertEntity(input);
+
+            DataTable free = beds.FindByOffice(office).Tables[0];
+            Assert.Single(free.Rows);
+            Assert.Equal("01", free.Rows[0]["BEDID"]);
+            Assert.Equal(1, beds.FindBedCount(office, "01"));
+            Assert.Equal(1, offices.GetByPrimaryKey(office).Bedamount);
+        }
+
+        [Fact]
+        public void OperatorIsNumberedAddedAndFoundByCode()
+        {
+            string code = "G" + Key();
+            OperatorData input = new OperatorData();
+            DataRow row = input.Tables["T_OPERATOR"].NewRow();
+            row["OPERATORID"] = "new";
+            row["CODENO"] = code;
+            row["OPERATORNAME"] = "收费员" + code;
+            row["ROLEID"] = "R" + code;
+            row["OFFICEID"] = "0001";
+            input.Tables["T_OPERATOR"].Rows.Add(row);
+            DataTable attach = new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy();
+            attach.Rows.Add("0001", "new");
+            input.Tables.Add(attach);
+            input.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(input);
+
+            DataTable found = operators.FindOperatorInfo(code).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("收费员" + code, found.Rows[0]["OPERATORNAME"]);
+            Assert.Equal(4, found.Rows[0]["OPERATORID"].ToString().Length);
         }
     }
 }
