@@ -1,7 +1,12 @@
 using System;
 using System.Data;
 using BusinessFacade.His.ClinicDoctor;
+using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
 using EntityData.His.ClinicDoctor;
+using EntityData.His.Common;
+using EntityData.His.EMRPAD;
+using Sylatro.Data;
 using SystemFramework.NewCommon;
 using Xunit;
 
@@ -71,6 +76,78 @@ namespace Tests
             Assert.NotNull(listed);
             Assert.Equal(7, listed.Queueno);
             Assert.Equal("7", queues.GetMaxQueueNoByOfiiceIDAndExamineName(office, "彩超室", DateTime.Today.ToString("yyyy-MM-dd")));
+        }
+
+        [Fact]
+        public void PrescriptionIsPutInAndListedWithItsDrugOfficeAndUsage()
+        {
+            string key = Key();
+            // No facade of the build writes T_SYSTEM_CONFIG: the setting that CodexChildRules reads goes in directly.
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            QueryParameterCollection config = new QueryParameterCollection(2);
+            config.Add(":SETTYPE", "药库系统");
+            config.Add(":SETCONTENT", "药品价格保留几位小数");
+            data.ExecuteNonQuery("INSERT INTO T_SYSTEM_CONFIG (SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES (:SETTYPE,:SETCONTENT,'2')", config);
+            data.Close();
+
+            TOfficeData office = new TOfficeData();
+            office.Officeid = "R" + key;
+            office.Office = "药房" + key;
+            server.Get<TOfficeFacade>().Insert(office);
+
+            MedUsageData usage = new MedUsageData();
+            DataRow u = usage.Tables["C_MEDUSAGE"].NewRow();
+            u["USAGEID"] = "new";
+            u["MEDUSAGE"] = "口服" + key;
+            u["STOPFLAG"] = 0;
+            usage.Tables["C_MEDUSAGE"].Rows.Add(u);
+            MedUsageFacade usages = server.Get<MedUsageFacade>();
+            usages.insertEntity(usage);
+            string usageId = usages.FindAll().Tables[0].Select("MEDUSAGE='口服" + key + "'")[0]["USAGEID"].ToString();
+
+            CodexMainData drug = new CodexMainData();
+            DataRow d = drug.Tables["T_CODEX"].NewRow();
+            d["LEECHDOMNO"] = "Y" + key;
+            d["CURRENCYNAME"] = "阿莫西林" + key;
+            d["LEECHDOMCLASS"] = "西药";
+            drug.Tables["T_CODEX"].Rows.Add(d);
+            server.Get<CodexMainFacade>().insertEntity(drug);
+
+            CodexChildData detail = new CodexChildData();
+            DataRow c = detail.Tables["T_CODEX_DETAIL"].NewRow();
+            c["LEECHDOMDETAILNO"] = "new";
+            c["LEECHDOMNO"] = "Y" + key + "01";
+            c["TRADENAME"] = "阿莫西林胶囊" + key;
+            c["SPECS"] = "0.25g*24";
+            c["RETAILPRICE"] = 12.5m;
+            detail.Tables["T_CODEX_DETAIL"].Rows.Add(c);
+            server.Get<CodexChildFacade>().insertEntity(detail);
+
+            ClinicPhysicianRecipeData recipe = new ClinicPhysicianRecipeData();
+            DataRow r = recipe.Tables["CLINICPHYSICIANRECIPE"].NewRow();
+            r["CLINICRECIPEID"] = "1";
+            r["RECIPELISTNUM"] = 1;
+            r["COORDINATORID"] = "F" + key;
+            r["REGISTERID"] = "G" + key;
+            r["DIAGNOSEID"] = "D" + key;
+            r["RECIPECONTENT"] = "Y" + key + "0101";
+            r["RECIPETYPE"] = "药品费";
+            r["USAGEID"] = usageId;
+            r["EXECOFFICEID"] = "R" + key;
+            r["AMOUNT"] = 2m;
+            r["UNITPRICE"] = 12.5m;
+            r["TOTALMONEY"] = 25m;
+            recipe.Tables["CLINICPHYSICIANRECIPE"].Rows.Add(r);
+            ClinicPhysicianRecipeFacade recipes = server.Get<ClinicPhysicianRecipeFacade>();
+            recipes.insertEntity(recipe);
+
+            DataTable listed = recipes.FindAllRecipe("G" + key).Tables[0];
+            Assert.Single(listed.Rows);
+            Assert.Equal("阿莫西林胶囊" + key, listed.Rows[0]["RECIPECONTENT"]);
+            Assert.Equal("药房" + key, listed.Rows[0]["OFFICE"]);
+            Assert.Equal("口服" + key, listed.Rows[0]["MEDUSAGE"]);
+            Assert.Equal(25m, Convert.ToDecimal(listed.Rows[0]["TOTALMONEY"]));
         }
     }
 }

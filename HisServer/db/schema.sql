@@ -11170,6 +11170,7 @@ CREATE TABLE T_CODEX (
     SHARE varchar,
     SPELLNO varchar,
     ALIASNO varchar,
+    CUSTOMNO varchar,
     PACKSTORAGEUPERLIMIT varchar,
     PACKSTORAGELOWERLIMIT varchar,
     AMOUNTUPPERLIMIT varchar,
