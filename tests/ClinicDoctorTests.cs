@@ -6,7 +6,6 @@ using BusinessFacade.His.EMRPAD;
 using EntityData.His.ClinicDoctor;
 using EntityData.His.Common;
 using EntityData.His.EMRPAD;
-using Sylatro.Data;
 using SystemFramework.NewCommon;
 using Xunit;
 
@@ -82,15 +81,6 @@ namespace Tests
         public void PrescriptionIsPutInAndListedWithItsDrugOfficeAndUsage()
         {
             string key = Key();
-            // No facade of the build writes T_SYSTEM_CONFIG: the setting that CodexChildRules reads goes in directly.
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-            QueryParameterCollection config = new QueryParameterCollection(2);
-            config.Add(":SETTYPE", "药库系统");
-            config.Add(":SETCONTENT", "药品价格保留几位小数");
-            data.ExecuteNonQuery("INSERT INTO T_SYSTEM_CONFIG (SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES (:SETTYPE,:SETCONTENT,'2')", config);
-            data.Close();
-
             TOfficeData office = new TOfficeData();
             office.Officeid = "R" + key;
             office.Office = "药房" + key;

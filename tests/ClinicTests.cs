@@ -1,9 +1,13 @@
 using System;
 using System.Data;
+using BusinessFacade.His.CardClubManager;
 using BusinessFacade.His.Clinic;
 using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
+using EntityData.His.CardClubManager;
 using EntityData.His.Clinic;
 using EntityData.His.Common;
+using EntityData.His.EMRPAD;
 using Xunit;
 
 namespace Tests
@@ -81,6 +85,75 @@ namespace Tests
             Assert.Equal("收款员" + code, found[0]["OPERATORNAME"]);
             Assert.Equal(1500m, found[0]["INCOMETOTAL"]);
             Assert.Empty(collects.FindAllByDate(start.Date.AddDays(1), start.Date.AddDays(2)).Tables["D_CLINICCASHCOLLECT"].Select("COLLECTNO='" + code + "'"));
+        }
+
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
+        [Fact]
+        public void ChargeLinesPutInForAnOutpatientAreFoundByDiagnoseIDAndTakenFromTheCard()
+        {
+            string key = Key();
+            CardTypesFacade types = server.Get<CardTypesFacade>();
+            int typeNo = types.SelectCurrentItemsNo();
+            CardTypesData type = new CardTypesData();
+            Row(type, "T_CARD_TYPES", "TYPE_NO", typeNo, "TYPE_NAME", "Clinic " + key, "IS_FEECHARGING_CARD", 0, "CARDKIND", 0, "ACTIVE_CONDITION", 1);
+            types.insertEntity(type);
+            CardAuthorizationData card = new CardAuthorizationData();
+            Row(card, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", "0", "TYPEID", typeNo, "DIAGNOSEID", "", "RANDOMCODE", "09", "PASSWORD", "1", "PATIENTNAME", "门诊病人" + key);
+            DataRow issued = server.Get<CardAuthorizationFacade>().insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0];
+            string diagnoseId = issued["DIAGNOSEID"].ToString();
+            CardAuthorizationData saving = new CardAuthorizationData();
+            Row(saving, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", issued["ACCOUNT_ID"], "CARDID", issued["CARDID"], "DIAGNOSEID", diagnoseId, "ADDMONEY", 100m, "SAVINGMODE", 1m, "BUSINESSTYPE", "充值");
+            server.Get<CardSavingFacade>().insertEntity(saving);
+
+            TOfficeData office = new TOfficeData();
+            office.Officeid = "E" + key;
+            office.Office = "放射科" + key;
+            server.Get<TOfficeFacade>().Insert(office);
+            UsersData doctor = new UsersData();
+            Row(doctor, "T_USERS", "USERID", "new", "USERNAME", "李医生" + key, "OFFICEID", "E" + key);
+            UsersFacade users = server.Get<UsersFacade>();
+            users.insertEntity(doctor);
+            string doctorId = users.FindAll().Tables[0].Select("USERNAME='李医生" + key + "'")[0]["USERID"].ToString();
+            ChargeKindData kind = new ChargeKindData();
+            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + key, "ALLOWARREARAGE", 0m);
+            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
+            kinds.insertEntity(kind);
+            string kindId = kinds.HNFindKindIDByKind("自费" + key).Tables[0].Rows[0]["CHARGEKINDID"].ToString();
+            ClinicInvoiceData invoiceItem = new ClinicInvoiceData();
+            Row(invoiceItem, "T_CLINICINVOICEITEM", "INVOICEID", "new", "INVOICEITEM", "检查费" + key, "ORDERID", 1m);
+            ClinicInvoiceFacade invoiceItems = server.Get<ClinicInvoiceFacade>();
+            invoiceItems.insertEntity(invoiceItem);
+            string invoiceItemId = invoiceItems.FindAllByID().Tables[0].Select("INVOICEITEM='检查费" + key + "'")[0]["INVOICEID"].ToString();
+            ChargeItemData item = new ChargeItemData();
+            Row(item, "D_SUMMARY_INFO", "ITEMID", "new", "CHARGEITEM", "胸片" + key, "SUMMARY", "检查费", "UNIT", "次", "UNITPRICE", 30m, "CLINICINVOICEID", invoiceItemId);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            items.insertEntity(item);
+            string itemId = items.GetItemID("胸片" + key);
+
+            DetailAccountData lines = new DetailAccountData();
+            Row(lines, "D_DETAIL_ACCOUNT", "DETAILACCOUNTID", "1", "DIAGNOSEID", diagnoseId, "REGISTERID", "R" + key, "ITEMID", itemId, "SUMMARY", "检查费",
+                "AMOUNT", 1m, "UNITPRICE", 30m, "MONEY", 30m, "SELFMONEY", 30m, "OPERATORID", "0001", "EXECOFFICEID", "E" + key, "DOCTORID", doctorId,
+                "SICKTYPEID", kindId, "CANCELMARK", 0m, "ORDERID", "1", "PITCHON", false);
+            EcipeMedicineData medicine = new EcipeMedicineData();
+            DetailAccountFacade accounts = server.Get<DetailAccountFacade>();
+            accounts.insertEntityNoInvoice(lines, ref medicine);
+
+            DataRow[] found = accounts.FindByDiagnoseID(diagnoseId, DateTime.Now).Tables[0].Select("CLINICMARK=1");
+            Assert.Single(found);
+            Assert.Equal("胸片" + key, found[0]["CHARGEITEM"]);
+            Assert.Equal("门诊病人" + key, found[0]["PATIENTNAME"]);
+            Assert.Equal("放射科" + key, found[0]["OFFICE"]);
+            Assert.Equal("李医生" + key, found[0]["USERNAME"]);
+            Assert.Equal("检查费" + key, found[0]["INVOICEITEM"]);
+            Assert.Equal(30m, Convert.ToDecimal(found[0]["SELFMONEY"]));
+            Assert.Equal(70m, server.Get<CardAuthorizationFacade>().FindCardBalance(diagnoseId));
         }
     }
 }

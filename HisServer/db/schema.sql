@@ -11827,6 +11827,19 @@ INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('2','公共','是否使用一卡通','0'),
     ('3','住院','出院发票领用方式','0'),
     ('4','医生','是否启用新自动附属医嘱','0');
+-- Outpatient charging (DetailAccountRules) without invoice lines, doctor station, dispensing windows, LIS or stock
+-- taken at charging; drug prices kept to two decimals (CodexChildRules).
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('101','门诊','门诊发票一票几费','0'),
+    ('102','门诊','门诊收费时分币处理方式','0'),
+    ('103','门诊','是否启用门诊医生工作站系统','0'),
+    ('104','门诊','何时减库存','0'),
+    ('105','门诊','门诊医材减库存方式','0'),
+    ('106','门诊','是否启用配药窗口','0'),
+    ('107','门诊','门诊是否启用LIS接口','0'),
+    ('108','门诊','门诊发票是否打印收费项目明细','0'),
+    ('109','门诊','门诊发票是否打印药品明细','0'),
+    ('110','药库系统','药品价格保留几位小数','2');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (
