@@ -2,8 +2,10 @@ using System;
 using System.Data;
 using BusinessFacade.His.Common;
 using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.Inpatient;
 using EntityData.His.Common;
 using EntityData.His.EMRPAD;
+using EntityData.His.Inpatient;
 using Xunit;
 
 namespace Tests
@@ -91,6 +93,41 @@ namespace Tests
             Assert.Single(byCard.Rows);
             Assert.Equal("张三" + id, byCard.Rows[0]["PATIENTNAME"]);
             Assert.Equal(id, patients.FindPatientInfoByDiagnoseid(id).Tables[0].Rows[0]["DIAGNOSEID"]);
+
+            // FindByPatientname finds admitted patients: the patient is admitted to a ward of the test's own.
+            TOfficeData ward = new TOfficeData();
+            ward.Officeid = "N" + id;
+            ward.Office = "内科病区" + id;
+            ward.Limitfund = 0;
+            server.Get<TOfficeFacade>().Insert(ward);
+            ChargeKindData kind = new ChargeKindData();
+            DataRow k = kind.Tables["S_CHARGE_KIND"].NewRow();
+            k["CHARGEKINDID"] = "new";
+            k["CHARGEKIND"] = "自费" + id;
+            k["ALLOWARREARAGE"] = 0m;
+            kind.Tables["S_CHARGE_KIND"].Rows.Add(k);
+            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
+            kinds.insertEntity(kind);
+            InHosRecordData record = new InHosRecordData();
+            DataRow r = record.Tables[0].NewRow();
+            r["INHOSID"] = string.Empty;
+            r["DIAGNOSEID"] = id;
+            r["CURRENTINHOSMARK"] = 1;
+            r["INHOSTIMES"] = 1;
+            r["INHOSSTATE"] = 0;
+            r["FEETYPEID"] = kinds.HNFindKindIDByKind("自费" + id).Tables[0].Rows[0]["CHARGEKINDID"];
+            r["ENTERHOSOFFICEID"] = "N" + id;
+            r["INHOSOFFICEID"] = "N" + id;
+            r["ENTERHOSDATE"] = DateTime.Now;
+            r["ADVANCEMONEY"] = 0m;
+            r["OPERATORID"] = "0001";
+            record.Tables[0].Rows.Add(r);
+            string advanceId = string.Empty;
+            server.Get<InHosRecordFacade>().insertEntity(ref record, patients.FindByPrimaryKey(id), null, new BedFileData(), ref advanceId, false);
+
+            DataTable byName = patients.FindByPatientname("张三" + id, "男", "1980").Tables[0];
+            Assert.Single(byName.Rows);
+            Assert.Equal(record.Tables[0].Rows[0]["INHOSID"], byName.Rows[0]["INHOSID"]);
         }
 
         [Fact]
