@@ -27,20 +27,21 @@ namespace Tests
             return DateTime.Now.Ticks.ToString().Substring(8);
         }
 
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
         [Fact]
         public void DiagnosisIsAddedAndReadByItsOffice()
         {
             T_DIAGNOSEFacade diagnoses = server.Get<T_DIAGNOSEFacade>();
             string office = "内科" + Key();
             T_DIAGNOSEData input = new T_DIAGNOSEData();
-            DataRow row = input.Tables["T_DIAGNOSE"].NewRow();
-            row["CODENO"] = "new";
-            row["SPELLNO"] = "GM";
-            row["SICKNESSNAME"] = "感冒";
-            row["ICD"] = "J00";
-            row["OFFICE"] = office;
-            row["SPECIAL"] = "否";
-            input.Tables["T_DIAGNOSE"].Rows.Add(row);
+            Row(input, "T_DIAGNOSE", "CODENO", "new", "SPELLNO", "GM", "SICKNESSNAME", "感冒", "ICD", "J00", "OFFICE", office, "SPECIAL", "否");
             diagnoses.insertEntity(input);
 
             DataTable found = diagnoses.FindAllbyOddicewu(office).Tables[0];
@@ -87,48 +88,24 @@ namespace Tests
             server.Get<TOfficeFacade>().Insert(office);
 
             MedUsageData usage = new MedUsageData();
-            DataRow u = usage.Tables["C_MEDUSAGE"].NewRow();
-            u["USAGEID"] = "new";
-            u["MEDUSAGE"] = "口服" + key;
-            u["STOPFLAG"] = 0;
-            usage.Tables["C_MEDUSAGE"].Rows.Add(u);
+            Row(usage, "C_MEDUSAGE", "USAGEID", "new", "MEDUSAGE", "口服" + key, "STOPFLAG", 0);
             MedUsageFacade usages = server.Get<MedUsageFacade>();
             usages.insertEntity(usage);
             string usageId = usages.FindAll().Tables[0].Select("MEDUSAGE='口服" + key + "'")[0]["USAGEID"].ToString();
 
             CodexMainData drug = new CodexMainData();
-            DataRow d = drug.Tables["T_CODEX"].NewRow();
-            d["LEECHDOMNO"] = "Y" + key;
-            d["CURRENCYNAME"] = "阿莫西林" + key;
-            d["LEECHDOMCLASS"] = "西药";
-            drug.Tables["T_CODEX"].Rows.Add(d);
+            Row(drug, "T_CODEX", "LEECHDOMNO", "Y" + key, "CURRENCYNAME", "阿莫西林" + key, "LEECHDOMCLASS", "西药");
             server.Get<CodexMainFacade>().insertEntity(drug);
 
             CodexChildData detail = new CodexChildData();
-            DataRow c = detail.Tables["T_CODEX_DETAIL"].NewRow();
-            c["LEECHDOMDETAILNO"] = "new";
-            c["LEECHDOMNO"] = "Y" + key + "01";
-            c["TRADENAME"] = "阿莫西林胶囊" + key;
-            c["SPECS"] = "0.25g*24";
-            c["RETAILPRICE"] = 12.5m;
-            detail.Tables["T_CODEX_DETAIL"].Rows.Add(c);
+            Row(detail, "T_CODEX_DETAIL", "LEECHDOMDETAILNO", "new", "LEECHDOMNO", "Y" + key + "01", "TRADENAME", "阿莫西林胶囊" + key, "SPECS", "0.25g*24",
+                "RETAILPRICE", 12.5m);
             server.Get<CodexChildFacade>().insertEntity(detail);
 
             ClinicPhysicianRecipeData recipe = new ClinicPhysicianRecipeData();
-            DataRow r = recipe.Tables["CLINICPHYSICIANRECIPE"].NewRow();
-            r["CLINICRECIPEID"] = "1";
-            r["RECIPELISTNUM"] = 1;
-            r["COORDINATORID"] = "F" + key;
-            r["REGISTERID"] = "G" + key;
-            r["DIAGNOSEID"] = "D" + key;
-            r["RECIPECONTENT"] = "Y" + key + "0101";
-            r["RECIPETYPE"] = "药品费";
-            r["USAGEID"] = usageId;
-            r["EXECOFFICEID"] = "R" + key;
-            r["AMOUNT"] = 2m;
-            r["UNITPRICE"] = 12.5m;
-            r["TOTALMONEY"] = 25m;
-            recipe.Tables["CLINICPHYSICIANRECIPE"].Rows.Add(r);
+            Row(recipe, "CLINICPHYSICIANRECIPE", "CLINICRECIPEID", "1", "RECIPELISTNUM", 1, "COORDINATORID", "F" + key, "REGISTERID", "G" + key,
+                "DIAGNOSEID", "D" + key, "RECIPECONTENT", "Y" + key + "0101", "RECIPETYPE", "药品费", "USAGEID", usageId, "EXECOFFICEID", "R" + key,
+                "AMOUNT", 2m, "UNITPRICE", 12.5m, "TOTALMONEY", 25m);
             ClinicPhysicianRecipeFacade recipes = server.Get<ClinicPhysicianRecipeFacade>();
             recipes.insertEntity(recipe);
 

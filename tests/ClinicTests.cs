@@ -28,18 +28,21 @@ namespace Tests
             return DateTime.Now.Ticks.ToString().Substring(8);
         }
 
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
         [Fact]
         public void SickTypeIsAddedFoundByKeyAndListed()
         {
             SickTypeFacade sickTypes = server.Get<SickTypeFacade>();
             string id = "S" + Key();
             SickTypeData input = new SickTypeData();
-            DataRow row = input.Tables["D_SICKTYPE"].NewRow();
-            row["SICKTYPEID"] = id;
-            row["CODENO"] = id;
-            row["SPELLNO"] = "GXY";
-            row["SICKTYPE"] = "高血压 " + id;
-            input.Tables["D_SICKTYPE"].Rows.Add(row);
+            Row(input, "D_SICKTYPE", "SICKTYPEID", id, "CODENO", id, "SPELLNO", "GXY", "SICKTYPE", "高血压 " + id);
             sickTypes.insertEntity(input);
 
             Assert.Equal("高血压 " + id, sickTypes.FindByPrimaryKey(id).Tables["D_SICKTYPE"].Rows[0]["SICKTYPE"]);
@@ -53,11 +56,7 @@ namespace Tests
         {
             string code = "K" + Key();
             OperatorData op = new OperatorData();
-            DataRow o = op.Tables["T_OPERATOR"].NewRow();
-            o["OPERATORID"] = "new";
-            o["CODENO"] = code;
-            o["OPERATORNAME"] = "收款员" + code;
-            op.Tables["T_OPERATOR"].Rows.Add(o);
+            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "收款员" + code);
             op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
             op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
             OperatorFacade operators = server.Get<OperatorFacade>();
@@ -67,17 +66,8 @@ namespace Tests
             ClinicCashCollectFacade collects = server.Get<ClinicCashCollectFacade>();
             DateTime start = new DateTime(2026, 12, 12, 8, 0, 0);
             ClinicCashCollectData input = new ClinicCashCollectData();
-            DataRow row = input.Tables["D_CLINICCASHCOLLECT"].NewRow();
-            row["COLLECTNO"] = code;
-            row["OPERATORID"] = operatorId;
-            row["STARTTIME"] = start;
-            row["ENDTIME"] = start.AddHours(9);
-            row["OPERATETIME"] = start.AddHours(9);
-            row["INCOMECASH"] = 1200m;
-            row["INCOMEPOS"] = 300m;
-            row["INCOMETOTAL"] = 1500m;
-            row["HANDINMONEY"] = 1500m;
-            input.Tables["D_CLINICCASHCOLLECT"].Rows.Add(row);
+            Row(input, "D_CLINICCASHCOLLECT", "COLLECTNO", code, "OPERATORID", operatorId, "STARTTIME", start, "ENDTIME", start.AddHours(9),
+                "OPERATETIME", start.AddHours(9), "INCOMECASH", 1200m, "INCOMEPOS", 300m, "INCOMETOTAL", 1500m, "HANDINMONEY", 1500m);
             collects.insertEntity(input);
 
             DataRow[] found = collects.FindAllByDate(start.Date, start.Date.AddDays(1)).Tables["D_CLINICCASHCOLLECT"].Select("COLLECTNO='" + code + "'");
@@ -87,14 +77,6 @@ namespace Tests
             Assert.Empty(collects.FindAllByDate(start.Date.AddDays(1), start.Date.AddDays(2)).Tables["D_CLINICCASHCOLLECT"].Select("COLLECTNO='" + code + "'"));
         }
 
-        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
-        {
-            DataRow row = data.Tables[table].NewRow();
-            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
-            data.Tables[table].Rows.Add(row);
-            return row;
-        }
-
         [Fact]
         public void ChargeLinesPutInForAnOutpatientAreFoundByDiagnoseIDAndTakenFromTheCard()
         {
@@ -102,14 +84,17 @@ namespace Tests
             CardTypesFacade types = server.Get<CardTypesFacade>();
             int typeNo = types.SelectCurrentItemsNo();
             CardTypesData type = new CardTypesData();
-            Row(type, "T_CARD_TYPES", "TYPE_NO", typeNo, "TYPE_NAME", "Clinic " + key, "IS_FEECHARGING_CARD", 0, "CARDKIND", 0, "ACTIVE_CONDITION", 1);
+            Row(type, "T_CARD_TYPES", "TYPE_NO", typeNo, "TYPE_NAME", "Clinic " + key, "IS_FEECHARGING_CARD", 0, "CARDKIND", 0,
+                "ACTIVE_CONDITION", 1);
             types.insertEntity(type);
             CardAuthorizationData card = new CardAuthorizationData();
-            Row(card, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", "0", "TYPEID", typeNo, "DIAGNOSEID", "", "RANDOMCODE", "09", "PASSWORD", "1", "PATIENTNAME", "门诊病人" + key);
+            Row(card, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", "0", "TYPEID", typeNo, "DIAGNOSEID", "", "RANDOMCODE", "09", "PASSWORD", "1",
+                "PATIENTNAME", "门诊病人" + key);
             DataRow issued = server.Get<CardAuthorizationFacade>().insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0];
             string diagnoseId = issued["DIAGNOSEID"].ToString();
             CardAuthorizationData saving = new CardAuthorizationData();
-            Row(saving, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", issued["ACCOUNT_ID"], "CARDID", issued["CARDID"], "DIAGNOSEID", diagnoseId, "ADDMONEY", 100m, "SAVINGMODE", 1m, "BUSINESSTYPE", "充值");
+            Row(saving, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", issued["ACCOUNT_ID"], "CARDID", issued["CARDID"], "DIAGNOSEID", diagnoseId,
+                "ADDMONEY", 100m, "SAVINGMODE", 1m, "BUSINESSTYPE", "充值");
             server.Get<CardSavingFacade>().insertEntity(saving);
 
             TOfficeData office = new TOfficeData();
@@ -132,13 +117,15 @@ namespace Tests
             invoiceItems.insertEntity(invoiceItem);
             string invoiceItemId = invoiceItems.FindAllByID().Tables[0].Select("INVOICEITEM='检查费" + key + "'")[0]["INVOICEID"].ToString();
             ChargeItemData item = new ChargeItemData();
-            Row(item, "D_SUMMARY_INFO", "ITEMID", "new", "CHARGEITEM", "胸片" + key, "SUMMARY", "检查费", "UNIT", "次", "UNITPRICE", 30m, "CLINICINVOICEID", invoiceItemId);
+            Row(item, "D_SUMMARY_INFO", "ITEMID", "new", "CHARGEITEM", "胸片" + key, "SUMMARY", "检查费", "UNIT", "次", "UNITPRICE", 30m,
+                "CLINICINVOICEID", invoiceItemId);
             ChargeItemFacade items = server.Get<ChargeItemFacade>();
             items.insertEntity(item);
             string itemId = items.GetItemID("胸片" + key);
 
             DetailAccountData lines = new DetailAccountData();
-            Row(lines, "D_DETAIL_ACCOUNT", "DETAILACCOUNTID", "1", "DIAGNOSEID", diagnoseId, "REGISTERID", "R" + key, "ITEMID", itemId, "SUMMARY", "检查费",
+            Row(lines, "D_DETAIL_ACCOUNT", "DETAILACCOUNTID", "1", "DIAGNOSEID", diagnoseId, "REGISTERID", "R" + key, "ITEMID", itemId,
+                "SUMMARY", "检查费",
                 "AMOUNT", 1m, "UNITPRICE", 30m, "MONEY", 30m, "SELFMONEY", 30m, "OPERATORID", "0001", "EXECOFFICEID", "E" + key, "DOCTORID", doctorId,
                 "SICKTYPEID", kindId, "CANCELMARK", 0m, "ORDERID", "1", "PITCHON", false);
             EcipeMedicineData medicine = new EcipeMedicineData();

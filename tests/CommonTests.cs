@@ -26,18 +26,20 @@ namespace Tests
             return DateTime.Now.Ticks.ToString().Substring(8);
         }
 
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
         [Fact]
         public void CityIsNumberedAddedAndListed()
         {
             string name = "城" + Key();
             CityData input = new CityData();
-            DataRow row = input.Tables["T_CITY"].NewRow();
-            row["CITYID"] = "new";
-            row["CODENO"] = "Z" + name;
-            row["CITY"] = name;
-            row["MARK"] = "市";
-            row["FLAG"] = "县级";
-            input.Tables["T_CITY"].Rows.Add(row);
+            Row(input, "T_CITY", "CITYID", "new", "CODENO", "Z" + name, "CITY", name, "MARK", "市", "FLAG", "县级");
             CityFacade cities = server.Get<CityFacade>();
             cities.insertEntity(input);
 
@@ -55,14 +57,8 @@ namespace Tests
         {
             string name = "检查费" + Key();
             ChargeKindData input = new ChargeKindData();
-            DataRow row = input.Tables["S_CHARGE_KIND"].NewRow();
-            row["CHARGEKINDID"] = "new";
-            row["CODENO"] = "J" + Key();
-            row["CHARGEKIND"] = name;
-            row["USECONFINE"] = "门诊";
-            row["ALLOWARREARAGE"] = 0m;
-            row["ISNOTMEDINSURANCE"] = "是";
-            input.Tables["S_CHARGE_KIND"].Rows.Add(row);
+            Row(input, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CODENO", "J" + Key(), "CHARGEKIND", name, "USECONFINE", "门诊", "ALLOWARREARAGE", 0m,
+                "ISNOTMEDINSURANCE", "是");
             ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
             kinds.insertEntity(input);
 
@@ -79,13 +75,8 @@ namespace Tests
         {
             string id = "PI" + Key();
             PatientInfoData input = new PatientInfoData();
-            DataRow row = input.Tables["T_PATIENT_INFO"].NewRow();
-            row["DIAGNOSEID"] = id;
-            row["CARDID"] = "C" + id;
-            row["PATIENTNAME"] = "张三" + id;
-            row["SEX"] = "男";
-            row["BIRTHDAY"] = new DateTime(1980, 5, 6);
-            input.Tables["T_PATIENT_INFO"].Rows.Add(row);
+            Row(input, "T_PATIENT_INFO", "DIAGNOSEID", id, "CARDID", "C" + id, "PATIENTNAME", "张三" + id, "SEX", "男",
+                "BIRTHDAY", new DateTime(1980, 5, 6));
             PatientInfoFacade patients = server.Get<PatientInfoFacade>();
             patients.insertEntity(input);
 
@@ -101,27 +92,13 @@ namespace Tests
             ward.Limitfund = 0;
             server.Get<TOfficeFacade>().Insert(ward);
             ChargeKindData kind = new ChargeKindData();
-            DataRow k = kind.Tables["S_CHARGE_KIND"].NewRow();
-            k["CHARGEKINDID"] = "new";
-            k["CHARGEKIND"] = "自费" + id;
-            k["ALLOWARREARAGE"] = 0m;
-            kind.Tables["S_CHARGE_KIND"].Rows.Add(k);
+            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + id, "ALLOWARREARAGE", 0m);
             ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
             kinds.insertEntity(kind);
             InHosRecordData record = new InHosRecordData();
-            DataRow r = record.Tables[0].NewRow();
-            r["INHOSID"] = string.Empty;
-            r["DIAGNOSEID"] = id;
-            r["CURRENTINHOSMARK"] = 1;
-            r["INHOSTIMES"] = 1;
-            r["INHOSSTATE"] = 0;
-            r["FEETYPEID"] = kinds.HNFindKindIDByKind("自费" + id).Tables[0].Rows[0]["CHARGEKINDID"];
-            r["ENTERHOSOFFICEID"] = "N" + id;
-            r["INHOSOFFICEID"] = "N" + id;
-            r["ENTERHOSDATE"] = DateTime.Now;
-            r["ADVANCEMONEY"] = 0m;
-            r["OPERATORID"] = "0001";
-            record.Tables[0].Rows.Add(r);
+            Row(record, "H_INHOS_RECORD", "INHOSID", string.Empty, "DIAGNOSEID", id, "CURRENTINHOSMARK", 1, "INHOSTIMES", 1, "INHOSSTATE", 0,
+                "FEETYPEID", kinds.HNFindKindIDByKind("自费" + id).Tables[0].Rows[0]["CHARGEKINDID"],
+                "ENTERHOSOFFICEID", "N" + id, "INHOSOFFICEID", "N" + id, "ENTERHOSDATE", DateTime.Now, "ADVANCEMONEY", 0m, "OPERATORID", "0001");
             string advanceId = string.Empty;
             server.Get<InHosRecordFacade>().insertEntity(ref record, patients.FindByPrimaryKey(id), null, new BedFileData(), ref advanceId, false);
 
@@ -135,14 +112,7 @@ namespace Tests
         {
             string name = "血常规" + Key();
             ChargeItemData input = new ChargeItemData();
-            DataRow row = input.Tables["D_SUMMARY_INFO"].NewRow();
-            row["ITEMID"] = "new";
-            row["CODENO"] = "X" + Key();
-            row["CHARGEITEM"] = name;
-            row["UNIT"] = "次";
-            row["UNITPRICE"] = 25.5m;
-            row["STOPFLAG"] = 0;
-            input.Tables["D_SUMMARY_INFO"].Rows.Add(row);
+            Row(input, "D_SUMMARY_INFO", "ITEMID", "new", "CODENO", "X" + Key(), "CHARGEITEM", name, "UNIT", "次", "UNITPRICE", 25.5m, "STOPFLAG", 0);
             ChargeItemFacade items = server.Get<ChargeItemFacade>();
             items.insertEntity(input);
 
@@ -164,13 +134,7 @@ namespace Tests
             offices.Insert(ward);
 
             BedFileData input = new BedFileData();
-            DataRow row = input.Tables["H_BED_FILE"].NewRow();
-            row["OFFICEID"] = office;
-            row["BEDID"] = "01";
-            row["BEDSTATE"] = 1m;
-            row["BEDISUSE"] = 0m;
-            row["ROLLITEM"] = "";
-            input.Tables["H_BED_FILE"].Rows.Add(row);
+            Row(input, "H_BED_FILE", "OFFICEID", office, "BEDID", "01", "BEDSTATE", 1m, "BEDISUSE", 0m, "ROLLITEM", "");
             BedFileFacade beds = server.Get<BedFileFacade>();
             beds.insertEntity(input);
 
@@ -186,13 +150,7 @@ namespace Tests
         {
             string code = "G" + Key();
             OperatorData input = new OperatorData();
-            DataRow row = input.Tables["T_OPERATOR"].NewRow();
-            row["OPERATORID"] = "new";
-            row["CODENO"] = code;
-            row["OPERATORNAME"] = "收费员" + code;
-            row["ROLEID"] = "R" + code;
-            row["OFFICEID"] = "0001";
-            input.Tables["T_OPERATOR"].Rows.Add(row);
+            Row(input, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "收费员" + code, "ROLEID", "R" + code, "OFFICEID", "0001");
             DataTable attach = new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy();
             attach.Rows.Add("0001", "new");
             input.Tables.Add(attach);

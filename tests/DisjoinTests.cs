@@ -26,6 +26,14 @@ namespace Tests
             return DateTime.Now.Ticks.ToString().Substring(7);
         }
 
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
         [Fact]
         public void DoctorsArrangementIsFoundByTime()
         {
@@ -36,26 +44,15 @@ namespace Tests
             server.Get<TOfficeFacade>().Insert(room);
 
             UsersData user = new UsersData();
-            DataRow u = user.Tables["T_USERS"].NewRow();
-            u["USERID"] = "new";
-            u["USERNAME"] = "王医生" + office;
-            u["OFFICEID"] = office;
-            u["ROLE"] = "医生";
-            user.Tables["T_USERS"].Rows.Add(u);
+            Row(user, "T_USERS", "USERID", "new", "USERNAME", "王医生" + office, "OFFICEID", office, "ROLE", "医生");
             UsersFacade users = server.Get<UsersFacade>();
             users.insertEntity(user);
             string doctorId = users.FindAll().Tables[0].Select("USERNAME='王医生" + office + "'")[0]["USERID"].ToString();
 
             DateTime day = new DateTime(2026, 12, 14);
             ArranageRecordData arrangement = new ArranageRecordData();
-            DataRow a = arrangement.Tables["T_ARRANAGE_RECORD"].NewRow();
-            a["OFFICEID"] = office;
-            a["DOCTORID"] = doctorId;
-            a["EXECDATE"] = day;
-            a["WORKTYPE"] = "上午";
-            a["REGISTMAX"] = 30;
-            a["REGISTREMAIN"] = 30;
-            arrangement.Tables["T_ARRANAGE_RECORD"].Rows.Add(a);
+            Row(arrangement, "T_ARRANAGE_RECORD", "OFFICEID", office, "DOCTORID", doctorId, "EXECDATE", day, "WORKTYPE", "上午", "REGISTMAX", 30,
+                "REGISTREMAIN", 30);
             ArranageRecordFacade arrangements = server.Get<ArranageRecordFacade>();
             arrangements.insertEntity(arrangement);
 
@@ -75,24 +72,12 @@ namespace Tests
             for (int order = 1; order <= 2; order++)
             {
                 PatientInfoData patient = new PatientInfoData();
-                DataRow p = patient.Tables["T_PATIENT_INFO"].NewRow();
-                p["DIAGNOSEID"] = office + order;
-                p["PATIENTNAME"] = "排队病人" + order;
-                patient.Tables["T_PATIENT_INFO"].Rows.Add(p);
+                Row(patient, "T_PATIENT_INFO", "DIAGNOSEID", office + order, "PATIENTNAME", "排队病人" + order);
                 patients.insertEntity(patient);
 
-                DataRow q = queue.Tables["F_SCHEDUL"].NewRow();
-                q["COORDINATORID"] = office + order;
-                q["REGISTERID"] = office + order;
-                q["DIAGNOSEID"] = office + order;
-                q["OFFICEID"] = office;
-                q["DOCTORID"] = "-1";
-                q["QUEUEDATE"] = DateTime.Today;
-                q["QUEUEORDER"] = order;
-                q["QUEUESTATE"] = "等待";
-                q["SCHEDULTYPE"] = "普通";
-                q["CANCELMARK"] = 0;
-                queue.Tables["F_SCHEDUL"].Rows.Add(q);
+                Row(queue, "F_SCHEDUL", "COORDINATORID", office + order, "REGISTERID", office + order, "DIAGNOSEID", office + order,
+                    "OFFICEID", office, "DOCTORID", "-1", "QUEUEDATE", DateTime.Today, "QUEUEORDER", order, "QUEUESTATE", "等待", "SCHEDULTYPE", "普通",
+                    "CANCELMARK", 0);
             }
             SchedulFacade schedul = server.Get<SchedulFacade>();
             schedul.insertEntity(queue);
