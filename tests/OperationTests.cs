@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using BusinessFacade.His.Common;
 using BusinessFacade.His.Operation;
+using EntityData.His.Common;
 using EntityData.His.Operation;
 using Xunit;
 
@@ -21,18 +23,7 @@ namespace Tests
         public void OperationIsRegisteredFoundByKeyAndMarkedDone()
         {
             OPerationRegisterFacade register = server.Get<OPerationRegisterFacade>();
-            string no = "OP" + DateTime.Now.Ticks % 10000000000L;
-            OPerationRegisterData input = new OPerationRegisterData();
-            DataRow row = input.Tables["O_OPERATIONREGISTER"].NewRow();
-            row["OPERATIONCHECKNO"] = "C" + no;
-            row["OPERATIONNO"] = no;
-            row["INHOSID"] = "IH" + no;
-            row["PATIENTNAME"] = "Patient " + no;
-            row["AGE"] = 42m;
-            row["HOCUSTYPE"] = "General";
-            row["REGISTERDATE"] = new DateTime(2026, 12, 3, 9, 0, 0);
-            input.Tables["O_OPERATIONREGISTER"].Rows.Add(row);
-            register.insertEntity(input);
+            string no = Register(register);
 
             DataTable found = register.FindByPrimaryKey("C" + no).Tables["O_OPERATIONREGISTER"];
             Assert.Single(found.Rows);
@@ -43,6 +34,62 @@ namespace Tests
             DataRow[] done = register.FindAllByOperationNO(no).Tables["O_OPERATIONREGISTER"].Select("OPERATIONNO='" + no + "'");
             Assert.Single(done);
             Assert.Equal("2", done[0]["OPERATIONSATE"]);
+        }
+
+        [Fact]
+        public void OperationIsChargedAndItsChargesRead()
+        {
+            string no = Register(server.Get<OPerationRegisterFacade>());
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            ChargeItemData item = new ChargeItemData();
+            DataRow itemRow = item.Tables[0].NewRow();
+            itemRow["ITEMID"] = "0";
+            itemRow["CHARGEITEM"] = "Suture " + no;
+            itemRow["SUMMARY"] = "Operation";
+            itemRow["UNIT"] = "time";
+            item.Tables[0].Rows.Add(itemRow);
+            items.insertEntity(item);
+            string itemId = items.GetItemID("Suture " + no);
+
+            ChargeRegisterFacade charges = server.Get<ChargeRegisterFacade>();
+            ChargeRegisterData charge = new ChargeRegisterData();
+            DataRow row = charge.Tables[0].NewRow();
+            row["OPERATIONNO"] = no;
+            row["INHOSID"] = "IH" + no;
+            row["TYPE"] = "Operation";
+            row["CHARGEORDER"] = 0;
+            row["ITEMID"] = itemId;
+            row["AMOUNT"] = 2;
+            row["PRICE"] = 50m;
+            row["MONEY"] = 100m;
+            row["CHECK"] = 0;
+            charge.Tables[0].Rows.Add(row);
+            charges.insertEntityOld(charge);
+
+            Assert.Single(charges.FindAllNoCheck(no).Tables[0].Rows);
+            DataTable read = charges.FindAllByOperationNo(no, 0).Tables["O_CHARGRREGISTER"];
+            Assert.Single(read.Rows);
+            Assert.Equal("Suture " + no, read.Rows[0]["CHARGEITEM"]);
+            Assert.Equal(100m, read.Rows[0]["MONEY"]);
+            Assert.Equal("OF" + no, read.Rows[0]["BILLOFOFFICEID"]);
+        }
+
+        private static string Register(OPerationRegisterFacade register)
+        {
+            string no = "OP" + DateTime.Now.Ticks % 10000000000L;
+            OPerationRegisterData input = new OPerationRegisterData();
+            DataRow row = input.Tables["O_OPERATIONREGISTER"].NewRow();
+            row["OPERATIONCHECKNO"] = "C" + no;
+            row["OPERATIONNO"] = no;
+            row["INHOSID"] = "IH" + no;
+            row["PATIENTNAME"] = "Patient " + no;
+            row["OFFICEID"] = "OF" + no;
+            row["AGE"] = 42m;
+            row["HOCUSTYPE"] = "General";
+            row["REGISTERDATE"] = new DateTime(2026, 12, 3, 9, 0, 0);
+            input.Tables["O_OPERATIONREGISTER"].Rows.Add(row);
+            register.insertEntity(input);
+            return no;
         }
     }
 }

@@ -40,8 +40,8 @@ namespace IBM.Data.DB2
             Rule(@"\bOPTIMIZE\s+FOR\s+\d+\s+ROWS?\b", ""),
             // The tables live in PostgreSQL's default schema
             Rule(@"\bDB2ADMIN\.", ""),
-            // A column named CHECK, a word PostgreSQL reserves (the schema quotes it too)
-            Rule(@"(?<![\w""])CHECK\b(?!\s*\()", "\"check\""),
+            // A column named CHECK, a word PostgreSQL reserves (the schema quotes it too); a parameter @CHECK stays
+            Rule(@"(?<![\w""@:])CHECK\b(?!\s*\()", "\"check\""),
             // DB2 takes the ideographic space for a blank
             Rule("\u3000", " "),
         };
