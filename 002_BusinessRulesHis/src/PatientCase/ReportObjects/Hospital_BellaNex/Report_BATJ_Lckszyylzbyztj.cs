@@ -177,7 +177,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
                 // 1 获取所有科室代码和科室名称
                 //--------------------------------------------------------
 
-                UserDataTableDAO userdataDAO = new UserDataTableDAO(DataAccess);
+                EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex.UserDataTableDAO userdataDAO = new EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex.UserDataTableDAO(DataAccess);
                 DataSet DS_All_Dewy;
 
                 // An empty department ID means every department is reported. A non-empty ID
