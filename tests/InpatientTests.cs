@@ -38,20 +38,29 @@ namespace Tests
             }
         }
 
-        /// <summary>A ward of the test's own (no office facade compiles yet), and a charge kind put in through its facade.</summary>
+        /// <summary>A ward and a charge kind of the test's own, put in through their facades.</summary>
         private string[] WardAndChargeKind(string id)
         {
-            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE,LIMITFUND) VALUES (@P0,@P1,0)", "W" + id, "Ward " + id);
+            OfficeFacade offices = server.Get<OfficeFacade>();
+            OfficeData office = new OfficeData();
+            DataRow row = office.Tables["T_OFFICE"].NewRow();
+            row["OFFICEID"] = "0";
+            row["OFFICE"] = "Ward " + id;
+            row["LIMITFUND"] = 0m;
+            row["PARENTID"] = "0";
+            office.Tables["T_OFFICE"].Rows.Add(row);
+            offices.insertEntity(office);
+            string officeId = offices.FindAll().Tables[0].Select("OFFICE='Ward " + id + "'")[0]["OFFICEID"].ToString();
             ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
             ChargeKindData kind = new ChargeKindData();
-            DataRow row = kind.Tables["S_CHARGE_KIND"].NewRow();
+            row = kind.Tables["S_CHARGE_KIND"].NewRow();
             row["CHARGEKINDID"] = "0";
             row["CHARGEKIND"] = "Self pay " + id;
             row["ALLOWARREARAGE"] = 0.5m;
             kind.Tables["S_CHARGE_KIND"].Rows.Add(row);
             kinds.insertEntity(kind);
             string kindId = kinds.FindAll().Tables[0].Select("CHARGEKIND='Self pay " + id + "'")[0]["CHARGEKINDID"].ToString();
-            return new string[] { "W" + id, kindId };
+            return new string[] { officeId, kindId };
         }
 
         private static string Admit(InHosRecordFacade records, string diagnoseId, string ward, string kind)
