@@ -330,7 +330,7 @@ namespace BusinessFacade.His.Common
                     ftpConfig += string.Format("{0}|", node.Attributes["Port"].Value);
                     ftpConfig += string.Format("{0}|", node.Attributes["UserName"].Value);
                     string password = node.Attributes["Password"].Value;
-                    ftpConfig += Sylatro.Framework.Common.EncryptDecrypt.Decrypt(password);
+                    ftpConfig += this.Decrypt(password);
                 }
             }
             return ftpConfig;
