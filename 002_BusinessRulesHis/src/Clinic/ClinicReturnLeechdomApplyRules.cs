@@ -4,6 +4,7 @@ using EntityData.His.Clinic;
 using EntityDAO.His.Clinic;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
+using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Clinic
 {

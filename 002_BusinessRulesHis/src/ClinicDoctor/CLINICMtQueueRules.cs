@@ -3,6 +3,7 @@ using Sylatro.Data;
 using IBusinessRules.His.ClinicDoctor;
 using EntityDAO.His.ClinicDoctor;
 using EntityDAO.His.Storeroom;
+using EntityDAO.His.Common;
 using EntityData.His.ClinicDoctor;
 using SystemFramework.NewCommon;
 

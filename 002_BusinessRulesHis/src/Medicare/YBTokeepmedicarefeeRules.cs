@@ -6,6 +6,7 @@ using IBusinessRules.His.Medicare;
 using Sylatro.Data;
 using System.Data;
 using EntityDAO.His.Storeroom;
+using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Medicare
 {

@@ -3,6 +3,7 @@ using Sylatro.Data;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
+using EntityDAO.His.Common;
 namespace BusinessRules.His.Storeroom
 {
     /// <summary>
