@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using BusinessFacade.His.Inpatient;
 using BusinessFacade.His.Medicare;
+using EntityData.His.Inpatient;
 using EntityData.His.Medicare;
 using Xunit;
 
@@ -47,17 +49,25 @@ namespace Tests
         }
 
         [Fact]
-        public void MedicareTypeReportIsPutInAndReadByStay()
+        public void MedicareTypeReportCountsTheStaysLeftInItsPeriod()
         {
-            MedicareTypeReportFacade reports = server.Get<MedicareTypeReportFacade>();
             string inHosId = "MR" + DateTime.Now.Ticks % 10000000000L;
+            LeaveHosRecordData leave = new LeaveHosRecordData();
+            DataRow left = leave.Tables["H_LEAVEHOS_RECORD"].NewRow();
+            left["INHOSID"] = inHosId;
+            left["CURRENTINHOSMARK"] = 1;
+            left["LEAVEHOSTRANSACTDATE"] = new DateTime(2026, 12, 5, 10, 0, 0);
+            leave.Tables["H_LEAVEHOS_RECORD"].Rows.Add(left);
+            server.Get<LeaveHosRecordFacade>().insertEntity(leave);
+
+            MedicareTypeReportFacade reports = server.Get<MedicareTypeReportFacade>();
             MedicareTypeReportData input = new MedicareTypeReportData();
             DataRow row = input.Tables["T_MEDICARETYPE_REPORT"].NewRow();
             row["REPORTID"] = 0;
             row["INHOSID"] = inHosId;
             row["CURRENTINHOSMARK"] = 1;
             row["PATIENTNAME"] = "Patient " + inHosId;
-            row["MEDICATETYPE"] = "City";
+            row["MEDICATETYPE"] = "T" + inHosId;
             row["TOTALMONEY"] = 880m;
             row["INHOSDAYS"] = 6;
             input.Tables["T_MEDICARETYPE_REPORT"].Rows.Add(row);
@@ -65,8 +75,11 @@ namespace Tests
 
             DataTable found = reports.MedicareReportByInHosID(inHosId, 1).Tables["T_MEDICARETYPE_REPORT"];
             Assert.Single(found.Rows);
-            Assert.Equal(880m, found.Rows[0]["TOTALMONEY"]);
-            Assert.Equal(6, found.Rows[0]["INHOSDAYS"]);
+            DataTable report = reports.MedicareReport("2026-12-01", "2026-12-31", "T" + inHosId).Tables["T_MEDICARETYPE_REPORT"];
+            Assert.Single(report.Rows);
+            Assert.Equal(880m, report.Rows[0]["TOTALMONEY"]);
+            Assert.Equal(6, report.Rows[0]["INHOSDAYS"]);
+            Assert.Empty(reports.MedicareReport("2026-12-06", "2026-12-31", "T" + inHosId).Tables["T_MEDICARETYPE_REPORT"].Rows);
         }
     }
 }
