@@ -1,0 +1,120 @@
+using System;
+using System.Collections;
+using System.Data;
+using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.ProvideService;
+using EntityData.His.EMRPAD;
+using EntityData.His.ProvideService;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 27: ProvideService, through the server's facades.</summary>
+    [Collection("server")]
+    public class ProvideServiceTests
+    {
+        private readonly ServerFixture server;
+
+        public ProvideServiceTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void PackIsAddedThenRequestedAndTheRequestIsRead()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            string office = "G" + key;
+            TOfficeData room = new TOfficeData();
+            room.Officeid = office;
+            room.Office = "供应室" + key;
+            server.Get<TOfficeFacade>().Insert(room);
+
+            PackageDictionayData dictionary = new PackageDictionayData();
+            DataRow d = dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].NewRow();
+            d["PACKAGEID"] = 0;
+            d["PACKAGENAME"] = "换药包" + key;
+            d["SPECS"] = "小";
+            d["UNIT"] = "个";
+            d["PROVIDEPRICE"] = 5m;
+            d["DESINFECTIONPRICE"] = 2.5m;
+            d["STOPFLAG"] = 0;
+            dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].Rows.Add(d);
+            ProvideServicePackedFacade packages = server.Get<ProvideServicePackedFacade>();
+            packages.insertEntity(dictionary);
+            int packageId = Convert.ToInt32(packages.FindAllInfo().Tables["PRS_PACKAGEDICTIONARY_RECORD"].Select("PACKAGENAME='换药包" + key + "'")[0]["PACKAGEID"]);
+
+            DesinfectionManageData line = new DesinfectionManageData();
+            DataRow m = line.Tables["PRS_DESINFECTION_MANAGE"].NewRow();
+            m["DESINFECTIONNO"] = "XD" + key;
+            m["DESINFECTIONSMALLNO"] = 1;
+            m["PACKAGEID"] = packageId;
+            m["AMOUNT"] = 10;
+            m["DESINFECTIONPRICE"] = 2.5m;
+            m["PROVIDEPRICE"] = 5m;
+            m["MONEY"] = 25m;
+            m["STOREROOMID"] = office;
+            m["BELONGOFFICEID"] = office;
+            m["PACKSTATE"] = 1;
+            m["ADDSTATE"] = 0;
+            m["OPERATEDATE"] = DateTime.Now;
+            line.Tables["PRS_DESINFECTION_MANAGE"].Rows.Add(m);
+            server.Get<DesinfectionManageFacade>().insertEntity(line);
+
+            PackData pack = new PackData();
+            DataRow p = pack.Tables["PRS_PACK"].NewRow();
+            p["PACKNO"] = "";
+            p["PACKSMALLNO"] = 0;
+            p["DESINFECTIONNO"] = "XD" + key;
+            p["DESINFECTIONSMALLNO"] = 1;
+            p["PACKAGEID"] = packageId;
+            p["AMOUNT"] = 4;
+            p["DESINFECTIONPRICE"] = 2.5m;
+            p["PROVIDEPRICE"] = 5m;
+            p["MONEY"] = 10m;
+            p["STOREROOMID"] = office;
+            p["BELONGOFFICEID"] = office;
+            p["OPERATORID"] = "0001";
+            p["OPERATEDATE"] = DateTime.Today;
+            p["PACKSTATE"] = 0;
+            pack.Tables["PRS_PACK"].Rows.Add(p);
+            PackFacade packs = server.Get<PackFacade>();
+            packs.insertEntity(pack);
+
+            DataTable open = packs.FindPackInfo(office, 0).Tables[0];
+            Assert.Single(open.Rows);
+            Assert.Equal("供应室" + key, open.Rows[0]["STOREROOM"]);
+            string packNo = open.Rows[0]["PACKNO"].ToString();
+            Assert.StartsWith("DB", packNo);
+            DataRow packed = packs.FindByPrimaryKey(new ArrayList { packNo, 1 }).Tables["PRS_PACK"].Rows[0];
+            Assert.Equal(4, Convert.ToInt32(packed["AMOUNT"]));
+
+            PackageRequestData request = new PackageRequestData();
+            DataRow r = request.Tables["PRS_PACKAGEREQUEST"].NewRow();
+            r["REQUESTID"] = "";
+            r["REQUESTDETAILID"] = 1;
+            r["PACKAGEID"] = packageId;
+            r["REQUISITIONAMOUNT"] = 4;
+            r["PROVIDEPRICE"] = 5m;
+            r["DESINFECTIONPRICE"] = 2.5m;
+            r["MONEY"] = 20m;
+            r["STOREROOMID"] = office;
+            r["REQUISITIONDEPARTID"] = office;
+            r["REQUISITIONPERSONID"] = "0001";
+            r["STATE"] = 0;
+            r["REQUESTTYPE"] = 1;
+            r["BATCHSERIAL"] = packNo;
+            request.Tables["PRS_PACKAGEREQUEST"].Rows.Add(r);
+            PackageRequestFacade requests = server.Get<PackageRequestFacade>();
+            requests.insertEntity(request);
+
+            DataTable pending = requests.FindInvoiceInfobyOfficeID(office, false).Tables[0];
+            Assert.Single(pending.Rows);
+            DataTable found = requests.FindRequestByRequestID(pending.Rows[0]["REQUESTID"].ToString()).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("换药包" + key, found.Rows[0]["PACKAGENAME"]);
+            Assert.Equal(4, Convert.ToInt32(found.Rows[0]["REQUISITIONAMOUNT"]));
+            Assert.Equal(packNo, found.Rows[0]["BATCHSERIAL"]);
+        }
+    }
+}
