@@ -11826,6 +11826,11 @@ INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('2','公共','是否使用一卡通','0'),
     ('3','住院','出院发票领用方式','0'),
     ('4','医生','是否启用新自动附属医嘱','0');
+-- Registration runs without triage, refunds no booking fee on cancelling and uses no outpatient account closing.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('R1','挂号','是否启用分诊管理','0'),
+    ('R2','挂号','挂号退号是否退预约费','0'),
+    ('R3','门诊','门诊是否使用结帐功能','0');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (

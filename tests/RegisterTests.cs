@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.Register;
+using EntityData.His.Common;
+using EntityData.His.EMRPAD;
+using EntityData.His.Register;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 28: Register, through the server's facades.</summary>
+    [Collection("server")]
+    public class RegisterTests
+    {
+        private readonly ServerFixture server;
+
+        public RegisterTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        private static string Key()
+        {
+            return DateTime.Now.Ticks.ToString().Substring(8);
+        }
+
+        [Fact]
+        public void RegistrationIsFoundByItsNumberAndCancelled()
+        {
+            string key = Key();
+            TOfficeData room = new TOfficeData();
+            room.Officeid = "R" + key;
+            room.Office = "内科" + key;
+            server.Get<TOfficeFacade>().Insert(room);
+            PatientInfoData patient = new PatientInfoData();
+            DataRow p = patient.Tables["T_PATIENT_INFO"].NewRow();
+            p["DIAGNOSEID"] = "RG" + key;
+            p["PATIENTNAME"] = "挂号病人" + key;
+            patient.Tables["T_PATIENT_INFO"].Rows.Add(p);
+            server.Get<PatientInfoFacade>().insertEntity(patient);
+
+            RegisterInfoData input = new RegisterInfoData();
+            DataRow r = input.Tables["T_REGISTER_INFO"].NewRow();
+            r["REGISTERID"] = "";
+            r["CANCELMARK"] = "0";
+            r["DIAGNOSEID"] = "RG" + key;
+            r["BESPEAKID"] = "";
+            r["REGISTERCLASS"] = "普通";
+            r["REGISTERFEE"] = 5m;
+            r["EXAMINEMONEY"] = 10m;
+            r["CASECOST"] = 1m;
+            r["CHECKFEE"] = 0m;
+            r["BESPEAKMONEY"] = 0m;
+            r["OPERATEDATE"] = DateTime.Now;
+            r["BALANCEMARK"] = "0";
+            r["BALANCESTATE"] = 0;
+            r["REGISTEROFFICEID"] = "R" + key;
+            r["DOCTORID"] = "-1";
+            r["OPERATORID"] = "0001";
+            r["DIAGNOSESTATE"] = 0;
+            input.Tables["T_REGISTER_INFO"].Rows.Add(r);
+            RegisterInfoFacade registers = server.Get<RegisterInfoFacade>();
+            string registerId = registers.insertEntity(input).Tables[0].Rows[0]["REGISTERID"].ToString();
+
+            DataTable found = registers.FindByRegisterID(registerId).Tables["T_REGISTER_INFO"];
+            Assert.Single(found.Rows);
+            Assert.Equal("挂号病人" + key, found.Rows[0]["PATIENTNAME"]);
+            Assert.Equal("内科" + key, found.Rows[0]["OFFICE"]);
+
+            decimal returned;
+            Assert.False(registers.CancelRegister(found.DataSet, "0002", true, out returned));
+            Assert.Equal(16m, returned);
+            Assert.Empty(registers.FindByRegisterID(registerId).Tables["T_REGISTER_INFO"].Rows);
+            DataTable all = registers.GetByRegisterID(registerId).Tables["T_REGISTER_INFO"];
+            Assert.Equal(2, all.Rows.Count);
+            Assert.Equal(-5m, Convert.ToDecimal(all.Select("CANCELMARK='2'")[0]["REGISTERFEE"]));
+        }
+
+        [Fact]
+        public void BlackListEntryIsFoundByIdentityCardAndUnlocked()
+        {
+            string card = "3301" + Key();
+            RegisterBlackListData input = new RegisterBlackListData();
+            DataRow row = input.Tables["T_REGISTER_BLACKLIST"].NewRow();
+            row["IDENTITYCARD"] = card;
+            row["IDENTITYNAME"] = "身份证";
+            row["LOCKSTATE"] = 1;
+            row["PATIENTNAME"] = "爽约者" + card;
+            row["TELEPHONE"] = "123";
+            input.Tables["T_REGISTER_BLACKLIST"].Rows.Add(row);
+            RegisterBlackListFacade blackList = server.Get<RegisterBlackListFacade>();
+            blackList.insertEntity(input);
+
+            DataTable found = blackList.FindByIdentitycard(card).Tables["T_REGISTER_BLACKLIST"];
+            Assert.Single(found.Rows);
+            Assert.Equal("爽约者" + card, found.Rows[0]["PATIENTNAME"]);
+            Assert.Equal(1, Convert.ToInt32(found.Rows[0]["LOCKSTATE"]));
+
+            Assert.Equal(1, blackList.UpdateLockState(card, 0));
+            Assert.Equal(0, Convert.ToInt32(blackList.FindByIdentitycard(card).Tables[0].Rows[0]["LOCKSTATE"]));
+        }
+    }
+}
