@@ -10952,6 +10952,8 @@ CREATE TABLE P_MAXID (
     BUSINESSMARK varchar,
     MARK varchar
 );
+-- The outpatient dispensing counter, which PharmacyMaxID.getMaxDiagID steps and never creates.
+INSERT INTO P_MAXID (MAXID, BUSINESSMARK) VALUES (0, 'DiagID');
 
 DROP TABLE IF EXISTS RIS_COMMONREPORT CASCADE;
 CREATE TABLE RIS_COMMONREPORT (
@@ -11831,6 +11833,9 @@ INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('R1','挂号','是否启用分诊管理','0'),
     ('R2','挂号','挂号退号是否退预约费','0'),
     ('R3','门诊','门诊是否使用结帐功能','0');
+-- Outpatient dispensing takes stock off when the prescription is charged, not when it is dispensed.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('P1','药房','何时减库存','1');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (

@@ -1,0 +1,124 @@
+using System;
+using System.Data;
+using BusinessFacade.His.Clinic;
+using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.Pharmacy;
+using EntityData.His.Clinic;
+using EntityData.His.Common;
+using EntityData.His.EMRPAD;
+using EntityData.His.Pharmacy;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 26: Pharmacy, through the server's facades.</summary>
+    [Collection("server")]
+    public class PharmacyTests
+    {
+        private readonly ServerFixture server;
+
+        public PharmacyTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        private static string Key()
+        {
+            return DateTime.Now.Ticks.ToString().Substring(8);
+        }
+
+        [Fact]
+        public void WindowsAreNumberedInTheirPharmacyAndListed()
+        {
+            string pharmacy = "Y" + Key();
+            PharmacyWindowFacade windows = server.Get<PharmacyWindowFacade>();
+            for (int i = 1; i <= 2; i++)
+            {
+                PharmacyWindowData input = new PharmacyWindowData();
+                DataRow row = input.Tables["P_PHARMACYWINDOW"].NewRow();
+                row["PHARMACYID"] = pharmacy;
+                row["WINDOWID"] = "0";
+                row["WINDOWNAME"] = "发药窗口" + i;
+                row["OPENSTATE"] = 0;
+                row["RECIPENUM"] = 0;
+                row["WINDOWTYPE"] = "门诊";
+                input.Tables["P_PHARMACYWINDOW"].Rows.Add(row);
+                windows.insertEntity(input);
+            }
+
+            DataTable listed = windows.FindWindowInfo(pharmacy).Tables[0];
+            Assert.Equal(2, listed.Rows.Count);
+            Assert.Equal("发药窗口2", listed.Select("WINDOWID='2'")[0]["WINDOWNAME"]);
+        }
+
+        [Fact]
+        public void DispensedPrescriptionShowsInTheRecipeDetail()
+        {
+            string key = Key();
+            string office = "F" + key;
+            TOfficeData room = new TOfficeData();
+            room.Officeid = office;
+            room.Office = "门诊内科" + key;
+            server.Get<TOfficeFacade>().Insert(room);
+            UsersData user = new UsersData();
+            DataRow u = user.Tables["T_USERS"].NewRow();
+            u["USERID"] = "new";
+            u["USERNAME"] = "李医生" + key;
+            u["OFFICEID"] = office;
+            u["ROLE"] = "医生";
+            user.Tables["T_USERS"].Rows.Add(u);
+            UsersFacade users = server.Get<UsersFacade>();
+            users.insertEntity(user);
+            string doctorId = users.FindAll().Tables[0].Select("USERNAME='李医生" + key + "'")[0]["USERID"].ToString();
+            PatientInfoData patient = new PatientInfoData();
+            DataRow p = patient.Tables["T_PATIENT_INFO"].NewRow();
+            p["DIAGNOSEID"] = "D" + key;
+            p["PATIENTNAME"] = "取药病人" + key;
+            patient.Tables["T_PATIENT_INFO"].Rows.Add(p);
+            server.Get<PatientInfoFacade>().insertEntity(patient);
+
+            EcipeMedicineData recipe = new EcipeMedicineData();
+            for (int i = 1; i <= 2; i++)
+            {
+                DataRow m = recipe.Tables["D_ECIPE_MEDICINE"].NewRow();
+                m["ORDERID"] = key + i;
+                m["DETAILACCOUNTID"] = "MX" + key;
+                m["DIAGNOSEID"] = "D" + key;
+                m["LEECHDOMNO"] = "L" + i;
+                m["AMOUNT"] = 2m;
+                m["UNITPRICE"] = 3.5m * i;
+                m["TOTALMONEY"] = 7m * i;
+                m["DOSAGE"] = 1m;
+                m["REGISTEROFFICEID"] = office;
+                m["DOCTORID"] = doctorId;
+                m["STOREROOMID"] = "";
+                m["SERIALNO"] = i;
+                m["OPERATEDATE"] = DateTime.Now;
+                m["OPERATORID"] = "0001";
+                m["CANCELMARK"] = 0;
+                m["SENDLEECHDOMMARK"] = 0;
+                recipe.Tables["D_ECIPE_MEDICINE"].Rows.Add(m);
+            }
+            server.Get<EcipeMedicineFacade>().insertEntity(recipe);
+
+            DataSet send = new DataSet();
+            DataTable t = send.Tables.Add("P_DIAGSENDLEECHDOM");
+            t.Columns.Add("DETAILACCOUNTID");
+            t.Columns.Add("EXECPHARMACYID");
+            t.Columns.Add("DOSAGEPHYSICIANID");
+            t.Columns.Add("OPERATORID");
+            t.Columns.Add("ISCHANGEPHARMACY", typeof(int));
+            t.Rows.Add("MX" + key, "Y" + key, "0002", "0002", 0);
+            DiagSendLeechdomFacade dispensing = server.Get<DiagSendLeechdomFacade>();
+            Assert.Equal(0, dispensing.insertEntity(send));
+
+            DateTime now = DateTime.Now;
+            DataTable detail = dispensing.FindClinicRecipeDetail(office, now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"), now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss")).Tables[0];
+            Assert.Single(detail.Rows);
+            Assert.Equal("取药病人" + key, detail.Rows[0]["PATIENTNAME"]);
+            Assert.Equal("李医生" + key, detail.Rows[0]["USERNAME"]);
+            Assert.Equal(21m, Convert.ToDecimal(detail.Rows[0]["MONEY"]));
+        }
+    }
+}
