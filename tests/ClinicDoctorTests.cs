@@ -1,7 +1,11 @@
 using System;
 using System.Data;
 using BusinessFacade.His.ClinicDoctor;
+using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
 using EntityData.His.ClinicDoctor;
+using EntityData.His.Common;
+using EntityData.His.EMRPAD;
 using SystemFramework.NewCommon;
 using Xunit;
 
@@ -23,20 +27,21 @@ namespace Tests
             return DateTime.Now.Ticks.ToString().Substring(8);
         }
 
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
         [Fact]
         public void DiagnosisIsAddedAndReadByItsOffice()
         {
             T_DIAGNOSEFacade diagnoses = server.Get<T_DIAGNOSEFacade>();
             string office = "内科" + Key();
             T_DIAGNOSEData input = new T_DIAGNOSEData();
-            DataRow row = input.Tables["T_DIAGNOSE"].NewRow();
-            row["CODENO"] = "new";
-            row["SPELLNO"] = "GM";
-            row["SICKNESSNAME"] = "感冒";
-            row["ICD"] = "J00";
-            row["OFFICE"] = office;
-            row["SPECIAL"] = "否";
-            input.Tables["T_DIAGNOSE"].Rows.Add(row);
+            Row(input, "T_DIAGNOSE", "CODENO", "new", "SPELLNO", "GM", "SICKNESSNAME", "感冒", "ICD", "J00", "OFFICE", office, "SPECIAL", "否");
             diagnoses.insertEntity(input);
 
             DataTable found = diagnoses.FindAllbyOddicewu(office).Tables[0];
@@ -71,6 +76,45 @@ namespace Tests
             Assert.NotNull(listed);
             Assert.Equal(7, listed.Queueno);
             Assert.Equal("7", queues.GetMaxQueueNoByOfiiceIDAndExamineName(office, "彩超室", DateTime.Today.ToString("yyyy-MM-dd")));
+        }
+
+        [Fact]
+        public void PrescriptionIsPutInAndListedWithItsDrugOfficeAndUsage()
+        {
+            string key = Key();
+            TOfficeData office = new TOfficeData();
+            office.Officeid = "R" + key;
+            office.Office = "药房" + key;
+            server.Get<TOfficeFacade>().Insert(office);
+
+            MedUsageData usage = new MedUsageData();
+            Row(usage, "C_MEDUSAGE", "USAGEID", "new", "MEDUSAGE", "口服" + key, "STOPFLAG", 0);
+            MedUsageFacade usages = server.Get<MedUsageFacade>();
+            usages.insertEntity(usage);
+            string usageId = usages.FindAll().Tables[0].Select("MEDUSAGE='口服" + key + "'")[0]["USAGEID"].ToString();
+
+            CodexMainData drug = new CodexMainData();
+            Row(drug, "T_CODEX", "LEECHDOMNO", "Y" + key, "CURRENCYNAME", "阿莫西林" + key, "LEECHDOMCLASS", "西药");
+            server.Get<CodexMainFacade>().insertEntity(drug);
+
+            CodexChildData detail = new CodexChildData();
+            Row(detail, "T_CODEX_DETAIL", "LEECHDOMDETAILNO", "new", "LEECHDOMNO", "Y" + key + "01", "TRADENAME", "阿莫西林胶囊" + key, "SPECS", "0.25g*24",
+                "RETAILPRICE", 12.5m);
+            server.Get<CodexChildFacade>().insertEntity(detail);
+
+            ClinicPhysicianRecipeData recipe = new ClinicPhysicianRecipeData();
+            Row(recipe, "CLINICPHYSICIANRECIPE", "CLINICRECIPEID", "1", "RECIPELISTNUM", 1, "COORDINATORID", "F" + key, "REGISTERID", "G" + key,
+                "DIAGNOSEID", "D" + key, "RECIPECONTENT", "Y" + key + "0101", "RECIPETYPE", "药品费", "USAGEID", usageId, "EXECOFFICEID", "R" + key,
+                "AMOUNT", 2m, "UNITPRICE", 12.5m, "TOTALMONEY", 25m);
+            ClinicPhysicianRecipeFacade recipes = server.Get<ClinicPhysicianRecipeFacade>();
+            recipes.insertEntity(recipe);
+
+            DataTable listed = recipes.FindAllRecipe("G" + key).Tables[0];
+            Assert.Single(listed.Rows);
+            Assert.Equal("阿莫西林胶囊" + key, listed.Rows[0]["RECIPECONTENT"]);
+            Assert.Equal("药房" + key, listed.Rows[0]["OFFICE"]);
+            Assert.Equal("口服" + key, listed.Rows[0]["MEDUSAGE"]);
+            Assert.Equal(25m, Convert.ToDecimal(listed.Rows[0]["TOTALMONEY"]));
         }
     }
 }

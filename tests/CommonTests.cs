@@ -1,7 +1,11 @@
 using System;
 using System.Data;
 using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.Inpatient;
 using EntityData.His.Common;
+using EntityData.His.EMRPAD;
+using EntityData.His.Inpatient;
 using Xunit;
 
 namespace Tests
@@ -22,18 +26,20 @@ namespace Tests
             return DateTime.Now.Ticks.ToString().Substring(8);
         }
 
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
         [Fact]
         public void CityIsNumberedAddedAndListed()
         {
             string name = "城" + Key();
             CityData input = new CityData();
-            DataRow row = input.Tables["T_CITY"].NewRow();
-            row["CITYID"] = "new";
-            row["CODENO"] = "Z" + name;
-            row["CITY"] = name;
-            row["MARK"] = "市";
-            row["FLAG"] = "县级";
-            input.Tables["T_CITY"].Rows.Add(row);
+            Row(input, "T_CITY", "CITYID", "new", "CODENO", "Z" + name, "CITY", name, "MARK", "市", "FLAG", "县级");
             CityFacade cities = server.Get<CityFacade>();
             cities.insertEntity(input);
 
@@ -51,14 +57,8 @@ namespace Tests
         {
             string name = "检查费" + Key();
             ChargeKindData input = new ChargeKindData();
-            DataRow row = input.Tables["S_CHARGE_KIND"].NewRow();
-            row["CHARGEKINDID"] = "new";
-            row["CODENO"] = "J" + Key();
-            row["CHARGEKIND"] = name;
-            row["USECONFINE"] = "门诊";
-            row["ALLOWARREARAGE"] = 0m;
-            row["ISNOTMEDINSURANCE"] = "是";
-            input.Tables["S_CHARGE_KIND"].Rows.Add(row);
+            Row(input, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CODENO", "J" + Key(), "CHARGEKIND", name, "USECONFINE", "门诊", "ALLOWARREARAGE", 0m,
+                "ISNOTMEDINSURANCE", "是");
             ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
             kinds.insertEntity(input);
 
@@ -75,13 +75,8 @@ namespace Tests
         {
             string id = "PI" + Key();
             PatientInfoData input = new PatientInfoData();
-            DataRow row = input.Tables["T_PATIENT_INFO"].NewRow();
-            row["DIAGNOSEID"] = id;
-            row["CARDID"] = "C" + id;
-            row["PATIENTNAME"] = "张三" + id;
-            row["SEX"] = "男";
-            row["BIRTHDAY"] = new DateTime(1980, 5, 6);
-            input.Tables["T_PATIENT_INFO"].Rows.Add(row);
+            Row(input, "T_PATIENT_INFO", "DIAGNOSEID", id, "CARDID", "C" + id, "PATIENTNAME", "张三" + id, "SEX", "男",
+                "BIRTHDAY", new DateTime(1980, 5, 6));
             PatientInfoFacade patients = server.Get<PatientInfoFacade>();
             patients.insertEntity(input);
 
@@ -89,6 +84,84 @@ namespace Tests
             Assert.Single(byCard.Rows);
             Assert.Equal("张三" + id, byCard.Rows[0]["PATIENTNAME"]);
             Assert.Equal(id, patients.FindPatientInfoByDiagnoseid(id).Tables[0].Rows[0]["DIAGNOSEID"]);
+
+            // FindByPatientname finds admitted patients: the patient is admitted to a ward of the test's own.
+            TOfficeData ward = new TOfficeData();
+            ward.Officeid = "N" + id;
+            ward.Office = "内科病区" + id;
+            ward.Limitfund = 0;
+            server.Get<TOfficeFacade>().Insert(ward);
+            ChargeKindData kind = new ChargeKindData();
+            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + id, "ALLOWARREARAGE", 0m);
+            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
+            kinds.insertEntity(kind);
+            InHosRecordData record = new InHosRecordData();
+            Row(record, "H_INHOS_RECORD", "INHOSID", string.Empty, "DIAGNOSEID", id, "CURRENTINHOSMARK", 1, "INHOSTIMES", 1, "INHOSSTATE", 0,
+                "FEETYPEID", kinds.HNFindKindIDByKind("自费" + id).Tables[0].Rows[0]["CHARGEKINDID"],
+                "ENTERHOSOFFICEID", "N" + id, "INHOSOFFICEID", "N" + id, "ENTERHOSDATE", DateTime.Now, "ADVANCEMONEY", 0m, "OPERATORID", "0001");
+            string advanceId = string.Empty;
+            server.Get<InHosRecordFacade>().insertEntity(ref record, patients.FindByPrimaryKey(id), null, new BedFileData(), ref advanceId, false);
+
+            DataTable byName = patients.FindByPatientname("张三" + id, "男", "1980").Tables[0];
+            Assert.Single(byName.Rows);
+            Assert.Equal(record.Tables[0].Rows[0]["INHOSID"], byName.Rows[0]["INHOSID"]);
+        }
+
+        [Fact]
+        public void ChargeItemIsNumberedAddedAndListed()
+        {
+            string name = "血常规" + Key();
+            ChargeItemData input = new ChargeItemData();
+            Row(input, "D_SUMMARY_INFO", "ITEMID", "new", "CODENO", "X" + Key(), "CHARGEITEM", name, "UNIT", "次", "UNITPRICE", 25.5m, "STOPFLAG", 0);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            items.insertEntity(input);
+
+            DataRow[] listed = items.FindAll().Tables[0].Select("CHARGEITEM='" + name + "'");
+            Assert.Single(listed);
+            Assert.Equal(25.5m, Convert.ToDecimal(listed[0]["UNITPRICE"]));
+            Assert.Equal(listed[0]["ITEMID"].ToString(), items.GetItemID(name));
+        }
+
+        [Fact]
+        public void BedIsAddedToItsOfficeFoundAndCounted()
+        {
+            string office = "W" + Key();
+            TOfficeData ward = new TOfficeData();
+            ward.Officeid = office;
+            ward.Office = "外科病区" + office;
+            ward.Bedamount = 0;
+            TOfficeFacade offices = server.Get<TOfficeFacade>();
+            offices.Insert(ward);
+
+            BedFileData input = new BedFileData();
+            Row(input, "H_BED_FILE", "OFFICEID", office, "BEDID", "01", "BEDSTATE", 1m, "BEDISUSE", 0m, "ROLLITEM", "");
+            BedFileFacade beds = server.Get<BedFileFacade>();
+            beds.insertEntity(input);
+
+            DataTable free = beds.FindByOffice(office).Tables[0];
+            Assert.Single(free.Rows);
+            Assert.Equal("01", free.Rows[0]["BEDID"]);
+            Assert.Equal(1, beds.FindBedCount(office, "01"));
+            Assert.Equal(1, offices.GetByPrimaryKey(office).Bedamount);
+        }
+
+        [Fact]
+        public void OperatorIsNumberedAddedAndFoundByCode()
+        {
+            string code = "G" + Key();
+            OperatorData input = new OperatorData();
+            Row(input, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "收费员" + code, "ROLEID", "R" + code, "OFFICEID", "0001");
+            DataTable attach = new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy();
+            attach.Rows.Add("0001", "new");
+            input.Tables.Add(attach);
+            input.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(input);
+
+            DataTable found = operators.FindOperatorInfo(code).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("收费员" + code, found.Rows[0]["OPERATORNAME"]);
+            Assert.Equal(4, found.Rows[0]["OPERATORID"].ToString().Length);
         }
     }
 }

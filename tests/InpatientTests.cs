@@ -21,22 +21,27 @@ namespace Tests
             this.server = server;
         }
 
-        /// <summary>A ward of the test's own (no office facade compiles yet), and a charge kind put in through its facade.</summary>
-        private string[] WardAndChargeKind(string id)
+        /// <summary>Puts in a row that no compiled facade writes, with the values as @P0, @P1, ...</summary>
+        private static void Put(string sql, params object[] values)
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
             try
             {
-                QueryParameterCollection p = new QueryParameterCollection(2);
-                p.Add("@OFFICEID", "W" + id);
-                p.Add("@OFFICE", "Ward " + id);
-                data.ExecuteNonQuery("INSERT INTO T_OFFICE (OFFICEID,OFFICE,LIMITFUND) VALUES (@OFFICEID,@OFFICE,0)", p);
+                QueryParameterCollection p = new QueryParameterCollection(values.Length);
+                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
+                data.ExecuteNonQuery(sql, p);
             }
             finally
             {
                 data.Close();
             }
+        }
+
+        /// <summary>A ward of the test's own (no office facade compiles yet), and a charge kind put in through its facade.</summary>
+        private string[] WardAndChargeKind(string id)
+        {
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE,LIMITFUND) VALUES (@P0,@P1,0)", "W" + id, "Ward " + id);
             ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
             ChargeKindData kind = new ChargeKindData();
             DataRow row = kind.Tables["S_CHARGE_KIND"].NewRow();
@@ -99,22 +104,19 @@ namespace Tests
             string id = DateTime.Now.Ticks.ToString();
             string[] wardAndKind = WardAndChargeKind(id);
             string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-            try
-            {
-                QueryParameterCollection p = new QueryParameterCollection(2);
-                p.Add("@ID", id);
-                p.Add("@OPERATORID", "OP" + id);
-                data.ExecuteNonQuery("INSERT INTO T_OPERATOR_INVOICE (ID,OPERATORID,INVOICETYPE,STARTNUMBER,CURRNUMBER,ENDNUMBER,SURPLUSNUMBER) VALUES (@ID,@OPERATORID,'预交款发票','0000000100','0000000100','0000000199','100')", p);
-            }
-            finally
-            {
-                data.Close();
-            }
+            OperatorInvoiceData invoices = new OperatorInvoiceData();
+            DataRow row = invoices.Tables["T_OPERATOR_INVOICE"].NewRow();
+            row["ID"] = 0;
+            row["OPERATORID"] = "OP" + id;
+            row["INVOICETYPE"] = "预交款发票";
+            row["STARTNUMBER"] = row["CURRNUMBER"] = "0000000100";
+            row["ENDNUMBER"] = "0000000199";
+            row["SURPLUSNUMBER"] = "100";
+            invoices.Tables["T_OPERATOR_INVOICE"].Rows.Add(row);
+            server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
 
             AdvanceRecordData advance = new AdvanceRecordData();
-            DataRow row = advance.Tables[0].NewRow();
+            row = advance.Tables[0].NewRow();
             row["INHOSID"] = inHosId;
             row["CURRENTINHOSMARK"] = 1;
             row["OFFICEID"] = wardAndKind[0];
@@ -134,6 +136,71 @@ namespace Tests
             DataTable sum = advances.FindAdvanceMoney(before.ToString("yyyy-MM-dd HH:mm:ss"), after).Tables[0];
             Assert.Equal(800m, Convert.ToDecimal(sum.Rows[0]["ADVANCEMONEY"]));
             Assert.Equal(800m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ADVANCEMONEY"]));
+
+            // The settlement that the stored procedure PH_ACCOUNTBALANCE writes (no file holds it): 300 spent.
+            Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,OPERATETYPE,INVOICEID,INHOSDAYS,TOTALCONSUMEMONEY,CASHADVANCE,CHEQUEADVANCE,CASHRETURN,CHEQUERETURN,PATCHMONEY,INFACTMONEY,"
+                + "OUTHOSARREARAGE,MARGINMONEY,DISCOUNTPAY,PERSONALACCOUNTPAY,PERSONALMONEY,AGREEMENTMONEY,STARTMONEY,PREPAY0,PREPAY1,PREPAY2,PREPAY3,PREPAY4,PREPAY5,PREPAY6,SPECIALMONEY,OTHERALLOWANCE) "
+                + "VALUES (@P0,1,0,@P1,3,300,800,0,500,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0)", inHosId, id);
+            DataTable balance = server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 0).Tables["BuildInvoice"];
+            Assert.Equal("Zhao Lei", balance.Rows[0]["病人姓名"]);
+            Assert.Equal("Ward " + id, balance.Rows[0]["住院科室"]);
+            Assert.Equal(800.0, balance.Rows[0]["现金预交款"]);
+            Assert.Equal(500.0, balance.Rows[0]["余额"]);
+            Assert.Equal(500.0, balance.Rows[0]["现金退款"]);
+        }
+
+        [Fact]
+        public void ChargesArePutInAndFound()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            InHosRecordFacade records = server.Get<InHosRecordFacade>();
+            string inHosId = Admit(records, id, wardAndKind[0], wardAndKind[1]);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            ChargeItemData item = new ChargeItemData();
+            DataRow row = item.Tables["D_SUMMARY_INFO"].NewRow();
+            row["ITEMID"] = "0";
+            row["CHARGEITEM"] = "X-ray " + id;
+            row["SUMMARY"] = "检查费";
+            row["UNITPRICE"] = 45m;
+            row["STOPFLAG"] = 0;
+            item.Tables["D_SUMMARY_INFO"].Rows.Add(row);
+            items.insertEntity(item);
+            string itemId = items.GetItemID("X-ray " + id);
+
+            InHosChargeDetailData charges = new InHosChargeDetailData();
+            row = charges.Tables[0].NewRow();
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["DIAGNOSEID"] = id;
+            row["ORDERID"] = 0;
+            row["DETAILACCOUNTID"] = "0";
+            row["BILLID"] = "0";
+            row["PITCHON"] = false;
+            row["HANGID"] = string.Empty;
+            row["ITEMID"] = itemId;
+            row["UNITPRICE"] = 45m;
+            row["AMOUNT"] = 2m;
+            row["MONEY"] = 90m;
+            row["EXECOFFICEID"] = wardAndKind[0];
+            row["BILLOFOFFICEID"] = wardAndKind[0];
+            row["OPERATORID"] = "OP1";
+            row["ACCOUNTSTYPE"] = "记账";
+            row["CANCELMARK"] = 0;
+            charges.Tables[0].Rows.Add(row);
+            DataSet medicines = new InHosLeechdomRecordData();
+            server.Get<InHosChargeDetailFacade>().insertEntity(charges, ref medicines);
+
+            DataTable found = server.Get<InHosChargeDetailFacade>().FindInHosChargeData(inHosId, 1).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("X-ray " + id, found.Rows[0]["CHARGEITEM"]);
+            Assert.Equal(90m, Convert.ToDecimal(found.Rows[0]["MONEY"]));
+            Assert.Equal(90m, Convert.ToDecimal(records.FindInHosInfo(inHosId).Tables[0].Rows[0]["TOTALCONSUMEMONEY"]));
+            // The execution of a temporary order that the charge belongs to.
+            Put("INSERT INTO C_TEMPMEDORDEXEC (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,EXECTIMES,DETAILACCOUNTID) VALUES (@P0,1,1,1,1,@P1)", inHosId, found.Rows[0]["DETAILACCOUNTID"]);
+            DataTable ofOrder = server.Get<InHosChargeDetailFacade>().FindInHosCharge(inHosId, 1, 1, 1, "在院").Tables[0];
+            Assert.Equal("X-ray " + id, ofOrder.Rows[0]["CHARGEITEM"]);
+            Assert.Equal(2m, Convert.ToDecimal(ofOrder.Rows[0]["AMOUNT"]));
         }
     }
 }
