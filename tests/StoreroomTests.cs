@@ -1,0 +1,103 @@
+using System;
+using System.Data;
+using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.Storeroom;
+using EntityData.His.Common;
+using EntityData.His.EMRPAD;
+using EntityData.His.Storeroom;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Job 30: Storeroom, through the server's facades.</summary>
+    [Collection("server")]
+    public class StoreroomTests
+    {
+        private readonly ServerFixture server;
+
+        public StoreroomTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        private static DataRow Row(DataSet data, string table, params object[] columnsAndValues)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
+        /// <summary>A storeroom (an office of at most five characters) and a drug of the dictionary; gives the drug's detail number.</summary>
+        private string StoreroomAndDrug(string room, string name)
+        {
+            TOfficeData office = new TOfficeData();
+            office.Officeid = room;
+            office.Office = "药库" + room;
+            server.Get<TOfficeFacade>().Insert(office);
+            CodexMainData drug = new CodexMainData();
+            Row(drug, "T_CODEX", "LEECHDOMNO", room, "CURRENCYNAME", name, "LEECHDOMCLASS", "西药");
+            server.Get<CodexMainFacade>().insertEntity(drug);
+            CodexChildData detail = new CodexChildData();
+            Row(detail, "T_CODEX_DETAIL", "LEECHDOMDETAILNO", "new", "LEECHDOMNO", room + "01", "TRADENAME", name + "片", "SPECS", "0.1g*12",
+                "RETAILPRICE", 6m, "CHANGERATIO", 12, "STOPFLAG", 0);
+            server.Get<CodexChildFacade>().insertEntity(detail);
+            return room + "0101";
+        }
+
+        private static string Room()
+        {
+            return "W" + (DateTime.Now.Ticks / 10000 % 65536).ToString("X4");
+        }
+
+        [Fact]
+        public void ReceiptIsPutInAndFoundByItsDrug()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "布洛芬" + room);
+            InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
+            Assert.Empty(receipts.FindByLeechdomNo(drugNo).Tables[0].Rows);
+
+            InStoreRoomData receipt = new InStoreRoomData();
+            Row(receipt, "T_IN_STOREROOM", "INSTORAGENO", "new", "INSTORAGEMODE", "正式入库", "STOREROOMID", room, "INSTORAGEDATE", DateTime.Today,
+                "TABLEMAKERID", "0001", "INSTORAGESTATE", 0);
+            Row(receipt, "T_INLIST_STOREROOM", "INSTORAGENO", "new", "SMALLSTORAGENO", 1, "LEECHDOMNO", drugNo, "BATCHSERIAL", "B1", "BATCHNO", "20261201",
+                "AMOUNT", 100, "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "PRODUCTAREA", "");
+            receipts.insertInStoreRoom(receipt);
+
+            Assert.NotEmpty(receipts.FindByLeechdomNo(drugNo).Tables[0].Rows);
+            DataTable made = receipts.FindInStorageNo(room).Tables["T_StorageNo0"];
+            Assert.Single(made.Rows);
+            Assert.StartsWith("RK", made.Rows[0]["INSTORAGENO"].ToString());
+        }
+
+        [Fact]
+        public void BatchStockIsAddedAndTheDrugIsListedForItsPharmacy()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "头孢" + room);
+            ListDrugStorageFacade stock = server.Get<ListDrugStorageFacade>();
+            for (int i = 0; i < 2; i++)
+            {
+                ListDrugstorageData batch = new ListDrugstorageData();
+                Row(batch, "T_LISTDRUG_STORAGE", "LEECHDOMNO", drugNo, "BATCHSERIAL", "B1", "DRUGSTOREID", room, "BATCHNO", "20261201",
+                    "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "AMOUNT", 30m, "PUTPLACE", "A1");
+                stock.insertEntity(batch);
+            }
+            DataTable batches = stock.FindCodexInfo("", room).Tables["T_LISTDRUG_STORAGE"];
+            Assert.Single(batches.Rows);
+            Assert.Equal(60m, Convert.ToDecimal(batches.Rows[0]["AMOUNT"]));
+            Assert.Equal("A1", batches.Rows[0]["PUTPLACE"]);
+
+            CountStorageData ledger = new CountStorageData();
+            Row(ledger, "T_COUNT_STORAGE", "LEECHDOMNO", drugNo, "DRUGSTOREID", room, "AMOUNT", 60m, "BANSELL", "0", "PUTPLACE", "A1");
+            server.Get<CountStorageFacade>().insertEntity(ledger);
+
+            DataTable listed = stock.FindALLByPharmacyID(room).Tables["T_LISTDRUG_STORAGE"];
+            Assert.Single(listed.Rows);
+            Assert.Equal("头孢" + room + "片", listed.Rows[0]["LEECHDOMNAME"]);
+            Assert.Equal(60m, Convert.ToDecimal(listed.Rows[0]["AMOUNT"]));
+        }
+    }
+}
