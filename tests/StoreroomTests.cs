@@ -51,6 +51,21 @@ namespace Tests
             return "W" + (DateTime.Now.Ticks / 10000 % 65536).ToString("X4");
         }
 
+        private void Receive(InStoreRoomFacade receipts, string room, string drugNo)
+        {
+            StockUnitData supplier = new StockUnitData();
+            Row(supplier, "T_STOCK_UNIT", "STOCKUNITID", "new", "UNITNAME", "医药公司" + room, "CUSTOMNO", "01");
+            StockUnitFacade suppliers = server.Get<StockUnitFacade>();
+            suppliers.insertEntity(supplier);
+            object supplierId = suppliers.FindAll().Tables[0].Select("UNITNAME='医药公司" + room + "'")[0]["STOCKUNITID"];
+            InStoreRoomData receipt = new InStoreRoomData();
+            Row(receipt, "T_IN_STOREROOM", "INSTORAGENO", "new", "INSTORAGEMODE", "正式入库", "STOREROOMID", room, "STOCKUNITID", supplierId, "INSTORAGEDATE", DateTime.Today,
+                "TABLEMAKERID", "0001", "INSTORAGESTATE", 0);
+            Row(receipt, "T_INLIST_STOREROOM", "INSTORAGENO", "new", "SMALLSTORAGENO", 1, "LEECHDOMNO", drugNo, "BATCHSERIAL", "B1", "BATCHNO", "20261201",
+                "AMOUNT", 100, "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "PRODUCTAREA", "");
+            receipts.insertInStoreRoom(receipt);
+        }
+
         [Fact]
         public void ReceiptIsPutInAndFoundByItsDrug()
         {
@@ -58,13 +73,7 @@ namespace Tests
             string drugNo = StoreroomAndDrug(room, "布洛芬" + room);
             InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
             Assert.Empty(receipts.FindByLeechdomNo(drugNo).Tables[0].Rows);
-
-            InStoreRoomData receipt = new InStoreRoomData();
-            Row(receipt, "T_IN_STOREROOM", "INSTORAGENO", "new", "INSTORAGEMODE", "正式入库", "STOREROOMID", room, "INSTORAGEDATE", DateTime.Today,
-                "TABLEMAKERID", "0001", "INSTORAGESTATE", 0);
-            Row(receipt, "T_INLIST_STOREROOM", "INSTORAGENO", "new", "SMALLSTORAGENO", 1, "LEECHDOMNO", drugNo, "BATCHSERIAL", "B1", "BATCHNO", "20261201",
-                "AMOUNT", 100, "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "PRODUCTAREA", "");
-            receipts.insertInStoreRoom(receipt);
+            Receive(receipts, room, drugNo);
 
             Assert.NotEmpty(receipts.FindByLeechdomNo(drugNo).Tables[0].Rows);
             DataTable made = receipts.FindInStorageNo(room).Tables["T_StorageNo0"];
@@ -98,6 +107,45 @@ namespace Tests
             Assert.Single(listed.Rows);
             Assert.Equal("头孢" + room + "片", listed.Rows[0]["LEECHDOMNAME"]);
             Assert.Equal(60m, Convert.ToDecimal(listed.Rows[0]["AMOUNT"]));
+        }
+        [Fact]
+        public void IssueOfAuditedStockIsFoundByItsNumber()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "维C" + room);
+            InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
+            Receive(receipts, room, drugNo);
+            string receiptNo = receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString();
+            DataSet audit = receipts.FindByPrimaryKey(receiptNo);
+            audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
+            receipts.InstoreRoomAuditing(audit);
+            OutStoreRoomFacade issues = server.Get<OutStoreRoomFacade>();
+            DataRow stock = issues.FindMedicStorage(room, drugNo).Tables[0].Rows[0];
+            Assert.Equal(100m, Convert.ToDecimal(stock["AMOUNT"]));
+
+            OperatorData op = new OperatorData();
+            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", room, "OPERATORNAME", "保管员" + room);
+            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
+            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(op);
+            string operatorId = operators.FindOperatorInfo(room).Tables[0].Rows[0]["OPERATORID"].ToString();
+
+            OutStoreRoomData issue = new OutStoreRoomData();
+            Row(issue, "T_OUT_STOREROOM", "OUTSTORAGENO", "new", "OUTUNITID", room, "ACCEPTUNITID", "0001", "OUTSTORAGEDATE", DateTime.Today,
+                "TABLEMAKERID", operatorId, "OUTSTORAGETIME", DateTime.Now, "OUTSTORAGESTATE", 0, "OUTSTORAGEMODE", "领用");
+            Row(issue, "T_OUTLIST_STOREROOM", "OUTSTORAGENO", "CK新单", "SMALLSTORAGENO", 0, "LEECHDOMNO", drugNo, "BATCHSERIAL", stock["BATCHSERIAL"],
+                "BATCHNO", "20261201", "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "AMOUNT", 40, "MONEY", 240m, "APPENDPRICE", 0m);
+            issues.InsertOutStoreRoomData(issue);
+
+            string issueNo = issues.GetOutStoreData(room).Tables[0].Rows[0]["OUTSTORAGENO"].ToString();
+            OutStoreRoomData found = issues.FindByOutStorageNo(issueNo, "药库", room);
+            Assert.Equal("保管员" + room, found.Tables["T_OUT_STOREROOM"].Rows[0]["TABLEMAKER"]);
+            DataTable lines = found.Tables["T_OUTLIST_STOREROOM"];
+            Assert.Single(lines.Rows);
+            Assert.Equal("维C" + room + "片", lines.Rows[0]["LEECHDOMNAME"]);
+            Assert.Equal(40m, Convert.ToDecimal(lines.Rows[0]["AMOUNT"]));
+            Assert.Equal(100m, Convert.ToDecimal(lines.Rows[0]["STOREROOMAMOUNT"]));
         }
     }
 }

@@ -8763,13 +8763,11 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     OUTSTORAGENO varchar,
     SMALLSTORAGENO integer,
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
     BATCHSERIAL varchar,
     BATCHNO varchar,
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
     RETAILPRICE numeric,
-    PACKRETAILPRICE numeric,
     AMOUNT integer,
     MONEY numeric,
     BUYMONEY numeric,
@@ -11851,6 +11849,9 @@ INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('R1','挂号','是否启用分诊管理','0'),
     ('R2','挂号','挂号退号是否退预约费','0'),
     ('R3','门诊','门诊是否使用结帐功能','0');
+-- The drug storeroom keeps its stock by price and supplier, not by batch number.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('S1','药库','药库是否启用批号管理','0');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (
