@@ -116,5 +116,41 @@ namespace Tests
             Assert.Equal(4, Convert.ToInt32(found.Rows[0]["REQUISITIONAMOUNT"]));
             Assert.Equal(packNo, found.Rows[0]["BATCHSERIAL"]);
         }
+        [Fact]
+        public void StoreroomStockOfAPackageIsPutInAndFound()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            PackageDictionayData dictionary = new PackageDictionayData();
+            DataRow d = dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].NewRow();
+            d["PACKAGEID"] = 0;
+            d["PACKAGENAME"] = "缝合包" + key;
+            d["STOPFLAG"] = 0;
+            dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].Rows.Add(d);
+            ProvideServicePackedFacade packages = server.Get<ProvideServicePackedFacade>();
+            packages.insertEntity(dictionary);
+            string packageId = packages.FindAllInfo().Tables["PRS_PACKAGEDICTIONARY_RECORD"].Select("PACKAGENAME='缝合包" + key + "'")[0]["PACKAGEID"].ToString();
+
+            PackageStoreroomStorageFacade stock = server.Get<PackageStoreroomStorageFacade>();
+            Assert.False(stock.FindStorageInfo(packageId));
+            PackageStoreroomStorageData input = new PackageStoreroomStorageData();
+            foreach (string batch in new[] { "P1", "P2" })
+            {
+                DataRow s = input.Tables["PRS_PACKAGESTOREROOMSTORAGE"].NewRow();
+                s["STOREROOMID"] = "new";
+                s["PACKAGEID"] = Convert.ToInt32(packageId);
+                s["BATCHSERIAL"] = batch;
+                s["BELONGOFFICEID"] = "B" + key;
+                s["AMOUNT"] = batch == "P1" ? 3 : 4;
+                s["VALIDITYDATE"] = DateTime.Today.AddDays(7);
+                input.Tables["PRS_PACKAGESTOREROOMSTORAGE"].Rows.Add(s);
+            }
+            stock.insertEntity(input);
+
+            Assert.True(stock.FindStorageInfo(packageId));
+            Assert.Equal(7, Convert.ToInt32(stock.FindPackageStoreAmount(packageId, "B" + key).Tables[0].Rows[0]["AMOUNT"]));
+            DataTable owned = stock.FindPackageInfo("B" + key).Tables[0];
+            Assert.Equal(2, owned.Rows.Count);
+            Assert.Equal("缝合包" + key, owned.Rows[0]["PACKAGENAME"]);
+        }
     }
 }
