@@ -3,6 +3,7 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
+using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Storeroom
 {
@@ -27,7 +28,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			// Begin sits inside the try here, so a failure to begin still reaches Rollback and the
 			// rethrow.
@@ -77,7 +78,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			try
 			{
@@ -114,7 +115,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			try
 			{
