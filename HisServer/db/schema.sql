@@ -8163,7 +8163,7 @@ CREATE TABLE T_LEECHDOM_PAYMENTDETAIL (
 
 DROP TABLE IF EXISTS T_LEECHDOM_QUOTA CASCADE;
 CREATE TABLE T_LEECHDOM_QUOTA (
-    STOREROOMID integer,
+    STOREROOMID varchar,
     LEECHDOMNO varchar,
     STORAGEUPERLIMIT numeric,
     STORAGELOWERLIMIT numeric,
@@ -8763,13 +8763,11 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     OUTSTORAGENO varchar,
     SMALLSTORAGENO integer,
     LEECHDOMNO varchar,
-    LEECHDOMNAME varchar,
     BATCHSERIAL varchar,
     BATCHNO varchar,
     BUYPRICE numeric,
     WHOLESALEPRICE numeric,
     RETAILPRICE numeric,
-    PACKRETAILPRICE numeric,
     AMOUNT integer,
     MONEY numeric,
     BUYMONEY numeric,
@@ -10951,6 +10949,8 @@ CREATE TABLE P_MAXID (
     BUSINESSMARK varchar,
     MARK varchar
 );
+-- The outpatient dispensing counter, which PharmacyMaxID.getMaxDiagID steps and never creates.
+INSERT INTO P_MAXID (MAXID, BUSINESSMARK) VALUES (0, 'DiagID');
 
 DROP TABLE IF EXISTS RIS_COMMONREPORT CASCADE;
 CREATE TABLE RIS_COMMONREPORT (
@@ -11547,7 +11547,7 @@ CREATE TABLE T_OFFICEATTACH (
 DROP TABLE IF EXISTS T_OPERATIONNO CASCADE;
 CREATE TABLE T_OPERATIONNO (
     MAXVALUE integer,
-    OPERATIONMARK integer
+    OPERATIONMARK varchar
 );
 
 DROP TABLE IF EXISTS T_OPERATORMAXNO CASCADE;
@@ -11844,6 +11844,14 @@ INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('108','门诊','门诊发票是否打印收费项目明细','0'),
     ('109','门诊','门诊发票是否打印药品明细','0'),
     ('110','药库系统','药品价格保留几位小数','2');
+-- Registration runs without triage, refunds no booking fee on cancelling and uses no outpatient account closing.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('R1','挂号','是否启用分诊管理','0'),
+    ('R2','挂号','挂号退号是否退预约费','0'),
+    ('R3','门诊','门诊是否使用结帐功能','0');
+-- The drug storeroom keeps its stock by price and supplier, not by batch number.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('S1','药库','药库是否启用批号管理','0');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (
