@@ -30,7 +30,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			// Begin runs before the try here, so if it throws, no rollback is attempted and the
 			// raw exception escapes, though finally still closes the connection.
@@ -74,7 +74,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			transactionManager.Begin();
 
@@ -112,7 +112,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			transactionManager.Begin();
 

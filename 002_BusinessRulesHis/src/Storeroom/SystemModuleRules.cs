@@ -27,7 +27,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			// Begin sits inside the try here, so a failure to begin still reaches Rollback and the
 			// rethrow.
@@ -77,7 +77,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			try
 			{
@@ -114,7 +114,7 @@ namespace BusinessRules.His.Storeroom
 			dataAccess.Open();
 
 			//创建事务管理对象
-			ITransactionManager transactionManager = new SingleTransaction(dataAccess);
+			ITransaction transactionManager = new SingleTransaction(dataAccess);
 
 			try
 			{
