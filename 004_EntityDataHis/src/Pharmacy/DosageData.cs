@@ -21,6 +21,11 @@ namespace EntityData.His.Pharmacy
 		public const string P_DOSAGE_OPERATORID = "OPERATORID";
 		public const string P_DOSAGE_OPERATETIME = "OPERATETIME";
 		public const string P_DOSAGE_PRINTSTATE = "PRINTSTATE";
+		/// <summary>
+		/// Not a column of P_DOSAGE: DetailAccountRules keeps here the pharmacy window that it writes back to the
+		/// charge rows.
+		/// </summary>
+		public const string P_DOSAGE_PHARMARYWINDOWID = "PHARMARYWINDOWID";
 		#endregion
 
 		DataTable table = null;
@@ -44,6 +49,7 @@ namespace EntityData.His.Pharmacy
 			table.Columns.Add(P_DOSAGE_OPERATORID, typeof(string));
 			table.Columns.Add(P_DOSAGE_OPERATETIME, typeof(DateTime));
 			table.Columns.Add(P_DOSAGE_PRINTSTATE, typeof(string));
+			table.Columns.Add(P_DOSAGE_PHARMARYWINDOWID, typeof(string));
 			Tables.Add(table);
 		}
 	}
