@@ -5,6 +5,7 @@ using BusinessFacade.His.Register;
 using BusinessFacade.His.ReportDesign;
 using EntityData.His.Common;
 using EntityData.His.Register;
+using Sylatro.Data;
 using Xunit;
 
 namespace Tests
@@ -26,6 +27,53 @@ namespace Tests
             for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
             data.Tables[table].Rows.Add(row);
             return row;
+        }
+
+        /// <summary>Puts in rows that the report reads, with the values as @P0, @P1, ...</summary>
+        private static void Put(string sql, params object[] values)
+        {
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                QueryParameterCollection p = new QueryParameterCollection(values.Length);
+                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
+                data.ExecuteNonQuery(sql, p);
+            }
+            finally
+            {
+                data.Close();
+            }
+        }
+
+        [Fact]
+        public void InpatientSpendDetailTotalsRollingChargesAndNetsRefunds()
+        {
+            string k = "SD" + DateTime.Now.Ticks.ToString().Substring(8);
+            DateTime day = DateTime.Today.AddHours(9);
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", k, "病区" + k);
+            Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'自费')", k);
+            Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'钱七')", k);
+            Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,FEETYPEID,INHOSOFFICEID,ENTERHOSDATE,OFFICEBEDID,ADVANCEMONEY,TOTALCONSUMEMONEY,INHOSSTATE) VALUES (@P0,1,@P0,@P0,@P0,@P1,'12',500,87,0)", k, day);
+            Put("INSERT INTO T_INHOSINVOICEITEM (INVOICEID,INVOICEITEM) VALUES (@P0,'床位费'),(@P1,'检查费'),(@P2,'西药费')", k + "b", k + "x", k + "d");
+            Put("INSERT INTO T_CHECK_TYPE (CHECKID,CHECKTYPE) VALUES (@P0,'甲类')", k);
+            string[] items = { "b", "x", "d" };
+            foreach (string i in items)
+                Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,UNIT,INHOSINVOICEID,CODENO) VALUES (@P0,@P1,'次',@P0,@P0)", k + i, "项" + i);
+            string charge = "INSERT INTO H_INHOSCHARGE_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,ITEMID,UNITPRICE,AMOUNT,MONEY,EXECOFFICEID,OPERATEDATE,OCCURDATE,ACCOUNTSTYPE,CANCELMARK,MEDICARETYPE) "
+                + "VALUES (@P0,1,@P1,@P2,@P3,@P4,@P5,@P0,@P6,@P6,@P7,@P8,@P0)";
+            Put(charge, k, k + "1", k + "b", 30m, 1m, 30m, day, "滚动", 0);
+            Put(charge, k, k + "2", k + "b", 30m, 1m, 30m, day.AddHours(1), "滚动", 0);
+            Put(charge, k, k + "3", k + "x", 45m, 1m, 45m, day, "记账", 1);
+            Put(charge, k, k + "3", k + "x", 45m, -1m, -45m, day.AddHours(2), "记账", 1);
+            Put(charge, k, k + "4", k + "d", 12m, 2m, 24m, day, "划价", 0);
+
+            DataTable report = server.Get<InpatientSpendDetailFacade>().GetInpatientSpendDetailReport(k, "0", DateTime.Today, DateTime.Today.AddDays(1), 0, 0, 1, 0, 1, 0).Tables[0];
+            Assert.Equal(3, report.Rows.Count);
+            Assert.Equal(new object[] { "项b", 2m, 60m, DBNull.Value }, new object[] { report.Rows[0]["ITEM"], report.Rows[0]["AMOUNT"], report.Rows[0]["SUMMONEY"], report.Rows[0]["OPERATEDATE"] });
+            Assert.Equal(new object[] { "项x", 0m, 0m }, new object[] { report.Rows[1]["ITEM"], report.Rows[1]["AMOUNT"], report.Rows[1]["SUMMONEY"] });
+            Assert.Equal(new object[] { "项d", 24m, "西药费" }, new object[] { report.Rows[2]["ITEM"], report.Rows[2]["SUMMONEY"], report.Rows[2]["invoiceitem"] });
+            Assert.Equal(new object[] { "钱七", "病区" + k, "自费", 87m }, new object[] { report.Rows[2]["PatientName"], report.Rows[2]["InHosOffice"], report.Rows[2]["FeeType"], report.Rows[2]["TotalMoney"] });
         }
 
         [Fact]
