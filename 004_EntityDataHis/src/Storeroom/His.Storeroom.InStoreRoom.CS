@@ -35,6 +35,7 @@ namespace EntityData.His.Storeroom
 		public const string T_IN_STOREROOM_LeechdomSource = "LEECHDOMSOURCE";
 		public const string T_IN_STOREROOM_HANGINSTORAGENO = "HANGINSTORAGENO";
 		public const string T_IN_STOREROOM_DUTYPERSON = "DUTYPERSON";
+		public const string T_IN_STOREROOM_CHECKNO = "CHECKNO";
 		public const string T_INLIST_STOREROOM_InStorageNo = "INSTORAGENO";
 		public const string T_INLIST_STOREROOM_SmallStorageNo = "SMALLSTORAGENO";
 		public const string T_INLIST_STOREROOM_LeechdomNo = "LEECHDOMNO";
@@ -111,6 +112,7 @@ namespace EntityData.His.Storeroom
 			table.Columns.Add(T_IN_STOREROOM_LeechdomSource, typeof (String));//药剂来源
 			table.Columns.Add(T_IN_STOREROOM_HANGINSTORAGENO, typeof(String));//挂起入库单号
 			table.Columns.Add(T_IN_STOREROOM_DUTYPERSON, typeof(String));//负责人
+			table.Columns.Add(T_IN_STOREROOM_CHECKNO, typeof(String));
 
 			//添加主键约束
 			list = new ArrayList();
