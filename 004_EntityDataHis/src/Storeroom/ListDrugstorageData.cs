@@ -50,6 +50,8 @@ namespace EntityData.His.Storeroom
 			table.Columns.Add(T_LISTDRUG_STORAGE_WHOLESALEPRICE, typeof(decimal));
 			table.Columns.Add(T_LISTDRUG_STORAGE_VALIDITY, typeof(DateTime));
 			table.Columns.Add(T_LISTDRUG_STORAGE_BATCHNO, typeof(string));
+			// OutStoreRoomDAO finds a row by drug, batch serial and drugstore, in that order.
+			table.PrimaryKey = new DataColumn[] { table.Columns[T_LISTDRUG_STORAGE_LEECHDOMNO], table.Columns[T_LISTDRUG_STORAGE_BATCHSERIAL], table.Columns[T_LISTDRUG_STORAGE_DRUGSTOREID] };
 			Tables.Add(table);
 		}
 	}
