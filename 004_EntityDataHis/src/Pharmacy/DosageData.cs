@@ -22,8 +22,8 @@ namespace EntityData.His.Pharmacy
 		public const string P_DOSAGE_OPERATETIME = "OPERATETIME";
 		public const string P_DOSAGE_PRINTSTATE = "PRINTSTATE";
 		/// <summary>
-		/// Not a column of P_DOSAGE: DetailAccountRules keeps here the pharmacy window that it writes back to the
-		/// charge rows.
+		/// DosageDAO does not write it; DetailAccountRules keeps here the pharmacy window that it writes back
+		/// to the charge rows.
 		/// </summary>
 		public const string P_DOSAGE_PHARMARYWINDOWID = "PHARMARYWINDOWID";
 		#endregion
