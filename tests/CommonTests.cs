@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using BusinessFacade.His.Common;
 using BusinessFacade.His.EMRPAD;
@@ -6,6 +7,8 @@ using BusinessFacade.His.Inpatient;
 using EntityData.His.Common;
 using EntityData.His.EMRPAD;
 using EntityData.His.Inpatient;
+using Sylatro.Data;
+using SystemFramework.LoggingService;
 using Xunit;
 
 namespace Tests
@@ -162,6 +165,53 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal("收费员" + code, found.Rows[0]["OPERATORNAME"]);
             Assert.Equal(4, found.Rows[0]["OPERATORID"].ToString().Length);
+        }
+
+        [Fact]
+        public void OperationLogEntryGoesIntoTheServersLog()
+        {
+            string text = "操作日志" + Key();
+            LogWriterEntity entry = new LogWriterEntity();
+            entry.Content = text;
+            entry.OperatorInfo = "0001 管理员";
+            entry.CurrentTime = DateTime.Now;
+            server.Get<CommonFacade>().InsertLog(entry);
+
+            string line = server.WaitFor(text, 10);
+            Assert.NotNull(line);
+            Assert.Contains("INFO", line);
+            Assert.Contains("0001 管理员", line);
+        }
+
+        [Fact]
+        public void FirstPageIsSubmittedAndReadBack()
+        {
+            string inhosId = "FP" + Key();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                QueryParameterCollection p = new QueryParameterCollection(1);
+                p.Add("@INHOSID", inhosId);
+                data.ExecuteNonQuery("INSERT INTO E_PATHOLOGICALFIRSTPAGE (INHOSID,CURRENTINHOSMARK,ISPIGEONHOLE) VALUES (@INHOSID,1,0)", p);
+            }
+            finally
+            {
+                data.Close();
+            }
+            EPatientpadrecord_EMRFacade records = server.Get<EPatientpadrecord_EMRFacade>();
+            EPatientpadrecordData record = new EPatientpadrecordData();
+            record.Inhosid = inhosId;
+            record.Inhostimes = 1;
+            record.Filename = ".xml";
+            record.Padstate = "提交";
+            records.Insert(record);
+
+            EPathologicalFirstPageFacade pages = server.Get<EPathologicalFirstPageFacade>();
+            Assert.Equal(1, pages.SubmitEPadFirstPage(inhosId, "1"));
+            DataRow page = pages.FindByPrimaryKey(new ArrayList { inhosId, 1 }).Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0];
+            Assert.Equal(1, Convert.ToInt32(page["ISPIGEONHOLE"]));
+            Assert.Equal("审签", records.Get("INHOSID='" + inhosId + "'")[0].Padstate);
         }
     }
 }

@@ -47,5 +47,28 @@ namespace Tests
             Assert.Equal("李助产", both.Rows[0]["BIRTHPERSON"]);
             Assert.Equal("Y" + birthId, babies.GetBabyInfoByChildBirthID(birthId).Tables[0].Rows[0]["BABYID"]);
         }
+
+        [Fact]
+        public void DeliveriesAndBabiesAreListedWithTheColumnsTheirReadersRead()
+        {
+            string birthId = "L" + DateTime.Now.Ticks.ToString().Substring(6);
+            DRDeliveryrecordData delivery = new DRDeliveryrecordData();
+            delivery.Childbirthid = birthId;
+            delivery.AFTERLKPDIAGNOSE1 = "胎膜早破";
+            DRDeliveryrecordFacade deliveries = server.Get<DRDeliveryrecordFacade>();
+            deliveries.Insert(delivery);
+            DRBabyinfoData baby = new DRBabyinfoData();
+            baby.Babyid = "Y" + birthId;
+            baby.Childbirthid = birthId;
+            DRBabyinfoFacade babies = server.Get<DRBabyinfoFacade>();
+            babies.Insert(baby);
+            baby.ISWARM = "是";
+            babies.Update(baby);
+
+            Assert.Equal("胎膜早破", deliveries.Get("CHILDBIRTHID='" + birthId + "'")[0].AFTERLKPDIAGNOSE1);
+            Assert.Equal("胎膜早破", deliveries.GetAll().Find(d => d.Childbirthid == birthId).AFTERLKPDIAGNOSE1);
+            Assert.Equal("是", babies.Get("BABYID='Y" + birthId + "'")[0].ISWARM);
+            Assert.Equal("是", babies.GetAll().Find(b => b.Babyid == "Y" + birthId).ISWARM);
+        }
     }
 }

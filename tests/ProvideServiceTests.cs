@@ -5,6 +5,7 @@ using BusinessFacade.His.EMRPAD;
 using BusinessFacade.His.ProvideService;
 using EntityData.His.EMRPAD;
 using EntityData.His.ProvideService;
+using Sylatro.Data;
 using Xunit;
 
 namespace Tests
@@ -151,6 +152,52 @@ namespace Tests
             DataTable owned = stock.FindPackageInfo("B" + key).Tables[0];
             Assert.Equal(2, owned.Rows.Count);
             Assert.Equal("缝合包" + key, owned.Rows[0]["PACKAGENAME"]);
+        }
+
+        [Fact]
+        public void DisinfectionTakesOnlyTheStoreroomsOwnStock()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            PackageDictionayData dictionary = new PackageDictionayData();
+            DataRow d = dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].NewRow();
+            d["PACKAGEID"] = 0;
+            d["PACKAGENAME"] = "换药碗" + key;
+            d["STOPFLAG"] = 0;
+            dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].Rows.Add(d);
+            ProvideServicePackedFacade packages = server.Get<ProvideServicePackedFacade>();
+            packages.insertEntity(dictionary);
+            string packageId = packages.FindAllInfo().Tables["PRS_PACKAGEDICTIONARY_RECORD"].Select("PACKAGENAME='换药碗" + key + "'")[0]["PACKAGEID"].ToString();
+            string room = "S" + key;
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                foreach (string owner in new[] { room, "O" + key })
+                {
+                    QueryParameterCollection p = new QueryParameterCollection(4);
+                    p.Add("@STOREROOMID", room);
+                    p.Add("@PACKAGEID", Convert.ToInt32(packageId));
+                    p.Add("@BELONGOFFICEID", owner);
+                    p.Add("@AMOUNT", owner == room ? 5 : 4);
+                    data.ExecuteNonQuery("INSERT INTO PRS_PACKAGESTOREROOMSTORAGE (STOREROOMID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@STOREROOMID,@PACKAGEID,'P1',@BELONGOFFICEID,@AMOUNT)", p);
+                }
+            }
+            finally
+            {
+                data.Close();
+            }
+            PackageStoreroomStorageFacade stock = server.Get<PackageStoreroomStorageFacade>();
+
+            DataTable used = new DataTable();
+            foreach (string column in new[] { "STOREROOMID", "PACKAGEID", "BATCHSERIAL", "AMOUNT", "BELONGOFFICEID", "DESINFECTIONPRICE", "PROVIDEPRICE" })
+                used.Columns.Add(column);
+            used.Rows.Add(room, packageId, "P1", "2", room, "1", "1");
+            DataSet disinfection = new DataSet();
+            disinfection.Tables.Add(used);
+            server.Get<DesinfectionManageFacade>().insertDesinfectionData(disinfection);
+
+            Assert.Equal(3, Convert.ToInt32(stock.FindPackageStoreAmount(packageId, room).Tables[0].Rows[0]["AMOUNT"]));
+            Assert.Equal(4, Convert.ToInt32(stock.FindPackageStoreAmount(packageId, "O" + key).Tables[0].Rows[0]["AMOUNT"]));
         }
     }
 }

@@ -1,9 +1,11 @@
 using System;
 using System.Data;
 using BusinessFacade.His.Common;
+using BusinessFacade.His.EMRPAD;
 using BusinessFacade.His.Register;
 using BusinessFacade.His.ReportDesign;
 using EntityData.His.Common;
+using EntityData.His.EMRPAD;
 using EntityData.His.Register;
 using Sylatro.Data;
 using Xunit;
@@ -77,6 +79,31 @@ namespace Tests
         }
 
         [Fact]
+        public void InpatientSpendDetailOfAWardListsItsPatientsCharges()
+        {
+            string k = "SW" + DateTime.Now.Ticks.ToString().Substring(8);
+            DateTime day = DateTime.Today.AddHours(9);
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", k, "病区" + k);
+            Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'医保')", k);
+            Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'孙八')", k);
+            Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,FEETYPEID,INHOSOFFICEID,ENTERHOSDATE,OFFICEBEDID,ADVANCEMONEY,TOTALCONSUMEMONEY,INHOSSTATE) VALUES (@P0,1,@P0,@P0,@P0,@P1,'07',300,54,0)", k, day);
+            Put("INSERT INTO T_INHOSINVOICEITEM (INVOICEID,INVOICEITEM) VALUES (@P0,'检查费'),(@P1,'西药费')", k + "x", k + "d");
+            Put("INSERT INTO T_CHECK_TYPE (CHECKID,CHECKTYPE) VALUES (@P0,'乙类')", k);
+            foreach (string i in new[] { "x", "d" })
+                Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,UNIT,INHOSINVOICEID,CODENO) VALUES (@P0,@P1,'次',@P0,@P0)", k + i, "项" + i);
+            string charge = "INSERT INTO H_INHOSCHARGE_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,ITEMID,UNITPRICE,AMOUNT,MONEY,EXECOFFICEID,OPERATEDATE,OCCURDATE,ACCOUNTSTYPE,CANCELMARK,MEDICARETYPE) "
+                + "VALUES (@P0,1,@P1,@P2,@P3,1,@P3,@P0,@P4,@P4,@P5,0,@P0)";
+            Put(charge, k, k + "1", k + "x", 30m, day, "记账");
+            Put(charge, k, k + "2", k + "d", 24m, day, "划价");
+
+            DataTable report = server.Get<InpatientSpendDetailFacade>().GetInpatientSpendDetailReport(null, k, DateTime.Today, DateTime.Today.AddDays(1), 0, 0, 1, 1, 1, 1).Tables[0];
+            Assert.Equal(2, report.Rows.Count);
+            Assert.Equal(new object[] { "项x", 30m, "乙类", "病区" + k }, new object[] { report.Rows[0]["ITEM"], report.Rows[0]["SUMMONEY"], report.Rows[0]["CHECKITEM"], report.Rows[0]["EXECOFFICE"] });
+            Assert.Equal(new object[] { "项d", 24m, "西药费" }, new object[] { report.Rows[1]["ITEM"], report.Rows[1]["SUMMONEY"], report.Rows[1]["invoiceitem"] });
+            Assert.Equal(new object[] { "孙八", "病区" + k, "07", k, "医保", 300m }, new object[] { report.Rows[1]["PatientName"], report.Rows[1]["InHosOffice"], report.Rows[1]["BedID"], report.Rows[1]["InHosID"], report.Rows[1]["FeeType"], report.Rows[1]["Advance"] });
+        }
+
+        [Fact]
         public void OperatorAccountSumsTheRegistrationsTheOperatorTook()
         {
             string code = "OA" + DateTime.Now.Ticks.ToString().Substring(9);
@@ -110,6 +137,43 @@ namespace Tests
             Assert.Equal("G" + code + "0", common["STARINVOICE"]);
             Assert.Equal("挂号员" + code, common["OPERATORNAME"]);
             Assert.Equal(31m, Convert.ToDecimal(account.Select("REGISTERCLASS='专家'")[0]["TOTALMONEY"]));
+        }
+
+        [Fact]
+        public void OperatorAccountCountsTheInvoiceOfARegistrationTheOperatorRefunded()
+        {
+            string code = "OR" + DateTime.Now.Ticks.ToString().Substring(9);
+            OperatorData op = new OperatorData();
+            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "退号员" + code);
+            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
+            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(op);
+            string operatorId = operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+
+            TOfficeData room = new TOfficeData();
+            room.Officeid = "R" + code;
+            room.Office = "内科" + code;
+            server.Get<TOfficeFacade>().Insert(room);
+            PatientInfoData patient = new PatientInfoData();
+            Row(patient, "T_PATIENT_INFO", "DIAGNOSEID", code, "PATIENTNAME", "退号病人" + code);
+            server.Get<PatientInfoFacade>().insertEntity(patient);
+            RegisterInfoFacade registers = server.Get<RegisterInfoFacade>();
+            RegisterInfoData input = new RegisterInfoData();
+            Row(input, "T_REGISTER_INFO", "REGISTERID", "", "CANCELMARK", "0", "DIAGNOSEID", code, "BESPEAKID", "", "REGISTERCLASS", "普通",
+                "REGISTERFEE", 5m, "EXAMINEMONEY", 10m, "CASECOST", 0m, "CHECKFEE", 0m, "BESPEAKMONEY", 0m,
+                "OPERATEDATE", DateTime.Now, "BALANCEMARK", "0", "BALANCESTATE", 1, "BALANCEDATE", DateTime.Now, "BALANCEOPERATOR", operatorId,
+                "INVOICEID", "G" + code, "INVOICEDATE", DateTime.Now, "INVOICEOPERATOR", operatorId,
+                "REGISTEROFFICEID", "R" + code, "DOCTORID", "-1", "OPERATORID", operatorId, "DIAGNOSESTATE", 0);
+            string registerId = registers.insertEntity(input).Tables[0].Rows[0]["REGISTERID"].ToString();
+            decimal returned;
+            registers.CancelRegister(registers.FindByRegisterID(registerId), operatorId, false, out returned);
+
+            DataRow account = server.Get<OperatorAccountFacade>().OperatorAccount(operatorId, 0, DateTime.Today, DateTime.Today.AddDays(1)).Tables[0].Rows[0];
+            Assert.Equal(1, Convert.ToInt32(account["SUMINVOICE"]));
+            Assert.Equal(1, Convert.ToInt32(account["BACKINVOICE"]));
+            Assert.Equal(1, Convert.ToInt32(account["CANCLEINVOICE"]));
+            Assert.Equal(-5m, Convert.ToDecimal(account["BACKREGISTERFEE"]));
         }
     }
 }

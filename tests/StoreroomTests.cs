@@ -2,9 +2,11 @@ using System;
 using System.Data;
 using BusinessFacade.His.Common;
 using BusinessFacade.His.EMRPAD;
+using BusinessFacade.His.Pharmacy;
 using BusinessFacade.His.Storeroom;
 using EntityData.His.Common;
 using EntityData.His.EMRPAD;
+using EntityData.His.Pharmacy;
 using EntityData.His.Storeroom;
 using Xunit;
 
@@ -146,6 +148,30 @@ namespace Tests
             Assert.Equal("维C" + room + "片", lines.Rows[0]["LEECHDOMNAME"]);
             Assert.Equal(40m, Convert.ToDecimal(lines.Rows[0]["AMOUNT"]));
             Assert.Equal(100m, Convert.ToDecimal(lines.Rows[0]["STOREROOMAMOUNT"]));
+        }
+
+        [Fact]
+        public void RequisitionIsInvalidatedAndATransferOneFailsVerification()
+        {
+            string dept = Room();
+            PharmacyRequLeechFacade requisitions = server.Get<PharmacyRequLeechFacade>();
+            RequestInvalidRecordFacade invalid = server.Get<RequestInvalidRecordFacade>();
+            string[] numbers = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                PharmacyRequLeechData requisition = new PharmacyRequLeechData();
+                Row(requisition, "P_PHARMACYREQULEECH", "REQUISITIONNO", "new", "REQUISITIONSMALLNO", 1, "LEECHDOMNO", dept, "REQUISITIONAMOUNT", 10, "STOREROOMID", "K" + dept,
+                    "REQUISITIONDEPARTID", dept, "STATE", 0);
+                numbers[i] = requisitions.insertEntity(requisition).Tables[0].Rows[0]["REQUISITIONNO"].ToString();
+                RequestInvalidRecordData record = new RequestInvalidRecordData();
+                Row(record, "T_REQUESTINVALIDRECORD", "REQUISITIONNO", numbers[i], "OPERATORID", "0001", "OPERATEDATE", DateTime.Now);
+                invalid.insertEntity(record, i == 0 ? "申领" : "调拨");
+            }
+
+            Assert.Equal(numbers[0], requisitions.FindRequestList(3, dept).Tables[0].Rows[0]["REQUISITIONNO"]);
+            Assert.Equal(numbers[1], requisitions.FindRequestList(4, dept).Tables[0].Rows[0]["REQUISITIONNO"]);
+            Assert.Empty(requisitions.FindRequestList(0, dept).Tables[0].Rows);
+            Assert.Single(invalid.FindByPrimaryKey(numbers[1]).Tables["T_REQUESTINVALIDRECORD"].Rows);
         }
     }
 }

@@ -193,7 +193,7 @@ namespace EntityDAO.His.ErpPad
 						{
                 EntityList<ENewpadqualityctrlDetailData> entitys = new EntityList<ENewpadqualityctrlDetailData>();
 								orderBy = String.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
-								sqlText = String.IsNullOrEmpty(sqlText) ? "SELECT QDETAILID,QRECORDID,ERPADRECORDID,QUESTIONLINEINDEX,MSGSTATUS,QESTIONLEAVEL,QUESTIONCONTENT,QUESTIONMSGNAME,QUESTIONTYPE,CHECKDATE,CHECKEDBY,ASKMEGDATE,ASKMEGBY FROM E_NEWPADQUALITYCTRL_DETAIL" + orderBy : sqlText + orderBy;
+								sqlText = String.IsNullOrEmpty(sqlText) ? "SELECT QDETAILID,QRECORDID,ERPADRECORDID,QUESTIONLINEINDEX,MSGSTATUS,QESTIONLEAVEL,QUESTIONCONTENT,QUESTIONMSGNAME,QUESTIONTYPE,CHECKDATE,CHECKEDBY,ASKMEGDATE,ASKMEGBY,PADNAMEID,QUESTIONMSGID,'' CODENO,'' SPELLNO FROM E_NEWPADQUALITYCTRL_DETAIL" + orderBy : sqlText + orderBy;
 								using ( IDataReader reader = data.ExecuteReader(sqlText) )
 								{
 										while ( reader.Read() )
@@ -230,7 +230,7 @@ namespace EntityDAO.His.ErpPad
                 EntityList<ENewpadqualityctrlDetailData> entitys = new EntityList<ENewpadqualityctrlDetailData>();
 								whereClause = String.IsNullOrEmpty(whereClause) ? string.Empty : " WHERE " + whereClause;
 								orderBy = String.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
-								sqlText = String.IsNullOrEmpty(sqlText) ? "SELECT QDETAILID,QRECORDID,ERPADRECORDID,QUESTIONLINEINDEX,MSGSTATUS,QESTIONLEAVEL,QUESTIONCONTENT,QUESTIONMSGNAME,QUESTIONTYPE,CHECKDATE,CHECKEDBY,ASKMEGDATE,ASKMEGBY FROM E_NEWPADQUALITYCTRL_DETAIL" + whereClause + orderBy : sqlText + whereClause + orderBy;
+								sqlText = String.IsNullOrEmpty(sqlText) ? "SELECT QDETAILID,QRECORDID,ERPADRECORDID,QUESTIONLINEINDEX,MSGSTATUS,QESTIONLEAVEL,QUESTIONCONTENT,QUESTIONMSGNAME,QUESTIONTYPE,CHECKDATE,CHECKEDBY,ASKMEGDATE,ASKMEGBY,PADNAMEID,QUESTIONMSGID,'' CODENO,'' SPELLNO FROM E_NEWPADQUALITYCTRL_DETAIL" + whereClause + orderBy : sqlText + whereClause + orderBy;
 								using ( IDataReader reader = data.ExecuteReader(sqlText) )
 								{
 										while ( reader.Read() )
@@ -257,7 +257,7 @@ namespace EntityDAO.His.ErpPad
 						try
 						{
                 ENewpadqualityctrlDetailData entity = null;
-								sqlText = String.IsNullOrEmpty(sqlText) ? "SELECT QDETAILID,QRECORDID,ERPADRECORDID,QUESTIONLINEINDEX,MSGSTATUS,QESTIONLEAVEL,QUESTIONCONTENT,QUESTIONMSGNAME,QUESTIONTYPE,CHECKDATE,CHECKEDBY,ASKMEGDATE,ASKMEGBY FROM E_NEWPADQUALITYCTRL_DETAIL WHERE QDETAILID=@QDETAILID" : sqlText;
+								sqlText = String.IsNullOrEmpty(sqlText) ? "SELECT QDETAILID,QRECORDID,ERPADRECORDID,QUESTIONLINEINDEX,MSGSTATUS,QESTIONLEAVEL,QUESTIONCONTENT,QUESTIONMSGNAME,QUESTIONTYPE,CHECKDATE,CHECKEDBY,ASKMEGDATE,ASKMEGBY,PADNAMEID,QUESTIONMSGID,'' CODENO,'' SPELLNO FROM E_NEWPADQUALITYCTRL_DETAIL WHERE QDETAILID=@QDETAILID" : sqlText;
 								QueryParameterCollection collection = new QueryParameterCollection();
 								collection.Add("@QDETAILID", qdetailid);
 								using ( IDataReader reader = data.ExecuteReader(sqlText, collection) )

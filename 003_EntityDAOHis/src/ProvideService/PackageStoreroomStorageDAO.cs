@@ -216,27 +216,23 @@ namespace EntityDAO.His.ProvideService
 
         #region 修改库存数量
         /// <summary>
-        /// 修改库房库存数量，不分所属科室
+        /// 修改库房自有库存数量（所属科室即库房）
         /// </summary>
         /// <param name="amount">变更数量，增加为正数，减少为负数</param>
         public void UpdateStoreroomAmount(string storeroomId, string packageId, string batchSerial, int amount)
         {
-            UpdateStoreroomAmount(storeroomId, packageId, batchSerial, amount, null);
+            UpdateStoreroomAmount(storeroomId, packageId, batchSerial, amount, storeroomId);
         }
 
         /// <summary>
         /// 修改库房库存数量
         /// </summary>
         /// <param name="amount">变更数量，增加为正数，减少为负数</param>
-        /// <param name="belongOfficeId">所属科室；为null时不按所属科室区分</param>
+        /// <param name="belongOfficeId">所属科室</param>
         public void UpdateStoreroomAmount(string storeroomId, string packageId, string batchSerial, int amount, string belongOfficeId)
         {
             string strSql = "";
-            string strWhere = " WHERE A.STOREROOMID=@STOREROOMID AND A.PACKAGEID=@PACKAGEID AND A.BATCHSERIAL=@BATCHSERIAL";
-            if (null != belongOfficeId)
-            {
-                strWhere += " AND A.BELONGOFFICEID=@BELONGOFFICEID";
-            }
+            string strWhere = " WHERE A.STOREROOMID=@STOREROOMID AND A.PACKAGEID=@PACKAGEID AND A.BATCHSERIAL=@BATCHSERIAL AND A.BELONGOFFICEID=@BELONGOFFICEID";
             try
             {
                 QueryParameterCollection parameters = new QueryParameterCollection();
@@ -249,10 +245,7 @@ namespace EntityDAO.His.ProvideService
                     parameters.Add("@STOREROOMID", storeroomId);
                     parameters.Add("@PACKAGEID", Convert.ToInt32(packageId));
                     parameters.Add("@BATCHSERIAL", batchSerial);
-                    if (null != belongOfficeId)
-                    {
-                        parameters.Add("@BELONGOFFICEID", belongOfficeId);
-                    }
+                    parameters.Add("@BELONGOFFICEID", belongOfficeId);
                     data.ExecuteDataset(strSql, parameters, dsInfo);
                     if (dsInfo.Tables[0].Rows.Count > 0)
                     {
@@ -273,10 +266,7 @@ namespace EntityDAO.His.ProvideService
                 parameters.Add("@STOREROOMID", storeroomId);
                 parameters.Add("@PACKAGEID", Convert.ToInt32(packageId));
                 parameters.Add("@BATCHSERIAL", batchSerial);
-                if (null != belongOfficeId)
-                {
-                    parameters.Add("@BELONGOFFICEID", belongOfficeId);
-                }
+                parameters.Add("@BELONGOFFICEID", belongOfficeId);
                 if (0 == data.ExecuteNonQuery(strSql, parameters))
                 {
                     throw new Exception("更新失败！");

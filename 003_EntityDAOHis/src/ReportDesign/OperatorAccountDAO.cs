@@ -102,7 +102,7 @@ namespace EntityDAO.His.ReportDesign
 
                 // The bounds are reversed from the other queries: OPERATEDATE > StartTime and <=
                 // EndTime. A row at exactly StartTime is excluded and one at EndTime is included.
-                string strSql = " SELECT DISTINCT CURRENTINVOICE,OLDINVOICE,INVOICESTATE,INVOICETYPE FROM T_INVOICEUSEDETAIL " +
+                string strSql = " SELECT DISTINCT CURRENTINVOICE,OLDINVOICE,OLDINVOICE INVOICEID,INVOICESTATE,INVOICETYPE FROM T_INVOICEUSEDETAIL " +
                                 " WHERE OPERATORID=:OPERATORID " +
                                 " AND OPERATEDATE > :STARTTIME AND OPERATEDATE <= :ENDTIME ";
 

@@ -8,9 +8,9 @@ namespace Sylatro.LoggingService
 {
     /// <summary>
     /// 日志服务。appSettings中LogFile是日志文件（为空时写到控制台），
-    /// LogLevel是Debug、Info或Error（默认Info）。
+    /// LogLevel是Debug、Info或Error（默认Info）。也可作为操作日志的写入者，把操作日志作为Info写入本日志。
     /// </summary>
-    public class LogService
+    public class LogService : ILogWriter
     {
         private static readonly object syncRoot = new object();
         private static readonly Dictionary<string, LogService> instances = new Dictionary<string, LogService>();
@@ -89,6 +89,14 @@ namespace Sylatro.LoggingService
         public void Error(string message)
         {
             Write(2, "ERROR", message);
+        }
+
+        /// <summary>
+        /// 把一条操作日志写入本日志
+        /// </summary>
+        public void Writer(LogWriterEntity entity)
+        {
+            Info(string.Format("{0:yyyy-MM-dd HH:mm:ss} {1} {2}", entity.CurrentTime, entity.OperatorInfo, entity.Content));
         }
 
         public static void GlobalInfoMessage(string message)
