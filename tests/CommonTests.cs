@@ -163,5 +163,23 @@ namespace Tests
             Assert.Equal("收费员" + code, found.Rows[0]["OPERATORNAME"]);
             Assert.Equal(4, found.Rows[0]["OPERATORID"].ToString().Length);
         }
+
+        [Fact]
+        public void SystemInitialisationEmptiesTheCodeTableGivenAndRestartsItsNumbers()
+        {
+            // The operation goods: a code table that no other test keeps rows in.
+            BusinessFacade.His.Operation.OperationGoodsFacade goods = server.Get<BusinessFacade.His.Operation.OperationGoodsFacade>();
+            EntityData.His.Operation.OperationGoodsData input = new EntityData.His.Operation.OperationGoodsData();
+            Row(input, "O_OPERATIONGOODS", "OPERATIONGOODSNO", "new", "GOODSNAME", "纱布" + Key(), "TYPE", "1");
+            goods.insertEntity(input);
+            Assert.NotEmpty(goods.FindAll().Tables["O_OPERATIONGOODS"].Rows);
+
+            Assert.Equal("0", server.Get<SysInitialFacade>().DealSysInitial("", "O_OPERATIONGOODS", 0));
+            Assert.Empty(goods.FindAll().Tables["O_OPERATIONGOODS"].Rows);
+            input = new EntityData.His.Operation.OperationGoodsData();
+            Row(input, "O_OPERATIONGOODS", "OPERATIONGOODSNO", "new", "GOODSNAME", "纱布" + Key(), "TYPE", "1");
+            goods.insertEntity(input);
+            Assert.Equal("00001", goods.FindAll().Tables["O_OPERATIONGOODS"].Rows[0]["OPERATIONGOODSNO"]);
+        }
     }
 }

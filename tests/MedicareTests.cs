@@ -81,5 +81,28 @@ namespace Tests
             Assert.Equal(6, report.Rows[0]["INHOSDAYS"]);
             Assert.Empty(reports.MedicareReport("2026-12-06", "2026-12-31", "T" + inHosId).Tables["T_MEDICARETYPE_REPORT"].Rows);
         }
+
+        [Fact]
+        public void ChargeItemIsImportedOnceIntoTheCorrespondence()
+        {
+            string name = "Item " + DateTime.Now.Ticks % 10000000000L;
+            EntityData.His.Common.ChargeItemData item = new EntityData.His.Common.ChargeItemData();
+            DataRow row = item.Tables["D_SUMMARY_INFO"].NewRow();
+            row["ITEMID"] = "new";
+            row["CHARGEITEM"] = name;
+            row["UNITPRICE"] = 18.5m;
+            row["STOPFLAG"] = 0;
+            item.Tables["D_SUMMARY_INFO"].Rows.Add(row);
+            BusinessFacade.His.Common.ChargeItemFacade items = server.Get<BusinessFacade.His.Common.ChargeItemFacade>();
+            items.insertEntity(item);
+
+            YbjkCorrespondingItemFacade correspondence = server.Get<YbjkCorrespondingItemFacade>();
+            correspondence.DealSysInitial();
+            correspondence.DealSysInitial();
+            DataTable found = correspondence.FindYbItemByItemnamehis("AKZZXX01", name).Tables["YBJK_CORRESPONDINGITEM"];
+            Assert.Single(found.Rows);
+            Assert.Equal(items.GetItemID(name), found.Rows[0]["ITEMNOHIS"]);
+            Assert.Equal(18.5, found.Rows[0]["RETAILPRICE"]);
+        }
     }
 }

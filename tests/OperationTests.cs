@@ -74,6 +74,28 @@ namespace Tests
             Assert.Equal("OF" + no, read.Rows[0]["BILLOFOFFICEID"]);
         }
 
+        [Fact]
+        public void OperationsDoneInThePeriodAreReportedWithTheirAnaesthesia()
+        {
+            string no = "HR" + DateTime.Now.Ticks % 10000000000L;
+            OPerationRegisterData input = new OPerationRegisterData();
+            DataRow row = input.Tables["O_OPERATIONREGISTER"].NewRow();
+            row["OPERATIONCHECKNO"] = "C" + no;
+            row["OPERATIONNO"] = no;
+            row["HOCUSTYPE"] = "General";
+            row["HOCUSDOCTOR"] = "D" + no;
+            row["OPERATEDTIME"] = new DateTime(2026, 12, 3, 10, 0, 0);
+            input.Tables["O_OPERATIONREGISTER"].Rows.Add(row);
+            server.Get<OPerationRegisterFacade>().insertEntity(input);
+
+            ReportOperationFacade reports = server.Get<ReportOperationFacade>();
+            DataRow[] reported = reports.GetAllInfoByDate(new DateTime(2026, 12, 3), new DateTime(2026, 12, 3, 23, 59, 0)).Tables[0].Select("OPERATIONNO='" + no + "'");
+            Assert.Single(reported);
+            Assert.Equal("D" + no, reported[0]["HOCUSDOCTOR"]);
+            Assert.Equal("General", reported[0]["HOCUSTYPE"]);
+            Assert.Empty(reports.GetAllInfoByDate(new DateTime(2026, 12, 4), new DateTime(2026, 12, 5)).Tables[0].Select("OPERATIONNO='" + no + "'"));
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;

@@ -9214,7 +9214,8 @@ CREATE TABLE T_TABLE_DICTIONARY (
     TABLENAME varchar,
     CHINESENAME varchar,
     RELATIONTABLE varchar,
-    TABLETYPE varchar
+    TABLETYPE varchar,
+    VESTSYSTEM varchar
 );
 
 DROP TABLE IF EXISTS T_TENDERCATEGORY CASCADE;
@@ -11850,6 +11851,9 @@ INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
 -- The drug storeroom keeps its stock by price and supplier, not by batch number.
 INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('S1','药库','药库是否启用批号管理','0');
+-- Reports and system initialisation run the database's stored procedures (PH_CLEARDBF ...), not their in-process twins.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('C1','公共','统计报表调用模式','0');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (
@@ -11923,3 +11927,101 @@ CREATE TABLE YB_HNJSCHARG (
     ITEMID varchar
 );
 
+-- Stored procedures of the operation report, the medicare item import and the system initialisation
+-- PH_HOCUSREPORT (ReportOperationDAO.GetAllInfoByDate, "按时间获取手术数据"): the operations, with their anaesthesia (HOCUS...), done from startdate to enddate.
+CREATE OR REPLACE FUNCTION ph_hocusreport(startdate timestamp, enddate timestamp) RETURNS SETOF o_operationregister LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT * FROM o_operationregister WHERE operatedtime BETWEEN startdate AND enddate ORDER BY operatedtime;
+END $$;
+
+-- YbjkImportItem (YbjkCorrespondingItemDAO.DealSysInitial, "处理系统初始化对照"): puts the charge items (AKZZXX01) and drugs (AKYPXX01)
+-- that YBJK_CORRESPONDINGITEM lacks into it, keyed and priced as the DAO's GetDiffenentPrihisForHis pairs them; the medicare side is left to match.
+CREATE OR REPLACE FUNCTION ybjkimportitem() RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO ybjk_correspondingitem (itemtype, itemnohis, itemnamehis, retailprice)
+    SELECT 'AKZZXX01', s.itemid, s.chargeitem, s.unitprice FROM d_summary_info s
+    WHERE NOT EXISTS (SELECT 1 FROM ybjk_correspondingitem c WHERE c.itemtype = 'AKZZXX01' AND c.itemnohis = s.itemid);
+    INSERT INTO ybjk_correspondingitem (itemtype, itemnohis, itemnamehis, specs, retailprice)
+    SELECT 'AKYPXX01', d.leechdomdetailno, d.tradename, d.specs, d.retailprice FROM t_codex_detail d
+    WHERE NOT EXISTS (SELECT 1 FROM ybjk_correspondingitem c WHERE c.itemtype = 'AKYPXX01' AND c.itemnohis = d.leechdomdetailno);
+END $$;
+
+-- PH_CLEARDBF (SysInitialDAO.DealSysInitial): SysInitialRules runs it when 统计报表调用模式 is 0 and CLEARDBFRules.SystemReset
+-- otherwise, so it clears the same: each system of the comma list v_vestsystem, then each code table of v_codetable; ERR 0 when done.
+CREATE OR REPLACE FUNCTION ph_cleardbf(v_vestsystem varchar, v_codetable varchar, OUT err integer) LANGUAGE plpgsql AS $$
+DECLARE s text; t text; c text; r record;
+BEGIN
+    FOREACH s IN ARRAY coalesce(string_to_array(v_vestsystem, ','), '{}') LOOP
+        CONTINUE WHEN s = '';
+        -- the system's invoices, patients and settlements
+        IF s = '住院' THEN UPDATE h_bed_file SET bedisuse = 0; END IF;
+        IF s IN ('门诊', '住院') THEN
+            FOREACH t IN ARRAY ARRAY['s_draw_invoice', 't_invoiceusedetail', 't_operator_invoice'] LOOP
+                EXECUTE format('DELETE FROM %I WHERE invoicetype LIKE $1 OR invoicetype LIKE $2', t)
+                    USING CASE s WHEN '门诊' THEN '门诊%' ELSE '出院%' END, CASE s WHEN '门诊' THEN '门诊%' ELSE '预交款%' END;
+            END LOOP;
+            DELETE FROM t_patient_info WHERE codeno = s;
+            DELETE FROM t_reckonaccounts WHERE settletype = s;
+            DELETE FROM t_reckonaccounts_time WHERE reckonaccountstype = s;
+        END IF;
+        -- its business tables, emptied, their counters back to 0
+        FOR t IN SELECT y.name FROM t_table_dictionary d JOIN sysibm.systables y ON y.name = upper(d.tablename)
+                 WHERE d.tabletype = '业务' AND d.vestsystem <> '公用' AND d.vestsystem = s LOOP
+            EXECUTE format('DELETE FROM %I', lower(t));
+            UPDATE t_serialno SET maxvalue = 0 WHERE operationmark = t;
+            UPDATE d_key_maxvalue SET maxnumber = 0 WHERE operationmark::text = t;
+        END LOOP;
+        -- its counter tables, set to 0
+        FOR t IN SELECT y.name FROM t_table_dictionary d JOIN sysibm.systables y ON y.name = upper(d.tablename)
+                 WHERE d.tabletype = '系统重置' AND d.vestsystem = s LOOP
+            c := CASE t WHEN 'D_MAX_ORDER' THEN 'maxvalue' WHEN 'H_INHOS_MAXID' THEN 'maxid' WHEN 'P_MAXID' THEN 'maxid'
+                WHEN 'T_OPERATIONNO' THEN 'maxvalue' WHEN 'T_REG_MAXVALUE' THEN 'maxvalue' WHEN 'E_MAXVALUE' THEN 'num'
+                WHEN 'CLINICOPERATIONNO' THEN 'currentvalue' WHEN 'T_MEDICARE_OPERATIONNO' THEN 'currentvalue'
+                WHEN 'EQ_NUMBERCONTROL' THEN 'maxnumber' WHEN 'MTL_NUMBERCONTROL' THEN 'maxnumber' WHEN 'T_OPERATORMAXNO' THEN 'maxno'
+                WHEN 'R_REPORTIDANDFIELDIDMAXNO' THEN 'currentvalue' WHEN 'F_SCHECUL_MAX' THEN 'max'
+                WHEN 'H_PATIENTBUSINESSID' THEN 'maxdetailaccount = 0, maxbillid' END;
+            IF c IS NOT NULL THEN EXECUTE format('UPDATE %I SET %s = 0', lower(t), c); END IF;
+        END LOOP;
+    END LOOP;
+    FOREACH t IN ARRAY coalesce(string_to_array(v_codetable, ','), '{}') LOOP
+        CONTINUE WHEN t = '';
+        -- operators, roles and rights keep the admin operators' rows; other code tables are emptied
+        IF t = 'T_OPERATOR' THEN
+            DELETE FROM t_operator WHERE codeno NOT LIKE 'admin%';
+        ELSIF t IN ('T_OPERATOR_PRIVILEGE', 'T_OPERDATAPRIV', 'T_ROLE_OPERATOR', 'T_TOOLBARS_OPERATOR') THEN
+            EXECUTE format('DELETE FROM %I WHERE operatorid NOT IN (SELECT operatorid FROM t_operator WHERE codeno LIKE ''admin%%'')', lower(t));
+        ELSIF t IN ('T_ROLE', 'T_ROLE_PRIVILEGE', 'T_ROLEDATAPRIV', 'T_TOOLBARS_ROLE') THEN
+            EXECUTE format('DELETE FROM %I WHERE roleid NOT IN (SELECT roleid FROM t_operator WHERE codeno LIKE ''admin%%'')', lower(t));
+        ELSIF t = 'T_METHODS' THEN
+            DELETE FROM t_methods WHERE methodtype <> 'SYSTEM';
+        ELSE
+            EXECUTE format('DELETE FROM %I', lower(t));
+            UPDATE t_serialno SET maxvalue = 0 WHERE operationmark = t;
+        END IF;
+        IF t IN ('T_OPERATOR', 'T_ROLE') THEN UPDATE t_serialno SET maxvalue = 1 WHERE operationmark = t; END IF;
+        -- the fee tables get the four fee kinds back
+        IF t IN ('D_SUMMARY_INFO', 'T_ACCOUNTSUBJECT', 'T_LEECHDOM_CLASS', 'T_InHosInvoiceItem', 'T_ClinicInvoiceItem') THEN
+            FOR r IN SELECT * FROM (VALUES ('01', '西药费', 'XYF', 'SAX'), ('02', '中成药', 'ZCY', 'KDA'), ('03', '中草药', 'ZCY', 'KAA'),
+                     ('04', '医材费', 'YCF', 'ASX')) v(id, name, spell, stroke) LOOP
+                IF t = 'D_SUMMARY_INFO' THEN
+                    INSERT INTO d_summary_info (itemid, codeno, spellno, customno, strokeno, chargeitem, subjectid, summary, unit, unitprice,
+                        fixedprice, type, reportitem, checkitem, explain1, explain2, explain3, especialcheck, rolltype, clinicinvoiceid,
+                        inhosinvoiceid, stopflag)
+                    VALUES (r.id, r.id, r.spell, r.spell, r.stroke, r.name, r.id, r.name, '1', 0, 0, 0, r.name, ' ', ' ', ' ', ' ', '0', 0,
+                        r.id, r.id, 0);
+                ELSIF t = 'T_ACCOUNTSUBJECT' THEN
+                    INSERT INTO t_accountsubject (id, parentid, subject, codeno, spellno, strokeno, customno, haschild)
+                    VALUES (r.id, r.id, r.name, r.id, r.spell, r.spell, r.stroke, 0);
+                ELSIF t = 'T_LEECHDOM_CLASS' THEN
+                    INSERT INTO t_leechdom_class (leechdomclassno, leechdomclass, codeno, spellno, customno, strokeno)
+                    VALUES (r.id, r.name, r.id, r.spell, r.spell, r.stroke);
+                ELSE
+                    EXECUTE format('INSERT INTO %I (invoiceid, invoiceitem, orderid) VALUES ($1, $2, $3)', lower(t)) USING r.id, r.name, r.id::integer;
+                END IF;
+            END LOOP;
+            UPDATE t_serialno SET maxvalue = 4
+            WHERE operationmark = CASE t WHEN 'T_InHosInvoiceItem' THEN 'T_INHOSINVOICITEM' WHEN 'T_ClinicInvoiceItem' THEN 'T_CLINICINVOICITEM' ELSE t END;
+        END IF;
+    END LOOP;
+    err := 0;
+END $$;
