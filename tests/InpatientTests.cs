@@ -211,5 +211,77 @@ namespace Tests
             Assert.Equal("X-ray " + id, ofOrder.Rows[0]["CHARGEITEM"]);
             Assert.Equal(2m, Convert.ToDecimal(ofOrder.Rows[0]["AMOUNT"]));
         }
+
+        /// <summary>A rolling fee of a stay on bed 01: one item, its price a day, counted up to the given day.</summary>
+        private static InHosRollFeeData RollFee(string inHosId, string itemId, decimal price, DateTime countedTo)
+        {
+            InHosRollFeeData fees = new InHosRollFeeData();
+            fees.Tables[0].Rows.Add(inHosId, 1m, itemId, "Bed " + itemId, "day", price, null, "01", countedTo, true);
+            return fees;
+        }
+
+        [Fact]
+        public void BackDatedAdmissionRollsFeesAndTransferRollsTheNewBed()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            string newWard = "T" + id.Substring(8);
+            EntityData.His.EMRPAD.TOfficeData ward = new EntityData.His.EMRPAD.TOfficeData();
+            ward.Officeid = newWard;
+            ward.Office = "Ward " + newWard;
+            ward.Bedamount = 0;
+            server.Get<BusinessFacade.His.EMRPAD.TOfficeFacade>().Insert(ward);
+            BedFileData bed = new BedFileData();
+            DataRow row = bed.Tables["H_BED_FILE"].NewRow();
+            row["OFFICEID"] = newWard;
+            row["BEDID"] = "01";
+            row["BEDSTATE"] = 1m;
+            row["BEDISUSE"] = 0m;
+            row["ROLLITEM"] = "";
+            bed.Tables["H_BED_FILE"].Rows.Add(row);
+            server.Get<BedFileFacade>().insertEntity(bed);
+
+            // Admitted two days back on a bed of 30 a day: the days after admission up to today are rolled.
+            PatientInfoData patient = new PatientInfoData();
+            row = patient.Tables["T_PATIENT_INFO"].NewRow();
+            row["DIAGNOSEID"] = id;
+            row["PATIENTNAME"] = "Qian Yu";
+            patient.Tables["T_PATIENT_INFO"].Rows.Add(row);
+            InHosRecordData record = new InHosRecordData();
+            row = record.Tables[0].NewRow();
+            row["INHOSID"] = string.Empty;
+            row["DIAGNOSEID"] = id;
+            row["CURRENTINHOSMARK"] = row["INHOSTIMES"] = 1;
+            row["INHOSSTATE"] = 0;
+            row["FEETYPEID"] = wardAndKind[1];
+            row["ENTERHOSOFFICEID"] = row["INHOSOFFICEID"] = wardAndKind[0];
+            row["ENTERHOSDATE"] = row["BEDDATE"] = DateTime.Today.AddDays(-2).AddHours(9);
+            row["ADVANCEMONEY"] = 0m;
+            row["INHOSTRACK"] = "门诊";
+            row["OPERATORID"] = "OP1";
+            record.Tables[0].Rows.Add(row);
+            string advanceId = string.Empty;
+            InHosRecordFacade records = server.Get<InHosRecordFacade>();
+            records.insertEntity(ref record, patient, RollFee("", "A" + id, 30m, DateTime.Today.AddDays(-2)), new BedFileData(), ref advanceId, false);
+            string inHosId = record.Tables[0].Rows[0]["INHOSID"].ToString();
+            InHosChargeDetailFacade charges = server.Get<InHosChargeDetailFacade>();
+            Assert.Equal(60m, charges.RollFeeMoney(inHosId, "A" + id, DateTime.Today.AddDays(-3)));
+
+            // A transfer dated before admission is refused (PH_TRANSFEROFFICE code 1).
+            ChangeBedData transfer = new ChangeBedData();
+            transfer.Tables[0].Rows.Add("0", inHosId, 1m, wardAndKind[0], "", newWard, "01", DateTime.Today.AddDays(-3), DateTime.Now, "OP1", "");
+            ChangeBedFacade changes = server.Get<ChangeBedFacade>();
+            Exception refused = Assert.ThrowsAny<Exception>(() => changes.insertEntity(transfer, RollFee(inHosId, "B" + id, 50m, DateTime.Today.AddDays(-3))));
+            Assert.Contains("转科日期不能小于入院日期", refused.Message);
+
+            // Transferred yesterday to bed 01 of 50 a day: today's old bed fee is cancelled and the new one rolled.
+            transfer.Tables[0].Rows[0]["TRANSFERTIME"] = DateTime.Today.AddDays(-1).AddHours(10);
+            changes.insertEntity(transfer, RollFee(inHosId, "B" + id, 50m, DateTime.Today.AddDays(-1)));
+            Assert.Equal(30m, charges.RollFeeMoney(inHosId, "A" + id, DateTime.Today.AddDays(-3)));
+            Assert.Equal(50m, charges.RollFeeMoney(inHosId, "B" + id, DateTime.Today.AddDays(-3)));
+            DataRow stay = records.FindInHosInfo(inHosId).Tables[0].Rows[0];
+            Assert.Equal("Ward " + newWard, stay["INHOSOFFICE"]);
+            Assert.Equal(80m, Convert.ToDecimal(stay["TOTALCONSUMEMONEY"]));
+        }
     }
 }
