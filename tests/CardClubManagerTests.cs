@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 3: CardClubManager, through the server's facades.</summary>
+    /// <summary>CardClubManager, through the server's facades.</summary>
     [Collection("server")]
     public class CardClubManagerTests
     {

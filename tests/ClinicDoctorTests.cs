@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 5: ClinicDoctor, through the server's facades.</summary>
+    /// <summary>ClinicDoctor, through the server's facades.</summary>
     [Collection("server")]
     public class ClinicDoctorTests
     {

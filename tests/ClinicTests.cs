@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 4: Clinic, through the server's facades.</summary>
+    /// <summary>Clinic, through the server's facades.</summary>
     [Collection("server")]
     public class ClinicTests
     {

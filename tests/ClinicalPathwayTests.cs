@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 6: ClinicalPathway, through the server's facades.</summary>
+    /// <summary>ClinicalPathway, through the server's facades.</summary>
     [Collection("server")]
     public class ClinicalPathwayTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 7: Common, through the server's facades.</summary>
+    /// <summary>Common, through the server's facades.</summary>
     [Collection("server")]
     public class CommonTests
     {

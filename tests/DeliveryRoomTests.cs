@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 8: DeliveryRoom, through the server's facades.</summary>
+    /// <summary>DeliveryRoom, through the server's facades.</summary>
     [Collection("server")]
     public class DeliveryRoomTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 9: Disjoin, through the server's facades.</summary>
+    /// <summary>Disjoin, through the server's facades.</summary>
     [Collection("server")]
     public class DisjoinTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 10: Doctor, through the server's facades.</summary>
+    /// <summary>Doctor, through the server's facades.</summary>
     [Collection("server")]
     public class DoctorTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 11: EMRPAD, through the server's facades.</summary>
+    /// <summary>EMRPAD, through the server's facades.</summary>
     [Collection("server")]
     public class EMRPADTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 12: ErpPad, through the server's facades.</summary>
+    /// <summary>ErpPad, through the server's facades.</summary>
     [Collection("server")]
     public class ErpPadTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 13: HAccession, through the server's facade.</summary>
+    /// <summary>HAccession, through the server's facade.</summary>
     [Collection("server")]
     public class HAccessionTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 14: Infection, through the server's facades.</summary>
+    /// <summary>Infection, through the server's facades.</summary>
     [Collection("server")]
     public class InfectionTests
     {

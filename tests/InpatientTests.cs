@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 15: Inpatient, through the server's facades.</summary>
+    /// <summary>Inpatient, through the server's facades.</summary>
     [Collection("server")]
     public class InpatientTests
     {

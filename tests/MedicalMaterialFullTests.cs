@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 16: MedicalMaterialFull, through the server's facades.</summary>
+    /// <summary>MedicalMaterialFull, through the server's facades.</summary>
     [Collection("server")]
     public class MedicalMaterialFullTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 17: MedicalRecord, through the server's facades.</summary>
+    /// <summary>MedicalRecord, through the server's facades.</summary>
     [Collection("server")]
     public class MedicalRecordTests
     {

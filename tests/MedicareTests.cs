@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 18: Medicare, through the server's facades.</summary>
+    /// <summary>Medicare, through the server's facades.</summary>
     [Collection("server")]
     public class MedicareTests
     {

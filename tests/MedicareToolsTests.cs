@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 19: MedicareTools, through the server's facades.</summary>
+    /// <summary>MedicareTools, through the server's facades.</summary>
     [Collection("server")]
     public class MedicareToolsTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 20: MobileDoctor, through the server's facades.</summary>
+    /// <summary>MobileDoctor, through the server's facades.</summary>
     [Collection("server")]
     public class MobileDoctorTests
     {

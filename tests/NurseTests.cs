@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 21: Nurse, through the server's facades.</summary>
+    /// <summary>Nurse, through the server's facades.</summary>
     [Collection("server")]
     public class NurseTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 23: OperationInfo, through the server's facades.</summary>
+    /// <summary>OperationInfo, through the server's facades.</summary>
     [Collection("server")]
     public class OperationInfoTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 22: Operation, through the server's facades.</summary>
+    /// <summary>Operation, through the server's facades.</summary>
     [Collection("server")]
     public class OperationTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 24: PatientCase, through the server's facades.</summary>
+    /// <summary>PatientCase, through the server's facades.</summary>
     [Collection("server")]
     public class PatientCaseTests
     {

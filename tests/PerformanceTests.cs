@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 25: Performance, through the server's facades.</summary>
+    /// <summary>Performance, through the server's facades.</summary>
     [Collection("server")]
     public class PerformanceTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 26: Pharmacy, through the server's facades.</summary>
+    /// <summary>Pharmacy, through the server's facades.</summary>
     [Collection("server")]
     public class PharmacyTests
     {

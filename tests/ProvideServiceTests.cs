@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 27: ProvideService, through the server's facades.</summary>
+    /// <summary>ProvideService, through the server's facades.</summary>
     [Collection("server")]
     public class ProvideServiceTests
     {

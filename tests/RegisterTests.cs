@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 28: Register, through the server's facades.</summary>
+    /// <summary>Register, through the server's facades.</summary>
     [Collection("server")]
     public class RegisterTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 29: ReportDesign, through the server's facades.</summary>
+    /// <summary>ReportDesign, through the server's facades.</summary>
     [Collection("server")]
     public class ReportDesignTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 30: Storeroom, through the server's facades.</summary>
+    /// <summary>Storeroom, through the server's facades.</summary>
     [Collection("server")]
     public class StoreroomTests
     {

@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 
 using BusinessRules.His.Log;
 using SystemFramework.LoggingService;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.Common

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using BusinessRules.His.Operation;
 using EntityData.His.Operation;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.Operation

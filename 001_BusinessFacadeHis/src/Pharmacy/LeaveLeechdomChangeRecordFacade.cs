@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using BusinessRules.His.Pharmacy;
 using EntityData.His.Pharmacy;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.Pharmacy

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 
 namespace BusinessFacade.His.ReportDesign
 {

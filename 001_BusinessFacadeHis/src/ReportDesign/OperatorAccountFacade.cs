@@ -3,6 +3,7 @@ using System.Data;
 
 using BusinessRules.His.ReportDesign;
 
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.ReportDesign

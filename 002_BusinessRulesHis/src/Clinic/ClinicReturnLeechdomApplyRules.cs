@@ -4,7 +4,6 @@ using EntityData.His.Clinic;
 using EntityDAO.His.Clinic;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Clinic
 {
@@ -269,7 +268,7 @@ namespace BusinessRules.His.Clinic
                 // their change state.
                 switch (entity.EditState)
                 {
-                    case EntityState.Modified:
+                    case EntityState.Changed:
                         clinicReturnLeechdomApplyDAO.Update(entity);
                         break;
                     case EntityState.Added:
@@ -308,7 +307,10 @@ namespace BusinessRules.His.Clinic
                 {
                     switch (entity.EditState)
                     {
-                        case EntityState.Modified:
+                        // New rows are skipped, as are unlisted states; neither is written.
+                        case EntityState.New:
+                            break;
+                        case EntityState.Changed:
                             clinicReturnLeechdomApplyDAO.Update(entity);
                             break;
                         case EntityState.Added:

@@ -74,6 +74,9 @@ namespace BusinessRules.His.ClinicDoctor
                         i = dao.Insert(entity);
                         break;
                     case EntityState.Modified:
+                    // ModifiedAndAdded is treated as an update here. Save has no case for it and
+                    // does not write it.
+                    case EntityState.ModifiedAndAdded:
                         i = dao.Update(entity);
                         break;
                     case EntityState.Deleted:

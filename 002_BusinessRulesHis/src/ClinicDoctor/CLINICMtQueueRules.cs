@@ -3,7 +3,6 @@ using Sylatro.Data;
 using IBusinessRules.His.ClinicDoctor;
 using EntityDAO.His.ClinicDoctor;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 using EntityData.His.ClinicDoctor;
 using SystemFramework.NewCommon;
 

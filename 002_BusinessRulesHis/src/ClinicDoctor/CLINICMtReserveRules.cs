@@ -103,7 +103,7 @@ namespace BusinessRules.His.ClinicDoctor
                 foreach (EntityData.His.ClinicDoctor.CLINICMtReserveData entity in list)
                 {
                     // 得到结算序号
-                    entity.Reserveid = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "CLINIC_MT_RESERVE").PadLeft(10, '0');
+                    entity.Reserveid = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(data, "CLINIC_MT_RESERVE").PadLeft(10, '0');
                     // The serial is left-padded with '0' to 10 characters, for example "123"
                     // becomes "0000000123". A serial that is already 10 or more characters is left
                     // unchanged by PadLeft, not truncated.
@@ -146,7 +146,7 @@ namespace BusinessRules.His.ClinicDoctor
                 // Same 10-character zero padding as the list Insert, for example "45" becomes
                 // "0000000045". The padded value is both stored in the entity and returned, so the
                 // caller gets the exact key that was written.
-                result = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "CLINIC_MT_RESERVE").PadLeft(10, '0');
+                result = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(data, "CLINIC_MT_RESERVE").PadLeft(10, '0');
                 entity.Reserveid = result;
                 // AcceptChange is not called here, so the entity keeps its pending edit state
                 // after a successful insert.

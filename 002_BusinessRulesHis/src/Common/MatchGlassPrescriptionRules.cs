@@ -270,7 +270,7 @@ namespace BusinessRules.His.Common
 				foreach(DataRow dr in matchData.Tables[0].Rows)
 				{
 					// Ids are zero-padded to 10 characters, e.g. serial 123 becomes 0000000123.
-					string PrescriptionID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(idataAccess,"T_MATCH_GLASS_PRESCRIPTION").PadLeft(10,'0');
+					string PrescriptionID = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(idataAccess,"T_MATCH_GLASS_PRESCRIPTION").PadLeft(10,'0');
 					dr.BeginEdit();
 					dr["MATCHGLASSPRESCRIPTIONID"] = PrescriptionID;
 					dr["DIAGNOSEID"] = diagnoseID;

@@ -10,7 +10,6 @@ using EntityDAO.His.Common;
 using EntityData.His.Inpatient;
 using EntityData.His.Storeroom;
 using EntityDAO.His.Storeroom;
-using MaxSerialNo = EntityDAO.His.Common.MaxSerialNo;
 using BusinessRules.His.Common;
 using BusinessRules.His.Pharmacy;
 namespace BusinessRules.His.Inpatient

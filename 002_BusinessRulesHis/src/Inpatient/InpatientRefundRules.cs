@@ -9,7 +9,6 @@ using EntityDAO.His.Inpatient;
 using EntityDAO.His.Common;
 using EntityDAO.His.Doctor;
 using EntityDAO.His.Storeroom;
-using MaxSerialNo = EntityDAO.His.Common.MaxSerialNo;
 using EntityData.His.Inpatient;
 
 namespace BusinessRules.His.Inpatient

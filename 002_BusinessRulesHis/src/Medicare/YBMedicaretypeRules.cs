@@ -8,7 +8,6 @@ using EntityDAO.His.Medicare;
 using System.Data;
 using EntityData.His.Storeroom;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Medicare
 {

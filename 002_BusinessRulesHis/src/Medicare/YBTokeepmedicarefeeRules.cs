@@ -6,7 +6,6 @@ using IBusinessRules.His.Medicare;
 using Sylatro.Data;
 using System.Data;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Medicare
 {

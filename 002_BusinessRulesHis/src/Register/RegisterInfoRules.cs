@@ -13,6 +13,7 @@ using EntityDAO.His.Register;
 using Sylatro.ExceptionManagement;
 using Sylatro.Data;
 using Sylatro.Framework;
+using Sylatro.Framework.Common;
 using BusinessRules.His.Clinic;
 using BusinessRules.His.CardClubManager;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using EntityDAO.His.ReportDesign;
 using Sylatro.Data;
+using Sylatro.Framework.Common;
 using System.Collections;
 
 

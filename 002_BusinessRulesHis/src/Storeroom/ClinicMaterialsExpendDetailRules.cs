@@ -6,7 +6,6 @@ using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 namespace BusinessRules.His.Storeroom
 {
 	public class ClinicMaterialsExpendDetailRules

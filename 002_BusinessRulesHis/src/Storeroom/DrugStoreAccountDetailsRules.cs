@@ -4,7 +4,6 @@ using Sylatro.Data;
 using System.Collections;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 using EntityData.His.Storeroom;
 using EntityData.His.Pharmacy;
 using EntityDAO.His.Pharmacy;

@@ -203,7 +203,7 @@ namespace BusinessRules.His.Storeroom
                 {
                     // A new ACCOUNTID is taken from the serial counter inside the same
                     // transaction, so a rollback also discards the insert that would use it.
-                    entityData.Tables[0].Rows[0]["ACCOUNTID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "T_DrugstoreLeechdomAccount_AccountId");
+                    entityData.Tables[0].Rows[0]["ACCOUNTID"] = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(data, "T_DrugstoreLeechdomAccount_AccountId");
                     drugstoreLeechdomAccountDao.insertEntity(entityData);
                 }
                

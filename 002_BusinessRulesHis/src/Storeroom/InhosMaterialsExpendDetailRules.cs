@@ -37,7 +37,7 @@ namespace BusinessRules.His.Storeroom
                         // Serial numbers here are drawn from the "HMATDETAIL" sequence, separate
                         // from the one used for MedMaterialsAccount records, and padded to ten
                         // digits, e.g. 88 becomes "0000000088".
-                        string ID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(
+                        string ID = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(
                             data, "HMATDETAIL");
                         ID = ID.PadLeft(10, '0');
                         rowMaterialAdd["DETAILACCOUNTID"] = ID;

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Storeroom
 {
@@ -100,7 +99,7 @@ namespace BusinessRules.His.Storeroom
                         continue;
                     // Unlike insertEntity, this overload takes no dataAccess, so the serial number
                     // is drawn outside this method's transaction and is not rolled back with it.
-                    id = new MaxSerialNo().GetMaxSerialNo("T_LEECHDOM_ACCOUNTDETAIL_ID");
+                    id = MaxSerialNo.GetMaxSerialNo("T_LEECHDOM_ACCOUNTDETAIL_ID");
                     dr["ID"] = id;
                 }
                 LeechdomAccountDetailDAO leechdomAccountDetailDAO = new LeechdomAccountDetailDAO(dataAccess);

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using EntityData.His.Storeroom;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 

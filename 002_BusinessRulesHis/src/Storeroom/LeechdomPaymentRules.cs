@@ -3,7 +3,6 @@ using Sylatro.Data;
 using System.Data;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 namespace BusinessRules.His.Storeroom
 {
     /// <summary>

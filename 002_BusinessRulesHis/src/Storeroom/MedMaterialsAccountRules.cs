@@ -39,7 +39,7 @@ namespace BusinessRules.His.Storeroom
                         // One serial number is drawn per added row, inside the transaction, so a
                         // rollback also gives back the numbers drawn. Rows in any other state keep
                         // their own ID and are passed to the DAO as they are.
-                        string ID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(
+                        string ID = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(
                             data, "MedMaterAcc");
                         // Pads the serial number to ten digits with leading zeros, e.g. 457
                         // becomes "0000000457"; a number already longer than ten digits is kept
@@ -87,7 +87,7 @@ namespace BusinessRules.His.Storeroom
                 {
                     if (rowMaterialAdd.RowState == DataRowState.Added)
                     {
-                        string ID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(
+                        string ID = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(
                             data, "MedMaterAcc");
                         ID = ID.PadLeft(10, '0');
                         rowMaterialAdd["ID"] = ID;
@@ -351,7 +351,7 @@ namespace BusinessRules.His.Storeroom
                 {
                     if (rowMaterialAdd.RowState == DataRowState.Added)
                     {
-                        string ID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(
+                        string ID = EntityDAO.His.Storeroom.MaxSerialNo.GetMaxSerialNo(
                             data, "MedMaterAcc");
                         ID = ID.PadLeft(10, '0');
                         rowMaterialAdd["ID"] = ID;

@@ -3,7 +3,6 @@ using System.Data;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using EntityDAO.His.Storeroom;
-using EntityDAO.His.Common;
 
 namespace BusinessRules.His.Storeroom
 {

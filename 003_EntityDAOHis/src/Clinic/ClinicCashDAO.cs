@@ -22,17 +22,17 @@ namespace EntityDAO.His.Clinic
             try
             {		 
 				SqlStruct sql =new  SqlStruct();
-				sql.SqlString =@"INSERT INTO " + "D_CLINICCASH"  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
+				sql.SqlString =@"INSERT INTO " + ClinicCashData.TableName  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
 				sql.ParamFields=new ParamField[]{
-													new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
-													new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
-													new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME),
-													new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_CHECKTIME),
-													new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_ISBALANCE),
-													new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
-													new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OFFICETYPE)};
+													new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.OPERATEDATE_FIELD),
+													new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.BALANCEMONEY_FIELD),
+													new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD),
+													new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.CHECKTIME_FIELD),
+													new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.ISBALANCE_FIELD),
+													new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
+													new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.OFFICETYPE_FIELD)};
 				
-				foreach(DataRow row in entityData.Tables["D_CLINICCASH"].Rows)
+				foreach(DataRow row in entityData.Tables[ClinicCashData.TableName].Rows)
 				{
 					data.ExecuteNonQuery(row,sql);
 				}
@@ -56,44 +56,44 @@ namespace EntityDAO.His.Clinic
 				{	           
 					SqlStruct sql=new SqlStruct();
 					DataSet dirty=entityData.GetChanges();
-					foreach(DataRow row in dirty.Tables["D_CLINICCASH"].Rows)
+					foreach(DataRow row in dirty.Tables[ClinicCashData.TableName].Rows)
 					{	
 						switch(row.RowState)
 						{
 							case System.Data.DataRowState.Added:
-								sql.SqlString =@"INSERT INTO " + "D_CLINICCASH"  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
+								sql.SqlString =@"INSERT INTO " + ClinicCashData.TableName  + @" (OPERATEDATE,BALANCEMONEY,OPERATETIME,CHECKTIME,ISBALANCE,OPERATORID,OFFICETYPE) values (@OPERATEDATE,@BALANCEMONEY,@OPERATETIME,@CHECKTIME,@ISBALANCE,@OPERATORID,@OFFICETYPE)";
 								sql.ParamFields=new ParamField[]{
-																		new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
-																		new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
-																		new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME),
-																		new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_CHECKTIME),
-																		new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_ISBALANCE),
-																		new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
-																		new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OFFICETYPE)};
+																		new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.OPERATEDATE_FIELD),
+																		new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.BALANCEMONEY_FIELD),
+																		new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD),
+																		new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.CHECKTIME_FIELD),
+																		new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.ISBALANCE_FIELD),
+																		new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
+																		new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.OFFICETYPE_FIELD)};
 				
 								data.ExecuteNonQuery(row,sql);		
 								break;
 
 							case System.Data.DataRowState.Deleted:
 
-								sql.SqlString = @"DELETE from " + "D_CLINICCASH" + @" WHERE OPERATORID=@OPERATORID AND BALANCETIME=@BALANCETIME";
-								sql.ParamFields = new ParamField[]{new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
-                                                                        new ParamField("@BALANCETIME","BALANCETIME")};
+								sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND BALANCETIME=@BALANCETIME";
+								sql.ParamFields = new ParamField[]{new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
+                                                                        new ParamField("@BALANCETIME",EntityData.His.Clinic.ClinicCashData.BALANCETIME_FIELD)};
 								row.RejectChanges();
 								data.ExecuteNonQuery(row,sql );
 								break;
 
 						case System.Data.DataRowState.Modified:
 	
-								sql.SqlString=@"UPDATE "+"D_CLINICCASH" +" SET OFFICETYPE=@OFFICETYPE,OPERATEDATE=@OPERATEDATE,BALANCEMONEY=@BALANCEMONEY,CHECKTIME=@CHECKTIME,ISBALANCE=@ISBALANCE WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
+								sql.SqlString=@"UPDATE "+ClinicCashData.TableName +" SET OFFICETYPE=@OFFICETYPE,OPERATEDATE=@OPERATEDATE,BALANCEMONEY=@BALANCEMONEY,CHECKTIME=@CHECKTIME,ISBALANCE=@ISBALANCE WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
 								sql.ParamFields= new ParamField[]{
-																	 new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATEDATE),
-																	 new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_BALANCEMONEY),
-																	 new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_CHECKTIME),
-																	 new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_ISBALANCE),
-																	 new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
-																	 new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME),
-                                                                     new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OFFICETYPE)};
+																	 new ParamField("@OPERATEDATE",EntityData.His.Clinic.ClinicCashData.OPERATEDATE_FIELD),
+																	 new ParamField("@BALANCEMONEY",EntityData.His.Clinic.ClinicCashData.BALANCEMONEY_FIELD),
+																	 new ParamField("@CHECKTIME",EntityData.His.Clinic.ClinicCashData.CHECKTIME_FIELD),
+																	 new ParamField("@ISBALANCE",EntityData.His.Clinic.ClinicCashData.ISBALANCE_FIELD),
+																	 new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
+																	 new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD),
+                                                                     new ParamField("@OFFICETYPE",EntityData.His.Clinic.ClinicCashData.OFFICETYPE_FIELD)};
 								data.ExecuteNonQuery(row,sql);
 								break;
 
@@ -121,12 +121,12 @@ namespace EntityDAO.His.Clinic
 				try
 				{			
 					SqlStruct sql = new SqlStruct();
-					sql.SqlString = @"DELETE from " + "D_CLINICCASH" + @" WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
+					sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
 									sql.ParamFields = new 	ParamField[]{
-											new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATORID),
-											new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.D_CLINICCASH_OPERATETIME)};
+											new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
+											new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD)};
 
-					foreach(DataRow row in entityData.Tables["D_CLINICCASH"].Rows)
+					foreach(DataRow row in entityData.Tables[ClinicCashData.TableName].Rows)
 					{
 						data.ExecuteNonQuery(row,sql);	
 					}
@@ -160,7 +160,7 @@ namespace EntityDAO.His.Clinic
 				queryParams = new QueryParameterCollection(2);
 					queryParams.Add("@OPERATORID",strKeyValue); 
 					queryParams.Add("@OPERATETIME",strKeyValue);
-				data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");		
+				data.ExecuteDataset(strSql, queryParams, dataset, EntityData.His.Clinic.ClinicCashData.TableName);		
 				
 				return dataset; 		
 			}
@@ -184,7 +184,7 @@ namespace EntityDAO.His.Clinic
 				queryParams = new QueryParameterCollection(2);
 					queryParams.Add("@OPERATORID",KeyValue[0]); 
 					queryParams.Add("@OPERATETIME",KeyValue[1]);
-				data.ExecuteDataset(strSql, queryParams,dataset, "D_CLINICCASH");		
+				data.ExecuteDataset(strSql, queryParams,dataset, ClinicCashData.TableName);		
 				
 				return dataset; 		
 			}
@@ -211,7 +211,7 @@ namespace EntityDAO.His.Clinic
                 queryParams.Add("@OFFICETYPE", OfficeType);
                 queryParams.Add("@STARTTIME", StarTime);
                 queryParams.Add("@ENDTIME", EndTime);
-                data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");
+                data.ExecuteDataset(strSql, queryParams, dataset, ClinicCashData.TableName);
                 return dataset;
             }
             catch (System.Exception error)
@@ -231,7 +231,7 @@ namespace EntityDAO.His.Clinic
                 QueryParameterCollection queryParams = new QueryParameterCollection(2);
                 queryParams.Add("@OPERATORID", Operatorid);
                 queryParams.Add("@OFFICETYPE", OfficeType);
-                data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");
+                data.ExecuteDataset(strSql, queryParams, dataset, ClinicCashData.TableName);
                 return dataset;
             }
             catch (System.Exception error)
@@ -252,7 +252,7 @@ namespace EntityDAO.His.Clinic
                 queryParams.Add("@OPERATORID", Operatorid);
                 queryParams.Add("@OFFICETYPE", OfficeType);
                 queryParams.Add("@OPERATETIME", OperateTime);
-                data.ExecuteDataset(strSql, queryParams, dataset, "D_CLINICCASH");
+                data.ExecuteDataset(strSql, queryParams, dataset, ClinicCashData.TableName);
                 return dataset;
             }
             catch (System.Exception error)

@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Sylatro.Framework.Common;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 
 using EntityData.His.Clinic;
 
+using Sylatro.Framework.Common;
 namespace EntityDAO.His.Clinic
 {
     /// <summary>

@@ -41,7 +41,7 @@ namespace EntityDAO.His.Common
 
                 strSql = "SELECT * FROM C_EXEMPLAR";
 
-                this.data.ExecuteDataset(strSql, data, "C_EXEMPLAR");
+                this.data.ExecuteDataset(strSql, data, ExemplarData.EXEMPLAR_TABLE);
                 return data;
             }
             catch (Exception e)
@@ -68,7 +68,7 @@ namespace EntityDAO.His.Common
                 param = new QueryParameterCollection(1);
                 param.Add(":ID", strKeyValue);
 
-                this.data.ExecuteDataset(strSql, param, data, "C_EXEMPLAR");
+                this.data.ExecuteDataset(strSql, param, data, ExemplarData.EXEMPLAR_TABLE);
                 return data;
             }
             catch (Exception e)
@@ -94,7 +94,7 @@ namespace EntityDAO.His.Common
                 // Every row in the table is deleted by ID, whatever its RowState. A row already
                 // marked Deleted cannot have its fields read, so the caller passes rows that are
                 // still present.
-                foreach (DataRow dr in entityData.Tables["C_EXEMPLAR"].Rows)
+                foreach (DataRow dr in entityData.Tables[ExemplarData.EXEMPLAR_TABLE].Rows)
                 {
                     int iRes = data.ExecuteNonQuery(dr, struSql);
                     if (iRes == 0)
@@ -129,7 +129,7 @@ namespace EntityDAO.His.Common
 
                 // Only Added rows are written. After the save their state is left as is, so
                 // running this again inserts them a second time.
-                foreach (DataRow dr in entityData.Tables["C_EXEMPLAR"].Rows)
+                foreach (DataRow dr in entityData.Tables[ExemplarData.EXEMPLAR_TABLE].Rows)
                 {
                     if (dr.RowState == DataRowState.Added)
                     {
@@ -160,7 +160,7 @@ namespace EntityDAO.His.Common
                 if (entityData.GetChanges() == null) return;
 
                 SqlStruct struSql = new SqlStruct();
-                foreach (DataRow dr in entityData.Tables["C_EXEMPLAR"].Rows)
+                foreach (DataRow dr in entityData.Tables[ExemplarData.EXEMPLAR_TABLE].Rows)
                 {
                     switch (dr.RowState)
                     {

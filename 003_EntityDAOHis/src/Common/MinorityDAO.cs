@@ -58,7 +58,7 @@ namespace EntityDAO.His.Common
 
 				int result;
 
-				foreach(DataRow dataRow in entityData.Tables["T_MINORITY"].Rows)
+				foreach(DataRow dataRow in entityData.Tables[MinorityData._TABLE_NAME].Rows)
 				{
 					if(dataRow.RowState==DataRowState.Added)
 					{
@@ -103,7 +103,7 @@ namespace EntityDAO.His.Common
 				// This iterates the full table rather than GetChanges(), so Unchanged rows fall
 				// through the switch. Row states are still the pending ones until AcceptChanges
 				// below.
-				foreach (DataRow dataRow in entityData.Tables["T_MINORITY"].Rows)
+				foreach (DataRow dataRow in entityData.Tables[MinorityData._TABLE_NAME].Rows)
 				{
 					switch(dataRow.RowState)
 					{
@@ -204,7 +204,7 @@ namespace EntityDAO.His.Common
 
 				// Every row is deleted by MINORITYID, whatever its RowState. The first row with no
 				// match aborts the rest.
-				foreach(DataRow dataRow in entityData.Tables["T_MINORITY"].Rows)
+				foreach(DataRow dataRow in entityData.Tables[MinorityData._TABLE_NAME].Rows)
 				{
 					result = this.data.ExecuteNonQuery(dataRow, data);
 
@@ -248,7 +248,7 @@ namespace EntityDAO.His.Common
 				// with MINORITYID.
 				queryParameters.Add(":MINORITYID",strKeyValue);
 
-				this.data.ExecuteDataset(sql,queryParameters,aMinorityList,"T_MINORITY");
+				this.data.ExecuteDataset(sql,queryParameters,aMinorityList,MinorityData._TABLE_NAME);
 
 				return aMinorityList;
 			}
@@ -284,7 +284,7 @@ namespace EntityDAO.His.Common
 				// the exception is wrapped below.
 				queryParameters.Add(":MINORITYID",KeyValue[0]);
 
-				this.data.ExecuteDataset(sql,queryParameters,aMinorityList,"T_MINORITY");
+				this.data.ExecuteDataset(sql,queryParameters,aMinorityList,MinorityData._TABLE_NAME);
 
 				return aMinorityList;
 			}
@@ -306,7 +306,7 @@ namespace EntityDAO.His.Common
                 // The ORDER BY keeps the dictionary in MINORITYID order for the screens that bind
                 // it.
                 strSql = "SELECT * FROM T_MINORITY ORDER BY MINORITYID";
-				this.data.ExecuteDataset(strSql,aMinorityList,"T_MINORITY");
+				this.data.ExecuteDataset(strSql,aMinorityList,MinorityData._TABLE_NAME);
 
 				return aMinorityList;
 			}
@@ -328,7 +328,7 @@ namespace EntityDAO.His.Common
                 // Only the MINORITY name column is read, unordered, into a plain DataSet under the
                 // entity table name.
                 strSql = "SELECT MINORITY FROM T_MINORITY";
-                this.data.ExecuteDataset(strSql, dsValue, "T_MINORITY");
+                this.data.ExecuteDataset(strSql, dsValue, MinorityData._TABLE_NAME);
                 return dsValue;
             }
             catch (Exception ex)

@@ -58,7 +58,7 @@ namespace EntityDAO.His.Common
 
                 int result;
 
-                foreach (DataRow dataRow in entityData.Tables["T_OPERATOR_INVOICE"].Rows)
+                foreach (DataRow dataRow in entityData.Tables[OperatorInvoiceData._TABLE_NAME].Rows)
                 {
                     // Only rows in Added state are inserted. Unchanged, modified and deleted rows
                     // in the same table are skipped without error.
@@ -109,7 +109,7 @@ namespace EntityDAO.His.Common
                 // The rows come from the GetChanges() copy, so only added, deleted and modified
                 // rows are visited, and the caller's DataSet keeps its row states after this
                 // method returns.
-                foreach (DataRow dataRow in entityData.GetChanges().Tables["T_OPERATOR_INVOICE"].Rows)
+                foreach (DataRow dataRow in entityData.GetChanges().Tables[OperatorInvoiceData._TABLE_NAME].Rows)
                 {
                     // A row can turn up only once, so each case resets SqlString and ParamFields
                     // on the shared SqlStruct before it runs. A case must never rely on the
@@ -223,7 +223,7 @@ namespace EntityDAO.His.Common
 
                 // Every row in the table is deleted by its key, whatever its RowState. The first
                 // row that matches nothing aborts the rest.
-                foreach (DataRow dataRow in entityData.Tables["T_OPERATOR_INVOICE"].Rows)
+                foreach (DataRow dataRow in entityData.Tables[OperatorInvoiceData._TABLE_NAME].Rows)
                 {
                     result = this.data.ExecuteNonQuery(dataRow, data);
 
@@ -294,7 +294,7 @@ namespace EntityDAO.His.Common
                 queryParameters.Add(":OPERATORID", KeyValue[1]);
                 queryParameters.Add(":ID", KeyValue[2]);
 
-                this.data.ExecuteDataset(sql, queryParameters, aOperatorInvoiceList, "T_OPERATOR_INVOICE");
+                this.data.ExecuteDataset(sql, queryParameters, aOperatorInvoiceList, OperatorInvoiceData._TABLE_NAME);
 
                 return aOperatorInvoiceList;
             }
@@ -324,7 +324,7 @@ namespace EntityDAO.His.Common
             // Unlike the other queries, this method does not wrap exceptions.
             queryParameters.Add(":OPERATORID", strValue + "%");
 
-            this.data.ExecuteDataset(sql, queryParameters, aOperatorList, "T_OPERATOR_INVOICE");
+            this.data.ExecuteDataset(sql, queryParameters, aOperatorList, OperatorInvoiceData._TABLE_NAME);
             return aOperatorList;
         }
 
@@ -338,7 +338,7 @@ namespace EntityDAO.His.Common
                 string strSql = "SELECT * FROM T_OPERATOR_INVOICE";
                 OperatorInvoiceData aOperatorInvoiceList = new OperatorInvoiceData();
 
-                this.data.ExecuteDataset(strSql, aOperatorInvoiceList, "T_OPERATOR_INVOICE");
+                this.data.ExecuteDataset(strSql, aOperatorInvoiceList, OperatorInvoiceData._TABLE_NAME);
 
                 return aOperatorInvoiceList;
             }
@@ -364,7 +364,7 @@ namespace EntityDAO.His.Common
                 queryParameters.Add(":ENDNUMBER", EndNumber);
                 OperatorInvoiceData aOperatorInvoiceList = new OperatorInvoiceData();
 
-                this.data.ExecuteDataset(strSql, queryParameters, aOperatorInvoiceList, "T_OPERATOR_INVOICE");
+                this.data.ExecuteDataset(strSql, queryParameters, aOperatorInvoiceList, OperatorInvoiceData._TABLE_NAME);
 
                 return aOperatorInvoiceList;
             }
@@ -521,7 +521,7 @@ namespace EntityDAO.His.Common
                 queryParameters.Add(":INVOICETYPE", InvoiceType);
                 queryParameters.Add(":OPERATORID", operatorId);
 
-                this.data.ExecuteDataset(sql, queryParameters, aOperatorInvoiceList, "T_OPERATOR_INVOICE");
+                this.data.ExecuteDataset(sql, queryParameters, aOperatorInvoiceList, OperatorInvoiceData._TABLE_NAME);
                 return aOperatorInvoiceList;
             }
             catch (Exception ex)

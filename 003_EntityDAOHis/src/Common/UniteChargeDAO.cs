@@ -239,7 +239,7 @@ public class UniteChargeDAO : IEntityDAO {
 			DataSet  _ds =new DataSet();
 			// GROUP BY returns each subsystem value once.
 			strSQL="SELECT USINGSUBSYS FROM D_UNITE_CHARGE GROUP BY USINGSUBSYS";
-			_ds = data.ExecuteDataset(strSQL,_ds,"D_UNITE_CHARGE");
+			_ds = data.ExecuteDataset(strSQL,"D_UNITE_CHARGE");
 			return _ds;
 		}
 		public DataSet GetUnionInfo(string uniteCode,string UsingSubSys)

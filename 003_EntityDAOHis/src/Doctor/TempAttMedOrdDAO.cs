@@ -72,7 +72,7 @@ namespace EntityDAO.His.Doctor
                     new ParamField(":BATCHSERIAL","BATCHSERIAL"),
                     new ParamField(":ISAPPLICATION","ISAPPLICATION")
                 };
-                foreach (DataRow dr in entityData.Tables["C_TEMPATTMEDORD"].Rows)
+                foreach (DataRow dr in entityData.Tables[TempAttMedOrdData._TABLE].Rows)
                 {
                     dr.BeginEdit();
                     // PAYSUM is always recomputed here, so any value the caller set is
@@ -113,7 +113,7 @@ namespace EntityDAO.His.Doctor
                 // returns null, and the resulting NullReferenceException is rethrown as a
                 // LogonException. The rows belong to the copy that GetChanges returns, so the
                 // caller's DataSet keeps its RowStates afterwards.
-                foreach (DataRow addRow in entityData.GetChanges().Tables["C_TEMPATTMEDORD"].Rows)
+                foreach (DataRow addRow in entityData.GetChanges().Tables[TempAttMedOrdData._TABLE].Rows)
                 {
                     addRow.BeginEdit();
                     // Unlike insertEntity, this rounds the PAYSUM already in the row to two places
@@ -280,7 +280,7 @@ namespace EntityDAO.His.Doctor
                 // Every row in the table is deleted by its four key columns, whatever its
                 // RowState. A row that matches nothing stops the loop, and rows already deleted
                 // stay deleted.
-                foreach (DataRow dr in entityData.Tables["C_TEMPATTMEDORD"].Rows)
+                foreach (DataRow dr in entityData.Tables[TempAttMedOrdData._TABLE].Rows)
                 {
                     //执行删除操作的SQL
                     int rowsAffected = data.ExecuteNonQuery(dr, MySqlStruct);
@@ -329,7 +329,7 @@ namespace EntityDAO.His.Doctor
                 commandParameters.Add(":ATTACHNO", (object)strKeyValue);
                 commandParameters.Add(":INHOSID", (object)strKeyValue);
                 commandParameters.Add(":CURRENTINHOSMARK", (object)strKeyValue);
-                data.ExecuteDataset(strSQL, commandParameters, entity, "C_TEMPATTMEDORD");
+                data.ExecuteDataset(strSQL, commandParameters, entity, TempAttMedOrdData._TABLE);
                 return entity;
             }
             catch (Exception e)
@@ -362,7 +362,7 @@ namespace EntityDAO.His.Doctor
                 commandParameters.Add(":ATTACHNO", (object)KeyValue[1]);
                 commandParameters.Add(":INHOSID", (object)KeyValue[2]);
                 commandParameters.Add(":CURRENTINHOSMARK", (object)KeyValue[3]);
-                data.ExecuteDataset(strSQL, commandParameters, entity, "C_TEMPATTMEDORD");
+                data.ExecuteDataset(strSQL, commandParameters, entity, TempAttMedOrdData._TABLE);
                 return entity;
             }
             catch (Exception e)
@@ -398,7 +398,7 @@ namespace EntityDAO.His.Doctor
             commandParameters = new QueryParameterCollection(1);
             commandParameters.Add(":INHOSID", (object)InHosID);
             //获得病人临时医嘱附属表的数据
-            data.ExecuteDataset(strSQL, commandParameters, entity, "C_TEMPATTMEDORD");
+            data.ExecuteDataset(strSQL, commandParameters, entity, TempAttMedOrdData._TABLE);
             return entity;
         }
         /// <summary>
@@ -436,7 +436,7 @@ namespace EntityDAO.His.Doctor
                 commandParameters = new QueryParameterCollection(1);
                 commandParameters.Add(":INHOSID", (object)InHosID);
                 //获得病人临时医嘱附属表的数据
-                data.ExecuteDataset(strSQL, commandParameters, entity, "C_TEMPATTMEDORD");
+                data.ExecuteDataset(strSQL, commandParameters, entity, TempAttMedOrdData._TABLE);
                 return entity;
 
             }
@@ -477,7 +477,7 @@ namespace EntityDAO.His.Doctor
                 commandParameters.Add(":INHOSID", (object)InHosID);
                 commandParameters.Add(":PARENTNO", (object)ParentNo);
                 //获得病人临时医嘱附属表的数据
-                data.ExecuteDataset(strSQL, commandParameters, entity, "C_TEMPATTMEDORD");
+                data.ExecuteDataset(strSQL, commandParameters, entity, TempAttMedOrdData._TABLE);
                 return entity;
             }
             catch (Exception e)
@@ -510,7 +510,7 @@ namespace EntityDAO.His.Doctor
                 commandParameters.Add(":PARENTNO", (object)ParentNo);
                 commandParameters.Add(":INHOSID", (object)InHosID);
                 //获得病人临时医嘱附属表的数据
-                data.ExecuteDataset(strSQL, commandParameters, entity, "C_TEMPATTMEDORD");
+                data.ExecuteDataset(strSQL, commandParameters, entity, TempAttMedOrdData._TABLE);
                 return entity;
             }
             catch (Exception e)

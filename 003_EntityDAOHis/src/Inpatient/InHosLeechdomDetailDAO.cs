@@ -43,30 +43,30 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct strStruct = new SqlStruct();
                 // Each row of the detail table in the set is inserted as given, whatever its row
                 // state. An empty table inserts nothing and returns normally.
-                foreach (DataRow dr in entityData.Tables["H_INHOSLEECHDOM_DETAIL"].Rows)
+                foreach (DataRow dr in entityData.Tables[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL].Rows)
                 {
                     // ID is not in the column list, so its value comes from the database side.
                     // Update and delete by ID rely on it being filled there.
                     strStruct.SqlString = @"INSERT INTO H_INHOSLEECHDOM_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,LEECHDOMBATCH,BUYPRICE,AMOUNT,WHOLESALEPRICE,MONEY,RETAILPRICE,STOREROOMID,OPERATEDATE,LEECHDOMSTATE) values (:INHOSID,:CURRENTINHOSMARK,:DETAILACCOUNTID,:LEECHDOMNO,:LEECHDOMBATCH,:BUYPRICE,:AMOUNT,:WHOLESALEPRICE,:MONEY,:RETAILPRICE,:STOREROOMID,:OPERATEDATE,:LEECHDOMSTATE)";
                     strStruct.ParamFields = new ParamField[] { 
-                new ParamField(":INHOSID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID), 
-                new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK), 
-                new ParamField(":DETAILACCOUNTID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID), 
-                new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO),
-                new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH),
-                new ParamField(":BUYPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_BUYPRICE),
-                new ParamField(":AMOUNT", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_AMOUNT),
-                new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_WHOLESALEPRICE),
-                new ParamField(":MONEY",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY),
-                new ParamField(":RETAILPRICE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_RETAILPRICE),
-                new ParamField(":STOREROOMID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_STOREROOMID),
-                new ParamField(":OPERATEDATE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_OPERATEDATE),
-                new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE)};
+                new ParamField(":INHOSID",InHosLeechdomDetailData.INHOSID), 
+                new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.CURRENTINHOSMARK), 
+                new ParamField(":DETAILACCOUNTID",InHosLeechdomDetailData.DETAILACCOUNTID), 
+                new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.LEECHDOMNO),
+                new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.LEECHDOMBATCH),
+                new ParamField(":BUYPRICE", InHosLeechdomDetailData.BUYPRICE),
+                new ParamField(":AMOUNT", InHosLeechdomDetailData.AMOUNT),
+                new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.WHOLESALEPRICE),
+                new ParamField(":MONEY",InHosLeechdomDetailData.MONEY),
+                new ParamField(":RETAILPRICE",InHosLeechdomDetailData.RETAILPRICE),
+                new ParamField(":STOREROOMID",InHosLeechdomDetailData.STOREROOMID),
+                new ParamField(":OPERATEDATE", InHosLeechdomDetailData.OPERATEDATE),
+                new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.LEECHDOMSTATE)};
                     // MONEY is rounded to two decimals before binding, for example 3.14159 becomes
                     // 3.14. The new value is written back into the caller's row, so the caller
                     // sees the rounded amount afterwards.
                     dr.BeginEdit();
-                    dr[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(dr[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY]), 2);
+                    dr[InHosLeechdomDetailData.MONEY] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(dr[InHosLeechdomDetailData.MONEY]), 2);
                     dr.EndEdit();
                     // The row's field values are bound to the named parameters, and zero affected
                     // rows counts as failure.
@@ -104,7 +104,7 @@ namespace EntityDAO.His.Inpatient
                     SqlStruct strStruct = new SqlStruct();
                     // Only the changed copy of the set is walked. Unchanged rows are never sent,
                     // and the caller's own row states are left as they were.
-                    foreach (DataRow dr in entityData.GetChanges().Tables["H_INHOSLEECHDOM_DETAIL"].Rows)
+                    foreach (DataRow dr in entityData.GetChanges().Tables[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL].Rows)
                     {
                         // The row state picks the statement. Detached and Unchanged rows cannot
                         // appear in GetChanges, so they fall through with no action.
@@ -115,19 +115,19 @@ namespace EntityDAO.His.Inpatient
                             case DataRowState.Added:
                                 strStruct.SqlString = @"INSERT INTO H_INHOSLEECHDOM_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,LEECHDOMBATCH,BUYPRICE,AMOUNT,WHOLESALEPRICE,MONEY,RETAILPRICE,STOREROOMID,OPERATEDATE,LEECHDOMSTATE) values (:INHOSID,:CURRENTINHOSMARK,:DETAILACCOUNTID,:LEECHDOMNO,:LEECHDOMBATCH,:BUYPRICE,:AMOUNT,:WHOLESALEPRICE,:MONEY,:RETAILPRICE,:STOREROOMID,:OPERATEDATE,:LEECHDOMSTATE)";
                                 strStruct.ParamFields = new ParamField[] { 
-                                         new ParamField(":INHOSID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID), 
-                                         new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK), 
-                                         new ParamField(":DETAILACCOUNTID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID), 
-                                         new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO),
-                                         new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH),
-                                         new ParamField(":BUYPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_BUYPRICE),
-                                         new ParamField(":AMOUNT", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_AMOUNT),
-                                         new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_WHOLESALEPRICE),
-                                         new ParamField(":MONEY",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY),
-                                         new ParamField(":RETAILPRICE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_RETAILPRICE),
-                                         new ParamField(":STOREROOMID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_STOREROOMID),
-                                         new ParamField(":OPERATEDATE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_OPERATEDATE),
-                                         new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE)};
+                                         new ParamField(":INHOSID",InHosLeechdomDetailData.INHOSID), 
+                                         new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.CURRENTINHOSMARK), 
+                                         new ParamField(":DETAILACCOUNTID",InHosLeechdomDetailData.DETAILACCOUNTID), 
+                                         new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.LEECHDOMNO),
+                                         new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.LEECHDOMBATCH),
+                                         new ParamField(":BUYPRICE", InHosLeechdomDetailData.BUYPRICE),
+                                         new ParamField(":AMOUNT", InHosLeechdomDetailData.AMOUNT),
+                                         new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.WHOLESALEPRICE),
+                                         new ParamField(":MONEY",InHosLeechdomDetailData.MONEY),
+                                         new ParamField(":RETAILPRICE",InHosLeechdomDetailData.RETAILPRICE),
+                                         new ParamField(":STOREROOMID",InHosLeechdomDetailData.STOREROOMID),
+                                         new ParamField(":OPERATEDATE", InHosLeechdomDetailData.OPERATEDATE),
+                                         new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.LEECHDOMSTATE)};
                                 n = data.ExecuteNonQuery(dr, strStruct);
                                 if (n == 0)
                                 {
@@ -140,7 +140,7 @@ namespace EntityDAO.His.Inpatient
                             case DataRowState.Deleted:
                                 strStruct.SqlString = @"DELETE FROM H_INHOSLEECHDOM_DETAIL WHERE ID=:ID";
                                 strStruct.ParamFields = new ParamField[] {					
-						new ParamField(":ID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_ID)};
+						new ParamField(":ID", InHosLeechdomDetailData.ID)};
                                 // A Deleted row's current values cannot be read. RejectChanges
                                 // restores them on this changes copy, so the ID can be bound.
                                 dr.RejectChanges();
@@ -160,19 +160,19 @@ namespace EntityDAO.His.Inpatient
                                 WHERE INHOSID=:INHOSID AND LEECHDOMNO=:LEECHDOMNO AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMBATCH=:LEECHDOMBATCH 
                                     AND (LEECHDOMSTATE=0 or LEECHDOMSTATE=2)";
                                 strStruct.ParamFields = new ParamField[] { 
-                                    new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK), 
-                                    new ParamField(":BUYPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_BUYPRICE),
-                                    new ParamField(":AMOUNT", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_AMOUNT),
-                                    new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_WHOLESALEPRICE),
-                                    new ParamField(":MONEY",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY),
-                                    new ParamField(":RETAILPRICE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_RETAILPRICE),
-                                    new ParamField(":STOREROOMID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_STOREROOMID),
-                                    new ParamField(":OPERATEDATE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_OPERATEDATE),
-                                    new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE),
-                                    new ParamField(":INHOSID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID),
-                                    new ParamField(":LEECHDOMNO",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO),
-                                    new ParamField(":DETAILACCOUNTID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID),
-                                    new ParamField(":LEECHDOMBATCH",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH)};
+                                    new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.CURRENTINHOSMARK), 
+                                    new ParamField(":BUYPRICE", InHosLeechdomDetailData.BUYPRICE),
+                                    new ParamField(":AMOUNT", InHosLeechdomDetailData.AMOUNT),
+                                    new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.WHOLESALEPRICE),
+                                    new ParamField(":MONEY",InHosLeechdomDetailData.MONEY),
+                                    new ParamField(":RETAILPRICE",InHosLeechdomDetailData.RETAILPRICE),
+                                    new ParamField(":STOREROOMID",InHosLeechdomDetailData.STOREROOMID),
+                                    new ParamField(":OPERATEDATE", InHosLeechdomDetailData.OPERATEDATE),
+                                    new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.LEECHDOMSTATE),
+                                    new ParamField(":INHOSID", InHosLeechdomDetailData.INHOSID),
+                                    new ParamField(":LEECHDOMNO",InHosLeechdomDetailData.LEECHDOMNO),
+                                    new ParamField(":DETAILACCOUNTID",InHosLeechdomDetailData.DETAILACCOUNTID),
+                                    new ParamField(":LEECHDOMBATCH",InHosLeechdomDetailData.LEECHDOMBATCH)};
                                 n = data.ExecuteNonQuery(dr, strStruct);
                                 // Because several rows can match, any positive count is accepted.
                                 // Only zero is treated as failure.
@@ -199,25 +199,25 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 SqlStruct strStruct = new SqlStruct();
-                foreach (DataRow dr in entityData.GetChanges().Tables["H_INHOSLEECHDOM_DETAIL"].Rows)
+                foreach (DataRow dr in entityData.GetChanges().Tables[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL].Rows)
                 {
                     // Matching is on stay, account line, drug and batch, limited to state 0 or 2,
                     // like the Modified branch of updateEntity.
                     strStruct.SqlString = @"UPDATE H_INHOSLEECHDOM_DETAIL SET BUYPRICE=:BUYPRICE,AMOUNT=:AMOUNT,WHOLESALEPRICE=:WHOLESALEPRICE,MONEY=:MONEY,RETAILPRICE=:RETAILPRICE,STOREROOMID=:STOREROOMID,OPERATEDATE=:OPERATEDATE,LEECHDOMSTATE=:LEECHDOMSTATE WHERE INHOSID=:INHOSID AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMNO=:LEECHDOMNO AND LEECHDOMBATCH=:LEECHDOMBATCH AND (LEECHDOMSTATE=0 or LEECHDOMSTATE=2)";
                     strStruct.ParamFields = new ParamField[] { 
-				new ParamField(":INHOSID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID), 
-				new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK), 
-				new ParamField(":DETAILACCOUNTID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID), 
-				new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO),
-                new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH),
-                new ParamField(":BUYPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_BUYPRICE),
-                new ParamField(":AMOUNT", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_AMOUNT),
-                new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_WHOLESALEPRICE),
-                new ParamField(":MONEY",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY),
-                new ParamField(":RETAILPRICE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_RETAILPRICE),
-                new ParamField(":STOREROOMID",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_STOREROOMID),
-				new ParamField(":OPERATEDATE", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_OPERATEDATE),
-                new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE)	};
+				new ParamField(":INHOSID", InHosLeechdomDetailData.INHOSID), 
+				new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.CURRENTINHOSMARK), 
+				new ParamField(":DETAILACCOUNTID", InHosLeechdomDetailData.DETAILACCOUNTID), 
+				new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.LEECHDOMNO),
+                new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.LEECHDOMBATCH),
+                new ParamField(":BUYPRICE", InHosLeechdomDetailData.BUYPRICE),
+                new ParamField(":AMOUNT", InHosLeechdomDetailData.AMOUNT),
+                new ParamField(":WHOLESALEPRICE", InHosLeechdomDetailData.WHOLESALEPRICE),
+                new ParamField(":MONEY",InHosLeechdomDetailData.MONEY),
+                new ParamField(":RETAILPRICE",InHosLeechdomDetailData.RETAILPRICE),
+                new ParamField(":STOREROOMID",InHosLeechdomDetailData.STOREROOMID),
+				new ParamField(":OPERATEDATE", InHosLeechdomDetailData.OPERATEDATE),
+                new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.LEECHDOMSTATE)	};
                     // Zero matched rows means the stored row was missing or no longer in state 0
                     // or 2. The whole call then fails with the rows before it already written.
                     int i = data.ExecuteNonQuery(dr, strStruct);
@@ -249,14 +249,14 @@ namespace EntityDAO.His.Inpatient
                 // A stale state value deletes nothing and raises the failure below.
                 strStruct.SqlString = @"DELETE FROM H_INHOSLEECHDOM_DETAIL WHERE INHOSID=:INHOSID AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMNO=:LEECHDOMNO AND LEECHDOMBATCH=:LEECHDOMBATCH AND LEECHDOMSTATE=:LEECHDOMSTATE";
                 strStruct.ParamFields = new ParamField[] { 
-				new ParamField(":INHOSID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID), 
-				new ParamField(":DETAILACCOUNTID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID), 
-				new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO),
-                new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH),
-                new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE)	};
+				new ParamField(":INHOSID", InHosLeechdomDetailData.INHOSID), 
+				new ParamField(":DETAILACCOUNTID", InHosLeechdomDetailData.DETAILACCOUNTID), 
+				new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.LEECHDOMNO),
+                new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.LEECHDOMBATCH),
+                new ParamField(":LEECHDOMSTATE",InHosLeechdomDetailData.LEECHDOMSTATE)	};
                 // The rows are iterated whatever their RowState. Rows already marked Deleted would
                 // have no current values to bind.
-                foreach (DataRow dr in entityData.Tables["H_INHOSLEECHDOM_DETAIL"].Rows)
+                foreach (DataRow dr in entityData.Tables[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL].Rows)
                 {
                     int i = data.ExecuteNonQuery(dr, strStruct);
                     if (i == 0)
@@ -288,20 +288,20 @@ namespace EntityDAO.His.Inpatient
                 // The select list leaves out ID, so rows from this lookup cannot be passed on to
                 // the delete-by-ID path without reloading.
                 strHql = @"SELECT " + 
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_BUYPRICE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_AMOUNT+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_WHOLESALEPRICE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_RETAILPRICE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_STOREROOMID+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_OPERATEDATE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE+
-						" from " + "H_INHOSLEECHDOM_DETAIL"+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.INHOSID+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.CURRENTINHOSMARK+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.DETAILACCOUNTID+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.LEECHDOMNO+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.LEECHDOMBATCH+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.BUYPRICE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.AMOUNT+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.WHOLESALEPRICE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.MONEY+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.RETAILPRICE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.STOREROOMID+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.OPERATEDATE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.LEECHDOMSTATE+
+						" from " + InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+
  						" WHERE ID=:ID";
                 // The key is bound as given, with no type conversion. A null key matches no rows
                 // and returns an empty typed set.
@@ -332,21 +332,21 @@ namespace EntityDAO.His.Inpatient
                 InHosLeechdomDetailData entityData = new InHosLeechdomDetailData();
                 // Unlike the single-key overload, this select list includes ID.
                 strHql = @"SELECT " + 
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_ID+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_BUYPRICE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_AMOUNT+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_WHOLESALEPRICE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_RETAILPRICE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_STOREROOMID+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_OPERATEDATE+","+
-						"H_INHOSLEECHDOM_DETAIL"+ "."+InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE+
-						" from " + "H_INHOSLEECHDOM_DETAIL"+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.ID+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.INHOSID+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.CURRENTINHOSMARK+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.DETAILACCOUNTID+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.LEECHDOMNO+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.LEECHDOMBATCH+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.BUYPRICE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.AMOUNT+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.WHOLESALEPRICE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.MONEY+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.RETAILPRICE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.STOREROOMID+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.OPERATEDATE+","+
+						InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+ "."+InHosLeechdomDetailData.LEECHDOMSTATE+
+						" from " + InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL+
  						" WHERE ID=:ID";
                 queryParameters = new QueryParameterCollection(1);
                 queryParameters.Add(":ID", KeyValue[0]);
@@ -370,20 +370,20 @@ namespace EntityDAO.His.Inpatient
                 string  strHql = "";
                 DataSet entityData = new DataSet();
                 strHql = "SELECT " +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMBATCH + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_BUYPRICE + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_AMOUNT + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_WHOLESALEPRICE + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_MONEY + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_RETAILPRICE + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_STOREROOMID + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_OPERATEDATE + "," +
-                        "H_INHOSLEECHDOM_DETAIL" + "." + InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMSTATE +
-                        " FROM " + "H_INHOSLEECHDOM_DETAIL" +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.INHOSID + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.CURRENTINHOSMARK + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.DETAILACCOUNTID + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.LEECHDOMNO + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.LEECHDOMBATCH + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.BUYPRICE + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.AMOUNT + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.WHOLESALEPRICE + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.MONEY + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.RETAILPRICE + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.STOREROOMID + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.OPERATEDATE + "," +
+                        InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL + "." + InHosLeechdomDetailData.LEECHDOMSTATE +
+                        " FROM " + InHosLeechdomDetailData.TABLE_INHOSLEECHDOM_DETAIL +
  						" WHERE INHOSID=:INHOSID";
                 QueryParameterCollection queryParameters = new QueryParameterCollection(1);
                 queryParameters.Add(":INHOSID", InHosID);
@@ -414,7 +414,7 @@ namespace EntityDAO.His.Inpatient
                 queryParameters.Add(":INHOSID", inHosID);
                 queryParameters.Add(":DETAILACCOUNTID", detailAccountID);
                 queryParameters.Add(":LEECHDOMSTATE", int.Parse(leechdomState));
-                data.ExecuteDataset(sqlString, queryParameters, entityData, "H_INHOSLEECHDOM_DETAIL");
+                data.ExecuteDataset(sqlString, queryParameters, entityData, InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL);
 
                 return entityData;
             }
@@ -445,7 +445,7 @@ namespace EntityDAO.His.Inpatient
                 queryParameters = new QueryParameterCollection(2);
                 queryParameters.Add(":INHOSID", inHosID);
                 queryParameters.Add(":DETAILACCOUNTID", detailAccountID);
-                data.ExecuteDataset(sqlString, queryParameters, entityData, "H_INHOSLEECHDOM_DETAIL");
+                data.ExecuteDataset(sqlString, queryParameters, entityData, InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL);
 
                 return entityData;
             }
@@ -460,16 +460,16 @@ namespace EntityDAO.His.Inpatient
         public void updateLeechdomState(DataSet entityData)
         {
             SqlStruct strStruct = new SqlStruct();
-            foreach (DataRow dr in entityData.GetChanges().Tables["H_INHOSLEECHDOM_DETAIL"].Rows)
+            foreach (DataRow dr in entityData.GetChanges().Tables[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL].Rows)
             {
                 // LEECHDOMBATCH is not part of the match. All batches of the drug for that stay,
                 // stay mark and account line in state 1 change together.
                 strStruct.SqlString = @"UPDATE H_INHOSLEECHDOM_DETAIL SET LEECHDOMSTATE=2 WHERE INHOSID=:INHOSID AND DETAILACCOUNTID=:DETAILACCOUNTID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND LEECHDOMSTATE=1 AND LEECHDOMNO=:LEECHDOMNO ";
                 strStruct.ParamFields = new ParamField[] { 
-				new ParamField(":INHOSID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_INHOSID), 
-				new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_CURRENTINHOSMARK), 
-				new ParamField(":DETAILACCOUNTID", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_DETAILACCOUNTID),
-                new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL_LEECHDOMNO)
+				new ParamField(":INHOSID", InHosLeechdomDetailData.INHOSID), 
+				new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.CURRENTINHOSMARK), 
+				new ParamField(":DETAILACCOUNTID", InHosLeechdomDetailData.DETAILACCOUNTID),
+                new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.LEECHDOMNO)
                 };
                 int i = data.ExecuteNonQuery(dr, strStruct);
                 // A row not currently in state 1 matches nothing. This raises the failure, so the
@@ -503,7 +503,7 @@ namespace EntityDAO.His.Inpatient
                 queryParameters.Add(":INHOSID", inHosId);
                 queryParameters.Add(":DETAILACCOUNTID", detailAccountId);
                 queryParameters.Add(":LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(sqlString, queryParameters, entityData, "H_INHOSLEECHDOM_DETAIL");
+                data.ExecuteDataset(sqlString, queryParameters, entityData, InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL);
 
                 return entityData;
             }
@@ -574,7 +574,7 @@ namespace EntityDAO.His.Inpatient
                 queryParameters.Add(":StartTime", StartTime);
                 queryParameters.Add(":EndTime", EndTime);
                 queryParameters.Add(":OfficeId", OfficeId);
-                data.ExecuteDataset(sqlString, queryParameters, entityData, "H_INHOSLEECHDOM_DETAIL");
+                data.ExecuteDataset(sqlString, queryParameters, entityData, InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL);
 
                 return entityData;
             }
@@ -637,7 +637,7 @@ namespace EntityDAO.His.Inpatient
                 queryParameters.Add(":StartTime", StartTime);
                 queryParameters.Add(":EndTime", EndTime);
                 queryParameters.Add(":OfficeId", OfficeId);
-                data.ExecuteDataset(sqlString, queryParameters, entityData, "H_INHOSLEECHDOM_DETAIL");
+                data.ExecuteDataset(sqlString, queryParameters, entityData, InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL);
 
                 return entityData;
             }
@@ -666,7 +666,7 @@ namespace EntityDAO.His.Inpatient
 
                 queryParameters.Add(":LEECHDOMNO", LEECHDOMNO);
                 queryParameters.Add(":BATCHSERIAL", BATCHSERIAL);
-                data.ExecuteDataset(sqlString, queryParameters, entityData, "H_INHOSLEECHDOM_DETAIL");
+                data.ExecuteDataset(sqlString, queryParameters, entityData, InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL);
 
                 return entityData;
             }

@@ -6,6 +6,7 @@ using Sylatro.Data;
 using Sylatro.Framework;
 using EntityData.His.Medicare;
 using Sylatro.ExceptionManagement;
+using Sylatro.Framework.Common;
 
 using System.Data.SqlClient;
 

@@ -38,21 +38,21 @@ namespace EntityDAO.His.ProvideService
                 SqlStruct sqlStruct = new SqlStruct();
                 sqlStruct.SqlString = @"INSERT INTO PRS_PACKAGEINITIALIZE (AMOUNT,BATCHSERIAL,DESINFECTIONPRICE,INITIALIZENO,MONEY,OFFICEID,OPERATEDATE,OPERATORID,PACKAGEID,PROVIDEPRICE,STOREROOMID,VALIDITYDATE,BELONGOFFICEID) values (@AMOUNT,@BATCHSERIAL,@DESINFECTIONPRICE,@INITIALIZENO,@MONEY,@OFFICEID,@OPERATEDATE,@OPERATORID,@PACKAGEID,@PROVIDEPRICE,@STOREROOMID,@VALIDITYDATE,@BELONGOFFICEID)";
                 sqlStruct.ParamFields = new ParamField[] {
-                    new ParamField("@AMOUNT",PackageInitializeData.PRS_PACKAGEINITIALIZE_AMOUNT),
-                    new ParamField("@BATCHSERIAL",PackageInitializeData.PRS_PACKAGEINITIALIZE_BATCHSERIAL),
-                    new ParamField("@DESINFECTIONPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE_DESINFECTIONPRICE),
-                    new ParamField("@INITIALIZENO",PackageInitializeData.PRS_PACKAGEINITIALIZE_INITIALIZENO),
-                    new ParamField("@MONEY",PackageInitializeData.PRS_PACKAGEINITIALIZE_MONEY),
-                    new ParamField("@OFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE_OFFICEID),
-                    new ParamField("@OPERATEDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE_OPERATEDATE),
-                    new ParamField("@OPERATORID",PackageInitializeData.PRS_PACKAGEINITIALIZE_OPERATORID),
-                    new ParamField("@PACKAGEID",PackageInitializeData.PRS_PACKAGEINITIALIZE_PACKAGEID),
-                    new ParamField("@PROVIDEPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE_PROVIDEPRICE),
-                    new ParamField("@STOREROOMID",PackageInitializeData.PRS_PACKAGEINITIALIZE_STOREROOMID),
-                    new ParamField("@VALIDITYDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE_VALIDITYDATE),
-                    new ParamField("@BELONGOFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE_BELONGOFFICEID)};
+                    new ParamField("@AMOUNT",PackageInitializeData.PRS_PACKAGEINITIALIZE.AMOUNT_FIELD),
+                    new ParamField("@BATCHSERIAL",PackageInitializeData.PRS_PACKAGEINITIALIZE.BATCHSERIAL_FIELD),
+                    new ParamField("@DESINFECTIONPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE.DESINFECTIONPRICE_FIELD),
+                    new ParamField("@INITIALIZENO",PackageInitializeData.PRS_PACKAGEINITIALIZE.INITIALIZENO_FIELD),
+                    new ParamField("@MONEY",PackageInitializeData.PRS_PACKAGEINITIALIZE.MONEY_FIELD),
+                    new ParamField("@OFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE.OFFICEID_FIELD),
+                    new ParamField("@OPERATEDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE.OPERATEDATE_FIELD),
+                    new ParamField("@OPERATORID",PackageInitializeData.PRS_PACKAGEINITIALIZE.OPERATORID_FIELD),
+                    new ParamField("@PACKAGEID",PackageInitializeData.PRS_PACKAGEINITIALIZE.PACKAGEID_FIELD),
+                    new ParamField("@PROVIDEPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE.PROVIDEPRICE_FIELD),
+                    new ParamField("@STOREROOMID",PackageInitializeData.PRS_PACKAGEINITIALIZE.STOREROOMID_FIELD),
+                    new ParamField("@VALIDITYDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE.VALIDITYDATE_FIELD),
+                    new ParamField("@BELONGOFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE.BELONGOFFICEID_FIELD)};
                
-                foreach (DataRow row in entityData.Tables["PRS_PACKAGEINITIALIZE"].Rows)
+                foreach (DataRow row in entityData.Tables[PackageInitializeData.PRS_PACKAGEINITIALIZE.TableName].Rows)
                 {
                     // The affected row count is ignored here, so a row that inserts nothing does
                     // not raise an error.
@@ -73,23 +73,23 @@ namespace EntityDAO.His.ProvideService
                 SqlStruct sqlStruct = new SqlStruct();
                 sqlStruct.SqlString = "UPDATE PRS_PACKAGEINITIALIZE SET AMOUNT=@AMOUNT,BATCHSERIAL=@BATCHSERIAL,DESINFECTIONPRICE=@DESINFECTIONPRICE,MONEY=@MONEY,OFFICEID=@OFFICEID,OPERATEDATE=@OPERATEDATE,OPERATORID=@OPERATORID,PACKAGEID=@PACKAGEID,PROVIDEPRICE=@PROVIDEPRICE,STOREROOMID=@STOREROOMID,VALIDITYDATE = @VALIDITYDATE,BELONGOFFICEID = @BELONGOFFICEID WHERE INITIALIZENO=@INITIALIZENO";
                 sqlStruct.ParamFields = new ParamField[] { 
-                new ParamField("@AMOUNT",PackageInitializeData.PRS_PACKAGEINITIALIZE_AMOUNT),
-                new ParamField("@BATCHSERIAL",PackageInitializeData.PRS_PACKAGEINITIALIZE_BATCHSERIAL),
-                new ParamField("@DESINFECTIONPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE_DESINFECTIONPRICE),
-                new ParamField("@MONEY",PackageInitializeData.PRS_PACKAGEINITIALIZE_MONEY),
-                new ParamField("@OFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE_OFFICEID),
-                new ParamField("@OPERATEDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE_OPERATEDATE),
-                new ParamField("@OPERATORID",PackageInitializeData.PRS_PACKAGEINITIALIZE_OPERATORID),
-                new ParamField("@PACKAGEID",PackageInitializeData.PRS_PACKAGEINITIALIZE_PACKAGEID),
-                new ParamField("@PROVIDEPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE_PROVIDEPRICE),
-                new ParamField("@STOREROOMID",PackageInitializeData.PRS_PACKAGEINITIALIZE_STOREROOMID),
-                new ParamField("@INITIALIZENO", PackageInitializeData.PRS_PACKAGEINITIALIZE_INITIALIZENO),
-                new ParamField("@VALIDITYDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE_VALIDITYDATE),
-                new ParamField("@BELONGOFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE_BELONGOFFICEID)};
+                new ParamField("@AMOUNT",PackageInitializeData.PRS_PACKAGEINITIALIZE.AMOUNT_FIELD),
+                new ParamField("@BATCHSERIAL",PackageInitializeData.PRS_PACKAGEINITIALIZE.BATCHSERIAL_FIELD),
+                new ParamField("@DESINFECTIONPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE.DESINFECTIONPRICE_FIELD),
+                new ParamField("@MONEY",PackageInitializeData.PRS_PACKAGEINITIALIZE.MONEY_FIELD),
+                new ParamField("@OFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE.OFFICEID_FIELD),
+                new ParamField("@OPERATEDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE.OPERATEDATE_FIELD),
+                new ParamField("@OPERATORID",PackageInitializeData.PRS_PACKAGEINITIALIZE.OPERATORID_FIELD),
+                new ParamField("@PACKAGEID",PackageInitializeData.PRS_PACKAGEINITIALIZE.PACKAGEID_FIELD),
+                new ParamField("@PROVIDEPRICE",PackageInitializeData.PRS_PACKAGEINITIALIZE.PROVIDEPRICE_FIELD),
+                new ParamField("@STOREROOMID",PackageInitializeData.PRS_PACKAGEINITIALIZE.STOREROOMID_FIELD),
+                new ParamField("@INITIALIZENO", PackageInitializeData.PRS_PACKAGEINITIALIZE.INITIALIZENO_FIELD),
+                new ParamField("@VALIDITYDATE",PackageInitializeData.PRS_PACKAGEINITIALIZE.VALIDITYDATE_FIELD),
+                new ParamField("@BELONGOFFICEID",PackageInitializeData.PRS_PACKAGEINITIALIZE.BELONGOFFICEID_FIELD)};
               
                 // Every row in the table is written regardless of RowState, so unchanged rows are
                 // rewritten too; a row whose INITIALIZENO matches nothing is silently skipped.
-                foreach (DataRow row in entityData.Tables["PRS_PACKAGEINITIALIZE"].Rows)
+                foreach (DataRow row in entityData.Tables[PackageInitializeData.PRS_PACKAGEINITIALIZE.TableName].Rows)
                 {
                     data.ExecuteNonQuery(row, sqlStruct);
                 }
@@ -108,11 +108,11 @@ namespace EntityDAO.His.ProvideService
                 SqlStruct sqlStruct = new SqlStruct();
                 sqlStruct.SqlString = @"DELETE FROM PRS_PACKAGEINITIALIZE WHERE INITIALIZENO=@INITIALIZENO";
                 sqlStruct.ParamFields = new ParamField[] {
-                     new ParamField("@INITIALIZENO", PackageInitializeData.PRS_PACKAGEINITIALIZE_INITIALIZENO)};
+                     new ParamField("@INITIALIZENO", PackageInitializeData.PRS_PACKAGEINITIALIZE.INITIALIZENO_FIELD)};
 
                 // Every row in the table is deleted by its INITIALIZENO, whatever its RowState;
                 // rows marked Deleted would not yield a readable key here.
-                foreach (DataRow row in entityData.Tables["PRS_PACKAGEINITIALIZE"].Rows)
+                foreach (DataRow row in entityData.Tables[PackageInitializeData.PRS_PACKAGEINITIALIZE.TableName].Rows)
                 {
                     data.ExecuteNonQuery(row, sqlStruct);
                 }
@@ -138,7 +138,7 @@ namespace EntityDAO.His.ProvideService
                 strSql = "SELECT PRS_PACKAGEINITIALIZE.AMOUNT,PRS_PACKAGEINITIALIZE.BATCHSERIAL,PRS_PACKAGEINITIALIZE.DESINFECTIONPRICE,PRS_PACKAGEINITIALIZE.INITIALIZENO,PRS_PACKAGEINITIALIZE.MONEY,PRS_PACKAGEINITIALIZE.OFFICEID,PRS_PACKAGEINITIALIZE.OPERATEDATE,PRS_PACKAGEINITIALIZE.OPERATORID,PRS_PACKAGEINITIALIZE.PACKAGEID,PRS_PACKAGEINITIALIZE.PROVIDEPRICE,PRS_PACKAGEINITIALIZE.STOREROOMID from PRS_PACKAGEINITIALIZE WHERE INITIALIZENO=@INITIALIZENO";
                 cols = new QueryParameterCollection(1);
                 cols.Add("@INITIALIZENO", strKeyValue);
-                data.ExecuteDataset(strSql, cols, packageInitializeData, "PRS_PACKAGEINITIALIZE");
+                data.ExecuteDataset(strSql, cols, packageInitializeData, PackageInitializeData.PRS_PACKAGEINITIALIZE.TableName);
 
                 return packageInitializeData;
             }
@@ -164,7 +164,7 @@ namespace EntityDAO.His.ProvideService
                 strSql = "SELECT PRS_PACKAGEINITIALIZE.AMOUNT,PRS_PACKAGEINITIALIZE.BATCHSERIAL,PRS_PACKAGEINITIALIZE.DESINFECTIONPRICE,PRS_PACKAGEINITIALIZE.INITIALIZENO,PRS_PACKAGEINITIALIZE.MONEY,PRS_PACKAGEINITIALIZE.OFFICEID,PRS_PACKAGEINITIALIZE.OPERATEDATE,PRS_PACKAGEINITIALIZE.OPERATORID,PRS_PACKAGEINITIALIZE.PACKAGEID,PRS_PACKAGEINITIALIZE.PROVIDEPRICE,PRS_PACKAGEINITIALIZE.STOREROOMID from PRS_PACKAGEINITIALIZE WHERE INITIALIZENO=@INITIALIZENO";
                 cols = new QueryParameterCollection(1);
                 cols.Add("@INITIALIZENO", KeyValue[0]);
-                data.ExecuteDataset(strSql, cols, packageInitializeData, "PRS_PACKAGEINITIALIZE");
+                data.ExecuteDataset(strSql, cols, packageInitializeData, PackageInitializeData.PRS_PACKAGEINITIALIZE.TableName);
 
                 return packageInitializeData;
               
@@ -190,7 +190,7 @@ namespace EntityDAO.His.ProvideService
                 // all land in the single PRS_PACKAGEINITIALIZE table of the result.
                 strSql = "SELECT * FROM PRS_PACKAGEINITIALIZE A,PRS_PACKAGEDICTIONARY_RECORD  B WHERE A.PACKAGEID = B.PACKAGEID AND A.OFFICEID = @OFFICEID ORDER BY INITIALIZENO DESC";
                 cols.Add("@OFFICEID", officeId);
-                data.ExecuteDataset(strSql, cols, packageInitializeData, "PRS_PACKAGEINITIALIZE");
+                data.ExecuteDataset(strSql, cols, packageInitializeData, PackageInitializeData.PRS_PACKAGEINITIALIZE.TableName);
 
                 return packageInitializeData;
 

@@ -53,6 +53,13 @@ namespace EntityData.His.Clinic
 		/// 交班时间键
 		/// </summary>
 		public const string BALANCETIME_FIELD = "BALANCETIME";
+		public const string OPERATEDATE_FIELD = "OPERATEDATE";
+		public const string BALANCEMONEY_FIELD = "BALANCEMONEY";
+		public const string OPERATETIME_FIELD = "OPERATETIME";
+		public const string CHECKTIME_FIELD = "CHECKTIME";
+		public const string ISBALANCE_FIELD = "ISBALANCE";
+		public const string OPERATORID_FIELD = "OPERATORID";
+		public const string OFFICETYPE_FIELD = "OFFICETYPE";
 		private System.Data.DataTable table;
 		private System.Data.DataColumn col;
 		private System.Collections.ArrayList list;

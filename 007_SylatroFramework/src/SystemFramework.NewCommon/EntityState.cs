@@ -12,6 +12,12 @@ namespace SystemFramework.NewCommon
         /// <summary>已读出后被修改</summary>
         Modified,
         /// <summary>待删除</summary>
-        Deleted
+        Deleted,
+        /// <summary>同Modified</summary>
+        Changed = Modified,
+        /// <summary>EntityBase与EntityList不设此状态（新建的实体为Added）</summary>
+        New = Deleted + 1,
+        /// <summary>EntityBase与EntityList不设此状态（Added的实体被修改后仍为Added）</summary>
+        ModifiedAndAdded
     }
 }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using BusinessRules.His.PatientCase.ReportCommon;
 using EntityData.His.PatientCase.ReportCommon;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.PatientCase.ReportCommon

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using BusinessRules.His.PatientCase.Report_BaseData;
 using EntityData.His.PatientCase.Report_BaseData;
+using Sylatro.Framework.Common;
 using Sylatro.ExceptionManagement;
 
 namespace BusinessFacade.His.PatientCase.Report_BaseData

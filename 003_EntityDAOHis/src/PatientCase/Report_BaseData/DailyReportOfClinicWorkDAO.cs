@@ -99,7 +99,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 
                 // The table is looked up by the name constant of DailyReportOfClinicWorkData, so
                 // the DataSet passed in must contain a table with that name.
-                foreach (DataRow dr in entityData.Tables["R_DAILYREPORTOFCLINICWORK"].Rows)
+                foreach (DataRow dr in entityData.Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
                 {
                 if (dr.RowState == DataRowState.Added)
 	            {
@@ -137,7 +137,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             SqlStruct insertSql = new SqlStruct();
             // GetChanges returns a copy holding only the changed rows, so the original DataSet
             // keeps its row states after this call.
-            foreach (DataRow dr in entityData.GetChanges().Tables["R_DAILYREPORTOFCLINICWORK"].Rows)
+            foreach (DataRow dr in entityData.GetChanges().Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
             {
 
                 switch (dr.RowState)
@@ -264,7 +264,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 		                                                        new ParamField("@REGISTERDATETIME","REGISTERDATETIME")};
                 deleteSql.ParamFields = insertParam;
 
-                foreach (DataRow dr in entityData.Tables["R_DAILYREPORTOFCLINICWORK"].Rows)
+                foreach (DataRow dr in entityData.Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
                 {
                     data.ExecuteNonQuery(dr, deleteSql);
                 }
@@ -336,7 +336,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@officeID", officeID);            
                 queryParam.Add("@StartDate", begindate);
                 queryParam.Add("@EndDate", enddate);
-                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
                 return ds;
             }
             catch (Exception ex)
@@ -369,7 +369,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@OFFICEID", officeID);            
                 queryParam.Add("@StartDate", begindate);
                 queryParam.Add("@EndDate", enddate);
-                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
                 return ds;
             }
             catch (Exception ex)
@@ -401,7 +401,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@StartDate", begindate);
                 queryParam.Add("@EndDate", enddate);
                 queryParam.Add("@Operator", Operator);
-                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
                 return ds;
             }
             catch (Exception ex)
@@ -453,7 +453,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam = new QueryParameterCollection(2);           
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
             return ds;
         }
 
@@ -482,7 +482,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 queryParam.Add("@OFFICEID", officeID);            
                 queryParam.Add("@DateYear", Date.Year);
                 queryParam.Add("@StartMonth", Date.Month);
-                data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+                data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
                 return ds;
             }
             catch (Exception ex)
@@ -512,7 +512,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam.Add("@OFFICEID", officeID);           
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
             return ds;
         }
        
@@ -535,7 +535,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam = new QueryParameterCollection(2);            
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
             // ExecuteDataset fills the table into an empty DataSet here, so Tables[0] is that
             // result table.
             if ((ds.Tables[0].Rows.Count > 0))
@@ -572,7 +572,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam.Add("@OFFICEID", officeID);        
             queryParam.Add("@DateYear", Date.Year);
             queryParam.Add("@StartMonth", Date.Month);
-            data.ExecuteDataset(SQL, queryParam, ds, "R_DAILYREPORTOFCLINICWORK");
+            data.ExecuteDataset(SQL, queryParam, ds, DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);
             if ((ds.Tables[0].Rows.Count > 0))
                 b = true;
             else
@@ -602,7 +602,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam = new QueryParameterCollection(2);             
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds,"R_DAILYREPORTOFCLINICWORK");   
+            data.ExecuteDataset(SQL, queryParam, ds,DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);   
             if ((ds.Tables[0].Rows.Count > 0))
                  if(Convert.ToInt32(ds.Tables[0].Rows[0]["OPERATIONMARK"])==1)
                     b = true;
@@ -632,7 +632,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             queryParam.Add("@OFFICEID", officeID);            
             queryParam.Add("@StartDate", begindate);
             queryParam.Add("@EndDate", enddate);
-            data.ExecuteDataset(SQL, queryParam, ds,"R_DAILYREPORTOFCLINICWORK");   
+            data.ExecuteDataset(SQL, queryParam, ds,DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE);   
             if ((ds.Tables[0].Rows.Count > 0))
                 b = true;
             else

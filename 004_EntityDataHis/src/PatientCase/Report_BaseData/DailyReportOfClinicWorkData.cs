@@ -162,6 +162,10 @@ namespace EntityData.His.PatientCase.Report_BaseData
 		/// 科室
 		/// </summary>
 		public const string R_DAILYREPORTOFCLINICWORK_OFFICE = "OFFICE";
+		/// <summary>
+		/// 表名
+		/// </summary>
+		public const string DAILYREPORTOFCLINICWORK_TABLE = "R_DAILYREPORTOFCLINICWORK";
 		#endregion
 
         /// <summary>
