@@ -6,6 +6,7 @@ using BusinessFacade.His.Inpatient;
 using EntityData.His.Common;
 using EntityData.His.Inpatient;
 using Sylatro.Data;
+using Sylatro.ExceptionManagement;
 using Xunit;
 
 namespace Tests
@@ -91,6 +92,113 @@ namespace Tests
             return record.Tables[0].Rows[0]["INHOSID"].ToString();
         }
 
+        /// <summary>Invoices of a type for an operator, numbered from start, through OperatorInvoiceFacade.</summary>
+        private void Invoices(string operatorId, string type, string start)
+        {
+            OperatorInvoiceData invoices = new OperatorInvoiceData();
+            DataRow row = invoices.Tables["T_OPERATOR_INVOICE"].NewRow();
+            row["ID"] = 0;
+            row["OPERATORID"] = operatorId;
+            row["INVOICETYPE"] = type;
+            row["STARTNUMBER"] = row["CURRNUMBER"] = start;
+            row["ENDNUMBER"] = start.Substring(0, 8) + "99";
+            row["SURPLUSNUMBER"] = "100";
+            invoices.Tables["T_OPERATOR_INVOICE"].Rows.Add(row);
+            server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
+        }
+
+        /// <summary>The cash pay mode (现金), which the settlement sums as cash advance; put in once.</summary>
+        private string Cash()
+        {
+            ChargeTypeFacade types = server.Get<ChargeTypeFacade>();
+            if (types.FindIDByName("现金") == string.Empty)
+            {
+                ChargeTypeData type = new ChargeTypeData();
+                DataRow row = type.Tables["H_CHARGE_TYPE"].NewRow();
+                row["CHARGETYPEID"] = 901;
+                row["CHARGETYPE"] = "现金";
+                type.Tables["H_CHARGE_TYPE"].Rows.Add(row);
+                types.insertEntity(type);
+            }
+            return types.FindIDByName("现金");
+        }
+
+        /// <summary>A cash advance paid for the stay, on a receipt of the operator's.</summary>
+        private string Pay(string inHosId, string ward, string operatorId, decimal money)
+        {
+            AdvanceRecordData advance = new AdvanceRecordData();
+            DataRow row = advance.Tables[0].NewRow();
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["OFFICEID"] = ward;
+            row["PAYMONEY"] = money;
+            row["PAYMODEID"] = Cash();
+            row["OPERATORID"] = operatorId;
+            row["CANCELMARK"] = 0;
+            advance.Tables[0].Rows.Add(row);
+            return server.Get<AdvanceRecordFacade>().insertEntity(advance, false);
+        }
+
+        /// <summary>A charge of the given money on an item of its own, which prints under an invoice item of its own.</summary>
+        private string Charge(string inHosId, string id, string ward, decimal money)
+        {
+            InHosInvoiceData invoiceItem = new InHosInvoiceData();
+            DataRow row = invoiceItem.Tables["T_INHOSINVOICEITEM"].NewRow();
+            row["INVOICEID"] = "0";
+            row["INVOICEITEM"] = "检查 " + id;
+            invoiceItem.Tables["T_INHOSINVOICEITEM"].Rows.Add(row);
+            InHosInvoiceFacade invoiceItems = server.Get<InHosInvoiceFacade>();
+            invoiceItems.insertEntity(invoiceItem);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            ChargeItemData item = new ChargeItemData();
+            row = item.Tables["D_SUMMARY_INFO"].NewRow();
+            row["ITEMID"] = "0";
+            row["CHARGEITEM"] = "X-ray " + id;
+            row["SUMMARY"] = "检查费";
+            row["UNITPRICE"] = money;
+            row["STOPFLAG"] = 0;
+            row["INHOSINVOICEID"] = invoiceItems.FindAll().Tables[0].Select("INVOICEITEM='检查 " + id + "'")[0]["INVOICEID"];
+            item.Tables["D_SUMMARY_INFO"].Rows.Add(row);
+            items.insertEntity(item);
+
+            InHosChargeDetailData charges = new InHosChargeDetailData();
+            row = charges.Tables[0].NewRow();
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["DIAGNOSEID"] = id;
+            row["ORDERID"] = 0;
+            row["DETAILACCOUNTID"] = "0";
+            row["BILLID"] = "0";
+            row["PITCHON"] = false;
+            row["HANGID"] = string.Empty;
+            row["ITEMID"] = items.GetItemID("X-ray " + id);
+            row["UNITPRICE"] = money;
+            row["AMOUNT"] = 1m;
+            row["MONEY"] = money;
+            row["EXECOFFICEID"] = ward;
+            row["BILLOFOFFICEID"] = ward;
+            row["OPERATORID"] = "OP1";
+            row["ACCOUNTSTYPE"] = "记账";
+            row["CANCELMARK"] = 0;
+            charges.Tables[0].Rows.Add(row);
+            DataSet medicines = new InHosLeechdomRecordData();
+            server.Get<InHosChargeDetailFacade>().insertEntity(charges, ref medicines);
+            return "检查 " + id;
+        }
+
+        /// <summary>A patient admitted today with 800 paid in cash and 300 charged, settled through AccountBalanceFacade.</summary>
+        private string[] Settled(string id, int kind)
+        {
+            string[] wardAndKind = WardAndChargeKind(id);
+            string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
+            Invoices("OP" + id, "预交款发票", "0000000100");
+            Invoices("OP" + id, "出院发票", "0000000500");
+            Pay(inHosId, wardAndKind[0], "OP" + id, 800m);
+            string item = Charge(inHosId, id, wardAndKind[0], 300m);
+            Assert.Equal("0", server.Get<AccountBalanceFacade>().DealAccountBalance(inHosId, 1, DateTime.Now, "OP" + id, kind, 0, 0, 0m, 0m, 0m));
+            return new string[] { inHosId, item };
+        }
+
         [Fact]
         public void PatientIsAdmittedAndFound()
         {
@@ -113,30 +221,10 @@ namespace Tests
             string id = DateTime.Now.Ticks.ToString();
             string[] wardAndKind = WardAndChargeKind(id);
             string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
-            OperatorInvoiceData invoices = new OperatorInvoiceData();
-            DataRow row = invoices.Tables["T_OPERATOR_INVOICE"].NewRow();
-            row["ID"] = 0;
-            row["OPERATORID"] = "OP" + id;
-            row["INVOICETYPE"] = "预交款发票";
-            row["STARTNUMBER"] = row["CURRNUMBER"] = "0000000100";
-            row["ENDNUMBER"] = "0000000199";
-            row["SURPLUSNUMBER"] = "100";
-            invoices.Tables["T_OPERATOR_INVOICE"].Rows.Add(row);
-            server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
-
-            AdvanceRecordData advance = new AdvanceRecordData();
-            row = advance.Tables[0].NewRow();
-            row["INHOSID"] = inHosId;
-            row["CURRENTINHOSMARK"] = 1;
-            row["OFFICEID"] = wardAndKind[0];
-            row["PAYMONEY"] = 800m;
-            row["PAYMODEID"] = "1";
-            row["OPERATORID"] = "OP" + id;
-            row["CANCELMARK"] = 0;
-            advance.Tables[0].Rows.Add(row);
+            Invoices("OP" + id, "预交款发票", "0000000100");
             DateTime before = DateTime.Now.AddSeconds(-1);
             AdvanceRecordFacade advances = server.Get<AdvanceRecordFacade>();
-            string advanceId = advances.insertEntity(advance, false);
+            string advanceId = Pay(inHosId, wardAndKind[0], "OP" + id, 800m);
             string after = DateTime.Now.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss");
 
             DataTable paid = advances.FindByPrimaryKey(new ArrayList { advanceId, 0 }).Tables[0];
@@ -146,16 +234,84 @@ namespace Tests
             Assert.Equal(800m, Convert.ToDecimal(sum.Rows[0]["ADVANCEMONEY"]));
             Assert.Equal(800m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ADVANCEMONEY"]));
 
-            // The settlement that the stored procedure PH_ACCOUNTBALANCE writes (no file holds it): 300 spent.
-            Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,OPERATETYPE,INVOICEID,INHOSDAYS,TOTALCONSUMEMONEY,CASHADVANCE,CHEQUEADVANCE,CASHRETURN,CHEQUERETURN,PATCHMONEY,INFACTMONEY,"
-                + "OUTHOSARREARAGE,MARGINMONEY,DISCOUNTPAY,PERSONALACCOUNTPAY,PERSONALMONEY,AGREEMENTMONEY,STARTMONEY,PREPAY0,PREPAY1,PREPAY2,PREPAY3,PREPAY4,PREPAY5,PREPAY6,SPECIALMONEY,OTHERALLOWANCE) "
-                + "VALUES (@P0,1,0,@P1,3,300,800,0,500,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0,0)", inHosId, id);
+            // Settled (PH_ACCOUNTBALANCE) with 300 spent: the settlement and its line per invoice item.
+            string item = Charge(inHosId, id, wardAndKind[0], 300m);
+            Assert.Equal("0", server.Get<AccountBalanceFacade>().DealAccountBalance(inHosId, 1, DateTime.Now, "OP" + id, 0, 0, 0, 0m, 0m, 0m));
             DataTable balance = server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 0).Tables["BuildInvoice"];
             Assert.Equal("Zhao Lei", balance.Rows[0]["病人姓名"]);
             Assert.Equal("Ward " + id, balance.Rows[0]["住院科室"]);
             Assert.Equal(800.0, balance.Rows[0]["现金预交款"]);
+            Assert.Equal(300.0, balance.Rows[0]["总花费"]);
+            Assert.Equal(300.0, balance.Rows[0][item]);
             Assert.Equal(500.0, balance.Rows[0]["余额"]);
             Assert.Equal(500.0, balance.Rows[0]["现金退款"]);
+            // A settled stay is not settled twice.
+            Assert.Contains("结算失败", Assert.Throws<LogonException>(() => server.Get<AccountBalanceFacade>().DealAccountBalance(inHosId, 1, DateTime.Now, "OP" + id, 0, 0, 0, 0m, 0m, 0m)).Message);
+        }
+
+        [Fact]
+        public void PatientIsDischargedAndTheDischargeRecalled()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            LeaveHosRecordFacade leave = server.Get<LeaveHosRecordFacade>();
+            InHosRecordFacade records = server.Get<InHosRecordFacade>();
+            string[] settled = Settled(id, 1);
+            string inHosId = settled[0];
+
+            // PH_OUTHOS: the stay leaves on the operator's next discharge invoice; the settlement is read as discharged.
+            Assert.Equal(0, leave.OutHos(inHosId, 1, "D" + id, "治愈", string.Empty, "OP" + id, 0m, 500m, false));
+            Assert.Equal(0, records.FindInHosInfo(inHosId).Tables[0].Rows.Count);
+            DataTable balance = server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 1).Tables["BuildInvoice"];
+            Assert.Equal("0000000500", balance.Rows[0]["出院发票号"]);
+            Assert.Equal(300.0, balance.Rows[0]["总花费"]);
+            Assert.Equal(300.0, balance.Rows[0][settled[1]]);
+            Assert.Equal(1, leave.OutHos(inHosId, 1, "D" + id, "治愈", string.Empty, "OP" + id, 0m, 500m, false));
+
+            // PH_LEAVEHOSRECALL: back in hospital, settled, with its charges and advance.
+            Assert.Equal("0", leave.DealLeaveHosRecall(inHosId, 1, "OP" + id, 0));
+            DataRow back = records.FindInHosInfo(inHosId).Tables[0].Rows[0];
+            Assert.Equal(300m, Convert.ToDecimal(back["TOTALCONSUMEMONEY"]));
+            Assert.Equal(1m, Convert.ToDecimal(back["INHOSSTATE"]));
+            Assert.Equal(300m, Convert.ToDecimal(server.Get<InHosChargeDetailFacade>().FindInHosChargeData(inHosId, 1).Tables[0].Rows[0]["MONEY"]));
+            Assert.Equal(800.0, server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 0).Tables["BuildInvoice"].Rows[0]["现金预交款"]);
+            // Discharged again, on the next invoice.
+            Assert.Equal(0, leave.OutHos(inHosId, 1, "D" + id, "治愈", string.Empty, "OP" + id, 0m, 500m, false));
+            Assert.Equal("0000000501", server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 1).Tables["BuildInvoice"].Rows[0]["出院发票号"]);
+        }
+
+        [Fact]
+        public void MidStaySettlementIsCarriedOverRecalledAndSettledAsSingleFee()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            LeaveHosRecordFacade leave = server.Get<LeaveHosRecordFacade>();
+            InHosRecordFacade records = server.Get<InHosRecordFacade>();
+            string inHosId = Settled(id, 2)[0];
+
+            // PH_MID: the settled account is carried over on a discharge invoice; the stay goes on under mark 2.
+            Assert.Equal(0, leave.MidAccount(inHosId, DateTime.Now, "OP" + id, 0m, 500m, 1));
+            DataRow stay = records.FindInHosInfo(inHosId).Tables[0].Rows[0];
+            Assert.Equal(2m, Convert.ToDecimal(stay["CURRENTINHOSMARK"]));
+            Assert.Equal(0m, Convert.ToDecimal(stay["TOTALCONSUMEMONEY"]));
+            DataTable balance = server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 1).Tables["BuildInvoice"];
+            Assert.Equal("0000000500", balance.Rows[0]["出院发票号"]);
+            Assert.Equal(300.0, balance.Rows[0]["总花费"]);
+            Assert.Equal("中途结转", balance.Rows[0]["结转标示"]);
+            Assert.Equal(1, leave.MidAccount(inHosId, DateTime.Now, "OP" + id, 0m, 500m, 1));
+
+            // PH_MidAccountReCall: mark 1 is the stay's again, settled, with its 300.
+            Assert.Equal(0, leave.MidAccountReCall(inHosId, 1, "OP" + id));
+            stay = records.FindInHosInfo(inHosId).Tables[0].Rows[0];
+            Assert.Equal(1m, Convert.ToDecimal(stay["CURRENTINHOSMARK"]));
+            Assert.Equal(300m, Convert.ToDecimal(stay["TOTALCONSUMEMONEY"]));
+            Assert.Equal(1, leave.MidAccountReCall(inHosId, 1, "OP" + id));
+
+            // PH_SINGLEFEEBALANCE: the same settlement carried over at the charging window, read for its dates.
+            DateTime from = DateTime.Today.AddDays(-3);
+            Assert.Equal(0, leave.SingleFeeBalance(inHosId, "300", from, DateTime.Today, "OP" + id, 0m, 500m));
+            balance = server.Get<AccountBalanceFacade>().FindBalanceInfoSingleFee(inHosId, 1, 1, from, DateTime.Today).Tables["BuildInvoice"];
+            Assert.Equal("0000000501", balance.Rows[0]["出院发票号"]);
+            Assert.Equal("3", balance.Rows[0]["住院天数"]);
+            Assert.Equal(300.0, balance.Rows[0]["总花费"]);
         }
 
         [Fact]
