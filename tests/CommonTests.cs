@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 7: Common, through the server's facades.</summary>
+    /// <summary>Common, through the server's facades.</summary>
     [Collection("server")]
     public class CommonTests
     {
@@ -212,6 +212,24 @@ namespace Tests
             DataRow page = pages.FindByPrimaryKey(new ArrayList { inhosId, 1 }).Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0];
             Assert.Equal(1, Convert.ToInt32(page["ISPIGEONHOLE"]));
             Assert.Equal("审签", records.Get("INHOSID='" + inhosId + "'")[0].Padstate);
+        }
+
+        [Fact]
+        public void SystemInitialisationEmptiesTheCodeTableGivenAndRestartsItsNumbers()
+        {
+            // The operation goods: a code table that no other test keeps rows in.
+            BusinessFacade.His.Operation.OperationGoodsFacade goods = server.Get<BusinessFacade.His.Operation.OperationGoodsFacade>();
+            EntityData.His.Operation.OperationGoodsData input = new EntityData.His.Operation.OperationGoodsData();
+            Row(input, "O_OPERATIONGOODS", "OPERATIONGOODSNO", "new", "GOODSNAME", "纱布" + Key(), "TYPE", "1");
+            goods.insertEntity(input);
+            Assert.NotEmpty(goods.FindAll().Tables["O_OPERATIONGOODS"].Rows);
+
+            Assert.Equal("0", server.Get<SysInitialFacade>().DealSysInitial("", "O_OPERATIONGOODS", 0));
+            Assert.Empty(goods.FindAll().Tables["O_OPERATIONGOODS"].Rows);
+            input = new EntityData.His.Operation.OperationGoodsData();
+            Row(input, "O_OPERATIONGOODS", "OPERATIONGOODSNO", "new", "GOODSNAME", "纱布" + Key(), "TYPE", "1");
+            goods.insertEntity(input);
+            Assert.Equal("00001", goods.FindAll().Tables["O_OPERATIONGOODS"].Rows[0]["OPERATIONGOODSNO"]);
         }
     }
 }

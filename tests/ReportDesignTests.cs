@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 29: ReportDesign, through the server's facades.</summary>
+    /// <summary>ReportDesign, through the server's facades.</summary>
     [Collection("server")]
     public class ReportDesignTests
     {
