@@ -38,6 +38,10 @@ CREATE OR REPLACE FUNCTION locate(text, text) RETURNS integer LANGUAGE sql IMMUT
 CREATE OR REPLACE FUNCTION locate(text, text, integer) RETURNS integer LANGUAGE sql IMMUTABLE AS
 $$ SELECT CASE WHEN strpos(substr($2, $3), $1) = 0 THEN 0 ELSE strpos(substr($2, $3), $1) + $3 - 1 END $$;
 CREATE OR REPLACE FUNCTION posstr(text, text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT strpos($1, $2) $$;
+-- LIKE on a number, which DB2 casts to text (RegisterTypeDAO.FindByCustom on REGISTERTYPEID)
+CREATE OR REPLACE FUNCTION db2_like(integer, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text LIKE $2 $$;
+DROP OPERATOR IF EXISTS ~~ (integer, text);
+CREATE OPERATOR ~~ (LEFTARG = integer, RIGHTARG = text, FUNCTION = db2_like);
 CREATE OR REPLACE FUNCTION round(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT round($1::numeric, $2)::double precision $$;
 CREATE OR REPLACE FUNCTION trunc(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1::numeric, $2)::double precision $$;
 
@@ -203,7 +207,7 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     TOHAVEMEDICINEFREQUENCY varchar,
     COMPAGESID varchar,
     COMPAGESMARKER varchar,
-    REQUISITIONSTATE integer,
+    REQUISITIONSTATE varchar,
     WARN integer,
     REMARK varchar,
     USEDAYS integer,
@@ -323,7 +327,7 @@ DROP TABLE IF EXISTS CP_DISCHARGESTANDARD CASCADE;
 CREATE TABLE CP_DISCHARGESTANDARD (
     CLINICALPATHID varchar,
     CONTENT varchar,
-    DSNUMBER varchar,
+    DSNUMBER integer,
     OUTHOSTYPE varchar
 );
 
@@ -2039,7 +2043,7 @@ CREATE TABLE E_CA_IDIOGRAPHRECORD (
     CERTSN varchar,
     IDIOGRAPHRECORDID varchar,
     REPORTTIMES varchar,
-    CAID varchar
+    CAID integer
 );
 
 DROP TABLE IF EXISTS E_CHECKREQUISITIONREPORT CASCADE;
@@ -4409,7 +4413,7 @@ CREATE TABLE IF_INFECTIONREPORTCARD (
     PARENTNAME varchar,
     OPERATORID varchar,
     REPORTDATE timestamp,
-    REPORTSTATE varchar,
+    REPORTSTATE integer,
     MEMO varchar,
     STATE integer,
     ATTRIBUTE varchar,
@@ -4424,8 +4428,8 @@ CREATE TABLE IF_INFECTIOUSILL (
     ILLTYPEID integer,
     ILLGRADEID integer,
     STATE integer,
-    ILLTYPE varchar,
-    ILLGRADE varchar
+    ILLTYPE integer,
+    ILLGRADE integer
 );
 
 DROP TABLE IF EXISTS IF_OCCUPATION CASCADE;
@@ -5083,7 +5087,7 @@ CREATE TABLE M_PLANMEDIC (
     PATIENTTYPE varchar,
     RATE varchar,
     MAXVALUE integer,
-    MINVALUE varchar
+    MINVALUE numeric
 );
 
 DROP TABLE IF EXISTS M_TEND_BABY CASCADE;
@@ -6434,7 +6438,7 @@ CREATE TABLE P_LEAVEHOSSENDLEECHDOM (
     SENDLEECHDOMPHARMACYID varchar,
     LEECHSOURCETYPE varchar,
     EXECTYPE varchar,
-    AMOUNT numeric,
+    AMOUNT integer,
     SERIALNO integer,
     FREQ varchar,
     DOSE numeric,
@@ -7109,11 +7113,11 @@ CREATE TABLE T_ADJUST_STORAGE (
 
 DROP TABLE IF EXISTS T_ANTIBIOTICAPPLY CASCADE;
 CREATE TABLE T_ANTIBIOTICAPPLY (
-    APPLYID varchar,
+    APPLYID integer,
     DOSAGETYPE varchar,
     DRUGNAME varchar,
     EXAMINETYPE integer,
-    QUANTITY varchar,
+    QUANTITY integer,
     REGISTERDATE timestamp,
     REGISTERID varchar,
     REGISTERNAMEID varchar,
@@ -7121,7 +7125,7 @@ CREATE TABLE T_ANTIBIOTICAPPLY (
     STOREROOMID varchar,
     USEOBJECT varchar,
     USEREASON varchar,
-    APPLYTIMES varchar,
+    APPLYTIMES integer,
     ANTIBACTERIALLEVEL varchar,
     APPLYOFFICEAUDITDATE timestamp,
     APPLYOFFICEAUDITMAN varchar,
@@ -7934,7 +7938,7 @@ CREATE TABLE T_INLIST_STOREROOM (
     LEAVEFACTORYDATE timestamp,
     INVALIDATIONDATE timestamp,
     BATCHNO varchar,
-    AMOUNT numeric,
+    AMOUNT integer,
     BUYPRICE numeric,
     RATIO numeric,
     WHOLESALEPRICE numeric,
@@ -7998,7 +8002,7 @@ DROP TABLE IF EXISTS T_ITEMUNITPRICE_SET CASCADE;
 CREATE TABLE T_ITEMUNITPRICE_SET (
     FEETYPEID varchar,
     ITEMID varchar,
-    MEDICAREUNITPRICE varchar
+    MEDICAREUNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_ACCOUNTDETAIL CASCADE;
@@ -8478,13 +8482,13 @@ CREATE TABLE T_MEDICARE_INOUTAUDITING (
     INHOSNUMBER integer,
     OUTHOSDIAGNOSE varchar,
     C_COMMUNITYNAME varchar,
-    MEDICARETOTAL varchar,
-    MEDICAREINHOSNUMBER varchar,
+    MEDICARETOTAL numeric,
+    MEDICAREINHOSNUMBER integer,
     INHOSDIAGNOSE varchar,
     DIAGNOSECARDID varchar,
     HEALCOMPLEXION varchar,
     C_HOUSEHOLDCARDNUM varchar,
-    C_TIMEJOINMEDICARE varchar,
+    C_TIMEJOINMEDICARE timestamp,
     R_TREATMENT varchar,
     R_RELATIVETEL varchar,
     SINGLEDISEASEID varchar,
@@ -8492,25 +8496,25 @@ CREATE TABLE T_MEDICARE_INOUTAUDITING (
     REBATEID varchar,
     INAUDITINGTIME timestamp,
     STATUSFLAG integer,
-    MAXARREARAGE varchar,
-    MEDICAREPAYMENT varchar,
+    MAXARREARAGE numeric,
+    MEDICAREPAYMENT numeric,
     OUTAUDITINGPERSONID varchar,
     OUTAUDITINGTIME timestamp,
     INAUDITINGCONCEIT varchar,
     INAUDITINGPERSONID varchar,
     WORKUNITTYPE varchar,
     RETIRE varchar,
-    BASICMONEY varchar,
+    BASICMONEY numeric,
     INHOSTYPE varchar,
-    MEDICPAY varchar,
-    OFFICIAL varchar,
-    TOTALASSISTANCE varchar,
+    MEDICPAY numeric,
+    OFFICIAL numeric,
+    TOTALASSISTANCE numeric,
     REGISTERID varchar,
     INHOSOFFICEID varchar,
     INHOSDATE timestamp,
     REGISTERDATE timestamp,
-    SINGLELIMITMONEY varchar,
-    SINGLEREMINDMONEY varchar,
+    SINGLELIMITMONEY numeric,
+    SINGLEREMINDMONEY numeric,
     FEETYPEID varchar,
     INDUSTRIALINJURY varchar,
     WORKUNITID varchar
@@ -8705,10 +8709,10 @@ DROP TABLE IF EXISTS T_OPERATOR CASCADE;
 CREATE TABLE T_OPERATOR (
     OPERATORNAME varchar,
     ACCEPTMSGTYPE varchar,
-    CANCHINESEMED integer,
-    CANMATERIAL integer,
-    CANPATENTMED integer,
-    CANWESTMED integer,
+    CANCHINESEMED varchar,
+    CANMATERIAL varchar,
+    CANPATENTMED varchar,
+    CANWESTMED varchar,
     CHINESEMEDSTORE varchar,
     CODENO varchar,
     MATERIALSTORE varchar,
@@ -8742,7 +8746,7 @@ CREATE TABLE T_OPERATOR_INVOICE (
     INVOICETYPE varchar,
     STARTNUMBER varchar,
     ENDNUMBER varchar,
-    ID varchar
+    ID numeric
 );
 
 DROP TABLE IF EXISTS T_OPERLEVEANDAUTIMICROBIAL CASCADE;
@@ -8861,7 +8865,7 @@ CREATE TABLE T_PATIENT_INFO (
     POLICY varchar,
     COMPACTUNIT varchar,
     AGEUNIT varchar,
-    AVOIRDUPOIS integer,
+    AVOIRDUPOIS numeric,
     ALLERGY varchar,
     FEEOTHER varchar,
     RANK varchar,
@@ -9952,7 +9956,7 @@ CREATE TABLE CP_DOCTORCORRESPONDENCE (
     CLINICALPATHID varchar,
     CORRESPONDENCEID varchar,
     DICID varchar,
-    DOSE numeric,
+    DOSE varchar,
     EXECCOFFICEID varchar,
     EXPENTION varchar,
     FREQID varchar,
@@ -9976,7 +9980,7 @@ CREATE TABLE CP_PATIENTSDISCHARGE (
     OPERATIME timestamp,
     OPERATIONUSER varchar,
     PATIENTSCLINICALID varchar,
-    PDNUMBER varchar
+    PDNUMBER integer
 );
 
 DROP TABLE IF EXISTS CP_PATIENTSVARIATION CASCADE;
@@ -9998,7 +10002,7 @@ CREATE TABLE CP_PATIENTSVARIATION (
     OPERATIME timestamp,
     OPERATIONUSER varchar,
     PATIENTSVARIATIONID varchar,
-    VARIAITONSTATUS varchar
+    VARIAITONSTATUS integer
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_MASTER CASCADE;
@@ -10209,7 +10213,7 @@ CREATE TABLE D_SUMMARY_INFO (
     M numeric,
     SUBJECTID varchar,
     STOPFLAG integer,
-    FIXEDPRICE numeric,
+    FIXEDPRICE varchar,
     TYPE integer,
     CHECKITEM varchar,
     EXPLAIN1 varchar,
@@ -10458,14 +10462,14 @@ CREATE TABLE E_TIMEOUTPAD_APPLY (
     APPTIME timestamp,
     AUDITOPERATORID varchar,
     AUDITQUESTION varchar,
-    AUDITSTATE varchar,
+    AUDITSTATE integer,
     AUDITTIME timestamp,
     FILLTIME timestamp,
     INHOSID varchar,
-    INHOSTIMES numeric,
+    INHOSTIMES integer,
     PADNAMEID varchar,
     TIMEOUTREASON varchar,
-    TIMEOUTTIMES varchar,
+    TIMEOUTTIMES timestamp,
     OFFICEAUDITOPERATORID varchar,
     OFFICEAUDITTIME timestamp,
     OFFICEAUDITQUESTION varchar,
@@ -10613,16 +10617,16 @@ CREATE TABLE H_INHOS_PURPOSE (
 
 DROP TABLE IF EXISTS H_LEAVEHOS_SELFBALANCE CASCADE;
 CREATE TABLE H_LEAVEHOS_SELFBALANCE (
-    ACCOUTPAY integer,
+    ACCOUTPAY numeric,
     CURRENTINHOSMARK integer,
     INHOSDATE timestamp,
     INHOSID varchar,
     LEAVEHOSDATE timestamp,
     MARK varchar,
     PATINENTNAME varchar,
-    SECONDDURG integer,
-    SELFDURG integer,
-    SUPERSCALEFEE integer
+    SECONDDURG numeric,
+    SELFDURG numeric,
+    SUPERSCALEFEE numeric
 );
 
 DROP TABLE IF EXISTS H_PATIENTBUSINESSID CASCADE;
@@ -10650,12 +10654,12 @@ DROP TABLE IF EXISTS I_BALANCE_LIQUIDATIONAPPLY CASCADE;
 CREATE TABLE I_BALANCE_LIQUIDATIONAPPLY (
     ICODE varchar,
     YAB003 varchar,
-    YKE151 varchar,
+    YKE151 timestamp,
     YKB037 varchar,
     YKA316 varchar,
-    YKA055 varchar,
-    YKA065 varchar,
-    YKA107 varchar,
+    YKA055 numeric,
+    YKA065 numeric,
+    YKA107 numeric,
     STATUS varchar,
     YKB053 varchar,
     ITEM1 varchar,
@@ -10674,7 +10678,7 @@ CREATE TABLE I_BALANCE_OTHERMONEYINFO (
     DIAGNOSEID varchar,
     ITEMNAME varchar,
     ITEMVALUE numeric,
-    MEDTYPE varchar,
+    MEDTYPE integer,
     INVOICEID varchar
 );
 
@@ -10698,7 +10702,7 @@ CREATE TABLE I_TEMP (
 
 DROP TABLE IF EXISTS I_UPLOADFAILURERECORDS CASCADE;
 CREATE TABLE I_UPLOADFAILURERECORDS (
-    DETAILID integer,
+    DETAILID varchar,
     OPERATEDATE timestamp
 );
 
@@ -10742,17 +10746,17 @@ DROP TABLE IF EXISTS O_CHARGRREGISTER CASCADE;
 CREATE TABLE O_CHARGRREGISTER (
     OPERATIONNO varchar,
     INHOSID varchar,
-    TYPEORDER varchar,
+    TYPEORDER integer,
     CURRENTINHOSMARK integer,
-    CHARGEORDER varchar,
+    CHARGEORDER integer,
     ITEMID varchar,
-    AMOUNT numeric,
+    AMOUNT integer,
     MONEY numeric,
     OPERATORID varchar,
     OPERATEDTIME timestamp,
     TYPE varchar,
     "check" integer,
-    DISCOUNT varchar,
+    DISCOUNT numeric,
     PRICE numeric,
     SPACE varchar,
     OPENDOCTOR varchar,
@@ -10800,7 +10804,7 @@ CREATE TABLE O_OPERATIONRECODE (
     CLINICID varchar,
     PATIENTNAME varchar,
     SEX varchar,
-    AGE numeric,
+    AGE integer,
     BEFORESDATE timestamp,
     DIAGNOSEBEFORE varchar,
     DIAGNOSEAFTER varchar,
@@ -10810,7 +10814,7 @@ CREATE TABLE O_OPERATIONRECODE (
     OPERATIONSTEP varchar,
     AFTERSINSTANCE varchar,
     OPERATIONOFFICE varchar,
-    ID varchar,
+    ID integer,
     OPERATOR varchar,
     ASSISTANT varchar
 );
@@ -10919,18 +10923,18 @@ CREATE TABLE PRS_PACKAGEREQUEST (
     MONEY numeric,
     PACKAGEID integer,
     PROVIDEPRICE numeric,
-    REQUESTDETAILID varchar,
+    REQUESTDETAILID integer,
     REQUESTID varchar,
-    REQUISITIONAMOUNT numeric,
+    REQUISITIONAMOUNT integer,
     REQUISITIONDATE timestamp,
     REQUISITIONDEPARTID varchar,
     REQUISITIONPERSONID varchar,
     STATE integer,
     STOREROOMID varchar,
-    REQUESTTYPE varchar,
+    REQUESTTYPE integer,
     BATCHSERIAL varchar,
     AUDITINGPERSONID varchar,
-    AUDITINGTIME timestamp,
+    AUDITINGTIME varchar,
     STOREROOM varchar
 );
 
@@ -10960,22 +10964,22 @@ DROP TABLE IF EXISTS R_DOCTORGETMONEYBASE CASCADE;
 CREATE TABLE R_DOCTORGETMONEYBASE (
     OFFICEID varchar,
     ROLE varchar,
-    GETMONEY varchar
+    GETMONEY numeric
 );
 
 DROP TABLE IF EXISTS R_FIELDDESCRIPTIONTABLE CASCADE;
 CREATE TABLE R_FIELDDESCRIPTIONTABLE (
-    ISTWODIMENSIONAL varchar,
+    ISTWODIMENSIONAL integer,
     DEFAULTVALUE varchar,
-    ISSELECTED varchar,
+    ISSELECTED integer,
     REPORTID varchar,
     FIELDID varchar,
     FIELDNAME varchar,
     FIELDCHINESENAME varchar,
-    DATATYPE varchar,
-    LENGTH varchar,
-    PRECISION varchar,
-    DATASOURCEREFERENCE varchar,
+    DATATYPE integer,
+    LENGTH integer,
+    PRECISION integer,
+    DATASOURCEREFERENCE integer,
     FIELDNAMEDISPLAYINDEX integer,
     FORMULA varchar,
     OPTIONVALUES varchar
@@ -11009,16 +11013,16 @@ CREATE TABLE R_OUTPATIENTWORKCASEREPORT (
     OFFICEID varchar,
     REGISTERDATETIME timestamp,
     DOCTORID varchar,
-    ZHUANJIA numeric,
-    PUTONG numeric,
-    JIZHEN numeric,
-    LIUGUAN varchar,
-    QIANGJIU varchar,
+    ZHUANJIA integer,
+    PUTONG integer,
+    JIZHEN integer,
+    LIUGUAN integer,
+    QIANGJIU integer,
     SIWANG integer,
-    SHUYE varchar,
-    JIZHENSIWANG varchar,
-    JIANKANGCHATI varchar,
-    XIADIDUAN varchar,
+    SHUYE integer,
+    JIZHENSIWANG integer,
+    JIANKANGCHATI integer,
+    XIADIDUAN integer,
     ZHUANJIASHOURU numeric,
     PUTONGSHOURU numeric,
     JIZHENSHOURU numeric,
@@ -11082,7 +11086,7 @@ DROP TABLE IF EXISTS T_BESPEAK_MODE CASCADE;
 CREATE TABLE T_BESPEAK_MODE (
     BESPEAKMONEY numeric,
     BESPEAKMODE varchar,
-    BESPEAKMODEID varchar,
+    BESPEAKMODEID numeric,
     CODENO varchar,
     SPELLNO varchar,
     CUSTOMNO varchar,
@@ -11245,7 +11249,7 @@ CREATE TABLE T_DEPT_INVENTORY (
     PUTPLACE varchar,
     OPERATORID varchar,
     AUDITINGPERSONID varchar,
-    MINUSVALUE integer,
+    MINUSVALUE numeric,
     ADJUSTMARK integer,
     MINUSVALUEPACK varchar,
     SL varchar,
@@ -11258,7 +11262,7 @@ DROP TABLE IF EXISTS T_DISCOUNTCARDS CASCADE;
 CREATE TABLE T_DISCOUNTCARDS (
     CARDTYPEID varchar,
     DISABLE integer,
-    DISCOUNTRATE numeric,
+    DISCOUNTRATE varchar,
     FEETYPEID varchar,
     ID varchar,
     ITEMID varchar,
@@ -11295,7 +11299,7 @@ CREATE TABLE T_IDENTITYTYPE (
 DROP TABLE IF EXISTS T_INHOSINVOICEITEM CASCADE;
 CREATE TABLE T_INHOSINVOICEITEM (
     INVOICEITEM varchar,
-    ORDERID integer,
+    ORDERID varchar,
     INVOICEID varchar
 );
 
@@ -11416,19 +11420,19 @@ CREATE TABLE T_LEECHDOM_UNIT (
 DROP TABLE IF EXISTS T_LISTADJUST_PRICE CASCADE;
 CREATE TABLE T_LISTADJUST_PRICE (
     ADJUSTNO varchar,
-    SMALLADJUSTNO varchar,
+    SMALLADJUSTNO integer,
     LEECHDOMNO varchar,
     BATCHSERIAL varchar,
     BATCHNO varchar,
-    OBUYPRICE varchar,
-    OWHOLESALEPRICE varchar,
-    ORETAILPRICE varchar,
-    NBUYPRICE varchar,
-    NWHOLESALEPRICE varchar,
-    NRETAILPRICE varchar,
+    OBUYPRICE numeric,
+    OWHOLESALEPRICE numeric,
+    ORETAILPRICE numeric,
+    NBUYPRICE numeric,
+    NWHOLESALEPRICE numeric,
+    NRETAILPRICE numeric,
     STORAGE numeric,
     EFFECTDEPARTMENT varchar,
-    NEWADDMARK varchar
+    NEWADDMARK integer
 );
 
 DROP TABLE IF EXISTS T_MATCH_GLASS_TYPE CASCADE;
@@ -11609,16 +11613,16 @@ DROP TABLE IF EXISTS T_PLUS_FEE CASCADE;
 CREATE TABLE T_PLUS_FEE (
     REMARK varchar,
     OFFICEID varchar,
-    PLUSFEE varchar,
+    PLUSFEE numeric,
     T_OFFICE varchar
 );
 
 DROP TABLE IF EXISTS T_PREGNANTFIRSTRECORD CASCADE;
 CREATE TABLE T_PREGNANTFIRSTRECORD (
-    ABDOMINALROUND varchar,
+    ABDOMINALROUND integer,
     BLOODPRESSURE varchar,
     BREAST varchar,
-    CHILDRE varchar,
+    CHILDRE integer,
     DATEHOUR varchar,
     DIAGNOSEID varchar,
     DIAGNOSIS varchar,
@@ -11626,35 +11630,35 @@ CREATE TABLE T_PREGNANTFIRSTRECORD (
     DOCTOR varchar,
     EXPECTCHILDBIRTHDATE timestamp,
     FAMILYHISTORY varchar,
-    FETALHEART integer,
-    FIRSTDIAGNOSIS varchar,
+    FETALHEART varchar,
+    FIRSTDIAGNOSIS timestamp,
     FIRSTPERIOD varchar,
     FUNDUSHIGH integer,
-    GECRESTDIAMETER varchar,
-    GERATCHETDIAMETER varchar,
-    GESHAMEDIAMETER varchar,
+    GECRESTDIAMETER integer,
+    GERATCHETDIAMETER integer,
+    GESHAMEDIAMETER integer,
     HEART varchar,
-    HEIGHT varchar,
+    HEIGHT numeric,
     HEMACHROME varchar,
     HUSBANDBLOOD varchar,
     HUSBANDRH varchar,
     LIMBS varchar,
     LIVER varchar,
     LUNG varchar,
-    LYING varchar,
+    LYING integer,
     NIPPLE varchar,
     OTHER varchar,
     OUTPATIENTID varchar,
     PERIOD varchar,
     PERIODWEEK varchar,
     PHARMACY varchar,
-    PLATELETCOUNT varchar,
+    PLATELETCOUNT integer,
     PREGNANCYKNOWLEDGE varchar,
     PREGNANTBLOOD varchar,
     PREGNANTPREVIOUSHISTORY varchar,
     PREGNANTREACTION varchar,
     PREGNANTRH varchar,
-    PREGNANTTIME timestamp,
+    PREGNANTTIME integer,
     PREGNANTWEEK varchar,
     PRESENTILLNESSHISTORY varchar,
     PRESSENTATION varchar,
@@ -11663,11 +11667,11 @@ CREATE TABLE T_PREGNANTFIRSTRECORD (
     QUICKENING varchar,
     SPINAL varchar,
     SPLEEN varchar,
-    THEPERIOD varchar,
+    THEPERIOD timestamp,
     TIMES integer,
     TOUCHPOISON varchar,
     TOUCHRADIATION varchar,
-    TRANSVERSEOUTLETDIAMETER varchar,
+    TRANSVERSEOUTLETDIAMETER integer,
     URINEPROTEIN varchar,
     VIRUSINFECTION varchar,
     WEIGHT double precision
@@ -11738,7 +11742,7 @@ CREATE TABLE T_REGISTER_TYPE (
     REGISTERFEE numeric,
     EXAMINEMONEY numeric,
     MEDICALRECORDFEE varchar,
-    REGISTERTYPEID varchar,
+    REGISTERTYPEID integer,
     CODENO varchar,
     SPELLNO varchar,
     CUSTOMNO varchar,
@@ -11805,7 +11809,7 @@ CREATE TABLE T_STOCK_UNIT (
     LINKMAN varchar,
     LINKPHONE varchar,
     ARCHIVESTIME timestamp,
-    DELETEFLAG integer
+    DELETEFLAG varchar
 );
 
 DROP TABLE IF EXISTS T_SYSTEM_CONFIG CASCADE;
@@ -11868,7 +11872,7 @@ CREATE TABLE T_USERCERT_INFO (
     CODENO varchar,
     REGISTTIME timestamp,
     REGOPERATORID varchar,
-    STATUS varchar,
+    STATUS integer,
     REGNAME varchar
 );
 
@@ -11908,8 +11912,8 @@ CREATE TABLE T_WORKDEPARTE (
 DROP TABLE IF EXISTS T_WORKTYPE CASCADE;
 CREATE TABLE T_WORKTYPE (
     WORKTYPE varchar,
-    STARTTIME timestamp,
-    ENDTIME timestamp,
+    STARTTIME varchar,
+    ENDTIME varchar,
     TYPEID varchar
 );
 
