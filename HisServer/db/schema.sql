@@ -213,8 +213,6 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     USEDAYS integer,
     ADVICE varchar,
     COORDINATORID varchar,
-    HUNITPRICE numeric,
-    HAMOUNT numeric,
     EXEDOCTORID varchar,
     EXEOPERATETIME timestamp,
     APPLYDOCNO varchar,
@@ -492,8 +490,7 @@ CREATE TABLE C_AUTOMEDORD_DETAIL (
     AMOUNT numeric,
     EXECOFFICEID varchar,
     AUTOMEDORDID varchar,
-    OPERATORID varchar,
-    EXECOFFICENAME varchar
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_NEW CASCADE;
@@ -716,8 +713,6 @@ CREATE TABLE C_LABORATORYREPORT (
     EXEMPLAREXPLAIN varchar,
     ID varchar,
     LABORATORYITEM varchar,
-    LABORATORYNAME varchar,
-    LABORATORYUNIT varchar,
     LABORATORYOFFICE varchar,
     LABORATORYREPORTNO varchar,
     PRECEDENCE integer
@@ -781,12 +776,9 @@ CREATE TABLE C_LONGTERMMEDORD (
     UNITPRICE numeric,
     USAGEID varchar,
     WARN integer,
-    TYPE varchar,
     EXECOFFICENAME varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
-    STOPDOCTOR varchar,
-    STOPNURSE varchar,
     NARID varchar,
     PATIENTSDOCTORINFO varchar,
     AUSECHOICE varchar,
@@ -814,8 +806,6 @@ CREATE TABLE C_LTATTMEDORD (
     MEDORDNURSEID varchar,
     MEDORD varchar,
     DOSUNIT varchar,
-    EXECOFFICENAME varchar,
-    MEDORDNURSE varchar,
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp
@@ -853,9 +843,6 @@ CREATE TABLE C_LTMEDORDEXEC (
     AUDITINGDATE timestamp,
     REVIEWOPERATORID varchar,
     REVIEWDATE timestamp,
-    AUDITINGPASS smallint,
-    AUDITINGFAIL smallint,
-    PATIENTINFO varchar,
     INHOSOFFICE varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
@@ -1128,8 +1115,7 @@ CREATE TABLE C_SUBCATEGORY (
     SPELLNO varchar,
     CUSTOMNO varchar,
     INSPECTCATEGORY varchar,
-    SUBCATEGORY varchar,
-    IDTYPE varchar
+    SUBCATEGORY varchar
 );
 
 DROP TABLE IF EXISTS C_SURGICALDRAPE CASCADE;
@@ -1171,9 +1157,7 @@ CREATE TABLE C_TEMPATTMEDORD (
     DIAGNOSEID varchar,
     ISAPPLICATION integer,
     MEDORD varchar,
-    EXECOFFICENAME varchar,
     DOSEUNIT varchar,
-    MEDORDNURSE varchar,
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp,
@@ -1765,10 +1749,7 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     ACCOUNTBALANCE numeric,
     BILLFEE numeric,
     OLDAMOUNT numeric,
-    OLDMONEY numeric,
-    OLDSELFMONEY numeric,
     ECIPENUM varchar,
-    OLDORDERID varchar,
     CLINICRECIPEID varchar,
     CODENO varchar,
     INVOICEIDFLAG integer,
@@ -2129,7 +2110,6 @@ CREATE TABLE E_GRADE (
 
 DROP TABLE IF EXISTS E_GRADEMEDRECTYPE CASCADE;
 CREATE TABLE E_GRADEMEDRECTYPE (
-    ISCHECKED smallint,
     GRADEID varchar,
     MEDRECID varchar
 );
@@ -2925,7 +2905,6 @@ CREATE TABLE E_PATHOLOGICALMANAGE (
     MARK varchar,
     OPERATORID varchar,
     ISTURE smallint,
-    OUTHOSOFFICE varchar,
     LOSTOPERATORNAME varchar
 );
 
@@ -3438,9 +3417,7 @@ DROP TABLE IF EXISTS H_BED_ROLLITEM CASCADE;
 CREATE TABLE H_BED_ROLLITEM (
     OFFICEID varchar,
     BEDID varchar,
-    CHARGEITEMID varchar,
-    SELITEM smallint,
-    NEWPRICE numeric
+    CHARGEITEMID varchar
 );
 
 DROP TABLE IF EXISTS H_BESPEAK_RECORD CASCADE;
@@ -3759,8 +3736,6 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     MEDICARETYPE varchar,
     LEECHDOMNAME varchar,
     STOREROOMID varchar,
-    SUMMARY varchar,
-    PITCHON smallint,
     OLDAMOUNT numeric,
     OLDUNITAMOUNT numeric,
     OLDUNITPRICE numeric,
@@ -3773,14 +3748,12 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     CHANGELEECHDOMNO varchar,
     CHANGEUNITPRICE numeric,
     CHANGEMONEY numeric,
-    ISCHANGELEECHDOMSTATE integer,
     SENDLEECHDOMPHARMACYID varchar,
     EXECTYPE varchar,
     DOSAGEPHYSICIAN varchar,
     FREQ varchar,
     DOSE numeric,
     DOSEUNIT varchar,
-    CODEXEXECTYPE varchar,
     NMEDICARETYPE varchar,
     MEDICINEAPPROVE varchar,
     EXECOFFICETYPE varchar,
@@ -3961,7 +3934,6 @@ CREATE TABLE H_INHOS_RECORD (
     ALLOWARREARAGEMONEY numeric,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    ENTERHOSDIAGNOSE varchar,
     TENDLEVEL varchar,
     MEDREGISTERID varchar,
     SUPDOCTORID varchar,
@@ -4027,8 +3999,7 @@ CREATE TABLE H_INHOS_ROLLFEE (
     PRICE numeric,
     OFFICEID varchar,
     BEDID varchar,
-    COUNTPRICEENDDATE timestamp,
-    SELITEM smallint
+    COUNTPRICEENDDATE timestamp
 );
 
 DROP TABLE IF EXISTS H_LEAVEHOSCHARGE_DETAIL CASCADE;
@@ -4110,7 +4081,6 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
     LEECHDOMNAME varchar,
     STOREROOMID integer,
     OLDAMOUNT numeric,
-    CURRENCYNAME varchar,
     DOSAGEPHYSICIAN varchar,
     SENDLEECHDOMPHARMACYID varchar,
     NMEDICARETYPE varchar,
@@ -4678,7 +4648,6 @@ CREATE TABLE I_ITEMRELATIONYP (
     PRE1 varchar,
     PRE2 varchar,
     PRE3 varchar,
-    ITEMIDHISMAIN varchar,
     CLINICTYPE integer
 );
 
@@ -5569,7 +5538,6 @@ CREATE TABLE O_OPERATIONCHANGE (
     OFFICEID varchar,
     SICKROOM varchar,
     OPERATIONDOCTORID varchar,
-    DOCTORINCHARGE varchar,
     OPERATIONOFFICEID varchar
 );
 
@@ -5619,8 +5587,6 @@ CREATE TABLE O_OPERATIONINFORM (
     WASHNURSE varchar,
     WASHNURSE2 varchar,
     NARCOSISTYPE varchar,
-    ATTENDINGDOCTOR varchar,
-    PROPOSER varchar,
     EXAMER varchar,
     REMARK varchar
 );
@@ -5731,7 +5697,6 @@ CREATE TABLE PER_BONUSALLOT_PLANS (
     FORMSID integer,
     HEADID integer,
     BONUSOBJ varchar,
-    BONUSOBJNAME varchar,
     BONUSOBJSTYLE integer,
     PLANNAME varchar,
     PLANTYPE varchar,
@@ -5846,8 +5811,6 @@ CREATE TABLE PER_FORMS_HEAD (
     CREATEDATE timestamp,
     EXPCODE integer,
     COMMENTARY varchar,
-    ACCOUNTTYPE_CH varchar,
-    STOPFLAG_CH varchar,
     SERIALNO integer,
     FORMSHEAD varchar,
     DISABLED varchar,
@@ -5906,7 +5869,6 @@ CREATE TABLE PRS_DELIVERDRAW_LIST (
     PROVIDEPRICE numeric,
     SMALLNO integer,
     DRAWAMOUNT integer,
-    STORAGEAMOUNT varchar,
     SELECTSTATE smallint
 );
 
@@ -5954,7 +5916,6 @@ CREATE TABLE PRS_DESINFECTION (
     PROVIDEPRICE numeric,
     STARTTIME timestamp,
     STOREROOMID varchar,
-    STORAGEAMOUNT integer,
     SELECTSTATE smallint
 );
 
@@ -6052,14 +6013,12 @@ CREATE TABLE PRS_INOUTBORROWDETAIL (
     EXCHANGESMALLNO integer,
     BATCHSERIAL varchar,
     AMOUNT integer,
-    STORAGEAMOUNT integer,
     PROVIDEPRICE numeric,
     DESINFECTIONPRICE numeric,
     MONEY numeric,
     PACKAGEID integer,
     RETURNAMOUNT integer,
-    SELECTSTATE smallint,
-    STOAMOUNT integer
+    SELECTSTATE smallint
 );
 
 DROP TABLE IF EXISTS PRS_INOUTBORROWRECORD CASCADE;
@@ -6124,7 +6083,6 @@ CREATE TABLE PRS_PACK (
     PACKSMALLNO integer,
     STOREROOMID varchar,
     PACKSTATE integer,
-    STORAGEAMOUNT integer,
     SELECTSTATE smallint
 );
 
@@ -6185,7 +6143,6 @@ CREATE TABLE PRS_PACKAGEINSTORAGE_DETAIL (
     PACKAGEINSTORAGENO varchar,
     SMALLPACKAGEINSTORAGENO integer,
     PACKAGEID integer,
-    MAXPACKAGENUM integer,
     BATCHSERIAL varchar,
     PROVIDEPRICE numeric,
     DESINFECTIONPRICE numeric,
@@ -6269,8 +6226,7 @@ CREATE TABLE PRS_PACKEXCHANGELIST (
     EXCHANGESMALLNO numeric,
     MONEY numeric,
     PACKAGEID integer,
-    PROVIDEPRICE numeric,
-    STORAGEAMOUNT integer
+    PROVIDEPRICE numeric
 );
 
 DROP TABLE IF EXISTS PRS_UNPACKAGE_DETAIL CASCADE;
@@ -6281,8 +6237,7 @@ CREATE TABLE PRS_UNPACKAGE_DETAIL (
     PACKAGEID integer,
     AMOUNT integer,
     PROVIDEPRICE numeric,
-    DESINFECTIONPRICE numeric,
-    STORAGEAMOUNT integer
+    DESINFECTIONPRICE numeric
 );
 
 DROP TABLE IF EXISTS PRS_UNPACKAGE_RECORD CASCADE;
@@ -6333,7 +6288,6 @@ CREATE TABLE P_DIAGSENDLEECHDOM (
     REGISTEROFFICEID varchar,
     LEECHDOMSTATE numeric,
     SERIALNO integer,
-    INHOSID varchar,
     CURRENTINHOSMARK integer,
     BILLOFOFFICEID varchar,
     OPERATORID varchar,
@@ -6463,13 +6417,7 @@ CREATE TABLE P_LEAVELEECHDOMCHANGE_RECORD (
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE CASCADE;
 CREATE TABLE P_LEECHDOMCHANGE (
     OLDLEECHDOMNO varchar,
-    NEWLEECHDOMNO varchar,
-    OLDLEECHDOMNAME varchar,
-    NEWLEECHDOMNAME varchar,
-    OLDLEECHDOMSPECS varchar,
-    NEWLEECHDOMSPECS varchar,
-    OLDLEECHDOMUNITPRICE numeric,
-    NEWLEECHDOMUNITPRICE numeric
+    NEWLEECHDOMNO varchar
 );
 
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE_RECORD CASCADE;
@@ -6549,8 +6497,7 @@ CREATE TABLE P_PHARMACYREQULEECH (
     REQUISITIONDATE timestamp,
     REQUISITIONPERSONID varchar,
     STATE numeric,
-    PACKREQUISITIONAMOUNT varchar,
-    STOREROOMNAME varchar
+    PACKREQUISITIONAMOUNT varchar
 );
 
 DROP TABLE IF EXISTS P_PHARMACYWINDOW CASCADE;
@@ -6701,8 +6648,7 @@ CREATE TABLE R_DOCTORWORKCASEREPORT (
     OBSERVERASYLUMCOUNT integer,
     ENTRANCEDEATHCOUNT integer,
     SALVAGECOUNT integer,
-    SALVAGSUCCESSECOUNT integer,
-    DOCTORIDTEMP varchar
+    SALVAGSUCCESSECOUNT integer
 );
 
 DROP TABLE IF EXISTS R_DYNAMICEFFECTIVEDAILYREPORT CASCADE;
@@ -6997,8 +6943,6 @@ CREATE TABLE S_MEDORD_MAIN (
     STOPFLAG integer,
     ISMANAGEMENT varchar,
     GLOSSARYID varchar,
-    OFFICE varchar,
-    OFFICEID varchar,
     LEECHDOMNO varchar
 );
 
@@ -7495,7 +7439,6 @@ CREATE TABLE T_CHECK_COST (
     REBATEID varchar,
     CHECKID varchar,
     SELFRATE numeric,
-    REBATE varchar,
     HOSPAYSCALE numeric,
     SPECNEEDCOUNT integer,
     MATERIAID varchar,
@@ -8084,7 +8027,6 @@ DROP TABLE IF EXISTS T_LEECHDOM_INITIALIZE CASCADE;
 CREATE TABLE T_LEECHDOM_INITIALIZE (
     INITIALIZENO varchar,
     DRUGSTOREID integer,
-    DRUGSTORE varchar,
     STOREROOMID integer,
     LEECHDOMNO varchar,
     BATCHNO varchar,
@@ -8226,9 +8168,6 @@ CREATE TABLE T_LISTWITH_LEECHDOM (
     WITHDRAWAMOUNT numeric,
     MONEY numeric,
     WITHDRAWAMOUNTSHOW varchar,
-    CODEXBUYPRICE numeric,
-    CODEXWHOLESALEPRICE numeric,
-    CODEXRETAILPRICE numeric,
     INSTORAGENO varchar
 );
 
@@ -8642,7 +8581,6 @@ CREATE TABLE T_OFFICE (
     STOPOPERATOR varchar,
     STROKENO varchar,
     WORKKIND varchar,
-    APPLYOFFICENAME varchar,
     STOCKUNITID varchar
 );
 
@@ -8723,7 +8661,6 @@ CREATE TABLE T_OPERATOR (
     ROLEID varchar,
     USERID varchar,
     WESTMEDSTORE varchar,
-    APPLYPERSONNAME varchar,
     REGISTERCLASS varchar,
     REGISTERTYPEID integer,
     OFFICEID varchar,
@@ -8777,7 +8714,6 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     STORAGEPACKAMOUNT varchar,
     VALIDITY timestamp,
     APPENDPRICE numeric,
-    APPENDMONEY numeric,
     INSTORAGENO varchar,
     WITHDRAWAMOUNT numeric,
     WITHDRAWNO varchar
@@ -8958,8 +8894,7 @@ CREATE TABLE T_REBATESETTING (
     CLINICSTARTMONEY integer,
     INHOSSTARTMONEY integer,
     CLINICSECTACCOUNT integer,
-    INHOSSECTACCOUNT integer,
-    REBATE varchar
+    INHOSSECTACCOUNT integer
 );
 
 DROP TABLE IF EXISTS T_RECKONACCOUNTS CASCADE;
@@ -9010,7 +8945,6 @@ CREATE TABLE T_REGISTER_INFO (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     REGISTEROFFICEID varchar,
-    USERNAME varchar,
     DOCTORID varchar,
     OPERATORID varchar,
     DIAGNOSESTATE integer,
@@ -9027,7 +8961,6 @@ CREATE TABLE T_REGISTER_INFO (
     OPERATOR varchar,
     MONEY numeric,
     SELFMONEY numeric,
-    CLINICRECIPEID varchar,
     BILLFEE numeric,
     EXECOFFICEID varchar,
     ECIPENUM varchar,
@@ -9102,8 +9035,7 @@ CREATE TABLE T_SECT_MONEY_SETTINT (
     SHAREPUBLICSCALE numeric,
     COMMENT varchar,
     STOPMONEY numeric,
-    SELFRATE numeric,
-    REBATE varchar
+    SELFRATE numeric
 );
 
 DROP TABLE IF EXISTS T_SINGLEDISEASE CASCADE;
@@ -9985,17 +9917,6 @@ CREATE TABLE CP_PATIENTSDISCHARGE (
 
 DROP TABLE IF EXISTS CP_PATIENTSVARIATION CASCADE;
 CREATE TABLE CP_PATIENTSVARIATION (
-    SECONDINOPERATIONROOM varchar,
-    BEFORESURGERYDAY varchar,
-    OUTREASON varchar,
-    OUT2AND31INAGEIN varchar,
-    ISDEATH varchar,
-    HANDINFECTION varchar,
-    PREVENTIONDAY varchar,
-    THEDAYINHOS varchar,
-    ISOUTREASON varchar,
-    ISVARIATIONREASON varchar,
-    ISCOMPLICATIONS varchar,
     VARIATIONREASON varchar,
     PATIENTSCLINICALID varchar,
     CONDITIONTYPE varchar,
@@ -10043,7 +9964,6 @@ CREATE TABLE C_MEDORDTYPE (
 
 DROP TABLE IF EXISTS C_MEDUSAGE CASCADE;
 CREATE TABLE C_MEDUSAGE (
-    BILLOFDOCTOR varchar,
     MEDUSAGE varchar,
     USAGEID varchar,
     TYPE varchar,
@@ -10053,8 +9973,6 @@ CREATE TABLE C_MEDUSAGE (
     PARENTNO integer,
     CHILDNO integer,
     TRUEEXECOPERATORID varchar,
-    PERFORMFREQCUSTOM varchar,
-    MEDUSAGECUSTOMNO varchar,
     CUSTOMNO varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -10175,9 +10093,7 @@ CREATE TABLE D_PATIENT_INFO_HANG (
     IDENTITYCARD varchar,
     ADDRESS varchar,
     CASENUMBER varchar,
-    TELEPHONE varchar,
-    S_CHARGE_KIND varchar,
-    D_DETAIL_ACCOUNT_HANG varchar
+    TELEPHONE varchar
 );
 
 DROP TABLE IF EXISTS D_SUMMARY_INFO CASCADE;
@@ -10187,12 +10103,8 @@ CREATE TABLE D_SUMMARY_INFO (
     ITEMID varchar,
     SUMMARY varchar,
     INHOSINVOICEID varchar,
-    T_INHOSINVOICEITEM varchar,
-    H_LEAVEHOSCHARGE_DETAIL varchar,
-    H_INHOSCHARGE_DETAIL varchar,
     ROLLTYPE integer,
     MEDICAREPRICEFIXING varchar,
-    TOPRETAILPRICE varchar,
     LEECHDOMDETAILNO varchar,
     A varchar,
     UNIT varchar,
@@ -10205,11 +10117,6 @@ CREATE TABLE D_SUMMARY_INFO (
     LISITEM varchar,
     UNITPRICE numeric,
     ESPECIALCHECK varchar,
-    H_BED_ROLLITEM varchar,
-    T_SPICEACTION varchar,
-    H_INHOS_ROLLFEE varchar,
-    T_ITEMUNITPRICE_SET varchar,
-    S_CHARGE_KIND varchar,
     M numeric,
     SUBJECTID varchar,
     STOPFLAG integer,
@@ -10221,10 +10128,7 @@ CREATE TABLE D_SUMMARY_INFO (
     EXPLAIN3 varchar,
     CLINICINVOICEID varchar,
     T varchar,
-    OFFICE1 varchar,
-    DOSUNIT varchar,
     ITEMIDIDMED varchar,
-    JXMED varchar,
     ITEMNAMEHIS varchar,
     WJBM varchar,
     CREATEDATE timestamp,
@@ -10234,21 +10138,14 @@ CREATE TABLE D_SUMMARY_INFO (
     NMEDICARETYPE varchar,
     EDITDATE timestamp,
     EDITOPERATOR varchar,
-    S_UNITE_CHARGE varchar,
-    C_MEDORDTYPE varchar,
-    T_CLINICINVOICEITEM varchar,
-    D_SUMMARY_OFFICE varchar,
-    T_CHECK_TYPE varchar,
     ATTITEMID varchar,
-    PERCENT varchar,
-    E_CHECKITEM varchar
+    PERCENT varchar
 );
 
 DROP TABLE IF EXISTS D_SUMMARY_OFFICE CASCADE;
 CREATE TABLE D_SUMMARY_OFFICE (
     ITEMID varchar,
-    EXECOFFICEID varchar,
-    T_OFFICE varchar
+    EXECOFFICEID varchar
 );
 
 DROP TABLE IF EXISTS D_UNITE_CHARGE CASCADE;
@@ -10264,7 +10161,6 @@ CREATE TABLE D_UNITE_CHARGE (
     USINGSUBSYS varchar,
     UNITETYPE varchar,
     EXECOFFICEID varchar,
-    T_OFFICE varchar,
     SPEELNO varchar
 );
 
@@ -10511,12 +10407,9 @@ CREATE TABLE H_DEAL_ADVANCE (
     OPERATEDATE timestamp,
     INHOSID varchar,
     CURRENTINHOSMARK numeric,
-    H_LEAVEHOS_RECORD varchar,
     OFFICEID varchar,
     PAYMODEID integer,
     OPERATORID varchar,
-    H_CHARGE_TYPE varchar,
-    T_OPERATOR varchar,
     ADVANCEID varchar,
     CANCELMARK integer,
     RECEIPTID varchar,
@@ -10585,7 +10478,6 @@ CREATE TABLE H_INHOSINCOMESTATIC (
     EXECOFFICE varchar,
     REPORTITEM varchar,
     MONEY numeric,
-    T_OFFICE varchar,
     INHOSOFFICE varchar
 );
 
@@ -10645,9 +10537,7 @@ CREATE TABLE IF_SUFFEROCCUPATION (
 DROP TABLE IF EXISTS ITEM_TYPE_PARALLELISM CASCADE;
 CREATE TABLE ITEM_TYPE_PARALLELISM (
     REGISTERTYPEID integer,
-    ITEMID varchar,
-    D_SUMMARY_INFO varchar,
-    T_REGISTER_TYPE varchar
+    ITEMID varchar
 );
 
 DROP TABLE IF EXISTS I_BALANCE_LIQUIDATIONAPPLY CASCADE;
@@ -10765,9 +10655,7 @@ CREATE TABLE O_CHARGRREGISTER (
     EXECOFFICEID varchar,
     DIGANOSEID varchar,
     BILLOFOFFICEID varchar,
-    UNITPRICE numeric,
-    O_OPERATIONREGISTER varchar,
-    D_SUMMARY_INFO varchar
+    UNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS O_DISINFECTTYPE CASCADE;
@@ -10830,7 +10718,6 @@ CREATE TABLE PER_BONUSGATHER_MASTER (
     FORMSHEAD varchar,
     BONUSTIME1 varchar,
     BONUSTIME2 varchar,
-    PER_FORMS_TITLE varchar,
     AUDITINGUSER varchar,
     AUDITINGTIME timestamp
 );
@@ -10896,25 +10783,19 @@ CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
     PACKAGEID integer,
     PACKAGENAME varchar,
     PROVIDEPRICE numeric,
-    SOTREROOM varchar,
     SPECS varchar,
     UNIT varchar,
-    BELONGOFFICE varchar,
     SPELLNO varchar,
     CODENO varchar,
     CUSTOMNO varchar,
     STROKENO varchar,
-    ENDDATE timestamp,
-    STARTDATE timestamp,
     DESMODE varchar,
     COMMENTARY varchar,
     DESINFECTIONPRICE numeric,
     STOPFLAG integer,
     VALIDITYDATE timestamp,
-    PUTPLACE varchar,
     STOPOPERATORID varchar,
-    STOPDATE timestamp,
-    BATCHSERIALNO varchar
+    STOPDATE timestamp
 );
 
 DROP TABLE IF EXISTS PRS_PACKAGEREQUEST CASCADE;
@@ -10934,8 +10815,7 @@ CREATE TABLE PRS_PACKAGEREQUEST (
     REQUESTTYPE integer,
     BATCHSERIAL varchar,
     AUDITINGPERSONID varchar,
-    AUDITINGTIME varchar,
-    STOREROOM varchar
+    AUDITINGTIME varchar
 );
 
 DROP TABLE IF EXISTS PRS_PROVIDESERVICE_NUMCONTROL CASCADE;
@@ -11055,13 +10935,7 @@ DROP TABLE IF EXISTS S_MEDORD_DETAIL CASCADE;
 CREATE TABLE S_MEDORD_DETAIL (
     AMOUNT numeric,
     ITEMID varchar,
-    MEDORDID varchar,
-    CHANGERATIO integer,
-    SPEC varchar,
-    DOSAGEUNIT varchar,
-    OUTPATIENTUNIT varchar,
-    D_SUMMARY_INFO varchar,
-    S_MEDORD_MAIN varchar
+    MEDORDID varchar
 );
 
 DROP TABLE IF EXISTS S_SICKNESS CASCADE;
@@ -11075,11 +10949,9 @@ CREATE TABLE T_ADJUST_PRICE (
     ADJUSTNO varchar,
     ADJUSTDATE timestamp,
     AUDITMARK integer,
-    T_LISTADJUST_PRICE varchar,
     AUDITTIME timestamp,
     COMMENTARY varchar,
-    FILENO varchar,
-    T_CODEX varchar
+    FILENO varchar
 );
 
 DROP TABLE IF EXISTS T_BESPEAK_MODE CASCADE;
@@ -11111,16 +10983,10 @@ CREATE TABLE T_BESPEAK_REGISTER (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     OPERATORID varchar,
-    T_PATIENT_INFO varchar,
-    T_REGISTER_TYPE varchar,
-    T_OFFICE varchar,
-    T_USERS varchar,
     REGISTERCLASS varchar,
     REGISTERID varchar,
     DOCTORID varchar,
-    REGISTEROFFICEID varchar,
-    ITEM_TYPE_PARALLELISM varchar,
-    D_SUMMARY_INFO varchar
+    REGISTEROFFICEID varchar
 );
 
 DROP TABLE IF EXISTS T_CARD_REISSUE CASCADE;
@@ -11165,32 +11031,16 @@ CREATE TABLE T_CODEX (
     DRUGTRUTHACTION varchar,
     STORAGE varchar,
     FUNCTIONSORT varchar,
-    SENDSTATE varchar,
     JE numeric,
-    MEDICINEAPPROVE varchar,
     SHARE varchar,
     SPELLNO varchar,
     ALIASNO varchar,
     CUSTOMNO varchar,
-    PACKSTORAGEUPERLIMIT varchar,
-    PACKSTORAGELOWERLIMIT varchar,
-    AMOUNTUPPERLIMIT varchar,
-    SHOWBANSELL varchar,
-    PACKAMOUNT varchar,
     MANAGETYPE varchar,
-    INVENTORYDEPTID varchar,
-    T_CODEX_DETAIL varchar,
-    T_LIST_DISCARD varchar,
-    T_DISCARD varchar,
     WHOLESALEMONEY numeric,
     B varchar,
-    PAYMENT numeric,
-    DATEA varchar,
-    VALIDITYDAYS varchar,
     SYSDATE timestamp,
     DATENOW varchar,
-    WHOLEMONEY varchar,
-    OUTOFFICE varchar,
     ACCEPTUNIT varchar,
     T varchar,
     OUTUNIT varchar,
@@ -11203,16 +11053,11 @@ CREATE TABLE T_CODEX (
     D varchar,
     SOFFICE varchar,
     STOREROOM varchar,
-    T_MEDICARE_CLASS varchar,
     DOCTORID varchar,
-    DOCTOR varchar,
-    SHOWAMOUNT varchar,
     REGISTEROFFICE varchar,
     SELFMONEY numeric,
     MEDICAREMONEY numeric,
-    HOSPAYMONEY varchar,
     ROWNUM varchar,
-    T_COUNT_STORAGE varchar,
     MEDORDNAME varchar,
     MEDORDID varchar,
     USAGEID varchar,
@@ -11221,7 +11066,6 @@ CREATE TABLE T_CODEX (
     SICKNESSNAME2 varchar,
     SICKNESSNAME1 varchar,
     ALLMONEY numeric,
-    PERFORMFREQ varchar,
     EXECPHARMACY varchar,
     C varchar,
     RETURNAMOUNT integer
@@ -11251,10 +11095,6 @@ CREATE TABLE T_DEPT_INVENTORY (
     AUDITINGPERSONID varchar,
     MINUSVALUE numeric,
     ADJUSTMARK integer,
-    MINUSVALUEPACK varchar,
-    SL varchar,
-    T_CODEX varchar,
-    T_OFFICE varchar,
     SUMMARK integer
 );
 
@@ -11269,11 +11109,7 @@ CREATE TABLE T_DISCOUNTCARDS (
     OPERATEDATE timestamp,
     OPERATORID varchar,
     USEOFREGIONAL varchar,
-    DISCOUNTTYPE varchar,
-    T_CARD_TYPES varchar,
-    S_CHARGE_KIND varchar,
-    D_SUMMARY_INFO varchar,
-    T_OPERATOR varchar
+    DISCOUNTTYPE varchar
 );
 
 DROP TABLE IF EXISTS T_ESCAPECHARGEMARK CASCADE;
@@ -11307,7 +11143,6 @@ DROP TABLE IF EXISTS T_INOUTLEECHDOMGATHER CASCADE;
 CREATE TABLE T_INOUTLEECHDOMGATHER (
     LEECHDOMNO varchar,
     OFFICEID varchar,
-    T_CODEX varchar,
     ENDTIME timestamp,
     GATHERCLASS varchar
 );
@@ -11328,12 +11163,9 @@ CREATE TABLE T_IN_STOREROOM (
     STOCKUNITID varchar,
     INSTORAGESTATE integer,
     AUDITINGTIME timestamp,
-    T_INLIST_STOREROOM varchar,
-    T_CODEX varchar,
     INSTORAGEMODE varchar,
     STOREROOMID varchar,
     SUMMARK integer,
-    T_STOCK_UNIT varchar,
     CONSIGNMENTNO varchar,
     INVOICENO varchar,
     INVOICEDATE timestamp,
@@ -11350,7 +11182,6 @@ CREATE TABLE T_IN_STOREROOM (
     LEECHDOMSOURCE varchar,
     HANGINSTORAGENO varchar,
     DUTYPERSON varchar,
-    T_OFFICE varchar,
     CHECKNO varchar,
     OUTSTORAGENO varchar,
     ACCEPTUNITID varchar
@@ -11385,8 +11216,7 @@ CREATE TABLE T_LEECHDOM_DOSAGE (
     STROKENO varchar,
     LEECHDOMCLASS varchar,
     LEECHDOMPURPOSE varchar,
-    ISSPLIT integer,
-    T_CODEX varchar
+    ISSPLIT integer
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_MAXVALUE CASCADE;
@@ -11403,8 +11233,7 @@ CREATE TABLE T_LEECHDOM_PURPOSE (
     LEECHDOMCLASSNO varchar,
     CODENO varchar,
     SPELLNO varchar,
-    CUSTOMNO varchar,
-    T_LEECHDOM_CLASS varchar
+    CUSTOMNO varchar
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_UNIT CASCADE;
@@ -11470,8 +11299,7 @@ CREATE TABLE T_MATERIA_COST (
     REBATEID varchar,
     CHECKID varchar,
     MATERIACOSTID varchar,
-    HOSPAYSCALE numeric,
-    T_REBATETYPE varchar
+    HOSPAYSCALE numeric
 );
 
 DROP TABLE IF EXISTS T_MEDICARE_CLASS CASCADE;
@@ -11501,8 +11329,7 @@ CREATE TABLE T_MEDICARE_RATE (
     ID varchar,
     COMMENT varchar,
     SELFRATE numeric,
-    STOPMONEY numeric,
-    T_REBATETYPE varchar
+    STOPMONEY numeric
 );
 
 DROP TABLE IF EXISTS T_MEDICINE_TYPE CASCADE;
@@ -11524,8 +11351,7 @@ CREATE TABLE T_MEDIPERSON_TYPE (
     STROKENO varchar,
     CUSTOMNO varchar,
     MEDORDTYPE varchar,
-    REBATEID varchar,
-    T_REBATETYPE varchar
+    REBATEID varchar
 );
 
 DROP TABLE IF EXISTS T_NATION CASCADE;
@@ -11542,8 +11368,7 @@ DROP TABLE IF EXISTS T_OFFICEATTACH CASCADE;
 CREATE TABLE T_OFFICEATTACH (
     OFFICEID varchar,
     OPERATORID varchar,
-    USERINFO varchar,
-    T_OFFICE varchar
+    USERINFO varchar
 );
 
 DROP TABLE IF EXISTS T_OPERATIONNO CASCADE;
@@ -11569,26 +11394,21 @@ CREATE TABLE T_OPERATOR_PRIVILEGE (
     ISENDNODE varchar,
     ISTOOLBAR integer,
     BARCAPTION varchar,
-    BARORDER integer,
-    T_WHOLEMENU varchar
+    BARORDER integer
 );
 
 DROP TABLE IF EXISTS T_OPERDATAPRIV CASCADE;
 CREATE TABLE T_OPERDATAPRIV (
     PRIVVALUE varchar,
     PRIVID varchar,
-    OPERATORID varchar,
-    T_DATA_PRIVILEGE varchar
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
 CREATE TABLE T_OUTSALE_UNIT (
     OUTSALEUNITID varchar,
     UNITNAME varchar,
-    OFFICENAME varchar,
-    TABLEMAKER varchar,
     A varchar,
-    OUTOFFICETYPE varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -11613,8 +11433,7 @@ DROP TABLE IF EXISTS T_PLUS_FEE CASCADE;
 CREATE TABLE T_PLUS_FEE (
     REMARK varchar,
     OFFICEID varchar,
-    PLUSFEE numeric,
-    T_OFFICE varchar
+    PLUSFEE numeric
 );
 
 DROP TABLE IF EXISTS T_PREGNANTFIRSTRECORD CASCADE;
@@ -11723,8 +11542,7 @@ CREATE TABLE T_REBATETYPE (
     BALANCEACCOUNT_PTH varchar,
     SPECIALACCOUNT_PTH varchar,
     SINGLEACCOUNT_PTH varchar,
-    BALANCESERVANT_PTH varchar,
-    S_CHARGE_KIND varchar
+    BALANCESERVANT_PTH varchar
 );
 
 DROP TABLE IF EXISTS T_RECKONACCOUNTCANCEL CASCADE;
@@ -11759,8 +11577,7 @@ DROP TABLE IF EXISTS T_ROLEDATAPRIV CASCADE;
 CREATE TABLE T_ROLEDATAPRIV (
     ROLEID varchar,
     PRIVID varchar,
-    PRIVVALUE varchar,
-    T_DATA_PRIVILEGE varchar
+    PRIVVALUE varchar
 );
 
 DROP TABLE IF EXISTS T_SERIALNO CASCADE;
@@ -11777,8 +11594,7 @@ CREATE TABLE T_START_MONEY_SETTING (
     STARTMONEY numeric,
     INHOSTIMES integer,
     STARTISSTOP varchar,
-    STARTISSTOPDATE timestamp,
-    T_REBATETYPE varchar
+    STARTISSTOPDATE timestamp
 );
 
 DROP TABLE IF EXISTS T_STOCK_UNIT CASCADE;
@@ -11787,15 +11603,11 @@ CREATE TABLE T_STOCK_UNIT (
     UNITNAME varchar,
     SPEELNO varchar,
     CUSTOMNO varchar,
-    T_CODEX varchar,
-    T_IN_STOREROOM varchar,
     BANK varchar,
     ACCOUNTS varchar,
-    DEPARTMENT varchar,
     TUIHUO varchar,
     TUIHAI varchar,
     OFFICEID varchar,
-    WITHDRAWUNIT varchar,
     CODENO varchar,
     STROKENO varchar,
     PERMITNO varchar,
@@ -11872,8 +11684,7 @@ CREATE TABLE T_USERCERT_INFO (
     CODENO varchar,
     REGISTTIME timestamp,
     REGOPERATORID varchar,
-    STATUS integer,
-    REGNAME varchar
+    STATUS integer
 );
 
 DROP TABLE IF EXISTS T_VIRTUAL_STORAGE CASCADE;
