@@ -106,6 +106,21 @@ CREATE OR REPLACE VIEW sysibm.syscolumns AS
            upper(data_type)::varchar AS coltype, coalesce(character_maximum_length, numeric_precision, 0) AS length,
            ordinal_position - 1 AS colno
     FROM information_schema.columns WHERE table_schema = 'public';
+CREATE SCHEMA IF NOT EXISTS syscat;
+-- The routines of the database; DB2's own functions above, which are IMMUTABLE, stand as SYSIBM's
+CREATE OR REPLACE VIEW syscat.procedures AS
+    SELECT upper(routine_name)::varchar AS procname, specific_name::varchar AS specificname,
+           CASE is_deterministic WHEN 'YES' THEN 'SYSIBM' ELSE 'DB2ADMIN' END::varchar AS definer
+    FROM information_schema.routines WHERE routine_schema = 'public';
+CREATE OR REPLACE VIEW syscat.routineparms AS
+    SELECT upper(r.routine_name)::varchar AS routinename, p.specific_name::varchar AS specificname,
+           upper(p.parameter_name)::varchar AS parmname, upper(p.data_type)::varchar AS typename,
+           coalesce(p.character_maximum_length, p.numeric_precision, 0) AS length, coalesce(p.numeric_scale, 0) AS scale,
+           CASE p.parameter_mode WHEN 'IN' THEN 'P' WHEN 'OUT' THEN 'O' ELSE 'B' END::varchar AS rowtype,
+           p.parameter_mode::varchar AS parm_mode, p.ordinal_position AS ordinal
+    FROM information_schema.parameters p JOIN information_schema.routines r USING (specific_schema, specific_name)
+    WHERE p.specific_schema = 'public';
+CREATE OR REPLACE VIEW syscat.procparms AS SELECT * FROM syscat.routineparms;
 
 DROP TABLE IF EXISTS CLINICBRIEFEMR CASCADE;
 CREATE TABLE CLINICBRIEFEMR (
@@ -10217,6 +10232,13 @@ CREATE TABLE E_OFFICEDAYREP_OTHERINFO (
     PATIENTDININGCOUNT integer
 );
 
+-- Read with SELECT * for the records' names and their types (EPadTypeDAO.GetEpadListName).
+DROP TABLE IF EXISTS E_PADNAMELIST CASCADE;
+CREATE TABLE E_PADNAMELIST (
+    PADNAME varchar,
+    PADTYPE varchar
+);
+
 DROP TABLE IF EXISTS E_PADQUALITYCTRL_RECORD CASCADE;
 CREATE TABLE E_PADQUALITYCTRL_RECORD (
     CHECKEDBY varchar,
@@ -10229,6 +10251,14 @@ CREATE TABLE E_PADQUALITYCTRL_RECORD (
     DIAGNOSEID varchar,
     ENTERHOSOFFICEID varchar,
     INHOSOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS E_PADRECORD CASCADE;
+CREATE TABLE E_PADRECORD (
+    PADRECORDNO varchar,
+    PADTYPE varchar,
+    ISPIGEONHOLE integer,
+    ISLOCK integer
 );
 
 DROP TABLE IF EXISTS E_PATHOLOGICALFIRSTPAGE_HEATHY CASCADE;
@@ -10334,6 +10364,17 @@ DROP TABLE IF EXISTS E_SICKNESSCODEOUT CASCADE;
 CREATE TABLE E_SICKNESSCODEOUT (
     SICK varchar,
     SICKCODE varchar
+);
+
+-- Read with SELECT *; the report loop reads these columns (ImproveUserDataTableDAO.Get_DataList).
+DROP TABLE IF EXISTS E_SICKNESS_STAT CASCADE;
+CREATE TABLE E_SICKNESS_STAT (
+    ID varchar,
+    SICKNESS varchar,
+    SICKCODE varchar,
+    DIAGNOSEID varchar,
+    DIAGNOSEINTROID varchar,
+    OFFICETYPE varchar
 );
 
 DROP TABLE IF EXISTS E_SOURCE CASCADE;
@@ -10596,6 +10637,10 @@ CREATE TABLE I_UPLOADFAILURERECORDS (
     OPERATEDATE timestamp
 );
 
+-- Read only with SELECT *, and no caller reads a column of it by name.
+DROP TABLE IF EXISTS JK_YPML CASCADE;
+CREATE TABLE JK_YPML ();
+
 DROP TABLE IF EXISTS MM_GOODSSORT CASCADE;
 CREATE TABLE MM_GOODSSORT (
     GSNAME varchar,
@@ -10631,6 +10676,10 @@ CREATE TABLE M_TEND_ASSISTANT (
     OPERATORID varchar,
     OPERATORDATE timestamp
 );
+
+-- Read only with SELECT *, and no caller reads a column of it by name.
+DROP TABLE IF EXISTS N04_CHARGE_KIND_BASE CASCADE;
+CREATE TABLE N04_CHARGE_KIND_BASE ();
 
 DROP TABLE IF EXISTS O_CHARGRREGISTER CASCADE;
 CREATE TABLE O_CHARGRREGISTER (
@@ -11580,6 +11629,11 @@ CREATE TABLE T_ROLEDATAPRIV (
     PRIVVALUE varchar
 );
 
+DROP TABLE IF EXISTS T_ROLE_OPERATOR CASCADE;
+CREATE TABLE T_ROLE_OPERATOR (
+    OPERATORID varchar
+);
+
 DROP TABLE IF EXISTS T_SERIALNO CASCADE;
 CREATE TABLE T_SERIALNO (
     MAXVALUE integer,
@@ -11675,6 +11729,16 @@ CREATE TABLE T_TCQD (
     QTTIME timestamp
 );
 
+DROP TABLE IF EXISTS T_TOOLBARS_OPERATOR CASCADE;
+CREATE TABLE T_TOOLBARS_OPERATOR (
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS T_TOOLBARS_ROLE CASCADE;
+CREATE TABLE T_TOOLBARS_ROLE (
+    ROLEID varchar
+);
+
 DROP TABLE IF EXISTS T_USERCERT_INFO CASCADE;
 CREATE TABLE T_USERCERT_INFO (
     CAPIC varchar,
@@ -11727,6 +11791,20 @@ CREATE TABLE T_WORKTYPE (
     ENDTIME varchar,
     TYPEID varchar
 );
+
+DROP TABLE IF EXISTS USER_TABLES CASCADE;
+CREATE TABLE USER_TABLES (
+    TABLE_NAME varchar
+);
+
+-- The drugs' view: each drug detail under its LEECHDOMNO, as the DAOs' inline form of it reads them.
+CREATE OR REPLACE VIEW V_CODEX AS
+    SELECT T_CODEX_DETAIL.LEECHDOMDETAILNO AS LEECHDOMNO, T_CODEX_DETAIL.UNIT, T_CODEX_DETAIL.PACK, T_CODEX_DETAIL.CHANGERATIO
+    FROM T_CODEX, T_CODEX_DETAIL WHERE T_CODEX.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMNO;
+
+-- Named in a FROM list (LongTermMedOrdDAO.FindByPrimaryKey) and no column of it anywhere.
+DROP TABLE IF EXISTS WARN CASCADE;
+CREATE TABLE WARN ();
 
 DROP TABLE IF EXISTS YB_HNJSCHARG CASCADE;
 CREATE TABLE YB_HNJSCHARG (
