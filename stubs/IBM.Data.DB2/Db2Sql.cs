@@ -28,6 +28,8 @@ namespace IBM.Data.DB2
             Rule(@"(?<=[+\-]\s*)(\d+(?:\.\d+)?)\s+(YEAR|MONTH|DAY|HOUR|MINUTE|SECOND|MICROSECOND)S?\b", "INTERVAL '$1 $2'"),
             Rule(@"(?<=[+\-]\s*)(@\w+|\([^()]*\))\s+(YEAR|MONTH|DAY|HOUR|MINUTE|SECOND|MICROSECOND)S?\b", "($1) * INTERVAL '1 $2'"),
             Rule(@"\bROWNUMBER\s*\(\s*\)", "ROW_NUMBER()"),
+            // STATE !=-1: DB2 reads != and a signed number, PostgreSQL one operator !=-
+            Rule(@"!=(?=[+\-])", "!= "),
             // Cast functions named by PostgreSQL keywords (not the types after AS in CAST)
             Rule(@"(?<!\bAS\s*)(?<![\w.])(CHAR|VARCHAR|INT|INTEGER|BIGINT|SMALLINT|DECIMAL|DEC|DOUBLE|REAL|FLOAT|TIME|TIMESTAMP|CLOB)\s*\(", "DB2_$1("),
             Rule(@"\bAS\s+DOUBLE\b(?!\s+PRECISION)", "AS DOUBLE PRECISION"),
