@@ -48,6 +48,8 @@ namespace EntityData.His.Common
 			table.Columns.Add(T_REGISTER_TYPE_SPELLNO, typeof(string));
 			table.Columns.Add(T_REGISTER_TYPE_CUSTOMNO, typeof(string));
 			table.Columns.Add(T_REGISTER_TYPE_STROKENO, typeof(string));
+			// RegisterTypeDAO deletes through SqlGenerator, which keys the DELETE on the primary key.
+			table.PrimaryKey = new DataColumn[] { table.Columns[T_REGISTER_TYPE_REGISTERTYPEID] };
 			Tables.Add(table);
 		}
 	}
