@@ -146,6 +146,23 @@ namespace Tests
         }
 
         [Fact]
+        public void RegisterTypeIsNumberedAddedAndDeleted()
+        {
+            string name = "专家" + Key();
+            RegisterTypeData input = new RegisterTypeData();
+            Row(input, "T_REGISTER_TYPE", "REGISTERTYPEID", 0, "REGISTERCLASS", name, "REGISTERFEE", 5m, "CODENO", "Z" + Key());
+            RegisterTypeFacade types = server.Get<RegisterTypeFacade>();
+            types.InsertEntity(input);
+
+            DataSet all = types.FindAll();
+            DataRow[] added = all.Tables["T_REGISTER_TYPE"].Select("REGISTERCLASS='" + name + "'");
+            Assert.Single(added);
+            added[0].Delete();
+            types.deleteEntity(all);
+            Assert.Empty(types.FindAll().Tables["T_REGISTER_TYPE"].Select("REGISTERCLASS='" + name + "'"));
+        }
+
+        [Fact]
         public void OperatorIsNumberedAddedAndFoundByCode()
         {
             string code = "G" + Key();

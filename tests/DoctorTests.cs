@@ -91,6 +91,11 @@ namespace Tests
             Assert.Single(notCharged.Rows);
             Assert.Equal(2, Convert.ToInt32(notCharged.Rows[0]["EXECTIMES"]));
             Assert.Equal(20m, Convert.ToDecimal(notCharged.Rows[0]["MONEY"]));
+
+            Put("INSERT INTO T_USERS (USERID,USERNAME) VALUES (@P0,'Dr Wu')", "U" + inHosId);
+            DataTable forInvalid = server.Get<LTMedOrdExecFacade>().FindExecInfoForInvalid(inHosId).Tables["C_LTMEDORDEXEC"];
+            Assert.Equal(2, forInvalid.Rows.Count);
+            Assert.Equal("Dr Wu", forInvalid.Rows[0]["MEDORDDOCTOR"]);
         }
     }
 }

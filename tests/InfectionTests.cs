@@ -3,6 +3,7 @@ using System.Data;
 using BusinessFacade.His.Infection;
 using EntityData.His.Common;
 using EntityData.His.Infection;
+using Sylatro.Data;
 using Xunit;
 
 namespace Tests
@@ -16,6 +17,23 @@ namespace Tests
         public InfectionTests(ServerFixture server)
         {
             this.server = server;
+        }
+
+        /// <summary>Puts in a row that the card refers to, with the values as @P0, @P1, ...</summary>
+        private static void Put(string sql, params object[] values)
+        {
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                QueryParameterCollection p = new QueryParameterCollection(values.Length);
+                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
+                data.ExecuteNonQuery(sql, p);
+            }
+            finally
+            {
+                data.Close();
+            }
         }
 
         [Fact]
@@ -64,8 +82,15 @@ namespace Tests
             row["INFECTIONTYPE"] = "2";
             row["CARDCODE"] = id;
             row["DIAGNOSEDATE"] = new DateTime(2026, 12, 3);
+            row["BETAKENBADDATE"] = new DateTime(2026, 12, 2);
             row["STATE"] = 0;
+            row["REPORTSTATE"] = "1";
+            foreach (string column in new[] { "PROVINCEID", "CITYID", "OPERATORID", "REPORTDOCTORID", "DIAGNOSEID" }) row[column] = id;
             card.Tables["IF_INFECTIONREPORTCARD"].Rows.Add(row);
+            Put("INSERT INTO T_PROVINCE (PROVINCEID) VALUES (@P0)", id);
+            Put("INSERT INTO T_CITY (CITYID) VALUES (@P0)", id);
+            Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME) VALUES (@P0,'Li Na')", id);
+            Put("INSERT INTO T_USERS (USERID,USERNAME) VALUES (@P0,'Dr Zhao')", id);
             DataSet sufferOccupation = new DataSet();
             sufferOccupation.Tables.Add("IF_SUFFEROCCUPATION").Columns.Add("OCCUPATIONID", typeof(int));
             sufferOccupation.Tables[0].Columns.Add("REPORTID", typeof(int));
@@ -79,6 +104,12 @@ namespace Tests
             Assert.Equal("Wang Fang", found.Tables["IF_INFECTIONREPORTCARD"].Rows[0]["PATIENTNAME"]);
             DataRow[] linked = occupations.FindByReportID(reportId).Tables["IF_OCCUPATION"].Select("OCCUPATIONID=" + occupationId);
             Assert.Equal(1, Convert.ToInt32(linked[0]["SEL"]));
+
+            // The filed card, by the month it was taken ill in, its report state and its state.
+            DataRow[] inMonth = cards.FindByTimeAndType("2026-12-01", "2027-01-01", 1, 0).Tables["IF_INFECTIONREPORTCARD"].Select("CARDCODE='" + id + "'");
+            Assert.Single(inMonth);
+            Assert.Equal("Dr Zhao", inMonth[0]["USERNAME"]);
+            Assert.Empty(cards.FindByTimeAndType("2026-12-01", "2027-01-01", 2, 0).Tables["IF_INFECTIONREPORTCARD"].Select("CARDCODE='" + id + "'"));
         }
     }
 }

@@ -72,6 +72,22 @@ namespace Tests
             Assert.Equal("Suture " + no, read.Rows[0]["CHARGEITEM"]);
             Assert.Equal(100m, read.Rows[0]["MONEY"]);
             Assert.Equal("OF" + no, read.Rows[0]["BILLOFOFFICEID"]);
+
+            // Ten lines more in one call and a twelfth in another: each call numbers on from the highest order.
+            object[] line = row.ItemArray;
+            ChargeRegisterData ten = new ChargeRegisterData();
+            for (int i = 1; i <= 10; i++)
+            {
+                line[row.Table.Columns["CHARGEORDER"].Ordinal] = -i;
+                ten.Tables[0].Rows.Add(line);
+            }
+            charges.insertEntityOld(ten);
+            ChargeRegisterData twelfth = new ChargeRegisterData();
+            twelfth.Tables[0].Rows.Add(row.ItemArray);
+            charges.insertEntityOld(twelfth);
+            read = charges.FindAllByOperationNo(no, 0).Tables["O_CHARGRREGISTER"];
+            Assert.Equal(12, read.Rows.Count);
+            Assert.Equal(12, read.Rows[11]["CHARGEORDER"]);
         }
 
         private static string Register(OPerationRegisterFacade register)
