@@ -38,6 +38,10 @@ CREATE OR REPLACE FUNCTION locate(text, text) RETURNS integer LANGUAGE sql IMMUT
 CREATE OR REPLACE FUNCTION locate(text, text, integer) RETURNS integer LANGUAGE sql IMMUTABLE AS
 $$ SELECT CASE WHEN strpos(substr($2, $3), $1) = 0 THEN 0 ELSE strpos(substr($2, $3), $1) + $3 - 1 END $$;
 CREATE OR REPLACE FUNCTION posstr(text, text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT strpos($1, $2) $$;
+-- LIKE on a number, which DB2 casts to text (RegisterTypeDAO.FindByCustom on REGISTERTYPEID)
+CREATE OR REPLACE FUNCTION db2_like(integer, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text LIKE $2 $$;
+DROP OPERATOR IF EXISTS ~~ (integer, text);
+CREATE OPERATOR ~~ (LEFTARG = integer, RIGHTARG = text, FUNCTION = db2_like);
 CREATE OR REPLACE FUNCTION round(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT round($1::numeric, $2)::double precision $$;
 CREATE OR REPLACE FUNCTION trunc(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1::numeric, $2)::double precision $$;
 
@@ -102,6 +106,21 @@ CREATE OR REPLACE VIEW sysibm.syscolumns AS
            upper(data_type)::varchar AS coltype, coalesce(character_maximum_length, numeric_precision, 0) AS length,
            ordinal_position - 1 AS colno
     FROM information_schema.columns WHERE table_schema = 'public';
+CREATE SCHEMA IF NOT EXISTS syscat;
+-- The routines of the database; DB2's own functions above, which are IMMUTABLE, stand as SYSIBM's
+CREATE OR REPLACE VIEW syscat.procedures AS
+    SELECT upper(routine_name)::varchar AS procname, specific_name::varchar AS specificname,
+           CASE is_deterministic WHEN 'YES' THEN 'SYSIBM' ELSE 'DB2ADMIN' END::varchar AS definer
+    FROM information_schema.routines WHERE routine_schema = 'public';
+CREATE OR REPLACE VIEW syscat.routineparms AS
+    SELECT upper(r.routine_name)::varchar AS routinename, p.specific_name::varchar AS specificname,
+           upper(p.parameter_name)::varchar AS parmname, upper(p.data_type)::varchar AS typename,
+           coalesce(p.character_maximum_length, p.numeric_precision, 0) AS length, coalesce(p.numeric_scale, 0) AS scale,
+           CASE p.parameter_mode WHEN 'IN' THEN 'P' WHEN 'OUT' THEN 'O' ELSE 'B' END::varchar AS rowtype,
+           p.parameter_mode::varchar AS parm_mode, p.ordinal_position AS ordinal
+    FROM information_schema.parameters p JOIN information_schema.routines r USING (specific_schema, specific_name)
+    WHERE p.specific_schema = 'public';
+CREATE OR REPLACE VIEW syscat.procparms AS SELECT * FROM syscat.routineparms;
 
 DROP TABLE IF EXISTS CLINICBRIEFEMR CASCADE;
 CREATE TABLE CLINICBRIEFEMR (
@@ -203,14 +222,12 @@ CREATE TABLE CLINICPHYSICIANRECIPE (
     TOHAVEMEDICINEFREQUENCY varchar,
     COMPAGESID varchar,
     COMPAGESMARKER varchar,
-    REQUISITIONSTATE integer,
+    REQUISITIONSTATE varchar,
     WARN integer,
     REMARK varchar,
     USEDAYS integer,
     ADVICE varchar,
     COORDINATORID varchar,
-    HUNITPRICE numeric,
-    HAMOUNT numeric,
     EXEDOCTORID varchar,
     EXEOPERATETIME timestamp,
     APPLYDOCNO varchar,
@@ -323,7 +340,7 @@ DROP TABLE IF EXISTS CP_DISCHARGESTANDARD CASCADE;
 CREATE TABLE CP_DISCHARGESTANDARD (
     CLINICALPATHID varchar,
     CONTENT varchar,
-    DSNUMBER varchar,
+    DSNUMBER integer,
     OUTHOSTYPE varchar
 );
 
@@ -488,8 +505,7 @@ CREATE TABLE C_AUTOMEDORD_DETAIL (
     AMOUNT numeric,
     EXECOFFICEID varchar,
     AUTOMEDORDID varchar,
-    OPERATORID varchar,
-    EXECOFFICENAME varchar
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_NEW CASCADE;
@@ -712,8 +728,6 @@ CREATE TABLE C_LABORATORYREPORT (
     EXEMPLAREXPLAIN varchar,
     ID varchar,
     LABORATORYITEM varchar,
-    LABORATORYNAME varchar,
-    LABORATORYUNIT varchar,
     LABORATORYOFFICE varchar,
     LABORATORYREPORTNO varchar,
     PRECEDENCE integer
@@ -777,12 +791,9 @@ CREATE TABLE C_LONGTERMMEDORD (
     UNITPRICE numeric,
     USAGEID varchar,
     WARN integer,
-    TYPE varchar,
     EXECOFFICENAME varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
-    STOPDOCTOR varchar,
-    STOPNURSE varchar,
     NARID varchar,
     PATIENTSDOCTORINFO varchar,
     AUSECHOICE varchar,
@@ -810,8 +821,6 @@ CREATE TABLE C_LTATTMEDORD (
     MEDORDNURSEID varchar,
     MEDORD varchar,
     DOSUNIT varchar,
-    EXECOFFICENAME varchar,
-    MEDORDNURSE varchar,
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp
@@ -849,9 +858,6 @@ CREATE TABLE C_LTMEDORDEXEC (
     AUDITINGDATE timestamp,
     REVIEWOPERATORID varchar,
     REVIEWDATE timestamp,
-    AUDITINGPASS smallint,
-    AUDITINGFAIL smallint,
-    PATIENTINFO varchar,
     INHOSOFFICE varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
@@ -1124,8 +1130,7 @@ CREATE TABLE C_SUBCATEGORY (
     SPELLNO varchar,
     CUSTOMNO varchar,
     INSPECTCATEGORY varchar,
-    SUBCATEGORY varchar,
-    IDTYPE varchar
+    SUBCATEGORY varchar
 );
 
 DROP TABLE IF EXISTS C_SURGICALDRAPE CASCADE;
@@ -1167,9 +1172,7 @@ CREATE TABLE C_TEMPATTMEDORD (
     DIAGNOSEID varchar,
     ISAPPLICATION integer,
     MEDORD varchar,
-    EXECOFFICENAME varchar,
     DOSEUNIT varchar,
-    MEDORDNURSE varchar,
     INVALIDMARK integer,
     INVALIDOPERATOR varchar,
     INVALIDTIME timestamp,
@@ -1761,10 +1764,7 @@ CREATE TABLE D_DETAIL_ACCOUNT (
     ACCOUNTBALANCE numeric,
     BILLFEE numeric,
     OLDAMOUNT numeric,
-    OLDMONEY numeric,
-    OLDSELFMONEY numeric,
     ECIPENUM varchar,
-    OLDORDERID varchar,
     CLINICRECIPEID varchar,
     CODENO varchar,
     INVOICEIDFLAG integer,
@@ -2039,7 +2039,7 @@ CREATE TABLE E_CA_IDIOGRAPHRECORD (
     CERTSN varchar,
     IDIOGRAPHRECORDID varchar,
     REPORTTIMES varchar,
-    CAID varchar
+    CAID integer
 );
 
 DROP TABLE IF EXISTS E_CHECKREQUISITIONREPORT CASCADE;
@@ -2125,7 +2125,6 @@ CREATE TABLE E_GRADE (
 
 DROP TABLE IF EXISTS E_GRADEMEDRECTYPE CASCADE;
 CREATE TABLE E_GRADEMEDRECTYPE (
-    ISCHECKED smallint,
     GRADEID varchar,
     MEDRECID varchar
 );
@@ -2921,7 +2920,6 @@ CREATE TABLE E_PATHOLOGICALMANAGE (
     MARK varchar,
     OPERATORID varchar,
     ISTURE smallint,
-    OUTHOSOFFICE varchar,
     LOSTOPERATORNAME varchar
 );
 
@@ -3434,9 +3432,7 @@ DROP TABLE IF EXISTS H_BED_ROLLITEM CASCADE;
 CREATE TABLE H_BED_ROLLITEM (
     OFFICEID varchar,
     BEDID varchar,
-    CHARGEITEMID varchar,
-    SELITEM smallint,
-    NEWPRICE numeric
+    CHARGEITEMID varchar
 );
 
 DROP TABLE IF EXISTS H_BESPEAK_RECORD CASCADE;
@@ -3755,8 +3751,6 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     MEDICARETYPE varchar,
     LEECHDOMNAME varchar,
     STOREROOMID varchar,
-    SUMMARY varchar,
-    PITCHON smallint,
     OLDAMOUNT numeric,
     OLDUNITAMOUNT numeric,
     OLDUNITPRICE numeric,
@@ -3769,14 +3763,12 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     CHANGELEECHDOMNO varchar,
     CHANGEUNITPRICE numeric,
     CHANGEMONEY numeric,
-    ISCHANGELEECHDOMSTATE integer,
     SENDLEECHDOMPHARMACYID varchar,
     EXECTYPE varchar,
     DOSAGEPHYSICIAN varchar,
     FREQ varchar,
     DOSE numeric,
     DOSEUNIT varchar,
-    CODEXEXECTYPE varchar,
     NMEDICARETYPE varchar,
     MEDICINEAPPROVE varchar,
     EXECOFFICETYPE varchar,
@@ -3957,7 +3949,6 @@ CREATE TABLE H_INHOS_RECORD (
     ALLOWARREARAGEMONEY numeric,
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
-    ENTERHOSDIAGNOSE varchar,
     TENDLEVEL varchar,
     MEDREGISTERID varchar,
     SUPDOCTORID varchar,
@@ -4023,8 +4014,7 @@ CREATE TABLE H_INHOS_ROLLFEE (
     PRICE numeric,
     OFFICEID varchar,
     BEDID varchar DEFAULT '', -- a key of InHosRollFeeData's table that InHosRollFeeDAO's insert leaves out
-    COUNTPRICEENDDATE timestamp,
-    SELITEM smallint
+    COUNTPRICEENDDATE timestamp
 );
 
 DROP TABLE IF EXISTS H_LEAVEHOSCHARGE_DETAIL CASCADE;
@@ -4106,7 +4096,6 @@ CREATE TABLE H_LEAVEHOSLEECHDOM_RECORD (
     LEECHDOMNAME varchar,
     STOREROOMID integer,
     OLDAMOUNT numeric,
-    CURRENCYNAME varchar,
     DOSAGEPHYSICIAN varchar,
     SENDLEECHDOMPHARMACYID varchar,
     NMEDICARETYPE varchar,
@@ -4409,7 +4398,7 @@ CREATE TABLE IF_INFECTIONREPORTCARD (
     PARENTNAME varchar,
     OPERATORID varchar,
     REPORTDATE timestamp,
-    REPORTSTATE varchar,
+    REPORTSTATE integer,
     MEMO varchar,
     STATE integer,
     ATTRIBUTE varchar,
@@ -4424,8 +4413,8 @@ CREATE TABLE IF_INFECTIOUSILL (
     ILLTYPEID integer,
     ILLGRADEID integer,
     STATE integer,
-    ILLTYPE varchar,
-    ILLGRADE varchar
+    ILLTYPE integer,
+    ILLGRADE integer
 );
 
 DROP TABLE IF EXISTS IF_OCCUPATION CASCADE;
@@ -4674,7 +4663,6 @@ CREATE TABLE I_ITEMRELATIONYP (
     PRE1 varchar,
     PRE2 varchar,
     PRE3 varchar,
-    ITEMIDHISMAIN varchar,
     CLINICTYPE integer
 );
 
@@ -5083,7 +5071,7 @@ CREATE TABLE M_PLANMEDIC (
     PATIENTTYPE varchar,
     RATE varchar,
     MAXVALUE integer,
-    MINVALUE varchar
+    MINVALUE numeric
 );
 
 DROP TABLE IF EXISTS M_TEND_BABY CASCADE;
@@ -5565,7 +5553,6 @@ CREATE TABLE O_OPERATIONCHANGE (
     OFFICEID varchar,
     SICKROOM varchar,
     OPERATIONDOCTORID varchar,
-    DOCTORINCHARGE varchar,
     OPERATIONOFFICEID varchar
 );
 
@@ -5615,8 +5602,6 @@ CREATE TABLE O_OPERATIONINFORM (
     WASHNURSE varchar,
     WASHNURSE2 varchar,
     NARCOSISTYPE varchar,
-    ATTENDINGDOCTOR varchar,
-    PROPOSER varchar,
     EXAMER varchar,
     REMARK varchar
 );
@@ -5727,7 +5712,6 @@ CREATE TABLE PER_BONUSALLOT_PLANS (
     FORMSID integer,
     HEADID integer,
     BONUSOBJ varchar,
-    BONUSOBJNAME varchar,
     BONUSOBJSTYLE integer,
     PLANNAME varchar,
     PLANTYPE varchar,
@@ -5842,8 +5826,6 @@ CREATE TABLE PER_FORMS_HEAD (
     CREATEDATE timestamp,
     EXPCODE integer,
     COMMENTARY varchar,
-    ACCOUNTTYPE_CH varchar,
-    STOPFLAG_CH varchar,
     SERIALNO integer,
     FORMSHEAD varchar,
     DISABLED varchar,
@@ -5902,7 +5884,6 @@ CREATE TABLE PRS_DELIVERDRAW_LIST (
     PROVIDEPRICE numeric,
     SMALLNO integer,
     DRAWAMOUNT integer,
-    STORAGEAMOUNT varchar,
     SELECTSTATE smallint
 );
 
@@ -5950,7 +5931,6 @@ CREATE TABLE PRS_DESINFECTION (
     PROVIDEPRICE numeric,
     STARTTIME timestamp,
     STOREROOMID varchar,
-    STORAGEAMOUNT integer,
     SELECTSTATE smallint
 );
 
@@ -6048,14 +6028,12 @@ CREATE TABLE PRS_INOUTBORROWDETAIL (
     EXCHANGESMALLNO integer,
     BATCHSERIAL varchar,
     AMOUNT integer,
-    STORAGEAMOUNT integer,
     PROVIDEPRICE numeric,
     DESINFECTIONPRICE numeric,
     MONEY numeric,
     PACKAGEID integer,
     RETURNAMOUNT integer,
-    SELECTSTATE smallint,
-    STOAMOUNT integer
+    SELECTSTATE smallint
 );
 
 DROP TABLE IF EXISTS PRS_INOUTBORROWRECORD CASCADE;
@@ -6120,7 +6098,6 @@ CREATE TABLE PRS_PACK (
     PACKSMALLNO integer,
     STOREROOMID varchar,
     PACKSTATE integer,
-    STORAGEAMOUNT integer,
     SELECTSTATE smallint
 );
 
@@ -6181,7 +6158,6 @@ CREATE TABLE PRS_PACKAGEINSTORAGE_DETAIL (
     PACKAGEINSTORAGENO varchar,
     SMALLPACKAGEINSTORAGENO integer,
     PACKAGEID integer,
-    MAXPACKAGENUM integer,
     BATCHSERIAL varchar,
     PROVIDEPRICE numeric,
     DESINFECTIONPRICE numeric,
@@ -6265,8 +6241,7 @@ CREATE TABLE PRS_PACKEXCHANGELIST (
     EXCHANGESMALLNO numeric,
     MONEY numeric,
     PACKAGEID integer,
-    PROVIDEPRICE numeric,
-    STORAGEAMOUNT integer
+    PROVIDEPRICE numeric
 );
 
 DROP TABLE IF EXISTS PRS_UNPACKAGE_DETAIL CASCADE;
@@ -6277,8 +6252,7 @@ CREATE TABLE PRS_UNPACKAGE_DETAIL (
     PACKAGEID integer,
     AMOUNT integer,
     PROVIDEPRICE numeric,
-    DESINFECTIONPRICE numeric,
-    STORAGEAMOUNT integer
+    DESINFECTIONPRICE numeric
 );
 
 DROP TABLE IF EXISTS PRS_UNPACKAGE_RECORD CASCADE;
@@ -6329,7 +6303,6 @@ CREATE TABLE P_DIAGSENDLEECHDOM (
     REGISTEROFFICEID varchar,
     LEECHDOMSTATE numeric,
     SERIALNO integer,
-    INHOSID varchar,
     CURRENTINHOSMARK integer,
     BILLOFOFFICEID varchar,
     OPERATORID varchar,
@@ -6434,7 +6407,7 @@ CREATE TABLE P_LEAVEHOSSENDLEECHDOM (
     SENDLEECHDOMPHARMACYID varchar,
     LEECHSOURCETYPE varchar,
     EXECTYPE varchar,
-    AMOUNT numeric,
+    AMOUNT integer,
     SERIALNO integer,
     FREQ varchar,
     DOSE numeric,
@@ -6459,13 +6432,7 @@ CREATE TABLE P_LEAVELEECHDOMCHANGE_RECORD (
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE CASCADE;
 CREATE TABLE P_LEECHDOMCHANGE (
     OLDLEECHDOMNO varchar,
-    NEWLEECHDOMNO varchar,
-    OLDLEECHDOMNAME varchar,
-    NEWLEECHDOMNAME varchar,
-    OLDLEECHDOMSPECS varchar,
-    NEWLEECHDOMSPECS varchar,
-    OLDLEECHDOMUNITPRICE numeric,
-    NEWLEECHDOMUNITPRICE numeric
+    NEWLEECHDOMNO varchar
 );
 
 DROP TABLE IF EXISTS P_LEECHDOMCHANGE_RECORD CASCADE;
@@ -6545,8 +6512,7 @@ CREATE TABLE P_PHARMACYREQULEECH (
     REQUISITIONDATE timestamp,
     REQUISITIONPERSONID varchar,
     STATE numeric,
-    PACKREQUISITIONAMOUNT varchar,
-    STOREROOMNAME varchar
+    PACKREQUISITIONAMOUNT varchar
 );
 
 DROP TABLE IF EXISTS P_PHARMACYWINDOW CASCADE;
@@ -6697,8 +6663,7 @@ CREATE TABLE R_DOCTORWORKCASEREPORT (
     OBSERVERASYLUMCOUNT integer,
     ENTRANCEDEATHCOUNT integer,
     SALVAGECOUNT integer,
-    SALVAGSUCCESSECOUNT integer,
-    DOCTORIDTEMP varchar
+    SALVAGSUCCESSECOUNT integer
 );
 
 DROP TABLE IF EXISTS R_DYNAMICEFFECTIVEDAILYREPORT CASCADE;
@@ -6993,8 +6958,6 @@ CREATE TABLE S_MEDORD_MAIN (
     STOPFLAG integer,
     ISMANAGEMENT varchar,
     GLOSSARYID varchar,
-    OFFICE varchar,
-    OFFICEID varchar,
     LEECHDOMNO varchar
 );
 
@@ -7109,11 +7072,11 @@ CREATE TABLE T_ADJUST_STORAGE (
 
 DROP TABLE IF EXISTS T_ANTIBIOTICAPPLY CASCADE;
 CREATE TABLE T_ANTIBIOTICAPPLY (
-    APPLYID varchar,
+    APPLYID integer,
     DOSAGETYPE varchar,
     DRUGNAME varchar,
     EXAMINETYPE integer,
-    QUANTITY varchar,
+    QUANTITY integer,
     REGISTERDATE timestamp,
     REGISTERID varchar,
     REGISTERNAMEID varchar,
@@ -7121,7 +7084,7 @@ CREATE TABLE T_ANTIBIOTICAPPLY (
     STOREROOMID varchar,
     USEOBJECT varchar,
     USEREASON varchar,
-    APPLYTIMES varchar,
+    APPLYTIMES integer,
     ANTIBACTERIALLEVEL varchar,
     APPLYOFFICEAUDITDATE timestamp,
     APPLYOFFICEAUDITMAN varchar,
@@ -7491,7 +7454,6 @@ CREATE TABLE T_CHECK_COST (
     REBATEID varchar,
     CHECKID varchar,
     SELFRATE numeric,
-    REBATE varchar,
     HOSPAYSCALE numeric,
     SPECNEEDCOUNT integer,
     MATERIAID varchar,
@@ -7934,7 +7896,7 @@ CREATE TABLE T_INLIST_STOREROOM (
     LEAVEFACTORYDATE timestamp,
     INVALIDATIONDATE timestamp,
     BATCHNO varchar,
-    AMOUNT numeric,
+    AMOUNT integer,
     BUYPRICE numeric,
     RATIO numeric,
     WHOLESALEPRICE numeric,
@@ -7998,7 +7960,7 @@ DROP TABLE IF EXISTS T_ITEMUNITPRICE_SET CASCADE;
 CREATE TABLE T_ITEMUNITPRICE_SET (
     FEETYPEID varchar,
     ITEMID varchar,
-    MEDICAREUNITPRICE varchar
+    MEDICAREUNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_ACCOUNTDETAIL CASCADE;
@@ -8080,7 +8042,6 @@ DROP TABLE IF EXISTS T_LEECHDOM_INITIALIZE CASCADE;
 CREATE TABLE T_LEECHDOM_INITIALIZE (
     INITIALIZENO varchar,
     DRUGSTOREID integer,
-    DRUGSTORE varchar,
     STOREROOMID integer,
     LEECHDOMNO varchar,
     BATCHNO varchar,
@@ -8222,9 +8183,6 @@ CREATE TABLE T_LISTWITH_LEECHDOM (
     WITHDRAWAMOUNT numeric,
     MONEY numeric,
     WITHDRAWAMOUNTSHOW varchar,
-    CODEXBUYPRICE numeric,
-    CODEXWHOLESALEPRICE numeric,
-    CODEXRETAILPRICE numeric,
     INSTORAGENO varchar
 );
 
@@ -8478,13 +8436,13 @@ CREATE TABLE T_MEDICARE_INOUTAUDITING (
     INHOSNUMBER integer,
     OUTHOSDIAGNOSE varchar,
     C_COMMUNITYNAME varchar,
-    MEDICARETOTAL varchar,
-    MEDICAREINHOSNUMBER varchar,
+    MEDICARETOTAL numeric,
+    MEDICAREINHOSNUMBER integer,
     INHOSDIAGNOSE varchar,
     DIAGNOSECARDID varchar,
     HEALCOMPLEXION varchar,
     C_HOUSEHOLDCARDNUM varchar,
-    C_TIMEJOINMEDICARE varchar,
+    C_TIMEJOINMEDICARE timestamp,
     R_TREATMENT varchar,
     R_RELATIVETEL varchar,
     SINGLEDISEASEID varchar,
@@ -8492,25 +8450,25 @@ CREATE TABLE T_MEDICARE_INOUTAUDITING (
     REBATEID varchar,
     INAUDITINGTIME timestamp,
     STATUSFLAG integer,
-    MAXARREARAGE varchar,
-    MEDICAREPAYMENT varchar,
+    MAXARREARAGE numeric,
+    MEDICAREPAYMENT numeric,
     OUTAUDITINGPERSONID varchar,
     OUTAUDITINGTIME timestamp,
     INAUDITINGCONCEIT varchar,
     INAUDITINGPERSONID varchar,
     WORKUNITTYPE varchar,
     RETIRE varchar,
-    BASICMONEY varchar,
+    BASICMONEY numeric,
     INHOSTYPE varchar,
-    MEDICPAY varchar,
-    OFFICIAL varchar,
-    TOTALASSISTANCE varchar,
+    MEDICPAY numeric,
+    OFFICIAL numeric,
+    TOTALASSISTANCE numeric,
     REGISTERID varchar,
     INHOSOFFICEID varchar,
     INHOSDATE timestamp,
     REGISTERDATE timestamp,
-    SINGLELIMITMONEY varchar,
-    SINGLEREMINDMONEY varchar,
+    SINGLELIMITMONEY numeric,
+    SINGLEREMINDMONEY numeric,
     FEETYPEID varchar,
     INDUSTRIALINJURY varchar,
     WORKUNITID varchar
@@ -8638,7 +8596,6 @@ CREATE TABLE T_OFFICE (
     STOPOPERATOR varchar,
     STROKENO varchar,
     WORKKIND varchar,
-    APPLYOFFICENAME varchar,
     STOCKUNITID varchar
 );
 
@@ -8705,10 +8662,10 @@ DROP TABLE IF EXISTS T_OPERATOR CASCADE;
 CREATE TABLE T_OPERATOR (
     OPERATORNAME varchar,
     ACCEPTMSGTYPE varchar,
-    CANCHINESEMED integer,
-    CANMATERIAL integer,
-    CANPATENTMED integer,
-    CANWESTMED integer,
+    CANCHINESEMED varchar,
+    CANMATERIAL varchar,
+    CANPATENTMED varchar,
+    CANWESTMED varchar,
     CHINESEMEDSTORE varchar,
     CODENO varchar,
     MATERIALSTORE varchar,
@@ -8719,7 +8676,6 @@ CREATE TABLE T_OPERATOR (
     ROLEID varchar,
     USERID varchar,
     WESTMEDSTORE varchar,
-    APPLYPERSONNAME varchar,
     REGISTERCLASS varchar,
     REGISTERTYPEID integer,
     OFFICEID varchar,
@@ -8742,7 +8698,7 @@ CREATE TABLE T_OPERATOR_INVOICE (
     INVOICETYPE varchar,
     STARTNUMBER varchar,
     ENDNUMBER varchar,
-    ID varchar
+    ID numeric
 );
 
 DROP TABLE IF EXISTS T_OPERLEVEANDAUTIMICROBIAL CASCADE;
@@ -8773,7 +8729,6 @@ CREATE TABLE T_OUTLIST_STOREROOM (
     STORAGEPACKAMOUNT varchar,
     VALIDITY timestamp,
     APPENDPRICE numeric,
-    APPENDMONEY numeric,
     INSTORAGENO varchar,
     WITHDRAWAMOUNT numeric,
     WITHDRAWNO varchar
@@ -8861,7 +8816,7 @@ CREATE TABLE T_PATIENT_INFO (
     POLICY varchar,
     COMPACTUNIT varchar,
     AGEUNIT varchar,
-    AVOIRDUPOIS integer,
+    AVOIRDUPOIS numeric,
     ALLERGY varchar,
     FEEOTHER varchar,
     RANK varchar,
@@ -8954,8 +8909,7 @@ CREATE TABLE T_REBATESETTING (
     CLINICSTARTMONEY integer,
     INHOSSTARTMONEY integer,
     CLINICSECTACCOUNT integer,
-    INHOSSECTACCOUNT integer,
-    REBATE varchar
+    INHOSSECTACCOUNT integer
 );
 
 DROP TABLE IF EXISTS T_RECKONACCOUNTS CASCADE;
@@ -9006,7 +8960,6 @@ CREATE TABLE T_REGISTER_INFO (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     REGISTEROFFICEID varchar,
-    USERNAME varchar,
     DOCTORID varchar,
     OPERATORID varchar,
     DIAGNOSESTATE integer,
@@ -9023,7 +8976,6 @@ CREATE TABLE T_REGISTER_INFO (
     OPERATOR varchar,
     MONEY numeric,
     SELFMONEY numeric,
-    CLINICRECIPEID varchar,
     BILLFEE numeric,
     EXECOFFICEID varchar,
     ECIPENUM varchar,
@@ -9098,8 +9050,7 @@ CREATE TABLE T_SECT_MONEY_SETTINT (
     SHAREPUBLICSCALE numeric,
     COMMENT varchar,
     STOPMONEY numeric,
-    SELFRATE numeric,
-    REBATE varchar
+    SELFRATE numeric
 );
 
 DROP TABLE IF EXISTS T_SINGLEDISEASE CASCADE;
@@ -9953,7 +9904,7 @@ CREATE TABLE CP_DOCTORCORRESPONDENCE (
     CLINICALPATHID varchar,
     CORRESPONDENCEID varchar,
     DICID varchar,
-    DOSE numeric,
+    DOSE varchar,
     EXECCOFFICEID varchar,
     EXPENTION varchar,
     FREQID varchar,
@@ -9977,29 +9928,18 @@ CREATE TABLE CP_PATIENTSDISCHARGE (
     OPERATIME timestamp,
     OPERATIONUSER varchar,
     PATIENTSCLINICALID varchar,
-    PDNUMBER varchar
+    PDNUMBER integer
 );
 
 DROP TABLE IF EXISTS CP_PATIENTSVARIATION CASCADE;
 CREATE TABLE CP_PATIENTSVARIATION (
-    SECONDINOPERATIONROOM varchar,
-    BEFORESURGERYDAY varchar,
-    OUTREASON varchar,
-    OUT2AND31INAGEIN varchar,
-    ISDEATH varchar,
-    HANDINFECTION varchar,
-    PREVENTIONDAY varchar,
-    THEDAYINHOS varchar,
-    ISOUTREASON varchar,
-    ISVARIATIONREASON varchar,
-    ISCOMPLICATIONS varchar,
     VARIATIONREASON varchar,
     PATIENTSCLINICALID varchar,
     CONDITIONTYPE varchar,
     OPERATIME timestamp,
     OPERATIONUSER varchar,
     PATIENTSVARIATIONID varchar,
-    VARIAITONSTATUS varchar
+    VARIAITONSTATUS integer
 );
 
 DROP TABLE IF EXISTS C_AUTOMEDORD_MASTER CASCADE;
@@ -10040,7 +9980,6 @@ CREATE TABLE C_MEDORDTYPE (
 
 DROP TABLE IF EXISTS C_MEDUSAGE CASCADE;
 CREATE TABLE C_MEDUSAGE (
-    BILLOFDOCTOR varchar,
     MEDUSAGE varchar,
     USAGEID varchar,
     TYPE varchar,
@@ -10050,8 +9989,6 @@ CREATE TABLE C_MEDUSAGE (
     PARENTNO integer,
     CHILDNO integer,
     TRUEEXECOPERATORID varchar,
-    PERFORMFREQCUSTOM varchar,
-    MEDUSAGECUSTOMNO varchar,
     CUSTOMNO varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -10172,9 +10109,7 @@ CREATE TABLE D_PATIENT_INFO_HANG (
     IDENTITYCARD varchar,
     ADDRESS varchar,
     CASENUMBER varchar,
-    TELEPHONE varchar,
-    S_CHARGE_KIND varchar,
-    D_DETAIL_ACCOUNT_HANG varchar
+    TELEPHONE varchar
 );
 
 DROP TABLE IF EXISTS D_SUMMARY_INFO CASCADE;
@@ -10184,12 +10119,8 @@ CREATE TABLE D_SUMMARY_INFO (
     ITEMID varchar,
     SUMMARY varchar,
     INHOSINVOICEID varchar,
-    T_INHOSINVOICEITEM varchar,
-    H_LEAVEHOSCHARGE_DETAIL varchar,
-    H_INHOSCHARGE_DETAIL varchar,
     ROLLTYPE integer,
     MEDICAREPRICEFIXING varchar,
-    TOPRETAILPRICE varchar,
     LEECHDOMDETAILNO varchar,
     A varchar,
     UNIT varchar,
@@ -10202,15 +10133,10 @@ CREATE TABLE D_SUMMARY_INFO (
     LISITEM varchar,
     UNITPRICE numeric,
     ESPECIALCHECK varchar,
-    H_BED_ROLLITEM varchar,
-    T_SPICEACTION varchar,
-    H_INHOS_ROLLFEE varchar,
-    T_ITEMUNITPRICE_SET varchar,
-    S_CHARGE_KIND varchar,
     M numeric,
     SUBJECTID varchar,
     STOPFLAG integer,
-    FIXEDPRICE numeric,
+    FIXEDPRICE varchar,
     TYPE integer,
     CHECKITEM varchar,
     EXPLAIN1 varchar,
@@ -10218,10 +10144,7 @@ CREATE TABLE D_SUMMARY_INFO (
     EXPLAIN3 varchar,
     CLINICINVOICEID varchar,
     T varchar,
-    OFFICE1 varchar,
-    DOSUNIT varchar,
     ITEMIDIDMED varchar,
-    JXMED varchar,
     ITEMNAMEHIS varchar,
     WJBM varchar,
     CREATEDATE timestamp,
@@ -10231,21 +10154,14 @@ CREATE TABLE D_SUMMARY_INFO (
     NMEDICARETYPE varchar,
     EDITDATE timestamp,
     EDITOPERATOR varchar,
-    S_UNITE_CHARGE varchar,
-    C_MEDORDTYPE varchar,
-    T_CLINICINVOICEITEM varchar,
-    D_SUMMARY_OFFICE varchar,
-    T_CHECK_TYPE varchar,
     ATTITEMID varchar,
-    PERCENT varchar,
-    E_CHECKITEM varchar
+    PERCENT varchar
 );
 
 DROP TABLE IF EXISTS D_SUMMARY_OFFICE CASCADE;
 CREATE TABLE D_SUMMARY_OFFICE (
     ITEMID varchar,
-    EXECOFFICEID varchar,
-    T_OFFICE varchar
+    EXECOFFICEID varchar
 );
 
 DROP TABLE IF EXISTS D_UNITE_CHARGE CASCADE;
@@ -10261,7 +10177,6 @@ CREATE TABLE D_UNITE_CHARGE (
     USINGSUBSYS varchar,
     UNITETYPE varchar,
     EXECOFFICEID varchar,
-    T_OFFICE varchar,
     SPEELNO varchar
 );
 
@@ -10318,6 +10233,13 @@ CREATE TABLE E_OFFICEDAYREP_OTHERINFO (
     PATIENTDININGCOUNT integer
 );
 
+-- Read with SELECT * for the records' names and their types (EPadTypeDAO.GetEpadListName).
+DROP TABLE IF EXISTS E_PADNAMELIST CASCADE;
+CREATE TABLE E_PADNAMELIST (
+    PADNAME varchar,
+    PADTYPE varchar
+);
+
 DROP TABLE IF EXISTS E_PADQUALITYCTRL_RECORD CASCADE;
 CREATE TABLE E_PADQUALITYCTRL_RECORD (
     CHECKEDBY varchar,
@@ -10330,6 +10252,14 @@ CREATE TABLE E_PADQUALITYCTRL_RECORD (
     DIAGNOSEID varchar,
     ENTERHOSOFFICEID varchar,
     INHOSOFFICEID varchar
+);
+
+DROP TABLE IF EXISTS E_PADRECORD CASCADE;
+CREATE TABLE E_PADRECORD (
+    PADRECORDNO varchar,
+    PADTYPE varchar,
+    ISPIGEONHOLE integer,
+    ISLOCK integer
 );
 
 DROP TABLE IF EXISTS E_PATHOLOGICALFIRSTPAGE_HEATHY CASCADE;
@@ -10437,6 +10367,17 @@ CREATE TABLE E_SICKNESSCODEOUT (
     SICKCODE varchar
 );
 
+-- Read with SELECT *; the report loop reads these columns (ImproveUserDataTableDAO.Get_DataList).
+DROP TABLE IF EXISTS E_SICKNESS_STAT CASCADE;
+CREATE TABLE E_SICKNESS_STAT (
+    ID varchar,
+    SICKNESS varchar,
+    SICKCODE varchar,
+    DIAGNOSEID varchar,
+    DIAGNOSEINTROID varchar,
+    OFFICETYPE varchar
+);
+
 DROP TABLE IF EXISTS E_SOURCE CASCADE;
 CREATE TABLE E_SOURCE (
     SOURCE integer,
@@ -10459,14 +10400,14 @@ CREATE TABLE E_TIMEOUTPAD_APPLY (
     APPTIME timestamp,
     AUDITOPERATORID varchar,
     AUDITQUESTION varchar,
-    AUDITSTATE varchar,
+    AUDITSTATE integer,
     AUDITTIME timestamp,
     FILLTIME timestamp,
     INHOSID varchar,
-    INHOSTIMES numeric,
+    INHOSTIMES integer,
     PADNAMEID varchar,
     TIMEOUTREASON varchar,
-    TIMEOUTTIMES varchar,
+    TIMEOUTTIMES timestamp,
     OFFICEAUDITOPERATORID varchar,
     OFFICEAUDITTIME timestamp,
     OFFICEAUDITQUESTION varchar,
@@ -10508,12 +10449,9 @@ CREATE TABLE H_DEAL_ADVANCE (
     OPERATEDATE timestamp,
     INHOSID varchar,
     CURRENTINHOSMARK numeric,
-    H_LEAVEHOS_RECORD varchar,
     OFFICEID varchar,
     PAYMODEID integer,
     OPERATORID varchar,
-    H_CHARGE_TYPE varchar,
-    T_OPERATOR varchar,
     ADVANCEID varchar,
     CANCELMARK integer,
     RECEIPTID varchar,
@@ -10582,7 +10520,6 @@ CREATE TABLE H_INHOSINCOMESTATIC (
     EXECOFFICE varchar,
     REPORTITEM varchar,
     MONEY numeric,
-    T_OFFICE varchar,
     INHOSOFFICE varchar
 );
 
@@ -10614,16 +10551,16 @@ CREATE TABLE H_INHOS_PURPOSE (
 
 DROP TABLE IF EXISTS H_LEAVEHOS_SELFBALANCE CASCADE;
 CREATE TABLE H_LEAVEHOS_SELFBALANCE (
-    ACCOUTPAY integer,
+    ACCOUTPAY numeric,
     CURRENTINHOSMARK integer,
     INHOSDATE timestamp,
     INHOSID varchar,
     LEAVEHOSDATE timestamp,
     MARK varchar,
     PATINENTNAME varchar,
-    SECONDDURG integer,
-    SELFDURG integer,
-    SUPERSCALEFEE integer
+    SECONDDURG numeric,
+    SELFDURG numeric,
+    SUPERSCALEFEE numeric
 );
 
 DROP TABLE IF EXISTS H_PATIENTBUSINESSID CASCADE;
@@ -10642,21 +10579,19 @@ CREATE TABLE IF_SUFFEROCCUPATION (
 DROP TABLE IF EXISTS ITEM_TYPE_PARALLELISM CASCADE;
 CREATE TABLE ITEM_TYPE_PARALLELISM (
     REGISTERTYPEID integer,
-    ITEMID varchar,
-    D_SUMMARY_INFO varchar,
-    T_REGISTER_TYPE varchar
+    ITEMID varchar
 );
 
 DROP TABLE IF EXISTS I_BALANCE_LIQUIDATIONAPPLY CASCADE;
 CREATE TABLE I_BALANCE_LIQUIDATIONAPPLY (
     ICODE varchar,
     YAB003 varchar,
-    YKE151 varchar,
+    YKE151 timestamp,
     YKB037 varchar,
     YKA316 varchar,
-    YKA055 varchar,
-    YKA065 varchar,
-    YKA107 varchar,
+    YKA055 numeric,
+    YKA065 numeric,
+    YKA107 numeric,
     STATUS varchar,
     YKB053 varchar,
     ITEM1 varchar,
@@ -10675,7 +10610,7 @@ CREATE TABLE I_BALANCE_OTHERMONEYINFO (
     DIAGNOSEID varchar,
     ITEMNAME varchar,
     ITEMVALUE numeric,
-    MEDTYPE varchar,
+    MEDTYPE integer,
     INVOICEID varchar
 );
 
@@ -10699,9 +10634,13 @@ CREATE TABLE I_TEMP (
 
 DROP TABLE IF EXISTS I_UPLOADFAILURERECORDS CASCADE;
 CREATE TABLE I_UPLOADFAILURERECORDS (
-    DETAILID integer,
+    DETAILID varchar,
     OPERATEDATE timestamp
 );
+
+-- Read only with SELECT *, and no caller reads a column of it by name.
+DROP TABLE IF EXISTS JK_YPML CASCADE;
+CREATE TABLE JK_YPML ();
 
 DROP TABLE IF EXISTS MM_GOODSSORT CASCADE;
 CREATE TABLE MM_GOODSSORT (
@@ -10739,21 +10678,25 @@ CREATE TABLE M_TEND_ASSISTANT (
     OPERATORDATE timestamp
 );
 
+-- Read only with SELECT *, and no caller reads a column of it by name.
+DROP TABLE IF EXISTS N04_CHARGE_KIND_BASE CASCADE;
+CREATE TABLE N04_CHARGE_KIND_BASE ();
+
 DROP TABLE IF EXISTS O_CHARGRREGISTER CASCADE;
 CREATE TABLE O_CHARGRREGISTER (
     OPERATIONNO varchar,
     INHOSID varchar,
-    TYPEORDER varchar,
+    TYPEORDER integer,
     CURRENTINHOSMARK integer,
-    CHARGEORDER varchar,
+    CHARGEORDER integer,
     ITEMID varchar,
-    AMOUNT numeric,
+    AMOUNT integer,
     MONEY numeric,
     OPERATORID varchar,
     OPERATEDTIME timestamp,
     TYPE varchar,
     "check" integer,
-    DISCOUNT varchar,
+    DISCOUNT numeric,
     PRICE numeric,
     SPACE varchar,
     OPENDOCTOR varchar,
@@ -10762,9 +10705,7 @@ CREATE TABLE O_CHARGRREGISTER (
     EXECOFFICEID varchar,
     DIGANOSEID varchar,
     BILLOFOFFICEID varchar,
-    UNITPRICE numeric,
-    O_OPERATIONREGISTER varchar,
-    D_SUMMARY_INFO varchar
+    UNITPRICE numeric
 );
 
 DROP TABLE IF EXISTS O_DISINFECTTYPE CASCADE;
@@ -10801,7 +10742,7 @@ CREATE TABLE O_OPERATIONRECODE (
     CLINICID varchar,
     PATIENTNAME varchar,
     SEX varchar,
-    AGE numeric,
+    AGE integer,
     BEFORESDATE timestamp,
     DIAGNOSEBEFORE varchar,
     DIAGNOSEAFTER varchar,
@@ -10811,7 +10752,7 @@ CREATE TABLE O_OPERATIONRECODE (
     OPERATIONSTEP varchar,
     AFTERSINSTANCE varchar,
     OPERATIONOFFICE varchar,
-    ID varchar,
+    ID integer,
     OPERATOR varchar,
     ASSISTANT varchar
 );
@@ -10827,7 +10768,6 @@ CREATE TABLE PER_BONUSGATHER_MASTER (
     FORMSHEAD varchar,
     BONUSTIME1 varchar,
     BONUSTIME2 varchar,
-    PER_FORMS_TITLE varchar,
     AUDITINGUSER varchar,
     AUDITINGTIME timestamp
 );
@@ -10893,25 +10833,19 @@ CREATE TABLE PRS_PACKAGEDICTIONARY_RECORD (
     PACKAGEID integer,
     PACKAGENAME varchar,
     PROVIDEPRICE numeric,
-    SOTREROOM varchar,
     SPECS varchar,
     UNIT varchar,
-    BELONGOFFICE varchar,
     SPELLNO varchar,
     CODENO varchar,
     CUSTOMNO varchar,
     STROKENO varchar,
-    ENDDATE timestamp,
-    STARTDATE timestamp,
     DESMODE varchar,
     COMMENTARY varchar,
     DESINFECTIONPRICE numeric,
     STOPFLAG integer,
     VALIDITYDATE timestamp,
-    PUTPLACE varchar,
     STOPOPERATORID varchar,
-    STOPDATE timestamp,
-    BATCHSERIALNO varchar
+    STOPDATE timestamp
 );
 
 DROP TABLE IF EXISTS PRS_PACKAGEREQUEST CASCADE;
@@ -10920,19 +10854,18 @@ CREATE TABLE PRS_PACKAGEREQUEST (
     MONEY numeric,
     PACKAGEID integer,
     PROVIDEPRICE numeric,
-    REQUESTDETAILID varchar,
+    REQUESTDETAILID integer,
     REQUESTID varchar,
-    REQUISITIONAMOUNT numeric,
+    REQUISITIONAMOUNT integer,
     REQUISITIONDATE timestamp,
     REQUISITIONDEPARTID varchar,
     REQUISITIONPERSONID varchar,
     STATE integer,
     STOREROOMID varchar,
-    REQUESTTYPE varchar,
+    REQUESTTYPE integer,
     BATCHSERIAL varchar,
     AUDITINGPERSONID varchar,
-    AUDITINGTIME timestamp,
-    STOREROOM varchar
+    AUDITINGTIME varchar
 );
 
 DROP TABLE IF EXISTS PRS_PROVIDESERVICE_NUMCONTROL CASCADE;
@@ -10961,22 +10894,22 @@ DROP TABLE IF EXISTS R_DOCTORGETMONEYBASE CASCADE;
 CREATE TABLE R_DOCTORGETMONEYBASE (
     OFFICEID varchar,
     ROLE varchar,
-    GETMONEY varchar
+    GETMONEY numeric
 );
 
 DROP TABLE IF EXISTS R_FIELDDESCRIPTIONTABLE CASCADE;
 CREATE TABLE R_FIELDDESCRIPTIONTABLE (
-    ISTWODIMENSIONAL varchar,
+    ISTWODIMENSIONAL integer,
     DEFAULTVALUE varchar,
-    ISSELECTED varchar,
+    ISSELECTED integer,
     REPORTID varchar,
     FIELDID varchar,
     FIELDNAME varchar,
     FIELDCHINESENAME varchar,
-    DATATYPE varchar,
-    LENGTH varchar,
-    PRECISION varchar,
-    DATASOURCEREFERENCE varchar,
+    DATATYPE integer,
+    LENGTH integer,
+    PRECISION integer,
+    DATASOURCEREFERENCE integer,
     FIELDNAMEDISPLAYINDEX integer,
     FORMULA varchar,
     OPTIONVALUES varchar
@@ -11010,16 +10943,16 @@ CREATE TABLE R_OUTPATIENTWORKCASEREPORT (
     OFFICEID varchar,
     REGISTERDATETIME timestamp,
     DOCTORID varchar,
-    ZHUANJIA numeric,
-    PUTONG numeric,
-    JIZHEN numeric,
-    LIUGUAN varchar,
-    QIANGJIU varchar,
+    ZHUANJIA integer,
+    PUTONG integer,
+    JIZHEN integer,
+    LIUGUAN integer,
+    QIANGJIU integer,
     SIWANG integer,
-    SHUYE varchar,
-    JIZHENSIWANG varchar,
-    JIANKANGCHATI varchar,
-    XIADIDUAN varchar,
+    SHUYE integer,
+    JIZHENSIWANG integer,
+    JIANKANGCHATI integer,
+    XIADIDUAN integer,
     ZHUANJIASHOURU numeric,
     PUTONGSHOURU numeric,
     JIZHENSHOURU numeric,
@@ -11052,13 +10985,7 @@ DROP TABLE IF EXISTS S_MEDORD_DETAIL CASCADE;
 CREATE TABLE S_MEDORD_DETAIL (
     AMOUNT numeric,
     ITEMID varchar,
-    MEDORDID varchar,
-    CHANGERATIO integer,
-    SPEC varchar,
-    DOSAGEUNIT varchar,
-    OUTPATIENTUNIT varchar,
-    D_SUMMARY_INFO varchar,
-    S_MEDORD_MAIN varchar
+    MEDORDID varchar
 );
 
 DROP TABLE IF EXISTS S_SICKNESS CASCADE;
@@ -11072,18 +10999,16 @@ CREATE TABLE T_ADJUST_PRICE (
     ADJUSTNO varchar,
     ADJUSTDATE timestamp,
     AUDITMARK integer,
-    T_LISTADJUST_PRICE varchar,
     AUDITTIME timestamp,
     COMMENTARY varchar,
-    FILENO varchar,
-    T_CODEX varchar
+    FILENO varchar
 );
 
 DROP TABLE IF EXISTS T_BESPEAK_MODE CASCADE;
 CREATE TABLE T_BESPEAK_MODE (
     BESPEAKMONEY numeric,
     BESPEAKMODE varchar,
-    BESPEAKMODEID varchar,
+    BESPEAKMODEID numeric,
     CODENO varchar,
     SPELLNO varchar,
     CUSTOMNO varchar,
@@ -11108,16 +11033,10 @@ CREATE TABLE T_BESPEAK_REGISTER (
     ACCOUNTDEFRAY numeric,
     DISCOUNTDEFRAY numeric,
     OPERATORID varchar,
-    T_PATIENT_INFO varchar,
-    T_REGISTER_TYPE varchar,
-    T_OFFICE varchar,
-    T_USERS varchar,
     REGISTERCLASS varchar,
     REGISTERID varchar,
     DOCTORID varchar,
-    REGISTEROFFICEID varchar,
-    ITEM_TYPE_PARALLELISM varchar,
-    D_SUMMARY_INFO varchar
+    REGISTEROFFICEID varchar
 );
 
 DROP TABLE IF EXISTS T_CARD_REISSUE CASCADE;
@@ -11162,32 +11081,16 @@ CREATE TABLE T_CODEX (
     DRUGTRUTHACTION varchar,
     STORAGE varchar,
     FUNCTIONSORT varchar,
-    SENDSTATE varchar,
     JE numeric,
-    MEDICINEAPPROVE varchar,
     SHARE varchar,
     SPELLNO varchar,
     ALIASNO varchar,
     CUSTOMNO varchar,
-    PACKSTORAGEUPERLIMIT varchar,
-    PACKSTORAGELOWERLIMIT varchar,
-    AMOUNTUPPERLIMIT varchar,
-    SHOWBANSELL varchar,
-    PACKAMOUNT varchar,
     MANAGETYPE varchar,
-    INVENTORYDEPTID varchar,
-    T_CODEX_DETAIL varchar,
-    T_LIST_DISCARD varchar,
-    T_DISCARD varchar,
     WHOLESALEMONEY numeric,
     B varchar,
-    PAYMENT numeric,
-    DATEA varchar,
-    VALIDITYDAYS varchar,
     SYSDATE timestamp,
     DATENOW varchar,
-    WHOLEMONEY varchar,
-    OUTOFFICE varchar,
     ACCEPTUNIT varchar,
     T varchar,
     OUTUNIT varchar,
@@ -11200,16 +11103,11 @@ CREATE TABLE T_CODEX (
     D varchar,
     SOFFICE varchar,
     STOREROOM varchar,
-    T_MEDICARE_CLASS varchar,
     DOCTORID varchar,
-    DOCTOR varchar,
-    SHOWAMOUNT varchar,
     REGISTEROFFICE varchar,
     SELFMONEY numeric,
     MEDICAREMONEY numeric,
-    HOSPAYMONEY varchar,
     ROWNUM varchar,
-    T_COUNT_STORAGE varchar,
     MEDORDNAME varchar,
     MEDORDID varchar,
     USAGEID varchar,
@@ -11218,7 +11116,6 @@ CREATE TABLE T_CODEX (
     SICKNESSNAME2 varchar,
     SICKNESSNAME1 varchar,
     ALLMONEY numeric,
-    PERFORMFREQ varchar,
     EXECPHARMACY varchar,
     C varchar,
     RETURNAMOUNT integer
@@ -11246,12 +11143,8 @@ CREATE TABLE T_DEPT_INVENTORY (
     PUTPLACE varchar,
     OPERATORID varchar,
     AUDITINGPERSONID varchar,
-    MINUSVALUE integer,
+    MINUSVALUE numeric,
     ADJUSTMARK integer,
-    MINUSVALUEPACK varchar,
-    SL varchar,
-    T_CODEX varchar,
-    T_OFFICE varchar,
     SUMMARK integer
 );
 
@@ -11259,18 +11152,14 @@ DROP TABLE IF EXISTS T_DISCOUNTCARDS CASCADE;
 CREATE TABLE T_DISCOUNTCARDS (
     CARDTYPEID varchar,
     DISABLE integer,
-    DISCOUNTRATE numeric,
+    DISCOUNTRATE varchar,
     FEETYPEID varchar,
     ID varchar,
     ITEMID varchar,
     OPERATEDATE timestamp,
     OPERATORID varchar,
     USEOFREGIONAL varchar,
-    DISCOUNTTYPE varchar,
-    T_CARD_TYPES varchar,
-    S_CHARGE_KIND varchar,
-    D_SUMMARY_INFO varchar,
-    T_OPERATOR varchar
+    DISCOUNTTYPE varchar
 );
 
 DROP TABLE IF EXISTS T_ESCAPECHARGEMARK CASCADE;
@@ -11296,7 +11185,7 @@ CREATE TABLE T_IDENTITYTYPE (
 DROP TABLE IF EXISTS T_INHOSINVOICEITEM CASCADE;
 CREATE TABLE T_INHOSINVOICEITEM (
     INVOICEITEM varchar,
-    ORDERID integer,
+    ORDERID varchar,
     INVOICEID varchar
 );
 
@@ -11304,7 +11193,6 @@ DROP TABLE IF EXISTS T_INOUTLEECHDOMGATHER CASCADE;
 CREATE TABLE T_INOUTLEECHDOMGATHER (
     LEECHDOMNO varchar,
     OFFICEID varchar,
-    T_CODEX varchar,
     ENDTIME timestamp,
     GATHERCLASS varchar
 );
@@ -11325,12 +11213,9 @@ CREATE TABLE T_IN_STOREROOM (
     STOCKUNITID varchar,
     INSTORAGESTATE integer,
     AUDITINGTIME timestamp,
-    T_INLIST_STOREROOM varchar,
-    T_CODEX varchar,
     INSTORAGEMODE varchar,
     STOREROOMID varchar,
     SUMMARK integer,
-    T_STOCK_UNIT varchar,
     CONSIGNMENTNO varchar,
     INVOICENO varchar,
     INVOICEDATE timestamp,
@@ -11347,7 +11232,6 @@ CREATE TABLE T_IN_STOREROOM (
     LEECHDOMSOURCE varchar,
     HANGINSTORAGENO varchar,
     DUTYPERSON varchar,
-    T_OFFICE varchar,
     CHECKNO varchar,
     OUTSTORAGENO varchar,
     ACCEPTUNITID varchar
@@ -11382,8 +11266,7 @@ CREATE TABLE T_LEECHDOM_DOSAGE (
     STROKENO varchar,
     LEECHDOMCLASS varchar,
     LEECHDOMPURPOSE varchar,
-    ISSPLIT integer,
-    T_CODEX varchar
+    ISSPLIT integer
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_MAXVALUE CASCADE;
@@ -11400,8 +11283,7 @@ CREATE TABLE T_LEECHDOM_PURPOSE (
     LEECHDOMCLASSNO varchar,
     CODENO varchar,
     SPELLNO varchar,
-    CUSTOMNO varchar,
-    T_LEECHDOM_CLASS varchar
+    CUSTOMNO varchar
 );
 
 DROP TABLE IF EXISTS T_LEECHDOM_UNIT CASCADE;
@@ -11417,19 +11299,19 @@ CREATE TABLE T_LEECHDOM_UNIT (
 DROP TABLE IF EXISTS T_LISTADJUST_PRICE CASCADE;
 CREATE TABLE T_LISTADJUST_PRICE (
     ADJUSTNO varchar,
-    SMALLADJUSTNO varchar,
+    SMALLADJUSTNO integer,
     LEECHDOMNO varchar,
     BATCHSERIAL varchar,
     BATCHNO varchar,
-    OBUYPRICE varchar,
-    OWHOLESALEPRICE varchar,
-    ORETAILPRICE varchar,
-    NBUYPRICE varchar,
-    NWHOLESALEPRICE varchar,
-    NRETAILPRICE varchar,
+    OBUYPRICE numeric,
+    OWHOLESALEPRICE numeric,
+    ORETAILPRICE numeric,
+    NBUYPRICE numeric,
+    NWHOLESALEPRICE numeric,
+    NRETAILPRICE numeric,
     STORAGE numeric,
     EFFECTDEPARTMENT varchar,
-    NEWADDMARK varchar
+    NEWADDMARK integer
 );
 
 DROP TABLE IF EXISTS T_MATCH_GLASS_TYPE CASCADE;
@@ -11467,8 +11349,7 @@ CREATE TABLE T_MATERIA_COST (
     REBATEID varchar,
     CHECKID varchar,
     MATERIACOSTID varchar,
-    HOSPAYSCALE numeric,
-    T_REBATETYPE varchar
+    HOSPAYSCALE numeric
 );
 
 DROP TABLE IF EXISTS T_MEDICARE_CLASS CASCADE;
@@ -11498,8 +11379,7 @@ CREATE TABLE T_MEDICARE_RATE (
     ID varchar,
     COMMENT varchar,
     SELFRATE numeric,
-    STOPMONEY numeric,
-    T_REBATETYPE varchar
+    STOPMONEY numeric
 );
 
 DROP TABLE IF EXISTS T_MEDICINE_TYPE CASCADE;
@@ -11521,8 +11401,7 @@ CREATE TABLE T_MEDIPERSON_TYPE (
     STROKENO varchar,
     CUSTOMNO varchar,
     MEDORDTYPE varchar,
-    REBATEID varchar,
-    T_REBATETYPE varchar
+    REBATEID varchar
 );
 
 DROP TABLE IF EXISTS T_NATION CASCADE;
@@ -11539,8 +11418,7 @@ DROP TABLE IF EXISTS T_OFFICEATTACH CASCADE;
 CREATE TABLE T_OFFICEATTACH (
     OFFICEID varchar,
     OPERATORID varchar,
-    USERINFO varchar,
-    T_OFFICE varchar
+    USERINFO varchar
 );
 
 DROP TABLE IF EXISTS T_OPERATIONNO CASCADE;
@@ -11566,26 +11444,21 @@ CREATE TABLE T_OPERATOR_PRIVILEGE (
     ISENDNODE varchar,
     ISTOOLBAR integer,
     BARCAPTION varchar,
-    BARORDER integer,
-    T_WHOLEMENU varchar
+    BARORDER integer
 );
 
 DROP TABLE IF EXISTS T_OPERDATAPRIV CASCADE;
 CREATE TABLE T_OPERDATAPRIV (
     PRIVVALUE varchar,
     PRIVID varchar,
-    OPERATORID varchar,
-    T_DATA_PRIVILEGE varchar
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS T_OUTSALE_UNIT CASCADE;
 CREATE TABLE T_OUTSALE_UNIT (
     OUTSALEUNITID varchar,
     UNITNAME varchar,
-    OFFICENAME varchar,
-    TABLEMAKER varchar,
     A varchar,
-    OUTOFFICETYPE varchar,
     OFFICEID varchar,
     CODENO varchar,
     SPEELNO varchar,
@@ -11610,16 +11483,15 @@ DROP TABLE IF EXISTS T_PLUS_FEE CASCADE;
 CREATE TABLE T_PLUS_FEE (
     REMARK varchar,
     OFFICEID varchar,
-    PLUSFEE varchar,
-    T_OFFICE varchar
+    PLUSFEE numeric
 );
 
 DROP TABLE IF EXISTS T_PREGNANTFIRSTRECORD CASCADE;
 CREATE TABLE T_PREGNANTFIRSTRECORD (
-    ABDOMINALROUND varchar,
+    ABDOMINALROUND integer,
     BLOODPRESSURE varchar,
     BREAST varchar,
-    CHILDRE varchar,
+    CHILDRE integer,
     DATEHOUR varchar,
     DIAGNOSEID varchar,
     DIAGNOSIS varchar,
@@ -11627,35 +11499,35 @@ CREATE TABLE T_PREGNANTFIRSTRECORD (
     DOCTOR varchar,
     EXPECTCHILDBIRTHDATE timestamp,
     FAMILYHISTORY varchar,
-    FETALHEART integer,
-    FIRSTDIAGNOSIS varchar,
+    FETALHEART varchar,
+    FIRSTDIAGNOSIS timestamp,
     FIRSTPERIOD varchar,
     FUNDUSHIGH integer,
-    GECRESTDIAMETER varchar,
-    GERATCHETDIAMETER varchar,
-    GESHAMEDIAMETER varchar,
+    GECRESTDIAMETER integer,
+    GERATCHETDIAMETER integer,
+    GESHAMEDIAMETER integer,
     HEART varchar,
-    HEIGHT varchar,
+    HEIGHT numeric,
     HEMACHROME varchar,
     HUSBANDBLOOD varchar,
     HUSBANDRH varchar,
     LIMBS varchar,
     LIVER varchar,
     LUNG varchar,
-    LYING varchar,
+    LYING integer,
     NIPPLE varchar,
     OTHER varchar,
     OUTPATIENTID varchar,
     PERIOD varchar,
     PERIODWEEK varchar,
     PHARMACY varchar,
-    PLATELETCOUNT varchar,
+    PLATELETCOUNT integer,
     PREGNANCYKNOWLEDGE varchar,
     PREGNANTBLOOD varchar,
     PREGNANTPREVIOUSHISTORY varchar,
     PREGNANTREACTION varchar,
     PREGNANTRH varchar,
-    PREGNANTTIME timestamp,
+    PREGNANTTIME integer,
     PREGNANTWEEK varchar,
     PRESENTILLNESSHISTORY varchar,
     PRESSENTATION varchar,
@@ -11664,11 +11536,11 @@ CREATE TABLE T_PREGNANTFIRSTRECORD (
     QUICKENING varchar,
     SPINAL varchar,
     SPLEEN varchar,
-    THEPERIOD varchar,
+    THEPERIOD timestamp,
     TIMES integer,
     TOUCHPOISON varchar,
     TOUCHRADIATION varchar,
-    TRANSVERSEOUTLETDIAMETER varchar,
+    TRANSVERSEOUTLETDIAMETER integer,
     URINEPROTEIN varchar,
     VIRUSINFECTION varchar,
     WEIGHT double precision
@@ -11720,8 +11592,7 @@ CREATE TABLE T_REBATETYPE (
     BALANCEACCOUNT_PTH varchar,
     SPECIALACCOUNT_PTH varchar,
     SINGLEACCOUNT_PTH varchar,
-    BALANCESERVANT_PTH varchar,
-    S_CHARGE_KIND varchar
+    BALANCESERVANT_PTH varchar
 );
 
 DROP TABLE IF EXISTS T_RECKONACCOUNTCANCEL CASCADE;
@@ -11739,7 +11610,7 @@ CREATE TABLE T_REGISTER_TYPE (
     REGISTERFEE numeric,
     EXAMINEMONEY numeric,
     MEDICALRECORDFEE varchar,
-    REGISTERTYPEID varchar,
+    REGISTERTYPEID integer,
     CODENO varchar,
     SPELLNO varchar,
     CUSTOMNO varchar,
@@ -11756,8 +11627,12 @@ DROP TABLE IF EXISTS T_ROLEDATAPRIV CASCADE;
 CREATE TABLE T_ROLEDATAPRIV (
     ROLEID varchar,
     PRIVID varchar,
-    PRIVVALUE varchar,
-    T_DATA_PRIVILEGE varchar
+    PRIVVALUE varchar
+);
+
+DROP TABLE IF EXISTS T_ROLE_OPERATOR CASCADE;
+CREATE TABLE T_ROLE_OPERATOR (
+    OPERATORID varchar
 );
 
 DROP TABLE IF EXISTS T_SERIALNO CASCADE;
@@ -11774,8 +11649,7 @@ CREATE TABLE T_START_MONEY_SETTING (
     STARTMONEY numeric,
     INHOSTIMES integer,
     STARTISSTOP varchar,
-    STARTISSTOPDATE timestamp,
-    T_REBATETYPE varchar
+    STARTISSTOPDATE timestamp
 );
 
 DROP TABLE IF EXISTS T_STOCK_UNIT CASCADE;
@@ -11784,15 +11658,11 @@ CREATE TABLE T_STOCK_UNIT (
     UNITNAME varchar,
     SPEELNO varchar,
     CUSTOMNO varchar,
-    T_CODEX varchar,
-    T_IN_STOREROOM varchar,
     BANK varchar,
     ACCOUNTS varchar,
-    DEPARTMENT varchar,
     TUIHUO varchar,
     TUIHAI varchar,
     OFFICEID varchar,
-    WITHDRAWUNIT varchar,
     CODENO varchar,
     STROKENO varchar,
     PERMITNO varchar,
@@ -11806,7 +11676,7 @@ CREATE TABLE T_STOCK_UNIT (
     LINKMAN varchar,
     LINKPHONE varchar,
     ARCHIVESTIME timestamp,
-    DELETEFLAG integer
+    DELETEFLAG varchar
 );
 
 DROP TABLE IF EXISTS T_SYSTEM_CONFIG CASCADE;
@@ -11865,6 +11735,16 @@ CREATE TABLE T_TCQD (
     QTTIME timestamp
 );
 
+DROP TABLE IF EXISTS T_TOOLBARS_OPERATOR CASCADE;
+CREATE TABLE T_TOOLBARS_OPERATOR (
+    OPERATORID varchar
+);
+
+DROP TABLE IF EXISTS T_TOOLBARS_ROLE CASCADE;
+CREATE TABLE T_TOOLBARS_ROLE (
+    ROLEID varchar
+);
+
 DROP TABLE IF EXISTS T_USERCERT_INFO CASCADE;
 CREATE TABLE T_USERCERT_INFO (
     CAPIC varchar,
@@ -11874,8 +11754,7 @@ CREATE TABLE T_USERCERT_INFO (
     CODENO varchar,
     REGISTTIME timestamp,
     REGOPERATORID varchar,
-    STATUS varchar,
-    REGNAME varchar
+    STATUS integer
 );
 
 DROP TABLE IF EXISTS T_VIRTUAL_STORAGE CASCADE;
@@ -11914,10 +11793,24 @@ CREATE TABLE T_WORKDEPARTE (
 DROP TABLE IF EXISTS T_WORKTYPE CASCADE;
 CREATE TABLE T_WORKTYPE (
     WORKTYPE varchar,
-    STARTTIME timestamp,
-    ENDTIME timestamp,
+    STARTTIME varchar,
+    ENDTIME varchar,
     TYPEID varchar
 );
+
+DROP TABLE IF EXISTS USER_TABLES CASCADE;
+CREATE TABLE USER_TABLES (
+    TABLE_NAME varchar
+);
+
+-- The drugs' view: each drug detail under its LEECHDOMNO, as the DAOs' inline form of it reads them.
+CREATE OR REPLACE VIEW V_CODEX AS
+    SELECT T_CODEX_DETAIL.LEECHDOMDETAILNO AS LEECHDOMNO, T_CODEX_DETAIL.UNIT, T_CODEX_DETAIL.PACK, T_CODEX_DETAIL.CHANGERATIO
+    FROM T_CODEX, T_CODEX_DETAIL WHERE T_CODEX.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMNO;
+
+-- Named in a FROM list (LongTermMedOrdDAO.FindByPrimaryKey) and no column of it anywhere.
+DROP TABLE IF EXISTS WARN CASCADE;
+CREATE TABLE WARN ();
 
 DROP TABLE IF EXISTS YB_HNJSCHARG CASCADE;
 CREATE TABLE YB_HNJSCHARG (
