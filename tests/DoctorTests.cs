@@ -4,6 +4,7 @@ using BusinessFacade.His.Doctor;
 using EntityData.His.Doctor;
 using Sylatro.Data;
 using Xunit;
+using static Tests.ServerFixture;
 
 namespace Tests
 {
@@ -16,23 +17,6 @@ namespace Tests
         public DoctorTests(ServerFixture server)
         {
             this.server = server;
-        }
-
-        /// <summary>Puts in a row that no compiled facade writes, with the values as @P0, @P1, ...</summary>
-        private static void Put(string sql, params object[] values)
-        {
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-            try
-            {
-                QueryParameterCollection p = new QueryParameterCollection(values.Length);
-                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
-                data.ExecuteNonQuery(sql, p);
-            }
-            finally
-            {
-                data.Close();
-            }
         }
 
         /// <summary>An order row; a row after the first, with no start time, is a child of the first.</summary>

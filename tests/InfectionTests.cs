@@ -5,6 +5,7 @@ using EntityData.His.Common;
 using EntityData.His.Infection;
 using Sylatro.Data;
 using Xunit;
+using static Tests.ServerFixture;
 
 namespace Tests
 {
@@ -17,23 +18,6 @@ namespace Tests
         public InfectionTests(ServerFixture server)
         {
             this.server = server;
-        }
-
-        /// <summary>Puts in a row that the card refers to, with the values as @P0, @P1, ...</summary>
-        private static void Put(string sql, params object[] values)
-        {
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-            try
-            {
-                QueryParameterCollection p = new QueryParameterCollection(values.Length);
-                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
-                data.ExecuteNonQuery(sql, p);
-            }
-            finally
-            {
-                data.Close();
-            }
         }
 
         [Fact]

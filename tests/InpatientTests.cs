@@ -8,6 +8,7 @@ using EntityData.His.Inpatient;
 using Sylatro.Data;
 using Sylatro.ExceptionManagement;
 using Xunit;
+using static Tests.ServerFixture;
 
 namespace Tests
 {
@@ -20,23 +21,6 @@ namespace Tests
         public InpatientTests(ServerFixture server)
         {
             this.server = server;
-        }
-
-        /// <summary>Puts in a row that no compiled facade writes, with the values as @P0, @P1, ...</summary>
-        private static void Put(string sql, params object[] values)
-        {
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-            try
-            {
-                QueryParameterCollection p = new QueryParameterCollection(values.Length);
-                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
-                data.ExecuteNonQuery(sql, p);
-            }
-            finally
-            {
-                data.Close();
-            }
         }
 
         /// <summary>A ward and a charge kind of the test's own, put in through their facades.</summary>

@@ -9,6 +9,7 @@ using EntityData.His.EMRPAD;
 using EntityData.His.Register;
 using Sylatro.Data;
 using Xunit;
+using static Tests.ServerFixture;
 
 namespace Tests
 {
@@ -29,23 +30,6 @@ namespace Tests
             for (int i = 0; i < columnsAndValues.Length; i += 2) row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
             data.Tables[table].Rows.Add(row);
             return row;
-        }
-
-        /// <summary>Puts in rows that the report reads, with the values as @P0, @P1, ...</summary>
-        private static void Put(string sql, params object[] values)
-        {
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-            try
-            {
-                QueryParameterCollection p = new QueryParameterCollection(values.Length);
-                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
-                data.ExecuteNonQuery(sql, p);
-            }
-            finally
-            {
-                data.Close();
-            }
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
+using Sylatro.Data;
 using Xunit;
 
 namespace Tests
@@ -65,6 +66,23 @@ namespace Tests
                 Thread.Sleep(100);
             }
             return null;
+        }
+
+        /// <summary>Puts in a row that no facade of the flow writes, with the values as @P0, @P1, ...</summary>
+        public static void Put(string sql, params object[] values)
+        {
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                QueryParameterCollection p = new QueryParameterCollection(values.Length);
+                for (int i = 0; i < values.Length; i++) p.Add("@P" + i, values[i]);
+                data.ExecuteNonQuery(sql, p);
+            }
+            finally
+            {
+                data.Close();
+            }
         }
 
         public void Dispose()
