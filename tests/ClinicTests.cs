@@ -9,6 +9,7 @@ using EntityData.His.Clinic;
 using EntityData.His.Common;
 using EntityData.His.EMRPAD;
 using Xunit;
+using static Tests.ServerFixture;
 
 namespace Tests
 {
@@ -107,7 +108,7 @@ namespace Tests
             users.insertEntity(doctor);
             string doctorId = users.FindAll().Tables[0].Select("USERNAME='李医生" + key + "'")[0]["USERID"].ToString();
             ChargeKindData kind = new ChargeKindData();
-            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + key, "ALLOWARREARAGE", 0m);
+            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + key, "ALLOWARREARAGE", 0m, "ISNOTMEDINSURANCE", "否");
             ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
             kinds.insertEntity(kind);
             string kindId = kinds.HNFindKindIDByKind("自费" + key).Tables[0].Rows[0]["CHARGEKINDID"].ToString();
@@ -141,6 +142,33 @@ namespace Tests
             Assert.Equal("检查费" + key, found[0]["INVOICEITEM"]);
             Assert.Equal(30m, Convert.ToDecimal(found[0]["SELFMONEY"]));
             Assert.Equal(70m, server.Get<CardAuthorizationFacade>().FindCardBalance(diagnoseId));
+
+            // The same item charged in cash to a new patient on an invoice of the operator's, then the operator's daily
+            // closing (FinancingReportRules): the gathering and its details hold the takings.
+            Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME) VALUES (@P0,@P1)", "C" + key, "收费员" + key);
+            OperatorInvoiceData invoices = new OperatorInvoiceData();
+            Row(invoices, "T_OPERATOR_INVOICE", "ID", 0, "OPERATORID", "C" + key, "INVOICETYPE", "门诊发票", "STARTNUMBER", "0000000100",
+                "CURRNUMBER", "0000000100", "ENDNUMBER", "0000000199", "SURPLUSNUMBER", "100");
+            server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
+            PatientInfoData patient = new PatientInfoData();
+            Row(patient, "T_PATIENT_INFO", "DIAGNOSEID", "", "PATIENTNAME", "现金病人" + key);
+            lines = new DetailAccountData();
+            Row(lines, "D_DETAIL_ACCOUNT", "DETAILACCOUNTID", "1", "DIAGNOSEID", "", "REGISTERID", "R" + key, "ITEMID", itemId, "SUMMARY", "检查费",
+                "AMOUNT", 1m, "UNITPRICE", 30m, "MONEY", 30m, "SELFMONEY", 30m, "OPERATORID", "C" + key, "EXECOFFICEID", "E" + key,
+                "DOCTORID", doctorId, "SICKTYPEID", kindId, "CANCELMARK", 0m, "ORDERID", "1", "PITCHON", false);
+            ClinicBalanceData cash = new ClinicBalanceData();
+            Row(cash, "D_CLINICBALANCE", "CLINICBALANCEID", "new", "SICKTYPEID", kindId, "INVOICEID", "0000000000", "BALANCEMODE", "现金", "MONEY", 30m,
+                "CANCELMARK", 0, "OPERATORID", "C" + key, "ISSTOREDCARD", 0);
+            DataSet printed = null;
+            medicine = new EcipeMedicineData();
+            accounts.insertEntity(lines, ref medicine, patient, ref printed, cash);
+            ReckonAccountsData closing = new ReckonAccountsData();
+            Row(closing, "T_RECKONACCOUNTS", "SETTLEID", 0m, "OPERATORID", "C" + key, "SETTLETYPE", "门诊");
+            server.Get<ReckonAccountsFacade>().insertEntity(closing, 1);
+            DataRow gathering = server.Get<GatheringMasterFacade>().FindByOperatorID("C" + key).Tables[0].Rows[0];
+            Assert.Equal(30m, Convert.ToDecimal(gathering["PAYMENTMONEY"]));
+            DataTable details = server.Get<GatheringDetailFacade>().FindByOperatorID(gathering["GATHERINGID"].ToString(), "C" + key).Tables[0];
+            Assert.Equal(30m, Convert.ToDecimal(details.Select("ITEM='实收现金'")[0]["PAYMENTMONEY"]));
         }
     }
 }

@@ -91,20 +91,10 @@ namespace Tests
             server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
         }
 
-        /// <summary>The cash pay mode (现金), which the settlement sums as cash advance; put in once.</summary>
+        /// <summary>The cash pay mode (现金) of the schema's seed, which the settlement sums as cash advance.</summary>
         private string Cash()
         {
-            ChargeTypeFacade types = server.Get<ChargeTypeFacade>();
-            if (types.FindIDByName("现金") == string.Empty)
-            {
-                ChargeTypeData type = new ChargeTypeData();
-                DataRow row = type.Tables["H_CHARGE_TYPE"].NewRow();
-                row["CHARGETYPEID"] = 901;
-                row["CHARGETYPE"] = "现金";
-                type.Tables["H_CHARGE_TYPE"].Rows.Add(row);
-                types.insertEntity(type);
-            }
-            return types.FindIDByName("现金");
+            return server.Get<ChargeTypeFacade>().FindIDByName("现金");
         }
 
         /// <summary>A cash advance paid for the stay, on a receipt of the operator's.</summary>
@@ -217,6 +207,11 @@ namespace Tests
             DataTable sum = advances.FindAdvanceMoney(before.ToString("yyyy-MM-dd HH:mm:ss"), after).Tables[0];
             Assert.Equal(800m, Convert.ToDecimal(sum.Rows[0]["ADVANCEMONEY"]));
             Assert.Equal(800m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ADVANCEMONEY"]));
+            // A second advance, refunded: a reversal on its receipt, and the stay's advance back to 800.
+            DataSet refund = advances.FindByPrimaryKey(new ArrayList { Pay(inHosId, wardAndKind[0], "OP" + id, 100m), 0 });
+            refund.Tables[0].Rows[0]["CANCELMARK"] = 1;
+            advances.updateEntity(refund, "OP" + id);
+            Assert.Equal(800m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ADVANCEMONEY"]));
 
             // Settled (PH_ACCOUNTBALANCE) with 300 spent: the settlement and its line per invoice item.
             string item = Charge(inHosId, id, wardAndKind[0], 300m);
@@ -261,6 +256,18 @@ namespace Tests
             // Discharged again, on the next invoice.
             Assert.Equal(0, leave.OutHos(inHosId, 1, "D" + id, "治愈", string.Empty, "OP" + id, 0m, 500m, false));
             Assert.Equal("0000000501", server.Get<AccountBalanceFacade>().FindBalanceInfo(inHosId, 1, 1).Tables["BuildInvoice"].Rows[0]["出院发票号"]);
+
+            // The operator's daily closing (ZYCBZDRules): the day's cash advance and the takings of the stay discharged.
+            ReckonAccountsData closing = new ReckonAccountsData();
+            DataRow row = closing.Tables[0].NewRow();
+            row["SETTLEID"] = 0m;
+            row["OPERATORID"] = "OP" + id;
+            row["SETTLETYPE"] = "住院";
+            closing.Tables[0].Rows.Add(row);
+            server.Get<ReckonAccountsFacade>().insertEntity(closing, 1);
+            DataRow day = server.Get<InhosPersonPayReportBydayFacade>().FindByDays("OP" + id, 1).Tables[0].Rows[0];
+            Assert.Equal(800m, Convert.ToDecimal(day["CASHADVANCE"]));
+            Assert.Equal(300m, Convert.ToDecimal(day["GATHERINGMONEY"]));
         }
 
         [Fact]

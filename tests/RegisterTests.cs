@@ -39,13 +39,13 @@ namespace Tests
             p["DIAGNOSEID"] = "RG" + key;
             p["PATIENTNAME"] = "挂号病人" + key;
             patient.Tables["T_PATIENT_INFO"].Rows.Add(p);
-            server.Get<PatientInfoFacade>().insertEntity(patient);
 
             RegisterInfoData input = new RegisterInfoData();
             DataRow r = input.Tables["T_REGISTER_INFO"].NewRow();
             r["REGISTERID"] = "";
             r["CANCELMARK"] = "0";
             r["DIAGNOSEID"] = "RG" + key;
+            r["PATIENTNAME"] = "挂号病人" + key;
             r["BESPEAKID"] = "";
             r["REGISTERCLASS"] = "普通";
             r["REGISTERFEE"] = 5m;
@@ -54,7 +54,7 @@ namespace Tests
             r["CHECKFEE"] = 0m;
             r["BESPEAKMONEY"] = 0m;
             r["OPERATEDATE"] = DateTime.Now;
-            r["BALANCEMARK"] = "0";
+            r["BALANCEMARK"] = "1";
             r["BALANCESTATE"] = 0;
             r["REGISTEROFFICEID"] = "R" + key;
             r["DOCTORID"] = "-1";
@@ -62,7 +62,8 @@ namespace Tests
             r["DIAGNOSESTATE"] = 0;
             input.Tables["T_REGISTER_INFO"].Rows.Add(r);
             RegisterInfoFacade registers = server.Get<RegisterInfoFacade>();
-            string registerId = registers.insertEntity(input).Tables[0].Rows[0]["REGISTERID"].ToString();
+            // The patient goes in with the registration.
+            string registerId = registers.insertEntity(input, patient).Tables[0].Rows[0]["REGISTERID"].ToString();
 
             DataTable found = registers.FindByRegisterID(registerId).Tables["T_REGISTER_INFO"];
             Assert.Single(found.Rows);
@@ -70,7 +71,7 @@ namespace Tests
             Assert.Equal("内科" + key, found.Rows[0]["OFFICE"]);
 
             decimal returned;
-            Assert.False(registers.CancelRegister(found.DataSet, "0002", true, out returned));
+            Assert.True(registers.CancelRegister(found.DataSet, "0002", true, out returned));
             Assert.Equal(16m, returned);
             Assert.Empty(registers.FindByRegisterID(registerId).Tables["T_REGISTER_INFO"].Rows);
             DataTable all = registers.GetByRegisterID(registerId).Tables["T_REGISTER_INFO"];

@@ -41,7 +41,7 @@ namespace Tests
             Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'自费')", k);
             Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'钱七')", k);
             Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,FEETYPEID,INHOSOFFICEID,ENTERHOSDATE,OFFICEBEDID,ADVANCEMONEY,TOTALCONSUMEMONEY,INHOSSTATE) VALUES (@P0,1,@P0,@P0,@P0,@P1,'12',500,87,0)", k, day);
-            Put("INSERT INTO T_INHOSINVOICEITEM (INVOICEID,INVOICEITEM) VALUES (@P0,'床位费'),(@P1,'检查费'),(@P2,'西药费')", k + "b", k + "x", k + "d");
+            Put("INSERT INTO T_INHOSINVOICEITEM (INVOICEID,INVOICEITEM) VALUES (@P0,@P3),(@P1,@P4),(@P2,@P5)", k + "b", k + "x", k + "d", "床位费" + k, "检查费" + k, "西药费" + k);
             Put("INSERT INTO T_CHECK_TYPE (CHECKID,CHECKTYPE) VALUES (@P0,'甲类')", k);
             string[] items = { "b", "x", "d" };
             foreach (string i in items)
@@ -58,7 +58,7 @@ namespace Tests
             Assert.Equal(3, report.Rows.Count);
             Assert.Equal(new object[] { "项b", 2m, 60m, DBNull.Value }, new object[] { report.Rows[0]["ITEM"], report.Rows[0]["AMOUNT"], report.Rows[0]["SUMMONEY"], report.Rows[0]["OPERATEDATE"] });
             Assert.Equal(new object[] { "项x", 0m, 0m }, new object[] { report.Rows[1]["ITEM"], report.Rows[1]["AMOUNT"], report.Rows[1]["SUMMONEY"] });
-            Assert.Equal(new object[] { "项d", 24m, "西药费" }, new object[] { report.Rows[2]["ITEM"], report.Rows[2]["SUMMONEY"], report.Rows[2]["invoiceitem"] });
+            Assert.Equal(new object[] { "项d", 24m, "西药费" + k }, new object[] { report.Rows[2]["ITEM"], report.Rows[2]["SUMMONEY"], report.Rows[2]["invoiceitem"] });
             Assert.Equal(new object[] { "钱七", "病区" + k, "自费", 87m }, new object[] { report.Rows[2]["PatientName"], report.Rows[2]["InHosOffice"], report.Rows[2]["FeeType"], report.Rows[2]["TotalMoney"] });
         }
 
@@ -71,7 +71,7 @@ namespace Tests
             Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'医保')", k);
             Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'孙八')", k);
             Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,FEETYPEID,INHOSOFFICEID,ENTERHOSDATE,OFFICEBEDID,ADVANCEMONEY,TOTALCONSUMEMONEY,INHOSSTATE) VALUES (@P0,1,@P0,@P0,@P0,@P1,'07',300,54,0)", k, day);
-            Put("INSERT INTO T_INHOSINVOICEITEM (INVOICEID,INVOICEITEM) VALUES (@P0,'检查费'),(@P1,'西药费')", k + "x", k + "d");
+            Put("INSERT INTO T_INHOSINVOICEITEM (INVOICEID,INVOICEITEM) VALUES (@P0,@P2),(@P1,@P3)", k + "x", k + "d", "检查费" + k, "西药费" + k);
             Put("INSERT INTO T_CHECK_TYPE (CHECKID,CHECKTYPE) VALUES (@P0,'乙类')", k);
             foreach (string i in new[] { "x", "d" })
                 Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,UNIT,INHOSINVOICEID,CODENO) VALUES (@P0,@P1,'次',@P0,@P0)", k + i, "项" + i);
@@ -83,7 +83,7 @@ namespace Tests
             DataTable report = server.Get<InpatientSpendDetailFacade>().GetInpatientSpendDetailReport(null, k, DateTime.Today, DateTime.Today.AddDays(1), 0, 0, 1, 1, 1, 1).Tables[0];
             Assert.Equal(2, report.Rows.Count);
             Assert.Equal(new object[] { "项x", 30m, "乙类", "病区" + k }, new object[] { report.Rows[0]["ITEM"], report.Rows[0]["SUMMONEY"], report.Rows[0]["CHECKITEM"], report.Rows[0]["EXECOFFICE"] });
-            Assert.Equal(new object[] { "项d", 24m, "西药费" }, new object[] { report.Rows[1]["ITEM"], report.Rows[1]["SUMMONEY"], report.Rows[1]["invoiceitem"] });
+            Assert.Equal(new object[] { "项d", 24m, "西药费" + k }, new object[] { report.Rows[1]["ITEM"], report.Rows[1]["SUMMONEY"], report.Rows[1]["invoiceitem"] });
             Assert.Equal(new object[] { "孙八", "病区" + k, "07", k, "医保", 300m }, new object[] { report.Rows[1]["PatientName"], report.Rows[1]["InHosOffice"], report.Rows[1]["BedID"], report.Rows[1]["InHosID"], report.Rows[1]["FeeType"], report.Rows[1]["Advance"] });
         }
 

@@ -3497,6 +3497,8 @@ CREATE TABLE H_CHARGE_TYPE (
     CHARGETYPE varchar,
     MARK varchar
 );
+-- The pay modes that the inpatient closing (ZYCBZDRules, ReckonAccountsRules) reads by name as 现金预交款 and 支票预交款.
+INSERT INTO H_CHARGE_TYPE (CHARGETYPEID,CHARGETYPE) VALUES (1,'现金'),(2,'支票');
 
 DROP TABLE IF EXISTS H_CHECKLISTS CASCADE;
 CREATE TABLE H_CHECKLISTS (
@@ -11723,9 +11725,62 @@ INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
 -- The drug storeroom keeps its stock by price and supplier, not by batch number.
 INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
     ('S1','药库','药库是否启用批号管理','0');
--- Reports and system initialisation run the database's stored procedures (PH_CLEARDBF ...), not their in-process twins.
+-- Reports and system initialisation run their in-process twins (ZYCBZDRules, FinancingReportRules, CLEARDBFRules ...).
 INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
-    ('C1','公共','统计报表调用模式','0');
+    ('C1','公共','统计报表调用模式','1');
+-- Daily closings cut off at the end of the day; the outpatient takings are the charges' alone, without the registrations';
+-- a refunded deposit keeps its receipt and finds its invoice state from the closing periods.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('C2','住院','住院结帐时间','23:59:59'),
+    ('C3','门诊','门诊结帐时间','23:59:59'),
+    ('C4','门诊','门诊交款报表是否统计挂号费用','1'),
+    ('C5','住院','退预交款是否打印票据','0'),
+    ('C6','住院','住院是否使用结帐功能','0');
+-- No medicare interface, LIS or CA signatures; LIS barcodes, were they made, of 12 digits, one per item and office.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('12','住院','住院是否使用医保接口','0'),
+    ('111','门诊','门诊是否使用医保接口','0'),
+    ('L1','公共','LIS条码生成位数','12'),
+    ('L2','公共','LIS条码条码生成方式','0'),
+    ('E1','公共','是否启用电子签名','0'),
+    ('E2','公共','电子病历签名方式','普通签名');
+-- Inpatient orders and dispensing: no request-form check, operation numbers as the caller gives them, an operation
+-- order stops no long-term order, a returned drug is refunded, drugs are sent by the ordering office.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('13','住院','住院检查检验申请单格式','2'),
+    ('14','住院','手术申请申请单格式','2'),
+    ('15','住院','是否启用手术医嘱停止长期医嘱','0'),
+    ('16','住院','住院退药时是否退费','0'),
+    ('17','住院','发生科室是否单独发药','0');
+-- Outpatient invoices: each operator's own, no invoice fee, split by summary, no negative invoice for a refund, which
+-- goes back in cash; no drugs set out in advance, herbs not priced apart; prescriptions valid for a day.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('112','门诊','门诊发票领用方式','0'),
+    ('113','门诊','发票工本费标准','0'),
+    ('114','门诊','门诊发票费项目','0'),
+    ('115','门诊','门诊个人结算发票分票方式','0'),
+    ('116','门诊','门诊退费是否打印负票','0'),
+    ('117','门诊','门诊退费金额返还患者方式','1'),
+    ('118','门诊','是否启用预摆药','0'),
+    ('119','门诊','中草药是否划价','0'),
+    ('120','医生','药品处方有效期','1'),
+    ('121','医生','检治费处方有效期','1');
+-- Registration without invoices (so no shared number range), with its office recorded, valid for a day; queue numbers
+-- given at registration, booked patients in the same line; every doctor's schedule shown.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('R4','挂号','门急诊挂号是否使用发票管理','1'),
+    ('R5','挂号','挂号、门诊发票是否使用同一号段','0'),
+    ('R6','挂号','门急诊挂号时是否记录科室','1'),
+    ('R7','挂号','挂号有效期限','1'),
+    ('R8','挂号','是否启用分诊台排队','0'),
+    ('R9','挂号','预约患者是否在分诊台优先排队','0'),
+    ('R10','挂号','门诊挂号是否显示普通医师排班信息','1');
+-- Stores: no second-level store; transfers checked by the sending office. Sterile packs keep 14 days in winter, 7 in summer.
+INSERT INTO T_SYSTEM_CONFIG (CONFIGURENO,SETTYPE,SETCONTENT,DEFAULTVALUE) VALUES
+    ('S2','药库','是否启用二级库','0'),
+    ('S3','药库','调拨单审核单位','0'),
+    ('S4','供应室','无菌包冬天有效期','14'),
+    ('S5','供应室','无菌包夏天有效期','7');
 
 DROP TABLE IF EXISTS T_TCQD CASCADE;
 CREATE TABLE T_TCQD (
@@ -11818,7 +11873,7 @@ CREATE TABLE YB_HNJSCHARG (
     ITEMID varchar
 );
 
--- Stored procedures of the operation report, the medicare item import and the system initialisation
+-- Stored procedures of the operation report and the medicare item import
 -- PH_HOCUSREPORT (ReportOperationDAO.GetAllInfoByDate, "按时间获取手术数据"): the operations, with their anaesthesia (HOCUS...), done from startdate to enddate.
 CREATE OR REPLACE FUNCTION ph_hocusreport(startdate timestamp, enddate timestamp) RETURNS SETOF o_operationregister LANGUAGE plpgsql AS $$
 BEGIN
@@ -11835,86 +11890,6 @@ BEGIN
     INSERT INTO ybjk_correspondingitem (itemtype, itemnohis, itemnamehis, specs, retailprice)
     SELECT 'AKYPXX01', d.leechdomdetailno, d.tradename, d.specs, d.retailprice FROM t_codex_detail d
     WHERE NOT EXISTS (SELECT 1 FROM ybjk_correspondingitem c WHERE c.itemtype = 'AKYPXX01' AND c.itemnohis = d.leechdomdetailno);
-END $$;
-
--- PH_CLEARDBF (SysInitialDAO.DealSysInitial): SysInitialRules runs it when 统计报表调用模式 is 0 and CLEARDBFRules.SystemReset
--- otherwise, so it clears the same: each system of the comma list v_vestsystem, then each code table of v_codetable; ERR 0 when done.
-CREATE OR REPLACE FUNCTION ph_cleardbf(v_vestsystem varchar, v_codetable varchar, OUT err integer) LANGUAGE plpgsql AS $$
-DECLARE s text; t text; c text; r record;
-BEGIN
-    FOREACH s IN ARRAY coalesce(string_to_array(v_vestsystem, ','), '{}') LOOP
-        CONTINUE WHEN s = '';
-        -- the system's invoices, patients and settlements
-        IF s = '住院' THEN UPDATE h_bed_file SET bedisuse = 0; END IF;
-        IF s IN ('门诊', '住院') THEN
-            FOREACH t IN ARRAY ARRAY['s_draw_invoice', 't_invoiceusedetail', 't_operator_invoice'] LOOP
-                EXECUTE format('DELETE FROM %I WHERE invoicetype LIKE $1 OR invoicetype LIKE $2', t)
-                    USING CASE s WHEN '门诊' THEN '门诊%' ELSE '出院%' END, CASE s WHEN '门诊' THEN '门诊%' ELSE '预交款%' END;
-            END LOOP;
-            DELETE FROM t_patient_info WHERE codeno = s;
-            DELETE FROM t_reckonaccounts WHERE settletype = s;
-            DELETE FROM t_reckonaccounts_time WHERE reckonaccountstype = s;
-        END IF;
-        -- its business tables, emptied, their counters back to 0
-        FOR t IN SELECT y.name FROM t_table_dictionary d JOIN sysibm.systables y ON y.name = upper(d.tablename)
-                 WHERE d.tabletype = '业务' AND d.vestsystem <> '公用' AND d.vestsystem = s LOOP
-            EXECUTE format('DELETE FROM %I', lower(t));
-            UPDATE t_serialno SET maxvalue = 0 WHERE operationmark = t;
-            UPDATE d_key_maxvalue SET maxnumber = 0 WHERE operationmark::text = t;
-        END LOOP;
-        -- its counter tables, set to 0
-        FOR t IN SELECT y.name FROM t_table_dictionary d JOIN sysibm.systables y ON y.name = upper(d.tablename)
-                 WHERE d.tabletype = '系统重置' AND d.vestsystem = s LOOP
-            c := CASE t WHEN 'D_MAX_ORDER' THEN 'maxvalue' WHEN 'H_INHOS_MAXID' THEN 'maxid' WHEN 'P_MAXID' THEN 'maxid'
-                WHEN 'T_OPERATIONNO' THEN 'maxvalue' WHEN 'T_REG_MAXVALUE' THEN 'maxvalue' WHEN 'E_MAXVALUE' THEN 'num'
-                WHEN 'CLINICOPERATIONNO' THEN 'currentvalue' WHEN 'T_MEDICARE_OPERATIONNO' THEN 'currentvalue'
-                WHEN 'EQ_NUMBERCONTROL' THEN 'maxnumber' WHEN 'MTL_NUMBERCONTROL' THEN 'maxnumber' WHEN 'T_OPERATORMAXNO' THEN 'maxno'
-                WHEN 'R_REPORTIDANDFIELDIDMAXNO' THEN 'currentvalue' WHEN 'F_SCHECUL_MAX' THEN 'max'
-                WHEN 'H_PATIENTBUSINESSID' THEN 'maxdetailaccount = 0, maxbillid' END;
-            IF c IS NOT NULL THEN EXECUTE format('UPDATE %I SET %s = 0', lower(t), c); END IF;
-        END LOOP;
-    END LOOP;
-    FOREACH t IN ARRAY coalesce(string_to_array(v_codetable, ','), '{}') LOOP
-        CONTINUE WHEN t = '';
-        -- operators, roles and rights keep the admin operators' rows; other code tables are emptied
-        IF t = 'T_OPERATOR' THEN
-            DELETE FROM t_operator WHERE codeno NOT LIKE 'admin%';
-        ELSIF t IN ('T_OPERATOR_PRIVILEGE', 'T_OPERDATAPRIV', 'T_ROLE_OPERATOR', 'T_TOOLBARS_OPERATOR') THEN
-            EXECUTE format('DELETE FROM %I WHERE operatorid NOT IN (SELECT operatorid FROM t_operator WHERE codeno LIKE ''admin%%'')', lower(t));
-        ELSIF t IN ('T_ROLE', 'T_ROLE_PRIVILEGE', 'T_ROLEDATAPRIV', 'T_TOOLBARS_ROLE') THEN
-            EXECUTE format('DELETE FROM %I WHERE roleid NOT IN (SELECT roleid FROM t_operator WHERE codeno LIKE ''admin%%'')', lower(t));
-        ELSIF t = 'T_METHODS' THEN
-            DELETE FROM t_methods WHERE methodtype <> 'SYSTEM';
-        ELSE
-            EXECUTE format('DELETE FROM %I', lower(t));
-            UPDATE t_serialno SET maxvalue = 0 WHERE operationmark = t;
-        END IF;
-        IF t IN ('T_OPERATOR', 'T_ROLE') THEN UPDATE t_serialno SET maxvalue = 1 WHERE operationmark = t; END IF;
-        -- the fee tables get the four fee kinds back
-        IF t IN ('D_SUMMARY_INFO', 'T_ACCOUNTSUBJECT', 'T_LEECHDOM_CLASS', 'T_InHosInvoiceItem', 'T_ClinicInvoiceItem') THEN
-            FOR r IN SELECT * FROM (VALUES ('01', '西药费', 'XYF', 'SAX'), ('02', '中成药', 'ZCY', 'KDA'), ('03', '中草药', 'ZCY', 'KAA'),
-                     ('04', '医材费', 'YCF', 'ASX')) v(id, name, spell, stroke) LOOP
-                IF t = 'D_SUMMARY_INFO' THEN
-                    INSERT INTO d_summary_info (itemid, codeno, spellno, customno, strokeno, chargeitem, subjectid, summary, unit, unitprice,
-                        fixedprice, type, reportitem, checkitem, explain1, explain2, explain3, especialcheck, rolltype, clinicinvoiceid,
-                        inhosinvoiceid, stopflag)
-                    VALUES (r.id, r.id, r.spell, r.spell, r.stroke, r.name, r.id, r.name, '1', 0, 0, 0, r.name, ' ', ' ', ' ', ' ', '0', 0,
-                        r.id, r.id, 0);
-                ELSIF t = 'T_ACCOUNTSUBJECT' THEN
-                    INSERT INTO t_accountsubject (id, parentid, subject, codeno, spellno, strokeno, customno, haschild)
-                    VALUES (r.id, r.id, r.name, r.id, r.spell, r.spell, r.stroke, 0);
-                ELSIF t = 'T_LEECHDOM_CLASS' THEN
-                    INSERT INTO t_leechdom_class (leechdomclassno, leechdomclass, codeno, spellno, customno, strokeno)
-                    VALUES (r.id, r.name, r.id, r.spell, r.spell, r.stroke);
-                ELSE
-                    EXECUTE format('INSERT INTO %I (invoiceid, invoiceitem, orderid) VALUES ($1, $2, $3)', lower(t)) USING r.id, r.name, r.id::integer;
-                END IF;
-            END LOOP;
-            UPDATE t_serialno SET maxvalue = 4
-            WHERE operationmark = CASE t WHEN 'T_InHosInvoiceItem' THEN 'T_INHOSINVOICITEM' WHEN 'T_ClinicInvoiceItem' THEN 'T_CLINICINVOICITEM' ELSE t END;
-        END IF;
-    END LOOP;
-    err := 0;
 END $$;
 
 -- Stored procedures that the DAOs call: rolling fees and the transfer to another office.

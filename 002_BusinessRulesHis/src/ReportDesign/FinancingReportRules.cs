@@ -699,6 +699,7 @@ namespace BusinessRules.His.ReportDesign
             table.Columns.Add("工本费退费", typeof(decimal));
             table.Columns.Add("挂号预约费退费", typeof(decimal));
             table.Columns.Add("挂号检查费退费", typeof(decimal));
+            table.Columns.Add("不打票预交金", typeof(decimal)).DefaultValue = 0;
 
             ds.Tables.Add(table);
             return ds;
