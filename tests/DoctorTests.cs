@@ -62,6 +62,19 @@ namespace Tests
         }
 
         [Fact]
+        public void TheDoctorsLongTermOrderListHoldsTheInpatientsOrders()
+        {
+            string inHosId = "L" + DateTime.Now.Ticks;
+            LongTermMedOrdFacade longTerm = server.Get<LongTermMedOrdFacade>();
+            longTerm.insertEntity(Order(Order(new LongTermMedOrdData(), inHosId, "Level 1 care"), inHosId, "Oxygen"), "0301", "OP1");
+
+            DataTable orders = longTerm.FindMedOrdByInHosID(inHosId).Tables["C_LONGTERMMEDORD"];
+            Assert.Equal(2, orders.Rows.Count);
+            Assert.Equal("Level 1 care", orders.Rows[0]["MEDORD"]);
+            Assert.Equal("Oxygen", orders.Rows[1]["MEDORD"]);
+        }
+
+        [Fact]
         public void ExecutionsOfALongTermOrderAreRead()
         {
             string inHosId = "E" + DateTime.Now.Ticks;

@@ -563,7 +563,6 @@ CREATE TABLE C_BATMEDORD (
     BATMEDORDMAINID varchar,
     PERFORMFREQ varchar,
     MEDUSAGE varchar,
-    EXECOFFICENAME varchar,
     TYPEINTIME timestamp,
     GROUPNUM integer
 );
@@ -861,7 +860,6 @@ CREATE TABLE C_LTMEDORDEXEC (
     INHOSOFFICE varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
-    SPEC varchar,
     MEDORDID varchar,
     ITEMID varchar,
     MEDORDAMOUNT numeric,
@@ -3776,7 +3774,6 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     UPLOADTIME varchar,
     DISCOUNTDEFRAY numeric,
     OCCURDATE timestamp,
-    ANTIBACTERIALLEVEL varchar,
     COLOR integer,
     LEECHDOMCHANGECOLOR integer,
     PHARMACYSHOWPACK varchar,
@@ -4012,7 +4009,6 @@ CREATE TABLE H_INHOS_ROLLFEE (
     CHARGEITEM varchar,
     UNIT varchar,
     PRICE numeric,
-    OFFICEID varchar,
     BEDID varchar DEFAULT '', -- a key of InHosRollFeeData's table that InHosRollFeeDAO's insert leaves out
     COUNTPRICEENDDATE timestamp
 );
@@ -7568,10 +7564,8 @@ CREATE TABLE T_CODEX_DETAIL (
     SPLITTYPE integer,
     ISSETVIRTUAL varchar,
     MEDICAREID varchar,
-    DIAGNOSEID varchar,
     CHECKTYPE varchar,
-    CHECKID varchar,
-    ITEMID varchar
+    CHECKID varchar
 );
 
 DROP TABLE IF EXISTS T_CODEX_NODENO CASCADE;
@@ -7600,8 +7594,7 @@ CREATE TABLE T_COUNT_STORAGE (
     OUTSTORAGENO varchar,
     ACCEPTUNITID varchar,
     OUTSTORAGESTATE integer,
-    AUDITINGTIME timestamp,
-    OUTUNITID varchar
+    AUDITINGTIME timestamp
 );
 
 DROP TABLE IF EXISTS T_DATA_PRIVILEGE CASCADE;
@@ -8151,8 +8144,7 @@ CREATE TABLE T_LISTDRUG_STORAGE (
     AMOUNT numeric,
     VALIDITY timestamp,
     PUTPLACE varchar,
-    STOCKUNITID varchar,
-    BANSELL varchar
+    STOCKUNITID varchar
 );
 
 DROP TABLE IF EXISTS T_LISTMOVE_LEECHDOM CASCADE;
@@ -8595,8 +8587,7 @@ CREATE TABLE T_OFFICE (
     STOPFLAG integer,
     STOPOPERATOR varchar,
     STROKENO varchar,
-    WORKKIND varchar,
-    STOCKUNITID varchar
+    WORKKIND varchar
 );
 
 DROP TABLE IF EXISTS T_OFFICECOUNT_STORAGE CASCADE;
@@ -8677,9 +8668,7 @@ CREATE TABLE T_OPERATOR (
     USERID varchar,
     WESTMEDSTORE varchar,
     REGISTERCLASS varchar,
-    REGISTERTYPEID integer,
-    OFFICEID varchar,
-    DIAGNOSEID varchar
+    REGISTERTYPEID integer
 );
 
 DROP TABLE IF EXISTS T_OPERATORLOGINLOG CASCADE;
@@ -9264,8 +9253,7 @@ CREATE TABLE T_WITHDRAW_LEECHDOM (
     SUMMARK integer,
     ACCEPTUNITID varchar,
     OUTSTORAGENO varchar,
-    OUTSTORAGESTATE integer,
-    OUTUNITID varchar
+    OUTSTORAGESTATE integer
 );
 
 DROP TABLE IF EXISTS T_WORKKIND CASCADE;
@@ -9983,12 +9971,6 @@ CREATE TABLE C_MEDUSAGE (
     MEDUSAGE varchar,
     USAGEID varchar,
     TYPE varchar,
-    EXECDATE timestamp,
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    PARENTNO integer,
-    CHILDNO integer,
-    TRUEEXECOPERATORID varchar,
     CUSTOMNO varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -11034,7 +11016,6 @@ CREATE TABLE T_BESPEAK_REGISTER (
     DISCOUNTDEFRAY numeric,
     OPERATORID varchar,
     REGISTERCLASS varchar,
-    REGISTERID varchar,
     DOCTORID varchar,
     REGISTEROFFICEID varchar
 );
@@ -11097,7 +11078,6 @@ CREATE TABLE T_CODEX (
     PFJMONEY numeric,
     GRJMONEY numeric,
     OUTUNITNAME varchar,
-    OUTUNITID varchar,
     THAMOUNT varchar,
     THMONEY varchar,
     D varchar,

@@ -17,12 +17,6 @@ namespace EntityData.His.Common
 		public const string C_MEDUSAGE_MEDUSAGE = "MEDUSAGE";
 		public const string C_MEDUSAGE_USAGEID = "USAGEID";
 		public const string C_MEDUSAGE_TYPE = "TYPE";
-		public const string C_MEDUSAGE_EXECDATE = "EXECDATE";
-		public const string C_MEDUSAGE_INHOSID = "INHOSID";
-		public const string C_MEDUSAGE_CURRENTINHOSMARK = "CURRENTINHOSMARK";
-		public const string C_MEDUSAGE_PARENTNO = "PARENTNO";
-		public const string C_MEDUSAGE_CHILDNO = "CHILDNO";
-		public const string C_MEDUSAGE_TRUEEXECOPERATORID = "TRUEEXECOPERATORID";
 		public const string C_MEDUSAGE_CUSTOMNO = "CUSTOMNO";
 		public const string C_MEDUSAGE_CODENO = "CODENO";
 		public const string C_MEDUSAGE_SPELLNO = "SPELLNO";
@@ -48,12 +42,6 @@ namespace EntityData.His.Common
 			table.Columns.Add(C_MEDUSAGE_MEDUSAGE, typeof(string));
 			table.Columns.Add(C_MEDUSAGE_USAGEID, typeof(string));
 			table.Columns.Add(C_MEDUSAGE_TYPE, typeof(string));
-			table.Columns.Add(C_MEDUSAGE_EXECDATE, typeof(DateTime));
-			table.Columns.Add(C_MEDUSAGE_INHOSID, typeof(string));
-			table.Columns.Add(C_MEDUSAGE_CURRENTINHOSMARK, typeof(int));
-			table.Columns.Add(C_MEDUSAGE_PARENTNO, typeof(int));
-			table.Columns.Add(C_MEDUSAGE_CHILDNO, typeof(int));
-			table.Columns.Add(C_MEDUSAGE_TRUEEXECOPERATORID, typeof(string));
 			table.Columns.Add(C_MEDUSAGE_CUSTOMNO, typeof(string));
 			table.Columns.Add(C_MEDUSAGE_CODENO, typeof(string));
 			table.Columns.Add(C_MEDUSAGE_SPELLNO, typeof(string));

@@ -36,7 +36,6 @@ namespace EntityData.His.Common
 		public const string T_OPERATOR_ROLEID = "ROLEID";
 		public const string T_OPERATOR_WESTMEDSTORE = "WESTMEDSTORE";
 		public const string T_OPERATOR_PATIENTNAME = "PATIENTNAME";
-		public const string T_OPERATOR_DIAGNOSEID = "DIAGNOSEID";
 		#endregion
 
 		DataTable table = null;
@@ -75,7 +74,6 @@ namespace EntityData.His.Common
 			table.Columns.Add(T_OPERATOR_ROLEID, typeof(string));
 			table.Columns.Add(T_OPERATOR_WESTMEDSTORE, typeof(string));
 			table.Columns.Add(T_OPERATOR_PATIENTNAME, typeof(string));
-			table.Columns.Add(T_OPERATOR_DIAGNOSEID, typeof(string));
 			Tables.Add(table);
 		}
 	}
