@@ -563,7 +563,6 @@ CREATE TABLE C_BATMEDORD (
     BATMEDORDMAINID varchar,
     PERFORMFREQ varchar,
     MEDUSAGE varchar,
-    EXECOFFICENAME varchar,
     TYPEINTIME timestamp,
     GROUPNUM integer
 );
@@ -861,7 +860,6 @@ CREATE TABLE C_LTMEDORDEXEC (
     INHOSOFFICE varchar,
     MEDORDDOCTOR varchar,
     MEDORDNURSE varchar,
-    SPEC varchar,
     MEDORDID varchar,
     ITEMID varchar,
     MEDORDAMOUNT numeric,
@@ -3778,7 +3776,6 @@ CREATE TABLE H_INHOSLEECHDOM_RECORD (
     UPLOADTIME varchar,
     DISCOUNTDEFRAY numeric,
     OCCURDATE timestamp,
-    ANTIBACTERIALLEVEL varchar,
     COLOR integer,
     LEECHDOMCHANGECOLOR integer,
     PHARMACYSHOWPACK varchar,
@@ -4014,7 +4011,6 @@ CREATE TABLE H_INHOS_ROLLFEE (
     CHARGEITEM varchar,
     UNIT varchar,
     PRICE numeric,
-    OFFICEID varchar,
     BEDID varchar DEFAULT '', -- a key of InHosRollFeeData's table that InHosRollFeeDAO's insert leaves out
     COUNTPRICEENDDATE timestamp
 );
@@ -7570,10 +7566,8 @@ CREATE TABLE T_CODEX_DETAIL (
     SPLITTYPE integer,
     ISSETVIRTUAL varchar,
     MEDICAREID varchar,
-    DIAGNOSEID varchar,
     CHECKTYPE varchar,
-    CHECKID varchar,
-    ITEMID varchar
+    CHECKID varchar
 );
 
 DROP TABLE IF EXISTS T_CODEX_NODENO CASCADE;
@@ -7602,8 +7596,7 @@ CREATE TABLE T_COUNT_STORAGE (
     OUTSTORAGENO varchar,
     ACCEPTUNITID varchar,
     OUTSTORAGESTATE integer,
-    AUDITINGTIME timestamp,
-    OUTUNITID varchar
+    AUDITINGTIME timestamp
 );
 
 DROP TABLE IF EXISTS T_DATA_PRIVILEGE CASCADE;
@@ -8153,8 +8146,7 @@ CREATE TABLE T_LISTDRUG_STORAGE (
     AMOUNT numeric,
     VALIDITY timestamp,
     PUTPLACE varchar,
-    STOCKUNITID varchar,
-    BANSELL varchar
+    STOCKUNITID varchar
 );
 
 DROP TABLE IF EXISTS T_LISTMOVE_LEECHDOM CASCADE;
@@ -8597,8 +8589,7 @@ CREATE TABLE T_OFFICE (
     STOPFLAG integer,
     STOPOPERATOR varchar,
     STROKENO varchar,
-    WORKKIND varchar,
-    STOCKUNITID varchar
+    WORKKIND varchar
 );
 
 DROP TABLE IF EXISTS T_OFFICECOUNT_STORAGE CASCADE;
@@ -8679,9 +8670,7 @@ CREATE TABLE T_OPERATOR (
     USERID varchar,
     WESTMEDSTORE varchar,
     REGISTERCLASS varchar,
-    REGISTERTYPEID integer,
-    OFFICEID varchar,
-    DIAGNOSEID varchar
+    REGISTERTYPEID integer
 );
 
 DROP TABLE IF EXISTS T_OPERATORLOGINLOG CASCADE;
@@ -9266,8 +9255,7 @@ CREATE TABLE T_WITHDRAW_LEECHDOM (
     SUMMARK integer,
     ACCEPTUNITID varchar,
     OUTSTORAGENO varchar,
-    OUTSTORAGESTATE integer,
-    OUTUNITID varchar
+    OUTSTORAGESTATE integer
 );
 
 DROP TABLE IF EXISTS T_WORKKIND CASCADE;
@@ -9985,12 +9973,6 @@ CREATE TABLE C_MEDUSAGE (
     MEDUSAGE varchar,
     USAGEID varchar,
     TYPE varchar,
-    EXECDATE timestamp,
-    INHOSID varchar,
-    CURRENTINHOSMARK integer,
-    PARENTNO integer,
-    CHILDNO integer,
-    TRUEEXECOPERATORID varchar,
     CUSTOMNO varchar,
     CODENO varchar,
     SPELLNO varchar,
@@ -11036,7 +11018,6 @@ CREATE TABLE T_BESPEAK_REGISTER (
     DISCOUNTDEFRAY numeric,
     OPERATORID varchar,
     REGISTERCLASS varchar,
-    REGISTERID varchar,
     DOCTORID varchar,
     REGISTEROFFICEID varchar
 );
@@ -11099,7 +11080,6 @@ CREATE TABLE T_CODEX (
     PFJMONEY numeric,
     GRJMONEY numeric,
     OUTUNITNAME varchar,
-    OUTUNITID varchar,
     THAMOUNT varchar,
     THMONEY varchar,
     D varchar,
