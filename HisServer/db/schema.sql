@@ -5335,6 +5335,7 @@ CREATE TABLE N_NLEARNPMANAGEMENT (
     COMETIME timestamp,
     CONTACTINFO varchar,
     GRADUATESCHOOL varchar,
+    "group" varchar,
     LEARNPMANAGEMENTID varchar,
     OPERATORDATE timestamp,
     OPERATORID varchar,

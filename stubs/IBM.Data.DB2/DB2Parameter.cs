@@ -72,7 +72,8 @@ namespace IBM.Data.DB2
         /// <summary>
         /// The Npgsql parameter for this one. PostgreSQL is strict about types where DB2 converts, so a
         /// string, an integer, a bool (as 1/0) or a null goes untyped (unknown) and the server takes the
-        /// type from where the parameter stands; decimal, double and DateTime go typed.
+        /// type from where the parameter stands; decimal, double and DateTime go typed. A string in DB2's
+        /// timestamp form ('2008-01-01-00.00.00') goes in PostgreSQL's.
         /// </summary>
         internal NpgsqlParameter ToNpgsql()
         {
@@ -81,6 +82,7 @@ namespace IBM.Data.DB2
             p.Direction = direction;
             object v = value;
             if (v == null) v = DBNull.Value;
+            if (v is string) v = Db2Sql.Timestamp((string)v);
             if (db2Type != DB2Type.Invalid && !(v is DBNull))
             {
                 switch (db2Type)
