@@ -2355,13 +2355,11 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                string vdateSql = string.Empty;
+                string vdateSql = " :SENDLEEDATETIME";
                 string vSql = string.Empty;
                 QueryParameterCollection vParam = new QueryParameterCollection();
                 DataSet vData = new DataSet();
 
-                // Database types other than these two leave vdateSql empty, which leaves the SQL
-                // ending in "OPERATEDATE = " with nothing after it.
                 if (data.DatabaseType == DatabaseType.OdbcInformixSE)
                 {
                     vdateSql = " :SENDLEEDATETIME";
@@ -2730,13 +2728,11 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                string vdateSql = string.Empty;
+                string vdateSql = " :SENDLEEDATETIME";
                 string vSql = string.Empty;
                 QueryParameterCollection vParam = new QueryParameterCollection();
                 DataSet vData = new DataSet();
 
-                // The comparison text depends on the database type. Any other type leaves the
-                // expression empty, and the statement then ends at "D.OPERATEDATE = ".
                 if (data.DatabaseType == DatabaseType.OdbcInformixSE)
                 {
                     vdateSql = " :SENDLEEDATETIME";

@@ -410,7 +410,7 @@ namespace EntityDAO.His.Pharmacy
                 string query = string.Empty;
                 QueryParameterCollection qpc = new QueryParameterCollection();
                 DataSet ds = new DataSet();
-                string timeFormat = "";
+                string timeFormat = " :SENDLEETIME";
                 //MSSQL
                 if (data.DatabaseType == DatabaseType.SqlServer)
                 {
@@ -419,8 +419,7 @@ namespace EntityDAO.His.Pharmacy
                 else if (data.DatabaseType == DatabaseType.Oracle)
                 {
                     // On Oracle the parameter is round-tripped through a second-precision string.
-                    // On MSSQL it is compared directly. On other database types timeFormat stays
-                    // empty and the SQL ends with "= ", which is invalid.
+                    // Elsewhere it is compared directly.
                     timeFormat = " to_date(to_char(:SENDLEETIME,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd HH24:mi:ss')";
                 }
 
