@@ -142,5 +142,19 @@ namespace Tests
             Assert.Equal(30m, Convert.ToDecimal(found[0]["SELFMONEY"]));
             Assert.Equal(70m, server.Get<CardAuthorizationFacade>().FindCardBalance(diagnoseId));
         }
+
+        [Fact]
+        public void RegisterFeeIsListedWithAPatientsCharges()
+        {
+            string key = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "G" + key, "内科" + key);
+            ServerFixture.Put("INSERT INTO T_REGISTER_INFO (REGISTERID,DIAGNOSEID,REGISTEROFFICEID,OPERATEDATE,BALANCESTATE,REGISTERFEE,EXAMINEMONEY,CASECOST,CHECKFEE,BESPEAKMONEY) VALUES (@P0,@P0,@P1,@P2,1,5,10,1,0,0)",
+                "G" + key, "G" + key, DateTime.Now);
+
+            DataRow[] found = server.Get<DetailAccountFacade>().getDetailAccountByDiagnoseid("G" + key).Tables[0].Select();
+            Assert.Single(found);
+            Assert.Equal("挂号费", found[0]["收费项目"]);
+            Assert.Equal(16m, Convert.ToDecimal(found[0]["金额"]));
+        }
     }
 }

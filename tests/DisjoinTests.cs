@@ -91,5 +91,21 @@ namespace Tests
             Assert.Equal(office + "1", called.Rows[0]["REGISTERID"]);
             Assert.Equal("诊疗", called.Rows[0]["QUEUESTATE"]);
         }
+
+        [Fact]
+        public void DoctorOnDutyIsFoundByOfficeDayAndShift()
+        {
+            string office = "R" + Key();
+            ServerFixture.Put("INSERT INTO T_USERS (USERID,USERNAME) VALUES (@P0,@P1)", office, "赵医生" + office);
+            DateTime day = new DateTime(2026, 12, 15);
+            ArranageRecordData arrangement = new ArranageRecordData();
+            Row(arrangement, "T_ARRANAGE_RECORD", "OFFICEID", office, "DOCTORID", office, "EXECDATE", day, "WORKTYPE", "下午", "FLAG", "正常");
+            ArranageRecordFacade arrangements = server.Get<ArranageRecordFacade>();
+            arrangements.insertEntity(arrangement);
+
+            DataTable found = arrangements.FindArranageDoctorInfo(office, day, "下午").Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("赵医生" + office, found.Rows[0]["USERNAME"]);
+        }
     }
 }

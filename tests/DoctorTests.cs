@@ -81,5 +81,15 @@ namespace Tests
             Assert.Equal(2, forInvalid.Rows.Count);
             Assert.Equal("Dr Wu", forInvalid.Rows[0]["MEDORDDOCTOR"]);
         }
+
+        [Fact]
+        public void AntimicrobialApplicationIsFoundByItsTime()
+        {
+            string inHosId = "A" + DateTime.Now.Ticks;
+            DateTime time = new DateTime(2026, 12, 1, 8, 5, 0);
+            Put("INSERT INTO C_ANTIMICROBIALDRUGSUSEAPPLY (INHOSID,OPERATEDATE) VALUES (@P0,@P1)", inHosId, time);
+
+            Assert.Single(server.Get<AntimicrobialDrugsUseApplyFacade>().selectRoleDoctor(inHosId, time).Tables[0].Rows);
+        }
     }
 }

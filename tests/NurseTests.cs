@@ -41,5 +41,19 @@ namespace Tests
             Assert.Equal("Nursing", found.Specialty);
             Assert.Equal(new DateTime(2015, 7, 1), found.Worktime);
         }
+
+        [Fact]
+        public void LearnerIsAddedAndReadBackWithItsGroup()
+        {
+            NNlearnpmanagementFacade learners = server.Get<NNlearnpmanagementFacade>();
+            string user = "NL" + DateTime.Now.Ticks % 10000000000L;
+            NNlearnpmanagementData learner = new NNlearnpmanagementData();
+            learner.Userid = user;
+            learner.Group = "第二组";
+            Assert.Equal(1, learners.Insert(learner));
+
+            NNlearnpmanagementData found = learners.GetAll().Find(l => l.Userid == user);
+            Assert.Equal("第二组", learners.GetByPrimaryKey(found.Learnpmanagementid).Group);
+        }
     }
 }

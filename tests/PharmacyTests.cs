@@ -120,5 +120,18 @@ namespace Tests
             Assert.Equal("李医生" + key, detail.Rows[0]["USERNAME"]);
             Assert.Equal(21m, Convert.ToDecimal(detail.Rows[0]["MONEY"]));
         }
+
+        [Fact]
+        public void AccountLinesOfAYearGiveTheirMonthAndDay()
+        {
+            string pharmacy = "Y" + Key();
+            ServerFixture.Put("INSERT INTO P_PHARMACYACCOUNTDETAILS (PHARMACYID,OPERATEDYEAR,PAYMENTDATE,VOUCHERNO,SUMMARY,BORROWMONEY,LEADMONEY) VALUES (@P0,'2026',@P1,1,'入库',10,0)",
+                pharmacy, new DateTime(2026, 3, 9));
+
+            DataTable lines = server.Get<PharmacyAccountDetailsFacade>().FindAccountInfo("2026", pharmacy).Tables[0];
+            Assert.Single(lines.Rows);
+            Assert.Equal(3, Convert.ToInt32(lines.Rows[0]["MONTH"]));
+            Assert.Equal(9, Convert.ToInt32(lines.Rows[0]["DAY"]));
+        }
     }
 }
