@@ -198,7 +198,7 @@ namespace EntityDAO.His.Common
                 SqlStruct SqlStruct = new SqlStruct();
                 string strSql = "";
 
-                strSql = "SELECT ID,CODENO,SPELLNO,CUSTOMNO,STROKENO,SICKCIRCS FROM C_SICKCIRCS WHERE ID=:ID";
+                strSql = "SELECT ID,CODENO,SPELLNO,CUSTOMNO,SICKCIRCS FROM C_SICKCIRCS WHERE ID=:ID";
                 QueryParameterCollection DataParas = new QueryParameterCollection(1);
                 DataParas.Add(":ID", strKeyValue);
                 CSickCircsData DsReslut = new CSickCircsData();

@@ -208,8 +208,7 @@ namespace EntityDAO.His.Common
 
 				CTranConceitData ds = new CTranConceitData();
 
-				// STROKENO is read back here but is not written by the insert or the update.
-				strSql = "SELECT ID,CODENO,SPELLNO,CUSTOMNO,STROKENO,TRANCONCEIT FROM C_TRANCONCEIT WHERE ID=:ID";
+				strSql = "SELECT ID,CODENO,SPELLNO,CUSTOMNO,TRANCONCEIT FROM C_TRANCONCEIT WHERE ID=:ID";
 				
 				qpc = new QueryParameterCollection(1);
 				qpc.Add(":ID", strKeyValue);

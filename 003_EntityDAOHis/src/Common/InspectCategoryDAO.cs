@@ -158,9 +158,7 @@ namespace EntityDAO.His.Common
                 string strCommand = "";
                 QueryParameterCollection paramCollection;
                 InspectCategorydata retDS = new InspectCategorydata();
-                // This select list reads STROKENO and INSPECTTYPE but not INSPECTCATEGORY, unlike
-                // the insert and update statements.
-                strCommand = "SELECT ID,CODENO,SPELLNO,CUSTOMNO,STROKENO,INSPECTTYPE FROM C_INSPECTCATEGORY WHERE ID=:ID";
+                strCommand = "SELECT ID,CODENO,SPELLNO,CUSTOMNO,INSPECTCATEGORY FROM C_INSPECTCATEGORY WHERE ID=:ID";
                 
                 paramCollection = new QueryParameterCollection(1);
                 paramCollection.Add(":ID", strKeyValue);

@@ -325,7 +325,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
         {
             try
             {
-                string strSql = "SELECT * FROM N04_CHARGE_KIND WHERE ISNOTMEDINSURANCE <> '否' ORDER BY CODENO";
+                string strSql = "SELECT * FROM S_CHARGE_KIND WHERE ISNOTMEDINSURANCE <> '否' ORDER BY CODENO";
                 EntityData.His.PatientCase.Report_BaseData.N04chargekindData entityData = new EntityData.His.PatientCase.Report_BaseData.N04chargekindData(); ;
                 data.ExecuteDataset(strSql, entityData, "N04_CHARGE_KIND");
                 return entityData;
@@ -368,7 +368,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 data.Open();
                 QueryParameterCollection paramCol;
                 string strSql = "SELECT ALLOWARREARAGE " +
-                                "FROM N04_CHARGE_KIND " +
+                                "FROM S_CHARGE_KIND " +
                                 "WHERE CHARGEKINDID = :CHARGEKINDID";
                 paramCol = new QueryParameterCollection(1);
                 paramCol.Add(":CHARGEKINDID", ChargeKindID);
