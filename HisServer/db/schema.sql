@@ -10013,7 +10013,11 @@ CREATE TABLE C_OUTHOSLTMEDORDEXEC (
     CURRENTINHOSMARK integer,
     ITEMNO varchar,
     DIAGNOSEID varchar,
-    ITEMID varchar
+    ITEMID varchar,
+    PARENTNO integer,
+    CHILDNO integer,
+    AMOUNT numeric,
+    MONEY numeric
 );
 
 DROP TABLE IF EXISTS C_OUTHOSTEMPMEDORDEXEC CASCADE;

@@ -175,10 +175,10 @@ namespace EntityDAO.His.Doctor
 				string strSql = "SELECT CHILDNO,CURRENTINHOSMARK,INHOSID,PAGENO,PARENTNO,ROWNO" +
 								" FROM C_TEMPDOCADVICECONPRT " + 
 								" WHERE " + 
-								" INHOSID=@INHOSIDand" + 
-								"CURRENTINHOSMARK=@CURRENTINHOSMARKand" + 
-								"PARENTNO=@PARENTNOand" + 
-								"CHILDNO=@CHILDNOand" + 
+								" INHOSID=@INHOSID and " + 
+								"CURRENTINHOSMARK=@CURRENTINHOSMARK and " + 
+								"PARENTNO=@PARENTNO and " + 
+								"CHILDNO=@CHILDNO and " + 
 								"ROWNO=@ROWNO";
 				QueryParameterCollection col = new QueryParameterCollection(5);
 				col.Add("@INHOSID",strKeyValue);

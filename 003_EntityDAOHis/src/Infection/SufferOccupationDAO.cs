@@ -145,7 +145,7 @@ namespace EntityDAO.His.Infection
             {
                 string strSql = string.Empty ;
 
-               strSql="SELECT OCCUPATIONID,REPORTID FROM IF_SUFFEROCCUPATION  WHERE  OCCUPATIONID=@OCCUPATIONIDandREPORTID=@REPORTID" ;
+               strSql="SELECT OCCUPATIONID,REPORTID FROM IF_SUFFEROCCUPATION  WHERE  OCCUPATIONID=@OCCUPATIONID and REPORTID=@REPORTID" ;
 			   
 			   QueryParameterCollection parameters = new QueryParameterCollection(2);
 				parameters.Add("@OCCUPATIONID", strKeyValue);

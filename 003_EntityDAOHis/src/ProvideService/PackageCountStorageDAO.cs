@@ -233,7 +233,7 @@ namespace EntityDAO.His.ProvideService
             try
             {
                 string sqlString = "SELECT AMOUNT,OFFICEID,PACKAGEID,PUTPLACE,STORAGELOWERLIMIT,STORAGEUPERLIMIT FROM PRS_PACKAGECOUNTSTORAGE  WHERE  OFFICEID=@OFFICEID" +
-                    "andPACKAGEID=@PACKAGEID";
+                    " and PACKAGEID=@PACKAGEID";
                 QueryParameterCollection qc = new QueryParameterCollection(2);
                 qc.Add("@OFFICEID", strKeyValue);
                 qc.Add("@PACKAGEID", strKeyValue);

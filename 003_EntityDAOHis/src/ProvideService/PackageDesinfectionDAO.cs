@@ -156,7 +156,7 @@ namespace EntityDAO.His.ProvideService
                 // The two string pieces join with no space between them, giving
                 // "@OFFICEIDandPACKAGEID".
                 string sqlString="SELECT AMOUNT,DESINFECTIONSOURCE,MONEY,OFFICEID,OPERATEDATE,OPERATORID,PACKAGEID FROM PRS_PACKAGEDESINFECTION  WHERE  OFFICEID=@OFFICEID"
-                 +"andPACKAGEID=@PACKAGEID";
+                 +" and PACKAGEID=@PACKAGEID";
                 
                 QueryParameterCollection queryParam=new QueryParameterCollection(2);
                 // The same single value is bound to both key columns.

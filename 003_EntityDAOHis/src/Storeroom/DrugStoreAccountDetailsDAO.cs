@@ -1347,6 +1347,7 @@ namespace EntityDAO.His.Storeroom
                    + "and T_OUT_STOREROOM.ACCEPTUNITID = T_OFFICE.OFFICEID and T_OFFICE.OFFICETYPE not in('药房','药库','二级库') and T_OUT_STOREROOM.OUTSTORAGESTATE = 1 "
                    +"and T_OUT_STOREROOM.AuditingTime between :STARTTIME and :ENDTIME "//允许销账，包括调剂出库且对方是科室
                    + "group by t_codex.leechdomclass,t_codex.DosageType" ;//科室
+                    aCol.Add(":STROEROOMID", stroeroomId);
                 }
                 // These three parameters are shared by both branches, so they are added after the
                 // if.
