@@ -42,6 +42,23 @@ CREATE OR REPLACE FUNCTION posstr(text, text) RETURNS integer LANGUAGE sql IMMUT
 CREATE OR REPLACE FUNCTION db2_like(integer, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text LIKE $2 $$;
 DROP OPERATOR IF EXISTS ~~ (integer, text);
 CREATE OPERATOR ~~ (LEFTARG = integer, RIGHTARG = text, FUNCTION = db2_like);
+-- A string compared with a number (=, <>, <, <=, >, >=), which DB2 compares as numbers, the string cast
+-- to DECFLOAT (T_OFFICE.OFFICEID = H_LEAVEHOSLEECHDOM_RECORD.STOREROOMID). numeric takes every integer
+-- type and text every string type, so each such comparison finds the one operator.
+DO $do$
+DECLARE
+    op text[];
+BEGIN
+    FOREACH op SLICE 1 IN ARRAY ARRAY[['=', 'eq'], ['<>', 'ne'], ['<', 'lt'], ['<=', 'le'], ['>', 'gt'], ['>=', 'ge']] LOOP
+        EXECUTE format('CREATE OR REPLACE FUNCTION db2_%s(numeric, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 %s $2::numeric $$', op[2], op[1]);
+        EXECUTE format('CREATE OR REPLACE FUNCTION db2_%s(text, numeric) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1::numeric %s $2 $$', op[2], op[1]);
+        EXECUTE format('DROP OPERATOR IF EXISTS %s (numeric, text)', op[1]);
+        EXECUTE format('DROP OPERATOR IF EXISTS %s (text, numeric)', op[1]);
+        EXECUTE format('CREATE OPERATOR %s (LEFTARG = numeric, RIGHTARG = text, FUNCTION = db2_%s)', op[1], op[2]);
+        EXECUTE format('CREATE OPERATOR %s (LEFTARG = text, RIGHTARG = numeric, FUNCTION = db2_%s)', op[1], op[2]);
+    END LOOP;
+END
+$do$;
 CREATE OR REPLACE FUNCTION round(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT round($1::numeric, $2)::double precision $$;
 CREATE OR REPLACE FUNCTION trunc(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS $$ SELECT trunc($1::numeric, $2)::double precision $$;
 
