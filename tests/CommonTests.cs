@@ -248,5 +248,23 @@ namespace Tests
             goods.insertEntity(input);
             Assert.Equal("00001", goods.FindAll().Tables["O_OPERATIONGOODS"].Rows[0]["OPERATIONGOODSNO"]);
         }
+
+        [Fact]
+        public void InHosModeIsFoundByItsKey()
+        {
+            string name = "步行" + (DateTime.Now.Ticks / 10000 % 100000);
+            InHosModeData mode = new InHosModeData();
+            DataRow row = mode.Tables["H_INHOS_MODE"].NewRow();
+            row["INHOSMODEID"] = "new";
+            row["INHOSMODE"] = name;
+            mode.Tables["H_INHOS_MODE"].Rows.Add(row);
+            InHosModeFacade modes = server.Get<InHosModeFacade>();
+            modes.insertEntity(mode);
+            object id = modes.FindAll().Tables["H_INHOS_MODE"].Select("INHOSMODE='" + name + "'")[0]["INHOSMODEID"];
+
+            DataTable found = modes.FindByPrimaryKey(id).Tables["H_INHOS_MODE"];
+            Assert.Single(found.Rows);
+            Assert.Equal(name, found.Rows[0]["INHOSMODE"]);
+        }
     }
 }

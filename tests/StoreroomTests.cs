@@ -151,6 +151,19 @@ namespace Tests
         }
 
         [Fact]
+        public void StockIsListedByTheOfficeWhoseIdTheStorageHoldsAsANumber()
+        {
+            int room = (int)(DateTime.Now.Ticks / 10000 % 1000000);
+            string drug = Room();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE,OFFICETYPE) VALUES (@P0,@P1,'药房')", room.ToString(), "药房" + room);
+            ServerFixture.Put("INSERT INTO T_TWO_STORAGE (LEECHDOMNO,DRUGSTOREID,BUYPRICE,AMOUNT) VALUES (@P0,@P1,2,30)", drug, room);
+
+            DataTable stock = server.Get<InStoreRoomFacade>().FindStockByLeechdomNO(drug).Tables[0];
+            Assert.Single(stock.Rows);
+            Assert.Equal("药房" + room, stock.Rows[0]["OFFICE"]);
+        }
+
+        [Fact]
         public void RequisitionIsInvalidatedAndATransferOneFailsVerification()
         {
             string dept = Room();

@@ -42,6 +42,9 @@ namespace IBM.Data.DB2
             Rule(@"\bOPTIMIZE\s+FOR\s+\d+\s+ROWS?\b", ""),
             // The tables live in PostgreSQL's default schema
             Rule(@"\bDB2ADMIN\.", ""),
+            // A parameter marker with a blank after its colon (": INHOSMODEID", which DB2DataAccess makes
+            // "@ INHOSMODEID"): DB2 has no @ operator, so the name belongs to the marker
+            Rule(@"@\s+(?=[A-Za-z_])", "@"),
             // A column named CHECK, a word PostgreSQL reserves (the schema quotes it too); a parameter @CHECK stays
             Rule(@"(?<![\w""@:])CHECK\b(?!\s*\()", "\"check\""),
             // DB2 takes the ideographic space for a blank
