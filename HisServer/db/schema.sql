@@ -4685,7 +4685,7 @@ CREATE TABLE I_ITEMRELATIONYP (
 
 DROP TABLE IF EXISTS I_ITEMRELATIONZL CASCADE;
 CREATE TABLE I_ITEMRELATIONZL (
-    MEDICARETYPE varchar,
+    MEDICARETYPE integer,
     ITEMIDHIS varchar,
     ITEMIDMED varchar,
     OPID varchar,
@@ -7564,7 +7564,7 @@ CREATE TABLE T_CODEX_DETAIL (
     CUSTOMNO varchar,
     MEDICARETYPE varchar,
     EXECTYPE varchar,
-    SPEC varchar,
+    SPEC numeric,
     TOPBUYPRICE numeric,
     TOPWHOLESALEPRICE numeric,
     TOPRETAILPRICE numeric,
@@ -9716,7 +9716,7 @@ CREATE TABLE YB_FWSS_INFO (
     SFLB varchar,
     WBZJM varchar,
     XMDJ varchar,
-    MEDICARETYPE varchar
+    MEDICARETYPE integer
 );
 
 DROP TABLE IF EXISTS YB_HNJSMED CASCADE;
@@ -9866,7 +9866,7 @@ CREATE TABLE YB_YP_INFO (
 DROP TABLE IF EXISTS YB_ZL_INFO CASCADE;
 CREATE TABLE YB_ZL_INFO (
     XMBM varchar,
-    MEDICARETYPE varchar,
+    MEDICARETYPE integer,
     DW varchar,
     FLAG varchar,
     GG varchar,
@@ -10137,7 +10137,7 @@ CREATE TABLE D_SUMMARY_INFO (
     SUMMARY varchar,
     INHOSINVOICEID varchar,
     ROLLTYPE integer,
-    MEDICAREPRICEFIXING varchar,
+    MEDICAREPRICEFIXING numeric,
     LEECHDOMDETAILNO varchar,
     A varchar,
     UNIT varchar,
@@ -10153,7 +10153,7 @@ CREATE TABLE D_SUMMARY_INFO (
     M numeric,
     SUBJECTID varchar,
     STOPFLAG integer,
-    FIXEDPRICE varchar,
+    FIXEDPRICE integer,
     TYPE integer,
     CHECKITEM varchar,
     EXPLAIN1 varchar,

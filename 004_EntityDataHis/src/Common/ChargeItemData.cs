@@ -80,7 +80,7 @@ namespace EntityData.His.Common
 			table.Columns.Add(D_SUMMARY_INFO_ITEMID, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_SUMMARY, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_INHOSINVOICEID, typeof(string));
-			table.Columns.Add(D_SUMMARY_INFO_MEDICAREPRICEFIXING, typeof(string));
+			table.Columns.Add(D_SUMMARY_INFO_MEDICAREPRICEFIXING, typeof(decimal));
 			table.Columns.Add(D_SUMMARY_INFO_TRADENAME, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_TOPRETAILPRICE, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_LEECHDOMDETAILNO, typeof(string));
@@ -98,7 +98,7 @@ namespace EntityData.His.Common
 			table.Columns.Add(D_SUMMARY_INFO_SUBJECTID, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_CURRENCYNAME, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_SPECS, typeof(string));
-			table.Columns.Add(D_SUMMARY_INFO_FIXEDPRICE, typeof(string));
+			table.Columns.Add(D_SUMMARY_INFO_FIXEDPRICE, typeof(int));
 			table.Columns.Add(D_SUMMARY_INFO_TYPE, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_CHECKITEM, typeof(string));
 			table.Columns.Add(D_SUMMARY_INFO_EXPLAIN1, typeof(string));

@@ -40,7 +40,7 @@ namespace EntityData.His.Medicare
 		private void BuildDataTables()
 		{
 			table = new DataTable("I_ITEMRELATIONZL");
-			table.Columns.Add(I_ITEMRELATIONZL_MEDICARETYPE, typeof(string));
+			table.Columns.Add(I_ITEMRELATIONZL_MEDICARETYPE, typeof(int));
 			table.Columns.Add(I_ITEMRELATIONZL_ITEMIDHIS, typeof(string));
 			table.Columns.Add(I_ITEMRELATIONZL_ITEMIDMED, typeof(string));
 			table.Columns.Add(I_ITEMRELATIONZL_OPID, typeof(string));

@@ -69,7 +69,7 @@ namespace EntityData.His.Medicare
 			table.Columns.Add(YB_FWSS_INFO_SFLB, typeof(string));
 			table.Columns.Add(YB_FWSS_INFO_WBZJM, typeof(string));
 			table.Columns.Add(YB_FWSS_INFO_XMDJ, typeof(string));
-			table.Columns.Add(YB_FWSS_INFO_MEDICARETYPE, typeof(string));
+			table.Columns.Add(YB_FWSS_INFO_MEDICARETYPE, typeof(int));
 			Tables.Add(table);
 		}
 	}

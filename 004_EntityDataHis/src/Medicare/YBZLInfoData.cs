@@ -53,7 +53,7 @@ namespace EntityData.His.Medicare
 		{
 			table = new DataTable("YB_ZL_INFO");
 			table.Columns.Add(YB_ZL_INFO_XMBM, typeof(string));
-			table.Columns.Add(YB_ZL_INFO_MEDICARETYPE, typeof(string));
+			table.Columns.Add(YB_ZL_INFO_MEDICARETYPE, typeof(int));
 			table.Columns.Add(YB_ZL_INFO_DW, typeof(string));
 			table.Columns.Add(YB_ZL_INFO_FLAG, typeof(string));
 			table.Columns.Add(YB_ZL_INFO_GG, typeof(string));
