@@ -161,7 +161,7 @@ CREATE TABLE CLINICBRIEFEMR (
     TRANCONCEIT varchar,
     VISITDOCTOR varchar,
     VISITOFFICE varchar,
-    VISITTIME varchar,
+    VISITTIME timestamp,
     PROOFNOTICE varchar
 );
 
@@ -3216,7 +3216,7 @@ CREATE TABLE HIS_INSPECTION_SAMPLE (
     REQUISITION_ID varchar,
     REQUISITION_PERSON varchar,
     SAMPLE_CLASS_NAME varchar,
-    SAMPLING_TIME varchar,
+    SAMPLING_TIME timestamp,
     TEST_ORDER_NAME varchar
 );
 

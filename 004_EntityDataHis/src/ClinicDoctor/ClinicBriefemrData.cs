@@ -696,7 +696,7 @@ namespace EntityData.His.ClinicDoctor
 			}
 		}
 		
-		[ColumnMap("VISITTIME", "CLINICBRIEFEMR", DbType.String, true, "", 0)]
+		[ColumnMap("VISITTIME", "CLINICBRIEFEMR", DbType.DateTime, true, "", 0)]
 		public string VisitTime
 		{
 			get

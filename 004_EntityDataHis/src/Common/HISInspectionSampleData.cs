@@ -520,7 +520,7 @@ namespace EntityData.His.Common
 			}
 		}
 		
-		[ColumnMap("SAMPLING_TIME", "HIS_INSPECTION_SAMPLE", DbType.String, true, "", 0)]
+		[ColumnMap("SAMPLING_TIME", "HIS_INSPECTION_SAMPLE", DbType.DateTime, true, "", 0)]
 		public string Sampling_time
 		{
 			get
