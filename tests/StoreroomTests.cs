@@ -164,6 +164,19 @@ namespace Tests
         }
 
         [Fact]
+        public void InitialEntryIsAmongTheDrugsOperationsOfItsPharmacy()
+        {
+            string room = ((int)(DateTime.Now.Ticks / 10000 % 1000000) + 1000000).ToString();
+            string drug = Room();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE,OFFICETYPE) VALUES (@P0,@P1,'药房')", room, "药房" + room);
+            ServerFixture.Put("INSERT INTO T_LEECHDOM_INITIALIZE (INITIALIZENO,DRUGSTOREID,LEECHDOMNO,AMOUNT,OPERATETIME) VALUES (@P0,@P1,@P2,5,@P3)", "I" + room, room, drug, new DateTime(2026, 6, 1));
+
+            DataTable lines = server.Get<LeechdomAccountDetailFacade>().FindLeechdomOperationInfo(room, drug, "2026-01-01", "2027-01-01").Tables[0];
+            Assert.Single(lines.Rows);
+            Assert.Equal("初始录入", lines.Rows[0]["OPERATIONTYPE"]);
+        }
+
+        [Fact]
         public void RequisitionIsInvalidatedAndATransferOneFailsVerification()
         {
             string dept = Room();
