@@ -46,6 +46,9 @@ namespace IBM.Data.DB2
             Rule(@"\bOPTIMIZE\s+FOR\s+\d+\s+ROWS?\b", ""),
             // The tables live in PostgreSQL's default schema
             Rule(@"\bDB2ADMIN\.", ""),
+            // A parameter marker with a blank after its colon (": INHOSMODEID", which DB2DataAccess makes
+            // "@ INHOSMODEID"): DB2 has no @ operator, so the name belongs to the marker
+            Rule(@"@\s+(?=[A-Za-z_])", "@"),
             // DB2 takes the ideographic space for a blank
             Rule("\u3000", " "),
         };
