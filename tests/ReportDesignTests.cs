@@ -35,7 +35,7 @@ namespace Tests
         [Fact]
         public void InpatientSpendDetailTotalsRollingChargesAndNetsRefunds()
         {
-            string k = "SD" + DateTime.Now.Ticks.ToString().Substring(8);
+            string k = "1" + DateTime.Now.Ticks.ToString().Substring(10);
             DateTime day = DateTime.Today.AddHours(9);
             Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", k, "病区" + k);
             Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'自费')", k);
@@ -65,7 +65,7 @@ namespace Tests
         [Fact]
         public void InpatientSpendDetailOfAWardListsItsPatientsCharges()
         {
-            string k = "SW" + DateTime.Now.Ticks.ToString().Substring(8);
+            string k = "2" + DateTime.Now.Ticks.ToString().Substring(10);
             DateTime day = DateTime.Today.AddHours(9);
             Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", k, "病区" + k);
             Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'医保')", k);
