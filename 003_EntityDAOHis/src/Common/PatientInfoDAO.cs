@@ -623,7 +623,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                string strSql = @"SELECT DISTINCT A.*  FROM T_PATIENT_INFO A, T_REGISTER_INFO B,T_OFFICE C,H_INHOS_RECORD D  WHERE (A.DIAGNOSEID=B.DIAGNOSEID OR D.DIAGNOSEID =  A.DIAGNOSEID) AND (B.REGISTEROFFICE=C.OFFICEID OR D.INHOSOFFICE = C.OFFICE) AND C.OFFICEID=:OFFICEID";
+                string strSql = @"SELECT DISTINCT A.*  FROM T_PATIENT_INFO A, T_REGISTER_INFO B,T_OFFICE C,H_INHOS_RECORD D  WHERE (A.DIAGNOSEID=B.DIAGNOSEID OR D.DIAGNOSEID =  A.DIAGNOSEID) AND (B.REGISTEROFFICE=C.OFFICEID OR D.INHOSOFFICEID = C.OFFICEID) AND C.OFFICEID=:OFFICEID";
 
                 PatientInfoData patientInfo = new PatientInfoData();
                 QueryParameterCollection parameters = new QueryParameterCollection(1);

@@ -300,10 +300,10 @@ namespace EntityDAO.His.ProvideService
         }
 
         /// <summary>
-        /// 查询出库中心可领用包的信息，按所属科室和物品字典的所属科室
+        /// 查询出库中心可领用包的信息，按库存所属科室
         /// </summary>
         /// <param name="belongOfficeID">库存所属科室；为null时不限</param>
-        /// <param name="officeId">物品字典的所属科室；为null时不限</param>
+        /// <param name="officeId">库存所属科室（物品字典无所属科室）；为null时不限</param>
         /// <param name="strValue">拼音码、编码、自定义码或五笔码的前缀；为空时不限</param>
         public DataSet FindPackageInfo(string storeroomId, string belongOfficeID, string officeId, string strValue)
         {
@@ -321,7 +321,7 @@ namespace EntityDAO.His.ProvideService
                 }
                 if (null != officeId)
                 {
-                    strSql += " AND A.BELONGOFFICE = @OFFICEID";
+                    strSql += " AND B.BELONGOFFICEID = @OFFICEID";
                     parameters.Add("@OFFICEID", officeId);
                 }
                 if (null != strValue && strValue != string.Empty)

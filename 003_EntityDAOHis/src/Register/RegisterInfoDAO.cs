@@ -284,14 +284,14 @@ namespace EntityDAO.His.Register
                     + "T_PATIENT_INFO.ADDRESS,"
                     + "T_PATIENT_INFO.TELEPHONE,"
                     + "T_PATIENT_INFO.MOBILE,"
-                    + "T_OPERATOR.NAME,"
+                    + "T_OPERATOR.OPERATORNAME NAME,"
                     + "T_REGISTER_INFO.OPERATOR,"
                     + "T_REGISTER_INFO.BALANCESTATE from T_REGISTER_INFO,T_PATIENT_INFO,T_OFFICE,T_USERS,T_OPERATOR "
                     + "WHERE REGISTERID=:REGISTERID AND CANCELMARK=:CANCELMARK AND "
                     + "T_REGISTER_INFO.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID AND "
                     + "T_REGISTER_INFO.REGISTEROFFICE=T_OFFICE.OFFICEID AND "
                     + "T_REGISTER_INFO.DOCTOR=T_USERS.USERID AND "
-                    + "T_REGISTER_INFO.OPERATOR=T_OPERATOR.OPERATORNO";
+                    + "T_REGISTER_INFO.OPERATOR=T_OPERATOR.OPERATORID";
 
 
                 // Two bind values, both taken from strKeyValue.

@@ -35,7 +35,7 @@ namespace EntityDAO.His.Storeroom
 			try
 			{
 				param.Add(":OFFICEID",OfficeID);
-				mySql = "SELECT * FROM C_MATERIALSEXPEND_DETAIL WHERE OFFICEID = :OFFICEID ; ";
+				mySql = "SELECT * FROM C_MATERIALSEXPEND_DETAIL WHERE DRUGSTOREID = :OFFICEID ; ";
 				
 				data.ExecuteDataset(mySql,param,theData,
 					"C_MATERIALSEXPEND_DETAIL");
@@ -71,7 +71,7 @@ namespace EntityDAO.His.Storeroom
 				if(OfficeID=="-1")
 					mySql = "SELECT * FROM C_MATERIALSEXPEND_DETAIL WHERE OPERATEDATE BETWEEN :StartTime AND :EndTime; ";
 				else 
-					mySql = "SELECT * FROM C_MATERIALSEXPEND_DETAIL WHERE OFFICEID = :OFFICEID AND OPERATEDATE BETWEEN :StartTime AND :EndTime; ";
+					mySql = "SELECT * FROM C_MATERIALSEXPEND_DETAIL WHERE DRUGSTOREID = :OFFICEID AND OPERATEDATE BETWEEN :StartTime AND :EndTime; ";
 				
 				data.ExecuteDataset(mySql,param,theData,
 					"C_MATERIALSEXPEND_DETAIL");
