@@ -173,5 +173,12 @@ namespace Tests
             Assert.Empty(requisitions.FindRequestList(0, dept).Tables[0].Rows);
             Assert.Single(invalid.FindByPrimaryKey(numbers[1]).Tables["T_REQUESTINVALIDRECORD"].Rows);
         }
+
+        [Fact]
+        public void ClinicMaterialsAreFoundByTheirStoreroom()
+        {
+            ServerFixture.Put("INSERT INTO C_MATERIALSEXPEND_DETAIL (DETAILACCOUNTID,CANCELMARK,DRUGSTOREID,AMOUNT,OPERATEDATE) VALUES (@P0,0,@P1,2,@P2)", "MX1", "MS1", DateTime.Now);
+            Assert.Single(server.Get<ClinicMaterialsExpendDetailFacade>().FindByOffice("MS1").Tables["C_MATERIALSEXPEND_DETAIL"].Rows);
+        }
     }
 }
