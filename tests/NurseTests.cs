@@ -55,5 +55,15 @@ namespace Tests
             NNlearnpmanagementData found = learners.GetAll().Find(l => l.Userid == user);
             Assert.Equal("第二组", learners.GetByPrimaryKey(found.Learnpmanagementid).Group);
         }
+
+        [Fact]
+        public void LearnerFormIsFilledFromTheUsersCode()
+        {
+            string key = "NC" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,'护理部')", key);
+            ServerFixture.Put("INSERT INTO T_USERS (USERID,CODENO,USERNAME,OFFICEID) VALUES (@P0,@P0,'Nurse Li',@P0)", key);
+            DataTable user = server.Get<NNlearnpmanagementFacade>().GetDataFill(key).Tables[0];
+            Assert.Equal("护理部", user.Rows[0]["OFFICE"]);
+        }
     }
 }

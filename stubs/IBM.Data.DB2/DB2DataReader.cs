@@ -2,7 +2,8 @@
 // several readers open on one connection, which Npgsql does not, so the reader takes in the whole result
 // from the NpgsqlDataReader at once and frees the connection. Column names come back in upper case, as
 // DB2 gives unquoted names, and PostgreSQL's bigint results (COUNT, SUM of integers) as Int32, as DB2's
-// INTEGER results.
+// INTEGER results. The schema table is Npgsql's own, with those names and types, so that DataTable.Load
+// finds every column it reads (ColumnSize, IsKey, BaseTableName ...).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,6 +27,7 @@ namespace IBM.Data.DB2
             public string[] Names;
             public Type[] Types;
             public string[] TypeNames;
+            public DataTable Schema;
             public List<object[]> Rows = new List<object[]>();
         }
 
@@ -53,6 +55,16 @@ namespace IBM.Data.DB2
                         Type t = inner.GetFieldType(i);
                         result.Types[i] = t == typeof(long) ? typeof(int) : t;
                         result.TypeNames[i] = inner.GetDataTypeName(i);
+                    }
+                    result.Schema = inner.GetSchemaTable();
+                    if (result.Schema != null)
+                    {
+                        foreach (DataRow column in result.Schema.Rows)
+                        {
+                            int i = Convert.ToInt32(column["ColumnOrdinal"]);
+                            column["ColumnName"] = result.Names[i];
+                            column["DataType"] = result.Types[i];
+                        }
                     }
                     while (inner.Read())
                     {
@@ -128,17 +140,7 @@ namespace IBM.Data.DB2
 
         public override DataTable GetSchemaTable()
         {
-            DataTable schema = new DataTable("SchemaTable");
-            schema.Columns.Add("ColumnName", typeof(string));
-            schema.Columns.Add("ColumnOrdinal", typeof(int));
-            schema.Columns.Add("DataType", typeof(Type));
-            schema.Columns.Add("DataTypeName", typeof(string));
-            schema.Columns.Add("AllowDBNull", typeof(bool));
-            for (int i = 0; i < FieldCount; i++)
-            {
-                schema.Rows.Add(GetName(i), i, GetFieldType(i), GetDataTypeName(i), true);
-            }
-            return schema;
+            return Current.Schema;
         }
 
         public override object this[int ordinal]
