@@ -161,12 +161,10 @@ namespace EntityDAO.His.Clinic
 				strSql = "SELECT D_ECIPE_DETAIL.DETAILACCOUNTID,D_ECIPE_DETAIL.LEECHDOMNO,D_ECIPE_DETAIL.BATCHSERIAL,D_ECIPE_DETAIL.LEECHDOMAMOUNT,D_ECIPE_DETAIL.DRUGSTOREID,D_ECIPE_DETAIL.BUYPRICE,D_ECIPE_DETAIL.WHOLESALEPRICE,D_ECIPE_DETAIL.RETAILPRICE,D_ECIPE_DETAIL.OPERATEDATE,D_ECIPE_DETAIL.ORDERID,D_ECIPE_DETAIL.CANCELMARK FROM D_ECIPE_DETAIL WHERE DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMNO=:LEECHDOMNO AND CANCELMARK=:CANCELMARK AND BATCHSERIAL=:BATCHSERIAL";
 
 				QueryParameterCollection param = new QueryParameterCollection(4);
-				// The values bound here are the column names themselves, not key values taken from
-				// strKeyValue, which is not used.
-				param.Add(":DETAILACCOUNTID", "DETAILACCOUNTID");
-				param.Add(":LEECHDOMNO", "LEECHDOMNO");
-				param.Add(":CANCELMARK", "CANCELMARK");
-                param.Add(":BATCHSERIAL", "BATCHSERIAL");
+				param.Add(":DETAILACCOUNTID", ((System.Collections.ArrayList)strKeyValue)[0]);
+				param.Add(":LEECHDOMNO", ((System.Collections.ArrayList)strKeyValue)[1]);
+				param.Add(":CANCELMARK", ((System.Collections.ArrayList)strKeyValue)[2]);
+                param.Add(":BATCHSERIAL", ((System.Collections.ArrayList)strKeyValue)[3]);
 
 				data.ExecuteDataset(strSql, param, myDataSet, "D_ECIPE_DETAIL");
 

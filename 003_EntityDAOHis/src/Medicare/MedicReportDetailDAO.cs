@@ -164,7 +164,8 @@ namespace EntityDAO.His.Medicare
 
 				QueryParameterCollection paras = new QueryParameterCollection(1);
 
-				paras.Add("@REPORTID",strKeyValue);
+				paras.Add("@INHOSID",((ArrayList)strKeyValue)[0]);
+				paras.Add("@INHOSTIMES",((ArrayList)strKeyValue)[1]);
 
 				EntityData.His.Medicare.MedicReportDetailData ds = new EntityData.His.Medicare.MedicReportDetailData();
 
@@ -192,7 +193,8 @@ namespace EntityDAO.His.Medicare
 
 				QueryParameterCollection paras = new QueryParameterCollection(1);
 
-				paras.Add("@REPORTID",KeyValue[0]);
+				paras.Add("@INHOSID",KeyValue[0]);
+				paras.Add("@INHOSTIMES",KeyValue[1]);
 
 				EntityData.His.Medicare.MedicReportDetailData ds = new EntityData.His.Medicare.MedicReportDetailData();
 

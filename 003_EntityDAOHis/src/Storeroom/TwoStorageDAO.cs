@@ -414,7 +414,7 @@ namespace EntityDAO.His.Storeroom
                         hql += " HAVING SUM(A.AMOUNT)>0";
                     }
                     hql += " ORDER BY B.LEECHDOMNAME";
-                    parameters.Add(":PHARMACYID", yfID);
+                    parameters.Add(":DRUGSTOREID", yfID);
                     parameters.Add(":STOPFLAG", stopFlag);
 
                     parameters.Add(":UPPER", strValue.ToUpper() + "%");
