@@ -4172,7 +4172,6 @@ CREATE TABLE H_LEAVEHOS_RECORD (
     CHARGEFEE numeric,
     CHEQUEFEE numeric,
     ENTERHOSDIAGNOSE varchar,
-    OPERATEDATE timestamp,
     TENDLEVEL varchar,
     INSHOSTIMS varchar
 );
