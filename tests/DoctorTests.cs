@@ -100,9 +100,13 @@ namespace Tests
         {
             string inHosId = "A" + DateTime.Now.Ticks;
             DateTime time = new DateTime(2026, 12, 1, 8, 5, 0);
-            Put("INSERT INTO C_ANTIMICROBIALDRUGSUSEAPPLY (INHOSID,OPERATEDATE) VALUES (@P0,@P1)", inHosId, time);
+            CAntimicrobialdrugsuseapplyData apply = new CAntimicrobialdrugsuseapplyData();
+            apply.Inhosid = inHosId;
+            apply.Operatedate = time;
+            AntimicrobialDrugsUseApplyFacade applies = server.Get<AntimicrobialDrugsUseApplyFacade>();
+            Assert.Equal(1, applies.insertEntity(apply));
 
-            Assert.Single(server.Get<AntimicrobialDrugsUseApplyFacade>().selectRoleDoctor(inHosId, time).Tables[0].Rows);
+            Assert.Single(applies.selectRoleDoctor(inHosId, time).Tables[0].Rows);
         }
     }
 }
