@@ -119,7 +119,7 @@ namespace Tests
             InHosInvoiceData invoiceItem = new InHosInvoiceData();
             DataRow row = invoiceItem.Tables["T_INHOSINVOICEITEM"].NewRow();
             row["INVOICEID"] = "0";
-            row["INVOICEITEM"] = "检查 " + id;
+            row["INVOICEITEM"] = "检查" + id;
             invoiceItem.Tables["T_INHOSINVOICEITEM"].Rows.Add(row);
             InHosInvoiceFacade invoiceItems = server.Get<InHosInvoiceFacade>();
             invoiceItems.insertEntity(invoiceItem);
@@ -131,7 +131,7 @@ namespace Tests
             row["SUMMARY"] = "检查费";
             row["UNITPRICE"] = money;
             row["STOPFLAG"] = 0;
-            row["INHOSINVOICEID"] = invoiceItems.FindAll().Tables[0].Select("INVOICEITEM='检查 " + id + "'")[0]["INVOICEID"];
+            row["INHOSINVOICEID"] = invoiceItems.FindAll().Tables[0].Select("INVOICEITEM='检查" + id + "'")[0]["INVOICEID"];
             item.Tables["D_SUMMARY_INFO"].Rows.Add(row);
             items.insertEntity(item);
 
@@ -157,7 +157,7 @@ namespace Tests
             charges.Tables[0].Rows.Add(row);
             DataSet medicines = new InHosLeechdomRecordData();
             server.Get<InHosChargeDetailFacade>().insertEntity(charges, ref medicines);
-            return "检查 " + id;
+            return "检查" + id;
         }
 
         /// <summary>A patient admitted today with 800 paid in cash and 300 charged, settled through AccountBalanceFacade.</summary>
