@@ -57,13 +57,18 @@ namespace Tests
         }
 
         [Fact]
-        public void LearnerFormIsFilledFromTheUsersCode()
+        public void LearnerFormIsFilledFromTheUsersCodeAndAnAddedLearnerIsFoundByIt()
         {
             string key = "NC" + DateTime.Now.Ticks % 10000000000L;
             ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,'护理部')", key);
             ServerFixture.Put("INSERT INTO T_USERS (USERID,CODENO,USERNAME,OFFICEID) VALUES (@P0,@P0,'Nurse Li',@P0)", key);
-            DataTable user = server.Get<NNlearnpmanagementFacade>().GetDataFill(key).Tables[0];
+            NNlearnpmanagementFacade learners = server.Get<NNlearnpmanagementFacade>();
+            DataTable user = learners.GetDataFill(key).Tables[0];
             Assert.Equal("护理部", user.Rows[0]["OFFICE"]);
+            NNlearnpmanagementData learner = new NNlearnpmanagementData();
+            learner.Userid = key;
+            learners.Insert(learner);
+            Assert.Equal(key, learners.GetID(key).Tables[0].Rows[0]["USERID"]);
         }
     }
 }
