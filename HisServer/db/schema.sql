@@ -1072,7 +1072,8 @@ CREATE TABLE C_OUTHOSTEMPMEDORD (
     INVALIDTIME timestamp,
     NOTE varchar,
     PERFORMFREQ varchar,
-    MEDUSAGE varchar
+    MEDUSAGE varchar,
+    AUSECHOICE varchar
 );
 
 DROP TABLE IF EXISTS C_PATIENTINOFFICE_RECORD CASCADE;
@@ -10209,7 +10210,38 @@ CREATE TABLE E_BEUSEFORFIRSTPAGEFEE_TMP (
     INHOSID varchar,
     INHOSDATE timestamp,
     ISVOID varchar,
-    FORTYPE varchar
+    FORTYPE varchar,
+    床位费 numeric,
+    西药费 numeric,
+    中成药 numeric,
+    中草药 numeric,
+    检查费 numeric,
+    治疗费 numeric,
+    放射费 numeric,
+    手术费 numeric,
+    化验费 numeric,
+    输血费 numeric,
+    输氧费 numeric,
+    接生费 numeric,
+    婴儿费 numeric,
+    调温费 numeric,
+    陪人费 numeric,
+    尸管费 numeric,
+    伙食费 numeric,
+    理疗费 numeric,
+    检验费 numeric,
+    护理费 numeric,
+    监护费 numeric,
+    诊查费 numeric,
+    普通材料费 numeric,
+    手术材料费 numeric,
+    CT费 numeric,
+    彩超费 numeric,
+    微材费 numeric,
+    其他费 numeric,
+    其他费1 numeric,
+    其他费2 numeric,
+    其他费3 numeric
 );
 
 DROP TABLE IF EXISTS E_CHECKITEM CASCADE;
@@ -10529,7 +10561,9 @@ CREATE TABLE H_DOCTORINCOMESTATIC (
     MONEY numeric,
     WORKCOUNT numeric,
     INHOSSTATE integer,
-    OPERATEDATE timestamp
+    OPERATEDATE timestamp,
+    ACCOUNTSTYPE varchar,
+    SICKTYPE varchar
 );
 
 DROP TABLE IF EXISTS H_INHOSINCOMESTATIC CASCADE;
@@ -10539,7 +10573,9 @@ CREATE TABLE H_INHOSINCOMESTATIC (
     EXECOFFICE varchar,
     REPORTITEM varchar,
     MONEY numeric,
-    INHOSOFFICE varchar
+    INHOSOFFICE varchar,
+    ACCOUNTSTYPE varchar,
+    SICKTYPE varchar
 );
 
 DROP TABLE IF EXISTS H_INHOSPERSONPAYREPORTDETIALS CASCADE;
@@ -10955,6 +10991,15 @@ CREATE TABLE R_MEDTECHNIQUEMAINTENANCE (
     OFFICEID varchar,
     ITEMID varchar,
     REGISTERDATETIME timestamp
+);
+
+DROP TABLE IF EXISTS R_MEDTECHNIQUEOFFICEWORKLOADREPORT CASCADE;
+CREATE TABLE R_MEDTECHNIQUEOFFICEWORKLOADREPORT (
+    OFFICEID varchar,
+    ITEMNAME varchar,
+    ITEMVALUE numeric,
+    REGISTERDATETIME timestamp,
+    ITEMNO varchar
 );
 
 DROP TABLE IF EXISTS R_OUTPATIENTWORKCASEREPORT CASCADE;

@@ -215,7 +215,7 @@ namespace EntityDAO.His.Performance
 			try
 			{
 				EntityData.His.Performance.BonusGatherDetailData entitydata = new EntityData.His.Performance.BonusGatherDetailData();
-				string strSQL = "SELECT * FROM PER_BONUSGATHER_DETAIL ORDER BY BONUSID";
+				string strSQL = "SELECT * FROM PER_BONUSGATHER_DETAIL ORDER BY BONUSGATHERID";
 				
 				data.ExecuteDataset(strSQL,entitydata,"PER_BONUSGATHER_DETAIL");
 
