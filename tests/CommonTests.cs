@@ -266,5 +266,17 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal(name, found.Rows[0]["INHOSMODE"]);
         }
+
+        [Fact]
+        public void PadsOfAnOfficeCarryTheirApplyNo()
+        {
+            string k = "F" + Key();
+            ServerFixture.Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,INHOSOFFICEID) VALUES (@P0,1,@P0)", k);
+            ServerFixture.Put("INSERT INTO E_PATIENTPADRECORD (PADRECORDNO,INHOSID,CURRENTINHOSMARK,ISPIGEONHOLE,APPLYNO) VALUES (@P0,@P0,1,0,'A1')", k);
+
+            DataTable pads = server.Get<EPatientPadRecordFacade>().FindPadNameByOffice(k).Tables[0];
+            Assert.Single(pads.Rows);
+            Assert.Equal("A1", pads.Rows[0]["APPLYNO"]);
+        }
     }
 }

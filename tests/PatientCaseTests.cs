@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Data;
 using BusinessFacade.His.PatientCase.ReportCommon;
+using BusinessFacade.His.PatientCase.Report_BaseData;
 using EntityData.His.PatientCase.ReportCommon;
+using EntityData.His.PatientCase.Report_BaseData;
 using Xunit;
 
 namespace Tests
@@ -44,6 +47,27 @@ namespace Tests
             Assert.Single(loaded.Rows);
             Assert.Equal("Surgery", loaded.Rows[0]["Office"]);
             Assert.Equal("12", loaded.Rows[0]["Cases"]);
+        }
+
+        [Fact]
+        public void MedTechniqueWorkLoadIsSavedAndFoundByItemAndDate()
+        {
+            string item = "W" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2026, 11, 30);
+            MedTechniqueOfficeWorkLoadReportData load = new MedTechniqueOfficeWorkLoadReportData();
+            DataRow row = load.Tables[0].NewRow();
+            row["OFFICEID"] = "B超室";
+            row["ITEMNAME"] = "检查人次";
+            row["ITEMVALUE"] = 12m;
+            row["REGISTERDATETIME"] = day;
+            row["ITEMNO"] = item;
+            load.Tables[0].Rows.Add(row);
+            MedTechniqueOfficeWorkLoadReportFacade reports = server.Get<MedTechniqueOfficeWorkLoadReportFacade>();
+            reports.insertEntity(load);
+
+            DataTable found = reports.FindByPrimaryKey(new ArrayList { item, day }).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal(12m, found.Rows[0]["ITEMVALUE"]);
         }
 
         private static void AddField(DataSet fields, string id, string caption, int index)

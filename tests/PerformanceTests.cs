@@ -81,5 +81,15 @@ namespace Tests
             Assert.Equal(95.5m, found.Rows[0]["CONSULTVALUE"]);
             Assert.Equal("0.8", found.Rows[0]["PARAMVALUE"]);
         }
+
+        [Fact]
+        public void BonusGatherDetailsAreListedByTheirGathering()
+        {
+            string tag = "G" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO PER_BONUSGATHER_DETAIL (BONUSGATHERID,FORMSNAME) VALUES (@P0,@P1),(@P2,@P1)", tag + "2", tag, tag + "1");
+
+            DataRow[] listed = server.Get<BonusGatherDetailFacade>().FindAll().Tables["PER_BONUSGATHER_DETAIL"].Select("FORMSNAME='" + tag + "'");
+            Assert.Equal(new object[] { tag + "1", tag + "2" }, new[] { listed[0]["BONUSGATHERID"], listed[1]["BONUSGATHERID"] });
+        }
     }
 }

@@ -133,5 +133,17 @@ namespace Tests
             Assert.Equal(3, Convert.ToInt32(lines.Rows[0]["MONTH"]));
             Assert.Equal(9, Convert.ToInt32(lines.Rows[0]["DAY"]));
         }
+
+        [Fact]
+        public void SentMoneyOfAnOperatorIsSummedOverTheDays()
+        {
+            string op = "S" + Key();
+            string row = "INSERT INTO P_INHOSSENDLEECHDOM (DETAILACCOUNTID,MONEY,ECIPEOPERATORID,ECIPEOPERATEDATE) VALUES (@P0,@P1,@P0,@P2)";
+            ServerFixture.Put(row, op, 1.24m, DateTime.Now);
+            ServerFixture.Put(row, op, 1.26m, DateTime.Now);
+
+            DataRow sum = server.Get<InHosSendLeechdomFacade>().FindLeechdomStatisticInfo(op, DateTime.Today, DateTime.Today.AddDays(1)).Tables[0].Rows[0];
+            Assert.Equal(2.5m, Convert.ToDecimal(sum["TOTALMONEY"]));
+        }
     }
 }

@@ -159,5 +159,18 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(account["CANCLEINVOICE"]));
             Assert.Equal(-5m, Convert.ToDecimal(account["BACKREGISTERFEE"]));
         }
+
+        [Fact]
+        public void InHosIncomeOfAnOfficeIsTakenByAccountType()
+        {
+            string k = "I" + DateTime.Now.Ticks.ToString().Substring(10);
+            string row = "INSERT INTO H_INHOSINCOMESTATIC (INHOSOFFICE,EXECOFFICE,REPORTITEM,MONEY,INHOSSTATE,OPERATEDATE,ACCOUNTSTYPE) VALUES (@P0,@P0,'检查费',@P1,0,@P2,@P3)";
+            Put(row, k, 30m, DateTime.Now, "记帐");
+            Put(row, k, 50m, DateTime.Now, "滚动");
+
+            DataTable income = server.Get<INHOSINCOMESTATICFacade>().GetInComeStatic(DateTime.Today, DateTime.Today.AddDays(1), 1, "0", 1, 0, k).Tables[0];
+            Assert.Single(income.Rows);
+            Assert.Equal(30m, income.Rows[0]["MONEY"]);
+        }
     }
 }
