@@ -104,5 +104,35 @@ namespace Tests
             Assert.Equal(items.GetItemID(name), found.Rows[0]["ITEMNOHIS"]);
             Assert.Equal(18.5, found.Rows[0]["RETAILPRICE"]);
         }
+
+        [Fact]
+        public void ReportDetailLinesOfAStayAreDeletedAndTheOtherStaysStay()
+        {
+            string id = "RD" + DateTime.Now.Ticks % 10000000000L;
+            MedicReportDetailFacade details = server.Get<MedicReportDetailFacade>();
+            MedicReportDetailData input = new MedicReportDetailData();
+            foreach (string stay in new[] { "A", "B", "C" })
+                foreach (string name in new[] { "西药费", "检查费" })
+                {
+                    DataRow row = input.Tables["T_MEDICREPORT_DETAIL"].NewRow();
+                    row["INHOSID"] = id + stay;
+                    row["INHOSTIMES"] = 1;
+                    row["DETAILNAME"] = name;
+                    row["MONEY"] = 80m;
+                    input.Tables["T_MEDICREPORT_DETAIL"].Rows.Add(row);
+                }
+            details.insertEntity(input);
+            Func<string, DataTable> lines = stay => details.FindByPrimaryKey(new System.Collections.ArrayList { id + stay, 1 }).Tables["T_MEDICREPORT_DETAIL"];
+
+            DataSet found = details.FindByPrimaryKey(new System.Collections.ArrayList { id + "A", 1 });
+            Assert.Equal(2, found.Tables["T_MEDICREPORT_DETAIL"].Rows.Count);
+            found.Tables["T_MEDICREPORT_DETAIL"].Rows[0].Delete();
+            details.updateEntity(found);
+            Assert.Empty(lines("A").Rows);
+
+            details.deleteEntity(details.FindByPrimaryKey(new System.Collections.ArrayList { id + "B", 1 }));
+            Assert.Empty(lines("B").Rows);
+            Assert.Equal(2, lines("C").Rows.Count);
+        }
     }
 }

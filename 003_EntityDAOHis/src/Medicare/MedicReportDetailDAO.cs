@@ -88,10 +88,11 @@ namespace EntityDAO.His.Medicare
 
 						case DataRowState.Deleted:
 
-							sqlStruct.SqlString = "DELETE T_MEDICREPORT_DETAIL WHERE REPORTID=@REPORTID";
+							sqlStruct.SqlString = "DELETE T_MEDICREPORT_DETAIL WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES";
 
 							sqlStruct.ParamFields =new ParamField[]{
-																		new ParamField("@REPORTID","REPORTID")
+																		new ParamField("@INHOSID","INHOSID"),
+																		new ParamField("@INHOSTIMES","INHOSTIMES")
 																	};
 
 							// RejectChanges restores the deleted row's original values so its key
@@ -136,7 +137,8 @@ namespace EntityDAO.His.Medicare
 				sqlStruct.SqlString = "DELETE T_MEDICREPORT_DETAIL WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES";
 
 				sqlStruct.ParamFields =new ParamField[]{
-															new ParamField("@REPORTID","REPORTID")
+															new ParamField("@INHOSID","INHOSID"),
+															new ParamField("@INHOSTIMES","INHOSTIMES")
 														};
 
 				foreach(DataRow row in entityData.Tables["T_MEDICREPORT_DETAIL"].Rows)
