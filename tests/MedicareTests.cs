@@ -122,17 +122,17 @@ namespace Tests
                     input.Tables["T_MEDICREPORT_DETAIL"].Rows.Add(row);
                 }
             details.insertEntity(input);
-            Func<string, DataTable> lines = stay => details.FindByPrimaryKey(new System.Collections.ArrayList { id + stay, 1 }).Tables["T_MEDICREPORT_DETAIL"];
+            Func<string, DataSet> find = stay => details.FindByPrimaryKey(new System.Collections.ArrayList { id + stay, 1 });
 
-            DataSet found = details.FindByPrimaryKey(new System.Collections.ArrayList { id + "A", 1 });
+            DataSet found = find("A");
             Assert.Equal(2, found.Tables["T_MEDICREPORT_DETAIL"].Rows.Count);
             found.Tables["T_MEDICREPORT_DETAIL"].Rows[0].Delete();
             details.updateEntity(found);
-            Assert.Empty(lines("A").Rows);
+            Assert.Empty(find("A").Tables["T_MEDICREPORT_DETAIL"].Rows);
 
-            details.deleteEntity(details.FindByPrimaryKey(new System.Collections.ArrayList { id + "B", 1 }));
-            Assert.Empty(lines("B").Rows);
-            Assert.Equal(2, lines("C").Rows.Count);
+            details.deleteEntity(find("B"));
+            Assert.Empty(find("B").Tables["T_MEDICREPORT_DETAIL"].Rows);
+            Assert.Equal(2, find("C").Tables["T_MEDICREPORT_DETAIL"].Rows.Count);
         }
     }
 }
