@@ -303,9 +303,9 @@ namespace BusinessFacade.His.Common
             try
             {
                 BusinessRules.His.Common.EPadTemplateRules entityRules = new BusinessRules.His.Common.EPadTemplateRules();
-                // Calls the rules method FindByPadOffice with three arguments, passing status in
-                // the third position, not FindByPadOfficeAndStatus.
-                return entityRules.FindByPadOffice(padOfficeID, templateType, status);
+                // Calls the rules method FindByPadOfficeAndStatus with the office, form type and
+                // status.
+                return entityRules.FindByPadOfficeAndStatus(padOfficeID, templateType, status);
             }
             catch (Exception ex)
             {

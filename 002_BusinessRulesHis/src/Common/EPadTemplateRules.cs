@@ -366,8 +366,8 @@ namespace BusinessRules.His.Common
         }
 
         /// <summary>
-        /// Passes the status to the DAO's three-argument FindByPadOffice, not to
-        /// FindByPadOfficeAndStatus. Results therefore follow that DAO overload's rules.
+        /// Passes the office, type and status to the DAO's three-argument
+        /// FindByPadOfficeAndStatus.
         /// </summary>
         public DataSet FindByPadOfficeAndStatus(string padOfficeID, string templateType, string status)
         {
@@ -376,7 +376,7 @@ namespace BusinessRules.His.Common
             try
             {
                 EPadTemplateDAO padTemplateDAO = new EPadTemplateDAO(dataAccess);
-                return padTemplateDAO.FindByPadOffice(
+                return padTemplateDAO.FindByPadOfficeAndStatus(
                     padOfficeID,
                     templateType,status);
             }
