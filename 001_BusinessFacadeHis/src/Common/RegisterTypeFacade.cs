@@ -26,7 +26,7 @@ namespace BusinessFacade.His.Common
 			BusinessRules.His.Common.RegisterTypeRules rules = new BusinessRules.His.Common.RegisterTypeRules();
 			try
 			{				
-				return rules.FindByCustom(null);
+				return rules.FindByCustom(strValue);
 			}
 			catch(Exception e)
 			{
