@@ -36,9 +36,10 @@ namespace BusinessFacade.His.ErpPad
                 ITDoctorDetailRules rTDoctorDetail = new TDoctorDetailRules();
                return  rTDoctorDetail.Insert(entity);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return 0;
+                LogonException ex2 = new LogonException(ex.Message, ex);
+                throw ex2;
             }
         }
         /// <summary>
