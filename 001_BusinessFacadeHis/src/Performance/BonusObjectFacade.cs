@@ -6,8 +6,8 @@ using Sylatro.ExceptionManagement;
 namespace BusinessFacade.His.Performance
 {
 	/// <summary>
-	/// Only insertEntity uses BonusObjectRules. The update, delete and find methods below go to
-	/// ExpressionRules, so they act on whatever ExpressionRules stores.
+	/// The insert, update, delete and find methods below go to BonusObjectRules,
+	/// so they act on whatever BonusObjectRules stores.
 	/// </summary>
 	public class BonusObjectFacade: MarshalByRefObject
 	{
@@ -33,7 +33,7 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				ExpressionRules dictRoles = new ExpressionRules();
+				BonusObjectRules dictRoles = new BonusObjectRules();
 				dictRoles.updateEntity(entityData); 
 			}
 			catch(Exception saveData)
@@ -48,7 +48,7 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				ExpressionRules dictRoles = new ExpressionRules();
+				BonusObjectRules dictRoles = new BonusObjectRules();
 				dictRoles.deleteEntity(entityData); 
 			}
 			catch(Exception saveData)
@@ -63,7 +63,7 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				ExpressionRules dictRoles = new ExpressionRules();
+				BonusObjectRules dictRoles = new BonusObjectRules();
 				return dictRoles.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception saveData)
@@ -77,10 +77,10 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				ExpressionRules dictRoles = new ExpressionRules();
-				// The ArrayList is cast to object, so it reaches the single-key
-				// FindByPrimaryKey(object) of ExpressionRules, not a composite-key overload.
-				return dictRoles.FindByPrimaryKey((object)KeyValue);
+				BonusObjectRules dictRoles = new BonusObjectRules();
+				// The ArrayList is passed as is, so a composite-key overload of
+				// BonusObjectRules is used when one exists.
+				return dictRoles.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception saveData)
 			{
