@@ -98,5 +98,30 @@ namespace Tests
             Assert.Equal("Card holder " + typeNo, found.Rows[0]["PATIENTNAME"]);
             Assert.Equal(150m, server.Get<CardAuthorizationFacade>().FindCardBalance(diagnoseId));
         }
+
+        [Fact]
+        public void PatientOfACardIssuedInABatchIsFoundByTheCardNumber()
+        {
+            string cardId = "BC" + DateTime.Now.Ticks.ToString().Substring(8);
+            CardAuthorizationData batch = new CardAuthorizationData();
+            DataRow c = batch.Tables["T_CARD_AUTHORIZATION"].NewRow();
+            c["ACCOUNT_ID"] = "0";
+            c["CARDID"] = cardId;
+            c["PASSWORD"] = "1234";
+            c["PATIENTNAME"] = "Batch holder " + cardId;
+            c["SEX"] = "女";
+            c["OPERATOR"] = "0001";
+            c["PROVIDECARDDATE"] = new DateTime(2026, 12, 1, 9, 0, 0);
+            c["INITMONEY"] = 0m;
+            c["UNITID"] = "7";
+            c["CARDSECTION_FROM"] = cardId;
+            c["CARDSECTION_TO"] = cardId;
+            batch.Tables["T_CARD_AUTHORIZATION"].Rows.Add(c);
+            server.Get<CardAuthorizationFacade>().insertEntity_Batch(batch);
+
+            DataTable found = server.Get<BusinessFacade.His.Common.PatientInfoFacade>().FindByCardID(cardId).Tables["T_PATIENT_INFO"];
+            Assert.Single(found.Rows);
+            Assert.Equal("Batch holder " + cardId, found.Rows[0]["PATIENTNAME"]);
+        }
     }
 }

@@ -289,7 +289,7 @@ namespace BusinessRules.His.CardClubManager
 
                     nrPatientInfo = nrPatientInfoData.Tables["T_PATIENT_INFO"].NewRow();
                     nrPatientInfo["DIAGNOSEID"] = dr["DIAGNOSEID"];
-                    nrPatientInfo["CARDID"] = dr["ACCOUNT_ID"];
+                    nrPatientInfo["CARDID"] = dr["CARDID"];
                     nrPatientInfo["PATIENTNAME"] = dr["PATIENTNAME"];
                     nrPatientInfo["SEX"] = dr["SEX"];
                     nrPatientInfo["AGE"] = dr["AGE"];
