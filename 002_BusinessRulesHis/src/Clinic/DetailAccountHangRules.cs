@@ -407,6 +407,7 @@ namespace BusinessRules.His.Clinic
                 decimal leechdomAmount = 0;
                 decimal unitPrice = 0;
                 UnitToPack unitToPack = new UnitToPack();
+                bool medicineConverted = false;
 
                 CountDrugstoreDAO countDAO = new CountDrugstoreDAO(pAccess);
 
@@ -468,7 +469,7 @@ namespace BusinessRules.His.Clinic
                             // Amounts given in packs are changed to base units through UnitToPack,
                             // and the pack price is divided by the ratio. For example, a pack
                             // priced 12 with ratio 10 gives a unit price of 1.2.
-                            if (dr1["OUTPATIENTUNIT"].ToString().Trim() == "包装")
+                            if (!medicineConverted && dr1["OUTPATIENTUNIT"].ToString().Trim() == "包装")
                             {
                                 leechdomAmount = Convert.ToDecimal(unitToPack.GetUnitAmount(Convert.ToInt32(dr1["CHANGERATIO"]), Convert.ToInt32(dr1["AMOUNT"]).ToString()));
                                 unitPrice = Convert.ToDecimal(dr1["UNITPRICE"]) / Convert.ToInt32(dr1["CHANGERATIO"]);
@@ -493,6 +494,7 @@ namespace BusinessRules.His.Clinic
                                 throw new LogonException(dr1["LEECHDOMNAME"].ToString().Trim() + "库存不足!");
                             }
                         }
+                        medicineConverted = true;
                     }
                     dr.BeginEdit();
                     dr["INVOICEID"] = invoiceId;
@@ -513,11 +515,13 @@ namespace BusinessRules.His.Clinic
 
                 #endregion
 
+                // The print table is built before commit, so a failure here rolls back the whole
+                // transfer. BuildInvoice runs office lookups on this connection.
+                DataSet invoiceData = BuildInvoice(detailAccountData, pAccess);
+
                 s.Commit();
 
-                // The print table is built after commit but before the connection closes, because
-                // BuildInvoice runs office lookups on this connection.
-                return BuildInvoice(detailAccountData, pAccess);
+                return invoiceData;
             }
             catch (Exception ex)
             {
