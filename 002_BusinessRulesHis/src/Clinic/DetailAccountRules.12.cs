@@ -71,6 +71,7 @@ namespace BusinessRules.His.Clinic
             decimal rmbmoney = Convert.ToDecimal(detailAccountData.Tables[0].Compute("SUM(SELFMONEY)", ""));
             if (balance < rmbmoney)
             {
+                conn.Close();
                 throw new Exception("预交金余额不足,不能计费!");
             }
 
@@ -82,6 +83,7 @@ namespace BusinessRules.His.Clinic
             DateTime endtime = reckonAccountsTimeDAO.GetEndTime(detailAccountData.Tables[0].Rows[0]["OPERATORID"].ToString(), "门诊");
             if (endtime > operateDate)
             {
+                conn.Close();
                 throw new Exception("该时间段已经结帐，不能继续收费，请重试!");
             }
             //一票几费
