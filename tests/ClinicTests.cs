@@ -172,6 +172,78 @@ namespace Tests
         }
 
         [Fact]
+        public void SettlementPaidPartlyFromTheCardTakesOnlyTheCardPartFromTheCard()
+        {
+            string key = Key();
+            CardTypesFacade types = server.Get<CardTypesFacade>();
+            int typeNo = types.SelectCurrentItemsNo();
+            CardTypesData type = new CardTypesData();
+            Row(type, "T_CARD_TYPES", "TYPE_NO", typeNo, "TYPE_NAME", "Settle " + key, "IS_FEECHARGING_CARD", 0, "CARDKIND", 0, "ACTIVE_CONDITION", 1);
+            types.insertEntity(type);
+            CardAuthorizationData card = new CardAuthorizationData();
+            Row(card, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", "0", "TYPEID", typeNo, "DIAGNOSEID", "", "RANDOMCODE", "09", "PASSWORD", "1",
+                "PATIENTNAME", "结算病人" + key, "CIRCUIT_STATE", 0);
+            DataRow issued = server.Get<CardAuthorizationFacade>().insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0];
+            string diagnoseId = issued["DIAGNOSEID"].ToString();
+            CardAuthorizationData saving = new CardAuthorizationData();
+            Row(saving, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", issued["ACCOUNT_ID"], "CARDID", issued["CARDID"], "DIAGNOSEID", diagnoseId,
+                "ADDMONEY", 100m, "SAVINGMODE", 1m, "BUSINESSTYPE", "充值");
+            server.Get<CardSavingFacade>().insertEntity(saving);
+
+            // An unsettled registration (16) and a lab charge (16) of the patient, each on its own invoice.
+            TOfficeData office = new TOfficeData();
+            office.Officeid = "J" + key;
+            office.Office = "检验科" + key;
+            server.Get<TOfficeFacade>().Insert(office);
+            Put("INSERT INTO T_REGISTER_INFO (REGISTERID,DIAGNOSEID,REGISTEROFFICEID,OPERATORID,OPERATEDATE,CANCELMARK,BALANCESTATE,REGISTERFEE,EXAMINEMONEY,CASECOST,CHECKFEE,BESPEAKMONEY) VALUES (@P0,@P1,@P2,'0001',@P3,0,0,5,10,1,0,0)",
+                "J" + key, diagnoseId, "J" + key, DateTime.Now);
+            Put("INSERT INTO T_USERS (USERID,USERNAME,OFFICEID) VALUES (@P0,@P1,@P2)", "U" + key, "王医生" + key, "J" + key);
+            ChargeKindData kind = new ChargeKindData();
+            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + key, "ALLOWARREARAGE", 0m, "ISNOTMEDINSURANCE", "否");
+            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
+            kinds.insertEntity(kind);
+            string kindId = kinds.HNFindKindIDByKind("自费" + key).Tables[0].Rows[0]["CHARGEKINDID"].ToString();
+            ClinicInvoiceData invoiceItem = new ClinicInvoiceData();
+            Row(invoiceItem, "T_CLINICINVOICEITEM", "INVOICEID", "new", "INVOICEITEM", "化验费" + key, "ORDERID", 1m);
+            Row(invoiceItem, "T_CLINICINVOICEITEM", "INVOICEID", "new2", "INVOICEITEM", "挂号费", "ORDERID", 2m);
+            ClinicInvoiceFacade invoiceItems = server.Get<ClinicInvoiceFacade>();
+            invoiceItems.insertEntity(invoiceItem);
+            string invoiceItemId = invoiceItems.FindAllByID().Tables[0].Select("INVOICEITEM='化验费" + key + "'")[0]["INVOICEID"].ToString();
+            ChargeItemData item = new ChargeItemData();
+            Row(item, "D_SUMMARY_INFO", "ITEMID", "new", "CHARGEITEM", "血常规" + key, "SUMMARY", "化验费", "UNIT", "次", "UNITPRICE", 16m,
+                "CLINICINVOICEID", invoiceItemId);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            items.insertEntity(item);
+            DetailAccountData lines = new DetailAccountData();
+            Row(lines, "D_DETAIL_ACCOUNT", "DETAILACCOUNTID", "1", "DIAGNOSEID", diagnoseId, "REGISTERID", "J" + key, "ITEMID", items.GetItemID("血常规" + key),
+                "SUMMARY", "化验费", "AMOUNT", 1m, "UNITPRICE", 16m, "MONEY", 16m, "SELFMONEY", 16m, "OPERATORID", "0001", "EXECOFFICEID", "J" + key,
+                "DOCTORID", "U" + key, "SICKTYPEID", kindId, "CANCELMARK", 0m, "ORDERID", "1", "PITCHON", false);
+            EcipeMedicineData medicine = new EcipeMedicineData();
+            DetailAccountFacade accounts = server.Get<DetailAccountFacade>();
+            accounts.insertEntityNoInvoice(lines, ref medicine);
+            CardAuthorizationFacade cards = server.Get<CardAuthorizationFacade>();
+            Assert.Equal(68m, cards.FindCardBalance(diagnoseId));
+
+            // The cashier settles both: 16 from the stored card and 16 as prepaid money not kept on the card.
+            Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME) VALUES (@P0,@P1)", "S" + key, "结算员" + key);
+            OperatorInvoiceData invoices = new OperatorInvoiceData();
+            Row(invoices, "T_OPERATOR_INVOICE", "ID", 0, "OPERATORID", "S" + key, "INVOICETYPE", "门诊发票", "STARTNUMBER", "0000000200",
+                "CURRNUMBER", "0000000200", "ENDNUMBER", "0000000299", "SURPLUSNUMBER", "100");
+            server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
+            DataSet charges = accounts.FindByDiagnoseID(diagnoseId, DateTime.Now);
+            Assert.Equal(2, charges.Tables[0].Rows.Count);
+            ClinicBalanceData paid = new ClinicBalanceData();
+            Row(paid, "D_CLINICBALANCE", "CLINICBALANCEID", "new", "SICKTYPEID", kindId, "INVOICEID", "0000000000", "BALANCEMODE", "预交金", "MONEY", 16m,
+                "CANCELMARK", 0, "OPERATORID", "S" + key, "ISSTOREDCARD", 1);
+            Row(paid, "D_CLINICBALANCE", "CLINICBALANCEID", "new2", "SICKTYPEID", kindId, "INVOICEID", "0000000000", "BALANCEMODE", "预交金", "MONEY", 16m,
+                "CANCELMARK", 0, "OPERATORID", "S" + key, "ISSTOREDCARD", 0);
+            decimal balance;
+            string transactionId;
+            accounts.ClinicSingleBalance(charges, paid, "S" + key, out balance, out transactionId, false);
+            Assert.Equal(84m, cards.FindCardBalance(diagnoseId));
+        }
+
+        [Fact]
         public void RegisterFeeIsListedWithAPatientsCharges()
         {
             string key = Key();

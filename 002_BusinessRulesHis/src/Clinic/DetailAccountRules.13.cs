@@ -275,10 +275,10 @@ namespace BusinessRules.His.Clinic
                 if (clinicBalanceData.Tables[0].Select("BALANCEMODE = '预交金' AND ISSTOREDCARD = 1").Length > 0)
                 {
                     decimal takeMoney;
-                    // The amount is summed over every prepaid row, not only the stored-card ones,
-                    // and is written as a negative card entry. For example, prepaid rows of 30 and
+                    // The amount is summed over the stored-card prepaid rows only, and is written
+                    // as a negative card entry. For example, stored-card prepaid rows of 30 and
                     // 20 give one entry of -50.
-                    takeMoney = Convert.ToDecimal(clinicBalanceData.Tables[0].Compute("SUM(MONEY)", "BALANCEMODE = '预交金'"));
+                    takeMoney = Convert.ToDecimal(clinicBalanceData.Tables[0].Compute("SUM(MONEY)", "BALANCEMODE = '预交金' AND ISSTOREDCARD = 1"));
 
                     // The card is identified by DIAGNOSEID of the first detail row, so all rows
                     // are expected to belong to one patient.
