@@ -432,13 +432,11 @@ namespace BusinessRules.His.Clinic
                 // printout.
                 string printInvoice = SystemInfo.SystemConfigs["门诊退费是否打印负票"].DefaultValue.Trim();
 
-                // temp is the last slot filled on the current print row. It stays valid only
-                // because rows arrive sorted by INVOICEID, so one invoice's items are consecutive.
+                // temp is the slot an item goes to. On a print row that already exists it is
+                // counted again from that row's first empty slot.
                 int temp = 1;
                 bool printmark;
                 string excecofficeid, summary, invoice, detailid, ecipenum, oldorderid;
-                // The sort on INVOICEID is required by the slot counting above. An unsorted order
-                // would mix slot counts across invoices.
                 foreach (DataRow currentRow in detailAccountData.Tables[0].Select("", "INVOICEID"))
                 {
                     if (printInvoice != "1" && currentRow["CANCELMARK"].ToString().Trim() != "0")
@@ -485,7 +483,11 @@ namespace BusinessRules.His.Clinic
                             }
                             if (printmark == false)
                             {
-                                temp++;
+                                temp = 1;
+                                while (temp <= n && !rowInvoice.IsNull("发票号" + temp))
+                                {
+                                    temp++;
+                                }
                                 // If the invoice already has n slots, the item is not placed here.
                                 // printmark stays false, so it starts another print row with the
                                 // same invoice number.
@@ -669,6 +671,7 @@ namespace BusinessRules.His.Clinic
                         continue;
                     }
 
+                    invoice = new DataSet();
                     string invoiceID = MaxOrder.GetMaxInvoiceID(dataAccess, OperatorID, "门诊发票", false, ref pieceBegin);//获得最大票据号
 
                     InvoiceUseDetailData invoiceUseDetailData = new InvoiceUseDetailData();
@@ -785,6 +788,10 @@ namespace BusinessRules.His.Clinic
 
                     // The schema is taken from the first built table, and later invoices' rows are
                     // appended into it.
+                    if (invoice.Tables.Count == 0)
+                    {
+                        throw new LogonException("发票号: " + row["INVOICEID"].ToString().Trim() + " 已重打,请重新查询!");
+                    }
                     if (invoiceData == null)//累加到返回的发票数据
                     {
                         invoiceData = invoice.Clone();
