@@ -352,7 +352,7 @@ namespace BusinessRules.His.Clinic
                         // Only the row whose first slot carries this invoice number takes the
                         // line. Slot 1 is always filled when a row is created, so "发票号1"
                         // identifies the row.
-                        if (invoiceRow["发票号1"].ToString() != invoiceID)
+                        if (merged || invoiceRow["发票号1"].ToString() != invoiceID)
                         {
                             continue;
                         }
@@ -390,12 +390,11 @@ namespace BusinessRules.His.Clinic
                         }
 
                         //追加新项目
-                        if (!merged)
+                        if (!merged && invoiceRow == invoiceTable.Rows[invoiceTable.Rows.Count - 1])
                         {
-                            // itemIndex counts item slots used on the current invoice. When it
-                            // goes past n, the line is dropped from the slots, but its payment
-                            // totals below are still added. If no invoice row matched at all,
-                            // merged stays false and a new invoice row is started below.
+                            // itemIndex counts item slots used on the last row of the current
+                            // invoice. When it goes past n, merged stays false and, as when no
+                            // invoice row matched at all, a new invoice row is started below.
                             itemIndex++;
                             if (itemIndex <= n)
                             {
@@ -411,12 +410,14 @@ namespace BusinessRules.His.Clinic
                             }
                         }
 
-                        // Payment totals are added for every matching line, even when the line was
-                        // folded into an existing slot or found no free slot. So the totals always
-                        // cover all printed lines of the invoice.
-                        invoiceRow["统筹支付"] = System.Convert.ToDouble(invoiceRow["统筹支付"]) + System.Convert.ToDouble(dr["DISCOUNTDEFRAY"]);
-                        invoiceRow["现金支付"] = System.Convert.ToDouble(invoiceRow["现金支付"]) + System.Convert.ToDouble(dr["CASHDEFRAY"]);
-                        invoiceRow["账户支付"] = System.Convert.ToDouble(invoiceRow["账户支付"]) + System.Convert.ToDouble(dr["ACCOUNTDEFRAY"]);
+                        // Payment totals are added only to the row that takes the line, whether it
+                        // was folded into an existing slot or placed in a free one.
+                        if (merged)
+                        {
+                            invoiceRow["统筹支付"] = System.Convert.ToDouble(invoiceRow["统筹支付"]) + System.Convert.ToDouble(dr["DISCOUNTDEFRAY"]);
+                            invoiceRow["现金支付"] = System.Convert.ToDouble(invoiceRow["现金支付"]) + System.Convert.ToDouble(dr["CASHDEFRAY"]);
+                            invoiceRow["账户支付"] = System.Convert.ToDouble(invoiceRow["账户支付"]) + System.Convert.ToDouble(dr["ACCOUNTDEFRAY"]);
+                        }
                         invoiceRow["医保交易号"] = dr["BALANCEMARK"];
                     }
 

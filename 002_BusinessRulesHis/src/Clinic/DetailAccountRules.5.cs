@@ -170,7 +170,7 @@ namespace BusinessRules.His.Clinic
 					{
 						// A row belongs to an invoice only through its first slot. The later slots
 						// of the same row are not compared here.
-						if (dr2["发票号1"].ToString() == invoiceId)
+						if (!alreadyInsert && dr2["发票号1"].ToString() == invoiceId)
 						{
 							for (int i = 1; i <= n; i++)
 							{
@@ -218,7 +218,7 @@ namespace BusinessRules.His.Clinic
 							// This line matched no slot, so it takes the next free one. With n =
 							// 3, the fourth distinct item of an invoice makes j = 4. It is then
 							// not placed here and falls through to start a new row.
-							if (!alreadyInsert)
+							if (!alreadyInsert && dr2 == dt.Rows[dt.Rows.Count - 1])
 							{
 								j = j + 1;
 								if (j <= n)
@@ -260,11 +260,14 @@ namespace BusinessRules.His.Clinic
 								}
 							}
 							// Payment totals add up per line, including lines merged into an
-							// existing slot. Every row whose first invoice number matches receives
-							// the addition.
-							dr2["统筹支付"] = Convert.ToDouble(dr2["统筹支付"]) + Convert.ToDouble(dr["DISCOUNTDEFRAY"]);
-							dr2["现金支付"] = Convert.ToDouble(dr2["现金支付"]) + Convert.ToDouble(dr["CASHDEFRAY"]);
-							dr2["账户支付"] = Convert.ToDouble(dr2["账户支付"]) + Convert.ToDouble(dr["ACCOUNTDEFRAY"]);
+							// existing slot. Only the row that takes the line receives the
+							// addition.
+							if (alreadyInsert)
+							{
+								dr2["统筹支付"] = Convert.ToDouble(dr2["统筹支付"]) + Convert.ToDouble(dr["DISCOUNTDEFRAY"]);
+								dr2["现金支付"] = Convert.ToDouble(dr2["现金支付"]) + Convert.ToDouble(dr["CASHDEFRAY"]);
+								dr2["账户支付"] = Convert.ToDouble(dr2["账户支付"]) + Convert.ToDouble(dr["ACCOUNTDEFRAY"]);
+							}
 							// The insurance transaction number is overwritten, so the last line
 							// read wins.
 							dr2["医保交易号"] = dr["BALANCEMARK"];
@@ -469,7 +472,7 @@ namespace BusinessRules.His.Clinic
                             }
                             // No match was found, so the line takes the next slot. Once j passes
                             // n, the line starts a new row with the same invoice number.
-                            if (!alreadyInsert)
+                            if (!alreadyInsert && dr2 == dt.Rows[dt.Rows.Count - 1])
                             {
                                 j = j + 1;
                                 if (j <= n)
@@ -558,6 +561,8 @@ namespace BusinessRules.His.Clinic
 		{
 			IDataAccess da = DataAccessFactory.instance.CreateDataAccess();
 			da.Open();
+			try
+			{
 			DetailAccountDAO detailAccountDAO = new DetailAccountDAO(da);
 			ClinicInvoiceDAO invoiceDAO = new ClinicInvoiceDAO(da);
 			DataSet dsInvoiceItem = new DataSet();
@@ -566,8 +571,7 @@ namespace BusinessRules.His.Clinic
 			dsInvoiceItem = invoiceDAO.FindAllByID();
 			DataColumn dtcol;
 			// Each item gets a pair of columns, for example 某项 and 某项自付. A duplicate INVOICEITEM
-			// name makes Columns.Add throw. This happens outside the try block, so it is not
-			// wrapped.
+			// name makes Columns.Add throw, and the exception is rethrown as LogonException.
 			foreach (DataRow aRow in dsInvoiceItem.Tables[0].Rows)
 			{
 				dtcol = new DataColumn();
@@ -636,8 +640,7 @@ namespace BusinessRules.His.Clinic
 						rowInvoice.BeginEdit();
 						// For ITEMID 01 to 04, the column is chosen by SUMMARY, so the summary
 						// text must equal an invoice item name. Otherwise indexing the row throws,
-						// and the exception is not wrapped because it happens before the try
-						// block.
+						// and the exception is rethrown as LogonException.
 						if (dr1["ITEMID"].ToString().Trim() == "01" || dr1["ITEMID"].ToString().Trim() == "02" ||
 							dr1["ITEMID"].ToString().Trim() == "03" || dr1["ITEMID"].ToString().Trim() == "04")
 						{
@@ -664,11 +667,8 @@ namespace BusinessRules.His.Clinic
 					}
 				}
 			}
-			// Only packaging the table is inside the try. The finally block still closes the
-			// connection opened at the start, but an exception thrown during the loops above
-			// leaves it open.
-			try
-			{
+			// The try covers the loops above, so the finally block closes the connection
+			// opened at the start on both success and failure.
 				DataSet newds = new DataSet();
 				newds.Tables.Add(dt);
 				return newds;
