@@ -240,13 +240,18 @@ namespace BusinessRules.His.Clinic
                 orderid = drl["ORDERID"].ToString().Trim();
             }
             // Third pass: lab-fee groups that are still unplaced are merged into each other, up to
-            // N donor groups per host.
+            // N groups per host, the host included.
             orderOfficeID = 0;
             //扩展化验项目
             foreach (DataRow drm in detailAccountData.Tables[0].Select("SUMMARY = '化验费' AND PITCHON = false and CANCELMARK = 0", "ITEMID"))
             {
                 if (Convert.ToBoolean(drm["PITCHON"]) == false)
                 {
+                    foreach (DataRow drh in detailAccountData.Tables[0].Select("ORDERID = '" + drm["ORDERID"].ToString().Trim() + "'", "ITEMID"))
+                    {
+                        drh["PITCHON"] = true;
+                    }
+                    orderOfficeID = 1;
                     // Excludes the host's own ORDERID so a group is never merged into itself.
                     foreach (DataRow dro in detailAccountData.Tables[0].Select("SUMMARY = '化验费' AND PITCHON = false and CANCELMARK = 0 and ORDERID <> '" + drm["ORDERID"].ToString().Trim() + "'", "ITEMID"))
                     {
@@ -480,6 +485,8 @@ namespace BusinessRules.His.Clinic
                         // so the item slots are filled in account order.
                         foreach (DataRow drr in detailAccountData.Tables[0].Select("INVOICEID = '" + drt["INVOICEID"].ToString().Trim() + "'", "INVOICEID,DETAILACCOUNTID"))
                         {
+                            if (bIsNegative != "1" && drr["CANCELMARK"].ToString().Trim() != "0")
+                                continue;
                             OfficeDAO officeDAO = new OfficeDAO(data);
                             PharmacyWindowDAO windowDAO = new PharmacyWindowDAO(data);
                             string windowName = "";
