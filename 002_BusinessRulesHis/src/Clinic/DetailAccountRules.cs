@@ -60,6 +60,8 @@ namespace BusinessRules.His.Clinic
             #region 业务规则验证
             IDataAccess BusinessRuleConn = DataAccessFactory.instance.CreateDataAccess();
             BusinessRuleConn.Open();
+            try
+            {
             EntityDAO.His.Common.ReckonAccountsTimeDAO recTime = new EntityDAO.His.Common.ReckonAccountsTimeDAO(BusinessRuleConn);
             DateTime dtmTime = recTime.GetEndTime(detailAccountData.Tables[0].Rows[0]["OPERATORID"].ToString(), "门诊");
             // If the operator's last outpatient settlement end time is later than now, the period
@@ -88,6 +90,13 @@ namespace BusinessRules.His.Clinic
                 }
             }
             #endregion
+
+            }
+            catch
+            {
+                BusinessRuleConn.Close();
+                throw;
+            }
 
             //存储过程事务
             SingleTransaction biz = new SingleTransaction(BusinessRuleConn);
@@ -658,12 +667,12 @@ namespace BusinessRules.His.Clinic
                 //一卡通存款操作
                 if (isEasyCardMode == "1")
                 {
-                    // When a stored-card prepayment is used, the sum of all prepayment rows is
-                    // deducted from the card as a negative amount.
+                    // When a stored-card prepayment is used, the sum of the stored-card prepayment
+                    // rows is deducted from the card as a negative amount.
                     if (clinicBalanceData.Tables[0].Select("BALANCEMODE = '预交金' AND ISSTOREDCARD = 1").Length > 0)
                     {
-                        // The sum covers every '预交金' row, not only those with ISSTOREDCARD = 1.
-                        decimal allStoredMoney = Convert.ToDecimal(clinicBalanceData.Tables[0].Compute("SUM(MONEY)", "BALANCEMODE = '预交金'"));
+                        // The sum covers only the '预交金' rows with ISSTOREDCARD = 1.
+                        decimal allStoredMoney = Convert.ToDecimal(clinicBalanceData.Tables[0].Compute("SUM(MONEY)", "BALANCEMODE = '预交金' AND ISSTOREDCARD = 1"));
 
                         BusinessRules.His.CardClubManager.CardSavingRules cardSavingRules = new BusinessRules.His.CardClubManager.CardSavingRules();
                         cardSavingRules.InsertByBalance(BusinessRuleConn, detailAccountData.Tables[0].Rows[0]["DIAGNOSEID"].ToString(), allStoredMoney * (-1), "结算", detailAccountData.Tables[0].Rows[0]["OPERATORID"].ToString(), nowTime);
