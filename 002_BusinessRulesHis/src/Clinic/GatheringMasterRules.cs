@@ -1257,11 +1257,13 @@ namespace BusinessRules.His.Clinic
 		/// </summary>
 		public void insertGathering(System.DateTime startDate,System.DateTime endDate ,DataSet dsMaster, DataSet dsInvoiceDetail)
 		{
-			// Unlike the insertEntity overloads, this method starts no SingleTransaction. The
-			// handover insert and the settlement inserts run as separate calls on the open
-			// connection, with no shared Commit or Rollback.
+			// Like the insertEntity overloads, this method starts a SingleTransaction. The
+			// handover insert and the settlement inserts run on the open connection with a
+			// shared Commit or Rollback.
 			IDataAccess da = DataAccessFactory.instance.CreateDataAccess();
 			da.Open();
+			SingleTransaction st = new SingleTransaction(da);
+			st.Begin(); 
 			//4。构造各层的类并进行操作
 			try
 			{
@@ -1294,9 +1296,11 @@ namespace BusinessRules.His.Clinic
 				// call that overload directly and skip the handover step.
 				insertGathering(da , startDate , endDate , dsMaster , dsInvoiceDetail);
 
+				st.Commit(); 
 			}
 			catch(Exception e)
 			{
+				st.Rollback();
 				throw new LogonException(e.Message , e);
 			}
 			finally
