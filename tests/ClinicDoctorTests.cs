@@ -116,5 +116,45 @@ namespace Tests
             Assert.Equal("口服" + key, listed.Rows[0]["MEDUSAGE"]);
             Assert.Equal(25m, Convert.ToDecimal(listed.Rows[0]["TOTALMONEY"]));
         }
+
+        [Fact]
+        public void CheckItemWhoseBillingLineIsChargedCannotBeRemovedFromItsRequest()
+        {
+            string key = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "K" + key, "放射科" + key);
+            ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,@P1)", "D" + key, "检查病人" + key);
+            ServerFixture.Put("INSERT INTO S_MEDORD_MAIN (MEDORDID,MEDORDNAME) VALUES (@P0,@P1)", "A" + key, "胸片" + key);
+            ServerFixture.Put("INSERT INTO S_MEDORD_MAIN (MEDORDID,MEDORDNAME) VALUES (@P0,@P1)", "B" + key, "CT" + key);
+            EntityList<CChecklistsData> request = new EntityList<CChecklistsData>();
+            foreach (string item in new[] { "A", "B" })
+            {
+                CChecklistsData check = new CChecklistsData();
+                check.Id = item + key;
+                check.Checklistno = "N" + key;
+                check.Checkitem = item + key;
+                check.Checkoffice = "K" + key;
+                check.Applyoffice = "K" + key;
+                check.Applyuser = "0001";
+                check.Applyperson = "0001";
+                check.Applytime = DateTime.Now;
+                check.Diagnoseid = "D" + key;
+                check.Registerid = "G" + key;
+                check.Amount = 1;
+                check.Unitprice = 50m;
+                check.Totalmoney = 50m;
+                request.Add(check);
+            }
+            CChecklistsFacade checks = server.Get<CChecklistsFacade>();
+            checks.Save(request);
+            ServerFixture.Put("UPDATE CLINICPHYSICIANRECIPE SET RECIPESTATE = 1 WHERE APPLYDOCNO = @P0 AND RECIPECONTENT = @P1", "N" + key, "A" + key);
+
+            request.AcceptChange();
+            request.Remove(request[0]);
+            Assert.ThrowsAny<Exception>(() => checks.Save(request));
+            DataRow[] charged = server.Get<ClinicPhysicianRecipeFacade>().GetBeforeRecipeInfo("N" + key, "检查").Tables[0].Select("RECIPECONTENT = 'A" + key + "'");
+            Assert.Single(charged);
+            Assert.Equal(1, Convert.ToInt32(charged[0]["RECIPESTATE"]));
+        }
+
     }
 }

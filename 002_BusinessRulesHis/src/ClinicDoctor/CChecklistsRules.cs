@@ -531,6 +531,16 @@ namespace BusinessRules.His.ClinicDoctor
                         foreach (CChecklistsData obj in list.DeleteList)
                         {
                             var entity = obj;
+                            DataSet ds = cPhysicianRecipeDao.FindRecipeByApplydocno(entity.Checklistno,
+                                entity.Checkitem);
+
+                            if (ds.Tables[0].Rows.Count > 0)
+                            {
+                                if (ds.Tables[0].Rows[0]["RECIPESTATE"].ToString() != "0")
+                                {
+                                    throw new Exception("该处方已经收费不能修改，请重新查询！");
+                                }
+                            }
                             dao.Delete(entity.Id);
                         }
                     }
