@@ -439,6 +439,14 @@ namespace BusinessRules.His.ClinicDoctor
                     foreach (CLaboratoryreportData entity in list.DeleteList)
                     {
                         CLaboratoryreportData lab = (CLaboratoryreportData)entity;
+                        DataSet recipeset = recipedao.FindRecipeByApplydocno(lab.Laboratoryreportno, lab.Laboratoryitem);
+                        if (recipeset.Tables[0].Rows.Count > 0)
+                        {
+                            if (recipeset.Tables[0].Rows[0]["RECIPESTATE"].ToString() != "0")
+                            {
+                                throw new Exception("该处方已经收费不能修改，请重新查询！");
+                            }
+                        }
                         dao.Delete(lab.Id);
                     }
                 }
