@@ -156,5 +156,39 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(charged[0]["RECIPESTATE"]));
         }
 
+        [Fact]
+        public void SurgeryRequestWithAllItsItemsRemovedIsSavedAndLosesItsBillingLines()
+        {
+            string key = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "S" + key, "手术室" + key);
+            ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,@P1)", "D" + key, "手术病人" + key);
+            ServerFixture.Put("INSERT INTO S_MEDORD_MAIN (MEDORDID,MEDORDNAME) VALUES (@P0,@P1)", "M" + key, "阑尾切除" + key);
+            CSurgicaldrapeData surgery = new CSurgicaldrapeData();
+            surgery.Id = "S" + key;
+            surgery.Surgicaldrapeno = "N" + key;
+            surgery.Surgicaldrape = "M" + key;
+            surgery.Surgoffice = "S" + key;
+            surgery.Applyoffice = "S" + key;
+            surgery.Applyuser = "0001";
+            surgery.Applyperson = "0001";
+            surgery.Applytime = DateTime.Now;
+            surgery.Surgdate = DateTime.Now;
+            surgery.Diagnoseid = "D" + key;
+            surgery.Registerid = "G" + key;
+            surgery.Amount = 1;
+            surgery.Unitprice = 800m;
+            surgery.Totalmoney = 800m;
+            EntityList<CSurgicaldrapeData> request = new EntityList<CSurgicaldrapeData>();
+            request.Add(surgery);
+            CSurgicaldrapeFacade surgeries = server.Get<CSurgicaldrapeFacade>();
+            surgeries.Save(request);
+            ClinicPhysicianRecipeFacade recipes = server.Get<ClinicPhysicianRecipeFacade>();
+            Assert.Single(recipes.GetBeforeRecipeInfo("N" + key, "手术").Tables[0].Rows);
+
+            request.AcceptChange();
+            request.Remove(surgery);
+            surgeries.Save(request);
+            Assert.Empty(recipes.GetBeforeRecipeInfo("N" + key, "手术").Tables[0].Rows);
+        }
     }
 }

@@ -526,6 +526,8 @@ namespace BusinessRules.His.ClinicDoctor
                         }
                     }
                     //判断是否有删除集合存在
+                    CChecklistsData firstItem = list.FirstOrDefault();
+                    string applydocno = firstItem != null ? firstItem.Checklistno : null;
                     if (list.DeleteList != null)
                     {
                         foreach (CChecklistsData obj in list.DeleteList)
@@ -542,6 +544,8 @@ namespace BusinessRules.His.ClinicDoctor
                                 }
                             }
                             dao.Delete(entity.Id);
+                            if (applydocno == null)
+                                applydocno = entity.Checklistno;
                         }
                     }
 
@@ -549,10 +553,11 @@ namespace BusinessRules.His.ClinicDoctor
                     // requesting doctor throws before any prescription line is removed.
                     var physicianRecipe = SetPhysicianRecipe(list, data);
 
-                    // Old lines are found only by the first item's Checklistno, so the list is
-                    // expected to hold one request. An empty list throws on list[0], and the
-                    // transaction is rolled back.
-                    cPhysicianRecipeDao.deleteByApplydocno(list[0].Checklistno);
+                    // Old lines are found only by the first item's Checklistno, or by the first
+                    // removed item's when the list is empty, so the list is expected to hold one
+                    // request.
+                    if (applydocno != null)
+                        cPhysicianRecipeDao.deleteByApplydocno(applydocno);
                     // Replacing rather than updating keeps line numbers contiguous after items are
                     // added or removed. The lines are reissued under a new prescription number
                     // each time this runs.

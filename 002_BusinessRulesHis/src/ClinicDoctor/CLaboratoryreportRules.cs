@@ -434,6 +434,8 @@ namespace BusinessRules.His.ClinicDoctor
 
                 // Entities removed from the list are kept in DeleteList and are deleted here as
                 // well; a null DeleteList means nothing was removed.
+                CLaboratoryreportData firstItem = list.FirstOrDefault();
+                string applydocno = firstItem != null ? firstItem.Laboratoryreportno : null;
                 if (list.DeleteList != null)
                 {
                     foreach (CLaboratoryreportData entity in list.DeleteList)
@@ -448,6 +450,8 @@ namespace BusinessRules.His.ClinicDoctor
                             }
                         }
                         dao.Delete(lab.Id);
+                        if (applydocno == null)
+                            applydocno = lab.Laboratoryreportno;
                     }
                 }
 
@@ -457,10 +461,10 @@ namespace BusinessRules.His.ClinicDoctor
                 ClinicPhysicianRecipeData recipedata = SetPhysicianRecipe(list, data);
 
                 // The old prescription lines are removed by the request number of the first list
-                // entry only, so every entity in the list is expected to share one request number.
-                // An empty list throws here, after the request rows have been written, and rolls
-                // back.
-                recipedao.deleteByApplydocno(list[0].Laboratoryreportno);
+                // entry only, or of the first removed entry when the list is empty, so every
+                // entity in the list is expected to share one request number.
+                if (applydocno != null)
+                    recipedao.deleteByApplydocno(applydocno);
                 // Insert follows delete inside the same transaction, so a failure leaves the old
                 // billing lines in place.
                 recipedao.insertEntity(recipedata);

@@ -316,17 +316,28 @@ namespace BusinessRules.His.ClinicDoctor
                         default: continue;
                     }
                 }
+                CSurgicaldrapeData firstItem = list.FirstOrDefault();
+                string applydocno = firstItem != null ? firstItem.Surgicaldrapeno : null;
                 if (list.DeleteList != null)
                 {
                     foreach (CSurgicaldrapeData item in list.DeleteList)
                     {
                         CSurgicaldrapeData data1 = item;
+                        DataSet detailds = recipeDAO.FindRecipeByApplydocno(data1.Surgicaldrapeno, data1.Surgicaldrape);
+                        if (detailds.Tables[0].Rows.Count > 0)
+                        {
+                            if (detailds.Tables[0].Rows[0]["RECIPESTATE"].ToString() != "0")
+                                throw (new Exception("该处方已经收费不能修改，请重新查询！"));
+                        }
                         dao.Delete(data1.Id);
+                        if (applydocno == null)
+                            applydocno = data1.Surgicaldrapeno;
                     }
                 }
                 //转换处方数据 01.删除原来的处方 02.储存新处方数据
                 ClinicPhysicianRecipeData dataSet = SetPhysicianRecipe(list, data);
-                recipeDAO.deleteByApplydocno(list[0].Surgicaldrapeno);
+                if (applydocno != null)
+                    recipeDAO.deleteByApplydocno(applydocno);
                 recipeDAO.insertEntity(dataSet);                            
 
                 list.AcceptChange();
