@@ -71,5 +71,36 @@ namespace Tests
             Assert.Single(onPath.Rows);
             Assert.Equal(pathId, onPath.Rows[0]["CLINICALPATHID"]);
         }
+
+        [Fact]
+        public void DeletedPathwayTakesTheClinicalTypesItWasInsertedWith()
+        {
+            string pathId = "CD" + DateTime.Now.Ticks.ToString().Substring(6);
+            CPClinicalpathData path = new CPClinicalpathData();
+            path.Clinicalpathid = pathId;
+            path.Clinicalpathname = "急性阑尾炎";
+            path.Isenable = 1;
+            EntityList<CPClinicaltypeData> typeList = new EntityList<CPClinicaltypeData>();
+            for (int i = 1; i <= 2; i++)
+            {
+                CPClinicaltypeData type = new CPClinicaltypeData();
+                type.Clinicalpathid = pathId;
+                type.Clinicaltypeid = "T" + i;
+                type.Typename = "阶段" + i;
+                type.Typeindex = i;
+                typeList.Add(type);
+            }
+            CPClinicalpathFacade paths = server.Get<CPClinicalpathFacade>();
+            paths.Insert(path, new EntityList<CPConditioninfoData>(), new EntityList<CPDischargestandardData>(),
+                new EntityList<CPPathscheduleData>(), new EntityList<CPPathformdoctorData>(),
+                new EntityList<CPDoctorcorrespondenceData>(), typeList);
+            CPClinicaltypeFacade types = server.Get<CPClinicaltypeFacade>();
+            Assert.Equal(2, types.Get("CLINICALPATHID='" + pathId + "'").Count);
+
+            paths.Delete(pathId);
+
+            Assert.Empty(paths.Get("CLINICALPATHID='" + pathId + "'"));
+            Assert.Empty(types.Get("CLINICALPATHID='" + pathId + "'"));
+        }
     }
 }

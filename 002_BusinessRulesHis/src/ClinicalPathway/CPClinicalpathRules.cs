@@ -239,6 +239,9 @@ namespace BusinessRules.His.ClinicalPathway
                 CPConditioninfoDAO conditionDao = new CPConditioninfoDAO(data);
                 conditionDao.DeletePath(clinicalpathid);
 
+                CPClinicaltypeDAO typeDao = new CPClinicaltypeDAO(data);
+                typeDao.DeletePath(clinicalpathid);
+
                 // The returned value is the result of deleting the pathway row only, not the count
                 // of linked rows removed.
                 return dao.Delete(clinicalpathid);

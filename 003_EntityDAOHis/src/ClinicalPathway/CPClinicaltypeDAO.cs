@@ -136,6 +136,23 @@ namespace EntityDAO.His.ClinicalPathway
             }
         }
 
+        public int DeletePath(string clinicalpathid)
+        {
+            try
+            {
+                string sqlStr = "DELETE FROM CP_CLINICALTYPE WHERE CLINICALPATHID=@CLINICALPATHID";
+
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@CLINICALPATHID", clinicalpathid);
+
+                return data.ExecuteNonQuery(sqlStr, parameters);
+            }
+            catch (Exception ex)
+            {
+	    		throw new LogonException(ex.Message, ex);
+            }
+        }
+
         public EntityList<CPClinicaltypeData> GetAll()
         {
             return GetAll(null, null);
