@@ -81,8 +81,14 @@ namespace BusinessRules.His.Common
             {
                 AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
 
-                // Unlike insert, update does not widen STARTTIME and ENDTIME to whole days; rows
-                // are saved with the times they carry.
+                // As on insert, update widens STARTTIME and ENDTIME to whole days before saving.
+                foreach(DataRow dr in entityData.Tables[0].Rows)
+                {
+                    if (dr.RowState == DataRowState.Deleted)
+                        continue;
+                    dr["STARTTIME"] = Convert.ToDateTime(dr["STARTTIME"]).Date.ToString("yyyy-MM-dd") + " 00:00:00";
+                    dr["ENDTIME"] = Convert.ToDateTime(dr["ENDTIME"]).Date.ToString("yyyy-MM-dd") + " 23:59:59";
+                }
                 dataAccesser.updateEntity(entityData);
 
                 //数据提交
