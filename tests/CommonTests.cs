@@ -9,6 +9,7 @@ using EntityData.His.EMRPAD;
 using EntityData.His.Inpatient;
 using Sylatro.Data;
 using SystemFramework.LoggingService;
+using SystemFramework.NewCommon;
 using Xunit;
 
 namespace Tests
@@ -265,6 +266,29 @@ namespace Tests
             DataTable found = modes.FindByPrimaryKey(id).Tables["H_INHOS_MODE"];
             Assert.Single(found.Rows);
             Assert.Equal(name, found.Rows[0]["INHOSMODE"]);
+        }
+
+        [Fact]
+        public void AntimicrobialReviewIsDeletedByItsDrug()
+        {
+            string inhosId = "AR" + Key();
+            AntimicrobialreviewsFacade reviews = server.Get<AntimicrobialreviewsFacade>();
+            foreach (string drug in new[] { "L1", "L2" })
+            {
+                AntimicrobialreviewsData review = new AntimicrobialreviewsData();
+                review.Currentinhosmark = 1;
+                review.Inhosid = inhosId;
+                review.Leechdomno = drug;
+                review.Commentperson = "王药师";
+                review.Commenttime = DateTime.Today;
+                review.Medicationtime = DateTime.Today;
+                reviews.Insert(review);
+            }
+
+            reviews.Delete(reviews.Get("INHOSID='" + inhosId + "' AND LEECHDOMNO='L1'")[0]);
+            EntityList<AntimicrobialreviewsData> left = reviews.Get("INHOSID='" + inhosId + "'");
+            Assert.Single(left);
+            Assert.Equal("L2", left[0].Leechdomno);
         }
 
         [Fact]

@@ -151,12 +151,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public int Delete(AntimicrobialreviewsData entity)
         {
-            return Delete(entity.Currentinhosmark, entity.Inhosid, entity.Commentperson, entity.Medicationtime);
+            return Delete(entity.Currentinhosmark, entity.Inhosid, entity.Leechdomno, entity.Medicationtime);
         }
 
         public int Delete(AntimicrobialreviewsData entity, int? otherConnectionStringIndex)
         {
-            int num = Delete(entity.Currentinhosmark, entity.Inhosid, entity.Commentperson, entity.Medicationtime,otherConnectionStringIndex);
+            int num = Delete(entity.Currentinhosmark, entity.Inhosid, entity.Leechdomno, entity.Medicationtime,otherConnectionStringIndex);
 
             return num;
         }
@@ -171,7 +171,7 @@ namespace BusinessRules.His.Common
             {
                 foreach (AntimicrobialreviewsData entity in list)
                 {
-                    dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Commentperson, entity.Medicationtime);
+                    dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Leechdomno, entity.Medicationtime);
                 }
 
                 return 1;
@@ -197,7 +197,7 @@ namespace BusinessRules.His.Common
                         dao.Insert(entity);
                         break;
                     case EntityState.Deleted:
-                        dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Commentperson, entity.Medicationtime);
+                        dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Leechdomno, entity.Medicationtime);
                         break;
                     default:
                         return 1;
@@ -228,7 +228,7 @@ namespace BusinessRules.His.Common
                             dao.Insert(entity);
                             break;
                         case EntityState.Deleted:
-                            dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Commentperson, entity.Medicationtime);
+                            dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Leechdomno, entity.Medicationtime);
                             break;
                         default:
                             break;
@@ -239,7 +239,7 @@ namespace BusinessRules.His.Common
                 {
                     foreach (AntimicrobialreviewsData entity in list.DeleteList)
                     {
-                        dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Commentperson, entity.Medicationtime);
+                        dao.Delete(entity.Currentinhosmark, entity.Inhosid, entity.Leechdomno, entity.Medicationtime);
                     }
                 }
                 list.AcceptChange();
