@@ -150,6 +150,44 @@ namespace Tests
         }
 
         [Fact]
+        public void ChargeItemsOfTwoBedsAreSavedTogether()
+        {
+            string office = "W" + Key();
+            TOfficeData ward = new TOfficeData();
+            ward.Officeid = office;
+            ward.Office = "外科病区" + office;
+            ward.Bedamount = 0;
+            server.Get<TOfficeFacade>().Insert(ward);
+            BedFileFacade beds = server.Get<BedFileFacade>();
+            foreach (string bedId in new[] { "01", "02" })
+            {
+                BedFileData input = new BedFileData();
+                Row(input, "H_BED_FILE", "OFFICEID", office, "BEDID", bedId, "BEDSTATE", 1m, "BEDISUSE", 0m, "ROLLITEM", "");
+                beds.insertEntity(input);
+            }
+            string name = "空调费" + Key();
+            ChargeItemData item = new ChargeItemData();
+            Row(item, "D_SUMMARY_INFO", "ITEMID", "new", "CODENO", "K" + Key(), "CHARGEITEM", name, "UNIT", "天", "UNITPRICE", 5m, "STOPFLAG", 0);
+            ChargeItemFacade items = server.Get<ChargeItemFacade>();
+            items.insertEntity(item);
+            string itemId = items.GetItemID(name);
+
+            // Both beds of the ward get the item in one save.
+            DataSet all = beds.FindByOffice(office);
+            Assert.Equal(2, all.Tables[0].Rows.Count);
+            foreach (DataRow bed in all.Tables[0].Rows)
+            {
+                bed["ROLLITEM"] = name + ";";
+                bed["ROLLITEMID"] = itemId + ";";
+            }
+            beds.updateEntity(all);
+
+            BedRollItemFacade rollItems = server.Get<BedRollItemFacade>();
+            Assert.Single(rollItems.FindRollItemByOfficeBed(office, "01").Tables[0].Select("CHARGEITEMID='" + itemId + "'"));
+            Assert.Single(rollItems.FindRollItemByOfficeBed(office, "02").Tables[0].Select("CHARGEITEMID='" + itemId + "'"));
+        }
+
+        [Fact]
         public void RegisterTypeIsNumberedAddedAndDeleted()
         {
             string name = "专家" + Key();

@@ -261,10 +261,10 @@ namespace BusinessRules.His.Common
                         foreach (object obj in itemsDS.Tables[0].Rows)//線刪除原來有的項目
                         {
                             DataRow updRow = (DataRow)obj;
-                            // A stored item is kept when its ID text appears anywhere inside the
-                            // ROLLITEMID string, since this is a substring test. Rows added in the
+                            // A stored item is kept when its ID equals, as an integer, one of the
+                            // entries of the ROLLITEMID list. Rows added in the
                             // loop above always pass it.
-                            index = itemData["ROLLITEMID"].ToString().IndexOf(updRow["CHARGEITEMID"].ToString());
+                            index = ContainsItemID(itemData["ROLLITEMID"].ToString(), updRow["CHARGEITEMID"]) ? 0 : -1;
                             if (index == -1)
                             {
                                 // Deleting a row added in this call removes it from the table
@@ -274,12 +274,11 @@ namespace BusinessRules.His.Common
                             }
 
                         }
+                        DAOBedRollItem.updateEntity(itemsDS);
                     }
                 }
 
                 DAOBedFile.updateEntity(entityData);
-
-                DAOBedRollItem.updateEntity(itemsDS);
                 
                 st.Commit();
             }
@@ -327,7 +326,10 @@ namespace BusinessRules.His.Common
                         {
                             delRow.Delete();
                         }
-                        rollOfficeData = (OfficeData)DAOOffice.FindByOfficeID(strOfficeid);
+                        if (rollOfficeData.Tables[0].Rows.Count == 0)
+                        {
+                            rollOfficeData = (OfficeData)DAOOffice.FindByOfficeID(strOfficeid);
+                        }
                         if (rollOfficeData.Tables[0].Rows.Count == 0)
                         {
                             st.Rollback();
@@ -901,9 +903,14 @@ namespace BusinessRules.His.Common
                     {
                         if (row["OFFICEID"].ToString().Trim() == bedrow["OFFICEID"].ToString().Trim() && row["BEDID"].ToString().Trim() == bedrow["BEDID"].ToString().Trim())
                         {
-                            // Every occurrence of item followed by ";" is removed from the text.
+                            // Every entry equal to item is removed from the ";"-terminated list.
                             // If the name is not present, the value stays the same.
-                            bedrow["ROLLITEM"] = bedrow["ROLLITEM"].ToString().Replace(item + ";", "");
+                            string strRollItem = ";" + bedrow["ROLLITEM"].ToString();
+                            while (strRollItem.IndexOf(";" + item + ";") != -1)
+                            {
+                                strRollItem = strRollItem.Replace(";" + item + ";", ";");
+                            }
+                            bedrow["ROLLITEM"] = strRollItem.Substring(1);
                         }
                     }
                     // Each bed's record is saved separately, inside the shared transaction.
@@ -1005,6 +1012,18 @@ namespace BusinessRules.His.Common
             {
                 da.Close();
             }
+        }
+
+        private static bool ContainsItemID(string list, object id)
+        {
+            foreach (string part in list.Split(';'))
+            {
+                if (part != "" && Convert.ToInt32(part) == Convert.ToInt32(id))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         //采集数-修改使用状态
