@@ -73,14 +73,18 @@ namespace BusinessRules.His.Common
             try
             {
                 EKnowledgeCodeDAO dao = new EKnowledgeCodeDAO(dataAccess);
+                int addedCount = 0;
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
-                    // All added rows receive the same key, because it is fetched once before the
-                    // loop; two added rows in one call share one CODENO.
+                    // The first added row receives the key fetched before the loop; each further
+                    // added row fetches its own key.
                     if (dr.RowState == DataRowState.Added)
                     {
-                        // Padding an already padded string changes nothing, so repeating this
-                        // inside the loop gives the same value each time.
+                        if (addedCount++ > 0)
+                        {
+                            strKey = EMaxValueDAO.GetMaxNo("E_KNOWLEDGECODE");
+                        }
+                        // The key is padded to 4 characters, as on insert.
                         strKey = strKey.PadLeft(4, '0');
                         dr.BeginEdit();
                         dr["CODENO"] = strKey;
