@@ -401,6 +401,8 @@ namespace BusinessRules.His.Common
 
                 if(queryFromDB.Tables[0].Rows.Count == 0)
                     patientInfo.Tables[0].Rows.Add(dr);
+                else
+                    patientInfo = (EntityData.His.Common.PatientInfoData)queryFromDB;
                 patientInfoDAO.updateEntity(patientInfo);
                 #endregion 
 
@@ -454,6 +456,8 @@ namespace BusinessRules.His.Common
 
                     if(queryFromDBin.Tables[0].Rows.Count == 0)
                         inHospatientInof.Tables[0].Rows.Add(drin);
+                    else
+                        inHospatientInof = (EntityData.His.Inpatient.InHosRecordData)queryFromDBin;
                     inHosdao.updateEntity(inHospatientInof);
 
                 }
@@ -529,8 +533,7 @@ namespace BusinessRules.His.Common
                                         drin["AGE"] = entityDataFirstPage.Tables[0].Rows[0]["AGE"] == DBNull.Value ? 0 : entityDataFirstPage.Tables[0].Rows[0]["AGE"];
                                         drin["AGEUNIT"] = entityDataFirstPage.Tables[0].Rows[0]["AGE"] == DBNull.Value ? "岁" : entityDataFirstPage.Tables[0].Rows[0]["AGEUNIT"];
                                         drin.EndEdit();
-                                        drin = entityDataFirstPage.Tables[0].Rows[0];
-                                        inHospatientInof.Tables[0].ImportRow(drin);
+                                        inHospatientInof.Tables[0].Rows.Add(drin);
                                         inHosdao.updateEntity(inHospatientInof);
                                     #endregion
 
