@@ -271,6 +271,20 @@ namespace Tests
         }
 
         [Fact]
+        public void PathologyThirdPageIsSavedAndReadBack()
+        {
+            string inhosId = "TP" + Key();
+            EPathologicalFirstPageThirdData page = new EPathologicalFirstPageThirdData();
+            Row(page, "E_PATHOLOGICALFIRSTPAGE_THIRD", "INHOSID", inhosId, "CURRENTINHOSMARK", 1, "CASEID", "C" + inhosId, "OPERATOR", "0001");
+            EPathologicalFirstPageThirdFacade pages = server.Get<EPathologicalFirstPageThirdFacade>();
+            pages.insertEntity(page);
+
+            DataTable found = pages.FindByPrimaryKey(new ArrayList { inhosId, 1 }).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("C" + inhosId, found.Rows[0]["CASEID"]);
+        }
+
+        [Fact]
         public void SystemInitialisationEmptiesTheCodeTableGivenAndRestartsItsNumbers()
         {
             // The operation goods: a code table that no other test keeps rows in.

@@ -26,6 +26,7 @@ namespace BusinessRules.His.Common {
             try {
                 EPathologicalFirstPageThirdDAO dao = new EPathologicalFirstPageThirdDAO(data);
                 dao.insertEntity(entityData);
+                trans.Commit();
             }
             catch (Exception exx) {
                 trans.Rollback();
