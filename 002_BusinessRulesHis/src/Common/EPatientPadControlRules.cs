@@ -363,6 +363,9 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
+            EntityData.His.Common.EPatientPadControlData padControlDataSet = new EntityData.His.Common.EPatientPadControlData();
+            try
+            {
             EntityDAO.His.Common.EPadControlTypeDAO padTypeDAO = new EntityDAO.His.Common.EPadControlTypeDAO(dataAccess);
             DataSet padControlTypeSet = padTypeDAO.FindAll();
             // With no control types at all, nothing is deleted or inserted, and the connection is
@@ -374,12 +377,11 @@ namespace BusinessRules.His.Common
             }
             EntityDAO.His.Inpatient.InHosRecordDAO inphosDAO = new EntityDAO.His.Inpatient.InHosRecordDAO(dataAccess);
             DataSet recordSet = inphosDAO.FindInHosInfoByInHosID(inhosid);
-            // Rows[0] is assumed present, so an unknown inhosid throws here. That happens outside
-            // the try, so it is not wrapped in the "插入病历监控数据失败" message.
+            // Rows[0] is assumed present, so an unknown inhosid throws here. The connection is
+            // closed and the error is rethrown as it is, not wrapped in the "插入病历监控数据失败" message.
             int inHosTimes = Convert.ToInt32(recordSet.Tables[0].Rows[0]["INHOSTIMES"]);
             DateTime enterOfficeDate = Convert.ToDateTime(recordSet.Tables[0].Rows[0]["ENTEROFFICEDATE"]);
             string chargeDoctorID = recordSet.Tables[0].Rows[0]["CHARGEDOCTORID"].ToString();
-            EntityData.His.Common.EPatientPadControlData padControlDataSet = new EntityData.His.Common.EPatientPadControlData();
             DataRow dr;
             foreach (DataRow contrlType in padControlTypeSet.Tables[0].Rows)
             {
@@ -414,6 +416,12 @@ namespace BusinessRules.His.Common
                     dr["ISCONTROL"] = 1;
                     padControlDataSet.Tables[0].Rows.Add(dr);
                 }
+            }
+            }
+            catch
+            {
+                dataAccess.Close();
+                throw;
             }
 
             try
@@ -506,6 +514,9 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
+            EntityData.His.Common.EPatientPadControlData padControlDataSet = new EntityData.His.Common.EPatientPadControlData();
+            try
+            {
             EntityDAO.His.Common.EPadControlTypeDAO padTypeDAO = new EntityDAO.His.Common.EPadControlTypeDAO(dataAccess);
             DataSet padControlTypeSet = padTypeDAO.FindAll();
             if (padControlTypeSet.Tables["E_PADCONTROLTYPE"].Rows.Count == 0)
@@ -520,7 +531,6 @@ namespace BusinessRules.His.Common
             int inHosTimes = Convert.ToInt32(recordSet.Tables[0].Rows[0]["INHOSTIMES"]);
             DateTime enterOfficeDate = Convert.ToDateTime(recordSet.Tables[0].Rows[0]["ENTEROFFICEDATE"]);
             string chargeDoctorID = recordSet.Tables[0].Rows[0]["CHARGEDOCTORID"].ToString();
-            EntityData.His.Common.EPatientPadControlData padControlDataSet = new EntityData.His.Common.EPatientPadControlData();
             DataRow dr;
             foreach (DataRow contrlType in padControlTypeSet.Tables[0].Rows)
             {
@@ -552,6 +562,12 @@ namespace BusinessRules.His.Common
                     dr["ISCONTROL"] = 1;
                     padControlDataSet.Tables[0].Rows.Add(dr);
                 }
+            }
+            }
+            catch
+            {
+                dataAccess.Close();
+                throw;
             }
 
             try
