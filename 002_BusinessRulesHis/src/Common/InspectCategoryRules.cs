@@ -154,9 +154,9 @@ namespace BusinessRules.His.Common
 			try
 			{
 				InspectCategoryDAO entity = new InspectCategoryDAO( dataAccess);
-				// The cast to object selects the single-key overload of the DAO, so the whole list
-				// is passed as one key value.
-				return entity.FindByPrimaryKey( (object)KeyValue);
+				// The table's key is the single column ID, so the list's one key part is
+				// passed as the key value.
+				return entity.FindByPrimaryKey( KeyValue[0]);
 			}
 			catch ( Exception ex)
 			{
