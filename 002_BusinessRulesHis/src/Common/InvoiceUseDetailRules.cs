@@ -415,7 +415,7 @@ namespace BusinessRules.His.Common
 							dr.BeginEdit();
 							dr["ID"] = strID; 
 							dr["CURRENTINVOICE"] = MaxOrder.GetMaxInvoiceID(m_DataAccess, 
-                                  dr["OPERATOR"].ToString(), dr["INVOICETYPE"].ToString(), false, ref maxSeq);
+                                  dr["OPERATORID"].ToString(), dr["INVOICETYPE"].ToString(), false, ref maxSeq);
 							// With several state-0 rows only the last one's number is returned;
 							// with none, an empty string is padded.
 							strReturn = dr["CURRENTINVOICE"].ToString();
