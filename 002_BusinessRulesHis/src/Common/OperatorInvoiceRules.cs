@@ -117,12 +117,16 @@ namespace BusinessRules.His.Common
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
             OperatorInvoiceDAO dao = new OperatorInvoiceDAO(data);
+            SingleTransaction tran = new SingleTransaction(data);
+            tran.Begin();
             try
             {
                 dao.updateEntity(EntityData);
+                tran.Commit();
             }
             catch (Exception ex)
             {
+                tran.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
