@@ -224,6 +224,32 @@ namespace Tests
         }
 
         [Fact]
+        public void OfficeLinkAddedWhileSavingTwoOperatorsIsStoredOnce()
+        {
+            string k = Key();
+            TOfficeData office = new TOfficeData();
+            office.Officeid = "O" + k;
+            office.Office = "收费处" + k;
+            office.Limitfund = 0;
+            server.Get<TOfficeFacade>().Insert(office);
+            OperatorData input = new OperatorData();
+            foreach (string id in new[] { "A" + k, "B" + k })
+            {
+                ServerFixture.Put("INSERT INTO T_OPERATOR (OPERATORID,CODENO,OPERATORNAME) VALUES (@P0,@P0,@P1)", id, "收费员" + id);
+                Row(input, "T_OPERATOR", "OPERATORID", id, "CODENO", id, "OPERATORNAME", "收费员" + id);
+            }
+            input.AcceptChanges();
+            foreach (DataRow row in input.Tables["T_OPERATOR"].Rows) row["OPERATORNAME"] = "住院收费员" + row["OPERATORID"];
+            DataTable attach = new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy();
+            attach.Rows.Add("O" + k, "A" + k);
+            input.Tables.Add(attach);
+            input.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            server.Get<OperatorFacade>().updateEntity(input);
+
+            Assert.Single(server.Get<OfficeAttachFacade>().FindByPrimaryKey(new ArrayList { "A" + k, "O" + k }).Tables[0].Rows);
+        }
+
+        [Fact]
         public void OperationLogEntryGoesIntoTheServersLog()
         {
             string text = "操作日志" + Key();

@@ -27,6 +27,7 @@ namespace BusinessRules.His.Common
             // permission DAO after the loop.
             EntityData.His.Common.OperDataPrivData operDataPriv = null;
             EntityData.His.Common.RoleDataPrivData roleDataPriv;
+            ArrayList operDataPrivList = new ArrayList();
 
 
             // Every DAO below shares this one connection, so all writes go through the single
@@ -68,6 +69,10 @@ namespace BusinessRules.His.Common
                         roleDataPriv = (EntityData.His.Common.RoleDataPrivData)roleDataPrivDao.FindARoleDataPriv(dr["ROLEID"].ToString());
                         // Loads the permission rows already stored under the new id. The role's
                         // rows are appended to this set, so it must exist before the copy loop.
+                        if (operDataPriv != null)
+                        {
+                            operDataPrivList.Add(operDataPriv);
+                        }
                         operDataPriv = (EntityData.His.Common.OperDataPrivData)operDataPrivDao.FindAOperDataPriv(newRoleId);
                         // Copies each privilege and value of the operator's role, so a new
                         // operator starts with exactly the role's data permissions.
@@ -86,8 +91,12 @@ namespace BusinessRules.His.Common
                 // Operator rows are written before permissions and office links. This order keeps
                 // the new OPERATORID in place before rows that point to it.
                 OperatorDao.updateEntity(entityData);
-                // operDataPriv holds only the permissions of the last added operator. Permission
-                // sets built for earlier rows in the loop are replaced and not saved.
+                // Permission sets built for earlier added operators are saved first; operDataPriv
+                // holds the permissions of the last added operator.
+                foreach (EntityData.His.Common.OperDataPrivData earlierPriv in operDataPrivList)
+                {
+                    operDataPrivDao.updateEntity(earlierPriv);
+                }
                 operDataPrivDao.updateEntity(operDataPriv);
                 // The office link table is copied into its own DataSet, so its DAO gets a set
                 // whose first table is T_OFFICEATTACH.
@@ -135,6 +144,7 @@ namespace BusinessRules.His.Common
             {
                 EntityDAO.His.Common.OperatorDAO OperatorDao = new EntityDAO.His.Common.OperatorDAO(CurAccess);
                 string operatorId;
+                bool officeAttachSaved = false;
                 // Deleted rows are still visited here, because a DataTable keeps them until
                 // changes are accepted.
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -172,10 +182,11 @@ namespace BusinessRules.His.Common
                     }
                     else
                     {   //修改官职关系,暂不支持插入新行
-                        // Runs once for each row that was not deleted, so the same office link
-                        // table can be written several times.
-                        if (entityData.Tables.Contains("T_OFFICEATTACH"))
+                        // Runs for the first row that was not deleted, so the office link
+                        // table is written only once.
+                        if (!officeAttachSaved && entityData.Tables.Contains("T_OFFICEATTACH"))
                         {
+                            officeAttachSaved = true;
                             DataSet officeAttach = new DataSet();
                             officeAttach.Tables.Add(entityData.Tables["T_OFFICEATTACH"].Copy());
                             // An empty office link table causes no DAO call at all.
