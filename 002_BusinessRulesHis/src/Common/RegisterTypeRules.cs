@@ -27,8 +27,8 @@ namespace BusinessRules.His.Common
             RegisterTypeDAO register = new RegisterTypeDAO(dataAccess);
             try
             {
-                // The DAO is always called with null, whatever strValue holds.
-                return register.FindByCustom(null);
+                // The DAO is called with the condition that the caller passed in strValue.
+                return register.FindByCustom(strValue);
             }
             catch (Exception e)
             {
