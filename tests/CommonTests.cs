@@ -205,6 +205,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoRolesAddedTogetherBothGetTheDataPrivileges()
+        {
+            string k = Key();
+            ServerFixture.Put("INSERT INTO T_DATA_PRIVILEGE (PRIVILEGEID,PRIVILEGE) VALUES (@P0,@P1)", "P" + k, "数据权限" + k);
+            RoleData input = new RoleData();
+            Row(input, "T_ROLE", "ROLEID", "new1", "CODENO", "A" + k, "ROLE", "护士" + k);
+            Row(input, "T_ROLE", "ROLEID", "new2", "CODENO", "B" + k, "ROLE", "药师" + k);
+            RoleFacade roles = server.Get<RoleFacade>();
+            roles.insertEntity(input);
+
+            DataRow[] added = roles.FindAll().Tables["T_ROLE"].Select("ROLE LIKE '%" + k + "'");
+            Assert.Equal(2, added.Length);
+            RoleDataPrivFacade privileges = server.Get<RoleDataPrivFacade>();
+            foreach (DataRow role in added)
+                Assert.Single(privileges.FindARoleDataPriv(role["ROLEID"]).Tables[0].Select("PRIVID='P" + k + "'"));
+        }
+
+        [Fact]
         public void OperatorIsNumberedAddedAndFoundByCode()
         {
             string code = "G" + Key();

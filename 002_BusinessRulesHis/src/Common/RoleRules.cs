@@ -60,7 +60,8 @@ namespace BusinessRules.His.Common
 
                         dr["ROLEID"] = strMaxSerialNo;
                         //查找该角色现有权限
-                        privdata = (RoleDataPrivData)m_RoleDataPrivDAO.FindARoleDataPriv((object)strMaxSerialNo);
+                        if (privdata == null)
+                            privdata = (RoleDataPrivData)m_RoleDataPrivDAO.FindARoleDataPriv((object)strMaxSerialNo);
                         //填充权限数据
                         foreach (DataRow drDataPriv in dtPrivData.Tables[0].Rows)
                         {
