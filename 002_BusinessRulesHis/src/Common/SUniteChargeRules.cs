@@ -50,11 +50,15 @@ namespace BusinessRules.His.Common
 				{
 					if(entityData.Tables[0].Rows[i].RowState.Equals(DataRowState.Added))
 					{
-						// Row i is compared with every later row of any state, not only with other
-						// Added rows. The check runs before UNITECODE is overwritten, so it
+						// Row i is compared with every later row that is not deleted, not only with
+						// other Added rows. The check runs before UNITECODE is overwritten, so it
 						// compares the codes as they arrived.
 						for(int j = i+1; j < entityData.Tables[0].Rows.Count; j++)
 						{
+							if(entityData.Tables[0].Rows[j].RowState == DataRowState.Deleted)
+							{
+								continue;
+							}
 							// The match uses trimmed strings, so "A01 " and "A01" count as equal.
 							// A DBNull field compares as an empty string.
 							if(entityData.Tables[0].Rows[i]["CODEID"].ToString().Trim().Equals(entityData.Tables[0].Rows[j]["CODEID"].ToString().Trim())

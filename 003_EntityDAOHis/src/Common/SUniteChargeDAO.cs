@@ -73,11 +73,15 @@ namespace EntityDAO.His.Common
                 fieldArray1[0x15] = new ParamField("@GROUPNUM", "GROUPNUM");
                 fieldArray1[0x16] = new ParamField("@UNITEORDER", "UNITEORDER");
                 struct2.ParamFields = fieldArray1;
-                // Each row of the table is inserted whether or not it has changed, so the caller
-                // must pass only new lines. A duplicate key fails on the first duplicate row, and
-                // the rows inserted before it stay written.
+                // Each row of the table that is not deleted is inserted whether or not it has
+                // changed, so the caller must pass only new lines. A duplicate key fails on the
+                // first duplicate row, and the rows inserted before it stay written.
                 foreach (DataRow row in entityData.Tables["S_UNITE_CHARGE"].Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
                     // A zero count is treated as failure and stops the loop at that row.
                     if (this.data.ExecuteNonQuery(row, struct2) == 0)
                     {
