@@ -111,9 +111,9 @@ namespace BusinessRules.His.Common
             try
             {
                 SummaryOfficeDAO dao = new SummaryOfficeDAO(accesser);
-                // deleteByOffice opens its own connection and is not part of tran, so its delete
-                // is not rolled back if the update below fails.
-                bool Success = this.deleteByOffice(OfficeID);
+                // The delete runs on this connection as part of tran, so it is rolled back
+                // if the update below fails.
+                bool Success = dao.deleteByOffice(OfficeID);
                 // When the delete reports false, nothing is written and the transaction is neither
                 // committed nor rolled back before the connection closes.
                 if (Success)
