@@ -718,7 +718,7 @@ namespace BusinessRules.His.DeliveryRoom
                 {
                     foreach (DataRow row in dt.Rows)
                     {
-                        string GestationalWeeks = row["GESTATIONPERIOD"] == null ? DateTime.Now.ToString()
+                        string GestationalWeeks = string.IsNullOrEmpty(row["GESTATIONPERIOD"] + "") ? DateTime.Now.ToString()
                             : row["GESTATIONPERIOD"].ToString();
                         DateTime ddrWeeks = this.GetServerDateTime();
                         if (!string.IsNullOrEmpty(row["FETALCHILDBIRTHTIME"] + ""))
@@ -808,7 +808,7 @@ namespace BusinessRules.His.DeliveryRoom
                             row["TOTALTEN"] = dtr.Rows[2]["totalScore"];
                         }
                         //当前孕周
-                        string GestationalWeeks = row["GESTATIONPERIOD"] == null ? DateTime.Now.ToString()
+                        string GestationalWeeks = string.IsNullOrEmpty(row["GESTATIONPERIOD"] + "") ? DateTime.Now.ToString()
                             : row["GESTATIONPERIOD"].ToString();
                         DateTime ddrWeeks = this.GetServerDateTime();
                         if (!string.IsNullOrEmpty(row["FETALCHILDBIRTHTIME"] + ""))
@@ -880,7 +880,7 @@ namespace BusinessRules.His.DeliveryRoom
             {
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    string GestationalWeeks = row["GESTATIONPERIOD"] == null ? DateTime.Now.ToString()
+                    string GestationalWeeks = string.IsNullOrEmpty(row["GESTATIONPERIOD"] + "") ? DateTime.Now.ToString()
                         : row["GESTATIONPERIOD"].ToString();
                     DateTime ddrWeeks = this.GetServerDateTime();
                     if (!string.IsNullOrEmpty(row["FETALCHILDBIRTHTIME"] + ""))
