@@ -42,6 +42,8 @@ namespace BusinessRules.His.Doctor
            
                 Sylatro.Data.IDataAccess access = DataAccessFactory.instance.CreateDataAccess();
                 access.Open();
+            try
+            {
                 EntityDAO.His.Inpatient.InHosRecordDAO inHosRecord = new EntityDAO.His.Inpatient.InHosRecordDAO(access);
                 // The inpatient record is looked up by the first row's INHOSID only. All rows are
                 // assumed to belong to that one patient, and the ward office found here is billed
@@ -56,8 +58,6 @@ namespace BusinessRules.His.Doctor
                     throw new Sylatro.ExceptionManagement.LogonException("住院号不存在！");
                 }
 
-            try
-            {
                 //检查，自动停止和重整医嘱都不能执行
                 EntityDAO.His.Common.DoctorAdviceGlossaryDAO DrAdvGlossaryDAO = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(access);
                 // This runs before anything is written. If a changed "auto stop" or "reorganise"
@@ -210,11 +210,10 @@ namespace BusinessRules.His.Doctor
                                         // with UpdateExectimesCZ.
                                         dr[0]["EXECTIMES"] = 1;
                                         innerdr.Delete();
-                                        // AcceptChanges drops the deleted row for good. It also
-                                        // turns every remaining Modified row into Unchanged, which
-                                        // would hide them from the later stages that only handle
-                                        // Modified rows.
-                                        entityData.AcceptChanges();
+                                        // AcceptChanges on the deleted row drops it for good and
+                                        // leaves every other row in its state, so the later stages
+                                        // that only handle Modified rows still see them.
+                                        innerdr.AcceptChanges();
                                         break;
                                     }
 
@@ -1195,7 +1194,7 @@ namespace BusinessRules.His.Doctor
                                                 // the pharmacy dispenses it. Its PAYSUM is taken
                                                 // back out of the running total so it is not charged
                                                 // twice.
-                                                if (isPharmacyCharge == "1")
+                                                if (isPharmacyCharge == "1" && ItemID != "04")
                                                 {
                                                     if (dr["ISSENDLEECHDOM"].ToString().Trim() != "1")
                                                     {
@@ -1490,7 +1489,7 @@ namespace BusinessRules.His.Doctor
                                         // With pharmacy charging on, the attached drug's PAYSUM is
                                         // removed from the total, so the pharmacy charges it when
                                         // dispensed.
-                                        if (isPharmacyCharge == "1")
+                                        if (isPharmacyCharge == "1" && ItemID != "04")
                                         {
                                             paysum = paysum - DecimalRound.Round(Convert.ToDecimal(dr1["PAYSUM"]), 2);
                                         }
