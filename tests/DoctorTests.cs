@@ -96,6 +96,46 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOrderAddedToTheListIsSavedWithTheList()
+        {
+            string inHosId = "N" + DateTime.Now.Ticks;
+            LongTermMedOrdFacade longTerm = server.Get<LongTermMedOrdFacade>();
+            longTerm.insertEntity(Order(new LongTermMedOrdData(), inHosId, "Level 1 care"), "0301", "OP1");
+            // The doctor adds one order to the list and saves the list; the change set holds only that new row.
+            DataSet added = Order(new LongTermMedOrdData(), inHosId, "Oxygen");
+            added.Tables[0].Rows[0]["PARENTNO"] = 2;
+            longTerm.updateEntity(added, "0301");
+
+            DataRow[] orders = longTerm.FindAllByInHosID(inHosId).Tables[0].Select("", "PARENTNO");
+            Assert.Equal(2, orders.Length);
+            Assert.Equal("Oxygen", orders[1]["MEDORD"]);
+        }
+
+        [Fact]
+        public void AVoidRefusedForABilledGroupLeavesTheOtherGroupsAttachedOrdersActive()
+        {
+            string inHosId = "V" + DateTime.Now.Ticks;
+            LongTermMedOrdFacade longTerm = server.Get<LongTermMedOrdFacade>();
+            longTerm.insertEntity(Order(new LongTermMedOrdData(), inHosId, "Level 1 care"), "0301", "OP1");
+            longTerm.insertEntity(Order(new LongTermMedOrdData(), inHosId, "Oxygen"), "0301", "OP1");
+            // Group 1 has an attached nursing order; group 2 has an execution that is billed already.
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,'Ward')", inHosId);
+            Put("INSERT INTO D_SUMMARY_INFO (ITEMID,SUMMARY) VALUES (@P0,'Injection fee')", inHosId);
+            Put("INSERT INTO C_LTATTMEDORD (INHOSID,CURRENTINHOSMARK,PARENTNO,ATTACHNO,ITEMNO,MEDORD,MEDORDTYPE,EXECOFFICEID,AMOUNT,UNITPRICE,PAYSUM,INVALIDMARK) VALUES (@P0,1,1,1,@P0,'Injection','护理项目',@P0,1,5,5,0)", inHosId);
+            Put("INSERT INTO C_LTMEDORDEXEC (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,EXECTIMES,DETAILACCOUNTID,EXECTYPE,EXECDATE,AMOUNT,UNITPRICE,MONEY,ISCHARGE,INVALIDMARK) VALUES (@P0,1,2,1,1,'A1','执行',@P1,1,20,20,1,0)",
+                inHosId, new DateTime(2026, 12, 6));
+
+            LongTermMedOrdData both = new LongTermMedOrdData();
+            foreach (DataRow row in longTerm.FindAllByInHosID(inHosId).Tables[0].Select("", "PARENTNO")) both.Tables[0].ImportRow(row);
+            Exception refused = Assert.ThrowsAny<Exception>(() => longTerm.InvalidMedOrd(both, "OP1"));
+            Assert.Contains("已经记账", refused.Message);
+
+            DataTable attached = server.Get<LTAttMedOrdFacade>().FindAttMedOrd(inHosId, 1).Tables[0];
+            Assert.Single(attached.Rows);
+            Assert.Equal(0, Convert.ToInt32(attached.Rows[0]["INVALIDMARK"]));
+        }
+
+        [Fact]
         public void AntimicrobialApplicationIsFoundByItsTime()
         {
             string inHosId = "A" + DateTime.Now.Ticks;

@@ -603,7 +603,7 @@ namespace BusinessRules.His.Doctor
 
 
                 //计算药品类医嘱用法
-                string inHosId = entityData.Tables[0].Rows[0]["INHOSID"].ToString();
+                string inHosId = (entityData.Tables[0].Rows.Count > 0 ? entityData.Tables[0].Rows[0] : addLTAttMedOrd.Tables[0].Rows[0])["INHOSID"].ToString();
                 System.Data.DataSet bl = myLongTermDAO.FindMedOrdByInHosID(inHosId);
 
                 if (bl.Tables[0].Rows.Count > 0)
@@ -1682,14 +1682,18 @@ namespace BusinessRules.His.Doctor
 
         /// <summary>
         /// Voids the orders in ds, and for each child 1 row also voids that group's attached
-        /// orders. Once any execution record of a group is billed, the void is refused. This method
-        /// runs without a transaction.
+        /// orders. Once any execution record of a group is billed, the void is refused. All
+        /// updates of this method run in one transaction.
         /// </summary>
         public void InvalidMedOrd(DataSet ds, string OperatorID)
         {
             Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             data.Open();
+
+            SingleTransaction tran = new SingleTransaction(data);
+
+            tran.Begin();
 
             // mark is appended to the not-voidable message at the end of this method.
             string mark = "原因";
@@ -1774,9 +1778,12 @@ namespace BusinessRules.His.Doctor
                     myLongTermDAO.updateEntity(ds);
                 }
                 else throw new LogonException("该医嘱不符合作废条件！不能作废" + mark);
+
+                tran.Commit();
             }
             catch (Exception ex)
             {
+                tran.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
