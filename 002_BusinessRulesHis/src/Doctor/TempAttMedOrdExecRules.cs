@@ -392,15 +392,14 @@ namespace BusinessRules.His.Doctor
                     DateTime nowTime = System.DateTime.Now;
                     //获取医材减库存的方式
                     string DownYCStoreMode = Sylatro.Framework.Common.SystemInfo.SystemConfigs["住院医材减库存方式"].DefaultValue.Trim();
-                    // Stock is reduced only for rows whose class is empty and whose "何时减库存"
-                    // setting is "1", or for "医材" rows whose material stock mode is "1". Class
-                    // codes such as "01" make no stock change here. Batch-numbered drugs are
-                    // reduced from their own batch, and the detail rows returned are stored as
-                    // dispensing details.
+                    // Stock is reduced only for drug rows (class other than "医材") when the "何时减库存"
+                    // setting is "1", or for "医材" rows whose material stock mode is "1".
+                    // Batch-numbered drugs are reduced from their own batch, and the detail rows
+                    // returned are stored as dispensing details.
                     foreach (DataRow drLeecDomRecord in leechDomRecord.Tables[0].Rows)
                     {
                         string MedicineBatch = drLeecDomRecord["BATCHSERIAL"].ToString();
-                        if (drLeecDomRecord["LEECHDOMCLASS"].ToString().Trim() == "")//药品减少药库存
+                        if (drLeecDomRecord["LEECHDOMCLASS"].ToString().Trim().IndexOf("医材") < 0)//药品减少药库存
                         {
                             //全院药库头药  (第一种减库存的方式  病房发药时减少库存)
                             if (SendMedicineRule == "1")
