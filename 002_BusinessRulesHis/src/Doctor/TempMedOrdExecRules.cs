@@ -69,14 +69,6 @@ namespace BusinessRules.His.Doctor
                             }
                         }
                     }
-                    //全部验证通过后修改申请单状态为"完成"
-                    foreach (DataRow insertRow in entityData.Tables[0].Rows)
-                    {
-                        ECheckRequisitionReportDAO checkDao = new ECheckRequisitionReportDAO(dataAccess);
-                        // Called for every row, whatever its order type, and runs before the
-                        // transaction opens, so it stays in place if a later step fails.
-                        checkDao.UpdateCheckfLAGByInHosIdAndParentNoAndChildNo(insertRow["INHOSID"].ToString(), Convert.ToInt32(insertRow["PARENTNO"]), Convert.ToInt32(insertRow["CHILDNO"]));
-                    }
                 }
                 else if (SystemInfo.SystemConfigs["住院检查检验申请单格式"].DefaultValue.Trim() == "2")
                 {
@@ -751,7 +743,7 @@ namespace BusinessRules.His.Doctor
                             ((DataSet)leedData).Tables[0].Rows.Add(leechRow);
                             // With pharmacy billing on, drug amounts are left out of the balance
                             // increase, and their charge rows are not inserted further down.
-                            if (isUsePharmacy == "1")     //如果使用药房记账明细，则不累加到病人费用
+                            if (isUsePharmacy == "1" && itemID != "04")     //如果使用药房记账明细，则不累加到病人费用
                             {
                                 allSum = allSum - DecimalRound.Round(Convert.ToDecimal(dtlRow["PAYSUM"]), 2);
                             }
@@ -841,16 +833,16 @@ namespace BusinessRules.His.Doctor
                         OperationInformDAO operationdao = new OperationInformDAO(dataAccess);
                         // The next operation number is the current maximum + 1, padded to 10
                         // digits, e.g. "0000000041" → "0000000042". It is read once per surgery
-                        // order before any insert, so several surgery orders in one batch can read
-                        // the same maximum.
+                        // order before any insert, so every surgery order in one batch reads the
+                        // same maximum; operationNum is added so each one gets its own number.
                         maxno = operationdao.FindMaxOperationNO();
                         if (maxno == "")
                         {
-                            maxno = "0000000001";
+                            maxno = (1 + operationNum).ToString().PadLeft(10, '0');
                         }
                         else
                         {
-                            maxint = Convert.ToInt32(maxno) + 1;
+                            maxint = Convert.ToInt32(maxno) + 1 + operationNum;
                             maxno = maxint.ToString().PadLeft(10, '0');
                         }
                         operaionRow["OPERATIONNO"] = maxno;
@@ -1063,7 +1055,7 @@ namespace BusinessRules.His.Doctor
                             leechRow["BATCHSERIAL"] = HanderRow["BATCHSERIAL"].ToString();
                             leechRow.EndEdit();
                             ((DataSet)leedData).Tables[0].Rows.Add(leechRow);
-                            if (isUsePharmacy == "1")     //如果使用药房记账明细，则不累加到病人费用
+                            if (isUsePharmacy == "1" && itemID != "04")     //如果使用药房记账明细，则不累加到病人费用
                             {
                                 allSum = allSum - DecimalRound.Round(Convert.ToDecimal(HanderRow["PAYSUM"]), 2);
                             }
@@ -1098,6 +1090,22 @@ namespace BusinessRules.His.Doctor
                 serviceTransaction.Begin();
                 try
                 {
+                    //全部验证通过后修改申请单状态为"完成"
+                    // Called for every row, whatever its order type, inside the transaction, so it
+                    // is undone if a later step fails.
+                    if (SystemInfo.SystemConfigs["住院检查检验申请单格式"].DefaultValue.Trim() == "1")
+                    {
+                        ECheckRequisitionReportDAO formCheckDao = new ECheckRequisitionReportDAO(dataAccess);
+                        foreach (DataRow insertRow in entityData.Tables[0].Rows)
+                        {
+                            formCheckDao.UpdateCheckfLAGByInHosIdAndParentNoAndChildNo(insertRow["INHOSID"].ToString(), Convert.ToInt32(insertRow["PARENTNO"]), Convert.ToInt32(insertRow["CHILDNO"]));
+                        }
+                        foreach (DataRow insertRow in lyzyTable.Rows)
+                        {
+                            formCheckDao.UpdateCheckfLAGByInHosIdAndParentNoAndChildNo(insertRow["INHOSID"].ToString(), Convert.ToInt32(insertRow["PARENTNO"]), Convert.ToInt32(insertRow["CHILDNO"]));
+                        }
+                    }
+
                     string maxAccountID = "";
                     string maxBillID = "";
                     string oldID = "";
@@ -1245,15 +1253,6 @@ namespace BusinessRules.His.Doctor
                     // are inserted. Drug charges are left to the pharmacy.
                     if (isUsePharmacy == "1")
                     {
-                        DataSet tmpds = new DataSet();
-                        tmpds = chargeTable.Clone();
-                        for (int i = 0; i < ((DataSet)chargeTable).Tables[0].Rows.Count; i++)
-                        {
-                            if (((DataSet)chargeTable).Tables[0].Rows[i]["ITEMID"].ToString().Trim() != "01" && ((DataSet)chargeTable).Tables[0].Rows[i]["ITEMID"].ToString().Trim() != "02" && ((DataSet)chargeTable).Tables[0].Rows[i]["ITEMID"].ToString().Trim() != "03")
-                            {
-                                tmpds.Tables[0].ImportRow(((DataSet)chargeTable).Tables[0].Rows[i]);
-                            }
-                        }
                         //自动生成检验号
                         if (SystemInfo.SystemConfigs["住院是否启用LIS接口"].DefaultValue.Trim() == "1")
                         {
@@ -1262,6 +1261,15 @@ namespace BusinessRules.His.Doctor
                             LisInterfaceRules rule = new LisInterfaceRules();
                             chargeTable = (InHosChargeDetailData)rule.CreateSerieNO(chargeTable, inHosTimes);
                             #endregion
+                        }
+                        DataSet tmpds = new DataSet();
+                        tmpds = chargeTable.Clone();
+                        for (int i = 0; i < ((DataSet)chargeTable).Tables[0].Rows.Count; i++)
+                        {
+                            if (((DataSet)chargeTable).Tables[0].Rows[i]["ITEMID"].ToString().Trim() != "01" && ((DataSet)chargeTable).Tables[0].Rows[i]["ITEMID"].ToString().Trim() != "02" && ((DataSet)chargeTable).Tables[0].Rows[i]["ITEMID"].ToString().Trim() != "03")
+                            {
+                                tmpds.Tables[0].ImportRow(((DataSet)chargeTable).Tables[0].Rows[i]);
+                            }
                         }
 
                         detailDao.insertEntity(tmpds);
