@@ -19,10 +19,8 @@ namespace BusinessRules.His.Doctor
     public class TempMedOrdRules
     {
         /// <summary>
-        /// Set by insertEntity from the first row of the incoming set and read by both
-        /// attached-order builders. updateEntity does not set it, so attached orders rebuilt there
-        /// use whatever the last insertEntity call on this instance left (empty on a fresh
-        /// instance, in which case ISAPPLICATION is not written).
+        /// Set by insertEntity from the first row of the incoming set, and by updateEntity from
+        /// the first modified row, and read by both attached-order builders.
         /// </summary>
         private string isapplication = string.Empty;
         public TempMedOrdRules() { }
@@ -545,6 +543,8 @@ namespace BusinessRules.His.Doctor
 
                 TempMedOrdDAO dao = new TempMedOrdDAO(data);
                 dao.deleteEntity(entityData);//先删除
+                if (attTable.Tables[0].Rows.Count > 0)
+                    isapplication = attTable.Tables[0].Rows[0]["ISAPPLICATION"].ToString().Trim();
                 if (SystemInfo.SystemConfigs["是否启用新自动附属医嘱"].DefaultValue == "1")
                 {
                     // Attached orders are regenerated only when there are modified rows to
@@ -1236,7 +1236,7 @@ namespace BusinessRules.His.Doctor
 
         /// <summary>
         /// Voids main orders, attached orders, operation and check requests, and execution records
-        /// on one open connection without starting a transaction.
+        /// on one open connection in one transaction.
         /// </summary>
         public void InvalidMedOrd(DataSet ds, string OperatorID)
         {
@@ -1244,6 +1244,8 @@ namespace BusinessRules.His.Doctor
             data.Open();
             // Appended to the message thrown when nothing qualifies for voiding.
             string line = "原因";
+            SingleTransaction tran = new SingleTransaction(data);
+            tran.Begin();
             try
             {
                 TempMedOrdDAO dao = new TempMedOrdDAO(data);
@@ -1251,6 +1253,7 @@ namespace BusinessRules.His.Doctor
                 InHosLeechdomRecordDAO inHosLeechdomRecordDAO = new InHosLeechdomRecordDAO(data);
                 InHosChargeDetailDAO iChargeDetailDAO = new InHosChargeDetailDAO(data);
                 DataSet nonexecds = null;
+                ArrayList execSets = new ArrayList();
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     nonexecds = new DataSet();
@@ -1274,6 +1277,7 @@ namespace BusinessRules.His.Doctor
                             throw new LogonException("该医嘱已经确认记账，不能作废。");
                         }
                     }
+                    execSets.Add(nonexecds);
                     dr.BeginEdit();
                     dr["INVALIDMARK"] = 1;
                     dr["INVALIDOPERATOR"] = OperatorID;
@@ -1341,27 +1345,32 @@ namespace BusinessRules.His.Doctor
                         }
                     }
 
-                    // These are the execution records fetched in the last pass of the loop above.
-                    if (nonexecds.Tables[0].Rows.Count > 0)
+                    // These are the execution records fetched in every pass of the loop above.
+                    foreach (DataSet execds in execSets)
                     {
-                        foreach (DataRow dr in nonexecds.Tables[0].Rows)
+                        if (execds.Tables[0].Rows.Count > 0)
                         {
-                            dr.BeginEdit();
-                            dr["INVALIDMARK"] = 1;
-                            dr.EndEdit();
+                            foreach (DataRow dr in execds.Tables[0].Rows)
+                            {
+                                dr.BeginEdit();
+                                dr["INVALIDMARK"] = 1;
+                                dr.EndEdit();
+                            }
+
+                            execdao.updateEntity(execds);
+
                         }
-
-                        execdao.updateEntity(nonexecds);
-
                     }
                 }
                 else
                 {
                     throw new LogonException("该医嘱不符合作废条件！不能作废" + line);
                 }
+                tran.Commit();
             }
             catch (Exception e)
             {
+                tran.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
