@@ -51,5 +51,26 @@ namespace Tests
             Assert.Equal(read[0].Padrecordno + ".xml", read[0].Filename);
             Assert.Equal("Admission note " + id, read[0].Padname);
         }
+
+        [Fact]
+        public void GradeAllottedAnEmptyListKeepsNoneOfItsRecordTypes()
+        {
+            EGrademedrectypeFacade grades = server.Get<EGrademedrectypeFacade>();
+            string gradeId = "G" + (DateTime.Now.Ticks / 10000 % 100000);
+            EntityList<EGrademedrectypeData> types = new EntityList<EGrademedrectypeData>();
+            foreach (string medrecId in new[] { "M1", "M2" })
+            {
+                EGrademedrectypeData type = new EGrademedrectypeData();
+                type.Gradeid = gradeId;
+                type.Medrecid = medrecId;
+                types.Add(type);
+            }
+            grades.Allot(types, gradeId, null);
+            Assert.Equal(2, grades.GetByGradeId(gradeId, null).Count);
+
+            grades.Allot(new EntityList<EGrademedrectypeData>(), gradeId, null);
+
+            Assert.Empty(grades.GetByGradeId(gradeId, null));
+        }
     }
 }

@@ -506,6 +506,14 @@ namespace BusinessRules.His.EMRPAD
                         }
                     }
                 }
+                else if ((list.Count == 0) && (goalList.Count != 0))
+                {
+                    EGrademedrectypeDAO dao = new EGrademedrectypeDAO(data);
+                    foreach (EGrademedrectypeData goalTemp in goalList)
+                    {
+                        dao.Delete(goalTemp.Gradeid, goalTemp.Medrecid);
+                    }
+                }
                 // All deletes and inserts commit together, and any failure rolls all of them back.
                 trans.Commit();
             }
