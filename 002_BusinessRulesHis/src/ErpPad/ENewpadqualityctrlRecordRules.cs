@@ -627,6 +627,9 @@ namespace BusinessRules.His.ErpPad
             data.Open();
             ENewpadqualityctrlRecordDAO recorddao = new ENewpadqualityctrlRecordDAO(data);
             ENewpadqualityctrlDetailDAO detaildao = new ENewpadqualityctrlDetailDAO(data);
+            string oldRecordId = recordData.Qrecordid;
+            string oldDetailId = detailData != null ? detailData.Qdetailid : null;
+            string oldDetailRecordId = detailData != null ? detailData.Qrecordid : null;
             SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
@@ -679,14 +682,20 @@ namespace BusinessRules.His.ErpPad
                     }
                 }
                 // The commit happens only after both writes succeed. If anything fails, the
-                // rollback undoes the record insert as well. The ids already written into
-                // recordData and detailData stay changed even after a rollback, so a retry with
-                // the same objects takes the update path.
+                // rollback undoes the record insert as well. After a rollback the ids in
+                // recordData and detailData are set back to what the caller passed, so a retry
+                // with the same objects takes the same path again.
                 tran.Commit();
             }
             catch (Exception ex)
             {
                 tran.Rollback();
+                recordData.Qrecordid = oldRecordId;
+                if (detailData != null)
+                {
+                    detailData.Qdetailid = oldDetailId;
+                    detailData.Qrecordid = oldDetailRecordId;
+                }
                 throw new LogonException(ex.Message, ex);
             }
             finally
