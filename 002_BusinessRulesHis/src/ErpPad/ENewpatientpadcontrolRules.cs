@@ -448,7 +448,8 @@ namespace BusinessRules.His.ErpPad
                                             continue;
                                         if (drInhos["MEDORD"].ToString().Contains(strkeyWord))
                                         {
-                                            dsInHosInfoCopy.Tables[0].ImportRow(drInhos);
+                                            if (dsInHosInfoCopy.Tables[0].Rows.Count == 0)
+                                                dsInHosInfoCopy.Tables[0].ImportRow(drInhos);
                                             if (!ElistMatchedCon.Contains(padTemp))
                                                 ElistMatchedCon.Add(padTemp);
                                         }
@@ -893,7 +894,7 @@ namespace BusinessRules.His.ErpPad
                         TimeSpan ts = EndTime - DateTime.Now;
                         DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).FindPatientPadRecordByPadNameID(dr["INHOSID"].ToString(), Convert.ToInt32(dr["INHOSTIMES"]), dr["PADNAMEID"].ToString());
                         //首先去程控记评表查询是否有程控记录
-                        if (dssingle.Tables[0].Rows.Count == 0 && ts.Days < 0)
+                        if (dssingle.Tables[0].Rows.Count == 0 && ts.TotalMinutes < 0)
                         {
                             tempds.Tables[0].Select("DOCTORID='" + dr["CHARGEDOCTORID"].ToString() + "'")[0]["PASSNUM"] = Convert.ToInt32(tempds.Tables[0].Select("DOCTORID='" + dr["CHARGEDOCTORID"].ToString() + "'")[0]["PASSNUM"]) + 1;
                             tempds.Tables[0].Select("DOCTORID='" + dr["CHARGEDOCTORID"].ToString() + "'")[0]["PASSCOUNT"] = Convert.ToInt32(tempds.Tables[0].Select("DOCTORID='" + dr["CHARGEDOCTORID"].ToString() + "'")[0]["PASSCOUNT"]) + 1;
@@ -918,7 +919,7 @@ namespace BusinessRules.His.ErpPad
                         TimeSpan ts = EndTime - DateTime.Now;
                         //首先去程控记评表查询是否有程控记录
                         DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).FindPatientPadRecordByPadNameID(dr["INHOSID"].ToString(), Convert.ToInt32(dr["INHOSTIMES"]), dr["PADNAMEID"].ToString());
-                        if (dssingle.Tables[0].Rows.Count == 0 && ts.Days < 0)
+                        if (dssingle.Tables[0].Rows.Count == 0 && ts.TotalMinutes < 0)
                         {
                             dr1["PASSNUM"] = 1;
                             dr1["PASSCOUNT"] = 1;
@@ -1068,7 +1069,7 @@ namespace BusinessRules.His.ErpPad
                         DateTime EndTime = Convert.ToDateTime(dr1["STARTTIME"]).AddHours(Convert.ToDouble(dr1["PADCONTROLTIME"]));//应该完成时间
                         TimeSpan ts = EndTime - DateTime.Now;
                         DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).FindPatientPadRecordByPadNameID(dr1["INHOSID"].ToString(), Convert.ToInt32(dr1["INHOSTIMES"]), dr1["PADNAMEID"].ToString());
-                        if (dssingle.Tables[0].Rows.Count == 0 && ts.Days < 0)
+                        if (dssingle.Tables[0].Rows.Count == 0 && ts.TotalMinutes < 0)
                         {
                             dr[dr1["PADNAME"].ToString() + "_PASSNUM"] = Convert.ToInt32(dr[dr1["PADNAME"].ToString() + "_PASSNUM"]) + 1;
                         }
