@@ -35,16 +35,15 @@ namespace BusinessRules.His.HAccession
                 // The callback gets both the access object and a DAO bound to it, so any extra
                 // commands it runs join the same transaction.
                 int result = func(m_DataAccess, myHAccessionDao);
-                // Commit comes only after the callback returns, so in-memory AcceptChange inside
-                // the callback runs before the commit. If the commit fails, the entities already
-                // show no pending changes.
+                // Commit comes only after the callback returns. Callers run AcceptChange after this
+                // method returns, so a failed commit leaves the entities' pending changes in place.
                 m_SingleTransaction.Commit();
                 return result;
             }
             catch (Exception ex)
             {
-                // Every failure, including one thrown by AcceptChange, rolls back the whole batch
-                // and is rethrown wrapped as LogonException.
+                // Every failure rolls back the whole batch and is rethrown wrapped as
+                // LogonException.
                 m_SingleTransaction.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
             }
@@ -67,17 +66,18 @@ namespace BusinessRules.His.HAccession
 
         public int Insert(HAccessionData entity, int? otherConnectionStringIndex)
         {
-            return Common(otherConnectionStringIndex, (data, dao) =>
+            int count = Common(otherConnectionStringIndex, (data, dao) =>
             {
                 int result = 0;
                 // The count from the DAO is returned to the caller; the summary treats a value
                 // above zero as success.
                 result = dao.Insert(entity);
-                // The entity's pending changes are cleared only after the DAO call succeeds, so a
-                // failed insert leaves its state untouched for a retry.
-                entity.AcceptChange();
                 return result;
             });
+            // The entity's pending changes are cleared only after the commit succeeds, so a
+            // failed insert leaves its state untouched for a retry.
+            entity.AcceptChange();
+            return count;
         }
 
         /// <summary>
@@ -99,11 +99,11 @@ namespace BusinessRules.His.HAccession
                 {
                     dao.Insert(entity);
                 }
-                list.AcceptChange();
                 // The list overloads return 1 whatever the DAO counts were, and the public
                 // overload discards it.
                 return 1;
             });
+            list.AcceptChange();
         }
 
 
@@ -119,15 +119,16 @@ namespace BusinessRules.His.HAccession
 
         public int Update(HAccessionData entity, int? otherConnectionStringIndex)
         {
-            return Common(otherConnectionStringIndex, (data, dao) =>
+            int count = Common(otherConnectionStringIndex, (data, dao) =>
             {
                 int result = 0;
                 // Zero affected rows does not throw; the transaction still commits and
                 // AcceptChange still runs.
                 result = dao.Update(entity);
-                entity.AcceptChange();
                 return result;
             });
+            entity.AcceptChange();
+            return count;
         }
 
         /// <summary>
@@ -147,9 +148,9 @@ namespace BusinessRules.His.HAccession
                 {
                     dao.Update(entity);
                 }
-                list.AcceptChange();
                 return 1;
             });
+            list.AcceptChange();
         }
 
 
@@ -230,7 +231,7 @@ namespace BusinessRules.His.HAccession
 
         public void Save(HAccessionData entity, int? otherConnectionStringIndex)
         {
-            Common(otherConnectionStringIndex, (data, dao) =>
+            int saved = Common(otherConnectionStringIndex, (data, dao) =>
             {
                 // Only Modified, New and Deleted reach the database; any other state commits an
                 // empty transaction and returns without calling AcceptChange.
@@ -246,11 +247,14 @@ namespace BusinessRules.His.HAccession
                         dao.Delete(entity.Accessionno, entity.Petientid);
                         break;
                     default:
-                        return 1;
+                        return 0;
                 }
-                entity.AcceptChange();
                 return 1;
             });
+            if (saved > 0)
+            {
+                entity.AcceptChange();
+            }
         }
 
         /// <summary>
@@ -296,11 +300,11 @@ namespace BusinessRules.His.HAccession
                     }
                 }
 
-                // AcceptChange on the whole list runs only after every update, insert and delete
-                // has succeeded.
-                list.AcceptChange();
                 return 1;
             });
+            // AcceptChange on the whole list runs only after every update, insert and delete
+            // has been committed.
+            list.AcceptChange();
         }
 
         /// <summary>
