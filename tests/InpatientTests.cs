@@ -306,6 +306,20 @@ namespace Tests
         }
 
         [Fact]
+        public void MidStayCarryOverPrintsItsDischargeInvoice()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] settled = Settled(id, 2);
+            Assert.Equal(0, server.Get<LeaveHosRecordFacade>().MidAccount(settled[0], DateTime.Now, "OP" + id, 0m, 500m, 1));
+
+            // The carry-over's invoice lines: the 300 under its item, none of it transferred to medicare.
+            DataRow invoice = server.Get<AccountBalanceFacade>().OuthosInvoice(settled[0], 1).Tables[0].Rows[0];
+            Assert.Equal(300.0, invoice[settled[1]]);
+            Assert.Equal(0.0, invoice[settled[1] + "转账"]);
+            Assert.Equal(300.0, invoice[settled[1] + "自付"]);
+        }
+
+        [Fact]
         public void ChargesArePutInAndFound()
         {
             string id = DateTime.Now.Ticks.ToString();

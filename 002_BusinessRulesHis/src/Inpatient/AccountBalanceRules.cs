@@ -189,11 +189,14 @@ namespace BusinessRules.His.Inpatient
                         // from the last child settled, not from the mother.
                         p_return = oAccountBalanceDAO.DealAccountBalance(str_zyh, int_currentinhosmark, p_cyrq, p_czy, p_jfbs, p_tcbs, p_err);
 
-                        // Only "2" is checked for a child. A "-1" from a child's settlement is not
-                        // turned into an exception here.
+                        // A "2" or "-1" from a child's settlement is turned into an exception here.
                         if (p_return == "2")
                         {
                             throw new LogonException("该病人孩子总花费和明细账不相等,不能办理结算!孩子住院号: " + str_zyh);
+                        }
+                        if (p_return == "-1")
+                        {
+                            throw new LogonException("该病人孩子结算失败，请重试!孩子住院号: " + str_zyh);
                         }
 
                         //添加医保信息到结算明细
@@ -2445,7 +2448,7 @@ namespace BusinessRules.His.Inpatient
                         // The medicare share follows the overall ratio. With reimbursement of 600
                         // and spending of 1000, an item of 200 is split 120 to transfer and 80 to
                         // self-pay.
-                        a += xdh * (d_discountpay / d_totalconsumemoney);//应由医保支付
+                        a += d_totalconsumemoney == 0 ? 0 : xdh * (d_discountpay / d_totalconsumemoney);//应由医保支付
                         mynewrow[wddd] = y;
                         mynewrow[wddd + "转账"] = a;
                         mynewrow[wddd + "自付"] = y - a;
