@@ -612,6 +612,8 @@ namespace BusinessRules.His.Inpatient
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
+            SingleTransaction dbTransaction = new SingleTransaction(dataAccess);
+            dbTransaction.Begin();
             try
             {
                 string AdvanceIDNew = string.Empty;
@@ -693,6 +695,7 @@ namespace BusinessRules.His.Inpatient
                     dao.insertEntity(addData);
                     InvoiceUseDetailDAO invoiceUseDetailDAO = new InvoiceUseDetailDAO(dataAccess);
                     invoiceUseDetailDAO.insertEntity(invoiceUseDetailData);
+                    dbTransaction.Commit();
                     // When several rows match, only the last new deposit number is returned.
                     return AdvanceIDNew;
                 }
@@ -704,6 +707,7 @@ namespace BusinessRules.His.Inpatient
             }
             catch (Exception ex)
             {
+                dbTransaction.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(ex.Message, ex);
             }
             finally
