@@ -955,8 +955,7 @@ namespace BusinessRules.His.Inpatient
                 }
 
                 DataRow builddatarow;
-                // k is shared across the whole call and never reset, so it counts every miss
-                // against every existing row.
+                // k is recomputed for each output row as the first free slot of that row.
                 int k = 1;
                 bool flag;
 
@@ -988,7 +987,11 @@ namespace BusinessRules.His.Inpatient
                             // Worked example with n = 2 and distinct bills X, Y, Z. X opens row 1,
                             // slot 1. Y misses row 1, k becomes 2, and Y takes slot 2. Z misses
                             // row 1, k becomes 3, which is past n, so Z opens row 2.
-                            k++;
+                            k = 1;
+                            while (k <= n && dr1["单据号" + k] != DBNull.Value)
+                            {
+                                k++;
+                            }
                             if (k <= n)
                             {
                                 dr1.BeginEdit();
