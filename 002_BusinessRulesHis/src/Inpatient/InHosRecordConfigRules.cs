@@ -24,6 +24,10 @@ namespace BusinessRules.His.Inpatient
 			{
 				return null;
 			}
+			finally
+			{
+				data.Close();
+			}
 
 		}
 
@@ -42,6 +46,10 @@ namespace BusinessRules.His.Inpatient
 			catch 
 			{
 				return false;
+			}
+			finally
+			{
+				data.Close();
 			}
 	
 		}
