@@ -460,9 +460,9 @@ namespace BusinessRules.His.Inpatient
                 {
                     ds = (InHosRecordData)InDAO.FindChildInfoByMotherID(InHosID);//根据母亲的住院号查询婴儿的住院信息
                 }
-				// This loop goes over every charge row, not only Modified ones, so order flags are
-				// reset for unselected rows too.
-				foreach (DataRow dataRow in dsCharge.Tables[0].Rows)
+				// This loop goes over the refund rows only, so order flags are reset just for the
+				// selected charges.
+				foreach (DataRow dataRow in refundCharges.Tables[0].Rows)
 				{
                     // 退药/退号后，同步还原医嘱测费标记
                     UpdateMedOrdIsCharge(dataAccess, dataRow["INHOSID"].ToString(), Convert.ToInt32(dataRow["CURRENTINHOSMARK"]), dataRow["DETAILACCOUNTID"].ToString());
@@ -476,16 +476,15 @@ namespace BusinessRules.His.Inpatient
                         }
                     }
 				}
-				// Only the first charge row decides whether refund applications are updated, and
-				// the code assumes dsCharge has at least one row. An empty table throws here, and
-				// the whole refund rolls back.
-				if (dsCharge.Tables[0].Rows[0]["APPLICATIONID"].ToString().Trim() != string.Empty)
+				// Each refunded charge row that carries an application ID marks its own refund
+				// application as cancelled.
 				{
 					RefundApplicationDAO ad = new RefundApplicationDAO(dataAccess);
-					foreach (DataRow dataRow in dsCharge.Tables[0].Rows)
+					foreach (DataRow dataRow in refundCharges.Tables[0].Rows)
 					{
-						ad.UpdateCancelmark(dataRow["APPLICATIONID"].ToString().Trim(), date,
-							dataRow["INHOSID"].ToString().Trim(), dataRow["DETAILACCOUNTID"].ToString().Trim());
+						if (dataRow["APPLICATIONID"].ToString().Trim() != string.Empty)
+							ad.UpdateCancelmark(dataRow["APPLICATIONID"].ToString().Trim(), date,
+								dataRow["INHOSID"].ToString().Trim(), dataRow["DETAILACCOUNTID"].ToString().Trim());
 					}
 				}
 				tran.Commit();
@@ -868,6 +867,7 @@ namespace BusinessRules.His.Inpatient
 				InHosLeechdomDetailData tmpdetailChargeDatasotrageall = null;
                 //药品明细的退费数据
 				InHosLeechdomDetailData tmprefundLeechdomsStorageMidst = null;
+				ArrayList refundLeechdomRows = new ArrayList();
 
 				if(IsReduce == "1")
 				{
@@ -877,10 +877,10 @@ namespace BusinessRules.His.Inpatient
 						{
 							if(dataRow.RowState == DataRowState.Modified)  //--DataSet数据改变
 							{
-								// The collecting table is recreated for each selected row, so only
-								// the last row's details survive. The block after this one then
-								// replaces the table again with an empty one.
-								tmpdetailChargeDatasotrageall = new InHosLeechdomDetailData();
+								// The collecting table is created once, so the details of every
+								// selected row are kept.
+								if(tmpdetailChargeDatasotrageall == null)
+									tmpdetailChargeDatasotrageall = new InHosLeechdomDetailData();
 								//中途结账的药品明细
 								refundLeechdomsStorageMidst = (LeaveHosLeechdomDetailData)tmpLeaveHosLeechdominfoDAO.FindMidAccountEcipeDetail(dataRow["INHOSID"].ToString(),dataRow["DETAILACCOUNTID"].ToString()); 
 								if(refundLeechdomsStorageMidst.Tables[0].Rows.Count == 0)
@@ -923,9 +923,9 @@ namespace BusinessRules.His.Inpatient
 				if(dsLeechdomRecord != null)
 				{
 					tmpdetailChargeData = new InHosLeechdomDetailData();
-					// This replaces any details gathered above, so the later stock loop sees an
-					// empty table.
-					tmpdetailChargeDatasotrageall = new InHosLeechdomDetailData();
+					// Details gathered above are kept, so the later stock loop sees them.
+					if(tmpdetailChargeDatasotrageall == null)
+						tmpdetailChargeDatasotrageall = new InHosLeechdomDetailData();
 					tmprefundLeechdomsStorageMidst = new InHosLeechdomDetailData();
 					foreach(DataRow dataRow in dsLeechdomRecord.Tables[0].Rows)
 					{
@@ -953,6 +953,7 @@ namespace BusinessRules.His.Inpatient
 							}
 
 							refundLeechdoms.Tables[0].Rows.Add(refundDetailRow);
+							refundLeechdomRows.Add(dataRow);
 						}
 						// Every dispensing row is flagged 1, selected or not, and this also moves
 						// unselected rows into the Modified state.
@@ -1049,11 +1050,19 @@ namespace BusinessRules.His.Inpatient
 				{
 					LeechdomDAO.insertEntity(refundLeechdoms);
 					LeaveHosLeechdomRecordDAO tmpLeaveHosLeechdomRecordDAO = new LeaveHosLeechdomRecordDAO(dataAccess);
-					// Dispensing marks are updated only for the account of the first dispensing
+					// Dispensing marks are updated once for the account of each refunded dispensing
 					// row, using its INHOSID, CURRENTINHOSMARK and DetailAccountID.
-					tmpLeaveHosLeechdomRecordDAO.updateLeechdomMark(dsLeechdomRecord.Tables[0].Rows[0]["INHOSID"].ToString(),
-						dsLeechdomRecord.Tables[0].Rows[0]["CURRENTINHOSMARK"].ToString(),
-						dsLeechdomRecord.Tables[0].Rows[0]["DetailAccountID"].ToString());
+					ArrayList markedAccounts = new ArrayList();
+					foreach(DataRow leechdomRow in refundLeechdomRows)
+					{
+						string account = leechdomRow["INHOSID"] + "|" + leechdomRow["CURRENTINHOSMARK"] + "|" + leechdomRow["DetailAccountID"];
+						if(markedAccounts.Contains(account))
+							continue;
+						markedAccounts.Add(account);
+						tmpLeaveHosLeechdomRecordDAO.updateLeechdomMark(leechdomRow["INHOSID"].ToString(),
+							leechdomRow["CURRENTINHOSMARK"].ToString(),
+							leechdomRow["DetailAccountID"].ToString());
+					}
 				}
                 LeaveHosChargeDetailDAO tmpLeaveHosChargeinfoDAO = new LeaveHosChargeDetailDAO(dataAccess);
                 // The originals, now carrying CANCELMARK 1 and their cancel account IDs, are
