@@ -339,14 +339,14 @@ namespace BusinessRules.His.Inpatient
                             drInvoice.EndEdit();
                         }
                     }
-                    invoiceDao.insertEntity(invoiceUseDetailData);
+                    invoiceDao.insertEntity(invoiceUseDetailData.Copy());
                     #endregion
                 }
                 //插入 发票使用明细
                 foreach (DataRow drInvoice in invoiceUseDetailData.Tables[0].Rows)
                 {
-                    // After the first insert, the rows should no longer be Added, but that depends
-                    // on the DAO. The rows still Added here are the ones that receive state 0 and
+                    // The first insert writes a copy, so the caller's rows are still Added here.
+                    // The rows still Added here are the ones that receive state 0 and
                     // the operator's current invoice number.
                     if (drInvoice.RowState == DataRowState.Added)
                     {
@@ -1294,7 +1294,7 @@ namespace BusinessRules.His.Inpatient
 
                 trans.Commit();
             }
-            catch (LogonException e)
+            catch (Exception e)
             {
                 trans.Rollback();
                 throw new LogonException(e.Message, e);
