@@ -320,6 +320,21 @@ namespace Tests
         }
 
         [Fact]
+        public void RefusedDischargeKeepsTheDeposit()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
+            Put("INSERT INTO H_FOREGIFT_DETAIL (INHOSID,INHOSTIMES,FOREGIFTITEMID,MONEY,CANCELMARK,OPERATEDATE,OPERATORID,CURRENTINHOSMARK) VALUES (@P0,1,'01',200,0,@P1,'OP1',1)", inHosId, DateTime.Now);
+
+            // Not settled, so PH_OUTHOS refuses the discharge (1): the deposit is neither returned nor reversed.
+            Assert.Equal(1, server.Get<LeaveHosRecordFacade>().OutHos(inHosId, 1, "D" + id, "治愈", string.Empty, "OP" + id, 0m, 0m, true));
+            DataTable deposits = server.Get<ForegiftDetailFacade>().FindByInHosID(inHosId, 1).Tables[0];
+            Assert.Single(deposits.Rows);
+            Assert.Equal(0m, Convert.ToDecimal(deposits.Rows[0]["CANCELMARK"]));
+        }
+
+        [Fact]
         public void ChargesArePutInAndFound()
         {
             string id = DateTime.Now.Ticks.ToString();

@@ -254,6 +254,11 @@ namespace BusinessRules.His.Inpatient
                 // "0" is the success value here; the children's results below are checked against
                 // the same value.
                 string flag = objDAO.DealLeaveHosRecall(InHosID, strCurrentInHosMark, OperatorID, Succeed);
+                if (flag != "0")
+                {
+                    m_ST.Rollback();
+                    return flag;
+                }
 
                 //当参数配置为母亲和新生儿发票分开打印时,新生儿也需要出院召回
                 string FullContrl = SystemInfo.SystemConfigs["母亲和新生儿发票是否分开打印"].DefaultValue;
@@ -455,9 +460,14 @@ namespace BusinessRules.His.Inpatient
 
                 int flag = 0;
 
-                // The mother's result is not checked here; the return value shows it only when no
-                // children follow.
+                // A non-zero result for the mother rolls back the deposit reversals, skips the
+                // children and is returned as is.
                 flag = objDAO.OutHos(InHosID, cyzd, cyfs, bz, OperatorID, ssje, xjtk);
+                if (flag != 0)
+                {
+                    m_ST.Rollback();
+                    return flag;
+                }
 
                 #region 新生儿押金处理
 
