@@ -1,6 +1,7 @@
 using System;
 using BusinessFacade.His.MedicalMaterialFull;
 using EntityData.His.MedicalMaterialFull;
+using SystemFramework.NewCommon;
 using Xunit;
 
 namespace Tests
@@ -45,6 +46,32 @@ namespace Tests
             Assert.Equal("Gauze 10cm", foundItem.Goodsname);
             Assert.Equal(3.5m, foundItem.Purchaseprice);
             Assert.Single(goods.Get("MANUFACTURERNO='" + id + "'"));
+        }
+
+        [Fact]
+        public void AttachmentListSavesAnEditedAttachmentAndTheNewOneAfterIt()
+        {
+            MMAttachmentinfoFacade attachments = server.Get<MMAttachmentinfoFacade>();
+            string id = "A" + DateTime.Now.Ticks;
+            MMAttachmentinfoData registration = new MMAttachmentinfoData();
+            registration.Attachmentid = id + "1";
+            registration.Attachmentname = "Registration 2025";
+            registration.Relationid = id;
+            attachments.Insert(registration);
+
+            EntityList<MMAttachmentinfoData> list = new EntityList<MMAttachmentinfoData>();
+            MMAttachmentinfoData edited = attachments.GetByPrimaryKey(id + "1");
+            edited.Attachmentname = "Registration 2026";
+            list.Add(edited);
+            MMAttachmentinfoData added = new MMAttachmentinfoData();
+            added.Attachmentid = id + "2";
+            added.Attachmentname = "Certificate";
+            added.Relationid = id;
+            list.Add(added);
+            attachments.Save(list);
+
+            Assert.Equal("Registration 2026", attachments.GetByPrimaryKey(id + "1").Attachmentname);
+            Assert.Equal(2, attachments.Get("RELATIONID='" + id + "'").Count);
         }
     }
 }

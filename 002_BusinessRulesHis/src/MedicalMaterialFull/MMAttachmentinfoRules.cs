@@ -209,7 +209,15 @@ namespace BusinessRules.His.MedicalMaterialFull
                     var old = dao.GetByPrimaryKey(key);
                     if (old != null)
                     {
-                        return 0;
+                        switch (entity.EditState)
+                        {
+                            case EntityState.Modified:
+                                dao.Update(entity);
+                                break;
+                            case EntityState.Deleted:
+                                dao.Delete(entity.Attachmentid);
+                                break;
+                        }
                     }
                     else
                     {
