@@ -250,10 +250,9 @@ namespace BusinessRules.His.MedicalMaterialFull
         }
 
         /// <summary>
-        /// This saves a tender record and updates its manufacturer and supplier. The outer
-        /// transaction is opened on its own connection. Each inner call opens its own connection
-        /// and transaction on the default index, with the optional index not passed through. An
-        /// inner call that has committed is not undone by the outer rollback.
+        /// This saves a tender record and updates its manufacturer and supplier. All three writes
+        /// run in one transaction on the connection for the optional index, so a failure in any
+        /// of them rolls back every write.
         /// </summary>
         public void save(EntityData.His.MedicalMaterialFull.MMGoodsandtenderinfoData gatData
 			, EntityData.His.MedicalMaterialFull.MMManufacturerData manData
@@ -271,15 +270,37 @@ namespace BusinessRules.His.MedicalMaterialFull
 
 				// This runs first, so a failed save stops the manufacturer and supplier updates
 				// from running.
-				this.Save(gatData);
+				MMGoodsandtenderinfoDAO dao = new MMGoodsandtenderinfoDAO(dataBase);
+				bool gatWritten = true;
+				switch (gatData.EditState)
+				{
+					case EntityState.Modified:
+						dao.Update(gatData);
+						break;
+					case EntityState.Added:
+						dao.Insert(gatData);
+						break;
+					case EntityState.Deleted:
+						dao.Delete(gatData.Goodsid);
+						break;
+					default:
+						gatWritten = false;
+						break;
+				}
 
-				MMManufacturerRules mfacturerRules = new MMManufacturerRules();
-				mfacturerRules.Update(manData);
+				MMManufacturerDAO mfacturerDao = new MMManufacturerDAO(dataBase);
+				mfacturerDao.Update(manData);
 
-				MMSupplierRules supplierRules = new MMSupplierRules();
-				supplierRules.Update(suppData);
+				MMSupplierDAO supplierDao = new MMSupplierDAO(dataBase);
+				supplierDao.Update(suppData);
 
 				sTrans.Commit();
+				if (gatWritten)
+				{
+					gatData.AcceptChange();
+				}
+				manData.AcceptChange();
+				suppData.AcceptChange();
 			}
 			catch (Exception ex)
 			{
