@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using BusinessFacade.His.MedicalRecord;
 using EntityData.His.MedicalRecord;
+using SystemFramework.NewCommon;
 using Xunit;
 
 namespace Tests
@@ -45,6 +47,40 @@ namespace Tests
             Assert.Equal(id, found.Baseinfoid);
             Assert.Equal("Surgery", found.Admissionoffice);
             Assert.Equal("Zhang", found.Coders);
+        }
+
+        [Fact]
+        public void ConsultationMarkedDeletedGoesAndTheSurgeryWithItsIdStays()
+        {
+            string id = "MS" + DateTime.Now.Ticks;
+            MRBaseinfoData record = new MRBaseinfoData();
+            record.Baseinfoid = id;
+            record.Inhosid = id;
+            record.Currentinhosmark = 1;
+            record.Coders = "Zhang";
+            MRSurgeryinfoData surgery = new MRSurgeryinfoData();
+            surgery.Baseinfoid = id;
+            surgery.Id = 1;
+            surgery.Name = "Appendectomy";
+            MRSetinfoData consultation = new MRSetinfoData();
+            consultation.Baseinfoid = id;
+            consultation.Id = 1;
+            consultation.Setname = "Cardiology";
+            consultation.Groupname = "Consultation";
+            MRBaseinfoFacade records = server.Get<MRBaseinfoFacade>();
+            Assert.True(records.SaveMedicalRecord(record, null,
+                new List<MRSurgeryinfoData> { surgery }, new List<MRSetinfoData> { consultation }));
+
+            MRBaseinfoData found = records.GetMedicalRecord(id, 1);
+            found.Coders = "Wang";
+            MRSetinfoData stored = server.Get<MRSetinfoFacade>().Get("BASEINFOID='" + id + "'")[0];
+            stored.EditState = EntityState.Deleted;
+            records.SaveMedicalRecord(found, null, null, new List<MRSetinfoData> { stored });
+
+            Assert.Empty(server.Get<MRSetinfoFacade>().Get("BASEINFOID='" + id + "'"));
+            EntityList<MRSurgeryinfoData> surgeries = server.Get<MRSurgeryinfoFacade>().Get("BASEINFOID='" + id + "'");
+            Assert.Single(surgeries);
+            Assert.Equal("Appendectomy", surgeries[0].Name);
         }
     }
 }

@@ -642,7 +642,7 @@ namespace BusinessRules.His.MedicalRecord
                                 }
                                 else if (seri.EditState == SystemFramework.NewCommon.EntityState.Deleted) //删除：
                                 {
-                                    surgerydao.Delete(seri.Baseinfoid, seri.Id);
+                                    serinfodao.Delete(seri.Baseinfoid, seri.Id);
                                 }
                             }
                         }
