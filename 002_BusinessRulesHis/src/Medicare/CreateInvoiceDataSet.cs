@@ -451,7 +451,7 @@ namespace BusinessRules.His.Medicare
                 {
                     dritem1["姓名"] = "";
                     dritem1["性别"] = "";
-                    dritem1["年龄"] = "";
+                    dritem1["年龄"] = DBNull.Value;
                     dritem1["身份证"] = "";
                     dritem1["单位"] = "";
                     dritem1["单位邮编"] ="";
@@ -562,7 +562,7 @@ namespace BusinessRules.His.Medicare
                 }
 
                 //算出第五套--公务员统筹基金支付/* IF(J4>E2,0,IF(J4+O4>E2,E2-J4,O4)) 不可报销计算*/
-                decimal jijin = Convert.ToDecimal(ds.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]);
+                decimal jijin = (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) ? Convert.ToDecimal(ds.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) : 0;
                 // This follows the spreadsheet rule in the comment above. Example: cap 50000 and
                 // year-to-date 45000. With a base amount of 8000 the fund pays 50000 − 45000 =
                 // 5000. With a base amount of 3000 it pays the full 3000. If year-to-date is
@@ -585,7 +585,7 @@ namespace BusinessRules.His.Medicare
                 //医保自付部分
                 dritem1["自付金额"] = Convert.ToDecimal(dritem1["住院医疗费用总额"]) - Convert.ToDecimal(dritem1["报销金额"]);
                 //公务员统筹基金自付金额
-                dritem1["公务员统筹基金自付金额"] = Convert.ToDecimal(dritem1["住院医疗费用总额"]) - ihincomerule.firstmetod(inhosID, PERSONTYPE, INHOSTIMES);
+                dritem1["公务员统筹基金自付金额"] = Convert.ToDecimal(dritem1["住院医疗费用总额"]) - Convert.ToDecimal(dritem1["公务员统筹基金支付"]);
                 //不予报销的费用
                 dritem1["不予支付医疗费用"] = ihincomerule.Getmoney(inhosID, INHOSTIMES)[4];
                 //特药费
@@ -596,12 +596,12 @@ namespace BusinessRules.His.Medicare
                 dritem1["剩余封顶线"] = Convert.ToDecimal(dritem1["封顶线"]) - jijin - Convert.ToDecimal(dritem1["报销金额"]);
                 dritem1["超封顶线"] = jijin - Convert.ToDecimal(dritem1["封顶线"]) + Convert.ToDecimal(dritem1["报销金额"]);
                 //医保进入计算的医疗金额
-                if (medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
+                if (medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
                 {
                     dritem1["进入报销的医疗金额"] = ihincomerule.NHcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
 
                 }
-                else if (medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
+                else if (medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
                 {
                     dritem1["进入报销的医疗金额"] = ihincomerule.CYcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
                 }
@@ -623,22 +623,23 @@ namespace BusinessRules.His.Medicare
                 //读取总优惠政策名称
                 DataSet privilegenamedata2 = ihincomerule.Getprivilegename2();
                 //床位费统计
+                decimal bedStandard = (dsstatus != null && dsstatus.Tables.Count > 0 && dsstatus.Tables[0].Rows.Count > 0) ? Convert.ToDecimal(dsstatus.Tables[0].Rows[0]["BEDMONEY"]) : 0;
                 for (int i = 0; i < dsitemreport.Tables["bedmoneyinfo"].Rows.Count; i++)
                 {
                     // A bed-fee row is counted as it stands only when it is positive and strictly
                     // below the standard BEDMONEY. Otherwise the standard amount is counted, and
                     // the bed fee minus the standard goes to the excess sum. Example: standard 30.
                     // A fee of 50 adds 30 to yong13 and 20 to sum2. A fee of 20 adds 20 to yong13.
-                    // A fee of exactly 30 takes the else branch and adds 0 to sum2. This reads
-                    // dsstatus.Tables[0].Rows[0], so it needs a matched row in T_MEDICAL_MATCH.
-                    if ((Convert.ToDecimal(dsitemreport.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(dsstatus.Tables[0].Rows[0]["BEDMONEY"]) < 0) && (Convert.ToDecimal(dsitemreport.Tables["bedmoneyinfo"].Rows[i]["bedmoney"])>0))//床位费计入可报销范围
+                    // A fee of exactly 30 takes the else branch and adds 0 to sum2. Without a
+                    // matched row in T_MEDICAL_MATCH the standard is 0.
+                    if ((Convert.ToDecimal(dsitemreport.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - bedStandard < 0) && (Convert.ToDecimal(dsitemreport.Tables["bedmoneyinfo"].Rows[i]["bedmoney"])>0))//床位费计入可报销范围
                     {
                         yong13 = yong13 + Convert.ToDecimal(dsitemreport.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]);//可报销的床位费
                     }
                     else
                     {
-                        sum2 = sum2 + Convert.ToDecimal(dsitemreport.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(dsstatus.Tables[0].Rows[0]["BEDMONEY"]);//不可报销的床位费
-                        yong13 = yong13 + Convert.ToDecimal(dsstatus.Tables[0].Rows[0]["BEDMONEY"]);
+                        sum2 = sum2 + Convert.ToDecimal(dsitemreport.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - bedStandard;//不可报销的床位费
+                        yong13 = yong13 + bedStandard;
                     }
                 }
                 // This test is an exact string match on "1". Any other setting value, including an
@@ -670,7 +671,7 @@ namespace BusinessRules.His.Medicare
                                 {
                                     yong14 += yong18;//医疗特殊检查费不可报销金额<-相应比例
                                 }
-                                if (yong20.Contains("一般"))
+                                if (yong20.Contains("一般") && na != "床位费")
                                 {
                                     yong16 +=yong18; //医疗费可报销总和
                                 }
@@ -703,8 +704,8 @@ namespace BusinessRules.His.Medicare
                                 {
                                     // A class-B drug is split by YILEISCAL. Example: 100 at ratio
                                     // 0.8 adds 80 to reimbursable and 20 to non-reimbursable.
-                                    yong16 = yong16 + yong8 * Convert.ToDecimal(dsstatus.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);//可报销金额和
-                                    yong15 = yong15 + yong8 * (1 - Convert.ToDecimal(dsstatus.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]));//不可报销自付金额和
+                                    yong16 = yong16 + yong8 * Convert.ToDecimal(dritem1["乙类比例"]);//可报销金额和
+                                    yong15 = yong15 + yong8 * (1 - Convert.ToDecimal(dritem1["乙类比例"]));//不可报销自付金额和
                                 }
                                 if (medicareclass == "甲类")
                                 {
@@ -868,8 +869,8 @@ namespace BusinessRules.His.Medicare
                                 decimal yong8 = Convert.ToDecimal(dsitemreport.Tables["Medicineinfo1"].Rows[z]["MONEY"]);
                                 if (medicareclass == "乙类")
                                 {
-                                    yong16 = yong16 + yong8 * Convert.ToDecimal(dsstatus.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);//可报销金额和
-                                    yong15 = yong15 + yong8 * (1 - Convert.ToDecimal(dsstatus.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]));//不可报销自付金额和
+                                    yong16 = yong16 + yong8 * Convert.ToDecimal(dritem1["乙类比例"]);//可报销金额和
+                                    yong15 = yong15 + yong8 * (1 - Convert.ToDecimal(dritem1["乙类比例"]));//不可报销自付金额和
                                 }
                                 if (medicareclass == "甲类")
                                 {
@@ -984,6 +985,10 @@ namespace BusinessRules.His.Medicare
                 // Every failure, including a missing row or a failed conversion, is rethrown as
                 // LogonException, with the original exception kept as the inner exception.
                 throw new LogonException(e.Message, e);
+            }
+            finally
+            {
+                dataAccess.Close();
             }
         }
          public CreateInvoiceDataSet()
