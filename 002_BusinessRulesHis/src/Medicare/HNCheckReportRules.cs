@@ -724,7 +724,7 @@ namespace BusinessRules.His.Medicare
                 }
                 // This is the year-to-date scheme total before this stay, and it drives every cap
                 // figure below.
-                decimal 累计医保 = Convert.ToDecimal(dsFeeChargeAuditing.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]);
+                decimal 累计医保 = dsFeeChargeAuditing.Tables["PersonInfo"].Rows.Count > 0 ? Convert.ToDecimal(dsFeeChargeAuditing.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) : 0;
 
                 // Fund payment is limited to the cap that remains. Example: cap 50000, accumulated
                 // 45000 and firstmetod 8000 gives a payment of 5000. If the cap is already
@@ -744,7 +744,7 @@ namespace BusinessRules.His.Medicare
                 drBuildInvoice["报销金额"] = oInhosMedicalAlgorithmRules.GetResult(inhosID, PERSONTYPE, INHOSTIMES);
                 // Self-paid is the total stay cost minus what GetResult reimburses.
                 drBuildInvoice["自付金额"] = Convert.ToDecimal(drBuildInvoice["住院医疗费用总额"]) - Convert.ToDecimal(drBuildInvoice["报销金额"]);//住院医疗费用总额-报销金额
-                drBuildInvoice["公务员统筹基金自付金额"] = Convert.ToDecimal(drBuildInvoice["住院医疗费用总额"]) - oHNCheckReportDAO.firstmetod(inhosID, PERSONTYPE, INHOSTIMES);
+                drBuildInvoice["公务员统筹基金自付金额"] = Convert.ToDecimal(drBuildInvoice["住院医疗费用总额"]) - Convert.ToDecimal(drBuildInvoice["公务员统筹基金支付"]);
                 // Getmoney is indexed by position: [4] not payable, [1] special, [3] class B. The
                 // call repeats once per index.
                 drBuildInvoice["不予支付医疗费用"] = oHNCheckReportDAO.Getmoney(inhosID, INHOSTIMES)[4];
@@ -758,11 +758,11 @@ namespace BusinessRules.His.Medicare
 
 
                 //计算进入报销的医疗金额
-                if (oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
+                if (oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
                 {
                     drBuildInvoice["进入报销的医疗金额"] = oHNCheckReportDAO.NHcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
                 }
-                else if (oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
+                else if (oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
                 {
                     drBuildInvoice["进入报销的医疗金额"] = oHNCheckReportDAO.CYcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
                 }
@@ -799,7 +799,7 @@ namespace BusinessRules.His.Medicare
                     decimal bedmoney = Convert.ToDecimal(dsFeeChargeAuditing.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]);
                     // The standard is read from the scheme row on every pass; it does not depend
                     // on k.
-                    decimal standardbedmoney = Convert.ToDecimal(dsMedcareMatch.Tables[0].Rows[0]["BEDMONEY"]);
+                    decimal standardbedmoney = (dsMedcareMatch != null && dsMedcareMatch.Tables.Count > 0 && dsMedcareMatch.Tables[0].Rows.Count > 0) ? Convert.ToDecimal(dsMedcareMatch.Tables[0].Rows[0]["BEDMONEY"]) : 0;
                     if (bedmoney - standardbedmoney < 0 && bedmoney > 0)
                     {
                         stanbedmoney += bedmoney;
@@ -851,7 +851,7 @@ namespace BusinessRules.His.Medicare
                                     报销费用 = 报销费用 + Imony;
                                 }
 
-                                if (CHECKTYPE.Contains("一般"))
+                                if (CHECKTYPE.Contains("一般") && 报销名称 != "床位费")
                                 {
                                     报销 += Imony;
                                 }
@@ -885,8 +885,8 @@ namespace BusinessRules.His.Medicare
                                 {
                                     // Class B drugs split by YILEISCAL. Example: 200 at 0.8 gives
                                     // 160 reimbursable and 40 self-paid.
-                                    报销药品费 += MONEY * Convert.ToDecimal(dsMedcareMatch.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-                                    报销费用自费部分 += MONEY * (1 - Convert.ToDecimal(dsMedcareMatch.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]));
+                                    报销药品费 += MONEY * Convert.ToDecimal(drBuildInvoice["乙类比例"]);
+                                    报销费用自费部分 += MONEY * (1 - Convert.ToDecimal(drBuildInvoice["乙类比例"]));
                                 }
                                 if (MEDICARECLASS == "甲类")
                                 {
@@ -1086,8 +1086,8 @@ namespace BusinessRules.His.Medicare
                                 decimal MONEY = Convert.ToDecimal(dsFeeChargeAuditing.Tables["Medicineinfo1"].Rows[i]["MONEY"]);
                                 if (MEDICARECLASS == "乙类")
                                 {
-                                    报销药品费 += MONEY * Convert.ToDecimal(dsMedcareMatch.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-                                    报销费用自费部分 += MONEY * (1 - Convert.ToDecimal(dsMedcareMatch.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]));
+                                    报销药品费 += MONEY * Convert.ToDecimal(drBuildInvoice["乙类比例"]);
+                                    报销费用自费部分 += MONEY * (1 - Convert.ToDecimal(drBuildInvoice["乙类比例"]));
                                 }
                                 if (MEDICARECLASS == "甲类")
                                 {
