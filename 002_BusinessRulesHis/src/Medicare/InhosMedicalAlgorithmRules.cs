@@ -14,8 +14,8 @@ namespace BusinessRules.His.Medicare
     public class InhosMedicalAlgorithmRules
     {
         /// <summary>
-        /// Public and kept between calls. A later GetResult call starts from the value left by the
-        /// previous one when no branch assigns it.
+        /// Public and kept between calls. Each GetResult call resets it to 0 before computing, so
+        /// it is 0 when no branch assigns it.
         /// </summary>
         public decimal reimbursemoney=0;
 
@@ -26,6 +26,7 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public decimal  GetResult(string inhosID,string PERSONTYPE,int INHOSTIMES)
         {
+            reimbursemoney = 0;
             IDataAccess im_DataAccess = DataAccessFactory.instance.CreateDataAccess();
             im_DataAccess.Open();
             try
@@ -35,12 +36,14 @@ namespace BusinessRules.His.Medicare
 
                 DataSet medicaredata = mimim.FindLImitedMoneyByInhosID(inhosID,INHOSTIMES);
                 DataSet medicareratedata = imim.getmedicarescal(PERSONTYPE);
+                // A person type without a scheme row has nothing reimbursed.
+                if (medicareratedata.Tables[0].Rows.Count == 0)
+                    return reimbursemoney;
 
                 DataSet invoicedata = imim.GetInvoiceData(inhosID, INHOSTIMES);
 
-                // Rows[0] is read without a count check, so an admission with no PersonInfo row
-                // throws here.
-                decimal totalmoney = Convert.ToDecimal(invoicedata.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]);
+                // An admission with no PersonInfo row counts a year-to-date total of 0.
+                decimal totalmoney = invoicedata.Tables["PersonInfo"].Rows.Count > 0 ? Convert.ToDecimal(invoicedata.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) : 0;
 
                 EntityDAO.His.Medicare.INHOSAUDITINGDAO iai = new EntityDAO.His.Medicare.INHOSAUDITINGDAO(im_DataAccess);
 
