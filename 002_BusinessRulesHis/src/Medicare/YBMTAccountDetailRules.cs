@@ -235,10 +235,13 @@ namespace BusinessRules.His.Medicare
 						ApplyDetailDataTemp.EditState = EntityState.Modified;
 					}
 				}
-				// Insert(list) goes through Common, which opens a data access and transaction of
-				// its own, not the dataAccess opened above. The usage rows are inserted for both
-				// OperatorType values.
-				Insert(list);
+				// The usage rows are inserted through this method's dataAccess and transaction, for
+				// both OperatorType values.
+				YBMTAccountDetailDAO accountDetailDAO = new YBMTAccountDetailDAO(dataAccess);
+				foreach (YBMTAccountDetailData entity in list)
+				{
+					accountDetailDAO.Insert(entity);
+				}
 				YBMTApplyDAO YBMTApplyDAOTemp = new YBMTApplyDAO(dataAccess);
 				// The application header is written through this method's dataAccess and
 				// transaction.
@@ -248,6 +251,7 @@ namespace BusinessRules.His.Medicare
 				// through this method's dataAccess.
 				YBMTApplyDetailRulesTemp.Update(applydata.YBMTApplyDetailList);
 				transaction.Commit();
+				list.AcceptChange();
 			}
 			catch (Exception ex)
 			{
@@ -308,7 +312,11 @@ namespace BusinessRules.His.Medicare
 				}
 				// Same write order as the other overload, with the fee lines saved last through
 				// YBMTFeeDetailRules.
-				Insert(list);
+				YBMTAccountDetailDAO accountDetailDAO = new YBMTAccountDetailDAO(dataAccess);
+				foreach (YBMTAccountDetailData entity in list)
+				{
+					accountDetailDAO.Insert(entity);
+				}
 				YBMTApplyDAO YBMTApplyDAOTemp = new YBMTApplyDAO(dataAccess);
 				YBMTApplyDAOTemp.Update(applydata);
 				YBMTApplyDetailRules YBMTApplyDetailRulesTemp = new YBMTApplyDetailRules();
@@ -316,6 +324,7 @@ namespace BusinessRules.His.Medicare
 				YBMTFeeDetailRules YBMTFeeDetailRulesTemp = new YBMTFeeDetailRules();
 				YBMTFeeDetailRulesTemp.Save(Feedata);
 				transaction.Commit();
+				list.AcceptChange();
 			}
 			catch (Exception ex)
 			{
