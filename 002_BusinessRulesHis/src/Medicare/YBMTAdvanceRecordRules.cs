@@ -110,6 +110,12 @@ namespace BusinessRules.His.Medicare
                 {
                     int r = dao.Insert(entity);
                     entity.AcceptChange();
+                    YBMTApplyDAO ybmtapplydao = new YBMTApplyDAO(data);
+                    YBMTApplyData ybmtapplydr = ybmtapplydao.GetByPrimaryKey(entity.Mtapplyno);
+                    if (ybmtapplydr.AdvanceMoney == null)
+                        ybmtapplydr.AdvanceMoney = 0;
+                    ybmtapplydr.AdvanceMoney = ybmtapplydr.AdvanceMoney + entity.Money;
+                    ybmtapplydao.Update(ybmtapplydr);
                     return r;
                 });
         }
