@@ -433,7 +433,7 @@ namespace BusinessRules.His.Medicare
                 YBMTApplyDetailDAO dao = new YBMTApplyDetailDAO(data);
                 // A caller's condition is joined with AND, so it should not end in its own AND or
                 // OR; an empty or null whereClause becomes just the stopflag filter.
-                if (!String.IsNullOrEmpty(whereClause)) whereClause += " AND YBMTAPPLYDETAIL.stopflag = 0 ";
+                if (!String.IsNullOrEmpty(whereClause)) whereClause = " (" + whereClause + ") AND YBMTAPPLYDETAIL.stopflag = 0 ";
                 else whereClause = " YBMTAPPLYDETAIL.stopflag = 0 ";
                 return dao.Get(whereClause, orderBy, sqlText);
             }
