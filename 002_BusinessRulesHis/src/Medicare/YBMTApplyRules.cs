@@ -702,7 +702,9 @@ namespace BusinessRules.His.Medicare
             trans.Begin();
             try
             {
-                Update(entity);
+                YBMTApplyDAO dao = new YBMTApplyDAO(data);
+                dao.Update(entity);
+                entity.AcceptChange();
 
                 EntityList<YBMTApplyDetailData> InsertDetailList = null;//新增
                 EntityList<YBMTApplyDetailData> UpdateDetailList = null;//修改
@@ -907,7 +909,7 @@ namespace BusinessRules.His.Medicare
                         }
 
                     }
-                    else
+                    else if (!string.IsNullOrEmpty(row["HISITEMNO1"].ToString()))
                     {
                         //删除明细数据
                         entityadd = new YBMTApplyChangeData();
