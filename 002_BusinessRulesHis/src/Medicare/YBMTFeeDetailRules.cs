@@ -324,40 +324,7 @@ namespace BusinessRules.His.Medicare
         {
             Common(otherConnectionStringIndex, delegate(IDataAccess data, YBMTFeeDetailDAO dao)
                 {
-                    foreach (YBMTFeeDetailData entity in list)
-                    {
-                        // Entities in any other state are skipped without error. The loop still
-                        // goes on to the next entity.
-                        switch (entity.EditState)
-                    {
-                        case EntityState.Modified:
-                    {
-                            dao.Update(entity);
-                            break;
-                        }
-                        case EntityState.Added:
-                    {
-                            dao.Insert(entity);
-                            break;
-                        }
-                        case EntityState.Deleted:
-                        {
-                            dao.Delete(entity.Mtfeedetailno);
-                            break;
-                        }
-                    }
-                    }
-
-                    // Rows removed from the list are kept in DeleteList, not among the enumerated
-                    // items, so they must be deleted separately. A null DeleteList means nothing
-                    // was removed.
-                    if (list.DeleteList != null)
-                    {
-                        foreach (YBMTFeeDetailData entity in list.DeleteList)
-                        {
-                            dao.Delete(entity.Mtfeedetailno);
-                        }
-                    }
+                    SaveOnConnection(dao, list);
 
                     // AcceptChange runs only after both the enumerated rows and the DeleteList
                     // rows are written, so a failure leaves every pending state intact.
@@ -630,6 +597,44 @@ namespace BusinessRules.His.Medicare
         }
         #endregion
 
+        private void SaveOnConnection(YBMTFeeDetailDAO dao, EntityList<YBMTFeeDetailData> list)
+        {
+            foreach (YBMTFeeDetailData entity in list)
+            {
+                // Entities in any other state are skipped without error. The loop still
+                // goes on to the next entity.
+                switch (entity.EditState)
+            {
+                case EntityState.Modified:
+            {
+                    dao.Update(entity);
+                    break;
+                }
+                case EntityState.Added:
+            {
+                    dao.Insert(entity);
+                    break;
+                }
+                case EntityState.Deleted:
+                {
+                    dao.Delete(entity.Mtfeedetailno);
+                    break;
+                }
+            }
+            }
+
+            // Rows removed from the list are kept in DeleteList, not among the enumerated
+            // items, so they must be deleted separately. A null DeleteList means nothing
+            // was removed.
+            if (list.DeleteList != null)
+            {
+                foreach (YBMTFeeDetailData entity in list.DeleteList)
+                {
+                    dao.Delete(entity.Mtfeedetailno);
+                }
+            }
+        }
+
         /// <summary>
         /// 门诊发药后收费
         /// </summary>
@@ -648,7 +653,7 @@ namespace BusinessRules.His.Medicare
             {
                 // Fee rows are saved according to each entity's EditState before the account rows
                 // are updated.
-                Save(entity);
+                SaveOnConnection(new YBMTFeeDetailDAO(data), entity);
 
                 YBMTAccountDetailDAO dao = new YBMTAccountDetailDAO(data);
                 // The account update's row count decides whether to commit.
@@ -660,6 +665,7 @@ namespace BusinessRules.His.Medicare
                 if (returnInt > 0)
                 {
                     tran.Commit();
+                    entity.AcceptChange();
                     return 1;
                 }
                 else 
@@ -695,7 +701,7 @@ namespace BusinessRules.His.Medicare
             tran.Begin();
             try
             {
-                Save(entity);
+                SaveOnConnection(new YBMTFeeDetailDAO(data), entity);
 
                 // The refund total is the sum of Thetotalmoney over every fee row passed in. For
                 // example, rows of 30 and 20 give 50. Thetotalmoney is cast to decimal, so a null
@@ -733,6 +739,7 @@ namespace BusinessRules.His.Medicare
                 if (returnInt > 0)
                 {
                     tran.Commit();
+                    entity.AcceptChange();
                     return 1;
                 }
                 else
