@@ -96,9 +96,13 @@ namespace BusinessRules.His.PatientCase.ReportBase
                 // Reading Current before the first MoveNext throws.
                 if (-1 == index)
                 { throw new InvalidOperationException(INVALID_RECORD); }
-                // The current index is used as the hashtable key for the lookup.
+                // The current index selects the key at that position in the hashtable's keys.
                 if (index < ht.Count)
-                { return ht[index]; }
+                {
+                    Object[] keys = new Object[ht.Count];
+                    ht.Keys.CopyTo(keys, 0);
+                    return keys[index];
+                }
                 // Past the end, this returns null instead of throwing.
                 return null;
             }

@@ -99,9 +99,13 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 			get
 			{
 				if(-1==index)throw new InvalidOperationException(INVALID_RECORD);
-				// Looks up the boxed int index as a key, so this returns a value only if an int
-				// key with that number was added.
-				if(index<ht.Count)return ht[index];
+				// The index selects the key at that position in the hashtable's keys.
+				if(index<ht.Count)
+				{
+					object[] keys = new object[ht.Count];
+					ht.Keys.CopyTo(keys, 0);
+					return keys[index];
+				}
 				return null;
 			}
 		}
