@@ -17,9 +17,8 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 	{
 		
 		/// <summary>
-		/// Caches the reflection class name for this instance. Once set by the first name lookup,
-		/// later calls on the same object skip the lookup and reuse it, even for a different report
-		/// name.
+		/// Holds the reflection class name for the current call. ReportDataSet, SavaReportData and
+		/// ReportCompute clear it first, so each call looks up the report name it was given.
 		/// </summary>
 		private string className = null;
 		///<summary>
@@ -43,8 +42,8 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 			da.Open();
 			try
 			{
-				// Only the first call per instance queries the report table. A non-empty cached
-				// name from an earlier report wins over the reportName passed now.
+				// Each call queries the report table for the reportName passed now.
+				className = null;
 				if(className == null || className == string.Empty)
 				{
 					SelfDescriptionTableDAO tableDAO = new SelfDescriptionTableDAO(da);
@@ -97,8 +96,8 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 
 			try
 			{
-				// Shares the cached field with the other methods, so a name resolved earlier on
-				// this instance is used unchanged.
+				// Shares the field with the other methods, cleared so this report name is looked up.
+				className = null;
 				if(className == null || className == string.Empty)
 				{
 					SelfDescriptionTableDAO tableDAO = new SelfDescriptionTableDAO(da);
@@ -138,6 +137,7 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 			da.Open();
 			try
 			{
+				className = null;
 				if(className == null || className == string.Empty)
 				{
 					SelfDescriptionTableDAO tableDAO = new SelfDescriptionTableDAO(da);
