@@ -303,6 +303,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
             // it.
             int count_rcord_id = 1;
             DataRow cusDataRow = null;
+            bool officeRowAdded = false;
             // 创建用户报表数据对象
             UserDataTableData userdataData = null;
             userdataData = new UserDataTableData();
@@ -326,6 +327,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
                         if (GetField.FieldNameDisplayIndex == 0)
                         {
                             // 科室行
+                            if (officeRowAdded) continue;
                             cusDataRow = ((DataSet)userdataData).Tables[0].NewRow();
                             cusDataRow["REPORTID"] = GetField.ReportID;
                             cusDataRow["FIELDID"] = GetField.FieldID;
@@ -936,6 +938,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
                             }
                         }
                     }
+                    officeRowAdded = true;
                 }
             }
             // The rows are returned unsaved. The caller passes them to SavaReportData.
