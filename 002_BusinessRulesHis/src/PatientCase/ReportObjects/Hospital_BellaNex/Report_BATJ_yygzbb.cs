@@ -171,6 +171,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
 			float intHosCureThisMonthPeopleRatio = 0;
 
 			int n = 1;
+			bool officeRowAdded = false;
 
 			DataRow myrow = null;
 			EntityData.His.PatientCase.ReportCommon.UserDataTableData reportDataTable = new EntityData.His.PatientCase.ReportCommon.UserDataTableData();
@@ -182,8 +183,9 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
 				{
 					foreach (ReportFieldInfo rinfo in FieldList)
 					{
-						if (rinfo.FieldNameDisplayIndex == 0)  
+						if (rinfo.FieldNameDisplayIndex == 0 && !officeRowAdded)  
 						{
+							officeRowAdded = true;
 							myrow = reportDataTable.Tables[0].NewRow();
 							myrow["REPORTID"] = rinfo.ReportID;
 							myrow["FIELDID"] = rinfo.FieldID;
