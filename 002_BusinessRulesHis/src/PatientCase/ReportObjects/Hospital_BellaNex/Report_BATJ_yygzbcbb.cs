@@ -218,6 +218,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
             // for every row added, across all tables, so USERDATAID is unique only within this one
             // result set.
             int var_excutenumber = 1;
+            bool officeNameAdded = false;
 
             DataRow newRow = null;
             EntityData.His.PatientCase.ReportCommon.UserDataTableData dataset_BATJ_yygzbcbb = null;
@@ -239,6 +240,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
                         ///对于科别名先单另处理
                         if (field.FieldNameDisplayIndex == 0)
                         {
+                            if (officeNameAdded) continue;
                             newRow = dataset_BATJ_yygzbcbb.Tables[0].NewRow();
                             newRow["REPORTID"] = field.ReportID;
                             newRow["FIELDID"] = field.FieldID;
@@ -1596,6 +1598,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects.Hospital_BellaNex
                             #endregion
                         }
                     }
+                    officeNameAdded = true;
                 }
             }
 
