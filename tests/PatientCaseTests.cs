@@ -70,6 +70,52 @@ namespace Tests
             Assert.Equal(12m, found.Rows[0]["ITEMVALUE"]);
         }
 
+        [Fact]
+        public void CostReportAveragesEveryGroupOfThreeMonthsAlike()
+        {
+            string reportId = "W" + DateTime.Now.Ticks % 10000000000L;
+            // Two diseases (序号 1 and 2), three months each: 疾病名称, 床日数, 床位费, 药费, 手术费, 检查治疗费, 疾病类别, 出院病人数, 总费用, 序号.
+            string[][] months =
+            {
+                new[] { "A", "3", "10", "30", "0", "0", "x", "1", "40", "1" },
+                new[] { "A", "3", "20", "30", "0", "0", "x", "1", "50", "1" },
+                new[] { "A", "3", "30", "30", "0", "0", "x", "1", "60", "1" },
+                new[] { "B", "6", "30", "60", "0", "0", "x", "2", "90", "2" },
+                new[] { "B", "6", "30", "60", "0", "0", "x", "2", "90", "2" },
+                new[] { "B", "6", "60", "60", "0", "0", "x", "2", "120", "2" },
+            };
+            ImproveUserDataTableData stored = new ImproveUserDataTableData();
+            int id = 1;
+            foreach (string[] month in months)
+                foreach (string value in month)
+                {
+                    DataRow row = stored.Tables[0].NewRow();
+                    row["REPORTID"] = reportId;
+                    row["FIELDID"] = "f";
+                    row["FIELDIDRESULT"] = value;
+                    row["ISTRANSITIONCOLUMNMARK"] = 0;
+                    row["DATEMARK"] = 0;
+                    row["OPERATOR"] = "op";
+                    row["OPERATIONDATETIME"] = new DateTime(2026, 3, 31);
+                    row["REMARK"] = "无";
+                    row["RECORDSERIALNUMBER"] = "0";
+                    row["USERDATAID"] = id++;
+                    row["REPORTKIND_MONTH"] = 3;
+                    row["REPORTKIND_QUARTER"] = 1;
+                    row["REPORTKIND_ANNUAL"] = 2026;
+                    stored.Tables[0].Rows.Add(row);
+                }
+            server.Get<ImproveUserDataTableFacade>().insertEntity(stored);
+
+            DataTable report = server.Get<CaseReportFacade>().SetReportObject_Context_Level2(
+                "ALL", reportId, 1, 2026, 1, "BusinessRules.His.PatientCase.ReportObjects.Report_BATJ_WT_yybfbzzyylfy",
+                new DateTime(2026, 1, 1), new DateTime(2026, 3, 31)).Tables["report"];
+            Assert.Equal(2, report.Rows.Count);
+            Assert.Equal("20", report.Rows[0]["床位费"]);
+            Assert.Equal("40", report.Rows[1]["床位费"]);
+            Assert.Equal("100", report.Rows[1]["总费用"]);
+        }
+
         private static void AddField(DataSet fields, string id, string caption, int index)
         {
             DataRow row = fields.Tables[0].NewRow();

@@ -353,8 +353,8 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                     {
                         if (row["序号"].ToString().Trim() == dsSortReport.Tables[0].Rows[index]["序号"].ToString().Trim())
                         {
-                            // seq counts merges for the current 序号 and restarts at 0 when a new 序号
-                            // is imported; the first imported row sets it to 1 instead.
+                            // seq counts rows for the current 序号 and restarts at 1 when a new 序号
+                            // is imported, as for the first imported row.
                             ++seq;
                             yesAdd = true;
                             // Columns are typed string, so Convert.ToInt32 and Convert.ToDecimal
@@ -413,7 +413,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                     if (!yesAdd)
                     {
                         dsSortReport.Tables[0].ImportRow(row);
-                        seq = 0;
+                        seq = 1;
                     }
                 }
                 else
