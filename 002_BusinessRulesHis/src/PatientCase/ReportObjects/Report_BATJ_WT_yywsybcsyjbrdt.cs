@@ -2820,12 +2820,11 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                                 }
                                 else if (drReportInfo.FieldNameDisplayIndex == 30)
                                 {
-                                    // The field 30 numerator is clinicWaitHosCount, which no case
-                                    // in this method ever assigns. Field 30 therefore always takes
-                                    // the zero branch.
-                                    if (clinicWaitHosCount != 0 && cut0IsI != 0)
+                                    // Field 30 is the field 9 count over the field 2 total, as
+                                    // a percentage.
+                                    if (clinicInhosCount != 0 && cut0IsI != 0)
                                     {
-                                        ERGPERSON_TIMETOTAL_DOCTORDAYSCOUNT_RECORD = clinicWaitHosCount / cut0IsI * 100;
+                                        ERGPERSON_TIMETOTAL_DOCTORDAYSCOUNT_RECORD = clinicInhosCount / cut0IsI * 100;
                                     }
                                     else { ERGPERSON_TIMETOTAL_DOCTORDAYSCOUNT_RECORD = 0; }
                                     dr_Office = dsResult_Office.Tables[0].NewRow();
