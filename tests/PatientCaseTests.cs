@@ -116,6 +116,59 @@ namespace Tests
             Assert.Equal("100", report.Rows[1]["总费用"]);
         }
 
+        [Fact]
+        public void QuarterReportGivesTheBedUseRate()
+        {
+            string[] report = NewReport("BusinessRules.His.PatientCase.ReportObjects.Report_BATJ_WT_yywsyjfjszqk",
+                new[] { "Office", "Beds", "OccupiedBedDays", "BedUse" }, new[] { 0, 1, 8, 42 });
+            ImproveUserDataTableData stored = new ImproveUserDataTableData();
+            // The quarter's saved months: field 93 the beds, field 100 the occupied bed days.
+            string[][] values = { new[] { "93", "100" }, new[] { "100", "8100" } };
+            for (int i = 0; i < values.Length; i++)
+            {
+                DataRow row = stored.Tables[0].NewRow();
+                row["REPORTID"] = report[1];
+                row["FIELDID"] = values[i][0];
+                row["FIELDIDRESULT"] = values[i][1];
+                row["ISTRANSITIONCOLUMNMARK"] = 0;
+                row["DATEMARK"] = 0;
+                row["OPERATOR"] = "op";
+                row["OPERATIONDATETIME"] = new DateTime(2026, 3, 31);
+                row["REMARK"] = "无";
+                row["RECORDSERIALNUMBER"] = "0";
+                row["USERDATAID"] = i + 1;
+                row["REPORTKIND_MONTH"] = 3;
+                row["REPORTKIND_QUARTER"] = 1;
+                row["REPORTKIND_ANNUAL"] = 2026;
+                stored.Tables[0].Rows.Add(row);
+            }
+            server.Get<ImproveUserDataTableFacade>().insertEntity(stored);
+
+            DataTable quarter = server.Get<CaseReportFacade>().SetReportObject_Context_Level2(
+                report[0], report[1], 1, 2026, 1, "", new DateTime(2026, 1, 1), new DateTime(2026, 3, 31)).Tables[report[0]];
+            Assert.Equal("100", quarter.Rows[0]["Beds"]);
+            Assert.Equal(90.0, double.Parse(quarter.Rows[0]["BedUse"].ToString()), 3);
+        }
+
+        /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
+        private string[] NewReport(string className, string[] captions, int[] indexes)
+        {
+            string name = "R" + DateTime.Now.Ticks % 10000000000L;
+            SelfDescriptionTableData report = new SelfDescriptionTableData();
+            DataRow self = report.Tables[0].NewRow();
+            self["REPORTID"] = "0";
+            self["REPORTNAME"] = name;
+            self["REFLECTIONCLASSNAME"] = className;
+            report.Tables[0].Rows.Add(self);
+            FieldDescriptionTableData fields = new FieldDescriptionTableData();
+            for (int i = 0; i < captions.Length; i++)
+                AddField(fields, "f" + i, captions[i], indexes[i]);
+            server.Get<SelfDescriptionTableFacade>().insertEntiy(report, fields);
+            string reportId = server.Get<SelfDescriptionTableFacade>().GetTableSchemaInfo(name).Tables[0].Rows[0]["REPORTID"].ToString();
+            DataRow[] stored = server.Get<FieldDescriptionTableFacade>().GetField_TableSchemaInfo(reportId).Tables[0].Select("", "FIELDNAMEDISPLAYINDEX");
+            return new[] { name, reportId, stored[0]["FIELDID"].ToString() };
+        }
+
         private static void AddField(DataSet fields, string id, string caption, int index)
         {
             DataRow row = fields.Tables[0].NewRow();

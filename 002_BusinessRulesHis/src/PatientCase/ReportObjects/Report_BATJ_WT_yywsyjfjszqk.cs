@@ -2848,6 +2848,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                                 }
                                 else if (field.FieldNameDisplayIndex == 42)
                                 {
+                                    BedAllDay = CHARGEGDZCL * (ts.Days + 1);
                                     if (OperationDays != 0 && BedAllDay != 0)
                                         texttoint = OperationDays / BedAllDay * 100;
                                     else
