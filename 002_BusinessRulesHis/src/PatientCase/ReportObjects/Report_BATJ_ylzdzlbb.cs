@@ -222,6 +222,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects
             DataRow dr = null;
             UserDataTableData computeData = null;
             int number = 1;
+            bool officeHeaderAdded = false;
             computeData = new UserDataTableData();
 
             // Each table in firstPageData is matched by its TableName, and only column 0 of each
@@ -234,8 +235,8 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                 //比率归零
                 mxxmAllFH = 0;
                 // Every row of every table is crossed with every entry in FieldList. A table with
-                // several rows emits its items once per row, and it also emits one more office
-                // header row each time.
+                // several rows emits its items once per row. The office header row is emitted
+                // only once per office.
                 foreach (DataRow tdr in dt.Rows)
                 {
 
@@ -248,6 +249,9 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                         //默认隐藏的第一行为科室
                         if (rfi.FieldNameDisplayIndex == 0)
                         {
+                            if (officeHeaderAdded)
+                                continue;
+                            officeHeaderAdded = true;
                             // The row is created from the first table of computeData, which is a
                             // UserDataTableData, so that table's schema supplies the columns set
                             // below. The row is built fully before it is added.

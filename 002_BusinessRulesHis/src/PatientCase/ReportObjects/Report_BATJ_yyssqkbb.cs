@@ -163,6 +163,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects {
             // USERDATAID counter. It goes up by one for every row added, across all tables of this
             // office.
             int tempID = 1;
+            bool officeRowAdded = false;
             System.Data.DataRow dr = null;
             EntityData.His.PatientCase.ReportCommon.UserDataTableData userData = null;
             userData = new EntityData.His.PatientCase.ReportCommon.UserDataTableData();
@@ -179,11 +180,14 @@ namespace BusinessRules.His.PatientCase.ReportObjects {
                     // ends the walk once the table's final field has been written.
                     foreach (BusinessRules.His.PatientCase.ReportBase.ReportFieldInfo dd in FieldList) {
                         bool lastField = false;
-                        // The name row is added for each table that has a row, because this branch
-                        // runs before the table switch. For the name row, the office id goes in
+                        // The name row is added once per office, for the first table that has a
+                        // row. For the name row, the office id goes in
                         // FIELDIDRESULT and STATITEM is null. Value rows do it the other way
                         // round: the value goes in FIELDIDRESULT and the office id in STATITEM.
                         if (dd.FieldNameDisplayIndex == 0) { // 【科室名】
+                            if (officeRowAdded)
+                                continue;
+                            officeRowAdded = true;
                             dr = userData.Tables[0].NewRow();
                             dr["REPORTID"] = dd.ReportID;
                             dr["FIELDID"] = dd.FieldID;
@@ -843,8 +847,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects {
                                         lastField = true;
                                     }
                                     break;
-                                // Tables with an unknown name add no value rows, only the
-                                // office-name row from index 0.
+                                // Tables with an unknown name add no value rows.
                                 default:
                                     break;
                             }

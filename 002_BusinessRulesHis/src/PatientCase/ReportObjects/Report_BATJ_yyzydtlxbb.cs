@@ -265,6 +265,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects
             // Running USERDATAID for this call. It goes up by one for every row added, header rows
             // included.
             int usID = 1;
+            bool officeRowAdded = false;
             DataRow row = null;
             UserDataTableData mUserDataTableData = null; //对象声明；
 
@@ -279,11 +280,14 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                     #region row loop
                     foreach (ReportFieldInfo loop in FieldList)
                     {
-                        // Display index 0 is the header column. It is written once for every data
-                        // row of every table, with the ward id in FIELDIDRESULT and STATITEM left
+                        // Display index 0 is the header column. It is written once per ward,
+                        // with the ward id in FIELDIDRESULT and STATITEM left
                         // null. In the figure rows the ward id sits in STATITEM instead.
                         if (loop.FieldNameDisplayIndex == 0)
                         {
+                            if (officeRowAdded)
+                                continue;
+                            officeRowAdded = true;
                             row = mUserDataTableData.Tables[0].NewRow();
                             row["REPORTID"] = loop.ReportID;
                             row["FIELDID"] = loop.FieldID;
