@@ -117,6 +117,30 @@ namespace Tests
         }
 
         [Fact]
+        public void ClinicWorkReportGivesTheVisitsShareOfAllAttendances()
+        {
+            string office = "M" + DateTime.Now.Ticks % 10000000000L;
+            DailyReportOfClinicWorkData day = new DailyReportOfClinicWorkData();
+            DataRow work = day.Tables[0].NewRow();
+            work["OFFICEID"] = office;
+            work["REGISTERDATETIME"] = new DateTime(2026, 12, 10);
+            work["CLINICPERSONTIMETOTAL"] = 1200;
+            work["EMERGENCIESPERSONTIMETOTAL"] = 300;
+            work["OTHEREXAMINE"] = 500;
+            day.Tables[0].Rows.Add(work);
+            server.Get<DailyReportOfClinicWorkFacade>().insertEntity(day);
+            string[] report = NewReport("BusinessRules.His.PatientCase.ReportObjects.Report_BATJ_yymjzgzbb",
+                new[] { "Office", "Attendances", "Visits", "Clinic", "Emergency", "Other", "VisitsShare" }, new[] { 0, 1, 2, 3, 4, 6, 22 });
+
+            DateTime start = new DateTime(2026, 12, 1), end = new DateTime(2026, 12, 31);
+            server.Get<CaseReportFacade>().SetReportObject_Context(report[0], report[1], start, end, "op", "", "Clinic", office);
+            DataTable loaded = server.Get<CaseReportFacade>().LoadReportDataSet(report[0], report[1], start, end, 0, "", "", "").Tables[report[0]];
+            Assert.Single(loaded.Rows);
+            Assert.Equal("2000", loaded.Rows[0]["Attendances"]);
+            Assert.Equal(75.0, double.Parse(loaded.Rows[0]["VisitsShare"].ToString()), 3);
+        }
+
+        [Fact]
         public void QuarterReportGivesTheBedUseRate()
         {
             string[] report = NewReport("BusinessRules.His.PatientCase.ReportObjects.Report_BATJ_WT_yywsyjfjszqk",

@@ -213,6 +213,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects {
             // USERDATAID sequence, starting at 1 for each call. It is incremented after every row
             // added, including label rows.
             int _intCount = 1; // Number of useDataId
+            bool officeRowAdded = false;
             #endregion
 
 
@@ -224,10 +225,13 @@ namespace BusinessRules.His.PatientCase.ReportObjects {
                 foreach (DataRow item in itemTable.Rows) {
                     // 根据字段的配置生成用户数据表对应的数据
                     foreach (ReportFieldInfo field in FieldList) {
-                        // Display index 0 is the label field. It emits the department row in every
-                        // table and row, with the office ID in FIELDIDRESULT and STATITEM left
+                        // Display index 0 is the label field. It emits the department row once per
+                        // office, with the office ID in FIELDIDRESULT and STATITEM left
                         // null, unlike the value rows below.
                         if (field.FieldNameDisplayIndex == 0) {
+                            if (officeRowAdded)
+                                continue;
+                            officeRowAdded = true;
                             drNew = ResultSet.Tables[0].NewRow();
                             drNew["REPORTID"] = field.ReportID;
                             drNew["FIELDID"] = field.FieldID;
@@ -815,7 +819,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects {
                                 else if (field.FieldNameDisplayIndex == 22)
                                 {
                                     if (value3 != 0 && value2 != 0)
-                                        value1 = (value7 + value3) / value2 * 100;
+                                        value1 = value3 / value2 * 100;
                                     else
                                         value1 = 0;
 
