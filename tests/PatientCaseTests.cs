@@ -141,6 +141,22 @@ namespace Tests
         }
 
         [Fact]
+        public void DischargeSceneReportSavesTheOfficeRowOnce()
+        {
+            string office = "Z" + DateTime.Now.Ticks % 10000000000L;
+            string[] report = NewReport("BusinessRules.His.PatientCase.ReportObjects.Report_BATJ_zybrlyjwzqjbb",
+                new[] { "Office", "Rescued" }, new[] { 0, 1 });
+
+            server.Get<CaseReportFacade>().SetReportObject_Context(report[0], report[1],
+                new DateTime(2026, 12, 1), new DateTime(2026, 12, 31), "op", "", "Surgery", office);
+            UserDataTableFacade data = server.Get<UserDataTableFacade>();
+            int officeRows = 0;
+            for (int id = 1; id <= 40; id++)
+                officeRows += data.FindByPrimaryKey(new ArrayList { report[1], report[2], id }).Tables[0].Rows.Count;
+            Assert.Equal(1, officeRows);
+        }
+
+        [Fact]
         public void QuarterReportGivesTheBedUseRate()
         {
             string[] report = NewReport("BusinessRules.His.PatientCase.ReportObjects.Report_BATJ_WT_yywsyjfjszqk",

@@ -238,6 +238,7 @@ namespace BusinessRules.His.PatientCase.ReportObjects
             // Row sequence number for this office. It starts at 1 and rises by one for every row
             // added, including the office code rows.
             int userDataID = 1;//顺序号
+            bool officeRowAdded = false;
 
             DataRow row = null;
             EntityData.His.PatientCase.ReportCommon.UserDataTableData userDataData = null;//要保存的数据
@@ -258,11 +259,13 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                     foreach (ReportFieldInfo fieldInfo in FieldList)
                     {
                         #region 科室代码、名称字段统一对待
-                        // Display index 0 is written before the table name is looked at. An office
-                        // code row is therefore added once for every row of every table, not once
-                        // per office.
+                        // Display index 0 is written before the table name is looked at. The office
+                        // code row is added only once per office.
                         if (fieldInfo.FieldNameDisplayIndex == 0)//科室代码、名称
                         {
+                            if (officeRowAdded)
+                                continue;
+                            officeRowAdded = true;
 
                             row = userDataData.Tables[0].NewRow();
                             row["REPORTID"] = fieldInfo.ReportID;
