@@ -409,9 +409,9 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.DorreNo
                                 int kfc = Convert.ToInt32(dr["KFC"]);
                                 dr["SHIJIKAICHUANG"] = kfc * (spanTimeDays.Days + 1);
                                 //病床周转率=出院人数/开放床位
-                                if (dr["CHUYUAN"] != null)
+                                if (!(dr["CHUYUAN"] is System.DBNull))
                                     dr["BINGCHUANGZHOUZHUAN"] = Convert.ToDecimal(dr["CHUYUAN"]) / Convert.ToDecimal(kfc);
-                                if (dr["SHIJIYONGCHUANG"] != null)
+                                if (!(dr["SHIJIYONGCHUANG"] is System.DBNull))
                                 {
                                     //病床工作日=历史占用床位/开放床位
                                     dr["BINGCHUANGGONGZUORI"] = Convert.ToDecimal(dr["SHIJIYONGCHUANG"]) / Convert.ToDecimal(kfc);
@@ -458,16 +458,16 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.DorreNo
                             if (dr["INHOSDAYS"] != null)
                                 dr["CHUYUANPINJUNZHUYUAN"] = Convert.ToDecimal(dr["INHOSDAYS"]) / Convert.ToDecimal(dr["CHUYUAN"]);
                             //治愈率=治愈出院人数/出院总人数
-                            if (dr["ZHIYU"] != null)
+                            if (!(dr["ZHIYU"] is System.DBNull))
                                 dr["ZHIYULV"] = Convert.ToDecimal(dr["ZHIYU"]) / Convert.ToDecimal(dr["CHUYUAN"]) * 100;
                             //好转率=好转出院人数/出院总人数
-                            if (dr["HAOZHUAN"] != null)
+                            if (!(dr["HAOZHUAN"] is System.DBNull))
                                 dr["HAOZHUANLV"] = Convert.ToDecimal(dr["HAOZHUAN"]) / Convert.ToDecimal(dr["CHUYUAN"]) * 100;
                             //未愈率=未愈出院人数/出院总人数
-                            if (dr["WEIYU"] != null)
+                            if (!(dr["WEIYU"] is System.DBNull))
                                 dr["WEIYULV"] = Convert.ToDecimal(dr["WEIYU"]) / Convert.ToDecimal(dr["CHUYUAN"]) * 100;
                             //死亡率=出院死亡人数/出院总人数
-                            if (dr["CHUYUANSIWANG"] != null)
+                            if (!(dr["CHUYUANSIWANG"] is System.DBNull))
                                 dr["SIWANGLV"] = Convert.ToDecimal(dr["CHUYUANSIWANG"]) / Convert.ToDecimal(dr["CHUYUAN"]) * 100;
                         }
                     }
