@@ -91,17 +91,21 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         {
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            // Unlike insert and update, the delete runs with no transaction, so there is no
-            // rollback on failure.
+            // Like insert and update, the delete runs in a transaction and is rolled back on
+            // failure.
+            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
+            dba.Begin();
             try
             {
                 try
                 {
                     InpatientDynamicEffectiveDailyReportDAO objorderDAO = new InpatientDynamicEffectiveDailyReportDAO(objIDAReadWrite);
                     objorderDAO.deleteEntity(entityData);
+                    dba.Commit();
                 }
                 catch (Exception ex)
                 {
+                    dba.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
