@@ -45,9 +45,8 @@ namespace BusinessRules.His.Performance
                 {
                     DateTime dt = DateTime.Parse(StartDate);
                     dt = dt.AddMonths(-1);
-                    // This branch returns the culture's short date format, not the yyyy-MM-dd
-                    // built above.
-                    return dt.ToShortDateString();
+                    // This branch returns the same yyyy-MM-dd form as built above.
+                    return dt.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             catch (Exception e)
@@ -87,7 +86,7 @@ namespace BusinessRules.His.Performance
                 {
                     DateTime dt = DateTime.Parse(EndDate);
                     dt = dt.AddMonths(1);
-                    return dt.ToShortDateString();
+                    return dt.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             catch (Exception e)
