@@ -821,7 +821,7 @@ namespace BusinessRules.His.Pharmacy
             }
         }
         /// <summary>
-        /// Overload used by the re-dispense path. It also hands back the last written detail set.
+        /// Overload used by the re-dispense path. It also hands back every written detail row.
         /// </summary>
         private void MinusReturnResendListAmout(string detailId, IDataAccess data, ref DataSet dsEcipeDetails)
         {
@@ -840,10 +840,14 @@ namespace BusinessRules.His.Pharmacy
             {
                 foreach (DataRow drLeechdom in dsLeechdomInfo.Tables[0].Rows)
                 {
-                    // dsEcipeDetails is overwritten on each pass, so the caller sees only the last
-                    // row's details.
-                    dsEcipeDetails = listDrugStorageDAO.MinusClinicListStore(drLeechdom, operateTime);
-                    ecipeDetailDAO.insertEntity(dsEcipeDetails);
+                    // Each pass's details are collected into dsEcipeDetails, so the caller sees
+                    // the details of every row.
+                    DataSet dsRowDetails = listDrugStorageDAO.MinusClinicListStore(drLeechdom, operateTime);
+                    ecipeDetailDAO.insertEntity(dsRowDetails);
+                    if (null == dsEcipeDetails || 0 == dsEcipeDetails.Tables.Count)
+                        dsEcipeDetails = dsRowDetails;
+                    else
+                        dsEcipeDetails.Merge(dsRowDetails);
                 }
             }
             else
@@ -1765,10 +1769,10 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>药剂科工作量(发药)</returns>
         public DataSet FindPharmacyOperatorWorkLoad(DateTime StartTime, DateTime EndTime, bool Half)
         {
+            IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                // This connection is never closed in this method.
-                IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
+                // This connection is closed in the finally block below.
                 dataAccess.Open();
                 DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(dataAccess);
                 return diagSendLeechdomDAO.FindPharmacyOperatorWorkLoad(StartTime, EndTime, Half);
@@ -1776,6 +1780,10 @@ namespace BusinessRules.His.Pharmacy
             catch (Exception ex)
             {
                 throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                dataAccess.Close();
             }
         }
 
