@@ -53,6 +53,37 @@ namespace Tests
         }
 
         [Fact]
+        public void AReturnedDrugReversesItsBatchLines()
+        {
+            string key = Key();
+            string inHosId = "H" + key;
+            string detail = "MX" + key;
+            long lineId = long.Parse(key);
+            // An inpatient was dispensed 2 of drug L1 (7.00) from batch B1 of pharmacy Y, charged to the account line.
+            ServerFixture.Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,TOTALCONSUMEMONEY,BALANCEMONEY) VALUES (@P0,1,7,93)", inHosId);
+            ServerFixture.Put("INSERT INTO P_INHOSSENDLEECHDOM (ID,INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,UNITPRICE,AMOUNT,DOSAGE,MONEY,LEECHDOMSTATE,EXECPHARMACYID,OPERATEDATE,LEAVEHOSLEECHDOM,SERIALNO) VALUES (1,@P0,1,@P1,'L1',3.5,2,1,7,0,@P2,@P3,0,1)",
+                inHosId, detail, "Y" + key, DateTime.Now);
+            ServerFixture.Put("INSERT INTO H_INHOSCHARGE_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,BILLID,ITEMID,UNITPRICE,AMOUNT,MONEY,CANCELMARK,ACCOUNTSTYPE,CASHDEFRAY,ACCOUNTDEFRAY,DISCOUNTPAY,SELFMONEYPAY,ESCAPECHARGEMARK,OPERATEDATE) VALUES (@P0,1,@P1,'T1','01',0,0,7,0,'划价',0,0,0,0,0,@P2)",
+                inHosId, detail, DateTime.Now);
+            ServerFixture.Put("INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,ECIPENUM,UNITPRICE,AMOUNT,MONEY,DOSAGE,LEAVEHOSLEECHDOM,LEECHDOMSTATE,SENDLEECHDOMMARK,SERIALNO,OPERATEDATE) VALUES (@P0,1,@P1,'L1','T1',3.5,2,7,1,0,0,1,1,@P2)",
+                inHosId, detail, DateTime.Now);
+            ServerFixture.Put("INSERT INTO H_INHOSLEECHDOM_DETAIL (ID,INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,LEECHDOMBATCH,BUYPRICE,AMOUNT,WHOLESALEPRICE,MONEY,RETAILPRICE,STOREROOMID,OPERATEDATE,LEECHDOMSTATE) VALUES (@P0,@P1,1,@P2,'L1','B1',2.5,2,3,7,3.5,@P3,@P4,0)",
+                lineId, inHosId, detail, "Y" + key, DateTime.Now);
+
+            DataSet request = new DataSet();
+            DataTable t = request.Tables.Add("P_INHOSSENDLEECHDOM");
+            t.Columns.Add("INHOSID");
+            t.Columns.Add("DETAILACCOUNTID");
+            t.Columns.Add("CURRENTINHOSMARK", typeof(int));
+            t.Rows.Add(inHosId, detail, 1);
+            Assert.Equal(2, server.Get<InHosSendLeechdomFacade>().ReturnInHosMedicine(request, "0002"));
+
+            DataTable line = server.Get<BusinessFacade.His.Inpatient.InHosLeechdomDetailFacade>().FindByPrimaryKey(lineId).Tables[0];
+            Assert.Single(line.Rows);
+            Assert.Equal(1, Convert.ToInt32(line.Rows[0]["LEECHDOMSTATE"]));
+        }
+
+        [Fact]
         public void DispensedPrescriptionShowsInTheRecipeDetail()
         {
             string key = Key();

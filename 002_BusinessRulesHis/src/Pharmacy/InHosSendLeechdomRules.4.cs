@@ -152,7 +152,7 @@ namespace BusinessRules.His.Pharmacy
                     //////////////////修改库存
                     if ("1" == whenDecStore)
                     {
-                        foreach (DataRow row in al)
+                        foreach (DataRow row in alSend)
                         {
                             AddInHosStore(row, data, operateTime);
                         }
@@ -278,6 +278,8 @@ namespace BusinessRules.His.Pharmacy
 
                     /****增加一条负记录到住院病人药品明细记录表中****/
                     al.Clear();
+                    inHosLeechdomDetailData = (InHosLeechdomDetailData)inHosLeechdomDetailDAO.FindEcipeDetailInfo(
+                        strInHosId, strDetailId, ((DataRow)alSend[0])["LEECHDOMNO"].ToString().Trim());
                     foreach (DataRow newRow2 in inHosLeechdomDetailData.Tables[0].Rows)
                     {
                         newRow2.BeginEdit();
