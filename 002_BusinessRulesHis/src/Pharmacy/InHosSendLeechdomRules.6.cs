@@ -121,7 +121,7 @@ namespace BusinessRules.His.Pharmacy
                     double num = 0.0;
                     if ("1" == defaultValue)
                     {
-                        foreach (DataRow row5 in list2)
+                        foreach (DataRow row5 in al)
                         {
                             this.AddInHosStore(row5, data, now);
                         }
@@ -238,6 +238,7 @@ namespace BusinessRules.His.Pharmacy
                     }
                     ihlr.updateEntity(data4);
                     list2.Clear();
+                    data5 = (EntityData.His.Inpatient.InHosLeechdomDetailData)ihld.FindEcipeDetailInfo(str, str2, ((DataRow)al[0])["LEECHDOMNO"].ToString().Trim());
                     foreach (DataRow row10 in data5.Tables[0].Rows)
                     {
                         row10.BeginEdit();
