@@ -4,6 +4,7 @@ using BusinessFacade.His.Clinic;
 using BusinessFacade.His.Common;
 using BusinessFacade.His.EMRPAD;
 using BusinessFacade.His.Pharmacy;
+using BusinessFacade.His.Storeroom;
 using EntityData.His.Clinic;
 using EntityData.His.Common;
 using EntityData.His.EMRPAD;
@@ -163,6 +164,42 @@ namespace Tests
             Assert.Single(lines.Rows);
             Assert.Equal(3, Convert.ToInt32(lines.Rows[0]["MONTH"]));
             Assert.Equal(9, Convert.ToInt32(lines.Rows[0]["DAY"]));
+        }
+
+        [Fact]
+        public void ATransferInVoucherClosesTheTransfersItTakesIn()
+        {
+            string key = Key();
+            string pharmacy = "Y" + key;
+            string office = "F" + key;
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", office, "西药房" + key);
+            // The pharmacy's ledger opens with a balance of 100; a transfer of 10 from the office waits to be taken in.
+            ServerFixture.Put("INSERT INTO P_PHARMACYACCOUNTDETAILS (DETAILID,PHARMACYID,OPERATEDYEAR,PAYMENTDATE,VOUCHERNO,SUMMARY,BORROWMONEY,LEADMONEY,BALANCEMONEY) VALUES (0,@P0,@P1,@P2,0,'期初',0,0,100)",
+                pharmacy, DateTime.Today.Year.ToString(), DateTime.Today.AddDays(-2));
+            ServerFixture.Put("INSERT INTO T_MOVE_LEECHDOM (MOVENO,ORIGINALDEPTID,EXISTINGDEPTID,MOVESTATE,AUDITINGTIME,OUTSUMMARK,INSUMMARK) VALUES (@P0,@P1,@P2,1,@P3,0,0)",
+                "M" + key, office, pharmacy, DateTime.Today.AddDays(-1));
+            ServerFixture.Put("INSERT INTO T_LISTMOVE_LEECHDOM (MOVENO,SMALLMOVENO,LEECHDOMNO,RETAILPRICE,MOVEAMOUNT) VALUES (@P0,1,'L1',2.5,4)", "M" + key);
+            MoveFacade moves = server.Get<MoveFacade>();
+            Assert.Single(moves.FindMoveInSumInfoX(pharmacy, office, DateTime.Now).Tables[0].Rows);
+
+            PharmacyAccountDetailsData voucher = new PharmacyAccountDetailsData();
+            DataRow row = voucher.Tables["P_PHARMACYACCOUNTDETAILS"].NewRow();
+            row["DETAILID"] = 0;
+            row["VOUCHERTYPE"] = "调入单";
+            row["SUBSYSTEM"] = "住院药房";
+            row["PHARMACYID"] = pharmacy;
+            row["OFFICEID"] = office;
+            row["SUMMARY"] = "调入";
+            row["ENDTIME"] = DateTime.Now;
+            row["BORROWMONEY"] = 10m;
+            row["LEADMONEY"] = 0m;
+            row["OPERATEDYEAR"] = DateTime.Today.Year.ToString();
+            row["PAYMENTDATE"] = DateTime.Now;
+            row["OPERATORID"] = "0001";
+            voucher.Tables["P_PHARMACYACCOUNTDETAILS"].Rows.Add(row);
+            server.Get<PharmacyAccountDetailsFacade>().insertEntity(voucher);
+
+            Assert.Empty(moves.FindMoveInSumInfoX(pharmacy, office, DateTime.Now).Tables[0].Rows);
         }
 
         [Fact]

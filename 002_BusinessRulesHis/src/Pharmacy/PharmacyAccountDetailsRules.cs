@@ -101,7 +101,7 @@ namespace BusinessRules.His.Pharmacy
                         EntityDAO.His.Storeroom.DrugstoreLeechdomAccountDAO s_DrugstoreLeechdomAccountDAO = new EntityDAO.His.Storeroom.DrugstoreLeechdomAccountDAO(s_DataAccess);
 
                         //联动调入部门
-                        s_DrugstoreLeechdomAccountDAO.UpdateT_MOVE_LEECHDOM_OutSumMark(dr["OFFICEID"].ToString(), dr["PHARMACYID"].ToString(), dr["ENDTIME"].ToString());
+                        s_DrugstoreLeechdomAccountDAO.UpdateT_MOVE_LEECHDOM_InSumMark(dr["OFFICEID"].ToString(), dr["PHARMACYID"].ToString(), dr["ENDTIME"].ToString());
 
                     }
                     else if ("调出单" == dr["VOUCHERTYPE"].ToString().Trim())
