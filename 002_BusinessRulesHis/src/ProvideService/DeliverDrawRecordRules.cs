@@ -905,8 +905,8 @@ namespace BusinessRules.His.ProvideService
                 //如果还有没领取完的物资， 0: 表示该张送物单的所有物资都未开始领取，1: 表示部分领取
                 else if (notDrawData.Tables[0].Rows.Count > 0)
                 {
-                    // Outstanding lines remain, so the state 0 is passed here.
-                    zdb_DeliverDrawRecordDAO.UpdateDrawState(row["DELIVERNO"].ToString(), 0);
+                    // Outstanding lines remain, so the state 1 is passed here.
+                    zdb_DeliverDrawRecordDAO.UpdateDrawState(row["DELIVERNO"].ToString(), 1);
                 }
 
                 //提交数据保存
