@@ -112,6 +112,19 @@ namespace BusinessRules.His.ProvideService
 
             SingleTransaction singleTransaction = new SingleTransaction(access);
             singleTransaction.Begin();
+            try
+            {
+                singleTransaction.Commit();
+            }
+            catch (Exception exp)
+            {
+                singleTransaction.Rollback();
+                throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                access.Close();
+            }
         }
 
         /// <summary>
