@@ -516,11 +516,13 @@ namespace BusinessRules.His.ProvideService
                             if (Convert.ToInt32(ds1.Tables[0].Rows[0]["AMOUNT"]) == Convert.ToInt32(ds1.Tables[0].Rows[0]["RETURNAMOUNT"]))
                             {
                                 desinfectionManageDataSet.Tables["RETURNCOMPLETE"].ImportRow(row);
+                                trans.Rollback();
                                 return desinfectionManageDataSet;
                             }
                             else if (Convert.ToInt32(row["AMOUNT"]) + Convert.ToInt32(ds1.Tables[0].Rows[0]["RETURNAMOUNT"]) > Convert.ToInt32(ds1.Tables[0].Rows[0]["AMOUNT"]))
                             {
                                 desinfectionManageDataSet.Tables["NOTRETURN"].ImportRow(row);
+                                trans.Rollback();
                                 return desinfectionManageDataSet;
                             }
                             else
