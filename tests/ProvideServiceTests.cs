@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Data;
+using BusinessFacade.His.Common;
 using BusinessFacade.His.EMRPAD;
 using BusinessFacade.His.ProvideService;
+using EntityData.His.Common;
 using EntityData.His.EMRPAD;
 using EntityData.His.ProvideService;
 using Sylatro.Data;
@@ -117,6 +119,78 @@ namespace Tests
             Assert.Equal(4, Convert.ToInt32(found.Rows[0]["REQUISITIONAMOUNT"]));
             Assert.Equal(packNo, found.Rows[0]["BATCHSERIAL"]);
         }
+        [Fact]
+        public void ADeletedPackOrderGivesItsDisinfectionLineBackForPacking()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            string office = "G" + key;
+            TOfficeData room = new TOfficeData();
+            room.Officeid = office;
+            room.Office = "供应室" + key;
+            server.Get<TOfficeFacade>().Insert(room);
+            OperatorData op = new OperatorData();
+            DataRow o = op.Tables["T_OPERATOR"].NewRow();
+            o["OPERATORID"] = "new";
+            o["CODENO"] = "P" + key;
+            o["OPERATORNAME"] = "打包员" + key;
+            op.Tables["T_OPERATOR"].Rows.Add(o);
+            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
+            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(op);
+            string operatorId = operators.FindOperatorInfo("P" + key).Tables[0].Rows[0]["OPERATORID"].ToString();
+
+            PackageDictionayData dictionary = new PackageDictionayData();
+            DataRow d = dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].NewRow();
+            d["PACKAGEID"] = 0;
+            d["PACKAGENAME"] = "产包" + key;
+            d["STOPFLAG"] = 0;
+            dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].Rows.Add(d);
+            ProvideServicePackedFacade packages = server.Get<ProvideServicePackedFacade>();
+            packages.insertEntity(dictionary);
+            int packageId = Convert.ToInt32(packages.FindAllInfo().Tables["PRS_PACKAGEDICTIONARY_RECORD"].Select("PACKAGENAME='产包" + key + "'")[0]["PACKAGEID"]);
+
+            DesinfectionManageData line = new DesinfectionManageData();
+            DataRow m = line.Tables["PRS_DESINFECTION_MANAGE"].NewRow();
+            m["DESINFECTIONNO"] = "XD" + key;
+            m["DESINFECTIONSMALLNO"] = 1;
+            m["PACKAGEID"] = packageId;
+            m["AMOUNT"] = 6;
+            m["STOREROOMID"] = office;
+            m["BELONGOFFICEID"] = office;
+            m["PACKSTATE"] = 1;
+            m["ADDSTATE"] = 0;
+            m["OPERATEDATE"] = DateTime.Now;
+            line.Tables["PRS_DESINFECTION_MANAGE"].Rows.Add(m);
+            DesinfectionManageFacade lines = server.Get<DesinfectionManageFacade>();
+            lines.insertEntity(line);
+
+            PackData pack = new PackData();
+            DataRow p = pack.Tables["PRS_PACK"].NewRow();
+            p["PACKNO"] = "";
+            p["PACKSMALLNO"] = 0;
+            p["DESINFECTIONNO"] = "XD" + key;
+            p["DESINFECTIONSMALLNO"] = 1;
+            p["PACKAGEID"] = packageId;
+            p["AMOUNT"] = 6;
+            p["STOREROOMID"] = office;
+            p["BELONGOFFICEID"] = office;
+            p["OPERATORID"] = operatorId;
+            p["OPERATEDATE"] = DateTime.Today;
+            p["PACKSTATE"] = 0;
+            pack.Tables["PRS_PACK"].Rows.Add(p);
+            PackFacade packs = server.Get<PackFacade>();
+            packs.insertEntity(pack);
+            Assert.Empty(lines.FindPackageInfo(office, 1, "", 0).Tables[0].Rows);
+
+            packs.DeletePackInfo(packs.FindPackInfo(office, 0).Tables[0].Rows[0]["PACKNO"].ToString());
+
+            Assert.Empty(packs.FindPackInfo(office, 0).Tables[0].Rows);
+            DataTable free = lines.FindPackageInfo(office, 1, "", 0).Tables[0];
+            Assert.Single(free.Rows);
+            Assert.Equal("XD" + key, free.Rows[0]["DESINFECTIONNO"]);
+        }
+
         [Fact]
         public void StoreroomStockOfAPackageIsPutInAndFound()
         {

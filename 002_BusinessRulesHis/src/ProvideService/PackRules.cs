@@ -194,25 +194,38 @@ namespace BusinessRules.His.ProvideService
          } 
        
         /// <summary>
-        /// Deletes through a single DAO call with no transaction of its own. It does not clear the
-        /// add marks set on insert.
+        /// Deletes the order in one transaction and clears the add marks set on insert.
         /// </summary>
         public void DeletePackInfo(string packNo)
         {
             IDataAccess da = DataAccessFactory.instance.CreateDataAccess();
             da.Open();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 EntityDAO.His.ProvideService.PackDAO PackDAO = new EntityDAO.His.ProvideService.PackDAO(da);
+                SetDesinfectionAddState(da, PackDAO.FindPackInfo(packNo).Tables[0], 0);
                 PackDAO.DeletePackInfo(packNo);
+                trans.Commit();
             }
             catch (System.Exception ex)
             {
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
             {
                 da.Close();
+            }
+        }
+
+        private void SetDesinfectionAddState(IDataAccess da, System.Data.DataTable packTable, int addState)
+        {
+            EntityDAO.His.ProvideService.DesinfectionManageDAO disManageDAO = new EntityDAO.His.ProvideService.DesinfectionManageDAO(da);
+            foreach (System.Data.DataRow dr in packTable.Rows)
+            {
+                disManageDAO.UpdateDesinfectionAddState(dr["DESINFECTIONNO"].ToString(), Convert.ToInt32(dr["DESINFECTIONSMALLNO"]), addState);
             }
         }
 
@@ -268,8 +281,7 @@ namespace BusinessRules.His.ProvideService
                      maxAmount=Convert.ToInt32(desManageData.Tables["PRS_DESINFECTION_MANAGE"].Rows[0]["AMOUNT"]);
                      // Whole line packed: it is marked packed (state 2) and its add mark is
                      // released. A partial pack splits the line instead. An amount above the
-                     // line's stock matches neither branch, so the line is left unchanged but
-                     // still goes on to the stock update below.
+                     // line's stock raises an error and the whole audit is rolled back.
                      if(amount==maxAmount)
                      {
                          disManageDAO.UpdateDesinfectionState(childDr["DESINFECTIONNO"].ToString(),Convert.ToInt32(childDr["DESINFECTIONSMALLNO"]),2);
@@ -307,6 +319,10 @@ namespace BusinessRules.His.ProvideService
                          desManageData.Tables["PRS_DESINFECTION_MANAGE"].Rows[0]["PACKSTATE"]=2;
                          desManageData.Tables["PRS_DESINFECTION_MANAGE"].Rows[0]["ADDSTATE"]=0;
                          disManageDAO.updateEntity(desManageData);
+                     }
+                     else
+                     {
+                         throw new System.Exception("打包数量超过消毒数量!");
                      }
 
                      // Stock is updated per pack row from the package contents stored for that
@@ -372,11 +388,13 @@ namespace BusinessRules.His.ProvideService
                 EntityDAO.His.ProvideService.PackDAO packDAO = new EntityDAO.His.ProvideService.PackDAO(da);
 
                 //先删除单据，再插入。
+                SetDesinfectionAddState(da, packDAO.FindPackInfo(entityData.Tables[0].Rows[0]["PACKNO"].ToString()).Tables[0], 0);
                 packDAO.DeletePackInfo(entityData.Tables[0].Rows[0]["PACKNO"].ToString());
                 // The order is replaced by deleting it and inserting it again under one
                 // transaction. A failed insert restores the old rows. The PACKNO is taken from the
                 // first row of the first table.
                 packDAO.insertEntity(entityData);
+                SetDesinfectionAddState(da, entityData.Tables["PRS_PACK"], 1);
 
                 trans.Commit();
 
