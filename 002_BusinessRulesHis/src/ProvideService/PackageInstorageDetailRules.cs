@@ -56,12 +56,20 @@ namespace BusinessRules.His.ProvideService
         /// <param name="entityData"></param>
         public void updateEntity(DataSet entityData)
         {
-            // A transaction is begun here but never committed, rolled back or closed, and no DAO
+            // A transaction is begun and committed here, the connection is closed, and no DAO
             // call is made.
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            try
+            {
+                SingleTransaction db = new SingleTransaction(conn);
+                db.Begin();
+                db.Commit();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -71,11 +79,19 @@ namespace BusinessRules.His.ProvideService
         public void deleteEntity(DataSet entityData)
         {
             // As in updateEntity, this opens a connection and begins a transaction without using
-            // or ending either.
+            // either, then commits and closes them.
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            try
+            {
+                SingleTransaction db = new SingleTransaction(conn);
+                db.Begin();
+                db.Commit();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
         /// <summary>
         /// 通过申领单号查询申请明细信息
