@@ -53,6 +53,20 @@ namespace BusinessRules.His.ProvideService
             db.Open();
             SingleTransaction st = new SingleTransaction(db);
             st.Begin();
+
+            try
+            {
+                st.Commit();
+            }
+            catch (Exception ex)
+            {
+                st.Rollback();
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                db.Close();
+            }
         }
 
         public void deleteEntity(DataSet entityData)
@@ -61,6 +75,20 @@ namespace BusinessRules.His.ProvideService
             db.Open();
             SingleTransaction st = new SingleTransaction(db);
             st.Begin();
+
+            try
+            {
+                st.Commit();
+            }
+            catch (Exception ex)
+            {
+                st.Rollback();
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                db.Close();
+            }
         }
 
         /// <summary>
