@@ -130,6 +130,14 @@ namespace BusinessRules.His.ProvideService
             m_IDataAccess.Open();
             SingleTransaction m_SingleTransaction = new SingleTransaction(m_IDataAccess);
             m_SingleTransaction.Begin();            
+            try
+            {
+                m_SingleTransaction.Commit();
+            }
+            finally
+            {
+                m_IDataAccess.Close();
+            }
         }
 
 		public DataSet FindByPrimaryKey(object strKeyValue)
