@@ -142,9 +142,8 @@ namespace BusinessRules.His.ProvideService
                 // connection as the insert.
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
-                    // The name is longer than four characters, so PadLeft(4,'0') returns it
-                    // unchanged.
-                    dr["STATEID"] = MaxSerialNo.GetMaxSerialNo(m_DataAccess,"PRS_DESINFECTIONSTATE".PadLeft(4,'0'));
+                    // The serial is left-padded with zeros to at least four digits.
+                    dr["STATEID"] = MaxSerialNo.GetMaxSerialNo(m_DataAccess,"PRS_DESINFECTIONSTATE").ToString().PadLeft(4,'0');
                 }
                 m_PrsDesinfectionStateDAO.insertEntity(entityData);
                 m_SingleTransaction.Commit();
