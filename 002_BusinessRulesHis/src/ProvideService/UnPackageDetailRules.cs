@@ -47,6 +47,19 @@ namespace BusinessRules.His.ProvideService
             m_DataAccess.Open();
             SingleTransaction tran = new SingleTransaction(m_DataAccess);
             tran.Begin();
+            try
+            {
+                tran.Commit();
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                m_DataAccess.Close();
+            }
         }
         /// <summary>
         /// Opens a connection and starts a transaction in the same way as updateEntity.
@@ -57,6 +70,19 @@ namespace BusinessRules.His.ProvideService
             m_DataAccess.Open();
             SingleTransaction tran = new SingleTransaction(m_DataAccess);
             tran.Begin();
+            try
+            {
+                tran.Commit();
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                m_DataAccess.Close();
+            }
         }
         /// <summary>
         /// Read-only lookup, so no transaction; the connection closes whether the lookup succeeds
