@@ -92,6 +92,14 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             SingleTransaction tran = new SingleTransaction(dataAccess);
             tran.Begin();
+            try
+            {
+                tran.Commit();
+            }
+            finally
+            {
+                dataAccess.Close();
+            }
         }
 
         /// <summary>
