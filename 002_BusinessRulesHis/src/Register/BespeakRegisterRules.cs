@@ -1025,10 +1025,9 @@ namespace BusinessRules.His.Register
                                 //电话为空时补上预约时登记的电话
                                 patientTelephone = null;
                                 m_TelephoneDAO = new PatientInfoDAO(data);
-                                // The phone is read and written under strDiagnoseID, which holds
-                                // the value from an earlier iteration or an earlier patient, or ""
-                                // if none has set it yet, not the DIAGNOSEID of the current
-                                // patientIsNotNullRow.
+                                // The phone is read and written under the DIAGNOSEID of the
+                                // current patientIsNotNullRow, which also becomes strDiagnoseID.
+                                strDiagnoseID = patientIsNotNullRow["DIAGNOSEID"].ToString();
                                 patientTelephone = m_TelephoneDAO.FindPatientInfoByDiagnoseid(strDiagnoseID);
                                 if ("" == patientTelephone.Tables[0].Rows[0]["TELEPHONE"].ToString())
                                 {
@@ -1072,9 +1071,8 @@ namespace BusinessRules.His.Register
                             patientInfoData_New.Tables[0].ImportRow(pInfoRow);
                         }
                     }
-                    // This entry is added even when strDiagnoseID was left over from a previous
-                    // patient, so later duplicate rows for the same person are skipped without any
-                    // lookup.
+                    // This entry is added for every patient resolved here, so later duplicate rows
+                    // for the same person are skipped without any lookup.
                     newRow = tempdt.NewRow();
                     newRow["IDENTITYCARD"] = pInfoRow["IDENTITYCARD"].ToString();
                     newRow["DIAGNOSEID"] = strDiagnoseID;
