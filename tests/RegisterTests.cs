@@ -80,6 +80,31 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoUnsettledRegistrationsCancelledTogetherRefundBothAndAreReversedOnce()
+        {
+            string key = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "T" + key, "外科" + key);
+            ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,@P1)", "T" + key, "退号病人" + key);
+            string[] registerIds = { "T1" + key, "T2" + key };
+            foreach (string registerId in registerIds)
+                ServerFixture.Put("INSERT INTO T_REGISTER_INFO (REGISTERID,DIAGNOSEID,REGISTEROFFICEID,DOCTORID,BESPEAKID,OPERATORID,OPERATEDATE,CANCELMARK,BALANCESTATE,REGISTERFEE,EXAMINEMONEY,CASECOST,CHECKFEE,BESPEAKMONEY) VALUES (@P0,@P1,@P1,'-1','','0001',@P2,0,0,5,10,1,0,0)",
+                    registerId, "T" + key, DateTime.Now);
+            RegisterInfoFacade registers = server.Get<RegisterInfoFacade>();
+            DataTable both = registers.FindByRegisterID(registerIds[0]).Tables["T_REGISTER_INFO"];
+            both.ImportRow(registers.FindByRegisterID(registerIds[1]).Tables["T_REGISTER_INFO"].Rows[0]);
+
+            decimal returned;
+            registers.CancelRegister(both.DataSet, "0002", true, out returned);
+            Assert.Equal(32m, returned);
+            foreach (string registerId in registerIds)
+            {
+                DataTable all = registers.GetByRegisterID(registerId).Tables["T_REGISTER_INFO"];
+                Assert.Equal(2, all.Rows.Count);
+                Assert.Single(all.Select("CANCELMARK='2'"));
+            }
+        }
+
+        [Fact]
         public void BlackListEntryIsFoundByIdentityCardAndUnlocked()
         {
             string card = "3301" + Key();

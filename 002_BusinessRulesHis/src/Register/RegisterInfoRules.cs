@@ -654,9 +654,9 @@ namespace BusinessRules.His.Register
                         newRow["DIAGNOSEID"] = dr["DIAGNOSEID"];
                         newRow["OFFICEID"] = dr["REGISTEROFFICEID"];
                         newRow["REGISTERID"] = dr["REGISTERID"];
-                        // Here the exam name is looked up for every row, even when DOCTORID is
+                        // Here the exam name is looked up for every row whose DOCTORID is not
                         // "-1". A doctor with no exam record makes the registration fail.
-                        newRow["EXAMINENAME"] = examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString();
+                        newRow["EXAMINENAME"] = dr["DOCTORID"].ToString() != "-1" ? examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString() : "";
                         newRow["SCHEDULTYPE"] = "挂号";
                         if (registerInfoData.Tables[0].Rows[0]["DOCTORID"].ToString() != "-1")
                         {
@@ -767,7 +767,7 @@ namespace BusinessRules.His.Register
                         newRow["DIAGNOSEID"] = dr["DIAGNOSEID"];
                         newRow["OFFICEID"] = dr["REGISTEROFFICEID"];
                         newRow["REGISTERID"] = dr["REGISTERID"];
-                        newRow["EXAMINENAME"] = examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString();
+                        newRow["EXAMINENAME"] = dr["DOCTORID"].ToString() != "-1" ? examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString() : "";
                         newRow["SCHEDULTYPE"] = "挂号";
                         if (registerInfoData.Tables[0].Rows[0]["DOCTORID"].ToString() != "-1")
                         {
@@ -949,7 +949,7 @@ namespace BusinessRules.His.Register
                         newRow["DIAGNOSEID"] = dr["DIAGNOSEID"];
                         newRow["OFFICEID"] = dr["REGISTEROFFICEID"];
                         newRow["REGISTERID"] = dr["REGISTERID"];
-                        newRow["EXAMINENAME"] = examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString();
+                        newRow["EXAMINENAME"] = dr["DOCTORID"].ToString() != "-1" ? examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString() : "";
                         newRow["SCHEDULTYPE"] = "挂号";
                         if (registerInfoData.Tables[0].Rows[0]["DOCTORID"].ToString() != "-1")
                         {
@@ -1088,7 +1088,7 @@ namespace BusinessRules.His.Register
                         newRow["DIAGNOSEID"] = dr["DIAGNOSEID"];
                         newRow["OFFICEID"] = dr["REGISTEROFFICEID"];
                         newRow["REGISTERID"] = dr["REGISTERID"];
-                        newRow["EXAMINENAME"] = examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString();
+                        newRow["EXAMINENAME"] = dr["DOCTORID"].ToString() != "-1" ? examDAO.FindExambyUserID(dr["DOCTORID"].ToString()).Tables[0].Rows[0]["EXAMINENAME"].ToString() : "";
                         newRow["SCHEDULTYPE"] = "挂号";
                         if (registerInfoData.Tables[0].Rows[0]["DOCTORID"].ToString() != "-1")
                         {
@@ -1457,13 +1457,14 @@ namespace BusinessRules.His.Register
             // re-inserted as a reversal record and balanced against the clinic balance table, all
             // in one transaction. The return value is false when any refund goes back to the
             // patient's prepaid account or the row was never settled. When the value is true, the
-            // caller owes the patient cash. returnMoney is the refund of the last row processed,
+            // caller owes the patient cash. returnMoney is the total refund of all rows processed,
             // given as a positive figure.
             DateTime invoiceDate;//发票号的时间
             bool isJieZhang =true;
-            // money is reset for each row rather than accumulated. With several rows, returnMoney
-            // and the cash fallback records only reflect the last row's fees.
+            // money is reset for each row rather than accumulated. With several rows, the cash
+            // fallback records only reflect the last row's fees; totalMoney sums every row.
             decimal money=0;//退费总额
+            decimal totalMoney=0;
             DateTime nowDate=DateTime.Now;
             // The configuration values are read once, before the connection opens, so a mid-call
             // change to the settings cannot split one cancellation across two policies.
@@ -1608,6 +1609,7 @@ namespace BusinessRules.His.Register
                 {
                     dr["BESPEAKMONEY"] = 0;
                 }
+                totalMoney += money;
                 dr["OPERATORID"] = OperatorID;//更新操作员
                 //更新领发票时间
                 if (dr["BALANCESTATE"].ToString().Trim() != "0")
@@ -1678,9 +1680,6 @@ namespace BusinessRules.His.Register
                     invoiceRow.EndEdit();
                     invoiceUseData.Tables[0].Rows.Add(invoiceRow);
                 }
-                // This inserts the whole entityData table, not just the current row. With several
-                // rows, each pass of the loop inserts the table again.
-                registerInfoDAO.insertEntity(entityData);
                 // For an unsettled row there is no balance to reverse. The result tells the caller
                 // no cash refund is due.
                 if (0 == Convert.ToInt16(dr["BALANCESTATE"]))
@@ -1814,6 +1813,8 @@ namespace BusinessRules.His.Register
                 }
             }
 
+            // This inserts the whole entityData table once, after every row has become a reversal.
+            registerInfoDAO.insertEntity(entityData);
             // Invoice usage rows are written once, after all registration rows are processed. A
             // failure anywhere before this point leaves none of them saved.
             InvoiceUseDetailDAO invoiceUseDetail=new InvoiceUseDetailDAO(accessData);
@@ -1821,7 +1822,7 @@ namespace BusinessRules.His.Register
             invoiceUseDetail.insertEntity(invoiceUseData);
             transactionIDataAccess.Commit();
             // The sign is flipped so the caller receives the refund as a positive amount.
-            returnMoney = money * -1;
+            returnMoney = totalMoney * -1;
                 return isJieZhang;
             }
             catch (Exception ex)
