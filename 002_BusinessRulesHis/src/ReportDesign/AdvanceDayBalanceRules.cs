@@ -83,13 +83,13 @@ namespace BusinessRules.His.ReportDesign
                 
                 DayBalanceReportAcl(StartTime, EndTime);//计算报表数值
 
-                // The same table instance is returned each time; a later call clears rows a caller
-                // may still hold.
+                // A copy of the table is returned each time; a later call does not clear rows a
+                // caller may still hold.
                 return new DataSet
                 {
                     Tables =
                     {
-                        dt
+                        dt.Copy()
                     }
                 };
             }
