@@ -331,7 +331,7 @@ namespace BusinessRules.His.ReportDesign
             {
                 // Rows are sorted by ENDDAY descending, so dr[0] holds the largest ENDDAY, which
                 // is used as this patient's stay length. The surgery count below walks the rows in
-                // this same descending order.
+                // ascending order.
                 DataRow[] dr = patientDS.Tables[0].Select("PATIENTSCLINICALID = '" + pcl + "'").OrderByDescending(o => o.Field<int>("ENDDAY")).ToArray();
                 if (dr.Length == 0)
                 {
@@ -340,7 +340,7 @@ namespace BusinessRules.His.ReportDesign
                 date.Add(int.Parse(dr[0]["ENDDAY"].ToString()));
 
                 int days = 0;
-                foreach (DataRow o in dr)
+                foreach (DataRow o in dr.Reverse())
                 {
                     if (o["DATEDESCRIPTION"].ToString() == "手术日")
                     {
