@@ -53,6 +53,7 @@ namespace BusinessRules.His.ReportDesign
             DataSet ds = CreateInHosDyaData();
             Dictionary<string, double[][]> dic = new System.Collections.Generic.Dictionary<string, double[][]>();
             Dictionary<string, string> dicOffice = new System.Collections.Generic.Dictionary<string, string>();
+            HashSet<string> countedNotPath = new HashSet<string>();
             foreach (DataRow dr in patientData.Tables[0].Rows)
             {
                 // The key is the diagnosis text with the office id appended, so the same diagnosis
@@ -96,15 +97,15 @@ namespace BusinessRules.His.ReportDesign
                 }
                 if (days.Count > 0)
                     notPathDays = days.Average();
-                notPathCount = drps.Count();
+                notPathCount = countedNotPath.Add(dr["INHOSDIAGNOSENO"].ToString() + "|" + dr["INHOSOFFICEID"].ToString()) ? drps.Count() : 0;
                 // When both sources match, the office name from the off-pathway rows overwrites
                 // the pathway one.
-                if (notPathCount > 0)
+                if (drps.Length > 0)
                     dicOffice[key] = office + "|" + drps[0]["OFFICE"].ToString();
 
                 // Rows with no match in either source add no entry, so dicOffice lookups below
                 // always find their key.
-                if ((pathCount + notPathCount) == 0)
+                if ((pathCount + drps.Length) == 0)
                     continue;
                 else if (dic.ContainsKey(key))
                 {
