@@ -105,6 +105,8 @@ namespace BusinessRules.His.ReportDesign
         {
             IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
             data.Open();
+            try
+            {
             // The order matters: the schema must exist before skeleton rows are added and before
             // any amounts are written into them.
             dsStatic = BuildDataSet(data, p_TJLX);
@@ -267,6 +269,11 @@ namespace BusinessRules.His.ReportDesign
                         }
                     }
                 }
+            }
+            }
+            finally
+            {
+                data.Close();
             }
             // The second pass merges skeleton rows into a schema-only copy. Rows with the same
             // grouping key are added column by column, and the first row of each key is imported
