@@ -172,5 +172,21 @@ namespace Tests
             Assert.Single(income.Rows);
             Assert.Equal(30m, income.Rows[0]["MONEY"]);
         }
+
+        [Fact]
+        public void ClinicIncomeOfAnOfficeTakesEveryPairItIsIn()
+        {
+            string k = "C" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2003, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,REPORTITEM,SUMMARY) VALUES (@P0,@P1,@P1,@P1)", k, "检验" + k);
+            string row = "INSERT INTO D_CLINICINCOMESTATIC (REGISTEROFFICE,EXECOFFICE,REPORTITEM,MONEY,SELFMONEY,BILLFEE,OPERATEDATE,SUMMARY,SICKTYPE) VALUES (@P0,@P1,@P2,@P3,@P3,0,@P4,@P2,'1')";
+            Put(row, "内科" + k, "内科" + k, "检验" + k, 10m, day.AddHours(9));
+            Put(row, "内科" + k, "检验科" + k, "检验" + k, 20m, day.AddHours(9));
+            Put(row, "外科" + k, "内科" + k, "检验" + k, 40m, day.AddHours(9));
+
+            DataTable income = server.Get<ClinicIncomeStaticFacade>().Exec_ClinicIncomeStatic_Proc(day, day.AddDays(1), 0, "内科" + k, 1, 1, "0").Tables[0];
+            Assert.Equal(3, income.Rows.Count);
+            Assert.Equal(70m, Convert.ToDecimal(income.Compute("SUM([检验" + k + "])", "")));
+        }
     }
 }

@@ -149,7 +149,7 @@ namespace BusinessRules.His.ReportDesign
                 else if (p_OfficeType == 2)
                     rs = ds.Tables[0].Select(" Execoffice='" + p_Office + "'").AsEnumerable();
                 else
-                    rs = ds.Tables[0].Select(" RegisterOffice='" + p_Office + "' and  Execoffice='" + p_Office + "'").AsEnumerable();
+                    rs = ds.Tables[0].Select(" RegisterOffice='" + p_Office + "' or  Execoffice='" + p_Office + "'").AsEnumerable();
             }
 
             // Each decimal column is grouped and summed separately. The first column creates one
