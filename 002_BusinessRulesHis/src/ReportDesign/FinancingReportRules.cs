@@ -426,6 +426,14 @@ namespace BusinessRules.His.ReportDesign
             }
             else
             {
+                v_RegisterFee = 0;
+                v_ExamineMoney = 0;
+                v_BespeakMoney = 0;
+                v_CHECKFEE = 0;
+                v_RegisterFeeRefund = 0;
+                v_ExamineMoneyRefund = 0;
+                v_BespeakMoneyRefund = 0;
+                v_CHECKFEERefund = 0;
                 //工本费 
                 v_CaseCost = DetailAccountRows.Sum(a => a["BILLFEE"] == System.DBNull.Value ? 0 : a.Field<decimal>("BILLFEE"));
 
@@ -489,8 +497,7 @@ namespace BusinessRules.His.ReportDesign
             v_ReceivablesSum = v_ReceivablesSum + v_RegisterFee + v_ExamineMoney + v_BespeakMoney + v_CHECKFEE + v_CaseCost;
             // The registration-side fees are added to both receivable and received totals alike,
             // so they never change the outstanding figure. In clinical mode the fee fields other
-            // than CaseCost keep whatever value they already had, which is zero on a fresh
-            // instance.
+            // than CaseCost are zero.
             v_RealIncomeSum = v_RealIncomeSum + v_RegisterFee + v_ExamineMoney + v_BespeakMoney + v_CHECKFEE + v_CaseCost;
 
             //发票号，发票数
