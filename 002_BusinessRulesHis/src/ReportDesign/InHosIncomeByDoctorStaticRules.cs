@@ -252,9 +252,8 @@ namespace BusinessRules.His.ReportDesign
                                 GroupColList.Add("DoctorName");
 
                                 dsGroup = new DataSet();
-                                // This branch filters on DoctorOffice while grouping by
-                                // Execoffice.
-                                dv.RowFilter = "(" + _StrDetectReportItem + ")  AND DoctorOffice='" + office + "' ";
+                                // This branch filters on Execoffice and groups by Execoffice.
+                                dv.RowFilter = "(" + _StrDetectReportItem + ")  AND Execoffice='" + office + "' ";
                                 dsGroup.Tables.Add(dv.ToTable());
                                 dsOut = GroupByDs(dsGroup, GroupColList).Copy();
                             }
@@ -266,7 +265,7 @@ namespace BusinessRules.His.ReportDesign
                                 GroupColList.Add("DoctorName");
 
                                 dsGroup = new DataSet();
-                                dv.RowFilter = "(" + _StrDetectReportItem + ")  AND DoctorOffice='" + office + "' AND  (" + GetInTemp("DoctorName ", doctorName) + ") ";
+                                dv.RowFilter = "(" + _StrDetectReportItem + ")  AND Execoffice='" + office + "' AND  (" + GetInTemp("DoctorName ", doctorName) + ") ";
                                 dsGroup.Tables.Add(dv.ToTable());
                                 dsOut = GroupByDs(dsGroup, GroupColList).Copy();
                             }
