@@ -161,6 +161,30 @@ namespace Tests
         }
 
         [Fact]
+        public void OperatorAccountTakesARegistrationWithoutInvoice()
+        {
+            string code = "ON" + DateTime.Now.Ticks.ToString().Substring(9);
+            OperatorData op = new OperatorData();
+            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "挂号员" + code);
+            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
+            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(op);
+            string operatorId = operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+
+            RegisterInfoData input = new RegisterInfoData();
+            Row(input, "T_REGISTER_INFO", "REGISTERID", "", "CANCELMARK", "0", "DIAGNOSEID", code, "BESPEAKID", "", "REGISTERCLASS", "普通",
+                "REGISTERFEE", 5m, "EXAMINEMONEY", 10m, "CASECOST", 1m, "CHECKFEE", 0m, "BESPEAKMONEY", 0m,
+                "OPERATEDATE", DateTime.Now, "BALANCEMARK", "0", "BALANCESTATE", 1, "BALANCEDATE", DateTime.Now, "BALANCEOPERATOR", operatorId,
+                "INVOICEID", "", "REGISTEROFFICEID", "0001", "DOCTORID", "-1", "OPERATORID", operatorId, "DIAGNOSESTATE", 0);
+            server.Get<RegisterInfoFacade>().insertEntity(input);
+
+            DataRow account = server.Get<OperatorAccountFacade>().OperatorAccount(operatorId, 0, DateTime.Today, DateTime.Today.AddDays(1)).Tables[0].Rows[0];
+            Assert.Equal(1, Convert.ToInt32(account["COUNTTIME"]));
+            Assert.Equal(16m, Convert.ToDecimal(account["TOTALMONEY"]));
+        }
+
+        [Fact]
         public void InHosIncomeOfAnOfficeIsTakenByAccountType()
         {
             string k = "I" + DateTime.Now.Ticks.ToString().Substring(10);

@@ -138,10 +138,9 @@ namespace BusinessRules.His.ReportDesign
                                 drAll["BACKINVOICE"] = Convert.ToInt32(drAll["BACKINVOICE"]) + Convert.ToInt32(drOperator["BACKINVOICE"]);
                                 drAll["REPEARTINVOICE"] = Convert.ToInt32(drAll["REPEARTINVOICE"]) + Convert.ToInt32(drOperator["REPEARTINVOICE"]);
                                 drAll["CANCLEINVOICE"] = Convert.ToInt32(drAll["CANCLEINVOICE"]) + Convert.ToInt32(drOperator["CANCLEINVOICE"]);
-                                // The merged row takes the retail text left in the fields by the
-                                // last OperationMethod call, not the text from each source row.
-                                drAll["BACKINVOICERETAIL"] = v_BackInvoiceRetail;
-                                drAll["CANCLEINVOICERETAIL"] = v_CancleInvoiceRetail;
+                                // The merged row joins the retail text of its own source rows.
+                                drAll["BACKINVOICERETAIL"] = drAll["BACKINVOICERETAIL"].ToString() + drOperator["BACKINVOICERETAIL"].ToString();
+                                drAll["CANCLEINVOICERETAIL"] = drAll["CANCLEINVOICERETAIL"].ToString() + drOperator["CANCLEINVOICERETAIL"].ToString();
                                 // A blank value means no start number has been set yet. After
                                 // that, the smallest start number by String.Compare is kept.
                                 if (drAll["STARINVOICE"].ToString().Trim() != String.Empty)
@@ -270,11 +269,11 @@ namespace BusinessRules.His.ReportDesign
                         Convert.ToDecimal(a["REGISTERFEE"]) + Convert.ToDecimal(a["EXAMINEMONEY"])
                         + Convert.ToDecimal(a["CASECOST"]) + Convert.ToDecimal(a["BESPEAKMONEY"]) + Convert.ToDecimal(a["CHECKFEE"]));
                     //发票统计
-                    v_SumInvoice = registerInfoRows.Where(a => Convert.ToInt32(a["CANCELMARK"]) != 2 && a["INVOICEID"].ToString().Substring(0, 1).ToUpper() != "Z").Count();
+                    v_SumInvoice = registerInfoRows.Where(a => Convert.ToInt32(a["CANCELMARK"]) != 2 && !a["INVOICEID"].ToString().ToUpper().StartsWith("Z", StringComparison.Ordinal)).Count();
                     // The invoice counts filter only on CANCELMARK and a leading "Z" in INVOICEID.
                     // They do not filter on REGISTERCLASS, so every class row of the same operator
                     // carries the same invoice counts.
-                    v_BackInvoice = registerInfoRows.Where(a => Convert.ToInt32(a["CANCELMARK"]) == 2 && a["INVOICEID"].ToString().Substring(0, 1).ToUpper() != "Z").Count();
+                    v_BackInvoice = registerInfoRows.Where(a => Convert.ToInt32(a["CANCELMARK"]) == 2 && !a["INVOICEID"].ToString().ToUpper().StartsWith("Z", StringComparison.Ordinal)).Count();
                     // Reprints are registration invoices in state 0 only.
                     v_RepeartInvoice = InvoicesUseDetailRows.Where(a => a["INVOICETYPE"].ToString().Trim() == "挂号发票" && Convert.ToInt32(a["INVOICESTATE"]) == 0 && a["INVOICEID"].ToString().Substring(0, 1).ToUpper() != "Z").Count();
                     // Voided invoices are registration invoices in state 1 or 3. State 2 rows are
@@ -286,16 +285,17 @@ namespace BusinessRules.His.ReportDesign
                     v_EndInvoice = InvoiceInfoRows.Where(a => a["INVOICEID"].ToString().Substring(0, 1).ToUpper() != "Z").Max(a => a["INVOICEID"].ToString().Trim());
 
                     // The OLDINVOICE values of state 2 rows are appended with no separator. The
-                    // fields are never cleared, so the text keeps growing across classes,
-                    // operators and calls on the same instance.
+                    // fields are cleared for each class row, so the text holds only this
+                    // operator's numbers.
+                    v_BackInvoiceRetail = string.Empty;
+                    v_CancleInvoiceRetail = string.Empty;
                     foreach (DataRow drTempBack in dsInvoicesUseDetail.Tables[0].Select("INVOICETYPE='挂号发票' AND INVOICESTATE=2"))
                     {
                         DataRow drInvoicesUseDetail = drTempBack;
                         v_BackInvoiceRetail = v_BackInvoiceRetail + drInvoicesUseDetail["OLDINVOICE"].ToString().Trim();
                     }
-                    // This loop uses the same filter as the loop above it, so both fields grow by
-                    // the same text.
-                    foreach (DataRow drTempBack in dsInvoicesUseDetail.Tables[0].Select("INVOICETYPE='挂号发票' AND INVOICESTATE=2"))
+                    // This loop appends the values of voided rows, in state 1 or 3.
+                    foreach (DataRow drTempBack in dsInvoicesUseDetail.Tables[0].Select("INVOICETYPE='挂号发票' AND (INVOICESTATE=1 OR INVOICESTATE=3)"))
                     {
                         DataRow drInvoicesUseDetail = drTempBack;
                         v_CancleInvoiceRetail = v_CancleInvoiceRetail + drInvoicesUseDetail["OLDINVOICE"].ToString().Trim();
