@@ -185,6 +185,27 @@ namespace Tests
         }
 
         [Fact]
+        public void OutHosPayMoneyDayBalanceShowsThePooledMoneyOfEachMedicareKind()
+        {
+            string k = "H" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2003, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME,CODENO) VALUES (@P0,@P1,@P0)", k, "收款员" + k);
+            ChargeKindData kind = new ChargeKindData();
+            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "医保" + k, "ALLOWARREARAGE", 0m, "ISNOTMEDINSURANCE", "是");
+            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
+            kinds.insertEntity(kind);
+            string kindId = kinds.HNFindKindIDByKind("医保" + k).Tables[0].Rows[0]["CHARGEKINDID"].ToString();
+            Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,CURRENTINHOSMARK,FEETYPEID,LEAVEHOSOPERATORID,LEAVEHOSDATE) VALUES (@P0,1,@P2,@P0,@P1)", k, day.AddHours(9), kindId);
+            Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,OPERATETYPE,MIDACCOUNTMARK,OPERATORID,BALANCEDATE,OPERATEDATE,INVOICEID,TOTALCONSUMEMONEY,DISCOUNTPAY,INFACTMONEY) "
+                + "VALUES (@P0,1,3,0,@P0,@P1,@P1,@P0,150,120,30)", k, day.AddHours(9));
+
+            string error;
+            DataRow[] rows = server.Get<OutHosPayMoneyDayBalanceStatisticFacade>().GetOutHosPayMoneyDayBalanceStatistic(day, day.AddDays(1), out error).Tables[0].Select("OperatorID='" + k + "'");
+            Assert.Single(rows);
+            Assert.Equal(120m, rows[0]["医保" + k]);
+        }
+
+        [Fact]
         public void InHosIncomeOfAnOfficeIsTakenByAccountType()
         {
             string k = "I" + DateTime.Now.Ticks.ToString().Substring(10);

@@ -71,6 +71,7 @@ namespace BusinessRules.His.ReportDesign
                 DataSet cashAdvance = dao.GetCashAdvance(StartTime, EndTime);
                 DataSet chequeAdvance = dao.GetChequeAdvance(StartTime, EndTime);
                 DataSet invoiceMoney = dao.GetInvoiceMoney(StartTime, EndTime);
+                DataSet chargeKindMoney = dao.GetChargeKindMoney(StartTime, EndTime);
 
                 if (operatorIdList.Tables[0].Rows.Count > 0)
                 {
@@ -103,6 +104,14 @@ namespace BusinessRules.His.ReportDesign
                     foreach (DataRow drOpeartorId in operatorIdList.Tables[0].Rows)
                     {
                         string operatorId = drOpeartorId["OPERATORID"].ToString();
+                        if (chargeList != null)
+                        {
+                            foreach (string chargeKindItem in chargeList.Distinct())
+                            {
+                                decimal kindMoney = GetInvoiceMoney(chargeKindMoney, operatorId, chargeKindItem);
+                                SetOperatorInvoiceMoney(dsIndex, kindMoney, operatorId, chargeKindItem);
+                            }
+                        }
                         foreach (string invoiceItem in iteration.Keys.ToList())
                             {
                                 // The dictionary maps each invoice item column to the charge kind

@@ -338,6 +338,35 @@ namespace EntityDAO.His.ReportDesign
         }
 
         /// <summary>
+        /// 查找出院病人按医保收费类别的统筹金额
+        /// </summary>
+        /// <param name="StartTime">起始日期</param>
+        /// <param name="EndTime">结束日期</param>
+        /// <returns>按操作员、收费类别的统筹金额DataSet</returns>
+        public DataSet GetChargeKindMoney(DateTime StartTime, DateTime EndTime)
+        {
+            try
+            {
+                DataSet retDataSet = new DataSet();
+                QueryParameterCollection paramCollect = new QueryParameterCollection(2);
+                paramCollect.Add("@StartTime", StartTime);
+                paramCollect.Add("@EndTime", EndTime);
+                // The charge kind is returned as invoiceid, so the rules read it the same way as
+                // GetInvoiceMoney.
+                string sql = "select B.LeaveHosOperatorID as operatorid,C.CHARGEKIND as invoiceid, Coalesce(SUM(A.DISCOUNTPAY),0) as InfactMoney " +
+                            "from H_BALANCE_RECORD A,H_LEAVEHOS_RECORD B,S_CHARGE_KIND C " +
+                            "where A.OPERATETYPE = 3 and B.inhosid = A.inhosid and B.currentinhosmark = A.currentinhosmark and B.FEETYPEID = C.CHARGEKINDID and " +
+                            "B.leavehosdate between @StartTime and @EndTime group by B.LeaveHosOperatorID,C.CHARGEKIND";
+                retDataSet = this.dataAccess.ExecuteDataset(sql, paramCollect, retDataSet);
+                return retDataSet;
+            }
+            catch (Exception e)
+            {
+                throw new LogonException(e.Message, e);
+            }
+        }
+
+        /// <summary>
         /// 对于日期时间进行格式化函数
         /// </summary>
         /// <param name="time">需要转换的时间格式</param>
