@@ -206,6 +206,26 @@ namespace Tests
         }
 
         [Fact]
+        public void StatDataByOfficeDoctorAddsTheBespeakMoneyKeptOnEachRefund()
+        {
+            string k = "B" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2003, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", k, "外科" + k);
+            string register = "INSERT INTO T_REGISTER_INFO (REGISTERID,REGISTEROFFICEID,REGISTERCLASS,DOCTORID,CANCELMARK,REGISTERFEE,EXAMINEMONEY,CASECOST,CHECKFEE,BESPEAKID,BESPEAKMONEY,OPERATEDATE) "
+                + "VALUES (@P0,@P1,'专家','-1',@P2,@P3,0,0,0,@P0,@P4,@P5)";
+            foreach (string r in new[] { k + "1", k + "2" })
+            {
+                Put(register, r, k, 1, 5m, 3m, day.AddHours(9));
+                Put(register, r, k, 2, -5m, 0m, day.AddHours(10));
+            }
+
+            DataRow[] rows = server.Get<StatDataByOfficeDoctorFacade>().FindStatDataByOfficeDoctor(day, day.AddDays(1)).Tables["RegisterData"].Select("Registerofficeid='" + k + "'");
+            decimal bespeak = 0;
+            foreach (DataRow row in rows) bespeak += Convert.ToDecimal(row["BespeakMoney"]);
+            Assert.Equal(6m, bespeak);
+        }
+
+        [Fact]
         public void InHosIncomeOfAnOfficeIsTakenByAccountType()
         {
             string k = "I" + DateTime.Now.Ticks.ToString().Substring(10);

@@ -94,11 +94,11 @@ namespace BusinessRules.His.ReportDesign
                     {
                         // Reuses the case cost row for the same key when there is one, otherwise
                         // adds a new row with zero case cost; a later register id with the same
-                        // key overwrites the earlier bespeak money rather than summing it.
+                        // key adds its bespeak money to the earlier amount.
                         drs = dsBkMoney.Tables[0].Select("Registerofficeid = '" + dsCaseCostBespeakMoney.Tables[0].Rows[0]["Registerofficeid"].ToString() + "' AND RegisterClass = '" + dsCaseCostBespeakMoney.Tables[0].Rows[0]["RegisterClass"].ToString() + "' AND DoctorId = '" + dsCaseCostBespeakMoney.Tables[0].Rows[0]["DoctorId"].ToString() + "'");
                         if (drs.Length > 0)
                         {
-                            drs[0]["BespeakMoney"] = dsCaseCostBespeakMoney.Tables[0].Rows[0]["BespeakMoney"];
+                            drs[0]["BespeakMoney"] = Convert.ToDouble(drs[0]["BespeakMoney"]) + Convert.ToDouble(dsCaseCostBespeakMoney.Tables[0].Rows[0]["BespeakMoney"]);
                         }
                         else
                         {
