@@ -226,6 +226,22 @@ namespace Tests
         }
 
         [Fact]
+        public void StatDataByOfficeTotalsADayWithoutRefunds()
+        {
+            string k = "S" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2003, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", k, "内科" + k);
+            Put("INSERT INTO T_REGISTER_INFO (REGISTERID,REGISTEROFFICEID,REGISTERCLASS,CANCELMARK,REGISTERFEE,EXAMINEMONEY,CASECOST,CHECKFEE,BESPEAKID,BESPEAKMONEY,OPERATEDATE) "
+                + "VALUES (@P0,@P0,'普通',0,5,10,1,0,'',0,@P1)", k, day.AddHours(9));
+
+            DataRow[] rows = server.Get<StatDataByOfficeFacade>().GetReportForStatDataByOffice("", day, day.AddDays(1)).Tables[0].Select("Registerofficeid='" + k + "'");
+            Assert.Single(rows);
+            Assert.Equal("内科" + k, rows[0]["office"]);
+            Assert.Equal(0m, rows[0]["BackRegisterFee"]);
+            Assert.Equal(16m, rows[0]["TotalMoney"]);
+        }
+
+        [Fact]
         public void InHosIncomeOfAnOfficeIsTakenByAccountType()
         {
             string k = "I" + DateTime.Now.Ticks.ToString().Substring(10);

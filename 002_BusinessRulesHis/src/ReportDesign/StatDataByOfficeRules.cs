@@ -97,8 +97,17 @@ namespace BusinessRules.His.ReportDesign
 
                 dr["RegisterClass"] = tb.Tables[0].Rows[i]["REGISTERCLASS"];
 
+                dr["RegisterFee"] = 0;
+                dr["ExamineMoney"] = 0;
+                dr["CaseCost"] = 0;
+                dr["CheckFee"] = 0;
+                dr["BackRegisterFee"] = 0;
+                dr["BackExamineMoney"] = 0;
+                dr["BackCaseCost"] = 0;
+                dr["BackCheckFee"] = 0;
+
                 // No break here, so if several rows match, the last one wins; with no match these
-                // four columns stay DBNull and the TotalMoney conversion fails.
+                // four columns keep 0.
                 for (int j = 0; j < tb1.Tables[0].Rows.Count; j++)
                 {
                     if (tb.Tables[0].Rows[i]["registerclass"].ToString() == tb1.Tables[0].Rows[j]["registerclass"].ToString() && tb.Tables[0].Rows[i]["registerofficeid"].ToString() == tb1.Tables[0].Rows[j]["registerofficeid"].ToString())
@@ -115,7 +124,7 @@ namespace BusinessRules.His.ReportDesign
                 }
 
                 // The else branch zeroes the refund columns for every non-matching row, and break
-                // on a match keeps those values; an empty tb2 leaves them DBNull.
+                // on a match keeps those values; an empty tb2 leaves them 0.
                 for (int j = 0; j < tb2.Tables[0].Rows.Count; j++)
                 {
                     if (tb.Tables[0].Rows[i]["registerclass"].ToString() == tb2.Tables[0].Rows[j]["registerclass"].ToString() && tb.Tables[0].Rows[i]["registerofficeid"].ToString() == tb2.Tables[0].Rows[j]["registerofficeid"].ToString())
