@@ -274,6 +274,7 @@ namespace BusinessRules.His.ReportDesign
                                a["INVOICESTATE"].ToString() == "0"
                                ).Count();
             //发票票号明细
+            V_ZFFPMX = null; V_CDFPMX = null; V_TYJKFPMX = null; V_FYJKFPMX = null;
             foreach (DataRow dr in ds_InvoiceUseDetail.Tables[0].Rows)
             {
                 if (dr["INVOICETYPE"].ToString().Trim() == "出院发票")
@@ -342,11 +343,11 @@ namespace BusinessRules.His.ReportDesign
             #region  出院预交款金额及票数
             DataSet ds_OutAdvance = dao.GetOutAdvanceMoney(OperatortID, StartTime, EndTime);
             this.OutAdvanceMoneyRows = ds_OutAdvance.Tables[0].AsEnumerable();
-            // Anything that is not exactly "支票" counts as cash, including empty or padded values.
-            // The ticket counts below trim CHARGETYPE first, but these sums do not.
-            V_QLXJYJK = OutAdvanceMoneyRows.Where(a => a["CHARGETYPE"].ToString() != "支票")
+            // Anything that is not "支票" after trimming counts as cash, including empty values.
+            // The ticket counts below trim CHARGETYPE the same way as these sums.
+            V_QLXJYJK = OutAdvanceMoneyRows.Where(a => a["CHARGETYPE"].ToString().Trim() != "支票")
                             .Sum(a => Convert.ToDecimal(a["MONEY"]));
-            V_QLZPYJK = OutAdvanceMoneyRows.Where(a => a["CHARGETYPE"].ToString() == "支票")
+            V_QLZPYJK = OutAdvanceMoneyRows.Where(a => a["CHARGETYPE"].ToString().Trim() == "支票")
                             .Sum(a => Convert.ToDecimal(a["MONEY"]));
 
             DataSet dst = dao.GetOutAdvanceInvoice(OperatortID, StartTime, EndTime);
