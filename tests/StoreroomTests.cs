@@ -84,6 +84,24 @@ namespace Tests
         }
 
         [Fact]
+        public void APricePlanSavedWithAllItsLinesDeletedKeepsNoLine()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "氨溴索" + room);
+            ServerFixture.Put("INSERT INTO T_ADJUST_PRICE (ADJUSTNO,ADJUSTDATE,AUDITMARK) VALUES (@P0,@P1,0)", "TJ" + room, DateTime.Today);
+            ServerFixture.Put("INSERT INTO T_LISTADJUST_PRICE (ADJUSTNO,SMALLADJUSTNO,LEECHDOMNO,BATCHSERIAL,ORETAILPRICE,NRETAILPRICE,STORAGE,EFFECTDEPARTMENT,NEWADDMARK) VALUES (@P0,1,@P1,'B1',6,7,10,@P2,1)",
+                "TJ" + room, drugNo, room);
+            AdjustPriceFacade plans = server.Get<AdjustPriceFacade>();
+            DataSet plan = plans.FindByPrimaryKey("TJ" + room);
+            Assert.Single(plan.Tables["T_LISTADJUST_PRICE"].Rows);
+
+            plan.Tables["T_LISTADJUST_PRICE"].Rows[0].Delete();
+            plans.EditSave(plan);
+
+            Assert.Empty(plans.FindByPrimaryKey("TJ" + room).Tables["T_LISTADJUST_PRICE"].Rows);
+        }
+
+        [Fact]
         public void BatchStockIsAddedAndTheDrugIsListedForItsPharmacy()
         {
             string room = Room();

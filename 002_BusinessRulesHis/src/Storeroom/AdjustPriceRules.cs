@@ -990,14 +990,8 @@ namespace BusinessRules.His.Storeroom
                 if (dsChange.Tables["T_LISTADJUST_PRICE"].Rows.Count > 0)
                 {
                     // Only one delete call is needed, because it removes every detail row with
-                    // that plan number. The first row that is not deleted supplies the number, and
-                    // the loop stops after it.
-                    foreach (DataRow dr in ds.Tables["T_LISTADJUST_PRICE"].Rows)
-                    {
-                        if (DataRowState.Deleted == dr.RowState) continue;
-                        m_EntityDAO.DeleteAdjustPriceList(dr["ADJUSTNO"].ToString());
-                        break;
-                    }
+                    // that plan number. The plan header supplies the number.
+                    m_EntityDAO.DeleteAdjustPriceList(ds.Tables["T_ADJUST_PRICE"].Rows[0]["ADJUSTNO"].ToString());
                     // Regenerating re-reads current stock, so old quantities and batches in the
                     // stored plan are replaced by today's.
                     AdjustPriceData info = EditCreateAdjustPriceList(ds, data);
