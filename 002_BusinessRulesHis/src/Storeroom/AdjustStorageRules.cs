@@ -554,8 +554,10 @@ namespace BusinessRules.His.Storeroom
         {
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
-            // There is no transaction here, so rows already updated stay written if a later row
-            // throws.
+            // All rows are written in one transaction, so rows already updated are rolled back if a
+            // later row throws.
+            SingleTransaction db = new SingleTransaction(conn);
+            db.Begin();
             try
             {
                 MedicStorageDAO medicStorageDao = new MedicStorageDAO(conn);
@@ -584,9 +586,11 @@ namespace BusinessRules.His.Storeroom
                         codexChildDao.UpdateLeechdomInfo(dr["LEECHDOMNO"].ToString(), dr["SPECS"].ToString(), dr["UNIT"].ToString(), dr["PACK"].ToString(), Convert.ToInt32(dr["CHANGERATIO"]), dr["SPELLNO"].ToString(), dr["CUSTOMNO"].ToString(), dr["OUTPATIENTUNIT"].ToString(), dr["INHOSPITALUNIT"].ToString(), Convert.ToDecimal(dr["RETAILPRICE"]), dr["ALIASNO"].ToString());
                     }
                 }
+                db.Commit();
             }
             catch (Exception e)
             {
+                db.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
