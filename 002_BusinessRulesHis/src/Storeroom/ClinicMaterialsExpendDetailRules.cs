@@ -125,10 +125,11 @@ namespace BusinessRules.His.Storeroom
             objDataAccess = DataAccessFactory.instance.CreateDataAccess();
 
             objDataAccess.Open();
+            SingleTransaction Tran = new SingleTransaction(objDataAccess);
+            Tran.Begin();
 
-            // This method opens no transaction, unlike insertEntity. The ledger updates and the
-            // detail-table write are separate steps, so if updateEntity fails after
-            // AddOrMinusMaterialAmount, the stock stays restored with no reversal row saved.
+            // Like insertEntity, the ledger updates and the detail-table write commit together;
+            // if updateEntity fails after AddOrMinusMaterialAmount, both are rolled back.
             try
             {
                 ClinicMaterialsExpendDetailDAO objClinicDao = new ClinicMaterialsExpendDetailDAO(objDataAccess);
@@ -157,9 +158,11 @@ namespace BusinessRules.His.Storeroom
                 // and deduct the stock a second time.
                 this.AddOrMinusMaterialAmount(entityData.Tables[0].Rows[0], objDataAccess, "加");
                 objClinicDao.updateEntity(entityData);
+                Tran.Commit();
             }
             catch (Exception objEx)
             {
+                Tran.Rollback();
                 throw new LogonException(objEx.Message, objEx);
             }
             finally
