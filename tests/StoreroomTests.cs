@@ -169,6 +169,36 @@ namespace Tests
         }
 
         [Fact]
+        public void AReceiptVoucherOfTwoSupplierLinesCarriesTheStoreroomBalanceFromLineToLine()
+        {
+            string room = Room();
+            ServerFixture.Put("INSERT INTO T_DRUGSTORELEECHDOMACCOUNT (ACCOUNTID,DRUGSTOREID,BALANCEMONEY,BORROWING,OPERATEDYEAR,PAYMENTDATE) VALUES ('0',@P0,1000,'借',@P1,@P2)",
+                room, DateTime.Today.Year.ToString(), DateTime.Today.AddDays(-1));
+            DrugStoreAccountDetailsData voucher = new DrugStoreAccountDetailsData();
+            Row(voucher, "T_DRUGSTOREACCOUNTDETAILS", "DETAILID", 0, "VOUCHERTYPE", "入库单", "DRUGETYPE", "西药", "DRUGSTOREID", room, "OFFICEID", "S" + room, "SUPPLIERSID", "S" + room,
+                "STARTTIME", DateTime.Today, "ENDTIME", DateTime.Today, "ACCOUNTINGTIME", DateTime.Today, "BORROWMONEY", 300m, "OPERATEDYEAR", DateTime.Today.Year.ToString(), "OPERATORID", "0001");
+            DataTable lines = new DataTable("T_DRUGSTORELEECHDOMACCOUNT");
+            foreach (string column in new[] { "SUPPLIERSID", "SUPPLIERSNAME", "DRUGSTOREID", "DRUGETYPE", "SUMMARY", "OPERATORID", "OPERATEDYEAR" })
+                lines.Columns.Add(column);
+            foreach (string column in new[] { "BORROWMONEY", "BUYMONEY" })
+                lines.Columns.Add(column, typeof(decimal));
+            foreach (string column in new[] { "STARTTIME", "ENDTIME", "PAYMENTDATE" })
+                lines.Columns.Add(column, typeof(DateTime));
+            foreach (decimal money in new[] { 100m, 200m })
+                lines.Rows.Add("S" + room, "医药公司" + room, room, "西药", "购药", "0001", DateTime.Today.Year.ToString(), money, money, DateTime.Today, DateTime.Today, DateTime.Today);
+            DataSet accounts = new DataSet();
+            accounts.Tables.Add(lines);
+            string voucherNo;
+            DrugStoreAccountDetailsFacade books = server.Get<DrugStoreAccountDetailsFacade>();
+            books.insertEntity(voucher, accounts, out voucherNo);
+
+            DataTable ledger = books.FindAccountInfoYearX(room, DateTime.Today.Year.ToString()).Tables[0];
+            Assert.Equal(3, ledger.Rows.Count);
+            Assert.Single(ledger.Select("BALANCEMONEY = 1100"));
+            Assert.Single(ledger.Select("BALANCEMONEY = 1300"));
+        }
+
+        [Fact]
         public void StockIsListedByTheOfficeWhoseIdTheStorageHoldsAsANumber()
         {
             int room = (int)(DateTime.Now.Ticks / 10000 % 1000000);

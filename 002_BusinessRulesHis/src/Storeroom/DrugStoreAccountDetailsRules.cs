@@ -257,6 +257,7 @@ namespace BusinessRules.His.Storeroom
                         LeechdomPaymentDetailDAO leechdomPaymentDetailDAO = new LeechdomPaymentDetailDAO(dataSource);
 
                         DateTime dt;
+                        Hashtable lastRows = new Hashtable();
 
                         // Rows are only collected inside the loop. The single insert after the
                         // loop writes them all at once.
@@ -292,6 +293,16 @@ namespace BusinessRules.His.Storeroom
                                 }
                             }
 
+                            // A supplier already posted earlier in this voucher continues from that row.
+                            string balanceKey = dr1["SUPPLIERSID"].ToString().Trim() + "|" + dr1["DRUGSTOREID"].ToString().Trim();
+                            if (lastRows.Contains(balanceKey))
+                            {
+                                DataRow prev = (DataRow)lastRows[balanceKey];
+                                termEndBalance = Convert.ToDecimal(prev["TERMENDBALANCE"]);
+                                r["BEGININGBORROWING"] = (Convert.ToDecimal(0) == termEndBalance) ? (object)"平" : prev["TERMENDBORROWING"];
+                                r["BEGININGBALANCE"] = termEndBalance;
+                            }
+
                             // A return to a supplier reduces what is owed, so the amount is
                             // negated. Example: prior balance 1000 and BUYMONEY 300 give LEADMONEY
                             // -300 and TERMENDBALANCE 700.
@@ -305,6 +316,7 @@ namespace BusinessRules.His.Storeroom
                             r["SUPPLIERSID"] = dr1["SUPPLIERSID"].ToString().Trim();
                             r["DRUGETYPE"] = dr1["DRUGETYPE"].ToString().Trim();
                             leechdomPaymentDetailData.Tables[0].Rows.Add(r);
+                            lastRows[balanceKey] = r;
                         }
 
                         leechdomPaymentDetailDAO.insertEntity(leechdomPaymentDetailData);
@@ -498,7 +510,7 @@ namespace BusinessRules.His.Storeroom
                 {
                     // ResultDs is null or empty when no storeroom ledger row was written; the
                     // detail rows are then not inserted either.
-                    if (ResultDs != null)
+                    if (ResultDs != null && ResultDs.Tables.Count > 0)
                     {
                         foreach (DataRow dr1 in ResultDs.Tables[0].Rows)
                         {
@@ -577,20 +589,23 @@ namespace BusinessRules.His.Storeroom
             else if (4 == state)
             {
                 leechdomAccountData.Clear();
+                Hashtable runningBalances = new Hashtable();
                 foreach (DataRow ndr1 in ds.Tables[0].Rows)
                 {
                     ndr = ndr1;
                     lastMoney = 0;
                     DataSet lastds = new DataSet();
                     // Each row starts from the balance stored before this call. Rows are only
-                    // inserted at the end, so two rows for one drugstore both build on the same
-                    // stored balance.
+                    // inserted at the end, so a later row for the same drugstore builds on the
+                    // balance of the earlier row of this call instead.
                     lastds = drugstoreLeechdomAccountDAO.GetLastMoneyX(ndr["DRUGSTOREID"].ToString().Trim());
                     // Exactly one current balance row is required. None, or more than one, aborts
                     // the voucher.
                     if (lastds.Tables[0].Rows.Count == 1)
                     {
                         lastMoney = Convert.ToDecimal(lastds.Tables[0].Rows[0]["BALANCEMONEY"]);
+                        if (runningBalances.Contains(ndr["DRUGSTOREID"].ToString().Trim()))
+                            lastMoney = Convert.ToDecimal(runningBalances[ndr["DRUGSTOREID"].ToString().Trim()]);
                     }
                     else
                     {
@@ -601,6 +616,7 @@ namespace BusinessRules.His.Storeroom
                     // Example: stored balance 5000 and BORROWMONEY 800 give BALANCEMONEY 5800,
                     // direction "借".
                     dr["BALANCEMONEY"] = Convert.ToDecimal(lastMoney) + Convert.ToDecimal(ndr["BORROWMONEY"].ToString());
+                    runningBalances[ndr["DRUGSTOREID"].ToString().Trim()] = Convert.ToDecimal(dr["BALANCEMONEY"]);
                     // A balance that is zero or negative is written as "贷". Only a strictly
                     // positive balance is "借".
                     dr["BORROWING"] = (Convert.ToDecimal(dr["BALANCEMONEY"]) > 0) ? "借" : "贷";
