@@ -455,7 +455,7 @@ namespace BusinessRules.His.Storeroom
                 {
                     foreach (DataRow dr in drc)
                     {
-                        CalThisTermRemain(out dcBUYPRICE, out dcWHOLESALEPRICE, out dcRETAILPRICE, new DataRow[] { dr });
+                        CalThisTermRemainFull(out dcBUYPRICE, out dcWHOLESALEPRICE, out dcRETAILPRICE, new DataRow[] { dr });
                         AddRow(ref GatherData, OfficeID, StartTime, EndTime, "医材", term, dr["DOSAGETYPE"], dcBUYPRICE, dcWHOLESALEPRICE, dcRETAILPRICE, OperatorID, OperatTime);
                     }
                     GatherThisTermLeechdom(GatherData, "医材");
