@@ -249,6 +249,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AReceiptWhoseDrugWasSettledInTwoBatchesIsLoadedWithoutThatDrug()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "阿莫西林" + room);
+            InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
+            Receive(receipts, room, drugNo);
+            string receiptNo = receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString();
+            ServerFixture.Put("INSERT INTO T_IN_STOREROOM (INSTORAGENO,INSTORAGEMODE,STOREROOMID,HANGINSTORAGENO) VALUES (@P0,'正式入库',@P1,@P2)", "Z" + room, room, receiptNo);
+            foreach (string batch in new[] { "B1", "B2" })
+                ServerFixture.Put("INSERT INTO T_INLIST_STOREROOM (INSTORAGENO,SMALLSTORAGENO,LEECHDOMNO,BATCHSERIAL,AMOUNT) VALUES (@P0,@P1,@P2,@P3,50)", "Z" + room, batch == "B1" ? 1 : 2, drugNo, batch);
+
+            Assert.Empty(receipts.FindByPrimaryKey(receiptNo).Tables[1].Rows);
+        }
+
+        [Fact]
         public void ClinicMaterialsAreFoundByTheirStoreroom()
         {
             ServerFixture.Put("INSERT INTO C_MATERIALSEXPEND_DETAIL (DETAILACCOUNTID,CANCELMARK,DRUGSTOREID,AMOUNT,OPERATEDATE) VALUES (@P0,0,@P1,2,@P2)", "MX1", "MS1", DateTime.Now);

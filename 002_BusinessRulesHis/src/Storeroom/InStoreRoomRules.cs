@@ -86,17 +86,17 @@ namespace BusinessRules.His.Storeroom
                            bool isAvailable = true;
                            // Guards against two lines in the same receipt creating the same
                            // variant twice. The lookup targets a variant already staged with the
-                           // previous suffix, base + (suffix − 1). Convert.ToInt32 drops the
-                           // padding, so suffix "03" looks for "A1002", not "A10002". When a
+                           // previous suffix, base + (suffix − 1), padded the same way, so
+                           // suffix "03" looks for "A10002". When a
                            // staged row has the same base, area and retail price, no new row is
                            // imported and the line reuses that staged variant's code.
                            if (leechdomData.GetChanges() != null)
                            {
                                DataTable dt = leechdomData.Tables[0].GetChanges();
                                string strOk = "LEECHDOMDETAILNO='" + LeechdomNo +
-                                             (Convert.ToInt32(LeechdomDetailAmount) - 1).ToString() + "'";
+                                             (Convert.ToInt32(LeechdomDetailAmount) - 1).ToString().PadLeft(2, '0') + "'";
                                drs = leechdomData.Tables[0].GetChanges().Select("LEECHDOMDETAILNO='" + LeechdomNo +
-                                             (Convert.ToInt32(LeechdomDetailAmount) - 1).ToString() + "'");
+                                             (Convert.ToInt32(LeechdomDetailAmount) - 1).ToString().PadLeft(2, '0') + "'");
 
                                if (drs == null || drs.Length <= 0)
                                {
@@ -507,8 +507,8 @@ namespace BusinessRules.His.Storeroom
                {
                    // Removes each original line whose code matches the first column of an
                    // unsettled row. After RemoveAt, i is stepped back so the line that slid into
-                   // the slot is checked next. The inner loop is not left after a removal, so
-                   // later matches in the same pass look at that next line.
+                   // the slot is checked next. The inner loop is left after a removal, so each
+                   // line is removed at most once per pass.
                    for (int i = 0; i < numI; i++)
                    {
                        string ss = dsAuto.Tables[1].Rows[i]["LEECHDOMNO"].ToString();
@@ -519,6 +519,7 @@ namespace BusinessRules.His.Storeroom
                                dsAuto.Tables[1].Rows.RemoveAt(i);
                                numI--;
                                i--;
+                               break;
                            }
                        }
                    }
@@ -851,6 +852,7 @@ namespace BusinessRules.His.Storeroom
                                ds.Tables[1].Rows.RemoveAt(i);
                                numI--;
                                i--;
+                               break;
                            }
                        }
                    }
