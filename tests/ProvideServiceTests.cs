@@ -23,10 +23,12 @@ namespace Tests
             this.server = server;
         }
 
-        [Fact]
-        public void PackIsAddedThenRequestedAndTheRequestIsRead()
+        /// <summary>
+        /// Puts in supply room "G" + key, a package, a disinfected line of it and, through PackFacade, a pack
+        /// order of part of that line made by the operator; returns the package id.
+        /// </summary>
+        private int PackOrder(string key, string operatorId, int disinfected, int packed)
         {
-            string key = DateTime.Now.Ticks.ToString().Substring(8);
             string office = "G" + key;
             TOfficeData room = new TOfficeData();
             room.Officeid = office;
@@ -52,10 +54,10 @@ namespace Tests
             m["DESINFECTIONNO"] = "XD" + key;
             m["DESINFECTIONSMALLNO"] = 1;
             m["PACKAGEID"] = packageId;
-            m["AMOUNT"] = 10;
+            m["AMOUNT"] = disinfected;
             m["DESINFECTIONPRICE"] = 2.5m;
             m["PROVIDEPRICE"] = 5m;
-            m["MONEY"] = 25m;
+            m["MONEY"] = disinfected * 2.5m;
             m["STOREROOMID"] = office;
             m["BELONGOFFICEID"] = office;
             m["PACKSTATE"] = 1;
@@ -71,18 +73,27 @@ namespace Tests
             p["DESINFECTIONNO"] = "XD" + key;
             p["DESINFECTIONSMALLNO"] = 1;
             p["PACKAGEID"] = packageId;
-            p["AMOUNT"] = 4;
+            p["AMOUNT"] = packed;
             p["DESINFECTIONPRICE"] = 2.5m;
             p["PROVIDEPRICE"] = 5m;
-            p["MONEY"] = 10m;
+            p["MONEY"] = packed * 2.5m;
             p["STOREROOMID"] = office;
             p["BELONGOFFICEID"] = office;
-            p["OPERATORID"] = "0001";
+            p["OPERATORID"] = operatorId;
             p["OPERATEDATE"] = DateTime.Today;
             p["PACKSTATE"] = 0;
             pack.Tables["PRS_PACK"].Rows.Add(p);
+            server.Get<PackFacade>().insertEntity(pack);
+            return packageId;
+        }
+
+        [Fact]
+        public void PackIsAddedThenRequestedAndTheRequestIsRead()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            string office = "G" + key;
+            int packageId = PackOrder(key, "0001", 10, 4);
             PackFacade packs = server.Get<PackFacade>();
-            packs.insertEntity(pack);
 
             DataTable open = packs.FindPackInfo(office, 0).Tables[0];
             Assert.Single(open.Rows);
@@ -119,15 +130,12 @@ namespace Tests
             Assert.Equal(4, Convert.ToInt32(found.Rows[0]["REQUISITIONAMOUNT"]));
             Assert.Equal(packNo, found.Rows[0]["BATCHSERIAL"]);
         }
+
         [Fact]
         public void ADeletedPackOrderGivesItsDisinfectionLineBackForPacking()
         {
             string key = DateTime.Now.Ticks.ToString().Substring(8);
             string office = "G" + key;
-            TOfficeData room = new TOfficeData();
-            room.Officeid = office;
-            room.Office = "供应室" + key;
-            server.Get<TOfficeFacade>().Insert(room);
             OperatorData op = new OperatorData();
             DataRow o = op.Tables["T_OPERATOR"].NewRow();
             o["OPERATORID"] = "new";
@@ -140,47 +148,9 @@ namespace Tests
             operators.insertEntity(op);
             string operatorId = operators.FindOperatorInfo("P" + key).Tables[0].Rows[0]["OPERATORID"].ToString();
 
-            PackageDictionayData dictionary = new PackageDictionayData();
-            DataRow d = dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].NewRow();
-            d["PACKAGEID"] = 0;
-            d["PACKAGENAME"] = "产包" + key;
-            d["STOPFLAG"] = 0;
-            dictionary.Tables["PRS_PACKAGEDICTIONARY_RECORD"].Rows.Add(d);
-            ProvideServicePackedFacade packages = server.Get<ProvideServicePackedFacade>();
-            packages.insertEntity(dictionary);
-            int packageId = Convert.ToInt32(packages.FindAllInfo().Tables["PRS_PACKAGEDICTIONARY_RECORD"].Select("PACKAGENAME='产包" + key + "'")[0]["PACKAGEID"]);
-
-            DesinfectionManageData line = new DesinfectionManageData();
-            DataRow m = line.Tables["PRS_DESINFECTION_MANAGE"].NewRow();
-            m["DESINFECTIONNO"] = "XD" + key;
-            m["DESINFECTIONSMALLNO"] = 1;
-            m["PACKAGEID"] = packageId;
-            m["AMOUNT"] = 6;
-            m["STOREROOMID"] = office;
-            m["BELONGOFFICEID"] = office;
-            m["PACKSTATE"] = 1;
-            m["ADDSTATE"] = 0;
-            m["OPERATEDATE"] = DateTime.Now;
-            line.Tables["PRS_DESINFECTION_MANAGE"].Rows.Add(m);
+            PackOrder(key, operatorId, 6, 6);
             DesinfectionManageFacade lines = server.Get<DesinfectionManageFacade>();
-            lines.insertEntity(line);
-
-            PackData pack = new PackData();
-            DataRow p = pack.Tables["PRS_PACK"].NewRow();
-            p["PACKNO"] = "";
-            p["PACKSMALLNO"] = 0;
-            p["DESINFECTIONNO"] = "XD" + key;
-            p["DESINFECTIONSMALLNO"] = 1;
-            p["PACKAGEID"] = packageId;
-            p["AMOUNT"] = 6;
-            p["STOREROOMID"] = office;
-            p["BELONGOFFICEID"] = office;
-            p["OPERATORID"] = operatorId;
-            p["OPERATEDATE"] = DateTime.Today;
-            p["PACKSTATE"] = 0;
-            pack.Tables["PRS_PACK"].Rows.Add(p);
             PackFacade packs = server.Get<PackFacade>();
-            packs.insertEntity(pack);
             Assert.Empty(lines.FindPackageInfo(office, 1, "", 0).Tables[0].Rows);
 
             packs.DeletePackInfo(packs.FindPackInfo(office, 0).Tables[0].Rows[0]["PACKNO"].ToString());
