@@ -37,6 +37,36 @@ namespace Tests
             return row;
         }
 
+        /// <summary>Issues a card of a new card type to a new patient and saves 100 on it; returns the patient's DIAGNOSEID.</summary>
+        private string PatientWithCard(string typeName, string patientName)
+        {
+            CardTypesFacade types = server.Get<CardTypesFacade>();
+            int typeNo = types.SelectCurrentItemsNo();
+            CardTypesData type = new CardTypesData();
+            Row(type, "T_CARD_TYPES", "TYPE_NO", typeNo, "TYPE_NAME", typeName, "IS_FEECHARGING_CARD", 0, "CARDKIND", 0, "ACTIVE_CONDITION", 1);
+            types.insertEntity(type);
+            CardAuthorizationData card = new CardAuthorizationData();
+            Row(card, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", "0", "TYPEID", typeNo, "DIAGNOSEID", "", "RANDOMCODE", "09", "PASSWORD", "1",
+                "PATIENTNAME", patientName, "CIRCUIT_STATE", 0);
+            DataRow issued = server.Get<CardAuthorizationFacade>().insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0];
+            string diagnoseId = issued["DIAGNOSEID"].ToString();
+            CardAuthorizationData saving = new CardAuthorizationData();
+            Row(saving, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", issued["ACCOUNT_ID"], "CARDID", issued["CARDID"], "DIAGNOSEID", diagnoseId,
+                "ADDMONEY", 100m, "SAVINGMODE", 1m, "BUSINESSTYPE", "充值");
+            server.Get<CardSavingFacade>().insertEntity(saving);
+            return diagnoseId;
+        }
+
+        /// <summary>Adds the self-pay charge kind "自费" + key; returns its CHARGEKINDID.</summary>
+        private string SelfPayKind(string key)
+        {
+            ChargeKindData kind = new ChargeKindData();
+            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + key, "ALLOWARREARAGE", 0m, "ISNOTMEDINSURANCE", "否");
+            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
+            kinds.insertEntity(kind);
+            return kinds.HNFindKindIDByKind("自费" + key).Tables[0].Rows[0]["CHARGEKINDID"].ToString();
+        }
+
         [Fact]
         public void SickTypeIsAddedFoundByKeyAndListed()
         {
@@ -82,21 +112,7 @@ namespace Tests
         public void ChargeLinesPutInForAnOutpatientAreFoundByDiagnoseIDAndTakenFromTheCard()
         {
             string key = Key();
-            CardTypesFacade types = server.Get<CardTypesFacade>();
-            int typeNo = types.SelectCurrentItemsNo();
-            CardTypesData type = new CardTypesData();
-            Row(type, "T_CARD_TYPES", "TYPE_NO", typeNo, "TYPE_NAME", "Clinic " + key, "IS_FEECHARGING_CARD", 0, "CARDKIND", 0,
-                "ACTIVE_CONDITION", 1);
-            types.insertEntity(type);
-            CardAuthorizationData card = new CardAuthorizationData();
-            Row(card, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", "0", "TYPEID", typeNo, "DIAGNOSEID", "", "RANDOMCODE", "09", "PASSWORD", "1",
-                "PATIENTNAME", "门诊病人" + key);
-            DataRow issued = server.Get<CardAuthorizationFacade>().insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0];
-            string diagnoseId = issued["DIAGNOSEID"].ToString();
-            CardAuthorizationData saving = new CardAuthorizationData();
-            Row(saving, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", issued["ACCOUNT_ID"], "CARDID", issued["CARDID"], "DIAGNOSEID", diagnoseId,
-                "ADDMONEY", 100m, "SAVINGMODE", 1m, "BUSINESSTYPE", "充值");
-            server.Get<CardSavingFacade>().insertEntity(saving);
+            string diagnoseId = PatientWithCard("Clinic " + key, "门诊病人" + key);
 
             TOfficeData office = new TOfficeData();
             office.Officeid = "E" + key;
@@ -107,11 +123,7 @@ namespace Tests
             UsersFacade users = server.Get<UsersFacade>();
             users.insertEntity(doctor);
             string doctorId = users.FindAll().Tables[0].Select("USERNAME='李医生" + key + "'")[0]["USERID"].ToString();
-            ChargeKindData kind = new ChargeKindData();
-            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + key, "ALLOWARREARAGE", 0m, "ISNOTMEDINSURANCE", "否");
-            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
-            kinds.insertEntity(kind);
-            string kindId = kinds.HNFindKindIDByKind("自费" + key).Tables[0].Rows[0]["CHARGEKINDID"].ToString();
+            string kindId = SelfPayKind(key);
             ClinicInvoiceData invoiceItem = new ClinicInvoiceData();
             Row(invoiceItem, "T_CLINICINVOICEITEM", "INVOICEID", "new", "INVOICEITEM", "检查费" + key, "ORDERID", 1m);
             ClinicInvoiceFacade invoiceItems = server.Get<ClinicInvoiceFacade>();
@@ -175,20 +187,7 @@ namespace Tests
         public void SettlementPaidPartlyFromTheCardTakesOnlyTheCardPartFromTheCard()
         {
             string key = Key();
-            CardTypesFacade types = server.Get<CardTypesFacade>();
-            int typeNo = types.SelectCurrentItemsNo();
-            CardTypesData type = new CardTypesData();
-            Row(type, "T_CARD_TYPES", "TYPE_NO", typeNo, "TYPE_NAME", "Settle " + key, "IS_FEECHARGING_CARD", 0, "CARDKIND", 0, "ACTIVE_CONDITION", 1);
-            types.insertEntity(type);
-            CardAuthorizationData card = new CardAuthorizationData();
-            Row(card, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", "0", "TYPEID", typeNo, "DIAGNOSEID", "", "RANDOMCODE", "09", "PASSWORD", "1",
-                "PATIENTNAME", "结算病人" + key, "CIRCUIT_STATE", 0);
-            DataRow issued = server.Get<CardAuthorizationFacade>().insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0];
-            string diagnoseId = issued["DIAGNOSEID"].ToString();
-            CardAuthorizationData saving = new CardAuthorizationData();
-            Row(saving, "T_CARD_AUTHORIZATION", "ACCOUNT_ID", issued["ACCOUNT_ID"], "CARDID", issued["CARDID"], "DIAGNOSEID", diagnoseId,
-                "ADDMONEY", 100m, "SAVINGMODE", 1m, "BUSINESSTYPE", "充值");
-            server.Get<CardSavingFacade>().insertEntity(saving);
+            string diagnoseId = PatientWithCard("Settle " + key, "结算病人" + key);
 
             // An unsettled registration (16) and a lab charge (16) of the patient, each on its own invoice.
             TOfficeData office = new TOfficeData();
@@ -198,11 +197,7 @@ namespace Tests
             Put("INSERT INTO T_REGISTER_INFO (REGISTERID,DIAGNOSEID,REGISTEROFFICEID,OPERATORID,OPERATEDATE,CANCELMARK,BALANCESTATE,REGISTERFEE,EXAMINEMONEY,CASECOST,CHECKFEE,BESPEAKMONEY) VALUES (@P0,@P1,@P2,'0001',@P3,0,0,5,10,1,0,0)",
                 "J" + key, diagnoseId, "J" + key, DateTime.Now);
             Put("INSERT INTO T_USERS (USERID,USERNAME,OFFICEID) VALUES (@P0,@P1,@P2)", "U" + key, "王医生" + key, "J" + key);
-            ChargeKindData kind = new ChargeKindData();
-            Row(kind, "S_CHARGE_KIND", "CHARGEKINDID", "new", "CHARGEKIND", "自费" + key, "ALLOWARREARAGE", 0m, "ISNOTMEDINSURANCE", "否");
-            ChargeKindFacade kinds = server.Get<ChargeKindFacade>();
-            kinds.insertEntity(kind);
-            string kindId = kinds.HNFindKindIDByKind("自费" + key).Tables[0].Rows[0]["CHARGEKINDID"].ToString();
+            string kindId = SelfPayKind(key);
             ClinicInvoiceData invoiceItem = new ClinicInvoiceData();
             Row(invoiceItem, "T_CLINICINVOICEITEM", "INVOICEID", "new", "INVOICEITEM", "化验费" + key, "ORDERID", 1m);
             Row(invoiceItem, "T_CLINICINVOICEITEM", "INVOICEID", "new2", "INVOICEITEM", "挂号费", "ORDERID", 2m);
