@@ -87,17 +87,23 @@ namespace Tests
             Assert.Equal(new object[] { "孙八", "病区" + k, "07", k, "医保", 300m }, new object[] { report.Rows[1]["PatientName"], report.Rows[1]["InHosOffice"], report.Rows[1]["BedID"], report.Rows[1]["InHosID"], report.Rows[1]["FeeType"], report.Rows[1]["Advance"] });
         }
 
-        [Fact]
-        public void OperatorAccountSumsTheRegistrationsTheOperatorTook()
+        /// <summary>Adds an operator through OperatorFacade; returns its OPERATORID.</summary>
+        private string NewOperator(string code, string name)
         {
-            string code = "OA" + DateTime.Now.Ticks.ToString().Substring(9);
             OperatorData op = new OperatorData();
-            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "挂号员" + code);
+            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", name);
             op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
             op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
             OperatorFacade operators = server.Get<OperatorFacade>();
             operators.insertEntity(op);
-            string operatorId = operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+            return operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+        }
+
+        [Fact]
+        public void OperatorAccountSumsTheRegistrationsTheOperatorTook()
+        {
+            string code = "OA" + DateTime.Now.Ticks.ToString().Substring(9);
+            string operatorId = NewOperator(code, "挂号员" + code);
 
             RegisterInfoFacade registers = server.Get<RegisterInfoFacade>();
             string[] classes = { "普通", "普通", "专家" };
@@ -127,13 +133,7 @@ namespace Tests
         public void OperatorAccountCountsTheInvoiceOfARegistrationTheOperatorRefunded()
         {
             string code = "OR" + DateTime.Now.Ticks.ToString().Substring(9);
-            OperatorData op = new OperatorData();
-            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "退号员" + code);
-            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
-            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
-            OperatorFacade operators = server.Get<OperatorFacade>();
-            operators.insertEntity(op);
-            string operatorId = operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+            string operatorId = NewOperator(code, "退号员" + code);
 
             TOfficeData room = new TOfficeData();
             room.Officeid = "R" + code;
@@ -164,13 +164,7 @@ namespace Tests
         public void OperatorAccountTakesARegistrationWithoutInvoice()
         {
             string code = "ON" + DateTime.Now.Ticks.ToString().Substring(9);
-            OperatorData op = new OperatorData();
-            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", "挂号员" + code);
-            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
-            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
-            OperatorFacade operators = server.Get<OperatorFacade>();
-            operators.insertEntity(op);
-            string operatorId = operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+            string operatorId = NewOperator(code, "挂号员" + code);
 
             RegisterInfoData input = new RegisterInfoData();
             Row(input, "T_REGISTER_INFO", "REGISTERID", "", "CANCELMARK", "0", "DIAGNOSEID", code, "BESPEAKID", "", "REGISTERCLASS", "普通",
