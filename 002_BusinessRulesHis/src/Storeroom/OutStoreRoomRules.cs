@@ -372,6 +372,10 @@ namespace BusinessRules.His.Storeroom
             {
                 throw new LogonException(e.Message, e);
             }
+            finally
+            {
+                data.Close();
+            }
         }
 
         public bool judgeTwoSatrageDataAmount(OutStoreRoomData outStoreRoomData)
@@ -509,6 +513,10 @@ namespace BusinessRules.His.Storeroom
                 tran.Rollback();
                 throw new LogonException(e.Message, e);
             }
+            finally
+            {
+                data.Close();
+            }
         }
 
         /// <summary>
@@ -544,6 +552,10 @@ namespace BusinessRules.His.Storeroom
                 tran.Rollback();
                 throw new LogonException(e.Message, e);
             }
+            finally
+            {
+                data.Close();
+            }
         }
         /// <summary>
         /// 取得药品的转换比
@@ -566,6 +578,10 @@ namespace BusinessRules.His.Storeroom
             catch (Exception e)
             {
                 throw new LogonException(e.Message, e);
+            }
+            finally
+            {
+                data.Close();
             }
         }
 
@@ -626,6 +642,10 @@ namespace BusinessRules.His.Storeroom
             {
                 throw new LogonException(e.Message, e);
             }
+            finally
+            {
+                data.Close();
+            }
         }
 
         /// <summary>
@@ -644,6 +664,10 @@ namespace BusinessRules.His.Storeroom
             catch (Exception e)
             {
                 throw new LogonException(e.Message, e);
+            }
+            finally
+            {
+                data.Close();
             }
         }
 
@@ -666,6 +690,10 @@ namespace BusinessRules.His.Storeroom
             {
                 throw new LogonException(e.Message, e);
             }
+            finally
+            {
+                data.Close();
+            }
         }
 
         /// <summary>
@@ -685,6 +713,10 @@ namespace BusinessRules.His.Storeroom
             catch (Exception e)
             {
                 throw new LogonException(e.Message, e);
+            }
+            finally
+            {
+                data.Close();
             }
         }
 
@@ -736,6 +768,10 @@ namespace BusinessRules.His.Storeroom
             {
                 throw new LogonException(e.Message, e);
             }
+            finally
+            {
+                data.Close();
+            }
         }
         public DataSet GetOfficeUseGether(string oututilid, string starttime, string endtime)
         {
@@ -749,6 +785,10 @@ namespace BusinessRules.His.Storeroom
             catch (Exception e)
             {
                 throw new LogonException(e.Message, e);
+            }
+            finally
+            {
+                data.Close();
             }
         }
 
@@ -1488,6 +1528,10 @@ namespace BusinessRules.His.Storeroom
             {
                 throw new LogonException(e.Message, e);
             }
+            finally
+            {
+                data.Close();
+            }
         }
 
         /// <summary>
@@ -1560,6 +1604,10 @@ namespace BusinessRules.His.Storeroom
             catch (Exception e)
             {
                 throw new LogonException(e.Message, e);
+            }
+            finally
+            {
+                data.Close();
             }
         }
 
@@ -1751,8 +1799,8 @@ namespace BusinessRules.His.Storeroom
 
                                     //把增发数量消化了,就结束吧
                                     row.BeginEdit();
-                                    row["AMOUNT"] = (Convert.ToInt32(row["AMOUNT"]) + amount);
-                                    row["MONEY"] = Convert.ToDecimal(row["MONEY"]) + amount * Convert.ToDecimal(row["RETAILPRICE"]);
+                                    row["AMOUNT"] = Convert.ToInt32(row["AMOUNT"]);
+                                    row["MONEY"] = Convert.ToInt32(row["AMOUNT"]) * Convert.ToDecimal(row["RETAILPRICE"]);
                                     row.EndEdit();
                                 }
                                 else
@@ -1776,7 +1824,7 @@ namespace BusinessRules.His.Storeroom
                                         newrow["RETAILPRICE"] = row["RETAILPRICE"];
                                         newrow["PACKRETAILPRICE"] = double.Parse(row["RETAILPRICE"].ToString()) * double.Parse(row["CHANGERATIO"].ToString());
                                         newrow["STORAGEAMOUNT"] = batchRow["AMOUNT"];
-                                        newrow["MONEY"] = row["MONEY"];
+                                        newrow["MONEY"] = Math.Min(Convert.ToInt32(batchRow["AMOUNT"]), amount) * Convert.ToDecimal(row["RETAILPRICE"]);
                                         newrow["STOCKUNITID"] = batchRow["STOCKUNITID"];
                                         newrow["VALIDITY"] = batchRow["PERIODVALIDITY"];
                                         newrow["BARCODE"] = batchRow["BARCODE"];
@@ -1889,6 +1937,10 @@ namespace BusinessRules.His.Storeroom
             {
                 tran.Rollback();
                 throw new LogonException(e.Message, e);
+            }
+            finally
+            {
+                data.Close();
             }
         }
 
