@@ -111,8 +111,8 @@ namespace BusinessRules.His.Storeroom
         #region deleteData
 
         /// <summary>
-        /// Runs the DAO insertEntity inside a transaction, the same call that insertStockPlan
-        /// makes, with no numbering step.
+        /// Deletes the plan and its lines through the DAO deleteEntity inside a transaction, with
+        /// no numbering step.
         /// </summary>
         public void deleteStockPlan(DataSet entityData)
         {
@@ -123,7 +123,7 @@ namespace BusinessRules.His.Storeroom
             {
                 trans.Begin();
                 StockPlanDAO StockPlan = new StockPlanDAO(da);
-                StockPlan.insertEntity(entityData);
+                StockPlan.deleteEntity(entityData);
 
                 trans.Commit();
             }
@@ -437,9 +437,8 @@ namespace BusinessRules.His.Storeroom
 
                     SqlSplice r = string.Empty.AsRowFilter();
 
-                    // On Oracle each null field becomes "is null". On other databases ToString
-                    // turns a null into an empty string, so the filter compares against '' and
-                    // null rows can fail to join their group.
+                    // On Oracle each null field becomes "is null". On other databases each null
+                    // field becomes "IS NULL" as well, so null rows still join their group.
                     if (da.DatabaseType == DatabaseType.Oracle)
                     {
                         // Each single quote is doubled so that a name such as O'Brien stays a
@@ -459,11 +458,11 @@ namespace BusinessRules.His.Storeroom
                     }
                     else
                     {
-                        r += "LEECHDOMNAME='" + drFrom["LEECHDOMNAME"].ToString().Replace("'", "''") + "'" +
-                        " AND UNIT='" + drFrom["UNIT"].ToString().Replace("'", "''") + "'" +
-                        " AND SPECS='" + drFrom["SPECS"].ToString().Replace("'", "''") + "'" +
-                        " AND PACK='" + drFrom["PACK"].ToString().Replace("'", "''") + "'" +
-                        " AND PRODUCTAREA='" + drFrom["PRODUCTAREA"].ToString().Replace("'", "''") + "'" +
+                        r += "LEECHDOMNAME" + (drFrom["LEECHDOMNAME"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["LEECHDOMNAME"].ToString().Replace("'", "''") + "'") +
+                        " AND UNIT" + (drFrom["UNIT"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["UNIT"].ToString().Replace("'", "''") + "'") +
+                        " AND SPECS" + (drFrom["SPECS"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["SPECS"].ToString().Replace("'", "''") + "'") +
+                        " AND PACK" + (drFrom["PACK"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["PACK"].ToString().Replace("'", "''") + "'") +
+                        " AND PRODUCTAREA" + (drFrom["PRODUCTAREA"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["PRODUCTAREA"].ToString().Replace("'", "''") + "'") +
                         " AND CHANGERATIO" + strChangeRatio;
                     }
 
@@ -1051,10 +1050,10 @@ namespace BusinessRules.His.Storeroom
                         {
                             bottom = Convert.ToInt32(qtds.Tables[0].Rows[0]["STORAGELOWERLIMIT"]);
                         }
-                        // Both bottom and top are read from STORAGELOWERLIMIT.
-                        if ("" != qtds.Tables[0].Rows[0]["STORAGELOWERLIMIT"].ToString())
+                        // Top is read from STORAGEUPERLIMIT.
+                        if ("" != qtds.Tables[0].Rows[0]["STORAGEUPERLIMIT"].ToString())
                         {
-                            top = Convert.ToInt32(qtds.Tables[0].Rows[0]["STORAGELOWERLIMIT"]);
+                            top = Convert.ToInt32(qtds.Tables[0].Rows[0]["STORAGEUPERLIMIT"]);
                         }
                     }
                     int iCalPlanAmount = 0;
