@@ -65,7 +65,13 @@ namespace EntityDAO.His.CardClubManager
 			{
 				SqlStruct dbAdapter = new SqlStruct();
 			
-				foreach(DataRow row in entityData.GetChanges().Tables["T_CARD_AUTHORIZATION_MODE"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+			
+				foreach(DataRow row in changes.Tables["T_CARD_AUTHORIZATION_MODE"].Rows)
                 {					
 					switch(row.RowState)
 					{
