@@ -115,7 +115,7 @@ namespace EntityDAO.His.CardClubManager
 													   new ParamField("@UNLOCKOPERATOR","UNLOCKOPERATOR")};
 						// With no pending changes GetChanges returns null, so this line throws and
 						// the caller gets a LogonException.
-						foreach (DataRow row in entityData.GetChanges().Tables["T_CARD_FREEZE_THAW"].Rows)
+						foreach (DataRow row in entityData.GetChanges().Tables[tableName].Rows)
 						{
 							data.ExecuteNonQuery(row,sqlstruct);
 						}
