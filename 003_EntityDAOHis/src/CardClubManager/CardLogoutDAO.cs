@@ -58,8 +58,10 @@ namespace EntityDAO.His.CardClubManager
 	    {
 		    SqlStruct sqlStruct = new SqlStruct();
          // GetChanges yields a copy of the pending rows only, or null when there are none. In that
-         // case the loop's exception is rethrown as LogonException.
-         foreach (DataRow row in entityData.GetChanges().Tables["T_CARD_LOGOUT"].Rows)
+         // case there is nothing to write.
+         DataSet changes = entityData.GetChanges();
+         if (changes == null) return;
+         foreach (DataRow row in changes.Tables["T_CARD_LOGOUT"].Rows)
          {
             switch(row.RowState)
             {
