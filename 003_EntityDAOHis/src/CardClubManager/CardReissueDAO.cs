@@ -69,9 +69,14 @@ namespace EntityDAO.His.CardClubManager
             try
             {
                 Sylatro.Data.SqlStruct ss = new Sylatro.Data.SqlStruct();
-                // GetChanges returns null when the DataSet has no pending changes. The Tables
-                // lookup then throws, and that surfaces as LogonException.
-                foreach (DataRow objectRow in entityData.GetChanges().Tables["T_CARD_REISSUE"].Rows)
+                // GetChanges returns null when the DataSet has no pending changes, and then
+                // there is nothing to update.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow objectRow in changes.Tables["T_CARD_REISSUE"].Rows)
                 {
                     // Unchanged rows never appear here, and Detached rows match no case, so they
                     // are skipped.
