@@ -62,7 +62,10 @@ namespace EntityDAO.His.CardClubManager
                 SqlStruct s = new SqlStruct();
                 // Only rows changed since the last accept are visited; the dataset is not accepted
                 // here, so the same changes would be sent again on a second call.
-                foreach (DataRow row in entityData.GetChanges().Tables["T_CARD_AUTHORIZATION_SAVEMODE"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                    return;
+                foreach (DataRow row in changes.Tables["T_CARD_AUTHORIZATION_SAVEMODE"].Rows)
                 {
                     switch (row.RowState)
                     {
