@@ -104,7 +104,12 @@ namespace EntityDAO.His.CardClubManager
 
 				//2 
 				//1）对表的修改按行进行
-				foreach(DataRow row in entityData.GetChanges().Tables["T_CARD_SAVING"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if(changes == null)
+				{
+					return;
+				}
+				foreach(DataRow row in changes.Tables["T_CARD_SAVING"].Rows)
 				{
 					//2）判断该行数据对就的状态（增，删，改），并获得该状态下执行的SQL
 					switch(row.RowState)
