@@ -64,9 +64,10 @@ namespace EntityDAO.His.CardClubManager
 	    {
 		    SqlStruct sqlStruct = new SqlStruct();
          // GetChanges returns a copy that holds only the added, deleted and modified rows. It
-         // returns null when nothing is pending, and the resulting exception surfaces as
-         // LogonException.
-         foreach (DataRow row in entityData.GetChanges().Tables["T_CARD_TYPES"].Rows)
+         // returns null when nothing is pending, in which case there is nothing to save.
+         DataSet changes = entityData.GetChanges();
+         if (changes == null) return;
+         foreach (DataRow row in changes.Tables["T_CARD_TYPES"].Rows)
          {
             // Unchanged and Detached rows match no case and are skipped.
             switch(row.RowState)
