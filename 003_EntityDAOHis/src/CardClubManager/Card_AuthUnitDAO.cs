@@ -95,10 +95,14 @@ namespace EntityDAO.His.CardClubManager {
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 
-                // GetChanges returns null when nothing in the set has changed, so calling this on
-                // an unmodified set fails with a null reference, which is rethrown as
-                // LogonException.
-                foreach(DataRow row in entityData.GetChanges().Tables["T_CARD_AUTHUNIT"].Rows)
+                // GetChanges returns null when nothing in the set has changed, in which case
+                // there is nothing to write.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach(DataRow row in changes.Tables["T_CARD_AUTHUNIT"].Rows)
 				{
 				    // Rows in Unchanged or Detached state match no case and are skipped.
 				    switch (row.RowState)
