@@ -144,9 +144,9 @@ namespace EntityDAO.His.CardClubManager
 				string strSql = "";
 				QueryParameterCollection param;
 
-				EntityData.His.CardClubManager.Card_AuthUnitData dsBase = new EntityData.His.CardClubManager.Card_AuthUnitData();
+				EntityData.His.CardClubManager.Card_AuthUnit_RecordData dsBase = new EntityData.His.CardClubManager.Card_AuthUnit_RecordData();
 
-				strSql = "SELECT T_CARD_AUTHUNIT.ADDRESS,T_CARD_AUTHUNIT.CARDSECTION_FROM,T_CARD_AUTHUNIT.CARDSECTION_TO,T_CARD_AUTHUNIT.SPELLNO,T_CARD_AUTHUNIT.TEL,T_CARD_AUTHUNIT.UNITID,T_CARD_AUTHUNIT.UNITNAME from T_CARD_AUTHUNIT WHERE UNITID=@UNITID";
+				strSql = "SELECT UNITID,TAKECARD_DATETIME,CARDSECTION_FROM,CARDSECTION_TO,OPERATOR from T_CARD_AUTHUNIT_RECORD WHERE UNITID=@UNITID";
 				param = new QueryParameterCollection(1);
 				param.Add("@UNITID", strKeyValue);
 
@@ -168,9 +168,9 @@ namespace EntityDAO.His.CardClubManager
 				string strSql = "";
 				QueryParameterCollection param;
 
-				EntityData.His.CardClubManager.Card_AuthUnitData dsBase = new EntityData.His.CardClubManager.Card_AuthUnitData();
+				EntityData.His.CardClubManager.Card_AuthUnit_RecordData dsBase = new EntityData.His.CardClubManager.Card_AuthUnit_RecordData();
 
-				strSql = "SELECT T_CARD_AUTHUNIT.ADDRESS,T_CARD_AUTHUNIT.CARDSECTION_FROM,T_CARD_AUTHUNIT.CARDSECTION_TO,T_CARD_AUTHUNIT.SPELLNO,T_CARD_AUTHUNIT.TEL,T_CARD_AUTHUNIT.UNITID,T_CARD_AUTHUNIT.UNITNAME from T_CARD_AUTHUNIT WHERE UNITID=@UNITID";
+				strSql = "SELECT UNITID,TAKECARD_DATETIME,CARDSECTION_FROM,CARDSECTION_TO,OPERATOR from T_CARD_AUTHUNIT_RECORD WHERE UNITID=@UNITID";
 				param = new QueryParameterCollection(1);
 				param.Add("@UNITID", KeyValue[0]);
 
