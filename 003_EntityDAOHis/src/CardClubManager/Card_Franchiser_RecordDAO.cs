@@ -49,6 +49,7 @@ public class Card_Franchiser_RecordDAO : IEntityDAO
 		{
 			SqlStruct sqlStruct = new SqlStruct();
 
+			if (entityData.GetChanges() == null) return;
 			foreach (DataRow row in entityData.GetChanges().Tables["T_CARD_FRANCHISER_RECORD"].Rows)
 			{
 				switch (row.RowState)
@@ -63,8 +64,8 @@ public class Card_Franchiser_RecordDAO : IEntityDAO
 
 					case DataRowState.Deleted:
 
-						sqlStruct.SqlString = "DELETE T_CARD_FRANCHISER_RECORD WHERE ACCOUNT_ID=@ACCOUNT_ID AND TAKECARK_DATETIME=@TAKECARK_DATETIME";
-						sqlStruct.ParamFields = new ParamField[] { new ParamField("@ACCOUNT_ID", "ACCOUNT_ID"), new ParamField("@TAKECARK_DATETIME", "TAKECARK_DATETIME") };
+						sqlStruct.SqlString = "DELETE T_CARD_FRANCHISER_RECORD WHERE ACCOUNT_ID=@ACCOUNT_ID AND TAKECARD_DATETIME=@TAKECARD_DATETIME";
+						sqlStruct.ParamFields = new ParamField[] { new ParamField("@ACCOUNT_ID", "ACCOUNT_ID"), new ParamField("@TAKECARD_DATETIME", "TAKECARD_DATETIME") };
 						row.RejectChanges();
 						data.ExecuteNonQuery(row, sqlStruct);
 
@@ -112,7 +113,7 @@ public class Card_Franchiser_RecordDAO : IEntityDAO
 			QueryParameterCollection coll;
 			Card_Franchiser_RecordData fd = new Card_Franchiser_RecordData();
 
-            strSqlText = "SELECT T_CARD_FRANCHISER_RECORD.CARDID,T_CARD_FRANCHISER_RECORD.CARDSECTION_FROM,T_CARD_FRANCHISER_RECORD.CARDSECTION_TO,T_CARD_FRANCHISER_RECORD.TAKECARK_DATETIME from T_CARD_FRANCHISER_RECORD WHERE ACCOUNT_ID=@ACCOUNT_ID AND TAKECARK_DATETIME=@TAKECARK_DATETIME";
+            strSqlText = "SELECT T_CARD_FRANCHISER_RECORD.CARDID,T_CARD_FRANCHISER_RECORD.CARDSECTION_FROM,T_CARD_FRANCHISER_RECORD.CARDSECTION_TO,T_CARD_FRANCHISER_RECORD.TAKECARD_DATETIME from T_CARD_FRANCHISER_RECORD WHERE ACCOUNT_ID=@ACCOUNT_ID AND TAKECARD_DATETIME=@TAKECARK_DATETIME";
 
 			coll = new QueryParameterCollection(2);
 			coll.Add("@ACCOUNT_ID", strKeyValue);
@@ -134,7 +135,7 @@ public class Card_Franchiser_RecordDAO : IEntityDAO
 			QueryParameterCollection coll;
 			Card_Franchiser_RecordData fd = new Card_Franchiser_RecordData();
 
-            strSqlText = "SELECT T_CARD_FRANCHISER_RECORD.CARDID,T_CARD_FRANCHISER_RECORD.CARDSECTION_FROM,T_CARD_FRANCHISER_RECORD.CARDSECTION_TO,T_CARD_FRANCHISER_RECORD.TAKECARK_DATETIME from T_CARD_FRANCHISER_RECORD WHERE ACCOUNT_ID=@ACCOUNT_ID AND TAKECARK_DATETIME=@TAKECARK_DATETIME";
+            strSqlText = "SELECT T_CARD_FRANCHISER_RECORD.CARDID,T_CARD_FRANCHISER_RECORD.CARDSECTION_FROM,T_CARD_FRANCHISER_RECORD.CARDSECTION_TO,T_CARD_FRANCHISER_RECORD.TAKECARD_DATETIME from T_CARD_FRANCHISER_RECORD WHERE ACCOUNT_ID=@ACCOUNT_ID AND TAKECARD_DATETIME=@TAKECARK_DATETIME";
 
 			coll = new QueryParameterCollection(2);
 			coll.Add("@ACCOUNT_ID", KeyValue[0]);
