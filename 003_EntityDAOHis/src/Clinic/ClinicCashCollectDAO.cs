@@ -287,10 +287,14 @@ namespace EntityDAO.His.Clinic
         {
             try
             {
-                string strQuery = "SELECT Count(*) FROM D_CLINICCASHCOLLECT ";
+                string strQuery = "SELECT MAX(COLLECTNO) FROM D_CLINICCASHCOLLECT ";
                 object obj = null;
                 obj = data.ExecuteScalar(strQuery);
 
+                if (obj == System.DBNull.Value)
+                {
+                    return "0";
+                }
                 if (obj != null)
                 {
                     string maxCollectNo = obj.ToString();
