@@ -76,9 +76,9 @@ namespace EntityDAO.His.Clinic
 
 							case System.Data.DataRowState.Deleted:
 
-								sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND BALANCETIME=@BALANCETIME";
+								sql.SqlString = @"DELETE from " + ClinicCashData.TableName + @" WHERE OPERATORID=@OPERATORID AND OPERATETIME=@OPERATETIME";
 								sql.ParamFields = new ParamField[]{new ParamField("@OPERATORID",EntityData.His.Clinic.ClinicCashData.OPERATORID_FIELD),
-                                                                        new ParamField("@BALANCETIME",EntityData.His.Clinic.ClinicCashData.BALANCETIME_FIELD)};
+                                                                        new ParamField("@OPERATETIME",EntityData.His.Clinic.ClinicCashData.OPERATETIME_FIELD)};
 								row.RejectChanges();
 								data.ExecuteNonQuery(row,sql );
 								break;
