@@ -98,8 +98,8 @@ namespace EntityDAO.His.Clinic
                         bisRow["UPAMOUNT"] = upAmount;
                         // Opening buy and wholesale money use the same ratio rule as the refund
                         // columns: divide by the ratio for buy and wholesale, not for retail.
-                        bisRow["UPBUYMONEY"] = (upAmount / cr) * Convert.ToDecimal(row["BUYPRICE"]);
-                        bisRow["UPWHOLESALEMONEY"] = (upAmount / cr) * Convert.ToDecimal(row["WHOLESALEPRICE"]);
+                        bisRow["UPBUYMONEY"] = (Convert.ToDecimal(upAmount) / cr) * Convert.ToDecimal(row["BUYPRICE"]);
+                        bisRow["UPWHOLESALEMONEY"] = (Convert.ToDecimal(upAmount) / cr) * Convert.ToDecimal(row["WHOLESALEPRICE"]);
                         bisRow["UPRETAILMONEY"] = (upAmount) * Convert.ToDecimal(row["RETAILPRICE"]);
                         //本期入库
                         bisRow["INAMOUNT"] = 0;
@@ -461,8 +461,8 @@ namespace EntityDAO.His.Clinic
                     "GROUP BY D_DETAIL_ACCOUNT.DIAGNOSEID,T_PATIENT_INFO.PATIENTNAME,T_OFFICE.OFFICE,D_DETAIL_ACCOUNT.ECIPENUM,D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.LISITEM,D_DETAIL_ACCOUNT.OPERATEDATE " +
                     "ORDER  BY D_DETAIL_ACCOUNT.OPERATEDATE DESC";
                     // Only a diagnose ID search reaches back 30 days before operatorDate. The
-                    // start is passed as a "yyyy-MM-dd HH:mm:ss" string and the end as a DateTime.
-                    param.Add(":STARTDATE", Convert.ToDateTime(operatorDate + " 00:00:00").AddDays(-30D).ToString("yyyy-MM-dd HH:mm:ss"));
+                    // start and the end are both passed as a DateTime.
+                    param.Add(":STARTDATE", Convert.ToDateTime(operatorDate + " 00:00:00").AddDays(-30D));
                     // operatorDate has to be a date string that the time suffix can be appended
                     // to. The end is 23:59:59 on that day.
                     param.Add(":ENDDATE", Convert.ToDateTime(operatorDate + " 23:59:59"));
