@@ -58,9 +58,9 @@ namespace EntityDAO.His.Clinic
             {
                 string cmdText = string.Empty;
                 QueryParameterCollection param = new QueryParameterCollection();
-                // Unlike the count above, this sum has no CANCELMARK filter, so cancelled
-                // unsettled lines are included. COALESCE returns 0 when there are no rows.
-                cmdText = "SELECT COALESCE(SUM(SELFMONEY),0) FROM D_DETAIL_ACCOUNT WHERE DIAGNOSEID = :DIAGNOSEID AND BALANCESTATE = 0";
+                // Like the count above, this sum covers only unsettled lines that are not
+                // cancelled. COALESCE returns 0 when there are no rows.
+                cmdText = "SELECT COALESCE(SUM(SELFMONEY),0) FROM D_DETAIL_ACCOUNT WHERE DIAGNOSEID = :DIAGNOSEID AND BALANCESTATE = 0 AND CANCELMARK = 0";
                 param.Add(":DIAGNOSEID", diagnoseID);
                 return Convert.ToDecimal(this.data.ExecuteScalar(cmdText, param));
             }
