@@ -346,8 +346,8 @@ namespace EntityDAO.His.Clinic
         #region 统计免费项目总金额
         /// <summary>
         /// Sums MONEY per REPORTITEM for lines whose HANGTIME falls between the two dates, both
-        /// ends included. No charge-kind filter is applied here, so every held line in the range is
-        /// counted. For example, lines of 5 and 3 under one report item give 8.
+        /// ends included. Only lines whose charge kind is the free kind are counted. For example,
+        /// lines of 5 and 3 under one report item give 8.
         /// </summary>
         public DataSet FreeOfChargeStatic(DateTime startDate ,DateTime endDate)
         {
@@ -355,7 +355,7 @@ namespace EntityDAO.His.Clinic
             DataSet ds = new DataSet();
             try
             {
-                strSql = "SELECT D_SUMMARY_INFO.REPORTITEM,SUM(MONEY) AS MONEY FROM D_DETAIL_ACCOUNT_HANG,D_SUMMARY_INFO WHERE D_DETAIL_ACCOUNT_HANG.ITEMID = D_SUMMARY_INFO.ITEMID AND D_DETAIL_ACCOUNT_HANG.HANGTIME BETWEEN :STARTDATE AND :ENDDATE GROUP BY D_SUMMARY_INFO.REPORTITEM";
+                strSql = "SELECT D_SUMMARY_INFO.REPORTITEM,SUM(D_DETAIL_ACCOUNT_HANG.MONEY) AS MONEY FROM D_DETAIL_ACCOUNT_HANG,D_SUMMARY_INFO,S_CHARGE_KIND WHERE D_DETAIL_ACCOUNT_HANG.ITEMID = D_SUMMARY_INFO.ITEMID AND S_CHARGE_KIND.CHARGEKINDID = D_DETAIL_ACCOUNT_HANG.SICKTYPEID AND S_CHARGE_KIND.CHARGEKIND = '免费' AND D_DETAIL_ACCOUNT_HANG.HANGTIME BETWEEN :STARTDATE AND :ENDDATE GROUP BY D_SUMMARY_INFO.REPORTITEM";
                 QueryParameterCollection objParams = new QueryParameterCollection(2);
                 objParams.Add(":STARTDATE",startDate);
                 objParams.Add(":ENDDATE",endDate);
