@@ -222,9 +222,8 @@ namespace EntityDAO.His.Clinic
                 SqlStruct sqlStruct = new SqlStruct();
                 strSQL = "SELECT D_ECIPE_MEDICINE.STOREROOMID,D_ECIPE_MEDICINE.DOSAGE,D_ECIPE_MEDICINE.OPERATORID,D_ECIPE_MEDICINE.GIVELEECHDOMTIME,D_ECIPE_MEDICINE.GIVELEECHDOMWORKER,D_ECIPE_MEDICINE.CANCELMARK,D_ECIPE_MEDICINE.DETAILACCOUNTID,D_ECIPE_MEDICINE.ECIPENUM,D_ECIPE_MEDICINE.ORDERID,D_ECIPE_MEDICINE.LEECHDOMNO,T_CODEX.LEECHDOMNAME,T_CODEX.SPECS,T_CODEX.UNIT,D_ECIPE_MEDICINE.DIAGNOSEID,D_ECIPE_MEDICINE.AMOUNT,D_ECIPE_MEDICINE.UNITPRICE,D_ECIPE_MEDICINE.TOTALMONEY,D_ECIPE_MEDICINE.REGISTEROFFICEID,D_ECIPE_MEDICINE.DOCTORID,D_ECIPE_MEDICINE.OPERATEDATE,D_ECIPE_MEDICINE.SENDLEECHDOMMARK,D_ECIPE_MEDICINE.EXISTINGAMOUNT FROM D_ECIPE_MEDICINE,T_CODEX WHERE ORDERID=:ORDERID AND DETAILACCOUNTID=:DETAILACCOUNTID AND D_ECIPE_MEDICINE.LEECHDOMNO=T_CODEX.LEECHDOMNO";
                 QueryParameterCollection ParamCol = new QueryParameterCollection( 3 );
-                ParamCol.Add( ":LEECHDOMNO", KeyValue[0] );
+                ParamCol.Add( ":ORDERID", KeyValue[0] );
                 ParamCol.Add( ":DETAILACCOUNTID", KeyValue[1] );
-                ParamCol.Add( ":CANCELMARK", KeyValue[1] );
 
                 data.ExecuteDataset( strSQL, ParamCol, ds, "D_ECIPE_MEDICINE" );
                 return ds;
@@ -350,9 +349,9 @@ namespace EntityDAO.His.Clinic
                 QueryParameterCollection ParamCol = new QueryParameterCollection();
                 DateTime dt = DateTime.Now;
                 ParamCol.Add( ":STOREROOMID", storeroomid );
-                // The cut-off is now minus days, passed as a string in the server's local date
-                // format. For example, days = 3 keeps lines from the last 72 hours.
-                ParamCol.Add( ":SENDDATETIME", dt.AddDays( -days ).ToString() );
+                // The cut-off is now minus days, passed as a date value. For example, days = 3
+                // keeps lines from the last 72 hours.
+                ParamCol.Add( ":SENDDATETIME", dt.AddDays( -days ) );
                 data.ExecuteDataset( strSQL, ParamCol, ds, "brfyxx" );
                 return ds;
             }
