@@ -88,7 +88,12 @@ new ParamField(":HANGID","HANGID")
                 SqlStruct entityDataSql = new SqlStruct();
 	
                 ///更新所有的表
-                foreach (DataRow dr in entityData.GetChanges().Tables["D_ECIPE_MEDICINE_HANG"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow dr in changes.Tables["D_ECIPE_MEDICINE_HANG"].Rows)
                 {
                     // Added, Modified and Deleted rows each get their own statement; any other row
                     // state is skipped.
