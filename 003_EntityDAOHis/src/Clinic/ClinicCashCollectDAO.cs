@@ -79,8 +79,8 @@ namespace EntityDAO.His.Clinic
             {
                 SqlStruct sqlRtn = new SqlStruct();
 
-                // GetChanges returns null when there are no pending changes, which is rethrown as
-                // a LogonException.
+                // GetChanges returns null when there are no pending changes, and nothing is done.
+                if (entityData.GetChanges() == null) return;
                 foreach (DataRow dr in entityData.GetChanges().Tables["D_CLINICCASHCOLLECT"].Rows)
                 {
                     switch (dr.RowState)

@@ -56,6 +56,7 @@ namespace EntityDAO.His.Clinic
 				{	           
 					SqlStruct sql=new SqlStruct();
 					DataSet dirty=entityData.GetChanges();
+					if (dirty == null) return;
 					foreach(DataRow row in dirty.Tables[ClinicCashData.TableName].Rows)
 					{	
 						switch(row.RowState)

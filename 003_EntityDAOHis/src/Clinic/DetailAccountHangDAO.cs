@@ -99,9 +99,8 @@ namespace EntityDAO.His.Clinic
         
         /// <summary>
         /// Saves only the pending changes of D_DETAIL_ACCOUNT_HANG, choosing INSERT, DELETE or
-        /// UPDATE from each row's state. GetChanges returns null when nothing is pending, so
-        /// callers should pass a DataSet that has changes in this table. Unchanged rows are
-        /// skipped, and so are rows in any state not listed in the switch.
+        /// UPDATE from each row's state. When nothing is pending, nothing is done. Unchanged rows
+        /// are skipped, and so are rows in any state not listed in the switch.
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
@@ -113,6 +112,7 @@ namespace EntityDAO.His.Clinic
 				// before it.
 				SqlStruct ss = new SqlStruct();
 
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["D_DETAIL_ACCOUNT_HANG"].Rows)
 				{
 					switch (dr.RowState)

@@ -87,10 +87,16 @@ namespace EntityDAO.His.Clinic
             {
                 SqlStruct vo = new SqlStruct();
 
-                // When there are no changes, GetChanges returns null and this line throws. The
+                // When there are no changes, GetChanges returns null and nothing is done. The
                 // rows come from the changes copy, so the changes are not accepted in entityData
                 // itself.
-                foreach (DataRow row in entityData.GetChanges().Tables["D_GATHERING_DETAIL"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+
+                foreach (DataRow row in changes.Tables["D_GATHERING_DETAIL"].Rows)
                         {
                             switch (row.RowState)
                             {

@@ -103,7 +103,8 @@ namespace EntityDAO.His.Clinic
 				
 				// GetChanges returns only the Added, Deleted and Modified rows, so rows left
 				// Unchanged are never written. When nothing has changed GetChanges returns null,
-				// and the Tables lookup then throws; the catch wraps that as LogonException.
+				// and nothing is done.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow row in entityData.GetChanges().Tables["D_GATHERING_MASTER"].Rows)
 				{
 					// One SqlStruct is reused across all rows. Each case therefore has to set both
