@@ -65,9 +65,14 @@ namespace EntityDAO.His.Clinic
 			{
 				SqlStruct strSql=new SqlStruct();
                 
-				// As in the other DAO, GetChanges returns null when nothing changed, and this line
-				// then throws, so an unchanged DataSet surfaces as LogonException.
-				foreach(DataRow dr in entityData.GetChanges().Tables["D_GATHERING_INVOICEUSEDETAIL"].Rows)
+				// As in the other DAO, GetChanges returns null when nothing changed, and then
+				// there is nothing to save.
+				DataSet changes = entityData.GetChanges();
+				if(changes == null)
+				{
+					return;
+				}
+				foreach(DataRow dr in changes.Tables["D_GATHERING_INVOICEUSEDETAIL"].Rows)
 				{
 					switch(dr.RowState)
 					{
