@@ -69,7 +69,12 @@ namespace EntityDAO.His.Clinic
                 // Shared across all rows. Each case replaces both the SQL text and the parameters
                 // before it executes.
                 SqlStruct sqlStruct = new SqlStruct();
-                foreach (DataRow row in entityData.GetChanges().Tables["D_SICKTYPE"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow row in changes.Tables["D_SICKTYPE"].Rows)
                 {
                     switch (row.RowState)
                     {
