@@ -251,8 +251,10 @@ namespace EntityDAO.His.Clinic
 				  string strSQL = "SELECT MAX(ID) FROM T_DIAGNOSTICSSPEC";
 				  int rows=0;
 				  // MAX(ID) is the highest existing ID, not a row count. On an empty table it
-				  // returns NULL, so int.Parse fails and the call throws.
-				  rows = int.Parse(data.ExecuteScalar(strSQL).ToString());
+				  // returns NULL, and zero is returned.
+				  object result = data.ExecuteScalar(strSQL);
+				  if (result != null && result != DBNull.Value)
+					  rows = int.Parse(result.ToString());
 				  return rows;
 			}
 			catch (Exception ex)
