@@ -304,7 +304,8 @@ namespace EntityDAO.His.ClinicDoctor
 
                 orderBy = string.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
                 sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT a.APPLYOFFICE,a.APPLYPERSON,a.APPLYREMARK,a.APPLYTIME,a.CHECKITEM,c.Medordname as Checkname,c.Unit as Checkunit,a.CHECKLISTNO,a.CHECKOFFICE,b.Office as Officename,a.DIAGNOSEID,a.REGISTERID,
-                                  a.DOCSTATE,a.ID,a.Unitprice,a.Amount,a.Totalmoney,PRECEDENCE FROM C_CHECKLISTS a,T_Office b,S_MEDORD_MAIN c where a.CHECKOFFICE=b.Officeid
+                                  a.DOCSTATE,a.ID,a.Unitprice,a.Amount,a.Totalmoney,PRECEDENCE,a.REPORTTIME,a.REPORTER,a.CHECKFIND,a.CHECKRESULT,a.CHECKADVICE,
+                                  (SELECT d.Office FROM T_Office d WHERE d.Officeid=a.APPLYOFFICE) as APPLYOFFICENAME,(SELECT e.OPERATORNAME FROM T_OPERATOR e WHERE e.OPERATORID=a.APPLYPERSON) as APPLYPERSONNAME FROM C_CHECKLISTS a,T_Office b,S_MEDORD_MAIN c where a.CHECKOFFICE=b.Officeid
                                   and a.CHECKITEM=c.Medordid " + orderBy : sqlText + orderBy;
                 using (IDataReader reader = data.ExecuteReader(sqlText))
                 {
@@ -360,7 +361,10 @@ namespace EntityDAO.His.ClinicDoctor
 
                 whereClause = string.IsNullOrEmpty(whereClause) ? string.Empty : " WHERE " + whereClause;
                 orderBy = string.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
-                sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT APPLYOFFICE,APPLYPERSON,APPLYREMARK,APPLYTIME,CHECKITEM,CHECKLISTNO,CHECKOFFICE,DIAGNOSEID,REGISTERID,DOCSTATE,ID,Unitprice,Amount,Totalmoney,PRECEDENCE FROM C_CHECKLISTS" + whereClause + orderBy : sqlText + whereClause + orderBy;
+                sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT APPLYOFFICE,APPLYPERSON,APPLYREMARK,APPLYTIME,CHECKITEM,CHECKLISTNO,CHECKOFFICE,DIAGNOSEID,REGISTERID,DOCSTATE,ID,Unitprice,Amount,Totalmoney,PRECEDENCE,REPORTTIME,REPORTER,CHECKFIND,CHECKRESULT,CHECKADVICE,
+                                  (SELECT m.Medordname FROM S_MEDORD_MAIN m WHERE m.Medordid=C_CHECKLISTS.CHECKITEM) as Checkname,(SELECT m.Unit FROM S_MEDORD_MAIN m WHERE m.Medordid=C_CHECKLISTS.CHECKITEM) as Checkunit,
+                                  (SELECT o.Office FROM T_Office o WHERE o.Officeid=C_CHECKLISTS.CHECKOFFICE) as Officename,(SELECT d.Office FROM T_Office d WHERE d.Officeid=C_CHECKLISTS.APPLYOFFICE) as APPLYOFFICENAME,
+                                  (SELECT e.OPERATORNAME FROM T_OPERATOR e WHERE e.OPERATORID=C_CHECKLISTS.APPLYPERSON) as APPLYPERSONNAME FROM C_CHECKLISTS" + whereClause + orderBy : sqlText + whereClause + orderBy;
 
                 using (IDataReader reader = data.ExecuteReader(sqlText))
                 {
@@ -402,7 +406,8 @@ namespace EntityDAO.His.ClinicDoctor
                 EntityData.His.ClinicDoctor.CChecklistsData entity = null;
 
                 sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT a.APPLYOFFICE,a.APPLYPERSON,a.APPLYREMARK,a.APPLYTIME,a.CHECKITEM,c.Medordname as Checkname,c.Unit as Checkunit,a.CHECKLISTNO,a.CHECKOFFICE,b.Office as Officename,a.DIAGNOSEID,a.REGISTERID,
-                                  a.DOCSTATE,a.ID,a.Unitprice,a.Amount,a.Totalmoney,PRECEDENCE,a.REPORTTIME,a.REPORTER,a.CHECKFIND,a.CHECKRESULT,a.CHECKADVICE FROM C_CHECKLISTS a,T_Office b,S_MEDORD_MAIN c where a.CHECKOFFICE=b.Officeid
+                                  a.DOCSTATE,a.ID,a.Unitprice,a.Amount,a.Totalmoney,PRECEDENCE,a.REPORTTIME,a.REPORTER,a.CHECKFIND,a.CHECKRESULT,a.CHECKADVICE,
+                                  (SELECT d.Office FROM T_Office d WHERE d.Officeid=a.APPLYOFFICE) as APPLYOFFICENAME,(SELECT e.OPERATORNAME FROM T_OPERATOR e WHERE e.OPERATORID=a.APPLYPERSON) as APPLYPERSONNAME FROM C_CHECKLISTS a,T_Office b,S_MEDORD_MAIN c where a.CHECKOFFICE=b.Officeid
                                   and a.CHECKITEM=c.Medordid and ID=@ID " : sqlText;
                 QueryParameterCollection c = new QueryParameterCollection();
                 c.Add("@ID", id);
