@@ -1232,7 +1232,7 @@ namespace EntityDAO.His.ClinicDoctor
                 }
                 else
                 {
-                    // The text ends with a semicolon inside the statement string.
+                    // The text is a single statement with no terminator inside the string.
                     sqlText = @"select distinct R.DIAGNOSEID,R.REGISTERID,T.PATIENTNAME,R.RESERVEID,Q.QUEUENO,R.EXAMINENAME,U.USERNAME,R.RESERVESTARTTIME
                                 ,R.OFFICEID,R.SUSPENDTIME,'' as COORDINATORID,T.AGE,T.SEX,h.INHOSOFFICEID as REGISTEROFFICEID,F.OFFICE    
                                 from CLINIC_MT_RESERVE R    
@@ -1244,7 +1244,7 @@ namespace EntityDAO.His.ClinicDoctor
                                 inner join H_INHOS_RECORD h on h.DIAGNOSEID = T.DIAGNOSEID and h.INHOSID = C.INHOSID
                                 inner join T_OFFICE F ON h.INHOSOFFICEID=F.OFFICEID    
                                 where R.EXAMINENAME=:ExamineName and R.RESSTATUS=3 AND R.SUSPENDTIME BETWEEN :STARTTIME AND :ENDTIME 
-                                order by Q.QUEUENO ASC ;
+                                order by Q.QUEUENO ASC 
                                 ";
                 }
 
