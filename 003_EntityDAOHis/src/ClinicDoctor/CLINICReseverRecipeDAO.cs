@@ -50,14 +50,14 @@ namespace EntityDAO.His.ClinicDoctor
         }
         /// <summary>
         ///  
-        /// 转换成Update语句：UPDATE CLINIC_RESEVER_RECIPE SET  WHERE CLINICRECIPEID=@CLINICRECIPEID AND RESERVEID=@RESERVEID
+        /// 转换成Update语句：UPDATE CLINIC_RESEVER_RECIPE SET CLINICRECIPEID=CLINICRECIPEID WHERE CLINICRECIPEID=@CLINICRECIPEID AND RESERVEID=@RESERVEID
         /// 相关的主键属性为:CLINICRECIPEID,RESERVEID
         /// </summary>
         public int Update(CLINICReseverRecipeData entity)
         {
             try
             {
-                string sql = @"UPDATE CLINIC_RESEVER_RECIPE SET  WHERE CLINICRECIPEID=@CLINICRECIPEID AND RESERVEID=@RESERVEID";
+                string sql = @"UPDATE CLINIC_RESEVER_RECIPE SET CLINICRECIPEID=CLINICRECIPEID WHERE CLINICRECIPEID=@CLINICRECIPEID AND RESERVEID=@RESERVEID";
 
                 QueryParameterCollection parms = new  QueryParameterCollection();
                 parms.Add("@CLINICRECIPEID",entity.Clinicrecipeid);
