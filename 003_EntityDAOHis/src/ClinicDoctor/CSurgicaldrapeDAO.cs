@@ -21,6 +21,16 @@ namespace EntityDAO.His.ClinicDoctor
             return GetData(reader, null);
         }
 
+        private static bool HasColumn(IDataReader reader, string name)
+        {
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
+        }
+
         private CSurgicaldrapeData GetData(IDataReader reader, Action<IDataReader,CSurgicaldrapeData> action)
         {
              CSurgicaldrapeData entity = new CSurgicaldrapeData();
@@ -54,7 +64,7 @@ namespace EntityDAO.His.ClinicDoctor
 			if(!( reader["SURGICALDRAPE"] is DBNull)) { 
 				entity.Surgicaldrape = reader["SURGICALDRAPE"].ToString(); 
 			}
-			if(!( reader["Surgicaldrapename"] is DBNull)) { 
+			if(HasColumn(reader, "Surgicaldrapename") && !( reader["Surgicaldrapename"] is DBNull)) { 
 				entity.Surgicaldrapename = reader["Surgicaldrapename"].ToString(); 
 			}
 			if(!( reader["SURGICALDRAPENO"] is DBNull)) { 
@@ -63,7 +73,7 @@ namespace EntityDAO.His.ClinicDoctor
 			if(!( reader["SURGOFFICE"] is DBNull)) { 
 				entity.Surgoffice = reader["SURGOFFICE"].ToString(); 
 			}
-			if(!( reader["Officename"] is DBNull)) { 
+			if(HasColumn(reader, "Officename") && !( reader["Officename"] is DBNull)) { 
 				entity.Officename = reader["Officename"].ToString(); 
 			}
 			if(!( reader["TOTALMONEY"] is DBNull)) { 
@@ -75,7 +85,7 @@ namespace EntityDAO.His.ClinicDoctor
 			if(!( reader["PRECEDENCE"] is DBNull)) { 
 				entity.Precedence = Convert.ToInt32(reader["PRECEDENCE"]); 
 			}
-			if(!( reader["APPLYPERSONNAME"] is DBNull)) { 
+			if(HasColumn(reader, "APPLYPERSONNAME") && !( reader["APPLYPERSONNAME"] is DBNull)) { 
 				entity.Applypersonname = Convert.ToString(reader["APPLYPERSONNAME"]); 
 			}
             if(action != null)
@@ -182,7 +192,7 @@ namespace EntityDAO.His.ClinicDoctor
 		    {
 			    EntityList<CSurgicaldrapeData> entityList = new EntityList<CSurgicaldrapeData>();
 			    orderBy = string.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
-			    sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT AMOUNT,APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,DOCSTATE,ID,REGISTERID,SURGDATE,SURGICALDRAPE,SURGICALDRAPENO,SURGOFFICE,TOTALMONEY,UNITPRICE FROM C_SURGICALDRAPE" + orderBy : sqlText + orderBy;
+			    sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT AMOUNT,APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,DOCSTATE,ID,REGISTERID,SURGDATE,SURGICALDRAPE,SURGICALDRAPENO,SURGOFFICE,TOTALMONEY,UNITPRICE,PRECEDENCE FROM C_SURGICALDRAPE" + orderBy : sqlText + orderBy;
 		        using (IDataReader reader = data.ExecuteReader(sqlText))
 		        {
 			        while(reader.Read())
@@ -224,7 +234,7 @@ namespace EntityDAO.His.ClinicDoctor
 		        EntityList<CSurgicaldrapeData> entityList = new EntityList<CSurgicaldrapeData>();
 		        whereClause = (string.IsNullOrEmpty(whereClause)) ? string.Empty : " WHERE " + whereClause;
 			    orderBy = string.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
-			    sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT AMOUNT,APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,DOCSTATE,ID,REGISTERID,SURGDATE,SURGICALDRAPE,SURGICALDRAPENO,SURGOFFICE,TOTALMONEY,UNITPRICE FROM C_SURGICALDRAPE" + whereClause + orderBy : sqlText + whereClause + orderBy;
+			    sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT AMOUNT,APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,DOCSTATE,ID,REGISTERID,SURGDATE,SURGICALDRAPE,SURGICALDRAPENO,SURGOFFICE,TOTALMONEY,UNITPRICE,PRECEDENCE FROM C_SURGICALDRAPE" + whereClause + orderBy : sqlText + whereClause + orderBy;
 		        using (IDataReader reader = data.ExecuteReader(sqlText))
 		        {
 			        while(reader.Read())
@@ -251,7 +261,7 @@ namespace EntityDAO.His.ClinicDoctor
             try
             {
                 CSurgicaldrapeData entity = null;
-		        sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT AMOUNT,APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,DOCSTATE,ID,REGISTERID,SURGDATE,SURGICALDRAPE,SURGICALDRAPENO,SURGOFFICE,TOTALMONEY,UNITPRICE FROM C_SURGICALDRAPE WHERE ID=@ID" : sqlText;
+		        sqlText = string.IsNullOrEmpty(sqlText) ? @"SELECT AMOUNT,APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,DOCSTATE,ID,REGISTERID,SURGDATE,SURGICALDRAPE,SURGICALDRAPENO,SURGOFFICE,TOTALMONEY,UNITPRICE,PRECEDENCE FROM C_SURGICALDRAPE WHERE ID=@ID" : sqlText;
                  QueryParameterCollection paramCol = new QueryParameterCollection();
 				paramCol.Add("@ID",id);
 
