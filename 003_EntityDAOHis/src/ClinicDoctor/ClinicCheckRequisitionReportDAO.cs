@@ -98,8 +98,10 @@ namespace EntityDAO.His.ClinicDoctor
 				// ParamFields before it executes, so nothing from the previous row's statement
 				// carries over.
 				SqlStruct sqlStruct = new SqlStruct();
+				DataSet changes = entityData.GetChanges();
+				if (changes == null) return;
 				foreach (DataRow row in 
-					entityData.GetChanges().Tables["CLINICCHECKREQUISITIONREPORT"].Rows)
+					changes.Tables["CLINICCHECKREQUISITIONREPORT"].Rows)
 				{
 					// Unchanged and Detached rows are not in GetChanges, and they fall through the
 					// switch without a statement.
