@@ -62,7 +62,9 @@ namespace EntityDAO.His.ClinicDoctor
             try 
             {
 				SqlStruct sql = new SqlStruct();
-                foreach (DataRow dr in entityData.GetChanges().Tables["CLINICDIAGENREGISTER"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null) return;
+                foreach (DataRow dr in changes.Tables["CLINICDIAGENREGISTER"].Rows)
                 {
                     switch (dr.RowState)
                     {
