@@ -72,9 +72,11 @@ namespace EntityDAO.His.ClinicDoctor
 				SqlStruct sqlstruct = new SqlStruct();
 				// GetChanges returns a copy holding only the changed rows, so updates go through
 				// that copy and the caller's DataSet keeps its row states; with no pending changes
-				// it returns null and the loop throws, which surfaces as the wrapped exception
-				// below.
-				foreach(DataRow dr in entityData.GetChanges().Tables["CLINICEMR"].Rows)
+				// it returns null and there is nothing to save.
+				DataSet changes=entityData.GetChanges();
+				if(changes==null)
+					return;
+				foreach(DataRow dr in changes.Tables["CLINICEMR"].Rows)
 				{
 					// Unchanged rows match no case and are skipped; each state replaces both the
 					// SQL text and the parameter list on the one shared SqlStruct, so every case
