@@ -144,9 +144,10 @@ namespace EntityDAO.His.ClinicDoctor
                 SqlStruct SqlString = new SqlStruct();
                 int iReturnCode;
                 // Only changed rows are sent, in the row order of the change set. GetChanges
-                // returns null when nothing changed, so an unchanged DataSet fails here and
-                // surfaces as a LogonException.
-                foreach (DataRow dataRow in entityData.GetChanges().Tables["CLINICPHYSICIANRECIPE"].Rows)
+                // returns null when nothing changed, and then there is nothing to send.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null) return;
+                foreach (DataRow dataRow in changes.Tables["CLINICPHYSICIANRECIPE"].Rows)
                 {
 					switch (dataRow.RowState)
 					{
@@ -448,11 +449,11 @@ namespace EntityDAO.His.ClinicDoctor
                 string queryString = "";
 
 
-                // The select list names T_CODEX columns, but T_CODEX is not in the FROM clause, so
-                // the statement depends on the database resolving those columns.
+                // The drug columns come from outer joins to T_CODEX_DETAIL and T_CODEX, so a line
+                // without a matching drug is still returned.
                 queryString = "SELECT CLINICPHYSICIANRECIPE.CLINICRECIPEID,CLINICPHYSICIANRECIPE.RECIPELISTNUM,"
                 + "CLINICPHYSICIANRECIPE.DIAGNOSEID,CLINICPHYSICIANRECIPE.RECIPECONTENT,T_CODEX.LEECHDOMNAME,"
-                +"T_CODEX.SPECS,T_CODEX.UNIT,CLINICPHYSICIANRECIPE.CARDID,CLINICPHYSICIANRECIPE.USAGEID,CLINICPHYSICIANRECIPE.REGISTEROFFICEID,"
+                +"T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.UNIT,CLINICPHYSICIANRECIPE.CARDID,CLINICPHYSICIANRECIPE.USAGEID,CLINICPHYSICIANRECIPE.REGISTEROFFICEID,"
                 +"CLINICPHYSICIANRECIPE.DOSE,CLINICPHYSICIANRECIPE.REGISTERID,CLINICPHYSICIANRECIPE.DOSEUNIT,"
                 +"CLINICPHYSICIANRECIPE.DOSECOUNT,CLINICPHYSICIANRECIPE.AMOUNT,CLINICPHYSICIANRECIPE.UNITPRICE,"
                 +"CLINICPHYSICIANRECIPE.TOTALMONEY,CLINICPHYSICIANRECIPE.EXECOFFICEID,CLINICPHYSICIANRECIPE.DOCTORID,"
@@ -460,7 +461,9 @@ namespace EntityDAO.His.ClinicDoctor
                 +"CLINICPHYSICIANRECIPE.RECIPESTATE,CLINICPHYSICIANRECIPE.RECIPETYPE,"
                 +"TOHAVEMEDICINEFREQUENCY,COMPAGESID,COMPAGESMARKER,REQUISITIONSTATE,WARN,ADVICE,CLINICPHYSICIANRECIPE.COORDINATORID,"
                 +"APPLYDOCNO,USETYPE"
-                + " from CLINICPHYSICIANRECIPE WHERE CLINICRECIPEID=@CLINICRECIPEID AND RECIPELISTNUM=@RECIPELISTNUM";
+                + " from CLINICPHYSICIANRECIPE LEFT JOIN T_CODEX_DETAIL ON CLINICPHYSICIANRECIPE.RECIPECONTENT=T_CODEX_DETAIL.LEECHDOMDETAILNO"
+                + " LEFT JOIN T_CODEX ON T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO"
+                + " WHERE CLINICPHYSICIANRECIPE.CLINICRECIPEID=@CLINICRECIPEID AND CLINICPHYSICIANRECIPE.RECIPELISTNUM=@RECIPELISTNUM";
                 QueryParameterCollection param = new QueryParameterCollection(2);
                 // The single key value is bound to both the prescription id and the line number,
                 // so a row is returned only when both columns equal that same value.
@@ -495,7 +498,7 @@ namespace EntityDAO.His.ClinicDoctor
                 // Same statement as the single-key overload; the two must be changed together.
                 queryString = "SELECT CLINICPHYSICIANRECIPE.CLINICRECIPEID,CLINICPHYSICIANRECIPE.RECIPELISTNUM,"
                 + "CLINICPHYSICIANRECIPE.DIAGNOSEID,CLINICPHYSICIANRECIPE.RECIPECONTENT,T_CODEX.LEECHDOMNAME,"
-                + "T_CODEX.SPECS,T_CODEX.UNIT,CLINICPHYSICIANRECIPE.CARDID,CLINICPHYSICIANRECIPE.USAGEID,CLINICPHYSICIANRECIPE.REGISTEROFFICEID,"
+                + "T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.UNIT,CLINICPHYSICIANRECIPE.CARDID,CLINICPHYSICIANRECIPE.USAGEID,CLINICPHYSICIANRECIPE.REGISTEROFFICEID,"
                 + "CLINICPHYSICIANRECIPE.DOSE,CLINICPHYSICIANRECIPE.REGISTERID,CLINICPHYSICIANRECIPE.DOSEUNIT,"
                 + "CLINICPHYSICIANRECIPE.DOSECOUNT,CLINICPHYSICIANRECIPE.AMOUNT,CLINICPHYSICIANRECIPE.UNITPRICE,"
                 + "CLINICPHYSICIANRECIPE.TOTALMONEY,CLINICPHYSICIANRECIPE.EXECOFFICEID,CLINICPHYSICIANRECIPE.DOCTORID,"
@@ -503,7 +506,9 @@ namespace EntityDAO.His.ClinicDoctor
                 + "CLINICPHYSICIANRECIPE.RECIPESTATE,CLINICPHYSICIANRECIPE.RECIPETYPE,"
                 + "TOHAVEMEDICINEFREQUENCY,COMPAGESID,COMPAGESMARKER,REQUISITIONSTATE,WARN,ADVICE,CLINICPHYSICIANRECIPE.COORDINATORID,"
                 + "APPLYDOCNO,USETYPE"
-                + " from CLINICPHYSICIANRECIPE WHERE CLINICRECIPEID=@CLINICRECIPEID AND RECIPELISTNUM=@RECIPELISTNUM";
+                + " from CLINICPHYSICIANRECIPE LEFT JOIN T_CODEX_DETAIL ON CLINICPHYSICIANRECIPE.RECIPECONTENT=T_CODEX_DETAIL.LEECHDOMDETAILNO"
+                + " LEFT JOIN T_CODEX ON T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO"
+                + " WHERE CLINICPHYSICIANRECIPE.CLINICRECIPEID=@CLINICRECIPEID AND CLINICPHYSICIANRECIPE.RECIPELISTNUM=@RECIPELISTNUM";
                 QueryParameterCollection param = new QueryParameterCollection(2);
                 // KeyValue must hold the prescription id at index 0 and the line number at index
                 // 1, and at least two items; fewer throw and surface as a LogonException.
