@@ -136,10 +136,10 @@ namespace EntityDAO.His.ClinicDoctor
         {
 	        try
 	        {
-				string strSql = "SELECT EXAMINENAME,OFFICEID,EXAMINELOC,REMARK FROM T_EXAMINE  WHERE  OFFICEID=@OFFICEID AND EXAMINENAME=@EXAMINENAME";
+				string strSql = "SELECT EXAMINENAME,OFFICEID,EXAMINELOC,REMARK FROM T_EXAMINE  WHERE  OFFICEID=@OFFICEID OR EXAMINENAME=@EXAMINENAME";
                 QueryParameterCollection pc = new QueryParameterCollection(2);
 				// The single key value is bound to both OFFICEID and EXAMINENAME, so a row matches
-				// only when those two columns are equal.
+				// when either of those columns equals it.
 				pc.Add("@OFFICEID",strKeyValue);
                 pc.Add("@EXAMINENAME", strKeyValue);
 
