@@ -178,13 +178,13 @@ namespace EntityDAO.His.ClinicalPathway {
 				    if (start == null)
 				        return GetAll();
 				    
-				    string strsql = "select * from CP_PATIENTSVARIATION where OPERATIME >= @STARTTIME AND OPERATIME <= @ENDTIME";
+				    string strsql = "select * from CP_PATIENTSVARIATION where OPERATIME >= @STARTTIME" + (end == null ? string.Empty : " AND OPERATIME <= @ENDTIME");
 				    
 				    try {
 				        EntityList<CPPatientsvariationData> entityList = new EntityList<CPPatientsvariationData>();
 				        QueryParameterCollection parameters = new QueryParameterCollection();
 				        parameters.Add("@STARTTIME", start.Value.Date);
-				        parameters.Add("@ENDTIME", DateTime.Parse(end.Value.ToString("yyyy-MM-dd") + " 23:59:59"));
+				        if (end != null) parameters.Add("@ENDTIME", DateTime.Parse(end.Value.ToString("yyyy-MM-dd") + " 23:59:59"));
 	    				using(IDataReader reader = data.ExecuteReader(strsql, parameters)) {
 		    						while(reader.Read()) {
 				    						CPPatientsvariationData dataEntity = GetData(reader); 
