@@ -65,7 +65,11 @@ namespace EntityDAO.His.Common {
                 // One SqlStruct is shared by all rows, so each case sets both the SQL text and the
                 // parameters before it executes.
                 SqlStruct sqlStruct = new SqlStruct();
-                foreach( DataRow row in entityData.GetChanges().Tables["C_AUTOMEDORD_DETAIL"].Rows) {
+                DataSet changes = entityData.GetChanges();
+                if (changes == null) {
+                    return;
+                }
+                foreach( DataRow row in changes.Tables["C_AUTOMEDORD_DETAIL"].Rows) {
                     switch(row.RowState) {
                         case DataRowState.Added:
                         sqlStruct.SqlString = "INSERT INTO C_AUTOMEDORD_DETAIL (ITEMNO,MEDORDTYPE,AMOUNT,EXECOFFICEID,AUTOMEDORDID,OPERATORID) values (:ITEMNO,:MEDORDTYPE,:AMOUNT,:EXECOFFICEID,:AUTOMEDORDID,:OPERATORID)";
