@@ -246,9 +246,8 @@ namespace EntityDAO.His.Common
                 intparameters1.Add(":BEDID", bedID);
 				//执行更新操作
                 inlngRowsAffected = data.ExecuteNonQuery(intsqlstr_1, intparameters1);
-				// A bed with no H_BED_ROLLITEM rows makes this call fail, even though the
-				// H_BED_FILE row above has already been changed.
-				if(inlngRowsAffected == 0)
+				// A bed with no H_BED_ROLLITEM rows is accepted, as in updateEntityBedFile.
+				if(inlngRowsAffected < 0)
 				{
 					throw(new LogonException("床位档案明细没有更新成功！"));
 				}
