@@ -148,8 +148,8 @@ namespace EntityDAO.His.Common
                     // Public mode joins three UNION ALL parts: every public template, the caller's
                     // own personal templates, and every template of any type whose owning office
                     // is linked to operatorid in T_OFFICEATTACH. UNION ALL does not remove
-                    // duplicates. A personal template owned by userid in a linked office therefore
-                    // comes back twice, and a public template in a linked office does too.
+                    // duplicates: a personal template owned by userid in a linked office, or a
+                    // public template in a linked office, comes back twice and is listed once below.
                     strSql = " SELECT A.TEMPLATEID,A.TEMPLATETYPE,A.TEMPLATENAME,A.CASEINCHIEF, "
                            + " A.EMRCONTENT,A.OWNEROFFICE,A.OWNERDOCTOR,A.SPELLNO,A.CODENO,A.WUBI, "
                            + " A.PHYSICAL,A.NOTICE,A.OPERATOR,A.OPERATETIME,B.OFFICE,C.USERNAME "                         
@@ -183,7 +183,7 @@ namespace EntityDAO.His.Common
                 {
                     // Department mode is the public query without its first part. It returns the
                     // caller's personal templates plus everything owned by offices linked to
-                    // operatorid. The same duplicate rows can appear here.
+                    // operatorid. The same duplicate rows can appear here and are listed once below.
                     strSql = " SELECT A.TEMPLATEID,A.TEMPLATETYPE,A.TEMPLATENAME,A.CASEINCHIEF, "
                            + " A.EMRCONTENT,A.OWNEROFFICE,A.OWNERDOCTOR,A.SPELLNO,A.CODENO,A.WUBI, "
                            + " A.PHYSICAL,A.NOTICE,A.OPERATOR,A.OPERATETIME,B.OFFICE,C.USERNAME "                         
@@ -227,7 +227,9 @@ namespace EntityDAO.His.Common
                     {
 
                         CEmrTemplateData obj = GetData(reader);
-                        result.Add(obj);
+                        // A template that more than one UNION ALL part returns is added only once.
+                        if (!result.Exists(t => t.TemplateID == obj.TemplateID))
+                            result.Add(obj);
 
                     }
                 }
