@@ -109,8 +109,7 @@ namespace EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 int i, j, k;
                 // The loop runs over the copy returned by GetChanges(), not over the live table.
-                // The AcceptChanges call inside the loop therefore does not change the rows still
-                // waiting in this loop.
+                // The AcceptChanges call runs only after every row in this loop has been written.
                 foreach (DataRow row in entityData.Tables[0].GetChanges().Rows)
                 {
                     switch (row.RowState)
@@ -214,11 +213,10 @@ namespace EntityDAO.His.Common
                             }
                             break;
                     }
-                    // This accepts changes on the whole caller DataSet after each row. If a later
-                    // row throws, the rows processed before it are already written and marked
-                    // unchanged, and the rest are marked unchanged too.
-                    entityData.AcceptChanges();
                 }
+                // This accepts changes on the whole caller DataSet once every row is written. If a
+                // row throws, the caller's rows keep their pending state.
+                entityData.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -438,19 +436,18 @@ namespace EntityDAO.His.Common
             try
             {
                 //itemID 为以 ',' 分隔的编号列表，逐个绑定为参数
-                string[] parts = (itemID ?? "").Split('\'');
-                // (parts.Length + 1) / 2 is the number of even indexes. For example, 3 parts give
-                // 2 parameters.
-                QueryParameterCollection para = new QueryParameterCollection((parts.Length + 1) / 2);
+                string[] parts = (itemID ?? "").Split(',');
+                // One parameter is bound for each comma separated part.
+                QueryParameterCollection para = new QueryParameterCollection(parts.Length);
                 string inList = "";
                 int n = 0;
-                for (int p = 0; p < parts.Length; p += 2)
+                for (int p = 0; p < parts.Length; p++)
                 {
                     // Each value gets its own numbered parameter, so the ids are bound as values
                     // and never pasted into the SQL text.
                     string paramName = ":ITEMID" + n;
                     inList += (n == 0 ? "" : ",") + paramName;
-                    para.Add(paramName, parts[p]);
+                    para.Add(paramName, parts[p].Trim().Trim('\''));
                     n++;
                 }
                 // MONEY is added as a constant 0 column, so the returned table has a MONEY field
