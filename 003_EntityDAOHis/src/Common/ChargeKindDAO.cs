@@ -389,11 +389,13 @@ namespace EntityDAO.His.Common
                 List<string> lstRetChargeKind = new List<string>( );
                 QueryParameterCollection para = new QueryParameterCollection(1);
                 para.Add(":USECONFINE", ServiceObject);//门诊服务或住院服务
-                // The reader is not closed here, so it stays open after the method returns.
-                IDataReader reader = data.ExecuteReader(strSql, para);
-                while (reader.Read())
+                // The reader is closed when reading ends, including when reading a row throws.
+                using (IDataReader reader = data.ExecuteReader(strSql, para))
                 {
-                    lstRetChargeKind.Add(reader["CHARGEKIND"].ToString());
+                    while (reader.Read())
+                    {
+                        lstRetChargeKind.Add(reader["CHARGEKIND"].ToString());
+                    }
                 }
 
                 return lstRetChargeKind;
