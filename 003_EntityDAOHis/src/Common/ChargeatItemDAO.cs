@@ -33,7 +33,7 @@ namespace EntityDAO.His.Common
 			try
 			{
                 this.data = DataAccessFactory.instance.CreateDataAccess();
-			    // The opened connection is not closed in any method of this class.
+			    // Each method closes the opened connection before it returns.
 			    data.Open();
 				SqlStruct sqlStruct = new SqlStruct();
 				//INSERT
@@ -54,6 +54,10 @@ namespace EntityDAO.His.Common
 			catch(Exception ex)
 			{
 				throw new LogonException(ex.Message,ex);
+			}
+			finally
+			{
+				if (data != null) data.Close();
 			}
 		}
 
@@ -90,6 +94,10 @@ namespace EntityDAO.His.Common
 			{
 				throw new LogonException(ex.Message,ex);
 			}
+			finally
+			{
+				if (data != null) data.Close();
+			}
 		}
 
 
@@ -121,6 +129,10 @@ namespace EntityDAO.His.Common
 			{
 				throw new LogonException(ex.Message,ex);
 			}
+			finally
+			{
+				if (data != null) data.Close();
+			}
 		}
 
 		
@@ -148,6 +160,10 @@ namespace EntityDAO.His.Common
 			{
 				throw new LogonException(ex.Message,ex);
 			}
+			finally
+			{
+				if (data != null) data.Close();
+			}
 		}
 
         public DataSet FindByPrimaryKey(object strKeyValue)
@@ -168,6 +184,10 @@ namespace EntityDAO.His.Common
             {
                 throw new LogonException(ex.Message, ex);
             }
+            finally
+            {
+                if (data != null) data.Close();
+            }
         }
 
 		public DataSet FindAll()
@@ -186,6 +206,10 @@ namespace EntityDAO.His.Common
 			catch(Exception ex)
 			{
 				throw new LogonException(ex.Message,ex);
+			}
+			finally
+			{
+				if (data != null) data.Close();
 			}
 		}
 
@@ -209,6 +233,10 @@ namespace EntityDAO.His.Common
             catch (Exception ex)
             {
                 throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                if (data != null) data.Close();
             }
         }
 
@@ -236,6 +264,10 @@ namespace EntityDAO.His.Common
             catch (Exception ex)
             {
                 throw new LogonException(ex.Message, ex);
+            }
+            finally
+            {
+                if (data != null) data.Close();
             }
         }
  
