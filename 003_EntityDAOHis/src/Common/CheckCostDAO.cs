@@ -185,8 +185,8 @@ namespace EntityDAO.His.Common
     QueryParameterCollection p;
     CheckCostData entityData=new CheckCostData();
 
-    // This selects CHECKTYPEID, while FindAll and the writes use CHECKID.
-    sql="SELECT T_CHECK_COST.CHECKCOSTID,T_CHECK_COST.REBATEID,T_CHECK_COST.CHECKTYPEID,T_CHECK_COST.SELFRATE,T_CHECK_COST.HOSPAYSCALE,SPECNEEDCOUNT from T_CHECK_COST WHERE CHECKCOSTID=@CHECKCOSTID";
+    // This selects CHECKID, as FindAll and the writes do.
+    sql="SELECT T_CHECK_COST.CHECKCOSTID,T_CHECK_COST.REBATEID,T_CHECK_COST.CHECKID,T_CHECK_COST.SELFRATE,T_CHECK_COST.HOSPAYSCALE,SPECNEEDCOUNT from T_CHECK_COST WHERE CHECKCOSTID=@CHECKCOSTID";
     p=new QueryParameterCollection(1);
     p.Add("@CHECKCOSTID",strKeyValue);
     data.ExecuteDataset(sql,p,(DataSet)entityData,"T_CHECK_COST");
