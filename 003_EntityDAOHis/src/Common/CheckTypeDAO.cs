@@ -66,9 +66,10 @@ namespace EntityDAO.His.Common
             try
             {
                 SqlStruct sqlStruct = new SqlStruct();
-                // No null check on GetChanges: a dataset with nothing pending throws here and is
-                // rethrown as LogonException.
-                foreach (DataRow datarow in entityData.GetChanges().Tables["T_CHECK_TYPE"].Rows)
+                // A dataset with nothing pending has no changes to write and returns here.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null) return;
+                foreach (DataRow datarow in changes.Tables["T_CHECK_TYPE"].Rows)
                 {
                   switch(datarow.RowState)
                   {
