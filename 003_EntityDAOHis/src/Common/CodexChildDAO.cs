@@ -756,7 +756,7 @@ namespace EntityDAO.His.Common
                 string sqlString = "";
                 DataSet ds = new DataSet();
                 // The inner query filters out stopped items. The outer WHERE searches the aliased
-                // columns: LEECHDOMNAME by exact text, the code columns by prefix. AMOUNT is the
+                // columns: LEECHDOMNAME and LEECHDOMNO by exact text, the other code columns by prefix. AMOUNT is the
                 // constant 1.
                 sqlString = " select * from ( select ANTIBACTERIALLEVEL,CURRENCYNAME, LEECHDOMCHEMNAME, "
                           + " T_CODEX.STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY , "
@@ -774,7 +774,7 @@ namespace EntityDAO.His.Common
                           + " where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO "
                           + " and T_CODEX_DETAIL.MEDICARETYPE=T_MEDICARE_CLASS.MEDICAREID "
                           + " and T_CODEX_DETAIL.STOPFLAG <> 1 "
-                          + " ) T_CODEX_DETAIL  WHERE LEECHDOMNO = @CONDITIONLower OR LEECHDOMNO = @CONDITIONUpper OR LEECHDOMNAME = @CONDITION "
+                          + " ) T_CODEX_DETAIL  WHERE LEECHDOMNO = @CONDITIONLower1 OR LEECHDOMNO = @CONDITIONUpper2 OR LEECHDOMNAME = @CONDITION "
                           + " OR CODENO LIKE @CONDITIONLower OR CODENO LIKE @CONDITIONUpper OR SPELLNO LIKE @CONDITIONLower OR SPELLNO LIKE @CONDITIONUpper "
                           + " OR CUSTOMNO LIKE @CONDITIONLower OR CUSTOMNO LIKE @CONDITIONUpper OR ALIASNO LIKE @CONDITIONLower OR ALIASNO LIKE @CONDITIONUpper "
                           + " OR STROKENO LIKE @CONDITIONLower OR STROKENO LIKE @CONDITIONUpper "
@@ -785,6 +785,8 @@ namespace EntityDAO.His.Common
                 paras.Add("@CONDITIONLower", condition.ToLower() + "%");
                 paras.Add("@CONDITIONUpper", condition.ToUpper() + "%");
                 paras.Add("@CONDITION", condition);
+                paras.Add("@CONDITIONLower1", condition.ToLower());
+                paras.Add("@CONDITIONUpper2", condition.ToUpper());
                 data.ExecuteDataset(sqlString, paras, ds, "T_CODEX_DETAIL");
 
                 return ds;
@@ -1052,7 +1054,7 @@ namespace EntityDAO.His.Common
                                  + " where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO "
                                  + " and LEECHDOMCLASS = :LEECHDOMCLASS "
                                  + " )  T_CODEX_DETAIL "
-                                 + " WHERE LEECHDOMNO = @CONDITIONUpper OR LEECHDOMNO = @CONDITIONLower "
+                                 + " WHERE LEECHDOMNO = @CONDITIONUpper2 OR LEECHDOMNO = @CONDITIONLower1 "
                                  + " OR CODENO LIKE @CONDITIONUpper OR CODENO LIKE @CONDITIONLower OR SPELLNO LIKE @CONDITIONUpper OR SPELLNO LIKE @CONDITIONLower "
                                  + " OR CUSTOMNO LIKE @CONDITIONUpper OR CUSTOMNO LIKE @CONDITIONLower OR ALIASNO LIKE @CONDITIONUpper OR ALIASNO LIKE @CONDITIONLower "
                                  + " OR STROKENO LIKE @CONDITIONUpper OR STROKENO LIKE @CONDITIONLower";
@@ -1061,6 +1063,8 @@ namespace EntityDAO.His.Common
                 paras.Add(":LEECHDOMCLASS", LeechdomClass);
                 paras.Add("@CONDITIONLower", condition.ToLower() + "%");
                 paras.Add("@CONDITIONUpper", condition.ToUpper() + "%");
+                paras.Add("@CONDITIONLower1", condition.ToLower());
+                paras.Add("@CONDITIONUpper2", condition.ToUpper());
                 DataSet ds = new DataSet();
                 data.ExecuteDataset(sqlString, paras, ds, "T_CODEX");
 
