@@ -175,7 +175,12 @@ namespace EntityDAO.His.Common
                 }
                 // GetChanges yields only the Added, Deleted and Modified rows, so unchanged rows
                 // send no SQL; Detached rows fall through the switch and are skipped.
-                foreach (DataRow row2 in entityData.GetChanges().Tables["T_CODEX"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow row2 in changes.Tables["T_CODEX"].Rows)
                 {
                     switch (row2.RowState)
                     {
