@@ -70,7 +70,12 @@ namespace EntityDAO.His.Common
 			try
 			{
 				SqlStruct struSql=new SqlStruct();
-				foreach(DataRow row in entityData.GetChanges().Tables["T_CODEXNODES"].Rows)
+				DataSet changes=entityData.GetChanges();
+				if(changes==null)
+				{
+					return;
+				}
+				foreach(DataRow row in changes.Tables["T_CODEXNODES"].Rows)
 				{
 					switch(row.RowState)
 					{
