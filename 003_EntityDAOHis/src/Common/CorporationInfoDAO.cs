@@ -96,11 +96,12 @@ namespace EntityDAO.His.Common
 				pField[3]=new ParamField(":CORPID","CORPID");
 		
 				sql.ParamFields=pField;
-				// Every row of the table is sent, whatever its RowState, once any change exists in
-				// the data set; each must match an existing CORPID or the update stops with an
-				// exception.
+				// Only rows in the Modified state are sent; each must match an existing CORPID or
+				// the update stops with an exception.
 				foreach(DataRow dr in entityData.Tables["T_CORPORATION_INFO"].Rows)
 				{
+					if(dr.RowState != DataRowState.Modified)
+						continue;
 					int num=data.ExecuteNonQuery(dr,sql);
 					if(num==0)
 						throw new LogonException("工作单位没有更新成功！");
