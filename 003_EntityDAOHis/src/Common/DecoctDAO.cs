@@ -81,7 +81,12 @@ namespace EntityDAO.His.Common
 				
 				// GetChanges works on a copy, so the caller's DataSet keeps its row states after
 				// this runs.
-				foreach (DataRow dr in entityData.GetChanges().Tables["T_DECOCT"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach (DataRow dr in changes.Tables["T_DECOCT"].Rows)
 				{
 					switch(dr.RowState)
 					{
