@@ -57,6 +57,7 @@ namespace EntityDAO.His.Common
 			try
 			{
 				SqlStruct ss = new SqlStruct();
+				if (!entityData.HasChanges()) return;
 				foreach (DataRow row in entityData.GetChanges().Tables["T_DISCOUNTCARDS"].Rows)
 				{
 					switch(row.RowState)
