@@ -77,10 +77,15 @@ namespace EntityDAO.His.Common
             {
                 Sylatro.Data.SqlStruct sqlStruct;
                 // GetChanges returns a separate copy holding only Added, Deleted and Modified
-                // rows. When nothing has changed it returns null, and the resulting exception is
-                // rethrown as LogonException. The caller's DataSet is not accepted here, so its
+                // rows. When nothing has changed it returns null, and the method then does
+                // nothing. The caller's DataSet is not accepted here, so its
                 // row states remain pending after a successful call.
-                foreach (System.Data.DataRow dr in entityData.GetChanges().Tables["T_DOCTORINFO"].Rows)
+                System.Data.DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (System.Data.DataRow dr in changes.Tables["T_DOCTORINFO"].Rows)
                 {
                     // Each row is handled by its state. Unchanged and Detached rows never appear
                     // in a GetChanges copy, so they need no case.
