@@ -224,11 +224,12 @@ namespace EntityDAO.His.Common
 			try
 			{
 				SqlStruct sql= new SqlStruct();
-                // Matches on CHECKITEMID alone, so all marks sharing that ID are removed. A single
-                // row can therefore delete several records.
-                sql.SqlString = "DELETE E_CHECKITEM WHERE CHECKITEMID=@CHECKITEMID ";
+                // Matches on CHECKITEMID together with CHECKITEMMARK, so each row removes only
+                // its own record.
+                sql.SqlString = "DELETE E_CHECKITEM WHERE CHECKITEMID=@CHECKITEMID and CHECKITEMMARK=@CHECKITEMMARK";
 				sql.ParamFields= new ParamField[]{
-													 new ParamField("@CHECKITEMID","CHECKITEMID")
+													 new ParamField("@CHECKITEMID","CHECKITEMID"),
+													 new ParamField("@CHECKITEMMARK","CHECKITEMMARK")
 												 };
 				int iResult;
                 foreach (DataRow theRow in entityData.Tables["E_CHECKITEM"].Rows)
@@ -261,7 +262,7 @@ namespace EntityDAO.His.Common
                 QueryParameterCollection parameter = new QueryParameterCollection(1);
 
               
-                // Like the DataSet overload, this removes every CHECKITEMMARK under the ID. It
+                // This removes every CHECKITEMMARK under the ID. It
                 // fails only when none exist.
                 sqlString = "DELETE FROM E_CHECKITEM WHERE CHECKITEMID=@CHECKITEMID ";
                 parameter.Add("@CHECKITEMID", checkItemID);
@@ -353,8 +354,8 @@ namespace EntityDAO.His.Common
 				string sqlString="";
 				QueryParameterCollection collect;
 				ECheckItemData resultData = new ECheckItemData();
-                // Unlike the object overload, this column list has no CHECKITEMMARK.
-                sqlString = "SELECT E_CHECKITEM.CHECKITEMID,E_CHECKITEM.CHECKITEM,E_CHECKITEM.FILEPATH,E_CHECKITEM.CHECKITEMNAME,E_CHECKITEM.CODENO,E_CHECKITEM.SPELLNO,E_CHECKITEM.STROKENO,E_CHECKITEM.CUSTOMNO,E_CHECKITEM.CHECKITEMTYPE,E_CHECKITEM.USEAREA from E_CHECKITEM WHERE CHECKITEMID=@CHECKITEMID";
+                // Like the object overload, this column list includes CHECKITEMMARK.
+                sqlString = "SELECT E_CHECKITEM.CHECKITEMID,E_CHECKITEM.CHECKITEMMARK,E_CHECKITEM.CHECKITEM,E_CHECKITEM.FILEPATH,E_CHECKITEM.CHECKITEMNAME,E_CHECKITEM.CODENO,E_CHECKITEM.SPELLNO,E_CHECKITEM.STROKENO,E_CHECKITEM.CUSTOMNO,E_CHECKITEM.CHECKITEMTYPE,E_CHECKITEM.USEAREA from E_CHECKITEM WHERE CHECKITEMID=@CHECKITEMID";
 				collect=new QueryParameterCollection(1);
 				// Only the first element is used; an empty list throws.
 				collect.Add("@CHECKITEMID",KeyValue[0]);
