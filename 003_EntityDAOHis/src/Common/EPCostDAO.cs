@@ -151,9 +151,8 @@ namespace EntityDAO.His.Common
                             break;
                         case DataRowState.Deleted:
                             sqlStruct.SqlString = @"DELETE " + _tableName + " WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
-                            // The second parameter is filled from the row's INHOSTIMES column, not
-                            // from CURRENTINHOSMARK.
-                            sqlStruct.ParamFields = new Sylatro.Data.ParamField[] { new Sylatro.Data.ParamField("@INHOSID", "INHOSID"), new Sylatro.Data.ParamField("@CURRENTINHOSMARK", "INHOSTIMES") };
+                            // The second parameter is filled from the row's CURRENTINHOSMARK column.
+                            sqlStruct.ParamFields = new Sylatro.Data.ParamField[] { new Sylatro.Data.ParamField("@INHOSID", "INHOSID"), new Sylatro.Data.ParamField("@CURRENTINHOSMARK", "CURRENTINHOSMARK") };
                             // A Deleted row's current values cannot be read, so RejectChanges
                             // restores the original values first; the key parameters below are
                             // then filled from that restored row.
