@@ -104,10 +104,15 @@ namespace EntityDAO.His.Common
 
 
 				// GetChanges returns null when entityData has no pending changes. In that case
-				// this line throws, and the call ends in a LogonException, not a silent no-op.
+				// nothing is written and the call returns as a no-op.
 				// Only Added, Deleted and Modified rows reach the switch. Any other state falls
 				// through with no statement run.
-				foreach(DataRow dr in entityData.GetChanges().Tables["E_PADTEMPLATE"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach(DataRow dr in changes.Tables["E_PADTEMPLATE"].Rows)
 				{
 					switch(dr.RowState)
 					{
