@@ -82,7 +82,12 @@ namespace EntityDAO.His.Common
 
 				// GetChanges returns a copy holding only Added, Deleted and Modified rows, so the
 				// state changes made in this loop do not reach the caller's DataSet.
-				foreach (DataRow dr in entityData.GetChanges().Tables["E_PADTYPE"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach (DataRow dr in changes.Tables["E_PADTYPE"].Rows)
 				{
 					switch(dr.RowState)
 					{
