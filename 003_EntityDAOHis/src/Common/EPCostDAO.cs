@@ -228,9 +228,11 @@ namespace EntityDAO.His.Common
                 //保存病案首页费用信息
                 foreach (DataRow dataRow in entityData.GetChanges().Tables["E_PATHOLOGICALFIRSTPAGE"].Rows)
                 {
-                    // The existence check always reads the first row of the whole table, not the
-                    // current row, so every changed row takes the same branch within one call.
-                    if (IsHasCost(entityData))
+                    // IsHasCost reads the key from Rows[0], so it is given a copy of the schema
+                    // that holds only dataRow. Each row takes its own branch, chosen by its key.
+                    DataSet rowSet = dataRow.Table.DataSet.Clone();
+                    rowSet.Tables["E_PATHOLOGICALFIRSTPAGE"].ImportRow(dataRow);
+                    if (IsHasCost(rowSet))
                     {
                             sqlStruct.SqlString = "UPDATE " + _tableName + " SET " + " MONEY1=@MONEY1,MONEY2=@MONEY2,MONEY3=@MONEY3,MONEY4=@MONEY4,MONEY5=@MONEY5,MONEY6=@MONEY6,MONEY7=@MONEY7,MONEY8=@MONEY8,MONEY9=@MONEY9,MONEY9_1=@MONEY9_1,MONEY10_1=@MONEY10_1,MONEY10_2=@MONEY10_2,MONEY11=@MONEY11,MONEY12=@MONEY12,MONEY13=@MONEY13,MONEY13_1=@MONEY13_1,MONEY14=@MONEY14,MONEY15=@MONEY15,MONEY16=@MONEY16,MONEY17=@MONEY17,MONEY18=@MONEY18,MONEY19=@MONEY19,MONEY20=@MONEY20,MONEY21=@MONEY21,MONEY22=@MONEY22,MONEY23=@MONEY23,MONEY24=@MONEY24 "
                                               + " WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";

@@ -676,11 +676,10 @@ namespace EntityDAO.His.Common
                             sqlstruct.SqlString = "DELETE " + this._tableName +
                                      " WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
                             // The @CURRENTINHOSMARK value is taken from the row column
-                            // "INHOSTIMES", not from "CURRENTINHOSMARK". So the row must carry an
-                            // INHOSTIMES column.
+                            // "CURRENTINHOSMARK", as in every other statement of this class.
                             sqlstruct.ParamFields = new ParamField[] {
 												new ParamField("@INHOSID","INHOSID"),
-												new ParamField("@CURRENTINHOSMARK","INHOSTIMES")
+												new ParamField("@CURRENTINHOSMARK","CURRENTINHOSMARK")
                                                 };
                             // A row in Deleted state cannot be read through its current version.
                             // Rejecting the change turns it back into a readable row, so the
@@ -924,10 +923,11 @@ namespace EntityDAO.His.Common
                 foreach (DataRow dr in entityData.GetChanges().Tables["E_PATHOLOGICALFIRSTPAGE"].Rows)
                 {
 
-                    // IsHasAttachedPage reads the key from Rows[0] of the caller's full table, not
-                    // from dr. So with several changed rows, every row takes the same branch,
-                    // chosen by that first row's key.
-                    if (this.IsHasAttachedPage(entityData))
+                    // IsHasAttachedPage reads the key from Rows[0], so it is given a copy of the
+                    // schema that holds only dr. Each row takes its own branch, chosen by its key.
+                    DataSet rowSet = dr.Table.DataSet.Clone();
+                    rowSet.Tables["E_PATHOLOGICALFIRSTPAGE"].ImportRow(dr);
+                    if (this.IsHasAttachedPage(rowSet))
                     {
                         // Same key-preserving full-column update as the Modified case in
                         // updateEntity.
@@ -1122,7 +1122,7 @@ namespace EntityDAO.His.Common
                     }
                     else
                     {
-                        // Reached when no stored row exists for the first row's key. Inserting a
+                        // Reached when no stored row exists for this row's key. Inserting a
                         // second row for a key that already exists depends on table constraints
                         // that cannot be seen here.
                         sqlstruct.SqlString = "INSERT INTO " + this._tableName + " (" +
@@ -1481,8 +1481,8 @@ namespace EntityDAO.His.Common
 
         /// <summary>
         /// Returns true when at least one E_P_ATTACHEDPAGE row exists for the key in Rows[0] of
-        /// "E_PATHOLOGICALFIRSTPAGE". Only the first row is ever checked, whatever rows the caller
-        /// is currently processing.
+        /// "E_PATHOLOGICALFIRSTPAGE". Only the first row is checked, so updateEntity1 passes a copy
+        /// holding just the row it is saving.
         /// </summary>
         private bool IsHasAttachedPage(DataSet entityData)
         {
