@@ -30,8 +30,8 @@ namespace EntityDAO.His.Common
                 // into this one.
                 DataSet dsResult = new DataSet();
                 // The operator's job type picks the query. Only the 病案 role builds SQL here. For
-                // 门诊医师 and any other value, strSql is still the empty string when it reaches the
-                // execute call.
+                // 门诊医师 and any other value, strSql stays empty, no query is run and the
+                // DataSet comes back with an empty E_PATHOLOGICALFIRSTPAGE table.
                 switch (OperatorWorkkind)
                 {
                     // The medical-records role sees every unarchived front page, across all
@@ -159,7 +159,10 @@ namespace EntityDAO.His.Common
                 }
                 // The rows land in a table named E_PATHOLOGICALFIRSTPAGE inside dsResult. Callers
                 // that look up the table by that name depend on this string staying the same.
-                data.ExecuteDataset(strSql, dsResult, "E_PATHOLOGICALFIRSTPAGE");
+                if (strSql.Length > 0)
+                    data.ExecuteDataset(strSql, dsResult, "E_PATHOLOGICALFIRSTPAGE");
+                else
+                    dsResult.Tables.Add("E_PATHOLOGICALFIRSTPAGE");
                 return dsResult;
             }
             catch (System.Exception ex)
