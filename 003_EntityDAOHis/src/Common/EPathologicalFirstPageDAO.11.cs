@@ -52,6 +52,11 @@ namespace EntityDAO.His.Common
                         break;
                    
                 }
+                if (sqlCommand.Length == 0)
+                {
+                    ds.Tables.Add("E_PATHOLOGICALFIRSTPAGE");
+                    return ds;
+                }
                 // Parameter names must match the @INHOSID and @CURRENTINHOSMARK placeholders in
                 // whichever query was chosen.
                 QueryParameterCollection queryParameter = new QueryParameterCollection(2);
