@@ -49,12 +49,12 @@ namespace EntityDAO.His.Common
                 {
                     case DatabaseType.Oracle:
                         tablename = "R_INPATIENTDYNAMICDAILYREPORT";
-                        cmdText = "SELECT SUM(RI.INHOSCOUNT) FROM " + tablename + "  RI WHERE TO_CHAR(RI.REGISTERDATETIME,'yyyy')>= @bDateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')>= @bDateMonth AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')<= @eDateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')<= @eDateMonth AND OFFICEID = @OfficeID";
+                        cmdText = "SELECT SUM(RI.INHOSCOUNT) FROM " + tablename + "  RI WHERE TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'yyyymm'))>= (@bDateYear * 100 + @bDateMonth) AND TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'yyyymm'))<= (@eDateYear * 100 + @eDateMonth) AND OFFICEID = @OfficeID";
                         break;
 
                     default:
                         tablename = "R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT";
-                        cmdText = "SELECT SUM(RI.INHOSCOUNT) FROM " + tablename + "  RI WHERE YEAR(RI.REGISTERDATETIME)>= @bDateYear AND MONTH(RI.REGISTERDATETIME)>= @bDateMonth AND YEAR(RI.REGISTERDATETIME)<= @eDateYear AND MONTH(RI.REGISTERDATETIME)<= @eDateMonth AND OFFICEID = @OfficeID";
+                        cmdText = "SELECT SUM(RI.INHOSCOUNT) FROM " + tablename + "  RI WHERE (YEAR(RI.REGISTERDATETIME) * 100 + MONTH(RI.REGISTERDATETIME))>= (@bDateYear * 100 + @bDateMonth) AND (YEAR(RI.REGISTERDATETIME) * 100 + MONTH(RI.REGISTERDATETIME))<= (@eDateYear * 100 + @eDateMonth) AND OFFICEID = @OfficeID";
                         break;
                 }
                 this.data.ExecuteDataset(cmdText, paramData, dataSet, "ENTERHOSPATIENTTotal");
@@ -129,10 +129,9 @@ namespace EntityDAO.His.Common
                         break;
 
                     default:
-                        // This branch subtracts DATE values rather than DAYS values. The form of
-                        // the result therefore depends on how the database represents a date
-                        // difference.
-                        cmdText = " SELECT SUM (DATE(EPG.OPSDATE_0) - DATE(EPG.ENTEROFFICEDATE)) AS DAYSOFBEFOREOPS FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.OPSHANDLENO_0 <> ' '  AND EPG.LEAVEOFFICEID  = @OfficeID AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate ";
+                        // This branch subtracts DAYS values, so the result is a whole-day
+                        // difference as in the Oracle form.
+                        cmdText = " SELECT SUM (DAYS(EPG.OPSDATE_0) - DAYS(EPG.ENTEROFFICEDATE)) AS DAYSOFBEFOREOPS FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.OPSHANDLENO_0 <> ' '  AND EPG.LEAVEOFFICEID  = @OfficeID AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate ";
                         break;
                 }
                 this.data.ExecuteDataset(cmdText, paramData, dataSet, "DAYSOFBEFOREOPSTotal");
