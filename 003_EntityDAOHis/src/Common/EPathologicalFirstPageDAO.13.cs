@@ -43,13 +43,13 @@ namespace EntityDAO.His.Common
                     case DatabaseType.SqlServer:
                         {
                             tableName = "R_INPATIENTDYNAMICDAILYREPORT";
-                            SQL = "SELECT SUM(RI.INHOSCOUNT) FROM " + tableName + "  RI WHERE TO_CHAR(RI.REGISTERDATETIME,'yyyy')>= @bDateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')>= @bDateMonth AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')<= @eDateYear AND TO_CHAR(RI.REGISTERDATETIME,'mm')<= @eDateMonth";
+                            SQL = "SELECT SUM(RI.INHOSCOUNT) FROM " + tableName + "  RI WHERE (TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'yyyy'))> @bDateYear OR (TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'yyyy'))= @bDateYear AND TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'mm'))>= @bDateMonth)) AND (TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'yyyy'))< @eDateYear OR (TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'yyyy'))= @eDateYear AND TO_NUMBER(TO_CHAR(RI.REGISTERDATETIME,'mm'))<= @eDateMonth))";
                             break;
                         }
                     default:
                         {
                             tableName = "R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT";
-                            SQL = "SELECT SUM(RI.INHOSCOUNT) FROM " + tableName + "  RI WHERE YEAR(RI.REGISTERDATETIME)>= @bDateYear AND MONTH(RI.REGISTERDATETIME)>= @bDateMonth AND YEAR(RI.REGISTERDATETIME)<= @eDateYear AND MONTH(RI.REGISTERDATETIME)<= @eDateMonth";
+                            SQL = "SELECT SUM(RI.INHOSCOUNT) FROM " + tableName + "  RI WHERE (YEAR(RI.REGISTERDATETIME)> @bDateYear OR (YEAR(RI.REGISTERDATETIME)= @bDateYear AND MONTH(RI.REGISTERDATETIME)>= @bDateMonth)) AND (YEAR(RI.REGISTERDATETIME)< @eDateYear OR (YEAR(RI.REGISTERDATETIME)= @eDateYear AND MONTH(RI.REGISTERDATETIME)<= @eDateMonth))";
                             break;
                         }
                 }
