@@ -58,8 +58,8 @@ namespace EntityDAO.His.Common
 
                         if (imode == 1)//病案质控
                         {
-                            strSql = " SELECT ROWNUM N,EPF.*,TP.*  ";
-                            strSql += " FROM (SELECT EPG.INHOSID ,EPG.CURRENTINHOSMARK ,TPI.DIAGNOSEID  ";
+                            strSql = " SELECT T.RN N,EPF.*,TP.*  ";
+                            strSql += " FROM (SELECT ROWNUM RN,T0.* FROM (SELECT EPG.INHOSID ,EPG.CURRENTINHOSMARK ,TPI.DIAGNOSEID  ";
                             strSql += " FROM E_PATHOLOGICALFIRSTPAGE  EPG, ";
                             strSql += " 	H_LEAVEHOS_RECORD  HLR,"; 
 							strSql += " 	H_BALANCE_RECORD HBR,"; 
@@ -75,15 +75,15 @@ namespace EntityDAO.His.Common
 							strSql += " 	AND HBR.CURRENTINHOSMARK=HLR.CURRENTINHOSMARK ";
 							strSql += " 	AND HBR.OPERATETYPE = 3 AND ";
                             strSql += sql;
-                            strSql += " )  T LEFT JOIN E_PATHOLOGICALFIRSTPAGE EPF ON T.INHOSID = EPF.INHOSID ";
+                            strSql += " ) T0 )  T LEFT JOIN E_PATHOLOGICALFIRSTPAGE EPF ON T.INHOSID = EPF.INHOSID ";
                             strSql += " AND T.CURRENTINHOSMARK=EPF.CURRENTINHOSMARK ";
                             strSql += " LEFT JOIN T_PATIENT_INFO  TP ON T.DIAGNOSEID =TP.DIAGNOSEID ";
-                            strSql += " WHERE ROWNUM BETWEEN " + startRedordNO.ToString() + " AND " + endRecordNO.ToString();
+                            strSql += " WHERE T.RN BETWEEN " + startRedordNO.ToString() + " AND " + endRecordNO.ToString();
                         }
                         else if (imode == 0)//在院病人查询
                         {
-                            strSql = "SELECT  ROWNUM N,EPF.*,TP.* FROM ";
-                            strSql += " ( SELECT EPG.INHOSID ,EPG.CURRENTINHOSMARK ,TPI.DIAGNOSEID ";
+                            strSql = "SELECT  T.RN N,EPF.*,TP.* FROM ";
+                            strSql += " (SELECT ROWNUM RN,T0.* FROM ( SELECT EPG.INHOSID ,EPG.CURRENTINHOSMARK ,TPI.DIAGNOSEID ";
                             strSql += " FROM E_PATHOLOGICALFIRSTPAGE  EPG,H_LEAVEHOS_RECORD  HLR,H_BALANCE_RECORD HBR,T_PATIENT_INFO  TPI  ";
                             strSql += " WHERE  (HLR.MARK IS NULL OR HLR.MARK <> '中途结转') ";
 							strSql += " 	AND  EPG.INHOSID = HLR.INHOSID ";
@@ -104,10 +104,10 @@ namespace EntityDAO.His.Common
 							strSql += " 	AND HLR.DIAGNOSEID = TPI.DIAGNOSEID ";
 							strSql += " 	AND HBR.OPERATETYPE = 1 AND ";
                             strSql += sql;
-                            strSql += " ) T LEFT JOIN E_PATHOLOGICALFIRSTPAGE EPF ON T.INHOSID = EPF.INHOSID  ";
+                            strSql += " ) T0 ) T LEFT JOIN E_PATHOLOGICALFIRSTPAGE EPF ON T.INHOSID = EPF.INHOSID  ";
                             strSql += " 	AND T.CURRENTINHOSMARK=EPF.CURRENTINHOSMARK ";
                             strSql += " 	LEFT JOIN T_PATIENT_INFO  TP ON T.DIAGNOSEID =TP.DIAGNOSEID  ";
-                            strSql += " 	WHERE ROWNUM BETWEEN " + startRedordNO.ToString() + " AND " + endRecordNO.ToString();
+                            strSql += " 	WHERE T.RN BETWEEN " + startRedordNO.ToString() + " AND " + endRecordNO.ToString();
                         }
                         break;
                 }
@@ -170,11 +170,13 @@ namespace EntityDAO.His.Common
 
             try
             {
+                string strNotEmpty = "<>''";
                 switch (data.DatabaseType)
                 {
 
                     case DatabaseType.Oracle:
                         sql = CASTDATE(sql);
+                        strNotEmpty = " IS NOT NULL";
                         break;
                 }
 
@@ -194,7 +196,7 @@ namespace EntityDAO.His.Common
                           " AND EPG.INHOSID = HLR.INHOSID " +
                           " AND EPG.CURRENTINHOSMARK = HLR.INHOSTIMES " +
                           " AND  HLR.DIAGNOSEID = TPI.DIAGNOSEID " +
-                          " AND EPG.LeaveHosDiagnose_" + OpIndex + "<>'' and " + sql +
+                          " AND EPG.LeaveHosDiagnose_" + OpIndex + strNotEmpty + " and " + sql +
                           " UNION ALL " +
                           " SELECT EPG.INHOSID,EPG.INHOSCIRCS_" + OpIndex + " as INHOSCIRCS_0,EPG.LeaveHosDiagnose_" + OpIndex + " As LEAVEHOSDIAGNOSE_0," +
                           " EPG.LeaveHosScene_" + OpIndex + " As LEAVEHOSSCENE_0," +
@@ -209,7 +211,7 @@ namespace EntityDAO.His.Common
                             " AND B.INHOSID = HLR.INHOSID " +
                             " AND B.CURRENTINHOSMARK = HLR.CURRENTINHOSMARK " +
                             " AND B.OPERATETYPE = 1 " +
-                            " AND EPG.LeaveHosDiagnose_" + OpIndex + "<>'' and " + sql;
+                            " AND EPG.LeaveHosDiagnose_" + OpIndex + strNotEmpty + " and " + sql;
                 }
                 else
                 {
@@ -231,8 +233,8 @@ namespace EntityDAO.His.Common
                               " AND EPG.INHOSID = HLR.INHOSID " +
                               " AND EPG.CURRENTINHOSMARK = HLR.INHOSTIMES " +
                               " AND  HLR.DIAGNOSEID = TPI.DIAGNOSEID " +
-                              " AND (EPG.OPSHandleNo_" + OpIndex + " IS NOT NULL OR EPG.OPSHandleNo_" + OpIndex + ""
-                                + "<>'' ) AND " + sql +
+                              " AND (EPG.OPSHandleNo_" + OpIndex + " IS NOT NULL AND EPG.OPSHandleNo_" + OpIndex + ""
+                                + strNotEmpty + " ) AND " + sql +
                               " UNION ALL " +
                               " SELECT EPG.INHOSID,EPG.OPERATIONLEVEL_" + OpIndex + " as OPERATIONLEVEL_0," +
                              "EPG.OPSHandleNo_" + OpIndex + " As OPSHANDLENO_0," +
@@ -253,8 +255,8 @@ namespace EntityDAO.His.Common
                               " AND  HLR.DIAGNOSEID = TPI.DIAGNOSEID " +
                               " AND B.INHOSID = HLR.INHOSID AND B.CURRENTINHOSMARK = HLR.CURRENTINHOSMARK " +
                               " AND B.OPERATETYPE = 1 " +
-                              " AND (EPG.OPSHandleNo_" + OpIndex + " IS NOT NULL OR EPG.OPSHandleNo_" + OpIndex + ""
-                                + "<>'' ) AND " + sql;
+                              " AND (EPG.OPSHandleNo_" + OpIndex + " IS NOT NULL AND EPG.OPSHandleNo_" + OpIndex + ""
+                                + strNotEmpty + " ) AND " + sql;
                 }
 
                 this.data.ExecuteDataset(strSql, dataset, "E_PATHOLOGICALFIRSTPAGE");
