@@ -107,7 +107,7 @@ namespace EntityDAO.His.Common
                   "       ,B.OFFICEBEDID,B.AGE,B.AGEUNIT,B.LINKMAN,B.RELATION" +
                   "       ,B.INHOSTRACK,B.ADDRESS,B.TENDLEVEL" +
                   "       ,B.BALANCEMONEY,B.ADVANCEMONEY,B.TOTALCONSUMEMONEY,B.ENTEROFFICEDATE,B.ENTERHOSDATE" +
-                  "       ,A.ENTERHOSOFFICE,A.PIGEONHOLEDATE ,C.LEAVEHOSDATE,'2900-1-1-00.00.00' AS DIEDATE " +
+                  "       ,A.ENTERHOSOFFICE,A.PIGEONHOLEDATE ," + (data.DatabaseType == DatabaseType.Oracle ? "to_char(C.LEAVEHOSDATE,'YYYY-MM-DD HH24:MI:SS') AS LEAVEHOSDATE" : "C.LEAVEHOSDATE") + ",'2900-1-1-00.00.00' AS DIEDATE " +
                   " FROM E_PATHOLOGICALFIRSTPAGE " +
                   " A " +
                   " RIGHT JOIN H_INHOS_RECORD " +
@@ -349,7 +349,7 @@ namespace EntityDAO.His.Common
                   "       ,B.OFFICEBEDID,B.AGE,B.AGEUNIT,B.LINKMAN,B.RELATION" +
                   "       ,B.INHOSTRACK,B.ADDRESS,B.TENDLEVEL" +
                   "       ,B.BALANCEMONEY,B.ADVANCEMONEY,B.TOTALCONSUMEMONEY,B.ENTEROFFICEDATE,B.ENTERHOSDATE" +
-                  "       ,A.ENTERHOSOFFICE,A.PIGEONHOLEDATE ,C.LEAVEHOSDATE,'2900-1-1-00.00.00' AS DIEDATE " +
+                  "       ,A.ENTERHOSOFFICE,A.PIGEONHOLEDATE ," + (data.DatabaseType == DatabaseType.Oracle ? "to_char(C.LEAVEHOSDATE,'YYYY-MM-DD HH24:MI:SS') AS LEAVEHOSDATE" : "C.LEAVEHOSDATE") + ",'2900-1-1-00.00.00' AS DIEDATE " +
                   " FROM E_PATHOLOGICALFIRSTPAGE " +
                   " A " +
                   " RIGHT JOIN H_INHOS_RECORD " +
