@@ -28,9 +28,9 @@ namespace EntityDAO.His.Common
             string leavehosdateSql = "";
             if (data.DatabaseType == DatabaseType.Oracle)
             {
-                // Under Oracle the discharged branch returns these two dates as text in
-                // 'YYYY-MM-DD HH24:MI:SS' form. The other dialect returns the raw column values.
-                leavehosdateSql = "to_char(B.LEAVEHOSDATE,'YYYY-MM-DD HH24:MI:SS') AS LEAVEHOSDATE,to_char(A.DIEDATE,'YYYY-MM-DD HH24:MI:SS') as DIEDATE";
+                // Under Oracle the discharged branch returns these two dates as raw column values,
+                // matching the date columns of the in-hospital branch.
+                leavehosdateSql = "B.LEAVEHOSDATE AS LEAVEHOSDATE,A.DIEDATE as DIEDATE";
             }
             else
             {
@@ -213,11 +213,11 @@ namespace EntityDAO.His.Common
                     break;
                 case "会诊":
                     string hzSql = "AND H.DOCTORID ='" + EscapeSqlText(inputid) + "'";
-                    hzresultSql = hzresultSql + hzSql;
+                    searchSql = hzresultSql = hzresultSql + hzSql;
                     break;
                 case "借阅":
                     string jySql = "AND H.LENDDOCTORID ='" + EscapeSqlText(inputid) + "'";
-                    jyresultSql = jyresultSql + jySql;
+                    searchSql = jyresultSql = jyresultSql + jySql;
                     break;
                 default:
                     break;
