@@ -102,9 +102,9 @@ namespace EntityDAO.His.Common
                 // keeps DBNull.
                 while (i < dtFirst.Rows.Count && j < dtInMark.Rows.Count)
                 {
-                    // The switch acts only on the exact results -1, 0 and 1. If the comparison
-                    // returns any other value, neither index moves.
-                    switch (String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtInMark.Rows[j]["INHOSID"].ToString()))
+                    // The comparison result is reduced to its sign, so the switch sees only the
+                    // results -1, 0 and 1.
+                    switch (Math.Sign(String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtInMark.Rows[j]["INHOSID"].ToString())))
                     {
                         case -1:
                             i++;
@@ -130,7 +130,7 @@ namespace EntityDAO.His.Common
                 j = 0;
                 while (i < dtFirst.Rows.Count && j < dtOutMark.Rows.Count)
                 {
-                    switch (String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtOutMark.Rows[j]["INHOSID"].ToString()))
+                    switch (Math.Sign(String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtOutMark.Rows[j]["INHOSID"].ToString())))
                     {
                         case -1:
                             i++;
@@ -234,7 +234,7 @@ namespace EntityDAO.His.Common
                 // ordered by INHOSID for every match to be found.
                 while (i < dtFirst.Rows.Count && j < dtInMark.Rows.Count)
                 {
-                    switch (String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtInMark.Rows[j]["INHOSID"].ToString()))
+                    switch (Math.Sign(String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtInMark.Rows[j]["INHOSID"].ToString())))
                     {
                         case -1:
                             i++;
@@ -257,7 +257,7 @@ namespace EntityDAO.His.Common
                 j = 0;
                 while (i < dtFirst.Rows.Count && j < dtOutMark.Rows.Count)
                 {
-                    switch (String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtOutMark.Rows[j]["INHOSID"].ToString()))
+                    switch (Math.Sign(String.Compare(dtFirst.Rows[i]["INHOSID"].ToString(), dtOutMark.Rows[j]["INHOSID"].ToString())))
                     {
                         case -1:
                             i++;
