@@ -358,11 +358,11 @@ namespace EntityDAO.His.Common
                         // A record is identified by INHOSID together with CURRENTINHOSMARK, which
                         // is the same key the UPDATE below uses in its WHERE clause.
                         entitySql.SqlString = "DELETE E_PATHOLOGICALFIRSTPAGE WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
-                        // The @CURRENTINHOSMARK value is read from the row's INHOSTIMES column,
-                        // not from CURRENTINHOSMARK.
+                        // The @CURRENTINHOSMARK value is read from the row's CURRENTINHOSMARK
+                        // column.
                         entitySql.ParamFields = new ParamField[2] { 
                                 new ParamField("@INHOSID","INHOSID")
-								,new ParamField("@CURRENTINHOSMARK","INHOSTIMES")
+								,new ParamField("@CURRENTINHOSMARK","CURRENTINHOSMARK")
                                 };
 
                         // A Deleted row cannot be read through its current version. Rejecting the
