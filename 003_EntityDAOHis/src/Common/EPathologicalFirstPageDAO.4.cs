@@ -88,13 +88,12 @@ namespace EntityDAO.His.Common
                 strSQLSelect = "SELECT EPG.*,EPA.*,EC.* FROM E_PATHOLOGICALFIRSTPAGE EPG "
                     + " LEFT JOIN E_P_ATTACHEDPAGE EPA ON EPG.INHOSID=EPA.INHOSID AND EPG.CURRENTINHOSMARK=EPA.CURRENTINHOSMARK "
                     + " left join E_P_COST EC ON EPG.INHOSID=EC.INHOSID AND EPG.CURRENTINHOSMARK=EC.CURRENTINHOSMARK "
-                    + " WHERE EPG.INHOSID=@INHOSID AND EPG.CURRENTINHOSMARK=@CURRENTINHOSMARK";
+                    + " WHERE EPG.INHOSID=@INHOSID AND EPG.CURRENTINHOSMARK=(SELECT MAX(CURRENTINHOSMARK) FROM E_PATHOLOGICALFIRSTPAGE WHERE INHOSID=@INHOSID)";
                 
                 col = new QueryParameterCollection(2);
-                // The single key value is bound to both INHOSID and CURRENTINHOSMARK, so it must
-                // convert to an Int32, or Convert.ToInt32 throws before the query runs.
+                // The single key value is the stay id; the record with the highest
+                // CURRENTINHOSMARK stored for that id is loaded.
                 col.Add("@INHOSID", strKeyValue);
-                col.Add("@CURRENTINHOSMARK", Convert.ToInt32(strKeyValue));
                 // Results are filled into the E_PATHOLOGICALFIRSTPAGE table of the typed dataset;
                 // when no record matches, that table is simply empty and no error is raised.
                 data.ExecuteDataset(strSQLSelect, col, entityData, "E_PATHOLOGICALFIRSTPAGE");
