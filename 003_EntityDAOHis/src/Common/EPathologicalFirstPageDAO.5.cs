@@ -461,10 +461,9 @@ namespace EntityDAO.His.Common
                 parames.Add("@INHOSID", inhosid);
                 parames.Add("@CURRENTINHOSMARK", currentInhosMark);
 
-                // objData is a freshly constructed EPathologicalFirstPageData, so this first query
-                // runs only if that constructor leaves rows in Tables[0]; when it starts empty,
-                // control goes straight to the balance-record query below.
-                if (objData.Tables[0].Rows.Count != 0)
+                // objData is a freshly constructed EPathologicalFirstPageData, so Tables[0] starts
+                // empty and this leave-record query runs first.
+                if (objData.Tables[0].Rows.Count == 0)
                 {
                     data.ExecuteDataset(strSQL, parames, objData, "E_PATHOLOGICALFIRSTPAGE");
                 }
@@ -478,14 +477,13 @@ namespace EntityDAO.His.Common
                     objData.Clear();
                     strSQL = string.Empty;
 
-                    // H_INHOS_RECORD is matched to A on CURRENTINHOSMARK alone, so any admission
-                    // row with that mark joins here, whatever its INHOSID; patient data then comes
-                    // through C.DIAGNOSEID.
+                    // H_INHOS_RECORD is matched to A on INHOSID and CURRENTINHOSMARK; patient data
+                    // then comes through C.DIAGNOSEID.
                     strSQL = "SELECT A.*,EPA.*,EC.*,B.*,C.*,D.* FROM E_PATHOLOGICALFIRSTPAGE A " +
                         " LEFT JOIN E_P_ATTACHEDPAGE EPA ON A.INHOSID=EPA.INHOSID AND A.CURRENTINHOSMARK=EPA.CURRENTINHOSMARK " +
                         " left join E_P_COST EC ON A.INHOSID=EC.INHOSID AND A.CURRENTINHOSMARK=EC.CURRENTINHOSMARK " +
                         ",H_BALANCE_RECORD B,H_INHOS_RECORD C,T_PATIENT_INFO D WHERE A.INHOSID=@INHOSID AND A.CURRENTINHOSMARK =@CURRENTINHOSMARK " +
-                        "AND A.INHOSID=B.INHOSID AND A.CURRENTINHOSMARK = B.CURRENTINHOSMARK AND A.CURRENTINHOSMARK = C.CURRENTINHOSMARK " +
+                        "AND A.INHOSID=B.INHOSID AND A.CURRENTINHOSMARK = B.CURRENTINHOSMARK AND A.INHOSID=C.INHOSID AND A.CURRENTINHOSMARK = C.CURRENTINHOSMARK " +
                         "AND C.DIAGNOSEID=D.DIAGNOSEID";
 
                      // A separate parameter collection is built for the second query; it holds the
@@ -527,9 +525,9 @@ namespace EntityDAO.His.Common
                 QueryParameterCollection parames = new QueryParameterCollection(2);
                 parames.Add("@INHOSID", inhosid);
                 
-                // As in the method above, the first query runs only if the new data set already
-                // has rows in Tables[0]; otherwise only the balance-record query below is run.
-                if (objData.Tables[0].Rows.Count != 0)
+                // As in the method above, the new data set starts empty, so the leave-record query
+                // runs first; the balance-record query below runs only if it returns nothing.
+                if (objData.Tables[0].Rows.Count == 0)
                 {
                     data.ExecuteDataset(strSQL, parames, objData, "E_PATHOLOGICALFIRSTPAGE");
                 }
