@@ -143,8 +143,10 @@ namespace EntityDAO.His.Common
                         this.data.ExecuteDataset(sql, paraColletion, ds, "E_PATHOLOGICALFIRSTPAGE");
                     }
                 }
-                else
+                else if (sql.Length > 0)
                     this.data.ExecuteDataset(sql, paraColletion, ds, "E_PATHOLOGICALFIRSTPAGE"); 
+                else
+                    ds.Tables.Add("E_PATHOLOGICALFIRSTPAGE");
                 
                 return ds;
             }
@@ -169,7 +171,10 @@ namespace EntityDAO.His.Common
                 // returned. An empty string is returned when the role and ERP flag match no
                 // branch.
                 sql = ReuturnSql(OperatorWorkkind, bStartUsingERP);
-                this.data.ExecuteDataset(sql, ds, "E_PATHOLOGICALFIRSTPAGE");
+                if (sql.Length > 0)
+                    this.data.ExecuteDataset(sql, ds, "E_PATHOLOGICALFIRSTPAGE");
+                else
+                    ds.Tables.Add("E_PATHOLOGICALFIRSTPAGE");
                 return ds;
             }
             catch (Exception e)
