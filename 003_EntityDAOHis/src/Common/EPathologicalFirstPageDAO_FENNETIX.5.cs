@@ -188,7 +188,7 @@ namespace EntityDAO.His.Common
                                     " SCK " +
                                     " WHERE A.INHOSID=@INHOSID " +
                                     " AND A.DIAGNOSEID=B.DIAGNOSEID " +
-                                    " AND A.ENTERHOSOFFICEID = D.OFFICEID AND A.CLINICDOCTORID = E.USERID AND A.FEETYPEID=SCK.CHARGEKINDID " +
+                                    " AND A.INHOSOFFICEID = C.OFFICEID AND A.ENTERHOSOFFICEID = D.OFFICEID AND A.CLINICDOCTORID = E.USERID AND A.FEETYPEID=SCK.CHARGEKINDID " +
                                     " AND NOT EXISTS(SELECT * FROM E_PATHOLOGICALFIRSTPAGE " +
                                     " WHERE " +
                                     " E_PATHOLOGICALFIRSTPAGE.INHOSID = A.INHOSID" +
