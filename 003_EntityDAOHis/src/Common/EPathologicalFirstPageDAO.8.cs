@@ -19,10 +19,9 @@ namespace EntityDAO.His.Common
             {
                 string filter;
                 EPathologicalFirstPageData entryDataset = new EPathologicalFirstPageData();
-                // A is matched to the discharge record on CURRENTINHOSMARK here, unlike the other
-                // lookups, which match against INHOSTIMES. C is joined through B, so a front page
-                // with no discharge record or patient row yields no rows. Only columns of A are
-                // selected.
+                // A is matched to the discharge record on INHOSTIMES, like the other lookups. C is
+                // joined through B, so a front page with no discharge record or patient row yields
+                // no rows. Only columns of A are selected.
                 filter = @"SELECT A.INHOSID, A.CURRENTINHOSMARK, A.CHARGETYPEID, A.CTNO, A.PHOTOGRAPHNO, A.DIENO,A.LEAVEHOSDATE, A.LEAVEOFFICE, A.LEAVEDISEASEOFFICE, A.INHOSDAYS, A.CLINICDIAGNOSE,A.CLINICDIAGNOSENO, A.INHOSSCENE, A.INHOSDIAGNOSE,A.INHOSDIAGNOSE_1,A.INHOSDIAGNOSE_2,A.INHOSDIAGNOSE_3, A.INHOSDIAGNOSENO,A.INHOSDIAGNOSEDATE, A.HERDOCDIAGNOSE, A.SEMIOTICS, A.LEAVEHOSDIAGNOSE_0,
 A.LEAVEHOSSCENE_0, A.ICD_10CODE_0, A.STARCODE_0, A.LEAVEHOSDIAGNOSE_1,A.LEAVEHOSSCENE_1, A.ICD_10CODE_1, A.STARCODE_1, A.LEAVEHOSDIAGNOSE_2,
 A.LEAVEHOSSCENE_2, A.ICD_10CODE_2, A.STARCODE_2, A.LEAVEHOSDIAGNOSE_3,A.LEAVEHOSSCENE_3, A.ICD_10CODE_3, A.STARCODE_3,A.LEAVEHOSDIAGNOSE_4,A.
@@ -40,7 +39,7 @@ A.CHARGEOPS, A.CHARGEACCOUCHE, A.CHARGECHECK, A.CHARGENARCOSIS, A.CHARGEBABA,
 A.CHARGEACCOMPANYBED, A.CHARGEOTHER, A.STANDBY, A.COMEHOSDOCTOR, A.DIEDATE,
 A.DISEASEOFFICE, A.TURNOFFICE, A.ENTERHOSDATE, A.ENTEROFFICEDATE,A.DIEDCASE,A.DIEDDATETIMEOFINHOS,A.ORIGINOFLEAVEHOS,A.LEAVEOFFICEID,A.ENTERHOSOFFICE,A.CLINICDOCTOR,A.ADDRESS,A.OUTERFACTORICD,A.CHARGETREATMENT,A.FETUS,A.OPSDAYS_0,A.OPSDAYS_1,A.OPSDAYS_2,A.OPSDAYS_3,A.OPSDAYS_4
 FROM E_PATHOLOGICALFIRSTPAGE A,H_LEAVEHOS_RECORD B,T_PATIENT_INFO C 
-WHERE A.INHOSID=@INHOSID AND A.CURRENTINHOSMARK =B.CURRENTINHOSMARK AND A.INHOSID = B.INHOSID AND B.DIAGNOSEID = C.DIAGNOSEID ";
+WHERE A.INHOSID=@INHOSID AND A.CURRENTINHOSMARK =B.INHOSTIMES AND A.INHOSID = B.INHOSID AND B.DIAGNOSEID = C.DIAGNOSEID ";
                 QueryParameterCollection param = new QueryParameterCollection(1);
                 param.Add("@INHOSID", inhosid);
                 // Results are loaded into the typed dataset under the table name
