@@ -454,11 +454,11 @@ namespace EntityDAO.His.Common
 				// read the results by that table name.
 				EPathologicalFirstPageThirdData ds=new EPathologicalFirstPageThirdData();
 				//准备数据
-				sql = "SELECT * FROM E_PATHOLOGICALFIRSTPAGE_THIRD WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
-				pList = new QueryParameterCollection(2);
-				// The single strKeyValue argument is bound to both @INHOSID and @CURRENTINHOSMARK.
+				sql = "SELECT * FROM E_PATHOLOGICALFIRSTPAGE_THIRD WHERE INHOSID=@INHOSID";
+				pList = new QueryParameterCollection(1);
+				// The single strKeyValue argument is bound to @INHOSID, so the records of every
+				// stay number for that stay ID are returned.
 				pList.Add("@INHOSID",strKeyValue);
-				pList.Add("@CURRENTINHOSMARK",strKeyValue);
 			   
 				//执行查询
 				data.ExecuteDataset(sql,pList,ds,"E_PATHOLOGICALFIRSTPAGE_THIRD");
