@@ -74,7 +74,7 @@ namespace EntityDAO.His.Common
                             // through CASENUMBER rather than through the stay and admission count.
                             case 0: //通过病案号查询
 
-                                strSql = "SELECT E.CASENUMBER,H.INHOSID,T.DIAGNOSEID,T.PATIENTNAME,T.AGE,T.SEX,H.INHOSTIMES,H.ENTERHOSDATE AS INHOSDATE," +
+                                strSql = "SELECT E.CASENUMBER,H.INHOSID,T.DIAGNOSEID,T.PATIENTNAME,T.AGE,T.SEX,H.INHOSTIMES,E.CURRENTINHOSMARK,H.ENTERHOSDATE AS INHOSDATE," +
 
                                     "H.LEAVEHOSDATE AS OUTHOSDATE,T_o.OFFICE AS OUTHOSOFFICE,E.ARCHIVES,E.FRAME,E.SURFACE,E.FLOOR,E.INSTORAGEOPTIME,E.INSTORAGEOPID," +
 
@@ -108,7 +108,7 @@ namespace EntityDAO.His.Common
                                 // balance record of OPERATETYPE 1. A stay present in both comes
                                 // back twice, which is why the copy loop below checks for
                                 // duplicates.
-                                strSql = @" SELECT * FROM (
+                                strSql = @" SELECT * FROM (SELECT ROWNUM RN, T1.* FROM (
   
   SELECT E.INHOSID,E.CURRENTINHOSMARK,E.CASENUMBER,E.ARCHIVES,E.FRAME,E.SURFACE,E.FLOOR,E.INSTORAGEOPTIME,E.INSTORAGEOPID,E.INSTORAGEOPSHOW,E.MARK,E.STORAGEMARK,
   EP.LEAVEHOSDIAGNOSE_0 AS OUTHOSDIAGNOSE,EP.COMEHOSDOCTOR,EP.LEAVEOFFICE AS OUTHOSOFFICE,EP.ENTERHOSDATE AS INHOSDATE,EP.LEAVEHOSDATE AS OUTHOSDATE,
@@ -129,7 +129,7 @@ namespace EntityDAO.His.Common
   AND E.INSTORAGEOPTIME >= :BEGINDATE AND E.INSTORAGEOPTIME <= :ENDDATE
   
   )  T1
-  WHERE ROWNUM  BETWEEN " + startNO.ToString() + " AND " + endNO.ToString();
+  WHERE ROWNUM <= " + endNO.ToString() + ") T2 WHERE T2.RN >= " + startNO.ToString();
 
 
 
@@ -149,11 +149,11 @@ namespace EntityDAO.His.Common
 
                             case 2://按出院时间查询
 
-                                // Paging here uses ROWNUM on the outer query, and the upper bound
-                                // is applied the same way in mode 1. With startNO 1 and endNO 20
-                                // the first 20 rows are returned; a startNO above 1 is checked
-                                // against ROWNUM values that are assigned as rows pass the filter.
-                                strSql = @" SELECT * FROM (
+                                // Paging here numbers rows with ROWNUM in a wrapping query, the
+                                // same way as in mode 1. With startNO 1 and endNO 20 the first 20
+                                // rows are returned; a later page is taken by filtering on that
+                                // row number in the outermost query.
+                                strSql = @" SELECT * FROM (SELECT ROWNUM RN, T1.* FROM (
   
   SELECT E.INHOSID,E.CURRENTINHOSMARK,E.CASENUMBER,E.ARCHIVES,E.FRAME,E.SURFACE,E.FLOOR,
   E.INSTORAGEOPTIME,E.INSTORAGEOPID,E.INSTORAGEOPSHOW,E.MARK,E.STORAGEMARK,
@@ -166,7 +166,7 @@ namespace EntityDAO.His.Common
   AND EP.LEAVEHOSDATE >= :BEGINDATE 
   AND EP.LEAVEHOSDATE <= :ENDDATE
   
-  ) T1 WHERE ROWNUM BETWEEN " + startNO.ToString() + " AND " + endNO.ToString();
+  ) T1 WHERE ROWNUM <= " + endNO.ToString() + ") T2 WHERE T2.RN >= " + startNO.ToString();
 
                                 qpc.Clear();
 
@@ -189,7 +189,7 @@ namespace EntityDAO.His.Common
                         {
 
                             case 0:
-                                strSql = "SELECT E.CASENUMBER,H.INHOSID,T.DIAGNOSEID,T.PATIENTNAME,T.AGE,T.SEX,H.INHOSTIMES,H.ENTERHOSDATE AS INHOSDATE," +
+                                strSql = "SELECT E.CASENUMBER,H.INHOSID,T.DIAGNOSEID,T.PATIENTNAME,T.AGE,T.SEX,H.INHOSTIMES,E.CURRENTINHOSMARK,H.ENTERHOSDATE AS INHOSDATE," +
 
                                     "H.LEAVEHOSDATE AS OUTHOSDATE,T_o.OFFICE AS OUTHOSOFFICE,E.ARCHIVES,E.FRAME,E.SURFACE,E.FLOOR,E.INSTORAGEOPTIME,E.INSTORAGEOPID," +
 
