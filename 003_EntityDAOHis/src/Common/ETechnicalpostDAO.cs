@@ -87,7 +87,12 @@ namespace EntityDAO.His.Common
 				// GetChanges works on a copy holding only the Added, Deleted and Modified rows, so
 				// the caller's row states are left as they were; it returns null when nothing has
 				// changed.
-				foreach(DataRow r in entityData.GetChanges().Tables["E_TECHNICALPOST"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if(changes == null)
+				{
+					return;
+				}
+				foreach(DataRow r in changes.Tables["E_TECHNICALPOST"].Rows)
 				{
 					switch(r.RowState)
 					{	
