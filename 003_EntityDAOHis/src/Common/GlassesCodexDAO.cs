@@ -161,9 +161,9 @@ namespace EntityDAO.His.Common
                 string strSql;
                 QueryParameterCollection param;
                 EntityData.His.Common.GlassesCodexData theData = new EntityData.His.Common.GlassesCodexData();
-                // SPELLNO and CUSTOMNO are written by insert and update but not selected here, so
-                // these columns stay empty in the returned rows.
-                strSql = "SELECT O_GLASSESCODEX.BARCODE,O_GLASSESCODEX.BRAND,O_GLASSESCODEX.BREED,O_GLASSESCODEX.BUYPRICE,O_GLASSESCODEX.ID,O_GLASSESCODEX.MARK,O_GLASSESCODEX.NAME,O_GLASSESCODEX.RETAILPRICE,O_GLASSESCODEX.SPECS,O_GLASSESCODEX.TYPENO,O_GLASSESCODEX.UNIT,O_GLASSESCODEX.WHOLESALEPRICE from O_GLASSESCODEX WHERE ID=@ID";
+                // SPELLNO and CUSTOMNO are written by insert and update and are selected here too,
+                // so these columns are filled in the returned rows.
+                strSql = "SELECT O_GLASSESCODEX.BARCODE,O_GLASSESCODEX.BRAND,O_GLASSESCODEX.BREED,O_GLASSESCODEX.BUYPRICE,O_GLASSESCODEX.ID,O_GLASSESCODEX.MARK,O_GLASSESCODEX.NAME,O_GLASSESCODEX.RETAILPRICE,O_GLASSESCODEX.SPECS,O_GLASSESCODEX.TYPENO,O_GLASSESCODEX.UNIT,O_GLASSESCODEX.WHOLESALEPRICE,O_GLASSESCODEX.SPELLNO,O_GLASSESCODEX.CUSTOMNO from O_GLASSESCODEX WHERE ID=@ID";
 		param = new QueryParameterCollection(1);
 				param.Add("@ID",strKeyValue);
                 data.ExecuteDataset(strSql, param, theData, "O_GLASSESCODEX");
@@ -189,7 +189,7 @@ namespace EntityDAO.His.Common
                 string strSql;
                 QueryParameterCollection param;
                 EntityData.His.Common.GlassesCodexData theData = new EntityData.His.Common.GlassesCodexData();
-                strSql = "SELECT O_GLASSESCODEX.BARCODE,O_GLASSESCODEX.BRAND,O_GLASSESCODEX.BREED,O_GLASSESCODEX.BUYPRICE,O_GLASSESCODEX.ID,O_GLASSESCODEX.MARK,O_GLASSESCODEX.NAME,O_GLASSESCODEX.RETAILPRICE,O_GLASSESCODEX.SPECS,O_GLASSESCODEX.TYPENO,O_GLASSESCODEX.UNIT,O_GLASSESCODEX.WHOLESALEPRICE from O_GLASSESCODEX WHERE ID=@ID";
+                strSql = "SELECT O_GLASSESCODEX.BARCODE,O_GLASSESCODEX.BRAND,O_GLASSESCODEX.BREED,O_GLASSESCODEX.BUYPRICE,O_GLASSESCODEX.ID,O_GLASSESCODEX.MARK,O_GLASSESCODEX.NAME,O_GLASSESCODEX.RETAILPRICE,O_GLASSESCODEX.SPECS,O_GLASSESCODEX.TYPENO,O_GLASSESCODEX.UNIT,O_GLASSESCODEX.WHOLESALEPRICE,O_GLASSESCODEX.SPELLNO,O_GLASSESCODEX.CUSTOMNO from O_GLASSESCODEX WHERE ID=@ID";
 			param = new QueryParameterCollection(1);
 					// Only the first list element is used as ID.
 					param.Add("@ID",KeyValue[0]);
