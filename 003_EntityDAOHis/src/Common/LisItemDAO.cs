@@ -89,7 +89,10 @@ namespace EntityDAO.His.Common
 			    
 					// Define persistence behaviour
 		// Added Rows
-		foreach (DataRow dr in entityData.GetChanges().Tables["T_LIS_ITEM"].Rows)
+		DataSet changes = entityData.GetChanges();
+		if (changes == null)
+			return;
+		foreach (DataRow dr in changes.Tables["T_LIS_ITEM"].Rows)
 		{
 			switch (dr.RowState)
 			{
