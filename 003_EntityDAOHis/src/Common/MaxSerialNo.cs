@@ -185,10 +185,11 @@ namespace EntityDAO.His.Common
                 if ( !OnlyShow)//不仅仅是浏览,更新currnumber的值
                 {
                     strSQL = "UPDATE T_OPERATOR_INVOICE SET CURRNUMBER=:CURRNUMBER," +
-                             "SURPLUSNUMBER=:SURPLUSNUMBER WHERE ID=:ID";
+                             "SURPLUSNUMBER=:SURPLUSNUMBER WHERE ID=:ID AND CURRNUMBER=:OLDCURRNUMBER";
                     queryParameters.Clear();
                     queryParameters.Add(":CURRNUMBER", CurrNumber + 1);
                     queryParameters.Add(":ID", dsInvoice.Tables[0].Rows[0]["ID"]);
+                    queryParameters.Add(":OLDCURRNUMBER", CurrNumber);
 
                     queryParameters.Add(":SURPLUSNUMBER", RemainNumber);
 
