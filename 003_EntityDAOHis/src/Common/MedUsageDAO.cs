@@ -321,7 +321,7 @@ namespace EntityDAO.His.Common
             pc.Add(":USAGEID", UsageID);
             // Unlike the lookups above, this method is not wrapped in try/catch, so errors reach
             // the caller unwrapped.
-            return data.ExecuteScalar(strSql, pc).ToString();
+            return Convert.ToString(data.ExecuteScalar(strSql, pc));
         }
         /// <summary>
         /// 根据用法ID获取用法名称
@@ -335,7 +335,7 @@ namespace EntityDAO.His.Common
             QueryParameterCollection pc = new QueryParameterCollection(1);
             pc.Add(":USAGEID", UsageID);
             // Also unwrapped, and it returns the raw text of the first column of the result.
-            return data.ExecuteScalar(strSql, pc).ToString();
+            return Convert.ToString(data.ExecuteScalar(strSql, pc));
         }
         /// <summary>
         /// 根据特殊<编码，五笔，拼音，输入码>字符查询药品用法
