@@ -31,19 +31,17 @@ namespace EntityDAO.His.Common
 			{	
 				SqlStruct  struPara = new SqlStruct();
 				#region sql语句
-				// This writes TYPEID, STROKENO and MEDORDTYPE, while the Added case in
-				// updateEntity writes PERSONTYPEID, PERSONTYPE and REBATEID. Rows must carry the
-				// columns of whichever path is used.
-				struPara.SqlString = @"INSERT INTO T_MEDIPERSON_TYPE (TYPEID,CODENO,SPELLNO,STROKENO,CUSTOMNO,MEDORDTYPE) values (:TYPEID,:CODENO,:SPELLNO,:STROKENO,:CUSTOMNO,:MEDORDTYPE)";
+				// This writes the same columns as the Added case in updateEntity.
+				struPara.SqlString = @"INSERT INTO T_MEDIPERSON_TYPE (CODENO,CUSTOMNO,PERSONTYPE,PERSONTYPEID,REBATEID,SPELLNO) values (:CODENO,:CUSTOMNO,:PERSONTYPE,:PERSONTYPEID,:REBATEID,:SPELLNO)";
 				#endregion 
 				#region 参数说明
 				ParamField[] fields = new ParamField[6];
-				fields[0]=new ParamField(":TYPEID","TYPEID");
-                fields[1] = new ParamField(":CODENO", "CODENO");
-                fields[2] = new ParamField(":SPELLNO", "SPELLNO");
-				fields[3]=new ParamField(":STROKENO","STROKENO");
-				fields[4]=new ParamField(":CUSTOMNO","CUSTOMNO");
-				fields[5]=new ParamField(":MEDORDTYPE","MEDORDTYPE");		
+				fields[0]=new ParamField(":CODENO","CODENO");
+                fields[1] = new ParamField(":CUSTOMNO", "CUSTOMNO");
+                fields[2] = new ParamField(":PERSONTYPE", "PERSONTYPE");
+				fields[3]=new ParamField(":PERSONTYPEID","PERSONTYPEID");
+				fields[4]=new ParamField(":REBATEID","REBATEID");
+				fields[5]=new ParamField(":SPELLNO","SPELLNO");		
 				#endregion
 				struPara.ParamFields=fields;
 				int row=0;
