@@ -90,16 +90,17 @@ namespace EntityDAO.His.Common
 							data.ExecuteNonQuery(row, struc);
 							break;
 						case DataRowState.Modified:
-                            // SET and WHERE share the same parameters, so the key columns are
-                            // rewritten to the values they are matched on. A row whose key was
-                            // edited matches the new key, not the stored one.
-                            struc.SqlString = "UPDATE S_MEDORD_DETAIL SET AMOUNT=@AMOUNT ,MEDORDID=@MEDORDID, ITEMID=@ITEMID  WHERE MEDORDID=@MEDORDID and ITEMID=@ITEMID";
-                            struc.ParamFields = new ParamField[] { 
-								new ParamField("@AMOUNT","AMOUNT"),
-								new ParamField("@MEDORDID","MEDORDID"),
-								new ParamField("@ITEMID","ITEMID")
-                                };
-							data.ExecuteNonQuery(row, struc);
+                            // SET takes the current values while WHERE matches the original
+                            // key, so a row whose key was edited updates the stored line it
+                            // came from.
+                            struc.SqlString = "UPDATE S_MEDORD_DETAIL SET AMOUNT=@AMOUNT ,MEDORDID=@MEDORDID, ITEMID=@ITEMID  WHERE MEDORDID=@OLDMEDORDID and ITEMID=@OLDITEMID";
+							QueryParameterCollection upParam = new QueryParameterCollection(5);
+							upParam.Add("@AMOUNT", row["AMOUNT"]);
+							upParam.Add("@MEDORDID", row["MEDORDID"]);
+							upParam.Add("@ITEMID", row["ITEMID"]);
+							upParam.Add("@OLDMEDORDID", row["MEDORDID", DataRowVersion.Original]);
+							upParam.Add("@OLDITEMID", row["ITEMID", DataRowVersion.Original]);
+							data.ExecuteNonQuery(struc.SqlString, upParam);
 							break;
 					}
 				}
