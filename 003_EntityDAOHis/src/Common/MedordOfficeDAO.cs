@@ -93,9 +93,17 @@ namespace EntityDAO.His.Common
 							data.ExecuteNonQuery(dtRow,sqlstMedordOffice);
 							break;
 						case System.Data.DataRowState.Modified:
-							sqlstMedordOffice.SqlString="UPDATE S_MEDORD_OFFICE SET  WHERE MEDORDID=@MEDORDID AND EXECOFFICEID=@EXECOFFICEID";
+							// Both columns form the key, so the old pair is deleted and the new pair inserted.
+							object newMedordId=dtRow["MEDORDID"];
+							object newExecOfficeId=dtRow["EXECOFFICEID"];
+							sqlstMedordOffice.SqlString="DELETE from S_MEDORD_OFFICE WHERE MEDORDID=@MEDORDID AND EXECOFFICEID=@EXECOFFICEID";
 							sqlstMedordOffice.ParamFields= new ParamField[]{
 							new ParamField("@MEDORDID","MEDORDID"),new ParamField("@EXECOFFICEID","EXECOFFICEID")};
+							dtRow.RejectChanges();
+							data.ExecuteNonQuery(dtRow,sqlstMedordOffice);
+							dtRow["MEDORDID"]=newMedordId;
+							dtRow["EXECOFFICEID"]=newExecOfficeId;
+							sqlstMedordOffice.SqlString="INSERT INTO S_MEDORD_OFFICE (MEDORDID,EXECOFFICEID) values (@MEDORDID,@EXECOFFICEID)";
 							data.ExecuteNonQuery(dtRow,sqlstMedordOffice);
 							break;
 					}
