@@ -76,9 +76,14 @@ namespace EntityDAO.His.Common
 		{
 			try{
 			 	SqlStruct struc = new SqlStruct();			 	
-                // GetChanges returns null when nothing changed, which makes this throw for an
-                // untouched DataSet.
-                foreach (DataRow row in entityData.GetChanges().Tables["T_METHODS"].Rows)
+                // GetChanges returns null when nothing changed, so an untouched DataSet is
+                // left as it is.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow row in changes.Tables["T_METHODS"].Rows)
 				{
 					switch(row.RowState)
 					{
