@@ -85,8 +85,13 @@ namespace EntityDAO.His.Common
 				SqlStruct sqlStruct = new SqlStruct();
 
 				// Only pending changes are processed. A DataSet with no changes makes GetChanges
-				// return null, and the call ends in a LogonException.
-				foreach (DataRow row in entityData.GetChanges().Tables["C_OPSCODE"].Rows)
+				// return null, and the call does nothing.
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach (DataRow row in changes.Tables["C_OPSCODE"].Rows)
 				{
 					switch (row.RowState)
 					{
