@@ -238,7 +238,7 @@ namespace EntityDAO.His.Common
                                 successRowCount5 = data.ExecuteNonQuery(sqlStruct.SqlString, qpc);
 
                                 //表没有记录被影响时抛出异常
-                                if (successRowCount5 == 0)
+                                if (successRowCount5 == 0 && row["HASCHILD"].ToString() != "0")
                                 {
                                     throw new LogonException("子节点更新失败！");
                                 }
@@ -360,7 +360,7 @@ namespace EntityDAO.His.Common
                     sqlString = @"SELECT * FROM T_OFFICE WHERE (OFFICETYPE='药房' OR OFFICETYPE='临床' OR OFFICETYPE='医技' OR OFFICETYPE='手术') and DEPARTMENT <> '所有部门'";
                     break;
                 case 13:
-                    sqlString = @"SELECT * FROM T_OFFICE WHERE OFFICETYPE<> '药库' and  OFFICETYPE<> '二级库' and OFFICETYPE <> '药房' and DEPARTMENT <> '所有部门 AND HASCHILD = 0'";
+                    sqlString = @"SELECT * FROM T_OFFICE WHERE OFFICETYPE<> '药库' and  OFFICETYPE<> '二级库' and OFFICETYPE <> '药房' and DEPARTMENT <> '所有部门' AND HASCHILD = 0";
                     break;
                 case 14:
                     //病人就诊科室中使用
