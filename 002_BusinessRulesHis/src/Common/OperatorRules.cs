@@ -229,8 +229,8 @@ namespace BusinessRules.His.Common
             try
             {
                 EntityDAO.His.Common.OperatorDAO OperatorDao = new EntityDAO.His.Common.OperatorDAO(CurAccess);
-                // Only the operator table is touched here; office links and data permissions are
-                // left as they are.
+                // Only the operator and its privileges are deleted here; office links and data
+                // permissions are left as they are.
                 OperatorDao.deleteEntity(entityData);
                 trans.Commit();
             }

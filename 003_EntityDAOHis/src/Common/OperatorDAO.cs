@@ -299,11 +299,14 @@ namespace EntityDAO.His.Common
         /// <param name="entityData">基础类的DataSet</param>
         public void deleteEntity(DataSet entityData)
         {
-            // Issues a delete for every row in T_OPERATOR, whatever its RowState. Unlike the
-            // Deleted case in updateEntity, it does not remove the operator's T_OPERATOR_PRIVILEGE
+            // Issues a delete for every row in T_OPERATOR, whatever its RowState. Like the
+            // Deleted case in updateEntity, it removes the operator's T_OPERATOR_PRIVILEGE
             // rows first.
             try
             {
+                SqlStruct privStruct = new SqlStruct();
+                privStruct.SqlString = "DELETE FROM T_OPERATOR_PRIVILEGE WHERE OPERATORID=:OPERATORID";
+                privStruct.ParamFields = new ParamField[] { new ParamField(":OPERATORID", "OPERATORID") };
                 SqlStruct sqlStruct = new SqlStruct();
                 sqlStruct.SqlString = "DELETE FROM T_OPERATOR WHERE OPERATORID=:OPERATORID";
                 sqlStruct.ParamFields = new ParamField[]{		
@@ -314,6 +317,7 @@ namespace EntityDAO.His.Common
                 //删除
                 foreach (DataRow newDr in entityData.Tables["T_OPERATOR"].Rows)
                 {
+                    data.ExecuteNonQuery(newDr, privStruct);
                     count = data.ExecuteNonQuery(newDr, sqlStruct);
                     // A row whose OPERATORID matches nothing counts as a failure and stops the
                     // loop. Earlier rows stay deleted.
@@ -856,7 +860,7 @@ namespace EntityDAO.His.Common
                         break;
                     case "全部":
                         strSql = "SELECT T_OPERATOR.* FROM T_OPERATOR,T_USERS WHERE T_OPERATOR.USERID = T_USERS.USERID "
-                            + "AND (WORKKIND = '门诊收费员' OR WORKKIND = '门诊住院收费员' OR WORKKIND = '门诊挂号收费员' OR WORKKIND = '全院收费员' OR WORKKIND = '住院收费员' OR WORKKIND = '门诊住院收费员' OR WORKKIND = '住院挂号收费员') "
+                            + "AND (WORKKIND = '门诊收费员' OR WORKKIND = '门诊住院收费员' OR WORKKIND = '门诊挂号收费员' OR WORKKIND = '全院收费员' OR WORKKIND = '住院收费员' OR WORKKIND = '挂号收费员' OR WORKKIND = '住院挂号收费员') "
                             + "ORDER BY OPERATORNAME";
                         break;
                     case "门诊结账":
