@@ -223,8 +223,14 @@ namespace EntityDAO.His.Common
 
                 // Every row in the table is deleted by its key, whatever its RowState. The first
                 // row that matches nothing aborts the rest.
-                foreach (DataRow dataRow in entityData.Tables[OperatorInvoiceData._TABLE_NAME].Rows)
+                // The rows come from a copy, so restoring deleted rows to read their key values
+                // does not change the caller's DataSet.
+                foreach (DataRow dataRow in entityData.Copy().Tables[OperatorInvoiceData._TABLE_NAME].Rows)
                 {
+                    if (dataRow.RowState == DataRowState.Deleted)
+                    {
+                        dataRow.RejectChanges();
+                    }
                     result = this.data.ExecuteNonQuery(dataRow, data);
 
                     if (result == 0)
