@@ -37,6 +37,24 @@ namespace EntityDAO.His.Common
         }
 
         /// <summary>
+        /// 判断reader中是否包含指定列
+        /// </summary>
+        /// <param name="reader">IDataReader</param>
+        /// <param name="name">列名</param>
+        /// <returns>是否包含</returns>
+        private static bool HasColumn(IDataReader reader, string name)
+        {
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// 将reader数据库当前行直接转换为实体类OperleveandautimicrobialData并调用委托方法
         /// </summary>
         /// <param name="reader">IDataReader</param>
@@ -46,19 +64,19 @@ namespace EntityDAO.His.Common
         {
             OperleveandautimicrobialData entity = new OperleveandautimicrobialData();
             #region 初始化Entity
-            if (reader["TRADENAME"] != DBNull.Value)
+            if (HasColumn(reader, "TRADENAME") && reader["TRADENAME"] != DBNull.Value)
             {
                 entity.Tradname = reader["TRADENAME"].ToString();
             }
-            if (reader["SPECS"] != DBNull.Value)
+            if (HasColumn(reader, "SPECS") && reader["SPECS"] != DBNull.Value)
             {
                 entity.Specs = reader["SPECS"].ToString();
             }
-            if (reader["DOSAGETYPE"] != DBNull.Value)
+            if (HasColumn(reader, "DOSAGETYPE") && reader["DOSAGETYPE"] != DBNull.Value)
             {
                 entity.DosageType = reader["DOSAGETYPE"].ToString();
             }
-            if (reader["SPELLNO"] != DBNull.Value)
+            if (HasColumn(reader, "SPELLNO") && reader["SPELLNO"] != DBNull.Value)
             {
                 entity.Spellno = reader["SPELLNO"].ToString();
             }
