@@ -81,9 +81,11 @@ namespace EntityDAO.His.Common
 							data.ExecuteNonQuery(drEach, objSqlStr);
 							break;
 						case DataRowState.Modified:
-							objSqlStr.SqlString ="UPDATE S_OPS_OFFICE SET  WHERE OPSID=@OPSID AND EXECOFFICEID=@EXECOFFICEID";
+							objSqlStr.SqlString ="UPDATE S_OPS_OFFICE SET OPSID=@OPSID,EXECOFFICEID=@EXECOFFICEID WHERE OPSID=@_OPSID AND EXECOFFICEID=@_EXECOFFICEID";
 							objSqlStr.ParamFields = new ParamField[]{	new ParamField("@OPSID", "OPSID"),
-																		new ParamField("@EXECOFFICEID", "EXECOFFICEID")};
+																		new ParamField("@EXECOFFICEID", "EXECOFFICEID"),
+																		new ParamField("@_OPSID", "OPSID"),
+																		new ParamField("@_EXECOFFICEID", "EXECOFFICEID")};
 							data.ExecuteNonQuery(drEach, objSqlStr);
 							break;
 						default:
