@@ -89,7 +89,12 @@ namespace EntityDAO.His.Common
                 // GetChanges works on a copy, so the RejectChanges call below does not touch the
                 // caller's data set, and the caller still has to accept its own changes
                 // afterwards.
-                foreach (DataRow row in entityData.GetChanges().Tables["T_OUTSALE_UNIT"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow row in changes.Tables["T_OUTSALE_UNIT"].Rows)
                 {
                     switch (row.RowState)
                     {
