@@ -169,11 +169,14 @@ namespace EntityDAO.His.Common
                 sqlDo.ParamFields = new ParamField[] { 
 					new ParamField(":CHARGETYPEID", "CHARGETYPEID") };
                 int result;
-                // Every row is deleted regardless of its RowState, and a Deleted row can't give
-                // its key without RejectChanges first.
+                // Every row is deleted regardless of its RowState; a Deleted row can't give its
+                // key without RejectChanges first, so it is restored before its delete.
                 foreach (DataRow entityRow in entityData.Tables["H_CHARGE_TYPE"].Rows)
                 {
-
+                    if (entityRow.RowState == DataRowState.Deleted)
+                    {
+                        entityRow.RejectChanges();
+                    }
                     result = data.ExecuteNonQuery(entityRow, sqlDo);
                     if (result == 0)
                     {
