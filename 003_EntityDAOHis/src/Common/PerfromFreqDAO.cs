@@ -84,9 +84,14 @@ namespace EntityDAO.His.Common
                 SqlStruct ss = new SqlStruct();
 
                 // GetChanges works on a copy holding only changed rows, so the caller's DataSet
-                // keeps its row states. When nothing has changed, it returns null and the call
-                // ends in the catch below.
-                foreach (DataRow dr in entityData.GetChanges().Tables["C_PERFORMFREQ"].Rows)
+                // keeps its row states. When nothing has changed, it returns null and there is
+                // nothing to save.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow dr in changes.Tables["C_PERFORMFREQ"].Rows)
                 {
                     switch (dr.RowState)
                     {		
