@@ -93,6 +93,7 @@ namespace EntityDAO.His.Common
                 QueryParameterCollection param;
                 DataSet ds = new DataSet();
 
+                string[] names = null;
                 if (!haveAs)
                 {
                     if (!isManyTable)
@@ -101,15 +102,28 @@ namespace EntityDAO.His.Common
                     }
                     else
                     {
-                        strSql = "SELECT * FROM T_FIELD_DICTIONARY WHERE TABLENAME IN :TABLENAME ORDER BY TABLENAME";
+                        names = table.Split(',');
+                        string inList = "";
+                        for (int k = 0; k < names.Length; k++)
+                            inList += (k > 0 ? "," : "") + ":TABLENAME" + k;
+                        strSql = "SELECT * FROM T_FIELD_DICTIONARY WHERE TABLENAME IN (" + inList + ") ORDER BY TABLENAME";
                     }
                 }
                 else
                 {
                     strSql = "SELECT TABLENAME 表名,FIELDNAME 字段,CHINESENAME 字段名 FROM T_FIELD_DICTIONARY WHERE TABLENAME = :TABLENAME ORDER BY FIELDNAME";
                 }
-                param = new QueryParameterCollection(1);
-                param.Add(":TABLENAME", table);
+                if (names == null)
+                {
+                    param = new QueryParameterCollection(1);
+                    param.Add(":TABLENAME", table);
+                }
+                else
+                {
+                    param = new QueryParameterCollection(names.Length);
+                    for (int k = 0; k < names.Length; k++)
+                        param.Add(":TABLENAME" + k, names[k].Trim(' ', '\''));
+                }
 
                 ds = (DataSet)this.data.ExecuteDataset(strSql, param);
                 return ds;
@@ -301,6 +315,13 @@ namespace EntityDAO.His.Common
                         }
                     }
 
+                }
+                else if (dic != null)
+                {
+                    foreach (KeyValuePair<string, object> kv in dic)
+                    {
+                        paramters.Add(kv.Key, kv.Value);
+                    }
                 }
 
                 return data.ExecuteDataset(CommandType.StoredProcedure,procName.ToUpper(), paramters);
