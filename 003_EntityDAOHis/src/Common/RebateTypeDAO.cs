@@ -108,7 +108,13 @@ namespace EntityDAO.His.Common
                 // before executing, so no case runs with another case's parameters.
                 SqlStruct sqlStruct = new SqlStruct();
 
-                foreach (DataRow dr in entityData.GetChanges().Tables["T_REBATETYPE"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+
+                foreach (DataRow dr in changes.Tables["T_REBATETYPE"].Rows)
                 {
                     switch (dr.RowState)
                     {
