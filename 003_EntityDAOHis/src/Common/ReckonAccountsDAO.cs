@@ -904,7 +904,7 @@ namespace EntityDAO.His.Common
                 object objLeaveHosDate = data.ExecuteScalar(strSql, objParams);
                 // A missing leave-hospital record stops the check with an exception instead of
                 // returning false.
-                if (objLeaveHosDate == DBNull.Value)
+                if (objLeaveHosDate == null || objLeaveHosDate == DBNull.Value)
                 {
                     // 数据错误
                     throw new LogonException("数据错误，当前发票号" + invoiceid + ",无对应出院记录！",new Exception ());
