@@ -327,7 +327,7 @@ namespace EntityDAO.His.Common
 				sql = "SELECT * FROM T_RECKONACCOUNTS_TIME WHERE DATE(ENDTIME) = :ENDTIME AND OPERATORID = :OPERATORID "
 					+ "AND RECKONACCOUNTSTYPE = :RECKONACCOUNTTYPE";
 				cols = new QueryParameterCollection(4);
-				cols.Add(":ENDTIME", endTime);
+				cols.Add(":ENDTIME", endTime.Date);
 				cols.Add(":OPERATORID", operatorID);
 				cols.Add(":RECKONACCOUNTTYPE", reckonAccountType);
 				data.ExecuteDataset(sql, cols, oDst);
