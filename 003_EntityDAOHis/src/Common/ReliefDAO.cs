@@ -72,6 +72,7 @@ namespace EntityDAO.His.Common
 				// Only rows that changed since the last AcceptChanges are visited, and each row
 				// state picks its own statement. Unchanged rows fall through to the default
 				// branch.
+				if (!entityData.HasChanges()) return;
 				foreach (DataRow drEach in entityData.GetChanges().Tables["T_RELIEF"].Rows)
 				{
 					switch (drEach.RowState)
