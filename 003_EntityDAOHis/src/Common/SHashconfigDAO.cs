@@ -76,7 +76,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                string sqlText = @"UPDATE S_HASHCONFIG SET SID=@SID,SKEY=@SKEY,SVALUE=@SVALUE,SREMARK=@SREMARK WHERE ";
+                string sqlText = @"UPDATE S_HASHCONFIG SET SID=@SID,SKEY=@SKEY,SVALUE=@SVALUE,SREMARK=@SREMARK WHERE SID=@SID";
 
                 QueryParameterCollection collection = new QueryParameterCollection();
                 collection.Add("@SID", entity.Sid);
