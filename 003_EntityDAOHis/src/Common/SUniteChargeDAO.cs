@@ -204,11 +204,11 @@ namespace EntityDAO.His.Common
             try
             {
                 SqlStruct struct2 = new SqlStruct {
-                    SqlString = "DELETE from S_UNITE_CHARGE WHERE UNITECODE=@UNITECODE AND SUMMARY=@SUMMARY AND CODEID=@CODEID"
+                    SqlString = "DELETE from S_UNITE_CHARGE WHERE UNITECODE=@UNITECODE AND SUMMARYID=@SUMMARYID AND CODEID=@CODEID"
                 };
                 ParamField[] fieldArray1 = new ParamField[3];
                 fieldArray1[0] = new ParamField("@UNITECODE", "UNITECODE");
-                fieldArray1[1] = new ParamField("@SUMMARY", "SUMMARY");
+                fieldArray1[1] = new ParamField("@SUMMARYID", "SUMMARYID");
                 fieldArray1[2] = new ParamField("@CODEID", "CODEID");
                 struct2.ParamFields = fieldArray1;
                 foreach (DataRow row in entityData.Tables["S_UNITE_CHARGE"].Rows)
