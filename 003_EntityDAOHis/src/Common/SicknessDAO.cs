@@ -356,7 +356,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                string strSql = "SELECT HASCHILD FROM S_SICKNESS WHERE SICKNESSID = :SICKNESSID";
+                string strSql = "SELECT HASCHILD FROM S_SICKNESSCODE WHERE SICKNESSID = :SICKNESSID";
                 QueryParameterCollection param = new QueryParameterCollection(1);
                 param.Add(":SICKNESSID", strID);
                 string strVlaue = this.data.ExecuteScalar(strSql, param).ToString();
