@@ -321,10 +321,10 @@ namespace EntityDAO.His.Common
 					strSql="SELECT * FROM T_STOCK_UNIT WHERE ";
 					strSql=strSql+"CODENO LIKE :UPPERVALUE";
 					strSql=strSql+" OR CODENO LIKE :LOWERVALUE";
-					// The column here is SPELLNO, while the insert and update statements write
-					// SPEELNO.
-					strSql=strSql+" OR SPELLNO LIKE :UPPERVALUE";
-					strSql=strSql+" OR SPELLNO LIKE :LOWERVALUE";
+					// The column here is SPEELNO, the same one the insert and update statements
+					// write.
+					strSql=strSql+" OR SPEELNO LIKE :UPPERVALUE";
+					strSql=strSql+" OR SPEELNO LIKE :LOWERVALUE";
 					strSql=strSql+" OR CUSTOMNO LIKE :UPPERVALUE";
 					strSql=strSql+" OR CUSTOMNO LIKE :LOWERVALUE";
 					strSql=strSql+" OR STROKENO LIKE :UPPERVALUE";
