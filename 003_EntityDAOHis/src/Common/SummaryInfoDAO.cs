@@ -914,13 +914,12 @@ namespace EntityDAO.His.Common
         }
         public DataSet Get_ClinicSummaryInfoByClass(string Class)
         {
-            // Despite the clinic name, this passes Type "2", so the query returns only type 2
-            // rows.
-            return Get_SummaryInfoByClass(Class, "2", "");
+            // Outpatient charge items: Type "0" plus the shared type 2 rows.
+            return Get_SummaryInfoByClass(Class, "0", "");
         }
         public DataSet Get_ClinicSummaryInfoByClass(string Class, string FindCondition)
         {
-            return Get_SummaryInfoByClass(Class, "2", FindCondition);
+            return Get_SummaryInfoByClass(Class, "0", FindCondition);
         }
         public DataSet Get_LeechdomInfoByClass(string Class, string ExecOfficeID, string FindCondition)
         {
