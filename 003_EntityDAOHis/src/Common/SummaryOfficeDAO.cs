@@ -110,11 +110,13 @@ namespace EntityDAO.His.Common
 							break;
 						case DataRowState.Modified:		//修改
                         
-							sqlStruct.SqlString="UPDATE D_SUMMARY_OFFICE SET EXECOFFICEID=, and ITEMID= " 
-								+" WHERE EXECOFFICEID=:EXECOFFICEID AND ITEMID=:ITEMID";
+							sqlStruct.SqlString="UPDATE D_SUMMARY_OFFICE SET EXECOFFICEID=:EXECOFFICEID, ITEMID=:ITEMID " 
+								+" WHERE EXECOFFICEID=:_EXECOFFICEID AND ITEMID=:_ITEMID";
 							sqlStruct.ParamFields=new ParamField[]{
                                                       new ParamField(":EXECOFFICEID","EXECOFFICEID"),
-						                              new ParamField(":ITEMID","ITEMID")								  
+						                              new ParamField(":ITEMID","ITEMID"),
+                                                      new ParamField(":_EXECOFFICEID","EXECOFFICEID"),
+						                              new ParamField(":_ITEMID","ITEMID")								  
                                                       };
 							int k = data.ExecuteNonQuery(dr,sqlStruct);
 							
