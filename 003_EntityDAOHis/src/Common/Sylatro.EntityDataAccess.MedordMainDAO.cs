@@ -92,7 +92,9 @@ namespace  EntityDAO.His.Common
 				SqlStruct sqlStruct=new SqlStruct();
 				// Only rows that were added, changed or deleted since the last AcceptChanges are
 				// visited. Unchanged rows cause no database work.
-				foreach(DataRow dataRow in entityData.GetChanges().Tables["S_MEDORD_MAIN"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null) return;
+				foreach(DataRow dataRow in changes.Tables["S_MEDORD_MAIN"].Rows)
 				{
 					// The single SqlStruct is reused across rows, so each case must set both
 					// SqlString and ParamFields before it executes.
@@ -975,10 +977,10 @@ namespace  EntityDAO.His.Common
                 DataSet ds = new DataSet();
                 QueryParameterCollection par = new QueryParameterCollection();
 
-                // This SQL has no MEDORDTYPE placeholder, so the result is every entry that has a
-                // charge item that is not stopped, repeated once per such item.
+                // The result is every entry of the given type that has a charge item that is not
+                // stopped, repeated once per such item.
                 sql = " SELECT A.* FROM  S_MEDORD_MAIN A, S_MEDORD_DETAIL B ,D_SUMMARY_INFO C "
-                  + " WHERE A.MEDORDID = B.MEDORDID AND B.ITEMID = C.ITEMID AND C.STOPFLAG= 0 ";
+                  + " WHERE A.MEDORDID = B.MEDORDID AND B.ITEMID = C.ITEMID AND C.STOPFLAG= 0 AND A.MEDORDTYPE = :MEDORDTYPE ";
                 par.Clear();
                 par.Add(":MEDORDTYPE", MEDORDTYPE);
                 data.ExecuteDataset(sql, par, ds);
