@@ -80,9 +80,14 @@ namespace EntityDAO.His.Common
 		{
 			try{
 			 	SqlStruct struc = new SqlStruct();			 	
-                // GetChanges returns null when the set holds no pending changes, so calling this
-                // with an unchanged DataSet fails instead of doing nothing.
-                foreach (DataRow row in entityData.GetChanges().Tables["T_TOXICITY_TYPE"].Rows)
+                // GetChanges returns null when the set holds no pending changes, in which case
+                // there is nothing to save.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow row in changes.Tables["T_TOXICITY_TYPE"].Rows)
 				{
 					switch(row.RowState)
 					{
