@@ -216,7 +216,7 @@ public class UniteChargeDAO : IEntityDAO {
         {
             string strSQL;
             UniteChargeData _ds = new UniteChargeData(); 
-            strSQL="SELECT * FROM D_UNITE_CHARGE WHERE UNITECODE LIKE :STRVALUE OR SPEELNO LIKE ";
+            strSQL="SELECT * FROM D_UNITE_CHARGE WHERE UNITECODE LIKE :STRVALUE OR SPELLNO LIKE ";
             strSQL=strSQL+":STRVALUE OR CUSTOMNO LIKE :STRVALUE OR ";
             strSQL=strSQL+" STROKENO LIKE :STRVALUE OR UNITENAME LIKE :STRVALUE";
             QueryParameterCollection param = new QueryParameterCollection(1);
@@ -361,7 +361,7 @@ public class UniteChargeDAO : IEntityDAO {
 			QueryParameterCollection param;
 			DataSet _ds =new DataSet();
 			strSQL= " SELECT DISTINCT D_UNITE_CHARGE.UNITENAME,D_UNITE_CHARGE.USINGSUBSYS,D_UNITE_CHARGE.UNITECODE" +
-				    " FROM D_UNITE_CHARGE,T_OFFICE WHERE USINGSUBSYS='全部'OR D_UNITE_CHARGE.USINGSUBSYS='全部'" +
+				    " FROM D_UNITE_CHARGE,T_OFFICE WHERE (D_UNITE_CHARGE.USINGSUBSYS='全部' OR D_UNITE_CHARGE.USINGSUBSYS=:USINGSUBSYS)" +
 					" and T_OFFICE.OFFICEID=D_UNITE_CHARGE.EXECOFFICEID";
 			param = new QueryParameterCollection(1);
 			param.Add(":USINGSUBSYS",UsingSubSys);	
