@@ -304,9 +304,8 @@ namespace EntityDAO.His.Common
 
 				DataSet DS=new EntityData.His.Common.UsersData();
 
-				// The table is filled under the name "T_USER", not "T_USERS", so callers reading
-				// Tables["T_USERS"] will not find these rows.
-				data.ExecuteDataset(sqlStr, list,DS,"T_USER");
+				// The table is filled under the name "T_USERS", the table callers read.
+				data.ExecuteDataset(sqlStr, list,DS,"T_USERS");
 
 				return DS;
 			}
