@@ -61,7 +61,12 @@ new ParamField("@STROKENO", "STROKENO")
             try
             {
                 SqlStruct sqlStruct = new SqlStruct();
-                foreach (DataRow dr in entityData.GetChanges().Tables["T_WORKKIND"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow dr in changes.Tables["T_WORKKIND"].Rows)
                 {
                     switch (dr.RowState)
                     {
