@@ -60,8 +60,10 @@ namespace EntityDAO.His.Common
                                 SqlStruct sql=new SqlStruct();
                                 // Only added, deleted and modified rows are visited. GetChanges
                                 // returns null when nothing changed, so a call with no pending
-                                // changes fails here and is rethrown as LogonException.
-                                foreach(DataRow dr in entityData.GetChanges().Tables["T_WORKTYPE"].Rows)
+                                // changes does nothing.
+                                DataSet changes=entityData.GetChanges();
+                                if(changes==null) return;
+                                foreach(DataRow dr in changes.Tables["T_WORKTYPE"].Rows)
                                 {
                                   switch(dr.RowState)
                                   {
