@@ -91,7 +91,12 @@ namespace EntityDAO.His.Common
                 SqlStruct ss = new SqlStruct();                
                 // GetChanges keeps only Added, Modified and Deleted rows, so Unchanged rows are
                 // never sent to the database.
-                foreach(DataRow dr in entityData.GetChanges().Tables["T_WORTH_TYPE"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach(DataRow dr in changes.Tables["T_WORTH_TYPE"].Rows)
                 {
                     // The SQL text and its parameter list are rebuilt for each row, because one
                     // SqlStruct is shared by all three branches.
