@@ -256,7 +256,8 @@ namespace EntityDAO.His.DeliveryRoom
 							drAntepartumcheckinData.PatientName = iDataReader["PATIENTNAME"].ToString();
 							drAntepartumcheckinData.OfficebedID = iDataReader["OFFICEBEDID"].ToString();
 							drAntepartumcheckinData.EmployMent = iDataReader["EMPLOYMENT"].ToString();
-							drAntepartumcheckinData.Age = Convert.ToInt32(iDataReader["AGE"]);
+							if (iDataReader["AGE"] != DBNull.Value)
+								drAntepartumcheckinData.Age = Convert.ToInt32(iDataReader["AGE"]);
 							drAntepartumcheckinData.Telephone = iDataReader["TELEPHONE"].ToString();
 							drAntepartumcheckinData.Address = iDataReader["ADDRESS"].ToString();
 							drAntepartumcheckinData.WorkUnit = iDataReader["WORKUNIT"].ToString();
@@ -306,19 +307,21 @@ namespace EntityDAO.His.DeliveryRoom
 				parameters.Add("@InHosID", InHosId.PadLeft(10, '0'));
 				using (IDataReader reader = data.ExecuteReader(strSql,parameters))
 				{
-					while (reader.Read())
+					if (reader.Read())
 					{
 						entity = GetData(reader, delegate(IDataReader iDataReader,DRAntepartumcheckinData drAntepartumcheckinData)
 						{
 							drAntepartumcheckinData.PatientName = iDataReader["PATIENTNAME"].ToString();
 							drAntepartumcheckinData.OfficebedID = iDataReader["OFFICEBEDID"].ToString();
 							drAntepartumcheckinData.EmployMent = iDataReader["EMPLOYMENT"].ToString();
-							drAntepartumcheckinData.Age = Convert.ToInt32(iDataReader["AGE"]);
+							if (iDataReader["AGE"] != DBNull.Value)
+								drAntepartumcheckinData.Age = Convert.ToInt32(iDataReader["AGE"]);
 							drAntepartumcheckinData.Telephone = iDataReader["TELEPHONE"].ToString();
 							drAntepartumcheckinData.Address = iDataReader["ADDRESS"].ToString();
 							drAntepartumcheckinData.WorkUnit = iDataReader["WORKUNIT"].ToString();
 							drAntepartumcheckinData.UserName = iDataReader["USERNAME"].ToString();
-							drAntepartumcheckinData.EnterHosDate = Convert.ToDateTime(iDataReader["ENTERHOSDATE"]);
+							if (iDataReader["ENTERHOSDATE"] != DBNull.Value)
+								drAntepartumcheckinData.EnterHosDate = Convert.ToDateTime(iDataReader["ENTERHOSDATE"]);
 							if (!string.IsNullOrEmpty(iDataReader["FETALCHILDBIRTHTIME"] + ""))
 							{
 								drAntepartumcheckinData.FetalChildbirthTime = Convert.ToDateTime(iDataReader["FETALCHILDBIRTHTIME"]);
@@ -408,12 +411,14 @@ namespace EntityDAO.His.DeliveryRoom
 							drAntepartumcheckinData.PatientName = iDataReader["PATIENTNAME"].ToString();
 							drAntepartumcheckinData.OfficebedID = iDataReader["OFFICEBEDID"].ToString();
 							drAntepartumcheckinData.EmployMent = iDataReader["EMPLOYMENT"].ToString();
-							drAntepartumcheckinData.Age = Convert.ToInt32(iDataReader["AGE"]);
+							if (iDataReader["AGE"] != DBNull.Value)
+								drAntepartumcheckinData.Age = Convert.ToInt32(iDataReader["AGE"]);
 							drAntepartumcheckinData.Telephone = iDataReader["TELEPHONE"].ToString();
 							drAntepartumcheckinData.Address = iDataReader["ADDRESS"].ToString();
 							drAntepartumcheckinData.WorkUnit = iDataReader["WORKUNIT"].ToString();
 							drAntepartumcheckinData.UserName = iDataReader["USERNAME"].ToString();
-							drAntepartumcheckinData.EnterHosDate = Convert.ToDateTime(iDataReader["ENTERHOSDATE"]);
+							if (iDataReader["ENTERHOSDATE"] != DBNull.Value)
+								drAntepartumcheckinData.EnterHosDate = Convert.ToDateTime(iDataReader["ENTERHOSDATE"]);
 						});
 						antepartumList.Add(entity);
 					}
