@@ -360,7 +360,7 @@ namespace EntityDAO.His.Disjoin
 									// by the values it had when loaded, and the SET clause moves
 									// it to the new key.
 									string strSql = @"UPDATE T_ARRANAGE_BASE 
-													SET OFFICEID=:OFFICEID,DOCTORID=:DOCTORID,WORKTYPE=:WORKTYPE,WEEKNUM=:WEEKNUM,BESPOKEMAX=:BESPOKEMAX,REGISTMAX=:REGISTMAX,WEEKORDER=:WEEKORDER,EXPERTSPECIALNUM = @EXPERTSPECIALNUM 
+													SET OFFICEID=:OFFICEID,DOCTORID=:DOCTORID,WORKTYPE=:WORKTYPE,WEEKNUM=:WEEKNUM,BESPOKEMAX=:BESPOKEMAX,REGISTMAX=:REGISTMAX,WEEKORDER=:WEEKORDER,FLAG=:FLAG,REMARK=:REMARK,EXPERTSPECIALNUM = @EXPERTSPECIALNUM 
 													WHERE OFFICEID=:OFFICEIDORG AND DOCTORID=:DOCTORIDORG  AND WEEKNUM=:WEEKNUMORG";
 
 									QueryParameterCollection queryParams = new QueryParameterCollection(11);
@@ -371,7 +371,7 @@ namespace EntityDAO.His.Disjoin
 									queryParams.Add(":DOCTORID",myRow["DOCTORID"]);
 									queryParams.Add(":WORKTYPE",myRow["WORKTYPE"]);
 									queryParams.Add(":WEEKNUM",myRow["WEEKNUM"]);
-									queryParams.Add(":FALG",myRow["FLAG"]);
+									queryParams.Add(":FLAG",myRow["FLAG"]);
 									queryParams.Add(":REMARK",myRow["REMARK"]);
 									queryParams.Add(":EXPERTSPECIALNUM",myRow["EXPERTSPECIALNUM"]);
 									queryParams.Add(":OFFICEIDORG",aryListORG[0]);
