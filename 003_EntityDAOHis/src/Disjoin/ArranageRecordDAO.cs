@@ -527,6 +527,8 @@ namespace EntityDAO.His.Disjoin
 				// handled here, and added or deleted rows are ignored.
 				foreach(DataRow curRow in entityData.GetChanges().Tables["T_ARRANAGE_RECORD"].Rows)
 				{
+					if(curRow.RowState!=DataRowState.Modified)
+						continue;
 					ArrayList originalPKList=new ArrayList();
 					originalPKList.Add(curRow["OFFICEID",DataRowVersion.Original]);
 					originalPKList.Add(curRow["DOCTORID",DataRowVersion.Original]);
