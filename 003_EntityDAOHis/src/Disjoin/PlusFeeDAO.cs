@@ -67,7 +67,12 @@ namespace EntityDAO.His.Disjoin
 				SqlStruct sqlStruct = new SqlStruct();
 				// GetChanges returns a copy holding only the added, deleted and modified rows.
 				// Unchanged rows issue no SQL, and edits made to the copy do not touch entityData.
-				foreach(DataRow myRow in entityData.GetChanges().Tables["T_PLUS_FEE"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if(changes == null)
+				{
+					return;
+				}
+				foreach(DataRow myRow in changes.Tables["T_PLUS_FEE"].Rows)
 				{
 					switch(myRow.RowState)
 					{
