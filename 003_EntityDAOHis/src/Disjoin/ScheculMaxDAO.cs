@@ -43,7 +43,9 @@ namespace EntityDAO.His.Disjoin
 			try
 			{
 				SqlStruct Sqls = new SqlStruct();
-				foreach (DataRow dr in entityData.GetChanges().Tables["F_SCHECUL_MAX"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null) return;
+				foreach (DataRow dr in changes.Tables["F_SCHECUL_MAX"].Rows)
 				{
 					switch (dr.RowState)
 					{
