@@ -71,9 +71,14 @@ namespace EntityDAO.His.Doctor
             // statement.
             SqlStruct sqlStruct = new SqlStruct();
             // GetChanges returns only added, deleted and modified rows, so unchanged rows never
-            // reach the database. When nothing has changed it returns null, and the resulting
-            // exception is wrapped in a LogonException like any other failure.
-            foreach (DataRow row in entityData.GetChanges().Tables["C_BATCHEDITRECORD"].Rows)
+            // reach the database. When nothing has changed it returns null, and the method
+            // does nothing.
+            DataSet changes = entityData.GetChanges();
+            if (changes == null)
+            {
+                return;
+            }
+            foreach (DataRow row in changes.Tables["C_BATCHEDITRECORD"].Rows)
             {
                             switch (row.RowState) 
                                 {
