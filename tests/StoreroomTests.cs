@@ -269,5 +269,82 @@ namespace Tests
             ServerFixture.Put("INSERT INTO C_MATERIALSEXPEND_DETAIL (DETAILACCOUNTID,CANCELMARK,DRUGSTOREID,AMOUNT,OPERATEDATE) VALUES (@P0,0,@P1,2,@P2)", "MX1", "MS1", DateTime.Now);
             Assert.Single(server.Get<ClinicMaterialsExpendDetailFacade>().FindByOffice("MS1").Tables["C_MATERIALSEXPEND_DETAIL"].Rows);
         }
+
+        [Fact]
+        public void AnIssueLineRaisedWithinItsBatchStockIsSavedWithTheNewAmountAndItsMoney()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "甲硝唑" + room);
+            ServerFixture.Put("INSERT INTO T_STOCK_UNIT (STOCKUNITID,UNITNAME) VALUES (@P0,@P1)", "S" + room, "医药公司" + room);
+            InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
+            for (int i = 1; i <= 2; i++)
+            {
+                InStoreRoomData receipt = new InStoreRoomData();
+                Row(receipt, "T_IN_STOREROOM", "INSTORAGENO", "new", "INSTORAGEMODE", "正式入库", "STOREROOMID", room, "STOCKUNITID", "S" + room, "INSTORAGEDATE", DateTime.Today,
+                    "TABLEMAKERID", "0001", "INSTORAGESTATE", 0);
+                Row(receipt, "T_INLIST_STOREROOM", "INSTORAGENO", "new", "SMALLSTORAGENO", 1, "LEECHDOMNO", drugNo, "BATCHSERIAL", "B" + i, "BATCHNO", "2026120" + i,
+                    "AMOUNT", 100, "BUYPRICE", 3m + i, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "PRODUCTAREA", "");
+                receipts.insertInStoreRoom(receipt);
+                string receiptNo = receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString();
+                DataSet audit = receipts.FindByPrimaryKey(receiptNo);
+                audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
+                receipts.InstoreRoomAuditing(audit);
+            }
+            OutStoreRoomFacade issues = server.Get<OutStoreRoomFacade>();
+            DataRow[] stock = issues.FindMedicStorage(room, drugNo).Tables[0].Select("", "BATCHSERIAL");
+            Assert.Equal(2, stock.Length);
+
+            OperatorData op = new OperatorData();
+            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", room, "OPERATORNAME", "保管员" + room);
+            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
+            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(op);
+            string operatorId = operators.FindOperatorInfo(room).Tables[0].Rows[0]["OPERATORID"].ToString();
+            OutStoreRoomData issue = new OutStoreRoomData();
+            Row(issue, "T_OUT_STOREROOM", "OUTSTORAGENO", "new", "OUTUNITID", room, "ACCEPTUNITID", "0001", "OUTSTORAGEDATE", DateTime.Today,
+                "TABLEMAKERID", operatorId, "OUTSTORAGETIME", DateTime.Now, "OUTSTORAGESTATE", 0, "OUTSTORAGEMODE", "领用");
+            foreach (DataRow batch in stock)
+                Row(issue, "T_OUTLIST_STOREROOM", "OUTSTORAGENO", "CK新单", "SMALLSTORAGENO", issue.Tables["T_OUTLIST_STOREROOM"].Rows.Count + 1, "LEECHDOMNO", drugNo, "BATCHSERIAL", batch["BATCHSERIAL"],
+                    "BATCHNO", batch["BATCHNO"], "BUYPRICE", batch["BUYPRICE"], "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "AMOUNT", 10, "MONEY", 60m, "APPENDPRICE", 0m);
+            issues.InsertOutStoreRoomData(issue);
+            string issueNo = issues.GetOutStoreData(room).Tables[0].Rows[0]["OUTSTORAGENO"].ToString();
+
+            OutStoreRoomData shown = issues.FindByOutStorageNo(issueNo, "药库", room);
+            string lastBatch = stock[1]["BATCHSERIAL"].ToString();
+            DataRow raised = shown.Tables["T_OUTLIST_STOREROOM"].Select("BATCHSERIAL='" + lastBatch + "'")[0];
+            raised["AMOUNT"] = 15;
+            raised["MONEY"] = 90m;
+            OutStoreRoomData header = new OutStoreRoomData();
+            header.Tables["T_OUT_STOREROOM"].ImportRow(shown.Tables["T_OUT_STOREROOM"].Rows[0]);
+            issues.UpdateOutStoreRoomData(header, shown, new OutStoreRoomData());
+
+            DataTable lines = issues.FindByOutStorageNo(issueNo, "药库", room).Tables["T_OUTLIST_STOREROOM"];
+            Assert.Equal(2, lines.Rows.Count);
+            DataRow saved = lines.Select("BATCHSERIAL='" + lastBatch + "'")[0];
+            Assert.Equal(15m, Convert.ToDecimal(saved["AMOUNT"]));
+            Assert.Equal(90m, Convert.ToDecimal(saved["MONEY"]));
+            Assert.Equal(10m, Convert.ToDecimal(lines.Select("BATCHSERIAL<>'" + lastBatch + "'")[0]["AMOUNT"]));
+        }
+
+        [Fact]
+        public void ADrugPlanDeletedByTheClientIsGoneWithItsLines()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "地塞米松" + room);
+            ServerFixture.Put("INSERT INTO T_STOCK_UNIT (STOCKUNITID,UNITNAME) VALUES (@P0,@P1)", "S" + room, "医药公司" + room);
+            ServerFixture.Put("INSERT INTO T_STOCK_PLAN (STOCKNO,STOREROOMID,PLANDATE,STOCKSTATE) VALUES (@P0,@P1,@P2,0)", "CG" + room, room, DateTime.Today);
+            ServerFixture.Put("INSERT INTO T_LIST_STOCKPLAN (STOCKNO,SMALLSTOCKNO,LEECHDOMNO,STOCKAMOUNT,STOCKUNITID) VALUES (@P0,1,@P1,10,@P2)", "CG" + room, drugNo, "S" + room);
+            StockPlanFacade plans = server.Get<StockPlanFacade>();
+            DataSet plan = plans.FindByPrimaryKey("CG" + room);
+            Assert.Single(plan.Tables["T_STOCK_PLAN"].Rows);
+            Assert.Single(plan.Tables["T_LIST_STOCKPLAN"].Rows);
+
+            plans.deleteStockPlan(plan);
+
+            DataSet gone = plans.FindByPrimaryKey("CG" + room);
+            Assert.Empty(gone.Tables["T_STOCK_PLAN"].Rows);
+            Assert.Empty(gone.Tables["T_LIST_STOCKPLAN"].Rows);
+        }
     }
 }
