@@ -251,5 +251,56 @@ namespace Tests
             Assert.Equal("挂号费", found[0]["收费项目"]);
             Assert.Equal(16m, Convert.ToDecimal(found[0]["金额"]));
         }
+
+        [Fact]
+        public void CashierHandoverDeletedFromItsListIsGoneFromTheDatabase()
+        {
+            string key = Key();
+            Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME) VALUES (@P0,@P1)", "H" + key, "交班员" + key);
+            DateTime handover = new DateTime(2026, 12, 12, 17, 30, 0);
+            ClinicCashData input = new ClinicCashData();
+            Row(input, "D_CLINICCASH", "OPERATORID", "H" + key, "OFFICETYPE", "门诊", "OPERATEDATE", handover.Date, "OPERATETIME", handover,
+                "BALANCETIME", handover, "BALANCEMONEY", 500m, "ISBALANCE", 0);
+            ClinicCashFacade cash = server.Get<ClinicCashFacade>();
+            cash.insertEntity(input);
+
+            DataSet listed = cash.FindByOperatoridAndType("H" + key, "门诊");
+            Assert.Single(listed.Tables["D_CLINICCASH"].Rows);
+            listed.Tables["D_CLINICCASH"].Rows[0].Delete();
+            cash.updateEntity(listed);
+
+            Assert.Equal(0, cash.FindByOperatoridAndType("H" + key, "门诊").Tables["D_CLINICCASH"].Rows.Count);
+        }
+
+        [Fact]
+        public void MaxCollectNumberIsTheHighestStoredNumberAndNotTheNumberOfCollects()
+        {
+            string code = "9" + Key();
+            ClinicCashCollectFacade collects = server.Get<ClinicCashCollectFacade>();
+            DateTime start = new DateTime(2026, 12, 13, 8, 0, 0);
+            ClinicCashCollectData input = new ClinicCashCollectData();
+            Row(input, "D_CLINICCASHCOLLECT", "COLLECTNO", code, "OPERATORID", "0001", "STARTTIME", start, "ENDTIME", start.AddHours(9),
+                "OPERATETIME", start.AddHours(9), "INCOMECASH", 800m, "INCOMETOTAL", 800m, "HANDINMONEY", 800m);
+            collects.insertEntity(input);
+
+            string max = collects.FindMaxCollectNO();
+            Assert.True(string.CompareOrdinal(max, code) >= 0, "FindMaxCollectNO gave " + max);
+            Assert.Single(collects.FindByPrimaryKey(max).Tables["D_CLINICCASHCOLLECT"].Rows);
+        }
+
+        [Fact]
+        public void SickTypesSavedWithNothingEditedAreLeftAsTheyAre()
+        {
+            SickTypeFacade sickTypes = server.Get<SickTypeFacade>();
+            string id = "N" + Key();
+            SickTypeData input = new SickTypeData();
+            Row(input, "D_SICKTYPE", "SICKTYPEID", id, "CODENO", id, "SPELLNO", "TNB", "SICKTYPE", "糖尿病 " + id);
+            sickTypes.insertEntity(input);
+
+            DataSet listed = sickTypes.FindAll();
+            sickTypes.updateEntity(listed);
+
+            Assert.Equal("糖尿病 " + id, sickTypes.FindByPrimaryKey(id).Tables["D_SICKTYPE"].Rows[0]["SICKTYPE"]);
+        }
     }
 }
