@@ -190,5 +190,77 @@ namespace Tests
             surgeries.Save(request);
             Assert.Empty(recipes.GetBeforeRecipeInfo("N" + key, "手术").Tables[0].Rows);
         }
+
+        [Fact]
+        public void CheckLaboratoryAndSurgeryRequestsAreReadBackByTheirIdWithItemOfficeAndPrecedence()
+        {
+            string key = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "K" + key, "检验科" + key);
+            ServerFixture.Put("INSERT INTO S_MEDORD_MAIN (MEDORDID,MEDORDNAME) VALUES (@P0,@P1)", "A" + key, "血常规" + key);
+            CChecklistsData check = new CChecklistsData();
+            check.Id = "C" + key;
+            check.Checklistno = "N" + key;
+            check.Checkitem = "A" + key;
+            check.Checkoffice = "K" + key;
+            check.Applyoffice = "K" + key;
+            check.Applyperson = "0001";
+            check.Applytime = DateTime.Now;
+            check.Diagnoseid = "D" + key;
+            check.Registerid = "G" + key;
+            check.Amount = 1;
+            check.Unitprice = 20m;
+            check.Totalmoney = 20m;
+            check.Precedence = 1;
+            CChecklistsFacade checks = server.Get<CChecklistsFacade>();
+            checks.Insert(check);
+
+            CChecklistsData readCheck = checks.GetByPrimaryKey("C" + key);
+            Assert.Equal("血常规" + key, readCheck.Checkname);
+            Assert.Equal("检验科" + key, readCheck.Officename);
+            Assert.Equal(1, readCheck.Precedence);
+            EntityList<CChecklistsData> listed = checks.Get("CHECKLISTNO='N" + key + "'");
+            Assert.Single(listed);
+            Assert.Equal("血常规" + key, listed[0].Checkname);
+
+            CLaboratoryreportData lab = new CLaboratoryreportData();
+            lab.Id = "L" + key;
+            lab.Laboratoryreportno = "M" + key;
+            lab.Laboratoryitem = "A" + key;
+            lab.Laboratoryoffice = "K" + key;
+            lab.Applyoffice = "K" + key;
+            lab.Applyperson = "0001";
+            lab.Applytime = DateTime.Now;
+            lab.Diagnoseid = "D" + key;
+            lab.Registerid = "G" + key;
+            lab.Amount = 1;
+            lab.Unitprice = 20m;
+            lab.Totalmoney = 20m;
+            lab.Precedence = 1;
+            server.Get<CLaboratoryreportFacade>().Insert(lab);
+            CLaboratoryreportData readLab = server.Get<CLaboratoryreportFacade>().GetByPrimaryKey("L" + key);
+            Assert.Equal("M" + key, readLab.Laboratoryreportno);
+            Assert.Equal(1, readLab.Precedence);
+
+            CSurgicaldrapeData surgery = new CSurgicaldrapeData();
+            surgery.Id = "S" + key;
+            surgery.Surgicaldrapeno = "P" + key;
+            surgery.Surgicaldrape = "A" + key;
+            surgery.Surgoffice = "K" + key;
+            surgery.Applyoffice = "K" + key;
+            surgery.Applyperson = "0001";
+            surgery.Applytime = DateTime.Now;
+            surgery.Surgdate = DateTime.Now;
+            surgery.Diagnoseid = "D" + key;
+            surgery.Registerid = "G" + key;
+            surgery.Amount = 1;
+            surgery.Unitprice = 800m;
+            surgery.Totalmoney = 800m;
+            surgery.Precedence = 1;
+            server.Get<CSurgicaldrapeFacade>().Insert(surgery);
+            CSurgicaldrapeData readSurgery = server.Get<CSurgicaldrapeFacade>().GetByPrimaryKey("S" + key);
+            Assert.Equal("P" + key, readSurgery.Surgicaldrapeno);
+            Assert.Equal(1, readSurgery.Precedence);
+        }
+
     }
 }
