@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using BusinessFacade.His.ClinicDoctor;
 using BusinessFacade.His.Common;
@@ -262,5 +263,26 @@ namespace Tests
             Assert.Equal(1, readSurgery.Precedence);
         }
 
+        [Fact]
+        public void PrescriptionLineIsFoundByItsIdAndLineNumberWithItsDrugNameAndSpecs()
+        {
+            string key = Key();
+            ServerFixture.Put("INSERT INTO T_CODEX (LEECHDOMNO,LEECHDOMNAME) VALUES (@P0,@P1)", "Y" + key, "阿莫西林" + key);
+            ServerFixture.Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,LEECHDOMNO,SPECS,UNIT) VALUES (@P0,@P1,@P2,@P3)", "Y" + key + "01", "Y" + key, "0.25g*24", "盒");
+            ClinicPhysicianRecipeData recipe = new ClinicPhysicianRecipeData();
+            Row(recipe, "CLINICPHYSICIANRECIPE", "CLINICRECIPEID", key, "RECIPELISTNUM", 1, "COORDINATORID", "F" + key, "REGISTERID", "G" + key,
+                "DIAGNOSEID", "D" + key, "RECIPECONTENT", "Y" + key + "01", "RECIPETYPE", "药品费", "AMOUNT", 2m, "UNITPRICE", 12.5m, "TOTALMONEY", 25m);
+            ClinicPhysicianRecipeFacade recipes = server.Get<ClinicPhysicianRecipeFacade>();
+            recipes.insertEntity(recipe);
+
+            ArrayList line = new ArrayList();
+            line.Add(key);
+            line.Add(1);
+            DataTable found = recipes.FindByPrimaryKey(line).Tables["CLINICPHYSICIANRECIPE"];
+            Assert.Single(found.Rows);
+            Assert.Equal("阿莫西林" + key, found.Rows[0]["LEECHDOMNAME"]);
+            Assert.Equal("0.25g*24", found.Rows[0]["SPECS"]);
+            Assert.Equal(25m, Convert.ToDecimal(found.Rows[0]["TOTALMONEY"]));
+        }
     }
 }
