@@ -398,5 +398,64 @@ namespace Tests
             Assert.Single(pads.Rows);
             Assert.Equal("A1", pads.Rows[0]["APPLYNO"]);
         }
+
+        [Fact]
+        public void CheckCostLoadedByItsKeyEditedAndSavedKeepsItsCheckType()
+        {
+            string k = Key();
+            CheckCostData input = new CheckCostData();
+            Row(input, "T_CHECK_COST", "CHECKCOSTID", "new", "REBATEID", "R" + k, "CHECKID", "C" + k, "SELFRATE", 0.2m, "HOSPAYSCALE", 0.8m, "SPECNEEDCOUNT", 0);
+            CheckCostFacade costs = server.Get<CheckCostFacade>();
+            costs.insertEntity(input);
+            string costId = costs.FindByCheckID("R" + k, "C" + k).Tables["T_CHECK_COST"].Rows[0]["CHECKCOSTID"].ToString();
+
+            DataSet loaded = costs.FindByPrimaryKey(costId);
+            Assert.Equal("C" + k, loaded.Tables["T_CHECK_COST"].Rows[0]["CHECKID"]);
+            loaded.Tables["T_CHECK_COST"].Rows[0]["SELFRATE"] = 0.3m;
+            costs.updateEntity(loaded);
+
+            DataTable saved = costs.FindByCheckID("R" + k, "C" + k).Tables["T_CHECK_COST"];
+            Assert.Single(saved.Rows);
+            Assert.Equal(0.3m, Convert.ToDecimal(saved.Rows[0]["SELFRATE"]));
+        }
+
+        [Fact]
+        public void DrugIsFoundByItsExactDetailCodeInTheDrugSearchAndInTheSearchOfItsClass()
+        {
+            string k = Key();
+            string detailNo = "YP" + k + "01";
+            ServerFixture.Put("INSERT INTO T_MEDICARE_CLASS (MEDICAREID,MEDICARECLASS) VALUES (@P0,'甲类')", "M" + k);
+            ServerFixture.Put("INSERT INTO T_CODEX (LEECHDOMNO,CURRENCYNAME,LEECHDOMCLASS,SPELLNO) VALUES (@P0,@P1,'西药','AMXL')", "YP" + k, "阿莫西林" + k);
+            ServerFixture.Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,LEECHDOMNO,TRADENAME,MEDICARETYPE,STOPFLAG) VALUES (@P0,@P1,@P2,@P3,0)",
+                detailNo, "YP" + k, "阿莫西林胶囊" + k, "M" + k);
+            CodexChildFacade codex = server.Get<CodexChildFacade>();
+
+            DataTable found = codex.FindAllCodex(detailNo).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("阿莫西林胶囊" + k, found.Rows[0]["LEECHDOMNAME"]);
+            found = codex.FindAllByLeechdomClass("西药", detailNo).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal(detailNo, found.Rows[0]["LEECHDOMNO"]);
+        }
+
+        [Fact]
+        public void BatchOrderIsFoundByItsMainIdWithAllItsItems()
+        {
+            string k = Key();
+            BatMedOrdFacade orders = server.Get<BatMedOrdFacade>();
+            foreach (string name in new[] { "A" + k, "B" + k })
+            {
+                BatMedOrdData group = new BatMedOrdData();
+                foreach (string item in new[] { "X", "Y" })
+                    Row(group, "C_BATMEDORD", "BATMEDORDID", item, "BATMEDORDMAINID", "new", "BATMEDORD", name, "ITEMNO", item + k, "MEDORDTYPE", "医嘱术语",
+                        "MEDORD", item + name, "OWER", "全院");
+                orders.insertEntity(group);
+            }
+            string mainId = orders.FindBatMedOrdName().Tables["C_BATMEDORD"].Select("BATMEDORD='A" + k + "'")[0]["BATMEDORDMAINID"].ToString();
+
+            DataTable found = orders.FindByPrimaryKey(mainId).Tables["C_BATMEDORD"];
+            Assert.Equal(2, found.Rows.Count);
+            Assert.Equal(2, found.Select("BATMEDORD='A" + k + "'").Length);
+        }
     }
 }
