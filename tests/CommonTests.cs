@@ -457,5 +457,24 @@ namespace Tests
             Assert.Equal(2, found.Rows.Count);
             Assert.Equal(2, found.Select("BATMEDORD='A" + k + "'").Length);
         }
+
+        [Fact]
+        public void FirstPageIsFoundByItsStayIdAloneAndDeletedThroughUpdateEntity()
+        {
+            string inhosId = "FD" + Key();
+            ServerFixture.Put("INSERT INTO E_PATHOLOGICALFIRSTPAGE (INHOSID,CURRENTINHOSMARK,ISPIGEONHOLE) VALUES (@P0,2,0)", inhosId);
+            EPathologicalFirstPageFacade pages = server.Get<EPathologicalFirstPageFacade>();
+
+            DataSet page = pages.FindByPrimaryKey((object)inhosId);
+            DataTable found = page.Tables["E_PATHOLOGICALFIRSTPAGE"];
+            Assert.Single(found.Rows);
+            Assert.Equal(2, Convert.ToInt32(found.Rows[0]["CURRENTINHOSMARK"]));
+
+            // updateEntity saves the self-reported disease table of the same DataSet too: it goes along empty.
+            page.Merge(new EZkzbinfoData());
+            found.Rows[0].Delete();
+            pages.updateEntity(page);
+            Assert.Empty(pages.FindByPrimaryKey(new ArrayList { inhosId, 2 }).Tables["E_PATHOLOGICALFIRSTPAGE"].Rows);
+        }
     }
 }
