@@ -476,5 +476,21 @@ namespace Tests
             pages.updateEntity(page);
             Assert.Empty(pages.FindByPrimaryKey(new ArrayList { inhosId, 2 }).Tables["E_PATHOLOGICALFIRSTPAGE"].Rows);
         }
+
+        [Fact]
+        public void CheckItemMarksOfOneIdAreLoadedByTheKeyListAndDeletedTogether()
+        {
+            string id = "CI" + Key();
+            ECheckItemData items = new ECheckItemData();
+            Row(items, "E_CHECKITEM", "CHECKITEMID", id, "CHECKITEMMARK", "0", "CHECKITEM", "血常规" + id, "CHECKITEMTYPE", "申请单");
+            Row(items, "E_CHECKITEM", "CHECKITEMID", id, "CHECKITEMMARK", "1", "CHECKITEM", "血常规" + id, "CHECKITEMTYPE", "报告单");
+            ECheckItemFacade checkItems = server.Get<ECheckItemFacade>();
+            checkItems.updateEntity(items);
+
+            DataSet loaded = checkItems.FindByPrimaryKey(new ArrayList { id });
+            Assert.Equal(2, loaded.Tables["E_CHECKITEM"].Rows.Count);
+            checkItems.deleteEntity(loaded);
+            Assert.Empty(checkItems.FindByPrimaryKey((object)id).Tables["E_CHECKITEM"].Rows);
+        }
     }
 }
