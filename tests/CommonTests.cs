@@ -492,5 +492,23 @@ namespace Tests
             checkItems.deleteEntity(loaded);
             Assert.Empty(checkItems.FindByPrimaryKey((object)id).Tables["E_CHECKITEM"].Rows);
         }
+
+        [Fact]
+        public void FirstPagesOfAnOperatorDateRangeWithNoDischargeComeWithTheirOwnStayAndSettlementOnly()
+        {
+            string k = "FO" + Key();
+            DateTime day = new DateTime(2001, 3, 14, 10, 0, 0);
+            foreach (string stay in new[] { "A" + k, "B" + k })
+            {
+                ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,@P1)", stay, "病人" + stay);
+                ServerFixture.Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,INHOSTIMES,DIAGNOSEID) VALUES (@P0,1,1,@P0)", stay);
+                ServerFixture.Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,OPERATETYPE) VALUES (@P0,1,1)", stay);
+            }
+            ServerFixture.Put("INSERT INTO E_PATHOLOGICALFIRSTPAGE (INHOSID,CURRENTINHOSMARK,ISPIGEONHOLE,OPERATORDATETIME) VALUES (@P0,1,0,@P1)", "A" + k, day);
+
+            DataTable pages = server.Get<EPathologicalFirstPageFacade>().FindFirstPagePatientInfoByDateTime_Ops(day.Date, day.Date).Tables["E_PATHOLOGICALFIRSTPAGE"];
+            Assert.Single(pages.Rows);
+            Assert.Equal("A" + k, pages.Rows[0]["INHOSID"]);
+        }
     }
 }
