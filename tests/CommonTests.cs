@@ -510,5 +510,27 @@ namespace Tests
             Assert.Single(pages.Rows);
             Assert.Equal("A" + k, pages.Rows[0]["INHOSID"]);
         }
+
+        [Fact]
+        public void ArchivedCaseIsFoundByItsStayIdWithItsShelfAndStayMark()
+        {
+            string k = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "Q" + k, "外科" + k);
+            ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,@P1)", "D" + k, "归档病人" + k);
+            ServerFixture.Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,CURRENTINHOSMARK,INHOSTIMES,DIAGNOSEID,CASEID,INHOSOFFICEID,ENTERHOSDATE,LEAVEHOSDATE) VALUES (@P0,1,1,@P1,@P2,@P3,@P4,@P5)",
+                "PI" + k, "D" + k, "C" + k, "Q" + k, DateTime.Today.AddDays(-5), DateTime.Today);
+            EPathologicalInstorageData shelf = new EPathologicalInstorageData();
+            Row(shelf, "E_PATHOLOGICAL_INSTORAGE", "INHOSID", "PI" + k, "CURRENTINHOSMARK", 1, "CASENUMBER", "C" + k, "ARCHIVES", "A3",
+                "FRAME", "F2", "INSTORAGEOPTIME", DateTime.Now, "INSTORAGEOPID", "0001", "STORAGEMARK", 1);
+            EPathologicalInstorageFacade archive = server.Get<EPathologicalInstorageFacade>();
+            archive.insertEntity(shelf);
+
+            ArrayList repeated;
+            DataTable found = archive.QueryPathologicalInstorageInfoCommon(DateTime.Today, DateTime.Today, 0, 1, 20, "PI" + k, out repeated).Tables["E_PATHOLOGICAL_INSTORAGE"];
+            Assert.Single(found.Rows);
+            Assert.Equal("A3", found.Rows[0]["ARCHIVES"]);
+            Assert.Equal(1, Convert.ToInt32(found.Rows[0]["CURRENTINHOSMARK"]));
+            Assert.Empty(repeated);
+        }
     }
 }
