@@ -532,5 +532,23 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(found.Rows[0]["CURRENTINHOSMARK"]));
             Assert.Empty(repeated);
         }
+
+        [Fact]
+        public void ExecutingOfficeOfAnOrderIsChangedAndStoredInPlaceOfTheOldOne()
+        {
+            string k = Key();
+            MedordOfficeData input = new MedordOfficeData();
+            Row(input, "S_MEDORD_OFFICE", "MEDORDID", "Y" + k, "EXECOFFICEID", "E" + k);
+            MedordOfficeFacade offices = server.Get<MedordOfficeFacade>();
+            offices.insertEntity(input);
+
+            DataSet stored = offices.FindByPrimaryKey(new ArrayList { "Y" + k, "E" + k });
+            Assert.Single(stored.Tables["S_MEDORD_OFFICE"].Rows);
+            stored.Tables["S_MEDORD_OFFICE"].Rows[0]["EXECOFFICEID"] = "F" + k;
+            offices.updateEntity(stored);
+
+            Assert.Empty(offices.FindByPrimaryKey(new ArrayList { "Y" + k, "E" + k }).Tables["S_MEDORD_OFFICE"].Rows);
+            Assert.Single(offices.FindByPrimaryKey(new ArrayList { "Y" + k, "F" + k }).Tables["S_MEDORD_OFFICE"].Rows);
+        }
     }
 }
