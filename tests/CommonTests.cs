@@ -550,5 +550,25 @@ namespace Tests
             Assert.Empty(offices.FindByPrimaryKey(new ArrayList { "Y" + k, "E" + k }).Tables["S_MEDORD_OFFICE"].Rows);
             Assert.Single(offices.FindByPrimaryKey(new ArrayList { "Y" + k, "F" + k }).Tables["S_MEDORD_OFFICE"].Rows);
         }
+
+        [Fact]
+        public void GlassesKeepTheirSpellingAndCustomCodesWhenTheirPriceIsEdited()
+        {
+            string k = Key();
+            GlassesCodexData input = new GlassesCodexData();
+            Row(input, "O_GLASSESCODEX", "ID", "new", "NAME", "镜架" + k, "BRAND", "明月", "SPELLNO", "JJ" + k, "CUSTOMNO", "C" + k, "RETAILPRICE", 100m);
+            GlassesCodexFacade glasses = server.Get<GlassesCodexFacade>();
+            glasses.insertEntity(input);
+            object id = glasses.FindAll().Tables["O_GLASSESCODEX"].Select("NAME='镜架" + k + "'")[0]["ID"];
+
+            DataSet stored = glasses.FindByPrimaryKey(id);
+            stored.Tables["O_GLASSESCODEX"].Rows[0]["RETAILPRICE"] = 120m;
+            glasses.updateEntity(stored);
+
+            DataRow saved = glasses.FindAll().Tables["O_GLASSESCODEX"].Select("ID='" + id + "'")[0];
+            Assert.Equal(120m, Convert.ToDecimal(saved["RETAILPRICE"]));
+            Assert.Equal("JJ" + k, saved["SPELLNO"]);
+            Assert.Equal("C" + k, saved["CUSTOMNO"]);
+        }
     }
 }
