@@ -570,5 +570,74 @@ namespace Tests
             Assert.Equal("JJ" + k, saved["SPELLNO"]);
             Assert.Equal("C" + k, saved["CUSTOMNO"]);
         }
+
+        [Fact]
+        public void TopLevelOfficeWithoutSubOfficesIsRenamedAndReadBack()
+        {
+            string name = "口腔科" + Key();
+            OfficeData input = new OfficeData();
+            Row(input, "T_OFFICE", "OFFICEID", "new", "CODENO", "K" + Key(), "OFFICE", name, "OFFICETYPE", "临床", "DEPARTMENT", name,
+                "PARENTID", 0m, "HASCHILD", 0m);
+            OfficeFacade offices = server.Get<OfficeFacade>();
+            offices.insertEntity(input);
+
+            DataSet found = offices.FindByCustom("OFFICE='" + name + "'");
+            Assert.Single(found.Tables["T_OFFICE"].Rows);
+            string officeId = found.Tables["T_OFFICE"].Rows[0]["OFFICEID"].ToString();
+            found.Tables["T_OFFICE"].Rows[0]["OFFICE"] = name + "门诊";
+            offices.updateEntity(found);
+            Assert.Equal(name + "门诊", offices.FindByPrimaryKey(officeId).Tables["T_OFFICE"].Rows[0]["OFFICE"]);
+        }
+
+        [Fact]
+        public void OperationMovedToAnotherExecutingOfficeIsFoundThereOnly()
+        {
+            string k = Key();
+            OpsOfficeData input = new OpsOfficeData();
+            Row(input, "S_OPS_OFFICE", "OPSID", "S" + k, "EXECOFFICEID", "A" + k);
+            OpsOfficeFacade mappings = server.Get<OpsOfficeFacade>();
+            mappings.insertEntity(input);
+
+            DataSet found = mappings.FindByPrimaryKey(new ArrayList { "S" + k, "A" + k });
+            found.Tables["S_OPS_OFFICE"].Rows[0]["EXECOFFICEID"] = "B" + k;
+            mappings.updateEntity(found);
+            Assert.Empty(mappings.FindByPrimaryKey(new ArrayList { "S" + k, "A" + k }).Tables["S_OPS_OFFICE"].Rows);
+            Assert.Single(mappings.FindByPrimaryKey(new ArrayList { "S" + k, "B" + k }).Tables["S_OPS_OFFICE"].Rows);
+        }
+
+        [Fact]
+        public void AntimicrobialGradeOfADrugIsReadBackByItsDrugAndByAWhereClause()
+        {
+            string drug = "D" + Key();
+            OperleveandautimicrobialData grade = new OperleveandautimicrobialData();
+            grade.Leechdomdetailno = drug;
+            grade.Firstclass = "限制使用";
+            grade.Editpeople = "王药师";
+            grade.Edittime = DateTime.Today;
+            OperleveandautimicrobialFacade grades = server.Get<OperleveandautimicrobialFacade>();
+            grades.Insert(grade);
+
+            Assert.Equal("限制使用", grades.GetByPrimaryKey(drug).Firstclass);
+            EntityList<OperleveandautimicrobialData> listed = grades.Get("LEECHDOMDETAILNO='" + drug + "'");
+            Assert.Single(listed);
+            Assert.Equal("限制使用", listed[0].Firstclass);
+        }
+
+        [Fact]
+        public void HashConfigValueIsChangedAndReadBack()
+        {
+            string id = "H" + Key();
+            SHashconfigData entry = new SHashconfigData();
+            entry.Sid = id;
+            entry.Skey = "K" + id;
+            entry.Svalue = "1";
+            SHashconfigFacade configs = server.Get<SHashconfigFacade>();
+            configs.Insert(entry);
+
+            SHashconfigData stored = configs.Get("SID='" + id + "'")[0];
+            stored.Svalue = "2";
+            Assert.Equal(1, configs.Update(stored));
+            Assert.Equal("2", configs.Get("SID='" + id + "'")[0].Svalue);
+        }
     }
 }
