@@ -639,5 +639,35 @@ namespace Tests
             Assert.Equal(1, configs.Update(stored));
             Assert.Equal("2", configs.Get("SID='" + id + "'")[0].Svalue);
         }
+
+        [Fact]
+        public void SummaryOfficeLinkMovedToAnotherItemIsFoundUnderTheNewItem()
+        {
+            string office = "S" + Key();
+            SummaryOfficeData links = new SummaryOfficeData();
+            Row(links, "D_SUMMARY_OFFICE", "EXECOFFICEID", office, "ITEMID", "I1");
+            SummaryOfficeFacade summaryOffices = server.Get<SummaryOfficeFacade>();
+            summaryOffices.updateEntity(links);
+
+            DataSet found = summaryOffices.FindByPrimaryKey(new ArrayList { office, "I1" });
+            found.Tables["D_SUMMARY_OFFICE"].Rows[0]["ITEMID"] = "I2";
+            summaryOffices.updateEntity(found);
+
+            Assert.Empty(summaryOffices.FindByPrimaryKey(new ArrayList { office, "I1" }).Tables["D_SUMMARY_OFFICE"].Rows);
+            Assert.Single(summaryOffices.FindByPrimaryKey(new ArrayList { office, "I2" }).Tables["D_SUMMARY_OFFICE"].Rows);
+        }
+
+        [Fact]
+        public void OutpatientChargeItemIsListedAmongTheClinicItemsOfItsClass()
+        {
+            string code = "MZ" + Key();
+            ChargeItemData input = new ChargeItemData();
+            Row(input, "D_SUMMARY_INFO", "ITEMID", "new", "CODENO", code, "CHARGEITEM", "换药" + code, "SUMMARY", "治疗费", "UNIT", "次", "UNITPRICE", 8m, "TYPE", 0, "STOPFLAG", 0);
+            server.Get<ChargeItemFacade>().insertEntity(input);
+
+            DataTable clinic = server.Get<SummaryInfoFacade>().Get_ClinicSummaryInfoByClass("治疗", code).Tables[0];
+            Assert.Single(clinic.Rows);
+            Assert.Equal("换药" + code, clinic.Rows[0]["CHARGEITEM"]);
+        }
     }
 }
