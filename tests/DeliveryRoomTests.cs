@@ -70,5 +70,26 @@ namespace Tests
             Assert.Equal("是", babies.Get("BABYID='Y" + birthId + "'")[0].ISWARM);
             Assert.Equal("是", babies.GetAll().Find(b => b.Babyid == "Y" + birthId).ISWARM);
         }
+
+        [Fact]
+        public void AntepartumCheckInWhoseAdmissionIsNotRecordedIsListedAndFound()
+        {
+            string inHosId = DateTime.Now.Ticks.ToString().Substring(8);
+            DRAntepartumcheckinData checkIn = new DRAntepartumcheckinData();
+            checkIn.Inhosid = inHosId;
+            checkIn.Currentinhosmark = 1;
+            checkIn.Gestationperiod = DateTime.Today.AddDays(-70);
+            checkIn.Invalidorigin = "产房";
+            checkIn.Recorder = "张护士";
+            checkIn.Recordingtime = DateTime.Now;
+            DRAntepartumcheckinFacade checkIns = server.Get<DRAntepartumcheckinFacade>();
+            Assert.Equal(1, checkIns.Insert(checkIn));
+
+            string message;
+            var listed = checkIns.GetAntepartumInfo(inHosId, "", "", out message, null);
+            Assert.Single(listed);
+            Assert.Equal("张护士", listed[0].Recorder);
+            Assert.Equal("张护士", checkIns.GetAntepartumInfo(inHosId, null).Recorder);
+        }
     }
 }
