@@ -437,34 +437,21 @@ namespace BusinessRules.His.Storeroom
 
                     SqlSplice r = string.Empty.AsRowFilter();
 
-                    // On Oracle each null field becomes "is null". On other databases each null
-                    // field becomes "IS NULL" as well, so null rows still join their group.
-                    if (da.DatabaseType == DatabaseType.Oracle)
-                    {
-                        // Each single quote is doubled so that a name such as O'Brien stays a
-                        // valid string literal inside the filter expression.
-                        string leechdomname1 = drFrom["LEECHDOMNAME"] == System.DBNull.Value ? " is null" : " = '" + drFrom["LEECHDOMNAME"].ToString().Replace("'", "''") + "'";
-                        string unit1 = drFrom["UNIT"] == System.DBNull.Value ? " is null" : " = '" + drFrom["UNIT"].ToString().Replace("'", "''") + "'";
-                        string specs1 = drFrom["SPECS"] == System.DBNull.Value ? " is null" : " = '" + drFrom["SPECS"].ToString().Replace("'", "''") + "'";
-                        string pack1 = drFrom["PACK"] == System.DBNull.Value ? " is null" : " = '" + drFrom["PACK"].ToString().Replace("'", "''") + "'";
-                        string productarea1 = drFrom["PRODUCTAREA"] == System.DBNull.Value ? " is null" : " = '" + drFrom["PRODUCTAREA"].ToString().Replace("'", "''") + "'";
+                    // Each null field becomes "is null", so null rows still join their group.
+                    // Each single quote is doubled so that a name such as O'Brien stays a valid
+                    // string literal inside the filter expression.
+                    string leechdomname1 = drFrom["LEECHDOMNAME"] == System.DBNull.Value ? " is null" : " = '" + drFrom["LEECHDOMNAME"].ToString().Replace("'", "''") + "'";
+                    string unit1 = drFrom["UNIT"] == System.DBNull.Value ? " is null" : " = '" + drFrom["UNIT"].ToString().Replace("'", "''") + "'";
+                    string specs1 = drFrom["SPECS"] == System.DBNull.Value ? " is null" : " = '" + drFrom["SPECS"].ToString().Replace("'", "''") + "'";
+                    string pack1 = drFrom["PACK"] == System.DBNull.Value ? " is null" : " = '" + drFrom["PACK"].ToString().Replace("'", "''") + "'";
+                    string productarea1 = drFrom["PRODUCTAREA"] == System.DBNull.Value ? " is null" : " = '" + drFrom["PRODUCTAREA"].ToString().Replace("'", "''") + "'";
 
-                        r += "LEECHDOMNAME" + leechdomname1 +
-                             " AND UNIT" + unit1 +
-                             " AND SPECS" + specs1 +
-                             " AND PACK" + pack1 +
-                             " AND PRODUCTAREA" + productarea1 +
-                             " AND CHANGERATIO" + strChangeRatio;
-                    }
-                    else
-                    {
-                        r += "LEECHDOMNAME" + (drFrom["LEECHDOMNAME"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["LEECHDOMNAME"].ToString().Replace("'", "''") + "'") +
-                        " AND UNIT" + (drFrom["UNIT"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["UNIT"].ToString().Replace("'", "''") + "'") +
-                        " AND SPECS" + (drFrom["SPECS"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["SPECS"].ToString().Replace("'", "''") + "'") +
-                        " AND PACK" + (drFrom["PACK"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["PACK"].ToString().Replace("'", "''") + "'") +
-                        " AND PRODUCTAREA" + (drFrom["PRODUCTAREA"] == System.DBNull.Value ? " IS NULL" : "='" + drFrom["PRODUCTAREA"].ToString().Replace("'", "''") + "'") +
-                        " AND CHANGERATIO" + strChangeRatio;
-                    }
+                    r += "LEECHDOMNAME" + leechdomname1 +
+                         " AND UNIT" + unit1 +
+                         " AND SPECS" + specs1 +
+                         " AND PACK" + pack1 +
+                         " AND PRODUCTAREA" + productarea1 +
+                         " AND CHANGERATIO" + strChangeRatio;
 
                     // If the group already exists in NewDataSet, this row was merged earlier. The
                     // continue in the else branch then skips the row, so every group is summed
