@@ -1019,25 +1019,21 @@ namespace BusinessRules.His.Register
                     {
                         foreach (DataRow patientIsNotNullRow in patientIsNotNull.Tables[0].Rows)
                         {
+                            // strDiagnoseID always holds the DIAGNOSEID of the current
+                            // patientIsNotNullRow, so the phone below is read and written under it.
+                            strDiagnoseID = patientIsNotNullRow["DIAGNOSEID"].ToString();
                             idCardBespeakRec = m_CardAuthorizationDAO.GetCardInfo(patientIsNotNullRow["DIAGNOSEID"].ToString(), 0);
                             if (idCardBespeakRec.Tables[0].Rows.Count > 0)
                             {
                                 //电话为空时补上预约时登记的电话
                                 patientTelephone = null;
                                 m_TelephoneDAO = new PatientInfoDAO(data);
-                                // The phone is read and written under the DIAGNOSEID of the
-                                // current patientIsNotNullRow, which also becomes strDiagnoseID.
-                                strDiagnoseID = patientIsNotNullRow["DIAGNOSEID"].ToString();
                                 patientTelephone = m_TelephoneDAO.FindPatientInfoByDiagnoseid(strDiagnoseID);
                                 if ("" == patientTelephone.Tables[0].Rows[0]["TELEPHONE"].ToString())
                                 {
                                     m_TelephoneDAO.UpdateTelephoneByDiagnoseID(strDiagnoseID, pInfoRow["TELEPHONE"].ToString());
                                 }
                                 break;
-                            }
-                            else
-                            {
-                                strDiagnoseID = patientIsNotNullRow["DIAGNOSEID"].ToString();
                             }
                         }
                     }
