@@ -123,8 +123,8 @@ namespace BusinessRules.His.ReportDesign
                  
                 }
 
-                // The else branch zeroes the refund columns for every non-matching row, and break
-                // on a match keeps those values; an empty tb2 leaves them 0.
+                // The first matching row fills the refund columns and break keeps its values; with
+                // no match (or an empty tb2) they keep 0.
                 for (int j = 0; j < tb2.Tables[0].Rows.Count; j++)
                 {
                     if (tb.Tables[0].Rows[i]["registerclass"].ToString() == tb2.Tables[0].Rows[j]["registerclass"].ToString() && tb.Tables[0].Rows[i]["registerofficeid"].ToString() == tb2.Tables[0].Rows[j]["registerofficeid"].ToString())
@@ -138,18 +138,6 @@ namespace BusinessRules.His.ReportDesign
                         dr["BackCheckFee"] = tb2.Tables[0].Rows[j]["BackCheckFee"];
 
                         break;
-                    }
-                    else
-                    {
-                      
-                        dr["BackRegisterFee"] = 0;
-
-                        dr["BackExamineMoney"] = 0;
-
-                        dr["BackCaseCost"] = 0;
-
-                        dr["BackCheckFee"] = 0;
-
                     }
 
 
