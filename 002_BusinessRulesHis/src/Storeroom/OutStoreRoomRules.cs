@@ -1799,7 +1799,6 @@ namespace BusinessRules.His.Storeroom
 
                                     //把增发数量消化了,就结束吧
                                     row.BeginEdit();
-                                    row["AMOUNT"] = Convert.ToInt32(row["AMOUNT"]);
                                     row["MONEY"] = Convert.ToInt32(row["AMOUNT"]) * Convert.ToDecimal(row["RETAILPRICE"]);
                                     row.EndEdit();
                                 }
