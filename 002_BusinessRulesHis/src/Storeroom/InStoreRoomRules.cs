@@ -95,8 +95,7 @@ namespace BusinessRules.His.Storeroom
                                DataTable dt = leechdomData.Tables[0].GetChanges();
                                string strOk = "LEECHDOMDETAILNO='" + LeechdomNo +
                                              (Convert.ToInt32(LeechdomDetailAmount) - 1).ToString().PadLeft(2, '0') + "'";
-                               drs = leechdomData.Tables[0].GetChanges().Select("LEECHDOMDETAILNO='" + LeechdomNo +
-                                             (Convert.ToInt32(LeechdomDetailAmount) - 1).ToString().PadLeft(2, '0') + "'");
+                               drs = dt.Select(strOk);
 
                                if (drs == null || drs.Length <= 0)
                                {
