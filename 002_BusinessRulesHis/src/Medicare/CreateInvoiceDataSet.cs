@@ -596,12 +596,13 @@ namespace BusinessRules.His.Medicare
                 dritem1["剩余封顶线"] = Convert.ToDecimal(dritem1["封顶线"]) - jijin - Convert.ToDecimal(dritem1["报销金额"]);
                 dritem1["超封顶线"] = jijin - Convert.ToDecimal(dritem1["封顶线"]) + Convert.ToDecimal(dritem1["报销金额"]);
                 //医保进入计算的医疗金额
-                if (medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
+                DataTable matchTable = medicalMatch.SelectEntity(PERSONTYPE).Tables[0];
+                if (matchTable.Rows.Count > 0 && matchTable.Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
                 {
                     dritem1["进入报销的医疗金额"] = ihincomerule.NHcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
 
                 }
-                else if (medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && medicalMatch.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
+                else if (matchTable.Rows.Count > 0 && matchTable.Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
                 {
                     dritem1["进入报销的医疗金额"] = ihincomerule.CYcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
                 }

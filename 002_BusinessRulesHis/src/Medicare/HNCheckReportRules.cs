@@ -758,11 +758,12 @@ namespace BusinessRules.His.Medicare
 
 
                 //计算进入报销的医疗金额
-                if (oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
+                DataTable matchTable = oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0];
+                if (matchTable.Rows.Count > 0 && matchTable.Rows[0]["REIMBURSECOUNID"].ToString() == "公式3")
                 {
                     drBuildInvoice["进入报销的医疗金额"] = oHNCheckReportDAO.NHcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
                 }
-                else if (oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows.Count > 0 && oMedcarematchDao.SelectEntity(PERSONTYPE).Tables[0].Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
+                else if (matchTable.Rows.Count > 0 && matchTable.Rows[0]["REIMBURSECOUNID"].ToString() == "公式4")
                 {
                     drBuildInvoice["进入报销的医疗金额"] = oHNCheckReportDAO.CYcomparemetod(inhosID, PERSONTYPE, INHOSTIMES);
                 }
