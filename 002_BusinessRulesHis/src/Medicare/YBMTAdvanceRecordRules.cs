@@ -60,39 +60,7 @@ namespace BusinessRules.His.Medicare
         /// <param name="entity">YBMTAdvanceRecordData ¹êÅé</param>
         public int Insert(YBMTAdvanceRecordData entity)
         {
-            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
-            data.Open();
-
-            SingleTransaction trans = new SingleTransaction(data);
-            trans.Begin();
-            try
-            {
-                YBMTAdvanceRecordDAO dao = new YBMTAdvanceRecordDAO(data);
-
-                int r = dao.Insert(entity);
-
-                entity.AcceptChange();
-                //eƒ­»èž€¤yuç elƒ®þvƒ­YT“Â¯ôÉ»
-                //ÖŽfÅÆµ¼ÅÆ
-                YBMTApplyDAO ybmtapplydao = new YBMTApplyDAO(data);
-                YBMTApplyData ybmtapplydr = ybmtapplydao.GetByPrimaryKey(entity.Mtapplyno);
-                if (ybmtapplydr.AdvanceMoney == null)
-                    ybmtapplydr.AdvanceMoney = 0;
-                ybmtapplydr.AdvanceMoney = ybmtapplydr.AdvanceMoney + entity.Money;
-                ybmtapplydao.Update(ybmtapplydr);
-
-                trans.Commit();
-                return r;
-            }
-            catch (Exception ex)
-            {
-                trans.Rollback();
-                throw new LogonException(ex.Message, ex);
-            }
-            finally
-            {
-                data.Close();
-            }
+            return Insert(entity, null);
         }
 
         /// <summary>
@@ -110,6 +78,8 @@ namespace BusinessRules.His.Medicare
                 {
                     int r = dao.Insert(entity);
                     entity.AcceptChange();
+                    //eƒ­»èž€¤yuç elƒ®þvƒ­YT“Â¯ôÉ»
+                    //ÖŽfÅÆµ¼ÅÆ
                     YBMTApplyDAO ybmtapplydao = new YBMTApplyDAO(data);
                     YBMTApplyData ybmtapplydr = ybmtapplydao.GetByPrimaryKey(entity.Mtapplyno);
                     if (ybmtapplydr.AdvanceMoney == null)
