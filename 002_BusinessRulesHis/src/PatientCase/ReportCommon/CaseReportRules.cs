@@ -16,11 +16,6 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 	public class CaseReportRules
 	{
 		
-		/// <summary>
-		/// Holds the reflection class name for the current call. ReportDataSet, SavaReportData and
-		/// ReportCompute clear it first, so each call looks up the report name it was given.
-		/// </summary>
-		private string className = null;
 		///<summary>
 		///构造函数
 		///</summary>		
@@ -43,7 +38,7 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 			try
 			{
 				// Each call queries the report table for the reportName passed now.
-				className = null;
+				string className = null;
 				if(className == null || className == string.Empty)
 				{
 					SelfDescriptionTableDAO tableDAO = new SelfDescriptionTableDAO(da);
@@ -96,8 +91,8 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 
 			try
 			{
-				// Shares the field with the other methods, cleared so this report name is looked up.
-				className = null;
+				// Each call queries the report table for this report name.
+				string className = null;
 				if(className == null || className == string.Empty)
 				{
 					SelfDescriptionTableDAO tableDAO = new SelfDescriptionTableDAO(da);
@@ -137,7 +132,7 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 			da.Open();
 			try
 			{
-				className = null;
+				string className = null;
 				if(className == null || className == string.Empty)
 				{
 					SelfDescriptionTableDAO tableDAO = new SelfDescriptionTableDAO(da);
