@@ -2215,7 +2215,6 @@ namespace BusinessRules.His.PatientCase.ReportObjects
             //门诊医务人员已检查人次数 = 门诊医务人员已检查人次总计 / 门诊医师工作日天数
             float CLINICPERSONTIMETOTALR = 0;
             float emergencies_doctordaysCount = 0;
-            float clinicWaitHosCount = 0;
             int dataMark = 1;
 
             DataRow dr_Office = null;
