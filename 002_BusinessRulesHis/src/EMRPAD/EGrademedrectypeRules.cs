@@ -483,8 +483,10 @@ namespace BusinessRules.His.EMRPAD
                         dao.Insert(temp);
                     }
                 }
-                else if ((list.Count != 0) && (goalList.Count != 0))
+                else if (goalList.Count != 0)
                 {
+                    // This branch also covers an empty list: no stored row is in it, so every
+                    // stored row is deleted and nothing is inserted.
                     EGrademedrectypeDAO dao = new EGrademedrectypeDAO(data);
                     foreach (EGrademedrectypeData goalTemp in goalList)
                     {
@@ -504,14 +506,6 @@ namespace BusinessRules.His.EMRPAD
                         {
                             dao.Insert(temp);
                         }
-                    }
-                }
-                else if ((list.Count == 0) && (goalList.Count != 0))
-                {
-                    EGrademedrectypeDAO dao = new EGrademedrectypeDAO(data);
-                    foreach (EGrademedrectypeData goalTemp in goalList)
-                    {
-                        dao.Delete(goalTemp.Gradeid, goalTemp.Medrecid);
                     }
                 }
                 // All deletes and inserts commit together, and any failure rolls all of them back.
