@@ -27,7 +27,6 @@ namespace BusinessRules.His.Common
             // permission DAO after the loop.
             EntityData.His.Common.OperDataPrivData operDataPriv = null;
             EntityData.His.Common.RoleDataPrivData roleDataPriv;
-            ArrayList operDataPrivList = new ArrayList();
 
 
             // Every DAO below shares this one connection, so all writes go through the single
@@ -67,13 +66,11 @@ namespace BusinessRules.His.Common
                         }
                         //操作员权限表中生成数据
                         roleDataPriv = (EntityData.His.Common.RoleDataPrivData)roleDataPrivDao.FindARoleDataPriv(dr["ROLEID"].ToString());
-                        // Loads the permission rows already stored under the new id. The role's
-                        // rows are appended to this set, so it must exist before the copy loop.
-                        if (operDataPriv != null)
-                        {
-                            operDataPrivList.Add(operDataPriv);
-                        }
-                        operDataPriv = (EntityData.His.Common.OperDataPrivData)operDataPrivDao.FindAOperDataPriv(newRoleId);
+                        // Loads the permission rows already stored under the first new id, once.
+                        // The role's rows of every added operator are appended to this one set, so
+                        // it must exist before the copy loop.
+                        if (operDataPriv == null)
+                            operDataPriv = (EntityData.His.Common.OperDataPrivData)operDataPrivDao.FindAOperDataPriv(newRoleId);
                         // Copies each privilege and value of the operator's role, so a new
                         // operator starts with exactly the role's data permissions.
                         foreach (DataRow curRow in roleDataPriv.Tables[0].Rows)
@@ -91,12 +88,8 @@ namespace BusinessRules.His.Common
                 // Operator rows are written before permissions and office links. This order keeps
                 // the new OPERATORID in place before rows that point to it.
                 OperatorDao.updateEntity(entityData);
-                // Permission sets built for earlier added operators are saved first; operDataPriv
-                // holds the permissions of the last added operator.
-                foreach (EntityData.His.Common.OperDataPrivData earlierPriv in operDataPrivList)
-                {
-                    operDataPrivDao.updateEntity(earlierPriv);
-                }
+                // operDataPriv holds the new permissions of every added operator, in the order
+                // the operators were added; only those added rows are written.
                 operDataPrivDao.updateEntity(operDataPriv);
                 // The office link table is copied into its own DataSet, so its DAO gets a set
                 // whose first table is T_OFFICEATTACH.
