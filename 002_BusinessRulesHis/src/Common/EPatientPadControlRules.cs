@@ -363,25 +363,36 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            EntityData.His.Common.EPatientPadControlData padControlDataSet = new EntityData.His.Common.EPatientPadControlData();
             try
             {
-            EntityDAO.His.Common.EPadControlTypeDAO padTypeDAO = new EntityDAO.His.Common.EPadControlTypeDAO(dataAccess);
-            DataSet padControlTypeSet = padTypeDAO.FindAll();
-            // With no control types at all, nothing is deleted or inserted, and the connection is
-            // closed before returning.
-            if (padControlTypeSet.Tables["E_PADCONTROLTYPE"].Rows.Count == 0)
+                // The overload does all the work on this connection; the connection is closed on
+                // every path, the early return and errors included. No transaction is begun here.
+                InitInhosCtrl(dataAccess, inhosid);
+            }
+            finally
             {
                 dataAccess.Close();
-                return;
             }
-            EntityDAO.His.Inpatient.InHosRecordDAO inphosDAO = new EntityDAO.His.Inpatient.InHosRecordDAO(dataAccess);
+        }
+        /// <summary>
+        /// This overload runs on the caller's open connection and never opens or closes it. Any
+        /// transaction belongs to the caller, which lets admission and init commit together.
+        /// </summary>
+        public void InitInhosCtrl(IDataAccess data, string inhosid)
+        {
+            EntityDAO.His.Common.EPadControlTypeDAO padTypeDAO = new EntityDAO.His.Common.EPadControlTypeDAO(data);
+            DataSet padControlTypeSet = padTypeDAO.FindAll();
+            // With no control types at all, nothing is deleted or inserted.
+            if (padControlTypeSet.Tables["E_PADCONTROLTYPE"].Rows.Count == 0)
+                return;
+            EntityDAO.His.Inpatient.InHosRecordDAO inphosDAO = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
             DataSet recordSet = inphosDAO.FindInHosInfoByInHosID(inhosid);
-            // Rows[0] is assumed present, so an unknown inhosid throws here. The connection is
-            // closed and the error is rethrown as it is, not wrapped in the "插入病历监控数据失败" message.
+            // Rows[0] is assumed present, so an unknown inhosid throws here, as it is, not wrapped
+            // in the "插入病历监控数据失败" message.
             int inHosTimes = Convert.ToInt32(recordSet.Tables[0].Rows[0]["INHOSTIMES"]);
             DateTime enterOfficeDate = Convert.ToDateTime(recordSet.Tables[0].Rows[0]["ENTEROFFICEDATE"]);
             string chargeDoctorID = recordSet.Tables[0].Rows[0]["CHARGEDOCTORID"].ToString();
+            EntityData.His.Common.EPatientPadControlData padControlDataSet = new EntityData.His.Common.EPatientPadControlData();
             DataRow dr;
             foreach (DataRow contrlType in padControlTypeSet.Tables[0].Rows)
             {
@@ -417,19 +428,13 @@ namespace BusinessRules.His.Common
                     padControlDataSet.Tables[0].Rows.Add(dr);
                 }
             }
-            }
-            catch
-            {
-                dataAccess.Close();
-                throw;
-            }
 
             try
             {
-                EntityDAO.His.Common.EPatientPadControlDAO padControlDao = new EntityDAO.His.Common.EPatientPadControlDAO(dataAccess);
+                EntityDAO.His.Common.EPatientPadControlDAO padControlDao = new EntityDAO.His.Common.EPatientPadControlDAO(data);
                 // The delete runs before the insert with the same rows, so re-running init for a
                 // stay replaces its items instead of adding duplicates, as far as the DAO matches
-                // on the row keys. No transaction is begun here.
+                // on the row keys.
                 padControlDao.deleteEntity(padControlDataSet);
                 padControlDao.insertEntity(padControlDataSet);
             }
@@ -437,69 +442,6 @@ namespace BusinessRules.His.Common
             {
                 // Only the message text of the inner exception is kept. The original stack and the
                 // inner exception are not attached.
-                throw new Exception("插入病历监控数据失败！" + ex.Message);
-            }
-            finally
-            {
-                dataAccess.Close();
-            }
-
-        }
-        /// <summary>
-        /// This overload runs on the caller's open connection and never opens or closes it. Any
-        /// transaction belongs to the caller, which lets admission and init commit together.
-        /// </summary>
-        public void InitInhosCtrl(IDataAccess data, string inhosid)
-        {
-            EntityDAO.His.Common.EPadControlTypeDAO padTypeDAO = new EntityDAO.His.Common.EPadControlTypeDAO(data);
-            DataSet padControlTypeSet = padTypeDAO.FindAll();
-            if (padControlTypeSet.Tables["E_PADCONTROLTYPE"].Rows.Count == 0)
-                return;
-            EntityDAO.His.Inpatient.InHosRecordDAO inphosDAO = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
-            DataSet recordSet = inphosDAO.FindInHosInfoByInHosID(inhosid);
-            int inHosTimes = Convert.ToInt32(recordSet.Tables[0].Rows[0]["INHOSTIMES"]);
-            DateTime enterOfficeDate = Convert.ToDateTime(recordSet.Tables[0].Rows[0]["ENTEROFFICEDATE"]);
-            string chargeDoctorID = recordSet.Tables[0].Rows[0]["CHARGEDOCTORID"].ToString();
-            EntityData.His.Common.EPatientPadControlData padControlDataSet = new EntityData.His.Common.EPatientPadControlData();
-            DataRow dr;
-            foreach (DataRow contrlType in padControlTypeSet.Tables[0].Rows)
-            {
-                if (contrlType["PADCONTROLTYPE"].ToString() != "入院后")//now only consider in Hos
-                {
-
-                }
-                else
-                {
-                    dr = padControlDataSet.Tables[0].NewRow();
-                    dr["INHOSID"] = inhosid;
-                    dr["CURRENTINHOSMARK"] = inHosTimes;
-                    dr["PADNAMEID"] = contrlType["PADNAMEID"];
-                    dr["PADNAME"] = contrlType["PADCONTROLOBJECT"];
-                    dr["STARTTIME"] = enterOfficeDate;
-                    if (contrlType["PADCONTROLUNIT"].ToString() == "小时")
-                    {
-                        dr["ENDTIME"] = enterOfficeDate.AddHours(Convert.ToDouble(contrlType["PADCONTROLTIME"]));
-                    }
-                    else if (contrlType["PADCONTROLUNIT"].ToString() == "天")
-                    {
-                        dr["ENDTIME"] = Convert.ToDateTime(dr["STARTTIME"]).AddDays(Convert.ToDouble(contrlType["PADCONTROLTIME"]));
-                    }
-                    dr["HINT"] = "请按时执行";
-                    dr["ISCOMPLETE"] = 0;
-                    dr["CONTROLDOCTORID"] = chargeDoctorID;
-                    dr["ISCONTROL"] = 1;
-                    padControlDataSet.Tables[0].Rows.Add(dr);
-                }
-            }
-
-            try
-            {
-                EntityDAO.His.Common.EPatientPadControlDAO padControlDao = new EntityDAO.His.Common.EPatientPadControlDAO(data);
-                padControlDao.deleteEntity(padControlDataSet);
-                padControlDao.insertEntity(padControlDataSet);
-            }
-            catch (Exception ex)
-            {
                 throw new Exception("插入病历监控数据失败！" + ex.Message);
             }
 
