@@ -615,7 +615,7 @@ namespace BusinessRules.His.Clinic
             // pieceBegin is passed by ref to every number draw in this call.
             int pieceBegin = 0;
 
-            DataSet invoice = new DataSet();
+            DataSet invoice;
             DataSet invoiceData = null;
 
             // The reprint time is the server clock, used for both the lock check and the audit

@@ -241,7 +241,6 @@ namespace BusinessRules.His.Clinic
             }
             // Third pass: lab-fee groups that are still unplaced are merged into each other, up to
             // N groups per host, the host included.
-            orderOfficeID = 0;
             //扩展化验项目
             foreach (DataRow drm in detailAccountData.Tables[0].Select("SUMMARY = '化验费' AND PITCHON = false and CANCELMARK = 0", "ITEMID"))
             {
@@ -270,8 +269,6 @@ namespace BusinessRules.His.Clinic
                             }
                         }
                     }
-                    // Reset after each host so the next host starts with a full set of N slots.
-                    orderOfficeID = 0;
                 }
             }
             // PITCHON is only a working mark for this method. It is cleared so the returned rows

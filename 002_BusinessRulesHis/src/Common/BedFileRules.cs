@@ -216,7 +216,6 @@ namespace BusinessRules.His.Common
                 string strTemp, str;
                 bool flag;
                 DataRow insRow;
-                int index;
                 foreach (DataRow itemData in entityData.Tables[0].Rows)
                 {
                     if (itemData.RowState == DataRowState.Modified)
@@ -264,8 +263,7 @@ namespace BusinessRules.His.Common
                             // A stored item is kept when its ID equals, as an integer, one of the
                             // entries of the ROLLITEMID list. Rows added in the
                             // loop above always pass it.
-                            index = ContainsItemID(itemData["ROLLITEMID"].ToString(), updRow["CHARGEITEMID"]) ? 0 : -1;
-                            if (index == -1)
+                            if (!ContainsItemID(itemData["ROLLITEMID"].ToString(), updRow["CHARGEITEMID"]))
                             {
                                 // Deleting a row added in this call removes it from the table
                                 // outright. A row read from the database is only marked, and its

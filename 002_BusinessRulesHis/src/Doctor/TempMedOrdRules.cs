@@ -1252,11 +1252,9 @@ namespace BusinessRules.His.Doctor
                 TempMedOrdExecDAO execdao = new TempMedOrdExecDAO(data);
                 InHosLeechdomRecordDAO inHosLeechdomRecordDAO = new InHosLeechdomRecordDAO(data);
                 InHosChargeDetailDAO iChargeDetailDAO = new InHosChargeDetailDAO(data);
-                DataSet nonexecds = null;
                 ArrayList execSets = new ArrayList();
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    nonexecds = new DataSet();
                     DataSet ds1 = new DataSet();
                     DataSet ds2 = new DataSet();
                     string inHosNo = dr["INHOSID"].ToString();
@@ -1265,7 +1263,7 @@ namespace BusinessRules.His.Doctor
                     int childNo = Convert.ToInt32(dr["CHILDNO"]);
                     // Execution records of the whole group are checked. One record that is charged
                     // (1) or confirmed as charged (3) blocks voiding of the whole call.
-                    nonexecds = execdao.FindExecInfoForInvalid(inHosNo, inhosMark, parentNo);
+                    DataSet nonexecds = execdao.FindExecInfoForInvalid(inHosNo, inhosMark, parentNo);
                     foreach (DataRow row in nonexecds.Tables[0].Rows)
                     {
                         if (row["ISCHARGE"].ToString() == "1")
