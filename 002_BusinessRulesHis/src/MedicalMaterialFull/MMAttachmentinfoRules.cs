@@ -207,32 +207,19 @@ namespace BusinessRules.His.MedicalMaterialFull
                 {
                     var key = entity.Attachmentid;
                     var old = dao.GetByPrimaryKey(key);
-                    if (old != null)
+                    switch (entity.EditState)
                     {
-                        switch (entity.EditState)
-                        {
-                            case EntityState.Modified:
-                                dao.Update(entity);
-                                break;
-                            case EntityState.Deleted:
-                                dao.Delete(entity.Attachmentid);
-                                break;
-                        }
-                    }
-                    else
-                    {
-                        switch (entity.EditState)
-                        {
-                            case EntityState.Modified:
-                                dao.Update(entity);
-                                break;
-                            case EntityState.Added:
+                        case EntityState.Modified:
+                            dao.Update(entity);
+                            break;
+                        case EntityState.Added:
+                            // A record already stored under this key is not inserted again.
+                            if (old == null)
                                 dao.Insert(entity);
-                                break;
-                            case EntityState.Deleted:
-                                dao.Delete(entity.Attachmentid);
-                                break;
-                        }
+                            break;
+                        case EntityState.Deleted:
+                            dao.Delete(entity.Attachmentid);
+                            break;
                     }
                 }
                 if (list.DeleteList != null)
