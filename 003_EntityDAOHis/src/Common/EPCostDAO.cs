@@ -228,11 +228,8 @@ namespace EntityDAO.His.Common
                 //保存病案首页费用信息
                 foreach (DataRow dataRow in entityData.GetChanges().Tables["E_PATHOLOGICALFIRSTPAGE"].Rows)
                 {
-                    // IsHasCost reads the key from Rows[0], so it is given a copy of the schema
-                    // that holds only dataRow. Each row takes its own branch, chosen by its key.
-                    DataSet rowSet = dataRow.Table.DataSet.Clone();
-                    rowSet.Tables["E_PATHOLOGICALFIRSTPAGE"].ImportRow(dataRow);
-                    if (IsHasCost(rowSet))
+                    // Each row takes its own branch, chosen by its own key.
+                    if (IsHasCost(dataRow))
                     {
                             sqlStruct.SqlString = "UPDATE " + _tableName + " SET " + " MONEY1=@MONEY1,MONEY2=@MONEY2,MONEY3=@MONEY3,MONEY4=@MONEY4,MONEY5=@MONEY5,MONEY6=@MONEY6,MONEY7=@MONEY7,MONEY8=@MONEY8,MONEY9=@MONEY9,MONEY9_1=@MONEY9_1,MONEY10_1=@MONEY10_1,MONEY10_2=@MONEY10_2,MONEY11=@MONEY11,MONEY12=@MONEY12,MONEY13=@MONEY13,MONEY13_1=@MONEY13_1,MONEY14=@MONEY14,MONEY15=@MONEY15,MONEY16=@MONEY16,MONEY17=@MONEY17,MONEY18=@MONEY18,MONEY19=@MONEY19,MONEY20=@MONEY20,MONEY21=@MONEY21,MONEY22=@MONEY22,MONEY23=@MONEY23,MONEY24=@MONEY24 "
                                               + " WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
@@ -364,19 +361,19 @@ namespace EntityDAO.His.Common
         }
         /// <summary>
         /// Returns true when E_P_COST already holds at least one row for the INHOSID and
-        /// CURRENTINHOSMARK of the first row of E_PATHOLOGICALFIRSTPAGE.
+        /// CURRENTINHOSMARK of the given E_PATHOLOGICALFIRSTPAGE row.
         /// </summary>
-        private Boolean IsHasCost(DataSet entityData)
+        private Boolean IsHasCost(DataRow dataRow)
         {
             try
             {
                 string sqlText;
                 DataSet ds = new DataSet();
 
-                // An empty table has no row 0, so this throws and the failure is reported as a
-                // LogonException.
-                string inhosid = entityData.Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0]["INHOSID"].ToString();
-                int currinhosmark = Convert.ToInt32(entityData.Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0]["CURRENTINHOSMARK"]);
+                // A deleted row's values cannot be read, so this throws and the failure is
+                // reported as a LogonException.
+                string inhosid = dataRow["INHOSID"].ToString();
+                int currinhosmark = Convert.ToInt32(dataRow["CURRENTINHOSMARK"]);
                 sqlText = "SELECT  count(*) FROM " + _tableName + " WHERE INHOSID = @INHOSID AND CURRENTINHOSMARK = @CURRENTINHOSMARK";
                 Sylatro.Data.QueryParameterCollection queryParam = new Sylatro.Data.QueryParameterCollection(2);
                 queryParam.Add("@INHOSID", inhosid);

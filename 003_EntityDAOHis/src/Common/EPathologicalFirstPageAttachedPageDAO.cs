@@ -923,11 +923,8 @@ namespace EntityDAO.His.Common
                 foreach (DataRow dr in entityData.GetChanges().Tables["E_PATHOLOGICALFIRSTPAGE"].Rows)
                 {
 
-                    // IsHasAttachedPage reads the key from Rows[0], so it is given a copy of the
-                    // schema that holds only dr. Each row takes its own branch, chosen by its key.
-                    DataSet rowSet = dr.Table.DataSet.Clone();
-                    rowSet.Tables["E_PATHOLOGICALFIRSTPAGE"].ImportRow(dr);
-                    if (this.IsHasAttachedPage(rowSet))
+                    // Each row takes its own branch, chosen by its own key.
+                    if (this.IsHasAttachedPage(dr))
                     {
                         // Same key-preserving full-column update as the Modified case in
                         // updateEntity.
@@ -1480,11 +1477,10 @@ namespace EntityDAO.His.Common
         }
 
         /// <summary>
-        /// Returns true when at least one E_P_ATTACHEDPAGE row exists for the key in Rows[0] of
-        /// "E_PATHOLOGICALFIRSTPAGE". Only the first row is checked, so updateEntity1 passes a copy
-        /// holding just the row it is saving.
+        /// Returns true when at least one E_P_ATTACHEDPAGE row exists for the key of the given
+        /// "E_PATHOLOGICALFIRSTPAGE" row.
         /// </summary>
-        private bool IsHasAttachedPage(DataSet entityData)
+        private bool IsHasAttachedPage(DataRow dr)
         {
             try
             {
@@ -1492,10 +1488,10 @@ namespace EntityDAO.His.Common
                 // Never used; the count comes back through ExecuteScalar instead.
                 DataSet resultDataSet = new DataSet();
                 // A DBNull INHOSID becomes an empty string and is matched literally.
-                string strInHosID = entityData.Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0]["INHOSID"].ToString();//住院ID
+                string strInHosID = dr["INHOSID"].ToString();//住院ID
                 // Throws on DBNull or non-numeric values. The catch rewraps that as a
                 // LogonException, so the upsert in updateEntity1 aborts rather than inserting.
-                int intCurInHosMark = System.Convert.ToInt32(entityData.Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0]["CURRENTINHOSMARK"]);//住院次数
+                int intCurInHosMark = System.Convert.ToInt32(dr["CURRENTINHOSMARK"]);//住院次数
 
 
                 // COUNT(*) always returns one row, so a missing page shows up as 0, not as null.
