@@ -213,11 +213,11 @@ namespace EntityDAO.His.Common
                     break;
                 case "会诊":
                     string hzSql = "AND H.DOCTORID ='" + EscapeSqlText(inputid) + "'";
-                    searchSql = hzresultSql = hzresultSql + hzSql;
+                    searchSql = hzresultSql + hzSql;
                     break;
                 case "借阅":
                     string jySql = "AND H.LENDDOCTORID ='" + EscapeSqlText(inputid) + "'";
-                    searchSql = jyresultSql = jyresultSql + jySql;
+                    searchSql = jyresultSql + jySql;
                     break;
                 default:
                     break;
