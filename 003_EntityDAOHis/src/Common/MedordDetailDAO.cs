@@ -93,14 +93,15 @@ namespace EntityDAO.His.Common
                             // SET takes the current values while WHERE matches the original
                             // key, so a row whose key was edited updates the stored line it
                             // came from.
-                            struc.SqlString = "UPDATE S_MEDORD_DETAIL SET AMOUNT=@AMOUNT ,MEDORDID=@MEDORDID, ITEMID=@ITEMID  WHERE MEDORDID=@OLDMEDORDID and ITEMID=@OLDITEMID";
-							QueryParameterCollection upParam = new QueryParameterCollection(5);
-							upParam.Add("@AMOUNT", row["AMOUNT"]);
-							upParam.Add("@MEDORDID", row["MEDORDID"]);
-							upParam.Add("@ITEMID", row["ITEMID"]);
-							upParam.Add("@OLDMEDORDID", row["MEDORDID", DataRowVersion.Original]);
-							upParam.Add("@OLDITEMID", row["ITEMID", DataRowVersion.Original]);
-							data.ExecuteNonQuery(struc.SqlString, upParam);
+                            struc.SqlString = "UPDATE S_MEDORD_DETAIL SET AMOUNT=@AMOUNT ,MEDORDID=@MEDORDID, ITEMID=@ITEMID  WHERE MEDORDID=@_MEDORDID and ITEMID=@_ITEMID";
+                            struc.ParamFields = new ParamField[] { 
+								new ParamField("@AMOUNT","AMOUNT"),
+								new ParamField("@MEDORDID","MEDORDID"),
+								new ParamField("@ITEMID","ITEMID"),
+								new ParamField("@_MEDORDID","MEDORDID"),
+								new ParamField("@_ITEMID","ITEMID")
+                                };
+							data.ExecuteNonQuery(row, struc);
 							break;
 					}
 				}
