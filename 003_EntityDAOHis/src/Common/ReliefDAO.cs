@@ -72,8 +72,9 @@ namespace EntityDAO.His.Common
 				// Only rows that changed since the last AcceptChanges are visited, and each row
 				// state picks its own statement. Unchanged rows fall through to the default
 				// branch.
-				if (!entityData.HasChanges()) return;
-				foreach (DataRow drEach in entityData.GetChanges().Tables["T_RELIEF"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null) return;
+				foreach (DataRow drEach in changes.Tables["T_RELIEF"].Rows)
 				{
 					switch (drEach.RowState)
 					{
