@@ -186,7 +186,7 @@ namespace EntityDAO.His.Common
 				// affects only that copy and not the caller's set. AcceptChanges is never called
 				// on the caller's set, so its rows keep their pending states after this returns.
 				DataSet changes = entityData.GetChanges();
-				if (changes != null)
+				if (changes == null) return;
 				foreach(DataRow currow in changes.Tables["T_MATCH_GLASS_PRESCRIPTION"].Rows)
 				{
 					switch(currow.RowState)
