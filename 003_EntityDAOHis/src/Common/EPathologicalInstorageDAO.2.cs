@@ -201,7 +201,7 @@ namespace EntityDAO.His.Common
                             + " AND E.INSTORAGEOPTIME >= :BEGINDATE AND E.INSTORAGEOPTIME <= :ENDDATE ORDER BY INHOSID ASC ) T WHERE ROWNUM <="
                             +
                             Amount +
-                            " ";
+                            " ORDER BY INHOSID ASC ";
                         break;
                     default:
                         sqlSelect =
