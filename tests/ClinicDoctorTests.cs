@@ -36,6 +36,45 @@ namespace Tests
             return row;
         }
 
+        /// <summary>One check item of a request, for patient D+key at register G+key: amount 1 at the given price.</summary>
+        private static CChecklistsData Check(string key, string id, string listNo, string item, string office, decimal price)
+        {
+            CChecklistsData check = new CChecklistsData();
+            check.Id = id;
+            check.Checklistno = listNo;
+            check.Checkitem = item;
+            check.Checkoffice = office;
+            check.Applyoffice = office;
+            check.Applyperson = "0001";
+            check.Applytime = DateTime.Now;
+            check.Diagnoseid = "D" + key;
+            check.Registerid = "G" + key;
+            check.Amount = 1;
+            check.Unitprice = price;
+            check.Totalmoney = price;
+            return check;
+        }
+
+        /// <summary>One surgery of a request, for patient D+key at register G+key: amount 1 at the given price.</summary>
+        private static CSurgicaldrapeData Surgery(string key, string id, string drapeNo, string drape, string office, decimal price)
+        {
+            CSurgicaldrapeData surgery = new CSurgicaldrapeData();
+            surgery.Id = id;
+            surgery.Surgicaldrapeno = drapeNo;
+            surgery.Surgicaldrape = drape;
+            surgery.Surgoffice = office;
+            surgery.Applyoffice = office;
+            surgery.Applyperson = "0001";
+            surgery.Applytime = DateTime.Now;
+            surgery.Surgdate = DateTime.Now;
+            surgery.Diagnoseid = "D" + key;
+            surgery.Registerid = "G" + key;
+            surgery.Amount = 1;
+            surgery.Unitprice = price;
+            surgery.Totalmoney = price;
+            return surgery;
+        }
+
         [Fact]
         public void DiagnosisIsAddedAndReadByItsOffice()
         {
@@ -129,20 +168,8 @@ namespace Tests
             EntityList<CChecklistsData> request = new EntityList<CChecklistsData>();
             foreach (string item in new[] { "A", "B" })
             {
-                CChecklistsData check = new CChecklistsData();
-                check.Id = item + key;
-                check.Checklistno = "N" + key;
-                check.Checkitem = item + key;
-                check.Checkoffice = "K" + key;
-                check.Applyoffice = "K" + key;
+                CChecklistsData check = Check(key, item + key, "N" + key, item + key, "K" + key, 50m);
                 check.Applyuser = "0001";
-                check.Applyperson = "0001";
-                check.Applytime = DateTime.Now;
-                check.Diagnoseid = "D" + key;
-                check.Registerid = "G" + key;
-                check.Amount = 1;
-                check.Unitprice = 50m;
-                check.Totalmoney = 50m;
                 request.Add(check);
             }
             CChecklistsFacade checks = server.Get<CChecklistsFacade>();
@@ -164,21 +191,8 @@ namespace Tests
             ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "S" + key, "手术室" + key);
             ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,@P1)", "D" + key, "手术病人" + key);
             ServerFixture.Put("INSERT INTO S_MEDORD_MAIN (MEDORDID,MEDORDNAME) VALUES (@P0,@P1)", "M" + key, "阑尾切除" + key);
-            CSurgicaldrapeData surgery = new CSurgicaldrapeData();
-            surgery.Id = "S" + key;
-            surgery.Surgicaldrapeno = "N" + key;
-            surgery.Surgicaldrape = "M" + key;
-            surgery.Surgoffice = "S" + key;
-            surgery.Applyoffice = "S" + key;
+            CSurgicaldrapeData surgery = Surgery(key, "S" + key, "N" + key, "M" + key, "S" + key, 800m);
             surgery.Applyuser = "0001";
-            surgery.Applyperson = "0001";
-            surgery.Applytime = DateTime.Now;
-            surgery.Surgdate = DateTime.Now;
-            surgery.Diagnoseid = "D" + key;
-            surgery.Registerid = "G" + key;
-            surgery.Amount = 1;
-            surgery.Unitprice = 800m;
-            surgery.Totalmoney = 800m;
             EntityList<CSurgicaldrapeData> request = new EntityList<CSurgicaldrapeData>();
             request.Add(surgery);
             CSurgicaldrapeFacade surgeries = server.Get<CSurgicaldrapeFacade>();
@@ -198,19 +212,7 @@ namespace Tests
             string key = Key();
             ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "K" + key, "检验科" + key);
             ServerFixture.Put("INSERT INTO S_MEDORD_MAIN (MEDORDID,MEDORDNAME) VALUES (@P0,@P1)", "A" + key, "血常规" + key);
-            CChecklistsData check = new CChecklistsData();
-            check.Id = "C" + key;
-            check.Checklistno = "N" + key;
-            check.Checkitem = "A" + key;
-            check.Checkoffice = "K" + key;
-            check.Applyoffice = "K" + key;
-            check.Applyperson = "0001";
-            check.Applytime = DateTime.Now;
-            check.Diagnoseid = "D" + key;
-            check.Registerid = "G" + key;
-            check.Amount = 1;
-            check.Unitprice = 20m;
-            check.Totalmoney = 20m;
+            CChecklistsData check = Check(key, "C" + key, "N" + key, "A" + key, "K" + key, 20m);
             check.Precedence = 1;
             CChecklistsFacade checks = server.Get<CChecklistsFacade>();
             checks.Insert(check);
@@ -242,20 +244,7 @@ namespace Tests
             Assert.Equal("M" + key, readLab.Laboratoryreportno);
             Assert.Equal(1, readLab.Precedence);
 
-            CSurgicaldrapeData surgery = new CSurgicaldrapeData();
-            surgery.Id = "S" + key;
-            surgery.Surgicaldrapeno = "P" + key;
-            surgery.Surgicaldrape = "A" + key;
-            surgery.Surgoffice = "K" + key;
-            surgery.Applyoffice = "K" + key;
-            surgery.Applyperson = "0001";
-            surgery.Applytime = DateTime.Now;
-            surgery.Surgdate = DateTime.Now;
-            surgery.Diagnoseid = "D" + key;
-            surgery.Registerid = "G" + key;
-            surgery.Amount = 1;
-            surgery.Unitprice = 800m;
-            surgery.Totalmoney = 800m;
+            CSurgicaldrapeData surgery = Surgery(key, "S" + key, "P" + key, "A" + key, "K" + key, 800m);
             surgery.Precedence = 1;
             server.Get<CSurgicaldrapeFacade>().Insert(surgery);
             CSurgicaldrapeData readSurgery = server.Get<CSurgicaldrapeFacade>().GetByPrimaryKey("S" + key);
