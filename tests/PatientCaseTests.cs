@@ -88,23 +88,7 @@ namespace Tests
             int id = 1;
             foreach (string[] month in months)
                 foreach (string value in month)
-                {
-                    DataRow row = stored.Tables[0].NewRow();
-                    row["REPORTID"] = reportId;
-                    row["FIELDID"] = "f";
-                    row["FIELDIDRESULT"] = value;
-                    row["ISTRANSITIONCOLUMNMARK"] = 0;
-                    row["DATEMARK"] = 0;
-                    row["OPERATOR"] = "op";
-                    row["OPERATIONDATETIME"] = new DateTime(2026, 3, 31);
-                    row["REMARK"] = "无";
-                    row["RECORDSERIALNUMBER"] = "0";
-                    row["USERDATAID"] = id++;
-                    row["REPORTKIND_MONTH"] = 3;
-                    row["REPORTKIND_QUARTER"] = 1;
-                    row["REPORTKIND_ANNUAL"] = 2026;
-                    stored.Tables[0].Rows.Add(row);
-                }
+                    AddStoredValue(stored, reportId, "f", value, id++);
             server.Get<ImproveUserDataTableFacade>().insertEntity(stored);
 
             DataTable report = server.Get<CaseReportFacade>().SetReportObject_Context_Level2(
@@ -165,23 +149,7 @@ namespace Tests
             // The quarter's saved months: field 93 the beds, field 100 the occupied bed days.
             string[][] values = { new[] { "93", "100" }, new[] { "100", "8100" } };
             for (int i = 0; i < values.Length; i++)
-            {
-                DataRow row = stored.Tables[0].NewRow();
-                row["REPORTID"] = report[1];
-                row["FIELDID"] = values[i][0];
-                row["FIELDIDRESULT"] = values[i][1];
-                row["ISTRANSITIONCOLUMNMARK"] = 0;
-                row["DATEMARK"] = 0;
-                row["OPERATOR"] = "op";
-                row["OPERATIONDATETIME"] = new DateTime(2026, 3, 31);
-                row["REMARK"] = "无";
-                row["RECORDSERIALNUMBER"] = "0";
-                row["USERDATAID"] = i + 1;
-                row["REPORTKIND_MONTH"] = 3;
-                row["REPORTKIND_QUARTER"] = 1;
-                row["REPORTKIND_ANNUAL"] = 2026;
-                stored.Tables[0].Rows.Add(row);
-            }
+                AddStoredValue(stored, report[1], values[i][0], values[i][1], i + 1);
             server.Get<ImproveUserDataTableFacade>().insertEntity(stored);
 
             DataTable quarter = server.Get<CaseReportFacade>().SetReportObject_Context_Level2(
@@ -233,6 +201,26 @@ namespace Tests
             row["STARTDATE"] = new DateTime(2026, 12, 1);
             row["ENDDATE"] = new DateTime(2026, 12, 1);
             data.Tables[0].Rows.Add(row);
+        }
+
+        /// <summary>A saved value of March 2026 (quarter 1) in an ImproveUserDataTableData.</summary>
+        private static void AddStoredValue(DataSet stored, string reportId, string fieldId, string result, int userDataId)
+        {
+            DataRow row = stored.Tables[0].NewRow();
+            row["REPORTID"] = reportId;
+            row["FIELDID"] = fieldId;
+            row["FIELDIDRESULT"] = result;
+            row["ISTRANSITIONCOLUMNMARK"] = 0;
+            row["DATEMARK"] = 0;
+            row["OPERATOR"] = "op";
+            row["OPERATIONDATETIME"] = new DateTime(2026, 3, 31);
+            row["REMARK"] = "无";
+            row["RECORDSERIALNUMBER"] = "0";
+            row["USERDATAID"] = userDataId;
+            row["REPORTKIND_MONTH"] = 3;
+            row["REPORTKIND_QUARTER"] = 1;
+            row["REPORTKIND_ANNUAL"] = 2026;
+            stored.Tables[0].Rows.Add(row);
         }
     }
 }
