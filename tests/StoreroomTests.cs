@@ -53,6 +53,18 @@ namespace Tests
             return "W" + (DateTime.Now.Ticks / 10000 % 65536).ToString("X4");
         }
 
+        /// <summary>Adds an operator through OperatorFacade; returns its OPERATORID.</summary>
+        private string NewOperator(string code, string name)
+        {
+            OperatorData op = new OperatorData();
+            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", code, "OPERATORNAME", name);
+            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
+            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(op);
+            return operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+        }
+
         private void Receive(InStoreRoomFacade receipts, string room, string drugNo)
         {
             StockUnitData supplier = new StockUnitData();
@@ -143,13 +155,7 @@ namespace Tests
             DataRow stock = issues.FindMedicStorage(room, drugNo).Tables[0].Rows[0];
             Assert.Equal(100m, Convert.ToDecimal(stock["AMOUNT"]));
 
-            OperatorData op = new OperatorData();
-            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", room, "OPERATORNAME", "保管员" + room);
-            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
-            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
-            OperatorFacade operators = server.Get<OperatorFacade>();
-            operators.insertEntity(op);
-            string operatorId = operators.FindOperatorInfo(room).Tables[0].Rows[0]["OPERATORID"].ToString();
+            string operatorId = NewOperator(room, "保管员" + room);
 
             OutStoreRoomData issue = new OutStoreRoomData();
             Row(issue, "T_OUT_STOREROOM", "OUTSTORAGENO", "new", "OUTUNITID", room, "ACCEPTUNITID", "0001", "OUTSTORAGEDATE", DateTime.Today,
@@ -294,13 +300,7 @@ namespace Tests
             DataRow[] stock = issues.FindMedicStorage(room, drugNo).Tables[0].Select("", "BATCHSERIAL");
             Assert.Equal(2, stock.Length);
 
-            OperatorData op = new OperatorData();
-            Row(op, "T_OPERATOR", "OPERATORID", "new", "CODENO", room, "OPERATORNAME", "保管员" + room);
-            op.Tables.Add(new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy());
-            op.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
-            OperatorFacade operators = server.Get<OperatorFacade>();
-            operators.insertEntity(op);
-            string operatorId = operators.FindOperatorInfo(room).Tables[0].Rows[0]["OPERATORID"].ToString();
+            string operatorId = NewOperator(room, "保管员" + room);
             OutStoreRoomData issue = new OutStoreRoomData();
             Row(issue, "T_OUT_STOREROOM", "OUTSTORAGENO", "new", "OUTUNITID", room, "ACCEPTUNITID", "0001", "OUTSTORAGEDATE", DateTime.Today,
                 "TABLEMAKERID", operatorId, "OUTSTORAGETIME", DateTime.Now, "OUTSTORAGESTATE", 0, "OUTSTORAGEMODE", "领用");
