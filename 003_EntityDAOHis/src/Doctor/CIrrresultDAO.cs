@@ -76,6 +76,10 @@ namespace EntityDAO.His.Doctor
 			{
 				data.Parentno = Convert.ToInt32(reader["PARENTNO"]);
 			}
+			if (HasColumn(reader, "NARID") && !(reader["NARID"] == DBNull.Value))
+			{
+				data.Narid = reader["NARID"].ToString();
+			}
 			if (action != null)
 			{
 				action(reader, data);
@@ -83,6 +87,17 @@ namespace EntityDAO.His.Doctor
 
 			data.AcceptChange();
 			return data;
+		}
+		private static bool HasColumn(IDataReader reader, string name)
+		{
+			for (int i = 0; i < reader.FieldCount; i++)
+			{
+				if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 		#endregion
 		#region 新增
