@@ -161,9 +161,9 @@ namespace EntityDAO.His.Doctor
                 try
                 {
                     // This sets APPLYSTATE to 1, meaning handled, on every line that shares the
-                    // request number, whatever its CHECKSERIALNUM is. It also applies to lines
-                    // already at -1.
-                    string strSql = "UPDATE H_CHECKLISTS HC SET HC.APPLYSTATE=1 WHERE HC.CHECKLISTNO=@CHECKLISTNO";
+                    // request number, whatever its CHECKSERIALNUM is. Lines already at -1 are
+                    // left cancelled.
+                    string strSql = "UPDATE H_CHECKLISTS HC SET HC.APPLYSTATE=1 WHERE HC.CHECKLISTNO=@CHECKLISTNO AND HC.APPLYSTATE<>-1";
                     Sylatro.Data.QueryParameterCollection par = new  Sylatro.Data.QueryParameterCollection(1);
                     par.Add("@CHECKLISTNO",checklistno);
                     data.ExecuteNonQuery(strSql,par);
@@ -215,14 +215,12 @@ namespace EntityDAO.His.Doctor
 				    string strSql="";
 				    Sylatro.Data.QueryParameterCollection par;
 				    EntityData.His.Doctor.CheckListsData dsEntityData = new EntityData.His.Doctor.CheckListsData();
-				    strSql = "SELECT H_CHECKLISTS.CHECKLISTNO,H_CHECKLISTS.CHECKSERIALNUM,H_CHECKLISTS.CHECKOFFICEID,H_CHECKLISTS.CHECKITEMID,H_CHECKLISTS.CHECKPURPOSE,H_CHECKLISTS.APPLYDOCTORID,H_CHECKLISTS.APPLYTIME,H_CHECKLISTS.APPLYOFFICEID,H_CHECKLISTS.DIAGNOSEID,H_CHECKLISTS.INHOSID,H_CHECKLISTS.CURRENTINHOSMARK,H_CHECKLISTS.AMMOUNT,H_CHECKLISTS.UNITPRICE,H_CHECKLISTS.TOTALMONEY,H_CHECKLISTS.ISCHARGESTATE,H_CHECKLISTS.ISPRECEDENCE,H_CHECKLISTS.MEDORDPARENTNO,H_CHECKLISTS.MEDORDCHILDNO,H_CHECKLISTS.EXEMPLAR,H_CHECKLISTS.APPLYSTATE,H_CHECKLISTS.CHECKTYPE,H_CHECKLISTS.REMARK from H_CHECKLISTS WHERE CHECKLISTNO=@CHECKLISTNO AND CHECKSERIALNUM=@CHECKSERIALNUM";
-				    par = new Sylatro.Data.QueryParameterCollection(2);
+				    strSql = "SELECT H_CHECKLISTS.CHECKLISTNO,H_CHECKLISTS.CHECKSERIALNUM,H_CHECKLISTS.CHECKOFFICEID,H_CHECKLISTS.CHECKITEMID,H_CHECKLISTS.CHECKPURPOSE,H_CHECKLISTS.APPLYDOCTORID,H_CHECKLISTS.APPLYTIME,H_CHECKLISTS.APPLYOFFICEID,H_CHECKLISTS.DIAGNOSEID,H_CHECKLISTS.INHOSID,H_CHECKLISTS.CURRENTINHOSMARK,H_CHECKLISTS.AMMOUNT,H_CHECKLISTS.UNITPRICE,H_CHECKLISTS.TOTALMONEY,H_CHECKLISTS.ISCHARGESTATE,H_CHECKLISTS.ISPRECEDENCE,H_CHECKLISTS.MEDORDPARENTNO,H_CHECKLISTS.MEDORDCHILDNO,H_CHECKLISTS.EXEMPLAR,H_CHECKLISTS.APPLYSTATE,H_CHECKLISTS.CHECKTYPE,H_CHECKLISTS.REMARK from H_CHECKLISTS WHERE CHECKLISTNO=@CHECKLISTNO";
+				    par = new Sylatro.Data.QueryParameterCollection(1);
 				    
-					// This overload binds the same single value to both key parameters, so a row
-					// is found only when its CHECKLISTNO and CHECKSERIALNUM are equal to that one
-					// value.
+					// This overload takes only the request number, so every line of that request
+					// is returned, whatever its CHECKSERIALNUM is.
 					par.Add("@CHECKLISTNO",strKeyValue);
-					par.Add("@CHECKSERIALNUM",strKeyValue);
 
 				    data.ExecuteDataset(strSql, par, dsEntityData, "H_CHECKLISTS");
 				    return dsEntityData;
