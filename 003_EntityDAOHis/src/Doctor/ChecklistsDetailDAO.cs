@@ -171,10 +171,9 @@ namespace EntityDAO.His.Doctor
                 string strQuery = "";
                 QueryParameterCollection paramCollection;
                 ChecklistsDetailData entity = new ChecklistsDetailData();
-                strQuery = "SELECT H_CHECKLISTSDETAIL.CHECKLISTNO,H_CHECKLISTSDETAIL.DETAILSERIALNUM,H_CHECKLISTSDETAIL.CHECKNODENAME,H_CHECKLISTSDETAIL.CHECKNODECONTENT from H_CHECKLISTSDETAIL WHERE CHECKLISTNO=@CHECKLISTNO AND DETAILSERIALNUM=@DETAILSERIALNUM";
-                paramCollection = new QueryParameterCollection(2);
+                strQuery = "SELECT H_CHECKLISTSDETAIL.CHECKLISTNO,H_CHECKLISTSDETAIL.DETAILSERIALNUM,H_CHECKLISTSDETAIL.CHECKNODENAME,H_CHECKLISTSDETAIL.CHECKNODECONTENT from H_CHECKLISTSDETAIL WHERE CHECKLISTNO=@CHECKLISTNO";
+                paramCollection = new QueryParameterCollection(1);
                 paramCollection.Add("@CHECKLISTNO", strKeyValue);
-                paramCollection.Add("@DETAILSERIALNUM", strKeyValue);
                 this.data.ExecuteDataset(strQuery, paramCollection, entity, "H_CHECKLISTSDETAIL");
                 return entity;
 
