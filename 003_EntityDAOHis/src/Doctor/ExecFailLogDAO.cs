@@ -172,14 +172,10 @@ namespace EntityDAO.His.Doctor
 				QueryParameterCollection param;
 				EntityData.His.Doctor.ExecFailLogData execFailLogData = new EntityData.His.Doctor.ExecFailLogData(); 
             
-				sql="SELECT C_EXECFAILLOG.EXECDATE,C_EXECFAILLOG.INHOSID,C_EXECFAILLOG.CURRENTINHOSMARK,C_EXECFAILLOG.REASON,C_EXECFAILLOG.DIAGNOSEID,C_EXECFAILLOG.FROMTYPE from C_EXECFAILLOG WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND FROMTYPE=:FROMTYPE";
-				param = new QueryParameterCollection(3);
-				// The same value is bound to INHOSID and FROMTYPE, and it is also converted to an
-				// integer for CURRENTINHOSMARK. A value that cannot convert throws before any
-				// query runs.
+				sql="SELECT C_EXECFAILLOG.EXECDATE,C_EXECFAILLOG.INHOSID,C_EXECFAILLOG.CURRENTINHOSMARK,C_EXECFAILLOG.REASON,C_EXECFAILLOG.DIAGNOSEID,C_EXECFAILLOG.FROMTYPE from C_EXECFAILLOG WHERE INHOSID=:INHOSID";
+				param = new QueryParameterCollection(1);
+				// The single value is the stay id; every log row for that INHOSID is returned.
 				param.Add(":INHOSID",strKeyValue);
-				param.Add(":CURRENTINHOSMARK",Convert.ToInt32(strKeyValue));
-				param.Add(":FROMTYPE",strKeyValue);
 				
 				data.ExecuteDataset(sql,param,execFailLogData, "C_EXECFAILLOG");			
 				return execFailLogData;
