@@ -106,11 +106,14 @@ namespace EntityDAO.His.Doctor
                 // left as it was.
                 foreach (DataRow row in entityData.GetChanges().Tables["C_LTATTMEDORD"].Rows)
                 {
-                    row.BeginEdit();
-                    // Unlike insertEntity, PAYSUM is only rounded to two places here, not
-                    // recomputed from AMOUNT and UNITPRICE.
-                    row["PAYSUM"] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(row["PAYSUM"]), 2);
-                    row.EndEdit();
+                    if (row.RowState != DataRowState.Deleted)
+                    {
+                        row.BeginEdit();
+                        // Unlike insertEntity, PAYSUM is only rounded to two places here, not
+                        // recomputed from AMOUNT and UNITPRICE.
+                        row["PAYSUM"] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(row["PAYSUM"]), 2);
+                        row.EndEdit();
+                    }
                     // Unchanged rows and any other state fall through the switch without a
                     // statement.
                     switch (row.RowState)
