@@ -2018,7 +2018,7 @@ namespace EntityDAO.His.Doctor
                     // syntax of its database.
                     if (data.DatabaseType == DatabaseType.Oracle)
                     {
-                        stopdate = ",to_char(CLM.STOPDATE,'yyyy-MM-dd HH:mi:ss') STOPDATE";
+                        stopdate = ",to_char(CLM.STOPDATE,'yyyy-MM-dd HH24:mi:ss') STOPDATE";
                     }
                     else
                     {
