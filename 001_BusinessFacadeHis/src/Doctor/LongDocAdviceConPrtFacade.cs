@@ -94,8 +94,8 @@ namespace BusinessFacade.His.Doctor
 		}
 
 		/// <summary>
-		/// Deletes by a single key value. deletemost below instead removes rows for an inpatient ID
-		/// and admission mark.
+		/// Deletes one row by its five key values, an ArrayList in FindByPrimaryKey's order.
+		/// deletemost below instead removes rows for an inpatient ID and admission mark.
 		/// </summary>
 		public void DeleteByPrimaryKey(Object strKeyValue)
 		{

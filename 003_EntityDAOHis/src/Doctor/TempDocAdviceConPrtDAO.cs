@@ -221,13 +221,14 @@ namespace EntityDAO.His.Doctor
 		{
 			try
 			{
-				string strSql = "Delete FROM C_TEMPDOCADVICECONPRT  WHERE  INHOSID=@INHOSID,CURRENTINHOSMARK=@CURRENTINHOSMARK,PARENTNO=@PARENTNO,CHILDNO=@CHILDNO,ROWNO=@ROWNO";
+				string strSql = "Delete FROM C_TEMPDOCADVICECONPRT  WHERE  INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND PARENTNO=@PARENTNO AND CHILDNO=@CHILDNO AND ROWNO=@ROWNO";
+				ArrayList KeyValue = (ArrayList)strKeyValue;
 				QueryParameterCollection col = new QueryParameterCollection(5);
-				col.Add("@INHOSID",strKeyValue);
-				col.Add("@CURRENTINHOSMARK",Convert.ToInt32(strKeyValue));
-				col.Add("@PARENTNO",strKeyValue);
-				col.Add("@CHILDNO",strKeyValue);
-				col.Add("@ROWNO",strKeyValue);
+				col.Add("@INHOSID",KeyValue[0]);
+				col.Add("@CURRENTINHOSMARK",Convert.ToInt32(KeyValue[1]));
+				col.Add("@PARENTNO",KeyValue[2]);
+				col.Add("@CHILDNO",KeyValue[3]);
+				col.Add("@ROWNO",KeyValue[4]);
 				data.ExecuteNonQuery(strSql,col);
 			}
 			catch (Exception ex)
