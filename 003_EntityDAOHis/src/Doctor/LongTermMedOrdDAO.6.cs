@@ -272,7 +272,7 @@ namespace EntityDAO.His.Doctor
                         + " AND (B.OCCURDATE > :STARTTIME AND B.OCCURDATE <=:ENDTIME) "
                         + " AND E.TYPE='静滴' AND B.DIAGNOSEID=D.DIAGNOSEID "
                         + " AND B.ITEMNO=T_CODEX_DETAIL.LEECHDOMDETAILNO "
-                        + " AND B.INHOSID = H.INHOSID "
+                        + " AND B.INHOSID = H.INHOSID AND B.CURRENTINHOSMARK = H.CURRENTINHOSMARK "
                         + " AND B.ISAPPLICATION<>-1 "
                         + " GROUP BY H.OFFICEBEDID,B.PARENTNO,TYPE,B.CHILDNO,B.INHOSID,B.CURRENTINHOSMARK,B.ISAPPLICATION, "
                         + " B.DOSE,B.DOSEUNIT,T_CODEX_DETAIL.TRADENAME,T_CODEX_DETAIL.SPECS,B.DIAGNOSEID, "
