@@ -69,7 +69,12 @@ namespace EntityDAO.His.Doctor
                   SqlStruct sqlStruct = new SqlStruct();
 
 
-				foreach(DataRow dr in entityData.GetChanges().Tables["C_NOEXECLOG"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if(changes == null)
+				{
+					return;
+				}
+				foreach(DataRow dr in changes.Tables["C_NOEXECLOG"].Rows)
 				{
 					switch(dr.RowState)
 					{
