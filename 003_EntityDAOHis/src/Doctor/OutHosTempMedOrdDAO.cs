@@ -155,7 +155,12 @@ namespace EntityDAO.His.Doctor
 				// Only rows that were added, deleted or modified are visited, each by its
 				// RowState. Unchanged rows never reach the database. The one SqlStruct is reused,
 				// and each case sets its own SqlString and ParamFields before it runs.
-				foreach(DataRow dr in entityData.GetChanges().Tables["C_OUTHOSTEMPMEDORD"].Rows)
+				DataSet dsChanges=entityData.GetChanges();
+				if(dsChanges==null)
+				{
+					return;
+				}
+				foreach(DataRow dr in dsChanges.Tables["C_OUTHOSTEMPMEDORD"].Rows)
 				{
 					switch(dr.RowState)
 					{
