@@ -341,7 +341,7 @@ namespace EntityDAO.His.Doctor
                 // office.
                 if (!string.IsNullOrEmpty(inhosid))
                 {
-                    strthis += " AND HI.INHOSID=@INHOSID ORDER BY CL.PARENTNO ";
+                    strthis += " AND HI.INHOSID=@INHOSID " + (string.IsNullOrEmpty(officeid) ? "ORDER BY CL.PARENTNO " : "");
 
                     queryParameter.Add("@INHOSID", inhosid);
                 }
@@ -408,7 +408,7 @@ namespace EntityDAO.His.Doctor
                 }
                 if (!string.IsNullOrEmpty(inhosid))
                 {
-                    strthis += " AND HI.INHOSID=@INHOSID ORDER BY CL.PARENTNO ";
+                    strthis += " AND HI.INHOSID=@INHOSID " + (string.IsNullOrEmpty(officeid) ? "ORDER BY CL.PARENTNO " : "");
 
                     queryParameter.Add("@INHOSID", inhosid);
                 }
@@ -477,7 +477,7 @@ namespace EntityDAO.His.Doctor
                 }
                 if (!string.IsNullOrEmpty(inhosid))
                 {
-                    strthis += " AND HI.INHOSID=@INHOSID ORDER BY CL.PARENTNO ";
+                    strthis += " AND HI.INHOSID=@INHOSID " + (string.IsNullOrEmpty(officeid) ? "ORDER BY CL.PARENTNO " : "");
 
                     queryParameter.Add("@INHOSID", inhosid);
                 }
@@ -581,7 +581,7 @@ namespace EntityDAO.His.Doctor
                 string strthis = "";
                 if (!string.IsNullOrEmpty(inhosid))
                 {
-                    strthis += " AND HI.INHOSID=@INHOSID ORDER BY CL.PARENTNO ";
+                    strthis += " AND HI.INHOSID=@INHOSID " + (string.IsNullOrEmpty(officeid) ? "ORDER BY CL.PARENTNO " : "");
                     queryParameter.Add("@INHOSID", inhosid);
                 }
                 if (!string.IsNullOrEmpty(officeid))
