@@ -29,10 +29,8 @@ namespace EntityDAO.His.Doctor
                 // every matching order in the window.
                 if (!string.IsNullOrEmpty(inhosid))
                 {
-                    // When both inhosid and officeid are given, this fragment and the office
-                    // fragment both add an ORDER BY, so the finished text has two ORDER BY
-                    // clauses. Either filter on its own yields a single ORDER BY at the end.
-                    selectCmdText = selectCmdText + " AND HI.INHOSID=@INHOSID ORDER BY CT.PARENTNO ";
+                    // When officeid is given too, its fragment supplies the only ORDER BY.
+                    selectCmdText = selectCmdText + " AND HI.INHOSID=@INHOSID " + (string.IsNullOrEmpty(officeid) ? "ORDER BY CT.PARENTNO " : "");
                     parameters.Add("@INHOSID", inhosid);
                 }
                 if (!string.IsNullOrEmpty(officeid))
