@@ -231,9 +231,8 @@ namespace EntityDAO.His.Doctor
             {
                 string sql;
                 DataSet ds = new DataSet();
-                // The filter on MEDORDTYPE sits in the ON clause of the left join to
-                // T_CODEX_DETAIL, not in the inner WHERE. The range predicate is the same as in
-                // FindBillTempOutDoctor with five arguments.
+                // MEDORDTYPE <> '中草药' is a row filter after the codex join. The range predicate
+                // is the same as in FindBillTempOutDoctor with five arguments.
                 sql = " SELECT TC.SPECS,TT.*,PATIENTNAME,OFFICEBEDID,INHOSOFFICE,''  MARK,TC.TRADENAME FROM " +
                           "( SELECT E.*,PATIENTNAME,OFFICEBEDID,O.OFFICE  INHOSOFFICE FROM " +
                           "(SELECT C.*,D.PERFORMFREQ,D.CUSTOMNO  PERFORMFREQCUSTOM FROM " +
@@ -246,8 +245,8 @@ namespace EntityDAO.His.Doctor
                           " E.CHILDNO>=:CHILDNOSTART) OR (E.PARENTNO=:PARENTNOEND2 AND " +
                           " E.CHILDNO<=:CHILDNOEND ))) TT " +
                           " LEFT OUTER JOIN T_CODEX_DETAIL TC ON TT.ITEMNO=TC.LEECHDOMDETAILNO " +
-                          " AND " +
-                          " MEDORDTYPE<> '中草药' ORDER BY TT.PARENTNO,TT.CHILDNO";
+                          " WHERE " +
+                          " TT.MEDORDTYPE<> '中草药' ORDER BY TT.PARENTNO,TT.CHILDNO";
                 QueryParameterCollection paras = new QueryParameterCollection(5);
                 paras.Add(":INHOSID", inHosid);
                 paras.Add(":PARENTNOSTART", parentNoStart);
