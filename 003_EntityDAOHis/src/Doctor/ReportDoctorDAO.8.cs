@@ -38,7 +38,7 @@ namespace EntityDAO.His.Doctor
                                      + " AND H.LEECHDOMSTATE =0 AND H.SENDLEECHDOMMARK = 0 AND H.BILLOFOFFICEID=:INOFFICE AND H.STOREROOMID = :STOREROOMID AND A.INHOSID=H.INHOSID "
                                      + " AND A.ITEMNO=H.LEECHDOMNO AND A.INHOSID=A1.INHOSID  AND A.PARENTNO=A1.PARENTNO AND A.CHILDNO=A1.CHILDNO AND A.MEDORDTYPE ='药品费' AND "
                                      + " A1.EXECDATE BETWEEN :STARTTIME AND :ENDTIME) )  A2, (SELECT  TOXICITY , LEECHDOMDETAILNO  LEECHDOMNO, SPECS, TRADENAME  LEECHDOMNAME FROM T_CODEX ,T_CODEX_DETAIL "
-                                     + "WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%') "
+                                     + "WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY is null or (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%')) "
                                      + " )   A3,T_OFFICE  A4 WHERE A2.ITEMNO=A3.LEECHDOMNO AND A2.EXECOFFICEID=A4.OFFICEID "
                                      + "GROUP BY  A2.ITEMNO,A3.LEECHDOMNAME,A3.SPECS,A3.TOXICITY,A2.UNITPRICE,A4.OFFICE,A2.EXECTYPE,A4.OFFICEID "
                                      + "UNION ALL SELECT M2.ITEMNO ,M2.UNITPRICE,SUM(M2.PAYSUM)  MONEY,M3.LEECHDOMNAME,M3.SPECS,M3.TOXICITY, "
@@ -47,7 +47,7 @@ namespace EntityDAO.His.Doctor
                                      + "AND H.BILLOFOFFICEID=:INOFFICE AND H.STOREROOMID = :STOREROOMID AND M.INHOSID=H.INHOSID AND M.ITEMNO=H.LEECHDOMNO AND M.INHOSID=M1.INHOSID  "
                                      + "AND M.PARENTNO=M1.PARENTNO AND M.ATTACHNO=M1.ATTACHNO AND M.MEDORDTYPE ='医材费' AND  M1.EXECDATE BETWEEN :STARTTIME AND :ENDTIME) )  M2, "
                                      + "(SELECT  TOXICITY , LEECHDOMDETAILNO  LEECHDOMNO, SPECS, TRADENAME  LEECHDOMNAME FROM T_CODEX ,T_CODEX_DETAIL "
-                                     + " WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%') "
+                                     + " WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY is null or (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%')) "
                                      + " )  M3,T_OFFICE  M4 WHERE M2.ITEMNO=M3.LEECHDOMNO AND M2.EXECOFFICEID=M4.OFFICEID GROUP BY  M2.ITEMNO "
                                      + " ,M3.LEECHDOMNAME,M3.SPECS,M3.TOXICITY,M2.UNITPRICE,M4.OFFICE ,M2.EXECTYPE,M4.OFFICEID )";
                 }
@@ -62,7 +62,7 @@ namespace EntityDAO.His.Doctor
                                           + " H.BILLOFOFFICEID=:INOFFICE AND H.STOREROOMID = :STOREROOMID AND B.INHOSID=H.INHOSID AND B.ITEMNO=H.LEECHDOMNO AND B.INHOSID=B1.INHOSID  "
                                           + "AND B.PARENTNO=B1.PARENTNO AND B.CHILDNO=B1.CHILDNO AND B.MEDORDTYPE ='药品费' AND  B1.EXECDATE BETWEEN :STARTTIME AND :ENDTIME) )  B2, "
                                           + "( SELECT  TOXICITY , LEECHDOMDETAILNO  LEECHDOMNO, SPECS, TRADENAME  LEECHDOMNAME FROM T_CODEX ,T_CODEX_DETAIL "
-                                          + " WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%') "
+                                          + " WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY is null or (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%')) "
                                           + " )    B3,T_OFFICE  B4 "
                                           + "WHERE B2.ITEMNO=B3.LEECHDOMNO AND B2.EXECOFFICEID=B4.OFFICEID GROUP BY B2.ITEMNO ,B3.LEECHDOMNAME,B3.SPECS,B3.TOXICITY"
                                           + ",B2.UNITPRICE,B4.OFFICE,B4.OFFICEID,B2.EXECTYPE  UNION ALL  "
@@ -73,7 +73,7 @@ namespace EntityDAO.His.Doctor
                                           + "AND N.INHOSID=H.INHOSID AND N.ITEMNO=H.LEECHDOMNO AND N.INHOSID=N1.INHOSID   AND N.PARENTNO=N1.PARENTNO AND N.ATTACHNO=N1.ATTACHNO "
                                           + " AND N.MEDORDTYPE ='医材费' AND  N1.EXECDATE BETWEEN :STARTTIME AND :ENDTIME) )  N2, "
                                           + "( SELECT  TOXICITY , LEECHDOMDETAILNO  LEECHDOMNO, SPECS, TRADENAME  LEECHDOMNAME FROM T_CODEX ,T_CODEX_DETAIL "
-                                          + " WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%') "
+                                          + " WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO and (T_CODEX.TOXICITY is null or (T_CODEX.TOXICITY not like '%精%' and T_CODEX.TOXICITY not like '%麻%' and T_CODEX.TOXICITY not like '%毒%')) "
                                           + " )   N3,T_OFFICE   N4 WHERE N2.ITEMNO=N3.LEECHDOMNO AND N2.EXECOFFICEID=N4.OFFICEID GROUP BY "
                                           + " N2.ITEMNO,N3.LEECHDOMNAME,N3.SPECS,N3.TOXICITY,N2.UNITPRICE,N4.OFFICE,N4.OFFICEID,N2.EXECTYPE )";
                 }
