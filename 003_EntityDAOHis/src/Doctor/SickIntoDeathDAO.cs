@@ -144,7 +144,12 @@ namespace EntityDAO.His.Doctor
 
 				// GetChanges returns a copy that holds only the changed rows; only the Deleted
 				// ones among them are acted on here.
-				foreach (DataRow curRow in entityData.GetChanges().Tables["R_SICKINTODEATH"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach (DataRow curRow in changes.Tables["R_SICKINTODEATH"].Rows)
 				{
 					if (curRow.RowState == DataRowState.Deleted)
 					{ 
