@@ -115,12 +115,15 @@ namespace EntityDAO.His.Doctor
                 // caller's DataSet keeps its RowStates afterwards.
                 foreach (DataRow addRow in entityData.GetChanges().Tables[TempAttMedOrdData._TABLE].Rows)
                 {
-                    addRow.BeginEdit();
-                    // Unlike insertEntity, this rounds the PAYSUM already in the row to two places
-                    // instead of recomputing it from AMOUNT and UNITPRICE. A DBNull PAYSUM makes
-                    // the conversion throw.
-                    addRow["PAYSUM"] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(addRow["PAYSUM"]), 2);
-                    addRow.EndEdit();
+                    if (addRow.RowState != DataRowState.Deleted)
+                    {
+                        addRow.BeginEdit();
+                        // Unlike insertEntity, this rounds the PAYSUM already in the row to two places
+                        // instead of recomputing it from AMOUNT and UNITPRICE. A DBNull PAYSUM makes
+                        // the conversion throw.
+                        addRow["PAYSUM"] = Sylatro.Framework.Common.DecimalRound.Round(Convert.ToDouble(addRow["PAYSUM"]), 2);
+                        addRow.EndEdit();
+                    }
                     // Rows whose state is Unchanged or Detached match no case and are skipped.
                     switch (addRow.RowState)
                     {
