@@ -339,13 +339,14 @@ namespace EntityDAO.His.Doctor
 					+ " AND C_TEMPATTMEDORD.INHOSID = Z.INHOSID AND C_TEMPATTMEDORD.CURRENTINHOSMARK=Z.CURRENTINHOSMARK "
 					+ " AND C_TEMPATTMEDORD.PARENTNO = Z.PARENTNO AND C_TEMPATTMEDORD.ATTACHNO=Z.ATTACHNO " 
 					+ " AND Z.INHOSID=:INHOSID AND Z.CURRENTINHOSMARK=:CURRENTINHOSMARK "
-					+ " AND Z.PARENTNO=:PARENTNO  ";
+					+ " AND Z.PARENTNO=:PARENTNO AND Z.ATTACHNO=:ATTACHNO ";
 
 				param.Add(":INHOSID",inhosID);
 				param.Add(":CURRENTINHOSMARK",currentMark);
-				// The filter goes down to PARENTNO only, so every attached order under that parent
+				// The filter goes down to PARENTNO and ATTACHNO, so only the one attached order
 				// is returned.
 				param.Add(":PARENTNO",parentNO);
+				param.Add(":ATTACHNO",childNO);
 				
 				data.ExecuteDataset(sql,param,dataSet, "C_TEMPATTMEDORDEXEC");
 				return dataSet;
