@@ -125,11 +125,14 @@ namespace EntityDAO.His.Doctor
                // runs.
                foreach (DataRow dr in entityData.GetChanges().Tables["C_TEMPMEDORD"].Rows)
                {
-                   dr.BeginEdit();
-                   // Unlike insertEntity, PAYSUM is only rounded to two places here and is not
-                   // recomputed from amount and price.
-                   dr["PAYSUM"] = DecimalRound.Round(Convert.ToDouble(dr["PAYSUM"]), 2);
-                   dr.EndEdit();
+                   if (dr.RowState != DataRowState.Deleted)
+                   {
+                       dr.BeginEdit();
+                       // Unlike insertEntity, PAYSUM is only rounded to two places here and is not
+                       // recomputed from amount and price.
+                       dr["PAYSUM"] = DecimalRound.Round(Convert.ToDouble(dr["PAYSUM"]), 2);
+                       dr.EndEdit();
+                   }
                    int OperateCount;
                    switch (dr.RowState)
                    {
@@ -1201,10 +1204,10 @@ namespace EntityDAO.His.Doctor
         /// <returns>成功执行后的影响行数</returns>
         public int UpdateAppStatus(string INHOSID, int CURRENTINHOSMARK, int PARENTNO, int CHILDNO)
         {
+            IDataAccess access = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                data = DataAccessFactory.instance.CreateDataAccess();
-                data.Open();
+                access.Open();
                 string strSql = "";
                 strSql = "update C_TEMPMEDORD set ISAPPLICATION = 1 where INHOSID =@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND PARENTNO=@PARENTNO AND CHILDNO=@CHILDNO";
                 QueryParameterCollection qpc = new QueryParameterCollection(4);
@@ -1212,7 +1215,7 @@ namespace EntityDAO.His.Doctor
                 qpc.Add("@CURRENTINHOSMARK", CURRENTINHOSMARK);
                 qpc.Add("@PARENTNO", PARENTNO);
                 qpc.Add("@CHILDNO", CHILDNO);
-                int result = data.ExecuteNonQuery(strSql, qpc);
+                int result = access.ExecuteNonQuery(strSql, qpc);
                 return result;
             }
             catch (Exception ex)
@@ -1221,7 +1224,7 @@ namespace EntityDAO.His.Doctor
             }
             finally
             {
-                data.Close();
+                access.Close();
             }
         }
 
