@@ -423,11 +423,12 @@ namespace EntityDAO.His.Doctor
 				+ "AND EXECTIMES=:EXECTIMES AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
 
 				queryparameter = new QueryParameterCollection(5);
-				queryparameter.Add(":PARENTNO",Convert.ToInt32(strKeyValue));
-				queryparameter.Add(":CHILDNO",Convert.ToInt32(strKeyValue));
-				queryparameter.Add(":EXECTIMES",Convert.ToInt32(strKeyValue));
-				queryparameter.Add(":INHOSID",strKeyValue);
-				queryparameter.Add(":CURRENTINHOSMARK",Convert.ToInt32(strKeyValue));
+				ArrayList keyValues = (ArrayList)strKeyValue;
+				queryparameter.Add(":PARENTNO",Convert.ToInt32(keyValues[0]));
+				queryparameter.Add(":CHILDNO",Convert.ToInt32(keyValues[1]));
+				queryparameter.Add(":EXECTIMES",Convert.ToInt32(keyValues[2]));
+				queryparameter.Add(":INHOSID",keyValues[3]);
+				queryparameter.Add(":CURRENTINHOSMARK",Convert.ToInt32(keyValues[4]));
 
 				data.ExecuteDataset(strSQL, queryparameter, entityData, "C_TEMPMEDORDEXEC");
 				return entityData;
