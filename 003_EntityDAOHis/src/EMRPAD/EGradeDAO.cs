@@ -201,7 +201,7 @@ namespace EntityDAO.His.EMRPAD
             try
             {
                 EntityList<EGradeData> col = new EntityList<EGradeData>();
-                string sqlText = "SELECT GRADEID,GRADENAME,SOURCE,PHASE FROM E_GRADE";
+                string sqlText = "SELECT AUTOMARK,GRADEID,GRADENAME,ISAUTO,ISOMONOMIALVERRULE,PHASE,SOURCE FROM E_GRADE";
 
                 using (IDataReader reader = this.data.ExecuteReader(sqlText))
                 {
