@@ -66,7 +66,7 @@ namespace EntityDAO.His.EMRPAD
         {
             try
             {
-                String sql = @"UPDATE E_GRADEMEDRECTYPE SET  WHERE GRADEID=@GRADEID AND MEDRECID=@MEDRECID";
+                String sql = @"UPDATE E_GRADEMEDRECTYPE SET GRADEID=GRADEID WHERE GRADEID=@GRADEID AND MEDRECID=@MEDRECID";
                 QueryParameterCollection parms = new QueryParameterCollection();
                 parms.Add("@GRADEID", entity.Gradeid);
                 parms.Add("@MEDRECID", entity.Medrecid);
