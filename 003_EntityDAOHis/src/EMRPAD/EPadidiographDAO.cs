@@ -26,7 +26,10 @@ namespace EntityDAO.His.EMRPAD
         private EPadidiographData GetData(IDataReader reader, Action<IDataReader,EPadidiographData> action)
         {
             EPadidiographData entity = new EPadidiographData();
+            if (reader["IDIOGRAPHPICTURE"] != DBNull.Value)
+                {
             entity.Idiographpicture = (Byte[])reader["IDIOGRAPHPICTURE"];
+            }
             if (reader["ISENABLED"] != DBNull.Value)
                 {
             entity.Isenabled = Convert.ToInt32(reader["ISENABLED"]);
