@@ -84,7 +84,7 @@ namespace EntityDAO.His.EMRPAD
             try
             {
                 string sqlText =
-@"UPDATE E_PADRULE SET 
+@"UPDATE E_PADRULE SET AIMELEMENTNAME=@AIMELEMENTNAME
  WHERE AIMELEMENTNAME=@AIMELEMENTNAME AND KEYWORD=@KEYWORD AND PADRULETYPEID=@PADRULETYPEID";
 
                 QueryParameterCollection paramCol = new QueryParameterCollection();
