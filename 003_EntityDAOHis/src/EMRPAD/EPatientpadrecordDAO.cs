@@ -514,7 +514,10 @@ namespace EntityDAO.His.EMRPAD
 			QueryParameterCollection parms = new QueryParameterCollection();
 			parms.Add("@INHOSID",inhosid);
 			parms.Add("@INHOSTIMES",inhostimes);
-			return (this.data.ExecuteNonQuery(sql,parms)==0?false:true);
+			using (IDataReader reader = this.data.ExecuteReader(sql, parms))
+			{
+				return reader.Read();
+			}
 		}
 
 		#endregion
@@ -561,7 +564,10 @@ namespace EntityDAO.His.EMRPAD
 			QueryParameterCollection parms = new QueryParameterCollection();
 			parms.Add("@INHOSID",inhosid);
 			parms.Add("@INHOSTIMES",inhostimes);
-			return (this.data.ExecuteNonQuery(sql,parms)==0?true:false);
+			using (IDataReader reader = this.data.ExecuteReader(sql, parms))
+			{
+				return !reader.Read();
+			}
 		}
 		#endregion
 		#region 病案归档
