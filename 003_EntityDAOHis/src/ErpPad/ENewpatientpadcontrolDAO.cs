@@ -376,7 +376,7 @@ namespace EntityDAO.His.ErpPad
         {
             try
             {
-                string sqlText = "SELECT * FROM E_NEWPATIENTPADCONTROL WHERE INHOSID = @INHOSID AND INHOSTIMES = @INHOSTIMES AND PADNAMEID = @PADNAMEID";
+                string sqlText = "SELECT COUNT(*) FROM E_NEWPATIENTPADCONTROL WHERE INHOSID = @INHOSID AND INHOSTIMES = @INHOSTIMES AND PADNAMEID = @PADNAMEID";
 
                 QueryParameterCollection queryParameterCollection = new QueryParameterCollection();
                 queryParameterCollection.Add("@INHOSID", inHosID);
