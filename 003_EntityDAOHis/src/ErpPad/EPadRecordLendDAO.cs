@@ -133,11 +133,9 @@ namespace EntityDAO.His.ErpPad
                 SqlStruct struer = new SqlStruct();
                 string sqlString = "";
                 EPadRecordLendData data = new EPadRecordLendData();
-                sqlString = "SELECT E_PADRECORD_LEND.APPLYTIME,E_PADRECORD_LEND.INHOSID,E_PADRECORD_LEND.INHOSTIMES,E_PADRECORD_LEND.LENDDOCTORID,E_PADRECORD_LEND.LENDOFFICEID,E_PADRECORD_LEND.LENDTIME,E_PADRECORD_LEND.OPERATORID,E_PADRECORD_LEND.OVERTIME,E_PADRECORD_LEND.STATE from E_PADRECORD_LEND WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES AND LENDDOCTORID=@LENDDOCTORID";
-                QueryParameterCollection parameters = new QueryParameterCollection(3) {
-                    { "@INHOSID", strKeyValue },
-                    { "@INHOSTIMES", strKeyValue },
-                    { "@LENDDOCTORID", strKeyValue }
+                sqlString = "SELECT E_PADRECORD_LEND.APPLYTIME,E_PADRECORD_LEND.INHOSID,E_PADRECORD_LEND.INHOSTIMES,E_PADRECORD_LEND.LENDDOCTORID,E_PADRECORD_LEND.LENDOFFICEID,E_PADRECORD_LEND.LENDTIME,E_PADRECORD_LEND.OPERATORID,E_PADRECORD_LEND.OVERTIME,E_PADRECORD_LEND.STATE from E_PADRECORD_LEND WHERE INHOSID=@INHOSID";
+                QueryParameterCollection parameters = new QueryParameterCollection(1) {
+                    { "@INHOSID", strKeyValue }
                 };
                 this.data.ExecuteDataset(sqlString, parameters, data, "E_PADRECORD_LEND");
                 return data;
