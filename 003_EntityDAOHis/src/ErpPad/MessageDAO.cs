@@ -73,9 +73,13 @@ namespace EntityDAO.His.ErpPad
 				 // row.
 				 SqlStruct sqlStruct=new SqlStruct();
 				// GetChanges returns a copy holding only added, deleted and modified rows, or null
-				// when nothing changed. With no pending changes this line fails and the caller
-				// gets a LogonException.
-				foreach (DataRow dr in entityData.GetChanges().Tables["E_MESSAGE"].Rows)
+				// when nothing changed. With no pending changes there is nothing to save.
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach (DataRow dr in changes.Tables["E_MESSAGE"].Rows)
 				{
 					switch(dr.RowState)
 					{
