@@ -53,7 +53,10 @@ namespace EntityDAO.His.ErpPad
                 //
                 // 循环处理
                 //
-                foreach (DataRow un in entityData.GetChanges().Tables["E_MSGTEMPLATE"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                    return;
+                foreach (DataRow un in changes.Tables["E_MSGTEMPLATE"].Rows)
                 {
                     // Only Added, Deleted and Modified rows are written. Any other state is
                     // ignored.
