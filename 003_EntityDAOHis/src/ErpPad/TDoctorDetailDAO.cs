@@ -243,7 +243,7 @@ namespace EntityDAO.His.ErpPad
                         group by T_OFFICE.OFFICEID,T_OFFICE.OFFICE,TU.USERID,tu.USERNAME,tu.ROLE ) AS A  
 where not exists( 
 select * from ( select a.OFFICEID,b.GROUPDOCTORID from  T_DOCTOR_GROUP A join T_DOCTOR_DETAIL B on a.GROUPID = b.GROUPID ) as B
-where A.USERID = B.GROUPDOCTORID and A.OFFICEID = B.OFFICEID)  AND  A.ROLE not like '%实习%' AND A.ROLE not like '%进修%'";
+where A.USERID = B.GROUPDOCTORID and A.OFFICEID = B.OFFICEID)  AND  (A.ROLE is null or (A.ROLE not like '%实习%' AND A.ROLE not like '%进修%'))";
                 paramCollection.Add("@OFFICEID", OfficeID);
 
                 data.ExecuteDataset(sqlText, paramCollection, entityData, "T_DOCTORDETAIL");
