@@ -106,9 +106,8 @@ namespace EntityDAO.His.Infection
                     " PHONE=@PHONE,PROVINCEID=@PROVINCEID,CITYID=@CITYID, COUNTY=@COUNTY,VILLAGE=@VILLAGE,HAMLET=@HAMLET,GATESIGN=@GATESIGN,BETAKENBADDATE=@BETAKENBADDATE, " +
                     " DIAGNOSEDATE=@DIAGNOSEDATE,DIEDATE=@DIEDATE,OTHERILLNESS=@OTHERILLNESS,CORRECTILLNAME=@CORRECTILLNAME, " +
                     " UNTREADREASON=@UNTREADREASON,REPORTUNIT=@REPORTUNIT,REPORTUNITPHONE=@REPORTUNITPHONE,PARENTNAME=@PARENTNAME,OPERATORID=@OPERATORID,REPORTDATE=@REPORTDATE,REPORTSTATE=@REPORTSTATE, " +
-                    " MEMO=@MEMO,STATE=@STATE,ATTRIBUTE=@ATTRIBUTE where  REPORTID=@REPORTID ";
-                // The parameter list matches the insert list, so each row must carry every column,
-                // including those not named in the SET clause.
+                    " MEMO=@MEMO,STATE=@STATE,ATTRIBUTE=@ATTRIBUTE,REPORTDOCTORID=@REPORTDOCTORID where  REPORTID=@REPORTID ";
+                // The parameter list matches the insert list, so each row must carry every column.
                 sqlCode.ParamFields = new ParamField[]{  
                         new ParamField("@REPORTTYPE","REPORTTYPE")
                        ,new ParamField("@INFECTIONTYPE","INFECTIONTYPE")
