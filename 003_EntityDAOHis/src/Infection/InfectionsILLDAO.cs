@@ -240,12 +240,12 @@ namespace EntityDAO.His.Infection
                  DataSet ds = new DataSet();
                  strSql = "SELECT DISTINCT IF_INFECTIOUSILL.* ,(case when IF_SUFFERILL.ILLCODE is null then 0 else 1 end) as SEL "
                      + " FROM IF_INFECTIOUSILL left join IF_SUFFERILL "
-                     + "on IF_SUFFERILL.ILLCODE = IF_INFECTIOUSILL.ILLCODE and IF_SUFFERILL.REPORTID = @REPORTID and IF_INFECTIOUSILL.STATE != -1 order by ILLCODE; "
+                     + "on IF_SUFFERILL.ILLCODE = IF_INFECTIOUSILL.ILLCODE and IF_SUFFERILL.REPORTID = @REPORTID where IF_INFECTIOUSILL.STATE != -1 order by ILLCODE; "
                      + " SELECT IF_ILLSUB.*, "
                      + "(case when IF_SUFFERILL.SUBILLID is null then 0 else 1 end) as SEL "
                      + "FROM IF_ILLSUB "
                      + "left join IF_SUFFERILL  "
-                     + "on IF_SUFFERILL.SUBILLID = IF_ILLSUB.SUBILLID and IF_SUFFERILL.REPORTID = @REPORTID and IF_ILLSUB.STATE != -1";
+                     + "on IF_SUFFERILL.SUBILLID = IF_ILLSUB.SUBILLID and IF_SUFFERILL.REPORTID = @REPORTID where IF_ILLSUB.STATE != -1";
 
                  QueryParameterCollection ps = new QueryParameterCollection(1);
              
