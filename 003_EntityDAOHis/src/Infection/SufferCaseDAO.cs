@@ -92,11 +92,11 @@ namespace EntityDAO.His.Infection
 			try
 			{
 				SqlStruct ss=new SqlStruct();
-				// The filter is REPORTID alone, so each row removes every case link of its report,
-				// not just its own. Several rows for one report repeat the same delete.
-				ss.SqlString="DELETE FROM IF_SUFFERCASE  where  REPORTID=@REPORTID  ";
+				// The filter is CASEID and REPORTID, so each row removes only its own case link.
+				ss.SqlString="DELETE FROM IF_SUFFERCASE  where  CASEID=@CASEID and REPORTID=@REPORTID  ";
 				ss.ParamFields = new ParamField[]
 				{ 
+					new ParamField("@CASEID","CASEID"),
 					new ParamField("@REPORTID","REPORTID")
 				};
 
@@ -120,10 +120,11 @@ namespace EntityDAO.His.Infection
 			try
 			{
 				string strSql=string.Empty;
-				strSql="SELECT CASEID,REPORTID from IF_SUFFERCASE WHERE REPORTID=@REPORTID";
-				QueryParameterCollection parms=new QueryParameterCollection(1); 
-				// Uses the second list element as REPORTID and ignores the first, so the list
+				strSql="SELECT CASEID,REPORTID from IF_SUFFERCASE WHERE CASEID=@CASEID and REPORTID=@REPORTID";
+				QueryParameterCollection parms=new QueryParameterCollection(2); 
+				// Uses the first list element as CASEID and the second as REPORTID, so the list
 				// needs at least two items.
+				parms.Add("@CASEID",KeyValue[0]);
 				parms.Add("@REPORTID",KeyValue[1]);
 				
 				DataSet dataSet=new DataSet();
