@@ -83,7 +83,8 @@ namespace EntityDAO.His.Infection
                 sqlStruct.SqlString = "UPDATE IF_SUFFERILL SET " +
                  "REPORTID=@REPORTID," +
                  "ILLCODE=@ILLCODE," +
-                 "SUBILLID=@SUBILLID " +
+                 "SUBILLID=@SUBILLID," +
+                 "PARTICIPANTSTAT=@PARTICIPANTSTAT " +
                 "where  " +
                 "SUFFERILLID=@SUFFERILLID and REPORTID=@REPORTID and ILLCODE=@ILLCODE " +
                 "";
@@ -93,6 +94,7 @@ namespace EntityDAO.His.Infection
                     new ParamField("@REPORTID","REPORTID"), //医技报告单编码
                     new ParamField("@ILLCODE","ILLCODE"), //疾病编码
                      new ParamField("@SUBILLID","SUBILLID"), //疾病简码编码
+                     new ParamField("@PARTICIPANTSTAT","PARTICIPANTSTAT"), //参与情况
                      new ParamField("@SUFFERILLID","SUFFERILLID"), //信息交互序号
                     };
                 foreach (DataRow row in entityData.Tables["IF_SUFFERILL"].Rows)
