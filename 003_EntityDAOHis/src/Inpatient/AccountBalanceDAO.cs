@@ -86,6 +86,7 @@ namespace EntityDAO.His.Inpatient
 			try
 			{
 				SqlStruct sqlStruct = new SqlStruct();
+				if (!entityData.HasChanges()) return;
 				// GetChanges holds only added, deleted and modified rows, so unchanged rows cause
 				// no statement.
 				foreach (DataRow row in entityData.GetChanges().Tables["H_BALANCE_RECORD"].Rows )
@@ -1602,11 +1603,11 @@ namespace EntityDAO.His.Inpatient
 						" AND A.INHOSOFFICEID=E.OFFICEID" +
 						" AND A.DIAGNOSEID=B.DIAGNOSEID " +
 						" AND A.FEETYPEID = D.CHARGEKINDID" +
-						" AND A.INHOSID=C.INHOSID ORDER BY A.CURRENTINHOSMARK DESC FETCH FIRST 1 ROWS ONLY";
+						" AND A.INHOSID=C.INHOSID AND A.CURRENTINHOSMARK=C.CURRENTINHOSMARK ORDER BY A.CURRENTINHOSMARK DESC FETCH FIRST 1 ROWS ONLY";
 				}
 				else
 					strSql = @"SELECT TOP 1 A.*,B.*,C.*,D.CHARGEKIND,E.OFFICE FROM H_LEAVEHOS_RECORD A, T_PATIENT_INFO B ,H_BALANCE_RECORD C,S_CHARGE_KIND D,T_OFFICE E WHERE A.INHOSID =:INHOSID AND A.INHOSOFFICEID=E.OFFICEID AND A.DIAGNOSEID=B.DIAGNOSEID AND A.INHOSID=C.INHOSID 
-						AND A.FEETYPEID = D.CHARGEKINDID
+						AND A.FEETYPEID = D.CHARGEKINDID AND A.CURRENTINHOSMARK=C.CURRENTINHOSMARK
 						ORDER BY A.CURRENTINHOSMARK DESC";
 				QueryParameterCollection paraCol = new QueryParameterCollection(1);
 				paraCol.Add(":INHOSID",InhosID);
