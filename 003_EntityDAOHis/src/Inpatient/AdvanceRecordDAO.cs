@@ -590,14 +590,15 @@ namespace EntityDAO.His.Inpatient
 				decimal decAllowarrearage = Allowarrearage * AdvanceMoney;
 				String strSql1 = "select ALLOWARREARAGEMONEY from H_INHOS_RECORD where INHOSID=:INHOSID1 ";
 				paraColl.Add(":INHOSID1",InHosNo);
-				// The stored guarantee is read first only to test the sign of the result below. No
+				// The stored guarantee is read first so that the new amount is added to it. No
 				// row, or NULL, will not give 0 here in every case, so the record is expected to
 				// exist with a value.
 				decimal decResult = Convert.ToDecimal(data.ExecuteScalar( strSql1, paraColl));
 
 		        // If adding the new guarantee would make the stored one negative, the new value
 		        // becomes 0. For example, a stored 300 with -500 gives -200, so 0 is written.
-		        if(decResult + decAllowarrearage <0)
+		        decAllowarrearage = decResult + decAllowarrearage;
+		        if(decAllowarrearage <0)
 					{
 					decAllowarrearage = 0;
 
@@ -611,7 +612,7 @@ namespace EntityDAO.His.Inpatient
 
 				paraColl.Add(":ADVANCEMONEY1",AdvanceMoney);
 				paraColl.Add(":ADVANCEMONEY2",AdvanceMoney);
-				// ALLOWARREARAGEMONEY is set to the computed amount. It replaces the old value,
+				// ALLOWARREARAGEMONEY is set to the stored guarantee plus the computed amount,
 				// while the deposit and balance columns are incremented.
 				paraColl.Add(":ALLOWARREARAGEMONEY", decAllowarrearage);
 				paraColl.Add(":INHOSID2",InHosNo);
@@ -742,7 +743,7 @@ namespace EntityDAO.His.Inpatient
 					"UNION ALL " + 
 					"SELECT MONEY FROM H_DEAL_ADVANCE,H_LEAVEHOS_RECORD WHERE H_DEAL_ADVANCE.OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME AND " + 
 					"H_DEAL_ADVANCE.INHOSID = H_LEAVEHOS_RECORD.INHOSID AND H_DEAL_ADVANCE.CURRENTINHOSMARK = H_LEAVEHOS_RECORD.CURRENTINHOSMARK" +
-					")AS";
+					") T";
 				paraColl = new QueryParameterCollection(2);
 				paraColl.Add(":STARTTIME",StartTime);
 				paraColl.Add(":ENDTIME",EndTime);
