@@ -126,8 +126,8 @@ namespace EntityDAO.His.Inpatient
                         //RowState为DataRowState.Modified则更新数据库
                         case DataRowState.Modified:
                             table.SqlString = "UPDATE H_CAUTIONER SET CAUTIONERID=:CAUTIONERID,INHOSID=:INHOSID,CURRENTINHOSMARK=:CURRENTINHOSMARK,INHOSSTATE=:INHOSSTATE,ASSUREMONEY=:ASSUREMONEY,OPERATORID=:OPERATORID," +
-                                            "OPERATEDATE=:OPERATEDATE,REASON= :REASON,NOTES = :NOTES WHERE ID=:ID";
-                            table.ParamFields = new ParamField[10]{ 
+                                            "OPERATEDATE=:OPERATEDATE,CAUTIONER=:CAUTIONER,REASON= :REASON,NOTES = :NOTES WHERE ID=:ID";
+                            table.ParamFields = new ParamField[11]{ 
 						new ParamField(":CAUTIONERID", "CAUTIONERID"),
 						new ParamField(":INHOSID", "INHOSID"),
 						new ParamField(":CURRENTINHOSMARK" , "CURRENTINHOSMARK"),
@@ -135,6 +135,7 @@ namespace EntityDAO.His.Inpatient
 						new ParamField(":ASSUREMONEY" , "ASSUREMONEY"),
                         new ParamField(":OPERATORID" , "OPERATORID"),
                         new ParamField(":OPERATEDATE" , "OPERATEDATE"),
+						new ParamField(":CAUTIONER" , "CAUTIONER"),
 						new ParamField(":REASON" , "REASON"),
 						new ParamField(":NOTES" , "NOTES"),
                         new ParamField(":ID", "ID")
