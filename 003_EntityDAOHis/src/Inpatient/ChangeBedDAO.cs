@@ -366,7 +366,7 @@ namespace EntityDAO.His.Inpatient
 				string strSql="SELECT TRANSFERTIME FROM H_TRANSFER_OFFICE WHERE INHOSID=@INHOSID ORDER BY  TRANSFERTIME DESC  FETCH FIRST 1 ROWS ONLY";
 				QueryParameterCollection pms=new QueryParameterCollection(1);	
 				pms.Add("@INHOSID",inhosID);
-				string transfertime=data.ExecuteScalar(strSql,pms).ToString();
+				string transfertime=Convert.ToString(data.ExecuteScalar(strSql,pms));
 				return transfertime;
 			}
 			catch(Exception objEx)
