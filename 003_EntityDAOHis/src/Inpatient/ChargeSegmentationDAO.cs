@@ -59,9 +59,12 @@ namespace EntityDAO.His.Inpatient
 			try
 			{
 				Sylatro.Data.SqlStruct sqlStruct=new Sylatro.Data.SqlStruct();
-				// GetChanges returns null when nothing changed, which makes this loop throw.
+				// GetChanges returns null when nothing changed, in which case there is nothing to save.
 				// RejectChanges below acts only on the returned copy.
-				foreach(DataRow row in entityData.GetChanges().Tables["H_CHARGESEGMENTATION"].Rows)
+				DataSet changes=entityData.GetChanges();
+				if(changes==null)
+					return;
+				foreach(DataRow row in changes.Tables["H_CHARGESEGMENTATION"].Rows)
 				{
 					switch(row.RowState)
 					{
