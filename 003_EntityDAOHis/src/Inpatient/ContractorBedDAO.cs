@@ -76,7 +76,7 @@ namespace EntityDAO.His.Inpatient
 				ParamField[] param;
 				// GetChanges returns null when nothing changed, so calling this with an unchanged
 				// set throws and is rethrown as LogonException.
-				foreach(DataRow row in entityData.GetChanges().Tables["H_CAUTIONER"].Rows)
+				foreach(DataRow row in entityData.GetChanges().Tables["H_CONTRACTOR_BED"].Rows)
 				{
 					switch(row.RowState)
 					{
