@@ -117,7 +117,7 @@ namespace EntityDAO.His.Inpatient
 	
 	
 		/// <summary>
-		/// Binds the same value to both key placeholders.
+		/// Matches the given value against INHOSID alone.
 		/// </summary>
 		public DataSet FindByPrimaryKey(object	strKeyValue)
 		{
@@ -127,10 +127,9 @@ namespace EntityDAO.His.Inpatient
 				string sqlString="";
 				QueryParameterCollection parms;	
 				CostTotalData cDS =new CostTotalData();
-				sqlString="SELECT H_COSTTOTAL.ACCOUNTPAY,H_COSTTOTAL.ALLPAY,H_COSTTOTAL.CASHPAY,H_COSTTOTAL.INHOSID,H_COSTTOTAL.INHOSTIMES,H_COSTTOTAL.MEDICINECODE from H_COSTTOTAL WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES";
+				sqlString="SELECT H_COSTTOTAL.ACCOUNTPAY,H_COSTTOTAL.ALLPAY,H_COSTTOTAL.CASHPAY,H_COSTTOTAL.INHOSID,H_COSTTOTAL.INHOSTIMES,H_COSTTOTAL.MEDICINECODE from H_COSTTOTAL WHERE INHOSID=@INHOSID";
 				parms = new QueryParameterCollection(2);
 				parms.Add("@INHOSID",strKeyValue);
-				parms.Add("@INHOSTIMES",strKeyValue);
 				data.ExecuteDataset(sqlString,parms,cDS,"H_COSTTOTAL");
 				return cDS;
 			}
