@@ -48,7 +48,9 @@ namespace EntityDAO.His.Inpatient
 			try
 			{
 				SqlStruct ss = new SqlStruct();
-				foreach(DataRow dr in entityData.GetChanges().Tables["H_DETAILCHARGEKIND"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if(changes==null) return;
+				foreach(DataRow dr in changes.Tables["H_DETAILCHARGEKIND"].Rows)
 				{
 					switch(dr.RowState)
 					{
