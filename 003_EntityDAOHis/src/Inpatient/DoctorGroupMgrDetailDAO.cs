@@ -59,7 +59,7 @@ namespace EntityDAO.His.Inpatient
 		}
 		/// <summary>
 		/// Sends only the changed rows to the database, choosing INSERT, DELETE or UPDATE by
-		/// RowState. If the DataSet has no changes, GetChanges returns null and the loop throws.
+		/// RowState. If the DataSet has no changes, nothing is sent.
 		/// </summary>
 		public void updateEntity(System.Data.DataSet entityData)
 		{
@@ -68,7 +68,10 @@ namespace EntityDAO.His.Inpatient
 				Sylatro.Data.SqlStruct sqlStruct=new Sylatro.Data.SqlStruct();
 				// GetChanges returns a copy, so the RejectChanges call below affects that copy and
 				// never the caller's DataSet.
-				foreach(DataRow row in entityData.GetChanges().Tables["D_GROUPDETAIL"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+					return;
+				foreach(DataRow row in changes.Tables["D_GROUPDETAIL"].Rows)
 				{
 					switch(row.RowState)
 					{
