@@ -87,9 +87,13 @@ namespace EntityDAO.His.Inpatient
 
 
 				// GetChanges returns only the Added, Modified and Deleted rows, as a copy. When
-				// nothing has changed it returns null, and the resulting NullReferenceException is
-				// reported as LogonException.
-				foreach (DataRow row in entityData.GetChanges().Tables["H_HOSACCOUNTDETAIL"].Rows)
+				// nothing has changed it returns null, and nothing is saved.
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach (DataRow row in changes.Tables["H_HOSACCOUNTDETAIL"].Rows)
 				{
 					switch (row.RowState)
 					{
