@@ -59,7 +59,10 @@ namespace EntityDAO.His.Inpatient
                 //
                 // 循环处理
                 //
-                foreach (DataRow un in entityData.GetChanges().Tables["H_HOSTRANSFERCHARGEUPVOUCHER"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                    return;
+                foreach (DataRow un in changes.Tables["H_HOSTRANSFERCHARGEUPVOUCHER"].Rows)
                 {
                     // Unchanged and Detached rows fall through the switch and are skipped.
                     // GetChanges already leaves out unchanged rows.
