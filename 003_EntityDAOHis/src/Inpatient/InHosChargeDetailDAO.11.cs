@@ -141,8 +141,8 @@ namespace EntityDAO.His.Inpatient
                 }
 
                 // Posts one positive row per day owed, counting CountDays down to 1, so each row's
-                // OCCURDATE is BEDDATE plus the remaining day count. With 3 days owed, the rows
-                // fall on BEDDATE+3, +2 and +1.
+                // OCCURDATE is the last billed end date plus the remaining day count. With 3 days
+                // owed, the rows fall on that date +3, +2 and +1.
                 for (; CountDays > 0; CountDays--)
                 {
                     // Each posted day takes the next detail number and the next bill number. The
@@ -175,7 +175,7 @@ namespace EntityDAO.His.Inpatient
                     // culture's date format.
                     aStrSQL = aStrSQL + "'" + DateTime.Today + "'" +
                               " ,'自动滚动','滚动',0,0,0,0,:ESPECIALCHECK" +
-                              "," + Convert.ToDateTime(aDataRow["BEDDATE"]).AddDays(CountDays) + ",0) ";
+                              ",'" + LastDate.AddDays(CountDays) + "',0) ";
 
                     parms.Clear();
                     parms.Add(":INHOSID", InHosID);
