@@ -196,7 +196,7 @@ namespace EntityDAO.His.Inpatient
                 // add up to 10.00 instead of collapsing to one. COALESCE turns an empty period
                 // into 0, so Convert.ToDecimal always receives a number. Each placeholder appears
                 // twice but is bound once by name.
-                strTmp = "SELECT COALESCE(SUM(MONEY),0) FROM ( SELECT MONEY FROM H_INHOSCHARGE_DETAIL WHERE OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME UNION ALL SELECT MONEY FROM H_LEAVEHOSCHARGE_DETAIL WHERE OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME)AS";
+                strTmp = "SELECT COALESCE(SUM(MONEY),0) FROM ( SELECT MONEY FROM H_INHOSCHARGE_DETAIL WHERE OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME UNION ALL SELECT MONEY FROM H_LEAVEHOSCHARGE_DETAIL WHERE OPERATEDATE BETWEEN :STARTTIME AND :ENDTIME) T";
                 paramCollection = new   QueryParameterCollection(2);
                 paramCollection.Add(":STARTTIME", StartTime);
                 paramCollection.Add(":ENDTIME", EndTime);
