@@ -126,8 +126,8 @@ namespace EntityDAO.His.Inpatient
                        " AND H_INHOS_RECORD.INHOSOFFICEID = T_OFFICE.OFFICEID" +
                        " ORDER BY T_OFFICE.OFFICE,H_INHOS_RECORD.OFFICEBEDID";
 
-            // The full DateTime is bound here, and it is compared with DATE(OPERATEDATE).
-            queryParameters1.Add(":STATDATETIME", statDateTime);
+            // The time part is stripped so the value matches DATE(OPERATEDATE).
+            queryParameters1.Add(":STATDATETIME", statDateTime.Date);
             queryParameters1.Add(":EXECOFFICEID", execOfficeID);
 
             this.data.ExecuteDataset(queryStr, queryParameters1, dataSet);
