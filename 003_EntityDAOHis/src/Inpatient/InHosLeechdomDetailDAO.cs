@@ -462,14 +462,15 @@ namespace EntityDAO.His.Inpatient
             SqlStruct strStruct = new SqlStruct();
             foreach (DataRow dr in entityData.GetChanges().Tables[InHosLeechdomDetailData.H_INHOSLEECHDOM_DETAIL].Rows)
             {
-                // LEECHDOMBATCH is not part of the match. All batches of the drug for that stay,
-                // stay mark and account line in state 1 change together.
-                strStruct.SqlString = @"UPDATE H_INHOSLEECHDOM_DETAIL SET LEECHDOMSTATE=2 WHERE INHOSID=:INHOSID AND DETAILACCOUNTID=:DETAILACCOUNTID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND LEECHDOMSTATE=1 AND LEECHDOMNO=:LEECHDOMNO ";
+                // LEECHDOMBATCH is part of the match. Only the given batch of the drug for that stay,
+                // stay mark and account line in state 1 changes.
+                strStruct.SqlString = @"UPDATE H_INHOSLEECHDOM_DETAIL SET LEECHDOMSTATE=2 WHERE INHOSID=:INHOSID AND DETAILACCOUNTID=:DETAILACCOUNTID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND LEECHDOMSTATE=1 AND LEECHDOMNO=:LEECHDOMNO AND LEECHDOMBATCH=:LEECHDOMBATCH ";
                 strStruct.ParamFields = new ParamField[] { 
 				new ParamField(":INHOSID", InHosLeechdomDetailData.INHOSID), 
 				new ParamField(":CURRENTINHOSMARK", InHosLeechdomDetailData.CURRENTINHOSMARK), 
 				new ParamField(":DETAILACCOUNTID", InHosLeechdomDetailData.DETAILACCOUNTID),
-                new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.LEECHDOMNO)
+                new ParamField(":LEECHDOMNO", InHosLeechdomDetailData.LEECHDOMNO),
+                new ParamField(":LEECHDOMBATCH", InHosLeechdomDetailData.LEECHDOMBATCH)
                 };
                 int i = data.ExecuteNonQuery(dr, strStruct);
                 // A row not currently in state 1 matches nothing. This raises the failure, so the
