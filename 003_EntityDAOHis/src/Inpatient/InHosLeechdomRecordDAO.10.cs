@@ -24,8 +24,8 @@ namespace EntityDAO.His.Inpatient
         public DataSet FindKfOrNotKfLeechdomInfo(string applyId, int state, string execType, string leechdomConfig)
         {
             // The query joins the patient record on both INHOSID and CURRENTINHOSMARK, and the
-            // time window is open at both ends, so a row stamped exactly at STARTTIME is not
-            // returned.
+            // time window includes STARTTIME and excludes ENDTIME, so a row stamped exactly at
+            // STARTTIME is returned.
             string strSql = string.Empty;
 
             string strState = "";             //单据：过帐状态 
@@ -99,7 +99,7 @@ namespace EntityDAO.His.Inpatient
                 "AND CA.SENDMARK = 0 " +
                 "AND T.LEECHDOMNO = TD.LEECHDOMDETAILNO " +
                 "AND TC.LEECHDOMNO = TD.LEECHDOMNO " +
-                "AND T.OPERATEDATE > CA.STARTTIME " +
+                "AND T.OPERATEDATE >= CA.STARTTIME " +
                 "AND T.OPERATEDATE < CA.ENDTIME " +
                 "AND T.STOREROOMID = CA.EXECPHARMACYID " +
                 "AND T.STOREROOMID = T_OFFICE.OFFICEID " +
@@ -219,7 +219,7 @@ namespace EntityDAO.His.Inpatient
                 "AND CA.SENDMARK = 0 " +
                 "AND T.LEECHDOMNO = TD.LEECHDOMDETAILNO " +
                 "AND TC.LEECHDOMNO = TD.LEECHDOMNO " +
-                "AND T.OPERATEDATE > CA.STARTTIME " +
+                "AND T.OPERATEDATE >= CA.STARTTIME " +
                 "AND T.OPERATEDATE < CA.ENDTIME " +
                 "AND T.STOREROOMID = CA.EXECPHARMACYID " +
                 "AND T.STOREROOMID = T_OFFICE.OFFICEID " +
@@ -265,7 +265,7 @@ namespace EntityDAO.His.Inpatient
 
             try
             {
-                // Unlike the FindKfOrNotKfLeechdomInfo overloads, this query includes rows stamped
+                // Like the FindKfOrNotKfLeechdomInfo overloads, this query includes rows stamped
                 // exactly at STARTTIME (>=). It joins the patient record on INHOSID only and adds
                 // no T_OFFICE join, so OFFICE and DIAGNOSEID are not in the result.
                 ds = new DataSet();
