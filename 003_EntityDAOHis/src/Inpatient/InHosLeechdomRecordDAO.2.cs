@@ -184,12 +184,12 @@ namespace EntityDAO.His.Inpatient
                     parameterCollection.Add(":DRUGSTOREID", row["STOREROOMID"].ToString());
                     parameterCollection.Add(":LEECHDOMNO", row["LEECHDOMNO"].ToString());
 
-                    // Stock is read and rewritten as an absolute value rather than decremented in
-                    // SQL, so the figure used for the check is the one written back. A missing
+                    // Stock is read for the check, then decremented in SQL only while enough
+                    // remains, so a concurrent deduction is never overwritten. A missing
                     // stock row gives a null scalar, which Convert.ToInt32 turns into 0, so any
                     // positive quantity then counts as short stock.
                     amount = Convert.ToInt32(data.ExecuteScalar(strSql, parameterCollection));
-                    // Example: 50 in stock and a row amount of 12 gives 38, which is written back;
+                    // Example: 50 in stock and a row amount of 12 leaves 38 after the decrement;
                     // an amount of 60 gives -10 and the row is refused.
                     thisAmount=amount-Convert.ToInt32(row["amount"]);
                     
@@ -200,15 +200,15 @@ namespace EntityDAO.His.Inpatient
                         throw new Exception("药品(" + row["LEECHDOMNO"].ToString() + ")库存数量不足");
                     else
                     {
-                        strSql="UPDATE T_COUNT_STORAGE SET AMOUNT=:AMOUNT WHERE DRUGSTOREID=:DRUGSTOREID  AND LEECHDOMNO=:LEECHDOMNO";
+                        strSql="UPDATE T_COUNT_STORAGE SET AMOUNT=AMOUNT-:AMOUNT WHERE DRUGSTOREID=:DRUGSTOREID  AND LEECHDOMNO=:LEECHDOMNO AND AMOUNT>=:AMOUNT";
                         QueryParameterCollection parameterCollection1=new  QueryParameterCollection(3);
-                        parameterCollection1.Add(":AMOUNT",thisAmount);
+                        parameterCollection1.Add(":AMOUNT",Convert.ToInt32(row["amount"]));
                         parameterCollection1.Add(":DRUGSTOREID", row["STOREROOMID"].ToString());
                         parameterCollection1.Add(":LEECHDOMNO", row["LEECHDOMNO"].ToString());
 
                         int result=data.ExecuteNonQuery(strSql,parameterCollection1);
-                        // Zero affected rows means no stock row matched the store and drug pair,
-                        // so the deduction is reported as failed.
+                        // Zero affected rows means no stock row matched the store and drug pair, or its
+                        // stock no longer covers the amount, so the deduction is reported as failed.
                         if(result==0)
                             throw new LogonException("数据更新失败!");
                     }
