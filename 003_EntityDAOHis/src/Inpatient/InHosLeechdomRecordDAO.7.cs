@@ -54,8 +54,8 @@ namespace EntityDAO.His.Inpatient
 					// UNION ALL. A record that matches in more than one table comes back once per
 					// match, because UNION ALL keeps duplicates. The time window is taken from the
 					// request row joined in the SQL (CA.STARTTIME and CA.ENDTIME) rather than from
-					// the parameters. Both bounds are strict, so a record stamped exactly at the
-					// start or end time is left out. TOXICITY must contain one of the three marks;
+					// the parameters. The window includes STARTTIME and excludes ENDTIME, as in
+					// FindKfOrNotKfLeechdomInfo. TOXICITY must contain one of the three marks;
 					// a null TOXICITY fails LIKE and is left out. TJHMONEY is recomputed from the
 					// current retail price, for example 3 units at 2.50 gives 7.50, and it can
 					// differ from the stored T.MONEY when the price has changed since the record
@@ -74,7 +74,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.SENDLEECHDOMMARK = 0 "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME "+
 						"AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND (TOXICITY LIKE '%精%' OR TOXICITY LIKE '%麻%'  OR TOXICITY LIKE '%毒%') "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
@@ -98,7 +98,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.SENDLEECHDOMMARK = 0 "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND (TOXICITY LIKE '%精%' OR TOXICITY LIKE '%麻%' OR TOXICITY LIKE '%毒%') "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
 						"AND T.INHOSID = CL.INHOSID "+
@@ -121,7 +121,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.SENDLEECHDOMMARK = 0 "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND (TOXICITY LIKE '%精%' OR TOXICITY LIKE '%麻%' OR TOXICITY LIKE '%毒%') "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
 						"AND T.INHOSID = CL.INHOSID "+
@@ -145,7 +145,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.SENDLEECHDOMMARK = 0 "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND (TOXICITY LIKE '%精%' OR TOXICITY LIKE '%麻%' OR TOXICITY LIKE '%毒%') "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
 						"AND T.INHOSID = CL.INHOSID "+
@@ -182,7 +182,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE = '口服' "+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID AND T.STOREROOMID = :STOREROOMID "+
@@ -206,7 +206,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE = '口服' "+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID AND T.STOREROOMID = :STOREROOMID "+
@@ -230,7 +230,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE = '口服' "+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID  "+
@@ -255,7 +255,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE = '口服' "+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID AND T.STOREROOMID = :STOREROOMID "+
@@ -265,7 +265,7 @@ namespace EntityDAO.His.Inpatient
 
 				}
 				// This if/else pair is evaluated for every category. Its else branch is taken
-				// whenever LEECHDOMTYPE is not the non-oral value.
+				// only when no category query has been chosen above.
 				if ("非口服"==RequestData.Tables[0].Rows[0]["LEECHDOMTYPE"].ToString().Trim())
 				{
 					// Non-oral query: the same shape as the oral query, with CL.EXECTYPE != the
@@ -290,7 +290,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE != '口服'"+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID AND T.STOREROOMID = :STOREROOMID "+
@@ -314,7 +314,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE != '口服'"+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID AND T.STOREROOMID = :STOREROOMID "+
@@ -338,7 +338,7 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE != '口服'"+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID AND T.STOREROOMID = :STOREROOMID "+
@@ -362,18 +362,18 @@ namespace EntityDAO.His.Inpatient
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
 						"AND CA.OFFICEID = T.BILLOFOFFICEID "+
 						"AND CA.SENDMARK = 0 "+
-						"AND T.OPERATEDATE > CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
+						"AND T.OPERATEDATE >= CA.STARTTIME AND T.OPERATEDATE < CA.ENDTIME "+
 						"AND CL.EXECTYPE != '口服'"+
 						"AND T_CODEX.TOXICITY NOT LIKE '%精%' AND T_CODEX.TOXICITY NOT LIKE '%麻%'  AND T_CODEX.TOXICITY NOT LIKE '%毒%' "+
 						"AND CA.APPLYID = :APPLYID AND T.STOREROOMID = :STOREROOMID "+
 						"AND T.STOREROOMID = T_OFFICE.OFFICEID "+
 						"AND T.INHOSID = H.INHOSID AND T.CURRENTINHOSMARK = H.CURRENTINHOSMARK";
 				}
-				else
+				else if (strSQL == string.Empty)
 				{
 					// General query: no toxicity or execution-type filter. Unlike the other
 					// queries, the time window comes from the :STARTTIME and :ENDTIME parameters
-					// read from the request row, again with strict bounds. The inner select lists
+					// read from the request row, with the same bounds. The inner select lists
 					// RETAILPRICE before LEECHDOMCLASS; the columns are picked by name in the
 					// outer select, so this order does not change the result.
 					strSQL="SELECT T.LEECHDOMNO  ITEMNO,T.INHOSID,T.CURRENTINHOSMARK,T.DETAILACCOUNTID,T.LEECHDOMNO,T.ECIPENUM,T.UNITPRICE,T_CODEX.RETAILPRICE  TJHUNITPRICE, "+
@@ -393,7 +393,7 @@ namespace EntityDAO.His.Inpatient
 						"AND CA.APPLYID = :APPLYID "+
 						"AND T.STOREROOMID = :STOREROOMID "+
 						"AND T.STOREROOMID = T_OFFICE.OFFICEID "+
-						"AND T.OPERATEDATE > :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
+						"AND T.OPERATEDATE >= :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
 						"AND T.INHOSID = CL.INHOSID "+
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
@@ -416,7 +416,7 @@ namespace EntityDAO.His.Inpatient
 						"AND CA.APPLYID = :APPLYID "+
 						"AND T.STOREROOMID = :STOREROOMID "+
 						"AND T.STOREROOMID = T_OFFICE.OFFICEID "+
-						"AND T.OPERATEDATE > :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
+						"AND T.OPERATEDATE >= :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
 						"AND T.INHOSID = CL.INHOSID "+
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
@@ -439,7 +439,7 @@ namespace EntityDAO.His.Inpatient
 						"AND CA.APPLYID = :APPLYID "+
 						"AND T.STOREROOMID = :STOREROOMID "+
 						"AND T.STOREROOMID = T_OFFICE.OFFICEID  "+
-						"AND T.OPERATEDATE > :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
+						"AND T.OPERATEDATE >= :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
 						"AND T.INHOSID = CL.INHOSID "+
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
@@ -462,7 +462,7 @@ namespace EntityDAO.His.Inpatient
 						"AND CA.APPLYID = :APPLYID "+
 						"AND T.STOREROOMID = :STOREROOMID "+
 						"AND T.STOREROOMID = T_OFFICE.OFFICEID "+
-						"AND T.OPERATEDATE > :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
+						"AND T.OPERATEDATE >= :STARTTIME AND T.OPERATEDATE < :ENDTIME "+
 						"AND T.CURRENTINHOSMARK = CL.CURRENTINHOSMARK "+
 						"AND T.INHOSID = CL.INHOSID "+
 						"AND T.DETAILACCOUNTID = CL.DETAILACCOUNTID "+
