@@ -436,10 +436,10 @@ namespace EntityDAO.His.Inpatient
                 pmtCol.Add(":DETAILACCOUNTID", detailAccountID);
 
                 int i = data.ExecuteNonQuery(strSQL, pmtCol);
-                // Exactly one row must be removed. Zero rows, or several rows matching the same
-                // patient, admission and detail account, both throw. In the several-rows case the
-                // delete has already run by the time the exception is raised.
-                if (i != 1)
+                // At least one row must be removed. Zero rows throw; several rows matching the same
+                // patient, admission and detail account are all removed and the call returns
+                // normally.
+                if (i == 0)
                 {
                     throw new LogonException("数据更新失败!");
                 }
