@@ -115,10 +115,11 @@ namespace EntityDAO.His.Inpatient
             {
                 SqlStruct sqlStruct = new SqlStruct();
                 // Only changed rows are processed. GetChanges returns null when nothing has
-                // changed, and the resulting NullReferenceException surfaces as the wrapped
-                // exception below. The Tables lookup also yields null if the changes copy has no
-                // H_INHOSLEECHDOM_RECORD_HANG table.
-                foreach (DataRow dr in entityData.GetChanges().Tables["H_INHOSLEECHDOM_RECORD_HANG"].Rows)
+                // changed, and the method then returns without doing anything. The Tables lookup
+                // also yields null if the changes copy has no H_INHOSLEECHDOM_RECORD_HANG table.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null) return;
+                foreach (DataRow dr in changes.Tables["H_INHOSLEECHDOM_RECORD_HANG"].Rows)
                 {
                     // One SqlStruct is reused for every row, so each case must set both SqlString
                     // and ParamFields before it executes. Unchanged rows do not appear in the
