@@ -998,16 +998,15 @@ namespace EntityDAO.His.Inpatient
                 ds = data.ExecuteDataset(strSql, "H_DELINHOS_INFO");
                 if (ds.Tables[0].Rows.Count != 0)
                 {
-                    // Both the blank and the already-taken cases mark the entry used, then fall
-                    // back to GetCurTemporaryCaseID, which only advances CASEID past numbers
-                    // patients already hold.
+                    // Both the blank and the already-taken cases mark the entry used, then restart
+                    // the search through GetCaseID, so the number returned is consumed.
                     if (ds.Tables[0].Rows[0]["OLDCASEID"].ToString() == "")
                     {
                         parameters.Clear();
                         strSql = "UPDATE H_DELINHOS_INFO SET AGAINCASEID=1 WHERE ID=:ID";
                         parameters.Add(":ID", ds.Tables[0].Rows[0]["ID"]);
                         data.ExecuteNonQuery(strSql, parameters);
-                        strMax = GetCurTemporaryCaseID(data);
+                        strMax = GetCaseID(data);
                     }
                     else
                     {
@@ -1030,7 +1029,7 @@ namespace EntityDAO.His.Inpatient
                             strSql = "UPDATE H_DELINHOS_INFO SET AGAINCASEID=1 WHERE ID=:ID";
                             parameters.Add(":ID", ds.Tables[0].Rows[0]["ID"]);
                             data.ExecuteNonQuery(strSql, parameters);
-                            strMax = GetCurTemporaryCaseID(data);
+                            strMax = GetCaseID(data);
                         }
                     }
                 }
