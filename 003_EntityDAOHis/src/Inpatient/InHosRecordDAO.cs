@@ -1234,7 +1234,8 @@ namespace EntityDAO.His.Inpatient
             string strSQL = "";
             DataSet TmpEntityData = new DataSet();
             strSQL = "SELECT OFFICEID,BEDID FROM H_BED_FILE WHERE NOT EXISTS " +
-                      "( SELECT OFFICEID,OFFICEBEDID  FROM H_INHOS_RECORD,T_OFFICE WHERE H_INHOS_RECORD.INHOSOFFICEID = T_OFFICE.OFFICEID)";
+                      "( SELECT OFFICEID,OFFICEBEDID  FROM H_INHOS_RECORD,T_OFFICE WHERE H_INHOS_RECORD.INHOSOFFICEID = T_OFFICE.OFFICEID" +
+                      " AND H_INHOS_RECORD.INHOSOFFICEID = H_BED_FILE.OFFICEID AND H_INHOS_RECORD.OFFICEBEDID = H_BED_FILE.BEDID)";
 
             data.ExecuteDataset(strSQL, TmpEntityData, "H_BED_FILE");
             return TmpEntityData;
