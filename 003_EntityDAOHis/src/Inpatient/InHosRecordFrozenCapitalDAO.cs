@@ -327,11 +327,12 @@ namespace EntityDAO.His.Inpatient
         try
         {
             int rtn = 0;
-            // Each row for this admission is copied with the given type placed last, so the
-            // table's own column order must put FROZENCAPITALTYPE last. A row count of zero means
-            // no record matched InHosID, and the method throws before the delete below runs.
-            SqlStr = "INSERT INTO H_INHOS_RECORD_FROZENCAPITAL SELECT H_INHOS_RECORD_FROZENCAPITAL.*,:FROZENCAPITALTYPE AS FROZENCAPITALTYPE" +
-                " FROM H_INHOS_RECORD_FROZENCAPITAL WHERE INHOSID=:INHOSID";
+            // Each row for this admission is copied column by column with the given type. A row
+            // count of zero means no record matched InHosID, and the method throws before the
+            // delete below runs.
+            SqlStr = "INSERT INTO H_INHOS_RECORD_FROZENCAPITAL (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,CASEID,FEETYPEID,SICKTYPEID,ENTERHOSOFFICEID,LINKMAN,RELATION,INHOSOFFICEID,ADDRESS,ENTERHOSDATE,LINKMODE,ENTERMODE,ENTERHOSDIAGNOSEID,ENTEROFFICEDATE,OFFICEBEDID,BEDDATE,ADVANCEMONEY,TOTALCONSUMEMONEY,INHOSTRACK,BALANCEMONEY,CLINICDOCTORID,INTRODUCER,CAUTIONERID,INHOSPURPOSEID,INHOSTIMES,INHOSSTATE,MOTHERID,OPERATORID,BESPEAKID,AGE,AGEUNIT,TRANSACTDATE,MARK,CHARGEDOCTORID,RELATIONTELEPHONE,RELATIONPOSTCODE,CHARGEFEE,CHEQUEFEE,FROZENCAPITALTYPE)" +
+                " SELECT INHOSID,CURRENTINHOSMARK,DIAGNOSEID,CASEID,FEETYPEID,SICKTYPEID,ENTERHOSOFFICEID,LINKMAN,RELATION,INHOSOFFICEID,ADDRESS,ENTERHOSDATE,LINKMODE,ENTERMODE,ENTERHOSDIAGNOSEID,ENTEROFFICEDATE,OFFICEBEDID,BEDDATE,ADVANCEMONEY,TOTALCONSUMEMONEY,INHOSTRACK,BALANCEMONEY,CLINICDOCTORID,INTRODUCER,CAUTIONERID,INHOSPURPOSEID,INHOSTIMES,INHOSSTATE,MOTHERID,OPERATORID,BESPEAKID,AGE,AGEUNIT,TRANSACTDATE,MARK,CHARGEDOCTORID,RELATIONTELEPHONE,RELATIONPOSTCODE,CHARGEFEE,CHEQUEFEE,:FROZENCAPITALTYPE" +
+                " FROM H_INHOS_RECORD WHERE INHOSID=:INHOSID";
             QueryParameterCollection QueryParam = new QueryParameterCollection(2);
             // A null type is sent as DBNull.Value, so the copied rows get a database NULL type
             // rather than a failed parameter bind.
@@ -346,7 +347,7 @@ namespace EntityDAO.His.Inpatient
             // This runs only after the copy above has succeeded. It removes every row whose
             // INHOSID matches, with no condition on FROZENCAPITALTYPE or CURRENTINHOSMARK. If no
             // row is deleted, the method throws.
-            SqlStr = "DELETE FROM H_INHOS_RECORD_FROZENCAPITAL WHERE INHOSID=:INHOSID";
+            SqlStr = "DELETE FROM H_INHOS_RECORD WHERE INHOSID=:INHOSID";
             QueryParameterCollection DeleteParam = new QueryParameterCollection(1);
             DeleteParam.Add(":INHOSID", InHosID);
             rtn = data.ExecuteNonQuery(SqlStr, DeleteParam);
