@@ -163,11 +163,12 @@ namespace EntityDAO.His.Inpatient
 				//删除数据
 				//
 				SqlStruct sqlstruct = new SqlStruct();
-				// This delete ignores CURRENTINHOSMARK, so it removes the item for every admission
-				// of the patient.
-				sqlstruct.SqlString = "DELETE FROM H_INHOS_ROLLFEE WHERE INHOSID=:INHOSID AND CHARGEITEMID=:CHARGEITEMID";
+				// This delete matches CURRENTINHOSMARK, so it removes the item for that admission
+				// only.
+				sqlstruct.SqlString = "DELETE FROM H_INHOS_ROLLFEE WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND CHARGEITEMID=:CHARGEITEMID";
 				sqlstruct.ParamFields = new ParamField[]{
 							new ParamField(":INHOSID","INHOSID"),
+							new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK"),
 							new ParamField(":CHARGEITEMID","CHARGEITEMID")
 						};
 
@@ -215,10 +216,9 @@ namespace EntityDAO.His.Inpatient
 				QueryParameterCollection parameters;
 				InHosRollFeeData entityData = new InHosRollFeeData();
 
-				// The join to H_BED_ROLLITEM is on CHARGEITEMID alone, so an item listed for
-				// several beds returns duplicate rows. Unqualified INHOSID must stay unique to
-				// H_INHOS_ROLLFEE or Oracle reports it as ambiguous.
-				sqlString = "SELECT H_INHOS_ROLLFEE.INHOSID,H_INHOS_ROLLFEE.CURRENTINHOSMARK,H_INHOS_ROLLFEE.CHARGEITEMID,H_INHOS_ROLLFEE.CHARGEITEM,H_INHOS_ROLLFEE.UNIT,H_INHOS_ROLLFEE.PRICE,H_INHOS_ROLLFEE.COUNTPRICEENDDATE,H_INHOS_ROLLFEE.BEDID from H_INHOS_ROLLFEE,H_BED_ROLLITEM WHERE INHOSID=:INHOSID AND H_INHOS_ROLLFEE.CHARGEITEMID=:CHARGEITEMID AND H_INHOS_ROLLFEE.CHARGEITEMID=H_BED_ROLLITEM.CHARGEITEMID";
+				// Reads H_INHOS_ROLLFEE alone, so bed configuration does not duplicate or drop
+				// rows.
+				sqlString = "SELECT H_INHOS_ROLLFEE.INHOSID,H_INHOS_ROLLFEE.CURRENTINHOSMARK,H_INHOS_ROLLFEE.CHARGEITEMID,H_INHOS_ROLLFEE.CHARGEITEM,H_INHOS_ROLLFEE.UNIT,H_INHOS_ROLLFEE.PRICE,H_INHOS_ROLLFEE.COUNTPRICEENDDATE,H_INHOS_ROLLFEE.BEDID from H_INHOS_ROLLFEE WHERE INHOSID=:INHOSID AND H_INHOS_ROLLFEE.CHARGEITEMID=:CHARGEITEMID";
 
 				parameters = new QueryParameterCollection(2);
 				parameters.Add(":INHOSID", KeyValue[0]);
