@@ -79,11 +79,11 @@ namespace EntityDAO.His.Inpatient{
                     {
                         //添加
                         case DataRowState.Added:
-                            // This insert leaves OPERATORID out, unlike insertEntity, so rows
-                            // added through this path get the column's default or NULL.
-                            sql.SqlString = "INSERT INTO H_INHOSPERSONPAYREPORTDETIALS (CHARGEID,CHARGEMONEY,CHARGENAME,CHARGETYPE) values (@CHARGEID,@CHARGEMONEY,@CHARGENAME,@CHARGETYPE)";
+                            // This insert writes the same columns as insertEntity, OPERATORID included.
+                            sql.SqlString = "INSERT INTO H_INHOSPERSONPAYREPORTDETIALS (CHARGEID,OPERATORID,CHARGEMONEY,CHARGENAME,CHARGETYPE) values (@CHARGEID,@OPERATORID,@CHARGEMONEY,@CHARGENAME,@CHARGETYPE)";
                             sql.ParamFields = new ParamField[] {
                                 new ParamField("@CHARGEID",      "CHARGEID"),
+                                new ParamField("@OPERATORID",    "OPERATORID"),
 				                new ParamField("@CHARGEMONEY",   "CHARGEMONEY"),
 				                new ParamField("@CHARGENAME",    "CHARGENAME"),
 				                new ParamField("@CHARGETYPE",    "CHARGETYPE")
@@ -93,13 +93,14 @@ namespace EntityDAO.His.Inpatient{
 
                         //delete
                         case DataRowState.Deleted:
-                            sql.SqlString = "DELETE H_INHOSPERSONPAYREPORTDETIALS WHERE CHARGEID=@CHARGEID AND CHARGENAME=@CHARGENAME";
+                            sql.SqlString = "DELETE H_INHOSPERSONPAYREPORTDETIALS WHERE CHARGEID=@CHARGEID AND CHARGENAME=@CHARGENAME AND OPERATORID=@OPERATORID";
                             sql.ParamFields = new ParamField[] {
                                 new ParamField("@CHARGEID",      "CHARGEID"),
-				                new ParamField("@CHARGENAME",    "CHARGENAME")
+				                new ParamField("@CHARGENAME",    "CHARGENAME"),
+				                new ParamField("@OPERATORID",    "OPERATORID")
 				            };
                             // A deleted row's values cannot be read, so RejectChanges restores it
-                            // first to bind CHARGEID and CHARGENAME; afterwards the row stays in
+                            // first to bind its key columns; afterwards the row stays in
                             // the copy from GetChanges as Unchanged.
                             row.RejectChanges();
                             data.ExecuteNonQuery(row, sql);
@@ -138,10 +139,11 @@ namespace EntityDAO.His.Inpatient{
             try
             {
                 SqlStruct sql = new SqlStruct();
-                sql.SqlString = "DELETE H_INHOSPERSONPAYREPORTDETIALS WHERE CHARGEID=@CHARGEID AND CHARGENAME=@CHARGENAME";
+                sql.SqlString = "DELETE H_INHOSPERSONPAYREPORTDETIALS WHERE CHARGEID=@CHARGEID AND CHARGENAME=@CHARGENAME AND OPERATORID=@OPERATORID";
 				sql.ParamFields = new ParamField[]{					
 						new ParamField("@CHARGEID",      "CHARGEID"),
-						new ParamField("@CHARGENAME",    "CHARGENAME")
+						new ParamField("@CHARGENAME",    "CHARGENAME"),
+						new ParamField("@OPERATORID",    "OPERATORID")
 					};
        
                     // Every row in the table is deleted, whatever its RowState, so the DataSet
@@ -169,12 +171,10 @@ namespace EntityDAO.His.Inpatient{
             {
                 SqlStruct sql = new SqlStruct();
                 string strSql = "";
-                strSql = "SELECT H_INHOSPERSONPAYREPORTDETIALS.CHARGEID,H_INHOSPERSONPAYREPORTDETIALS.CHARGEMONEY,H_INHOSPERSONPAYREPORTDETIALS.CHARGENAME,H_INHOSPERSONPAYREPORTDETIALS.CHARGETYPE from H_INHOSPERSONPAYREPORTDETIALS WHERE CHARGEID=@CHARGEID AND CHARGENAME=@CHARGENAME";
+                strSql = "SELECT H_INHOSPERSONPAYREPORTDETIALS.CHARGEID,H_INHOSPERSONPAYREPORTDETIALS.CHARGEMONEY,H_INHOSPERSONPAYREPORTDETIALS.CHARGENAME,H_INHOSPERSONPAYREPORTDETIALS.CHARGETYPE from H_INHOSPERSONPAYREPORTDETIALS WHERE CHARGEID=@CHARGEID";
 				QueryParameterCollection qp = new QueryParameterCollection(2);
-				// The single key value is bound to both CHARGEID and CHARGENAME, so a row is found
-				// only when both columns hold that same value.
+				// The single key value is bound to CHARGEID.
 				qp.Add("@CHARGEID", strKeyValue);
-				qp.Add("@CHARGENAME", strKeyValue);
                 EntityData.His.Inpatient.InhosPersonPayReportDetialsData ds = new EntityData.His.Inpatient.InhosPersonPayReportDetialsData();
                 data.ExecuteDataset(strSql, qp, ds, "H_INHOSPERSONPAYREPORTDETIALS");
                 return ds;
