@@ -95,11 +95,11 @@ namespace EntityDAO.His.Inpatient
 							break;
 						
 						case DataRowState.Deleted :
-							// Deletion here is keyed on patient, stay mark and detail account
-							// only, so every material line under that order for that stay is
-							// removed, not just the row being processed.
-							sqlstruct.SqlString = "DELETE FROM H_LEAVEHOSLEECHDOM_DETAIL WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND DETAILACCOUNTID=:DETAILACCOUNTID";
-							sqlstruct.ParamFields = new ParamField[]{new ParamField(":INHOSID", "INHOSID"),new ParamField(":CURRENTINHOSMARK", "CURRENTINHOSMARK"),new ParamField(":DETAILACCOUNTID", "DETAILACCOUNTID")};
+							// Deletion here is keyed on patient, stay mark, detail account,
+							// material number and batch, so only the row being processed is
+							// removed.
+							sqlstruct.SqlString = "DELETE FROM H_LEAVEHOSLEECHDOM_DETAIL WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMNO=:LEECHDOMNO AND LEECHDOMBATCH=:LEECHDOMBATCH";
+							sqlstruct.ParamFields = new ParamField[]{new ParamField(":INHOSID", "INHOSID"),new ParamField(":CURRENTINHOSMARK", "CURRENTINHOSMARK"),new ParamField(":DETAILACCOUNTID", "DETAILACCOUNTID"),new ParamField(":LEECHDOMNO", "LEECHDOMNO"),new ParamField(":LEECHDOMBATCH", "LEECHDOMBATCH")};
 							
 							// Deleted rows hold no current values, so restoring the original
 							// values here is what lets the key parameters be read from the row;
