@@ -139,10 +139,9 @@ namespace EntityDAO.His.Inpatient
                 string sql = "";
                 QueryParameterCollection prams;				
                 EntityData.His.Inpatient.LeaveHosRecordData entityData = new EntityData.His.Inpatient.LeaveHosRecordData();
-                sql = "SELECT A.*,B.OFFICE AS INHOSOFFICE from H_LEAVEHOS_RECORD A,T_OFFICE B WHERE A.INHOSOFFICEID=B.OFFICEID AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
+                sql = "SELECT A.*,B.OFFICE AS INHOSOFFICE from H_LEAVEHOS_RECORD A,T_OFFICE B WHERE A.INHOSOFFICEID=B.OFFICEID AND INHOSID=:INHOSID";
                 prams = new QueryParameterCollection(2);
                 prams.Add(":INHOSID", strKeyValue);
-                prams.Add(":CURRENTINHOSMARK", strKeyValue);
                 data.ExecuteDataset(sql, prams, entityData,"H_LEAVEHOS_RECORD");
                 return entityData;
             }
@@ -664,7 +663,7 @@ namespace EntityDAO.His.Inpatient
                 decimal hbrMoney = (decimal)data.ExecuteScalar(sql, prams);
                 if (hbdMoney != hbrMoney || hbdMoney != hihMoney || hbrMoney != hihMoney)
                 {
-                    return 0;
+                    return 1;
                 }
                 //得到余额,优惠金额,出院日期信息
                 sql = "SELECT CASHADVANCE + CHEQUEADVANCE - TOTALCONSUMEMONEY AS V_JKJY,DISCOUNTPAY + AGREEMENTMONEY AS DISCOUNTPAY,TOTALCONSUMEMONEY - DISCOUNTPAY AS V_AFTERABATEMOENY,LEAVEHOSDATE,OPERATEDATE,INHOSDAYS FROM H_BALANCE_RECORD WHERE INHOSID = :INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK AND OPERATETYPE = 1";
@@ -888,7 +887,7 @@ namespace EntityDAO.His.Inpatient
                 }
                 if (Money2 < 0)
                 {
-                    Money2 = Money2 - Money2;
+                    Money2 = -Money2;
                 }
                 
                 //获取无症状时需要补交的金额
