@@ -64,7 +64,9 @@ namespace EntityDAO.His.Inpatient
             {
                 SqlStruct sqlstruct = new SqlStruct();
 
-                foreach (DataRow row in entityData.GetChanges().Tables["H_MEDICALDEBT"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null) return;
+                foreach (DataRow row in changes.Tables["H_MEDICALDEBT"].Rows)
                 {
                     switch (row.RowState)
                     {
@@ -87,12 +89,13 @@ namespace EntityDAO.His.Inpatient
                             data.ExecuteNonQuery(row, sqlstruct);  //根据传入参数执行SQL语句
                             break;
                         case DataRowState.Deleted:
-                            sqlstruct.SqlString = "DELETE H_MEDICALDEBT WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES";  //添加新的SQL语句，
+                            sqlstruct.SqlString = "DELETE H_MEDICALDEBT WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES AND MEDICALDEBTPROJECT=:MEDICALDEBTPROJECT";  //添加新的SQL语句，
 
                             sqlstruct.ParamFields = new ParamField[]
                                             {
                                                 new ParamField(":INHOSID", "INHOSID"),
-                                                new ParamField(":INHOSTIMES", "INHOSTIMES")
+                                                new ParamField(":INHOSTIMES", "INHOSTIMES"),
+                                                new ParamField(":MEDICALDEBTPROJECT", "MEDICALDEBTPROJECT")
                                             };
                             row.RejectChanges();
                             data.ExecuteNonQuery(row, sqlstruct);  //根据传入参数执行SQL语句
@@ -104,7 +107,7 @@ namespace EntityDAO.His.Inpatient
                                                                      "OPERATOR=:OPERATOR," +
                                                                      "OPERATETIME=:OPERATETIME," +
                                                                      "MEMO=:MEMO" +
-                                                                     " WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES AND MEDICALDEBTPROJECT=:MEDICALDEBTPROJECT";  //添加新的SQL语句，
+                                                                     " WHERE INHOSID=:_INHOSID AND INHOSTIMES=:_INHOSTIMES AND MEDICALDEBTPROJECT=:_MEDICALDEBTPROJECT";  //添加新的SQL语句，
 
                             sqlstruct.ParamFields = new ParamField[]
                                             {
@@ -114,7 +117,9 @@ namespace EntityDAO.His.Inpatient
                                                 new ParamField(":OPERATOR", "OPERATOR"),
                                                 new ParamField(":OPERATETIME", "OPERATETIME"),
                                                 new ParamField(":MEMO", "MEMO"),
-                                                new ParamField(":INHOSTIMES", "INHOSTIMES")
+                                                new ParamField(":_INHOSID", "INHOSID"),
+                                                new ParamField(":_INHOSTIMES", "INHOSTIMES"),
+                                                new ParamField(":_MEDICALDEBTPROJECT", "MEDICALDEBTPROJECT")
                                             };
                             data.ExecuteNonQuery(row, sqlstruct);  //根据传入参数执行SQL语句
                             break;
