@@ -96,11 +96,10 @@ namespace EntityDAO.His.Inpatient
                 OfficeGroupData data1 = new OfficeGroupData();
                 sqlstr = "SELECT H_OFFICEGROUP.OFFICEID,T_OFFICE.OFFICE,T_OFFICE.OFFICETYPE,H_OFFICEGROUP.GROUPID " +
                         " from H_OFFICEGROUP,T_OFFICE " +
-                        " WHERE H_OFFICEGROUP.OFFICEID=@OFFICEID AND GROUPID=@GROUPID" +
+                        " WHERE H_OFFICEGROUP.OFFICEID=@OFFICEID" +
                         " AND H_OFFICEGROUP.OFFICEID=T_OFFICE.OFFICEID";  //添加新的SQL语句，
-                Params = new QueryParameterCollection(2);//参数对应
+                Params = new QueryParameterCollection(1);//参数对应
                 Params.Add("@OFFICEID", strKeyValue);
-                Params.Add("@GROUPID", strKeyValue);
                 data.ExecuteDataset(sqlstr, Params, data1, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
                 return data1;
             }
