@@ -116,7 +116,7 @@ namespace EntityDAO.His.MedicalMaterialFull
                 _params.Add("@RELATIONID", entity.Relationid);
                 _params.Add("@RELATIONNAME", entity.Relationname);
                 _params.Add("@RELATIONTYPE", entity.Relationtype);
-                _params.Add("@FILED", entity.Filed);
+                _params.Add("@FILED", entity.Filed ?? GetFiledByPrimaryKey(entity.Attachmentid) ?? new byte[]{});
                 _params.Add("@FILENO", entity.Fileno);
                 _params.Add("@FILEENDDATE", entity.Fileenddate);
                 _params.Add("@OPERATORID", entity.Operatorid);
