@@ -32,9 +32,9 @@ namespace EntityDAO.His.MedicalRecord
                 entity.Relationship = reader["RELATION"].ToString();
             }
 
-            if (reader["ADDRESS"] != DBNull.Value)
+            if (reader["HIRADDRESS"] != DBNull.Value)
             {
-                entity.Address = reader["ADDRESS"].ToString();
+                entity.Address = reader["HIRADDRESS"].ToString();
             }
 
             if (reader["RELATIONPOSTCODE"] != DBNull.Value)
@@ -270,7 +270,7 @@ namespace EntityDAO.His.MedicalRecord
 
         public MRBaseinfoData GetMedicalRecord(string inhosid, int InhosMark)
         {
-            string sqlGetMedicalRecord = @"SELECT TP.*,BI.*,HIR.LINKMAN,HIR.RELATION,HIR.ADDRESS,HIR.RELATIONPOSTCODE,HBR.*                     
+            string sqlGetMedicalRecord = @"SELECT TP.*,BI.*,HIR.LINKMAN,HIR.RELATION,HIR.ADDRESS AS HIRADDRESS,HIR.RELATIONPOSTCODE,HBR.*                     
                         FROM MR_BaseInfo BI  
                         LEFT JOIN H_INHOS_RECORD HIR ON BI.INHOSID=HIR.INHOSID AND BI.CURRENTINHOSMARK=HIR.INHOSTIMES 
                         LEFT JOIN H_BALANCE_RECORD HBR ON HIR.INHOSID=HBR.INHOSID AND HIR.CURRENTINHOSMARK=HBR.CURRENTINHOSMARK 
