@@ -173,6 +173,7 @@ namespace EntityDAO.His.Medicare
                 param.Add("@ITEM2", entity.Item2);
                 param.Add("@ITEM3", entity.Item3);
                 param.Add("@ITEM4", entity.Item4);
+                param.Add("@STARTDATE", entity.Startdate);
                 param.Add("@ITEM5", entity.Item5);
                 param.Add("@ITEM6", entity.Item6);
                 param.Add("@ITEM7", entity.Item7);
