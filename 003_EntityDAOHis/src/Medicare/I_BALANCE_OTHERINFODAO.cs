@@ -88,10 +88,11 @@ namespace EntityDAO.His.Medicare
 			try
 			{
 				string sqlText = @"Delete FROM I_BALANCE_OTHERINFO  WHERE  DIAGNOSEID=@DIAGNOSEID and ITEMNAME=@ITEMNAME and MEDTYPE=@MEDTYPE";
+				IList keys = (IList)strKeyValue;
 				QueryParameterCollection qp = new QueryParameterCollection(3);
-				qp.Add("@DIAGNOSEID", strKeyValue);
-				qp.Add("@ITEMNAME", strKeyValue);
-				qp.Add("@MEDTYPE", strKeyValue);
+				qp.Add("@DIAGNOSEID", keys[0]);
+				qp.Add("@ITEMNAME", keys[1]);
+				qp.Add("@MEDTYPE", keys[2]);
 				data.ExecuteNonQuery(sqlText, qp);
 			}
 			catch (Exception e)
@@ -109,10 +110,11 @@ namespace EntityDAO.His.Medicare
 			try
 			{
 				string sqlText = @"SELECT DIAGNOSEID,ITEMNAME,ITEMVALUE,MEDTYPE,INVOICEID FROM I_BALANCE_OTHERINFO  WHERE  DIAGNOSEID=@DIAGNOSEID and ITEMNAME=@ITEMNAME and MEDTYPE=@MEDTYPE";
+				IList keys = (IList)strKeyValue;
 				QueryParameterCollection qp = new QueryParameterCollection(3);
-				qp.Add("@DIAGNOSEID", strKeyValue);
-				qp.Add("@ITEMNAME", strKeyValue);
-				qp.Add("@MEDTYPE", strKeyValue);
+				qp.Add("@DIAGNOSEID", keys[0]);
+				qp.Add("@ITEMNAME", keys[1]);
+				qp.Add("@MEDTYPE", keys[2]);
 				DataSet mDataSet = new DataSet();
 				data.ExecuteDataset(sqlText, qp, mDataSet, "I_BALANCE_OTHERINFO");
 				return mDataSet;
