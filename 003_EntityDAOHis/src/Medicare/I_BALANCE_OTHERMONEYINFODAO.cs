@@ -173,10 +173,11 @@ namespace EntityDAO.His.Medicare
                                     " DIAGNOSEID=@DIAGNOSEID and ITEMNAME=@ITEMNAME and MEDTYPE=@MEDTYPE";
  
 
+				IList keys = (IList)strKeyValue;
 				QueryParameterCollection param = new QueryParameterCollection(3);
-				param.Add("@DIAGNOSEID", strKeyValue);
-				param.Add("@ITEMNAME", strKeyValue); 
-                param.Add("@MEDTYPE", strKeyValue);
+				param.Add("@DIAGNOSEID", keys[0]);
+				param.Add("@ITEMNAME", keys[1]);
+                param.Add("@MEDTYPE", keys[2]);
                 System.Data.DataSet selectData = new System.Data.DataSet();
 				data.ExecuteDataset(struCommand, param, selectData, "I_BALANCE_OTHERMONEYINFO");
 				return selectData;
@@ -242,10 +243,11 @@ namespace EntityDAO.His.Medicare
                 string struCommand = "Delete FROM I_BALANCE_OTHERMONEYINFO " +
 									 " WHERE " +
                                     " DIAGNOSEID=@DIAGNOSEID and ITEMNAME=@ITEMNAME and MEDTYPE=@MEDTYPE";
+				IList keys = (IList)strKeyValue;
 				QueryParameterCollection param = new QueryParameterCollection(3);
-				param.Add("@DIAGNOSEID", strKeyValue);
-				param.Add("@ITEMNAME", strKeyValue);
-                param.Add("@MEDTYPE", strKeyValue);
+				param.Add("@DIAGNOSEID", keys[0]);
+				param.Add("@ITEMNAME", keys[1]);
+                param.Add("@MEDTYPE", keys[2]);
 
 
 				data.ExecuteNonQuery(struCommand, param);
