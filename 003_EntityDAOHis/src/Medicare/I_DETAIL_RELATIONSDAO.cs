@@ -151,9 +151,9 @@ namespace EntityDAO.His.Medicare
                 DataSet dataset = new DataSet();
 
                 string strsql = "SELECT OPTYPE,REDETAIL_ID,DETAILACCOUNTID,LEECHDOMNO,OPERATORDATE,MRMO_0 FROM I_DETAIL_RELATIONS " +
-                    " WHERE  OPTYPE=@OPTYPE";
+                    " WHERE  REDETAIL_ID=@REDETAIL_ID";
                 paramCol = new Sylatro.Data.QueryParameterCollection(1);
-                paramCol.Add("@OPTYPE", strKeyValue);
+                paramCol.Add("@REDETAIL_ID", strKeyValue);
                                     
                 data.ExecuteDataset(strsql, paramCol, dataset, "I_DETAIL_RELATIONS");
                 return dataset;
@@ -198,9 +198,9 @@ namespace EntityDAO.His.Medicare
                
 
                 string vWhereClause = "Delete FROM I_DETAIL_RELATIONS " +
-                    " WHERE  OPTYPE=@OPTYPE";
+                    " WHERE  REDETAIL_ID=@REDETAIL_ID";
                 QueryParameterCollection paramCol = new Sylatro.Data.QueryParameterCollection(1);
-                paramCol.Add("@OPTYPE", strKeyValue);
+                paramCol.Add("@REDETAIL_ID", strKeyValue);
 
                 data.ExecuteNonQuery(vWhereClause, paramCol);
                
