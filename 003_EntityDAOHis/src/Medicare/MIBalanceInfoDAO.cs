@@ -5,6 +5,7 @@ using EntityData.His.Medicare ;
 using Sylatro.Data ;
 using Sylatro.ExceptionManagement;
 using System.Collections;
+using System.Text.RegularExpressions;
 
 namespace EntityDAO.His.Medicare
 {
@@ -588,6 +589,12 @@ namespace EntityDAO.His.Medicare
                         {
                             throw new ArgumentException("columnName");
                         }
+                    }
+                    // The words SELECT and FROM are not allowed, so a nested query cannot be
+                    // placed in the column list.
+                    if (Regex.IsMatch(columnName, @"\b(SELECT|FROM)\b", RegexOptions.IgnoreCase))
+                    {
+                        throw new ArgumentException("columnName");
                     }
                 }
                 string sqlString = "";
