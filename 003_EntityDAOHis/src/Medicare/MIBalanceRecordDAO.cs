@@ -291,11 +291,10 @@ namespace EntityDAO.His.Medicare
 				string strSql="";
                 I_BALANCE_RECORDData myDataSet;
 				myDataSet = new I_BALANCE_RECORDData();
-				strSql="SELECT * from I_BALANCE_RECORD WHERE "+"BALANCEID=@BALANCEID AND TRANTYPE=@TRANTYPE";
+				strSql="SELECT * from I_BALANCE_RECORD WHERE "+"BALANCEID=@BALANCEID";
 				QueryParameterCollection myQueryParameterCollection =
-                    new QueryParameterCollection(2);
+                    new QueryParameterCollection(1);
 				myQueryParameterCollection.Add("@BALANCEID", strKeyValue);
-				myQueryParameterCollection.Add("@TRANTYPE", strKeyValue);
 				this.data.ExecuteDataset(strSql, myQueryParameterCollection, myDataSet, "I_BALANCE_RECORD");
 				return myDataSet;
 			}
