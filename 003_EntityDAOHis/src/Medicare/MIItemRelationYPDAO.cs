@@ -44,26 +44,26 @@ namespace EntityDAO.His.Medicare
                     "PRE2," +
                     "PRE3) " +
                     "values (" +
-                    "MEDICARETYPE," +
-                    "ITEMIDHIS," +
-                    "ITEMIDMED," +
-                    "OPID," +
-                    "IMPORTDT," +
-                    "TRANDT," +
-                    "PRE1," +
-                    "PRE2," +
-                    "PRE3)";
+                    "@MEDICARETYPE," +
+                    "@ITEMIDHIS," +
+                    "@ITEMIDMED," +
+                    "@OPID," +
+                    "@IMPORTDT," +
+                    "@TRANDT," +
+                    "@PRE1," +
+                    "@PRE2," +
+                    "@PRE3)";
 
                 insSql.ParamFields = new ParamField[] {
-	    new ParamField("MEDICARETYPE","MEDICARETYPE"),
-		new ParamField("ITEMIDHIS","ITEMIDHIS"),
-		new ParamField("ITEMIDMED","ITEMIDMED"),
-		new ParamField("OPID","OPID"),
-		new ParamField("IMPORTDT","IMPORTDT"),
-		new ParamField("TRANDT","TRANDT"),
-		new ParamField("PRE1","PRE1"),
-		new ParamField("PRE2","PRE2"),
-		new ParamField("PRE3","PRE3")
+	    new ParamField("@MEDICARETYPE","MEDICARETYPE"),
+		new ParamField("@ITEMIDHIS","ITEMIDHIS"),
+		new ParamField("@ITEMIDMED","ITEMIDMED"),
+		new ParamField("@OPID","OPID"),
+		new ParamField("@IMPORTDT","IMPORTDT"),
+		new ParamField("@TRANDT","TRANDT"),
+		new ParamField("@PRE1","PRE1"),
+		new ParamField("@PRE2","PRE2"),
+		new ParamField("@PRE3","PRE3")
 		 };
                 foreach (DataRow dr in entityData.Tables["I_ITEMRELATIONYP"].Rows)
                 {
@@ -116,35 +116,35 @@ namespace EntityDAO.His.Medicare
                                 "PRE2," +
                                 "PRE3) " +
                                 "values (" +
-                                "MEDICARETYPE," +
-                                "ITEMIDHIS," +
-                                "ITEMIDMED," +
-                                "OPID," +
-                                "IMPORTDT," +
-                                "TRANDT," +
-                                "PRE1," +
-                                "PRE2," +
-                                "PRE3)";
+                                "@MEDICARETYPE," +
+                                "@ITEMIDHIS," +
+                                "@ITEMIDMED," +
+                                "@OPID," +
+                                "@IMPORTDT," +
+                                "@TRANDT," +
+                                "@PRE1," +
+                                "@PRE2," +
+                                "@PRE3)";
 
                             updSql.ParamFields = new ParamField[] {
-	    new ParamField("MEDICARETYPE","MEDICARETYPE"),
-		new ParamField("ITEMIDHIS","ITEMIDHIS"),
-		new ParamField("ITEMIDMED","ITEMIDMED"),
-		new ParamField("OPID","OPID"),
-		new ParamField("IMPORTDT","IMPORTDT"),
-		new ParamField("TRANDT","TRANDT"),
-		new ParamField("PRE1","PRE1"),
-		new ParamField("PRE2","PRE2"),
-		new ParamField("PRE3","PRE3")
+	    new ParamField("@MEDICARETYPE","MEDICARETYPE"),
+		new ParamField("@ITEMIDHIS","ITEMIDHIS"),
+		new ParamField("@ITEMIDMED","ITEMIDMED"),
+		new ParamField("@OPID","OPID"),
+		new ParamField("@IMPORTDT","IMPORTDT"),
+		new ParamField("@TRANDT","TRANDT"),
+		new ParamField("@PRE1","PRE1"),
+		new ParamField("@PRE2","PRE2"),
+		new ParamField("@PRE3","PRE3")
 		 };
                             this.data.ExecuteNonQuery(dr, updSql);
                             break;
                         case System.Data.DataRowState.Deleted:
                             updSql.SqlString =
-                                "DELETE FROM I_ITEMRELATIONYP WHERE  MEDICARETYPE=MEDICARETYPE AND ITEMIDHIS=ITEMIDHIS";
+                                "DELETE FROM I_ITEMRELATIONYP WHERE  MEDICARETYPE=@MEDICARETYPE AND ITEMIDHIS=@ITEMIDHIS";
                             updSql.ParamFields = new ParamField[] {
-	    new ParamField("MEDICARETYPE","MEDICARETYPE"),
-		new ParamField("ITEMIDHIS","ITEMIDHIS")
+	    new ParamField("@MEDICARETYPE","MEDICARETYPE"),
+		new ParamField("@ITEMIDHIS","ITEMIDHIS")
 		 };
 
                             // The current values of a deleted row cannot be read. RejectChanges
@@ -220,13 +220,13 @@ namespace EntityDAO.His.Medicare
                     "DELETE FROM " +
                     "I_ITEMRELATIONYP" +
                     " WHERE " +
-                    "MEDICARETYPE=MEDICARETYPE" +
+                    "MEDICARETYPE=@MEDICARETYPE" +
                     " AND " +
-                    "ITEMIDHIS=ITEMIDHIS";
+                    "ITEMIDHIS=@ITEMIDHIS";
 
                 updSql.ParamFields = new ParamField[] {
-	    new ParamField("MEDICARETYPE","MEDICARETYPE"),
-		new ParamField("ITEMIDHIS","ITEMIDHIS")
+	    new ParamField("@MEDICARETYPE","MEDICARETYPE"),
+		new ParamField("@ITEMIDHIS","ITEMIDHIS")
 		 };
 
                 foreach (DataRow dr in entityData.Tables["I_ITEMRELATIONYP"].Rows)
