@@ -46,8 +46,8 @@ namespace EntityDAO.His.Medicare
 
 				sqlStruct.SqlString = "INSERT INTO I_ITEMZL (ITEMID,ITEMNAME,SPEC,DOSAGETYPE,UNIT,UNITPRICE,SPELLNO,ITEMTYPE,"
 					+ "FEETYPE,GRADE,PAYRATE,PRE1,PRE2,PRE3,PRE4,PRE5,OPID,TRANDT) "
-					+ "values (ITEMID,ITEMNAME,SPEC,DOSAGETYPE,UNIT,UNITPRICE,SPELLNO,ITEMTYPE,"
-					+ "FEETYPE,GRADE,PAYRATE,PRE1,PRE2,PRE3,PRE4,PRE5,OPID,TRANDT)";
+					+ "values (@ITEMID,@ITEMNAME,@SPEC,@DOSAGETYPE,@UNIT,@UNITPRICE,@SPELLNO,@ITEMTYPE,"
+					+ "@FEETYPE,@GRADE,@PAYRATE,@PRE1,@PRE2,@PRE3,@PRE4,@PRE5,@OPID,@TRANDT)";
 
 				sqlStruct.ParamFields =new ParamField[]{
 															new ParamField("ITEMID","ITEMID"),
@@ -95,7 +95,10 @@ namespace EntityDAO.His.Medicare
 
 				// GetChanges returns a copy, so the caller's DataSet keeps its row states after
 				// this call. The caller decides when to call AcceptChanges.
-				foreach(DataRow row in entityData.GetChanges().Tables["I_ITEMZL"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if(changes == null)
+					return;
+				foreach(DataRow row in changes.Tables["I_ITEMZL"].Rows)
 				{
 					switch(row.RowState)
 					{
@@ -103,8 +106,8 @@ namespace EntityDAO.His.Medicare
 
 							sqlStruct.SqlString = "INSERT INTO I_ITEMZL (ITEMID,ITEMNAME,SPEC,DOSAGETYPE,UNIT,UNITPRICE,SPELLNO,ITEMTYPE,"
 								+ "FEETYPE,GRADE,PAYRATE,PRE1,PRE2,PRE3,PRE4,PRE5,OPID,TRANDT) "
-								+ "values (ITEMID,ITEMNAME,SPEC,DOSAGETYPE,UNIT,UNITPRICE,SPELLNO,ITEMTYPE,"
-								+ "FEETYPE,GRADE,PAYRATE,PRE1,PRE2,PRE3,PRE4,PRE5,OPID,TRANDT)";
+								+ "values (@ITEMID,@ITEMNAME,@SPEC,@DOSAGETYPE,@UNIT,@UNITPRICE,@SPELLNO,@ITEMTYPE,"
+								+ "@FEETYPE,@GRADE,@PAYRATE,@PRE1,@PRE2,@PRE3,@PRE4,@PRE5,@OPID,@TRANDT)";
 
 							sqlStruct.ParamFields =new ParamField[]{
 																		new ParamField("ITEMID","ITEMID"),
@@ -148,9 +151,9 @@ namespace EntityDAO.His.Medicare
 
 						case DataRowState.Modified:
 
-							sqlStruct.SqlString = "UPDATE I_ITEMZL SET ITEMNAME=ITEMNAME,SPEC=SPEC,DOSAGETYPE=DOSAGETYPE,UNIT=UNIT,UNITPRICE=UNITPRICE,SPELLNO=SPELLNO,"
-								+ "ITEMTYPE=ITEMTYPE,FEETYPE=FEETYPE,GRADE=GRADE,PAYRATE=PAYRATE,PRE1=PRE1,PRE2=PRE2,PRE3=PRE3,PRE4=PRE4,"
-								+ "PRE5=PRE5,OPID=OPID,TRANDT=TRANDT WHERE ITEMID=ITEMID";
+							sqlStruct.SqlString = "UPDATE I_ITEMZL SET ITEMNAME=@ITEMNAME,SPEC=@SPEC,DOSAGETYPE=@DOSAGETYPE,UNIT=@UNIT,UNITPRICE=@UNITPRICE,SPELLNO=@SPELLNO,"
+								+ "ITEMTYPE=@ITEMTYPE,FEETYPE=@FEETYPE,GRADE=@GRADE,PAYRATE=@PAYRATE,PRE1=@PRE1,PRE2=@PRE2,PRE3=@PRE3,PRE4=@PRE4,"
+								+ "PRE5=@PRE5,OPID=@OPID,TRANDT=@TRANDT WHERE ITEMID=@ITEMID";
 
 							// ITEMID is listed last, which keeps it beside the WHERE clause that
 							// uses it.
