@@ -70,9 +70,11 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sql=new SqlStruct();
 				
-				// GetChanges returns null when nothing changed, which makes this throw instead of
-				// doing nothing.
-				foreach(DataRow row in entityData.GetChanges().Tables["T_MEDIBALANCE_CLINIC"].Rows)
+				// GetChanges returns null when nothing changed; there is then nothing to do.
+				DataSet changes=entityData.GetChanges();
+				if(changes==null)
+					return;
+				foreach(DataRow row in changes.Tables["T_MEDIBALANCE_CLINIC"].Rows)
 				{
 					switch(row.RowState)
 					{
