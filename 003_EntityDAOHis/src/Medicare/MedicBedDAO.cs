@@ -90,6 +90,7 @@ namespace EntityDAO.His.Medicare
 
 
 				//按行进行处理
+				if (entityData.GetChanges() == null) return;
 				foreach (System.Data.DataRow dataRow in entityData.GetChanges().Tables["H_MEDIC_BED"].Rows)
 				{
 					//得到数据行的状态
@@ -183,8 +184,9 @@ namespace EntityDAO.His.Medicare
 				};
 
 				//执行删除
-				foreach (DataRow dataRow in entityData.Tables["H_MEDIC_BED"].Rows)
+				foreach (DataRow dataRow in entityData.Copy().Tables["H_MEDIC_BED"].Rows)
 				{ 
+					if (dataRow.RowState == DataRowState.Deleted) dataRow.RejectChanges();
 					data.ExecuteNonQuery(dataRow, sqlStruct);
 				}
 			}
