@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using Sylatro.Data;
 using Sylatro.LoggingService;
 
@@ -343,16 +344,15 @@ namespace EntityDAO.His.Medicare
                 string beginDate = strMonth + "-01";
                 DateTime tmpDate = Convert.ToDateTime(beginDate);
                 tmpDate = tmpDate.AddMonths(1);
-                // The end is the first day of the following month, written in the current
-                // culture's short date format. The range runs from month "M-01" through the next
-                // month's first day, inclusive at both ends.
-                string endDate = tmpDate.ToShortDateString();
+                // The end is the first day of the following month, written as yyyy-MM-dd. The
+                // range runs from month "M-01" up to, but not including, the next month's first day.
+                string endDate = tmpDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 // Dates are compared as text via char(), so the bounds only work if the database's
                 // char() output orders like the strings built above. Only balances that have at
                 // least one medicare detail row are counted. rebateName goes to LIKE, so a caller
                 // may pass SQL wildcards. grzf = personalmoney + startmoney, for example 100 + 50
                 // = 150.
-                string sql = "select count(a.balanceid) as rc,sum(totalconsumemoney) as zhf,sum(personalmoney+startmoney) grzf,sum(discountpay) tczf from h_balance_record a,t_medicare_inoutauditing b,t_rebatetype c where a.inhosid=b.inhosid and b.inhosnumber=a.currentinhosMark and b.rebateid=c.rebateid and c.rebatename like @RebateName and char(a.balanceid) in (select distinct balanceid from t_medicarebalance_detail) and char(a.balancedate)>=@beginDate and char(a.balancedate)<=@endDate";
+                string sql = "select count(a.balanceid) as rc,sum(totalconsumemoney) as zhf,sum(personalmoney+startmoney) grzf,sum(discountpay) tczf from h_balance_record a,t_medicare_inoutauditing b,t_rebatetype c where a.inhosid=b.inhosid and b.inhosnumber=a.currentinhosMark and b.rebateid=c.rebateid and c.rebatename like @RebateName and char(a.balanceid) in (select distinct balanceid from t_medicarebalance_detail) and char(a.balancedate)>=@beginDate and char(a.balancedate)<@endDate";
                 DataSet data = new DataSet();
                 QueryParameterCollection queryParameters = new QueryParameterCollection(3);
                 queryParameters.Add("@beginDate", beginDate);
