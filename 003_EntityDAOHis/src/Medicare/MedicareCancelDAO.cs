@@ -136,16 +136,12 @@ namespace EntityDAO.His.Medicare
 
 				strQuery = "SELECT T_MEDICARE_CANCEL.CHECKDATE,T_MEDICARE_CANCEL.CHECKOPERATORID,T_MEDICARE_CANCEL.CREATEDATE,"
 					+ "T_MEDICARE_CANCEL.CREATEOPERATORID,T_MEDICARE_CANCEL.ENTERHOSDATE,T_MEDICARE_CANCEL.INHOSID,"
-					+ "T_MEDICARE_CANCEL.MARK,T_MEDICARE_CANCEL.PATIENTNAME from T_MEDICARE_CANCEL WHERE INHOSID=@INHOSID AND "
-					+ "PATIENTNAME=@PATIENTNAME AND ENTERHOSDATE=@ENTERHOSDATE";
+					+ "T_MEDICARE_CANCEL.MARK,T_MEDICARE_CANCEL.PATIENTNAME from T_MEDICARE_CANCEL WHERE INHOSID=@INHOSID";
 
                 
-				QueryParameterCollection paras = new QueryParameterCollection(3);
+				QueryParameterCollection paras = new QueryParameterCollection(1);
 
 				paras.Add("@INHOSID",strKeyValue);
-
-				paras.Add("@PATIENTNAME",strKeyValue);
-				paras.Add("@ENTERHOSDATE",strKeyValue);
 
 				EntityData.His.Medicare.MedicareCancelData ds = new EntityData.His.Medicare.MedicareCancelData();
 
