@@ -33,11 +33,10 @@ namespace EntityDAO.His.Medicare
         /// <param name="EndTime">结束时间</param>
         public DataSet GetPatienInfo(string PERSONTYPE, DateTime StarteTime, DateTime EndTime)
         {            
-            // Two left joins fan out rows: one discharge record with several matching balance
-            // records appears once per balance record.
+            // Balance records with OPERATETYPE 4 are left out, as in the clinic query below.
             string strSql = "select a.ENTERHOSDATE,a.LEAVEHOSDATE,a.LEAVEHOSDIAGNOSEID,a.INHOSDAYS,e.SICKNESSNAME,f.PERSONTYPE,c.TOTALCONSUMEMONEY,c.DISCOUNTPAY,c.PERSONALMONEY,c.PREPAY5,d.PATIENTNAME,d.AGE,d.SEX,d.WORKUNIT,d.PATIENTNAME,d.IDENTITYCARD,d.MEDICARESAFETYID,d.ADDRESS,b.C_COMMUNITYNUM,b.C_COMMUNITYNAME,b.INHOSDIAGNOSE,b.MEDICARETOTAL,b.MEDICAREINHOSNUMBER from " +
                            " H_LEAVEHOS_RECORD a left join T_MEDICARE_INOUTAUDITING b on a.INHOSID=b.INHOSID and a.INHOSTIMES=b.INHOSNUMBER " +
-                           " left join H_BALANCE_RECORD c on a.INHOSID=c.INHOSID and a.CURRENTINHOSMARK=c.CURRENTINHOSMARK " +
+                           " left join H_BALANCE_RECORD c on a.INHOSID=c.INHOSID and a.CURRENTINHOSMARK=c.CURRENTINHOSMARK and c.OPERATETYPE<>4 " +
                            " left join T_PATIENT_INFO d on a.DIAGNOSEID=d.DIAGNOSEID " +
                            " left join S_SICKNESSCODE e on b.SINGLEDISEASEID=e.SICKNESSID" +
                            " left join T_MEDIPERSON_TYPE f on b.PERSONTYPEID=f.PERSONTYPEID" +
@@ -78,8 +77,8 @@ namespace EntityDAO.His.Medicare
         /// <param name="EndTime">结束时间</param>
         public DataSet GetClinicPatienInfo(string PERSONTYPE, DateTime StarteTime, DateTime EndTime)
         {
-            // Unlike the inpatient query, the audit join here matches on CURRENTINHOSMARK, and
-            // balance records with OPERATETYPE 4 are left out.
+            // Unlike the inpatient query, the audit join here matches on CURRENTINHOSMARK; as in
+            // the inpatient query, balance records with OPERATETYPE 4 are left out.
             string strSql = "select a.ENTERHOSDATE,a.LEAVEHOSDATE,a.INHOSID,a.ENTERHOSOFFICEID,h.OFFICE,b.OUTHOSDIAGNOSE,b.TOTALASSISTANCE,a.INHOSDAYS,e.SICKNESSNAME,f.PERSONTYPE,c.TOTALCONSUMEMONEY,c.DISCOUNTPAY,c.PERSONALMONEY,c.PREPAY5,c.PREPAY4,d.PATIENTNAME,d.AGE,d.SEX,d.WORKUNIT,d.PATIENTNAME,d.IDENTITYCARD,d.MEDICARESAFETYID,d.ADDRESS,b.C_COMMUNITYNUM,b.C_COMMUNITYNAME,b.INHOSDIAGNOSE,b.MEDICARETOTAL,b.MEDICAREINHOSNUMBER,g.DEPARTEID,g.DEPARTENAME from " +
                            " H_LEAVEHOS_RECORD a left join T_MEDICARE_INOUTAUDITING b on a.INHOSID=b.INHOSID and a.CURRENTINHOSMARK=b.INHOSNUMBER " +
                            " left join H_BALANCE_RECORD c on a.INHOSID=c.INHOSID and a.CURRENTINHOSMARK=c.CURRENTINHOSMARK and c.OPERATETYPE<>4 " +
