@@ -92,7 +92,11 @@ namespace EntityDAO.His.Medicare
                 
                 string strSql;
 
-                foreach(DataRow row in entityData.GetChanges().Tables["NH_INFO"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if(changes == null)
+                    return;
+
+                foreach(DataRow row in changes.Tables["NH_INFO"].Rows)
                 {
                     switch(row.RowState)
                     {
