@@ -240,7 +240,7 @@ namespace EntityDAO.His.Medicare
                 }
                 else
                 {
-                    strImportTime =System.DateTime.Now.ToString("yyyy-MM-dd 00##00##00");
+                    strImportTime =System.DateTime.Now.ToString("yyyy-MM-dd' 00:00:00'");
                 }
 
                 // Treatment items get MEDTYPE 'ZLXX' and drugs get 'YPXX'. PRE1 marks the kind:
@@ -295,10 +295,10 @@ namespace EntityDAO.His.Medicare
                 // give the caller columns for insurance details to fill in later. A link whose
                 // item no longer exists in its source table is left out by the inner join.
                 strSql = " SELECT A.MEDTYPE AS MEDTYPE,A.ITEMIDHIS AS ITEMIDHIS,A.ITEMIDMED AS ITEMIDMED,A.IMPORTTIME  AS IMPORTTIME,A.TRANTIME AS TRANTIME,A.OPERATORID AS OPERATORID,A.PRE1,A.PRE2,A.PRE3,B.CHARGEITEM  AS ITEMNAMEHIS,'' AS SPEC,B.UNIT,B.UNITPRICE AS RETAILPRICE,B.SPELLNO AS PYZJM ,'' AS XMMC,'' AS JG,'' AS ZFBL FROM NH_RELATION_INFO A,D_SUMMARY_INFO B " +
-                    " WHERE A.ITEMIDHIS=B.ITEMID "+
+                    " WHERE A.ITEMIDHIS=B.ITEMID AND A.MEDTYPE='ZLXX' "+
                     " UNION ALL "+
                     " SELECT A.MEDTYPE AS MEDTYPE,A.ITEMIDHIS AS ITEMIDHIS,A.ITEMIDMED AS ITEMIDMED,A.IMPORTTIME  AS IMPORTTIME,A.TRANTIME AS TRANTIME,A.OPERATORID AS OPERATORID,A.PRE1,A.PRE2,A.PRE3,B.TRADENAME  AS ITEMNAMEHIS,B.SPECS AS SPEC,B.UNIT,B.RETAILPRICE,B.SPELLNO AS PYZJM ,'' AS XMMC,'' AS JG,'' AS ZFBL FROM NH_RELATION_INFO A,T_CODEX_DETAIL B " +
-                    " WHERE A.ITEMIDHIS=B.LEECHDOMDETAILNO ";
+                    " WHERE A.ITEMIDHIS=B.LEECHDOMDETAILNO AND A.MEDTYPE='YPXX' ";
 
                 // Results land in a table named NH_RELATION_INFO inside a plain DataSet, not a
                 // typed NHRelationInfoData.
