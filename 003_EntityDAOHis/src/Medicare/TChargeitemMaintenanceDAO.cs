@@ -21,6 +21,18 @@ namespace EntityDAO.His.Medicare
             return GetData(reader, null);
         }
 
+        private static bool HasColumn(IDataRecord reader, string name)
+        {
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+                if (String.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         private TChargeitemMaintenanceData GetData(IDataReader reader, Action<IDataReader, TChargeitemMaintenanceData> action)
         {
             TChargeitemMaintenanceData data = new TChargeitemMaintenanceData ();
@@ -39,15 +51,15 @@ namespace EntityDAO.His.Medicare
                 data.Chargetypeid  = reader["CHARGETYPEID"].ToString();
             }
 
-            if (reader["CHARGEITEM"] != DBNull.Value)
+            if (HasColumn(reader, "CHARGEITEM") && reader["CHARGEITEM"] != DBNull.Value)
             {
                 data.Chargeitem  = reader["CHARGEITEM"].ToString();
             }
-            if (reader["CHARGEKIND"] != DBNull.Value)
+            if (HasColumn(reader, "CHARGEKIND") && reader["CHARGEKIND"] != DBNull.Value)
             {
                 data.Chargekind = reader["CHARGEKIND"].ToString();
             }
-            if (reader["CHECKTYPE"] != DBNull.Value)
+            if (HasColumn(reader, "CHECKTYPE") && reader["CHECKTYPE"] != DBNull.Value)
             {
                 data.Checktype = reader["CHECKTYPE"].ToString();
             }
