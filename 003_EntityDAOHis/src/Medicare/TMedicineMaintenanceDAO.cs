@@ -48,14 +48,24 @@ namespace EntityDAO.His.Medicare
             catch
             { }
 
-            if (reader["CHARGEKIND"] != DBNull.Value)
+            try
             {
-                data.Chargekind = reader["CHARGEKIND"].ToString();
+                if (reader["CHARGEKIND"] != DBNull.Value)
+                {
+                    data.Chargekind = reader["CHARGEKIND"].ToString();
+                }
             }
-            if (reader["MEDICARECLASS"] != DBNull.Value)
+            catch
+            { }
+            try
             {
-                data.Medicareclass = reader["MEDICARECLASS"].ToString();
+                if (reader["MEDICARECLASS"] != DBNull.Value)
+                {
+                    data.Medicareclass = reader["MEDICARECLASS"].ToString();
+                }
             }
+            catch
+            { }
             if (action != null)
             {
                 action(reader, data);
