@@ -51,7 +51,12 @@ namespace EntityDAO.His.Medicare
             {
                 SqlStruct docInfo = new SqlStruct();
                 //遍历数据行，并提交到数据库
-                foreach (System.Data.DataRow dataRow in entityData.GetChanges().Tables["YB_EXAMINE_INFO"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (System.Data.DataRow dataRow in changes.Tables["YB_EXAMINE_INFO"].Rows)
                 {
                     //判断修改类型
                     switch (dataRow.RowState)
