@@ -84,7 +84,11 @@ namespace EntityDAO.His.Medicare
                 
                 string strSql;
 
-                foreach(DataRow row in entityData.GetChanges().Tables["YB_EXAMINE_INFO"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if(changes == null)
+                    return;
+
+                foreach(DataRow row in changes.Tables["YB_EXAMINE_INFO"].Rows)
                 {
                     switch(row.RowState)
                     {
