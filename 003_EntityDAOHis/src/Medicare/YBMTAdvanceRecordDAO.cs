@@ -264,8 +264,8 @@ namespace EntityDAO.His.Medicare
             string strsql = "";
             if (!string.IsNullOrEmpty(OperatorID))
             {
-                strsql = @"SELECT AA.*,OPERATORNAME,( select sum(Money) Money from YBMTADVANCERECORD
-                 where  LASTOPERATORID = @OPERATORID AND cancelMark = 1 AND LASTOPERATERTIME >= @STARTTIME AND LASTOPERATERTIME<= @ENDTIME  group by LASTOPERATORID) + (select COALESCE(sum(THESELFMONEY),0) from YBMTFEEDETAIL
+                strsql = @"SELECT AA.*,OPERATORNAME,COALESCE(( select sum(Money) Money from YBMTADVANCERECORD
+                 where  LASTOPERATORID = @OPERATORID AND cancelMark = 1 AND LASTOPERATERTIME >= @STARTTIME AND LASTOPERATERTIME<= @ENDTIME  group by LASTOPERATORID),0) + (select COALESCE(sum(THESELFMONEY),0) from YBMTFEEDETAIL
                  where  LASTOPERATORID = @OPERATORID AND RECORDMAKE = 0 AND FEEMAKE = 0  AND LASTOPERATERTIME >= @STARTTIME AND LASTOPERATERTIME<= @ENDTIME and Feetype = '结算')  AS RETURNMONEY
                  from (
                   SELECT LASTOPERATORID,SUM(Money) MONEY FROM YBMTADVANCERECORD
@@ -275,8 +275,8 @@ namespace EntityDAO.His.Medicare
             }
             else
             {
-                strsql = @"SELECT AA.*,OPERATORNAME,( select sum(Money) Money from YBMTADVANCERECORD
-                 where LASTOPERATORID = AA.LASTOPERATORID AND cancelMark = 1 AND LASTOPERATERTIME >= @STARTTIME AND LASTOPERATERTIME<= @ENDTIME  group by LASTOPERATORID) + (select COALESCE(sum(THESELFMONEY),0) from YBMTFEEDETAIL
+                strsql = @"SELECT AA.*,OPERATORNAME,COALESCE(( select sum(Money) Money from YBMTADVANCERECORD
+                 where LASTOPERATORID = AA.LASTOPERATORID AND cancelMark = 1 AND LASTOPERATERTIME >= @STARTTIME AND LASTOPERATERTIME<= @ENDTIME  group by LASTOPERATORID),0) + (select COALESCE(sum(THESELFMONEY),0) from YBMTFEEDETAIL
                  where LASTOPERATORID = AA.LASTOPERATORID AND RECORDMAKE = 0 AND FEEMAKE = 0  AND LASTOPERATERTIME >= @STARTTIME AND LASTOPERATERTIME<= @ENDTIME and Feetype = '结算')  AS RETURNMONEY
                  from (
                   SELECT LASTOPERATORID,SUM(Money) MONEY FROM YBMTADVANCERECORD
