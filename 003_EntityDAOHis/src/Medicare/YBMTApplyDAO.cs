@@ -715,6 +715,8 @@ namespace EntityDAO.His.Medicare
                         ) AS UNITPRICE 
                         FROM S_MEDORD_MAIN AS SM WHERE SM.MEDORDTYPE='检查化验'
                         AND (SM.TYPE='门诊' OR SM.TYPE='全部') ";
+                if (!string.IsNullOrEmpty(strwhere))
+                    sqlText = sqlText + " AND " + strwhere;
 
                 parameters = new QueryParameterCollection(1);
 
