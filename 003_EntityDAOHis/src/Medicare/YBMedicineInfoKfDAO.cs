@@ -67,7 +67,12 @@ namespace EntityDAO.His.Medicare
             try
             {
                 SqlStruct commandstruct = new SqlStruct();
-                foreach (DataRow dr in entityData.GetChanges().Tables["YB_MEDICINE_INFO"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow dr in changes.Tables["YB_MEDICINE_INFO"].Rows)
                 {
                     switch (dr.RowState)
                     {
