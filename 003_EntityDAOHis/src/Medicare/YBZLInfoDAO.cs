@@ -89,9 +89,13 @@ namespace EntityDAO.His.Medicare
                 // parameters.
                 SqlStruct sStru = new SqlStruct();
                 // GetChanges returns only the added, modified and deleted rows. With no pending
-                // changes it returns null, and the resulting exception surfaces as a
-                // LogonException.
-                foreach (DataRow dr in entityData.GetChanges().Tables["YB_ZL_INFO"].Rows)
+                // changes it returns null, and nothing is written.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow dr in changes.Tables["YB_ZL_INFO"].Rows)
                 {
                     switch (dr.RowState)
                     {
