@@ -167,8 +167,9 @@ namespace EntityDAO.His.Medicare
 
                 strSql = @"SELECT * from YBJK_CORRESPONDINGITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOHIS=@ITEMNOHIS";
                 pc = new QueryParameterCollection(2);
-                pc.Add("@ITEMTYPE", strKeyValue);
-                pc.Add("@ITEMNOHIS", strKeyValue);
+                System.Collections.IList keys = strKeyValue as System.Collections.IList;
+                pc.Add("@ITEMTYPE", keys != null ? keys[0] : strKeyValue);
+                pc.Add("@ITEMNOHIS", keys != null ? keys[1] : strKeyValue);
                 data.ExecuteDataset(strSql, pc, myDataSet, "YBJK_CORRESPONDINGITEM");
                 return myDataSet;
             }
