@@ -214,10 +214,9 @@ namespace EntityDAO.His.Medicare
 				// If several rows share the same change type and medical type, only the first
 				// row's standard is used.
 				income = data.ExecuteScalar(strSql, qpc);
-                // This only catches a matching row whose STANDARD is NULL. When no row matches at
-                // all, ExecuteScalar returns null, Convert.ToDecimal(null) yields 0, and the
-                // transfer standard comes back as zero without an error.
-                if( income==System.DBNull.Value)
+                // This catches a matching row whose STANDARD is NULL, and also the case where no
+                // row matches at all and ExecuteScalar returns null.
+                if( income==null || income==System.DBNull.Value)
                 {
                     throw new Exception("请正确维护转院起付配制！");
                 }
