@@ -621,6 +621,10 @@ namespace EntityDAO.His.MobileDoctor
             {
                 throw new LogonException(ae.Message, ae);
             }
+            finally
+            {
+                data.Close();
+            }
         }
 
         /// <summary>
