@@ -128,9 +128,9 @@ namespace EntityDAO.His.Operation
                             break;
 
                         case DataRowState.Modified:
-                            // @REGISTERNO appears in both SET and WHERE and is bound from the same
-                            // row column. The row is matched on the value it currently holds.
-                            sql.SqlString = "UPDATE O_DISINFECTREGISTER SET DISINFECTTIME=@DISINFECTTIME,DUTYMANID=@DUTYMANID,EFFECTCHECKID=@EFFECTCHECKID,CHECKAGE=@CHECKAGE,EXISTPROBLEM=@EXISTPROBLEM,REGISTERNO=@REGISTERNO,REGISTERDATE=@REGISTERDATE,DISINFECTUNIT=@DISINFECTUNIT,DISINFECTTYPE=@DISINFECTTYPE,ADOPTSTEP=@ADOPTSTEP,OPERATORID=@OPERATORID WHERE REGISTERNO=@REGISTERNO";
+                            // @REGISTERNO in SET carries the current value. @_REGISTERNO binds the
+                            // row's original REGISTERNO, so the stored row is matched.
+                            sql.SqlString = "UPDATE O_DISINFECTREGISTER SET DISINFECTTIME=@DISINFECTTIME,DUTYMANID=@DUTYMANID,EFFECTCHECKID=@EFFECTCHECKID,CHECKAGE=@CHECKAGE,EXISTPROBLEM=@EXISTPROBLEM,REGISTERNO=@REGISTERNO,REGISTERDATE=@REGISTERDATE,DISINFECTUNIT=@DISINFECTUNIT,DISINFECTTYPE=@DISINFECTTYPE,ADOPTSTEP=@ADOPTSTEP,OPERATORID=@OPERATORID WHERE REGISTERNO=@_REGISTERNO";
                             sql.ParamFields = new ParamField[]{
                                  new ParamField("@DISINFECTTIME","DISINFECTTIME"),
                                  new ParamField("@DUTYMANID","DUTYMANID"),
@@ -142,7 +142,8 @@ namespace EntityDAO.His.Operation
                                  new ParamField("@DISINFECTUNIT","DISINFECTUNIT"),
                                  new ParamField("@DISINFECTTYPE","DISINFECTTYPE"),
                                  new ParamField("@ADOPTSTEP","ADOPTSTEP"),
-                                 new ParamField("@OPERATORID","OPERATORID")
+                                 new ParamField("@OPERATORID","OPERATORID"),
+                                 new ParamField("@_REGISTERNO","REGISTERNO")
                                 };
                             int nUpdate = data.ExecuteNonQuery(row, sql);
                             if (nUpdate == 0)
