@@ -81,6 +81,11 @@ namespace EntityDAO.His.Operation
 			{
 				SqlStruct sqlstruct = new SqlStruct();
 
+				if (entityData.GetChanges()==null)
+				{
+					return;
+				}
+
 				foreach(DataRow dr in entityData.GetChanges().Tables["O_DISINFECTUNIT"].Rows)
 				{
 					switch (dr.RowState)
