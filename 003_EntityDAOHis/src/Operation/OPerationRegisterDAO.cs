@@ -621,7 +621,7 @@ namespace EntityDAO.His.Operation
             try
             {
                 string strSql;
-                strSql = "SELECT * FROM O_OPERATIONREGISTER ORDER BY OPERATIONNO";
+                strSql = "SELECT * FROM O_OPERATIONREGISTER WHERE OPERATIONNO =:OPERATIONNO ORDER BY OPERATIONNO";
 
 
                 OPerationRegisterData OPerationRegisterDataset = new OPerationRegisterData();
