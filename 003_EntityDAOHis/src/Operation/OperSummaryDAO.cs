@@ -82,7 +82,10 @@ namespace EntityDAO.His.Operation
 
                 // GetChanges returns a new DataSet that holds only the Added, Deleted and Modified
                 // rows. Rows in it are matched by RowState, and Unchanged rows are never sent.
-                foreach (DataRow row in entityData.GetChanges().Tables["O_OPER_SUMMARY"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                    return;
+                foreach (DataRow row in changes.Tables["O_OPER_SUMMARY"].Rows)
                 {
                     switch (row.RowState)
                     {
