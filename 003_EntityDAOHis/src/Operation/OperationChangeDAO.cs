@@ -124,6 +124,10 @@ namespace EntityDAO.His.Operation
                 ParamField[] Paramelds;
 
 				//处理数据使之一致化（解决并发造成的数据错误）
+				if (!entityData.HasChanges())
+				{
+					return;
+				}
 				foreach (DataRow dataRow in entityData.GetChanges().Tables["O_OPERATIONCHANGE"].Rows)
 				{
 					// The same SqlStruct is reused for every row, so each case must set both
