@@ -78,7 +78,12 @@ namespace EntityDAO.His.Operation
 
                 // Rows come from GetChanges, so rows that are unchanged are never sent to the
                 // database.
-                foreach (DataRow dr in entityData.GetChanges().Tables["O_OPERATION_GOODS"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow dr in changes.Tables["O_OPERATION_GOODS"].Rows)
                 {
                     switch (dr.RowState)
                     {
