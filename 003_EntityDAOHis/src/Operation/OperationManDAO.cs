@@ -82,8 +82,13 @@ namespace EntityDAO.His.Operation
                 ParamField[] spc;
 
                 // Only pending changes are walked. When the DataSet has none, GetChanges returns
-                // null, and the failure surfaces as a LogonException from the catch below.
-                foreach (DataRow dr in entityData.GetChanges().Tables["O_OPERATION_MAN"].Rows)
+                // null, and nothing is saved.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow dr in changes.Tables["O_OPERATION_MAN"].Rows)
                 {
                     switch (dr.RowState)
                     {
