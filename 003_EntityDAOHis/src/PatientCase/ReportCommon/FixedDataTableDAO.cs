@@ -147,8 +147,8 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                 SqlStruct sqlStruct = new SqlStruct();
                 string strSQL = ""; QueryParameterCollection Params;
                 FixedDataTableData data_ds = new FixedDataTableData();
-                strSQL = "SELECT R_FIXEDDATATABLE.REPORTID,R_FIXEDDATATABLE.FIELDID,R_FIXEDDATATABLE.FIELDIDFIXEDVALUE,R_FIXEDDATATABLE.FIXEDVALUEINDEX,R_FIXEDDATATABLE.REMARK,R_FIXEDDATATABLE.ISAGGREGATE,R_FIXEDDATATABLE.FORMULA from R_FIXEDDATATABLE WHERE REPORTID=@REPORTID AND FIELDID=@FIELDID AND FIXEDVALUEINDEX=@FIXEDVALUEINDEX"; Params = new QueryParameterCollection(3);
-                Params.Add("@REPORTID", strKeyValue); Params.Add("@FIELDID", strKeyValue); Params.Add("@FIXEDVALUEINDEX", strKeyValue);
+                strSQL = "SELECT R_FIXEDDATATABLE.REPORTID,R_FIXEDDATATABLE.FIELDID,R_FIXEDDATATABLE.FIELDIDFIXEDVALUE,R_FIXEDDATATABLE.FIXEDVALUEINDEX,R_FIXEDDATATABLE.REMARK,R_FIXEDDATATABLE.ISAGGREGATE,R_FIXEDDATATABLE.FORMULA from R_FIXEDDATATABLE WHERE REPORTID=@REPORTID"; Params = new QueryParameterCollection(1);
+                Params.Add("@REPORTID", strKeyValue);
                 data.ExecuteDataset(strSQL, Params, data_ds, "R_FIXEDDATATABLE");
                 return data_ds;
             }
