@@ -99,6 +99,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
 
 				//循环操作实体类DataSet
 			    //操作对应的数据行状态
+				if (!entityData.HasChanges()) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["R_USERDATATABLE"].Rows)
 				{
 					// Only rows returned by GetChanges are visited. Rows marked Added become
@@ -418,9 +419,8 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
 				DataSet ds = new DataSet();
 				//先查询出医疗统计的数据，得到："OBSERVERASYLUMCOUNT":"WCOUNT"  "ENTRANCEDEATHCOUNT" "SALVAGECOUNT" "SALVAGSUCCESSECOUNT2" 
                 parameters = new Sylatro.Data.QueryParameterCollection(12);
-                // The bounds for the doctor work-report sums depend on the database type. For Sql
-                // the end bound is 23:59:59 of EndDate, so the whole end day is included. The
-                // other branch sets the end bound to midnight at the start of EndDate.
+                // The bounds for the doctor work-report sums are set per database type. In both
+                // branches the end bound is 23:59:59 of EndDate, so the whole end day is included.
                 switch (data.DatabaseType)
                 {
                     case Sylatro.Data.DatabaseType.SqlServer:
@@ -432,7 +432,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                     default:
                         parameters = new Sylatro.Data.QueryParameterCollection(3);
                         parameters.Add("@StartDate", StartDate.Date);
-                        parameters.Add("@EndDate",   System.Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 00:00:00")));
+                        parameters.Add("@EndDate",   System.Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
                         parameters.Add("@OfficeID",  officeID);
                         break;
                 }
@@ -483,6 +483,10 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                         // This query selects the raw column rather than a SUM. If several reports
                         // exist for that day, each one becomes its own row in the table.
                         data.ExecuteDataset(strSql, parameters, ds, "ENDATEORGPATIENTTOTAL"); // 期末数 期末占用床位数
+                        parameters = new Sylatro.Data.QueryParameterCollection(3);
+                        parameters.Add("@StartDate", StartDate.Date);
+                        parameters.Add("@EndDate", System.Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
+                        parameters.Add("@OfficeID", officeID);
                         // 入院人数
                         strSql = "SELECT SUM(RI.INHOSCOUNT) FROM R_INPATIENTDYNAMICDAILYREPORT  RI WHERE RI.REGISTERDATETIME >= @StartDate AND RI.REGISTERDATETIME <= @EndDate AND OFFICEID = @OfficeID";
                         data.ExecuteDataset(strSql, parameters, ds, "INHOSCOUNT");
@@ -1123,12 +1127,13 @@ namespace EntityDAO.His.PatientCase.ReportCommon.Hospital_BellaNex
                 data.ExecuteDataset(strSql, parameters, ds, "ENDDATEBEDTOTAL");
                 #endregion
 
-                // These bounds are date-only for every database type. They are compared against
-                // raw REGISTERDATETIME in whichever table was chosen above.
+                // For Sql the end bound is 23:59:59 of EndDate; otherwise these bounds are
+                // date-only. They are compared against raw REGISTERDATETIME in whichever table
+                // was chosen above.
                 parameters = new Sylatro.Data.QueryParameterCollection(3);
                 parameters.Add("@OfficeID", officeID);
                 parameters.Add("@StartDate", StartDate.Date);
-				parameters.Add("@EndDate", EndDate.Date);
+				parameters.Add("@EndDate", data.DatabaseType == Sylatro.Data.DatabaseType.SqlServer ? System.Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")) : EndDate.Date);
                 strSql = "SELECT SUM(IMPROPRIATESICKBEDCOUNT) FROM " + strTableName + " RI " +
                          " WHERE  OFFICEID = @OfficeID AND RI.REGISTERDATETIME >= @StartDate AND RI.REGISTERDATETIME<= @EndDate ";
                 data.ExecuteDataset(strSql, parameters, ds, "IMPROPRIATESICKBEDCOUNT"); 
