@@ -204,11 +204,11 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                                 parmes.Add("@StartDateMonth", StartDate.Month);
                                 //  开支统计   平均职工人数 
                                 szSql = "SELECT sum(AVERAGEEMPLOYEE)/2 AS AVERAGEEMPLOYEE "
-                                      + "  FROM " + TableName + "  WHERE (year(REGISTERDATETIME)=@StartDateYear and month(REGISTERDATETIME)=@StartDateMonth) or  (year(REGISTERDATETIME)=@EndDateYear and month(REGISTERDATETIME)=@EndDateMonth)";
+                                      + "  FROM " + TableName + "  WHERE (TO_CHAR(REGISTERDATETIME,'yyyy')=@StartDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@StartDateMonth) or  (TO_CHAR(REGISTERDATETIME,'yyyy')=@EndDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@EndDateMonth)";
                                 data.ExecuteDataset(szSql, parmes, dataToReturn, "AVERAGEEMPLOYEE");
                                 //平均医生人数
                                 szSql = "SELECT sum(AVERAGEDOCTOR)/2 AS AVERAGEDOCTOR "
-                                      + "  FROM " + TableName + "  WHERE (year(REGISTERDATETIME)=@StartDateYear and month(REGISTERDATETIME)=@StartDateMonth) or  (year(REGISTERDATETIME)=@EndDateYear and month(REGISTERDATETIME)=@EndDateMonth)";
+                                      + "  FROM " + TableName + "  WHERE (TO_CHAR(REGISTERDATETIME,'yyyy')=@StartDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@StartDateMonth) or  (TO_CHAR(REGISTERDATETIME,'yyyy')=@EndDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@EndDateMonth)";
                                 data.ExecuteDataset(szSql, parmes, dataToReturn, "AVERAGEDOCTOR");
                             }
                             break;
@@ -222,12 +222,12 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                                 //  开支统计   平均职工人数 
                                 szSql = "SELECT sum(AVERAGEEMPLOYEE)/2 AS AVERAGEEMPLOYEE "
                                     + " FROM R_OUTLAYINCOMEANDEXPENSESRECORD" +
-                                        "  WHERE (TO_CHAR(REGISTERDATETIME,'yyyy')=@StartDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@StartDateMonth) or  (TO_CHAR(REGISTERDATETIME,'yyyy')=@EndDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@EndDateMonth)";
+                                        "  WHERE (year(REGISTERDATETIME)=@StartDateYear and month(REGISTERDATETIME)=@StartDateMonth) or  (year(REGISTERDATETIME)=@EndDateYear and month(REGISTERDATETIME)=@EndDateMonth)";
                                 data.ExecuteDataset(szSql, parmes, dataToReturn, "AVERAGEEMPLOYEE");
                                 //平均医生人数
                                 szSql = "SELECT sum(AVERAGEDOCTOR)/2 AS AVERAGEDOCTOR "
                                     + " FROM R_OUTLAYINCOMEANDEXPENSESRECORD" +
-                                        "  WHERE (TO_CHAR(REGISTERDATETIME,'yyyy')=@StartDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@StartDateMonth) or  (TO_CHAR(REGISTERDATETIME,'yyyy')=@EndDateYear and TO_CHAR(REGISTERDATETIME,'mm')=@EndDateMonth)";
+                                        "  WHERE (year(REGISTERDATETIME)=@StartDateYear and month(REGISTERDATETIME)=@StartDateMonth) or  (year(REGISTERDATETIME)=@EndDateYear and month(REGISTERDATETIME)=@EndDateMonth)";
                                 data.ExecuteDataset(szSql, parmes, dataToReturn, "AVERAGEDOCTOR");
                             }
                             break;
