@@ -597,9 +597,9 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                 commandText = @"SELECT SUM(CLINICWORKDAYS) AS CLINICWORKDAYS FROM R_DAILYREPORTOFCLINICWORK  WHERE REGISTERDATETIME >= @StartDate AND REGISTERDATETIME <= @EndDate ";
                 this.data.ExecuteDataset(commandText, queryParameters, returnValue, "CLINICWORKDAYS");
 
-                // Field 129 is not read here. Field 130 maps to FIELD_285 (130 + 154) and uses the
-                // ordinary quarter filter again, unlike 127 and 128 above.
-                fieldId = 130;
+                // Fields 129 and 130 are not read here. Field 131 maps to FIELD_285 (131 + 154) and
+                // uses the ordinary quarter filter again, unlike 127 and 128 above.
+                fieldId = 131;
                 queryParameters["@FIELDID"].Value = fieldId;
 
                 commandText = @"SELECT SUM(decimal(FIELDIDRESULT)) AS FIELD_285 FROM R_IMPROVEUSERDATATABLE WHERE REPORTID=@REPORTID AND FIELDID = @FIELDID AND REPORTKIND_ANNUAL = @REPORTKIND_ANNUAL";
