@@ -26,13 +26,12 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             {              
                 #region 获取区间
                 //获取日期区间
-                string strStartDate = StartDate.ToShortDateString() + "-00.00.00";
+                string strStartDate = StartDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
                 // The end date is moved to the next midnight and compared with "<", so the whole
                 // of EndDate is included. Example: an EndDate on the 31st gives a bound at
-                // 00.00.00 on the 1st. The text comes from ToShortDateString, so its form follows
-                // the current culture's short date pattern, and the SQL comparison only holds for
-                // a form the database compares correctly.
-                string strEndDate = EndDate.AddDays(1).ToShortDateString() + "-00.00.00";
+                // 00.00.00 on the 1st. The date is written as year-month-day with '-' separators
+                // under any culture, the form the database compares correctly.
+                string strEndDate = EndDate.AddDays(1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
                 #endregion
 
                 string strSql = string.Empty;
@@ -176,8 +175,8 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             {
                 #region 获取区间
                 //获取日期区间
-                string strStartDate = StartDate.ToShortDateString() + "-00.00.00";
-                string strEndDate = EndDate.AddDays(1).ToShortDateString() + "-00.00.00";
+                string strStartDate = StartDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
+                string strEndDate = EndDate.AddDays(1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
                 #endregion
 
                 string strSql = string.Empty;
@@ -302,8 +301,8 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             {
                 #region 获取区间
                 //获取日期区间
-                string strStartDate = StartDate.ToShortDateString() + "-00.00.00";
-                string strEndDate = EndDate.AddDays(1).ToShortDateString() + "-00.00.00";
+                string strStartDate = StartDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
+                string strEndDate = EndDate.AddDays(1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
                 #endregion
 
                 string strSql = string.Empty;
@@ -412,8 +411,8 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             {
                 #region 获取区间
                 //获取日期区间
-                string strStartDate = StartDate.ToShortDateString() + "-00.00.00";
-                string strEndDate = EndDate.AddDays(1).ToShortDateString() + "-00.00.00";
+                string strStartDate = StartDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
+                string strEndDate = EndDate.AddDays(1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
                 #endregion
 
                 string strSql = string.Empty;

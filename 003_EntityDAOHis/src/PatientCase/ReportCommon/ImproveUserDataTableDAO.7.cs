@@ -20,14 +20,14 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             try
             {
                 // The "-00.00.00" suffix matches the hour.min.sec shape that CASTDATE recognises,
-                // so these literals can later be turned into Oracle dates. ToShortDateString
-                // follows the current culture, so the date part only matches CASTDATE when that
-                // culture writes dates with '-' separators.
-                String BaseStartDate = StartDate.ToShortDateString() + "-00.00.00";
+                // so these literals can later be turned into Oracle dates. The date part is
+                // written as year-month-day with '-' separators under any culture, so it
+                // matches CASTDATE.
+                String BaseStartDate = StartDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
                 // The end bound is midnight of the day after EndDate and is used with a strict
                 // '<', so discharges at any time on EndDate are included. For EndDate of 31 May
                 // the bound is 1 June 00.00.00.
-                String BaseEndDate = EndDate.AddDays(1).ToShortDateString() + "-00.00.00";
+                String BaseEndDate = EndDate.AddDays(1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "-00.00.00";
                 string strWhere = string.Empty;
                 QueryParameterCollection Params = new QueryParameterCollection(1);
 
