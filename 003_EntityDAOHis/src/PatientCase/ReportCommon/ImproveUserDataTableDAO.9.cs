@@ -189,7 +189,17 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                     queryParam.Add("@REPORTKIND_ANNUAL", year);
                     queryParam.Add("@REPORTKIND_MONTH", M_Q_A_Temp);
                     data.ExecuteDataset(selectSqlStruct.SqlString, queryParam, resultDataset, "R_IMPROVEUSERDATATABLE");
-                } 
+                }
+                else
+                {
+                    SqlStruct selectSqlStruct = new SqlStruct();
+                    selectSqlStruct.SqlString =
+                          "SELECT * FROM R_IMPROVEUSERDATATABLE WHERE REPORTID=@REPORTID AND REPORTKIND_ANNUAL = @REPORTKIND_ANNUAL";
+                    queryParam = new QueryParameterCollection(2);
+                    queryParam.Add("@REPORTID", reportId);
+                    queryParam.Add("@REPORTKIND_ANNUAL", year);
+                    data.ExecuteDataset(selectSqlStruct.SqlString, queryParam, resultDataset, "R_IMPROVEUSERDATATABLE");
+                }
                 return resultDataset;
             }
             catch (Exception ex)
