@@ -459,7 +459,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                     // cleared before they are added again.
                     parameters.Clear();
                     //添加第二个月和第三个月
-                    reportKindMonth = dtStart.Month + 1;
+                    reportKindMonth = dtStart.AddMonths(1).Month;
                     sqlStr = string.Empty;
                     sqlStr = "SELECT * FROM R_IMPROVEUSERDATATABLE WHERE REPORTID=@REPORTID AND REPORTKIND_ANNUAL = @REPORTKIND_ANNUAL AND REPORTKIND_MONTH = @REPORTKIND_MONTH AND REPORTKIND_QUARTER = @REPORTKIND_QUARTER";
                     parameters.Add("@REPORTID", ReportId);
