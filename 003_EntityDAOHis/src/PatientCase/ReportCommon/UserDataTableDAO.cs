@@ -875,7 +875,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 
                 //期末实有病人
                 ssql = "SELECT TODAYREMAINCOUNT AS TODAYREMAINCOUNT FROM " + reportName + " WHERE  OFFICEID = @OfficeID AND REGISTERDATETIME >= @StartDate " +
-                    " AND REGISTERDATETIME >= @EndDate";
+                    " AND REGISTERDATETIME <= @EndDate";
                 data.ExecuteDataset(ssql, pars, dataset, "TODAYREMAINCOUNT");
                 //不适宜床日
                 ssql = "SELECT SUM(IMPROPRIATESICKBEDCOUNT) FROM "+reportName+" WHERE OFFICEID = @OfficeID AND REGISTERDATETIME >= @StartDate AND REGISTERDATETIME <= @EndDate  ";
@@ -1312,7 +1312,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                 data.ExecuteDataset(ssql, pars, dataset, "CUT0IsIandCLOSEUP_0IsJIATotal");
                 //Ｂ级
                 ssql = "SELECT COUNT(EPG.INHOSID) AS COUNTER FROM E_PATHOLOGICALFIRSTPAGE  EPG WHERE EPG.CUT_0  = 'I' AND " +
-                    " EPG.CLOSEUP_0 = '丙' " +
+                    " (EPG.CLOSEUP_0 = '乙' OR EPG.CLOSEUP_0 = '丙') " +
                     " AND EPG.LEAVEOFFICEID  = @OfficeID AND EPG.LEAVEHOSDATE >= @StartDate AND EPG.LEAVEHOSDATE <= @EndDate ";
                 data.ExecuteDataset(ssql, pars, dataset, "CUT0IsIandCLOSEUP_0IsYIorBINGTotal");
 
