@@ -126,9 +126,9 @@ namespace EntityDAO.His.PatientCase.ReportObjects.Hospital_BellaNex
                 DataSet data_Set = new DataSet();
                 query = new QueryParameterCollection(7);
 
-                // StartDate keeps its time of day here, unlike the overload above, so discharges
-                // earlier on that day are left out.
-                query.Add("@StartDate", StartDate);
+                // StartDate is taken from midnight here, as in the overload above, so discharges
+                // earlier on that day are counted.
+                query.Add("@StartDate", StartDate.Date);
                 query.Add("@EndDate", Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));               
                 query.Add("@OFFICEID", officeID);
 
