@@ -137,7 +137,12 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             SqlStruct insertSql = new SqlStruct();
             // GetChanges returns a copy holding only the changed rows, so the original DataSet
             // keeps its row states after this call.
-            foreach (DataRow dr in entityData.GetChanges().Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
+            DataSet changes = entityData.GetChanges();
+            if (changes == null)
+            {
+                return;
+            }
+            foreach (DataRow dr in changes.Tables[DailyReportOfClinicWorkData.DAILYREPORTOFCLINICWORK_TABLE].Rows)
             {
 
                 switch (dr.RowState)
