@@ -363,9 +363,8 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {//当天有记录
                 // Only the first returned row decides the result, and its OPERATIONMARK must be
                 // exactly 1. Other rows for the same day, possibly from other wards, are not
-                // examined. A null mark in that row makes Convert.ToInt32 return 0, which is read
-                // as not approved.
-                if (Convert.ToInt32(ds.Tables[0].Rows[0]["OPERATIONMARK"]) == 1) //当天有审核记录
+                // examined. A null mark in that row is read as not approved.
+                if (ds.Tables[0].Rows[0]["OPERATIONMARK"] != DBNull.Value && Convert.ToInt32(ds.Tables[0].Rows[0]["OPERATIONMARK"]) == 1) //当天有审核记录
                     strRes = true;
             }
             else
@@ -511,7 +510,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             // This lists transfers out of the ward during the day, with the receiving ward's name.
             // Only patients whose leave-hospital record names this ward as the admitting ward are
             // included. Rows are tied to the right stay by both INHOSID and CURRENTINHOSMARK.
-            strSqlition = "SELECT A.INHOSID AS 住院号,C.PATIENTNAME AS 姓名,C.SEX AS 性别,B.NOWBEDID AS 床位号,T.OFFICE AS 转往何科 FROM  H_LEAVEHOS_RECORD A,H_TRANSFER_OFFICE B,T_PATIENT_INFO C,T_OFFICE T WHERE  A.INHOSID = B.INHOSID AND A.CURRENTINHOSMARK = B.CURRENTINHOSMARK AND A.DIAGNOSEID = C.DIAGNOSEID AND B.TRANSFEROUTOFFICEID= T.OFFICEID AND B.TRANSFERTIME>=@StartDate AND B.TRANSFERTIME<=@EndDate  AND A.INHOSOFFICEID = @OFFICEID";
+            strSqlition = "SELECT A.INHOSID AS 住院号,C.PATIENTNAME AS 姓名,C.SEX AS 性别,B.NOWBEDID AS 床位号,T.OFFICE AS 转往何科 FROM  H_LEAVEHOS_RECORD A,H_TRANSFER_OFFICE B,T_PATIENT_INFO C,T_OFFICE T WHERE  A.INHOSID = B.INHOSID AND A.CURRENTINHOSMARK = B.CURRENTINHOSMARK AND A.DIAGNOSEID = C.DIAGNOSEID AND B.TRANSFERINOFFICEID= T.OFFICEID AND B.TRANSFERTIME>=@StartDate AND B.TRANSFERTIME<=@EndDate  AND A.INHOSOFFICEID = @OFFICEID";
             collection = new QueryParameterCollection(3);
             collection.Add("@OFFICEID", officeID);
             collection.Add("@StartDate", startRegDate);
