@@ -293,17 +293,18 @@ namespace EntityDAO.His.PatientCase.Report_BaseData.Hospital_BellaNex
             {
                 case DatabaseType.Oracle:
                     sqlcmd = "SELECT RI.*,T.OFFICE FROM " + _TableName + "  RI,T_OFFICE T " +
-                        "WHERE RI.OFFICEID = @OFFICEID AND TO_CHAR(RI.REGISTERDATETIME,'yyyy')= @DateTemp AND RI.OFFICEID = T.OFFICEID";
+                        "WHERE RI.OFFICEID = @OFFICEID AND RI.REGISTERDATETIME >= @DateTemp AND RI.REGISTERDATETIME < @DateEnd AND RI.OFFICEID = T.OFFICEID";
                     break;
                 default:
                     sqlcmd = "SELECT RI.*,T.OFFICE FROM " + _TableName + "  RI,T_OFFICE T " +
-                        "WHERE RI.OFFICEID = @OFFICEID AND YEAR(RI.REGISTERDATETIME)= @DateTemp AND RI.OFFICEID = T.OFFICEID";
+                        "WHERE RI.OFFICEID = @OFFICEID AND RI.REGISTERDATETIME >= @DateTemp AND RI.REGISTERDATETIME < @DateEnd AND RI.OFFICEID = T.OFFICEID";
                     break;
             }
 
-            QueryParameterCollection prams = new QueryParameterCollection(2);
+            QueryParameterCollection prams = new QueryParameterCollection(3);
             prams.Add("@OFFICEID", officeID);
-            prams.Add("@DateTemp", Date.Year);
+            prams.Add("@DateTemp", Date.Date);
+            prams.Add("@DateEnd", Date.Date.AddDays(1));
             DataSet Data = new DataSet();
             data.ExecuteDataset(sqlcmd, prams, Data, "R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT");
             // The query fills exactly one table, so Tables[0] is the result table.
