@@ -467,7 +467,12 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 
                 if (dataSet != null && dataSet.Tables["OTHERTABLE"].Rows.Count > 0)
                 {
-                    return Convert.ToInt32(dataSet.Tables["OTHERTABLE"].Rows[0]["iCount"]);
+                    int total = 0;
+                    foreach (DataRow row in dataSet.Tables["OTHERTABLE"].Rows)
+                    {
+                        total += Convert.ToInt32(row["iCount"]);
+                    }
+                    return total;
                 }
                 else
                 {
