@@ -69,7 +69,10 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                 SqlStruct sqlst=new SqlStruct();
                 int iResult;
                 // 更新
-                foreach (DataRow dr in entityData.GetChanges().Tables["R_OFFICEPATIENTCASEAMOUNT"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                    return;
+                foreach (DataRow dr in changes.Tables["R_OFFICEPATIENTCASEAMOUNT"].Rows)
                 {
                     switch (dr.RowState)
                     {
