@@ -559,8 +559,9 @@ namespace EntityDAO.His.Performance
 
                 try
                 {
-                    CalcList[0] = Convert.ToInt32(CalcList[0]) + Convert.ToInt32(data.ExecuteScalar(strSQL, query));
-                    CalcList[1] = Convert.ToDecimal(CalcList[1]) + Convert.ToInt32(CalcList[0]) * Convert.ToDecimal(row["UNITPRICE"]);
+                    int itemCount = Convert.ToInt32(data.ExecuteScalar(strSQL, query));
+                    CalcList[0] = Convert.ToInt32(CalcList[0]) + itemCount;
+                    CalcList[1] = Convert.ToDecimal(CalcList[1]) + itemCount * Convert.ToDecimal(row["UNITPRICE"]);
 
                 }
                 catch (Exception e)
