@@ -96,7 +96,7 @@ namespace EntityDAO.His.Performance
             // BONUSSUMMONEY is recomputed in SQL from the stored detail rows, so the detail
             // updates must run first, as they do below. A record with no detail rows gets a NULL
             // sum.
-            s1.SqlString = "UPDATE PER_BONUSGATHER_RECORD R SET R.COMMENTARY=@COMMENTARY,R.BONUSSUMMONEY=(SELECT SUM(D.ITEMSUMMONEY) FROM PER_BONUSGATHER_DETAIL D WHERE D.BONUSGATHERID=R.BONUSGATHERID) WHERE R.BONUSGATHERID=@BONUSGATHERID ";			
+            s1.SqlString = "UPDATE PER_BONUSGATHER_RECORD R SET R.COMMENTARY=@COMMENTARY,R.BONUSSUMMONEY=(SELECT SUM(D.BONUSSUMMONEY) FROM PER_BONUSGATHER_DETAIL D WHERE D.BONUSGATHERID=R.BONUSGATHERID) WHERE R.BONUSGATHERID=@BONUSGATHERID ";			
             ParamField[] ParamFields= 
             {
                 new ParamField("@BONUSGATHERID","BONUSGATHERID"),
