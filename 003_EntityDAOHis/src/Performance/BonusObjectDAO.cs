@@ -92,14 +92,13 @@ namespace EntityDAO.His.Performance
 
                 string sqlQuery = "";
                 QueryParameterCollection param;
-                BonusAllotPlansData ds = new BonusAllotPlansData();
-                sqlQuery = "SELECT * FROM PER_EXPRESSIONS WHERE  EXPCODE=@EXPCODE  AND SERIALNO=@SERIALNO ";
+                BonusObjectData ds = new BonusObjectData();
+                sqlQuery = "SELECT * FROM PER_BONUSOBJECT WHERE  BONUSOBJECT=@BONUSOBJECT ";
 
                 param = new QueryParameterCollection(1);
-                param.Add("@EXPCODE", strKeyValue);
-                param.Add("@SERIALNO", strKeyValue);
+                param.Add("@BONUSOBJECT", strKeyValue);
 
-                data.ExecuteDataset(sqlQuery, param, ds, "PER_EXPRESSIONS");
+                data.ExecuteDataset(sqlQuery, param, ds, "PER_BONUSOBJECT");
                 return ds;
             }
             catch (Exception ex)
