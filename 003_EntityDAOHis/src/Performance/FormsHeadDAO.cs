@@ -247,7 +247,7 @@ namespace EntityDAO.His.Performance
                 string serialMax = "";
                 QueryParameterCollection paras = new QueryParameterCollection();
                 strSql = "SELECT MAX(SERIALNO) FROM PER_FORMS_HEAD WHERE FORMSID=@FORMSID";
-                paras.Add("@EXPCODE", expCode);
+                paras.Add("@FORMSID", expCode);
                 // MAX over no matching rows yields DBNull, and DBNull's ToString gives an empty
                 // string, so callers get "" rather than an exception.
                 serialMax = data.ExecuteScalar(strSql, paras).ToString();
