@@ -60,8 +60,11 @@ namespace EntityDAO.His.Pharmacy
 				SqlStruct sqlStruct=new SqlStruct();
 				// GetChanges returns a copy holding only added, deleted and modified rows, so
 				// unchanged rows cause no database work. It returns null when nothing has changed,
-				// and the failure that follows is rethrown as a LogonException below.
-				foreach(DataRow dr in entityData.GetChanges().Tables["P_CLINICLEECHDOMCHANGE_RECORD"].Rows)
+				// and then there is nothing to save.
+				DataSet changes=entityData.GetChanges();
+				if(changes==null)
+					return;
+				foreach(DataRow dr in changes.Tables["P_CLINICLEECHDOMCHANGE_RECORD"].Rows)
 				{
 					switch(dr.RowState)
 					{
@@ -119,7 +122,7 @@ namespace EntityDAO.His.Pharmacy
 			try
 			{
 				SqlStruct sqlStruct=new SqlStruct();
-				sqlStruct.SqlString="DELETE FROM P_CLINICLEECHDOMCHANGE_RECORD WHERE DETAILACCOUNTID=@DETAILACCOUNTID AND OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
+				sqlStruct.SqlString="DELETE FROM P_CLINICLEECHDOMCHANGE_RECORD WHERE DETAILACCOUNTID=@DETAILACCOUNTID AND OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO AND SERIALNO=@SERIALNO";
 				sqlStruct.ParamFields=new ParamField[]{new ParamField("@DETAILACCOUNTID","DETAILACCOUNTID"),
 														  new ParamField("@OLDLEECHDOMNO","OLDLEECHDOMNO"),
 														  new ParamField("@NEWLEECHDOMNO","NEWLEECHDOMNO"),
