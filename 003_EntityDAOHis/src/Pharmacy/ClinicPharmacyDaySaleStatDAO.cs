@@ -84,8 +84,14 @@ namespace EntityDAO.His.Pharmacy
             {
                 SqlStruct sqlst=new SqlStruct();
 
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+
                 // 更新
-                foreach (DataRow dr in entityData.GetChanges().Tables["P_CLINICPHARMACYDAYSALESTAT"].Rows)
+                foreach (DataRow dr in changes.Tables["P_CLINICPHARMACYDAYSALESTAT"].Rows)
                 {
                     // Unchanged rows do not appear in GetChanges, and any other state falls
                     // through the switch without a statement.
