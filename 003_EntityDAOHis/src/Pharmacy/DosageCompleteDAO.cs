@@ -174,7 +174,7 @@ namespace EntityDAO.His.Pharmacy
                 QueryParameterCollection para;
                 EntityData.His.Pharmacy.DosageCompleteData entityData = new EntityData.His.Pharmacy.DosageCompleteData();
 
-                strSql = "SELECT P_DOSAGECOMPLETE.DETAILACCOUNTID,P_DOSAGECOMPLETE.PHARMACYID,P_DOSAGECOMPLETE.WINDOWID,P_DOSAGECOMPLETE.DOSAGESTATE,P_DOSAGECOMPLETE.OPERATORID,P_DOSAGECOMPLETE.OPERATETIME from P_DOSAGECOMPLETE "
+                strSql = "SELECT P_DOSAGECOMPLETE.DETAILACCOUNTID,P_DOSAGECOMPLETE.PHARMACYID,P_DOSAGECOMPLETE.WINDOWID,P_DOSAGECOMPLETE.DOSAGESTATE,P_DOSAGECOMPLETE.OPERATORID,P_DOSAGECOMPLETE.OPERATETIME,P_DOSAGECOMPLETE.PHARMARYWINDOWID from P_DOSAGECOMPLETE "
                        + "WHERE PHARMACYID=@PHARMACYID AND WINDOWID=@WINDOWID AND DETAILACCOUNTID=@DETAILACCOUNTID";
                 // The single key value is bound to all three key parameters.
                 para = new QueryParameterCollection(3);
@@ -211,7 +211,7 @@ namespace EntityDAO.His.Pharmacy
                 QueryParameterCollection para;
                 EntityData.His.Pharmacy.DosageCompleteData entityData = new EntityData.His.Pharmacy.DosageCompleteData();
 
-                strSql = "SELECT P_DOSAGECOMPLETE.DETAILACCOUNTID,P_DOSAGECOMPLETE.PHARMACYID,P_DOSAGECOMPLETE.WINDOWID,P_DOSAGECOMPLETE.DOSAGESTATE,P_DOSAGECOMPLETE.OPERATORID,P_DOSAGECOMPLETE.OPERATETIME from P_DOSAGECOMPLETE "
+                strSql = "SELECT P_DOSAGECOMPLETE.DETAILACCOUNTID,P_DOSAGECOMPLETE.PHARMACYID,P_DOSAGECOMPLETE.WINDOWID,P_DOSAGECOMPLETE.DOSAGESTATE,P_DOSAGECOMPLETE.OPERATORID,P_DOSAGECOMPLETE.OPERATETIME,P_DOSAGECOMPLETE.PHARMARYWINDOWID from P_DOSAGECOMPLETE "
                        + "WHERE PHARMACYID=@PHARMACYID AND WINDOWID=@WINDOWID AND DETAILACCOUNTID=@DETAILACCOUNTID";
                 // KeyValue must hold at least three items in this order: pharmacy, window, detail
                 // account. A shorter list throws, and the exception is wrapped.
