@@ -88,9 +88,13 @@ namespace EntityDAO.His.Pharmacy
 				int result;
 				SqlStruct sqlStruct=new SqlStruct();
 				// GetChanges returns a copy holding only added, deleted and modified rows. When
-				// nothing has changed it returns null, so a DataSet with no pending changes makes
-				// this line throw, and the throw surfaces wrapped as LogonException.
-				foreach(DataRow dr in entityData.GetChanges().Tables["P_DOSAGE"].Rows)
+				// nothing has changed it returns null, and there is then nothing to save.
+				DataSet changes=entityData.GetChanges();
+				if(changes==null)
+				{
+					return;
+				}
+				foreach(DataRow dr in changes.Tables["P_DOSAGE"].Rows)
 				{					
 					// Unchanged and Detached rows fall to the default branch and are skipped.
 					switch(dr.RowState)
