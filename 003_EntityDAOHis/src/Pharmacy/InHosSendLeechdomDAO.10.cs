@@ -301,9 +301,16 @@ namespace EntityDAO.His.Pharmacy
                     " AND TC.LEECHDOMNO = TD.LEECHDOMNO AND (TOXICITY LIKE '%精%' OR TOXICITY LIKE '%麻%' OR TOXICITY LIKE '%毒%')" +
                     " GROUP BY P.APPLYID,P.LEECHDOMNO,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.RETAILPRICE,TD.UNIT";              
                 paramCollection.Add(":APPLYID", applyId);
-                // Unlike the sibling methods this passes sendTime without truncation on
-                // PostgreSQL, so equality there depends on the stored precision matching.
-                paramCollection.Add(":SENDTIME", sendTime);
+                // As in the sibling methods, sendTime is truncated to whole seconds on
+                // PostgreSQL so equality against the seconds-precision column can succeed.
+                if (data.DatabaseType == DatabaseType.PostgreSQL)
+                {
+                    paramCollection.Add(":SENDTIME", DateTime.Parse(sendTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                }
+                else
+                {
+                    paramCollection.Add(":SENDTIME", sendTime);
+                }
                 data.ExecuteDataset(sqlText, paramCollection, sumApplyIdSendLeeInfo);
                 return sumApplyIdSendLeeInfo;
 
