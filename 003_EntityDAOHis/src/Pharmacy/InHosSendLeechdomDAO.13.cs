@@ -380,11 +380,11 @@ namespace EntityDAO.His.Pharmacy
                 // counts as temporary.
                 if ("长期" == leechdomSource)
                 {
-                    strAnd = " (P.LEECHSOURCETYPE LIKE '长期%')";
+                    strAnd = " AND (P.LEECHSOURCETYPE LIKE '长期%')";
                 }
                 else if ("临时" == leechdomSource)
                 {
-                    strAnd = " (P.LEECHSOURCETYPE NOT LIKE '长期%')";
+                    strAnd = " AND (P.LEECHSOURCETYPE NOT LIKE '长期%')";
                 }
 
                 // Oral versus non-oral is an exact match on EXECTYPE = '口服'. Other execType values
@@ -401,7 +401,7 @@ namespace EntityDAO.His.Pharmacy
                 // Totals amount and money per drug for one requisition.
                 strSql = @"SELECT P.APPLYID,P.LEECHDOMNO,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.RETAILPRICE,TD.UNIT,SUM(P.AMOUNT) AS AMOUNT,SUM(P.MONEY) AS MONEY "
                         + "FROM P_INHOSSENDLEECHDOM AS P,T_CODEX AS TC,T_CODEX_DETAIL AS TD "
-                        + "WHERE" + strAnd + " AND P.APPLYID = :APPLYID AND P.OPERATEDATE = :SENDTIME"
+                        + "WHERE P.APPLYID = :APPLYID AND P.OPERATEDATE = :SENDTIME" + strAnd
                         + "	AND P.LEECHDOMNO = TD.LEECHDOMDETAILNO AND P.LEECHDOMSTATE = 0"
                         + "	AND TC.LEECHDOMNO = TD.LEECHDOMNO AND TOXICITY NOT LIKE '%精%' AND TOXICITY NOT LIKE '%麻%' AND TOXICITY NOT LIKE '%毒%' "
                         + "GROUP BY P.APPLYID,P.LEECHDOMNO,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.RETAILPRICE,TD.UNIT "
