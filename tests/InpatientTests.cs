@@ -212,6 +212,11 @@ namespace Tests
             refund.Tables[0].Rows[0]["CANCELMARK"] = 1;
             advances.updateEntity(refund, "OP" + id);
             Assert.Equal(800m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ADVANCEMONEY"]));
+            // The guarantee at the kind's ratio 0.5: 400 + 50 for the advances, less 50 for the refund.
+            Assert.Equal(400m, Convert.ToDecimal(server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows[0]["ALLOWARREARAGEMONEY"]));
+            // The advance voucher of the period (HosTransferChargeUpVoucher type 1): 800 + 100 - 100.
+            DataSet voucher = server.Get<HosTransferChargeUpVoucherFacade>().HosTransferChargeUpVoucher(before, DateTime.Now.AddSeconds(1), 1, "OP" + id, 0m);
+            Assert.Equal(800m, Convert.ToDecimal(voucher.Tables[0].Rows[0]["MONEY"]));
 
             // Settled (PH_ACCOUNTBALANCE) with 300 spent: the settlement and its line per invoice item.
             string item = Charge(inHosId, id, wardAndKind[0], 300m);
