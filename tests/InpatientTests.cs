@@ -234,6 +234,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ContractorBedIsUpdated()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            Put("INSERT INTO H_CONTRACTOR_BED (CID,INHOSID,BEDID,OFFICEID,OPERATORDATE,MARK,OPERATORID,CONTRACTORTIME) VALUES (@P0,@P1,'01','W1',@P2,0,'OP1',@P2)", "C" + id, "Z" + id, DateTime.Today);
+            ContractorBedFacade beds = server.Get<ContractorBedFacade>();
+            DataSet contract = beds.GetRollFeeByInHosID("Z" + id);
+            contract.Tables["H_CONTRACTOR_BED"].Rows[0]["CONTRACTORTIME"] = DateTime.Today.AddDays(3);
+            beds.updateEntity(contract);
+            Assert.Equal(DateTime.Today.AddDays(3), Convert.ToDateTime(beds.GetRollFeeByInHosID("Z" + id).Tables["H_CONTRACTOR_BED"].Rows[0]["CONTRACTORTIME"]));
+        }
+
+        [Fact]
         public void PatientIsDischargedAndTheDischargeRecalled()
         {
             string id = DateTime.Now.Ticks.ToString();
