@@ -246,6 +246,32 @@ namespace Tests
         }
 
         [Fact]
+        public void CautionerIsRenamed()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
+            CautionerData cautioner = new CautionerData();
+            DataRow row = cautioner.Tables["H_CAUTIONER"].NewRow();
+            row["ID"] = 0;
+            row["CAUTIONERID"] = "OP1";
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["INHOSSTATE"] = 1;
+            row["ASSUREMONEY"] = 500m;
+            row["OPERATORID"] = "OP1";
+            row["CAUTIONER"] = "Li Ming";
+            cautioner.Tables["H_CAUTIONER"].Rows.Add(row);
+            CautionerFacade cautioners = server.Get<CautionerFacade>();
+            cautioners.insertEntity(cautioner);
+
+            DataSet found = cautioners.FindPatientAssureInfo(inHosId, "1");
+            found.Tables["H_CAUTIONER"].Rows[0]["CAUTIONER"] = "Li Hua";
+            cautioners.updateEntity(found);
+            Assert.Equal("Li Hua", cautioners.FindPatientAssureInfo(inHosId, "1").Tables["H_CAUTIONER"].Rows[0]["CAUTIONER"]);
+        }
+
+        [Fact]
         public void PatientIsDischargedAndTheDischargeRecalled()
         {
             string id = DateTime.Now.Ticks.ToString();
