@@ -378,6 +378,21 @@ namespace Tests
         }
 
         [Fact]
+        public void SettledStayIsFrozen()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string inHosId = Settled(id, 1)[0];
+
+            // The stay moves from H_INHOS_RECORD to H_INHOS_RECORD_FROZENCAPITAL with its type.
+            InHosRecordFrozenCapitalFacade frozen = server.Get<InHosRecordFrozenCapitalFacade>();
+            frozen.FrozenCapital(inHosId, 1, "1");
+            DataTable found = frozen.FindInHosInfo(inHosId).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal("1", found.Rows[0]["FROZENCAPITALTYPE"].ToString());
+            Assert.Equal(0, server.Get<InHosRecordFacade>().FindInHosInfo(inHosId).Tables[0].Rows.Count);
+        }
+
+        [Fact]
         public void ChargesArePutInAndFound()
         {
             string id = DateTime.Now.Ticks.ToString();
