@@ -393,6 +393,21 @@ namespace Tests
         }
 
         [Fact]
+        public void FreeBedsLeaveOutOnlyTheOccupiedOnes()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
+            Put("INSERT INTO H_BED_FILE (OFFICEID,BEDID,BEDISUSE) VALUES (@P0,@P1,0)", wardAndKind[0], "A" + id);
+            Put("INSERT INTO H_BED_FILE (OFFICEID,BEDID,BEDISUSE) VALUES (@P0,@P1,1)", wardAndKind[0], "B" + id);
+            Put("UPDATE H_INHOS_RECORD SET OFFICEBEDID=@P0 WHERE INHOSID=@P1", "B" + id, inHosId);
+
+            DataTable beds = server.Get<InHosRecordFacade>().FindOfficeBedID().Tables[0];
+            Assert.Single(beds.Select("BEDID='A" + id + "'"));
+            Assert.Empty(beds.Select("BEDID='B" + id + "'"));
+        }
+
+        [Fact]
         public void ChargesArePutInAndFound()
         {
             string id = DateTime.Now.Ticks.ToString();
