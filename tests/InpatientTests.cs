@@ -408,6 +408,24 @@ namespace Tests
         }
 
         [Fact]
+        public void DeletedMaterialLineLeavesItsSiblings()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string sql = "INSERT INTO H_LEAVEHOSLEECHDOM_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,LEECHDOMBATCH,AMOUNT,LEECHDOMSTATE) VALUES (@P0,1,'1',@P1,'B1',1,0)";
+            Put(sql, "M" + id, "L1");
+            Put(sql, "M" + id, "L2");
+
+            // Two material lines under one order: deleting one through updateEntity removes that line only.
+            LeaveHosLeechdomDetailFacade details = server.Get<LeaveHosLeechdomDetailFacade>();
+            DataSet lines = details.FindByInHosID("M" + id);
+            lines.Tables["H_LEAVEHOSLEECHDOM_DETAIL"].Select("LEECHDOMNO='L1'")[0].Delete();
+            details.updateEntity(lines);
+            DataTable left = details.FindByInHosID("M" + id).Tables["H_LEAVEHOSLEECHDOM_DETAIL"];
+            Assert.Single(left.Rows);
+            Assert.Equal("L2", left.Rows[0]["LEECHDOMNO"].ToString());
+        }
+
+        [Fact]
         public void ChargesArePutInAndFound()
         {
             string id = DateTime.Now.Ticks.ToString();
