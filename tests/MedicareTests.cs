@@ -134,5 +134,33 @@ namespace Tests
             Assert.Empty(find("B").Tables["T_MEDICREPORT_DETAIL"].Rows);
             Assert.Equal(2, find("C").Tables["T_MEDICREPORT_DETAIL"].Rows.Count);
         }
+
+        [Fact]
+        public void DrugMappingRowsAreDeletedOneByOne()
+        {
+            string id = "YP" + DateTime.Now.Ticks % 10000000000L;
+            int type = (int)(DateTime.Now.Ticks % 1000000L) + 1000;
+            MIItemRelationYPFacade mappings = server.Get<MIItemRelationYPFacade>();
+            MIItemRelationYPData input = new MIItemRelationYPData();
+            foreach (string drug in new[] { "A", "B", "C" })
+            {
+                DataRow row = input.Tables["I_ITEMRELATIONYP"].NewRow();
+                row["MEDICARETYPE"] = type;
+                row["ITEMIDHIS"] = id + drug;
+                row["ITEMIDMED"] = "M" + drug;
+                input.Tables["I_ITEMRELATIONYP"].Rows.Add(row);
+            }
+            mappings.insertEntity(input);
+            Func<string, DataTable> find = drug => mappings.FindByItemIDMed(type, id + drug).Tables["I_ITEMRELATIONYP"];
+            Assert.Equal("MA", find("A").Rows[0]["ITEMIDMED"]);
+
+            mappings.deleteEntity(find("A").DataSet);
+            DataSet b = find("B").DataSet;
+            b.Tables["I_ITEMRELATIONYP"].Rows[0].Delete();
+            mappings.updateEntity(b);
+            Assert.Empty(find("A").Rows);
+            Assert.Empty(find("B").Rows);
+            Assert.Single(find("C").Rows);
+        }
     }
 }
