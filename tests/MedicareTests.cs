@@ -162,5 +162,27 @@ namespace Tests
             Assert.Empty(find("B").Rows);
             Assert.Single(find("C").Rows);
         }
+
+        [Fact]
+        public void InsuranceItemIsStoredAndItsEditSaved()
+        {
+            string id = "ZL" + DateTime.Now.Ticks % 10000000000L;
+            MIItemZLFacade items = server.Get<MIItemZLFacade>();
+            MIItemZLData input = new MIItemZLData();
+            DataRow row = input.Tables["I_ITEMZL"].NewRow();
+            row["ITEMID"] = id;
+            row["ITEMNAME"] = "Item " + id;
+            row["PAYRATE"] = "0.1";
+            input.Tables["I_ITEMZL"].Rows.Add(row);
+            items.insertEntity(input);
+
+            DataSet found = items.FindByPrimaryKey(id);
+            items.updateEntity(found);
+            found.Tables["I_ITEMZL"].Rows[0]["PAYRATE"] = "0.2";
+            items.updateEntity(found);
+            DataTable saved = items.FindByPrimaryKey(id).Tables["I_ITEMZL"];
+            Assert.Equal("Item " + id, saved.Rows[0]["ITEMNAME"]);
+            Assert.Equal("0.2", saved.Rows[0]["PAYRATE"]);
+        }
     }
 }
