@@ -184,5 +184,25 @@ namespace Tests
             Assert.Equal("Item " + id, saved.Rows[0]["ITEMNAME"]);
             Assert.Equal("0.2", saved.Rows[0]["PAYRATE"]);
         }
+
+        [Fact]
+        public void LiquidationApplicationUpdateStoresItsStartDate()
+        {
+            string id = "LQ" + DateTime.Now.Ticks % 10000000000L;
+            IBalanceLiquidationapplyFacade applies = server.Get<IBalanceLiquidationapplyFacade>();
+            IBalanceLiquidationapplyData apply = new IBalanceLiquidationapplyData();
+            apply.Icode = id;
+            apply.Status = "0";
+            apply.Yke151 = new DateTime(2026, 12, 1);
+            apply.Startdate = new DateTime(2026, 11, 1);
+            applies.Insert(apply);
+
+            apply.Status = "1";
+            apply.Startdate = new DateTime(2026, 11, 15);
+            Assert.Equal(1, applies.Update(apply));
+            IBalanceLiquidationapplyData stored = applies.GetByPrimaryKey(id);
+            Assert.Equal("1", stored.Status);
+            Assert.Equal(new DateTime(2026, 11, 15), stored.Startdate);
+        }
     }
 }
