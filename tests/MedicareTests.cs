@@ -204,5 +204,26 @@ namespace Tests
             Assert.Equal("1", stored.Status);
             Assert.Equal(new DateTime(2026, 11, 15), stored.Startdate);
         }
+
+        [Fact]
+        public void MaintainedChargeItemAndMedicineAreReadBackByTheirId()
+        {
+            string key = "MT" + DateTime.Now.Ticks % 10000000000L;
+            TChargeitemMaintenanceFacade items = server.Get<TChargeitemMaintenanceFacade>();
+            TChargeitemMaintenanceData item = new TChargeitemMaintenanceData();
+            item.Chargeitemid = key;
+            item.Chargeitemtypeid = "T1";
+            item.Chargetypeid = "C1";
+            items.Insert(item);
+            Assert.Equal("T1", items.GetByPrimaryKey(key).Chargeitemtypeid);
+
+            TMedicineMaintenanceFacade medicines = server.Get<TMedicineMaintenanceFacade>();
+            TMedicineMaintenanceData medicine = new TMedicineMaintenanceData();
+            medicine.Medicineid = key;
+            medicine.Medicinetypeid = "T2";
+            medicine.Chargetypeid = "C2";
+            medicines.Insert(medicine);
+            Assert.Equal("T2", medicines.GetByPrimaryKey(key).Medicinetypeid);
+        }
     }
 }
