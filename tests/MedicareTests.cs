@@ -225,5 +225,21 @@ namespace Tests
             medicines.Insert(medicine);
             Assert.Equal("T2", medicines.GetByPrimaryKey(key).Medicinetypeid);
         }
+
+        [Fact]
+        public void UploadFailuresOfAMedicareTypeAreListedForEveryStay()
+        {
+            string id = "UF" + DateTime.Now.Ticks % 10000000000L;
+            int medicareType = (int)(DateTime.Now.Ticks % 100000) + 1000;
+            ServerFixture.Put("INSERT INTO I_BALANCE_INFO (BALANCEID,INHOSID,CURRENTINHOSMARK,MEDICARETYPE) VALUES (@P0,@P1,@P2,@P3)", id, id, 2, medicareType);
+            ServerFixture.Put("INSERT INTO H_INHOSCHARGE_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,CANCELMARK) VALUES (@P0,@P1,@P2,@P3)", id, 2, "15", 0);
+            ServerFixture.Put("INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,LEECHDOMSTATE) VALUES (@P0,@P1,@P2,@P3,@P4)", id, 2, "16", "M7", 1);
+            ServerFixture.Put("INSERT INTO I_UPLOADFAILURERECORDS (DETAILID) VALUES (@P0)", id + "|2|15|0");
+            ServerFixture.Put("INSERT INTO I_UPLOADFAILURERECORDS (DETAILID) VALUES (@P0)", id + "|2|16|M7|1");
+
+            DataSet found = server.Get<UploadFailureRecordsFacade>().FindUploadFailureDetail("", 0, medicareType);
+            Assert.Equal("15", Assert.Single(found.Tables["H_INHOSCHARGE_DETAIL"].Select())["DETAILACCOUNTID"]);
+            Assert.Equal("M7", Assert.Single(found.Tables["H_INHOSLEECHDOM_RECORD"].Select())["LEECHDOMNO"]);
+        }
     }
 }
