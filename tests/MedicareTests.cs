@@ -241,5 +241,22 @@ namespace Tests
             Assert.Equal("15", Assert.Single(found.Tables["H_INHOSCHARGE_DETAIL"].Select())["DETAILACCOUNTID"]);
             Assert.Equal("M7", Assert.Single(found.Tables["H_INHOSLEECHDOM_RECORD"].Select())["LEECHDOMNO"]);
         }
+
+        [Fact]
+        public void LinksOfATreatmentItemAndADrugWithTheSameIdAreListedOnceEach()
+        {
+            string id = "NR" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,UNITPRICE) VALUES (@P0,@P1,@P2)", id, "B超" + id, 60m);
+            ServerFixture.Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,TRADENAME,RETAILPRICE) VALUES (@P0,@P1,@P2)", id, "阿莫西林" + id, 12m);
+            ServerFixture.Put("INSERT INTO NH_RELATION_INFO (MEDTYPE,ITEMIDHIS,ITEMIDMED,PRE1) VALUES ('ZLXX',@P0,'未对应','2')", id);
+            ServerFixture.Put("INSERT INTO NH_RELATION_INFO (MEDTYPE,ITEMIDHIS,ITEMIDMED,PRE1) VALUES ('YPXX',@P0,'未对应','1')", id);
+
+            DataRow[] found = server.Get<NHRelationInfoFacade>().FindAll().Tables["NH_RELATION_INFO"].Select("ITEMIDHIS='" + id + "'", "MEDTYPE");
+            Assert.Equal(2, found.Length);
+            Assert.Equal("YPXX", found[0]["MEDTYPE"]);
+            Assert.Equal("阿莫西林" + id, found[0]["ITEMNAMEHIS"]);
+            Assert.Equal("ZLXX", found[1]["MEDTYPE"]);
+            Assert.Equal("B超" + id, found[1]["ITEMNAMEHIS"]);
+        }
     }
 }
