@@ -148,5 +148,24 @@ namespace Tests
 
             Assert.Single(applies.selectRoleDoctor(inHosId, time).Tables[0].Rows);
         }
+
+        [Fact]
+        public void AChangedIrrResultKeepsItsNarId()
+        {
+            string id = "I" + DateTime.Now.Ticks;
+            CIrrresultFacade results = server.Get<CIrrresultFacade>();
+            CIrrresultData result = new CIrrresultData();
+            result.Irrresultid = id;
+            result.Inhosid = id;
+            result.Irrresult = "Scanned by hand";
+            result.Narid = "NAR1";
+            result.Operatordate = new DateTime(2026, 12, 5);
+            results.Insert(result);
+
+            CIrrresultData loaded = results.Get("INHOSID='" + id + "'")[0];
+            loaded.Irrresult = "Checked";
+            results.Update(loaded);
+            Assert.Equal("NAR1", results.GetByPrimaryKey(loaded.Irrresultid).Narid);
+        }
     }
 }
