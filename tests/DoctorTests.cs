@@ -167,5 +167,22 @@ namespace Tests
             results.Update(loaded);
             Assert.Equal("NAR1", results.GetByPrimaryKey(loaded.Irrresultid).Narid);
         }
+
+        [Fact]
+        public void TheCureBillingSheetOfOneInpatientOfAnOfficeIsRead()
+        {
+            string inHosId = "C" + DateTime.Now.Ticks;
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,'Ward')", inHosId);
+            Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'Li Ming')", inHosId);
+            Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,OFFICEBEDID,INHOSSTATE) VALUES (@P0,1,@P0,@P0,@P0,'07',0)", inHosId);
+            Put("INSERT INTO C_PERFORMFREQ (FREQID,PERFORMFREQ) VALUES (@P0,'tid')", inHosId);
+            Put("INSERT INTO C_MEDUSAGE (USAGEID,MEDUSAGE,TYPE) VALUES (@P0,'Oral','口服')", inHosId);
+            Put("INSERT INTO C_LONGTERMMEDORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,PARENTNO,CHILDNO,MEDORDTYPE,MEDORD,FREQID,USAGEID,INVALIDMARK,OCCURDATE) VALUES (@P0,1,@P0,1,1,'药品费','Aspirin',@P0,@P0,0,@P1)",
+                inHosId, new DateTime(2026, 12, 5, 9, 0, 0));
+
+            DataTable sheet = server.Get<ReportDoctorFacade>().FindCurebilling(inHosId, inHosId, new DateTime(2026, 12, 5), new DateTime(2026, 12, 6), "口服", "0", "").Tables[0];
+            Assert.Single(sheet.Rows);
+            Assert.Equal("Aspirin", sheet.Rows[0]["MEDORD"]);
+        }
     }
 }
