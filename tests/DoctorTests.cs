@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using BusinessFacade.His.Doctor;
 using EntityData.His.Doctor;
@@ -183,6 +184,27 @@ namespace Tests
             DataTable sheet = server.Get<ReportDoctorFacade>().FindCurebilling(inHosId, inHosId, new DateTime(2026, 12, 5), new DateTime(2026, 12, 6), "口服", "0", "").Tables[0];
             Assert.Single(sheet.Rows);
             Assert.Equal("Aspirin", sheet.Rows[0]["MEDORD"]);
+        }
+
+        [Fact]
+        public void OnePrintedRowOfAnOrderSheetIsDeletedByItsKey()
+        {
+            string inHosId = "P" + DateTime.Now.Ticks;
+            for (int rowNo = 1; rowNo <= 2; rowNo++)
+            {
+                Put("INSERT INTO C_LONGDOCADVICECONPRT (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,ROWNO,PAGENO) VALUES (@P0,1,1,1,@P1,1)", inHosId, rowNo);
+                Put("INSERT INTO C_TEMPDOCADVICECONPRT (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,ROWNO,PAGENO) VALUES (@P0,1,1,1,@P1,1)", inHosId, rowNo);
+            }
+            LongDocAdviceConPrtFacade longTerm = server.Get<LongDocAdviceConPrtFacade>();
+            longTerm.DeleteByPrimaryKey(new ArrayList { inHosId, 1, 1, 1, 1 });
+            TempDocAdviceConPrtFacade temporary = server.Get<TempDocAdviceConPrtFacade>();
+            temporary.DeleteByPrimaryKey(new ArrayList { inHosId, 1, 1, 1, 1 });
+
+            foreach (DataTable left in new[] { longTerm.FindAll(inHosId, "1").Tables[0], temporary.FindAll(inHosId, "1").Tables[0] })
+            {
+                Assert.Single(left.Rows);
+                Assert.Equal(2, Convert.ToInt32(left.Rows[0]["ROWNO"]));
+            }
         }
     }
 }
