@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using BusinessFacade.His.PatientCase.ReportCommon;
 using BusinessFacade.His.PatientCase.Report_BaseData;
+using BusinessFacade.His.PatientCase.Report_BaseData.Hospital_BellaNex;
 using EntityData.His.PatientCase.ReportCommon;
 using EntityData.His.PatientCase.Report_BaseData;
 using Xunit;
@@ -156,6 +157,18 @@ namespace Tests
                 report[0], report[1], 1, 2026, 1, "", new DateTime(2026, 1, 1), new DateTime(2026, 3, 31)).Tables[report[0]];
             Assert.Equal("100", quarter.Rows[0]["Beds"]);
             Assert.Equal(90.0, double.Parse(quarter.Rows[0]["BedUse"].ToString()), 3);
+        }
+
+        [Fact]
+        public void WardDailyReportExistsOnlyOnTheDayItWasEntered()
+        {
+            string office = "D" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P0)", office);
+            ServerFixture.Put("INSERT INTO R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT (OFFICEID,REGISTERDATETIME) VALUES (@P0,@P1)", office, new DateTime(2026, 12, 1));
+            InpatientDynamicEffectiveDailyReportFacade reports = server.Get<InpatientDynamicEffectiveDailyReportFacade>();
+
+            Assert.True(reports.FindRecordIsExistByDateTimeFacade(office, new DateTime(2026, 12, 1)));
+            Assert.False(reports.FindRecordIsExistByDateTimeFacade(office, new DateTime(2026, 12, 2)));
         }
 
         /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
