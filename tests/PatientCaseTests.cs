@@ -171,6 +171,20 @@ namespace Tests
             Assert.False(reports.FindRecordIsExistByDateTimeFacade(office, new DateTime(2026, 12, 2)));
         }
 
+        [Fact]
+        public void DayReportWithoutApprovalMarkIsNotApproved()
+        {
+            DynamicEffectiveDailyReportData day = new DynamicEffectiveDailyReportData();
+            DataRow row = day.Tables[0].NewRow();
+            row["OFFICEID"] = "A" + DateTime.Now.Ticks % 10000000000L;
+            row["REGISTERDATETIME"] = new DateTime(2025, 6, 17);
+            day.Tables[0].Rows.Add(row);
+            DynamicEffectiveDailyReportFacade reports = server.Get<DynamicEffectiveDailyReportFacade>();
+            reports.insertEntity(day);
+
+            Assert.False(reports.FindRecordIsOperatorMarkByDateTimeFacade(new DateTime(2025, 6, 17)));
+        }
+
         /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
         private string[] NewReport(string className, string[] captions, int[] indexes)
         {
