@@ -185,6 +185,18 @@ namespace Tests
             Assert.False(reports.FindRecordIsOperatorMarkByDateTimeFacade(new DateTime(2025, 6, 17)));
         }
 
+        [Fact]
+        public void OpeningCountTakesInThePatientsDischargedSince()
+        {
+            string office = "O" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,INHOSOFFICEID,ENTEROFFICEDATE) VALUES (@P0,1,@P1,@P2)",
+                office + "1", office, new DateTime(2026, 11, 20));
+            ServerFixture.Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,CURRENTINHOSMARK,INHOSOFFICEID,ENTEROFFICEDATE,LEAVEHOSDATE) VALUES (@P0,1,@P1,@P2,@P3)",
+                office + "2", office, new DateTime(2026, 11, 25), new DateTime(2026, 12, 5));
+
+            Assert.Equal(2, server.Get<OfficeDayRptInfoFacade>().GetOldCount_Other(new DateTime(2026, 12, 1), office));
+        }
+
         /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
         private string[] NewReport(string className, string[] captions, int[] indexes)
         {
