@@ -112,6 +112,18 @@ namespace Tests
             Assert.Empty(reports.GetAllInfoByDate(new DateTime(2026, 12, 4), new DateTime(2026, 12, 5)).Tables[0].Select("OPERATIONNO='" + no + "'"));
         }
 
+        [Fact]
+        public void AnOperationNumberFindsOnlyItsOwnRegistrations()
+        {
+            OPerationRegisterFacade register = server.Get<OPerationRegisterFacade>();
+            string no = Register(register);
+            Register(register);
+
+            DataTable found = register.FindAllByOperationNO(no).Tables["O_OPERATIONREGISTER"];
+            Assert.Single(found.Rows);
+            Assert.Equal(no, found.Rows[0]["OPERATIONNO"]);
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;
