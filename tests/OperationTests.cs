@@ -124,6 +124,29 @@ namespace Tests
             Assert.Equal(no, found.Rows[0]["OPERATIONNO"]);
         }
 
+        [Fact]
+        public void ADisinfectionRegisterTakesANewNumber()
+        {
+            string no = "DR" + DateTime.Now.Ticks % 10000000000L;
+            DisinfectRegisterFacade registers = server.Get<DisinfectRegisterFacade>();
+            DisinfectRegisterData input = new DisinfectRegisterData();
+            DataRow row = input.Tables["O_DISINFECTREGISTER"].NewRow();
+            row["REGISTERNO"] = no;
+            row["DISINFECTUNIT"] = "U" + no;
+            row["REGISTERDATE"] = new DateTime(2026, 12, 3, 9, 0, 0);
+            input.Tables["O_DISINFECTREGISTER"].Rows.Add(row);
+            registers.insertEntity(input);
+
+            DataSet found = registers.FindByPrimaryKey(no);
+            found.Tables["O_DISINFECTREGISTER"].Rows[0]["REGISTERNO"] = no + "N";
+            registers.updateEntity(found);
+
+            Assert.Empty(registers.FindByPrimaryKey(no).Tables["O_DISINFECTREGISTER"].Rows);
+            DataTable renumbered = registers.FindByPrimaryKey(no + "N").Tables["O_DISINFECTREGISTER"];
+            Assert.Single(renumbered.Rows);
+            Assert.Equal("U" + no, renumbered.Rows[0]["DISINFECTUNIT"]);
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;
