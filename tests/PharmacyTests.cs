@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using BusinessFacade.His.Clinic;
 using BusinessFacade.His.Common;
@@ -212,6 +213,33 @@ namespace Tests
 
             DataRow sum = server.Get<InHosSendLeechdomFacade>().FindLeechdomStatisticInfo(op, DateTime.Today, DateTime.Today.AddDays(1)).Tables[0].Rows[0];
             Assert.Equal(2.5m, Convert.ToDecimal(sum["TOTALMONEY"]));
+        }
+
+        [Fact]
+        public void DeletingAChangeRecordKeepsTheSameChangeUnderOtherSerials()
+        {
+            string detail = "CR" + Key();
+            ClinicLeechdomChangeRecordFacade records = server.Get<ClinicLeechdomChangeRecordFacade>();
+            ClinicLeechdomChangeRecordData input = new ClinicLeechdomChangeRecordData();
+            for (int serial = 1; serial <= 2; serial++)
+            {
+                DataRow row = input.Tables["P_CLINICLEECHDOMCHANGE_RECORD"].NewRow();
+                row["DETAILACCOUNTID"] = detail;
+                row["OLDLEECHDOMNO"] = "O" + detail;
+                row["NEWLEECHDOMNO"] = "N" + detail;
+                row["OPERATEDATE"] = DateTime.Now;
+                row["BALANCEMONEY"] = 1m;
+                row["SERIALNO"] = serial;
+                input.Tables["P_CLINICLEECHDOMCHANGE_RECORD"].Rows.Add(row);
+            }
+            records.insertEntity(input);
+
+            input.Tables["P_CLINICLEECHDOMCHANGE_RECORD"].Rows.RemoveAt(1);
+            records.deleteEntity(input);
+
+            DataTable left = records.FindByPrimaryKey(new ArrayList { detail, "O" + detail, "N" + detail }).Tables[0];
+            Assert.Single(left.Rows);
+            Assert.Equal(2, Convert.ToInt32(left.Rows[0]["SERIALNO"]));
         }
     }
 }
