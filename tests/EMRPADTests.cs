@@ -72,5 +72,27 @@ namespace Tests
 
             Assert.Empty(grades.GetByGradeId(gradeId, null));
         }
+
+        [Fact]
+        public void SubmittedPadsOfAStayAreSignedOff()
+        {
+            EPatientpadrecord_EMRFacade records = server.Get<EPatientpadrecord_EMRFacade>();
+            string inhosid = "SG" + (DateTime.Now.Ticks / 10000 % 100000);
+            EPatientpadrecordData record = new EPatientpadrecordData();
+            record.Inhosid = inhosid;
+            record.Inhostimes = 1;
+            record.Padnameid = "N1";
+            record.Filename = ".xml";
+            record.Padstate = "书写";
+            Assert.Equal(1, records.Insert(record));
+            Assert.True(records.HasPadNotSubmit(inhosid, 1, null));
+
+            records.SubmitPadByInhosidAndInhostimes(inhosid, 1, null);
+            Assert.False(records.HasPadNotSubmit(inhosid, 1, null));
+            Assert.False(records.ValidatePadIsSignature(inhosid, 1, null));
+            string message = null;
+            Assert.True(records.SignaturePadByInhosidAndInhostimes(inhosid, 1, ref message, null));
+            Assert.True(records.ValidatePadIsSignature(inhosid, 1, null));
+        }
     }
 }
