@@ -73,5 +73,24 @@ namespace Tests
             Assert.Equal("Registration 2026", attachments.GetByPrimaryKey(id + "1").Attachmentname);
             Assert.Equal(2, attachments.Get("RELATIONID='" + id + "'").Count);
         }
+
+        [Fact]
+        public void RenamedAttachmentKeepsItsFile()
+        {
+            MMAttachmentinfoFacade attachments = server.Get<MMAttachmentinfoFacade>();
+            string id = "F" + DateTime.Now.Ticks;
+            MMAttachmentinfoData licence = new MMAttachmentinfoData();
+            licence.Attachmentid = id;
+            licence.Attachmentname = "Licence 2025";
+            licence.Filed = new byte[] { 1, 2, 3 };
+            attachments.Insert(licence);
+
+            MMAttachmentinfoData edited = attachments.GetByPrimaryKey(id);
+            edited.Attachmentname = "Licence 2026";
+            Assert.Equal(1, attachments.Update(edited));
+
+            Assert.Equal("Licence 2026", attachments.GetByPrimaryKey(id).Attachmentname);
+            Assert.Equal(new byte[] { 1, 2, 3 }, attachments.GetFiledByPrimaryKey(id));
+        }
     }
 }
