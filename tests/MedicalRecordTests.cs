@@ -50,6 +50,30 @@ namespace Tests
         }
 
         [Fact]
+        public void FrontPageTakesTheContactAddressOfTheStay()
+        {
+            string id = "MA" + DateTime.Now.Ticks;
+            TPatientInfoData patient = new TPatientInfoData();
+            patient.Diagnoseid = id;
+            patient.Patientname = "Chen Jie";
+            patient.Address = "1 Home Road";
+            server.Get<TPatientInfoFacade>().Insert(patient);
+            ServerFixture.Put("INSERT INTO H_INHOS_RECORD (INHOSID,INHOSTIMES,CURRENTINHOSMARK,DIAGNOSEID,LINKMAN,ADDRESS) VALUES (@P0,1,1,@P0,'Chen Min','9 Contact Street')", id);
+
+            MRBaseinfoFacade records = server.Get<MRBaseinfoFacade>();
+            MRBaseinfoData record = new MRBaseinfoData();
+            record.Baseinfoid = id;
+            record.Inhosid = id;
+            record.Currentinhosmark = 1;
+            Assert.True(records.SaveMedicalRecord(record, null, null, null));
+
+            MRBaseinfoData found = records.GetMedicalRecord(id, 1);
+            Assert.Equal("Chen Min", found.Contact);
+            Assert.Equal("9 Contact Street", found.Address);
+            Assert.Equal("1 Home Road", found.PatientInfo.Address);
+        }
+
+        [Fact]
         public void ConsultationMarkedDeletedGoesAndTheSurgeryWithItsIdStays()
         {
             string id = "MS" + DateTime.Now.Ticks;
