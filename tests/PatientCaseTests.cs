@@ -6,6 +6,7 @@ using BusinessFacade.His.PatientCase.Report_BaseData;
 using BusinessFacade.His.PatientCase.Report_BaseData.Hospital_BellaNex;
 using EntityData.His.PatientCase.ReportCommon;
 using EntityData.His.PatientCase.Report_BaseData;
+using EntityData.His.PatientCase.Report_BaseData.Hospital_BellaNex;
 using Xunit;
 
 namespace Tests
@@ -164,8 +165,13 @@ namespace Tests
         {
             string office = "D" + DateTime.Now.Ticks % 10000000000L;
             ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P0)", office);
-            ServerFixture.Put("INSERT INTO R_INPATIENTDYNAMICEFFECTIVEDAILYREPORT (OFFICEID,REGISTERDATETIME) VALUES (@P0,@P1)", office, new DateTime(2026, 12, 1));
+            InpatientDynamicEffectiveDailyReportData day = new InpatientDynamicEffectiveDailyReportData();
+            DataRow row = day.Tables[0].NewRow();
+            row["OFFICEID"] = office;
+            row["REGISTERDATETIME"] = new DateTime(2026, 12, 1);
+            day.Tables[0].Rows.Add(row);
             InpatientDynamicEffectiveDailyReportFacade reports = server.Get<InpatientDynamicEffectiveDailyReportFacade>();
+            reports.insertEntity(day);
 
             Assert.True(reports.FindRecordIsExistByDateTimeFacade(office, new DateTime(2026, 12, 1)));
             Assert.False(reports.FindRecordIsExistByDateTimeFacade(office, new DateTime(2026, 12, 2)));
