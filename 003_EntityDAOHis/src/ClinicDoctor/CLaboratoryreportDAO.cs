@@ -23,15 +23,6 @@ namespace EntityDAO.His.ClinicDoctor
             return GetData(reader, null);
         }
 
-        private static bool HasColumn(IDataRecord reader, string name)
-        {
-            for (int i = 0; i < reader.FieldCount; i++)
-            {
-                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase)) return true;
-            }
-            return false;
-        }
-
         CLaboratoryreportData GetData(IDataReader reader, Action<IDataReader, CLaboratoryreportData> action)
         {
             CLaboratoryreportData entity = new CLaboratoryreportData();
@@ -49,10 +40,10 @@ namespace EntityDAO.His.ClinicDoctor
             if (reader["Totalmoney"] != DBNull.Value) entity.Totalmoney = Convert.ToDecimal(reader["Totalmoney"]);
             if (reader["ID"] != DBNull.Value) entity.Id = reader["ID"].ToString();
             if (reader["LABORATORYITEM"] != DBNull.Value) entity.Laboratoryitem = reader["LABORATORYITEM"].ToString();
-            if (HasColumn(reader, "Laboratoryname") && reader["Laboratoryname"] != DBNull.Value) entity.Laboratoryname = reader["Laboratoryname"].ToString();
-            if (HasColumn(reader, "Laboratoryunit") && reader["Laboratoryunit"] != DBNull.Value) entity.Laboratoryunit = reader["Laboratoryunit"].ToString();
+            if (DataRecordColumns.HasColumn(reader, "Laboratoryname") && reader["Laboratoryname"] != DBNull.Value) entity.Laboratoryname = reader["Laboratoryname"].ToString();
+            if (DataRecordColumns.HasColumn(reader, "Laboratoryunit") && reader["Laboratoryunit"] != DBNull.Value) entity.Laboratoryunit = reader["Laboratoryunit"].ToString();
             if (reader["LABORATORYOFFICE"] != DBNull.Value) entity.Laboratoryoffice = reader["LABORATORYOFFICE"].ToString();
-            if (HasColumn(reader, "Officename") && reader["Officename"] != DBNull.Value) entity.Officename = reader["Officename"].ToString();
+            if (DataRecordColumns.HasColumn(reader, "Officename") && reader["Officename"] != DBNull.Value) entity.Officename = reader["Officename"].ToString();
             if (reader["LABORATORYREPORTNO"] != DBNull.Value) entity.Laboratoryreportno = reader["LABORATORYREPORTNO"].ToString();
             if (reader["PRECEDENCE"] != DBNull.Value) entity.Precedence = Convert.ToInt32(reader["PRECEDENCE"]);
 

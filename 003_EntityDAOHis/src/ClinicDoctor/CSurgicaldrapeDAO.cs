@@ -21,16 +21,6 @@ namespace EntityDAO.His.ClinicDoctor
             return GetData(reader, null);
         }
 
-        private static bool HasColumn(IDataReader reader, string name)
-        {
-            for (int i = 0; i < reader.FieldCount; i++)
-            {
-                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
-                    return true;
-            }
-            return false;
-        }
-
         private CSurgicaldrapeData GetData(IDataReader reader, Action<IDataReader,CSurgicaldrapeData> action)
         {
              CSurgicaldrapeData entity = new CSurgicaldrapeData();
@@ -64,7 +54,7 @@ namespace EntityDAO.His.ClinicDoctor
 			if(!( reader["SURGICALDRAPE"] is DBNull)) { 
 				entity.Surgicaldrape = reader["SURGICALDRAPE"].ToString(); 
 			}
-			if(HasColumn(reader, "Surgicaldrapename") && !( reader["Surgicaldrapename"] is DBNull)) { 
+			if(DataRecordColumns.HasColumn(reader, "Surgicaldrapename") && !( reader["Surgicaldrapename"] is DBNull)) { 
 				entity.Surgicaldrapename = reader["Surgicaldrapename"].ToString(); 
 			}
 			if(!( reader["SURGICALDRAPENO"] is DBNull)) { 
@@ -73,7 +63,7 @@ namespace EntityDAO.His.ClinicDoctor
 			if(!( reader["SURGOFFICE"] is DBNull)) { 
 				entity.Surgoffice = reader["SURGOFFICE"].ToString(); 
 			}
-			if(HasColumn(reader, "Officename") && !( reader["Officename"] is DBNull)) { 
+			if(DataRecordColumns.HasColumn(reader, "Officename") && !( reader["Officename"] is DBNull)) { 
 				entity.Officename = reader["Officename"].ToString(); 
 			}
 			if(!( reader["TOTALMONEY"] is DBNull)) { 
@@ -85,7 +75,7 @@ namespace EntityDAO.His.ClinicDoctor
 			if(!( reader["PRECEDENCE"] is DBNull)) { 
 				entity.Precedence = Convert.ToInt32(reader["PRECEDENCE"]); 
 			}
-			if(HasColumn(reader, "APPLYPERSONNAME") && !( reader["APPLYPERSONNAME"] is DBNull)) { 
+			if(DataRecordColumns.HasColumn(reader, "APPLYPERSONNAME") && !( reader["APPLYPERSONNAME"] is DBNull)) { 
 				entity.Applypersonname = Convert.ToString(reader["APPLYPERSONNAME"]); 
 			}
             if(action != null)

@@ -37,24 +37,6 @@ namespace EntityDAO.His.Common
         }
 
         /// <summary>
-        /// 判断reader中是否包含指定列
-        /// </summary>
-        /// <param name="reader">IDataReader</param>
-        /// <param name="name">列名</param>
-        /// <returns>是否包含</returns>
-        private static bool HasColumn(IDataReader reader, string name)
-        {
-            for (int i = 0; i < reader.FieldCount; i++)
-            {
-                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        /// <summary>
         /// 将reader数据库当前行直接转换为实体类OperleveandautimicrobialData并调用委托方法
         /// </summary>
         /// <param name="reader">IDataReader</param>
@@ -64,19 +46,19 @@ namespace EntityDAO.His.Common
         {
             OperleveandautimicrobialData entity = new OperleveandautimicrobialData();
             #region 初始化Entity
-            if (HasColumn(reader, "TRADENAME") && reader["TRADENAME"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "TRADENAME") && reader["TRADENAME"] != DBNull.Value)
             {
                 entity.Tradname = reader["TRADENAME"].ToString();
             }
-            if (HasColumn(reader, "SPECS") && reader["SPECS"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "SPECS") && reader["SPECS"] != DBNull.Value)
             {
                 entity.Specs = reader["SPECS"].ToString();
             }
-            if (HasColumn(reader, "DOSAGETYPE") && reader["DOSAGETYPE"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "DOSAGETYPE") && reader["DOSAGETYPE"] != DBNull.Value)
             {
                 entity.DosageType = reader["DOSAGETYPE"].ToString();
             }
-            if (HasColumn(reader, "SPELLNO") && reader["SPELLNO"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "SPELLNO") && reader["SPELLNO"] != DBNull.Value)
             {
                 entity.Spellno = reader["SPELLNO"].ToString();
             }

@@ -76,7 +76,7 @@ namespace EntityDAO.His.Doctor
 			{
 				data.Parentno = Convert.ToInt32(reader["PARENTNO"]);
 			}
-			if (HasColumn(reader, "NARID") && !(reader["NARID"] == DBNull.Value))
+			if (DataRecordColumns.HasColumn(reader, "NARID") && !(reader["NARID"] == DBNull.Value))
 			{
 				data.Narid = reader["NARID"].ToString();
 			}
@@ -87,17 +87,6 @@ namespace EntityDAO.His.Doctor
 
 			data.AcceptChange();
 			return data;
-		}
-		private static bool HasColumn(IDataReader reader, string name)
-		{
-			for (int i = 0; i < reader.FieldCount; i++)
-			{
-				if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
-				{
-					return true;
-				}
-			}
-			return false;
 		}
 		#endregion
 		#region 新增

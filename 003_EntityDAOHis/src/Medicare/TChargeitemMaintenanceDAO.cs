@@ -21,18 +21,6 @@ namespace EntityDAO.His.Medicare
             return GetData(reader, null);
         }
 
-        private static bool HasColumn(IDataRecord reader, string name)
-        {
-            for (int i = 0; i < reader.FieldCount; i++)
-            {
-                if (String.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         private TChargeitemMaintenanceData GetData(IDataReader reader, Action<IDataReader, TChargeitemMaintenanceData> action)
         {
             TChargeitemMaintenanceData data = new TChargeitemMaintenanceData ();
@@ -51,15 +39,15 @@ namespace EntityDAO.His.Medicare
                 data.Chargetypeid  = reader["CHARGETYPEID"].ToString();
             }
 
-            if (HasColumn(reader, "CHARGEITEM") && reader["CHARGEITEM"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "CHARGEITEM") && reader["CHARGEITEM"] != DBNull.Value)
             {
                 data.Chargeitem  = reader["CHARGEITEM"].ToString();
             }
-            if (HasColumn(reader, "CHARGEKIND") && reader["CHARGEKIND"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "CHARGEKIND") && reader["CHARGEKIND"] != DBNull.Value)
             {
                 data.Chargekind = reader["CHARGEKIND"].ToString();
             }
-            if (HasColumn(reader, "CHECKTYPE") && reader["CHECKTYPE"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "CHECKTYPE") && reader["CHECKTYPE"] != DBNull.Value)
             {
                 data.Checktype = reader["CHECKTYPE"].ToString();
             }

@@ -22,18 +22,6 @@ namespace EntityDAO.His.Medicare
 		    return GetData( reader, null );
 		}
 
-		private static bool HasColumn( IDataRecord record, string name )
-		{
-		    for ( int i = 0; i < record.FieldCount; i++ )
-		    {
-		        if ( string.Equals( record.GetName( i ), name, StringComparison.OrdinalIgnoreCase ) )
-		        {
-		            return true;
-		        }
-		    }
-		    return false;
-		}
-
 		private YBTokeepmedicarefeeData GetData( IDataReader reader, Action<IDataReader,YBTokeepmedicarefeeData> action )
 		{
 		    YBTokeepmedicarefeeData entity = new YBTokeepmedicarefeeData();
@@ -101,11 +89,11 @@ namespace EntityDAO.His.Medicare
 		    {
 		        entity.Totalmoney = Convert.ToDecimal( reader["TOTALMONEY"] );
 		    }
-            if (HasColumn(reader, "OUTRETURN") && reader["OUTRETURN"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "OUTRETURN") && reader["OUTRETURN"] != DBNull.Value)
             {
                 entity.OutReturn = Convert.ToDecimal(reader["OUTRETURN"]);
             }
-            if (HasColumn(reader, "PATCHMONEY") && reader["PATCHMONEY"] != DBNull.Value)
+            if (DataRecordColumns.HasColumn(reader, "PATCHMONEY") && reader["PATCHMONEY"] != DBNull.Value)
             {
                 entity.PatchMoney = Convert.ToDecimal(reader["PATCHMONEY"]);
             }
