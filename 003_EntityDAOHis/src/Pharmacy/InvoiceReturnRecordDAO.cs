@@ -66,7 +66,12 @@ namespace EntityDAO.His.Pharmacy
 
 				// The rows come from a GetChanges copy, so RejectChanges below does not alter the
 				// caller's DataSet.
-				foreach(DataRow dr in entityData.GetChanges().Tables["T_INVOICERETURN_RECORD"].Rows) 	
+				DataSet changes = entityData.GetChanges();
+				if (changes == null)
+				{
+					return;
+				}
+				foreach(DataRow dr in changes.Tables["T_INVOICERETURN_RECORD"].Rows) 	
 				{
 					switch (dr.RowState)
 				    {
