@@ -686,6 +686,14 @@ namespace EntityDAO.His.Pharmacy
 					+" AND P.OPERATORID = T_OPERATOR.OPERATORID AND P.OPERATEDATE >= :OPERATEDATE"
 					+" AND P.LEECHDOMSTATE = 0 AND P.EXECPHARMACYID = :PHARMACYID AND P.OPERATORID = :OPERATORID ORDER BY OPERATEDATE DESC) where rownum <= 10";
                 }
+                else if (data.DatabaseType == DatabaseType.SqlServer)
+                {
+                    query = "SELECT TOP 10 P.INHOSID,P.DETAILACCOUNTID,TP.PATIENTNAME,TD.TRADENAME,TD.SPECS,P.AMOUNT,TD.RETAILPRICE,P.MONEY, "
+                    + " T_OFFICE.OFFICE,T_OPERATOR.OPERATORNAME,P.OPERATEDATE FROM P_LEAVEHOSSENDLEECHDOM P,H_LEAVEHOS_RECORD H,T_PATIENT_INFO TP,T_CODEX_DETAIL TD,T_OFFICE,T_OPERATOR WHERE P.INHOSID = H.INHOSID AND H.DIAGNOSEID = TP.DIAGNOSEID"
+                    + " AND  P.LEECHDOMNO = TD.LEECHDOMDETAILNO AND P.BILLOFOFFICEID = T_OFFICE.OFFICEID"
+                    + " AND P.OPERATORID = T_OPERATOR.OPERATORID AND P.OPERATEDATE >= :OPERATEDATE"
+                    + " AND P.LEECHDOMSTATE = 0 AND P.EXECPHARMACYID = :PHARMACYID AND P.OPERATORID = :OPERATORID ORDER BY OPERATEDATE DESC";
+                }
                 else
                 {
                     query = "SELECT P.INHOSID,P.DETAILACCOUNTID,TP.PATIENTNAME,TD.TRADENAME,TD.SPECS,P.AMOUNT,TD.RETAILPRICE,P.MONEY, "
@@ -694,10 +702,13 @@ namespace EntityDAO.His.Pharmacy
                     + " AND P.OPERATORID = T_OPERATOR.OPERATORID AND P.OPERATEDATE >= :OPERATEDATE"
                     + " AND P.LEECHDOMSTATE = 0 AND P.EXECPHARMACYID = :PHARMACYID AND P.OPERATORID = :OPERATORID ORDER BY OPERATEDATE DESC  FETCH FIRST 10 ROWS ONLY ";
                 }
-				// Today's midnight is sent as text in the form yyyy-MM-dd-00.00.00, for example
-				// "2024-03-02-00.00.00". The database has to accept that format for the comparison
-				// to work.
-				qpc.Add(":OPERATEDATE",DateTime.Now.ToString("yyyy-MM-dd-00.00.00"));
+				// Today's midnight is sent as a DateTime on MSSQL, and otherwise as text in the form
+				// yyyy-MM-dd-00.00.00, for example "2024-03-02-00.00.00". The database has to accept
+				// that format for the comparison to work.
+				if (data.DatabaseType == DatabaseType.SqlServer)
+					qpc.Add(":OPERATEDATE",DateTime.Now.Date);
+				else
+					qpc.Add(":OPERATEDATE",DateTime.Now.ToString("yyyy-MM-dd-00.00.00"));
 				qpc.Add(":PHARMACYID",pharmacyId);
 				qpc.Add(":OPERATORID",operatorId);
 				data.ExecuteDataset(query,qpc,ds);
