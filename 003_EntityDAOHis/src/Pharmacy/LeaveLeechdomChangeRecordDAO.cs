@@ -71,6 +71,7 @@ namespace EntityDAO.His.Pharmacy
 
 				// GetChanges returns a copy holding only the Added, Deleted and Modified rows.
 				// Changing row state below affects that copy only, never the caller's DataSet.
+				if (!entityData.HasChanges()) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["P_LEAVELEECHDOMCHANGE_RECORD"].Rows) 	
 				{
 					// Rows in other states are skipped by this switch.
