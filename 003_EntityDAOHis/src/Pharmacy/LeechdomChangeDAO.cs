@@ -85,6 +85,10 @@ namespace EntityDAO.His.Pharmacy
 				SqlStruct st=new SqlStruct();
 				
 				//循环参与更新的记录
+				if(!entityData.HasChanges())
+				{
+					return;
+				}
 				foreach(DataRow row in entityData.GetChanges().Tables["P_LEECHDOMCHANGE"].Rows)
 				{
 					// Rows left Unchanged or Detached match no case and are skipped, so only
