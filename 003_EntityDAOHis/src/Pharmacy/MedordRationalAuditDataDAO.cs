@@ -121,8 +121,8 @@ namespace EntityDAO.His.Pharmacy
 
         #region 根据唯一的病人ID查询H_MEDORDAUDITL_RECORD患者信息
         /// <summary>
-        /// The same single value is bound to all four key columns, so a row matches only when its
-        /// INHOSID, CURRENTINHOSMARK, MEDORDTYPE and PARENTNO are all equal to it.
+        /// The single value is matched against INHOSID, so every audit record of that patient
+        /// is returned.
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
@@ -132,12 +132,9 @@ namespace EntityDAO.His.Pharmacy
                 string strSql = "";
                 QueryParameterCollection queryParameter;
                 MedordRationalAuditDataData dsMasHisDrugNewOperationApply = new MedordRationalAuditDataData();
-                strSql = "SELECT * from H_MEDORDAUDITL_RECORD WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND MEDORDTYPE=@MEDORDTYPE AND PARENTNO=@PARENTNO";
+                strSql = "SELECT * from H_MEDORDAUDITL_RECORD WHERE INHOSID=@INHOSID";
                 queryParameter = new QueryParameterCollection(4);
                 queryParameter.Add("@INHOSID",  strKeyValue);
-                queryParameter.Add("@CURRENTINHOSMARK", strKeyValue);
-                queryParameter.Add("@MEDORDTYPE", strKeyValue);
-                queryParameter.Add("@PARENTNO", strKeyValue);
                 data.ExecuteDataset(strSql, queryParameter, dsMasHisDrugNewOperationApply, "H_MEDORDAUDITL_RECORD");
                 return dsMasHisDrugNewOperationApply;
             }
