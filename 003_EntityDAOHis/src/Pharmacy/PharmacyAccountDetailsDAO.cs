@@ -103,8 +103,13 @@ namespace EntityDAO.His.Pharmacy
                 //参数映射字段
                 Sylatro.Data.ParamField[] paramFields;
 
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
                 //循环修改数据库中的所有的新改行
-                foreach (DataRow rowChange in entityData.GetChanges().Tables["P_PHARMACYACCOUNTDETAILS"].Rows)
+                foreach (DataRow rowChange in changes.Tables["P_PHARMACYACCOUNTDETAILS"].Rows)
                 {
                     //判断该行自从上次提交后具体的行状态
                     switch (rowChange.RowState)
