@@ -66,10 +66,12 @@ namespace EntityDAO.His.Pharmacy
                             data.ExecuteNonQuery(dr, st);
                             break;
                         case DataRowState.Modified:
-                            st.SqlString = "UPDATE P_WEBLEECHDOMCHANGE SET  WHERE OLDWETNO=@OLDWETNO AND NEWWETNO=@NEWWETNO";
-                            st.ParamFields = new ParamField[2] { 
+                            st.SqlString = "UPDATE P_WEBLEECHDOMCHANGE SET NEWWETNO=@NEWWETNO,OLDWETNO=@OLDWETNO WHERE OLDWETNO=@_OLDWETNO AND NEWWETNO=@_NEWWETNO";
+                            st.ParamFields = new ParamField[4] { 
+						new ParamField("@NEWWETNO","NEWWETNO"),
 						new ParamField("@OLDWETNO","OLDWETNO"),
-						new ParamField("@NEWWETNO","NEWWETNO")};
+						new ParamField("@_OLDWETNO","OLDWETNO"),
+						new ParamField("@_NEWWETNO","NEWWETNO")};
                             data.ExecuteNonQuery(dr, st);
                             break;
                     }
