@@ -177,10 +177,9 @@ namespace EntityDAO.His.ProvideService
                 QueryParameterCollection Param;
 
                 DeliverDrawListData deliverdrawlistdata = new DeliverDrawListData();
-                selectString = "SELECT * from PRS_DELIVERDRAW_LIST WHERE DELIVERDRAWNO=@DELIVERDRAWNO AND SMALLNO=@SMALLNO";
-                Param = new QueryParameterCollection(2);
+                selectString = "SELECT * from PRS_DELIVERDRAW_LIST WHERE DELIVERDRAWNO=@DELIVERDRAWNO";
+                Param = new QueryParameterCollection(1);
                 Param.Add("@DELIVERDRAWNO", strKeyValue);
-                Param.Add("@SMALLNO", strKeyValue);
                 data.ExecuteDataset(selectString, Param, deliverdrawlistdata, "PRS_DELIVERDRAW_LIST");
                 return deliverdrawlistdata;
             }
