@@ -172,11 +172,10 @@ namespace EntityDAO.His.ProvideService
             {
                 String StrSql = "SELECT AMOUNT,DESINFECTIONNO,DESINFECTIONPRICE,MONEY,PACKAGEID FROM PRS_DESINFECTIONFEE "
                     + " WHERE "
-                    + " DESINFECTIONNO=@DESINFECTIONNO" + " and PACKAGEID=@PACKAGEID";
-                // Both parameters are bound to the same strKeyValue.
+                    + " DESINFECTIONNO=@DESINFECTIONNO";
+                // The single strKeyValue is the fee number.
                 QueryParameterCollection param = new QueryParameterCollection(2);
                 param.Add("@DESINFECTIONNO", strKeyValue);
-                param.Add("@PACKAGEID", strKeyValue);
                 DataSet ds = new DataSet();
                 data.ExecuteDataset(StrSql, param, ds,"PRS_DESINFECTIONFEE");
                 return ds;
@@ -220,12 +219,10 @@ namespace EntityDAO.His.ProvideService
             {
                 String StrSql = "DELETE FROM PRS_DESINFECTIONFEE "
                     + " WHERE "
-                    + " DESINFECTIONNO=@DESINFECTIONNO" + " AND PACKAGEID=@PACKAGEID" + " AND BATCHSERIAL = @BATCHSERIAL";
-                // The same value is bound to all three key parameters.
+                    + " DESINFECTIONNO=@DESINFECTIONNO";
+                // The single strKeyValue is the fee number.
                 QueryParameterCollection param = new QueryParameterCollection(2);
                 param.Add("@DESINFECTIONNO", strKeyValue);
-                param.Add("@PACKAGEID", strKeyValue);
-                param.Add("@BATCHSERIAL", strKeyValue);
                 data.ExecuteNonQuery(StrSql, param);
             }
             catch (Exception ex)
