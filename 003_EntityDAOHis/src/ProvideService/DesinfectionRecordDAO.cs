@@ -663,11 +663,11 @@ new ParamField("@PACKAGESOURCE","PACKAGESOURCE"), new ParamField("@STOREROOMID",
                 {
                     throw new LogonException("删除没有成功");
                 }
-                // A job whose header exists but has no detail lines still throws here after the
-                // header is already gone, because zero deleted detail rows is treated as failure.
+                // A job whose header exists but has no detail lines deletes no detail rows here,
+                // and zero deleted detail rows is not treated as failure.
                 StrSql="DELETE FROM PRS_DESINFECTION_DETAIL WHERE DESINFECTIONNO=@DESINFECTIONNO  ";                
                 intResult = data.ExecuteNonQuery(StrSql, para);
-                if (intResult == 0)
+                if (intResult < 0)
                 {
                     throw new LogonException("删除没有成功");
                 }
