@@ -223,15 +223,13 @@ namespace EntityDAO.His.ProvideService
                 Sylatro.Data.SqlStruct st=new Sylatro.Data.SqlStruct();
                 string strSql = "";
                 
-                // The same value is bound to both key placeholders, so this overload returns only
-                // rows whose LAUNDERNO and LAUNDERSMALLNO are equal to each other.
-                strSql="SELECT * FROM PRS_LAUNDER WHERE LAUNDERNO=@LAUNDERNO AND LAUNDERSMALLNO=@LAUNDERSMALLNO";
+                // The value is the order number, so this overload returns every line of the order.
+                strSql="SELECT * FROM PRS_LAUNDER WHERE LAUNDERNO=@LAUNDERNO";
 
                 LaunderData entityData=new LaunderData();
 
-                QueryParameterCollection paramCollection = new QueryParameterCollection(2);
+                QueryParameterCollection paramCollection = new QueryParameterCollection(1);
                 paramCollection.Add("@LAUNDERNO",strKeyValue);
-                paramCollection.Add("@LAUNDERSMALLNO",strKeyValue);
                 
                 this.data.ExecuteDataset(strSql,paramCollection,entityData,"PRS_LAUNDER");
                 
