@@ -69,7 +69,12 @@ namespace EntityDAO.His.ProvideService
             {
                 SqlStruct sqlStructItem = new SqlStruct();
                 int result = 0;
-                foreach (DataRow row in entityData.GetChanges().Tables[0].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow row in changes.Tables[0].Rows)
                 {
                     switch (row.RowState)
                     {
@@ -206,10 +211,9 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                string strSql = "SELECT * FROM PRS_PACKAGEREQUEST  WHERE  REQUESTID=@REQUESTID and REQUESTDETAILID=@REQUESTDETAILID";
+                string strSql = "SELECT * FROM PRS_PACKAGEREQUEST  WHERE  REQUESTID=@REQUESTID";
                 QueryParameterCollection parms = new QueryParameterCollection(2);
                 parms.Add("@REQUESTID", strKeyValue);
-                parms.Add("@REQUESTDETAILID", strKeyValue);
                 DataSet ds = new DataSet();
                 data.ExecuteDataset(strSql, parms, ds, "PRS_PACKAGEREQUEST");
                 return ds;
@@ -250,7 +254,7 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                // Same single-value binding to both key columns as in FindByPrimaryKey(object).
+                // The single value is bound to both key columns.
                 string strSql = "Delete FROM PRS_PACKAGEREQUEST  WHERE  REQUESTID=@REQUESTID AND REQUESTDETAILID=@REQUESTDETAILID";
                 QueryParameterCollection parms = new QueryParameterCollection(2);
                 parms.Add("@REQUESTID", strKeyValue);
