@@ -228,9 +228,9 @@ namespace EntityDAO.His.ProvideService
 					paraCol.Add("@PACKAGEID",PackageID);
 					data.ExecuteDataset(sqlStr,paraCol,resultDs);
 					// MAX over no rows yields one row holding NULL, so a package with no lines
-					// makes Convert.ToInt32 fail on DBNull and the call throws rather than
-					// returning zero.
-					int i=Convert.ToInt32(resultDs.Tables[0].Rows[0]["PACKAGEDETAILID"]);
+					// returns zero.
+					object max=resultDs.Tables[0].Rows[0]["PACKAGEDETAILID"];
+					int i=max==DBNull.Value?0:Convert.ToInt32(max);
 					return i;
         }
         catch(Exception e)
