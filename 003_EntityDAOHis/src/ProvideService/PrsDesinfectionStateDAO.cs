@@ -93,8 +93,7 @@ namespace EntityDAO.His.ProvideService
                 strSql = "SELECT STATEID,STATE,CODENO,SPELLNO,STROKENO,CUSTOMNO FROM PRS_DESINFECTIONSTATE WHERE STATEID=@STATEID";
                 QueryParameterCollection parm = new QueryParameterCollection(1);
                 DataSet ds = new DataSet();
-                // The whole ArrayList is passed as the single @STATEID value.
-                parm.Add("@STATEID", strKeyValue);
+                parm.Add("@STATEID", strKeyValue[0]);
 
                 data.ExecuteDataset(strSql, parm, ds, "PRS_DESINFECTIONSTATE");
                 return ds;
