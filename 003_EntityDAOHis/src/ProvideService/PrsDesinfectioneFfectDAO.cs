@@ -65,7 +65,7 @@ namespace EntityDAO.His.ProvideService
                 DataSet returnSet = new System.Data.DataSet();
                 strSql = "SELECT EFFECTID,EFFECT,CODENO,SPELLNO,STROKENO,CUSTOMNO FROM PRS_DESINFECTIONEFFECT WHERE EFFECTID=@EFFECTID";
                 parms = new QueryParameterCollection(1);
-                parms.Add("@EFFECTID", strKeyValue);
+                parms.Add("@EFFECTID", strKeyValue[0]);
                 data.ExecuteDataset(strSql, parms,returnSet, "PRS_DESINFECTIONEFFECT");
                 return returnSet;
             }
