@@ -342,15 +342,16 @@ namespace EntityDAO.His.ProvideService
 
                     #region 更新消毒包库存
 
-                    // Package stock is matched by package and storeroom only, not by batch, and
+                    // Package stock is matched by package, storeroom and batch, and
                     // nothing here stops AMOUNT from going below zero.
                     string strSql = "UPDATE PRS_PACKAGESTOREROOMSTORAGE SET AMOUNT=AMOUNT-@AMOUNT " +
-                        "WHERE PACKAGEID=@PACKAGEID AND STOREROOMID=@STOREROOMID;";
+                        "WHERE PACKAGEID=@PACKAGEID AND STOREROOMID=@STOREROOMID AND BATCHSERIAL=@BATCHSERIAL;";
 
                     QueryParameterCollection parmPackageStorage = new QueryParameterCollection(5);
                     parmPackageStorage.Add("@AMOUNT", amount);
                     parmPackageStorage.Add("@PACKAGEID", packageId);
                     parmPackageStorage.Add("@STOREROOMID", storeRoomId);
+                    parmPackageStorage.Add("@BATCHSERIAL", packBatchSerial);
 
                     if (data.ExecuteNonQuery(strSql, parmPackageStorage) == 0)
                     {
