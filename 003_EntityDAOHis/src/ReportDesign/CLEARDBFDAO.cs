@@ -357,8 +357,9 @@ namespace EntityDAO.His.ReportDesign
                 if (tableName != "")
                 {
                     // The order matters. Generic code tables are emptied first, and the ten
-                    // operator, role and privilege tables are skipped there. ResetPublicCodeTable
-                    // and deleteBusinessTableNotRelAdminDate then handle their own named tables,
+                    // operator, role and privilege tables and the three public tables reset in
+                    // place are skipped there. ResetPublicCodeTable and
+                    // deleteBusinessTableNotRelAdminDate then handle their own named tables,
                     // and the defaults are inserted last, into tables that have just been emptied.
                     // Each named table goes through only the branches that match it.
                     this.deleteCodeTableNotRelAdminDate(tableName);
@@ -378,9 +379,10 @@ namespace EntityDAO.His.ReportDesign
         /// </summary>
         private void deleteCodeTableNotRelAdminDate(string tableName)
         {
-            // These ten tables hold operators, roles and rights. A full delete would also remove
+            // The first ten tables hold operators, roles and rights. A full delete would also remove
             // the admin accounts, so they are left to deleteBusinessTableNotRelAdminDate, which
-            // keeps the rows linked to admin.
+            // keeps the rows linked to admin. The last three are reset in place by
+            // ResetPublicCodeTable, so their rows are kept.
             if (
              tableName != "T_OPERATOR"
             && tableName != "T_OPERATOR_PRIVILEGE"
@@ -391,7 +393,10 @@ namespace EntityDAO.His.ReportDesign
             && tableName != "T_TOOLBARS_OPERATOR"
             && tableName != "T_ROLEDATAPRIV"
             && tableName != "T_TOOLBARS_ROLE"
-            && tableName != "T_METHODS")
+            && tableName != "T_METHODS"
+            && tableName != "T_CODEX_NODENO"
+            && tableName != "T_LEECHDOM_MAXVALUE"
+            && tableName != "H_INHOSRECORDCONFIG")
             {
                 try
                 {
