@@ -52,9 +52,9 @@ namespace EntityDAO.His.ReportDesign
                 }
 
                 // Stay length counts both ends. Entering and leaving on the same day gives 1, not
-                // 0. The inner join to C_OUTHOSTEMPMEDORD drops every case that has no such order
-                // row. PREVENTIONDAY counts distinct inpatient-and-date pairs of LSTEXECDATE, so
-                // several executions on one day count once.
+                // 0. The left join to C_OUTHOSTEMPMEDORD keeps every case that has no such order
+                // row, with PREVENTIONDAY 0. PREVENTIONDAY counts distinct inpatient-and-date
+                // pairs of LSTEXECDATE, so several executions on one day count once.
                 strsql = strsql +
                     " select B.INHOSID,H.LEAVEHOSDATE,(days(date(H.LEAVEHOSDATE)) - days(date(H.ENTEROFFICEDATE))+1) INHOSDAYS,(B.CHARGECHINESEMED+B.CHARGEMIDMED+B.CHARGEWESTMED) AS TOTALMEDICINEMONYE,0 BEFORESURGERYDAY, "
                     + " (B.CHARGEACCOMPANYBED+B.CHARGEACCOUCHE+B.CHARGEASSAY+B.CHARGEBABA+B.CHARGEBED+B.CHARGEBLOOD+B.CHARGECHECK +B.CHARGECHINESEMED+B.CHARGEDIAGNOSE+B.CHARGEMIDMED+B.CHARGENARCOSIS +B.CHARGENURSE+B.CHARGEOPS "
@@ -75,7 +75,7 @@ namespace EntityDAO.His.ReportDesign
                     + " inner join E_PATHOLOGICALFIRSTPAGE B ON A.INHOSID=B.INHOSID AND A.CURRENTINHOSMARK=B.CURRENTINHOSMARK "
                     + " inner join CP_CLINICALPATH C ON A.CLINICALPATHID=C.CLINICALPATHID "
                     + " inner join CP_CONDITIONINFO D ON D.CLINICALPATHID=A.CLINICALPATHID "
-                    + " inner join C_OUTHOSTEMPMEDORD CO ON CO.INHOSID=A.INHOSID AND CO.CURRENTINHOSMARK=A.CURRENTINHOSMARK "
+                    + " left join C_OUTHOSTEMPMEDORD CO ON CO.INHOSID=A.INHOSID AND CO.CURRENTINHOSMARK=A.CURRENTINHOSMARK "
                      + " where (H.MARK<>'中途结转' OR H.MARK IS NULL) and H.LEAVEHOSDATE>=@STARTDATE and H.LEAVEHOSDATE<@ENDDATE" + strWhere + " GROUP BY " +
                      " B.INHOSID,B.OPSDATE_0,B.OPSDATE_1,B.OPSDATE_2,B.OPSDATE_3,B.OPSDATE_4,B.CLOSEUP_0,B.CLOSEUP_1,B.CLOSEUP_2,B.CLOSEUP_3,B.CLOSEUP_4,B.CURRENTINHOSMARK,B.SYNDROME_0,B.SYNDROME_1,B.SYNDROME_2,B.SYNDROME_3,B.SYNDROME_4, B.LEAVEHOSDIAGNOSE_7,B.LEAVEHOSMODE,A.ISNORMAL,PA.VARIATIONREASON," +
                     "B.CHARGEACCOMPANYBED," +
