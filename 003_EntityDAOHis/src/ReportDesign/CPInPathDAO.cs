@@ -138,7 +138,7 @@ namespace EntityDAO.His.ReportDesign
                                     WHERE H.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID 
                                     and h.INHOSID = pc.INHOSID 
                                     and h.INHOSID = e.INHOSID  and h.INHOSTIMES = e.CURRENTINHOSMARK
-                                    --and h.CURRENTINHOSMARK = pc.CURRENTINHOSMARK
+                                    and h.CURRENTINHOSMARK = pc.CURRENTINHOSMARK
                                     {2}
                                     union ALL
                                     select H.INHOSID,H.CURRENTINHOSMARK,S_CHARGE_KIND.CHARGEKIND,H.INHOSTIMES,T_PATIENT_INFO.AGE,T_PATIENT_INFO.AGEUNIT,T_PATIENT_INFO.PATIENTNAME,T_PATIENT_INFO.SEX,INHOSOFFICEID,TOTALCONSUMEMONEY,e.INHOSDIAGNOSE
