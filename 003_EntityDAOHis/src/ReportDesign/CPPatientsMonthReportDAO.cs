@@ -81,11 +81,13 @@ namespace EntityDAO.His.ReportDesign
 			try			
 			{				
 				System.Collections.Generic.List<int> years=new System.Collections.Generic.List<int>();				
-				IDataReader reader=_dataAccess.ExecuteReader(strSql);				
-				while (reader.Read())				
-				{				
-					years.Add(int.Parse(reader[0].ToString()));				
-				}				
+				using (IDataReader reader=_dataAccess.ExecuteReader(strSql))
+				{
+					while (reader.Read())
+					{
+						years.Add(int.Parse(reader[0].ToString()));
+					}
+				}
 				return years.ToArray();			
 			}			
 			catch (Exception ex)			
