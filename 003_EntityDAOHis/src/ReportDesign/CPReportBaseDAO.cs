@@ -23,9 +23,9 @@ namespace EntityDAO.His.ReportDesign
         public DataSet GetCPInfo(DateTime? startTime, DateTime? endTime, string officeID, string pathID)
         {
             DataSet dataSet = new DataSet();
-            // {0} holds the pathway and office filters for the outer query. {1} holds either the
-            // entry-time filter or a pathway filter. {1} is placed into both union branches and
-            // the outer query, so its parameters must make sense at all three places.
+            // {0} holds the pathway and office filters for the outer query. {1} holds the
+            // entry-time filter, a pathway filter, or both. {1} is placed into both union
+            // branches and the outer query, so its parameters must make sense at all three places.
             string strSql = "select T_OFFICE.OFFICE AS OFFICENAME,c.CLINICALPATHNAME,c.CLINICALPATHID,p.INTOPATHTIME,p.OUTPATHTIME,p.ISNORMAL,p.INHOSID,p.CURRENTINHOSMARK,p.PATIENTSCLINICALID,o.OPERATORNAME AS DOCTORNAME,r.PATIENTNAME,r.TOTALCONSUMEMONEY,r.CHARGEKIND,r.INHOSTIMES,r.INHOSDIAGNOSE,c.DATEOFADMISSION" +
                             " from CP_CLINICALPATH c,T_OFFICE," +
                             " CP_PATIENTSCLINICAL p," +
@@ -42,7 +42,7 @@ namespace EntityDAO.His.ReportDesign
                             " union ALL" +
                             " select H.INHOSID,H.CURRENTINHOSMARK,S_CHARGE_KIND.CHARGEKIND,H.INHOSTIMES,T_PATIENT_INFO.AGE,T_PATIENT_INFO.PATIENTNAME,T_PATIENT_INFO.SEX,INHOSOFFICEID,TOTALCONSUMEMONEY,e.INHOSDIAGNOSE" +
                             " FROM H_LEAVEHOS_RECORD H left join S_CHARGE_KIND on H.FEETYPEID = S_CHARGE_KIND.CHARGEKINDID" +
-                            ",T_PATIENT_INFO,T_OFFICE,E_PATHOLOGICALFIRSTPAGE e,CP_PATIENTSCLINICAL p" +
+                            ",T_PATIENT_INFO,E_PATHOLOGICALFIRSTPAGE e,CP_PATIENTSCLINICAL p" +
                             " WHERE H.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID" +
                             " and e.INHOSID = H.INHOSID and e.CURRENTINHOSMARK = H.INHOSTIMES" +
                             " and h.INHOSID =p.INHOSID AND h.CURRENTINHOSMARK = p.CURRENTINHOSMARK {1}" +
@@ -79,10 +79,9 @@ namespace EntityDAO.His.ReportDesign
                 if (!String.IsNullOrEmpty(pathID))
                 {
                     strCPID += " and c.CLINICALPATHID = @PATHID";
-                    // This line replaces strCPTime instead of appending to it. When a pathID is
-                    // given, the date-range filter set above is dropped and only the pathway
-                    // filter goes into {1}.
-                    strCPTime = " and p.CLINICALPATHID = @PATHID";
+                    // This line appends to strCPTime. When a pathID is given, the date-range
+                    // filter set above is kept and the pathway filter is added to {1}.
+                    strCPTime += " and p.CLINICALPATHID = @PATHID";
                     parm.Add("@PATHID", pathID);
                 }
                 // The parameters use the @ prefix, while OperatorAccountDAO uses the : prefix. The
@@ -192,7 +191,7 @@ namespace EntityDAO.His.ReportDesign
                 }
                 if (!string.IsNullOrEmpty(officeID))
                 {
-                    // Filters here are appended with AND in every case. Unlike GetCPInfo, a pathID
+                    // Filters here are appended with AND in every case. As in GetCPInfo, a pathID
                     // keeps the date range.
                     str += " and t.OFFICEID=@OFFICEID"; ;
                     parm.Add("@OFFICEID", officeID);
@@ -221,7 +220,7 @@ namespace EntityDAO.His.ReportDesign
             // The group-by in the subquery removes duplicate (INHOSID, CURRENTINHOSMARK,
             // INHOSDIAGNOSE) rows when the same admission appears in both record tables. An
             // admission with two different diagnoses still produces two rows.
-            string strSql = "select pc.INHOSID,pc.CURRENTINHOSMARK,pc.CLINICALPATHID,CLINICALPATHNAME,cp.PATHTYPE,cp.DATEOFADMISSION,e.INHOSDIAGNOSE" +
+            string strSql = "select pc.INHOSID,pc.CURRENTINHOSMARK,pc.CLINICALPATHID,CLINICALPATHNAME,cp.PATHTYPE,cp.DATEOFADMISSION,r.INHOSDIAGNOSE" +
                         " from CP_CLINICALPATH cp,CP_PATIENTSCLINICAL pc," +
                             "(" +
                                  "select INHOSID,CURRENTINHOSMARK,INHOSDIAGNOSE" +
