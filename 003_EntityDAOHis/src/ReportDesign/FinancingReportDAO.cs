@@ -33,7 +33,7 @@ namespace EntityDAO.His.ReportDesign
                 parms.Add(":OperatorID", OperatorID);
                 // If there is no matching operator, both elements stay null. If several rows
                 // match, the last row wins.
-                IDataReader dr = data.ExecuteReader(strSQL, parms);
+                using (IDataReader dr = data.ExecuteReader(strSQL, parms))
                 while (dr.Read())
                 {
                     OperatorInfo[0] = dr["OperatorName"].ToString();
@@ -231,7 +231,7 @@ namespace EntityDAO.His.ReportDesign
                                          " FROM T_REGISTER_INFO A, T_INVOICEUSEDETAIL B" +
                                          " WHERE A.INVOICEID=B.OLDINVOICE AND B.OPERATORID=:OperatorID" +
                                          " AND  INVOICETYPE='挂号发票' AND A.INVOICEID NOT LIKE 'Z%' AND INVOICESTATE=" + iState +
-                                         " AND (A.BALANCEDATE > :StartTime AND A.BALANCEDATE <= :EndTime) ";
+                                         " AND (B.OPERATEDATE > :StartTime AND B.OPERATEDATE <= :EndTime) ";
 
                     // Counts distinct invoice numbers inside each branch. UNION ALL keeps a number
                     // that appears in both branches, so it is counted twice.
@@ -316,7 +316,7 @@ namespace EntityDAO.His.ReportDesign
                 parms.Add(":StartTime", StartTime);
                 parms.Add(":EndTime", EndTime);
 
-                IDataReader dr = data.ExecuteReader(strSQL, parms);
+                using (IDataReader dr = data.ExecuteReader(strSQL, parms))
                 while (dr.Read())
                 {
                     // GROUP BY makes each BUSINESSTYPE unique, so Add cannot throw on a duplicate
