@@ -244,12 +244,12 @@ namespace EntityDAO.His.ReportDesign
         /// <summary>
         /// Same shape as ExpenseDetailShowZero, but it takes only ACCOUNTSTYPE '划价' rows and has no
         /// medicare-type join. Uncancelled rows are listed one by one, and cancelled rows are
-        /// summed per item with the {3} server date. This variant returns UNITENAME under its own
-        /// name, while the other charge variants alias it as UNITECODE.
+        /// summed per item with the {3} server date. Like the other charge variants, it returns
+        /// UNITENAME aliased as UNITECODE.
         /// </summary>
         public DataSet LeechdomNotDetailShopZero()
         {
-            string sql = string.Format(@"  SELECT ENTERHOSDATE as InHosDate,PATIENTNAME,INHOSOFFICE,OFFICEBEDID as BedID,INHOSID,CURRENTINHOSMARK,CHARGEKIND as FeeType,AdvanceMoney as Advance,TOTALCONSUMEMONEY as TotalMoney,InvoiceItem ,CHARGEITEM as ITEM,UNIT,UNITPRICE as BUYPRICE, AMOUNT,MONEY as SUMMONEY,ACCOUNTSTYPE,OPERATEDATE,OCCURDATE,office as EXECOFFICE,UNITENAME,SUMMARY,CODENO
+            string sql = string.Format(@"  SELECT ENTERHOSDATE as InHosDate,PATIENTNAME,INHOSOFFICE,OFFICEBEDID as BedID,INHOSID,CURRENTINHOSMARK,CHARGEKIND as FeeType,AdvanceMoney as Advance,TOTALCONSUMEMONEY as TotalMoney,InvoiceItem ,CHARGEITEM as ITEM,UNIT,UNITPRICE as BUYPRICE, AMOUNT,MONEY as SUMMONEY,ACCOUNTSTYPE,OPERATEDATE,OCCURDATE,office as EXECOFFICE,UNITENAME as UNITECODE,SUMMARY,CODENO
 	                                       FROM
                                            ( SELECT B.INHOSID,H.CURRENTINHOSMARK,T.PATIENTNAME,T_OFFICE.office as INHOSOFFICE,InvoiceItem ,A.CHARGEITEM,A.UNIT,B.UNITPRICE, AMOUNT, MONEY,B.ACCOUNTSTYPE,H.ENTERHOSDATE,CHARGEKIND,H.AdvanceMoney,H.TOTALCONSUMEMONEY,H.OFFICEBEDID,B.OPERATEDATE,B.OCCURDATE,E.office,UNITENAME,SUMMARY,A.CODENO
                                              FROM H_INHOSCHARGE_DETAIL B,D_SUMMARY_INFO A,T_PATIENT_INFO T,H_INHOS_RECORD H ,T_OFFICE,S_CHARGE_KIND ,T_INHOSINVOICEITEM,T_OFFICE E
