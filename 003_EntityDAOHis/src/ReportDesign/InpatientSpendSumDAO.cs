@@ -40,9 +40,8 @@ namespace EntityDAO.His.ReportDesign
 
             Dictionary<string, decimal> dic = new Dictionary<string, decimal>();
 
-            // The reader is never closed here, so it stays open after the loop ends.
-            IDataReader res = _dataAccess.ExecuteReader(sql, pc);
-
+            // The reader is closed when the loop ends or throws.
+            using (IDataReader res = _dataAccess.ExecuteReader(sql, pc))
             while (res.Read())
             {
                 // The cast to decimal throws if SUM returns NULL or a non-decimal type. GROUP BY
@@ -106,8 +105,9 @@ namespace EntityDAO.His.ReportDesign
                                            GROUP BY T.inhosid having T.inhosid = {3}", "@InHostOfficeID", "@StartTime", "@EndTime", "@InHosID");
 
             // If the patient has no charges in the range, no row comes back; the scalar is then
-            // null and the cast throws.
-            return (decimal)_dataAccess.ExecuteScalar(sql, pc);
+            // null and zero is returned.
+            object result = _dataAccess.ExecuteScalar(sql, pc);
+            return result == null || result is DBNull ? 0m : (decimal)result;
         }
     }
 }
