@@ -555,10 +555,8 @@ namespace EntityDAO.His.ReportDesign
                 // The drug list filters on OPERATEDATE and copies it into OCCURDATE, so the report
                 // columns match the fee list. LEECHDOMSTATE plays the part CANCELMARK plays for
                 // fees: rows with state 0 are listed one by one, and all others are summed per
-                // drug, price, class, operate date, storeroom and drug number. The last branch is
-                // joined with UNION, not UNION ALL. Because the set operators run left to right,
-                // that UNION removes identical rows from everything before it as well as from its
-                // own rows.
+                // drug, price, class, operate date, storeroom and drug number. All branches are
+                // joined with UNION ALL, so identical rows are kept.
                 sql = " SELECT LEECHDOMCLASS,LEECHDOMNAME,UNIT,UNITPRICE,AMOUNT,MONEY,MEDICARETYPE,OPERATEDATE,OCCURDATE,OFFICE,NMEDICARETYPE,DOSAGETYPE,SPECS,SUMMARY,CODENO,DISCOUNTDEFRAY " +
                 " FROM" +
                 " ( SELECT A.LEECHDOMCLASS,T_CODEX_DETAIL.TRADENAME AS LEECHDOMNAME,T_CODEX_DETAIL.UNIT,B.UNITPRICE,B.AMOUNT,B.MONEY,T_MEDICARE_CLASS.MEDICARECLASS AS MEDICARETYPE,B.OPERATEDATE,B.OPERATEDATE AS OCCURDATE,T_OFFICE.OFFICE,T_CODEX_DETAIL.NMEDICARETYPE,DOSAGETYPE,SPECS,A.LEECHDOMCLASS AS SUMMARY,B.LEECHDOMNO AS CODENO,DISCOUNTDEFRAY " +
@@ -586,7 +584,7 @@ namespace EntityDAO.His.ReportDesign
                 " AND B.INHOSID = H_BALANCE_RECORD.INHOSID AND B.CURRENTINHOSMARK = H_BALANCE_RECORD.CURRENTINHOSMARK AND H_BALANCE_RECORD.OPERATETYPE = 3 AND H_BALANCE_RECORD.MIDACCOUNTMARK = 1 " +
                 " AND T_MEDICARE_CLASS.MEDICAREID = B.MEDICARETYPE " +
                 " AND B.STOREROOMID = T_OFFICE.OFFICEID " +
-                " UNION " +
+                " UNION ALL " +
                 " SELECT A.LEECHDOMCLASS,T_CODEX_DETAIL.TRADENAME AS LEECHDOMNAME,T_CODEX_DETAIL.UNIT,B.UNITPRICE,SUM(B.AMOUNT) AS AMOUNT,SUM(B.MONEY) AS MONEY,T_MEDICARE_CLASS.MEDICARECLASS AS MEDICARETYPE,CURRENT TIMESTAMP AS OPERATEDATE,CURRENT TIMESTAMP AS OCCURDATE,T_OFFICE.OFFICE,T_CODEX_DETAIL.NMEDICARETYPE,DOSAGETYPE,SPECS,A.LEECHDOMCLASS AS SUMMARY,B.LEECHDOMNO AS CODENO,SUM(DISCOUNTDEFRAY) AS DISCOUNTDEFRAY " +
                 " FROM " +
                 " H_LEAVEHOSLEECHDOM_RECORD B,T_CODEX A ,T_CODEX_DETAIL,H_BALANCE_RECORD,T_MEDICARE_CLASS,T_OFFICE " +
