@@ -16,8 +16,8 @@ namespace EntityDAO.His.ReportDesign
         private IDataAccess data;
         /// <summary>
         /// The reader is kept in a field rather than a local, so each call overwrites the one
-        /// before. It is closed only on the success path, because an exception skips the Close
-        /// call.
+        /// before. Each getter disposes it in a finally block, so an exception does not leave it
+        /// open.
         /// </summary>
         private IDataReader reader;
         #region Construct
@@ -61,10 +61,10 @@ namespace EntityDAO.His.ReportDesign
                 reader = data.ExecuteReader(sqlWhere, parameter);
                 while (reader.Read())
                 {
-                    // MIN on an empty match still returns one row holding NULL. That gives an
-                    // empty string here, which Convert.ToDateTime rejects, so the call throws
-                    // instead of returning MinValue.
-                    str1 = Convert.ToDateTime(reader["ENTERHOSDATE"].ToString().Trim());
+                    // MIN on an empty match still returns one row holding NULL. That row is
+                    // skipped, so the call returns MinValue.
+                    if (!Convert.IsDBNull(reader["ENTERHOSDATE"]))
+                        str1 = Convert.ToDateTime(reader["ENTERHOSDATE"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -74,6 +74,10 @@ namespace EntityDAO.His.ReportDesign
                 // Every database or conversion failure reaches the caller as a LogonException,
                 // with the original exception kept as the inner exception.
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
@@ -107,9 +111,10 @@ namespace EntityDAO.His.ReportDesign
                 reader = data.ExecuteReader(sqlWhere, parameter);
                 while (reader.Read())
                 {
-                    // A NULL MAX (no matching record) throws on conversion, just as in
+                    // A NULL MAX (no matching record) is skipped, just as in
                     // GetInHosDate.
-                    str1 = Convert.ToDateTime(reader["LEAVEHOSDATE"].ToString().Trim());
+                    if (!Convert.IsDBNull(reader["LEAVEHOSDATE"]))
+                        str1 = Convert.ToDateTime(reader["LEAVEHOSDATE"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -117,6 +122,10 @@ namespace EntityDAO.His.ReportDesign
             catch (Exception exp)
             {
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
@@ -155,6 +164,10 @@ namespace EntityDAO.His.ReportDesign
             {
                 throw new LogonException(exp.Message, exp);
             }
+            finally
+            {
+                if (reader != null) reader.Dispose();
+            }
             return str1;
         }
         #endregion
@@ -188,6 +201,10 @@ namespace EntityDAO.His.ReportDesign
             catch (Exception exp)
             {
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
@@ -224,6 +241,10 @@ namespace EntityDAO.His.ReportDesign
             {
                 throw new LogonException(exp.Message, exp);
             }
+            finally
+            {
+                if (reader != null) reader.Dispose();
+            }
             return str1;
         }
         #endregion
@@ -237,8 +258,8 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public decimal GetAdvance(string inhosid, int CURRENTINHOSMARK, int MidMark)
         {
-            // Note that the 0 default is never reached when nothing matches, because SUM still
-            // returns one NULL row.
+            // When nothing matches, SUM still returns one NULL row, which leaves the 0
+            // default.
             decimal str1 = 0;
             string sqlWhere = string.Empty;
             if (MidMark == 1)
@@ -268,9 +289,9 @@ namespace EntityDAO.His.ReportDesign
                 reader = data.ExecuteReader(sqlWhere, parameter);
                 while (reader.Read())
                 {
-                    // A NULL sum becomes "", and Convert.ToDecimal throws on it, so an admission
-                    // with no records fails instead of returning 0.
-                    str1 = Convert.ToDecimal(reader["AdvanceMoney"].ToString().Trim());
+                    // A NULL sum is skipped, so an admission with no records returns 0.
+                    if (!Convert.IsDBNull(reader["AdvanceMoney"]))
+                        str1 = Convert.ToDecimal(reader["AdvanceMoney"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -278,6 +299,10 @@ namespace EntityDAO.His.ReportDesign
             catch (Exception exp)
             {
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
@@ -321,8 +346,9 @@ namespace EntityDAO.His.ReportDesign
                 reader = data.ExecuteReader(sqlWhere, parameter);
                 while (reader.Read())
                 {
-                    // A NULL sum throws in the same way as in GetAdvance.
-                    str1 = Convert.ToDecimal(reader["TOTALCONSUMEMONEY"].ToString().Trim());
+                    // A NULL sum is skipped in the same way as in GetAdvance.
+                    if (!Convert.IsDBNull(reader["TOTALCONSUMEMONEY"]))
+                        str1 = Convert.ToDecimal(reader["TOTALCONSUMEMONEY"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -330,6 +356,10 @@ namespace EntityDAO.His.ReportDesign
             catch (Exception exp)
             {
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
@@ -367,6 +397,10 @@ namespace EntityDAO.His.ReportDesign
             catch (Exception exp)
             {
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
@@ -406,8 +440,9 @@ namespace EntityDAO.His.ReportDesign
                 while (reader.Read())
                 {
                     // Convert.ToInt32 on a text value throws if the column holds a fraction, such
-                    // as "2.5", or if the sum is NULL.
-                    str1 = Convert.ToInt32(reader["inHosDays"].ToString().Trim());
+                    // as "2.5". A NULL sum is skipped.
+                    if (!Convert.IsDBNull(reader["inHosDays"]))
+                        str1 = Convert.ToInt32(reader["inHosDays"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -415,6 +450,10 @@ namespace EntityDAO.His.ReportDesign
             catch (Exception exp)
             {
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
@@ -456,8 +495,9 @@ namespace EntityDAO.His.ReportDesign
                 reader = data.ExecuteReader(sqlWhere, parameter);
                 while (reader.Read())
                 {
-                    // A NULL sum, meaning no balance record, throws instead of returning 0.
-                    str1 = Convert.ToDecimal(reader["CASHRETURN"].ToString().Trim());
+                    // A NULL sum, meaning no balance record, is skipped so 0 is returned.
+                    if (!Convert.IsDBNull(reader["CASHRETURN"]))
+                        str1 = Convert.ToDecimal(reader["CASHRETURN"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -465,6 +505,10 @@ namespace EntityDAO.His.ReportDesign
             catch (Exception exp)
             {
                 throw new LogonException(exp.Message, exp);
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
             return str1;
         }
