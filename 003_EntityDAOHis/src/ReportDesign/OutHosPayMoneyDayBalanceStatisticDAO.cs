@@ -38,9 +38,8 @@ namespace EntityDAO.His.ReportDesign
                 // Several rows may share one InvoiceItem; only the first invoiceid read for it is
                 // kept, because Dictionary.Add would throw on a duplicate key.
                 string sql = "select InvoiceItem,invoiceid from T_InHosInvoiceItem";
-                // The reader is never closed or disposed here, so its release depends on how the
-                // data access layer manages the connection.
-                IDataReader reader = this.dataAccess.ExecuteReader(sql);
+                // The reader is disposed once reading ends or an exception leaves the loop.
+                using (IDataReader reader = this.dataAccess.ExecuteReader(sql))
                 while (reader.Read())
                 {
                     // Keys.Contains is a linear LINQ scan over the key collection; ContainsKey
@@ -72,7 +71,7 @@ namespace EntityDAO.His.ReportDesign
                 // Matching uses a LIKE with wildcards on both sides, so any charge kind whose name
                 // contains the text is returned, in the order the database gives.
                 string sql = "select CHARGEKIND from S_CHARGE_KIND where chargeKind like '%医保%'";
-                IDataReader reader = this.dataAccess.ExecuteReader(sql);
+                using (IDataReader reader = this.dataAccess.ExecuteReader(sql))
                 while (reader.Read())
                 {
                     retInvoiceItem.Add(reader["CHARGEKIND"].ToString());
