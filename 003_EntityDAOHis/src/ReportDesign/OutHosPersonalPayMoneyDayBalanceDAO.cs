@@ -33,7 +33,7 @@ namespace EntityDAO.His.ReportDesign
             string strSql = "select InvoiceItem,invoiceID from T_InHosInvoiceItem";
 
             Dictionary<string, string> itemDic = new Dictionary<string, string>();
-            IDataReader reader = _dataAccess.ExecuteReader(strSql);
+            using (IDataReader reader = _dataAccess.ExecuteReader(strSql))
             while (reader.Read())
             {
                 // Only the first invoice ID seen for each item name is kept; later rows with the
@@ -58,7 +58,7 @@ namespace EntityDAO.His.ReportDesign
             string strSql = "select ChargeKind from S_CHARGE_KIND where chargeKind like '%医保%'";
 
             List<string> chargeKind = new List<string>();
-            IDataReader reader = _dataAccess.ExecuteReader(strSql);
+            using (IDataReader reader = _dataAccess.ExecuteReader(strSql))
             while (reader.Read())
             {
                 chargeKind.Add(reader.GetString(0));
@@ -143,7 +143,7 @@ namespace EntityDAO.His.ReportDesign
             // row per state, so the dictionary Add cannot meet a duplicate key.
             string strSql = string.Format("select invoicestate,Count(oldInvoice) from T_InvoiceUseDetail where operatorID = {0} and invoicestate in (2,3) and invoicetype = '预交款发票' and operateDate between {1} and {2} group by invoicestate",
                 "@OperatorID", "@StartTime", "@EndTime");
-            IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams);
+            using (IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams))
             while (reader.Read())
             {
                 // GetInt32 on COUNT depends on the provider returning a type that converts to int;
@@ -173,7 +173,7 @@ namespace EntityDAO.His.ReportDesign
             // appears once per state in the joined string.
             string strSql = string.Format("select invoicestate,oldInvoice from T_InvoiceUseDetail where operatorID = {0} and invoicestate in (2,3) and invoicetype = '预交款发票' and operateDate between {1} and {2} group by invoicestate,oldInvoice",
                 "@OperatorID", "@StartTime", "@EndTime");
-            IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams);
+            using (IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams))
             while (reader.Read())
             {
                 int state = reader.GetInt32(0);
@@ -212,7 +212,7 @@ namespace EntityDAO.His.ReportDesign
             // discharge record matches on both inhosid and currentinhosmark. Pay types with no
             // deposits are simply absent from the result rather than present as zero.
             string strSql = string.Format("select C.ChargeType,Coalesce(sum(Money),0) from H_Deal_Advance A,H_LEAVEHOS_RECORD B,H_Charge_Type C where C.ChargeType in ('现金','支票') and A.inhosid=B.inhosid and A.currentinhosmark = B.currentinhosmark and OperatorID = {0} and C.ChargeTypeID = A.PayModeID and operatedate between {1} and {2} group by C.ChargeType", "@OperatorID", "@StartTime", "@EndTime");
-            IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams);
+            using (IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams))
             while (reader.Read())
             {
                 advanceDic.Add(reader.GetString(0), reader.GetDecimal(1));
@@ -289,14 +289,13 @@ namespace EntityDAO.His.ReportDesign
                                         between {1} and {2}
                                         group by A.invoiceItemID", "@OperatorID", "@StartTime", "@EndTime");
             Dictionary<string, decimal> balanceDic = new Dictionary<string, decimal>();
-            IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams);
+            using (IDataReader reader = _dataAccess.ExecuteReader(strSql, classParams))
             while (reader.Read())
             {
                 decimal money = 0;
-                // The sum is read as a string and parsed; if the column is not a string or the
-                // parse fails, the amount is 0 or GetString throws, so a change of column type
-                // needs care.
-                decimal.TryParse(reader.GetString(1), out money);
+                // The sum is read as a value and converted to decimal, whatever numeric type
+                // the provider returns for it.
+                money = Convert.ToDecimal(reader.GetValue(1));
                 balanceDic.Add(reader.GetString(0), money);
             }
             return balanceDic;
