@@ -339,7 +339,7 @@ namespace EntityDAO.His.ReportDesign
                             " AND T_INVOICEUSEDETAIL.OPERATEDATE>:STARTTIME " +
                             " AND T_INVOICEUSEDETAIL.OPERATEDATE<=:ENDTIME" +
                             " UNION ALL" +
-                            " SELECT COALESCE(SUM(H_BALANCE_RETURN.CASHADVANCE),0) * -1 AS MONEY,'支票' as CHARGETYPE" +
+                            " SELECT COALESCE(SUM(H_BALANCE_RETURN.CHEQUEADVANCE),0) * -1 AS MONEY,'支票' as CHARGETYPE" +
                             " FROM H_BALANCE_RETURN,T_INVOICEUSEDETAIL" +
                             " WHERE H_BALANCE_RETURN.RETURNDAYSMARK=2 " +
                             " AND T_INVOICEUSEDETAIL.OLDINVOICE=H_BALANCE_RETURN.INVOICEID " +
