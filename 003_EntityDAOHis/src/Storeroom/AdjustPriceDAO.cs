@@ -370,18 +370,18 @@ namespace EntityDAO.His.Storeroom
                 foreach (DataRow dr in entityData.Tables["T_LISTADJUST_PRICE"].Rows)
                 {
                     dr["ADJUSTNO"] = strAdjustNo;
-                    // The re-inserted lines get only these twelve columns, so EFFECTDEPARTMENT and
-                    // NEWADDMARK are not written here.
+                    // The re-inserted lines also get EFFECTDEPARTMENT and NEWADDMARK, so every row
+                    // must have both columns.
                     strSql = ""
                                  +"INSERT INTO T_LISTADJUST_PRICE("
                                  +"ADJUSTNO, SMALLADJUSTNO, LEECHDOMNO, BATCHSERIAL, BATCHNO, OBUYPRICE, OWHOLESALEPRICE, "
-                                 +"ORETAILPRICE, NBUYPRICE, NWHOLESALEPRICE, NRETAILPRICE, STORAGE)"
+                                 +"ORETAILPRICE, NBUYPRICE, NWHOLESALEPRICE, NRETAILPRICE, STORAGE,EFFECTDEPARTMENT,NEWADDMARK)"
                                  +"VALUES("
                                  +"@ADJUSTNO, @SMALLADJUSTNO, @LEECHDOMNO, @BATCHSERIAL, @BATCHNO, @OBUYPRICE, @OWHOLESALEPRICE,"
-                                 +" @ORETAILPRICE, @NBUYPRICE, @NWHOLESALEPRICE, @NRETAILPRICE, @STORAGE) ";
+                                 +" @ORETAILPRICE, @NBUYPRICE, @NWHOLESALEPRICE, @NRETAILPRICE, @STORAGE,@EFFECTDEPARTMENT,@NEWADDMARK) ";
                     SqlStruct insListSql = new SqlStruct();
                     insListSql.SqlString = strSql;
-                    insListSql.ParamFields = new ParamField[12];
+                    insListSql.ParamFields = new ParamField[14];
                     insListSql.ParamFields[0] = new ParamField("@ADJUSTNO", "ADJUSTNO");
                     insListSql.ParamFields[1] = new ParamField("@SMALLADJUSTNO", "SMALLADJUSTNO");
                     insListSql.ParamFields[2] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
@@ -394,6 +394,8 @@ namespace EntityDAO.His.Storeroom
                     insListSql.ParamFields[9] = new ParamField("@NWHOLESALEPRICE", "NWHOLESALEPRICE");
                     insListSql.ParamFields[10] = new ParamField("@NRETAILPRICE", "NRETAILPRICE");
                     insListSql.ParamFields[11] = new ParamField("@STORAGE", "STORAGE");
+                    insListSql.ParamFields[12] = new ParamField("@EFFECTDEPARTMENT", "EFFECTDEPARTMENT");
+                    insListSql.ParamFields[13] = new ParamField("@NEWADDMARK", "NEWADDMARK");
                     int addInt = data.ExecuteNonQuery(dr, insListSql);
 
                     if (addInt == 0) throw new  Sylatro.ExceptionManagement.LogonException("插入没有成功");
@@ -532,18 +534,18 @@ namespace EntityDAO.His.Storeroom
                         dr["OFFICEID"] = dro["EFFECTDEPARTMENT"].ToString().Trim();//药房或药库
                         dr["LEECHDOMNO"] = dro["LEECHDOMNO"];//药品
                         dr["BATCHSERIAL"] = dro["BATCHSERIAL"];//药品批次
-                        // The price columns of a new row hold the old prices, but UPBUYMONEY and
-                        // the other UP money columns below are valued at the new prices.
+                        // The price columns of a new row hold the old prices, and UPBUYMONEY and
+                        // the other UP money columns below are valued at the same old prices.
                         dr["BUYPRICE"] = dro["OBUYPRICE"];//药品购入价
                         dr["WHOLESALEPRICE"] = dro["OWHOLESALEPRICE"];//药品批发价
                         dr["RETAILPRICE"] = dro["ORETAILPRICE"];//药品零售价
                         dr["UPAMOUNT"] = nNum;//药品数量
                         // Buy and wholesale money are per pack (count / ratio * price) and retail
-                        // money is per unit (count * price). With 20 units, ratio 10 and a new buy
+                        // money is per unit (count * price). With 20 units, ratio 10 and an old buy
                         // price of 15, UPBUYMONEY = 30.
-                        dr["UPBUYMONEY"] = (decimal)nNum / System.Convert.ToDecimal(dro["CHANGERATIO"]) * System.Convert.ToDecimal(dro["NBUYPRICE"]);//药品购入金额
-                        dr["UPWHOLESALEMONEY"] = (decimal)nNum / System.Convert.ToDecimal(dro["CHANGERATIO"]) * System.Convert.ToDecimal(dro["NWHOLESALEPRICE"]);//药品批发金额
-                        dr["UPRETAILMONEY"] = (decimal)nNum * System.Convert.ToDecimal(dro["NRETAILPRICE"]);//药品零售金额
+                        dr["UPBUYMONEY"] = (decimal)nNum / System.Convert.ToDecimal(dro["CHANGERATIO"]) * System.Convert.ToDecimal(dro["OBUYPRICE"]);//药品购入金额
+                        dr["UPWHOLESALEMONEY"] = (decimal)nNum / System.Convert.ToDecimal(dro["CHANGERATIO"]) * System.Convert.ToDecimal(dro["OWHOLESALEPRICE"]);//药品批发金额
+                        dr["UPRETAILMONEY"] = (decimal)nNum * System.Convert.ToDecimal(dro["ORETAILPRICE"]);//药品零售金额
                         // Every movement bucket other than the price adjustment starts at zero, so
                         // the new row reflects only this adjustment.
                         dr["INAMOUNT"] = 0;//入库数量
