@@ -571,11 +571,8 @@ namespace EntityDAO.His.Storeroom
                         dataRow["ADJUSTTIME"] = DateTime.Now;
                         dataRow["CHANGERATIO"] = row["CHANGERATIO"];
                         dataSet.Tables[0].Rows.Add(dataRow);
-                        // In this branch the accumulated dataset is inserted. Rows added in
-                        // earlier else-iterations are inserted here too, because the else branch
-                        // never inserts on its own. If no batch reaches the first branch, nothing
-                        // is inserted.
-                        this.insertEntity(dataSet);
+                        // The accumulated dataset, including rows added in earlier
+                        // else-iterations, is inserted once after the loop.
                         this.UpdataStorageMidst(dataRow, 0);
                         medicStorageProxy.UpdateMedicStorageAmout(row["INVENTORYDEPTID"].ToString().Trim(), row["LEECHDOMNO"].ToString().Trim(), medicdata["BATCHSERIAL"].ToString().Trim(), minusvalue * -1);
 
@@ -607,6 +604,8 @@ namespace EntityDAO.His.Storeroom
                         minusvalue = minusvalue - Convert.ToDecimal(medicdata["Amount"]);
                     }
                 }
+
+                this.insertEntity(dataSet);
             }
             catch (System.Exception e)
             {
@@ -796,11 +795,10 @@ namespace EntityDAO.His.Storeroom
                             dataRow["BATCHNO"] = twodata["BATCHNO"];
                             dataRow["DEPARTMENTID"] = dr["INVENTORYDEPTID"];
                             dataRow["INVENTORYDATE"] = Convert.ToDateTime(dr["INVENTORYDATE"]);
-                            // In the two-storage paths the else branch writes FACTSTORAGE as
-                            // amount minus the remaining shortage, which is not zero. The pharmacy
-                            // and single-row paths write 0 here, and because the ledger difference
-                            // is derived from this value, the two differ.
-                            dataRow["FACTSTORAGE"] = Convert.ToDecimal(twodata["Amount"]) - minusvalue;
+                            // The else branch writes FACTSTORAGE as 0, as the pharmacy and
+                            // single-row paths do, because the ledger difference is derived from
+                            // this value.
+                            dataRow["FACTSTORAGE"] = 0;
                             dataRow["EXISTINGSTORAGE"] = twodata["Amount"];
                             dataRow["BUYPRICE"] = twodata["BUYPRICE"];
                             dataRow["WHOLESALEPRICE"] = twodata["WHOLESALEPRICE"];
@@ -1053,7 +1051,7 @@ namespace EntityDAO.His.Storeroom
                             dataRow["BATCHNO"] = twodata["BATCHNO"];
                             dataRow["DEPARTMENTID"] = dr["INVENTORYDEPTID"];
                             dataRow["INVENTORYDATE"] = Convert.ToDateTime(dr["INVENTORYDATE"]);
-                            dataRow["FACTSTORAGE"] = Convert.ToDecimal(twodata["Amount"]) - minusvalue;
+                            dataRow["FACTSTORAGE"] = 0;
                             dataRow["EXISTINGSTORAGE"] = twodata["Amount"];
                             dataRow["BUYPRICE"] = twodata["BUYPRICE"];
                             dataRow["WHOLESALEPRICE"] = twodata["WHOLESALEPRICE"];
@@ -1115,7 +1113,6 @@ namespace EntityDAO.His.Storeroom
                         dataRow["CHANGERATIO"] = row["CHANGERATIO"];
                         dataRow["ADJUSTTIME"] = DateTime.Now;
                         dataSet.Tables[0].Rows.Add(dataRow);
-                        this.insertEntity(dataSet);
                         this.UpdataStorageMidst(dataRow, 1);
                         twoStorageProxy.UpdateTwoStorageAmout(row["INVENTORYDEPTID"].ToString().Trim(), row["LEECHDOMNO"].ToString().Trim(), twodata["BATCHSERIAL"].ToString().Trim(), minusvalue * -1);
 
@@ -1146,6 +1143,8 @@ namespace EntityDAO.His.Storeroom
                         minusvalue = minusvalue - Convert.ToDecimal(twodata["Amount"]);
                     }
                 }
+
+                this.insertEntity(dataSet);
             }
             catch (System.Exception e)
             {
@@ -1246,7 +1245,7 @@ namespace EntityDAO.His.Storeroom
                             dataRow["BATCHNO"] = listdata["BATCHNO"];
                             dataRow["DEPARTMENTID"] = dr["INVENTORYDEPTID"];
                             dataRow["INVENTORYDATE"] = Convert.ToDateTime(dr["INVENTORYDATE"]);
-                            dataRow["FACTSTORAGE"] = Convert.ToDecimal(listdata["Amount"]) - minusvalue;
+                            dataRow["FACTSTORAGE"] = 0;
                             dataRow["EXISTINGSTORAGE"] = listdata["Amount"];
                             dataRow["BUYPRICE"] = listdata["BUYPRICE"];
                             dataRow["WHOLESALEPRICE"] = listdata["WHOLESALEPRICE"];
