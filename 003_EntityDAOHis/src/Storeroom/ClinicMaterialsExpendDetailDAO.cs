@@ -195,9 +195,9 @@ namespace EntityDAO.His.Storeroom
 			}
 			catch(Exception ex)
 			{
-				// If the query failed before a table was filled, Tables[0] throws
-				// IndexOutOfRangeException here and hides the original error.
-				DataRow[] rows = ds.Tables[0].GetErrors();
+				// Tables[0] is read only when the query filled a table, so the original error
+				// is the one passed on.
+				DataRow[] rows = ds.Tables.Count > 0 ? ds.Tables[0].GetErrors() : new DataRow[0];
 				throw new LogonException(ex.Message,ex);
 			}
 		}
@@ -252,7 +252,7 @@ namespace EntityDAO.His.Storeroom
 			}
 			catch(Exception ex)
 			{
-				DataRow[] rows = ds.Tables[0].GetErrors();
+				DataRow[] rows = ds.Tables.Count > 0 ? ds.Tables[0].GetErrors() : new DataRow[0];
 				throw new LogonException(ex.Message,ex);
 			}
 		}
@@ -356,7 +356,7 @@ namespace EntityDAO.His.Storeroom
 			}
 			catch(Exception ex)
 			{
-				DataRow[] rows = ds.Tables[0].GetErrors();
+				DataRow[] rows = ds.Tables.Count > 0 ? ds.Tables[0].GetErrors() : new DataRow[0];
 				throw new LogonException(ex.Message,ex);
 			}
 		}
@@ -465,7 +465,7 @@ namespace EntityDAO.His.Storeroom
 			}
 			catch(Exception ex)
 			{
-				DataRow[] rows = ds.Tables[0].GetErrors();
+				DataRow[] rows = ds.Tables.Count > 0 ? ds.Tables[0].GetErrors() : new DataRow[0];
 				throw new LogonException(ex.Message,ex);
 			}
 		}
@@ -667,7 +667,7 @@ namespace EntityDAO.His.Storeroom
 			}
 			catch(Exception ex)
 			{
-				DataRow[] rows = ds.Tables[0].GetErrors();
+				DataRow[] rows = ds.Tables.Count > 0 ? ds.Tables[0].GetErrors() : new DataRow[0];
 				throw new LogonException(ex.Message,ex);
 			}
 		}
