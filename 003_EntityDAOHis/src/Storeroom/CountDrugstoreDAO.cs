@@ -1910,11 +1910,13 @@ namespace EntityDAO.His.Storeroom
                         + "  ("
                         + "  SELECT TD.LEECHDOMDETAILNO,TD.TRADENAME,TC.CURRENCYNAME,TC.LEECHDOMALIAS,TD.PRODUCTAREA "
                         + "  ,TC.DOSAGETYPE,TD.SPECS,TD.PACK,TD.UNIT,TD.BID,TD.RETAILPRICE,TD.SPELLNO,TD.CUSTOMNO "
-                        + "  ,TD.ALIASNO,TD.CHANGERATIO,TD.BATCHCALCULATE,TC.LEECHDOMCLASS,TD.STOPFLAG  "
+                        + "  ,TD.ALIASNO,TD.CHANGERATIO,TD.BATCHCALCULATE,TC.LEECHDOMCLASS,TD.STOPFLAG,TC.SPELLNO CODENO,TC.STROKENO  "
                         + "  FROM T_CODEX_DETAIL TD INNER JOIN T_CODEX TC ON TC.LEECHDOMNO=TD.LEECHDOMNO"
                         + ")"
                         + " CODEX"
                         + "  WHERE A.LEECHDOMNO=CODEX.LEECHDOMDETAILNO " + temp + " AND CODEX.STOPFLAG  <> 1 "
+                        + " AND (CODEX.CODENO LIKE :CODENO OR CODEX.SPELLNO LIKE :SPELLNO"
+                        + " OR CODEX.CUSTOMNO LIKE :CUSTOMNO OR CODEX.STROKENO LIKE :STROKENO)"
                         + "  ORDER BY CODEX.DOSAGETYPE,CODEX.TRADENAME ";
 
                     // A null strValue also reaches this branch, and null + "%" gives "%".
@@ -2207,7 +2209,7 @@ namespace EntityDAO.His.Storeroom
                 sqlString = "SELECT TC.DOSAGETYPE,TC.LEECHDOMCLASS,TC.LEECHDOMUSE,TC.TOXICITY,TC.CURRENCYNAME,TD.*,T.AMOUNT,T.DRUGSTOREID, "
                     + "TQ.STORAGELOWERLIMIT,TQ.STORAGEUPERLIMIT,(TQ.STORAGEUPERLIMIT - T.AMOUNT) AS QUESTAMOUNT "
                     + "FROM T_COUNT_STORAGE AS T,T_LEECHDOM_QUOTA AS TQ,T_CODEX AS TC,T_CODEX_DETAIL AS TD " +
-                    "WHERE T.LEECHDOMNO = TQ.LEECHDOMNO AND T.DRUGSTOREID = TQ.STOREROOMID AND T.LEECHDOMNO = TD.LEECHDOMNO AND TC.LEECHDOMNO = TD.LEECHDOMNO " +
+                    "WHERE T.LEECHDOMNO = TQ.LEECHDOMNO AND T.DRUGSTOREID = TQ.STOREROOMID AND T.LEECHDOMNO = TD.LEECHDOMDETAILNO AND TC.LEECHDOMNO = TD.LEECHDOMNO " +
                     "AND T.AMOUNT <= TQ.STORAGELOWERLIMIT  " +
                     "AND T.DRUGSTOREID = @PHARMACYID ORDER BY TC.LEECHDOMCLASS,TD.TRADENAME";
                 qpc.Add("@PHARMACYID", pharmacyId);
@@ -2338,7 +2340,6 @@ namespace EntityDAO.His.Storeroom
         //更新虚拟库存
         public void UpdateEntity(DataSet entityData,out DataSet outds)
         {
-            SqlStruct struStruct;
             int i = 0;
             // Cloned before the try, so outds is empty, not null, if the method throws.
             outds = entityData.Clone();
@@ -2368,12 +2369,11 @@ namespace EntityDAO.His.Storeroom
                     }
                     
                     i = data.ExecuteNonQuery(sqlExe, qpc);
-                    // With no ledger row, the fallback insert binds from this row's AMOUNT,
-                    // BANSELL and PUTPLACE columns, not from MINUSVALUE.
+                    // With no ledger row, the fallback insert starts the new ledger row at
+                    // MINUSVALUE and stores the virtual limit.
                     if (i == 0)//执行修改失败，使用添加
                     {
-                        struStruct = insertPrepare();
-                        data.ExecuteNonQuery(r, struStruct);
+                        data.ExecuteNonQuery("INSERT INTO T_COUNT_STORAGE (LEECHDOMNO,DRUGSTOREID,AMOUNT,STORAGEUPERLIMIT) VALUES (@LEECHDOMNO,@DRUGSTOREID,@MINUSVALUE,@VIRTUALAMOUNT)", qpc);
                     }
                     qpc.Clear();
                 }
