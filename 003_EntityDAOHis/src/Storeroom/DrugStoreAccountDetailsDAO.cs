@@ -448,11 +448,9 @@ namespace EntityDAO.His.Storeroom
                         Lasttime = string.Empty;
                         aCol.Clear();
                         Lasttime = string.Empty;
-                        // The fallback query has no @DRUGETYPE placeholder even though the value
-                        // is added below.
                         Lasttime = "select min(AuditingTime) from T_OUT_STOREROOM,T_OUTLIST_STOREROOM,t_codex_detail,t_codex "
                                     + " where T_OUT_STOREROOM.OutStorageNo=T_OUTLIST_STOREROOM.OutStorageNo "
-                                    + " and t_codex_detail.LEECHDOMNO=t_codex.LEECHDOMNO  "
+                                    + " and t_codex_detail.LEECHDOMNO=t_codex.LEECHDOMNO and t_codex.leechdomclass=@DRUGETYPE "
                                     + " and T_OUTLIST_STOREROOM.LEECHDOMNO = t_codex_detail.LEECHDOMDETAILNO  "
                                     + " and T_OUT_STOREROOM.AcceptUnitID=@OFFICEID " 
                                     + " and T_OUT_STOREROOM.OutStorageState=1  and T_OUT_STOREROOM.OUTSTORAGEMODE='领用'";
@@ -2081,7 +2079,7 @@ namespace EntityDAO.His.Storeroom
                 QueryParameterCollection aCol = new QueryParameterCollection(4);
                 //通过实例化DataSet对象
                 DataSet objData = new DataSet();
-                sql = " SELECT T_OFFICE.OFFICETYPE AS 科室类型,T_CODEX.DOSAGETYPE AS 剂型,SUM(T_DEPT_INVENTORY.BUYPRICE)AS 购入价,SUM(T_DEPT_INVENTORY.WHOLESALEPRICE)AS 批发价,SUM(T_DEPT_INVENTORY.RETAILPRICE*abs(T_DEPT_INVENTORY.MINUSVALUE)*T_CODEX_DETAIL.CHANGERATIO)AS 零售价,"
+                sql = " SELECT T_OFFICE.OFFICETYPE AS 科室类型,T_CODEX.DOSAGETYPE AS 剂型,SUM(T_DEPT_INVENTORY.BUYPRICE)AS 购入价,SUM(T_DEPT_INVENTORY.WHOLESALEPRICE)AS 批发价,SUM(T_DEPT_INVENTORY.RETAILPRICE*abs(T_DEPT_INVENTORY.MINUSVALUE))AS 零售价,"
                         + " SUM(T_DEPT_INVENTORY.MINUSVALUE/T_CODEX_DETAIL.CHANGERATIO)AS 差值 "
                         + " FROM T_DEPT_INVENTORY,T_CODEX,T_CODEX_DETAIL,T_OFFICE "
                         + " WHERE T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO AND T_DEPT_INVENTORY.LEECHDOMNO= T_CODEX_DETAIL.LEECHDOMDETAILNO AND T_OFFICE.OFFICEID=T_DEPT_INVENTORY.INVENTORYDEPTID "
