@@ -472,9 +472,9 @@ namespace EntityDAO.His.Storeroom
 				// line handling below still runs, and it reads INSTORAGESTATE from this same row.
 				if (Row.RowState == DataRowState.Deleted ) 
 				{
-                    sqlouStruct.SqlString = "DELETE FROM T_IN_STOREROOM WHERE INSTORAGENO = @INSTORAGENO";
+                    sqlouStruct.SqlString = "DELETE FROM T_IN_STOREROOM WHERE INSTORAGENO = @_INSTORAGENO";
                     ParamField[] pfDelete = new ParamField[1];
-                    pfDelete[0] = new ParamField("@INSTORAGENO", InStoreRoomData.INSTORAGENO_FIELD);
+                    pfDelete[0] = new ParamField("@_INSTORAGENO", InStoreRoomData.INSTORAGENO_FIELD);
                     
                     sqlouStruct.ParamFields = pfDelete;
                     
@@ -488,7 +488,7 @@ namespace EntityDAO.His.Storeroom
 
 				//对明细表进行更新操作
 
-                if (entityData.Tables[0].Rows[0]["INSTORAGESTATE"].ToString() == "0")
+                if (Row["INSTORAGESTATE", Row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current].ToString() == "0")
                 {
                     foreach (DataRow row in entityData.Tables[1].Rows)
                     {
@@ -801,11 +801,11 @@ namespace EntityDAO.His.Storeroom
                         {
                             continue;
                         }
-                        // Matching is on drug number only, trimmed on both sides. Every receipt
-                        // line of the same drug therefore receives this stock row's serial and
-                        // flag, and when one drug appears on several lines the last matching stock
-                        // row wins.
-                        if (row["LEECHDOMNO"].ToString().Trim() == dataRow["LEECHDOMNO"].ToString().Trim())
+                        // Matching is on drug number and the line's original batch serial (kept
+                        // in CUSTOMNO), trimmed on both sides, so each receipt line receives the
+                        // serial and flag of its own stock row.
+                        if (row["LEECHDOMNO"].ToString().Trim() == dataRow["LEECHDOMNO"].ToString().Trim()
+                            && row["CUSTOMNO"].ToString().Trim() == dataRow["BATCHSERIAL"].ToString().Trim())
                         {
                             dataRow.BeginEdit();
                             // The flag is normalised to a real boolean here because
