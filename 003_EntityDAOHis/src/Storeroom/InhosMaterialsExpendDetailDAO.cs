@@ -339,7 +339,9 @@ namespace EntityDAO.His.Storeroom
 				// rows the caller has already accepted are never written. The SqlStruct is reused
 				// across rows, and each case sets both its SQL text and its parameter array before
 				// executing.
-				foreach(DataRow dr in entityData.GetChanges().Tables["H_MATERIALSEXPEND_DETAIL"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if (changes == null) return;
+				foreach(DataRow dr in changes.Tables["H_MATERIALSEXPEND_DETAIL"].Rows)
 				{
 					switch(dr.RowState)
 					{
