@@ -89,9 +89,12 @@ namespace EntityDAO.His.Storeroom
 				// Unchanged rows are skipped. AcceptChanges is never called here, so the caller's
 				// DataSet keeps its row states after a successful save.
 				DataSet changeData = entityData.GetChanges();
-				// GetChanges returns null when nothing changed, so this loop needs at least one
-				// added, deleted or modified row in the set; with none, the null reference is
-				// rethrown as a LogonException.
+				// GetChanges returns null when nothing changed; with no added, deleted or modified
+				// row in the set there is nothing to save, so the method returns at once.
+				if (changeData == null)
+				{
+					return;
+				}
 				foreach (DataRow row in changeData.Tables["T_LEECHDOM_ACCOUNTDETAIL"].Rows)
 				{
 					// Rows run in table order, each as its own statement. If one fails, the
