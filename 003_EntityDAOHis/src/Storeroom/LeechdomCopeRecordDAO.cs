@@ -66,11 +66,14 @@ namespace EntityDAO.His.Storeroom
             try
             {
                 SqlStruct sqlStruct = new SqlStruct();
-                // GetChanges returns null when nothing changed, which makes this line throw;
+                // GetChanges returns null when nothing changed, and then nothing is saved;
                 // otherwise only Added, Deleted and Modified rows come back. AcceptChanges is
                 // never called on the caller's DataSet, so it still shows those changes
                 // afterwards.
-                foreach(DataRow dataRow in entityData.GetChanges().Tables["T_LEECHDOM_COPERECORD"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if(changes == null)
+                    return;
+                foreach(DataRow dataRow in changes.Tables["T_LEECHDOM_COPERECORD"].Rows)
                 {
                     switch(dataRow.RowState)
                     {
