@@ -569,7 +569,9 @@ namespace EntityDAO.His.Storeroom
                     // BATCHSERIAL can be used.
                     if (batchSerial == "-1")
                     {
-                        EntityData.His.Storeroom.MedicStorageData myStorageMedicInfoTmp = (EntityData.His.Storeroom.MedicStorageData)FillMedicStorageData(entityData);
+                        DataSet rowSet = entityData.Clone();
+                        rowSet.Tables[0].ImportRow(tmpRow);
+                        EntityData.His.Storeroom.MedicStorageData myStorageMedicInfoTmp = (EntityData.His.Storeroom.MedicStorageData)FillMedicStorageData(rowSet);
                         proxy.insertEntity(myStorageMedicInfoTmp);
                         // The serial is read back from the set after the insert, so it reflects
                         // any value the insert wrote into the row.
@@ -644,7 +646,9 @@ namespace EntityDAO.His.Storeroom
                     // is created to obtain a serial.
                     if (batchSerial == "-1")
                     {
-                        EntityData.His.Storeroom.MedicStorageData myMedicStorageDataTmp = (EntityData.His.Storeroom.MedicStorageData)FillMedicStorageData(entityData);
+                        DataSet rowSet = entityData.Clone();
+                        rowSet.Tables[0].ImportRow(tmpRow);
+                        EntityData.His.Storeroom.MedicStorageData myMedicStorageDataTmp = (EntityData.His.Storeroom.MedicStorageData)FillMedicStorageData(rowSet);
                         proxy.insertEntity(myMedicStorageDataTmp);
                         batchSerial = myMedicStorageDataTmp.Tables[0].Rows[0]["BATCHSERIAL"].ToString().Trim();
                     }
