@@ -91,7 +91,9 @@ namespace EntityDAO.His.Storeroom
                 // ParamFields before executing, or it would run the previous row's statement.
                 SqlStruct sql = new SqlStruct();
                 //只进行数据变化的一条条更新
-				foreach(DataRow dr in entityData.GetChanges().Tables["T_LEECHDOM_QUOTA"].Rows)
+				DataSet changes = entityData.GetChanges();
+				if(changes == null) return;
+				foreach(DataRow dr in changes.Tables["T_LEECHDOM_QUOTA"].Rows)
 				{
                     // Rows in any other state are skipped without a statement.
                     switch(dr.RowState)
