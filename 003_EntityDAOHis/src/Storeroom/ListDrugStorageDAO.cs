@@ -2574,9 +2574,9 @@ namespace EntityDAO.His.Storeroom
                         {
                             foreach (DataRow dr in dsleechdomName.Tables[0].Rows)
                             {
-                                // Unlike the method above, batchserial is not reassigned from the
-                                // row, so every UPDATE in this loop targets the batch the caller
-                                // passed.
+                                // As in the method above, batchserial is taken from each row, so
+                                // every UPDATE in this loop targets that batch.
+                                batchserial = dr["BATCHSERIAL"].ToString().Trim();
                                 if (Convert.ToInt32(dr["AMOUNT"]) < ((-1) * amount))
                                 {
                                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
