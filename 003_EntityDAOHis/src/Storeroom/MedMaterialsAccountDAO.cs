@@ -198,10 +198,10 @@ namespace EntityDAO.His.Storeroom
                 EntityData.His.Storeroom.MedMaterialsAccountData ds
                     = new EntityData.His.Storeroom.MedMaterialsAccountData();
                 oraQuery = "SELECT P.PATIENTNAME,M.*,O.OFFICE,TD.TRADENAME,TD.SPECS,TC.RECIPROCITY,TD.UNIT,TD.PRODUCTAREA,TD.CHANGERATIO FROM T_CODEX TC,T_CODEX_DETAIL TD,H_MEDMATERIALS_ACCOUNT M LEFT JOIN T_PATIENT_INFO P ON ( M.DIAGNOSEID = P.DIAGNOSEID),T_OFFICE O WHERE TC.LEECHDOMNO = TD.LEECHDOMNO AND TD.LEECHDOMDETAILNO = M.LEECHDOMNO AND M.EXECOFFICEID = O.OFFICEID	AND TC.LEECHDOMCLASS = '医材'  AND TD.ISACCOUNT='否' AND M.EXECOFFICEID = @EXECOFFICEID AND OPERATEDATE BETWEEN @FIRSTERDATE AND @ENDDATE  ORDER BY OPERATEDATE DESC";
-                // This is the first day of the current month at the current time of day. On the
-                // 17th, for example, it goes back 16 days to the 1st. Records made earlier on the
-                // 1st than the current clock time fall outside the range.
-                parameters.Add("@FIRSTERDATE", DateTime.Now.AddDays(-DateTime.Now.Day + 1));
+                // This is midnight at the start of the first day of the current month. On the
+                // 17th, for example, it goes back 16 days to the 1st. Records made at any time
+                // on the 1st fall inside the range.
+                parameters.Add("@FIRSTERDATE", DateTime.Today.AddDays(-DateTime.Today.Day + 1));
                 // The range ends now, so the result covers the current month up to this moment.
                 parameters.Add("@ENDDATE", DateTime.Now);
                 parameters.Add("@EXECOFFICEID", officeId);
