@@ -171,7 +171,7 @@ namespace EntityDAO.His.Storeroom
             }
             // The quota table is left joined on both drug and storeroom, so a drug with no quota
             // row for that office still appears, with empty limit columns.
-            strSql += ") info left join T_LEECHDOM_QUOTA " +
+            strSql += " and VALIDITY <= :VALIDITYDAYS) info left join T_LEECHDOM_QUOTA " +
                 " on info.LEECHDOMNO=T_LEECHDOM_QUOTA.LEECHDOMNO and " +
                 " T_LEECHDOM_QUOTA.STOREROOMID=info.OFFICEID ";
             // Union all joins the drugstore rows from T_LISTDRUG_STORAGE with the pharmacy rows
@@ -196,7 +196,7 @@ namespace EntityDAO.His.Storeroom
             }
             // The order by is inside the second subquery, and the rows are read through a left
             // join after it, so the order of the final rows is not certain.
-            strSql += " order by OFFICE " +
+            strSql += " and DATE(PERIODVALIDITY) <= :VALIDITYDAYS order by OFFICE " +
                    "   ) info left join T_LEECHDOM_QUOTA " +
                    "  on  T_LEECHDOM_QUOTA.STOREROOMID=info.OFFICEID and " +
                    " info.LEECHDOMNO=T_LEECHDOM_QUOTA.LEECHDOMNO ";
