@@ -700,9 +700,9 @@ namespace EntityDAO.His.Storeroom
         /// department (move-in columns) and once for the sending department (move-out columns).
         /// outMark picks the stock table used for the opening amount of a new row: 0 reads
         /// T_MEDIC_STORAGE by PHARMACYID, 1 reads T_TWO_STORAGE, and any other value reads
-        /// T_LISTDRUG_STORAGE. The callers shown pass 1. Every line in Tables[1] must carry
-        /// CHANGERATIO, BUYPRICE, WHOLESALEPRICE and RETAILPRICE, and CHANGERATIO must not be zero,
-        /// or the division throws.
+        /// T_LISTDRUG_STORAGE. TwoMoveAuditing passes 1 and StorageMoveAuditing passes 0. Every
+        /// line in Tables[1] must carry CHANGERATIO, BUYPRICE, WHOLESALEPRICE and RETAILPRICE, and
+        /// CHANGERATIO must not be zero, or the division throws.
         /// </summary>
         public void UpdataStorageMidst(DataSet entityData, int outMark)
         {
@@ -1718,10 +1718,9 @@ GROUP BY OFFICEID,OFFICE";
                 Parameters.Add("@MOVENO", entityData.Tables[0].Rows[0]["MOVENO"]);
                 int iResult = DBCon.ExecuteNonQuery(strSql, Parameters);
                 if (iResult == 0) { throw new LogonException("更新没有成功"); }
-                // Same order as TwoMoveAuditing: the ledger first with outMark 1, then stock. The
-                // stock written here is T_MEDIC_STORAGE, while outMark 1 reads the opening amount
-                // from T_TWO_STORAGE.
-                UpdataStorageMidst(entityData, 1);
+                // Same order as TwoMoveAuditing: the ledger first, then stock. The stock written
+                // here is T_MEDIC_STORAGE, and outMark 0 reads the opening amount from it.
+                UpdataStorageMidst(entityData, 0);
                 StorageToStorage(entityData);
             }
             catch (Exception ex)
@@ -1954,8 +1953,8 @@ AND TM.AUDITINGTIME>=:STARTTIME AND TM.AUDITINGTIME<:ENDTIME  GROUP BY TLM.BUYPR
                 Sylatro.Data.QueryParameterCollection Parameters = new Sylatro.Data.QueryParameterCollection(4);
                 Parameters.Add(":ORIGINALDEPTID", originalDeptID);
                 Parameters.Add(":EXISTINGDEPTID", existingDeptID);
-                Parameters.Add(":STARTDATE", startDate);
-                Parameters.Add(":ENDDATE", endDate);
+                Parameters.Add(":STARTTIME", startDate);
+                Parameters.Add(":ENDTIME", endDate);
                 DBCon.ExecuteDataset(strSql, Parameters, dsTemp);
                 return dsTemp;
             }
