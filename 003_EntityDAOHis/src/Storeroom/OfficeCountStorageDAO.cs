@@ -83,7 +83,12 @@ namespace EntityDAO.His.Storeroom
                 ParamField[] myParamFields; 
                 // Only added, deleted and modified rows come back from GetChanges. The switch
                 // handles nothing else.
-                foreach (DataRow row in entityData.GetChanges().Tables["T_OFFICECOUNT_STORAGE"].Rows)
+                DataSet changes = entityData.GetChanges();
+                if (changes == null)
+                {
+                    return;
+                }
+                foreach (DataRow row in changes.Tables["T_OFFICECOUNT_STORAGE"].Rows)
                 {
                     switch (row.RowState)
                     {
