@@ -8,6 +8,7 @@ namespace EntityDAO.His.Storeroom
 	{
 		#region 公用静态方法
 
+		private static readonly object s_NoLock=new object();
 		
 		public OperationNo()
 		{
@@ -70,6 +71,7 @@ namespace EntityDAO.His.Storeroom
 			IDataAccess dao=DataAccessFactory.instance.CreateDataAccess();
 			dao.Open();
 			// 创建当前类型的编号
+			lock(s_NoLock)
 			try
 			{
 				strSql="UPDATE T_OPERATIONNO SET MAXVALUE=MAXVALUE+1 WHERE OPERATIONMARK=:OPERATIONMARK";
