@@ -22,14 +22,15 @@ namespace EntityDAO.His.Storeroom
       {
         SqlStruct updateCommand = new SqlStruct();
 
-        // The row is matched on OUTSTORAGENO plus LEECHDOMNO alone, so when one item spans several
-        // batches on the same slip, a single row's prices and MONEY overwrite every batch row of
-        // that item.
-        updateCommand.SqlString = @"UPDATE T_OUTLIST_STOREROOM SET BUYPRICE=:BUYPRICE,WHOLESALEPRICE=:WHOLESALEPRICE,RETAILPRICE=:RETAILPRICE,MONEY=:MONEY WHERE OUTSTORAGENO=:OUTSTORAGENO and LEECHDOMNO=:LEECHDOMNO";
+        // The row is matched on OUTSTORAGENO, SMALLSTORAGENO, LEECHDOMNO and BATCHSERIAL, so each
+        // row updates only its own batch line.
+        updateCommand.SqlString = @"UPDATE T_OUTLIST_STOREROOM SET BUYPRICE=:BUYPRICE,WHOLESALEPRICE=:WHOLESALEPRICE,RETAILPRICE=:RETAILPRICE,MONEY=:MONEY WHERE OUTSTORAGENO=:OUTSTORAGENO and SMALLSTORAGENO=:SMALLSTORAGENO and LEECHDOMNO=:LEECHDOMNO and BATCHSERIAL=:BATCHSERIAL";
         updateCommand.ParamFields = new ParamField[] {new ParamField(":LEECHDOMNO","LEECHDOMNO"), 
         new ParamField(":BUYPRICE","BUYPRICE"),new ParamField(":WHOLESALEPRICE","WHOLESALEPRICE"), 
         new ParamField(":RETAILPRICE","RETAILPRICE"),new ParamField(":MONEY","MONEY"), 
-        new ParamField(":OUTSTORAGENO","OUTSTORAGENO")};
+        new ParamField(":OUTSTORAGENO","OUTSTORAGENO"),
+        new ParamField(":SMALLSTORAGENO","SMALLSTORAGENO"),
+        new ParamField(":BATCHSERIAL","BATCHSERIAL")};
 
         // Rows are written one at a time. A row that matches nothing stops the loop, but rows
         // already written stay written unless the data access object runs inside a transaction.
@@ -121,8 +122,8 @@ namespace EntityDAO.His.Storeroom
       try
       {
         SqlStruct update = new SqlStruct();
-        // Matching on all four key columns means each row updates only its own batch line, unlike
-        // the price update, which matches every batch of the item.
+        // Matching on all four key columns means each row updates only its own batch line, as in
+        // the price update.
         update.SqlString = "UPDATE T_OUTLIST_STOREROOM " +
         " SET BUYPRICE=:BUYPRICE,WHOLESALEPRICE=:WHOLESALEPRICE,RETAILPRICE=:RETAILPRICE,AMOUNT=:AMOUNT,MONEY=:MONEY"
         + " WHERE OUTSTORAGENO=:OUTSTORAGENO and SMALLSTORAGENO=:SMALLSTORAGENO AND "
