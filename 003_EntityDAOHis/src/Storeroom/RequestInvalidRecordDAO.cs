@@ -94,10 +94,11 @@ namespace EntityDAO.His.Storeroom
 							sqlStruct.SqlString = "DELETE FROM T_REQUESTINVALIDRECORD WHERE REQUISITIONNO=:REQUISITIONNO";
 							sqlStruct.ParamFields = new ParamField[1]{ new ParamField(":REQUISITIONNO","REQUISITIONNO")};
 							// A deleted row's current values cannot be read, so its original
-							// values are restored first to bind REQUISITIONNO. This also leaves
-							// the row Unchanged rather than Deleted.
+							// values are restored first to bind REQUISITIONNO. The row is marked
+							// deleted again once the statement has run.
 							dr.RejectChanges();
 							int iDel = data.ExecuteNonQuery(dr,sqlStruct);  
+							dr.Delete();
 							if(iDel == 0)
 							{
 								throw new LogonException("作废申请记录没有删除成功！");
