@@ -104,7 +104,12 @@ namespace EntityDAO.His.Storeroom
 					int iRet = 0;
 					// GetChanges returns a copy, so the row-state changes below affect the copy
 					// and not the caller's DataSet.
-					foreach(DataRow dataRow in entityData.GetChanges().Tables["T_STORAGEMIDST"].Rows)
+					DataSet changes = entityData.GetChanges();
+					if (changes == null)
+					{
+						return;
+					}
+					foreach(DataRow dataRow in changes.Tables["T_STORAGEMIDST"].Rows)
 					{				
 						// States other than Added, Deleted and Modified fall through the switch
 						// and are skipped.
