@@ -859,20 +859,20 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                         {
                             dr1 = s.Tables[0].Rows[0];
                             dr1.BeginEdit();
-                            // When the day's ledger row already exists, each new out-of-return
-                            // total is that row's return-in figure plus this line, so the row's
-                            // earlier return-out figure is not carried forward. Example: return-in
-                            // 5, earlier return-out 3, this line 2 gives a return-out of 7, not 5.
-                            dr1["WITHDRAWOUTAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWINAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
+                            // When the day's ledger row already exists, each new return-out
+                            // total is that row's earlier return-out figure plus this line.
+                            // Example: return-in 5, earlier return-out 3, this line 2 gives a
+                            // return-out of 5.
+                            dr1["WITHDRAWOUTAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWOUTAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
                             // Money at buy and wholesale price is the quantity divided by
                             // CHANGERATIO times the price, while retail money is the quantity
                             // times the retail price with no division. Example: 20 returned,
                             // CHANGERATIO 10, buy price 8 gives 16. A zero CHANGERATIO makes the
                             // decimal division throw, and the exception is rethrown as
                             // LogonException.
-                            dr1["WITHDRAWOUTBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
-                            dr1["WITHDRAWOUTWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
-                            dr1["WITHDRAWOUTRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
+                            dr1["WITHDRAWOUTBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
+                            dr1["WITHDRAWOUTWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
+                            dr1["WITHDRAWOUTRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
                             dr1["ENDTIME"] = t;
                             dr1.EndEdit();
                             mydao.updateEntity(s);
@@ -971,10 +971,10 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                         {
                             dr1 = s.Tables[0].Rows[0];
                             dr1.BeginEdit();
-                            dr1["WITHDRAWOUTAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWINAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
-                            dr1["WITHDRAWOUTBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
-                            dr1["WITHDRAWOUTWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
-                            dr1["WITHDRAWOUTRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
+                            dr1["WITHDRAWOUTAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWOUTAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
+                            dr1["WITHDRAWOUTBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
+                            dr1["WITHDRAWOUTWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
+                            dr1["WITHDRAWOUTRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
                             dr1["ENDTIME"] = t;
                             dr1.EndEdit();
                             mydao.updateEntity(s);
@@ -1063,10 +1063,10 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                         {
                             dr1 = s.Tables[0].Rows[0];
                             dr1.BeginEdit();
-                            dr1["WITHDRAWOUTAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWINAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
-                            dr1["WITHDRAWOUTBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
-                            dr1["WITHDRAWOUTWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
-                            dr1["WITHDRAWOUTRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
+                            dr1["WITHDRAWOUTAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWOUTAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
+                            dr1["WITHDRAWOUTBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
+                            dr1["WITHDRAWOUTWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
+                            dr1["WITHDRAWOUTRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
                             dr1["ENDTIME"] = t;
                             dr1.EndEdit();
                             mydao.updateEntity(s);
@@ -1171,13 +1171,12 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                             dr1 = s.Tables[0].Rows[0];
                             dr1.BeginEdit();
                             // When the day's ledger row already exists, each new return-in total
-                            // is that row's return-out figure plus this line, so the row's earlier
-                            // return-in figure is not carried forward. Example: return-out 4,
-                            // earlier return-in 6, this line 1 gives a return-in of 5.
-                            dr1["WITHDRAWINAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWOUTAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
-                            dr1["WITHDRAWINBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
-                            dr1["WITHDRAWINWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
-                            dr1["WITHDRAWINRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
+                            // is that row's earlier return-in figure plus this line. Example:
+                            // return-out 4, earlier return-in 6, this line 1 gives a return-in of 7.
+                            dr1["WITHDRAWINAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWINAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
+                            dr1["WITHDRAWINBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
+                            dr1["WITHDRAWINWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
+                            dr1["WITHDRAWINRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
                             dr1["ENDTIME"] = t;
                             dr1.EndEdit();
                             mydao.updateEntity(s);
@@ -1270,10 +1269,10 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                         {
                             dr1 = s.Tables[0].Rows[0];
                             dr1.BeginEdit();
-                            dr1["WITHDRAWINAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWOUTAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
-                            dr1["WITHDRAWINBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
-                            dr1["WITHDRAWINWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
-                            dr1["WITHDRAWINRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWOUTRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
+                            dr1["WITHDRAWINAMOUNT"] = Convert.ToDecimal(dr1["WITHDRAWINAMOUNT"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]);
+                            dr1["WITHDRAWINBUYMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINBUYMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["BUYPRICE"]);
+                            dr1["WITHDRAWINWHOLESALEMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINWHOLESALEMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) / Convert.ToDecimal(dr["CHANGERATIO"]) * Convert.ToDecimal(dr["WHOLESALEPRICE"]);
+                            dr1["WITHDRAWINRETAILMONEY"] = Convert.ToDecimal(dr1["WITHDRAWINRETAILMONEY"]) + Convert.ToDecimal(dr["WITHDRAWAMOUNT"]) * Convert.ToDecimal(dr["RETAILPRICE"]);
                             dr1["ENDTIME"] = t;
                             dr1.EndEdit();
                             mydao.updateEntity(s);
