@@ -274,6 +274,7 @@ namespace EntityData.His.CardClubManager
 			this.table.Columns.Add(T_CARD_AUTHORIZATION_MOTHER_CARDID, typeof(System.String));
 			this.table.Columns.Add(T_CARD_AUTHORIZATION_UNITID, typeof(System.Int32));
 			this.table.Columns.Add(T_CARD_AUTHORIZATION_NAMEPY, typeof(System.String));
+			this.table.Columns.Add(T_CARD_AUTHORIZATION_COMPACTUNIT, typeof(System.String));
 			this.table.Columns.Add(T_CARD_AUTHORIZATION_TYPE_NO, typeof(System.Int32));
 			this.table.Columns.Add(T_CARD_AUTHORIZATION_TYPE_NAME, typeof(System.String));
             this.table.Columns.Add(T_CARD_AUTHORIZATION_INTERNAL_AUDITING, typeof(System.Int32));
