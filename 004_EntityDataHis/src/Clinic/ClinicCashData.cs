@@ -100,7 +100,7 @@ namespace EntityData.His.Clinic
 			list = new ArrayList();
 			col = table.Columns[D_CLINICCASH_OPERATORID];
 			list.Add(col);
-			col = table.Columns["BALANCETIME"];
+			col = table.Columns[D_CLINICCASH_OPERATETIME];
 			list.Add(col);
 			table.PrimaryKey = (DataColumn[]) list.ToArray(typeof(DataColumn));
 			Tables.Add(table);
