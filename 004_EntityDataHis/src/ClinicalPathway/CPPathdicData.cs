@@ -213,9 +213,9 @@ namespace EntityData.His.ClinicalPathway
 		protected string dicname = string.Empty;
 		protected string dictype = string.Empty;
 		protected string dicvalue = string.Empty;
-		// Starts as null while the other fields start empty, so an untouched Expention reads as
-		// null rather than "".
-		protected string expention = null;
+		// Starts empty like the other fields, so an untouched Expention reads as "" rather than
+		// null.
+		protected string expention = string.Empty;
 		protected string parentid = string.Empty;
 		protected string spellno = string.Empty;
 		#endregion
