@@ -74,7 +74,7 @@ namespace EntityData.His.Common {
         
         public const string E_PATIENTPADRECORD_PADRECORDNO = "PADRECORDNO";
 
-        public const string E_PATIENTPADRECORD_APPLYNO = "APPLYDNO";
+        public const string E_PATIENTPADRECORD_APPLYNO = "APPLYNO";
 
         public const string E_PATIENTPADRECORD_ENDOPERATORCOMPUTERIP = "ENDOPERATORCOMPUTERIP";
 
