@@ -102,6 +102,7 @@ namespace EntityData.His.Common
 			// Also Int32, unlike the other identifier columns, which are strings.
 			table.Columns.Add(E_TECHNICALPOST_REGISTERTYPEID, typeof(Int32));
 			table.Columns.Add(E_TECHNICALPOST_CANQUEUE, typeof(String));
+			table.Columns.Add(E_TECHNICALPOST_REGISTERCLASS, typeof(String));
             
 			// A single-column primary key on TECHNICALPOSTID: adding a second row with the same ID
 			// throws a ConstraintException, and Rows.Find works by this ID.
