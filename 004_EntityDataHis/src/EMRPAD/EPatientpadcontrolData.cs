@@ -10,7 +10,7 @@ using SystemFramework.NewCommon;
 	/// 描述：病历管理_病历时限控制
 	/// </summary>
 	[Serializable()]
-	[TableMap("E_PATIENTPADCONTROL",new string[]{"INHOSTIMES","INHOSID","PADNAME","PADRECORDNO"})]
+	[TableMap("E_PATIENTPADCONTROL",new string[]{"INHOSTIMES","INHOSID","PADNAMEID","PADRECORDNO"})]
 	public class EPatientpadcontrolData : EntityBase
 	{
 		#region 构造函数
@@ -102,7 +102,7 @@ using SystemFramework.NewCommon;
 		public int Inhostimes
         {
             // This is the first of the four composite key columns in TableMap. The others are
-            // INHOSID, PADNAME and PADRECORDNO. It defaults to 0.
+            // INHOSID, PADNAMEID and PADRECORDNO. It defaults to 0.
             get { return inhostimes; }
             set
             {
@@ -202,7 +202,7 @@ using SystemFramework.NewCommon;
         /// <summary>
         /// PADRECORDNO
         /// </summary>
-		[ColumnMap("PADRECORDNO","E_PATIENTPADCONTROL", DbType.DateTime,false,"病历号", 12)]
+		[ColumnMap("PADRECORDNO","E_PATIENTPADCONTROL", DbType.String,false,"病历号", 12)]
 		public string Padrecordno
         {
             get { return padrecordno; }
@@ -227,7 +227,7 @@ using SystemFramework.NewCommon;
 		[ColumnMap("PADNAME","E_PATIENTPADRECORD","病历名称")]
 		public string Padname
 		{
-			// PADNAME is a key column in TableMap, but this setter never marks the entity
+			// PADNAME is not a key column in TableMap, and this setter never marks the entity
 			// Modified. The value is read from E_PATIENTPADRECORD.
 			get { return _PadName; }
 			set { _PadName = value; }
