@@ -364,7 +364,7 @@ using SystemFramework.NewCommon;
         /// <summary>
         /// ENDOPERATORID
         /// </summary>
-		[ColumnMap("ENDOPERATORIP","E_PATIENTPADRECORD", DbType.String,false,"最后修改人ID", 20)]
+		[ColumnMap("ENDOPERATORID","E_PATIENTPADRECORD", DbType.String,false,"最后修改人ID", 20)]
 		public string Endoperatorid
         {
             get { return endoperatorid; }
