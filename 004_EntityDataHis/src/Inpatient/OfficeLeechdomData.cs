@@ -92,6 +92,9 @@ namespace EntityData.His.Inpatient
 			// This column has no named constant, so callers must spell "ANTIBACTERIALLEVEL"
 			// exactly as written here.
 			table.Columns.Add("ANTIBACTERIALLEVEL", typeof(string));
+			table.Columns.Add("DETAILACCOUNTID", typeof(string));
+			table.Columns.Add("LEECHDOMSTATE", typeof(string));
+			table.Columns.Add("ORDERID", typeof(string));
 			
 			
 
