@@ -36,7 +36,7 @@ namespace EntityData.His.PatientCase.Report_BaseData.Hospital_BellaNex
         //会检
         public const string R_DOCTORWORKCASEREPORT_EXAMINECOUNT = "EXAMINECOUNT";
         //其他
-        public const string R_DOCTORWORKCASEREPORT_OTHERCOUNT = "OTHERCOUNT ";
+        public const string R_DOCTORWORKCASEREPORT_OTHERCOUNT = "OTHERCOUNT";
         //手术
         public const string R_DOCTORWORKCASEREPORT_OPERATIONCOUNT = "OPERATIONCOUNT";
         //留院观察
