@@ -72,6 +72,7 @@ namespace EntityData.His.Performance {
             // The key is set from whatever the list holds when ToArray runs. Only columns added to
             // the list by then become key columns.
             this.col = this.table.Columns[PER_BONUSALLOT_PLANS_PLANID];
+            this.list.Add(this.col);
             this.table.PrimaryKey = ((DataColumn[])(this.list.ToArray(typeof(DataColumn))));
             this.Tables.Add(this.table);
         }
