@@ -190,9 +190,12 @@ namespace EntityData.His.Register
             this.table.Columns.Add(T_REGISTER_INFO_INVOICEDATE, typeof(DateTime));
             this.table.Columns.Add(T_REGISTER_INFO_INVOICEOPERATOR, typeof(string));
             this.table.Columns.Add(T_REGISTER_INFO_EXECDATE, typeof(DateTime));
-            // AGEUNIT is added last, after EXECDATE, rather than next to AGE. Any code that reads
+            // AGEUNIT is added after EXECDATE rather than next to AGE. Any code that reads
             // columns by position rather than by name depends on this order.
             this.table.Columns.Add(T_REGISTER_INFO_AGEUNIT, typeof(string));
+            this.table.Columns.Add(T_REGISTER_INFO_SICKNESS1, typeof(string));
+            this.table.Columns.Add(T_REGISTER_INFO_SICKNESS2, typeof(string));
+            this.table.Columns.Add(T_REGISTER_INFO_SICKNESS3, typeof(string));
             this.list = new System.Collections.ArrayList();
             // The key is the pair REGISTERID and CANCELMARK. The same REGISTERID may appear once
             // for each distinct CANCELMARK value, so a registration and its cancelled copy can sit
