@@ -79,9 +79,9 @@ namespace EntityData.His.Storeroom
             table.Columns.Add(T_Table_Dictionary_RelationTable, typeof(string));
             table.Columns.Add(T_Table_Dictionary_Relation, typeof(string));
             table.Columns.Add(T_Table_Dictionary_TableType, typeof(string));
-            // This takes the T_Field_Dictionary comment name, "COMMENTARY", so the column in this
-            // table is COMMENTARY and not the value of T_Table_Dictionary_Comment, "COMMENT".
-            table.Columns.Add(T_Field_Dictionary_Comment, typeof(string));
+            // This takes the T_Table_Dictionary comment name, so the column in this table is
+            // COMMENT, the value of T_Table_Dictionary_Comment.
+            table.Columns.Add(T_Table_Dictionary_Comment, typeof(string));
 
             list = new ArrayList();
             col = table.Columns["DICTIONARYID"];
