@@ -24,7 +24,7 @@ namespace EntityData.His.Storeroom
 		public const string T_OFFICESTOCK_PLAN_BackCause = "BACKCAUSE";
 		public const string T_OFFICESTOCK_PLAN_BackOperatorID = "BACKOPERATORID";
 		public const string T_OFFICESTOCK_PLAN_BackDate = "BACKDATE";
-		public const string T_OFFICESTOCK_PLAN_IsSummary = "ISSUMMARY ";
+		public const string T_OFFICESTOCK_PLAN_IsSummary = "ISSUMMARY";
 		public const string T_OFFICESTOCK_PLAN_AppRemark = "APPREMARK";
 
 		public const string T_OFFICELISTSTOCK_PLAN_AppNo = "APPNO";
