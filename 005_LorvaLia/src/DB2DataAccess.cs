@@ -77,7 +77,8 @@ namespace LorvaLia
         public override IDbTransaction BeginTransaction()
         {
             // The transaction is kept in a field so that PrepareCommand attaches it to every later
-            // command on this instance. The connection must already be open.
+            // command on this instance until it is committed or rolled back. The connection must
+            // already be open.
             trans = this.m_db2Connection.BeginTransaction();
             return trans;
         }
@@ -372,14 +373,16 @@ namespace LorvaLia
         /// <param name="commandParameters">参数字段</param>
         private void PrepareCommand(DB2Command cmd, CommandType commandType, string commandText, QueryParameterCollection commandParameters)
         {
-            // Every ':' in the statement becomes '@', including any colon inside string literals
-            // or other text. This lets ':name' markers work as '@name'.
-            commandText = commandText.Replace(":", "@");
+            // Every ':' outside single-quoted literals becomes '@'. This lets ':name' markers
+            // work as '@name'.
+            commandText = ReplaceMarkers(commandText);
             cmd.CommandType = commandType;
             cmd.CommandText = commandText;
             // Each command uses this instance's connection and current transaction. trans is null
             // unless BeginTransaction was called.
             cmd.Connection = this.m_db2Connection;
+            // A transaction that has been committed or rolled back has no connection and is dropped.
+            if (this.trans != null && this.trans.Connection == null) this.trans = null;
             cmd.Transaction = this.trans;
             // 600 seconds is 10 minutes before a command times out.
             cmd.CommandTimeout = 600;
@@ -401,6 +404,18 @@ namespace LorvaLia
                         cmd.Parameters[i].DB2Type = (DB2Type)commandParameters[i].DbType;
                 }
             }
+        }
+
+        private static string ReplaceMarkers(string text)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(text.Length);
+            bool inLiteral = false;
+            foreach (char c in text)
+            {
+                if (c == '\'') inLiteral = !inLiteral;
+                sb.Append(c == ':' && !inLiteral ? '@' : c);
+            }
+            return sb.ToString();
         }
         #endregion
     }
