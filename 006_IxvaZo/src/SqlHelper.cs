@@ -398,9 +398,10 @@ namespace IxvaZo
                         cmd.Parameters[i].SqlDbType = (SqlDbType)commandParameters[i].DbType;
 
                     // The type AddWithValue picked is looked up again by its name; names the map
-                    // knows override SqlDbType, and unknown ones give 0 and keep the current type.
+                    // knows override SqlDbType, except String, which keeps its Unicode type, and
+                    // unknown ones give 0 and keep the current type.
                     int typeEnum = dbTypeEnum.GetTypeEnum(cmd.Parameters[i].DbType.ToString());
-                    if (typeEnum != 0)
+                    if (typeEnum != 0 && cmd.Parameters[i].DbType != DbType.String)
                     {
                         cmd.Parameters[i].SqlDbType = (SqlDbType)typeEnum;
                     }
