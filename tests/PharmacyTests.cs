@@ -241,5 +241,22 @@ namespace Tests
             Assert.Single(left.Rows);
             Assert.Equal(2, Convert.ToInt32(left.Rows[0]["SERIALNO"]));
         }
+
+        [Fact]
+        public void AnEditedWebDrugChangeIsSavedUnderItsNewDrug()
+        {
+            string old = "W" + Key();
+            WebLeechdomChangeFacade changes = server.Get<WebLeechdomChangeFacade>();
+            WebLeechdomChangeData input = new WebLeechdomChangeData();
+            input.Tables["P_WEBLEECHDOMCHANGE"].Rows.Add("N1", old);
+            changes.insertEntity(input);
+
+            DataSet found = changes.FindByPrimaryKey(new ArrayList { old, "N1" });
+            found.Tables["P_WEBLEECHDOMCHANGE"].Rows[0]["NEWWETNO"] = "N2";
+            changes.updateEntity(found);
+
+            Assert.Empty(changes.FindByPrimaryKey(new ArrayList { old, "N1" }).Tables[0].Rows);
+            Assert.Single(changes.FindByPrimaryKey(new ArrayList { old, "N2" }).Tables[0].Rows);
+        }
     }
 }
