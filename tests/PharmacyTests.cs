@@ -258,5 +258,26 @@ namespace Tests
             Assert.Empty(changes.FindByPrimaryKey(new ArrayList { old, "N1" }).Tables[0].Rows);
             Assert.Single(changes.FindByPrimaryKey(new ArrayList { old, "N2" }).Tables[0].Rows);
         }
+
+        [Fact]
+        public void AuditRecordsOfAStayAreFoundByItsInpatientId()
+        {
+            string inhos = "A" + Key();
+            MedordRationalAuditDataData input = new MedordRationalAuditDataData();
+            for (int parent = 1; parent <= 2; parent++)
+            {
+                DataRow row = input.Tables["H_MEDORDAUDITL_RECORD"].NewRow();
+                row["INHOSID"] = inhos;
+                row["CURRENTINHOSMARK"] = 1;
+                row["MEDORDTYPE"] = "长期";
+                row["PARENTNO"] = parent;
+                row["AUDITSTATE"] = "1";
+                input.Tables["H_MEDORDAUDITL_RECORD"].Rows.Add(row);
+            }
+            MedordRationalAuditDataFacade audits = server.Get<MedordRationalAuditDataFacade>();
+            audits.insertEntity(input);
+
+            Assert.Equal(2, audits.FindByPrimaryKey(inhos).Tables["H_MEDORDAUDITL_RECORD"].Rows.Count);
+        }
     }
 }
