@@ -669,5 +669,17 @@ namespace Tests
             Assert.Single(clinic.Rows);
             Assert.Equal("换药" + code, clinic.Rows[0]["CHARGEITEM"]);
         }
+
+        [Fact]
+        public void SystemInitialisationKeepsTheInpatientRecordConfigAndMakesItUsable()
+        {
+            string field = "F" + Key();
+            ServerFixture.Put("INSERT INTO H_INHOSRECORDCONFIG (FIELDNAME,DISPNAME,ISUSEABLE) VALUES (@P0,'床号','0')", field);
+
+            Assert.Equal("0", server.Get<SysInitialFacade>().DealSysInitial("", "H_INHOSRECORDCONFIG", 0));
+            DataRow[] kept = server.Get<InHosRecordConfigFacade>().GetAll().Tables[0].Select("FIELDNAME='" + field + "'");
+            Assert.Single(kept);
+            Assert.Equal("1", kept[0]["ISUSEABLE"]);
+        }
     }
 }
