@@ -263,5 +263,22 @@ namespace Tests
             Assert.Equal(3, income.Rows.Count);
             Assert.Equal(70m, Convert.ToDecimal(income.Compute("SUM([检验" + k + "])", "")));
         }
+
+        [Fact]
+        public void CaseByCaseListsADischargedPathwayCaseThatHasNoOrders()
+        {
+            string k = "P" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2004, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO CP_CLINICALPATH (CLINICALPATHID,OFFICENAME) VALUES (@P0,@P1)", k, "外科" + k);
+            Put("INSERT INTO CP_CONDITIONINFO (CLINICALPATHID,CONDITIONNAME) VALUES (@P0,'阑尾炎')", k);
+            Put("INSERT INTO CP_PATIENTSCLINICAL (PATIENTSCLINICALID,CLINICALPATHID,INHOSID,CURRENTINHOSMARK,ISNORMAL) VALUES (@P0,@P0,@P0,1,1)", k);
+            Put("INSERT INTO CP_PATIENTSVARIATION (PATIENTSCLINICALID) VALUES (@P0)", k);
+            Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,CURRENTINHOSMARK,ENTEROFFICEDATE,LEAVEHOSDATE) VALUES (@P0,1,@P1,@P2)", k, day, day.AddDays(3));
+            Put("INSERT INTO E_PATHOLOGICALFIRSTPAGE (INHOSID,CURRENTINHOSMARK) VALUES (@P0,1)", k);
+
+            DataTable report = server.Get<CPClinicalPathCaseByCaseFacade>().GetStatementsSet("", "外科" + k, day, day.AddDays(5)).Tables[0];
+            Assert.Single(report.Rows);
+            Assert.Equal(0, Convert.ToInt32(report.Rows[0]["PREVENTIONDAY"]));
+        }
     }
 }
