@@ -243,5 +243,39 @@ namespace Tests
             Assert.Equal(3, Convert.ToInt32(stock.FindPackageStoreAmount(packageId, room).Tables[0].Rows[0]["AMOUNT"]));
             Assert.Equal(4, Convert.ToInt32(stock.FindPackageStoreAmount(packageId, "O" + key).Tables[0].Rows[0]["AMOUNT"]));
         }
+
+        [Fact]
+        public void AnEditedDisinfectionLineIsSavedForItsRecord()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            TOfficeData room = new TOfficeData();
+            room.Officeid = "D" + key;
+            room.Office = "消毒室" + key;
+            server.Get<TOfficeFacade>().Insert(room);
+            DesinfectionData input = new DesinfectionData();
+            foreach (int amount in new[] { 3, 4 })
+            {
+                DataRow r = input.Tables["PRS_DESINFECTION"].NewRow();
+                r["DESINFECTIONRECORDNO"] = "";
+                r["DESINFECTIONRECORDSMALLNO"] = amount;
+                r["PACKAGEID"] = 1;
+                r["AMOUNT"] = amount;
+                r["STOREROOMID"] = "D" + key;
+                r["AUDITINGSTATE"] = 0;
+                input.Tables["PRS_DESINFECTION"].Rows.Add(r);
+            }
+            DesinfectionFacade records = server.Get<DesinfectionFacade>();
+            records.insertEntityWithDesinfectionNo(input);
+            string no = records.FindDesinfectionInfo("D" + key, 0).Tables[0].Rows[0]["DESINFECTIONRECORDNO"].ToString();
+
+            DataSet found = records.FindByPrimaryKey(no);
+            Assert.Equal(2, found.Tables["PRS_DESINFECTION"].Rows.Count);
+            found.Tables["PRS_DESINFECTION"].Select("DESINFECTIONRECORDSMALLNO=1")[0]["AMOUNT"] = 5;
+            records.updateEntity(found);
+
+            DataTable saved = records.FindByPrimaryKey(no).Tables["PRS_DESINFECTION"];
+            Assert.Equal(5, Convert.ToInt32(saved.Select("DESINFECTIONRECORDSMALLNO=1")[0]["AMOUNT"]));
+            Assert.Equal(4, Convert.ToInt32(saved.Select("DESINFECTIONRECORDSMALLNO=2")[0]["AMOUNT"]));
+        }
     }
 }
