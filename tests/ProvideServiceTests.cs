@@ -277,5 +277,35 @@ namespace Tests
             Assert.Equal(5, Convert.ToInt32(saved.Select("DESINFECTIONRECORDSMALLNO=1")[0]["AMOUNT"]));
             Assert.Equal(4, Convert.ToInt32(saved.Select("DESINFECTIONRECORDSMALLNO=2")[0]["AMOUNT"]));
         }
+
+        [Fact]
+        public void AnEditedOpeningStockRowKeepsItsOwnerAndValidity()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            int packageId = PackOrder(key, "0001", 1, 1);
+            string office = "I" + key;
+            PackageInitializeData input = new PackageInitializeData();
+            DataRow r = input.Tables["PRS_PACKAGEINITIALIZE"].NewRow();
+            r["INITIALIZENO"] = "";
+            r["PACKAGEID"] = packageId;
+            r["OFFICEID"] = office;
+            r["AMOUNT"] = 3;
+            r["PROVIDEPRICE"] = 5m;
+            r["DESINFECTIONPRICE"] = 2.5m;
+            r["BELONGOFFICEID"] = "B" + key;
+            r["VALIDITYDATE"] = DateTime.Today.AddDays(7);
+            input.Tables["PRS_PACKAGEINITIALIZE"].Rows.Add(r);
+            PackageInitializeFacade stock = server.Get<PackageInitializeFacade>();
+            stock.insertEntity(input);
+
+            DataSet found = stock.FindByPrimaryKey(stock.FindAll(office).Tables[0].Rows[0]["INITIALIZENO"].ToString());
+            found.Tables[0].Rows[0]["AMOUNT"] = 4;
+            stock.updateEntity(found);
+
+            DataRow saved = stock.FindAll(office).Tables[0].Rows[0];
+            Assert.Equal(4, Convert.ToInt32(saved["AMOUNT"]));
+            Assert.Equal("B" + key, saved["BELONGOFFICEID"]);
+            Assert.Equal(DateTime.Today.AddDays(7), saved["VALIDITYDATE"]);
+        }
     }
 }
