@@ -307,5 +307,39 @@ namespace Tests
             Assert.Equal("B" + key, saved["BELONGOFFICEID"]);
             Assert.Equal(DateTime.Today.AddDays(7), saved["VALIDITYDATE"]);
         }
+
+        [Fact]
+        public void ABorrowSlipShowsItsLinesWithTheStoreroomsStock()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            int packageId = PackOrder(key, "0001", 1, 1);
+            string room = "J" + key;
+            ServerFixture.Put("INSERT INTO PRS_PACKAGESTOREROOMSTORAGE (STOREROOMID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@P0,@P1,'P1',@P0,5)", room, packageId);
+            InOutBorrowRecordData slip = new InOutBorrowRecordData();
+            DataRow h = slip.Tables["PRS_INOUTBORROWRECORD"].NewRow();
+            h["EXCHANGENO"] = "";
+            h["EXCHANGEMODE"] = "借物单";
+            h["EXCHANGESTATE"] = 0;
+            h["RETURNSTATE"] = 0;
+            h["STOREROOMID"] = room;
+            h["OFFICEID"] = "K" + key;
+            h["TABLEMAKERID"] = "0001";
+            slip.Tables["PRS_INOUTBORROWRECORD"].Rows.Add(h);
+            DataRow l = slip.Tables["PRS_INOUTBORROWDETAIL"].NewRow();
+            l["EXCHANGENO"] = "";
+            l["EXCHANGESMALLNO"] = 0;
+            l["PACKAGEID"] = packageId;
+            l["BATCHSERIAL"] = "P1";
+            l["AMOUNT"] = 2;
+            l["RETURNAMOUNT"] = 0;
+            slip.Tables["PRS_INOUTBORROWDETAIL"].Rows.Add(l);
+            InOutBorrowRecordFacade borrows = server.Get<InOutBorrowRecordFacade>();
+            borrows.insertEntity(slip);
+            string no = borrows.FindBorrowInfo(0, "借物单", room, "K" + key).Tables[0].Rows[0]["EXCHANGENO"].ToString();
+
+            DataTable lines = borrows.FindExchangeData(no, "借物单", 0).Tables["PRS_INOUTBORROWDETAIL"];
+            Assert.Single(lines.Rows);
+            Assert.Equal(5, Convert.ToInt32(lines.Rows[0]["STORAGEAMOUNT"]));
+        }
     }
 }
