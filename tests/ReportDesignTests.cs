@@ -280,5 +280,21 @@ namespace Tests
             Assert.Single(report.Rows);
             Assert.Equal(0, Convert.ToInt32(report.Rows[0]["PREVENTIONDAY"]));
         }
+
+        [Fact]
+        public void LeavePatientSpendSumOfAStayWithoutBalanceRecordRefundsNothing()
+        {
+            string k = "L" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = DateTime.Today.AddHours(9);
+            Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'周九')", k);
+            Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,ENTERHOSDATE,LEAVEHOSDATE,ADVANCEMONEY,TOTALCONSUMEMONEY,INHOSDAYS) VALUES (@P0,1,@P0,@P1,@P2,500,30,2)", k, day.AddDays(-2), day);
+            Put("INSERT INTO T_INHOSINVOICEITEM (INVOICEID,INVOICEITEM) VALUES (@P0,@P1)", k, "床位费" + k);
+            Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,INHOSINVOICEID) VALUES (@P0,'床位',@P0)", k);
+            Put("INSERT INTO H_LEAVEHOSCHARGE_DETAIL (INHOSID,CURRENTINHOSMARK,ITEMID,MONEY,OCCURDATE) VALUES (@P0,1,@P0,30,@P1)", k, day);
+
+            DataTable report = server.Get<LeavePatientSpendSumFacade>().GetLeavePatientSpendSumReportData(k, "0", DateTime.Today.AddDays(-3), DateTime.Today.AddDays(1), 1, 0).Tables[0];
+            Assert.Single(report.Rows);
+            Assert.Equal(new object[] { "床位费" + k, 30m, 500m, 0m }, new object[] { report.Rows[0]["invoiceitem"], report.Rows[0]["Money"], report.Rows[0]["Advance"], report.Rows[0]["CashRefund"] });
+        }
     }
 }
