@@ -296,5 +296,18 @@ namespace Tests
             Assert.Single(report.Rows);
             Assert.Equal(new object[] { "床位费" + k, 30m, 500m, 0m }, new object[] { report.Rows[0]["invoiceitem"], report.Rows[0]["Money"], report.Rows[0]["Advance"], report.Rows[0]["CashRefund"] });
         }
+
+        [Fact]
+        public void ZYCBZDTakesTheChequeAdvanceReturnedOnAVoidedDischargeInvoice()
+        {
+            string k = "Z" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2003, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO T_INVOICEUSEDETAIL (OLDINVOICE,INVOICESTATE,INVOICETYPE,OPERATORID,OPERATEDATE) VALUES (@P0,3,'出院发票',@P0,@P1)", k, day.AddHours(9));
+            Put("INSERT INTO H_BALANCE_RETURN (INVOICEID,RETURNDAYSMARK,CASHADVANCE,CHEQUEADVANCE) VALUES (@P0,2,100,40)", k);
+
+            DataRow closing = server.Get<ZYCBZDFacade>().ZYCBZD(day, day.AddDays(1), 0, k).Tables[0].Rows[0];
+            Assert.Equal(-100m, closing["清理现金预交款"]);
+            Assert.Equal(-40m, closing["清理支票预交款"]);
+        }
     }
 }
