@@ -346,5 +346,21 @@ namespace Tests
             Assert.Empty(gone.Tables["T_STOCK_PLAN"].Rows);
             Assert.Empty(gone.Tables["T_LIST_STOCKPLAN"].Rows);
         }
+
+        [Fact]
+        public void ADrugAtItsLowerLimitIsOnThePharmacysDemandListWithTheAmountUpToItsUpperLimit()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "青霉素" + room);
+            CountStorageData ledger = new CountStorageData();
+            Row(ledger, "T_COUNT_STORAGE", "LEECHDOMNO", drugNo, "DRUGSTOREID", room, "AMOUNT", 5m, "BANSELL", "0", "PUTPLACE", "A1");
+            CountStorageFacade counts = server.Get<CountStorageFacade>();
+            counts.insertEntity(ledger);
+            ServerFixture.Put("INSERT INTO T_LEECHDOM_QUOTA (STOREROOMID,LEECHDOMNO,STORAGELOWERLIMIT,STORAGEUPERLIMIT) VALUES (@P0,@P1,10,50)", room, drugNo);
+
+            DataTable demand = counts.FindLeechdomReQuestAmountInfo(room).Tables[0];
+            Assert.Single(demand.Rows);
+            Assert.Equal(45m, Convert.ToDecimal(demand.Rows[0]["QUESTAMOUNT"]));
+        }
     }
 }
