@@ -362,5 +362,32 @@ namespace Tests
             Assert.Single(demand.Rows);
             Assert.Equal(45m, Convert.ToDecimal(demand.Rows[0]["QUESTAMOUNT"]));
         }
+
+        [Fact]
+        public void APharmacyShortageBeyondTheFirstBatchEmptiesThatBatchToZeroAndTakesTheRestFromTheNext()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "阿奇霉素" + room);
+            foreach (string batch in new[] { "B1", "B2" })
+            {
+                ListDrugstorageData stock = new ListDrugstorageData();
+                Row(stock, "T_LISTDRUG_STORAGE", "LEECHDOMNO", drugNo, "BATCHSERIAL", batch, "DRUGSTOREID", room, "BATCHNO", "20261201",
+                    "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "AMOUNT", batch == "B1" ? 10m : 3m, "PUTPLACE", "A1");
+                server.Get<ListDrugStorageFacade>().insertEntity(stock);
+            }
+            CountStorageData ledger = new CountStorageData();
+            Row(ledger, "T_COUNT_STORAGE", "LEECHDOMNO", drugNo, "DRUGSTOREID", room, "AMOUNT", 13m, "BANSELL", "0", "PUTPLACE", "A1");
+            server.Get<CountStorageFacade>().insertEntity(ledger);
+            DeptInventoryData count = new DeptInventoryData();
+            Row(count, "T_DEPT_INVENTORY", "ID", "1", "INVENTORYDATE", DateTime.Today, "INVENTORYDEPTID", room, "LEECHDOMNO", drugNo,
+                "RETAILPRICE", 6m, "AUDITINGPERSONID", "0001", "MINUSVALUE", -5m, "CHANGERATIO", 12m);
+            AdjustStorageFacade adjust = server.Get<AdjustStorageFacade>();
+            adjust.DealAdjustStorage("药房", count, "");
+
+            string adjustNo = adjust.FindAdjustNOByOfficeID(room).Tables[0].Rows[0]["ADJUSTSTORAGENO"].ToString();
+            DataTable lines = adjust.FindAllByAdjustNO(adjustNo).Tables[0];
+            Assert.Equal(0m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B2'")[0]["FACTSTORAGE"]));
+            Assert.Equal(8m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B1'")[0]["FACTSTORAGE"]));
+        }
     }
 }
