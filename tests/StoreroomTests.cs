@@ -389,5 +389,25 @@ namespace Tests
             Assert.Equal(0m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B2'")[0]["FACTSTORAGE"]));
             Assert.Equal(8m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B1'")[0]["FACTSTORAGE"]));
         }
+
+        [Fact]
+        public void AVirtualStockForADrugTheOfficeHasNoLedgerRowForStartsTheLedgerAtTheIssuedAmount()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "纱布" + room);
+            DataTable rows = new DataTable("T_COUNT_STORAGE");
+            foreach (string column in new[] { "DRUGSTOREID", "LEECHDOMNO", "STORAGEUPERLIMIT", "OLDVISURALAMOUNT" })
+                rows.Columns.Add(column);
+            rows.Rows.Add(room, drugNo, "10", "0");
+            DataSet virtualStock = new DataSet();
+            virtualStock.Tables.Add(rows);
+            DataSet refused;
+            CountStorageFacade counts = server.Get<CountStorageFacade>();
+            counts.InsertVirtualEntity(virtualStock, "0001", out refused);
+
+            DataTable ledger = counts.FindPharmacyAmount(drugNo).Tables[0];
+            Assert.Single(ledger.Rows);
+            Assert.Equal(10m, Convert.ToDecimal(ledger.Rows[0]["AMOUNT"]));
+        }
     }
 }
