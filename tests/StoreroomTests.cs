@@ -409,5 +409,20 @@ namespace Tests
             Assert.Single(ledger.Rows);
             Assert.Equal(10m, Convert.ToDecimal(ledger.Rows[0]["AMOUNT"]));
         }
+
+        [Fact]
+        public void TheStoreroomsApplySearchListsOnlyTheDrugsWhoseCodeStartsWithTheText()
+        {
+            string room = Room();
+            string other = StoreroomAndDrug("X" + room.Substring(1), "维生素" + room);
+            string drugNo = StoreroomAndDrug(room, "阿莫西林" + room);
+            ServerFixture.Put("UPDATE T_CODEX_DETAIL SET SPELLNO=@P1 WHERE LEECHDOMDETAILNO=@P0", drugNo, "AMXL" + room);
+            foreach (string drug in new[] { drugNo, other })
+                ServerFixture.Put("INSERT INTO T_MEDIC_STORAGE (PHARMACYID,LEECHDOMNO,BATCHSERIAL,AMOUNT,BUYPRICE,WHOLESALEPRICE) VALUES (@P0,@P1,'B1',10,4,5)", room, drug);
+
+            DataTable found = server.Get<CountStorageFacade>().FindApplyStoreroomStorage(room, room, "", "AMXL" + room).Tables[0];
+            Assert.Single(found.Rows);
+            Assert.Equal(drugNo, found.Rows[0]["LEECHDOMNO"]);
+        }
     }
 }
