@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using BusinessFacade.His.Common;
 using BusinessFacade.His.EMRPAD;
@@ -423,6 +424,34 @@ namespace Tests
             DataTable found = server.Get<CountStorageFacade>().FindApplyStoreroomStorage(room, room, "", "AMXL" + room).Tables[0];
             Assert.Single(found.Rows);
             Assert.Equal(drugNo, found.Rows[0]["LEECHDOMNO"]);
+        }
+
+        [Fact]
+        public void AReceiptOfOneDrugInTwoBatchesIsSummedUnderEachBatchOnApproval()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "奥美拉唑" + room);
+            ServerFixture.Put("INSERT INTO T_STOCK_UNIT (STOCKUNITID,UNITNAME) VALUES (@P0,@P1)", "S" + room, "医药公司" + room);
+            InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
+            InStoreRoomData receipt = new InStoreRoomData();
+            Row(receipt, "T_IN_STOREROOM", "INSTORAGENO", "new", "INSTORAGEMODE", "正式入库", "STOREROOMID", room, "STOCKUNITID", "S" + room, "INSTORAGEDATE", DateTime.Today,
+                "TABLEMAKERID", "0001", "INSTORAGESTATE", 0);
+            for (int i = 1; i <= 2; i++)
+                Row(receipt, "T_INLIST_STOREROOM", "INSTORAGENO", "new", "SMALLSTORAGENO", i, "LEECHDOMNO", drugNo, "BATCHSERIAL", "B" + i, "BATCHNO", "2026120" + i,
+                    "AMOUNT", 50 * i, "BUYPRICE", 3m + i, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "PRODUCTAREA", "");
+            receipts.insertInStoreRoom(receipt);
+            DataSet audit = receipts.FindByPrimaryKey(receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString());
+            audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
+            receipts.InstoreRoomAuditing(audit);
+
+            DataTable stock = server.Get<OutStoreRoomFacade>().FindMedicStorage(room, drugNo).Tables[0];
+            Assert.Equal(2, stock.Rows.Count);
+            foreach (DataRow batch in stock.Rows)
+            {
+                DataTable summed = server.Get<BusinessMidstFacade>().FindByPrimaryKey(new ArrayList { DateTime.Today.ToString("yyyy-MM-dd"), room, drugNo, batch["BATCHSERIAL"] }).Tables[0];
+                Assert.Single(summed.Rows);
+                Assert.Equal(Convert.ToDecimal(batch["AMOUNT"]), Convert.ToDecimal(summed.Rows[0]["INAMOUNT"]));
+            }
         }
     }
 }
