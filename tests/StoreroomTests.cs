@@ -453,5 +453,19 @@ namespace Tests
                 Assert.Equal(Convert.ToDecimal(batch["AMOUNT"]), Convert.ToDecimal(summed.Rows[0]["INAMOUNT"]));
             }
         }
+
+        [Fact]
+        public void AStockCheckSummaryPricesItsDifferenceAsTheDetailDoes()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "二甲双胍" + room);
+            ServerFixture.Put("INSERT INTO T_DEPT_INVENTORY (INVENTORYDEPTID,LEECHDOMNO,RETAILPRICE,EXISTINGSTORAGE,FACTSTORAGE,MINUSVALUE,ADJUSTMARK,INVENTORYDATE) VALUES (@P0,@P1,0.5,48,24,-24,1,@P2)",
+                room, drugNo, DateTime.Today);
+            DrugStoreAccountDetailsFacade books = server.Get<DrugStoreAccountDetailsFacade>();
+            DateTime from = DateTime.Today.AddDays(-1), to = DateTime.Today.AddDays(1);
+            DataRow detail = books.FindInventoryDInfo(room, "西药", from, to).Tables[0].Rows[0];
+            Assert.Equal(-12m, Convert.ToDecimal(detail["盈亏金额"]));
+            Assert.Equal(12m, Convert.ToDecimal(books.FindInventoryInfo(room, "西药", from, to).Tables[0].Rows[0]["零售价"]));
+        }
     }
 }
