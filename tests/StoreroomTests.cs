@@ -467,5 +467,17 @@ namespace Tests
             Assert.Equal(-12m, Convert.ToDecimal(detail["盈亏金额"]));
             Assert.Equal(12m, Convert.ToDecimal(books.FindInventoryInfo(room, "西药", from, to).Tables[0].Rows[0]["零售价"]));
         }
+
+        [Fact]
+        public void AGatherRowPutInIsFoundByItsId()
+        {
+            long id = DateTime.Now.Ticks / 10000 % 1000000000;
+            InOutStoreroomGatherData gather = new InOutStoreroomGatherData();
+            Row(gather, "T_INOUTSTOREROOMGATHER", "ID", id, "OFFICEID", Room(), "GATHERCLASS", "本期结余", "STARTTIME", DateTime.Today, "ENDTIME", DateTime.Today,
+                "BUYPRICE", 1m, "WHOLESALEPRICE", 2m, "RETAILPRICE", 3m);
+            InOutStoreroomGatherFacade gathers = server.Get<InOutStoreroomGatherFacade>();
+            gathers.insertEntity(gather);
+            Assert.Single(gathers.FindByPrimaryKey(id).Tables[0].Rows);
+        }
     }
 }
