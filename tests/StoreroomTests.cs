@@ -479,5 +479,21 @@ namespace Tests
             gathers.insertEntity(gather);
             Assert.Single(gathers.FindByPrimaryKey(id).Tables[0].Rows);
         }
+
+        [Fact]
+        public void AnAuditedMaterialMoveIsCountedInTheMaterialMoveStatistics()
+        {
+            string room = Room(), drugNo = "04" + room + "01";
+            foreach (string office in new[] { room, "E" + room })
+                ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P0)", office);
+            ServerFixture.Put("INSERT INTO T_CODEX (LEECHDOMNO) VALUES (@P0)", "04" + room);
+            ServerFixture.Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,LEECHDOMNO,TRADENAME) VALUES (@P0,@P1,'纱布')", drugNo, "04" + room);
+            ServerFixture.Put("INSERT INTO T_MOVE_LEECHDOM (MOVENO,ORIGINALDEPTID,EXISTINGDEPTID,MOVESTATE,AUDITINGTIME) VALUES (@P0,@P0,@P1,1,@P2)", room, "E" + room, DateTime.Now);
+            ServerFixture.Put("INSERT INTO T_LISTMOVE_LEECHDOM (MOVENO,SMALLMOVENO,LEECHDOMNO,BUYPRICE,RETAILPRICE,MOVEAMOUNT,MONEY) VALUES (@P0,1,@P1,2,3,5,15)", room, drugNo);
+
+            DataTable moved = server.Get<MoveFacade>().MoveMateriadStatic(room, "E" + room, DateTime.Today, DateTime.Today.AddDays(1)).Tables[0];
+            Assert.Single(moved.Rows);
+            Assert.Equal(5m, Convert.ToDecimal(moved.Rows[0]["AMOUNT"]));
+        }
     }
 }
