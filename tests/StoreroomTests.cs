@@ -495,5 +495,30 @@ namespace Tests
             Assert.Single(moved.Rows);
             Assert.Equal(5m, Convert.ToDecimal(moved.Rows[0]["AMOUNT"]));
         }
+
+        [Fact]
+        public void ANewMoneyOnOneBatchLineOfAnIssueLeavesTheDrugsOtherBatchLineAsItWas()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "硝苯地平" + room);
+            ServerFixture.Put("INSERT INTO T_OPERATOR (OPERATORID) VALUES (@P0)", room);
+            ServerFixture.Put("INSERT INTO T_OUT_STOREROOM (OUTSTORAGENO,OUTUNITID,TABLEMAKERID,OUTSTORAGESTATE) VALUES (@P0,@P1,@P1,0)", "CK" + room, room);
+            foreach (string batch in new[] { "B1", "B2" })
+            {
+                ServerFixture.Put("INSERT INTO T_OUTLIST_STOREROOM (OUTSTORAGENO,SMALLSTORAGENO,LEECHDOMNO,BATCHSERIAL,BUYPRICE,WHOLESALEPRICE,RETAILPRICE,AMOUNT,MONEY) VALUES (@P0,@P1,@P2,@P3,4,5,6,10,60)",
+                    "CK" + room, batch == "B1" ? 1 : 2, drugNo, batch);
+                ServerFixture.Put("INSERT INTO T_MEDIC_STORAGE (LEECHDOMNO,BATCHSERIAL,PHARMACYID,AMOUNT) VALUES (@P0,@P1,@P2,50)", drugNo, batch, room);
+            }
+            OutStoreRoomFacade issues = server.Get<OutStoreRoomFacade>();
+            OutStoreRoomData shown = issues.FindByOutStorageNo("CK" + room, "药库", room);
+            shown.Tables["T_OUTLIST_STOREROOM"].Select("BATCHSERIAL='B2'")[0]["MONEY"] = 66m;
+            OutStoreRoomData header = new OutStoreRoomData();
+            header.Tables["T_OUT_STOREROOM"].ImportRow(shown.Tables["T_OUT_STOREROOM"].Rows[0]);
+            issues.UpdateOutStoreRoomData(header, shown, new OutStoreRoomData());
+
+            DataTable lines = issues.FindByOutStorageNo("CK" + room, "药库", room).Tables["T_OUTLIST_STOREROOM"];
+            Assert.Equal(60m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B1'")[0]["MONEY"]));
+            Assert.Equal(66m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B2'")[0]["MONEY"]));
+        }
     }
 }
