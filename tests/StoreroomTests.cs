@@ -520,5 +520,28 @@ namespace Tests
             Assert.Equal(60m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B1'")[0]["MONEY"]));
             Assert.Equal(66m, Convert.ToDecimal(lines.Select("BATCHSERIAL='B2'")[0]["MONEY"]));
         }
+
+        [Fact]
+        public void AnAuditedMoveBetweenStoreroomsOpensTheReceiversLedgerWithItsStock()
+        {
+            string room = Room(), drugNo = StoreroomAndDrug(room, "利巴韦林" + room);
+            long ms = DateTime.Now.Ticks / 10000 % 1000000;
+            string from = (ms + 3000000).ToString(), to = (ms + 4000000).ToString();
+            foreach (string office in new[] { from, to })
+            {
+                ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE,OFFICETYPE) VALUES (@P0,@P0,'药库')", office);
+                ServerFixture.Put("INSERT INTO T_MEDIC_STORAGE (LEECHDOMNO,BATCHSERIAL,PHARMACYID,BATCHNO,AMOUNT) VALUES (@P0,'B1',@P1,'1',@P2)", drugNo, office, office == from ? 50 : 20);
+            }
+            ServerFixture.Put("INSERT INTO T_MOVE_LEECHDOM (MOVENO,ORIGINALDEPTID,EXISTINGDEPTID,MOVESTATE) VALUES (@P0,@P1,@P2,0)", room, from, to);
+            ServerFixture.Put("INSERT INTO T_LISTMOVE_LEECHDOM (MOVENO,SMALLMOVENO,LEECHDOMNO,BATCHSERIAL,BATCHNO,BUYPRICE,WHOLESALEPRICE,RETAILPRICE,MOVEAMOUNT,MONEY) VALUES (@P0,1,@P1,'B1','1',4,5,6,12,72)",
+                room, drugNo);
+            MoveFacade moves = server.Get<MoveFacade>();
+            MoveData move = (MoveData)moves.FindStorageMove(room, from, "0");
+            move.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
+            moves.StorageMoveAuditing(move);
+
+            DataSet ledger = server.Get<BusinessMidstFacade>().FindByPrimaryKey(new System.Collections.ArrayList { DateTime.Today.ToString("yyyy-MM-dd"), to, drugNo, "B1" });
+            Assert.Equal(20m, Convert.ToDecimal(ledger.Tables[0].Rows[0]["UPAMOUNT"]));
+        }
     }
 }
