@@ -543,5 +543,32 @@ namespace Tests
             DataSet ledger = server.Get<BusinessMidstFacade>().FindByPrimaryKey(new System.Collections.ArrayList { DateTime.Today.ToString("yyyy-MM-dd"), to, drugNo, "B1" });
             Assert.Equal(20m, Convert.ToDecimal(ledger.Tables[0].Rows[0]["UPAMOUNT"]));
         }
+
+        [Fact]
+        public void ClinicMaterialsTakenBeyondTheirFirstBatchComeOutOfTheNextBatch()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "纱布" + room);
+            ListDrugStorageFacade stock = server.Get<ListDrugStorageFacade>();
+            foreach (string batch in new[] { "B1", "B2" })
+            {
+                ListDrugstorageData row = new ListDrugstorageData();
+                Row(row, "T_LISTDRUG_STORAGE", "LEECHDOMNO", drugNo, "BATCHSERIAL", batch, "DRUGSTOREID", room, "BATCHNO", "20261201",
+                    "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "AMOUNT", batch == "B1" ? 4m : 10m, "PUTPLACE", "A1");
+                stock.insertEntity(row);
+            }
+            CountStorageData ledger = new CountStorageData();
+            Row(ledger, "T_COUNT_STORAGE", "LEECHDOMNO", drugNo, "DRUGSTOREID", room, "AMOUNT", 14m, "BANSELL", "0", "PUTPLACE", "A1");
+            server.Get<CountStorageFacade>().insertEntity(ledger);
+
+            ClinicMaterialsExpendDetailData used = new ClinicMaterialsExpendDetailData();
+            Row(used, "C_MATERIALSEXPEND_DETAIL", "DETAILACCOUNTID", "new", "CANCELMARK", 0, "DRUGSTOREID", room, "LEECHDOMDETAILNO", drugNo, "BATCHSERIAL", "B1",
+                "AMOUNT", 7m, "RETAILPRICE", 6m, "TOTALMONEY", 42m);
+            server.Get<ClinicMaterialsExpendDetailFacade>().insertEntity(used);
+
+            DataTable batches = stock.FindCodexInfo("", room).Tables["T_LISTDRUG_STORAGE"];
+            Assert.Equal(0m, Convert.ToDecimal(batches.Select("BATCHSERIAL='B1'")[0]["AMOUNT"]));
+            Assert.Equal(7m, Convert.ToDecimal(batches.Select("BATCHSERIAL='B2'")[0]["AMOUNT"]));
+        }
     }
 }
