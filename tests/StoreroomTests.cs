@@ -570,5 +570,35 @@ namespace Tests
             Assert.Equal(0m, Convert.ToDecimal(batches.Select("BATCHSERIAL='B1'")[0]["AMOUNT"]));
             Assert.Equal(7m, Convert.ToDecimal(batches.Select("BATCHSERIAL='B2'")[0]["AMOUNT"]));
         }
+
+        [Fact]
+        public void TwoReturnsOfOneBatchApprovedOnOneDayAddUpInTheDaysLedger()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "氯霉素" + room);
+            InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
+            Receive(receipts, room, drugNo);
+            DataSet audit = receipts.FindByPrimaryKey(receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString());
+            audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
+            receipts.InstoreRoomAuditing(audit);
+            DataRow stock = server.Get<OutStoreRoomFacade>().FindMedicStorage(room, drugNo).Tables[0].Rows[0];
+            WithDrawLeechdomFacade returns = server.Get<WithDrawLeechdomFacade>();
+            foreach (int amount in new[] { 2, 3 })
+            {
+                string slipNo = "TH" + room + amount;
+                ServerFixture.Put("INSERT INTO T_WITHDRAW_LEECHDOM (WITHDRAWNO,WITHDRAWMODE,DEPARTMENTID,WITHDRAWUNITID,WITHDRAWDATE,WITHDRAWSTATE) VALUES (@P0,'库房退货',@P1,@P2,@P3,0)",
+                    slipNo, room, stock["STOCKUNITID"], DateTime.Today);
+                ServerFixture.Put("INSERT INTO T_LISTWITH_LEECHDOM (WITHDRAWNO,SMALLWITHDRAWNO,LEECHDOMNO,BATCHSERIAL,BATCHNO,BUYPRICE,WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY) VALUES (@P0,1,@P1,@P2,'20261201',4,5,6,@P3,@P4)",
+                    slipNo, drugNo, stock["BATCHSERIAL"], amount, amount * 6m);
+                DataSet approve = returns.FindNotAuditing(slipNo);
+                approve.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
+                returns.WithDrawLeechdomAuditing(approve);
+            }
+
+            ArrayList key = new ArrayList { DateTime.Today.ToString("yyyy-MM-dd"), room, drugNo, stock["BATCHSERIAL"].ToString() };
+            DataRow day = server.Get<BusinessMidstFacade>().FindByPrimaryKey(key).Tables[0].Rows[0];
+            Assert.Equal(5m, Convert.ToDecimal(day["WITHDRAWOUTAMOUNT"]));
+        }
+
     }
 }
