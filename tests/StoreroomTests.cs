@@ -600,5 +600,22 @@ namespace Tests
             Assert.Equal(5m, Convert.ToDecimal(day["WITHDRAWOUTAMOUNT"]));
         }
 
+        [Fact]
+        public void APaymentIsFoundByItsVoucherAndItsLinesWithoutAnInvoiceAreLeftOut()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "青霉素" + room);
+            ServerFixture.Put("INSERT INTO T_STOCK_UNIT (STOCKUNITID,UNITNAME) VALUES (@P0,@P1)", "S" + room, "医药公司" + room);
+            int voucherNo = (int)(DateTime.Now.Ticks / 10000 % 1000000000);
+            foreach (string invoice in new[] { "FP1", "" })
+                ServerFixture.Put("INSERT INTO T_LEECHDOM_PAYMENTDETAIL (VOUCHERNO,BILLNO,SUPPLIERSID,LEECHDOMNO,INVOICEID,OPERATEDATE) VALUES (@P0,@P1,@P2,@P3,@P4,@P5)",
+                    voucherNo, room, "S" + room, drugNo, invoice, DateTime.Now);
+
+            LeechdomPaymentDetailFacade payments = server.Get<LeechdomPaymentDetailFacade>();
+            Assert.Equal(2, payments.FindByPrimaryKey(voucherNo).Tables[0].Rows.Count);
+            DataTable invoiced = payments.FindLeechdomPaymentInfo(voucherNo.ToString()).Tables[0];
+            Assert.Single(invoiced.Rows);
+            Assert.Equal("FP1", invoiced.Rows[0]["INVOICEID"]);
+        }
     }
 }
