@@ -617,5 +617,24 @@ namespace Tests
             Assert.Single(invoiced.Rows);
             Assert.Equal("FP1", invoiced.Rows[0]["INVOICEID"]);
         }
+
+        [Fact]
+        public void AnOpeningEntryOfAStockedAndANewDrugGivesTheNewDrugABatchOfItsOwn()
+        {
+            string store = ((int)(DateTime.Now.Ticks / 10000 % 1000000) + 3000000).ToString();
+            string stocked = StoreroomAndDrug(Room(), "阿司匹林"), fresh = StoreroomAndDrug(Room(), "红霉素");
+            ServerFixture.Put("INSERT INTO T_STOCK_UNIT (STOCKUNITID,UNITNAME) VALUES (@P0,'初始录入')", "CS" + store);
+            ServerFixture.Put("INSERT INTO T_MEDIC_STORAGE (LEECHDOMNO,BATCHSERIAL,PHARMACYID,BATCHNO,BUYPRICE,WHOLESALEPRICE,AMOUNT,STOCKUNITID) VALUES (@P0,'1',@P1,'20261201',4,5,0,@P2)",
+                stocked, store, "CS" + store);
+            LeechdomInitializeData entry = new LeechdomInitializeData();
+            foreach (string drug in new[] { stocked, fresh })
+                Row(entry, "T_LEECHDOM_INITIALIZE", "INITIALIZENO", drug, "DRUGSTOREID", int.Parse(store), "STOREROOMID", int.Parse(store), "LEECHDOMNO", drug, "BATCHSERIAL", "new",
+                    "BATCHNO", "20261201", "BUYPRICE", 4m, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "AMOUNT", 10, "CHANGERATIO", 12m, "OFFICETYPE", "药库");
+            server.Get<LeechdomInitializeFacade>().insertEntity(entry);
+
+            string batch = server.Get<OutStoreRoomFacade>().FindMedicStorage(store, fresh).Tables[0].Rows[0]["BATCHSERIAL"].ToString();
+            DataTable listed = server.Get<ListDrugStorageFacade>().FindCodexInfo("", store).Tables["T_LISTDRUG_STORAGE"];
+            Assert.Equal(batch, listed.Select("LEECHDOMNO='" + fresh + "'")[0]["BATCHSERIAL"].ToString().Trim());
+        }
     }
 }
