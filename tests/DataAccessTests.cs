@@ -158,5 +158,24 @@ namespace Tests
             list.AcceptChange();
             Assert.Empty(list.DeleteList);
         }
+
+        [Fact]
+        public void ColonsInQuotedTextAreLeftAsTheyAre()
+        {
+            int typeNo = NewTypeNo();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                data.ExecuteNonQuery(NewCardType(new CardTypesData(), typeNo, "早班 08:30"), Insert());
+                QueryParameterCollection p = new QueryParameterCollection(1);
+                p.Add(":TYPE_NO", typeNo);
+                Assert.Equal(1, Convert.ToInt32(data.ExecuteScalar("SELECT COUNT(*) FROM T_CARD_TYPES WHERE TYPE_NAME='早班 08:30' AND TYPE_NO=:TYPE_NO", p)));
+            }
+            finally
+            {
+                data.Close();
+            }
+        }
     }
 }
