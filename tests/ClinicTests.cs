@@ -302,5 +302,21 @@ namespace Tests
 
             Assert.Equal("糖尿病 " + id, sickTypes.FindByPrimaryKey(id).Tables["D_SICKTYPE"].Rows[0]["SICKTYPE"]);
         }
+
+        [Fact]
+        public void CashierHandoverIsFoundByItsCashierAndHandoverTime()
+        {
+            string key = Key();
+            DateTime handover = new DateTime(2026, 12, 12, 18, 0, 0);
+            ClinicCashData input = new ClinicCashData();
+            Row(input, "D_CLINICCASH", "OPERATORID", "K" + key, "OFFICETYPE", "门诊", "OPERATEDATE", handover.Date, "OPERATETIME", handover,
+                "BALANCETIME", handover, "BALANCEMONEY", 300m, "ISBALANCE", 0);
+            ClinicCashFacade cash = server.Get<ClinicCashFacade>();
+            cash.insertEntity(input);
+
+            DataTable found = cash.FindByPrimaryKey(new System.Collections.ArrayList { "K" + key, handover }).Tables["D_CLINICCASH"];
+            Assert.Single(found.Rows);
+            Assert.Equal(300m, Convert.ToDecimal(found.Rows[0]["BALANCEMONEY"]));
+        }
     }
 }
