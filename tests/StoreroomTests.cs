@@ -576,6 +576,7 @@ namespace Tests
         {
             string room = Room();
             string drugNo = StoreroomAndDrug(room, "氯霉素" + room);
+            ServerFixture.Put("UPDATE T_OFFICE SET OFFICETYPE='药库' WHERE OFFICEID=@P0", room);
             InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
             Receive(receipts, room, drugNo);
             DataSet audit = receipts.FindByPrimaryKey(receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString());
@@ -585,11 +586,12 @@ namespace Tests
             WithDrawLeechdomFacade returns = server.Get<WithDrawLeechdomFacade>();
             foreach (int amount in new[] { 2, 3 })
             {
-                string slipNo = "TH" + room + amount;
-                ServerFixture.Put("INSERT INTO T_WITHDRAW_LEECHDOM (WITHDRAWNO,WITHDRAWMODE,DEPARTMENTID,WITHDRAWUNITID,WITHDRAWDATE,WITHDRAWSTATE) VALUES (@P0,'库房退货',@P1,@P2,@P3,0)",
-                    slipNo, room, stock["STOCKUNITID"], DateTime.Today);
-                ServerFixture.Put("INSERT INTO T_LISTWITH_LEECHDOM (WITHDRAWNO,SMALLWITHDRAWNO,LEECHDOMNO,BATCHSERIAL,BATCHNO,BUYPRICE,WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY) VALUES (@P0,1,@P1,@P2,'20261201',4,5,6,@P3,@P4)",
-                    slipNo, drugNo, stock["BATCHSERIAL"], amount, amount * 6m);
+                WithDrawLeechdomData slip = new WithDrawLeechdomData();
+                Row(slip, "T_WITHDRAW_LEECHDOM", "WITHDRAWNO", "new", "WITHDRAWMODE", "库房退货", "DEPARTMENTID", room, "WITHDRAWUNITID", stock["STOCKUNITID"], "WITHDRAWDATE", DateTime.Today, "WITHDRAWSTATE", 0);
+                Row(slip, "T_LISTWITH_LEECHDOM", "WITHDRAWNO", "new", "SMALLWITHDRAWNO", 1, "LEECHDOMNO", drugNo, "BATCHSERIAL", stock["BATCHSERIAL"], "BATCHNO", "20261201", "BUYPRICE", 4m, "WHOLESALEPRICE", 5m,
+                    "RETAILPRICE", 6m, "WITHDRAWAMOUNT", (decimal)amount, "MONEY", amount * 6m);
+                returns.InsertWithDrawLeechdom(slip);
+                string slipNo = returns.FindWithDrawInfo(room, 0).Tables[0].Rows[0]["WITHDRAWNO"].ToString();
                 DataSet approve = returns.FindNotAuditing(slipNo);
                 approve.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
                 returns.WithDrawLeechdomAuditing(approve);

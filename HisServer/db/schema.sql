@@ -9280,6 +9280,7 @@ CREATE TABLE T_WITHDRAW_LEECHDOM (
     WITHDRAWDATE timestamp,
     WITHDRAWCAUSE varchar,
     SUBSPRINCIPAL varchar,
+    ACCOUNTANT varchar,
     OPERTSPRINCIPAL varchar,
     TABLEMAKERID varchar,
     WITHDRAWTIME timestamp,
@@ -9287,6 +9288,7 @@ CREATE TABLE T_WITHDRAW_LEECHDOM (
     AUDITINGTIME timestamp,
     WITHDRAWSTATE integer,
     WITHDRAWMONEY varchar,
+    PAYMENT varchar,
     INSTORAGENO varchar,
     SUMMARK integer,
     ACCEPTUNITID varchar,
@@ -11071,7 +11073,14 @@ CREATE TABLE T_ADJUST_PRICE (
     AUDITMARK integer,
     AUDITTIME timestamp,
     COMMENTARY varchar,
-    FILENO varchar
+    FILENO varchar,
+    FILEDATE timestamp,
+    INFORMDATE timestamp,
+    DEPARTMENTID varchar,
+    ADJUSTPERSONID varchar,
+    STORAGEMANAGER varchar,
+    ADJUSTTIME timestamp,
+    AUDITPERSONID varchar
 );
 
 DROP TABLE IF EXISTS T_BESPEAK_MODE CASCADE;
