@@ -81,6 +81,14 @@ namespace Tests
             receipts.insertInStoreRoom(receipt);
         }
 
+        /// <summary>Approves the storeroom's latest receipt through InstoreRoomAuditing.</summary>
+        private static void Approve(InStoreRoomFacade receipts, string room)
+        {
+            DataSet audit = receipts.FindByPrimaryKey(receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString());
+            audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
+            receipts.InstoreRoomAuditing(audit);
+        }
+
         [Fact]
         public void ReceiptIsPutInAndFoundByItsDrug()
         {
@@ -148,10 +156,7 @@ namespace Tests
             string drugNo = StoreroomAndDrug(room, "维C" + room);
             InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
             Receive(receipts, room, drugNo);
-            string receiptNo = receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString();
-            DataSet audit = receipts.FindByPrimaryKey(receiptNo);
-            audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
-            receipts.InstoreRoomAuditing(audit);
+            Approve(receipts, room);
             OutStoreRoomFacade issues = server.Get<OutStoreRoomFacade>();
             DataRow stock = issues.FindMedicStorage(room, drugNo).Tables[0].Rows[0];
             Assert.Equal(100m, Convert.ToDecimal(stock["AMOUNT"]));
@@ -292,10 +297,7 @@ namespace Tests
                 Row(receipt, "T_INLIST_STOREROOM", "INSTORAGENO", "new", "SMALLSTORAGENO", 1, "LEECHDOMNO", drugNo, "BATCHSERIAL", "B" + i, "BATCHNO", "2026120" + i,
                     "AMOUNT", 100, "BUYPRICE", 3m + i, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "PRODUCTAREA", "");
                 receipts.insertInStoreRoom(receipt);
-                string receiptNo = receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString();
-                DataSet audit = receipts.FindByPrimaryKey(receiptNo);
-                audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
-                receipts.InstoreRoomAuditing(audit);
+                Approve(receipts, room);
             }
             OutStoreRoomFacade issues = server.Get<OutStoreRoomFacade>();
             DataRow[] stock = issues.FindMedicStorage(room, drugNo).Tables[0].Select("", "BATCHSERIAL");
@@ -440,9 +442,7 @@ namespace Tests
                 Row(receipt, "T_INLIST_STOREROOM", "INSTORAGENO", "new", "SMALLSTORAGENO", i, "LEECHDOMNO", drugNo, "BATCHSERIAL", "B" + i, "BATCHNO", "2026120" + i,
                     "AMOUNT", 50 * i, "BUYPRICE", 3m + i, "WHOLESALEPRICE", 5m, "RETAILPRICE", 6m, "PRODUCTAREA", "");
             receipts.insertInStoreRoom(receipt);
-            DataSet audit = receipts.FindByPrimaryKey(receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString());
-            audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
-            receipts.InstoreRoomAuditing(audit);
+            Approve(receipts, room);
 
             DataTable stock = server.Get<OutStoreRoomFacade>().FindMedicStorage(room, drugNo).Tables[0];
             Assert.Equal(2, stock.Rows.Count);
@@ -579,9 +579,7 @@ namespace Tests
             ServerFixture.Put("UPDATE T_OFFICE SET OFFICETYPE='药库' WHERE OFFICEID=@P0", room);
             InStoreRoomFacade receipts = server.Get<InStoreRoomFacade>();
             Receive(receipts, room, drugNo);
-            DataSet audit = receipts.FindByPrimaryKey(receipts.FindInStorageNo(room).Tables["T_StorageNo0"].Rows[0]["INSTORAGENO"].ToString());
-            audit.Tables[0].Rows[0]["AUDITINGPERSONID"] = "0001";
-            receipts.InstoreRoomAuditing(audit);
+            Approve(receipts, room);
             DataRow stock = server.Get<OutStoreRoomFacade>().FindMedicStorage(room, drugNo).Tables[0].Rows[0];
             WithDrawLeechdomFacade returns = server.Get<WithDrawLeechdomFacade>();
             foreach (int amount in new[] { 2, 3 })
