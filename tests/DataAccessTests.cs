@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The framework's data access as the DAOs use it: DataAccessFactory creates DB2DataAccess (005) from the test's
+    /// The framework's data access as the DAOs use it: DataAccessFactory creates DB2DataAccess (LorvaLia) from the test's
     /// App.config, which runs on PostgreSQL through the DB2 stand-in.
     /// </summary>
     public class DataAccessTests

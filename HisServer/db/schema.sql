@@ -1,6 +1,6 @@
 -- PostgreSQL schema for the back end, standing in for its DB2 database (see stubs/IBM.Data.DB2).
--- Generated: one table for each table that 004_EntityDataHis's typed DataSets and entity classes name,
--- with their columns and types, plus columns that 003_EntityDAOHis's SQL uses on those tables.
+-- Generated: one table for each table that EntityDataHis's typed DataSets and entity classes name,
+-- with their columns and types, plus columns that EntityDAOHis's SQL uses on those tables.
 -- Load: psql -h 127.0.0.1 -U his -d his -v ON_ERROR_STOP=1 -f HisServer/db/schema.sql
 
 -- DB2's functions, for the ones the stand-in (stubs/IBM.Data.DB2/Db2Sql.cs) leaves by name; the cast
