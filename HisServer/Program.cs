@@ -12,7 +12,7 @@ using Sylatro.LoggingService;
 namespace HisServer
 {
     /// <summary>
-    /// 启动后台服务：在App.config所指的地址和端口上打开TcpChannel，以完整类型名发布001的每个外观类，
+    /// 启动后台服务：在App.config所指的地址和端口上打开TcpChannel，以完整类型名发布BusinessFacadeHis的每个外观类，
     /// 发布RemoteEventFacade并把客户端登录、退出的信息写到控制台；客户端的操作日志写入服务的日志（LogFile或控制台）。
     /// </summary>
     public class Program

@@ -9911,7 +9911,7 @@ CREATE TABLE YB_ZYSJGS (
     OPERATETIME timestamp
 );
 
--- Tables that only the DAOs' SQL names (no DataSet or entity class in 004): the columns that their
+-- Tables that only the DAOs' SQL names (no DataSet or entity class in EntityDataHis): the columns that their
 -- INSERT, UPDATE and qualified references use, typed as the same column name elsewhere (else by name).
 
 DROP TABLE IF EXISTS CLINICEMR CASCADE;
