@@ -10,7 +10,7 @@ namespace Tests
 {
     /// <summary>
     /// The framework's data access as the DAOs use it: DataAccessFactory creates DB2DataAccess (LorvaLia) from the test's
-    /// App.config, which runs on PostgreSQL through the DB2 stand-in.
+    /// App.config, which runs on PostgreSQL through stubs/IBM.Data.DB2.
     /// </summary>
     public class DataAccessTests
     {

@@ -3,7 +3,7 @@
 -- with their columns and types, plus columns that EntityDAOHis's SQL uses on those tables.
 -- Load: psql -h 127.0.0.1 -U his -d his -v ON_ERROR_STOP=1 -f HisServer/db/schema.sql
 
--- DB2's functions, for the ones the stand-in (stubs/IBM.Data.DB2/Db2Sql.cs) leaves by name; the cast
+-- DB2's functions, for the ones that stubs/IBM.Data.DB2/Db2Sql.cs leaves by name; the cast
 -- functions whose names are PostgreSQL keywords (CHAR, INT, DECIMAL, ...) it renames to DB2_CHAR, ...
 CREATE OR REPLACE FUNCTION db2_timestamp(text) RETURNS timestamp LANGUAGE sql IMMUTABLE AS
 $$ SELECT regexp_replace(trim($1), '^(\d{4}-\d{1,2}-\d{1,2})-(\d{1,2})\.(\d{1,2})\.(\d{1,2})', '\1 \2:\3:\4')::timestamp $$;

@@ -5,8 +5,8 @@ namespace Sylatro.Framework.Common
     /// <summary>
     /// 拼音码和五笔码（检索码）。
     /// GetPinyin gives the first letter of each character's pinyin: the first-level characters of GB2312 are
-    /// ordered by pinyin, so a character's code tells its initial. GetWubi is a plain stand-in: Wubi codes need a
-    /// table of every character's strokes, which nothing served here holds; it keeps only the letters and digits.
+    /// ordered by pinyin, so a character's code tells its initial. GetWubi keeps only the letters and digits: Wubi
+    /// codes need a table of every character's strokes, which nothing served here holds.
     /// </summary>
     public class PinWbCode
     {
@@ -43,7 +43,7 @@ namespace Sylatro.Framework.Common
         }
 
         /// <summary>
-        /// 五笔码（stand-in: only the letters and digits of the text, upper case）
+        /// 五笔码（only the letters and digits of the text, upper case）
         /// </summary>
         public string GetWubi(string text)
         {
