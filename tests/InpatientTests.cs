@@ -408,14 +408,14 @@ namespace Tests
         }
 
         [Fact]
-        public void DeletedMaterialLineLeavesItsSiblings()
+        public void DeletedDrugLineLeavesItsSiblings()
         {
             string id = DateTime.Now.Ticks.ToString();
             string sql = "INSERT INTO H_LEAVEHOSLEECHDOM_DETAIL (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,LEECHDOMBATCH,AMOUNT,LEECHDOMSTATE) VALUES (@P0,1,'1',@P1,'B1',1,0)";
             Put(sql, "M" + id, "L1");
             Put(sql, "M" + id, "L2");
 
-            // Two material lines under one order: deleting one through updateEntity removes that line only.
+            // Two drug lines under one order: deleting one through updateEntity removes that line only.
             LeaveHosLeechdomDetailFacade details = server.Get<LeaveHosLeechdomDetailFacade>();
             DataSet lines = details.FindByInHosID("M" + id);
             lines.Tables["H_LEAVEHOSLEECHDOM_DETAIL"].Select("LEECHDOMNO='L1'")[0].Delete();
