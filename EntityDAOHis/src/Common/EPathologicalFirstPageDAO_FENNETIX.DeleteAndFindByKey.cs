@@ -29,20 +29,20 @@ namespace EntityDAO.His.Common
             try
             {
                 //先获取相关信息,用于条件查询
-                string cardID = entityData.Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0]["INHOSID"].ToString();
+                string inHosId = entityData.Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0]["INHOSID"].ToString();
                 // Convert.ToInt32 accepts numeric values and numeric strings, for example "2"
                 // becomes 2. DBNull or non-numeric text throws.
                 int currentInHosMark = Convert.ToInt32(entityData.Tables["E_PATHOLOGICALFIRSTPAGE"].Rows[0]["CURRENTINHOSMARK"]);
 
                 //查询项目
-                string strSelect;
+                string strDelete;
                 SqlStruct sqlstruct = new SqlStruct();
                 // The pair INHOSID and CURRENTINHOSMARK selects one admission of one patient.
                 // Every row matching both is deleted, not only the first.
-                strSelect = "DELETE FROM E_PATHOLOGICALFIRSTPAGE WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
-                sqlstruct.SqlString = strSelect;
+                strDelete = "DELETE FROM E_PATHOLOGICALFIRSTPAGE WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
+                sqlstruct.SqlString = strDelete;
                 QueryParameterCollection parameters = new QueryParameterCollection(2);
-                parameters.Add("@INHOSID", cardID);
+                parameters.Add("@INHOSID", inHosId);
                 parameters.Add("@CURRENTINHOSMARK", currentInHosMark);
                 int resFlag;
                 resFlag = data.ExecuteNonQuery(sqlstruct.SqlString, parameters);
@@ -74,7 +74,7 @@ namespace EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string strSelect = "";
                 QueryParameterCollection parameters;
-                EntityData.His.Common.EPathologicalFirstPageData the = new EntityData.His.Common.EPathologicalFirstPageData();
+                EntityData.His.Common.EPathologicalFirstPageData firstPageData = new EntityData.His.Common.EPathologicalFirstPageData();
                 // The select lists the numbered groups explicitly: discharge diagnoses _0 to _8,
                 // syndromes _0 to _4 and operations _0 to _4. A new slot has to be added here by
                 // hand. Each appended literal starts with a comma, so keep that separator when
@@ -90,9 +90,9 @@ namespace EntityDAO.His.Common
                 parameters.Add("@INHOSID", strKeyValue);
                 // Rows are loaded into the table named E_PATHOLOGICALFIRSTPAGE inside the dataset
                 // created at 72, so this name must stay the same as the one callers read.
-                data.ExecuteDataset(strSelect, parameters, the, "E_PATHOLOGICALFIRSTPAGE");
+                data.ExecuteDataset(strSelect, parameters, firstPageData, "E_PATHOLOGICALFIRSTPAGE");
                 // The dataset instance filled above is returned to the caller.
-                return the;
+                return firstPageData;
             }
             catch (Exception exc)
             {
