@@ -131,7 +131,7 @@ namespace EntityDAO.His.Common
             // The consultation query appends its filter text to the end of this string. It must
             // keep ending after the last WHERE condition with a trailing space, so that "AND
             // H.DOCTORID" follows cleanly.
-            string strSql2 = @" SELECT '会诊' AS HOSSTATE,C.*" +
+            string strConsultationSql = @" SELECT '会诊' AS HOSSTATE,C.*" +
                   "       ,D.PATIENTNAME,D.SEX,D.HOMEPLACE,D.REGISTEREDADDRESS,D.ADDRESS" +
                   "       ,D.BIRTHDAY,D.MARRIAGESTATUS,D.NATION,D.IDENTITYCARD,D.EMPLOYMENT" +
                   "       ,D.TELEPHONE,D.MOBILE,D.WORKUNIT,D.UNITPOSTCODE,D.POSTALCODE" +
@@ -158,7 +158,7 @@ namespace EntityDAO.His.Common
             // The borrowed-records query keeps only loans with H.STATE=1 and matches on both
             // INHOSID and INHOSTIMES. It must also keep a trailing space for the appended
             // condition. Here A is inner-joined, so stays without a front page never appear.
-            string strSql3 = @" SELECT '借阅' AS HOSSTATE,C.*" +
+            string strLendSql = @" SELECT '借阅' AS HOSSTATE,C.*" +
                  "       ,D.PATIENTNAME,D.SEX,D.HOMEPLACE,D.REGISTEREDADDRESS,D.ADDRESS" +
                  "       ,D.BIRTHDAY,D.MARRIAGESTATUS,D.NATION,D.IDENTITYCARD,D.EMPLOYMENT" +
                  "       ,D.TELEPHONE,D.MOBILE,D.WORKUNIT" +
@@ -238,15 +238,15 @@ namespace EntityDAO.His.Common
                     break;
                 case "会诊":
                     // The condition begins with AND because it is appended after the fixed WHERE
-                    // clause of strSql2. The "~@~" placeholder is not used here.
+                    // clause of strConsultationSql. The "~@~" placeholder is not used here.
                     condation = "AND H.DOCTORID ='" + EscapeSql(inputid) + "'";
-                    strSql2 += condation;
-                    data.ExecuteDataset(strSql2, ds, "E_PATHOLOGICALFIRSTPAGE");
+                    strConsultationSql += condation;
+                    data.ExecuteDataset(strConsultationSql, ds, "E_PATHOLOGICALFIRSTPAGE");
                     break;
                 case "借阅":
                     condation = "AND H.LENDDOCTORID ='" + EscapeSql(inputid) + "'";
-                    strSql3 += condation;
-                    data.ExecuteDataset(strSql3, ds, "E_PATHOLOGICALFIRSTPAGE");
+                    strLendSql += condation;
+                    data.ExecuteDataset(strLendSql, ds, "E_PATHOLOGICALFIRSTPAGE");
                     break;
             }
             // Runs after every branch, including an unrecognised type whose DataSet has no table.
