@@ -488,11 +488,11 @@ namespace EntityDAO.His.Common
 
                      // A separate parameter collection is built for the second query; it holds the
                      // same two values as the first.
-                     QueryParameterCollection parames1 = new QueryParameterCollection(2);
-                    parames1.Add("@INHOSID", inhosid);
-                    parames1.Add("@CURRENTINHOSMARK", currentInhosMark);
+                     QueryParameterCollection balanceParames = new QueryParameterCollection(2);
+                    balanceParames.Add("@INHOSID", inhosid);
+                    balanceParames.Add("@CURRENTINHOSMARK", currentInhosMark);
 					
-                    data.ExecuteDataset(strSQL, parames1, objData, "E_PATHOLOGICALFIRSTPAGE");
+                    data.ExecuteDataset(strSQL, balanceParames, objData, "E_PATHOLOGICALFIRSTPAGE");
                 }
                 return objData;
             }
@@ -543,10 +543,10 @@ namespace EntityDAO.His.Common
                         " left join E_P_COST EC ON A.INHOSID=EC.INHOSID AND A.CURRENTINHOSMARK=EC.CURRENTINHOSMARK " +
                         " ,H_BALANCE_RECORD B,T_PATIENT_INFO C WHERE A.INHOSID=B.INHOSID AND B.DIAGNOSEID=C.DIAGNOSEID AND A.INHOSID=@INHOSID";
 
-                    QueryParameterCollection parames1 = new QueryParameterCollection(1);
-                    parames1.Add("@INHOSID", inhosid);
+                    QueryParameterCollection balanceParames = new QueryParameterCollection(1);
+                    balanceParames.Add("@INHOSID", inhosid);
 
-                    data.ExecuteDataset(strSQL, parames1, objData, "E_PATHOLOGICALFIRSTPAGE");
+                    data.ExecuteDataset(strSQL, balanceParames, objData, "E_PATHOLOGICALFIRSTPAGE");
                 }
                 return objData;
             }
