@@ -174,12 +174,12 @@ namespace EntityDAO.His.Common
 
                     // A fresh parameter collection is built with the same two values, so the
                     // fallback binds exactly the same id and admission mark as the first query.
-                    QueryParameterCollection parameters1 = new QueryParameterCollection(2);
-                    parameters1.Add("@INHOSID", inhosid);
-                    parameters1.Add("@CURRENTINHOSMARK", InhosMark);
+                    QueryParameterCollection balanceParameters = new QueryParameterCollection(2);
+                    balanceParameters.Add("@INHOSID", inhosid);
+                    balanceParameters.Add("@CURRENTINHOSMARK", InhosMark);
                     // Filling under the same table name after Clear keeps the result in Tables[0],
                     // so callers read one table whichever branch produced it.
-                    data.ExecuteDataset(sql, parameters1, ede, "E_PATHOLOGICALFIRSTPAGE");
+                    data.ExecuteDataset(sql, balanceParameters, ede, "E_PATHOLOGICALFIRSTPAGE");
                 }
                 // When neither query matches, the set is returned with an empty table rather than
                 // null, so callers must check the row count.
