@@ -22,7 +22,7 @@ namespace EntityDAO.His.Common
 		{
 			string sql="";
 			EPathologicalInstorageData Ds=new EPathologicalInstorageData();
-			DataSet Ds1=new DataSet();
+			DataSet DsSource=new DataSet();
 			QueryParameterCollection param=new QueryParameterCollection(3);
 			param.Add(":INHOSID", inhosid);
 			param.Add(":BEGINDATE",BeginDate);
@@ -96,10 +96,10 @@ namespace EntityDAO.His.Common
 				
 				// Callers and RemoveRepateRecorda read the result under the table name
 				// E_PATHOLOGICAL_INSTORAGE, so the name must stay the same.
-				data.ExecuteDataset(sql,param,Ds1,"E_PATHOLOGICAL_INSTORAGE");
+				data.ExecuteDataset(sql,param,DsSource,"E_PATHOLOGICAL_INSTORAGE");
 				// UNION ALL keeps rows found by both halves. The raw set is therefore passed
 				// through RemoveRepateRecorda rather than returned as is.
-				Ds=RemoveRepateRecorda(Ds1);
+				Ds=RemoveRepateRecorda(DsSource);
 				return Ds;
 			}
 			catch(Exception ex)
@@ -222,7 +222,7 @@ namespace EntityDAO.His.Common
 		{
 			string sql="";
 			EPathologicalInstorageData Ds=new EPathologicalInstorageData();
-			DataSet Ds1=new DataSet();
+			DataSet DsSource=new DataSet();
 			QueryParameterCollection param=new QueryParameterCollection(1);
 
 			try
@@ -280,9 +280,9 @@ namespace EntityDAO.His.Common
                 // The parameter is added after the SQL text is chosen. Both branches use
                 // :PATIENTNAME in both halves, so one binding serves all four queries.
                 param.Add(":PATIENTNAME", patientname);
-				data.ExecuteDataset(sql,param,Ds1,"E_PATHOLOGICAL_INSTORAGE");
+				data.ExecuteDataset(sql,param,DsSource,"E_PATHOLOGICAL_INSTORAGE");
 				//去除重复记录
-				Ds=RemoveRepateRecorda(Ds1);
+				Ds=RemoveRepateRecorda(DsSource);
                 return Ds;
 			}
 			catch(Exception ex)
@@ -303,7 +303,7 @@ namespace EntityDAO.His.Common
 		{
 			string sql="";
 			EPathologicalInstorageData Ds=new EPathologicalInstorageData();
-			DataSet Ds1=new DataSet();
+			DataSet DsSource=new DataSet();
 			QueryParameterCollection param=new QueryParameterCollection(3);
 			try
 			{
@@ -366,8 +366,8 @@ namespace EntityDAO.His.Common
 				// The end date is widened to 23:59:59 of its day, so discharges and settlements
 				// later that day are included.
 				param.Add(":ENDDATE",Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
-				data.ExecuteDataset(sql,param,Ds1,"E_PATHOLOGICAL_INSTORAGE");
-				Ds=RemoveRepateRecorda(Ds1);
+				data.ExecuteDataset(sql,param,DsSource,"E_PATHOLOGICAL_INSTORAGE");
+				Ds=RemoveRepateRecorda(DsSource);
 				return Ds;
 			}
 			catch(Exception ex)
