@@ -402,10 +402,10 @@ namespace EntityDAO.His.Common
                 strSql += "WHERE EPI.INHOSID = HLR.INHOSID AND EPI.CURRENTINHOSMARK = HLR.CURRENTINHOSMARK AND HLR.DIAGNOSEID = TPI.DIAGNOSEID AND A.INHOSID = EPI.INHOSID AND A.CURRENTINHOSMARK = EPI.CURRENTINHOSMARK "
                   + "AND DATE(EPI.LEAVEHOSDATE)>=@StartDate AND DATE(EPI.LEAVEHOSDATE)<=@EndDate";
 
-                QueryParameterCollection params1 = new QueryParameterCollection(2);
-                params1.Add("@StartDate", StartDate);
-                params1.Add("@EndDate", EndDate);
-                this.data.ExecuteDataset(strSql, params1, ds, "E_PATHOLOGICALFIRSTPAGE");
+                QueryParameterCollection dateParams = new QueryParameterCollection(2);
+                dateParams.Add("@StartDate", StartDate);
+                dateParams.Add("@EndDate", EndDate);
+                this.data.ExecuteDataset(strSql, dateParams, ds, "E_PATHOLOGICALFIRSTPAGE");
                 return ds;
             }
             catch (Exception ex)
