@@ -374,7 +374,7 @@ namespace EntityDAO.His.Common
             // One named parameter serves both LIKE clauses. Both uses share the name @PATIENTNAME,
             // so they bind to the same value.
             QueryParameterCollection parameters = new QueryParameterCollection(1);
-            parameters.Add("@PATIENTNAME", (object)patientname);
+            parameters.Add("@PATIENTNAME", patientname);
             data.ExecuteDataset(strSql, parameters, ds);
 
             return ds;
