@@ -208,8 +208,8 @@ namespace EntityDAO.His.Doctor
 							changeRow.RejectChanges();
 							// The key columns must match the stored row exactly. Zero rows deleted
 							// is treated as failure.
-							int ret1 = data.ExecuteNonQuery(changeRow,sqlStruct);
-							if(ret1==0)
+							int deletedRows = data.ExecuteNonQuery(changeRow,sqlStruct);
+							if(deletedRows==0)
 							{
 								throw new LogonException("删除没有成功");
 							}
@@ -266,8 +266,8 @@ namespace EntityDAO.His.Doctor
 
 							// Zero rows updated, for example when the key matches no record, is
 							// reported as failure.
-							int ret2 = data.ExecuteNonQuery(changeRow,sqlStruct);
-							if(ret2==0)
+							int updatedRows = data.ExecuteNonQuery(changeRow,sqlStruct);
+							if(updatedRows==0)
 							{
 								throw new LogonException("更新没有成功");
 							}
