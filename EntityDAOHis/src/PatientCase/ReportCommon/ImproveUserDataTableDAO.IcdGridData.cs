@@ -13,153 +13,153 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 		/// <param name="fieldName"></param>
 		/// <returns></returns>
 		private string getGridData(string icd, string condition, string table, string fieldName) {
-            string returnData = "";
-            string str;
+            string rangeCondition = "";
+            string sql;
             if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
                 condition = CASTDATE(condition);
             }
-            str = string.Empty;
+            sql = string.Empty;
             if (table.EndsWith("AAA")) {
-                str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE E_PATHOLOGICALFIRSTPAGE.ICD_10CODE_0 <>'' and " + condition;
-                return this.data.ExecuteScalar(str).ToString();
+                sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE E_PATHOLOGICALFIRSTPAGE.ICD_10CODE_0 <>'' and " + condition;
+                return this.data.ExecuteScalar(sql).ToString();
             }
 
             icd = QuoteLiteral(icd);
             if (icd.IndexOf("-") > 0 && icd.IndexOf(",") < 0) {
-                string[] strResult = icd.Split('-');
-                string fCode = strResult[0].ToString();
-                string lCode = strResult[1].ToString();
-                returnData = "";
+                string[] rangeCodes = icd.Split('-');
+                string fCode = rangeCodes[0].ToString();
+                string lCode = rangeCodes[1].ToString();
+                rangeCondition = "";
                 if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
-                    returnData = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or SUBSTR(" + fieldName + ",0,lengthb('" + lCode + "')) = '" + lCode + "' ) ";
+                    rangeCondition = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or SUBSTR(" + fieldName + ",0,lengthb('" + lCode + "')) = '" + lCode + "' ) ";
                 }
                 else {
-                    returnData = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or '" + lCode + "'= left(" + fieldName + ",length('" + lCode + "'))) ";
+                    rangeCondition = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or '" + lCode + "'= left(" + fieldName + ",length('" + lCode + "'))) ";
                 }
 
                 if (table == "WT5-1") {
-                    str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + returnData + " and " + condition;
+                    sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
                 }
                 else if (table == "WT5-2") {
-                    str = " SELECT SUM(A.INHOSID) FROM  "
+                    sql = " SELECT SUM(A.INHOSID) FROM  "
                                  + " (  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_LEAVEHOS_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_LEAVEHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_LEAVEHOS_RECORD.INHOSTIMES "
                                  + " AND H_LEAVEHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                 + " (H_LEAVEHOS_RECORD.MARK<>'中途结转' OR H_LEAVEHOS_RECORD.MARK IS NULL)  and  "
-                                + returnData + " and " + condition + " UNION  "
+                                + rangeCondition + " and " + condition + " UNION  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_INHOS_RECORD,H_BALANCE_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_INHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_INHOS_RECORD.INHOSTIMES  "
                                  + " AND H_INHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                  + " H_INHOS_RECORD.INHOSID=H_BALANCE_RECORD.INHOSID AND H_INHOS_RECORD.CURRENTINHOSMARK=H_BALANCE_RECORD.CURRENTINHOSMARK AND H_BALANCE_RECORD.OPERATETYPE=1  and  "
-                                + returnData + " and " + condition + " )A ";
+                                + rangeCondition + " and " + condition + " )A ";
                 } else {
-                    str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + returnData + " and " + condition;
+                    sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
                 }
-            return this.data.ExecuteScalar(str).ToString();
+            return this.data.ExecuteScalar(sql).ToString();
             }
             else if (icd.IndexOf("-") > 0 && icd.IndexOf(",") > 0) {
                 int i = 0;
-                string[] strArray = icd.Split(new char[] { ',' });
-                for (int j = 0; j < strArray.Length; j++) {
-                    if (strArray[j].ToString().IndexOf("-") > 0) {
-                        string[] strResult = strArray[j].ToString().Split('-');
-                        string fCode = strResult[0].ToString();
-                        string lCode = strResult[1].ToString();
-                        returnData = "";
+                string[] codeItems = icd.Split(new char[] { ',' });
+                for (int j = 0; j < codeItems.Length; j++) {
+                    if (codeItems[j].ToString().IndexOf("-") > 0) {
+                        string[] rangeCodes = codeItems[j].ToString().Split('-');
+                        string fCode = rangeCodes[0].ToString();
+                        string lCode = rangeCodes[1].ToString();
+                        rangeCondition = "";
                         if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
-                            returnData = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or SUBSTR(" + fieldName + ",0,lengthb('" + lCode + "')) = '" + lCode + "' ) ";
+                            rangeCondition = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or SUBSTR(" + fieldName + ",0,lengthb('" + lCode + "')) = '" + lCode + "' ) ";
                         }
                         else {
-                            returnData = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or '" + lCode + "'= left(" + fieldName + ",length('" + lCode + "'))) ";
+                            rangeCondition = " (" + fieldName + " between '" + fCode + "' and '" + lCode + "' or '" + lCode + "'= left(" + fieldName + ",length('" + lCode + "'))) ";
                         }
                         if (table == "WT5-1" || table == "WT5-3") {
-                            str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + returnData + " and " + condition;
+                            sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
                         }
                         else if (table == "WT5-2") {
 
-                            str = " SELECT SUM(A.INHOSID) FROM  "
+                            sql = " SELECT SUM(A.INHOSID) FROM  "
                                  + " (  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_LEAVEHOS_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_LEAVEHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_LEAVEHOS_RECORD.INHOSTIMES "
                                  + " AND H_LEAVEHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                 + " (H_LEAVEHOS_RECORD.MARK<>'中途结转' OR H_LEAVEHOS_RECORD.MARK IS NULL)  and "
-                                + returnData + " and " + condition + " UNION  "
+                                + rangeCondition + " and " + condition + " UNION  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_INHOS_RECORD,H_BALANCE_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_INHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_INHOS_RECORD.INHOSTIMES  "
                                  + " AND H_INHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                  + " H_INHOS_RECORD.INHOSID=H_BALANCE_RECORD.INHOSID AND H_INHOS_RECORD.CURRENTINHOSMARK=H_BALANCE_RECORD.CURRENTINHOSMARK AND H_BALANCE_RECORD.OPERATETYPE=1  and "
-                                + returnData + " and " + condition + " )A ";
+                                + rangeCondition + " and " + condition + " )A ";
                         }
 
                         else {
-                            str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + returnData + " and " + condition;
+                            sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
                         }
                     }
                     else {
                         if (table == "WT5-1" || table == "WT5-3") {
-                            str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + strArray[j].ToString().Trim() + "%' and " + condition;
+                            sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + codeItems[j].ToString().Trim() + "%' and " + condition;
                         }
                         else if (table == "WT5-2") {
 
-                            str = " SELECT SUM(A.INHOSID) FROM  "
+                            sql = " SELECT SUM(A.INHOSID) FROM  "
                                  + " (  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_LEAVEHOS_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_LEAVEHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_LEAVEHOS_RECORD.INHOSTIMES "
                                  + " AND H_LEAVEHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                 + " (H_LEAVEHOS_RECORD.MARK<>'中途结转' OR H_LEAVEHOS_RECORD.MARK IS NULL)  and "
-                                + fieldName + " like '" + strArray[j].ToString().Trim() + "%' and " + condition + " UNION  "
+                                + fieldName + " like '" + codeItems[j].ToString().Trim() + "%' and " + condition + " UNION  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_INHOS_RECORD,H_BALANCE_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_INHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_INHOS_RECORD.INHOSTIMES  "
                                  + " AND H_INHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                  + " H_INHOS_RECORD.INHOSID=H_BALANCE_RECORD.INHOSID AND H_INHOS_RECORD.CURRENTINHOSMARK=H_BALANCE_RECORD.CURRENTINHOSMARK AND H_BALANCE_RECORD.OPERATETYPE=1  and "
-                                + fieldName + " like '" + strArray[j].ToString().Trim() + "%' and " + condition + " )A ";
+                                + fieldName + " like '" + codeItems[j].ToString().Trim() + "%' and " + condition + " )A ";
                         }
 
                         else {
-                            str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + strArray[j].ToString().Trim() + "%' and " + condition;
+                            sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + codeItems[j].ToString().Trim() + "%' and " + condition;
                         }
                     }
-                    i += Convert.ToInt32(this.data.ExecuteScalar(str));
+                    i += Convert.ToInt32(this.data.ExecuteScalar(sql));
                 }
                 return i.ToString();
             }
             else if (icd.IndexOf("-") < 0 && icd.IndexOf(",") > 0) {
-                string[] strArray = icd.Split(new char[] { ',' });
-                string str2 = string.Empty;
+                string[] codeItems = icd.Split(new char[] { ',' });
+                string code = string.Empty;
                 int i = 0;
-                for (int j = 0; j < strArray.Length; j++) {
-                    str2 = strArray[j].ToString();
+                for (int j = 0; j < codeItems.Length; j++) {
+                    code = codeItems[j].ToString();
                     if (table == "WT5-1" || table == "WT5-3") {
-                        str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + str2.Trim() + "%' and " + condition;
+                        sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + code.Trim() + "%' and " + condition;
                     }
                     else if (table == "WT5-2") {
-                        str = " SELECT SUM(A.INHOSID) FROM  "
+                        sql = " SELECT SUM(A.INHOSID) FROM  "
                                  + " (  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_LEAVEHOS_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_LEAVEHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_LEAVEHOS_RECORD.INHOSTIMES "
                                  + " AND H_LEAVEHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                 + " (H_LEAVEHOS_RECORD.MARK<>'中途结转' OR H_LEAVEHOS_RECORD.MARK IS NULL)  and "
-                                + fieldName + " like '" + str2.Trim() + "%' and " + condition + " UNION  "
+                                + fieldName + " like '" + code.Trim() + "%' and " + condition + " UNION  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_INHOS_RECORD,H_BALANCE_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_INHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_INHOS_RECORD.INHOSTIMES  "
                                  + " AND H_INHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID AND  "
                                  + " H_INHOS_RECORD.INHOSID=H_BALANCE_RECORD.INHOSID AND H_INHOS_RECORD.CURRENTINHOSMARK=H_BALANCE_RECORD.CURRENTINHOSMARK AND H_BALANCE_RECORD.OPERATETYPE=1  and "
-                                + fieldName + " like '" + str2.Trim() + "%' and " + condition + " )A ";
+                                + fieldName + " like '" + code.Trim() + "%' and " + condition + " )A ";
                     }
                     else {
-                        str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE,T_OFFICE WHERE E_PATHOLOGICALFIRSTPAGE.leaveofficeid=T_OFFICE.officeid  and " + fieldName + " like '" + str2.Trim() + "%' and " + condition;
+                        sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE,T_OFFICE WHERE E_PATHOLOGICALFIRSTPAGE.leaveofficeid=T_OFFICE.officeid  and " + fieldName + " like '" + code.Trim() + "%' and " + condition;
                     }
-                    i += Convert.ToInt32(this.data.ExecuteScalar(str));
+                    i += Convert.ToInt32(this.data.ExecuteScalar(sql));
                 }
                 return i.ToString();
             }
             else {
                 if (table == "WT5-1" || table == "WT5-3") {
-                    str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
+                    sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
                 }
                 else if (table == "WT5-2") {
-                    str = " SELECT SUM(A.INHOSID) FROM  "
+                    sql = " SELECT SUM(A.INHOSID) FROM  "
                                  + " (  "
                                  + " SELECT COUNT(E_PATHOLOGICALFIRSTPAGE.INHOSID) AS INHOSID FROM E_PATHOLOGICALFIRSTPAGE,H_LEAVEHOS_RECORD,T_PATIENT_INFO  "
                                  + " WHERE E_PATHOLOGICALFIRSTPAGE.INHOSID=H_LEAVEHOS_RECORD.INHOSID AND E_PATHOLOGICALFIRSTPAGE.CURRENTINHOSMARK =H_LEAVEHOS_RECORD.INHOSTIMES "
@@ -173,9 +173,9 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                                 + fieldName + " like '" + icd.Trim() + "%' and " + condition + " )A ";
                 }
                 else{
-                    str = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
+                    sql = "SELECT COUNT(INHOSID) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
                 }
-                return this.data.ExecuteScalar(str).ToString();
+                return this.data.ExecuteScalar(sql).ToString();
             }
         }
 
@@ -187,111 +187,111 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 		/// <param name="fieldName"></param>
 		/// <returns></returns>
 		private string getGridData(string icd, string condition, string fieldName) {
-			string str = "";
+			string rangeCondition = "";
             if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
                 condition = CASTDATE(condition);
             }
-			string str2 = string.Empty;
+			string sql = string.Empty;
 			icd = QuoteLiteral(icd);
 			if (icd.IndexOf("-") > 0 && icd.IndexOf(",") < 0) {
-				string[] strArray = icd.Split(new char[] { '-' });
-				string str3 = strArray[0].ToString();
-				string str4 = strArray[1].ToString();
-				str = "";
+				string[] rangeCodes = icd.Split(new char[] { '-' });
+				string fCode = rangeCodes[0].ToString();
+				string lCode = rangeCodes[1].ToString();
+				rangeCondition = "";
 				if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
-					str = " (" 
+					rangeCondition = " (" 
 						+ fieldName 
 						+ " between '" 
-						+ str3 
+						+ fCode 
 						+ "' and '" 
-						+ str4 
+						+ lCode 
 						+ "' or SUBSTR(" 
 						+ fieldName 
 						+ ",0,lengthb('" 
-						+ str4 
+						+ lCode 
 						+ "')) = '" 
-						+ str4 
+						+ lCode 
 						+ "' ) ";
 				}
 				else {
-					str = " (" 
+					rangeCondition = " (" 
 						+ fieldName 
 						+ " between '" 
-						+ str3 
+						+ fCode 
 						+ "' and '" 
-						+ str4 
+						+ lCode 
 						+ "' or '" 
-						+ str4 
+						+ lCode 
 						+ "'= left(" 
 						+ fieldName 
 						+ ",length('" 
-						+ str4 
+						+ lCode 
 						+ "'))) ";
 				}
-				str2 = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + str + " and " + condition;
-				return this.data.ExecuteScalar(str2).ToString();
+				sql = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
+				return this.data.ExecuteScalar(sql).ToString();
 			}
 			else if (icd.IndexOf("-") > 0 && icd.IndexOf(",") > 0) {
-				int num = 0;
-				string[] strArray2 = icd.Split(new char[] { ',' });
-				for (int i = 0; i < strArray2.Length; i++) {
-					if (strArray2[i].ToString().IndexOf("-") > 0) {
-						string[] strArray3 = strArray2[i].ToString().Split(new char[] { '-' });
-						string str5 = strArray3[0].ToString();
-						string str6 = strArray3[1].ToString();
-						str = "";
+				int total = 0;
+				string[] codeItems = icd.Split(new char[] { ',' });
+				for (int i = 0; i < codeItems.Length; i++) {
+					if (codeItems[i].ToString().IndexOf("-") > 0) {
+						string[] rangeCodes = codeItems[i].ToString().Split(new char[] { '-' });
+						string fCode = rangeCodes[0].ToString();
+						string lCode = rangeCodes[1].ToString();
+						rangeCondition = "";
 						if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
-							str = " (" 
+							rangeCondition = " (" 
 								+ fieldName 
-								+ " between '" + str5 
+								+ " between '" + fCode 
 								+ "' and '" 
-								+ str6 
+								+ lCode 
 								+ "' or SUBSTR(" 
 								+ fieldName 
 								+ ",0,lengthb('" 
-								+ str6 
+								+ lCode 
 								+ "')) = '" 
-								+ str6 
+								+ lCode 
 								+ "' ) ";
 						}
 						else {
-							str = " (" 
+							rangeCondition = " (" 
 								+ fieldName 
 								+ " between '" 
-								+ str5 
+								+ fCode 
 								+ "' and '" 
-								+ str6 
+								+ lCode 
 								+ "' or '" 
-								+ str6 
+								+ lCode 
 								+ "'= left(" 
 								+ fieldName 
 								+ ",length('" 
-								+ str6 
+								+ lCode 
 								+ "'))) ";
 						}
-						str2 = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + str + " and " + condition;
+						sql = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
 					}
 					else {
-						str2 = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + strArray2[i].ToString().Trim() + "%' and " + condition;
+						sql = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + codeItems[i].ToString().Trim() + "%' and " + condition;
 					}
-					num += Convert.ToInt32(this.data.ExecuteScalar(str2));
+					total += Convert.ToInt32(this.data.ExecuteScalar(sql));
 				}
-				return num.ToString();
+				return total.ToString();
 			}
 			else if (icd.IndexOf("-") < 0 && icd.IndexOf(",") > 0) {
-				string[] strArray4 = icd.Split(new char[] { ',' });
-				string str7 = string.Empty;
-				int num2 = 0;
-				for (int i = 0; i < strArray4.Length; i++) {
-					str7 = strArray4[i].ToString();
-					str2 = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + str7.Trim() + "%' and " + condition;
-					num2 += Convert.ToInt32(this.data.ExecuteScalar(str2));
+				string[] codeItems = icd.Split(new char[] { ',' });
+				string code = string.Empty;
+				int total = 0;
+				for (int i = 0; i < codeItems.Length; i++) {
+					code = codeItems[i].ToString();
+					sql = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + code.Trim() + "%' and " + condition;
+					total += Convert.ToInt32(this.data.ExecuteScalar(sql));
 				}
-				return num2.ToString();
+				return total.ToString();
 			}
 			else {
-				str2 = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
-				return this.data.ExecuteScalar(str2).ToString();
+				sql = "SELECT COALESCE(SUM(INHOSDAYS),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
+				return this.data.ExecuteScalar(sql).ToString();
 			}
 		}
 
@@ -304,118 +304,118 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 		/// <param name="fieldName"></param>
 		/// <returns></returns>
 		private string GetGridData(string icd, string sumStr, string condition, string fieldName) {
-			string str = "";
+			string rangeCondition = "";
             if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
                 condition = CASTDATE(condition);
             }
-			string str2 = string.Empty;
+			string sql = string.Empty;
 			if (fieldName.EndsWith("手术")) {
-				str2 = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + condition;
-				return this.data.ExecuteScalar(str2).ToString();
+				sql = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + condition;
+				return this.data.ExecuteScalar(sql).ToString();
 			}
 
 			icd = QuoteLiteral(icd);
 
 			if (icd.IndexOf("-") > 0 && icd.IndexOf(",") < 0) {
-				string[] strArray = icd.Split(new char[] { '-' });
-				string str3 = strArray[0].ToString();
-				string str4 = strArray[1].ToString();
-				str = "";
+				string[] rangeCodes = icd.Split(new char[] { '-' });
+				string fCode = rangeCodes[0].ToString();
+				string lCode = rangeCodes[1].ToString();
+				rangeCondition = "";
 				if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
-					str = " (" 
+					rangeCondition = " (" 
 						+ fieldName 
 						+ " between '" 
-						+ str3 
+						+ fCode 
 						+ "' and '" 
-						+ str4 
+						+ lCode 
 						+ "' or SUBSTR(" 
 						+ fieldName 
 						+ ",0,lengthb('" 
-						+ str4 
+						+ lCode 
 						+ "')) = '" 
-						+ str4 
+						+ lCode 
 						+ "' ) ";
 				}
 				else {
-					str = " (" 
+					rangeCondition = " (" 
 						+ fieldName 
 						+ " between '" 
-						+ str3 
+						+ fCode 
 						+ "' and '" 
-						+ str4 
+						+ lCode 
 						+ "' or '" 
-						+ str4 
+						+ lCode 
 						+ "'= left(" 
 						+ fieldName 
 						+ ",length('" 
-						+ str4 
+						+ lCode 
 						+ "'))) ";
 				}
-				str2 = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + str + " and " + condition;
-				return this.data.ExecuteScalar(str2).ToString();
+				sql = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
+				return this.data.ExecuteScalar(sql).ToString();
 			}
 			else if (icd.IndexOf("-") > 0 && icd.IndexOf(",") > 0) {
-				int num = 0;
-				string[] strArray2 = icd.Split(new char[] { ',' });
-				for (int i = 0; i < strArray2.Length; i++) {
-					if (strArray2[i].ToString().IndexOf("-") > 0) {
-						string[] strArray3 = strArray2[i].ToString().Split(new char[] { '-' });
-						string str5 = strArray3[0].ToString();
-						string str6 = strArray3[1].ToString();
-						str = "";
+				int total = 0;
+				string[] codeItems = icd.Split(new char[] { ',' });
+				for (int i = 0; i < codeItems.Length; i++) {
+					if (codeItems[i].ToString().IndexOf("-") > 0) {
+						string[] rangeCodes = codeItems[i].ToString().Split(new char[] { '-' });
+						string fCode = rangeCodes[0].ToString();
+						string lCode = rangeCodes[1].ToString();
+						rangeCondition = "";
 						if (this.data.DatabaseType == Sylatro.Data.DatabaseType.ODBC) {
-							str = " ("
+							rangeCondition = " ("
 								+ fieldName 
 								+ " between '" 
-								+ str5 
+								+ fCode 
 								+ "' and '" 
-								+ str6 
+								+ lCode 
 								+ "' or SUBSTR(" 
 								+ fieldName 
 								+ ",0,lengthb('" 
-								+ str6 
+								+ lCode 
 								+ "')) = '" 
-								+ str6 
+								+ lCode 
 								+ "' ) ";
 						}
 						else {
-							str = " (" 
+							rangeCondition = " (" 
 								+ fieldName 
 								+ " between '" 
-								+ str5 
+								+ fCode 
 								+ "' and '" 
-								+ str6 
+								+ lCode 
 								+ "' or '" 
-								+ str6 
+								+ lCode 
 								+ "'= left(" 
 								+ fieldName 
 								+ ",length('" 
-								+ str6 
+								+ lCode 
 								+ "'))) ";
 						}
-						str2 = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + str + " and " + condition;
+						sql = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + rangeCondition + " and " + condition;
 					}
 					else {
-						str2 = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + strArray2[i].ToString().Trim() + "%' and " + condition;
+						sql = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + codeItems[i].ToString().Trim() + "%' and " + condition;
 					}
-					num += Convert.ToInt32(this.data.ExecuteScalar(str2));
+					total += Convert.ToInt32(this.data.ExecuteScalar(sql));
 				}
-				return num.ToString();
+				return total.ToString();
 			}
 			else if (icd.IndexOf("-") < 0 && icd.IndexOf(",") > 0) {
-				string[] strArray4 = icd.Split(new char[] { ',' });
-				string str7 = string.Empty;
-				int num2 = 0;
-				for (int i = 0; i < strArray4.Length; i++) {
-					str7 = strArray4[i].ToString();
-					str2 = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + str7.Trim() + "%' and " + condition;
-					num2 += Convert.ToInt32(this.data.ExecuteScalar(str2));
+				string[] codeItems = icd.Split(new char[] { ',' });
+				string code = string.Empty;
+				int total = 0;
+				for (int i = 0; i < codeItems.Length; i++) {
+					code = codeItems[i].ToString();
+					sql = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + code.Trim() + "%' and " + condition;
+					total += Convert.ToInt32(this.data.ExecuteScalar(sql));
 				}
-				return num2.ToString();
+				return total.ToString();
 			}
 			else {
-				str2 = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
-				return this.data.ExecuteScalar(str2).ToString();
+				sql = "SELECT COALESCE(SUM(" + sumStr + "),0) FROM E_PATHOLOGICALFIRSTPAGE WHERE " + fieldName + " like '" + icd.Trim() + "%' and " + condition;
+				return this.data.ExecuteScalar(sql).ToString();
 			}
 		}
 
