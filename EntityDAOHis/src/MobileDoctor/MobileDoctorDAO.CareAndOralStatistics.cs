@@ -113,7 +113,7 @@ namespace EntityDAO.His.MobileDoctor
                 DataSet tempDataSet = new DataSet();
                 string strSql = string.Empty;
                 QueryParameterCollection qpc = new QueryParameterCollection();
-                string strsql1 = @" SELECT A.LONGTEMPTYPE AS ORDER_TYPE,A.PARENTNO,A.CHILDNO,B.OPERATETIME,B.DETAILACCOUNTID,B.EXECDATE,B.TRUEEXECOPERATORID,A.EXECTIMES,A.INHOSID,
+                string longTermSql = @" SELECT A.LONGTEMPTYPE AS ORDER_TYPE,A.PARENTNO,A.CHILDNO,B.OPERATETIME,B.DETAILACCOUNTID,B.EXECDATE,B.TRUEEXECOPERATORID,A.EXECTIMES,A.INHOSID,
   C.INHOSTIMES,C.OFFICEBEDID,D.PATIENTNAME,CL.MEDORD,
   G.MEDUSAGE,F.PERFORMFREQ,
   CL.DOSE,CL.DOSEUNIT,
@@ -148,7 +148,7 @@ namespace EntityDAO.His.MobileDoctor
                 // Unlike the long-term fragment, this one does not match on OPERATETIME. It
                 // returns a fixed text in place of the operate time, so callers cannot use that
                 // column to tell temporary rows apart by time.
-                string strsql2 = @" SELECT A.LONGTEMPTYPE AS ORDER_TYPE,A.PARENTNO,A.CHILDNO,'1900-01-01-00.00.00' AS OPERATETIME ,B.DETAILACCOUNTID,B.EXECDATE,B.TRUEEXECOPERATORID,A.EXECTIMES,A.INHOSID,
+                string tempSql = @" SELECT A.LONGTEMPTYPE AS ORDER_TYPE,A.PARENTNO,A.CHILDNO,'1900-01-01-00.00.00' AS OPERATETIME ,B.DETAILACCOUNTID,B.EXECDATE,B.TRUEEXECOPERATORID,A.EXECTIMES,A.INHOSID,
   C.INHOSTIMES,C.OFFICEBEDID,D.PATIENTNAME,CL.MEDORD,
   G.MEDUSAGE,F.PERFORMFREQ,
   CL.DOSE,CL.DOSEUNIT,
@@ -191,26 +191,26 @@ namespace EntityDAO.His.MobileDoctor
                     // The patient filter goes onto both fragments before either is chosen below,
                     // so every LONGTEMPTYPE branch carries it. Passing an empty string lists the
                     // whole ward.
-                    strsql1 += " AND A.INHOSID=@INHOSID ";
-                    strsql2 += " AND A.INHOSID=@INHOSID ";
+                    longTermSql += " AND A.INHOSID=@INHOSID ";
+                    tempSql += " AND A.INHOSID=@INHOSID ";
                     qpc.Add("@INHOSID", INHOSID);
                 }
                  // 1 selects long-term orders, 2 temporary orders, 3 both. Any other value leaves
                  // strSql empty.
                  if(LONGTEMPTYPE==1)
                 {
-                    strSql = strsql1;
+                    strSql = longTermSql;
                 }
                 else if(LONGTEMPTYPE==2)
                 {
-                    strSql += strsql2;
+                    strSql += tempSql;
                 }
                 else if(LONGTEMPTYPE==3)
                 {
                     // UNION ALL matches columns by position, so both fragments must keep the same
                     // column list in the same order. The temporary branch puts a constant in the
                     // OPERATETIME slot to keep that alignment.
-                    strSql = strsql1 + " UNION ALL " + strsql2;
+                    strSql = longTermSql + " UNION ALL " + tempSql;
                 }
                 return data.ExecuteDataset(strSql, qpc, tempDataSet);
             }

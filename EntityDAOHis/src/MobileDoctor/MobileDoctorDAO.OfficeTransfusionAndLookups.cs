@@ -175,15 +175,15 @@ namespace EntityDAO.His.MobileDoctor
         {   
                 try
                 {  
-                    string SQL2 = "";
-                    PerfromFreqData dsperfromfreqdata2 = new PerfromFreqData();
+                    string SQL = "";
+                    PerfromFreqData freqData = new PerfromFreqData();
                     // Despite its name, this method returns every frequency row, sorted by FREQID,
                     // with no filter.
-                    SQL2 = "SELECT * FROM C_PERFORMFREQ  ORDER BY FREQID";
+                    SQL = "SELECT * FROM C_PERFORMFREQ  ORDER BY FREQID";
                      // The rows are loaded into the typed PerfromFreqData set under the table name
                      // C_PERFORMFREQ, so that name must match the table defined in the typed set.
-                     data.ExecuteDataset(SQL2,dsperfromfreqdata2,"C_PERFORMFREQ");
-                    return dsperfromfreqdata2;
+                     data.ExecuteDataset(SQL,freqData,"C_PERFORMFREQ");
+                    return freqData;
                 }
                 catch (Exception deq)
                 {
