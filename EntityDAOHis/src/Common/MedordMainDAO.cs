@@ -293,7 +293,7 @@ namespace  EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection pc;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // Both null and "" mean no text filter, so the search then returns every match for
                 // the subcategory.
                 if (string.IsNullOrEmpty(filters))
@@ -305,7 +305,7 @@ namespace  EntityDAO.His.Common
                         = D_SUMMARY_INFO.ITEMID and S_MEDORD_MAIN.type<>'住院' and SUBCATEGORY=@SUBCATEGORY group by S_MEDORD_MAIN.MEDORDID,S_MEDORD_MAIN.MEDORDNAME,SUBCATEGORY,S_MEDORD_MAIN.REMARK,S_MEDORD_MAIN.UNIT";
                     pc = new QueryParameterCollection(1);
                     pc.Add("@SUBCATEGORY", insCat);
-                    data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
+                    data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
                 }
                 else
                 {
@@ -318,9 +318,9 @@ namespace  EntityDAO.His.Common
                     // MEDORDNAME is compared as stored. No wildcard is added here, so the caller
                     // must supply any "%".
                     pc.Add("@filters", filters.ToLower());
-                    data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
+                    data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
                 }
-                return data1;
+                return ds;
             }
             catch (Exception exception)
             {
@@ -339,7 +339,7 @@ namespace  EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection pc;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // null and "" both take the unfiltered branch, as in the overload above.
                 if (string.IsNullOrEmpty(filters))
                 {
@@ -349,7 +349,7 @@ namespace  EntityDAO.His.Common
                       group by S_MEDORD_MAIN.MEDORDID,S_MEDORD_MAIN.MEDORDNAME,SUBCATEGORY,S_MEDORD_MAIN.REMARK,S_MEDORD_MAIN.UNIT ";
                     pc = new QueryParameterCollection(1);
                     pc.Add("@SUBCATEGORY", insCat);
-                    data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
+                    data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
                 }
                 else
                 {
@@ -362,9 +362,9 @@ namespace  EntityDAO.His.Common
                     pc.Add("@SUBCATEGORY", insCat);
                     // This is lower-cased for the same reason as in the overload above.
                     pc.Add("@filters",filters.ToLower());
-                    data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
+                    data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
                 }
-                return data1;
+                return ds;
             }
             catch (Exception exception)
             {
@@ -383,7 +383,7 @@ namespace  EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection pc;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // UNITPRICE is summed over the joined rows. With two office rows, each charge line
                 // is counted twice, so 12.5 x 2 gives 50 instead of 25.
                 sql = @"SELECT S_MEDORD_MAIN.MEDORDID,S_MEDORD_MAIN.MEDORDNAME,S_MEDORD_MAIN.SPELLNO,sum(D_SUMMARY_INFO.unitprice*S_MEDORD_DETAIL.amount) as UNITPRICE,S_MEDORD_MAIN.UNIT,S_MEDORD_MAIN.REMARK from 
@@ -394,8 +394,8 @@ namespace  EntityDAO.His.Common
                 // The filter is upper-cased to match the UPPER() on the code columns. A null
                 // strFilter throws here and comes back as LogonException.
                 pc.Add("@Filter", strFilter.ToUpper());
-                data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
-                return data1;
+                data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
+                return ds;
             }
             catch (Exception exception)
             {
@@ -410,7 +410,7 @@ namespace  EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection pc;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // "-1" means every executing office of the fixed OFFICETYPE literal. Any other
                 // value limits the search to that office.
                 if (ExecOfficeid == "-1")
@@ -445,8 +445,8 @@ namespace  EntityDAO.His.Common
                 pc.Add("@INSPECTTYPE", insType);
                 pc.Add("@EXECOFFICEID", ExecOfficeid);
                 pc.Add("@Filter", strFilter.ToUpper());
-                data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
-                return data1;
+                data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
+                return ds;
             }
             catch (Exception exception)
             {
@@ -465,7 +465,7 @@ namespace  EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection pc;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // "-1" keeps the OFFICETYPE restriction and drops the office parameter. Any other
                 // id filters on S_MEDORD_OFFICE.EXECOFFICEID.
                 if (ExecOfficeid == "-1")
@@ -497,8 +497,8 @@ namespace  EntityDAO.His.Common
                     pc.Add("@Filter", strFilter.ToUpper());
                 }
                 // Both branches leave pc filled with exactly the parameters their SQL uses.
-                data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
-                return data1;
+                data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
+                return ds;
             }
             catch (Exception exception)
             {
@@ -1156,7 +1156,7 @@ namespace  EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection pc;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 // Only an exact "" skips the filter. Unlike FindByInspectCategory, the filter is
                 // passed on without changing its case.
@@ -1171,7 +1171,7 @@ namespace  EntityDAO.His.Common
                     pc = new QueryParameterCollection(2);
                     pc.Add("@INSPECTCATEGORY", inspectcategory);
                     pc.Add("@SUBCATEGORY", insCat);
-                    data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
+                    data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
                 }
                 else
                 {
@@ -1182,9 +1182,9 @@ namespace  EntityDAO.His.Common
                     pc.Add("@INSPECTCATEGORY", inspectcategory);
                     pc.Add("@SUBCATEGORY", insCat);
                     pc.Add("@filters", filters);
-                    data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
+                    data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
                 }
-                return data1;
+                return ds;
             }
             catch (Exception exception)
             {
@@ -1246,7 +1246,7 @@ namespace  EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection pc;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 if (examItem == "")
                 {
                     sql = @"SELECT S_MEDORD_MAIN.MEDORDID,S_MEDORD_MAIN.MEDORDNAME,S_MEDORD_MAIN.SPELLNO,S_MEDORD_MAIN.UNIT,
@@ -1278,8 +1278,8 @@ namespace  EntityDAO.His.Common
                     pc.Add("@INSPECTCATEGORY", examItem);
                     pc.Add("@Filter", strFilter.ToUpper());
                 }
-                data.ExecuteDataset(sql, pc, data1, "S_MEDORD_MAIN");
-                return data1;
+                data.ExecuteDataset(sql, pc, ds, "S_MEDORD_MAIN");
+                return ds;
             }
             catch (Exception exception)
             {
@@ -1298,7 +1298,7 @@ namespace  EntityDAO.His.Common
             {
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // null or "" lists every active check/test entry that has a category. Any other
                 // value returns just that entry.
                 if(string.IsNullOrEmpty(medordid))
@@ -1313,7 +1313,7 @@ namespace  EntityDAO.His.Common
                              S_MEDORD_MAIN.MEDORDTYPE='检查化验' AND INSPECTCATEGORY != '' 
                             group by S_MEDORD_MAIN.MEDORDID,S_MEDORD_MAIN.MEDORDNAME,EXEMPLAR,S_MEDORD_MAIN.SPELLNO,INSPECTTYPE,INSPECTCATEGORY,SUBCATEGORY
                             ,S_MEDORD_MAIN.UNIT,EXECOFFICEID,t.OFFICE";
-                     data.ExecuteDataset(sql, data1, "S_MEDORD_MAIN");
+                     data.ExecuteDataset(sql, ds, "S_MEDORD_MAIN");
                 }
                 else
                 {
@@ -1328,9 +1328,9 @@ namespace  EntityDAO.His.Common
                             ,S_MEDORD_MAIN.UNIT,EXECOFFICEID,t.OFFICE";
                     QueryParameterCollection pc = new QueryParameterCollection();
                     pc.Add("@MEDORDID",medordid);
-                    data.ExecuteDataset(sql,pc, data1, "S_MEDORD_MAIN");
+                    data.ExecuteDataset(sql,pc, ds, "S_MEDORD_MAIN");
                 }
-                return data1;
+                return ds;
             }
             catch (Exception exception)
             {
