@@ -94,7 +94,7 @@ namespace EntityData.His.Medicare
 				if(returnselfmoney!=value)
 				{
 					this.returnselfmoney=value;
-                    // Only the move from Initialized to Modified happens here, and any other state
+                    // Only the move from UnChanged to Modified happens here, and any other state
                     // is left as is. While _isInitalize is true, the value still changes but the
                     // state never does. Every setter below follows this same rule.
                     if (!_isInitalize && base.EditState == EntityState.UnChanged)
