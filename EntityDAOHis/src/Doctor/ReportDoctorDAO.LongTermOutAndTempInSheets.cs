@@ -86,7 +86,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;                
-                DataSet data1 = new DataSet() ;
+                DataSet ds = new DataSet() ;
                 
                 // This query has no date or range filter. Every discharge long-term order of the
                 // stay is returned, sorted by group number and then child number. MARK is an empty
@@ -96,10 +96,10 @@ namespace EntityDAO.His.Doctor
                 QueryParameterCollection paras = new QueryParameterCollection(1);
                 paras.Add(":INHOSID",inHosid);               
 
-                // ExecuteDataset fills data1 in place, and the filled set is returned to the
+                // ExecuteDataset fills ds in place, and the filled set is returned to the
                 // caller.
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -115,7 +115,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // The ~@~ token is a placeholder. It is replaced before execution, either with the
                 // void-order filter or with nothing. Only orders with EXECTIMES above 0 are kept.
                 sql = " SELECT DISTINCT TC.SPECS,TT.*,PATIENTNAME,SEX,OFFICEBEDID,INHOSOFFICE,''  MARK,TC.TRADENAME,TC2.CURRENCYNAME FROM (  SELECT E.*,PATIENTNAME,SEX,H.INHOSTIMES,H.AGE,H.AGEUNIT,T.AGE  AGE1,OFFICEBEDID,O.OFFICE  INHOSOFFICE  FROM (SELECT C.*,D.PERFORMFREQ,D.CHINESENAME,D.CUSTOMNO  PERFORMFREQCUSTOM  FROM (SELECT A.*,B.MEDUSAGE,B.CUSTOMNO  MEDUSAGECUSTOMNO  FROM C_OUTHOSLTMEDORD A LEFT OUTER JOIN C_MEDUSAGE B ON A.USAGEID=B.USAGEID) C  LEFT OUTER JOIN C_PERFORMFREQ D ON C.FREQID=D.FREQID) E,H_LEAVEHOS_RECORD H,T_PATIENT_INFO T,  T_OFFICE O  WHERE  E.INHOSID=H.INHOSID AND E.CURRENTINHOSMARK=H.CURRENTINHOSMARK AND O.OFFICEID=H.INHOSOFFICEID AND H.DIAGNOSEID=T.DIAGNOSEID  AND E.INHOSID=@INHOSID AND H.INHOSTIMES=@INHOSTIMES ~@~ AND E.EXECTIMES>0) TT LEFT OUTER JOIN T_CODEX_DETAIL TC ON TT.ITEMNO=TC.LEECHDOMDETAILNO  LEFT JOIN T_CODEX TC2 ON TC.LEECHDOMNO=TC2.LEECHDOMNO  ORDER BY TT.PARENTNO,TT.CHILDNO ";
@@ -136,8 +136,8 @@ namespace EntityDAO.His.Doctor
                 paras.Add(":INHOSID",inHosid);
                 paras.Add(":INHOSTIMES", inhostimes);
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -157,7 +157,7 @@ namespace EntityDAO.His.Doctor
             {
                 string sql;
 
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 // This query has two placeholders. ~@~ takes the void-order filter and & takes the
                 // confirmed-only filter. Orders whose text contains '重整医嘱' are always left out.
@@ -184,8 +184,8 @@ namespace EntityDAO.His.Doctor
                 paras.Add(":INHOSID", inHosid);
                 paras.Add(":INHOSTIMES", inhostimes);
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -201,7 +201,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;
-                DataSet data1 = new DataSet() ;
+                DataSet ds = new DataSet() ;
 
                 // Range rule on (PARENTNO, CHILDNO): every group strictly between the start and
                 // end groups is included. In the start group, children at or after childNoStart
@@ -222,8 +222,8 @@ namespace EntityDAO.His.Doctor
                 paras.Add(":PARENTNOEND2", parentNoEnd);
                 paras.Add(":CHILDNOEND", childNoEnd);
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -245,7 +245,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 // This is the same range query as the overload above. It also carries the
                 // MEDORDTYPE <> '中草药' condition as a row filter.
@@ -261,8 +261,8 @@ namespace EntityDAO.His.Doctor
                 paras.Add(":PARENTNOEND2", parentNoEnd);
                 paras.Add(":CHILDNOEND", childNoEnd);
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -339,7 +339,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 // ~@~ takes the configured filters. Only confirmed orders (ISAFFIRM=1) are ever
                 // returned here. Patient and office data come from the inpatient record table, not
@@ -367,8 +367,8 @@ namespace EntityDAO.His.Doctor
                 QueryParameterCollection paras = new QueryParameterCollection(1);
                 paras.Add(":INHOSID", inHosid);                
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -386,7 +386,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;
-                DataSet data1 = new DataSet(); 
+                DataSet ds = new DataSet(); 
 
                 // ~@~ receives the void filter, and & receives the confirmed-only and herbal
                 // filters.
@@ -417,8 +417,8 @@ namespace EntityDAO.His.Doctor
                 QueryParameterCollection paras = new QueryParameterCollection(1);
                 paras.Add(":INHOSID", inHosid);               
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -436,7 +436,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 // This uses the same (PARENTNO, CHILDNO) range rule as the long-term range query,
                 // applied to temporary orders together with the inpatient record.
@@ -450,8 +450,8 @@ namespace EntityDAO.His.Doctor
                 paras.Add(":PARENTNOEND2", parentNoEnd);
                 paras.Add(":CHILDNOEND", childNoEnd);
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
@@ -469,7 +469,7 @@ namespace EntityDAO.His.Doctor
             try
             {
                 string sql;
-                DataSet data1 = new DataSet() ;
+                DataSet ds = new DataSet() ;
 
                 // This is the same temporary-order range query with MEDORDTYPE <> '中草药' placed in
                 // the row filter after the codex join.
@@ -485,8 +485,8 @@ namespace EntityDAO.His.Doctor
                 paras.Add(":PARENTNOEND2", parentNoEnd);
                 paras.Add(":CHILDNOEND", childNoEnd);
 
-                data.ExecuteDataset(sql, paras, data1);
-                return data1;
+                data.ExecuteDataset(sql, paras, ds);
+                return ds;
             }
             catch (Exception ex)
             {
