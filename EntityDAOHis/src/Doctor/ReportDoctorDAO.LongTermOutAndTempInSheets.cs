@@ -25,24 +25,24 @@ namespace EntityDAO.His.Doctor
                 // one. Callers read them by position, so the order must not change.
                 int[] list = new int[5];
                 int count = 0;            
-                int firstOrderNo = 0;
-                int lastOrderNo = 0;
-                int first1OrderNo = 0;
-                int last1OrderNo = 0;
+                int firstParentNo = 0;
+                int lastChildNo = 0;
+                int firstChildNo = 0;
+                int lastParentNo = 0;
                 string sqlCount = "";
-                string sqlFirstOrderNo = "";
-                string sqlFirst1OrderNo = "";
-                string sqlLastOrderNo = "";
-                string sqlLast1OrderNo = "";
+                string sqlFirstParentNo = "";
+                string sqlFirstChildNo = "";
+                string sqlLastChildNo = "";
+                string sqlLastParentNo = "";
              
 
                 // The count covers every long-term order of the stay. The first and last queries
                 // look only at orders started between midnight today and now.
                 sqlCount = "SELECT COUNT(*) FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID";
-                sqlFirstOrderNo = "SELECT PARENTNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO FETCH FIRST 1 ROWS ONLY";
-                sqlFirst1OrderNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO ,CHILDNO ) A FETCH FIRST 1 ROWS  ONLY";
-                sqlLast1OrderNo =  "SELECT PARENTNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC FETCH FIRST 1 ROWS ONLY";
-                sqlLastOrderNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC,CHILDNO DESC) A FETCH FIRST 1 ROWS  ONLY";
+                sqlFirstParentNo = "SELECT PARENTNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO FETCH FIRST 1 ROWS ONLY";
+                sqlFirstChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO ,CHILDNO ) A FETCH FIRST 1 ROWS  ONLY";
+                sqlLastParentNo =  "SELECT PARENTNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC FETCH FIRST 1 ROWS ONLY";
+                sqlLastChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC,CHILDNO DESC) A FETCH FIRST 1 ROWS  ONLY";
                
 
                 QueryParameterCollection paras = new QueryParameterCollection(3);
@@ -57,17 +57,17 @@ namespace EntityDAO.His.Doctor
                 count = Convert.ToInt32(data.ExecuteScalar(sqlCount, paras));
                 // If no order started today, the scalar can come back null, and
                 // Convert.ToInt32(null) gives 0. A 0 in slots 1–4 can then mean "none today".
-                firstOrderNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstOrderNo, paras));
-                first1OrderNo = Convert.ToInt32(data.ExecuteScalar(sqlFirst1OrderNo, paras));
-                // sqlLast1OrderNo reads the highest PARENTNO and goes in slot 3. sqlLastOrderNo
+                firstParentNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstParentNo, paras));
+                firstChildNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstChildNo, paras));
+                // sqlLastParentNo reads the highest PARENTNO and goes in slot 3. sqlLastChildNo
                 // reads the CHILDNO under that highest parent and goes in slot 4.
-                last1OrderNo = Convert.ToInt32(data.ExecuteScalar(sqlLast1OrderNo, paras));
-                lastOrderNo = Convert.ToInt32(data.ExecuteScalar(sqlLastOrderNo, paras));
+                lastParentNo = Convert.ToInt32(data.ExecuteScalar(sqlLastParentNo, paras));
+                lastChildNo = Convert.ToInt32(data.ExecuteScalar(sqlLastChildNo, paras));
                 list[0] = count;
-                list[1] = firstOrderNo;
-                list[2] = first1OrderNo;
-                list[3] = last1OrderNo;
-                list[4] = lastOrderNo;
+                list[1] = firstParentNo;
+                list[2] = firstChildNo;
+                list[3] = lastParentNo;
+                list[4] = lastChildNo;
                 return list;
             }
             catch (Exception ex)
@@ -282,23 +282,23 @@ namespace EntityDAO.His.Doctor
 
                 int[] list = new int[5];
                 int count = 0;
-                int firstOrderNo = 0;
-                int lastOrderNo = 0;
-                int first1OrderNo = 0;
-                int last1OrderNo = 0;
+                int firstParentNo = 0;
+                int lastChildNo = 0;
+                int firstChildNo = 0;
+                int lastParentNo = 0;
                 string sqlCount = "";
-                string sqlFirstOrderNo = "";
-                string sqlFirst1OrderNo = "";
-                string sqlLastOrderNo = "";
-                string sqlLast1OrderNo = "";
+                string sqlFirstParentNo = "";
+                string sqlFirstChildNo = "";
+                string sqlLastChildNo = "";
+                string sqlLastParentNo = "";
 
                 // This mirrors FindLongInDoctor, but reads the discharge long-term order table.
                 // The five-slot result layout and the today-only window are the same.
                 sqlCount = "SELECT COUNT(*) FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID";
-                sqlFirstOrderNo = "SELECT PARENTNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO FETCH FIRST 1 ROWS ONLY";
-                sqlFirst1OrderNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO ,CHILDNO ) A FETCH FIRST 1 ROWS  ONLY";
-                sqlLast1OrderNo = "SELECT PARENTNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC FETCH FIRST 1 ROWS ONLY";
-                sqlLastOrderNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC,CHILDNO DESC) A FETCH FIRST 1 ROWS  ONLY";
+                sqlFirstParentNo = "SELECT PARENTNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO FETCH FIRST 1 ROWS ONLY";
+                sqlFirstChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO ,CHILDNO ) A FETCH FIRST 1 ROWS  ONLY";
+                sqlLastParentNo = "SELECT PARENTNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC FETCH FIRST 1 ROWS ONLY";
+                sqlLastChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSLTMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC,CHILDNO DESC) A FETCH FIRST 1 ROWS  ONLY";
 
 
                 QueryParameterCollection paras = new QueryParameterCollection(3);
@@ -310,16 +310,16 @@ namespace EntityDAO.His.Doctor
                 // An empty stay gives a count of 0, and the other slots are 0 through the null
                 // conversion.
                 count = Convert.ToInt32(data.ExecuteScalar(sqlCount, paras));
-                firstOrderNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstOrderNo, paras));
-                first1OrderNo = Convert.ToInt32(data.ExecuteScalar(sqlFirst1OrderNo, paras));
-                last1OrderNo = Convert.ToInt32(data.ExecuteScalar(sqlLast1OrderNo, paras));
-                lastOrderNo = Convert.ToInt32(data.ExecuteScalar(sqlLastOrderNo, paras));
+                firstParentNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstParentNo, paras));
+                firstChildNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstChildNo, paras));
+                lastParentNo = Convert.ToInt32(data.ExecuteScalar(sqlLastParentNo, paras));
+                lastChildNo = Convert.ToInt32(data.ExecuteScalar(sqlLastChildNo, paras));
                 
                 list[0] = count;
-                list[1] = firstOrderNo;
-                list[2] = first1OrderNo;
-                list[3] = last1OrderNo;
-                list[4] = lastOrderNo;
+                list[1] = firstParentNo;
+                list[2] = firstChildNo;
+                list[3] = lastParentNo;
+                list[4] = lastChildNo;
                 return list;
 
             }
@@ -505,24 +505,24 @@ namespace EntityDAO.His.Doctor
             {
                 int[] list = new int[5];
                 int count = 0;
-                int firstOrderNo = 0;
-                int lastOrderNo = 0;
-                int first1OrderNo = 0;
-                int last1OrderNo = 0;
+                int firstParentNo = 0;
+                int lastChildNo = 0;
+                int firstChildNo = 0;
+                int lastParentNo = 0;
                 string sqlCount = "";
-                string sqlFirstOrderNo = "";
-                string sqlFirst1OrderNo = "";
-                string sqlLastOrderNo = "";
-                string sqlLast1OrderNo = "";
+                string sqlFirstParentNo = "";
+                string sqlFirstChildNo = "";
+                string sqlLastChildNo = "";
+                string sqlLastParentNo = "";
 
 
                 // This mirrors FindLongInDoctor for temporary orders. Slot meanings and the
                 // today-only window are the same.
                 sqlCount = "SELECT COUNT(*) FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID";
-                sqlFirstOrderNo = "SELECT PARENTNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO FETCH FIRST 1 ROWS ONLY";
-                sqlFirst1OrderNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO ,CHILDNO ) A FETCH FIRST 1 ROWS  ONLY";
-                sqlLast1OrderNo = "SELECT PARENTNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC FETCH FIRST 1 ROWS ONLY";
-                sqlLastOrderNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC,CHILDNO DESC) A FETCH FIRST 1 ROWS  ONLY";
+                sqlFirstParentNo = "SELECT PARENTNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO FETCH FIRST 1 ROWS ONLY";
+                sqlFirstChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO ,CHILDNO ) A FETCH FIRST 1 ROWS  ONLY";
+                sqlLastParentNo = "SELECT PARENTNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC FETCH FIRST 1 ROWS ONLY";
+                sqlLastChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID AND  STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC,CHILDNO DESC) A FETCH FIRST 1 ROWS  ONLY";
 
 
                 QueryParameterCollection paras = new QueryParameterCollection(3);
@@ -533,15 +533,15 @@ namespace EntityDAO.His.Doctor
                 // Each ExecuteScalar is a separate round trip. Orders added between calls can make
                 // the count and the first/last numbers disagree.
                 count = Convert.ToInt32(data.ExecuteScalar(sqlCount, paras));
-                firstOrderNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstOrderNo, paras));
-                first1OrderNo = Convert.ToInt32(data.ExecuteScalar(sqlFirst1OrderNo, paras));
-                last1OrderNo = Convert.ToInt32(data.ExecuteScalar(sqlLast1OrderNo, paras));
-                lastOrderNo = Convert.ToInt32(data.ExecuteScalar(sqlLastOrderNo, paras));
+                firstParentNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstParentNo, paras));
+                firstChildNo = Convert.ToInt32(data.ExecuteScalar(sqlFirstChildNo, paras));
+                lastParentNo = Convert.ToInt32(data.ExecuteScalar(sqlLastParentNo, paras));
+                lastChildNo = Convert.ToInt32(data.ExecuteScalar(sqlLastChildNo, paras));
                 list[0] = count;
-                list[1] = firstOrderNo;
-                list[2] = first1OrderNo;
-                list[3] = last1OrderNo;
-                list[4] = lastOrderNo;
+                list[1] = firstParentNo;
+                list[2] = firstChildNo;
+                list[3] = lastParentNo;
+                list[4] = lastChildNo;
                 return list;
             }
             catch (Exception ex)
