@@ -285,27 +285,27 @@ namespace EntityDAO.His.Doctor
                 int lastparentno = 0;
                 int lastchildno = 0;
 
-                string sql1 = "";
-                string sql2 = "";
-                string sql3 = "";
-                string sql4 = "";
-                string sql5 = "";
+                string sqlCount = "";
+                string sqlFirstParentNo = "";
+                string sqlFirstChildNo = "";
+                string sqlLastParentNo = "";
+                string sqlLastChildNo = "";
 
-                sql1 = "SELECT COUNT(*) FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID";
-                sql2 = "SELECT PARENTNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
+                sqlCount = "SELECT COUNT(*) FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID";
+                sqlFirstParentNo = "SELECT PARENTNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
                         " STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO FETCH FIRST 1 ROWS ONLY";
 
                 // CHILDNO comes from the same ordered subquery, so it is the smallest child number
                 // under the smallest parent number. It is not the smallest CHILDNO overall.
-                sql3 = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
+                sqlFirstChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
                         " STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO ,CHILDNO ) A FETCH FIRST 1 ROWS " +
                         " ONLY";
-                sql4 = "SELECT PARENTNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
+                sqlLastParentNo = "SELECT PARENTNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
                         " STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC FETCH FIRST 1 ROWS ONLY";
 
                 // Sorting descending on both columns gives the largest child under the largest
-                // parent. This is the end point that matches sql4.
-                sql5 = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
+                // parent. This is the end point that matches sqlLastParentNo.
+                sqlLastChildNo = "SELECT A.CHILDNO FROM (SELECT PARENTNO,CHILDNO FROM C_OUTHOSTEMPMEDORD WHERE INHOSID=:INHOSID AND " +
                         " STARTTIME BETWEEN :STARTTIME AND :ENDTIME ORDER BY PARENTNO DESC,CHILDNO DESC) A FETCH FIRST 1 ROWS " +
                         " ONLY";
 
@@ -320,11 +320,11 @@ namespace EntityDAO.His.Doctor
 
                 // All five scalars share one parameter collection. Each result goes through
                 // Convert.ToInt32 before it is stored in the array.
-                amount = Convert.ToInt32(this.data.ExecuteScalar(sql1, paras));
-                firstparentno = Convert.ToInt32(this.data.ExecuteScalar(sql2, paras));
-                firstchildno = Convert.ToInt32(this.data.ExecuteScalar(sql3, paras));
-                lastparentno = Convert.ToInt32(this.data.ExecuteScalar(sql4, paras));
-                lastchildno = Convert.ToInt32(this.data.ExecuteScalar(sql5, paras));
+                amount = Convert.ToInt32(this.data.ExecuteScalar(sqlCount, paras));
+                firstparentno = Convert.ToInt32(this.data.ExecuteScalar(sqlFirstParentNo, paras));
+                firstchildno = Convert.ToInt32(this.data.ExecuteScalar(sqlFirstChildNo, paras));
+                lastparentno = Convert.ToInt32(this.data.ExecuteScalar(sqlLastParentNo, paras));
+                lastchildno = Convert.ToInt32(this.data.ExecuteScalar(sqlLastChildNo, paras));
 
                 result[0] = amount;
                 result[1] = firstparentno;
