@@ -351,7 +351,7 @@ namespace EntityDAO.His.Doctor
             {
                 string sqlLongTerm = string.Empty;
                 string sqlTemp = string.Empty;
-                DataSet df = new DataSet();
+                DataSet ds = new DataSet();
 
                 sqlLongTerm = @"SELECT * FROM C_LONGTERMMEDORD where INHOSID=@INHOSID";
                 sqlTemp = @"SELECT * FROM C_TEMPMEDORD  where INHOSID=@INHOSID";
@@ -360,9 +360,9 @@ namespace EntityDAO.His.Doctor
                 paras.Add("@INHOSID", inHosid);
                 // Both queries fill the same DataSet. Each one goes into its own table, named
                 // after its source table.
-                this.data.ExecuteDataset(sqlLongTerm, paras, df, "C_LONGTERMMEDORD");
-                this.data.ExecuteDataset(sqlTemp, paras, df, "C_TEMPMEDORD");
-                return df;
+                this.data.ExecuteDataset(sqlLongTerm, paras, ds, "C_LONGTERMMEDORD");
+                this.data.ExecuteDataset(sqlTemp, paras, ds, "C_TEMPMEDORD");
+                return ds;
             }
             catch (Exception ex)
             {
