@@ -29,7 +29,7 @@ namespace EntityDAO.His.Doctor
             {
                 //模板临时医嘱
                 string strSql = string.Empty;
-                string strSql1 = string.Empty;
+                string strFeeSql = string.Empty;
                 DataSet dsResult = new DataSet();
 
                 Sylatro.Data.QueryParameterCollection queryParameters = new Sylatro.Data.QueryParameterCollection();
@@ -57,7 +57,7 @@ namespace EntityDAO.His.Doctor
                              " AND TOF.OFFICEID=B.EXECOFFICEID AND B1.EXECTYPE='处置' AND B1.EXECDATE BETWEEN  :STARTTIME AND :ENDTIME "+
                              " ) B2 ) C ORDER BY C.INHOSID";
                     //处置费用
-                    strSql1 = " SELECT DSI.CHARGEITEM,A.MEDORD,A.DOSEUNIT  DOSUNIT,A1.AMOUNT,A1.UNITPRICE,A.PAYSUM,T.PATIENTNAME,H.OFFICEBEDID, "+
+                    strFeeSql = " SELECT DSI.CHARGEITEM,A.MEDORD,A.DOSEUNIT  DOSUNIT,A1.AMOUNT,A1.UNITPRICE,A.PAYSUM,T.PATIENTNAME,H.OFFICEBEDID, "+
                               " H.INHOSID,O.OFFICE,TOF.OFFICE  OFFICE1,A1.DETAILACCOUNTID,A1.EXECDATE "+
                               " FROM C_TEMPMEDORD A,C_TEMPMEDORDEXEC A1,H_INHOS_RECORD H,T_PATIENT_INFO T,T_OFFICE O,T_OFFICE "+
                               " TOF,D_SUMMARY_INFO DSI "+
@@ -106,7 +106,7 @@ namespace EntityDAO.His.Doctor
                              " ='处置' AND B1.EXECDATE BETWEEN :STARTTIME AND :ENDTIME) B2 ) C  " +
                              " ORDER BY C.INHOSID ";
                     //处置费用
-                    strSql1 = " SELECT DSI.CHARGEITEM,A.MEDORD,A.DOSEUNIT  DOSUNIT,A1.AMOUNT,A1.UNITPRICE,A.PAYSUM,T.PATIENTNAME,H.OFFICEBEDID,  " +
+                    strFeeSql = " SELECT DSI.CHARGEITEM,A.MEDORD,A.DOSEUNIT  DOSUNIT,A1.AMOUNT,A1.UNITPRICE,A.PAYSUM,T.PATIENTNAME,H.OFFICEBEDID,  " +
                                 " H.INHOSID,O.OFFICE,TOF.OFFICE  OFFICE1,A1.DETAILACCOUNTID,A1.EXECDATE  " +
                                 " FROM C_TEMPMEDORD A,C_TEMPMEDORDEXEC A1,H_INHOS_RECORD H,T_PATIENT_INFO T,T_OFFICE O,T_OFFICE  " +
                                 " TOF,D_SUMMARY_INFO DSI  " +
@@ -136,7 +136,7 @@ namespace EntityDAO.His.Doctor
                 // The second query reuses the same parameter collection, so it must use only
                 // placeholders bound above. It adds CHARGEITEM and DETAILACCOUNTID per execution
                 // row.
-                data.ExecuteDataset(strSql1, queryParameters, dsResult,"sql1");
+                data.ExecuteDataset(strFeeSql, queryParameters, dsResult,"sql1");
                  // With no matching rows the DataSet still comes back with both tables, just
                  // empty.
                  return dsResult;
