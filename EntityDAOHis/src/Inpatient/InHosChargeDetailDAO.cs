@@ -431,7 +431,7 @@ namespace EntityDAO.His.Inpatient
                 // 100.00 and its -100.00 copy add to zero, so the total matches what remains
                 // payable. COALESCE gives 0 for an admission with no lines, so Convert never sees
                 // a null.
-                decimal ss = Convert.ToDecimal(data.ExecuteScalar(str_SQL, parms));
+                decimal totalConsumeMoney = Convert.ToDecimal(data.ExecuteScalar(str_SQL, parms));
 
                 // The balance is worked out in the database from the stored deposit. For example,
                 // ADVANCEMONEY 5000.00 minus a total of 1200.00 stores BALANCEMONEY 3800.00.
@@ -440,8 +440,8 @@ namespace EntityDAO.His.Inpatient
                 parms = new QueryParameterCollection();
                 // The same total is bound under two names, one for each place it appears in the
                 // statement.
-                parms.Add(":TOTALCONSUMEMONEY1", ss);
-                parms.Add(":TOTALCONSUMEMONEY2", ss);
+                parms.Add(":TOTALCONSUMEMONEY1", totalConsumeMoney);
+                parms.Add(":TOTALCONSUMEMONEY2", totalConsumeMoney);
                 parms.Add(":INHOSID", InHosID);
 
                 data.ExecuteNonQuery(str_SQL, parms);
