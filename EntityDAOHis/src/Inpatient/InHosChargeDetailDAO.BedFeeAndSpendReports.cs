@@ -305,10 +305,10 @@ namespace EntityDAO.His.Inpatient
                     double sum = 0;
                     // A DB null here means there are no class-B drug rows, so the sum stays 0 and
                     // the lowest tier applies.
-                    object da = dataSet.Tables["YileiLeechDom"].Compute("sum(MONEY)", "1=1");
-                    if (da != System.DBNull.Value)
+                    object classBTotal = dataSet.Tables["YileiLeechDom"].Compute("sum(MONEY)", "1=1");
+                    if (classBTotal != System.DBNull.Value)
                     {
-                        sum = System.Convert.ToDouble(da);
+                        sum = System.Convert.ToDouble(classBTotal);
                     }
                     // Picks the smallest StopMoney that is at least the class-B total. For
                     // example, with tiers at 1000 and 5000 and a total of 1200, the 5000 tier's
