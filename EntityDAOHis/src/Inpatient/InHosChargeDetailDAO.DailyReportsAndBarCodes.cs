@@ -21,7 +21,7 @@ namespace EntityDAO.His.Inpatient
 
             DataSet dataSet = new DataSet();
 
-            QueryParameterCollection queryParameters1 = new QueryParameterCollection();
+            QueryParameterCollection queryParameters = new QueryParameterCollection();
 
             // The two branches are joined with UNION ALL and have no outer grouping, so one office
             // can come back as two rows, one from each branch. The caller must add them up for an
@@ -40,10 +40,10 @@ namespace EntityDAO.His.Inpatient
                        "GROUP BY T.OFFICEID,T.OFFICE";
             // The time part is stripped so the value matches DATE(OPERATEDATE). Both branches
             // reuse the same named placeholders, so one binding serves both.
-            queryParameters1.Add(":STATDATETIME", statDateTime.Date);
-            queryParameters1.Add(":PHARMACYID", pharmacyId);
+            queryParameters.Add(":STATDATETIME", statDateTime.Date);
+            queryParameters.Add(":PHARMACYID", pharmacyId);
 
-            this.data.ExecuteDataset(queryStr, queryParameters1, dataSet);
+            this.data.ExecuteDataset(queryStr, queryParameters, dataSet);
 
             return dataSet;
         }
@@ -108,7 +108,7 @@ namespace EntityDAO.His.Inpatient
 
             DataSet dataSet = new DataSet();
 
-            QueryParameterCollection queryParameters1 = new QueryParameterCollection(2);
+            QueryParameterCollection queryParameters = new QueryParameterCollection(2);
 
             // Only rows with CANCELMARK = 2 are listed, and item IDs 01 to 04 are excluded.
             // Results are ordered by the inpatient office name, then by bed.
@@ -127,10 +127,10 @@ namespace EntityDAO.His.Inpatient
                        " ORDER BY T_OFFICE.OFFICE,H_INHOS_RECORD.OFFICEBEDID";
 
             // The time part is stripped so the value matches DATE(OPERATEDATE).
-            queryParameters1.Add(":STATDATETIME", statDateTime.Date);
-            queryParameters1.Add(":EXECOFFICEID", execOfficeID);
+            queryParameters.Add(":STATDATETIME", statDateTime.Date);
+            queryParameters.Add(":EXECOFFICEID", execOfficeID);
 
-            this.data.ExecuteDataset(queryStr, queryParameters1, dataSet);
+            this.data.ExecuteDataset(queryStr, queryParameters, dataSet);
 
             return dataSet;
         }
@@ -150,7 +150,7 @@ namespace EntityDAO.His.Inpatient
 
                 DataSet dataSet = new DataSet();
 
-                QueryParameterCollection queryParameters1 = new QueryParameterCollection();
+                QueryParameterCollection queryParameters = new QueryParameterCollection();
 
                 // BETWEEN is inclusive at both ends. The three sources are combined with UNION
                 // ALL, and DISTINCT then leaves each operator ID once. For discharge records the
@@ -161,10 +161,10 @@ namespace EntityDAO.His.Inpatient
                            "UNION ALL SELECT LEAVEHOSOPERATORID AS OPERATORID FROM H_LEAVEHOS_RECORD WHERE LEAVEHOSTRANSACTDATE BETWEEN :STARTDATE AND :ENDDATE " +
                            ") T";
 
-                queryParameters1.Add(":STARTDATE", startDate);
-                queryParameters1.Add(":ENDDATE", endDate);
+                queryParameters.Add(":STARTDATE", startDate);
+                queryParameters.Add(":ENDDATE", endDate);
 
-                this.data.ExecuteDataset(queryStr, queryParameters1, dataSet);
+                this.data.ExecuteDataset(queryStr, queryParameters, dataSet);
 
                 return dataSet;
             }
@@ -196,7 +196,7 @@ namespace EntityDAO.His.Inpatient
 
                 DataSet dataSet = new DataSet();
 
-                QueryParameterCollection queryParameters1 = new QueryParameterCollection();
+                QueryParameterCollection queryParameters = new QueryParameterCollection();
 
                 if (PersistenceProperty.DatabaseType == DatabaseType.Oracle)
                 {
@@ -406,27 +406,27 @@ namespace EntityDAO.His.Inpatient
                 }
                 // Every placeholder in the query has its own numbered name, and each one is bound
                 // once here. A new branch needs new names and matching Add calls in this list.
-                queryParameters1.Add(":OPERATEDATE1", DateSearch);
-                queryParameters1.Add(":OPERATEDATE2", DateSearch);
-                queryParameters1.Add(":OPERATEDATE3", DateSearchNext);
-                queryParameters1.Add(":OFFICEID1", officeID);
+                queryParameters.Add(":OPERATEDATE1", DateSearch);
+                queryParameters.Add(":OPERATEDATE2", DateSearch);
+                queryParameters.Add(":OPERATEDATE3", DateSearchNext);
+                queryParameters.Add(":OFFICEID1", officeID);
 
-                queryParameters1.Add(":OPERATEDATE4", DateSearch);
-                queryParameters1.Add(":OPERATEDATE5", DateSearch);
-                queryParameters1.Add(":OPERATEDATE6", DateSearchNext);
-                queryParameters1.Add(":OFFICEID2", officeID);
+                queryParameters.Add(":OPERATEDATE4", DateSearch);
+                queryParameters.Add(":OPERATEDATE5", DateSearch);
+                queryParameters.Add(":OPERATEDATE6", DateSearchNext);
+                queryParameters.Add(":OFFICEID2", officeID);
 
-                queryParameters1.Add(":OPERATEDATE7", DateSearch);
-                queryParameters1.Add(":OPERATEDATE8", DateSearch);
-                queryParameters1.Add(":OPERATEDATE9", DateSearchNext);
-                queryParameters1.Add(":OFFICEID3", officeID);
+                queryParameters.Add(":OPERATEDATE7", DateSearch);
+                queryParameters.Add(":OPERATEDATE8", DateSearch);
+                queryParameters.Add(":OPERATEDATE9", DateSearchNext);
+                queryParameters.Add(":OFFICEID3", officeID);
 
-                queryParameters1.Add(":OPERATEDATE10", DateSearch);
-                queryParameters1.Add(":OPERATEDATE11", DateSearch);
-                queryParameters1.Add(":OPERATEDATE12", DateSearchNext);
-                queryParameters1.Add(":OFFICEID4", officeID);
+                queryParameters.Add(":OPERATEDATE10", DateSearch);
+                queryParameters.Add(":OPERATEDATE11", DateSearch);
+                queryParameters.Add(":OPERATEDATE12", DateSearchNext);
+                queryParameters.Add(":OFFICEID4", officeID);
 
-                this.data.ExecuteDataset(queryStr, queryParameters1, dataSet);
+                this.data.ExecuteDataset(queryStr, queryParameters, dataSet);
 
                 return dataSet;
             }
