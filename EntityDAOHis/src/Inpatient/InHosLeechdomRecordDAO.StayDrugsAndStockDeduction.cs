@@ -201,12 +201,12 @@ namespace EntityDAO.His.Inpatient
                     else
                     {
                         strSql="UPDATE T_COUNT_STORAGE SET AMOUNT=AMOUNT-:AMOUNT WHERE DRUGSTOREID=:DRUGSTOREID  AND LEECHDOMNO=:LEECHDOMNO AND AMOUNT>=:AMOUNT";
-                        QueryParameterCollection parameterCollection1=new  QueryParameterCollection(3);
-                        parameterCollection1.Add(":AMOUNT",Convert.ToInt32(row["amount"]));
-                        parameterCollection1.Add(":DRUGSTOREID", row["STOREROOMID"].ToString());
-                        parameterCollection1.Add(":LEECHDOMNO", row["LEECHDOMNO"].ToString());
+                        QueryParameterCollection updateParameters=new  QueryParameterCollection(3);
+                        updateParameters.Add(":AMOUNT",Convert.ToInt32(row["amount"]));
+                        updateParameters.Add(":DRUGSTOREID", row["STOREROOMID"].ToString());
+                        updateParameters.Add(":LEECHDOMNO", row["LEECHDOMNO"].ToString());
 
-                        int result=data.ExecuteNonQuery(strSql,parameterCollection1);
+                        int result=data.ExecuteNonQuery(strSql,updateParameters);
                         // Zero affected rows means no stock row matched the store and drug pair, or its
                         // stock no longer covers the amount, so the deduction is reported as failed.
                         if(result==0)
