@@ -361,10 +361,10 @@ namespace EntityDAO.His.Doctor
                 // Default is no extra filter, so voided orders stay in unless the setting says
                 // otherwise.
                 string strInvalidmark="";
-                SystemConfigDAO bll = new SystemConfigDAO(data);
+                SystemConfigDAO dao = new SystemConfigDAO(data);
                 // Only the exact value "0" hides voided orders. Any other value, including an
                 // empty one, keeps them.
-                if(bll.GetDefaultValue("医嘱单打印是否允许打印作废医嘱")=="0") //医嘱单打印是否允许打印作废医嘱
+                if(dao.GetDefaultValue("医嘱单打印是否允许打印作废医嘱")=="0") //医嘱单打印是否允许打印作废医嘱
                  {
                      strInvalidmark =" AND E.INVALIDMARK=0";
                  }
@@ -423,8 +423,8 @@ namespace EntityDAO.His.Doctor
                 {
                     strCondition = " AND ISAFFIRM = 1";
                 }
-                SystemConfigDAO bll = new SystemConfigDAO(data);
-                if (bll.GetDefaultValue("医嘱单打印是否允许打印作废医嘱") == "0") //医嘱单打印是否允许打印作废医嘱
+                SystemConfigDAO dao = new SystemConfigDAO(data);
+                if (dao.GetDefaultValue("医嘱单打印是否允许打印作废医嘱") == "0") //医嘱单打印是否允许打印作废医嘱
                 {
                     strInvalidmark = " AND E.INVALIDMARK=0";
                 }
