@@ -38,8 +38,7 @@ namespace BusinessFacade.His.ErpPad
             }
             catch (Exception ex)
             {
-                LogonException ex2 = new LogonException(ex.Message, ex);
-                throw ex2;
+                throw new LogonException(ex.Message, ex);
             }
         }
         /// <summary>
