@@ -303,8 +303,6 @@ namespace BusinessFacade.His.Common
             try
             {
                 BusinessRules.His.Common.EPadTemplateRules entityRules = new BusinessRules.His.Common.EPadTemplateRules();
-                // Calls the rules method FindByPadOfficeAndStatus with the office, form type and
-                // status.
                 return entityRules.FindByPadOfficeAndStatus(padOfficeID, templateType, status);
             }
             catch (Exception ex)
