@@ -78,8 +78,8 @@ namespace BusinessFacade.His.Performance
 			try
 			{
 				BonusObjectRules dictRoles = new BonusObjectRules();
-				// The ArrayList is passed as is, so a composite-key overload of
-				// BonusObjectRules is used when one exists.
+				// BonusObjectRules has only FindByPrimaryKey(object), so the ArrayList is passed
+				// to it as one key value.
 				return dictRoles.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception saveData)
