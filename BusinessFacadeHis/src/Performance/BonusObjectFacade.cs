@@ -33,8 +33,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusObjectRules dictRoles = new BonusObjectRules();
-				dictRoles.updateEntity(entityData); 
+				BonusObjectRules BonusObjRoles = new BonusObjectRules();
+				BonusObjRoles.updateEntity(entityData); 
 			}
 			catch(Exception saveData)
 			{
@@ -48,8 +48,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusObjectRules dictRoles = new BonusObjectRules();
-				dictRoles.deleteEntity(entityData); 
+				BonusObjectRules BonusObjRoles = new BonusObjectRules();
+				BonusObjRoles.deleteEntity(entityData); 
 			}
 			catch(Exception saveData)
 			{
@@ -63,8 +63,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusObjectRules dictRoles = new BonusObjectRules();
-				return dictRoles.FindByPrimaryKey(strKeyValue);
+				BonusObjectRules BonusObjRoles = new BonusObjectRules();
+				return BonusObjRoles.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception saveData)
 			{
@@ -77,10 +77,10 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusObjectRules dictRoles = new BonusObjectRules();
+				BonusObjectRules BonusObjRoles = new BonusObjectRules();
 				// BonusObjectRules has only FindByPrimaryKey(object), so the ArrayList is passed
 				// to it as one key value.
-				return dictRoles.FindByPrimaryKey(KeyValue);
+				return BonusObjRoles.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception saveData)
 			{
