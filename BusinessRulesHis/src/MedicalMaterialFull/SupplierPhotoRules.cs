@@ -81,9 +81,9 @@ namespace BusinessRules.His.MedicalMaterialFull
             // Every row is deleted inside one transaction; the constant 1 returned below is not a
             // row count.
             this.Common(otherConnectionStringIndex, delegate (IDataAccess data, SupplierPhotoDAO dao) {
-                foreach (SupplierPhotoData data1 in list)
+                foreach (SupplierPhotoData entity in list)
                 {
-                    dao.Delete(data1.Supplierphotono);
+                    dao.Delete(entity.Supplierphotono);
                 }
                 return 1;
             });
@@ -259,9 +259,9 @@ namespace BusinessRules.His.MedicalMaterialFull
         public void Insert(EntityList<SupplierPhotoData> list, int? otherConnectionStringIndex)
         {
             this.Common(otherConnectionStringIndex, delegate (IDataAccess data, SupplierPhotoDAO dao) {
-                foreach (SupplierPhotoData data1 in list)
+                foreach (SupplierPhotoData entity in list)
                 {
-                    dao.Insert(data1);
+                    dao.Insert(entity);
                 }
                 // State is accepted once for the whole list, and only after every row has been
                 // inserted.
@@ -310,21 +310,21 @@ namespace BusinessRules.His.MedicalMaterialFull
         public void Save(EntityList<SupplierPhotoData> list, int? otherConnectionStringIndex)
         {
             this.Common(otherConnectionStringIndex, delegate (IDataAccess data, SupplierPhotoDAO dao) {
-                foreach (SupplierPhotoData data1 in list)
+                foreach (SupplierPhotoData entity in list)
                 {
                     // States other than Update, Insert and Delete are passed over with no call.
-                    switch (data1.EditState)
+                    switch (entity.EditState)
                     {
                         case EntityState.Modified:
-                            dao.Update(data1);
+                            dao.Update(entity);
                             break;
 
                         case EntityState.Added:
-                            dao.Insert(data1);
+                            dao.Insert(entity);
                             break;
 
                         case EntityState.Deleted:
-                            dao.Delete(data1.Supplierphotono);
+                            dao.Delete(entity.Supplierphotono);
                             break;
                     }
                 }
@@ -332,9 +332,9 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // DeleteList is skipped.
                 if (list.DeleteList != null)
                 {
-                    foreach (SupplierPhotoData data2 in list.DeleteList)
+                    foreach (SupplierPhotoData entity in list.DeleteList)
                     {
-                        dao.Delete(data2.Supplierphotono);
+                        dao.Delete(entity.Supplierphotono);
                     }
                 }
                 // Accepts changes for the whole list only after every write and delete has
@@ -368,9 +368,9 @@ namespace BusinessRules.His.MedicalMaterialFull
         {
             this.Common(otherConnectionStringIndex, delegate (IDataAccess data, SupplierPhotoDAO dao) {
                 // Every row is updated whatever its edit state, all in one transaction.
-                foreach (SupplierPhotoData data1 in list)
+                foreach (SupplierPhotoData entity in list)
                 {
-                    dao.Update(data1);
+                    dao.Update(entity);
                 }
                 list.AcceptChange();
                 return 1;
