@@ -59,8 +59,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 
         public int Delete(SupplierPhotoData entity, int? otherConnectionStringIndex)
         {
-            int num = this.Delete(entity.Supplierphotono, otherConnectionStringIndex);
-            return num;
+            return this.Delete(entity.Supplierphotono, otherConnectionStringIndex);
         }
 
         public int Delete(string supplierphotono, int? otherConnectionStringIndex)
