@@ -66,11 +66,11 @@ namespace BusinessRules.His.Doctor
                         // Detail rows still hold the old client-side number at this point and are
                         // matched against it before the request row itself is overwritten on the
                         // next step.
-                        foreach (DataRow row1 in entityDetailData.Tables[0].Rows)
+                        foreach (DataRow detailRow in entityDetailData.Tables[0].Rows)
                         {
-                            if (row1["CHECKLISTNO"].ToString() == row["CHECKLISTNO"].ToString())
+                            if (detailRow["CHECKLISTNO"].ToString() == row["CHECKLISTNO"].ToString())
                             {
-                                row1["CHECKLISTNO"] = ID;
+                                detailRow["CHECKLISTNO"] = ID;
                             }
                         }
                     }
@@ -140,11 +140,11 @@ namespace BusinessRules.His.Doctor
                     {
                         checklistnostr = row["CHECKLISTNO"].ToString();
                         ID = MaxSerialNo.GetMaxSerialNo(da, "H_CHECKLISTS").PadLeft(10, '0');
-                        foreach (DataRow row1 in entityDetailData.Tables[0].Rows)
+                        foreach (DataRow detailRow in entityDetailData.Tables[0].Rows)
                         {
-                            if (row1["CHECKLISTNO"].ToString() == row["CHECKLISTNO"].ToString())
+                            if (detailRow["CHECKLISTNO"].ToString() == row["CHECKLISTNO"].ToString())
                             {
-                                row1["CHECKLISTNO"] = ID;
+                                detailRow["CHECKLISTNO"] = ID;
                             }
                         }
                     }
