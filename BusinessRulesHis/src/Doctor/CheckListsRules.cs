@@ -188,9 +188,8 @@ namespace BusinessRules.His.Doctor
             int i = 0;
             int j = -1;
             DateTime starttime = System.DateTime.Now;
-            foreach (DataRow row1 in ((DataSet)ckdata).Tables[0].Select("", "CHECKLISTNO"))
+            foreach (DataRow row in ((DataSet)ckdata).Tables[0].Select("", "CHECKLISTNO"))
             {
-                DataRow row = row1;
                 DataRow newrow = ((DataSet)tempdata).Tables[0].NewRow();
                 newrow["INHOSID"] = row["INHOSID"];
                 newrow["CURRENTINHOSMARK"] = row["CURRENTINHOSMARK"];
@@ -261,9 +260,8 @@ namespace BusinessRules.His.Doctor
             int i = 0;
             int j = -1;
             DateTime starttime = System.DateTime.Now;
-            foreach (DataRow row1 in ((DataSet)ckdata).Tables[0].Select("", "CHECKLISTNO"))
+            foreach (DataRow row in ((DataSet)ckdata).Tables[0].Select("", "CHECKLISTNO"))
             {
-                DataRow row = row1;
                 DataRow newrow = ((DataSet)tempdata).Tables[0].NewRow();
                 newrow["INHOSID"] = row["INHOSID"];
                 newrow["CURRENTINHOSMARK"] = row["CURRENTINHOSMARK"];
