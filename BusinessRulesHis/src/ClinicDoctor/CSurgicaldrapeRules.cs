@@ -298,8 +298,7 @@ namespace BusinessRules.His.ClinicDoctor
                 ClinicPhysicianRecipeDAO recipeDAO = new ClinicPhysicianRecipeDAO(data);
                 foreach (CSurgicaldrapeData entity in list)
                 {
-                    CSurgicaldrapeData data1 = entity;
-                    DataSet detailds = recipeDAO.FindRecipeByApplydocno(data1.Surgicaldrapeno, data1.Surgicaldrape);
+                    DataSet detailds = recipeDAO.FindRecipeByApplydocno(entity.Surgicaldrapeno, entity.Surgicaldrape);
                     if (detailds.Tables[0].Rows.Count > 0)
                     {
                         if (detailds.Tables[0].Rows[0]["RECIPESTATE"].ToString() != "0")
@@ -308,11 +307,11 @@ namespace BusinessRules.His.ClinicDoctor
                     switch (entity.EditState)
                     {
                         case EntityState.Modified:
-                             dao.Update(data1); break;
+                             dao.Update(entity); break;
                         case EntityState.Added:
-                            dao.Insert(data1); break;
+                            dao.Insert(entity); break;
                         case EntityState.Deleted:
-                            dao.Delete(data1.Id); break;
+                            dao.Delete(entity.Id); break;
                         default: continue;
                     }
                 }
@@ -322,16 +321,15 @@ namespace BusinessRules.His.ClinicDoctor
                 {
                     foreach (CSurgicaldrapeData item in list.DeleteList)
                     {
-                        CSurgicaldrapeData data1 = item;
-                        DataSet detailds = recipeDAO.FindRecipeByApplydocno(data1.Surgicaldrapeno, data1.Surgicaldrape);
+                        DataSet detailds = recipeDAO.FindRecipeByApplydocno(item.Surgicaldrapeno, item.Surgicaldrape);
                         if (detailds.Tables[0].Rows.Count > 0)
                         {
                             if (detailds.Tables[0].Rows[0]["RECIPESTATE"].ToString() != "0")
                                 throw (new Exception("该处方已经收费不能修改，请重新查询！"));
                         }
-                        dao.Delete(data1.Id);
+                        dao.Delete(item.Id);
                         if (applydocno == null)
-                            applydocno = data1.Surgicaldrapeno;
+                            applydocno = item.Surgicaldrapeno;
                     }
                 }
                 //转换处方数据 01.删除原来的处方 02.储存新处方数据
