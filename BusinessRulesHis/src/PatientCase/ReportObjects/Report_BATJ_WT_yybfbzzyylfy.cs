@@ -359,54 +359,54 @@ namespace BusinessRules.His.PatientCase.ReportObjects
                             yesAdd = true;
                             // Columns are typed string, so Convert.ToInt32 and Convert.ToDecimal
                             // parse text and throw FormatException on non-numeric values.
-                            Int32 num1 = dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"] == DBNull.Value?0 : Convert.ToInt32(dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"]);
-                            Int32 num2 = row["出院病人占用总床日数"] == DBNull.Value ? 0 : Convert.ToInt32(row["出院病人占用总床日数"]);
+                            Int32 mergedBedDays = dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"] == DBNull.Value?0 : Convert.ToInt32(dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"]);
+                            Int32 rowBedDays = row["出院病人占用总床日数"] == DBNull.Value ? 0 : Convert.ToInt32(row["出院病人占用总床日数"]);
                             // On the merge where seq reaches 3, the running sum is divided by 3;
                             // for example bed days 10, 20, 30 give 30 after the first merge, then
                             // (30+30)/3 = 20 when seq hits 3 on the second.
                             if (seq == 3)
-                                dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"] = (num1 + num2)/seq;
+                                dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"] = (mergedBedDays + rowBedDays)/seq;
                             else
-                                dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"] = num1 + num2;
-                            decimal dec21 = dsSortReport.Tables[0].Rows[index]["床位费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["床位费"]);
-                            decimal dec224 = row["床位费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["床位费"]);
+                                dsSortReport.Tables[0].Rows[index]["出院病人占用总床日数"] = mergedBedDays + rowBedDays;
+                            decimal mergedBedFee = dsSortReport.Tables[0].Rows[index]["床位费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["床位费"]);
+                            decimal rowBedFee = row["床位费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["床位费"]);
                             if (seq == 3)
-                                dsSortReport.Tables[0].Rows[index]["床位费"] = (dec21 + dec224) / seq;
+                                dsSortReport.Tables[0].Rows[index]["床位费"] = (mergedBedFee + rowBedFee) / seq;
                             else
-                                dsSortReport.Tables[0].Rows[index]["床位费"] = dec21 + dec224;
+                                dsSortReport.Tables[0].Rows[index]["床位费"] = mergedBedFee + rowBedFee;
 
-                            decimal dec22 = dsSortReport.Tables[0].Rows[index]["药费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["药费"]);
-                            decimal dec225 = row["药费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["药费"]);
+                            decimal mergedDrugFee = dsSortReport.Tables[0].Rows[index]["药费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["药费"]);
+                            decimal rowDrugFee = row["药费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["药费"]);
                             if (seq == 3)
-                                dsSortReport.Tables[0].Rows[index]["药费"] = (dec22 + dec225) / seq;
+                                dsSortReport.Tables[0].Rows[index]["药费"] = (mergedDrugFee + rowDrugFee) / seq;
                             else
-                                dsSortReport.Tables[0].Rows[index]["药费"] = dec22 + dec225;
+                                dsSortReport.Tables[0].Rows[index]["药费"] = mergedDrugFee + rowDrugFee;
 
-                            decimal dec23 = dsSortReport.Tables[0].Rows[index]["手术费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["手术费"]);
-                            decimal dec226 = row["手术费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["手术费"]);
+                            decimal mergedOperationFee = dsSortReport.Tables[0].Rows[index]["手术费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["手术费"]);
+                            decimal rowOperationFee = row["手术费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["手术费"]);
                             if (seq == 3)
-                                dsSortReport.Tables[0].Rows[index]["手术费"] = (dec23 + dec226) / seq;
+                                dsSortReport.Tables[0].Rows[index]["手术费"] = (mergedOperationFee + rowOperationFee) / seq;
                             else
-                                dsSortReport.Tables[0].Rows[index]["手术费"] = dec23 + dec226;
+                                dsSortReport.Tables[0].Rows[index]["手术费"] = mergedOperationFee + rowOperationFee;
 
-                            decimal dec24 = dsSortReport.Tables[0].Rows[index]["检查治疗费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["检查治疗费"]);
-                            decimal dec227 = row["检查治疗费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["检查治疗费"]);
+                            decimal mergedTreatmentFee = dsSortReport.Tables[0].Rows[index]["检查治疗费"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["检查治疗费"]);
+                            decimal rowTreatmentFee = row["检查治疗费"] == DBNull.Value ? 0 : Convert.ToDecimal(row["检查治疗费"]);
                             if (seq == 3)
-                                dsSortReport.Tables[0].Rows[index]["检查治疗费"] = (dec24 + dec227) / seq;
+                                dsSortReport.Tables[0].Rows[index]["检查治疗费"] = (mergedTreatmentFee + rowTreatmentFee) / seq;
                             else
-                                dsSortReport.Tables[0].Rows[index]["检查治疗费"] = dec24 + dec227;
+                                dsSortReport.Tables[0].Rows[index]["检查治疗费"] = mergedTreatmentFee + rowTreatmentFee;
 
                             // 出院病人数 is always summed and never divided, unlike the other numeric
                             // columns.
-                            Int32 num5 = dsSortReport.Tables[0].Rows[index]["出院病人数"] == DBNull.Value ? 0 : Convert.ToInt32(dsSortReport.Tables[0].Rows[index]["出院病人数"]);
-                            Int32 num25 = row["出院病人数"] == DBNull.Value ? 0 : Convert.ToInt32(row["出院病人数"]);
-                            dsSortReport.Tables[0].Rows[index]["出院病人数"] = num5 + num25;
-                            decimal dec26 = dsSortReport.Tables[0].Rows[index]["总费用"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["总费用"]);
-                            decimal dec2221 = row["总费用"] == DBNull.Value ? 0 : Convert.ToDecimal(row["总费用"]);
+                            Int32 mergedDischarged = dsSortReport.Tables[0].Rows[index]["出院病人数"] == DBNull.Value ? 0 : Convert.ToInt32(dsSortReport.Tables[0].Rows[index]["出院病人数"]);
+                            Int32 rowDischarged = row["出院病人数"] == DBNull.Value ? 0 : Convert.ToInt32(row["出院病人数"]);
+                            dsSortReport.Tables[0].Rows[index]["出院病人数"] = mergedDischarged + rowDischarged;
+                            decimal mergedTotalFee = dsSortReport.Tables[0].Rows[index]["总费用"] == DBNull.Value ? 0 : Convert.ToDecimal(dsSortReport.Tables[0].Rows[index]["总费用"]);
+                            decimal rowTotalFee = row["总费用"] == DBNull.Value ? 0 : Convert.ToDecimal(row["总费用"]);
                             if (seq == 3)
-                                dsSortReport.Tables[0].Rows[index]["总费用"] = (dec26 + dec2221) / seq;
+                                dsSortReport.Tables[0].Rows[index]["总费用"] = (mergedTotalFee + rowTotalFee) / seq;
                             else
-                                dsSortReport.Tables[0].Rows[index]["总费用"] = dec26 + dec2221;
+                                dsSortReport.Tables[0].Rows[index]["总费用"] = mergedTotalFee + rowTotalFee;
                             break;
                         }
                     }
