@@ -278,26 +278,26 @@ namespace BusinessRules.His.Inpatient
 
                         // Every refund records the old receipt in the invoice usage log with no
                         // current invoice.
-                        DataRow row2 = invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].NewRow();
-                        row2["ID"] = MaxSerialNo.GetMaxSerialNo(dataAccess, "InvoiceUseDetail");
-                        row2["CURRENTINVOICE"] = "";
-                        row2["OLDINVOICE"] = dr["RECEIPTID"];
+                        DataRow invoiceUseRow = invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].NewRow();
+                        invoiceUseRow["ID"] = MaxSerialNo.GetMaxSerialNo(dataAccess, "InvoiceUseDetail");
+                        invoiceUseRow["CURRENTINVOICE"] = "";
+                        invoiceUseRow["OLDINVOICE"] = dr["RECEIPTID"];
                         // The invoice state comes from the closing records when closing is in use,
                         // and from the closing-time records otherwise; either way it is based on
                         // the original deposit's date.
                         if (isAccounts == "1")
                         {
-                            row2["INVOICESTATE"] = reckonAccountsDAO.ReturnOrNullify(Convert.ToDateTime(dr["OPERATEDATE"]), OperatorID, "住院");
+                            invoiceUseRow["INVOICESTATE"] = reckonAccountsDAO.ReturnOrNullify(Convert.ToDateTime(dr["OPERATEDATE"]), OperatorID, "住院");
                         }
                         else
                         {
                             ReckonAccountsTimeDAO reckonAccountsTimeDAO = new ReckonAccountsTimeDAO(dataAccess);
-                            row2["INVOICESTATE"] = reckonAccountsTimeDAO.ReturnOrNullify(Convert.ToDateTime(dr["OPERATEDATE"]), OperatorID, "住院");
+                            invoiceUseRow["INVOICESTATE"] = reckonAccountsTimeDAO.ReturnOrNullify(Convert.ToDateTime(dr["OPERATEDATE"]), OperatorID, "住院");
                         }
-                        row2["OPERATORID"] = OperatorID;
-                        row2["OPERATEDATE"] = DateTime.Now;
-                        row2["INVOICETYPE"] = "预交款发票";
-                        invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].Rows.Add(row2);
+                        invoiceUseRow["OPERATORID"] = OperatorID;
+                        invoiceUseRow["OPERATEDATE"] = DateTime.Now;
+                        invoiceUseRow["INVOICETYPE"] = "预交款发票";
+                        invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].Rows.Add(invoiceUseRow);
 
                         //一卡通: 退门诊预交金金额
                         if (moneyInOne == "1")
@@ -648,17 +648,17 @@ namespace BusinessRules.His.Inpatient
                         dr.BeginEdit();
                         dr["CANCELMARK"] = 1;
                         dr.EndEdit();
-                        DataRow row2 = invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].NewRow();
-                        row2["ID"] = MaxSerialNo.GetMaxSerialNo(dataAccess, "InvoiceUseDetail");
-                        row2["CURRENTINVOICE"] = "";
-                        row2["OLDINVOICE"] = dr["RECEIPTID"];
+                        DataRow invoiceUseRow = invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].NewRow();
+                        invoiceUseRow["ID"] = MaxSerialNo.GetMaxSerialNo(dataAccess, "InvoiceUseDetail");
+                        invoiceUseRow["CURRENTINVOICE"] = "";
+                        invoiceUseRow["OLDINVOICE"] = dr["RECEIPTID"];
                         // The old receipt's state is decided from its original date through the
                         // closing records.
-                        row2["INVOICESTATE"] = reckonAccountsDAO.DetermineInvalid(Convert.ToDateTime(dr["OPERATEDATE"]), "住院", OperatorID);
-                        row2["OPERATORID"] = OperatorID;
-                        row2["OPERATEDATE"] = DateTime.Now;
-                        row2["INVOICETYPE"] = "预交款发票";
-                        invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].Rows.Add(row2);
+                        invoiceUseRow["INVOICESTATE"] = reckonAccountsDAO.DetermineInvalid(Convert.ToDateTime(dr["OPERATEDATE"]), "住院", OperatorID);
+                        invoiceUseRow["OPERATORID"] = OperatorID;
+                        invoiceUseRow["OPERATEDATE"] = DateTime.Now;
+                        invoiceUseRow["INVOICETYPE"] = "预交款发票";
+                        invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].Rows.Add(invoiceUseRow);
                         DataRow addrow = addData.Tables[0].NewRow();
                         // The new receipt number is drawn before the new row is built so the row
                         // and its usage log carry the same number.
@@ -679,16 +679,16 @@ namespace BusinessRules.His.Inpatient
                         addrow["PAYMONEY"] = dr["PAYMONEY"];
                         addData.Tables[0].Rows.Add(addrow);
                         AdvanceIDNew = addrow["ADVANCEID"].ToString();
-                        DataRow row2Newprint = invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].NewRow();
-                        row2Newprint["ID"] = MaxSerialNo.GetMaxSerialNo(dataAccess, "InvoiceUseDetail");
-                        row2Newprint["CURRENTINVOICE"] = Recepit;
-                        row2Newprint["OLDINVOICE"] = dr["RECEIPTID"];
+                        DataRow newInvoiceUseRow = invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].NewRow();
+                        newInvoiceUseRow["ID"] = MaxSerialNo.GetMaxSerialNo(dataAccess, "InvoiceUseDetail");
+                        newInvoiceUseRow["CURRENTINVOICE"] = Recepit;
+                        newInvoiceUseRow["OLDINVOICE"] = dr["RECEIPTID"];
                         // A state of 0 marks the new receipt as in use in the usage log.
-                        row2Newprint["INVOICESTATE"] = 0;
-                        row2Newprint["OPERATORID"] = OperatorID;
-                        row2Newprint["OPERATEDATE"] = DateTime.Now;
-                        row2Newprint["INVOICETYPE"] = "预交款发票";
-                        invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].Rows.Add(row2Newprint);
+                        newInvoiceUseRow["INVOICESTATE"] = 0;
+                        newInvoiceUseRow["OPERATORID"] = OperatorID;
+                        newInvoiceUseRow["OPERATEDATE"] = DateTime.Now;
+                        newInvoiceUseRow["INVOICETYPE"] = "预交款发票";
+                        invoiceUseDetailData.Tables["T_INVOICEUSEDETAIL"].Rows.Add(newInvoiceUseRow);
                     }
                     // Originals are updated before the reversal and new rows are inserted.
                     dao.updateEntity(data);
