@@ -839,7 +839,7 @@ namespace BusinessRules.His.ProvideService
         {
             DataRow dr = null;
             PackageDesinfectionFeeData packageDesinfectionFeeData = new PackageDesinfectionFeeData();
-            DataRow row1 = ds.Tables["PRS_INOUTBORROWRECORD"].Rows[0];
+            DataRow recordRow = ds.Tables["PRS_INOUTBORROWRECORD"].Rows[0];
             foreach (DataRow row in ds.Tables["PRS_INOUTBORROWDETAIL"].Rows)
             {
                 // Equals(0) is true only when the value is a boxed Int32 0. A zero stored as
@@ -855,13 +855,13 @@ namespace BusinessRules.His.ProvideService
                     dr["AMOUNT"] = row["AMOUNT"];
                     dr["MONEY"] = row["MONEY"];
                     dr["BATCHSERIAL"] = row["BATCHSERIAL"];
-                    dr["STOREROOMID"] = row1["STOREROOMID"];
-                    dr["OFFICEID"] = row1["OFFICEID"];
+                    dr["STOREROOMID"] = recordRow["STOREROOMID"];
+                    dr["OFFICEID"] = recordRow["OFFICEID"];
                     // The source is fixed as a borrow because fees are created only when a borrow
                     // slip is audited.
                     dr["PACKAGESOURCE"] = "借物";
                     dr["OPERATEDATE"] = operateDate;
-                    dr["OPERATORID"] = row1["AUDITINGPERSONID"];
+                    dr["OPERATORID"] = recordRow["AUDITINGPERSONID"];
                     ((DataSet)packageDesinfectionFeeData).Tables[0].Rows.Add(dr);
                 }
             }
