@@ -37,7 +37,7 @@ namespace BusinessRules.His.PatientCase.ReportCommon
 			da.Open();
 			try
 			{
-				// Each call queries the report table for the reportName passed now.
+				// Each call queries the report table for the reportName it is given.
 				string className = null;
 				if(className == null || className == string.Empty)
 				{
