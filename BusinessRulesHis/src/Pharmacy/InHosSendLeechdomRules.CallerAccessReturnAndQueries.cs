@@ -19,254 +19,254 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public int ReturnInHosMedicine_Rules(IDataAccess data, DataSet ds, string strOP)
         {
-            string str = "";
-            string str2 = "";
-            int num3;
+            string strInHosId = "";
+            string strDetailId = "";
+            int iCurrentInHosMark;
             DateTime now;
             // This config value decides when stock is returned. It is trimmed here, but the refund
             // config below is compared untrimmed.
-            string defaultValue = SystemInfo.SystemConfigs["何时减库存"].DefaultValue.Trim();
+            string whenDecStore = SystemInfo.SystemConfigs["何时减库存"].DefaultValue.Trim();
             try
             {
-                DataSet set = null;
+                DataSet dsDetail = null;
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(data);
                 ArrayList al = new ArrayList();
 
                 DataRow row;
                 EntityDAO.His.Inpatient.InHosLeechdomDetailDAO ihld = new EntityDAO.His.Inpatient.InHosLeechdomDetailDAO(data);
-                EntityData.His.Inpatient.InHosLeechdomDetailData data5 = new EntityData.His.Inpatient.InHosLeechdomDetailData();
+                EntityData.His.Inpatient.InHosLeechdomDetailData inHosLeechdomDetailData = new EntityData.His.Inpatient.InHosLeechdomDetailData();
                 // Only the first row of the input table is read. Its INHOSID, DETAILACCOUNTID and
                 // CURRENTINHOSMARK select every record that gets reversed, so an empty table
                 // throws here.
-                str = ds.Tables[0].Rows[0]["INHOSID"].ToString().Trim();
-                str2 = ds.Tables[0].Rows[0]["DETAILACCOUNTID"].ToString().Trim();
-                num3 = Convert.ToInt32(ds.Tables[0].Rows[0]["CURRENTINHOSMARK"]);
-                set = lyhsendleeche.QueryInHosSendLeechdomByDetailID(str, str2);
-                if (set.Tables[0].Rows.Count == 0)
+                strInHosId = ds.Tables[0].Rows[0]["INHOSID"].ToString().Trim();
+                strDetailId = ds.Tables[0].Rows[0]["DETAILACCOUNTID"].ToString().Trim();
+                iCurrentInHosMark = Convert.ToInt32(ds.Tables[0].Rows[0]["CURRENTINHOSMARK"]);
+                dsDetail = lyhsendleeche.QueryInHosSendLeechdomByDetailID(strInHosId, strDetailId);
+                if (dsDetail.Tables[0].Rows.Count == 0)
                 {
                     return 0;
                 }
                 // A state of "1" or "2" on the first matched row means the detail was already
                 // reversed or is itself a reversal, so the method returns 1 and changes nothing.
-                if (("1" == set.Tables[0].Rows[0]["LEECHDOMSTATE"].ToString()) || ("2" == set.Tables[0].Rows[0]["LEECHDOMSTATE"].ToString()))
+                if (("1" == dsDetail.Tables[0].Rows[0]["LEECHDOMSTATE"].ToString()) || ("2" == dsDetail.Tables[0].Rows[0]["LEECHDOMSTATE"].ToString()))
                 {
                     return 1;
                 }
                 // Every dispensing row for this detail is marked 1 (reversed) before any reversal
                 // rows are added. The rows are collected into al so the next loop walks only these
                 // originals and not the rows it adds to the same table.
-                foreach (DataRow row2 in set.Tables[0].Rows)
+                foreach (DataRow rowSend in dsDetail.Tables[0].Rows)
                 {
-                    row2.BeginEdit();
-                    row2["LEECHDOMSTATE"] = 1;
-                    row2.EndEdit();
-                    al.Add(row2);
+                    rowSend.BeginEdit();
+                    rowSend["LEECHDOMSTATE"] = 1;
+                    rowSend.EndEdit();
+                    al.Add(rowSend);
                 }
                 // One timestamp is taken once so every reversal row and stock entry from this call
                 // carries the same OPERATEDATE.
                 now = DateTime.Now;
-                foreach (DataRow row4 in al)
+                foreach (DataRow rowSend in al)
                 {
-                    row = set.Tables[0].NewRow();
+                    row = dsDetail.Tables[0].NewRow();
                     row["ID"] = 1;
                     // The reversing row copies the original with AMOUNT, DOSAGE and MONEY negated,
                     // so sums over the detail net to zero. For example, AMOUNT 3 and MONEY 12.50
                     // become -3 and -12.50.
-                    row["AMOUNT"] = ((decimal)-1) * Convert.ToDecimal(row4["AMOUNT"]);
-                    row["BILLOFDOCTORID"] = row4["BILLOFDOCTORID"].ToString().Trim();
-                    row["BILLOFOFFICEID"] = row4["BILLOFOFFICEID"].ToString().Trim();
-                    row["CURRENTINHOSMARK"] = row4["CURRENTINHOSMARK"];
-                    row["DETAILACCOUNTID"] = row4["DETAILACCOUNTID"].ToString().Trim();
-                    row["DOSAGE"] = ((decimal)-1) * Convert.ToDecimal(row4["DOSAGE"]);
-                    row["DOSAGEPHYSICIANID"] = row4["DOSAGEPHYSICIANID"].ToString().Trim();
-                    row["ECIPEOPERATEDATE"] = row4["ECIPEOPERATEDATE"];
-                    row["ECIPEOPERATORID"] = row4["ECIPEOPERATORID"].ToString().Trim();
-                    row["ECIPESTOREROOMID"] = row4["ECIPESTOREROOMID"].ToString().Trim();
-                    row["EXECPHARMACYID"] = row4["EXECPHARMACYID"].ToString().Trim();
-                    row["INHOSID"] = row4["INHOSID"].ToString().Trim();
-                    row["LEAVEHOSLEECHDOM"] = row4["LEAVEHOSLEECHDOM"];
-                    row["LEECHDOMNO"] = row4["LEECHDOMNO"].ToString().Trim();
+                    row["AMOUNT"] = ((decimal)-1) * Convert.ToDecimal(rowSend["AMOUNT"]);
+                    row["BILLOFDOCTORID"] = rowSend["BILLOFDOCTORID"].ToString().Trim();
+                    row["BILLOFOFFICEID"] = rowSend["BILLOFOFFICEID"].ToString().Trim();
+                    row["CURRENTINHOSMARK"] = rowSend["CURRENTINHOSMARK"];
+                    row["DETAILACCOUNTID"] = rowSend["DETAILACCOUNTID"].ToString().Trim();
+                    row["DOSAGE"] = ((decimal)-1) * Convert.ToDecimal(rowSend["DOSAGE"]);
+                    row["DOSAGEPHYSICIANID"] = rowSend["DOSAGEPHYSICIANID"].ToString().Trim();
+                    row["ECIPEOPERATEDATE"] = rowSend["ECIPEOPERATEDATE"];
+                    row["ECIPEOPERATORID"] = rowSend["ECIPEOPERATORID"].ToString().Trim();
+                    row["ECIPESTOREROOMID"] = rowSend["ECIPESTOREROOMID"].ToString().Trim();
+                    row["EXECPHARMACYID"] = rowSend["EXECPHARMACYID"].ToString().Trim();
+                    row["INHOSID"] = rowSend["INHOSID"].ToString().Trim();
+                    row["LEAVEHOSLEECHDOM"] = rowSend["LEAVEHOSLEECHDOM"];
+                    row["LEECHDOMNO"] = rowSend["LEECHDOMNO"].ToString().Trim();
                     // State 2 marks the new negative row as the reversal entry, while the
                     // originals are set to 1. This pair of states is what the guard at the start
                     // of the method checks.
                     row["LEECHDOMSTATE"] = 2;
-                    row["MONEY"] = ((decimal)-1) * Convert.ToDecimal(row4["MONEY"]);
-                    row["OCCUROFFICEID"] = row4["OCCUROFFICEID"].ToString().Trim();
+                    row["MONEY"] = ((decimal)-1) * Convert.ToDecimal(rowSend["MONEY"]);
+                    row["OCCUROFFICEID"] = rowSend["OCCUROFFICEID"].ToString().Trim();
                     row["OPERATEDATE"] = now;
                     row["OPERATORID"] = strOP;
-                    row["UNITPRICE"] = row4["UNITPRICE"];
-                    row["SERIALNO"] = row4["SERIALNO"];
-                    set.Tables[0].Rows.Add(row);
+                    row["UNITPRICE"] = rowSend["UNITPRICE"];
+                    row["SERIALNO"] = rowSend["SERIALNO"];
+                    dsDetail.Tables[0].Rows.Add(row);
                     // A stock-timing config value of "2" returns stock per original dispensing row
                     // here, using that row's quantities and the shared timestamp.
-                    if (defaultValue == "2")
+                    if (whenDecStore == "2")
                     {
-                        this.AddInHosStore(row4, data, now);
+                        this.AddInHosStore(rowSend, data, now);
                     }
                 }
                 // The dispensing reversal is written before any charge work. A later throw in the
                 // refund branch is rethrown from here, and whether this write is then kept depends
                 // on the transaction held by the caller's data.
-                lyhsendleeche.updateEntity(set);
+                lyhsendleeche.updateEntity(dsDetail);
                 // Charges, drug records and detail rows are reversed only when the
                 // refund-on-return config value is exactly "0". Any other value ends after the
                 // dispensing reversal and still returns 2.
                 if ("0" == SystemInfo.SystemConfigs["住院退药时是否退费"].DefaultValue)
                 {
-                    ArrayList list2 = new ArrayList();
+                    ArrayList alOriginal = new ArrayList();
                     EntityDAO.His.Inpatient.InHosChargeDetailDAO ihcdt = new EntityDAO.His.Inpatient.InHosChargeDetailDAO(data);
-                    EntityData.His.Inpatient.InHosChargeDetailData data3 = new EntityData.His.Inpatient.InHosChargeDetailData();
+                    EntityData.His.Inpatient.InHosChargeDetailData inHosChargeDetailData = new EntityData.His.Inpatient.InHosChargeDetailData();
                     EntityDAO.His.Inpatient.InHosLeechdomRecordDAO ihlr = new EntityDAO.His.Inpatient.InHosLeechdomRecordDAO(data);
-                    EntityData.His.Inpatient.InHosLeechdomRecordData data4 = new EntityData.His.Inpatient.InHosLeechdomRecordData();
-                    double num = 0.0;
-                    if ("1" == defaultValue)
+                    EntityData.His.Inpatient.InHosLeechdomRecordData inHosLeechdomRecordData = new EntityData.His.Inpatient.InHosLeechdomRecordData();
+                    double tMoney = 0.0;
+                    if ("1" == whenDecStore)
                     {
-                        foreach (DataRow row5 in al)
+                        foreach (DataRow rowSend in al)
                         {
-                            this.AddInHosStore(row5, data, now);
+                            this.AddInHosStore(rowSend, data, now);
                         }
                     }
                     // Only charge rows for this stay, matched by INHOSID, detail account and
                     // CURRENTINHOSMARK (taken from the first input row), with cancel mark 0, are
                     // looked up. Rows already cancelled are never refunded twice by this query.
-                    data3 = (EntityData.His.Inpatient.InHosChargeDetailData)ihcdt.FindChargeInfo(str, str2, num3, 0);
+                    inHosChargeDetailData = (EntityData.His.Inpatient.InHosChargeDetailData)ihcdt.FindChargeInfo(strInHosId, strDetailId, iCurrentInHosMark, 0);
                     // A missing charge record aborts the whole refund with an exception, even
                     // though the dispensing rows were already saved above.
-                    if (0 == data3.Tables[0].Rows.Count)
+                    if (0 == inHosChargeDetailData.Tables[0].Rows.Count)
                     {
-                        throw new Exception("'住院病人费用明细记录表'中没有明细号: " + str2 + " 费用的记录!");
+                        throw new Exception("'住院病人费用明细记录表'中没有明细号: " + strDetailId + " 费用的记录!");
                     }
-                    foreach (DataRow row6 in data3.Tables[0].Rows)
+                    foreach (DataRow rowCharge in inHosChargeDetailData.Tables[0].Rows)
                     {
-                        row6.BeginEdit();
+                        rowCharge.BeginEdit();
                         // Cancel mark 1 flags the original charge, and mark 2 on the copy made
                         // below flags its negative counter-entry.
-                        row6["CANCELMARK"] = 1;
-                        row6.EndEdit();
-                        list2.Add(row6);
-                        // num sums the original, still-positive MONEY of the cancelled charges.
+                        rowCharge["CANCELMARK"] = 1;
+                        rowCharge.EndEdit();
+                        alOriginal.Add(rowCharge);
+                        // tMoney sums the original, still-positive MONEY of the cancelled charges.
                         // For example, 12.50 and 7.50 give 20.00, which is passed to
                         // updateInHosCharge as the amount for this patient.
-                        num += Convert.ToDouble(row6["MONEY"]);
+                        tMoney += Convert.ToDouble(rowCharge["MONEY"]);
                     }
                     EntityDAO.His.Inpatient.InHosRecordDAO ihrd = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
-                    ihrd.updateInHosCharge(str, num);
-                    foreach (DataRow row7 in list2)
+                    ihrd.updateInHosCharge(strInHosId, tMoney);
+                    foreach (DataRow rowCharge in alOriginal)
                     {
-                        row = data3.Tables[0].NewRow();
-                        row["ORDERID"] = row7["ORDERID"].ToString().Trim();
-                        row["INHOSID"] = row7["INHOSID"].ToString().Trim();
-                        row["CURRENTINHOSMARK"] = row7["CURRENTINHOSMARK"];
-                        row["DIAGNOSEID"] = row7["DIAGNOSEID"].ToString().Trim();
-                        row["DETAILACCOUNTID"] = row7["DETAILACCOUNTID"].ToString().Trim();
-                        row["BILLID"] = row7["BILLID"].ToString().Trim();
-                        row["ITEMID"] = row7["ITEMID"].ToString().Trim();
-                        row["UNITPRICE"] = row7["UNITPRICE"].ToString().Trim();
+                        row = inHosChargeDetailData.Tables[0].NewRow();
+                        row["ORDERID"] = rowCharge["ORDERID"].ToString().Trim();
+                        row["INHOSID"] = rowCharge["INHOSID"].ToString().Trim();
+                        row["CURRENTINHOSMARK"] = rowCharge["CURRENTINHOSMARK"];
+                        row["DIAGNOSEID"] = rowCharge["DIAGNOSEID"].ToString().Trim();
+                        row["DETAILACCOUNTID"] = rowCharge["DETAILACCOUNTID"].ToString().Trim();
+                        row["BILLID"] = rowCharge["BILLID"].ToString().Trim();
+                        row["ITEMID"] = rowCharge["ITEMID"].ToString().Trim();
+                        row["UNITPRICE"] = rowCharge["UNITPRICE"].ToString().Trim();
                         // Only AMOUNT and MONEY are negated. The payment split columns
                         // (CASHDEFRAY, ACCOUNTDEFRAY, DISCOUNTPAY, SELFMONEYPAY) are copied
                         // unchanged.
-                        row["AMOUNT"] = ((decimal)-1) * Convert.ToDecimal(row7["AMOUNT"]);
-                        row["MONEY"] = ((decimal)-1) * Convert.ToDecimal(row7["MONEY"]);
-                        row["BILLOFOFFICEID"] = row7["BILLOFOFFICEID"].ToString().Trim();
-                        row["EXECOFFICEID"] = row7["EXECOFFICEID"].ToString().Trim();
-                        row["OCCUROFFICEID"] = row7["OCCUROFFICEID"].ToString().Trim();
-                        row["BILLOFDOCTORID"] = row7["BILLOFDOCTORID"].ToString().Trim();
+                        row["AMOUNT"] = ((decimal)-1) * Convert.ToDecimal(rowCharge["AMOUNT"]);
+                        row["MONEY"] = ((decimal)-1) * Convert.ToDecimal(rowCharge["MONEY"]);
+                        row["BILLOFOFFICEID"] = rowCharge["BILLOFOFFICEID"].ToString().Trim();
+                        row["EXECOFFICEID"] = rowCharge["EXECOFFICEID"].ToString().Trim();
+                        row["OCCUROFFICEID"] = rowCharge["OCCUROFFICEID"].ToString().Trim();
+                        row["BILLOFDOCTORID"] = rowCharge["BILLOFDOCTORID"].ToString().Trim();
                         // OPERATEDATE and OCCURDATE use the current time per row, not the shared
                         // timestamp set earlier, so charge reversals can differ slightly from the
                         // dispensing reversal time.
                         row["OPERATEDATE"] = DateTime.Now;
                         row["OPERATORID"] = strOP;
-                        row["ACCOUNTSTYPE"] = row7["ACCOUNTSTYPE"].ToString().Trim();
-                        row["CASHDEFRAY"] = row7["CASHDEFRAY"].ToString().Trim();
-                        row["ACCOUNTDEFRAY"] = row7["ACCOUNTDEFRAY"].ToString().Trim();
-                        row["DISCOUNTPAY"] = row7["DISCOUNTPAY"].ToString().Trim();
-                        row["SELFMONEYPAY"] = row7["SELFMONEYPAY"].ToString().Trim();
+                        row["ACCOUNTSTYPE"] = rowCharge["ACCOUNTSTYPE"].ToString().Trim();
+                        row["CASHDEFRAY"] = rowCharge["CASHDEFRAY"].ToString().Trim();
+                        row["ACCOUNTDEFRAY"] = rowCharge["ACCOUNTDEFRAY"].ToString().Trim();
+                        row["DISCOUNTPAY"] = rowCharge["DISCOUNTPAY"].ToString().Trim();
+                        row["SELFMONEYPAY"] = rowCharge["SELFMONEYPAY"].ToString().Trim();
                         row["CANCELMARK"] = 2;
-                        row["MEDICARETYPE"] = row7["MEDICARETYPE"].ToString().Trim();
+                        row["MEDICARETYPE"] = rowCharge["MEDICARETYPE"].ToString().Trim();
                         row["OCCURDATE"] = DateTime.Now;
-                        row["ESCAPECHARGEMARK"] = row7["ESCAPECHARGEMARK"].ToString().Trim();
-                        data3.Tables[0].Rows.Add(row);
+                        row["ESCAPECHARGEMARK"] = rowCharge["ESCAPECHARGEMARK"].ToString().Trim();
+                        inHosChargeDetailData.Tables[0].Rows.Add(row);
                     }
-                    ihcdt.updateEntity(data3);
-                    // list2 is reused as the snapshot list for each table in turn, so it is
+                    ihcdt.updateEntity(inHosChargeDetailData);
+                    // alOriginal is reused as the snapshot list for each table in turn, so it is
                     // cleared before the next table's originals are added.
-                    list2.Clear();
+                    alOriginal.Clear();
                     // Drug records for this detail account are looked up with the extra arguments
                     // 0 and 1. No matching record aborts the refund with an exception.
-                    data4 = (EntityData.His.Inpatient.InHosLeechdomRecordData)ihlr.FindEcipeRecord(str, str2, 0, 1);
-                    if (0 == data4.Tables[0].Rows.Count)
+                    inHosLeechdomRecordData = (EntityData.His.Inpatient.InHosLeechdomRecordData)ihlr.FindEcipeRecord(strInHosId, strDetailId, 0, 1);
+                    if (0 == inHosLeechdomRecordData.Tables[0].Rows.Count)
                     {
-                        throw new Exception("'住院病人药品记录表'中没有明细帐号: " + str2 + " 的记录!");
+                        throw new Exception("'住院病人药品记录表'中没有明细帐号: " + strDetailId + " 的记录!");
                     }
-                    foreach (DataRow row8 in data4.Tables[0].Rows)
+                    foreach (DataRow rowRecord in inHosLeechdomRecordData.Tables[0].Rows)
                     {
-                        row8.BeginEdit();
-                        row8["LEECHDOMSTATE"] = 1;
-                        row8.EndEdit();
-                        list2.Add(row8);
+                        rowRecord.BeginEdit();
+                        rowRecord["LEECHDOMSTATE"] = 1;
+                        rowRecord.EndEdit();
+                        alOriginal.Add(rowRecord);
                     }
-                    foreach (DataRow row9 in list2)
+                    foreach (DataRow rowRecord in alOriginal)
                     {
-                        row = data4.Tables[0].NewRow();
-                        row["ORDERID"] = row9["ORDERID"];
-                        row["InHosID"] = row9["InHosID"].ToString().Trim();
-                        row["DetailAccountID"] = row9["DetailAccountID"].ToString().Trim();
+                        row = inHosLeechdomRecordData.Tables[0].NewRow();
+                        row["ORDERID"] = rowRecord["ORDERID"];
+                        row["InHosID"] = rowRecord["InHosID"].ToString().Trim();
+                        row["DetailAccountID"] = rowRecord["DetailAccountID"].ToString().Trim();
                         row["LeechdomState"] = 2;
-                        row["LeechdomNo"] = row9["LeechdomNo"].ToString().Trim();
-                        row["EcipeNum"] = row9["EcipeNum"].ToString().Trim();
-                        row["UnitPrice"] = row9["UnitPrice"].ToString().Trim();
+                        row["LeechdomNo"] = rowRecord["LeechdomNo"].ToString().Trim();
+                        row["EcipeNum"] = rowRecord["EcipeNum"].ToString().Trim();
+                        row["UnitPrice"] = rowRecord["UnitPrice"].ToString().Trim();
                         // Amount and Dosage here go through Convert.ToInt32, so a fractional
                         // stored value is rounded before it is negated, unlike Money, which stays
                         // decimal.
-                        row["Amount"] = -1 * Convert.ToInt32(row9["Amount"]);
-                        row["Money"] = ((decimal)-1) * Convert.ToDecimal(row9["Money"]);
-                        row["Dosage"] = -1 * Convert.ToInt32(row9["Dosage"]);
-                        row["BillOfofficeID"] = row9["BillOfofficeID"].ToString().Trim();
-                        row["BillOfDoctorID"] = row9["BillOfDoctorID"].ToString().Trim();
-                        row["StoreRoomID"] = row9["StoreRoomID"].ToString().Trim();
-                        row["OccurOfficeID"] = row9["OccurOfficeID"].ToString().Trim();
+                        row["Amount"] = -1 * Convert.ToInt32(rowRecord["Amount"]);
+                        row["Money"] = ((decimal)-1) * Convert.ToDecimal(rowRecord["Money"]);
+                        row["Dosage"] = -1 * Convert.ToInt32(rowRecord["Dosage"]);
+                        row["BillOfofficeID"] = rowRecord["BillOfofficeID"].ToString().Trim();
+                        row["BillOfDoctorID"] = rowRecord["BillOfDoctorID"].ToString().Trim();
+                        row["StoreRoomID"] = rowRecord["StoreRoomID"].ToString().Trim();
+                        row["OccurOfficeID"] = rowRecord["OccurOfficeID"].ToString().Trim();
                         row["OperateDate"] = DateTime.Now;
                         row["OperatorID"] = strOP;
                         // These marks are converted to int so the copy keeps the original stay,
                         // discharge-medicine and dispensing marks as numbers.
-                        row["LeaveHosLeechdom"] = Convert.ToInt32(row9["LeaveHosLeechdom"]);
-                        row["CURRENTINHOSMARK"] = Convert.ToInt32(row9["CURRENTINHOSMARK"]);
-                        row["SENDLEECHDOMMARK"] = Convert.ToInt32(row9["SENDLEECHDOMMARK"]);
-                        row["MEDICARETYPE"] = row9["MEDICARETYPE"].ToString().Trim();
-                        row["SERIALNO"] = row9["SERIALNO"];
-                        data4.Tables[0].Rows.Add(row);
+                        row["LeaveHosLeechdom"] = Convert.ToInt32(rowRecord["LeaveHosLeechdom"]);
+                        row["CURRENTINHOSMARK"] = Convert.ToInt32(rowRecord["CURRENTINHOSMARK"]);
+                        row["SENDLEECHDOMMARK"] = Convert.ToInt32(rowRecord["SENDLEECHDOMMARK"]);
+                        row["MEDICARETYPE"] = rowRecord["MEDICARETYPE"].ToString().Trim();
+                        row["SERIALNO"] = rowRecord["SERIALNO"];
+                        inHosLeechdomRecordData.Tables[0].Rows.Add(row);
                     }
-                    ihlr.updateEntity(data4);
-                    list2.Clear();
-                    data5 = (EntityData.His.Inpatient.InHosLeechdomDetailData)ihld.FindEcipeDetailInfo(str, str2, ((DataRow)al[0])["LEECHDOMNO"].ToString().Trim());
-                    foreach (DataRow row10 in data5.Tables[0].Rows)
+                    ihlr.updateEntity(inHosLeechdomRecordData);
+                    alOriginal.Clear();
+                    inHosLeechdomDetailData = (EntityData.His.Inpatient.InHosLeechdomDetailData)ihld.FindEcipeDetailInfo(strInHosId, strDetailId, ((DataRow)al[0])["LEECHDOMNO"].ToString().Trim());
+                    foreach (DataRow rowLeechdomDetail in inHosLeechdomDetailData.Tables[0].Rows)
                     {
-                        row10.BeginEdit();
-                        row10["LEECHDOMSTATE"] = 1;
-                        row10.EndEdit();
-                        list2.Add(row10);
+                        rowLeechdomDetail.BeginEdit();
+                        rowLeechdomDetail["LEECHDOMSTATE"] = 1;
+                        rowLeechdomDetail.EndEdit();
+                        alOriginal.Add(rowLeechdomDetail);
                     }
-                    foreach (DataRow row11 in list2)
+                    foreach (DataRow rowLeechdomDetail in alOriginal)
                     {
-                        row = data5.Tables[0].NewRow();
-                        row["InHosID"] = row11["InHosID"].ToString().Trim();
-                        row["LeechdomNO"] = row11["LeechdomNO"].ToString().Trim();
-                        row["DetailAccountID"] = row11["DetailAccountID"].ToString().Trim();
+                        row = inHosLeechdomDetailData.Tables[0].NewRow();
+                        row["InHosID"] = rowLeechdomDetail["InHosID"].ToString().Trim();
+                        row["LeechdomNO"] = rowLeechdomDetail["LeechdomNO"].ToString().Trim();
+                        row["DetailAccountID"] = rowLeechdomDetail["DetailAccountID"].ToString().Trim();
                         row["LeechdomState"] = 2;
-                        row["LeechdomBatch"] = row11["LeechdomBatch"].ToString().Trim();
-                        row["CurrentInHosMark"] = row11["CurrentInHosMark"].ToString().Trim();
+                        row["LeechdomBatch"] = rowLeechdomDetail["LeechdomBatch"].ToString().Trim();
+                        row["CurrentInHosMark"] = rowLeechdomDetail["CurrentInHosMark"].ToString().Trim();
                         // Prices are copied unchanged, and only Amount and Money are negated, so a
                         // unit's cost stays valid on the reversal row.
-                        row["BuyPrice"] = Convert.ToDecimal(row11["BuyPrice"]);
-                        row["WholeSalePrice"] = row11["WholeSalePrice"];
-                        row["RetailPrice"] = row11["RetailPrice"];
-                        row["Amount"] = -1 * Convert.ToInt32(row11["Amount"]);
-                        row["Money"] = ((decimal)-1) * Convert.ToDecimal(row11["Money"]);
-                        row["StoreRoomID"] = row11["StoreRoomID"].ToString().Trim();
+                        row["BuyPrice"] = Convert.ToDecimal(rowLeechdomDetail["BuyPrice"]);
+                        row["WholeSalePrice"] = rowLeechdomDetail["WholeSalePrice"];
+                        row["RetailPrice"] = rowLeechdomDetail["RetailPrice"];
+                        row["Amount"] = -1 * Convert.ToInt32(rowLeechdomDetail["Amount"]);
+                        row["Money"] = ((decimal)-1) * Convert.ToDecimal(rowLeechdomDetail["Money"]);
+                        row["StoreRoomID"] = rowLeechdomDetail["StoreRoomID"].ToString().Trim();
                         row["OperateDate"] = DateTime.Now;
-                        data5.Tables[0].Rows.Add(row);
+                        inHosLeechdomDetailData.Tables[0].Rows.Add(row);
                     }
-                    ihld.updateEntity(data5);
+                    ihld.updateEntity(inHosLeechdomDetailData);
                 }
                 // A return of 2 means a reversal was written. 0 means no dispensing row matched,
                 // and 1 means the detail was already reversed.
