@@ -289,15 +289,13 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindOfficeInfusionSum(string officeId, string pharmacyId, DateTime startTime, DateTime endTime, bool sumState)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             // Open is outside the try, so a failed open is not wrapped in LogonException and Close
             // is not called.
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindOfficeInfusionSum(officeId, pharmacyId, startTime, endTime, sumState);
-                return set;
+                return lyhsendleeche.FindOfficeInfusionSum(officeId, pharmacyId, startTime, endTime, sumState);
             }
             catch (Exception exception)
             {
@@ -315,13 +313,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindAllOfficeInfusionSum(string pharmacyId, DateTime startTime, DateTime endTime, bool isFirst)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindAllOfficeInfusionSum(pharmacyId, startTime, endTime, isFirst);
-                return set;
+                return lyhsendleeche.FindAllOfficeInfusionSum(pharmacyId, startTime, endTime, isFirst);
             }
             catch (Exception exception)
             {
@@ -340,13 +336,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindOfficeSendLeeInfo(DateTime sendDate, string pharmacyId)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindOfficeSendLeeInfo(sendDate, pharmacyId);
-                return set;
+                return lyhsendleeche.FindOfficeSendLeeInfo(sendDate, pharmacyId);
             }
             catch (Exception exception)
             {
@@ -361,13 +355,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindOfficeSendLeeInfo(string officeSendLeeNum)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindOfficeSendLeeInfo(officeSendLeeNum);
-                return set;
+                return lyhsendleeche.FindOfficeSendLeeInfo(officeSendLeeNum);
             }
             catch (Exception exception)
             {
@@ -387,8 +379,7 @@ namespace BusinessRules.His.Pharmacy
                 // numbers never reuse a sequence value across kinds. The number is padded to eight
                 // digits, for example 42 becomes "KS00000042". A value with more than eight digits
                 // is not truncated.
-                int num = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum();
-                string str = num.ToString();
+                string str = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
                 str = str.PadLeft(8, '0');
                 return ("KS" + str);
             }
@@ -404,8 +395,7 @@ namespace BusinessRules.His.Pharmacy
             {
                 // This draws from the same counter as the ward number and only the prefix differs,
                 // for example "ZY00000043".
-                int num = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum();
-                string str = num.ToString();
+                string str = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
                 str = str.PadLeft(8, '0');
                 return ("ZY" + str);
             }
@@ -420,8 +410,7 @@ namespace BusinessRules.His.Pharmacy
             try
             {
                 // This uses the same shared counter with the MX prefix, for example "MX00000044".
-                int num = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum();
-                string str = num.ToString();
+                string str = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
                 str = str.PadLeft(8, '0');
                 return ("MX" + str);
             }
@@ -434,13 +423,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet GetReportDataByApplyID(string applyID, DateTime sendLeeTime)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.GetReportDataByApplyID(applyID, sendLeeTime);
-                return set;
+                return lyhsendleeche.GetReportDataByApplyID(applyID, sendLeeTime);
             }
             catch (Exception exception)
             {
@@ -459,13 +446,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindLeechdomStatisticInfo(string operatorId, DateTime startTime)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindLeechdomStatisticInfo(operatorId, startTime);
-                return set;
+                return lyhsendleeche.FindLeechdomStatisticInfo(operatorId, startTime);
             }
             catch (Exception exception)
             {
@@ -480,13 +465,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindLeechdomStatisticInfo(string operatorId, DateTime startTime, DateTime endTime)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindLeechdomStatisticInfo(operatorId, startTime, endTime);
-                return set;
+                return lyhsendleeche.FindLeechdomStatisticInfo(operatorId, startTime, endTime);
             }
             catch (Exception exception)
             {
@@ -501,13 +484,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindOfficeBYDReportInfo(DateTime sendTime, string officeId, string pharmacyId, int state)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindOfficeBYDReportInfo(sendTime, officeId, pharmacyId, state);
-                return set;
+                return lyhsendleeche.FindOfficeBYDReportInfo(sendTime, officeId, pharmacyId, state);
             }
             catch (Exception exception)
             {
@@ -522,13 +503,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindOfficeBYDSendLeeInfo(string officeSendLeeNum)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindOfficeBYDSendLeeInfo(officeSendLeeNum);
-                return set;
+                return lyhsendleeche.FindOfficeBYDSendLeeInfo(officeSendLeeNum);
             }
             catch (Exception exception)
             {
@@ -543,13 +522,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindDaySaleStatReportInfo(DateTime statDateTime, string pharmacyId)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindDaySaleStatReportInfo(statDateTime, pharmacyId);
-                return set;
+                return lyhsendleeche.FindDaySaleStatReportInfo(statDateTime, pharmacyId);
             }
             catch (Exception exception)
             {
@@ -564,13 +541,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindSendLeechdomInfo(string sendLeeNum)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindSendLeechdomInfo(sendLeeNum);
-                return set;
+                return lyhsendleeche.FindSendLeechdomInfo(sendLeeNum);
             }
             catch (Exception exception)
             {
@@ -585,13 +560,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindSendLeeReprintInfo(string sendLeeNum)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindSendLeeReprintInfo(sendLeeNum);
-                return set;
+                return lyhsendleeche.FindSendLeeReprintInfo(sendLeeNum);
             }
             catch (Exception exception)
             {
@@ -610,13 +583,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindSendLeechdomInfo(string startTime, string endTime, string pharmacyId)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindSendLeechdomInfo(startTime, endTime, pharmacyId);
-                return set;
+                return lyhsendleeche.FindSendLeechdomInfo(startTime, endTime, pharmacyId);
             }
             catch (Exception exception)
             {
@@ -631,13 +602,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindOfficeSendLeeSumInfo(string officeSendLeeNum, string leechdomSource, string execType)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindOfficeSendLeeSumInfo(officeSendLeeNum, leechdomSource, execType);
-                return set;
+                return lyhsendleeche.FindOfficeSendLeeSumInfo(officeSendLeeNum, leechdomSource, execType);
             }
             catch (Exception exception)
             {
@@ -652,13 +621,11 @@ namespace BusinessRules.His.Pharmacy
         public DataSet FindOfficeSendLeeDetailInfo(string officeSendLeeNum, string leechdomSource, string execType)
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
-            DataSet set = null;
             dataAccess.Open();
             try
             {
                 EntityDAO.His.Pharmacy.InHosSendLeechdomDAO lyhsendleeche = new EntityDAO.His.Pharmacy.InHosSendLeechdomDAO(dataAccess);
-                set = lyhsendleeche.FindOfficeSendLeeDetailInfo(officeSendLeeNum, leechdomSource, execType);
-                return set;
+                return lyhsendleeche.FindOfficeSendLeeDetailInfo(officeSendLeeNum, leechdomSource, execType);
             }
             catch (Exception exception)
             {
