@@ -379,9 +379,9 @@ namespace BusinessRules.His.Pharmacy
                 // numbers never reuse a sequence value across kinds. The number is padded to eight
                 // digits, for example 42 becomes "KS00000042". A value with more than eight digits
                 // is not truncated.
-                string str = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
-                str = str.PadLeft(8, '0');
-                return ("KS" + str);
+                string serial = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
+                serial = serial.PadLeft(8, '0');
+                return ("KS" + serial);
             }
             catch (Exception exception)
             {
@@ -395,9 +395,9 @@ namespace BusinessRules.His.Pharmacy
             {
                 // This draws from the same counter as the ward number and only the prefix differs,
                 // for example "ZY00000043".
-                string str = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
-                str = str.PadLeft(8, '0');
-                return ("ZY" + str);
+                string serial = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
+                serial = serial.PadLeft(8, '0');
+                return ("ZY" + serial);
             }
             catch (Exception exception)
             {
@@ -410,9 +410,9 @@ namespace BusinessRules.His.Pharmacy
             try
             {
                 // This uses the same shared counter with the MX prefix, for example "MX00000044".
-                string str = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
-                str = str.PadLeft(8, '0');
-                return ("MX" + str);
+                string serial = EntityDAO.His.Pharmacy.PharmacyMaxID.GetInHosOfficeSendLeeNum().ToString();
+                serial = serial.PadLeft(8, '0');
+                return ("MX" + serial);
             }
             catch (Exception exception)
             {
