@@ -1184,7 +1184,7 @@ namespace BusinessRules.His.Pharmacy
                     // INHOSID.
                     foreach (DataRow dr in resultdDataSet.Tables[0].Rows)
                     {
-                        DataRow dr1 = dt.NewRow();
+                        DataRow newRow = dt.NewRow();
                         // The filter is built by inserting INHOSID between single quotes. An
                         // INHOSID that itself contains a quote would change the expression passed
                         // to DataTable.Select.
@@ -1193,31 +1193,31 @@ namespace BusinessRules.His.Pharmacy
                         // only here, so later rows for the same patient never overwrite them.
                         if (drs.Length <= 0)
                         {
-                            dr1["INHOSID"] = dr["INHOSID"];
-                            dr1["OFFICE"] = dr["科室"];
-                            dr1["OFFICEBEDID"] = dr["床号"];
-                            dr1["PATIENTNAME"] = dr["姓名"];
+                            newRow["INHOSID"] = dr["INHOSID"];
+                            newRow["OFFICE"] = dr["科室"];
+                            newRow["OFFICEBEDID"] = dr["床号"];
+                            newRow["PATIENTNAME"] = dr["姓名"];
                             // Only the four batch labels 第一批 to 第四批 are mapped. A row with any
                             // other CONFIGBATCH still creates the patient row, but contributes no
                             // count.
                             switch (dr["CONFIGBATCH"].ToString())
                             {
                                 case "第一批":
-                                    dr1["Num1"] = dr["NUM"];
+                                    newRow["Num1"] = dr["NUM"];
                                     break;
                                 case "第二批":
-                                    dr1["Num2"] = dr["NUM"];
+                                    newRow["Num2"] = dr["NUM"];
                                     break;
                                 case "第三批":
-                                    dr1["Num3"] = dr["NUM"];
+                                    newRow["Num3"] = dr["NUM"];
                                     break;
                                 case "第四批":
-                                    dr1["Num4"] = dr["NUM"];
+                                    newRow["Num4"] = dr["NUM"];
                                     break;
                             }
-                            // The new row is added only in this branch. In the merge branch, dr1
+                            // The new row is added only in this branch. In the merge branch, newRow
                             // is created but never added, so it is discarded.
-                            dt.Rows.Add(dr1);
+                            dt.Rows.Add(newRow);
                         }
                         else
                         {
