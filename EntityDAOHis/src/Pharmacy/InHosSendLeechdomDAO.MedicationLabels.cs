@@ -16,7 +16,6 @@ namespace EntityDAO.His.Pharmacy
                 // binds values only through named parameters. It fills a new DataSet and wraps any
                 // failure, including a bad argument conversion, in a LogonException that keeps the
                 // original as its inner exception.
-                SqlStruct struct2 = new SqlStruct();
                 string queryString = "";
                 QueryParameterCollection parms;
                 DataSet dataSet = new DataSet();
@@ -43,7 +42,6 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct();
                 string queryString = "";
                 QueryParameterCollection parms;
                 DataSet dataSet = new DataSet();
