@@ -39,7 +39,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindOutStoreroom(string StartTime, string EndTime)
         {
             string _strSql;
-            DataSet data1 = new DataSet();
+            DataSet ds = new DataSet();
             try
             {
                 QueryParameterCollection sqlParams = new QueryParameterCollection();
@@ -51,8 +51,8 @@ namespace EntityDAO.His.Storeroom
                 _strSql = @" SELECT OUTUNITID,OUTUNITNAME,ACCEPTUNITID,ACCEPTUNIT,LEECHDOMCLASS,SUM(MONEY)  MONEY  ,SUM(PFJMONEY)  PFJMONEY  FROM (  SELECT OUTUNITID,T1.OFFICE  OUTUNITNAME,ACCEPTUNITID,T2.OFFICE  ACCEPTUNIT,T_CODEX.LEECHDOMCLASS  ,SUM(MONEY)  MONEY,SUM(DOUBLE(AMOUNT*T_OUTLIST_STOREROOM.WHOLESALEPRICE/1/CHANGERATIO))   PFJMONEY  FROM T_OUT_STOREROOM,T_OUTLIST_STOREROOM,T_CODEX,T_CODEX_DETAIL,T_OFFICE  T1,T_OFFICE   T2  WHERE T_OUT_STOREROOM.OUTSTORAGENO=T_OUTLIST_STOREROOM.OUTSTORAGENO AND T_OUTLIST_STOREROOM.LEECHDOMNO  =T_CODEX_DETAIL.LEECHDOMDETAILNO AND T_CODEX.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMNO AND  T_OUT_STOREROOM.OUTUNITID=T1.OFFICEID AND T_OUT_STOREROOM.ACCEPTUNITID=T2.OFFICEID AND  AUDITINGTIME>=@STARTTIME AND AUDITINGTIME<=@ENDTIME GROUP BY OUTUNITID,T1.OFFICE,ACCEPTUNITID  ,T2.OFFICE,T_CODEX.LEECHDOMCLASS  UNION ALL  SELECT WITHDRAWUNITID  OUTUNITID,T2.OFFICE  OUTUNITNAME,DEPARTMENTID  ACCEPTUNITID  ,T1.OFFICE  ACCEPTUNIT,T_CODEX.LEECHDOMCLASS,(-1)*SUM(MONEY)  MONEY,-1*(SUM(DOUBLE(WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.WHOLESALEPRICE/1/CHANGERATIO)))   PFJMONEY  FROM T_WITHDRAW_LEECHDOM,T_LISTWITH_LEECHDOM,T_OFFICE T1,T_OFFICE T2,T_CODEX,T_CODEX_DETAIL  WHERE T_WITHDRAW_LEECHDOM.WITHDRAWNO=T_LISTWITH_LEECHDOM.WITHDRAWNO AND T_WITHDRAW_LEECHDOM.DEPARTMENTID  =T1.OFFICEID AND T_WITHDRAW_LEECHDOM.WITHDRAWUNITID=T2.OFFICEID AND T_LISTWITH_LEECHDOM.LEECHDOMNO  =T_CODEX_DETAIL.LEECHDOMDETAILNO AND T_CODEX.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMNO AND  WITHDRAWMODE!='库房退货' AND AUDITINGTIME>=@STARTTIME AND AUDITINGTIME<=@ENDTIME GROUP BY WITHDRAWUNITID  ,T2.OFFICE,DEPARTMENTID,T1.OFFICE,T_CODEX.LEECHDOMCLASS )T GROUP BY OUTUNITID,OUTUNITNAME  ,ACCEPTUNITID,ACCEPTUNIT,LEECHDOMCLASS  ORDER BY OUTUNITID,ACCEPTUNITID,LEECHDOMCLASS ";
                 sqlParams.Add("@STARTTIME", StartTime);
                 sqlParams.Add("@ENDTIME", EndTime);
-                data.ExecuteDataset(_strSql, sqlParams, data1);
-                return data1;
+                data.ExecuteDataset(_strSql, sqlParams, ds);
+                return ds;
             }
             catch (Exception err)
             {
@@ -63,7 +63,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet GetOfficeLeechdomInfo(string StartTime, string EndTime, string office)
         {
             string _strSql;
-            DataSet data1 = new DataSet();
+            DataSet ds = new DataSet();
             try
             {
                 QueryParameterCollection sqlParams = new QueryParameterCollection(3);
@@ -85,8 +85,8 @@ namespace EntityDAO.His.Storeroom
                 sqlParams.Add("@OFFICE", office);
                 sqlParams.Add("@STARTTIME", StartTime);
                 sqlParams.Add("@ENDTIME", EndTime);
-                data.ExecuteDataset(_strSql, sqlParams, data1, "T_OUT_STOREROOM");
-                return data1;
+                data.ExecuteDataset(_strSql, sqlParams, ds, "T_OUT_STOREROOM");
+                return ds;
             }
             catch (Exception err)
             {
@@ -98,7 +98,7 @@ namespace EntityDAO.His.Storeroom
         {
             string _strSql0 = string.Empty;
             string _strSql1 = string.Empty;
-            EntityData.His.Storeroom.OutStoreRoomData data1 = new EntityData.His.Storeroom.OutStoreRoomData();
+            EntityData.His.Storeroom.OutStoreRoomData outStoreRoomData = new EntityData.His.Storeroom.OutStoreRoomData();
             try
             {
                 QueryParameterCollection sqlParams = new QueryParameterCollection(1);
@@ -113,9 +113,9 @@ namespace EntityDAO.His.Storeroom
                 sqlParams.Add("@OUTSTORAGENO", outStorageNo);
                 // Both queries share the same @OUTSTORAGENO parameter and fill separate named
                 // tables in one typed data set.
-                data.ExecuteDataset(_strSql0, sqlParams, data1, "T_OUT_STOREROOM");
-                data.ExecuteDataset(_strSql1, sqlParams, data1, "T_OUTLIST_STOREROOM");
-                return data1;
+                data.ExecuteDataset(_strSql0, sqlParams, outStoreRoomData, "T_OUT_STOREROOM");
+                data.ExecuteDataset(_strSql1, sqlParams, outStoreRoomData, "T_OUTLIST_STOREROOM");
+                return outStoreRoomData;
             }
             catch (Exception err)
             {
@@ -140,17 +140,17 @@ namespace EntityDAO.His.Storeroom
                 // new summary row.
                 _period = DateTime.Today.ToString("yyyy-MM-dd");
                 sqlParams = new QueryParameterCollection();
-                DataSet data1 = new DataSet();
+                DataSet dsOffice = new DataSet();
                 EntityDAO.His.Common.OfficeDAO _bllOffice = new EntityDAO.His.Common.OfficeDAO(this.data);
                 Common.BusinessMidstDAO _dalBusinessMidst = new Common.BusinessMidstDAO(this.data);
                 EntityData.His.Common.BusinessMidstData _edBusinessMidst = new EntityData.His.Common.BusinessMidstData();
                 DataRow _drw = null;
                 // The issuing office comes from the first header row; Tables[1] is expected to
                 // hold the issue lines. A missing office row makes Rows[0] throw.
-                data1 = _bllOffice.FindByOfficeID(entityData.Tables[0].Rows[0]["OUTUNITID"].ToString().Trim());
+                dsOffice = _bllOffice.FindByOfficeID(entityData.Tables[0].Rows[0]["OUTUNITID"].ToString().Trim());
                 // Goods-issue totals are recorded only when the issuing office's OFFICETYPE is
                 // '药库'; issues from any other office type leave the daily summary untouched.
-                if (data1.Tables[0].Rows[0]["OFFICETYPE"].ToString().Trim() == "药库")
+                if (dsOffice.Tables[0].Rows[0]["OFFICETYPE"].ToString().Trim() == "药库")
                 {
                     foreach (DataRow _drwprch in entityData.Tables[1].Rows)
                     {
@@ -289,7 +289,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet GetOutOfficeAmount(string officeid)
         {
             string _strSql = string.Empty;
-            DataSet data1 = new DataSet();
+            DataSet ds = new DataSet();
             try
             {
                 QueryParameterCollection sqlParams = new QueryParameterCollection(2);
@@ -298,7 +298,7 @@ namespace EntityDAO.His.Storeroom
                 // returns comes out negative.
                 _strSql = @"SELECT LEECHDOMNO,SUM(AMOUNT)  AMOUNT FROM (  SELECT LEECHDOMNO,COALESCE(SUM(AMOUNT),0)  AMOUNT FROM T_OUT_STOREROOM,T_OUTLIST_STOREROOM,T_OFFICE  WHERE T_OUT_STOREROOM.OUTSTORAGENO=T_OUTLIST_STOREROOM.OUTSTORAGENO  AND ACCEPTUNITID=T_OFFICE.OFFICEID  AND T_OFFICE.OFFICETYPE <>'药房' AND T_OFFICE.OFFICETYPE<>'药库' AND T_OFFICE.OFFICETYPE<>'二级库'  AND OUTUNITID=@OFFICEID AND OUTSTORAGESTATE=1 GROUP BY LEECHDOMNO  UNION ALL  SELECT LEECHDOMNO,COALESCE(SUM(WITHDRAWAMOUNT*(-1)),0)  AMOUNT FROM T_WITHDRAW_LEECHDOM,T_LISTWITH_LEECHDOM  WHERE T_WITHDRAW_LEECHDOM.WITHDRAWNO=T_LISTWITH_LEECHDOM.WITHDRAWNO AND WITHDRAWSTATE =1  AND WITHDRAWMODE='科室退货' AND WITHDRAWUNITID =@OFFICEID  GROUP BY LEECHDOMNO )T GROUP BY LEECHDOMNO ";
                 sqlParams.Add("@OFFICEID", officeid);
-                return data.ExecuteDataset(_strSql, sqlParams, data1);
+                return data.ExecuteDataset(_strSql, sqlParams, ds);
             }
             catch (Exception err)
             {
@@ -309,7 +309,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet GetOfficeUse(string outunitid, string starttime, string endtime)
         {
             string _strSql = string.Empty;
-            DataSet data1 = new DataSet();
+            DataSet ds = new DataSet();
             try
             {
                 QueryParameterCollection sqlParams = new QueryParameterCollection(2);
@@ -320,7 +320,7 @@ namespace EntityDAO.His.Storeroom
                 sqlParams.Add("@OUTUTILID", outunitid);
                 sqlParams.Add("@STARTTIME", starttime);
                 sqlParams.Add("@ENDTIME", endtime);
-                return data.ExecuteDataset(_strSql, sqlParams, data1);
+                return data.ExecuteDataset(_strSql, sqlParams, ds);
             }
             catch (Exception err)
             {
@@ -331,7 +331,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet GetOfficeUseGether(string outunitid, string starttime, string endtime)
         {
             string _strSql = string.Empty;
-            DataSet data1 = new DataSet();
+            DataSet ds = new DataSet();
             try
             {
                 QueryParameterCollection sqlParams = new QueryParameterCollection(2);
@@ -341,7 +341,7 @@ namespace EntityDAO.His.Storeroom
                 sqlParams.Add("@OUTUTILID", outunitid);
                 sqlParams.Add("@STARTTIME", starttime);
                 sqlParams.Add("@ENDTIME", endtime);
-                return data.ExecuteDataset(_strSql, sqlParams, data1);
+                return data.ExecuteDataset(_strSql, sqlParams, ds);
             }
             catch (Exception err)
             {
