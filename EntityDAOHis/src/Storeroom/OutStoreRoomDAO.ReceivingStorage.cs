@@ -22,24 +22,24 @@ namespace EntityDAO.His.Storeroom
         {
 
             EntityData.His.Storeroom.CountStorageData countStorageData = new EntityData.His.Storeroom.CountStorageData();
-            foreach (DataRow r2 in EntityData.Tables[1].Rows)
+            foreach (DataRow outStorageDetailRow in EntityData.Tables[1].Rows)
             {
                 DataRow row = countStorageData.Tables[0].NewRow();
                 // Find needs a primary key on the table; the key is drug number plus receiving
                 // unit, so repeated drugs in one issue merge into one row. Example: two lines of
                 // the same drug with 10 and 5 give one row with AMOUNT 15.
-                DataRow rStore = countStorageData.Tables[0].Rows.Find(new object[] { r2["LEECHDOMNO"], EntityData.Tables[0].Rows[0]["ACCEPTUNITID"] });
+                DataRow rStore = countStorageData.Tables[0].Rows.Find(new object[] { outStorageDetailRow["LEECHDOMNO"], EntityData.Tables[0].Rows[0]["ACCEPTUNITID"] });
                 if (rStore != null)
                 {
                     // Convert.ToDecimal on DBNull throws, so every issue line must carry an
                     // AMOUNT.
-                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(r2["AMOUNT"]);
+                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(outStorageDetailRow["AMOUNT"]);
                 }
                 else
                 {
-                    row["LEECHDOMNO"] = r2["LEECHDOMNO"];
+                    row["LEECHDOMNO"] = outStorageDetailRow["LEECHDOMNO"];
                     row["DRUGSTOREID"] = EntityData.Tables[0].Rows[0]["ACCEPTUNITID"];
-                    row["AMOUNT"] = r2["AMOUNT"];
+                    row["AMOUNT"] = outStorageDetailRow["AMOUNT"];
                     // BANSELL and PUTPLACE are set to empty strings on new rows rather than left
                     // as DBNull.
                     row["BANSELL"] = "";
@@ -78,22 +78,22 @@ namespace EntityDAO.His.Storeroom
         {
 
             EntityData.His.Storeroom.OfficeCountStorageData officeCountStorageData = new EntityData.His.Storeroom.OfficeCountStorageData();
-            foreach (DataRow r2 in EntityData.Tables[1].Rows)
+            foreach (DataRow outStorageDetailRow in EntityData.Tables[1].Rows)
             {
                 DataRow row = officeCountStorageData.Tables[0].NewRow();
                 // Key order here is unit then drug, the reverse of the per-drug store lookup; it
                 // must match the order of the primary key columns of OfficeCountStorageData's
                 // table, or Find throws or misses.
-                DataRow rStore = officeCountStorageData.Tables[0].Rows.Find(new object[] { EntityData.Tables[0].Rows[0]["ACCEPTUNITID"],r2["LEECHDOMNO"]});
+                DataRow rStore = officeCountStorageData.Tables[0].Rows.Find(new object[] { EntityData.Tables[0].Rows[0]["ACCEPTUNITID"],outStorageDetailRow["LEECHDOMNO"]});
                 if (rStore != null)
                 {
-                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(r2["AMOUNT"]);
+                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(outStorageDetailRow["AMOUNT"]);
                 }
                 else
                 {
-                    row["LEECHDOMNO"] = r2["LEECHDOMNO"];
+                    row["LEECHDOMNO"] = outStorageDetailRow["LEECHDOMNO"];
                     row["OFFICEID"] = EntityData.Tables[0].Rows[0]["ACCEPTUNITID"];
-                    row["AMOUNT"] = r2["AMOUNT"];
+                    row["AMOUNT"] = outStorageDetailRow["AMOUNT"];
                     row["BANSELL"] = "";
                     row["PUTPLACE"] = "";
                     officeCountStorageData.Tables[0].Rows.Add(row);
@@ -129,12 +129,12 @@ namespace EntityDAO.His.Storeroom
 
             EntityData.His.Storeroom.ListDrugstorageData listDrugstorageData = new EntityData.His.Storeroom.ListDrugstorageData();
             MedicStorageDAO medDao = new MedicStorageDAO(data);
-            foreach (DataRow r2 in entityData.Tables[1].Rows)
+            foreach (DataRow outStorageDetailRow in entityData.Tables[1].Rows)
             {
                 //查询出药品批次对应的入库单位
                 string unitstr = medDao.getStockUnit(
-                    r2["LEECHDOMNO"].ToString(),
-                    r2["BATCHSERIAL"].ToString(),
+                    outStorageDetailRow["LEECHDOMNO"].ToString(),
+                    outStorageDetailRow["BATCHSERIAL"].ToString(),
                     entityData.Tables[0].Rows[0]["OUTUNITID"].ToString());
                 // A missing stock unit is stored as an empty string.
                 if (unitstr == null)
@@ -143,23 +143,23 @@ namespace EntityDAO.His.Storeroom
                 DataRow row = listDrugstorageData.Tables[0].NewRow();
                 // Key order is drug, batch serial, unit and must match the table's primary key
                 // definition.
-                DataRow rStore = listDrugstorageData.Tables[0].Rows.Find(new object[] { r2["LEECHDOMNO"], r2["BATCHSERIAL"], entityData.Tables[0].Rows[0]["ACCEPTUNITID"] });
+                DataRow rStore = listDrugstorageData.Tables[0].Rows.Find(new object[] { outStorageDetailRow["LEECHDOMNO"], outStorageDetailRow["BATCHSERIAL"], entityData.Tables[0].Rows[0]["ACCEPTUNITID"] });
                 if (rStore != null)
                 {
-                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(r2["AMOUNT"]);
+                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(outStorageDetailRow["AMOUNT"]);
                 }
                 else
                 {
-                    row["LEECHDOMNO"] = r2["LEECHDOMNO"];
-                    row["BATCHSERIAL"] = r2["BATCHSERIAL"];
+                    row["LEECHDOMNO"] = outStorageDetailRow["LEECHDOMNO"];
+                    row["BATCHSERIAL"] = outStorageDetailRow["BATCHSERIAL"];
                     row["DRUGSTOREID"] = entityData.Tables[0].Rows[0]["ACCEPTUNITID"];
-                    row["BATCHNO"] = r2["BATCHNO"];
-                    row["BUYPRICE"] = r2["BUYPRICE"];
-                    row["WHOLESALEPRICE"] = r2["WHOLESALEPRICE"];
-                    row["AMOUNT"] = r2["AMOUNT"];
+                    row["BATCHNO"] = outStorageDetailRow["BATCHNO"];
+                    row["BUYPRICE"] = outStorageDetailRow["BUYPRICE"];
+                    row["WHOLESALEPRICE"] = outStorageDetailRow["WHOLESALEPRICE"];
+                    row["AMOUNT"] = outStorageDetailRow["AMOUNT"];
                     row["STOCKUNITID"] = unitstr;
 
-                    row["VALIDITY"] = r2["VALIDITY"];
+                    row["VALIDITY"] = outStorageDetailRow["VALIDITY"];
                     row["PUTPLACE"] = "";
                     listDrugstorageData.Tables[0].Rows.Add(row);
                 }
@@ -191,12 +191,12 @@ namespace EntityDAO.His.Storeroom
         {
             EntityData.His.Storeroom.OfficeDrugStorageData officeDrugstorageData = new EntityData.His.Storeroom.OfficeDrugStorageData();
             MedicStorageDAO medDao = new MedicStorageDAO(data);
-            foreach (DataRow r2 in entityData.Tables[1].Rows)
+            foreach (DataRow outStorageDetailRow in entityData.Tables[1].Rows)
             {
                 //查询出药品批次对应的入库单位
                 string unitstr = medDao.getStockUnit(
-                    r2["LEECHDOMNO"].ToString(),
-                    r2["BATCHSERIAL"].ToString(),
+                    outStorageDetailRow["LEECHDOMNO"].ToString(),
+                    outStorageDetailRow["BATCHSERIAL"].ToString(),
                     entityData.Tables[0].Rows[0]["OUTUNITID"].ToString());
                 if (unitstr == null)
                     unitstr = "";
@@ -204,23 +204,23 @@ namespace EntityDAO.His.Storeroom
                 DataRow row = officeDrugstorageData.Tables[0].NewRow();
 
                 // Key order drug, batch serial, unit must match this table's primary key.
-                DataRow rStore = officeDrugstorageData.Tables[0].Rows.Find(new object[] { r2["LEECHDOMNO"], r2["BATCHSERIAL"], entityData.Tables[0].Rows[0]["ACCEPTUNITID"] });
+                DataRow rStore = officeDrugstorageData.Tables[0].Rows.Find(new object[] { outStorageDetailRow["LEECHDOMNO"], outStorageDetailRow["BATCHSERIAL"], entityData.Tables[0].Rows[0]["ACCEPTUNITID"] });
                 if (rStore != null)
                 {
-                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(r2["AMOUNT"]);
+                    rStore["AMOUNT"] = Convert.ToDecimal(rStore["AMOUNT"]) + Convert.ToDecimal(outStorageDetailRow["AMOUNT"]);
                 }
                 else
                 {
-                    row["LEECHDOMNO"] = r2["LEECHDOMNO"];
-                    row["BATCHSERIAL"] = r2["BATCHSERIAL"];
+                    row["LEECHDOMNO"] = outStorageDetailRow["LEECHDOMNO"];
+                    row["BATCHSERIAL"] = outStorageDetailRow["BATCHSERIAL"];
                     row["OFFICEID"] = entityData.Tables[0].Rows[0]["ACCEPTUNITID"];
-                    row["BATCHNO"] = r2["BATCHNO"];
-                    row["BUYPRICE"] = r2["BUYPRICE"];
-                    row["WHOLESALEPRICE"] = r2["WHOLESALEPRICE"];
-                    row["AMOUNT"] = r2["AMOUNT"];
+                    row["BATCHNO"] = outStorageDetailRow["BATCHNO"];
+                    row["BUYPRICE"] = outStorageDetailRow["BUYPRICE"];
+                    row["WHOLESALEPRICE"] = outStorageDetailRow["WHOLESALEPRICE"];
+                    row["AMOUNT"] = outStorageDetailRow["AMOUNT"];
                     row["STOCKUNITID"] = unitstr;
 
-                    row["VALIDITY"] = r2["VALIDITY"];
+                    row["VALIDITY"] = outStorageDetailRow["VALIDITY"];
                     row["PUTPLACE"] = "";
                     officeDrugstorageData.Tables[0].Rows.Add(row);
                 }
