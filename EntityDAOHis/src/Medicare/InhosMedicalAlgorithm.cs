@@ -92,17 +92,17 @@ namespace EntityDAO.His.Medicare
             this.yileimoney = new decimal(0);
             // Rows[0] is read later without a check, so a PERSONTYPE with no T_MEDICAL_MATCH row
             // throws IndexOutOfRangeException.
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
             // Every row carries the stay's TOTALCONSUMEMONEY through the join to H_INHOS_RECORD,
             // so the first row is enough. With no charge or medicine rows the total is zero.
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -111,60 +111,60 @@ namespace EntityDAO.His.Medicare
             // Throws if INHOSAUDITINGINFO has no row for this stay, or if CURRENTSTARTEMONEY is
             // null, because Convert.ToDecimal rejects DBNull.
             this.currentstartmoney = Convert.ToDecimal(this.Getstartemoney(inhosID, INHOSTIMES).Tables[0].Rows[0]["CURRENTSTARTEMONEY"]);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
                 // A row counts as self-pay when its CHECKTYPE is "自费", contains "超范围", or is
                 // empty. The charge query uses left joins, so a row with no classification reads
                 // as DBNull, which turns into an empty string here. Such rows are therefore
                 // counted as self-pay.
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 // A row is special when its SUMMARY is one of the listed item kinds with a unit
                 // price of 100 or more, or when its CHECKTYPE contains "特". This test is
                 // independent of the self-pay test, so one row can add to both sums. A null
                 // UNITPRICE throws before the "特" check is reached.
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
                 // An empty or null MEDICARECLASS counts as self-pay, just as an empty CHECKTYPE
                 // does for charges.
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
                 // Each bedmoneyinfo row is one day's bed fee, and only the amount above the
                 // BEDMONEY allowance is added. Example: with an allowance of 30 and days of 45, 25
                 // and 30, the sum is 15 + 0 + 0 = 15. A day below the allowance never offsets
                 // another day's excess.
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
             // These rates are fractions, with 1 meaning the insurer covers all of that kind. The
             // expressions below subtract (1 - rate) times the amount.
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
             return (((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - (this.specialmoney * (new decimal(1) - this.specialproportion)));
         }
 
@@ -180,59 +180,59 @@ namespace EntityDAO.His.Medicare
             this.cwf = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
                 this.tatolmoney = new decimal(0);
             }
             this.currentstartmoney = Convert.ToDecimal(this.Getstartemoney(inhosID, INHOSTIMES).Tables[0].Rows[0]["CURRENTSTARTEMONEY"]);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
             return (((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - this.yileimoney) - this.specialmoney);
         }
 
@@ -243,15 +243,15 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal CYcomparemetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -266,50 +266,50 @@ namespace EntityDAO.His.Medicare
             this.cwf = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 // Matching is by substring, so any SUMMARY containing this text adds to
                 // materialmoney. The row may also have counted as self-pay or special above.
-                if (set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
                 {
-                    this.materialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.materialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.materialscal = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["MATERIALSCAL"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.materialscal = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["MATERIALSCAL"]);
             this.reimbursemoney = ((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - (this.specialmoney * (new decimal(1) - this.specialproportion))) - (this.materialmoney * (new decimal(1) - this.materialscal)));
             return this.reimbursemoney;
         }
@@ -323,69 +323,69 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal checkfifthmetod1(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
             // PersonInfo.Rows[0] is read without a check. A stay with no settled balance record
             // (OPERATETYPE 1, MIDACCOUNTMARK 0) or no audit row throws.
-            DataSet set3 = this.GetInvoiceData(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet invoiceSet = this.GetInvoiceData(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
                 this.tatolmoney = new decimal(0);
             }
-            decimal d = Convert.ToDecimal(set.Tables[0].Rows[0]["CAPMONEY"]);
-            decimal num2 = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY1"]);
+            decimal capMoney = Convert.ToDecimal(scalSet.Tables[0].Rows[0]["CAPMONEY"]);
+            decimal servantStartMoney = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY1"]);
             // Unlike the other payout methods, this one adds to chargeselfmoney, medicineselfmoney
             // and cwf without zeroing them here, so their starting values are whatever the fields
             // already hold.
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
             // firstmetod re-queries the stay and overwrites tatolmoney, selfmoney, cwf and the
             // rate fields. The values used after this line come from that call.
-            if (((Convert.ToDecimal(set3.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + this.firstmetod(inhosID, PERSONTYPE, INHOSTIMES)) - Convert.ToDecimal(set.Tables[0].Rows[0]["CAPMONEY"])) > new decimal(0))
+            if (((Convert.ToDecimal(invoiceSet.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + this.firstmetod(inhosID, PERSONTYPE, INHOSTIMES)) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["CAPMONEY"])) > new decimal(0))
             {
-                this.reimburseproportion = ((((this.tatolmoney - (Convert.ToDecimal(set.Tables[0].Rows[0]["CAPMONEY"]) - Convert.ToDecimal(set3.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]))) - num2) - this.cwf) - this.selfmoney);
+                this.reimburseproportion = ((((this.tatolmoney - (Convert.ToDecimal(scalSet.Tables[0].Rows[0]["CAPMONEY"]) - Convert.ToDecimal(invoiceSet.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]))) - servantStartMoney) - this.cwf) - this.selfmoney);
             }
-            else if (((Convert.ToDecimal(set3.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + this.firstmetod(inhosID, PERSONTYPE, INHOSTIMES)) - Convert.ToDecimal(set.Tables[0].Rows[0]["CAPMONEY"])) == new decimal(0))
+            else if (((Convert.ToDecimal(invoiceSet.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + this.firstmetod(inhosID, PERSONTYPE, INHOSTIMES)) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["CAPMONEY"])) == new decimal(0))
             {
-                this.reimburseproportion = ((((this.tatolmoney - (Convert.ToDecimal(set.Tables[0].Rows[0]["CAPMONEY"]) - Convert.ToDecimal(set3.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]))) - num2) - this.cwf) - this.selfmoney);
+                this.reimburseproportion = ((((this.tatolmoney - (Convert.ToDecimal(scalSet.Tables[0].Rows[0]["CAPMONEY"]) - Convert.ToDecimal(invoiceSet.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]))) - servantStartMoney) - this.cwf) - this.selfmoney);
             }
             else
             {
                 // firstmetod runs again here, which means a third set of queries for the same
                 // stay.
-                this.reimburseproportion = (((this.tatolmoney - this.firstmetod(inhosID, PERSONTYPE, INHOSTIMES)) - num2) - this.cwf) - this.selfmoney;
+                this.reimburseproportion = (((this.tatolmoney - this.firstmetod(inhosID, PERSONTYPE, INHOSTIMES)) - servantStartMoney) - this.cwf) - this.selfmoney;
             }
             return this.reimburseproportion;
         }
@@ -396,51 +396,51 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal checkfifthmetod2(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
                 this.tatolmoney = new decimal(0);
             }
-            decimal num = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY2"]);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            decimal servantStartMoney = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY2"]);
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
             // C# evaluates left to right, so tatolmoney is read before fifthmetod runs. fifthmetod
             // then recomputes cwf and selfmoney from scratch, and those fresh values are the ones
             // subtracted.
-            this.reimburseproportion = ((((this.tatolmoney - this.fifthmetod(inhosID, PERSONTYPE, INHOSTIMES)) - num) - this.cwf) - this.selfmoney);
+            this.reimburseproportion = ((((this.tatolmoney - this.fifthmetod(inhosID, PERSONTYPE, INHOSTIMES)) - servantStartMoney) - this.cwf) - this.selfmoney);
             return this.reimburseproportion;
         }
 
@@ -454,15 +454,15 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal fifthmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -474,49 +474,49 @@ namespace EntityDAO.His.Medicare
             this.cwf = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
-            decimal num2 = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY1"]);
-            decimal num3 = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSCAL1"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            decimal servantStartMoney = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY1"]);
+            decimal servantScal = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSCAL1"]);
             // The bracketed base is the same expression as in basemetod. It appears twice and must
             // stay identical in both places.
-            this.reimbursemoney = ((((this.tatolmoney - ((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - (this.specialmoney * (new decimal(1) - this.specialproportion))) * this.reimburseproportion)) - this.selfmoney) - this.cwf) - num2) * num3 + (((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - (this.specialmoney * (new decimal(1) - this.specialproportion))) * this.reimburseproportion;
+            this.reimbursemoney = ((((this.tatolmoney - ((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - (this.specialmoney * (new decimal(1) - this.specialproportion))) * this.reimburseproportion)) - this.selfmoney) - this.cwf) - servantStartMoney) * servantScal + (((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - (this.specialmoney * (new decimal(1) - this.specialproportion))) * this.reimburseproportion;
             return this.reimbursemoney;
         }
 
@@ -526,15 +526,15 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal firstmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -546,44 +546,44 @@ namespace EntityDAO.His.Medicare
             this.cwf = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
             // The 乙类 and special deductions are added together before subtracting, which gives the
             // same value as subtracting them one after the other as basemetod does.
             this.reimbursemoney = (((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - ((this.yileimoney * (new decimal(1) - this.yileiproportion)) + (this.specialmoney * (new decimal(1) - this.specialproportion)))) * this.reimburseproportion);
@@ -835,35 +835,35 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal[] Getmoney(string inhosID, int INHOSTIMES)
         {
-            decimal[] numArray = new decimal[5] { new decimal(0), new decimal(0), new decimal(0), new decimal(0), new decimal(0) };
-            DataSet set = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            for (int i = 0; i < set.Tables["Chargeinfo"].Rows.Count; i++)
+            decimal[] sums = new decimal[5] { new decimal(0), new decimal(0), new decimal(0), new decimal(0), new decimal(0) };
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                if (((set.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    numArray[0] += Convert.ToDecimal(set.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    sums[0] += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 // Here only "检查费" and "化验费" qualify, and only when the unit price is strictly
                 // above 100. A CHECKTYPE containing "特" still counts. So [1] can be smaller than
                 // the specialmoney the payout methods compute.
-                if ((((set.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "检查费") && (Convert.ToDecimal(set.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > new decimal(100))) || ((set.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "化验费") && (Convert.ToDecimal(set.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > new decimal(100)))) || set.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "检查费") && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > new decimal(100))) || ((feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "化验费") && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > new decimal(100)))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    numArray[1] += Convert.ToDecimal(set.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    sums[1] += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    numArray[2] += Convert.ToDecimal(set.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    sums[2] += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    numArray[3] += Convert.ToDecimal(set.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    sums[3] += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            numArray[4] = numArray[0] + numArray[2];
-            return numArray;
+            sums[4] = sums[0] + sums[2];
+            return sums;
         }
 
         /// <summary>
@@ -874,32 +874,32 @@ namespace EntityDAO.His.Medicare
         {
             this.tatolmoney = Convert.ToDecimal(this.gettotalmoney(inhosID, INHOSTIMES).Tables["H_INHOS_RECORD"].Rows[0]["TOTALCONSUMEMONEY"]);
             this.currentstartmoney = Convert.ToDecimal(this.Getstartemoney(inhosID, INHOSTIMES).Tables[0].Rows[0]["CURRENTSTARTEMONEY"]);
-            decimal num = Convert.ToDecimal(this.getmedicarescal(PERSONTYPE).Tables["T_MEDICAL_MATCH"].Rows[0]["LEASTREIMBURSE"]);
-            this.reimbursemoney = (this.tatolmoney - this.currentstartmoney) * num;
+            decimal leastReimburse = Convert.ToDecimal(this.getmedicarescal(PERSONTYPE).Tables["T_MEDICAL_MATCH"].Rows[0]["LEASTREIMBURSE"]);
+            this.reimbursemoney = (this.tatolmoney - this.currentstartmoney) * leastReimburse;
             return this.reimbursemoney;
         }
 
         /// <summary>
-        /// basemetod's base with one more deduction, num: the privileged share of cheap ordinary
+        /// basemetod's base with one more deduction, privilegeMoney: the privileged share of cheap ordinary
         /// charges. The result is not multiplied by REIMBURSESCAL.
         /// </summary>
         public decimal NHcomparemetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
                 this.tatolmoney = new decimal(0);
             }
-            decimal num = new decimal(0);
+            decimal privilegeMoney = new decimal(0);
             this.currentstartmoney = Convert.ToDecimal(this.Getstartemoney(inhosID, INHOSTIMES).Tables[0].Rows[0]["CURRENTSTARTEMONEY"]);
             this.chargeselfmoney = new decimal(0);
             this.specialmoney = new decimal(0);
@@ -907,67 +907,67 @@ namespace EntityDAO.His.Medicare
             this.cwf = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            DataSet set3 = this.Getprivilegename2();
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            DataSet privilegeSet = this.Getprivilegename2();
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
                 // Reset for each charge row, so a charge without a matching privilege item adds
                 // nothing.
-                decimal num4 = new decimal(0);
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                decimal rowPrivilegeMoney = new decimal(0);
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                for (int j = 0; j < set3.Tables["T_PRIVILEGE_SET"].Rows.Count; j++)
+                for (int j = 0; j < privilegeSet.Tables["T_PRIVILEGE_SET"].Rows.Count; j++)
                 {
                     // A charge earns a privilege deduction only when its CHARGEITEM equals a
                     // PRIVILEGEITEM, its unit price is under 100, and its CHECKTYPE contains "一般".
                     // If several privilege rows match, the last one's scale wins because the value
                     // is assigned, not added. Example: MONEY 80 at scale 0.2 gives 16.
-                    if ((set2.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == set3.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString()) && ((Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) < new decimal(100)) && set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般")))
+                    if ((feeSet.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString()) && ((Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) < new decimal(100)) && feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般")))
                     {
-                        num4 = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]) * Convert.ToDecimal(set3.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);
+                        rowPrivilegeMoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]) * Convert.ToDecimal(privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);
                     }
                 }
-                num += num4;
+                privilegeMoney += rowPrivilegeMoney;
             }
-            for (int k = 0; k < set2.Tables["Medicineinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["Medicineinfo"].Rows.Count; k++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[k]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[k]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[k]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[k]["MONEY"]);
                 }
                 // The Medicineinfo table must have a LEECHDOMCLASS column, or this indexer throws
                 // ArgumentException. medicinemoney is collected here but not used in this method's
                 // result.
-                if (set2.Tables["Medicineinfo"].Rows[k]["LEECHDOMCLASS"].ToString() == "中草药")
+                if (feeSet.Tables["Medicineinfo"].Rows[k]["LEECHDOMCLASS"].ToString() == "中草药")
                 {
-                    this.medicinemoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[k]["MONEY"]);
+                    this.medicinemoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[k]["MONEY"]);
                 }
             }
-            for (int m = 0; m < set2.Tables["bedmoneyinfo"].Rows.Count; m++)
+            for (int m = 0; m < feeSet.Tables["bedmoneyinfo"].Rows.Count; m++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            return ((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - num) - (this.specialmoney * (new decimal(1) - this.specialproportion)));
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            return ((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - privilegeMoney) - (this.specialmoney * (new decimal(1) - this.specialproportion)));
         }
 
         /// <summary>
@@ -977,15 +977,15 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal secondmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -997,44 +997,44 @@ namespace EntityDAO.His.Medicare
             this.cwf = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
             this.reimbursemoney = ((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - this.yileimoney) - this.specialmoney) * this.reimburseproportion) + (this.yileimoney * this.yileiproportion) + (this.specialmoney * this.specialproportion);
             return this.reimbursemoney;
         }
@@ -1045,15 +1045,15 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal sixthmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -1066,51 +1066,51 @@ namespace EntityDAO.His.Medicare
             this.materialmoney = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if (set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
                 {
-                    this.materialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.materialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
             // selfmoney is computed before the bed loop. The order does not matter here because
             // the bed loop does not touch it.
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
-            this.materialscal = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["MATERIALSCAL"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            this.materialscal = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["MATERIALSCAL"]);
             this.reimbursemoney = (((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - (this.specialmoney * (new decimal(1) - this.specialproportion))) - (this.materialmoney * (new decimal(1) - this.materialscal));
             this.reimbursemoney = this.reimbursemoney * this.reimburseproportion;
             return this.reimbursemoney;
@@ -1124,15 +1124,15 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal specialfifthmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -1144,52 +1144,52 @@ namespace EntityDAO.His.Medicare
             this.cwf = new decimal(0);
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
                     // Here a charge counts as special only if it is also self-pay, because the
                     // special test sits inside the self-pay branch.
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
-                    if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                     {
-                        this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                        this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                     }
                 }
             }
-            for (int j = 0; j < set2.Tables["Medicineinfo"].Rows.Count; j++)
+            for (int j = 0; j < feeSet.Tables["Medicineinfo"].Rows.Count; j++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[j]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[j]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[j]["MONEY"]);
                 }
             }
-            for (int k = 0; k < set2.Tables["bedmoneyinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["bedmoneyinfo"].Rows.Count; k++)
             {
-                if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                 {
                     this.cwf += new decimal(0);
                 }
                 else
                 {
-                    this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                    this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[k]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
-            decimal num2 = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY2"]);
-            decimal num3 = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSCAL2"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            decimal servantStartMoney = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY2"]);
+            decimal servantScal = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSCAL2"]);
             // fifthmetod re-queries the stay and replaces selfmoney, cwf and specialmoney with its
             // own sums before they are read on this line. Those replaced values are the ones used,
             // not the ones computed above.
-            this.reimbursemoney = ((((this.tatolmoney - this.fifthmetod(inhosID, PERSONTYPE, INHOSTIMES)) - this.selfmoney) - this.cwf) - num2) * num3;
+            this.reimbursemoney = ((((this.tatolmoney - this.fifthmetod(inhosID, PERSONTYPE, INHOSTIMES)) - this.selfmoney) - this.cwf) - servantStartMoney) * servantScal;
             // fifthmetod runs a second time with the same inputs. Its result is added here as the
             // first tier.
             this.reimbursemoney += this.fifthmetod(inhosID, PERSONTYPE, INHOSTIMES);
@@ -1203,8 +1203,8 @@ namespace EntityDAO.His.Medicare
         public decimal specialthirdmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             this.tatolmoney = Convert.ToDecimal(this.gettotalmoney(inhosID, INHOSTIMES).Tables["H_INHOS_RECORD"].Rows[0]["TOTALCONSUMEMONEY"]);
-            decimal num = Convert.ToDecimal(this.getmedicarescal(PERSONTYPE).Tables["T_MEDICAL_MATCH"].Rows[0]["LEASTREIMBURSE"]);
-            this.reimbursemoney = this.tatolmoney * num;
+            decimal leastReimburse = Convert.ToDecimal(this.getmedicarescal(PERSONTYPE).Tables["T_MEDICAL_MATCH"].Rows[0]["LEASTREIMBURSE"]);
+            this.reimbursemoney = this.tatolmoney * leastReimburse;
             return this.reimbursemoney;
         }
 
@@ -1216,16 +1216,16 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal thirdmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.getmedicarescal(PERSONTYPE);
-            DataSet set2 = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            decimal num = new decimal(0);
-            if (set2.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet scalSet = this.getmedicarescal(PERSONTYPE);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            decimal privilegeMoney = new decimal(0);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (set2.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                this.tatolmoney = Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                this.tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -1239,76 +1239,76 @@ namespace EntityDAO.His.Medicare
             this.medicineselfmoney = new decimal(0);
             this.yileimoney = new decimal(0);
             this.medicinemoney = new decimal(0);
-            DataSet set3 = this.Getprivilegename2();
-            for (int i = 0; i < set2.Tables["Chargeinfo"].Rows.Count; i++)
+            DataSet privilegeSet = this.Getprivilegename2();
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
                 // Reset for each row, just as in NHcomparemetod, so only a charge that matches a
-                // privilege item adds to num.
-                decimal num3 = new decimal(0);
-                string str2 = set2.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (((set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
+                // privilege item adds to privilegeMoney.
+                decimal rowPrivilegeMoney = new decimal(0);
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (((feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费") || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围")) || (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == ""))
                 {
-                    this.chargeselfmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.chargeselfmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                for (int j = 0; j < set3.Tables["T_PRIVILEGE_SET"].Rows.Count; j++)
+                for (int j = 0; j < privilegeSet.Tables["T_PRIVILEGE_SET"].Rows.Count; j++)
                 {
-                    if ((set2.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == set3.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString()) && ((Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) < new decimal(100)) && set2.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般")))
+                    if ((feeSet.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString()) && ((Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) < new decimal(100)) && feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般")))
                     {
-                        num3 = Convert.ToDecimal(set2.Tables["Chargeinfo"].Rows[i]["MONEY"]) * Convert.ToDecimal(set3.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);
+                        rowPrivilegeMoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]) * Convert.ToDecimal(privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);
                     }
                 }
-                num += num3;
+                privilegeMoney += rowPrivilegeMoney;
             }
-            for (int k = 0; k < set2.Tables["Medicineinfo"].Rows.Count; k++)
+            for (int k = 0; k < feeSet.Tables["Medicineinfo"].Rows.Count; k++)
             {
-                if ((set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "") || (set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "自费"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "") || (feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString() == "自费"))
                 {
-                    this.medicineselfmoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[k]["MONEY"]);
+                    this.medicineselfmoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[k]["MONEY"]);
                 }
-                if ((set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"] != null) && set2.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if ((feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"] != null) && feeSet.Tables["Medicineinfo"].Rows[k]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    this.yileimoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[k]["MONEY"]);
+                    this.yileimoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[k]["MONEY"]);
                 }
                 // Requires the LEECHDOMCLASS column. A 中草药 row that is also self-pay or 乙类 is
                 // deducted more than once in the base.
-                if (set2.Tables["Medicineinfo"].Rows[k]["LEECHDOMCLASS"].ToString() == "中草药")
+                if (feeSet.Tables["Medicineinfo"].Rows[k]["LEECHDOMCLASS"].ToString() == "中草药")
                 {
-                    this.medicinemoney += Convert.ToDecimal(set2.Tables["Medicineinfo"].Rows[k]["MONEY"]);
+                    this.medicinemoney += Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[k]["MONEY"]);
                 }
             }
             // The guard changes nothing, because the loop already does nothing on zero rows.
-            if (set2.Tables["bedmoneyinfo"].Rows.Count > 0)
+            if (feeSet.Tables["bedmoneyinfo"].Rows.Count > 0)
             {
-                for (int m = 0; m < set2.Tables["bedmoneyinfo"].Rows.Count; m++)
+                for (int m = 0; m < feeSet.Tables["bedmoneyinfo"].Rows.Count; m++)
                 {
-                    if ((Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
+                    if ((Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"])) < new decimal(0))
                     {
                         this.cwf += new decimal(0);
                     }
                     else
                     {
-                        this.cwf += Convert.ToDecimal(set2.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(set.Tables[0].Rows[0]["BEDMONEY"]);
+                        this.cwf += Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[m]["bedmoney"]) - Convert.ToDecimal(scalSet.Tables[0].Rows[0]["BEDMONEY"]);
                     }
                 }
             }
             this.selfmoney = this.chargeselfmoney + this.medicineselfmoney;
-            this.yileiproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
-            this.specialproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
-            this.medicinescal = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["MEDICINESCAL"]);
-            this.reimburseproportion = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
+            this.yileiproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["YILEISCAL"]);
+            this.specialproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
+            this.medicinescal = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["MEDICINESCAL"]);
+            this.reimburseproportion = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["REIMBURSESCAL"]);
             // The floor uses the whole total, not the total after the deductible. Example: total
             // 10000 at 0.5 gives a floor of 5000, so a computed payout of 4200 returns 5000.
-            decimal num5 = Convert.ToDecimal(set.Tables["T_MEDICAL_MATCH"].Rows[0]["LEASTREIMBURSE"]);
-            decimal num6 = this.tatolmoney * num5;
-            this.reimbursemoney = (((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - num) - this.specialmoney) - this.medicinemoney) * this.reimburseproportion;
+            decimal leastReimburse = Convert.ToDecimal(scalSet.Tables["T_MEDICAL_MATCH"].Rows[0]["LEASTREIMBURSE"]);
+            decimal leastMoney = this.tatolmoney * leastReimburse;
+            this.reimbursemoney = (((((((this.tatolmoney - this.currentstartmoney) - this.selfmoney) - this.cwf) - (this.yileimoney * (new decimal(1) - this.yileiproportion))) - privilegeMoney) - this.specialmoney) - this.medicinemoney) * this.reimburseproportion;
             this.reimbursemoney += (this.specialmoney * this.specialproportion) + (this.medicinemoney * this.medicinescal);
-            if (this.reimbursemoney < num6)
+            if (this.reimbursemoney < leastMoney)
             {
-                return num6;
+                return leastMoney;
             }
             return this.reimbursemoney;
         }
@@ -1319,16 +1319,16 @@ namespace EntityDAO.His.Medicare
         /// </summary>
         public decimal tunchangmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
-            DataSet set = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            DataSet feeSet = this.GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
             this.specialmoney = new decimal(0);
-            for (int i = 0; i < set.Tables["Chargeinfo"].Rows.Count; i++)
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)
             {
-                string str2 = set.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                string summary = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
                 // Same special-item test as the payout methods, including unit prices exactly at
                 // 100.
-                if ((((((str2 == "检查费") || (str2 == "B超费")) || (((str2 == "CT费") || (str2 == "MRI费")) || (str2 == "病理活检费"))) || ((((str2 == "化验费") || (str2 == "放射费")) || ((str2 == "心脑电") || (str2 == "理疗费"))) || (str2 == "内窥费"))) && (Convert.ToDecimal(set.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || set.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((((((summary == "检查费") || (summary == "B超费")) || (((summary == "CT费") || (summary == "MRI费")) || (summary == "病理活检费"))) || ((((summary == "化验费") || (summary == "放射费")) || ((summary == "心脑电") || (summary == "理疗费"))) || (summary == "内窥费"))) && (Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= new decimal(100))) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    this.specialmoney += Convert.ToDecimal(set.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    this.specialmoney += Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
             this.specialproportion = Convert.ToDecimal(this.getmedicarescal(PERSONTYPE).Tables["T_MEDICAL_MATCH"].Rows[0]["SPECIALSCAL"]);
