@@ -373,7 +373,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 // Inner joins to the patient, order, stay, office and operator tables mean a
                 // requisition lacking any one of them is not returned. CT.* adds every order
@@ -415,8 +415,8 @@ namespace EntityDAO.His.Common
                 parameter.Add("@BILLID", billID);
                 parameter.Add("@CHECKTYPE", checkType);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
+                return ds;
             }
             catch (Exception exp)
             {
@@ -434,7 +434,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 strSQL = " SELECT TR.OPERATORNAME,A.FILENAME,A.REQUISITIONTIME,A.BILLID, A.CHECKTYPE, A.FROMTYPE"
                 + ",A.SUMMARYITEMID, A.INHOSID,  A.CURRENTINHOSMARK"
@@ -467,8 +467,8 @@ namespace EntityDAO.His.Common
                 parameter.Add("@BILLID", billID);
                 parameter.Add("@CHECKTYPE", checkType);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1);
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds);
+                return ds;
             }
             catch (Exception exp)
             {
@@ -485,7 +485,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 strSQL = " SELECT A.*,B.SEX,B.AGE,B.PATIENTNAME,H.INHOSOFFICEID,T.OFFICE,C.MEDORD "
                     + " FROM E_CHECKREQUISITIONREPORT A,T_PATIENT_INFO B,H_INHOS_RECORD H,T_OFFICE T,C_TEMPMEDORD C "
@@ -503,11 +503,11 @@ namespace EntityDAO.His.Common
                 //添加检索指定键值的参数
                 parameter.Add("@CHECKFLAG", checkFlag);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
-                // The second ExecuteDataset adds to data1 without clearing it, so the result holds
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
+                // The second ExecuteDataset adds to ds without clearing it, so the result holds
                 // two tables: E_CHECKREQUISITIONREPORT and OFFICE.
-                data.ExecuteDataset(strSql1, data1, "OFFICE");
-                return data1;
+                data.ExecuteDataset(strSql1, ds, "OFFICE");
+                return ds;
             }
             catch (Exception exp)
             {
@@ -519,7 +519,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 strSQL = " SELECT A.*,B.SEX,B.AGE,B.PATIENTNAME,H.INHOSOFFICEID,T.OFFICE "
                     + " FROM E_CHECKREQUISITIONREPORT A "
@@ -539,9 +539,9 @@ namespace EntityDAO.His.Common
                 parameter.Add("@CHECKFLAG", checkFlag);
                 parameter.Add("@INHOSID", inhosid);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
-                data.ExecuteDataset(strSql1, data1, "OFFICE");
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
+                data.ExecuteDataset(strSql1, ds, "OFFICE");
+                return ds;
             }
             catch (Exception exp)
             {
@@ -559,7 +559,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 strSQL = " SELECT DISTINCT A.*,B.SEX,B.AGE,B.PATIENTNAME,H.INHOSOFFICEID,T.OFFICE,CT.* "
                     + " FROM E_CHECKREQUISITIONREPORT A,T_PATIENT_INFO B,H_INHOS_RECORD H,T_OFFICE T,"
@@ -580,9 +580,9 @@ namespace EntityDAO.His.Common
                 parameter.Add("@INHOSOFFICEID", officeid);
                 parameter.Add("@SUMMARY",print);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
-                data.ExecuteDataset(strSql1, data1, "OFFICE");
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
+                data.ExecuteDataset(strSql1, ds, "OFFICE");
+                return ds;
             }
             catch (Exception exp)
             {
@@ -617,7 +617,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 strSQL = " SELECT A.*,B.SEX,B.AGE,B.PATIENTNAME "
                     + " FROM E_CHECKREQUISITIONREPORT A "
@@ -636,8 +636,8 @@ namespace EntityDAO.His.Common
                 parameter.Add("@CHECKFLAG", checkFlag);
                 parameter.Add("@INHOSID", inhosid);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
+                return ds;
             }
             catch (Exception exp)
             {
@@ -649,7 +649,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 strSQL = " SELECT A.*,B.SEX,B.AGE,B.PATIENTNAME,H.INHOSOFFICEID,T.OFFICE,C.MEDORD "
                     + " FROM E_CHECKREQUISITIONREPORT A,T_PATIENT_INFO B,H_INHOS_RECORD H,T_OFFICE T,C_TEMPMEDORD C "
@@ -665,9 +665,9 @@ namespace EntityDAO.His.Common
                 //添加检索指定键值的参数
                 parameter.Add("@CHECKFLAG", checkFlag);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
-                data.ExecuteDataset(strSql1, data1, "OFFICE");
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
+                data.ExecuteDataset(strSql1, ds, "OFFICE");
+                return ds;
             }
             catch (Exception exp)
             {
@@ -685,7 +685,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
 
                 strSQL = "SELECT A.BILLID,A.CHECKTYPE,A.FROMTYPE,A.SUMMARYITEMID,A.INHOSID,A.CURRENTINHOSMARK"
@@ -707,8 +707,8 @@ namespace EntityDAO.His.Common
                 //添加检索指定键值的参数
                 parameter.Add("@BILLID", billID);
                 //执行检索方法
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
+                return ds;
             }
             catch (Exception exp)
             {
@@ -792,7 +792,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // Only requisitions whose CHECKFLAG is -1 and whose order is still valid are
                 // shown. The left joins keep an order even when its item, check item or patient is
                 // missing.
@@ -818,8 +818,8 @@ namespace EntityDAO.His.Common
 
                 QueryParameterCollection parameter = new QueryParameterCollection(1);
                 parameter.Add("@INHOSID", INHOSID);
-                data.ExecuteDataset(strSQL, parameter, data1);
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds);
+                return ds;
             }
             catch (Exception exp)
             {
@@ -836,7 +836,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
 
                 strSQL = " SELECT C.STARTTIME,C.PARENTNO,C.CHILDNO,C.ITEMNO,C.MEDORD,C.FREQID,C.USAGEID" 
                 + ",C.DOSE,C.DOSEUNIT,  C.DOSECOUNT,C.AMOUNT" 
@@ -859,8 +859,8 @@ namespace EntityDAO.His.Common
                 + "  ORDER BY C.INHOSID,C.CURRENTINHOSMARK,C.PARENTNO,C.CHILDNO ";
                 QueryParameterCollection parameter = new QueryParameterCollection(1);
                 parameter.Add("@INHOSID", inhosid);
-                data.ExecuteDataset(strSQL, parameter, data1);
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds);
+                return ds;
                 
             }
             catch (Exception exp)
@@ -874,7 +874,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // DISTINCT is needed because S_MEDORD_DETAIL can hold several detail rows for one
                 // MEDORDID.
                 strSQL = " SELECT DISTINCT SMM.MEDORDID,SMM.MEDORDNAME,SMM.UNIT,E.FILEPATH,E.CHECKITEMID,E.CHECKITEM"
@@ -884,8 +884,8 @@ namespace EntityDAO.His.Common
                        + " WHERE SMD.MEDORDID=@ITEMID ";
                 QueryParameterCollection parameter = new QueryParameterCollection(1);
                 parameter.Add("@ITEMID", ITEMID);
-                data.ExecuteDataset(strSQL, parameter, data1);
-                return data1;
+                data.ExecuteDataset(strSQL, parameter, ds);
+                return ds;
             }
             catch (Exception exp)
             {
@@ -897,7 +897,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // Only finished reports, CHECKFLAG = 3, are listed, newest bill first.
                 strSQL = "SELECT * FROM E_CHECKREQUISITIONREPORT where INHOSID = @INHOSID AND (CHECKTYPE='报告单'  or CHECKTYPE='申请报告单') and CHECKFLAG=3 " +
                     " ORDER BY BillID DESC";
@@ -905,9 +905,9 @@ namespace EntityDAO.His.Common
                 QueryParameterCollection parameter = new QueryParameterCollection(1);
                 parameter.Add("@INHOSID", inHosid);
 
-                data.ExecuteDataset(strSQL, parameter, data1, "E_CHECKREQUISITIONREPORT");
+                data.ExecuteDataset(strSQL, parameter, ds, "E_CHECKREQUISITIONREPORT");
 
-                return data1;
+                return ds;
             }
             catch (Exception exp)
             {
@@ -926,7 +926,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSQL = "";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // This moves requisitions for one stay from CHECKFLAG 1 to 4 and returns the
                 // count. Rows in any other state are left unchanged, so repeated calls change
                 // nothing further.
@@ -960,7 +960,7 @@ namespace EntityDAO.His.Common
                                 + "  AND TOF.OFFICEID=HI.INHOSOFFICEID "
                                 + "  AND EC.DIAGNOSEID=TP.DIAGNOSEID ";
                 string strSQL ="";
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 // The meaning of mark: "1" lists booked requests whose order date falls within the
                 // last three days; "2" lists requests in the date range that have no scheme time
                 // yet; "4" lists requests whose scheme time falls in the range. Any other value is
@@ -1000,7 +1000,7 @@ namespace EntityDAO.His.Common
                 // mark itself carries that id.
                 parameter.Add("@INHOSOFFICEID", mark);
 
-                return data.ExecuteDataset(strSQL,parameter,data1,"E_CHECKREQUISITIONREPORT");
+                return data.ExecuteDataset(strSQL,parameter,ds,"E_CHECKREQUISITIONREPORT");
             }
             catch (Exception exp)
             {
