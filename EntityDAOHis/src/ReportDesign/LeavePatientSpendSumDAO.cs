@@ -39,7 +39,7 @@ namespace EntityDAO.His.ReportDesign
         public DateTime GetInHosDate(string inhosid, int CURRENTINHOSMARK, int MidMark)
         {
             // If no row comes back, the caller gets DateTime.MinValue (0001-01-01), not an error.
-            DateTime str1 = new DateTime();
+            DateTime enterHosDate = new DateTime();
             string sqlWhere = string.Empty;
             // With MidMark == 1 the number is matched against INHOSTIMES, so MIN covers every
             // record of that stay. Otherwise it is matched against CURRENTINHOSMARK.
@@ -64,7 +64,7 @@ namespace EntityDAO.His.ReportDesign
                     // MIN on an empty match still returns one row holding NULL. That row is
                     // skipped, so the call returns MinValue.
                     if (!Convert.IsDBNull(reader["ENTERHOSDATE"]))
-                        str1 = Convert.ToDateTime(reader["ENTERHOSDATE"].ToString().Trim());
+                        enterHosDate = Convert.ToDateTime(reader["ENTERHOSDATE"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -79,7 +79,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return enterHosDate;
         }
         #endregion
 
@@ -94,7 +94,7 @@ namespace EntityDAO.His.ReportDesign
         {
             // Mirrors GetInHosDate, but uses MAX so that the latest discharge of the matched
             // records wins.
-            DateTime str1 = new DateTime(); string sqlWhere = string.Empty;
+            DateTime leaveHosDate = new DateTime(); string sqlWhere = string.Empty;
             if (MidMark == 1)
             {
                 sqlWhere = "SELECT max(A.LEAVEHOSDATE) AS LEAVEHOSDATE FROM H_LEAVEHOS_RECORD A WHERE A.INHOSID=:INHOSID and inhostimes = " + CURRENTINHOSMARK;
@@ -114,7 +114,7 @@ namespace EntityDAO.His.ReportDesign
                     // A NULL MAX (no matching record) is skipped, just as in
                     // GetInHosDate.
                     if (!Convert.IsDBNull(reader["LEAVEHOSDATE"]))
-                        str1 = Convert.ToDateTime(reader["LEAVEHOSDATE"].ToString().Trim());
+                        leaveHosDate = Convert.ToDateTime(reader["LEAVEHOSDATE"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -127,7 +127,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return leaveHosDate;
         }
         #endregion
 
@@ -140,7 +140,7 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public string GetPatientName(string inhosid, int CURRENTINHOSMARK)
         {
-            string str1 = "";
+            string patientName = "";
             // This query joins to patient info through DIAGNOSEID, and it takes no MidMark, so it
             // always filters on CURRENTINHOSMARK.
             string sqlWhere = "SELECT B.PATIENTNAME FROM H_LEAVEHOS_RECORD " +
@@ -155,7 +155,7 @@ namespace EntityDAO.His.ReportDesign
                 // row that is stays undefined.
                 while (reader.Read())
                 {
-                    str1 = reader["PATIENTNAME"].ToString().Trim();
+                    patientName = reader["PATIENTNAME"].ToString().Trim();
                 }
                 reader.Close();
                 reader.Dispose();
@@ -168,7 +168,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return patientName;
         }
         #endregion
 
@@ -181,7 +181,7 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public string GetBedID(string inhosid, int CURRENTINHOSMARK)
         {
-            string str1 = "";
+            string bedId = "";
             string sqlWhere = "SELECT A.OFFICEBEDID " +
                               "FROM H_LEAVEHOS_RECORD  A WHERE A.INHOSID=:INHOSID" +
                               " and CURRENTINHOSMARK = " + CURRENTINHOSMARK;
@@ -193,7 +193,7 @@ namespace EntityDAO.His.ReportDesign
                 while (reader.Read())
                 {
                     // If there are several records, the bed comes from whichever row is read last.
-                    str1 = reader["OFFICEBEDID"].ToString().Trim();
+                    bedId = reader["OFFICEBEDID"].ToString().Trim();
                 }
                 reader.Close();
                 reader.Dispose();
@@ -206,7 +206,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return bedId;
         }
         #endregion
 
@@ -219,7 +219,7 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public string GetFeeType(string inhosid, int CURRENTINHOSMARK)
         {
-            string str1 = "";
+            string feeType = "";
             // Fee type is the CHARGEKIND name looked up through FeeTypeid. A record with no
             // matching charge kind gives "".
             string sqlWhere = "SELECT CHARGEKIND " +
@@ -232,7 +232,7 @@ namespace EntityDAO.His.ReportDesign
                 reader = data.ExecuteReader(sqlWhere, parameter);
                 while (reader.Read())
                 {
-                    str1 = reader["CHARGEKIND"].ToString().Trim();
+                    feeType = reader["CHARGEKIND"].ToString().Trim();
                 }
                 reader.Close();
                 reader.Dispose();
@@ -245,7 +245,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return feeType;
         }
         #endregion
 
@@ -260,7 +260,7 @@ namespace EntityDAO.His.ReportDesign
         {
             // When nothing matches, SUM still returns one NULL row, which leaves the 0
             // default.
-            decimal str1 = 0;
+            decimal advanceMoney = 0;
             string sqlWhere = string.Empty;
             if (MidMark == 1)
             {
@@ -291,7 +291,7 @@ namespace EntityDAO.His.ReportDesign
                 {
                     // A NULL sum is skipped, so an admission with no records returns 0.
                     if (!Convert.IsDBNull(reader["AdvanceMoney"]))
-                        str1 = Convert.ToDecimal(reader["AdvanceMoney"].ToString().Trim());
+                        advanceMoney = Convert.ToDecimal(reader["AdvanceMoney"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -304,7 +304,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return advanceMoney;
         }
         #endregion
 
@@ -317,7 +317,7 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public decimal GetTotalMoney(string inhosid, int CURRENTINHOSMARK, int MidMark)
         {
-            decimal str1 = 0;
+            decimal totalMoney = 0;
             string sqlWhere = string.Empty;
             if (MidMark == 1)
             {
@@ -348,7 +348,7 @@ namespace EntityDAO.His.ReportDesign
                 {
                     // A NULL sum is skipped in the same way as in GetAdvance.
                     if (!Convert.IsDBNull(reader["TOTALCONSUMEMONEY"]))
-                        str1 = Convert.ToDecimal(reader["TOTALCONSUMEMONEY"].ToString().Trim());
+                        totalMoney = Convert.ToDecimal(reader["TOTALCONSUMEMONEY"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -361,7 +361,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return totalMoney;
         }
         #endregion
 
@@ -374,7 +374,7 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public string GetInHosOffice(string inhosid, int CURRENTINHOSMARK)
         {
-            string str1 = "";
+            string inHosOffice = "";
             // The ward name is resolved through INHOSOFFICEID, so this is the admitting ward, not
             // the discharge ward.
             string sqlWhere = "SELECT C.office " +
@@ -389,7 +389,7 @@ namespace EntityDAO.His.ReportDesign
                 reader = data.ExecuteReader(sqlWhere, parameter);
                 while (reader.Read())
                 {
-                    str1 = reader["office"].ToString().Trim();
+                    inHosOffice = reader["office"].ToString().Trim();
                 }
                 reader.Close();
                 reader.Dispose();
@@ -402,7 +402,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return inHosOffice;
         }
         #endregion
 
@@ -415,7 +415,7 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public int GetinHosDays(string inhosid, int CURRENTINHOSMARK, int MidMark)
         {
-            int str1 = 0;
+            int inHosDays = 0;
             string sqlWhere = string.Empty;
             if (MidMark == 1)
             {
@@ -442,7 +442,7 @@ namespace EntityDAO.His.ReportDesign
                     // Convert.ToInt32 on a text value throws if the column holds a fraction, such
                     // as "2.5". A NULL sum is skipped.
                     if (!Convert.IsDBNull(reader["inHosDays"]))
-                        str1 = Convert.ToInt32(reader["inHosDays"].ToString().Trim());
+                        inHosDays = Convert.ToInt32(reader["inHosDays"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -455,7 +455,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return inHosDays;
         }
         #endregion
 
@@ -468,7 +468,7 @@ namespace EntityDAO.His.ReportDesign
         /// <returns></returns>
         public decimal GetCashRefund(string inhosid, int CURRENTINHOSMARK, int MidMark)
         {
-            decimal str1 = 0;
+            decimal cashReturn = 0;
             string sqlWhere = string.Empty;
             if (MidMark == 1)
             {
@@ -497,7 +497,7 @@ namespace EntityDAO.His.ReportDesign
                 {
                     // A NULL sum, meaning no balance record, is skipped so 0 is returned.
                     if (!Convert.IsDBNull(reader["CASHRETURN"]))
-                        str1 = Convert.ToDecimal(reader["CASHRETURN"].ToString().Trim());
+                        cashReturn = Convert.ToDecimal(reader["CASHRETURN"].ToString().Trim());
                 }
                 reader.Close();
                 reader.Dispose();
@@ -510,7 +510,7 @@ namespace EntityDAO.His.ReportDesign
             {
                 if (reader != null) reader.Dispose();
             }
-            return str1;
+            return cashReturn;
         }
         #endregion
 
