@@ -93,15 +93,15 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct sqlstruct = new SqlStruct();
                 string sqlstr = "";
                 QueryParameterCollection Params;
-                OfficeGroupData data1 = new OfficeGroupData();
+                OfficeGroupData ds = new OfficeGroupData();
                 sqlstr = "SELECT H_OFFICEGROUP.OFFICEID,T_OFFICE.OFFICE,T_OFFICE.OFFICETYPE,H_OFFICEGROUP.GROUPID " +
                         " from H_OFFICEGROUP,T_OFFICE " +
                         " WHERE H_OFFICEGROUP.OFFICEID=@OFFICEID" +
                         " AND H_OFFICEGROUP.OFFICEID=T_OFFICE.OFFICEID";  //添加新的SQL语句，
                 Params = new QueryParameterCollection(1);//参数对应
                 Params.Add("@OFFICEID", strKeyValue);
-                data.ExecuteDataset(sqlstr, Params, data1, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
-                return data1;
+                data.ExecuteDataset(sqlstr, Params, ds, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
+                return ds;
             }
             catch (Exception e)
             {
@@ -121,15 +121,15 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct sqlstruct = new SqlStruct();
                 string sqlstr = "";
                 QueryParameterCollection Params;
-                OfficeGroupData data1 = new OfficeGroupData();
+                OfficeGroupData ds = new OfficeGroupData();
                 sqlstr = "SELECT H_OFFICEGROUP.OFFICEID,T_OFFICE.OFFICE,T_OFFICE.OFFICETYPE,H_OFFICEGROUP.GROUPID" +
                         " FROM H_OFFICEGROUP,T_OFFICE WHERE H_OFFICEGROUP.OFFICEID=@OFFICEID AND GROUPID=@GROUPID" +
                         " AND H_OFFICEGROUP.OFFICEID=T_OFFICE.OFFICEID";  //添加新的SQL语句，
                 Params = new QueryParameterCollection(2);//参数对应
                 Params.Add("@OFFICEID", KeyValue[0]);
                 Params.Add("@GROUPID", KeyValue[1]);
-                data.ExecuteDataset(sqlstr, Params, data1, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
-                return data1;
+                data.ExecuteDataset(sqlstr, Params, ds, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
+                return ds;
             }
             catch (Exception e)
             {
@@ -148,12 +148,12 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct sqlstruct = new SqlStruct();
                 string sqlstr = "";
                 QueryParameterCollection Params;
-                OfficeGroupData data1 = new OfficeGroupData();
+                OfficeGroupData ds = new OfficeGroupData();
                 sqlstr = "SELECT * FROM H_OFFICEGROUP WHERE OFFICEID = @OFFICEID";  //添加新的SQL语句，
                 Params = new QueryParameterCollection(1);//参数对应
                 Params.Add("@OFFICEID", officeid);
-                data.ExecuteDataset(sqlstr, Params, data1, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
-                return data1;
+                data.ExecuteDataset(sqlstr, Params, ds, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
+                return ds;
             }
             catch (Exception e)
             {
@@ -170,10 +170,10 @@ namespace EntityDAO.His.Inpatient
             {
                 SqlStruct sqlstruct = new SqlStruct();
                 string sqlstr = "";
-                OfficeGroupData data1 = new OfficeGroupData();
+                OfficeGroupData ds = new OfficeGroupData();
                 sqlstr = "SELECT * FROM H_OFFICEGROUP";  //添加新的SQL语句，
-                data.ExecuteDataset(sqlstr, data1, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
-                return data1;
+                data.ExecuteDataset(sqlstr, ds, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
+                return ds;
             }
             catch (Exception e)
             {
@@ -191,13 +191,13 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct sqlstruct = new SqlStruct();
                 string sqlstr = "";
                 QueryParameterCollection Params;
-                OfficeGroupData data1 = new OfficeGroupData();
+                OfficeGroupData ds = new OfficeGroupData();
                 sqlstr = "SELECT H_OFFICEGROUP.OFFICEID,T_OFFICE.OFFICE,T_OFFICE.OFFICETYPE,H_OFFICEGROUP.GROUPID FROM H_OFFICEGROUP,T_OFFICE " +
                     " WHERE H_OFFICEGROUP.OFFICEID=@OFFICEID AND H_OFFICEGROUP.OFFICEID=T_OFFICE.OFFICEID";  //添加新的SQL语句，
                 Params = new QueryParameterCollection(1);//参数对应
                 Params.Add("@OFFICEID", strofficeid);
-                data.ExecuteDataset(sqlstr, Params, data1, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
-                return data1;
+                data.ExecuteDataset(sqlstr, Params, ds, "H_OFFICEGROUP");  //根据传入参数执行SQL语句
+                return ds;
             }
             catch (Exception e)
             {
@@ -213,11 +213,11 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string sqlstr = "";
-                DataSet data1=new DataSet ();
+                DataSet ds=new DataSet ();
                 sqlstr = "SELECT distinct H_OFFICEGROUP.OFFICEID,T_OFFICE.SPELLNO,T_OFFICE.OFFICE " +
                          "FROM H_OFFICEGROUP,T_OFFICE WHERE H_OFFICEGROUP.OFFICEID=T_OFFICE.OFFICEID";  //添加新的SQL语句，
-                data.ExecuteDataset(sqlstr, data1);  //根据传入参数执行SQL语句
-                return data1;
+                data.ExecuteDataset(sqlstr, ds);  //根据传入参数执行SQL语句
+                return ds;
             }
             catch (Exception e)
             {

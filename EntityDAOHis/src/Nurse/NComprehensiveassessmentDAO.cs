@@ -210,16 +210,16 @@ namespace EntityDAO.His.Nurse
             try
             {
                 string strSql = string.Empty;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 strSql = "SELECT  T_USERS.USERID,T_USERS.CODENO,T_USERS.USERNAME,T_OFFICE.OFFICE "
                             + "FROM T_USERS,T_OFFICE "
                             + "WHERE T_USERS.CODENO =@codeno "
                             + "AND T_USERS.OFFICEID =T_OFFICE.OFFICEID";
                 QueryParameterCollection parameters = new QueryParameterCollection(1);
                 parameters.Add("@codeno", codeno);
-                data.ExecuteDataset(strSql, parameters, data1, "T_USERS");
+                data.ExecuteDataset(strSql, parameters, ds, "T_USERS");
 
-                return data1;
+                return ds;
             }
             catch (Exception ex)
             {
@@ -239,10 +239,10 @@ namespace EntityDAO.His.Nurse
                 strSql = "SELECT COMPREHENSIVEASSESSMENTID,N_COMPREHENSIVEASSESSMENT.USERID FROM T_USERS,N_COMPREHENSIVEASSESSMENT WHERE T_USERS.CODENO =@codeno " + "AND T_USERS.USERID =N_COMPREHENSIVEASSESSMENT.USERID";
                 QueryParameterCollection parameters = new QueryParameterCollection(1);
                 parameters.Add("@codeno", codeno);
-                DataSet data1 = new DataSet();
-                data.ExecuteDataset(strSql, parameters, data1, "Table");
+                DataSet ds = new DataSet();
+                data.ExecuteDataset(strSql, parameters, ds, "Table");
 
-                return data1;
+                return ds;
             }
             catch (Exception ex)
             {
@@ -265,10 +265,10 @@ namespace EntityDAO.His.Nurse
                          "   OPERATORDATE desc";
                 QueryParameterCollection parameters = new QueryParameterCollection(1);
                 parameters.Add("@userid", userid);
-                DataSet data1 = new DataSet();
-                data.ExecuteDataset(strSql, parameters, data1, "Table");
+                DataSet ds = new DataSet();
+                data.ExecuteDataset(strSql, parameters, ds, "Table");
 
-                return data1;
+                return ds;
             }
             catch (Exception ex)
             {
@@ -294,10 +294,10 @@ namespace EntityDAO.His.Nurse
                             + "AND COMPREHENSIVEASSESSMENTID =@sysid";
                 QueryParameterCollection parameters = new QueryParameterCollection(1);
                 parameters.Add("@sysid", SysID);
-                DataSet data1 = new DataSet();
-                data.ExecuteDataset(strSql, parameters, data1, "Table");
+                DataSet ds = new DataSet();
+                data.ExecuteDataset(strSql, parameters, ds, "Table");
 
-                return data1;
+                return ds;
             }
             catch (Exception ex)
             {
@@ -313,15 +313,15 @@ namespace EntityDAO.His.Nurse
             try
             {
                 string strSql = string.Empty;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 strSql = "SELECT N_COMPREHENSIVEASSESSMENT.*,T_USERS.CODENO,T_USERS.USERNAME,T_OFFICE.OFFICE "
                             + "FROM N_COMPREHENSIVEASSESSMENT,T_USERS,T_OFFICE "
                             + "WHERE N_COMPREHENSIVEASSESSMENT.USERID = T_USERS.USERID "
                             + "AND T_USERS.OFFICEID =T_OFFICE.OFFICEID "
                             + "ORDER BY COMPREHENSIVEASSESSMENTID DESC";
-                data.ExecuteDataset(strSql, data1, "TNINFRO");
+                data.ExecuteDataset(strSql, ds, "TNINFRO");
 
-                return data1;
+                return ds;
             }
             catch (Exception ex)
             {
@@ -341,7 +341,7 @@ namespace EntityDAO.His.Nurse
               
                 QueryParameterCollection parameters;
                 string strCmdText = string.Empty;
-                 DataSet  data1 = new DataSet();
+                 DataSet  ds = new DataSet();
                  strCmdText = "SELECT N_COMPREHENSIVEASSESSMENT.*,T_USERS.USERID,T_USERS.CODENO,T_USERS.SPELLNO,T_USERS.CUSTOMNO,T_USERS.USERNAME, "
                              +"T_USERS.SEX,T_USERS.ROLE,T_USERS.BIRTHDAY,T_OFFICE.OFFICE,T_USERS.DUTY "
                              +"FROM N_COMPREHENSIVEASSESSMENT,T_USERS,T_OFFICE "
@@ -350,8 +350,8 @@ namespace EntityDAO.His.Nurse
                              + "AND T_USERS.OFFICEID IN (SELECT OFFICEID FROM T_OFFICE WHERE OFFICEID  = @officeid) ";
                 parameters = new QueryParameterCollection(1);
                 parameters.Add("@officeid", officeid);
-                data.ExecuteDataset(strCmdText, parameters, data1, "T_NURSE");
-                return data1;
+                data.ExecuteDataset(strCmdText, parameters, ds, "T_NURSE");
+                return ds;
             }
             catch (Exception ex)
             {
@@ -372,7 +372,7 @@ namespace EntityDAO.His.Nurse
 
                 QueryParameterCollection parameters;
                 string strCmdText = string.Empty;
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 strCmdText = "SELECT N_COMPREHENSIVEASSESSMENT.*,T_USERS.USERID,T_USERS.CODENO,T_USERS.SPELLNO,T_USERS.CUSTOMNO,T_USERS.USERNAME, "
                              + "T_USERS.SEX,T_USERS.ROLE,T_USERS.BIRTHDAY,T_OFFICE.OFFICE,T_USERS.DUTY "
                              + "FROM N_COMPREHENSIVEASSESSMENT,T_USERS,T_OFFICE "
@@ -381,9 +381,9 @@ namespace EntityDAO.His.Nurse
                              + "AND T_USERS.OFFICEID IN (SELECT OFFICEID FROM T_OFFICE WHERE DEPARTMENT  = @officename) ";
                 parameters = new QueryParameterCollection(1);
                 parameters.Add("@officename", officename);
-                data.ExecuteDataset(strCmdText, parameters, data1, "T_NURSE");
+                data.ExecuteDataset(strCmdText, parameters, ds, "T_NURSE");
 
-                return data1;
+                return ds;
             }
             catch (Exception ex)
             {
