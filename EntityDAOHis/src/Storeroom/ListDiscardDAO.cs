@@ -46,7 +46,7 @@ namespace EntityDAO.His.Storeroom
                 {
                     throw new LogonException("插入没有成功");
                 }
-                int num2 = 1;
+                int smallDiscardNo = 1;
                 foreach (DataRow row in entityData.Tables[1].Rows)
                 {
                     // Each line item is inserted with this fixed statement rather than a generated
@@ -59,7 +59,7 @@ namespace EntityDAO.His.Storeroom
                     // Line numbers are assigned here as 1, 2, 3… in the order the rows sit in the
                     // table, and any SMALLDISCARDNO the caller supplied is overwritten. The
                     // Modified branch of updateEntity finds a line by DISCARDNO plus this number.
-                    row["SMALLDISCARDNO"] = num2;
+                    row["SMALLDISCARDNO"] = smallDiscardNo;
                     sqlStru = new SqlStruct();
                     sqlStru.SqlString = sql;
                     ParamField[] paramFields = new ParamField[12];
@@ -82,12 +82,12 @@ namespace EntityDAO.His.Storeroom
                     paramFields[10] = new ParamField("@PERIODVALIDITY", "PERIODVALIDITY");
                     paramFields[11] = new ParamField("@DISCARDCAUSE", "DISCARDCAUSE");
                     sqlStru.ParamFields = paramFields;
-                    int num3 = this.data.ExecuteNonQuery(row, sqlStru);
-                    if (num3 == 0)
+                    int affectedRows = this.data.ExecuteNonQuery(row, sqlStru);
+                    if (affectedRows == 0)
                     {
                         throw new LogonException("插入没有成功");
                     }
-                    num2++;
+                    smallDiscardNo++;
                 }
             }
             catch (Exception exception)
@@ -117,8 +117,8 @@ namespace EntityDAO.His.Storeroom
                 {
                     // A line that matches nothing aborts the whole delete, and the header is then
                     // left in place.
-                    int num = this.data.ExecuteNonQuery(row, sqlStru);
-                    if (num == 0)
+                    int affectedRows = this.data.ExecuteNonQuery(row, sqlStru);
+                    if (affectedRows == 0)
                     {
                         throw new LogonException("删除没有成功");
                     }
@@ -180,8 +180,8 @@ namespace EntityDAO.His.Storeroom
                             paramFields[10] = new ParamField("@PERIODVALIDITY", "PERIODVALIDITY");
                             paramFields[11] = new ParamField("@DISCARDCAUSE", "DISCARDCAUSE");
                             sqlStru.ParamFields = paramFields;
-                            int num2 = this.data.ExecuteNonQuery(row, sqlStru);
-                            if (num2 == 0)
+                            int affectedRows = this.data.ExecuteNonQuery(row, sqlStru);
+                            if (affectedRows == 0)
                             {
                                 throw new LogonException("插入没有成功");
                             }
@@ -195,15 +195,15 @@ namespace EntityDAO.His.Storeroom
                             // Every line of the slip that shares that drug and batch is removed by
                             // one statement, and a second such line in the same batch would then
                             // affect zero rows and throw.
-                            string str2 = "DELETE FROM T_LIST_DISCARD WHERE DISCARDNO=:DISCARDNO AND " + "LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL";
+                            string deleteSql = "DELETE FROM T_LIST_DISCARD WHERE DISCARDNO=:DISCARDNO AND " + "LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL";
                             // A deleted row only exposes its Original version. Reading the current
                             // values would throw, which is why all three keys are read with
                             // DataRowVersion.Original.
                             parameters.Add(":DISCARDNO", row["DISCARDNO", DataRowVersion.Original]);
                             parameters.Add(":LEECHDOMNO", row["LEECHDOMNO", DataRowVersion.Original]);
                             parameters.Add(":BATCHSERIAL", row["BATCHSERIAL", DataRowVersion.Original]);
-                            int num3 = this.data.ExecuteNonQuery(str2, parameters);
-                            if (num3 == 0)
+                            int affectedRows = this.data.ExecuteNonQuery(deleteSql, parameters);
+                            if (affectedRows == 0)
                             {
                                 throw new LogonException("删除没有成功");
                             }
@@ -218,24 +218,24 @@ namespace EntityDAO.His.Storeroom
                             // must keep their loaded values or no row matches and the update
                             // throws.
                             sqlStru.SqlString = "UPDATE T_LIST_DISCARD SET LEECHDOMNO=@LEECHDOMNO,BATCHSERIAL=@BATCHSERIAL,DISCARDCAUSE=@DISCARDCAUSE,BATCHNO=@BATCHNO,BUYPRICE=@BUYPRICE,WHOLESALEPRICE=@WHOLESALEPRICE,RETAILPRICE=@RETAILPRICE,DISCARDAMOUNT=@DISCARDAMOUNT,MONEY=@MONEY WHERE DISCARDNO=@DISCARDNO AND SMALLDISCARDNO=@SMALLDISCARDNO";
-                            ParamField[] paramFieldArray2 = new ParamField[11];
-                            paramFieldArray2[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
-                            paramFieldArray2[1] = new ParamField("@BATCHSERIAL", "BATCHSERIAL");
-                            paramFieldArray2[2] = new ParamField("@DISCARDCAUSE", "DISCARDCAUSE");
-                            paramFieldArray2[3] = new ParamField("@BATCHNO", "BATCHNO");
-                            paramFieldArray2[4] = new ParamField("@BUYPRICE", "BUYPRICE");
-                            paramFieldArray2[5] = new ParamField("@WHOLESALEPRICE", "WHOLESALEPRICE");
-                            paramFieldArray2[6] = new ParamField("@RETAILPRICE", "RETAILPRICE");
-                            paramFieldArray2[7] = new ParamField("@DISCARDAMOUNT", "DISCARDAMOUNT");
-                            paramFieldArray2[8] = new ParamField("@MONEY", "MONEY");
-                            paramFieldArray2[9] = new ParamField("@DISCARDNO", "DISCARDNO");
-                            paramFieldArray2[10] = new ParamField("@SMALLDISCARDNO", "SMALLDISCARDNO");
-                            sqlStru.ParamFields = paramFieldArray2;
+                            ParamField[] paramFields = new ParamField[11];
+                            paramFields[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
+                            paramFields[1] = new ParamField("@BATCHSERIAL", "BATCHSERIAL");
+                            paramFields[2] = new ParamField("@DISCARDCAUSE", "DISCARDCAUSE");
+                            paramFields[3] = new ParamField("@BATCHNO", "BATCHNO");
+                            paramFields[4] = new ParamField("@BUYPRICE", "BUYPRICE");
+                            paramFields[5] = new ParamField("@WHOLESALEPRICE", "WHOLESALEPRICE");
+                            paramFields[6] = new ParamField("@RETAILPRICE", "RETAILPRICE");
+                            paramFields[7] = new ParamField("@DISCARDAMOUNT", "DISCARDAMOUNT");
+                            paramFields[8] = new ParamField("@MONEY", "MONEY");
+                            paramFields[9] = new ParamField("@DISCARDNO", "DISCARDNO");
+                            paramFields[10] = new ParamField("@SMALLDISCARDNO", "SMALLDISCARDNO");
+                            sqlStru.ParamFields = paramFields;
                             // MONEY is recomputed before the update, so an edited price or amount
                             // always produces a consistent total. For example, 2.50 × 12 = 30.00.
                             row["MONEY"] = DecimalRound.Round((decimal) (Convert.ToDecimal(row["RETAILPRICE"]) * Convert.ToInt32(row["DISCARDAMOUNT"])), 2);
-                            int num4 = this.data.ExecuteNonQuery(row, sqlStru);
-                            if (num4 == 0)
+                            int affectedRows = this.data.ExecuteNonQuery(row, sqlStru);
+                            if (affectedRows == 0)
                             {
                                 throw new LogonException("更新没有成功");
                             }
