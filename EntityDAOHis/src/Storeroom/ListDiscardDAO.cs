@@ -68,7 +68,7 @@ namespace EntityDAO.His.Storeroom
                     // 7 = 24.192, which is stored as 24.19. Convert.ToInt32 rounds a fractional
                     // amount to the nearest whole number, with halves going to even, before the
                     // multiplication.
-                    row["MONEY"] = DecimalRound.Round((decimal) (Convert.ToDecimal(row["RETAILPRICE"]) * Convert.ToInt32(row["DISCARDAMOUNT"])), 2);
+                    row["MONEY"] = DecimalRound.Round(Convert.ToDecimal(row["RETAILPRICE"]) * Convert.ToInt32(row["DISCARDAMOUNT"]), 2);
                     paramFields[0] = new ParamField("@DISCARDNO", "DISCARDNO");
                     paramFields[1] = new ParamField("@SMALLDISCARDNO", "SMALLDISCARDNO");
                     paramFields[2] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
@@ -233,7 +233,7 @@ namespace EntityDAO.His.Storeroom
                             sqlStru.ParamFields = paramFields;
                             // MONEY is recomputed before the update, so an edited price or amount
                             // always produces a consistent total. For example, 2.50 × 12 = 30.00.
-                            row["MONEY"] = DecimalRound.Round((decimal) (Convert.ToDecimal(row["RETAILPRICE"]) * Convert.ToInt32(row["DISCARDAMOUNT"])), 2);
+                            row["MONEY"] = DecimalRound.Round(Convert.ToDecimal(row["RETAILPRICE"]) * Convert.ToInt32(row["DISCARDAMOUNT"]), 2);
                             int affectedRows = this.data.ExecuteNonQuery(row, sqlStru);
                             if (affectedRows == 0)
                             {
