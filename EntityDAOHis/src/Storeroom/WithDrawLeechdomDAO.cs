@@ -1603,19 +1603,19 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
         /// <returns></returns>
         public DataSet GetWithDrawStoreRoomDataGather(string StoreRoomID, DateTime StartTime, DateTime EndTime, bool Mode, bool MaterialFlag)
         {
-            string str1 = "";
-            string str2 = "";
+            string dosageColumn = "";
+            string groupColumn = "";
             // MaterialFlag groups by LEECHDOMUSE. Otherwise the grouping is by DOSAGETYPE plus
             // LEECHDOMCLASS. Either way the group column is returned under the alias
             // LEECHDOMCLASS, and rows with a null group value are excluded.
             if (MaterialFlag)
             {
-                str2 = "LEECHDOMUSE";
+                groupColumn = "LEECHDOMUSE";
             }
             else
             {
-                str2 = "LEECHDOMCLASS";
-                str1 = "DOSAGETYPE,";
+                groupColumn = "LEECHDOMCLASS";
+                dosageColumn = "DOSAGETYPE,";
             }
             try
             {
@@ -1625,7 +1625,7 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                 QueryParameterCollection param = new QueryParameterCollection();
 
                 param.Clear();
-                strSql = "SELECT " + str1 + str2 + " LEECHDOMCLASS,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.BUYPRICE/CHANGERATIO)  购入价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.WHOLESALEPRICE/CHANGERATIO)  批发价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.RETAILPRICE)  零售价 FROM T_LISTWITH_LEECHDOM left outer join T_CODEX_DETAIL on T_LISTWITH_LEECHDOM.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMDETAILNO left outer join T_CODEX on T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO left outer join T_WITHDRAW_LEECHDOM on T_WITHDRAW_LEECHDOM.WITHDRAWNO=T_LISTWITH_LEECHDOM.WITHDRAWNO WHERE  ";
+                strSql = "SELECT " + dosageColumn + groupColumn + " LEECHDOMCLASS,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.BUYPRICE/CHANGERATIO)  购入价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.WHOLESALEPRICE/CHANGERATIO)  批发价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.RETAILPRICE)  零售价 FROM T_LISTWITH_LEECHDOM left outer join T_CODEX_DETAIL on T_LISTWITH_LEECHDOM.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMDETAILNO left outer join T_CODEX on T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO left outer join T_WITHDRAW_LEECHDOM on T_WITHDRAW_LEECHDOM.WITHDRAWNO=T_LISTWITH_LEECHDOM.WITHDRAWNO WHERE  ";
                 // Mode true totals returns received by STOREROOMID as return unit, in the three
                 // listed modes. Mode false totals slips where STOREROOMID is the department. Only
                 // approved slips with AUDITINGTIME in [StartTime, EndTime) are counted.
@@ -1637,7 +1637,7 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                 {
                     strSql = strSql + " DEPARTMENTID =:STOREROOMID";
                 }
-                strSql = strSql + " and AUDITINGTIME>=:StartTime and AUDITINGTIME<:EndTime AND WITHDRAWSTATE=1  and " + str2 + " is not  null GROUP BY " + str1 + str2;
+                strSql = strSql + " and AUDITINGTIME>=:StartTime and AUDITINGTIME<:EndTime AND WITHDRAWSTATE=1  and " + groupColumn + " is not  null GROUP BY " + dosageColumn + groupColumn;
                 param.Add(":STOREROOMID", StoreRoomID);
                 param.Add(":StartTime", StartTime);
                 param.Add(":EndTime", EndTime);
@@ -1662,9 +1662,9 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
         /// <returns></returns>
         public DataSet GetWithDrawStoreRoomDataGather(DateTime StartTime, DateTime EndTime, bool Mode, bool MaterialFlag)
         {
-            string str2 = "LEECHDOMCLASS";
+            string groupColumn = "LEECHDOMCLASS";
             if (MaterialFlag)
-                str2 = "LEECHDOMUSE";
+                groupColumn = "LEECHDOMUSE";
             try
             {
                 string strSql;
@@ -1675,7 +1675,7 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                 // This is the hospital-wide total. The comma join to T_Office keeps only slips
                 // whose chosen side, WITHDRAWUNITID when Mode is true and DEPARTMENTID otherwise,
                 // is an office of type 药房.
-                strSql = "SELECT T_CODEX.DOSAGETYPE," + str2 + " LEECHDOMCLASS,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.BUYPRICE/CHANGERATIO)  购入价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.WHOLESALEPRICE/CHANGERATIO)  批发价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.RETAILPRICE)  零售价 FROM T_Office,T_LISTWITH_LEECHDOM left outer join T_CODEX_DETAIL on T_LISTWITH_LEECHDOM.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMDETAILNO left outer join T_CODEX on T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO left outer join T_WITHDRAW_LEECHDOM on T_WITHDRAW_LEECHDOM.WITHDRAWNO=T_LISTWITH_LEECHDOM.WITHDRAWNO WHERE  ";
+                strSql = "SELECT T_CODEX.DOSAGETYPE," + groupColumn + " LEECHDOMCLASS,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.BUYPRICE/CHANGERATIO)  购入价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.WHOLESALEPRICE/CHANGERATIO)  批发价,SUM(T_LISTWITH_LEECHDOM.WITHDRAWAMOUNT*T_LISTWITH_LEECHDOM.RETAILPRICE)  零售价 FROM T_Office,T_LISTWITH_LEECHDOM left outer join T_CODEX_DETAIL on T_LISTWITH_LEECHDOM.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMDETAILNO left outer join T_CODEX on T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO left outer join T_WITHDRAW_LEECHDOM on T_WITHDRAW_LEECHDOM.WITHDRAWNO=T_LISTWITH_LEECHDOM.WITHDRAWNO WHERE  ";
                 if (Mode)
                 {
                     strSql = strSql + "WITHDRAWUNITID";
@@ -1684,7 +1684,7 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                 {
                     strSql = strSql + "DEPARTMENTID";
                 }
-                strSql = strSql + "=T_Office.officeId and T_Office.OfficeType = '药房' and AUDITINGTIME>=:StartTime and AUDITINGTIME<:EndTime AND WITHDRAWSTATE=1  and " + str2 + " is not  null GROUP BY T_CODEX.DOSAGETYPE," + str2;
+                strSql = strSql + "=T_Office.officeId and T_Office.OfficeType = '药房' and AUDITINGTIME>=:StartTime and AUDITINGTIME<:EndTime AND WITHDRAWSTATE=1  and " + groupColumn + " is not  null GROUP BY T_CODEX.DOSAGETYPE," + groupColumn;
                 param.Add(":StartTime", StartTime);
                 param.Add(":EndTime", EndTime);
                 data.ExecuteDataset(strSql, param, dsGatherData, "T_INOUTSTOREROOMGATHER");
