@@ -180,15 +180,15 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct sqlstruct = new SqlStruct();
                 string sqlstr = "";
                 QueryParameterCollection Params;
-                ForegiftRecordData data1 = new ForegiftRecordData ();
+                ForegiftRecordData ds = new ForegiftRecordData ();
                 sqlstr = "SELECT INHOSID,MEDICALDEBTPROJECT,MEDICALDEBTMONEY,OPERATOR,OPERATETIME,MEMO,INHOSTIMES " +
                          "from H_MEDICALDEBT " +
                          "WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES";  //添加新的SQL语句，
                 Params = new QueryParameterCollection(2);//参数对应
                 Params.Add(":INHOSID", INHOSID);
                 Params.Add(":INHOSTIMES", INHOSTIMES);
-                data.ExecuteDataset(sqlstr, Params, data1, "H_MEDICALDEBT");  //根据传入参数执行SQL语句
-                return data1;
+                data.ExecuteDataset(sqlstr, Params, ds, "H_MEDICALDEBT");  //根据传入参数执行SQL语句
+                return ds;
             }
             catch (Exception e)
             {
@@ -248,7 +248,7 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 string sqlstr = "";  //查询的SQL语句
                 sqlstr = " SELECT H_MEDICALDEBT.*, "+
                          " H_LEAVEHOS_RECORD.LEAVEHOSDATE,T_PATIENT_INFO.PATIENTNAME,T_OFFICE.OFFICE,T_PATIENT_INFO.SEX " +
@@ -257,8 +257,8 @@ namespace EntityDAO.His.Inpatient
                          " INNER JOIN T_PATIENT_INFO ON H_LEAVEHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID "+
                          " INNER JOIN T_OFFICE ON T_OFFICE.OFFICEID=H_LEAVEHOS_RECORD.INHOSOFFICEID " + 
                          strsql + " ORDER BY H_MEDICALDEBT.ID";
-                data.ExecuteDataset(sqlstr, data1, "H_MEDICALDEBT_All");
-                return data1;  //执行给定条件的查询语句
+                data.ExecuteDataset(sqlstr, ds, "H_MEDICALDEBT_All");
+                return ds;  //执行给定条件的查询语句
             }
             catch (Exception e)
             {
@@ -273,7 +273,7 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                DataSet data1 = new DataSet();
+                DataSet ds = new DataSet();
                 string sqlstr = "";  //查询的SQL语句
                 sqlstr = " SELECT  H_LEAVEHOS_RECORD.INHOSTIMES,H_LEAVEHOS_RECORD.INHOSID, "+
                          " H_LEAVEHOS_RECORD.LEAVEHOSDATE,T_PATIENT_INFO.PATIENTNAME,T_OFFICE.OFFICE,T_PATIENT_INFO.SEX " +
@@ -283,8 +283,8 @@ namespace EntityDAO.His.Inpatient
                          " WHERE H_LEAVEHOS_RECORD.INHOSID=@INHOSID and H_LEAVEHOS_RECORD.INHOSTIMES=" + INHOSTIMES;
                 QueryParameterCollection Params = new QueryParameterCollection(1);
                 Params.Add("@INHOSID", INHOSID.Trim());
-                data.ExecuteDataset(sqlstr, Params, data1, "H_MEDICALDEBT_ByINHOSID");
-                return data1;  //执行给定条件的查询语句
+                data.ExecuteDataset(sqlstr, Params, ds, "H_MEDICALDEBT_ByINHOSID");
+                return ds;  //执行给定条件的查询语句
             }
             catch (Exception e)
             {
