@@ -194,33 +194,33 @@ namespace EntityDAO.His.ErpPad
         public DataSet EpadBackReport(string officeID, DateTime startTime, DateTime endTime)
         {
             string sqlCondition = "";
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
-                string str2 = string.Empty;
-                string str3 = string.Empty;
+                string officeWhere = string.Empty;
+                string messageJoin = string.Empty;
                 if (this.data.DatabaseType == DatabaseType.Oracle)
                 {
-                    str3 = " ON substr(M.MESSAGEID,4,10)=G.INHOSID ";
+                    messageJoin = " ON substr(M.MESSAGEID,4,10)=G.INHOSID ";
                 }
                 else
                 {
-                    str3 = " ON substr(M.MESSAGEID,6,10)=G.INHOSID ";
+                    messageJoin = " ON substr(M.MESSAGEID,6,10)=G.INHOSID ";
                 }
                 if (!string.IsNullOrEmpty(officeID))
                 {
-                    str2 = " AND b.INHOSOFFICEID= @OFFICEID ";
+                    officeWhere = " AND b.INHOSOFFICEID= @OFFICEID ";
                 }
-                sqlCondition = " SELECT *  FROM  (  SELECT B.INHOSID,B.INHOSTIMES,C.PATIENTNAME,B.LEAVEHOSDATE,U.USERNAME,T.OFFICE  FROM E_PATHOLOGICALFIRSTPAGE A ,H_LEAVEHOS_RECORD B,T_PATIENT_INFO C,T_USERS U  ,T_OFFICE T  WHERE  A.ISPIGEONHOLE=14 AND A.INHOSID = B.INHOSID AND A.CURRENTINHOSMARK = B.INHOSTIMES  AND B.MARK<>'中途结转'  AND B.DIAGNOSEID =C.DIAGNOSEID  AND B.CHARGEDOCTORID = U.USERID  AND B.INHOSOFFICEID = T.OFFICEID " + str2 + " UNION ALL SELECT B.INHOSID,B.INHOSTIMES,C.PATIENTNAME,'1900-01-01-00.00.00 'as LEAVEHOSDATE,U.USERNAME,T.OFFICE  FROM E_PATHOLOGICALFIRSTPAGE A ,H_INHOS_RECORD B,T_PATIENT_INFO C,T_USERS U  ,T_OFFICE T  WHERE  A.ISPIGEONHOLE=14 AND A.INHOSID = B.INHOSID AND A.CURRENTINHOSMARK = B.INHOSTIMES  AND B.MARK<>'中途结转' AND B.INHOSSTATE=1  AND B.DIAGNOSEID =C.DIAGNOSEID  AND B.CHARGEDOCTORID = U.USERID  AND B.INHOSOFFICEID = T.OFFICEID " + str2 + " ) G LEFT JOIN E_MESSAGE M " + str3 + " WHERE M.SENDTIME>@STARTTIME AND M.SENDTIME<@ENDTIME ORDER BY OFFICE,USERNAME ";
+                sqlCondition = " SELECT *  FROM  (  SELECT B.INHOSID,B.INHOSTIMES,C.PATIENTNAME,B.LEAVEHOSDATE,U.USERNAME,T.OFFICE  FROM E_PATHOLOGICALFIRSTPAGE A ,H_LEAVEHOS_RECORD B,T_PATIENT_INFO C,T_USERS U  ,T_OFFICE T  WHERE  A.ISPIGEONHOLE=14 AND A.INHOSID = B.INHOSID AND A.CURRENTINHOSMARK = B.INHOSTIMES  AND B.MARK<>'中途结转'  AND B.DIAGNOSEID =C.DIAGNOSEID  AND B.CHARGEDOCTORID = U.USERID  AND B.INHOSOFFICEID = T.OFFICEID " + officeWhere + " UNION ALL SELECT B.INHOSID,B.INHOSTIMES,C.PATIENTNAME,'1900-01-01-00.00.00 'as LEAVEHOSDATE,U.USERNAME,T.OFFICE  FROM E_PATHOLOGICALFIRSTPAGE A ,H_INHOS_RECORD B,T_PATIENT_INFO C,T_USERS U  ,T_OFFICE T  WHERE  A.ISPIGEONHOLE=14 AND A.INHOSID = B.INHOSID AND A.CURRENTINHOSMARK = B.INHOSTIMES  AND B.MARK<>'中途结转' AND B.INHOSSTATE=1  AND B.DIAGNOSEID =C.DIAGNOSEID  AND B.CHARGEDOCTORID = U.USERID  AND B.INHOSOFFICEID = T.OFFICEID " + officeWhere + " ) G LEFT JOIN E_MESSAGE M " + messageJoin + " WHERE M.SENDTIME>@STARTTIME AND M.SENDTIME<@ENDTIME ORDER BY OFFICE,USERNAME ";
                 if (!string.IsNullOrEmpty(officeID))
                 {
                     parameters.Add("@OFFICEID", officeID);
                 }
                 parameters.Add("@STARTTIME", startTime);
                 parameters.Add("@ENDTIME", endTime);
-                this.data.ExecuteDataset(sqlCondition, parameters, set, "EPADBACK");
-                return set;
+                this.data.ExecuteDataset(sqlCondition, parameters, ds, "EPADBACK");
+                return ds;
             }
             catch (Exception exception)
             {
@@ -241,12 +241,12 @@ namespace EntityDAO.His.ErpPad
                     { "@INHOSTIMES", inhostimes },
                     { "@LENDDOCTORID", doctorid }
                 };
-                object obj2 = this.data.ExecuteScalar(sqlString, parameters);
-                if ((obj2 == null) || (obj2 == DBNull.Value))
+                object state = this.data.ExecuteScalar(sqlString, parameters);
+                if ((state == null) || (state == DBNull.Value))
                 {
                     return -1;
                 }
-                return Convert.ToInt32(obj2);
+                return Convert.ToInt32(state);
             }
             catch (Exception exception)
             {
