@@ -76,8 +76,8 @@ namespace EntityDAO.His.Storeroom
                 // change.
                 foreach (DataRow row in entityData.Tables[0].Rows)
                 {
-                    int num = this.data.ExecuteNonQuery(row, sqlStruct);
-                    if (num == 0)
+                    int insertedRows = this.data.ExecuteNonQuery(row, sqlStruct);
+                    if (insertedRows == 0)
                     {
                         throw new LogonException("插入没有成功");
                     }
@@ -122,8 +122,8 @@ namespace EntityDAO.His.Storeroom
                                 new ParamField(":AUDITINGTIME", "AUDITINGTIME"),
                                 new ParamField(":PAYMENTSTATE", "PAYMENTSTATE")
                             };
-                            int num = this.data.ExecuteNonQuery(row, sqlStruct);
-                            if (num == 0)
+                            int insertedRows = this.data.ExecuteNonQuery(row, sqlStruct);
+                            if (insertedRows == 0)
                             {
                                 throw new LogonException("插入没有成功");
                             }
@@ -138,8 +138,8 @@ namespace EntityDAO.His.Storeroom
                             // becomes Unchanged here, and AcceptChanges below keeps it in the
                             // DataSet rather than removing it.
                             row.RejectChanges();
-                            int num2 = this.data.ExecuteNonQuery(row, sqlStruct);
-                            if (num2 == 0)
+                            int deletedRows = this.data.ExecuteNonQuery(row, sqlStruct);
+                            if (deletedRows == 0)
                             {
                                 throw new LogonException("删除没有成功");
                             }
@@ -163,8 +163,8 @@ namespace EntityDAO.His.Storeroom
                                 new ParamField(":AUDITINGTIME", "AUDITINGTIME"),
                                 new ParamField(":PAYMENTSTATE", "PAYMENTSTATE")
                             };
-                            int num3 = this.data.ExecuteNonQuery(row, sqlStruct);
-                            if (num3 == 0)
+                            int updatedRows = this.data.ExecuteNonQuery(row, sqlStruct);
+                            if (updatedRows == 0)
                             {
                                 throw new LogonException("更新没有成功");
                             }
@@ -268,8 +268,8 @@ namespace EntityDAO.His.Storeroom
                                 new ParamField(":AUDITINGPERSONID", "AUDITINGPERSONID"),
                                 new ParamField(":AUDITINGTIME", "AUDITINGTIME")
                             };
-                    int num = this.data.ExecuteNonQuery(row, sqlStruct);
-                    if( num == 0 )
+                    int paymentRows = this.data.ExecuteNonQuery(row, sqlStruct);
+                    if( paymentRows == 0 )
                         throw new LogonException("更新没有成功");
 
                     // :PAYMONEY is bound once and used for both columns, so the two amounts always
@@ -280,11 +280,11 @@ namespace EntityDAO.His.Storeroom
                     parameters.Add(":PAYMONEY",row["MONEY"].ToString());
                     parameters.Add(":COPEID",row["COPEID"].ToString());
                     
-                    int num2 = this.data.ExecuteNonQuery(sql,parameters);
+                    int copeRows = this.data.ExecuteNonQuery(sql,parameters);
                     // Zero rows here means the COPEID matches no payable. By then the payment has
                     // already been marked audited, so without a surrounding transaction the two
                     // tables disagree.
-                    if( num2 == 0 )
+                    if( copeRows == 0 )
                         throw new LogonException("更新没有成功");
                 }
 
