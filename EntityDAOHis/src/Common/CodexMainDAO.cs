@@ -44,45 +44,45 @@ namespace EntityDAO.His.Common
                 {
                     str = "SHARE";
                 }
-                SqlStruct struct2 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 // The parameter is named @SHARE1 and not @SHARE, while ParamField still maps it to
                 // the SHARE column of the row.
-                struct2.SqlString = "INSERT INTO T_CODEX (LEECHDOMNO,CURRENCYNAME,LEECHDOMCHEMNAME,SPELLNO,ALIASNO,CUSTOMNO,STROKENO,LEECHDOMCLASS,LEECHDOMUSE,LEECHDOMALIAS,CHARACTER,FUNCTIONSORT,DRUGTRUTHACTION,FITDISEASE,TABU,ADVERT,RECIPROCITY,BADNESSFEEDBACK,RECIPEHEADSHIP,DOSAGETYPE,TOXICITY," + str + ",EXPLAIN,ARCHIVESTIME,STOPTIME,STORAGE,MANAGETYPE) values (@LEECHDOMNO,@CURRENCYNAME,@LEECHDOMCHEMNAME,@SPELLNO,@ALIASNO,@CUSTOMNO,@STROKENO,@LEECHDOMCLASS,@LEECHDOMUSE,@LEECHDOMALIAS,@CHARACTER,@FUNCTIONSORT,@DRUGTRUTHACTION,@FITDISEASE,@TABU,@ADVERT,@RECIPROCITY,@BADNESSFEEDBACK,@RECIPEHEADSHIP,@DOSAGETYPE,@TOXICITY,@SHARE1,@EXPLAIN,@ARCHIVESTIME,@STOPTIME,@STORAGE,@MANAGETYPE)";
-                ParamField[] fieldArray1 = new ParamField[0x1b];
-                fieldArray1[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
-                fieldArray1[1] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
-                fieldArray1[2] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
-                fieldArray1[3] = new ParamField("@SPELLNO", "SPELLNO");
-                fieldArray1[4] = new ParamField("@ALIASNO", "ALIASNO");
-                fieldArray1[5] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                fieldArray1[6] = new ParamField("@STROKENO", "STROKENO");
-                fieldArray1[7] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
-                fieldArray1[8] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
-                fieldArray1[9] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
-                fieldArray1[10] = new ParamField("@CHARACTER", "CHARACTER");
-                fieldArray1[11] = new ParamField("@FUNCTIONSORT", "FUNCTIONSORT");
-                fieldArray1[12] = new ParamField("@DRUGTRUTHACTION", "DRUGTRUTHACTION");
-                fieldArray1[13] = new ParamField("@FITDISEASE", "FITDISEASE");
-                fieldArray1[14] = new ParamField("@TABU", "TABU");
-                fieldArray1[15] = new ParamField("@ADVERT", "ADVERT");
-                fieldArray1[0x10] = new ParamField("@RECIPROCITY", "RECIPROCITY");
-                fieldArray1[0x11] = new ParamField("@BADNESSFEEDBACK", "BADNESSFEEDBACK");
-                fieldArray1[0x12] = new ParamField("@RECIPEHEADSHIP", "RECIPEHEADSHIP");
-                fieldArray1[0x13] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
-                fieldArray1[20] = new ParamField("@TOXICITY", "TOXICITY");
-                fieldArray1[0x15] = new ParamField("@SHARE1", "SHARE");
-                fieldArray1[0x16] = new ParamField("@EXPLAIN", "EXPLAIN");
-                fieldArray1[0x17] = new ParamField("@ARCHIVESTIME", "ARCHIVESTIME");
-                fieldArray1[0x18] = new ParamField("@STOPTIME", "STOPTIME");
-                fieldArray1[0x19] = new ParamField("@STORAGE", "STORAGE");
-                fieldArray1[0x1a] = new ParamField("@MANAGETYPE", "MANAGETYPE");
-                struct2.ParamFields = fieldArray1;
+                sqlStruct.SqlString = "INSERT INTO T_CODEX (LEECHDOMNO,CURRENCYNAME,LEECHDOMCHEMNAME,SPELLNO,ALIASNO,CUSTOMNO,STROKENO,LEECHDOMCLASS,LEECHDOMUSE,LEECHDOMALIAS,CHARACTER,FUNCTIONSORT,DRUGTRUTHACTION,FITDISEASE,TABU,ADVERT,RECIPROCITY,BADNESSFEEDBACK,RECIPEHEADSHIP,DOSAGETYPE,TOXICITY," + str + ",EXPLAIN,ARCHIVESTIME,STOPTIME,STORAGE,MANAGETYPE) values (@LEECHDOMNO,@CURRENCYNAME,@LEECHDOMCHEMNAME,@SPELLNO,@ALIASNO,@CUSTOMNO,@STROKENO,@LEECHDOMCLASS,@LEECHDOMUSE,@LEECHDOMALIAS,@CHARACTER,@FUNCTIONSORT,@DRUGTRUTHACTION,@FITDISEASE,@TABU,@ADVERT,@RECIPROCITY,@BADNESSFEEDBACK,@RECIPEHEADSHIP,@DOSAGETYPE,@TOXICITY,@SHARE1,@EXPLAIN,@ARCHIVESTIME,@STOPTIME,@STORAGE,@MANAGETYPE)";
+                ParamField[] paramFields = new ParamField[0x1b];
+                paramFields[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
+                paramFields[1] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
+                paramFields[2] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
+                paramFields[3] = new ParamField("@SPELLNO", "SPELLNO");
+                paramFields[4] = new ParamField("@ALIASNO", "ALIASNO");
+                paramFields[5] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                paramFields[6] = new ParamField("@STROKENO", "STROKENO");
+                paramFields[7] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
+                paramFields[8] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
+                paramFields[9] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
+                paramFields[10] = new ParamField("@CHARACTER", "CHARACTER");
+                paramFields[11] = new ParamField("@FUNCTIONSORT", "FUNCTIONSORT");
+                paramFields[12] = new ParamField("@DRUGTRUTHACTION", "DRUGTRUTHACTION");
+                paramFields[13] = new ParamField("@FITDISEASE", "FITDISEASE");
+                paramFields[14] = new ParamField("@TABU", "TABU");
+                paramFields[15] = new ParamField("@ADVERT", "ADVERT");
+                paramFields[0x10] = new ParamField("@RECIPROCITY", "RECIPROCITY");
+                paramFields[0x11] = new ParamField("@BADNESSFEEDBACK", "BADNESSFEEDBACK");
+                paramFields[0x12] = new ParamField("@RECIPEHEADSHIP", "RECIPEHEADSHIP");
+                paramFields[0x13] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
+                paramFields[20] = new ParamField("@TOXICITY", "TOXICITY");
+                paramFields[0x15] = new ParamField("@SHARE1", "SHARE");
+                paramFields[0x16] = new ParamField("@EXPLAIN", "EXPLAIN");
+                paramFields[0x17] = new ParamField("@ARCHIVESTIME", "ARCHIVESTIME");
+                paramFields[0x18] = new ParamField("@STOPTIME", "STOPTIME");
+                paramFields[0x19] = new ParamField("@STORAGE", "STORAGE");
+                paramFields[0x1a] = new ParamField("@MANAGETYPE", "MANAGETYPE");
+                sqlStruct.ParamFields = paramFields;
                 // Every row of the first table is inserted, whatever its RowState. A duplicate
                 // LEECHDOMNO fails at the database and stops the loop, leaving any earlier rows
                 // already inserted.
                 foreach (DataRow row in entityData.Tables[0].Rows)
                 {
-                    this.data.ExecuteNonQuery(row, struct2);
+                    this.data.ExecuteNonQuery(row, sqlStruct);
                 }
             }
             catch (Exception exception)
@@ -97,34 +97,34 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 foreach (DataRow row in entityData.Tables[0].Rows)
                 {
                     // This update touches a smaller set of columns than the one in updateEntity.
                     // ALIASNO, STROKENO, SHARE and the text columns are left as they were, but
                     // MANAGETYPE is written.
-                    struct2.SqlString = "UPDATE T_CODEX SET CURRENCYNAME=@CURRENCYNAME,LEECHDOMCHEMNAME=@LEECHDOMCHEMNAME,SPELLNO=@SPELLNO,CUSTOMNO=@CUSTOMNO,\r\nLEECHDOMCLASS=@LEECHDOMCLASS,LEECHDOMUSE=@LEECHDOMUSE,LEECHDOMALIAS=@LEECHDOMALIAS,RECIPROCITY=@RECIPROCITY,DOSAGETYPE=@DOSAGETYPE,TOXICITY=@TOXICITY,\r\nSTOPTIME=@STOPTIME,STORAGE=@STORAGE,MANAGETYPE=@MANAGETYPE WHERE LEECHDOMNO=@LEECHDOMNO";
-                    ParamField[] fieldArray1 = new ParamField[14];
-                    fieldArray1[0] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
-                    fieldArray1[1] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
-                    fieldArray1[2] = new ParamField("@SPELLNO", "SPELLNO");
-                    fieldArray1[3] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                    fieldArray1[4] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
-                    fieldArray1[5] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
-                    fieldArray1[6] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
-                    fieldArray1[7] = new ParamField("@RECIPROCITY", "RECIPROCITY");
-                    fieldArray1[8] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
-                    fieldArray1[9] = new ParamField("@TOXICITY", "TOXICITY");
-                    fieldArray1[10] = new ParamField("@STOPTIME", "STOPTIME");
-                    fieldArray1[11] = new ParamField("@STORAGE", "STORAGE");
-                    fieldArray1[12] = new ParamField("@MANAGETYPE", "MANAGETYPE");
-                    fieldArray1[13] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
-                    struct2.ParamFields = fieldArray1;
-                    int num = this.data.ExecuteNonQuery(row, struct2);
+                    sqlStruct.SqlString = "UPDATE T_CODEX SET CURRENCYNAME=@CURRENCYNAME,LEECHDOMCHEMNAME=@LEECHDOMCHEMNAME,SPELLNO=@SPELLNO,CUSTOMNO=@CUSTOMNO,\r\nLEECHDOMCLASS=@LEECHDOMCLASS,LEECHDOMUSE=@LEECHDOMUSE,LEECHDOMALIAS=@LEECHDOMALIAS,RECIPROCITY=@RECIPROCITY,DOSAGETYPE=@DOSAGETYPE,TOXICITY=@TOXICITY,\r\nSTOPTIME=@STOPTIME,STORAGE=@STORAGE,MANAGETYPE=@MANAGETYPE WHERE LEECHDOMNO=@LEECHDOMNO";
+                    ParamField[] paramFields = new ParamField[14];
+                    paramFields[0] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
+                    paramFields[1] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
+                    paramFields[2] = new ParamField("@SPELLNO", "SPELLNO");
+                    paramFields[3] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                    paramFields[4] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
+                    paramFields[5] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
+                    paramFields[6] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
+                    paramFields[7] = new ParamField("@RECIPROCITY", "RECIPROCITY");
+                    paramFields[8] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
+                    paramFields[9] = new ParamField("@TOXICITY", "TOXICITY");
+                    paramFields[10] = new ParamField("@STOPTIME", "STOPTIME");
+                    paramFields[11] = new ParamField("@STORAGE", "STORAGE");
+                    paramFields[12] = new ParamField("@MANAGETYPE", "MANAGETYPE");
+                    paramFields[13] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
+                    sqlStruct.ParamFields = paramFields;
+                    int affectedRows = this.data.ExecuteNonQuery(row, sqlStruct);
                     // Zero affected rows means no T_CODEX row has this LEECHDOMNO, and that is
                     // treated as an error. Rows already updated earlier in the loop are not undone
                     // by this method.
-                    if (0 == num)
+                    if (0 == affectedRows)
                     {
                         throw new Exception("数据更新失败！");
                     }
@@ -140,16 +140,16 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct();
-                struct2.SqlString = "DELETE T_CODEX WHERE LEECHDOMNO=@LEECHDOMNO";
-                ParamField[] fieldArray1 = new ParamField[1];
-                fieldArray1[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
-                struct2.ParamFields = fieldArray1;
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE T_CODEX WHERE LEECHDOMNO=@LEECHDOMNO";
+                ParamField[] paramFields = new ParamField[1];
+                paramFields[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
+                sqlStruct.ParamFields = paramFields;
                 // This method reads the table named T_CODEX, while insertEntity uses Tables[0]. A
                 // DataSet without that table name throws.
                 foreach (DataRow row in entityData.Tables["T_CODEX"].Rows)
                 {
-                    this.data.ExecuteNonQuery(row, struct2);
+                    this.data.ExecuteNonQuery(row, sqlStruct);
                 }
             }
             catch (Exception exception)
@@ -162,8 +162,8 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct();
-                ParamField[] fieldArray1;
+                SqlStruct sqlStruct = new SqlStruct();
+                ParamField[] paramFields;
                 string str = "";
                 if (this.data.DatabaseType == DatabaseType.Oracle)
                 {
@@ -180,90 +180,90 @@ namespace EntityDAO.His.Common
                 {
                     return;
                 }
-                foreach (DataRow row2 in changes.Tables["T_CODEX"].Rows)
+                foreach (DataRow row in changes.Tables["T_CODEX"].Rows)
                 {
-                    switch (row2.RowState)
+                    switch (row.RowState)
                     {
                         case DataRowState.Added:
                             // Unlike insertEntity, this insert leaves out MANAGETYPE, so rows
                             // added through this path get the column default.
-                            struct2.SqlString = "INSERT INTO T_CODEX (LEECHDOMNO,CURRENCYNAME,LEECHDOMCHEMNAME,SPELLNO,ALIASNO,CUSTOMNO,STROKENO,LEECHDOMCLASS,LEECHDOMUSE,LEECHDOMALIAS,CHARACTER,FUNCTIONSORT,DRUGTRUTHACTION,FITDISEASE,TABU,ADVERT,RECIPROCITY,BADNESSFEEDBACK,RECIPEHEADSHIP,DOSAGETYPE,TOXICITY," + str + ",EXPLAIN,ARCHIVESTIME,STOPTIME,STORAGE) values (@LEECHDOMNO,@CURRENCYNAME,@LEECHDOMCHEMNAME,@SPELLNO,@ALIASNO,@CUSTOMNO,@STROKENO,@LEECHDOMCLASS,@LEECHDOMUSE,@LEECHDOMALIAS,@CHARACTER,@FUNCTIONSORT,@DRUGTRUTHACTION,@FITDISEASE,@TABU,@ADVERT,@RECIPROCITY,@BADNESSFEEDBACK,@RECIPEHEADSHIP,@DOSAGETYPE,@TOXICITY,@SHARE1,@EXPLAIN,@ARCHIVESTIME,@STOPTIME,@STORAGE)";
-                            fieldArray1 = new ParamField[0x1a];
-                            fieldArray1[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
-                            fieldArray1[1] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
-                            fieldArray1[2] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
-                            fieldArray1[3] = new ParamField("@SPELLNO", "SPELLNO");
-                            fieldArray1[4] = new ParamField("@ALIASNO", "ALIASNO");
-                            fieldArray1[5] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                            fieldArray1[6] = new ParamField("@STROKENO", "STROKENO");
-                            fieldArray1[7] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
-                            fieldArray1[8] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
-                            fieldArray1[9] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
-                            fieldArray1[10] = new ParamField("@CHARACTER", "CHARACTER");
-                            fieldArray1[11] = new ParamField("@FUNCTIONSORT", "FUNCTIONSORT");
-                            fieldArray1[12] = new ParamField("@DRUGTRUTHACTION", "DRUGTRUTHACTION");
-                            fieldArray1[13] = new ParamField("@FITDISEASE", "FITDISEASE");
-                            fieldArray1[14] = new ParamField("@TABU", "TABU");
-                            fieldArray1[15] = new ParamField("@ADVERT", "ADVERT");
-                            fieldArray1[0x10] = new ParamField("@RECIPROCITY", "RECIPROCITY");
-                            fieldArray1[0x11] = new ParamField("@BADNESSFEEDBACK", "BADNESSFEEDBACK");
-                            fieldArray1[0x12] = new ParamField("@RECIPEHEADSHIP", "RECIPEHEADSHIP");
-                            fieldArray1[0x13] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
-                            fieldArray1[20] = new ParamField("@TOXICITY", "TOXICITY");
-                            fieldArray1[0x15] = new ParamField("@SHARE1", "SHARE");
-                            fieldArray1[0x16] = new ParamField("@EXPLAIN", "EXPLAIN");
-                            fieldArray1[0x17] = new ParamField("@ARCHIVESTIME", "ARCHIVESTIME");
-                            fieldArray1[0x18] = new ParamField("@STOPTIME", "STOPTIME");
-                            fieldArray1[0x19] = new ParamField("@STORAGE", "STORAGE");
-                            struct2.ParamFields = fieldArray1;
-                            this.data.ExecuteNonQuery(row2, struct2);
+                            sqlStruct.SqlString = "INSERT INTO T_CODEX (LEECHDOMNO,CURRENCYNAME,LEECHDOMCHEMNAME,SPELLNO,ALIASNO,CUSTOMNO,STROKENO,LEECHDOMCLASS,LEECHDOMUSE,LEECHDOMALIAS,CHARACTER,FUNCTIONSORT,DRUGTRUTHACTION,FITDISEASE,TABU,ADVERT,RECIPROCITY,BADNESSFEEDBACK,RECIPEHEADSHIP,DOSAGETYPE,TOXICITY," + str + ",EXPLAIN,ARCHIVESTIME,STOPTIME,STORAGE) values (@LEECHDOMNO,@CURRENCYNAME,@LEECHDOMCHEMNAME,@SPELLNO,@ALIASNO,@CUSTOMNO,@STROKENO,@LEECHDOMCLASS,@LEECHDOMUSE,@LEECHDOMALIAS,@CHARACTER,@FUNCTIONSORT,@DRUGTRUTHACTION,@FITDISEASE,@TABU,@ADVERT,@RECIPROCITY,@BADNESSFEEDBACK,@RECIPEHEADSHIP,@DOSAGETYPE,@TOXICITY,@SHARE1,@EXPLAIN,@ARCHIVESTIME,@STOPTIME,@STORAGE)";
+                            paramFields = new ParamField[0x1a];
+                            paramFields[0] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
+                            paramFields[1] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
+                            paramFields[2] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
+                            paramFields[3] = new ParamField("@SPELLNO", "SPELLNO");
+                            paramFields[4] = new ParamField("@ALIASNO", "ALIASNO");
+                            paramFields[5] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                            paramFields[6] = new ParamField("@STROKENO", "STROKENO");
+                            paramFields[7] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
+                            paramFields[8] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
+                            paramFields[9] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
+                            paramFields[10] = new ParamField("@CHARACTER", "CHARACTER");
+                            paramFields[11] = new ParamField("@FUNCTIONSORT", "FUNCTIONSORT");
+                            paramFields[12] = new ParamField("@DRUGTRUTHACTION", "DRUGTRUTHACTION");
+                            paramFields[13] = new ParamField("@FITDISEASE", "FITDISEASE");
+                            paramFields[14] = new ParamField("@TABU", "TABU");
+                            paramFields[15] = new ParamField("@ADVERT", "ADVERT");
+                            paramFields[0x10] = new ParamField("@RECIPROCITY", "RECIPROCITY");
+                            paramFields[0x11] = new ParamField("@BADNESSFEEDBACK", "BADNESSFEEDBACK");
+                            paramFields[0x12] = new ParamField("@RECIPEHEADSHIP", "RECIPEHEADSHIP");
+                            paramFields[0x13] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
+                            paramFields[20] = new ParamField("@TOXICITY", "TOXICITY");
+                            paramFields[0x15] = new ParamField("@SHARE1", "SHARE");
+                            paramFields[0x16] = new ParamField("@EXPLAIN", "EXPLAIN");
+                            paramFields[0x17] = new ParamField("@ARCHIVESTIME", "ARCHIVESTIME");
+                            paramFields[0x18] = new ParamField("@STOPTIME", "STOPTIME");
+                            paramFields[0x19] = new ParamField("@STORAGE", "STORAGE");
+                            sqlStruct.ParamFields = paramFields;
+                            this.data.ExecuteNonQuery(row, sqlStruct);
                             break;
 
                         case DataRowState.Deleted:
-                            struct2.SqlString = "DELETE T_CODEX WHERE LEECHDOMNO=@LEECHDOMNO";
-                            fieldArray1 = new ParamField[] { new ParamField("@LEECHDOMNO", "LEECHDOMNO") };
-                            struct2.ParamFields = fieldArray1;
+                            sqlStruct.SqlString = "DELETE T_CODEX WHERE LEECHDOMNO=@LEECHDOMNO";
+                            paramFields = new ParamField[] { new ParamField("@LEECHDOMNO", "LEECHDOMNO") };
+                            sqlStruct.ParamFields = paramFields;
                             // RejectChanges turns the deleted row back into an unchanged one so
                             // its LEECHDOMNO can be read again; a row in the Deleted state throws
                             // when its current values are read.
-                            row2.RejectChanges();
-                            this.data.ExecuteNonQuery(row2, struct2);
+                            row.RejectChanges();
+                            this.data.ExecuteNonQuery(row, sqlStruct);
                             break;
 
                         case DataRowState.Modified:
                             // The SET list and the ParamField array have to agree on every name.
                             // LEECHDOMNO is bound last because it serves only the WHERE clause, so
                             // the key itself is never changed.
-                            struct2.SqlString = "UPDATE T_CODEX SET CURRENCYNAME=@CURRENCYNAME,LEECHDOMCHEMNAME=@LEECHDOMCHEMNAME,SPELLNO=@SPELLNO,ALIASNO=@ALIASNO,CUSTOMNO=@CUSTOMNO,STROKENO=@STROKENO,LEECHDOMCLASS=@LEECHDOMCLASS,LEECHDOMUSE=@LEECHDOMUSE,LEECHDOMALIAS=@LEECHDOMALIAS,CHARACTER=@CHARACTER,FUNCTIONSORT=@FUNCTIONSORT,DRUGTRUTHACTION=@DRUGTRUTHACTION,FITDISEASE=@FITDISEASE,TABU=@TABU,ADVERT=@ADVERT,RECIPROCITY=@RECIPROCITY,BADNESSFEEDBACK=@BADNESSFEEDBACK,RECIPEHEADSHIP=@RECIPEHEADSHIP,DOSAGETYPE=@DOSAGETYPE,TOXICITY=@TOXICITY," + str + "=@SHARE1,EXPLAIN=@EXPLAIN,ARCHIVESTIME=@ARCHIVESTIME,STOPTIME=@STOPTIME,STORAGE=@STORAGE WHERE LEECHDOMNO=@LEECHDOMNO";
-                            fieldArray1 = new ParamField[0x1a];
-                            fieldArray1[0] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
-                            fieldArray1[1] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
-                            fieldArray1[2] = new ParamField("@SPELLNO", "SPELLNO");
-                            fieldArray1[3] = new ParamField("@ALIASNO", "ALIASNO");
-                            fieldArray1[4] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                            fieldArray1[5] = new ParamField("@STROKENO", "STROKENO");
-                            fieldArray1[6] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
-                            fieldArray1[7] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
-                            fieldArray1[8] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
-                            fieldArray1[9] = new ParamField("@CHARACTER", "CHARACTER");
-                            fieldArray1[10] = new ParamField("@FUNCTIONSORT", "FUNCTIONSORT");
-                            fieldArray1[11] = new ParamField("@DRUGTRUTHACTION", "DRUGTRUTHACTION");
-                            fieldArray1[12] = new ParamField("@FITDISEASE", "FITDISEASE");
-                            fieldArray1[13] = new ParamField("@TABU", "TABU");
-                            fieldArray1[14] = new ParamField("@ADVERT", "ADVERT");
-                            fieldArray1[15] = new ParamField("@RECIPROCITY", "RECIPROCITY");
-                            fieldArray1[0x10] = new ParamField("@BADNESSFEEDBACK", "BADNESSFEEDBACK");
-                            fieldArray1[0x11] = new ParamField("@RECIPEHEADSHIP", "RECIPEHEADSHIP");
-                            fieldArray1[0x12] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
-                            fieldArray1[0x13] = new ParamField("@TOXICITY", "TOXICITY");
-                            fieldArray1[20] = new ParamField("@SHARE1", "SHARE");
-                            fieldArray1[0x15] = new ParamField("@EXPLAIN", "EXPLAIN");
-                            fieldArray1[0x16] = new ParamField("@ARCHIVESTIME", "ARCHIVESTIME");
-                            fieldArray1[0x17] = new ParamField("@STOPTIME", "STOPTIME");
-                            fieldArray1[0x18] = new ParamField("@STORAGE", "STORAGE");
-                            fieldArray1[0x19] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
-                            struct2.ParamFields = fieldArray1;
-                            this.data.ExecuteNonQuery(row2, struct2);
+                            sqlStruct.SqlString = "UPDATE T_CODEX SET CURRENCYNAME=@CURRENCYNAME,LEECHDOMCHEMNAME=@LEECHDOMCHEMNAME,SPELLNO=@SPELLNO,ALIASNO=@ALIASNO,CUSTOMNO=@CUSTOMNO,STROKENO=@STROKENO,LEECHDOMCLASS=@LEECHDOMCLASS,LEECHDOMUSE=@LEECHDOMUSE,LEECHDOMALIAS=@LEECHDOMALIAS,CHARACTER=@CHARACTER,FUNCTIONSORT=@FUNCTIONSORT,DRUGTRUTHACTION=@DRUGTRUTHACTION,FITDISEASE=@FITDISEASE,TABU=@TABU,ADVERT=@ADVERT,RECIPROCITY=@RECIPROCITY,BADNESSFEEDBACK=@BADNESSFEEDBACK,RECIPEHEADSHIP=@RECIPEHEADSHIP,DOSAGETYPE=@DOSAGETYPE,TOXICITY=@TOXICITY," + str + "=@SHARE1,EXPLAIN=@EXPLAIN,ARCHIVESTIME=@ARCHIVESTIME,STOPTIME=@STOPTIME,STORAGE=@STORAGE WHERE LEECHDOMNO=@LEECHDOMNO";
+                            paramFields = new ParamField[0x1a];
+                            paramFields[0] = new ParamField("@CURRENCYNAME", "CURRENCYNAME");
+                            paramFields[1] = new ParamField("@LEECHDOMCHEMNAME", "LEECHDOMCHEMNAME");
+                            paramFields[2] = new ParamField("@SPELLNO", "SPELLNO");
+                            paramFields[3] = new ParamField("@ALIASNO", "ALIASNO");
+                            paramFields[4] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                            paramFields[5] = new ParamField("@STROKENO", "STROKENO");
+                            paramFields[6] = new ParamField("@LEECHDOMCLASS", "LEECHDOMCLASS");
+                            paramFields[7] = new ParamField("@LEECHDOMUSE", "LEECHDOMUSE");
+                            paramFields[8] = new ParamField("@LEECHDOMALIAS", "LEECHDOMALIAS");
+                            paramFields[9] = new ParamField("@CHARACTER", "CHARACTER");
+                            paramFields[10] = new ParamField("@FUNCTIONSORT", "FUNCTIONSORT");
+                            paramFields[11] = new ParamField("@DRUGTRUTHACTION", "DRUGTRUTHACTION");
+                            paramFields[12] = new ParamField("@FITDISEASE", "FITDISEASE");
+                            paramFields[13] = new ParamField("@TABU", "TABU");
+                            paramFields[14] = new ParamField("@ADVERT", "ADVERT");
+                            paramFields[15] = new ParamField("@RECIPROCITY", "RECIPROCITY");
+                            paramFields[0x10] = new ParamField("@BADNESSFEEDBACK", "BADNESSFEEDBACK");
+                            paramFields[0x11] = new ParamField("@RECIPEHEADSHIP", "RECIPEHEADSHIP");
+                            paramFields[0x12] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
+                            paramFields[0x13] = new ParamField("@TOXICITY", "TOXICITY");
+                            paramFields[20] = new ParamField("@SHARE1", "SHARE");
+                            paramFields[0x15] = new ParamField("@EXPLAIN", "EXPLAIN");
+                            paramFields[0x16] = new ParamField("@ARCHIVESTIME", "ARCHIVESTIME");
+                            paramFields[0x17] = new ParamField("@STOPTIME", "STOPTIME");
+                            paramFields[0x18] = new ParamField("@STORAGE", "STORAGE");
+                            paramFields[0x19] = new ParamField("@LEECHDOMNO", "LEECHDOMNO");
+                            sqlStruct.ParamFields = paramFields;
+                            this.data.ExecuteNonQuery(row, sqlStruct);
                             break;
                     }
                 }
@@ -283,7 +283,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection collection;
                 CodexMainData dataSet = new CodexMainData();
@@ -307,10 +307,10 @@ namespace EntityDAO.His.Common
                 QueryParameterCollection collection = new QueryParameterCollection(1);
                 sql = "DELETE from T_CODEX WHERE LEECHDOMNO=@LEECHDOMNO";
                 collection.Add("@LEECHDOMNO", LEECHDOMNO);
-                int num = this.data.ExecuteNonQuery(sql, collection);
+                int affectedRows = this.data.ExecuteNonQuery(sql, collection);
                 // A missing key throws. The catch below wraps that LogonException a second time,
                 // keeping its message.
-                if (num == 0)
+                if (affectedRows == 0)
                 {
                     throw new LogonException("药典删除失败！");
                 }
@@ -330,7 +330,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 QueryParameterCollection collection;
                 CodexMainData dataSet = new CodexMainData();
