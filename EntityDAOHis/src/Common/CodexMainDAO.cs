@@ -628,8 +628,7 @@ namespace EntityDAO.His.Common
                 // LogonException. When several detail rows share the LeechdomNo, only the first
                 // ratio is used. The value goes through ToString before the conversion, so a
                 // DBNull becomes an empty string, which then fails to convert.
-                decimal num = Convert.ToDecimal(dataSet.Tables[0].Rows[0]["CHANGERATIO"].ToString());
-                return num;
+                return Convert.ToDecimal(dataSet.Tables[0].Rows[0]["CHANGERATIO"].ToString());
             }
             catch (Exception exception)
             {
