@@ -1977,15 +1977,15 @@ namespace EntityDAO.His.Storeroom
         {
             try
             {
-                SqlGenerator builder1 = SqlGenerator.Instance();
-                SqlStruct sqlouStruct1 = new SqlStruct();
+                SqlGenerator builder = SqlGenerator.Instance();
+                SqlStruct sqlouStruct = new SqlStruct();
                 DataRow Row = ds.Tables["T_IN_STOREROOM"].Rows[0];
                 // Only an edited header is written. Unlike updateEntity, this statement sets
                 // CHECKNO and not DUTYPERSON, and lines are never touched.
                 if (Row.RowState == DataRowState.Modified)
                 {
                     ParamField[] pfupdate = new ParamField[22];
-                    sqlouStruct1.SqlString = "UPDATE T_IN_STOREROOM SET"
+                    sqlouStruct.SqlString = "UPDATE T_IN_STOREROOM SET"
                         + " INSTORAGEMODE = @INSTORAGEMODE, "
                         + "STOREROOMID = @STOREROOMID,"
                         + "CONSIGNMENTNO = @CONSIGNMENTNO,"
@@ -2032,10 +2032,10 @@ namespace EntityDAO.His.Storeroom
                     pfupdate[20] = new ParamField("@HANGINSTORAGENO", InStoreRoomData.HANGINSTORAGENO_FIELD);
                     pfupdate[21] = new ParamField("@CHECKNO", InStoreRoomData.CHECKNO_FIELD);
 
-                    sqlouStruct1.ParamFields = pfupdate;
+                    sqlouStruct.ParamFields = pfupdate;
 
                     //执行操作
-                    int intResult = data.ExecuteNonQuery(Row, sqlouStruct1);
+                    int intResult = data.ExecuteNonQuery(Row, sqlouStruct);
                     if (0 == intResult)
                     {
                         throw new Exception("数据更新失败！");
