@@ -389,13 +389,13 @@ namespace EntityDAO.His.ProvideService
                         data.ExecuteDataset(strSql, parmMedicBatch, MedicBatch);
                         // If no package-material batch row matches, nothing is moved for this
                         // material and no error is raised.
-                        foreach (DataRow row2 in MedicBatch.Tables[0].Rows)
+                        foreach (DataRow batchRow in MedicBatch.Tables[0].Rows)
                         {
-                            leechDomNo = row2["LEECHDOMNO"].ToString();
-                            storeBatchSerial = row2["STOREBATCHSERIAL"].ToString();
+                            leechDomNo = batchRow["LEECHDOMNO"].ToString();
+                            storeBatchSerial = batchRow["STOREBATCHSERIAL"].ToString();
                             // Each matching batch row must hold at least the full total; the whole
                             // total is then moved from every such row, not split across them.
-                            if (totalAmount > Convert.ToInt32(row2["AMOUNT"]))
+                            if (totalAmount > Convert.ToInt32(batchRow["AMOUNT"]))
                             {
                                 throw new LogonException("拆包信息录入有误！");
                             }
