@@ -92,12 +92,12 @@ namespace EntityDAO.His.Common
             parameters.Add(parameter);
  
 
-            Sylatro.Data.QueryParameter parameter2 = new Sylatro.Data.QueryParameter("ERR", ERR, "INTEGER", ParameterDirection.Output);
-            parameters.Add(parameter2);
+            Sylatro.Data.QueryParameter errParameter = new Sylatro.Data.QueryParameter("ERR", ERR, "INTEGER", ParameterDirection.Output);
+            parameters.Add(errParameter);
 
             data.ExecuteNonQuery(CommandType.StoredProcedure, "PH_CLEARDBF", parameters);
 
-            return parameter2.Value.ToString();
+            return errParameter.Value.ToString();
         }
     }
 }
