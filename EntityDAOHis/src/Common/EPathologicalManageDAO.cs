@@ -56,9 +56,9 @@ OPERATECHECKNO,OPERATETYPE,LENDPURPOSE,COPYPURPOSE,COPYOPERATORID,COPYTIME,MARK,
 			
 
 			    int count;
-			  	foreach(DataRow row1 in entityData.Tables["E_PATHOLOGICALMANAGE"].Rows)
+			  	foreach(DataRow row in entityData.Tables["E_PATHOLOGICALMANAGE"].Rows)
 			   	{
-			   		count = data.ExecuteNonQuery(row1,sql);
+			   		count = data.ExecuteNonQuery(row,sql);
 			   			if(count == 0)
 						{
 			   			  	throw new LogonException("记录没有新增成功！");
