@@ -44,7 +44,7 @@ namespace EntityData.His.Performance
     public const string PER_FORMS_HEAD_COMMENTARY = "COMMENTARY";
 
     private DataTable table;
-    private DataTable table2;
+    private DataTable headTable;
     private DataColumn col;
     private ArrayList list;
 
@@ -95,28 +95,28 @@ namespace EntityData.His.Performance
       this.Tables.Add(this.table);
 
       //构建窗体名称表
-      this.table2 = new DataTable("PER_FORMS_HEAD");
+      this.headTable = new DataTable("PER_FORMS_HEAD");
 
-      this.table2.Columns.Add(PER_FORMS_HEAD_FORMSID, typeof(Int32));
-      this.table2.Columns.Add(PER_FORMS_HEAD_HEADID, typeof(Int32));
-      this.table2.Columns.Add(PER_FORMS_HEAD_HEADNAME, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_CODENO, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_SPELLNO, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_CUSTOMNO, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_STORKENO, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_ENCOURAGEMENTCHARGE, typeof(decimal));
-      this.table2.Columns.Add(PER_FORMS_HEAD_ENCOURAGEMENTPOR, typeof(decimal));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_FORMSID, typeof(Int32));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_HEADID, typeof(Int32));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_HEADNAME, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_CODENO, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_SPELLNO, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_CUSTOMNO, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_STORKENO, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_ENCOURAGEMENTCHARGE, typeof(decimal));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_ENCOURAGEMENTPOR, typeof(decimal));
       // ACCOUNTTYPE and STOPFLAG hold the codes, and the _CH columns beside them hold display
       // text, so both must be set together.
-      this.table2.Columns.Add(PER_FORMS_HEAD_ACCOUNTTYPE, typeof(Int32));
-      this.table2.Columns.Add(PER_FORMS_HEAD_ACCOUNTTYPE_CH, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_STOPFLAG, typeof(Int32));
-      this.table2.Columns.Add(PER_FORMS_HEAD_STOPFLAG_CH, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_CREATEOPERATORID, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_CREATEDATE, typeof(DateTime));
-      this.table2.Columns.Add(PER_FORMS_HEAD_EXPCODE, typeof(Int32));
-      this.table2.Columns.Add(PER_FORMS_HEAD_EXPNAME, typeof(string));
-      this.table2.Columns.Add(PER_FORMS_HEAD_COMMENTARY, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_ACCOUNTTYPE, typeof(Int32));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_ACCOUNTTYPE_CH, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_STOPFLAG, typeof(Int32));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_STOPFLAG_CH, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_CREATEOPERATORID, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_CREATEDATE, typeof(DateTime));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_EXPCODE, typeof(Int32));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_EXPNAME, typeof(string));
+      this.headTable.Columns.Add(PER_FORMS_HEAD_COMMENTARY, typeof(string));
 
       // A fresh list is needed here. Reusing the old one would carry the title key column into
       // this table's key, and a column from another table is rejected.
@@ -124,17 +124,17 @@ namespace EntityData.His.Performance
 
       // The key is FORMSID plus HEADID, so a HEADID may repeat across different forms. Rows.Find
       // takes new object[] { formsId, headId } in that order.
-      this.col = this.table2.Columns[PER_FORMS_HEAD_FORMSID];
+      this.col = this.headTable.Columns[PER_FORMS_HEAD_FORMSID];
       this.list.Add(this.col);
 
-      this.col = this.table2.Columns[PER_FORMS_HEAD_HEADID];
+      this.col = this.headTable.Columns[PER_FORMS_HEAD_HEADID];
       this.list.Add(this.col);
 
       // No DataRelation links the two tables, so a head row whose FORMSID has no title row is
       // still accepted.
-      this.table2.PrimaryKey = (DataColumn[])this.list.ToArray(typeof(DataColumn));
+      this.headTable.PrimaryKey = (DataColumn[])this.list.ToArray(typeof(DataColumn));
 
-      this.Tables.Add(this.table2);
+      this.Tables.Add(this.headTable);
     }
   }
 }
