@@ -49,17 +49,17 @@ namespace EntityDAO.His.Medicare
         public decimal firstmetod(string inhosID,string PERSONTYPE,int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
             // TOTALCONSUMEMONEY comes from the joined leave record and repeats on every detail
             // row, so the first row of either table gives the stay total. With no charge and no
             // medicine rows the total is 0.
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -73,53 +73,53 @@ namespace EntityDAO.His.Medicare
             cwf = 0;
             medicineselfmoney = 0;
             yileimoney = 0;
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
                 // A charge counts as self-pay when its check type is "自费", contains "超范围", or is
                 // empty. An unmatched left join yields DBNull, whose ToString is empty, so charges
                 // with no insurance mapping are treated as self-pay.
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 // A charge counts as special when its summary is one of these ten exam kinds and
                 // its unit price is at least 100, or when its check type contains "特" whatever the
                 // price. A row can be both self-pay and special, and both sums then include it.
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") && 
-                    Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100)|| ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                    Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100)|| feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
                 // An empty medicare class, which also covers a missing YB_HNJSMED match, counts as
                 // self-pay. A DataRow field is never null (a missing value is DBNull), so only the
                 // "乙类" text decides the second test.
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
                 // sql4 returns one row per OCCURDATE with that day's summed bed fee, so the
                 // allowance BEDMONEY is compared per day. Example: days of 80 and 50 against an
                 // allowance of 60 add 20 and 0, so cwf = 20. A day below the allowance never
                 // lowers cwf.
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
 
@@ -139,14 +139,14 @@ namespace EntityDAO.His.Medicare
         public decimal secondmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -158,40 +158,40 @@ namespace EntityDAO.His.Medicare
             cwf = 0;
             medicineselfmoney = 0;
             yileimoney = 0;
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") &&
-                     Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                     Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -210,15 +210,15 @@ namespace EntityDAO.His.Medicare
         public decimal thirdmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
             decimal privilegemoney = 0;
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -233,65 +233,65 @@ namespace EntityDAO.His.Medicare
             medicineselfmoney = 0;
             yileimoney = 0;
             //取出所有优惠项目
-            DataSet ds2 = Getprivilegename2();
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            DataSet privilegeSet = Getprivilegename2();
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
                 // This is reset for every charge row so a discount from one row never carries over
                 // to the next.
                 decimal privilegemoney2 = 0;
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") &&
-                     Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                     Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                for (int j=0 ; j < ds2.Tables["T_PRIVILEGE_SET"].Rows.Count;j++ )//优惠
+                for (int j=0 ; j < privilegeSet.Tables["T_PRIVILEGE_SET"].Rows.Count;j++ )//优惠
                 {
                     // privilegemoney2 is assigned, not added to, so when several T_PRIVILEGE_SET
                     // rows match the same item only the last match counts. Only "一般" items with a
                     // unit price under 100 qualify, which keeps them apart from the special rule
                     // at 219 (100 and above).
-                    if (ds1.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == ds2.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString() &&
-                        Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) <100 && ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般"))
+                    if (feeSet.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString() &&
+                        Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) <100 && feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般"))
                     {
-                        privilegemoney2 = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"])*Convert.ToDecimal(ds2.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);                     
+                        privilegemoney2 = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"])*Convert.ToDecimal(privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);                     
                     }
                 }
                 privilegemoney = privilegemoney + privilegemoney2;
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
                 // Herbal medicine is summed whatever its medicare class, so it may also appear in
                 // the self-pay or class B sums.
-                if (ds1.Tables["Medicineinfo"].Rows[i]["LEECHDOMCLASS"].ToString() == "中草药")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["LEECHDOMCLASS"].ToString() == "中草药")
                 {
-                    medicinemoney = medicinemoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicinemoney = medicinemoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            if (ds1.Tables["bedmoneyinfo"].Rows.Count > 0)
+            if (feeSet.Tables["bedmoneyinfo"].Rows.Count > 0)
             {
-                for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+                for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
                 {
-                    if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                    if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                     {
                         cwf = cwf;
                     }
                     else
                     {
-                        cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                        cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                     }
                 }
             }
@@ -323,14 +323,14 @@ namespace EntityDAO.His.Medicare
         public decimal fifthmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -342,40 +342,40 @@ namespace EntityDAO.His.Medicare
             cwf = 0;
             medicineselfmoney = 0;
             yileimoney = 0;
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") && 
-                    Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                    Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -397,14 +397,14 @@ namespace EntityDAO.His.Medicare
         public decimal sixthmetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -417,47 +417,47 @@ namespace EntityDAO.His.Medicare
             materialmoney = 0;
             medicineselfmoney = 0;
             yileimoney = 0;
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用&材料费
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用&材料费
             {
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") && 
-                    Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                    Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 // Material lines are matched by summary text containing "高薪值材料". Such a line can
                 // also count as self-pay or special.
-                if (ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
                 {
-                    materialmoney = materialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    materialmoney = materialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用&材料费
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用&材料费
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费&材料费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费&材料费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
 
@@ -475,14 +475,14 @@ namespace EntityDAO.His.Medicare
         public decimal checkfifthmetod1(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -490,30 +490,30 @@ namespace EntityDAO.His.Medicare
             }
             decimal fifthmoneycap = Convert.ToDecimal(ds.Tables[0].Rows[0]["CAPMONEY"]);
             decimal current500money = Convert.ToDecimal(ds.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY1"]);
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -521,15 +521,15 @@ namespace EntityDAO.His.Medicare
             // reimbursement reaches CAPMONEY, with > 0 and == 0 together meaning >= 0. firstmetod
             // runs again for each side of the test and again at 477, and every run re-reads the
             // database.
-            if (Convert.ToDecimal(ds1.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + firstmetod(inhosID, PERSONTYPE, INHOSTIMES)- Convert.ToDecimal(ds.Tables[0].Rows[0]["CAPMONEY"]) > 0
-                || Convert.ToDecimal(ds1.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + firstmetod(inhosID, PERSONTYPE, INHOSTIMES) - Convert.ToDecimal(ds.Tables[0].Rows[0]["CAPMONEY"]) == 0)
+            if (Convert.ToDecimal(feeSet.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + firstmetod(inhosID, PERSONTYPE, INHOSTIMES)- Convert.ToDecimal(ds.Tables[0].Rows[0]["CAPMONEY"]) > 0
+                || Convert.ToDecimal(feeSet.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"]) + firstmetod(inhosID, PERSONTYPE, INHOSTIMES) - Convert.ToDecimal(ds.Tables[0].Rows[0]["CAPMONEY"]) == 0)
             {
                 // firstmetod is called in the condition above and reassigns selfmoney and cwf, so
                 // the values subtracted here are the ones firstmetod left, not the sums built in
                 // the loops of this method. Example: total 10000, cap 8000, MEDICARETOTAL 7000,
                 // CIVISERVANTSTARTEMONEY1 500, cwf 200, selfmoney 1300 gives 10000 - 1000 - 500 -
                 // 200 - 1300 = 7000.
-                reimburseproportion = tatolmoney - (Convert.ToDecimal(ds.Tables[0].Rows[0]["CAPMONEY"]) - Convert.ToDecimal(ds1.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"])) - current500money - cwf - selfmoney;
+                reimburseproportion = tatolmoney - (Convert.ToDecimal(ds.Tables[0].Rows[0]["CAPMONEY"]) - Convert.ToDecimal(feeSet.Tables["PersonInfo"].Rows[0]["MEDICARETOTAL"])) - current500money - cwf - selfmoney;
             }
             else
             {
@@ -544,14 +544,14 @@ namespace EntityDAO.His.Medicare
         public decimal checkfifthmetod2(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -559,30 +559,30 @@ namespace EntityDAO.His.Medicare
             }
 
             decimal current500money = Convert.ToDecimal(ds.Tables["T_MEDICAL_MATCH"].Rows[0]["CIVISERVANTSTARTEMONEY2"]);
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -603,54 +603,54 @@ namespace EntityDAO.His.Medicare
             medicineselfmoney = 0;
             yileimoney = 0;
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
                 tatolmoney = 0;
             }
             currentstartmoney = Convert.ToDecimal(Getstartemoney(inhosID, INHOSTIMES).Tables[0].Rows[0]["CURRENTSTARTEMONEY"]);
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") &&
-                    Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                    Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -672,54 +672,54 @@ namespace EntityDAO.His.Medicare
             medicineselfmoney = 0;
             yileimoney = 0;
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
                 tatolmoney = 0;
             }
             currentstartmoney = Convert.ToDecimal(Getstartemoney(inhosID, INHOSTIMES).Tables[0].Rows[0]["CURRENTSTARTEMONEY"]);
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") &&
-                     Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                     Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -736,14 +736,14 @@ namespace EntityDAO.His.Medicare
         public decimal NHcomparemetod(string inhosID,string PERSONTYPE,int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -758,57 +758,57 @@ namespace EntityDAO.His.Medicare
             medicineselfmoney = 0;
             yileimoney = 0;
             //取出所有优惠项目
-            DataSet ds2 = Getprivilegename2();
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            DataSet privilegeSet = Getprivilegename2();
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
                 decimal privilegemoney2 = 0;
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") &&
-                     Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                     Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                for (int j = 0; j < ds2.Tables["T_PRIVILEGE_SET"].Rows.Count; j++)//优惠
+                for (int j = 0; j < privilegeSet.Tables["T_PRIVILEGE_SET"].Rows.Count; j++)//优惠
                 {
                     // This uses the same last-match-wins discount rule as thirdmetod: only "一般"
                     // items under 100, and the discount amount is replaced, not summed.
-                    if (ds1.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == ds2.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString() &&
-                        Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) < 100 && ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般"))
+                    if (feeSet.Tables["Chargeinfo"].Rows[i]["CHARGEITEM"].ToString() == privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEM"].ToString() &&
+                        Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) < 100 && feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("一般"))
                     {
-                        privilegemoney2 = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]) * Convert.ToDecimal(ds2.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);
+                        privilegemoney2 = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]) * Convert.ToDecimal(privilegeSet.Tables["T_PRIVILEGE_SET"].Rows[j]["PRIVILEGEITEMSCAL"]);
                     }
                 }
                 privilegemoney = privilegemoney + privilegemoney2;
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["LEECHDOMCLASS"].ToString() == "中草药")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["LEECHDOMCLASS"].ToString() == "中草药")
                 {
-                    medicinemoney = medicinemoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    medicinemoney = medicinemoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -824,14 +824,14 @@ namespace EntityDAO.His.Medicare
         public decimal CYcomparemetod(string inhosID, string PERSONTYPE, int INHOSTIMES)
         {
             DataSet ds = getmedicarescal(PERSONTYPE);
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            if (ds1.Tables["Chargeinfo"].Rows.Count > 0)
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            if (feeSet.Tables["Chargeinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
-            else if (ds1.Tables["Medicineinfo"].Rows.Count > 0)
+            else if (feeSet.Tables["Medicineinfo"].Rows.Count > 0)
             {
-                tatolmoney = Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
+                tatolmoney = Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[0]["TOTALCONSUMEMONEY"]);
             }
             else
             {
@@ -844,44 +844,44 @@ namespace EntityDAO.His.Medicare
             cwf = 0;
             medicineselfmoney = 0;
             yileimoney = 0;
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                string str = ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                string str = feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString();
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    chargeselfmoney = chargeselfmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 if (((str == "检查费" || str == "B超费" || str == "CT费" || str == "MRI费" || str == "病理活检费" || str == "化验费" || str == "放射费" || str == "心脑电" || str == "理疗费" || str == "内窥费") &&
-                     Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                     Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) >= 100) || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    specialmoney = specialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    specialmoney = specialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString().Contains("高薪值材料"))
                 {
-                    materialmoney = materialmoney + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
-                }
-            }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
-            {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
-                {
-                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
-                }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
-                {
-                    yileimoney = yileimoney + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    materialmoney = materialmoney + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                {
+                    medicineselfmoney = medicineselfmoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                }
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                {
+                    yileimoney = yileimoney + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                }
+            }
+            for (int i = 0; i < feeSet.Tables["bedmoneyinfo"].Rows.Count; i++)//计算超出补偿的床位费
+            {
+                if (Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]) < 0)
                 {
                     cwf = cwf;
                 }
                 else
                 {
-                    cwf = cwf + Convert.ToDecimal(ds1.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
+                    cwf = cwf + Convert.ToDecimal(feeSet.Tables["bedmoneyinfo"].Rows[i]["bedmoney"]) - Convert.ToDecimal(ds.Tables[0].Rows[0]["BEDMONEY"]);
                 }
             }
             selfmoney = chargeselfmoney + medicineselfmoney;
@@ -1105,32 +1105,32 @@ namespace EntityDAO.His.Medicare
             money[2] = 0;
             money[3] = 0;
             money[4] = 0;
-            DataSet ds1 = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
-            for (int i = 0; i < ds1.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            DataSet feeSet = GetFeeChargeAudutinginfo(inhosID, INHOSTIMES);
+            for (int i = 0; i < feeSet.Tables["Chargeinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
+                if (feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "自费" || feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("超范围") ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString() == "")
                 {
-                    money[0] = money[0] + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    money[0] = money[0] + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
                 // The special rule here is narrower than in the settlement methods: only "检查费" and
                 // "化验费" qualify, and the price must be strictly over 100. A 100-unit exam counts
                 // as special in firstmetod but not here.
-                if ((ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "检查费" && Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > 100 ||
-                    ds1.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "化验费" && Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > 100)|| ds1.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
+                if ((feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "检查费" && Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > 100 ||
+                    feeSet.Tables["Chargeinfo"].Rows[i]["SUMMARY"].ToString() == "化验费" && Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["UNITPRICE"]) > 100)|| feeSet.Tables["Chargeinfo"].Rows[i]["CHECKTYPE"].ToString().Contains("特"))
                 {
-                    money[1] = money[1] + Convert.ToDecimal(ds1.Tables["Chargeinfo"].Rows[i]["MONEY"]);
+                    money[1] = money[1] + Convert.ToDecimal(feeSet.Tables["Chargeinfo"].Rows[i]["MONEY"]);
                 }
             }
-            for (int i = 0; i < ds1.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
+            for (int i = 0; i < feeSet.Tables["Medicineinfo"].Rows.Count; i++)//计算自费，乙类的费用
             {
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "" || feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString() == "自费")
                 {
-                    money[2] = money[2] + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    money[2] = money[2] + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
-                if (ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && ds1.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
+                if (feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"] != null && feeSet.Tables["Medicineinfo"].Rows[i]["MEDICARECLASS"].ToString().Contains("乙类"))
                 {
-                    money[3] = money[3] + Convert.ToDecimal(ds1.Tables["Medicineinfo"].Rows[i]["MONEY"]);
+                    money[3] = money[3] + Convert.ToDecimal(feeSet.Tables["Medicineinfo"].Rows[i]["MONEY"]);
                 }
             }
             // Slot 4 is the charge self-pay plus the medicine self-pay, the same sum the
