@@ -43,36 +43,36 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct {
+                SqlStruct sqlStruct = new SqlStruct {
                     SqlString = "INSERT INTO S_UNITE_CHARGE (UNITECODE,CODEID,AMOUNT,DOSECOUNT,EXECOFFICEID,FREQID,UNITENAME,SPELLNO,CUSTOMNO,STROKENO,SUMMARYID,USAGEID,DOSE,DOSEUNIT,TOTALAMOUNT,OWER,USINGSUBSYS,UNITECLASS,CHECKITEMID,USEDAYS,ADVICE,GROUPNUM,UNITEORDER) values (@UNITECODE,@CODEID,@AMOUNT,@DOSECOUNT,@EXECOFFICEID,@FREQID,@UNITENAME,@SPELLNO,@CUSTOMNO,@STROKENO,@SUMMARYID,@USAGEID,@DOSE,@DOSEUNIT,@TOTALAMOUNT,@OWER,@USINGSUBSYS,@UNITECLASS,@CHECKITEMID,@USEDAYS,@ADVICE,@GROUPNUM,@UNITEORDER)"
                 };
                 // There are 0x17 (23) slots, one for each column in the insert list. The size and
                 // the list must change together.
-                ParamField[] fieldArray1 = new ParamField[0x17];
-                fieldArray1[0] = new ParamField("@UNITECODE", "UNITECODE");
-                fieldArray1[1] = new ParamField("@CODEID", "CODEID");
-                fieldArray1[2] = new ParamField("@AMOUNT", "AMOUNT");
-                fieldArray1[3] = new ParamField("@DOSECOUNT", "DOSECOUNT");
-                fieldArray1[4] = new ParamField("@EXECOFFICEID", "EXECOFFICEID");
-                fieldArray1[5] = new ParamField("@FREQID", "FREQID");
-                fieldArray1[6] = new ParamField("@UNITENAME", "UNITENAME");
-                fieldArray1[7] = new ParamField("@SPELLNO", "SPELLNO");
-                fieldArray1[8] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                fieldArray1[9] = new ParamField("@STROKENO", "STROKENO");
-                fieldArray1[10] = new ParamField("@SUMMARYID", "SUMMARYID");
-                fieldArray1[11] = new ParamField("@USAGEID", "USAGEID");
-                fieldArray1[12] = new ParamField("@DOSE", "DOSE");
-                fieldArray1[13] = new ParamField("@DOSEUNIT", "DOSEUNIT");
-                fieldArray1[14] = new ParamField("@TOTALAMOUNT", "TOTALAMOUNT");
-                fieldArray1[15] = new ParamField("@OWER", "OWER");
-                fieldArray1[0x10] = new ParamField("@USINGSUBSYS", "USINGSUBSYS");
-                fieldArray1[0x11] = new ParamField("@UNITECLASS", "UNITECLASS");
-                fieldArray1[0x12] = new ParamField("@CHECKITEMID", "CHECKITEMID");
-                fieldArray1[0x13] = new ParamField("@USEDAYS", "USEDAYS");
-                fieldArray1[20] = new ParamField("@ADVICE", "ADVICE");
-                fieldArray1[0x15] = new ParamField("@GROUPNUM", "GROUPNUM");
-                fieldArray1[0x16] = new ParamField("@UNITEORDER", "UNITEORDER");
-                struct2.ParamFields = fieldArray1;
+                ParamField[] paramFields = new ParamField[0x17];
+                paramFields[0] = new ParamField("@UNITECODE", "UNITECODE");
+                paramFields[1] = new ParamField("@CODEID", "CODEID");
+                paramFields[2] = new ParamField("@AMOUNT", "AMOUNT");
+                paramFields[3] = new ParamField("@DOSECOUNT", "DOSECOUNT");
+                paramFields[4] = new ParamField("@EXECOFFICEID", "EXECOFFICEID");
+                paramFields[5] = new ParamField("@FREQID", "FREQID");
+                paramFields[6] = new ParamField("@UNITENAME", "UNITENAME");
+                paramFields[7] = new ParamField("@SPELLNO", "SPELLNO");
+                paramFields[8] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                paramFields[9] = new ParamField("@STROKENO", "STROKENO");
+                paramFields[10] = new ParamField("@SUMMARYID", "SUMMARYID");
+                paramFields[11] = new ParamField("@USAGEID", "USAGEID");
+                paramFields[12] = new ParamField("@DOSE", "DOSE");
+                paramFields[13] = new ParamField("@DOSEUNIT", "DOSEUNIT");
+                paramFields[14] = new ParamField("@TOTALAMOUNT", "TOTALAMOUNT");
+                paramFields[15] = new ParamField("@OWER", "OWER");
+                paramFields[0x10] = new ParamField("@USINGSUBSYS", "USINGSUBSYS");
+                paramFields[0x11] = new ParamField("@UNITECLASS", "UNITECLASS");
+                paramFields[0x12] = new ParamField("@CHECKITEMID", "CHECKITEMID");
+                paramFields[0x13] = new ParamField("@USEDAYS", "USEDAYS");
+                paramFields[20] = new ParamField("@ADVICE", "ADVICE");
+                paramFields[0x15] = new ParamField("@GROUPNUM", "GROUPNUM");
+                paramFields[0x16] = new ParamField("@UNITEORDER", "UNITEORDER");
+                sqlStruct.ParamFields = paramFields;
                 // Each row of the table that is not deleted is inserted whether or not it has
                 // changed, so the caller must pass only new lines. A duplicate key fails on the
                 // first duplicate row, and the rows inserted before it stay written.
@@ -83,7 +83,7 @@ namespace EntityDAO.His.Common
                         continue;
                     }
                     // A zero count is treated as failure and stops the loop at that row.
-                    if (this.data.ExecuteNonQuery(row, struct2) == 0)
+                    if (this.data.ExecuteNonQuery(row, sqlStruct) == 0)
                     {
                         throw new LogonException("记录没有新增成功！");
                     }
@@ -107,7 +107,7 @@ namespace EntityDAO.His.Common
                 // One SqlStruct is shared by every row in the loop. Each case sets both SqlString
                 // and ParamFields before it executes, so the statement shape from the previous row
                 // never carries over. Any new case must set both as well.
-                SqlStruct struct1 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 // GetChanges returns a copy that holds only Added, Deleted and Modified rows, and
                 // it returns null when nothing is pending. Callers must have at least one pending
                 // change, or the Tables lookup fails and surfaces as a LogonException.
@@ -121,48 +121,48 @@ namespace EntityDAO.His.Common
                             // This insert does not write GROUPNUM, so a line added through
                             // updateEntity does not store the row's GROUPNUM value. insertEntity
                             // does write it.
-                            struct1.SqlString = "INSERT INTO S_UNITE_CHARGE (UNITECODE,UNITEORDER,CODEID,AMOUNT,DOSECOUNT,EXECOFFICEID,FREQID,UNITENAME,SPELLNO,CUSTOMNO,STROKENO,SUMMARYID,USAGEID,DOSE,DOSEUNIT,TOTALAMOUNT,OWER,USINGSUBSYS,UNITECLASS,CHECKITEMID,USEDAYS,ADVICE) values (@UNITECODE,@UNITEORDER,@CODEID,@AMOUNT,@DOSECOUNT,@EXECOFFICEID,@FREQID,@UNITENAME,@SPELLNO,@CUSTOMNO,@STROKENO,@SUMMARYID,@USAGEID,@DOSE,@DOSEUNIT,@TOTALAMOUNT,@OWER,@USINGSUBSYS,@UNITECLASS,@CHECKITEMID,@USEDAYS,@ADVICE)";
+                            sqlStruct.SqlString = "INSERT INTO S_UNITE_CHARGE (UNITECODE,UNITEORDER,CODEID,AMOUNT,DOSECOUNT,EXECOFFICEID,FREQID,UNITENAME,SPELLNO,CUSTOMNO,STROKENO,SUMMARYID,USAGEID,DOSE,DOSEUNIT,TOTALAMOUNT,OWER,USINGSUBSYS,UNITECLASS,CHECKITEMID,USEDAYS,ADVICE) values (@UNITECODE,@UNITEORDER,@CODEID,@AMOUNT,@DOSECOUNT,@EXECOFFICEID,@FREQID,@UNITENAME,@SPELLNO,@CUSTOMNO,@STROKENO,@SUMMARYID,@USAGEID,@DOSE,@DOSEUNIT,@TOTALAMOUNT,@OWER,@USINGSUBSYS,@UNITECLASS,@CHECKITEMID,@USEDAYS,@ADVICE)";
                             // There are 0x16 (22) slots, one for each column in this insert list.
-                            ParamField[] fieldArray13 = new ParamField[0x16];
-                            fieldArray13[0] = new ParamField("@UNITECODE", "UNITECODE");
-                            fieldArray13[1] = new ParamField("@UNITEORDER", "UNITEORDER");
-                            fieldArray13[2] = new ParamField("@CODEID", "CODEID");
-                            fieldArray13[3] = new ParamField("@AMOUNT", "AMOUNT");
-                            fieldArray13[4] = new ParamField("@DOSECOUNT", "DOSECOUNT");
-                            fieldArray13[5] = new ParamField("@EXECOFFICEID", "EXECOFFICEID");
-                            fieldArray13[6] = new ParamField("@FREQID", "FREQID");
-                            fieldArray13[7] = new ParamField("@UNITENAME", "UNITENAME");
-                            fieldArray13[8] = new ParamField("@SPELLNO", "SPELLNO");
-                            fieldArray13[9] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                            fieldArray13[10] = new ParamField("@STROKENO", "STROKENO");
-                            fieldArray13[11] = new ParamField("@SUMMARYID", "SUMMARYID");
-                            fieldArray13[12] = new ParamField("@USAGEID", "USAGEID");
-                            fieldArray13[13] = new ParamField("@DOSE", "DOSE");
-                            fieldArray13[14] = new ParamField("@DOSEUNIT", "DOSEUNIT");
-                            fieldArray13[15] = new ParamField("@TOTALAMOUNT", "TOTALAMOUNT");
-                            fieldArray13[0x10] = new ParamField("@OWER", "OWER");
-                            fieldArray13[0x11] = new ParamField("@USINGSUBSYS", "USINGSUBSYS");
-                            fieldArray13[0x12] = new ParamField("@UNITECLASS", "UNITECLASS");
-                            fieldArray13[0x13] = new ParamField("@CHECKITEMID", "CHECKITEMID");
-                            fieldArray13[20] = new ParamField("@USEDAYS", "USEDAYS");
-                            fieldArray13[0x15] = new ParamField("@ADVICE", "ADVICE");
-                            struct1.ParamFields = fieldArray13;
-                            if (this.data.ExecuteNonQuery(row, struct1) == 0)
+                            ParamField[] paramFields = new ParamField[0x16];
+                            paramFields[0] = new ParamField("@UNITECODE", "UNITECODE");
+                            paramFields[1] = new ParamField("@UNITEORDER", "UNITEORDER");
+                            paramFields[2] = new ParamField("@CODEID", "CODEID");
+                            paramFields[3] = new ParamField("@AMOUNT", "AMOUNT");
+                            paramFields[4] = new ParamField("@DOSECOUNT", "DOSECOUNT");
+                            paramFields[5] = new ParamField("@EXECOFFICEID", "EXECOFFICEID");
+                            paramFields[6] = new ParamField("@FREQID", "FREQID");
+                            paramFields[7] = new ParamField("@UNITENAME", "UNITENAME");
+                            paramFields[8] = new ParamField("@SPELLNO", "SPELLNO");
+                            paramFields[9] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                            paramFields[10] = new ParamField("@STROKENO", "STROKENO");
+                            paramFields[11] = new ParamField("@SUMMARYID", "SUMMARYID");
+                            paramFields[12] = new ParamField("@USAGEID", "USAGEID");
+                            paramFields[13] = new ParamField("@DOSE", "DOSE");
+                            paramFields[14] = new ParamField("@DOSEUNIT", "DOSEUNIT");
+                            paramFields[15] = new ParamField("@TOTALAMOUNT", "TOTALAMOUNT");
+                            paramFields[0x10] = new ParamField("@OWER", "OWER");
+                            paramFields[0x11] = new ParamField("@USINGSUBSYS", "USINGSUBSYS");
+                            paramFields[0x12] = new ParamField("@UNITECLASS", "UNITECLASS");
+                            paramFields[0x13] = new ParamField("@CHECKITEMID", "CHECKITEMID");
+                            paramFields[20] = new ParamField("@USEDAYS", "USEDAYS");
+                            paramFields[0x15] = new ParamField("@ADVICE", "ADVICE");
+                            sqlStruct.ParamFields = paramFields;
+                            if (this.data.ExecuteNonQuery(row, sqlStruct) == 0)
                             {
                                 throw new LogonException("记录没有新增成功！");
                             }
                             break;
 
                         case DataRowState.Deleted:
-                            struct1.SqlString = "DELETE from S_UNITE_CHARGE WHERE UNITECODE=@UNITECODE AND SUMMARYID=@SUMMARYID AND CODEID=@CODEID";
-                            struct1.ParamFields = new ParamField[] { new ParamField("@UNITECODE", "UNITECODE"), new ParamField("@SUMMARYID", "SUMMARYID"), new ParamField("@CODEID", "CODEID") };
+                            sqlStruct.SqlString = "DELETE from S_UNITE_CHARGE WHERE UNITECODE=@UNITECODE AND SUMMARYID=@SUMMARYID AND CODEID=@CODEID";
+                            sqlStruct.ParamFields = new ParamField[] { new ParamField("@UNITECODE", "UNITECODE"), new ParamField("@SUMMARYID", "SUMMARYID"), new ParamField("@CODEID", "CODEID") };
                             // The changes copy marks this row Deleted, and a deleted DataRow
                             // throws when its current values are read. RejectChanges restores the
                             // original values so the binder can read UNITECODE, SUMMARYID and
                             // CODEID for the WHERE clause. This acts only on the copy made by
                             // GetChanges, so the caller's DataSet still holds the deletion.
                             row.RejectChanges();
-                            if (this.data.ExecuteNonQuery(row, struct1) == 0)
+                            if (this.data.ExecuteNonQuery(row, sqlStruct) == 0)
                             {
                                 throw new LogonException("记录没有删除成功！");
                             }
@@ -173,14 +173,14 @@ namespace EntityDAO.His.Common
                             // the WHERE clause and never set. A line whose set code, order type or
                             // item changes therefore has to be saved as a delete plus an add, not
                             // as a modification.
-                            struct1.SqlString = "UPDATE S_UNITE_CHARGE SET AMOUNT=@AMOUNT,DOSECOUNT=@DOSECOUNT,EXECOFFICEID=@EXECOFFICEID,FREQID=@FREQID,UNITENAME=@UNITENAME,SPELLNO=@SPELLNO,CUSTOMNO=@CUSTOMNO,STROKENO=@STROKENO,USAGEID=@USAGEID,DOSE=@DOSE,DOSEUNIT=@DOSEUNIT,TOTALAMOUNT=@TOTALAMOUNT,OWER=@OWER,USINGSUBSYS=@USINGSUBSYS,UNITECLASS=@UNITECLASS,CHECKITEMID=@CHECKITEMID,USEDAYS=@USEDAYS,ADVICE=@ADVICE,UNITEORDER=@UNITEORDER WHERE UNITECODE=@UNITECODE AND SUMMARYID=@SUMMARYID AND CODEID=@CODEID";
-                            struct1.ParamFields = new ParamField[] { new ParamField("@AMOUNT", "AMOUNT"), new ParamField("@DOSECOUNT", "DOSECOUNT"), new ParamField("@EXECOFFICEID", "EXECOFFICEID"), new ParamField("@FREQID", "FREQID"), new ParamField("@UNITENAME", "UNITENAME"), new ParamField("@SPELLNO", "SPELLNO"), new ParamField("@CUSTOMNO", "CUSTOMNO"), new ParamField("@STROKENO", "STROKENO"), new ParamField("@USAGEID", "USAGEID"), new ParamField("@DOSE", "DOSE"), new ParamField("@DOSEUNIT", "DOSEUNIT"), new ParamField("@TOTALAMOUNT", "TOTALAMOUNT"), new ParamField("@OWER", "OWER"), new ParamField("@USINGSUBSYS", "USINGSUBSYS"), new ParamField("@UNITECLASS", "UNITECLASS"), new ParamField("@CHECKITEMID", "CHECKITEMID"), 
+                            sqlStruct.SqlString = "UPDATE S_UNITE_CHARGE SET AMOUNT=@AMOUNT,DOSECOUNT=@DOSECOUNT,EXECOFFICEID=@EXECOFFICEID,FREQID=@FREQID,UNITENAME=@UNITENAME,SPELLNO=@SPELLNO,CUSTOMNO=@CUSTOMNO,STROKENO=@STROKENO,USAGEID=@USAGEID,DOSE=@DOSE,DOSEUNIT=@DOSEUNIT,TOTALAMOUNT=@TOTALAMOUNT,OWER=@OWER,USINGSUBSYS=@USINGSUBSYS,UNITECLASS=@UNITECLASS,CHECKITEMID=@CHECKITEMID,USEDAYS=@USEDAYS,ADVICE=@ADVICE,UNITEORDER=@UNITEORDER WHERE UNITECODE=@UNITECODE AND SUMMARYID=@SUMMARYID AND CODEID=@CODEID";
+                            sqlStruct.ParamFields = new ParamField[] { new ParamField("@AMOUNT", "AMOUNT"), new ParamField("@DOSECOUNT", "DOSECOUNT"), new ParamField("@EXECOFFICEID", "EXECOFFICEID"), new ParamField("@FREQID", "FREQID"), new ParamField("@UNITENAME", "UNITENAME"), new ParamField("@SPELLNO", "SPELLNO"), new ParamField("@CUSTOMNO", "CUSTOMNO"), new ParamField("@STROKENO", "STROKENO"), new ParamField("@USAGEID", "USAGEID"), new ParamField("@DOSE", "DOSE"), new ParamField("@DOSEUNIT", "DOSEUNIT"), new ParamField("@TOTALAMOUNT", "TOTALAMOUNT"), new ParamField("@OWER", "OWER"), new ParamField("@USINGSUBSYS", "USINGSUBSYS"), new ParamField("@UNITECLASS", "UNITECLASS"), new ParamField("@CHECKITEMID", "CHECKITEMID"), 
                                 new ParamField("@USEDAYS", "USEDAYS"), new ParamField("@ADVICE", "ADVICE"), new ParamField("@UNITEORDER", "UNITEORDER"), new ParamField("@UNITECODE", "UNITECODE"), new ParamField("@SUMMARYID", "SUMMARYID"), new ParamField("@CODEID", "CODEID") };
                             // A zero count means no line matched the three-column key, so the loop
                             // stops at this row. Nothing in this method undoes lines already
                             // written earlier in the same loop.
-                            int num = this.data.ExecuteNonQuery(row, struct1);
-                            if (num == 0)
+                            int affectedRows = this.data.ExecuteNonQuery(row, sqlStruct);
+                            if (affectedRows == 0)
                             {
                                 throw new LogonException("记录没有更新成功！");
                             }
@@ -203,17 +203,17 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct2 = new SqlStruct {
+                SqlStruct sqlStruct = new SqlStruct {
                     SqlString = "DELETE from S_UNITE_CHARGE WHERE UNITECODE=@UNITECODE AND SUMMARYID=@SUMMARYID AND CODEID=@CODEID"
                 };
-                ParamField[] fieldArray1 = new ParamField[3];
-                fieldArray1[0] = new ParamField("@UNITECODE", "UNITECODE");
-                fieldArray1[1] = new ParamField("@SUMMARYID", "SUMMARYID");
-                fieldArray1[2] = new ParamField("@CODEID", "CODEID");
-                struct2.ParamFields = fieldArray1;
+                ParamField[] paramFields = new ParamField[3];
+                paramFields[0] = new ParamField("@UNITECODE", "UNITECODE");
+                paramFields[1] = new ParamField("@SUMMARYID", "SUMMARYID");
+                paramFields[2] = new ParamField("@CODEID", "CODEID");
+                sqlStruct.ParamFields = paramFields;
                 foreach (DataRow row in entityData.Tables["S_UNITE_CHARGE"].Rows)
                 {
-                    if (this.data.ExecuteNonQuery(row, struct2) == 0)
+                    if (this.data.ExecuteNonQuery(row, sqlStruct) == 0)
                     {
                         throw new LogonException("记录没有删除成功！");
                     }
@@ -234,7 +234,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct1 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
                 QueryParameterCollection values = null;
                 SUniteChargeData sourceData = new SUniteChargeData();
@@ -261,7 +261,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct struct1 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
                 QueryParameterCollection values = null;
                 SUniteChargeData sourceData = new SUniteChargeData();
