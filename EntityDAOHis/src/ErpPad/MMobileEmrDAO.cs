@@ -44,11 +44,11 @@ namespace EntityDAO.His.ErpPad
 		{
 			try
 			{
-				SqlStruct struct1= new SqlStruct();
+				SqlStruct sqlStruct= new SqlStruct();
 
-				struct1.SqlString = "INSERT INTO M_MOBILE_EMR (INHOSID,INHOSTIMES,OPERAOTRID,OPERATORTIME,PADCONTENT,PADCREATETIME,PADNAMEID,PADPATH,PADRECORDNO,PADTYPE) values (@INHOSID,@INHOSTIMES,@OPERAOTRID,@OPERATORTIME,@PADCONTENT,@PADCREATETIME,@PADNAMEID,@PADPATH,@PADRECORDNO,@PADTYPE)";
+				sqlStruct.SqlString = "INSERT INTO M_MOBILE_EMR (INHOSID,INHOSTIMES,OPERAOTRID,OPERATORTIME,PADCONTENT,PADCREATETIME,PADNAMEID,PADPATH,PADRECORDNO,PADTYPE) values (@INHOSID,@INHOSTIMES,@OPERAOTRID,@OPERATORTIME,@PADCONTENT,@PADCREATETIME,@PADNAMEID,@PADPATH,@PADRECORDNO,@PADTYPE)";
 
-				struct1.ParamFields = new ParamField[] { 
+				sqlStruct.ParamFields = new ParamField[] { 
 						new ParamField("@INHOSID", "INHOSID"),
 						new ParamField("@INHOSTIMES", "INHOSTIMES"),
 						new ParamField("@MPADID", "MPADID"),
@@ -64,7 +64,7 @@ namespace EntityDAO.His.ErpPad
 
 				foreach (DataRow row in entityData.Tables["M_MOBILE_EMR"].Rows)
 				{
-				this.data.ExecuteNonQuery(row, struct1);
+				this.data.ExecuteNonQuery(row, sqlStruct);
 				}
 				
 
@@ -83,11 +83,11 @@ namespace EntityDAO.His.ErpPad
 		{
 			try
 			{
-				SqlStruct struct1= new SqlStruct();
+				SqlStruct sqlStruct= new SqlStruct();
 
-				struct1.SqlString = "UPDATE M_MOBILE_EMR SET OPERAOTRID=@OPERAOTRID,OPERATORTIME=@OPERATORTIME,PADCONTENT=@PADCONTENT WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES AND PADRECORDNO=@PADRECORDNO";
+				sqlStruct.SqlString = "UPDATE M_MOBILE_EMR SET OPERAOTRID=@OPERAOTRID,OPERATORTIME=@OPERATORTIME,PADCONTENT=@PADCONTENT WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES AND PADRECORDNO=@PADRECORDNO";
 
-				struct1.ParamFields = new ParamField[] { 
+				sqlStruct.ParamFields = new ParamField[] { 
 						new ParamField("@OPERAOTRID", "OPERAOTRID"),
 						new ParamField("@OPERATORTIME", "OPERATORTIME"),
 						new ParamField("@PADCONTENT", "PADCONTENT"),
@@ -98,7 +98,7 @@ namespace EntityDAO.His.ErpPad
 
 				foreach (DataRow row in entityData.Tables["M_MOBILE_EMR"].Rows)
 				{
-				this.data.ExecuteNonQuery(row, struct1);
+				this.data.ExecuteNonQuery(row, sqlStruct);
 				}
 
 			}
@@ -115,17 +115,17 @@ namespace EntityDAO.His.ErpPad
 		{
 			try
 			{
-				SqlStruct struct1= new SqlStruct();
+				SqlStruct sqlStruct= new SqlStruct();
 
-				struct1.SqlString = "DELETE M_MOBILE_EMR WHERE MPADID=@MPADID";
+				sqlStruct.SqlString = "DELETE M_MOBILE_EMR WHERE MPADID=@MPADID";
 
-				struct1.ParamFields = new ParamField[] { 
+				sqlStruct.ParamFields = new ParamField[] { 
 						new ParamField("@MPADID", "MPADID")
 				} ;
 
 				foreach (DataRow row in entityData.Tables["M_MOBILE_EMR"].Rows)
 				{
-				this.data.ExecuteNonQuery(row, struct1);
+				this.data.ExecuteNonQuery(row, sqlStruct);
 				}
 
 
@@ -145,7 +145,7 @@ namespace EntityDAO.His.ErpPad
 		{
 			try
 			{
-				SqlStruct struct1= new SqlStruct();
+				SqlStruct sqlStruct= new SqlStruct();
 
 				string strSql = "";
 
@@ -175,7 +175,7 @@ namespace EntityDAO.His.ErpPad
 		{ 
 		    try
 			{
-				SqlStruct struct1= new SqlStruct();
+				SqlStruct sqlStruct= new SqlStruct();
 
 				string strSql = "";
 
@@ -212,7 +212,7 @@ namespace EntityDAO.His.ErpPad
 		{
 			try
 			{
-				SqlStruct struct1= new SqlStruct();
+				SqlStruct sqlStruct= new SqlStruct();
 
 				string strSql = "";
 

@@ -28,18 +28,18 @@ namespace EntityDAO.His.Infection
         {
             try
             {
-                SqlStruct struct1= new SqlStruct();
+                SqlStruct sqlStruct= new SqlStruct();
 
-                struct1.SqlString = "INSERT INTO IF_SUFFEROCCUPATION(OCCUPATIONID, REPORTID ) values ( @OCCUPATIONID, @REPORTID)";
+                sqlStruct.SqlString = "INSERT INTO IF_SUFFEROCCUPATION(OCCUPATIONID, REPORTID ) values ( @OCCUPATIONID, @REPORTID)";
 
-                struct1.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@OCCUPATIONID", "OCCUPATIONID"),
                     new ParamField("@REPORTID", "REPORTID")
                 } ;
 
                    foreach (DataRow row in entityData.Tables["IF_SUFFEROCCUPATION"].Rows)
                  {
-                   this.data.ExecuteNonQuery(row, struct1);
+                   this.data.ExecuteNonQuery(row, sqlStruct);
                  }
 
 
@@ -57,18 +57,18 @@ namespace EntityDAO.His.Infection
         {
             try
             {
-                SqlStruct struct1= new SqlStruct();
+                SqlStruct sqlStruct= new SqlStruct();
 
-                struct1.SqlString = "UPDATE IF_SUFFEROCCUPATION SET OCCUPATIONID=@OCCUPATIONID,REPORTID=@REPORTID where  OCCUPATIONID=@OCCUPATIONID and REPORTID=@REPORTID ";
+                sqlStruct.SqlString = "UPDATE IF_SUFFEROCCUPATION SET OCCUPATIONID=@OCCUPATIONID,REPORTID=@REPORTID where  OCCUPATIONID=@OCCUPATIONID and REPORTID=@REPORTID ";
 
-                struct1.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@OCCUPATIONID", "OCCUPATIONID"),
 					new ParamField("@REPORTID", "REPORTID"),
                 } ;
 
                   foreach (DataRow row in entityData.Tables["IF_SUFFEROCCUPATION"].Rows)
                  {
-                   this.data.ExecuteNonQuery(row, struct1);
+                   this.data.ExecuteNonQuery(row, sqlStruct);
                  }
 
               }
@@ -86,18 +86,18 @@ namespace EntityDAO.His.Infection
         {
             try
             {
-                SqlStruct struct1= new SqlStruct();
+                SqlStruct sqlStruct= new SqlStruct();
 
-                struct1.SqlString = "DELETE FROM IF_SUFFEROCCUPATION  where OCCUPATIONID=@OCCUPATIONID and REPORTID=@REPORTID  ";
+                sqlStruct.SqlString = "DELETE FROM IF_SUFFEROCCUPATION  where OCCUPATIONID=@OCCUPATIONID and REPORTID=@REPORTID  ";
 
-                struct1.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@OCCUPATIONID", "OCCUPATIONID"),
 					new ParamField("@REPORTID", "REPORTID"),
                 } ;
 
                  foreach (DataRow row in entityData.Tables["IF_SUFFEROCCUPATION"].Rows)
                  {
-                   this.data.ExecuteNonQuery(row, struct1);
+                   this.data.ExecuteNonQuery(row, sqlStruct);
                  }
 
                }

@@ -37,12 +37,12 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct struct1 = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
-                struct1.SqlString = "INSERT INTO H_ARREARAGESETTING (INHOSID,CURRENTINHOSMARK,OPERATEDATE,OPERATORID,SETINGMONEY) VALUES (:INHOSID,:CURRENTINHOSMARK,:OPERATEDATE,:OPERATORID,:SETINGMONEY)";
+                sqlStruct.SqlString = "INSERT INTO H_ARREARAGESETTING (INHOSID,CURRENTINHOSMARK,OPERATEDATE,OPERATORID,SETINGMONEY) VALUES (:INHOSID,:CURRENTINHOSMARK,:OPERATEDATE,:OPERATORID,:SETINGMONEY)";
                 // Each ParamField pairs a SQL placeholder with the DataRow column that supplies
                 // its value, so those five column names must exist in the table.
-                struct1.ParamFields = new ParamField[]{
+                sqlStruct.ParamFields = new ParamField[]{
 					new ParamField(":INHOSID","INHOSID"),
 					new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK"),
 					new ParamField(":OPERATEDATE","OPERATEDATE"),
@@ -54,7 +54,7 @@ namespace EntityDAO.His.Inpatient
                 // does not throw.
                 foreach (DataRow row in entityData.Tables["H_ARREARAGESETTING"].Rows)
                 {
-                    rowAffect = data.ExecuteNonQuery(row, struct1);
+                    rowAffect = data.ExecuteNonQuery(row, sqlStruct);
                     // Zero affected rows counts as a failed insert and stops the loop, so rows
                     // inserted before it stay written.
                     if (rowAffect == 0)
