@@ -245,11 +245,11 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindInHosInfo(string InHosID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = @"SELECT * FROM H_INHOS_RECORD WHERE INHOSID=:INHOSID";
 			QueryParameterCollection p = new QueryParameterCollection(1);
 			p.Add(":INHOSID",InHosID);
-			data.ExecuteDataset(sqlString,p,set,"H_INHOS_RECORD");
+			data.ExecuteDataset(sqlString,p,ds,"H_INHOS_RECORD");
 			
 			string strDiagnoseID = "";
 			// Patient info is keyed by DIAGNOSEID, which must come from the stay record first.
@@ -257,21 +257,21 @@ namespace EntityDAO.His.Inpatient
 			sqlString = "SELECT * FROM T_PATIENT_INFO WHERE DIAGNOSEID=:DIAGNOSEID";
 			p.Clear();
 			p.Add(":DIAGNOSEID",strDiagnoseID);
-			data.ExecuteDataset(sqlString,p,set,"T_PATIENT_INFO");
+			data.ExecuteDataset(sqlString,p,ds,"T_PATIENT_INFO");
 
 			sqlString = "SELECT * FROM H_ADVANCE_RECORD WHERE INHOSID=:INHOSID";
 			p.Clear();
 			p.Add(":INHOSID",InHosID);
-			data.ExecuteDataset(sqlString,p,set,"H_ADVANCE_RECORD");
+			data.ExecuteDataset(sqlString,p,ds,"H_ADVANCE_RECORD");
 
 			// Newborn stays are those whose MOTHERID is this INHOSID. They land in a separate
 			// table.
 			sqlString = "SELECT * FROM H_INHOS_RECORD WHERE MOTHERID=:INHOSID";
 			p.Clear();
 			p.Add(":INHOSID",InHosID);
-			data.ExecuteDataset(sqlString,p,set,"H_INHOS_RECORD_MOTHERID");
+			data.ExecuteDataset(sqlString,p,ds,"H_INHOS_RECORD_MOTHERID");
 
-			return set;
+			return ds;
 		}
 
 		/// <summary>
@@ -282,12 +282,12 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindInHosChargeDetail(string InHosID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = "SELECT SUMMARY,SUM(MONEY) AS MONEY FROM H_INHOSCHARGE_DETAIL,D_SUMMARY_INFO WHERE H_INHOSCHARGE_DETAIL.ITEMID=D_SUMMARY_INFO.ITEMID AND INHOSID=:INHOSID GROUP BY SUMMARY";
 			QueryParameterCollection p = new QueryParameterCollection(1);
 			p.Add(":INHOSID",InHosID);
-			data.ExecuteDataset(sqlString,p,set,"H_INHOSCHARGE_DETAIL");
-			return set;
+			data.ExecuteDataset(sqlString,p,ds,"H_INHOSCHARGE_DETAIL");
+			return ds;
 		}
 
 		/// <summary>
@@ -298,14 +298,14 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindInHosChargeDetailNonRollFee(string InHosID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			// Charge kinds whose ACCOUNTSTYPE contains "滚动" are excluded.
 			sqlString = "SELECT SUMMARY,SUM(MONEY) AS MONEY FROM H_INHOSCHARGE_DETAIL,D_SUMMARY_INFO WHERE H_INHOSCHARGE_DETAIL.ITEMID=D_SUMMARY_INFO.ITEMID AND INHOSID=:INHOSID AND  ACCOUNTSTYPE NOT LIKE '%滚动%' GROUP BY SUMMARY";
 			QueryParameterCollection p = new QueryParameterCollection(1);
 			p.Add(":INHOSID",InHosID);
 
-			data.ExecuteDataset(sqlString,p,set,"H_INHOSCHARGE_DETAIL");
-			return set;
+			data.ExecuteDataset(sqlString,p,ds,"H_INHOSCHARGE_DETAIL");
+			return ds;
 		}
 
 		/// <summary>
@@ -365,7 +365,7 @@ namespace EntityDAO.His.Inpatient
 		{
 			string sqlString = "";
 			string Value=Sylatro.Framework.Common.SystemInfo.SystemConfigs["母亲和新生儿发票是否分开打印"].DefaultValue;
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			string diagnoseId = "";
 			QueryParameterCollection p = new QueryParameterCollection();
 			p.Add(":INHOSID",InHosID);
@@ -389,29 +389,29 @@ namespace EntityDAO.His.Inpatient
 				{
 					sqlString = "SELECT H_INHOS_RECORD.*,S_CHARGE_KIND.CHARGEKIND AS FEETYPE,current timestamp AS LEAVEHOSTRANSACTDATE FROM H_INHOS_RECORD,S_CHARGE_KIND WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND H_INHOS_RECORD.FEETYPEID = S_CHARGE_KIND.CHARGEKINDID";
 				}
-				data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOS_RECORD");
+				data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOS_RECORD");
 				// An empty result throws here, before the DIAGNOSEID lookup on row 0 could fail.
-				if(set.Tables["H_LEAVEHOS_RECORD"].Rows.Count == 0)
+				if(ds.Tables["H_LEAVEHOS_RECORD"].Rows.Count == 0)
 				{
 					throw new Sylatro.ExceptionManagement.LogonException("没有找到住院号是[" + InHosID + "]的在院信息");
 				}
-				diagnoseId = set.Tables["H_LEAVEHOS_RECORD"].Rows[0]["DIAGNOSEID"].ToString();
+				diagnoseId = ds.Tables["H_LEAVEHOS_RECORD"].Rows[0]["DIAGNOSEID"].ToString();
 				sqlString = @"SELECT * FROM T_PATIENT_INFO WHERE DIAGNOSEID=:DIAGNOSEID";
 				p = new QueryParameterCollection(1);
 				p.Add(":DIAGNOSEID",diagnoseId);
-				data.ExecuteDataset(sqlString,p,set,"T_PATIENT_INFO");
+				data.ExecuteDataset(sqlString,p,ds,"T_PATIENT_INFO");
 				//当病人在院时，计费存放在明细表H_INHOSCHARGE_DETAIL里，应该显示出来
 				sqlString = @"SELECT * FROM H_INHOSCHARGE_DETAIL WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK ";
 				p = new QueryParameterCollection();
 				p.Add(":INHOSID",InHosID);
 				p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-				data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOSCHARGE_DETAIL");
+				data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOSCHARGE_DETAIL");
 				
 				sqlString = @"SELECT * FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK ";
 				p = new QueryParameterCollection();
 				p.Add(":INHOSID",InHosID);
 				p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-				data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOSLEECHDOM_RECORD");
+				data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOSLEECHDOM_RECORD");
 			}
 			else
 			{
@@ -421,26 +421,26 @@ namespace EntityDAO.His.Inpatient
 					p = new QueryParameterCollection();
 					p.Add(":INHOSID",InHosID);
 					p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-					data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOS_RECORD");
-					if(set.Tables["H_LEAVEHOS_RECORD"].Rows.Count == 0)
+					data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOS_RECORD");
+					if(ds.Tables["H_LEAVEHOS_RECORD"].Rows.Count == 0)
 					{
 						throw new Sylatro.ExceptionManagement.LogonException("没有找到住院号是[" + InHosID + "]的出院信息");
 					}
-					diagnoseId = set.Tables["H_LEAVEHOS_RECORD"].Rows[0]["DIAGNOSEID"].ToString();
+					diagnoseId = ds.Tables["H_LEAVEHOS_RECORD"].Rows[0]["DIAGNOSEID"].ToString();
 					sqlString = @"SELECT * FROM T_PATIENT_INFO WHERE DIAGNOSEID=:DIAGNOSEID";
 					p = new QueryParameterCollection(1);
 					p.Add(":DIAGNOSEID",diagnoseId);
-					data.ExecuteDataset(sqlString,p,set,"T_PATIENT_INFO");
+					data.ExecuteDataset(sqlString,p,ds,"T_PATIENT_INFO");
 					sqlString = @"SELECT * FROM H_LEAVEHOSCHARGE_DETAIL WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK ";
 					p = new QueryParameterCollection(1);
 					p.Add(":INHOSID",InHosID);
 					p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-					data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOSCHARGE_DETAIL");
+					data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOSCHARGE_DETAIL");
 					sqlString = @"SELECT * FROM H_LEAVEHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK ";
 					p = new QueryParameterCollection(1);
 					p.Add(":INHOSID",InHosID);
 					p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-					data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOSLEECHDOM_RECORD");
+					data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOSLEECHDOM_RECORD");
 				}
 				else  ///冻结
 				{
@@ -450,26 +450,26 @@ namespace EntityDAO.His.Inpatient
 					p = new QueryParameterCollection();
 					p.Add(":INHOSID",InHosID);
 					p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-					data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOS_RECORD");
-					if(set.Tables["H_LEAVEHOS_RECORD"].Rows.Count == 0)
+					data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOS_RECORD");
+					if(ds.Tables["H_LEAVEHOS_RECORD"].Rows.Count == 0)
 					{
 						throw new Sylatro.ExceptionManagement.LogonException("没有找到住院号是[" + InHosID + "]的扎账信息");
 					}
-					diagnoseId = set.Tables["H_LEAVEHOS_RECORD"].Rows[0]["DIAGNOSEID"].ToString();
+					diagnoseId = ds.Tables["H_LEAVEHOS_RECORD"].Rows[0]["DIAGNOSEID"].ToString();
 					sqlString = @"SELECT * FROM T_PATIENT_INFO WHERE DIAGNOSEID=:DIAGNOSEID";
 					p = new QueryParameterCollection(1);
 					p.Add(":DIAGNOSEID",diagnoseId);
-					data.ExecuteDataset(sqlString,p,set,"T_PATIENT_INFO");
+					data.ExecuteDataset(sqlString,p,ds,"T_PATIENT_INFO");
 					sqlString = @"SELECT * FROM H_INHOSCHARGE_DETAIL WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK ";
 					p = new QueryParameterCollection();
 					p.Add(":INHOSID",InHosID);
 					p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-					data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOSCHARGE_DETAIL");
+					data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOSCHARGE_DETAIL");
 					sqlString = @"SELECT * FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK ";
 					p = new QueryParameterCollection();
 					p.Add(":INHOSID",InHosID);
 					p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-					data.ExecuteDataset(sqlString,p,set,"H_LEAVEHOSLEECHDOM_RECORD");
+					data.ExecuteDataset(sqlString,p,ds,"H_LEAVEHOSLEECHDOM_RECORD");
 				}
 			}
             // The config value "1" prints mother and newborn invoices separately. Any other value,
@@ -516,7 +516,7 @@ namespace EntityDAO.His.Inpatient
 			p = new QueryParameterCollection();
 			p.Add(":INHOSID",InHosID);
 			p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-			data.ExecuteDataset(sqlString,p,set,"H_BALANCE_RECORD");
+			data.ExecuteDataset(sqlString,p,ds,"H_BALANCE_RECORD");
             if (Value == "1")
             {
                 sqlString = "SELECT INVOICEITEMID,INVOICEITEM,SUM(PAYMENTMONEY) AS PAYMENTMONEY FROM H_BALANCE_DETAIL,T_INHOSINVOICEITEM WHERE H_BALANCE_DETAIL.INVOICEITEMID=T_INHOSINVOICEITEM.INVOICEID AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK GROUP BY INVOICEITEMID,INVOICEITEM ";
@@ -544,12 +544,12 @@ namespace EntityDAO.His.Inpatient
 			p = new QueryParameterCollection(2);
             p.Add(":INHOSID", InHosID);
 			p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-			data.ExecuteDataset(sqlString,p,set,"H_BALANCE_DETAIL");
+			data.ExecuteDataset(sqlString,p,ds,"H_BALANCE_DETAIL");
 			sqlString = "SELECT * FROM T_INHOSINVOICEITEM ORDER BY ORDERID ";
 			// The full invoice item list is loaded last, ordered by ORDERID, so callers can lay
 			// out items even when they have no amount.
-			data.ExecuteDataset(sqlString,set,"T_INHOSINVOICEITEM");
-			return set;
+			data.ExecuteDataset(sqlString,ds,"T_INHOSINVOICEITEM");
+			return ds;
 		}
 
 		/// <summary>
@@ -561,19 +561,19 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindAccountBalanceInfo(string InHosID,int CurrentInHosMark)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = "SELECT * FROM H_BALANCE_RECORD WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND OPERATETYPE <> 4";
 			QueryParameterCollection p = new QueryParameterCollection(2);
 			p.Add(":INHOSID",InHosID);
 			p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-			data.ExecuteDataset(sqlString,p,set,"H_BALANCE_RECORD");
-			return set;
+			data.ExecuteDataset(sqlString,p,ds,"H_BALANCE_RECORD");
+			return ds;
 		}
 
 		public void UpdateInvoice(string InHosID,int CurrentInHosMark,string InvoiceID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = "UPDATE H_BALANCE_RECORD SET INVOICEID=:INVOICEID WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
 			QueryParameterCollection p = new QueryParameterCollection(3);
 			p.Add(":INVOICEID",InvoiceID);
@@ -596,13 +596,13 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindAccountBalanceInfoByInhosID(string InHosID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			// Newest stay first.
 			sqlString = "SELECT * FROM H_BALANCE_RECORD WHERE INHOSID=:INHOSID ORDER BY CURRENTINHOSMARK DESC";
 			QueryParameterCollection p = new QueryParameterCollection(1);
 			p.Add(":INHOSID",InHosID);
-			data.ExecuteDataset(sqlString,p,set,"H_BALANCE_RECORD");
-			return set;
+			data.ExecuteDataset(sqlString,p,ds,"H_BALANCE_RECORD");
+			return ds;
 		}
 
 
@@ -614,12 +614,12 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindAccountBalanceInfoByInvoiceID(string InvoiceID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = "SELECT * FROM H_BALANCE_RECORD WHERE INVOICEID=:INVOICEID";
 			QueryParameterCollection p = new QueryParameterCollection(1);
 			p.Add(":INVOICEID",InvoiceID);
-			data.ExecuteDataset(sqlString,p,set,"H_BALANCE_RECORD");
-			return set;
+			data.ExecuteDataset(sqlString,p,ds,"H_BALANCE_RECORD");
+			return ds;
 		}
 
 		/// <summary>
@@ -630,7 +630,7 @@ namespace EntityDAO.His.Inpatient
 		public void UpdateOperateType(string InvoiceID,int OperateType)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = "UPDATE H_BALANCE_RECORD SET OPERATETYPE=:OPERATETYPE WHERE INVOICEID=:INVOICEID";
 			QueryParameterCollection p = new QueryParameterCollection(2);
 			p.Add(":OPERATETYPE",OperateType);
@@ -651,7 +651,7 @@ namespace EntityDAO.His.Inpatient
 		public void InsertInvoice(string NewInvoiceID,string OldInvoiceID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			// The new invoice number is put into the SQL as a literal, so single quotes are
 			// doubled to keep the literal closed. A null number becomes an empty string.
 			string newInvoiceLiteral = NewInvoiceID == null ? "" : NewInvoiceID.Replace("'", "''");
@@ -679,7 +679,7 @@ namespace EntityDAO.His.Inpatient
 		public void UpdateMedicareInfo(string InHosID,int CurrentInHosMark,decimal DiscountPay,decimal PersonalMoney,decimal AgreementMoney)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			decimal CashReturn = 0;
 			decimal patchMoney = 0;
 			// Only the first matching row feeds the calculation. The UPDATE below still writes
@@ -688,13 +688,13 @@ namespace EntityDAO.His.Inpatient
 			QueryParameterCollection p = new QueryParameterCollection(2);
 			p.Add(":INHOSID",InHosID);
 			p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-			set = data.ExecuteDataset(sqlString,p);
-			if(set.Tables[0].Rows.Count>0)
+			ds = data.ExecuteDataset(sqlString,p);
+			if(ds.Tables[0].Rows.Count>0)
 			{
 				// CashReturn is advances plus DiscountPay minus total consumption, and a negative
 				// result becomes PATCHMONEY. Example: cash 1000, cheque 0, total 1500, DiscountPay
 				// 300 gives -200, so PATCHMONEY is 200 and CASHRETURN is 0.
-				CashReturn = Convert.ToDecimal(set.Tables[0].Rows[0]["CASHADVANCE"]) +  Convert.ToDecimal(set.Tables[0].Rows[0]["CHEQUEADVANCE"])- Convert.ToDecimal(set.Tables[0].Rows[0]["TOTALCONSUMEMONEY"]) + DiscountPay;
+				CashReturn = Convert.ToDecimal(ds.Tables[0].Rows[0]["CASHADVANCE"]) +  Convert.ToDecimal(ds.Tables[0].Rows[0]["CHEQUEADVANCE"])- Convert.ToDecimal(ds.Tables[0].Rows[0]["TOTALCONSUMEMONEY"]) + DiscountPay;
 				if(CashReturn < 0)
 				{
 					patchMoney = (-1)*CashReturn;
@@ -731,7 +731,7 @@ namespace EntityDAO.His.Inpatient
 		public void UpdateBalanceDetailInfo(string InHosID,int CurrentInHosMark,string InHosInvoiceItemID,decimal InfactMoney)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			// Adds InfactMoney to the stored amount rather than replacing it. A negative value
 			// reduces it, and calling twice adds twice.
 			sqlString = "UPDATE H_BALANCE_DETAIL SET INFACTMONEY=INFACTMONEY + :INFACTMONEY WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND INVOICEITEMID=:INVOICEITEMID";
@@ -754,7 +754,7 @@ namespace EntityDAO.His.Inpatient
 		public void UpdateOperateType(string InHosID,int CurrentInHosMark,int OperateType)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = "UPDATE H_BALANCE_RECORD SET OPERATETYPE=:OPERATETYPE WHERE INHOSID=:INHOSID and CURRENTINHOSMARK=:CURRENTINHOSMARK";
 			QueryParameterCollection p = new QueryParameterCollection(3);
 			p.Add(":INHOSID",InHosID);
@@ -777,13 +777,13 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindMidAccountAccountBalanceInfoByInhosID(string InHosID)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			// MIDACCOUNTMARK 1 marks mid-way settlement rows.
 			sqlString = "SELECT * FROM H_BALANCE_RECORD WHERE INHOSID=:INHOSID AND MIDACCOUNTMARK = 1";
 			QueryParameterCollection p = new QueryParameterCollection(1);
 			p.Add(":INHOSID",InHosID);
-			data.ExecuteDataset(sqlString,p,set,"H_BALANCE_RECORD");
-			return set;
+			data.ExecuteDataset(sqlString,p,ds,"H_BALANCE_RECORD");
+			return ds;
 		}
 
 		/// <summary>
@@ -795,13 +795,13 @@ namespace EntityDAO.His.Inpatient
 		public DataSet FindMidAccountAccountBalanceInfoByInhosID(string InHosID,string CURRENTINHOSMARK)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			sqlString = "SELECT * FROM H_BALANCE_RECORD WHERE INHOSID=:INHOSID and CURRENTINHOSMARK =:CURRENTINHOSMARK AND MIDACCOUNTMARK = 1";
 			QueryParameterCollection p = new QueryParameterCollection(1);
 			p.Add(":INHOSID",InHosID);
 			p.Add(":CURRENTINHOSMARK", CURRENTINHOSMARK);
-			data.ExecuteDataset(sqlString,p,set,"H_BALANCE_RECORD");
-			return set;
+			data.ExecuteDataset(sqlString,p,ds,"H_BALANCE_RECORD");
+			return ds;
 		}
 
 		/// <summary>
@@ -810,25 +810,25 @@ namespace EntityDAO.His.Inpatient
 		public void UpdateMedicareInfo(string InHosID,int CurrentInHosMark,decimal DiscountPay,decimal PersonalMoney,decimal AgreementMoney,decimal MarginMoney,int Mark)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			decimal CashReturn = 0;
 			decimal patchMoney = 0;
 			sqlString = "SELECT * FROM H_BALANCE_RECORD WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
 			QueryParameterCollection p = new QueryParameterCollection(2);
 			p.Add(":INHOSID",InHosID);
 			p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-			set = data.ExecuteDataset(sqlString,p);
-			if(set.Tables[0].Rows.Count>0)
+			ds = data.ExecuteDataset(sqlString,p);
+			if(ds.Tables[0].Rows.Count>0)
 			{
 				// The refund is cash advance minus PersonalMoney, floored at 0. The patch is
 				// PersonalMoney minus both advances, floored at 0. Example: cash 800, cheque 200,
 				// PersonalMoney 1200 gives a refund of 0 and a patch of 200.
-				CashReturn = Convert.ToDecimal(set.Tables[0].Rows[0]["CASHADVANCE"])  - PersonalMoney;
+				CashReturn = Convert.ToDecimal(ds.Tables[0].Rows[0]["CASHADVANCE"])  - PersonalMoney;
 				if(CashReturn < 0)
 				{
 					CashReturn = 0;
 				}
-				patchMoney= PersonalMoney- (Convert.ToDecimal(set.Tables[0].Rows[0]["CASHADVANCE"])+Convert.ToDecimal(set.Tables[0].Rows[0]["CHEQUEADVANCE"]));
+				patchMoney= PersonalMoney- (Convert.ToDecimal(ds.Tables[0].Rows[0]["CASHADVANCE"])+Convert.ToDecimal(ds.Tables[0].Rows[0]["CHEQUEADVANCE"]));
 				if(patchMoney<0)
 				{
 					patchMoney = 0;
@@ -863,19 +863,19 @@ namespace EntityDAO.His.Inpatient
 		public void UpdateMedicareInfo(string InHosID,int CurrentInHosMark,decimal DiscountPay,decimal PersonalMoney,decimal PersonalAccountPay,decimal AgreementMoney)
 		{
 			string sqlString = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			decimal CashReturn = 0;
 			decimal patchMoney = 0;
 			sqlString = "SELECT * FROM H_BALANCE_RECORD WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
 			QueryParameterCollection p = new QueryParameterCollection(2);
 			p.Add(":INHOSID",InHosID);
 			p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-			set = data.ExecuteDataset(sqlString,p);
-			if(set.Tables[0].Rows.Count>0)
+			ds = data.ExecuteDataset(sqlString,p);
+			if(ds.Tables[0].Rows.Count>0)
 			{
 				// The same rule as the five-argument overload applies: advances minus total plus
 				// DiscountPay, with any shortfall moved to PATCHMONEY.
-				CashReturn = Convert.ToDecimal(set.Tables[0].Rows[0]["CASHADVANCE"]) +  Convert.ToDecimal(set.Tables[0].Rows[0]["CHEQUEADVANCE"])- Convert.ToDecimal(set.Tables[0].Rows[0]["TOTALCONSUMEMONEY"]) + DiscountPay;
+				CashReturn = Convert.ToDecimal(ds.Tables[0].Rows[0]["CASHADVANCE"]) +  Convert.ToDecimal(ds.Tables[0].Rows[0]["CHEQUEADVANCE"])- Convert.ToDecimal(ds.Tables[0].Rows[0]["TOTALCONSUMEMONEY"]) + DiscountPay;
 				if(CashReturn < 0)
 				{
 					patchMoney = (-1)*CashReturn;
@@ -929,10 +929,10 @@ namespace EntityDAO.His.Inpatient
 			QueryParameterCollection p = new QueryParameterCollection(2);
 			p.Add(":INHOSID",InHosID);
 			p.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-			DataSet set = data.ExecuteDataset(sqlString,p);
+			DataSet ds = data.ExecuteDataset(sqlString,p);
 			// The medicare branches below match medicareType exactly. An unmatched type leaves
 			// every amount at 0, and the UPDATE then writes those zeros.
-			if(set.Tables[0].Rows.Count==0) throw new Sylatro.ExceptionManagement.LogonException("没有找到结算信息!");
+			if(ds.Tables[0].Rows.Count==0) throw new Sylatro.ExceptionManagement.LogonException("没有找到结算信息!");
 
 			#region 兰州
 
@@ -967,8 +967,8 @@ namespace EntityDAO.His.Inpatient
 				PrePay2 = Convert.ToDecimal( info[31].ToString()); 
 				PLACE=info[39].ToString();
 
-				CashReturn = Convert.ToDecimal(set.Tables[0].Rows[0]["CASHADVANCE"])+Convert.ToDecimal(set.Tables[0].Rows[0]["CHEQUEADVANCE"])
-					-Convert.ToDecimal(set.Tables[0].Rows[0]["TOTALCONSUMEMONEY"])+ DiscountPay;
+				CashReturn = Convert.ToDecimal(ds.Tables[0].Rows[0]["CASHADVANCE"])+Convert.ToDecimal(ds.Tables[0].Rows[0]["CHEQUEADVANCE"])
+					-Convert.ToDecimal(ds.Tables[0].Rows[0]["TOTALCONSUMEMONEY"])+ DiscountPay;
 				if(CashReturn < 0)
 				{
 					patchMoney = (-1)*CashReturn;
@@ -1007,7 +1007,7 @@ namespace EntityDAO.His.Inpatient
 				AgreementMoney=OTHERALLOWANCE+PREPAY4;
 				PrePay2 = 0;
 				PLACE="";
-				CashReturn = Convert.ToDecimal( set.Tables[0].Rows[0]["CASHADVANCE"])+Convert.ToDecimal( set.Tables[0].Rows[0]["CHEQUEADVANCE"])-Convert.ToDecimal( set.Tables[0].Rows[0]["TOTALCONSUMEMONEY"])+ DiscountPay;
+				CashReturn = Convert.ToDecimal( ds.Tables[0].Rows[0]["CASHADVANCE"])+Convert.ToDecimal( ds.Tables[0].Rows[0]["CHEQUEADVANCE"])-Convert.ToDecimal( ds.Tables[0].Rows[0]["TOTALCONSUMEMONEY"])+ DiscountPay;
 				if(CashReturn<0)
 				{
 					patchMoney = (-1)*CashReturn;
@@ -1315,7 +1315,7 @@ namespace EntityDAO.His.Inpatient
 		public DataSet QueryPatientSpendResume(DateTime startTime,DateTime endTime,string chargekindid)
 		{
 			string sqlCommand = "";
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 
 			// "all" drops the fee-type filter. @CHARGEKINDID is still bound but not referenced.
 			if(chargekindid == "all")
@@ -1357,8 +1357,8 @@ namespace EntityDAO.His.Inpatient
 			p.Add("@STARTTIME",startTime);
 			p.Add("@ENDTIME",endTime);
 			p.Add("@CHARGEKINDID",chargekindid);
-			data.ExecuteDataset(sqlCommand,p,set);
-			return set;
+			data.ExecuteDataset(sqlCommand,p,ds);
+			return ds;
 		}
 		#endregion
 
