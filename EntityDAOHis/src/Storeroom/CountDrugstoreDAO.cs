@@ -406,7 +406,7 @@ namespace EntityDAO.His.Storeroom
 		{
 			string sqlString= "";
 			QueryParameterCollection qpc = new QueryParameterCollection();
-			ListDrugstorageData set = new ListDrugstorageData();
+			ListDrugstorageData ds = new ListDrugstorageData();
 			try
 			{
 				// Null and empty search text both list the whole store here.
@@ -445,7 +445,7 @@ namespace EntityDAO.His.Storeroom
 					qpc.Clear();
                     qpc.Add(":DRUGSTOREID", ykID);
 
-					 data.ExecuteDataset(sqlString,qpc,set,"T_LISTDRUG_STORAGE");
+					 data.ExecuteDataset(sqlString,qpc,ds,"T_LISTDRUG_STORAGE");
 			  }
 			  else	
 			  {
@@ -490,9 +490,9 @@ namespace EntityDAO.His.Storeroom
 				qpc.Add(":SEARCHUPPER", strValue.ToUpper());
 				qpc.Add(":LIKEUPPER", strValue.ToUpper() + "%");
 
-				data.ExecuteDataset(sqlString,qpc,set,"T_LISTDRUG_STORAGE");
+				data.ExecuteDataset(sqlString,qpc,ds,"T_LISTDRUG_STORAGE");
 			  }
-				return set; 
+				return ds; 
 			}
 
 			catch (Exception e)
@@ -506,7 +506,7 @@ namespace EntityDAO.His.Storeroom
 		{  
 			string sqlString= "";
 			QueryParameterCollection qpc = new QueryParameterCollection();
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			try
 			{
 				if(strValue==null || ""==strValue)
@@ -553,7 +553,7 @@ namespace EntityDAO.His.Storeroom
 					qpc.Clear();
                     qpc.Add(":DRUGSTOREID", ykID);
 
-					 data.ExecuteDataset(sqlString,qpc,set,"T_LISTDRUG_STORAGE");
+					 data.ExecuteDataset(sqlString,qpc,ds,"T_LISTDRUG_STORAGE");
 			  }
 			  else	
 			  { 
@@ -608,9 +608,9 @@ namespace EntityDAO.His.Storeroom
 				
 				// This call passes no table name, so the result table gets the library's default
 				// name, not T_LISTDRUG_STORAGE as in the other branch.
-				data.ExecuteDataset(sqlString,qpc,set);
+				data.ExecuteDataset(sqlString,qpc,ds);
 			  }
-				return set; 
+				return ds; 
 			}
 
 			catch (Exception e)
@@ -626,7 +626,7 @@ namespace EntityDAO.His.Storeroom
         {
             
             string sqlString = string.Empty;
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection qpc = new QueryParameterCollection();
 
             try
@@ -647,8 +647,8 @@ namespace EntityDAO.His.Storeroom
                 qpc.Add(":DRUGSTOREID", storeRoomID);
                 sqlString = sqlString.ToUpper();
 
-                data.ExecuteDataset(sqlString,qpc,set,"T_COUNT_STORAGE");
-                return set;
+                data.ExecuteDataset(sqlString,qpc,ds,"T_COUNT_STORAGE");
+                return ds;
             }
             catch (Exception e)
             {
@@ -662,7 +662,7 @@ namespace EntityDAO.His.Storeroom
         {
 
             string sqlString = string.Empty;
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection qpc = new QueryParameterCollection();
 
             try
@@ -700,8 +700,8 @@ namespace EntityDAO.His.Storeroom
                 qpc.Add(":STOREROOMID", storeRoomID);
                 sqlString = sqlString.ToUpper();
 
-                data.ExecuteDataset(sqlString, qpc, set, "T_MEDIC_STORAGE");
-                return set;
+                data.ExecuteDataset(sqlString, qpc, ds, "T_MEDIC_STORAGE");
+                return ds;
             }
             catch (Exception e)
             {
@@ -1150,7 +1150,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindLeechdomAmount(string pharmacyId, string leechdomNo)
         {
             string sqlString = string.Empty;
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection qpc = new QueryParameterCollection(2);
             try
             {
@@ -1160,8 +1160,8 @@ namespace EntityDAO.His.Storeroom
                 qpc.Add("@LEECHDOMNO", leechdomNo);
                 qpc.Add("@DRUGSTOREID", pharmacyId);
 
-                data.ExecuteDataset(sqlString, qpc, set);
-                return set;
+                data.ExecuteDataset(sqlString, qpc, ds);
+                return ds;
             }
             catch (Exception e)
             {
@@ -1177,7 +1177,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindLeechdomChangeInfo(string pharmacyId, string leechdomName, string specs, string dosageType, string barCode, string leechdomNo)
          {
              string sqlString = string.Empty;
-             DataSet set = new DataSet();
+             DataSet ds = new DataSet();
              QueryParameterCollection qpc = new QueryParameterCollection();
              qpc.Add("@DRUGSTOREID", pharmacyId);
              qpc.Add("@LEECHDOMNO", leechdomNo);
@@ -1206,8 +1206,8 @@ namespace EntityDAO.His.Storeroom
                      sqlString = sqlString + " AND T_CODEX_DETAIL.BARCODE = @BARCODE" + " ORDER BY T_CODEX_DETAIL.TRADENAME";
                      qpc.Add("@BARCODE", barCode);
                  }
-                 data.ExecuteDataset(sqlString, qpc, set);
-                 return set;
+                 data.ExecuteDataset(sqlString, qpc, ds);
+                 return ds;
              }
              catch (Exception e)
              {
@@ -1224,7 +1224,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindLeechdomAmountInfo(string pharmacyId, string leechdomNo)
         {
             string sqlString = string.Empty;
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection qpc = new QueryParameterCollection();
             try
             {
@@ -1244,8 +1244,8 @@ namespace EntityDAO.His.Storeroom
 
                 qpc.Add("@PHARMACYID", pharmacyId);
                 qpc.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(sqlString, qpc, set);
-                return set;
+                data.ExecuteDataset(sqlString, qpc, ds);
+                return ds;
             }
             catch (Exception e)
             {
@@ -1258,7 +1258,7 @@ namespace EntityDAO.His.Storeroom
 		public DataSet FindStorageAmount(string pharmacyId)
 		{
 			string sqlString = string.Empty;
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			QueryParameterCollection qpc = new QueryParameterCollection(1);
 			try
 			{
@@ -1279,8 +1279,8 @@ namespace EntityDAO.His.Storeroom
 					+" ORDER BY TRADENAME ";
 				qpc.Add("@DRUGSTOREID", pharmacyId);
 
-				 data.ExecuteDataset(sqlString,qpc,set);
-				return set;
+				 data.ExecuteDataset(sqlString,qpc,ds);
+				return ds;
 			}
 			catch (Exception e)
 			{
@@ -1293,7 +1293,7 @@ namespace EntityDAO.His.Storeroom
 		public DataSet FindPharmacyAmount(string leechdomNo)
 		{
 			string sqlString = string.Empty;
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			QueryParameterCollection qpc = new QueryParameterCollection();
 			try
 			{
@@ -1307,8 +1307,8 @@ namespace EntityDAO.His.Storeroom
 
 				qpc.Add("@LEECHDOMNO", leechdomNo);
 
-				 data.ExecuteDataset(sqlString,qpc,set);
-				return set;
+				 data.ExecuteDataset(sqlString,qpc,ds);
+				return ds;
 			}
 			catch (Exception e)
 			{
@@ -1321,7 +1321,7 @@ namespace EntityDAO.His.Storeroom
 		public DataSet FindStorageLeechdomInfo(string pharmacyId)
 		{
 			string sqlString = string.Empty;
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			QueryParameterCollection qpc = new QueryParameterCollection(1);
 			try
 			{
@@ -1334,8 +1334,8 @@ namespace EntityDAO.His.Storeroom
 					+"AND TC.LEECHDOMNO = TD.LEECHDOMNO "
 					+"AND DRUGSTOREID = @DRUGSTOREID ORDER BY TD.CUSTOMNO ";
 				qpc.Add("@DRUGSTOREID", pharmacyId);
-				 data.ExecuteDataset(sqlString,qpc,set);
-				return set;
+				 data.ExecuteDataset(sqlString,qpc,ds);
+				return ds;
 			}
 			catch (Exception e)
 			{
@@ -1378,7 +1378,7 @@ namespace EntityDAO.His.Storeroom
 		public DataSet FindListStorageLeechdomInfo(string pharmacyId)
 		{
 			string sqlString = string.Empty;
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			QueryParameterCollection qpc = new QueryParameterCollection();
 			try
 			{
@@ -1391,8 +1391,8 @@ namespace EntityDAO.His.Storeroom
 					"AND TC.LEECHDOMNO = TD.LEECHDOMNO " +
 					"AND TL.DRUGSTOREID = @DRUGSTOREID ORDER BY TD.SPELLNO ";
 				qpc.Add("@DRUGSTOREID", pharmacyId);
-				data.ExecuteDataset(sqlString,qpc,set);
-				return set;
+				data.ExecuteDataset(sqlString,qpc,ds);
+				return ds;
 			}
 			catch (Exception e)
 			{
@@ -1499,7 +1499,7 @@ namespace EntityDAO.His.Storeroom
 		public DataSet FindLeechdomInfo(string pharmacyId)
 		{
 			string sqlString = string.Empty;
-			DataSet set = new DataSet();
+			DataSet ds = new DataSet();
 			QueryParameterCollection qpc = new QueryParameterCollection();
 			//写数据库处理SQL语句
 			sqlString = "SELECT M.LEECHDOMNO,TC.LEECHDOMCLASS,TD.TRADENAME,TD.SPECS,TD.PACK,"
@@ -1511,8 +1511,8 @@ namespace EntityDAO.His.Storeroom
 				+ "TD.UNIT,TD.RETAILPRICE,M.AMOUNT";
 			qpc.Add(":PHARMACYID", pharmacyId);
 
-			data.ExecuteDataset(sqlString,qpc,set);
-			return set;
+			data.ExecuteDataset(sqlString,qpc,ds);
+			return ds;
 		}
 
 		//根据医材还是药品取药房药品清单
@@ -1949,15 +1949,15 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindLeechdomAmountInAllPharmacy( string leechdomNo )
         {
             string sqlString = string.Empty;
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection qpc = new QueryParameterCollection();
             // Sums across stores whose OFFICETYPE is '药房' only. With no matching rows the single
             // result row holds NULL, not 0.
             sqlString = @"SELECT sum(t.AMOUNT) AMOUNT FROM T_COUNT_STORAGE t,T_Office tf
                     where t.DRUGSTOREID = tf.OFFICEID and tf.OFFICETYPE = '药房' and t.LEECHDOMNO = @LEECHDOMNO";
             qpc.Add( "@LEECHDOMNO" , leechdomNo );
-            data.ExecuteDataset( sqlString , qpc , set );
-            return set;
+            data.ExecuteDataset( sqlString , qpc , ds );
+            return ds;
         }
 
 		//获取药品数据集
@@ -1968,7 +1968,7 @@ namespace EntityDAO.His.Storeroom
 			string temp = "";
 			string temp1 = "";
 			QueryParameterCollection qpc = new QueryParameterCollection();
-			ListDrugstorageData set = new ListDrugstorageData();
+			ListDrugstorageData ds = new ListDrugstorageData();
 
 			try
 			{
@@ -2067,8 +2067,8 @@ namespace EntityDAO.His.Storeroom
 				}
                 // Added after the branch so both queries get the store id.
                 qpc.Add(":DRUGSTOREID", ykID);
-				data.ExecuteDataset(sqlString,qpc,set,"T_LISTDRUG_STORAGE");
-				return set; 
+				data.ExecuteDataset(sqlString,qpc,ds,"T_LISTDRUG_STORAGE");
+				return ds; 
 			}
 
 			catch (Exception e)
@@ -2166,7 +2166,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindLeechdomByPaharmacyAndDId(string TradeName, string leechdomClass, string specs, string pharmacyId)
         {
             string sqlString = string.Empty;
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection qpc = new QueryParameterCollection();
             try
             {
@@ -2183,8 +2183,8 @@ namespace EntityDAO.His.Storeroom
                 qpc.Add("@LEECHDOMCLASS", leechdomClass);
                 qpc.Add("@SPECS", specs);
                 qpc.Add("@PHARMACYID", pharmacyId);
-                data.ExecuteDataset(sqlString, qpc, set);
-                return set;
+                data.ExecuteDataset(sqlString, qpc, ds);
+                return ds;
             }
             catch (Exception e)
             {
@@ -2201,7 +2201,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindLeechdomReQuestAmountInfo(string pharmacyId)
         {
             string sqlString = string.Empty;
-            DataSet set = new DataSet();
+            DataSet ds = new DataSet();
             QueryParameterCollection qpc = new QueryParameterCollection();
             try
             {
@@ -2213,8 +2213,8 @@ namespace EntityDAO.His.Storeroom
                     "AND T.AMOUNT <= TQ.STORAGELOWERLIMIT  " +
                     "AND T.DRUGSTOREID = @PHARMACYID ORDER BY TC.LEECHDOMCLASS,TD.TRADENAME";
                 qpc.Add("@PHARMACYID", pharmacyId);
-                data.ExecuteDataset(sqlString, qpc, set);
-                return set;
+                data.ExecuteDataset(sqlString, qpc, ds);
+                return ds;
             }
             catch (Exception e)
             {
@@ -2397,7 +2397,7 @@ namespace EntityDAO.His.Storeroom
                 string temp = "";
                 string temp1 = "";
                 QueryParameterCollection qpc = new QueryParameterCollection();
-                DataSet set = new DataSet();
+                DataSet ds = new DataSet();
 
                 if (isMaterial == true)
                 {
@@ -2491,7 +2491,7 @@ namespace EntityDAO.His.Storeroom
                     }
                     // Added last in this branch because the store filter exists only here.
                     qpc.Add(":DRUGSTOREID", ykID);
-                    da.ExecuteDataset(sqlString, qpc, set, "T_COUNT_STORAGE");
+                    da.ExecuteDataset(sqlString, qpc, ds, "T_COUNT_STORAGE");
                 }
                 else if (ykID == String.Empty)
                 {
@@ -2570,9 +2570,9 @@ namespace EntityDAO.His.Storeroom
                         qpc.Add(":LIKELOWER", strValue.ToLower() + "%");
                     }
                     // No store parameter here. The query matches ledger rows from all stores.
-                    da.ExecuteDataset(sqlString, qpc, set, "T_COUNT_STORAGE");
+                    da.ExecuteDataset(sqlString, qpc, ds, "T_COUNT_STORAGE");
                 }
-                return set;
+                return ds;
             }
             catch (Exception e)
             {
