@@ -36,9 +36,9 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                Sylatro.Data.SqlStruct data = new Sylatro.Data.SqlStruct();
-                data.SqlString = "INSERT INTO E_PADQUESTION_TYPE (QUESTIONTYPEID,QUESTIONTYPE,CODENO,SPELLNO,STROKENO,CUSTOMNO) values (@QUESTIONTYPEID,@QUESTIONTYPE,@CODENO,@SPELLNO,@STROKENO,@CUSTOMNO)";
-                data.ParamFields = new Sylatro.Data.ParamField[] {
+                Sylatro.Data.SqlStruct sqlStruct = new Sylatro.Data.SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO E_PADQUESTION_TYPE (QUESTIONTYPEID,QUESTIONTYPE,CODENO,SPELLNO,STROKENO,CUSTOMNO) values (@QUESTIONTYPEID,@QUESTIONTYPE,@CODENO,@SPELLNO,@STROKENO,@CUSTOMNO)";
+                sqlStruct.ParamFields = new Sylatro.Data.ParamField[] {
 					new Sylatro.Data.ParamField("@QUESTIONTYPEID", "QUESTIONTYPEID"),
 					new Sylatro.Data.ParamField("@QUESTIONTYPE", "QUESTIONTYPE"),
 					new Sylatro.Data.ParamField("@CODENO", "CODENO"),
@@ -48,7 +48,7 @@ namespace EntityDAO.His.Common
 				};
                 foreach (System.Data.DataRow dr in entityData.Tables["E_PADQUESTION_TYPE"].Rows)
                 {
-                    this.data.ExecuteNonQuery(dr, data);
+                    this.data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (System.Exception Ex)
@@ -61,7 +61,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                Sylatro.Data.SqlStruct data = new Sylatro.Data.SqlStruct();
+                Sylatro.Data.SqlStruct sqlStruct = new Sylatro.Data.SqlStruct();
                 DataSet changes = entityData.GetChanges();
                 if (changes == null)
                 {
@@ -72,8 +72,8 @@ namespace EntityDAO.His.Common
                     switch (dr.RowState)
                     {
                         case System.Data.DataRowState.Added:
-                            data.SqlString = "INSERT INTO E_PADQUESTION_TYPE (QUESTIONTYPEID,QUESTIONTYPE,CODENO,SPELLNO,STROKENO,CUSTOMNO) values (@QUESTIONTYPEID,@QUESTIONTYPE,@CODENO,@SPELLNO,@STROKENO,@CUSTOMNO)";
-                            data.ParamFields = new ParamField[] {
+                            sqlStruct.SqlString = "INSERT INTO E_PADQUESTION_TYPE (QUESTIONTYPEID,QUESTIONTYPE,CODENO,SPELLNO,STROKENO,CUSTOMNO) values (@QUESTIONTYPEID,@QUESTIONTYPE,@CODENO,@SPELLNO,@STROKENO,@CUSTOMNO)";
+                            sqlStruct.ParamFields = new ParamField[] {
 								new ParamField("@QUESTIONTYPEID", "QUESTIONTYPEID"),
 								new ParamField("@QUESTIONTYPE", "QUESTIONTYPE"),
 								new ParamField("@CODENO", "CODENO"),
@@ -81,19 +81,19 @@ namespace EntityDAO.His.Common
 								new ParamField("@STROKENO", "STROKENO"),
 								new ParamField("@CUSTOMNO", "CUSTOMNO")
 							};
-                            this.data.ExecuteNonQuery(dr, data);
+                            this.data.ExecuteNonQuery(dr, sqlStruct);
                             break;
                         case System.Data.DataRowState.Deleted:
-                            data.SqlString = "DELETE FROM E_PADQUESTION_TYPE WHERE QUESTIONTYPEID=@QUESTIONTYPEID";
-                            data.ParamFields = new ParamField[] {
+                            sqlStruct.SqlString = "DELETE FROM E_PADQUESTION_TYPE WHERE QUESTIONTYPEID=@QUESTIONTYPEID";
+                            sqlStruct.ParamFields = new ParamField[] {
 								new ParamField("@QUESTIONTYPEID", "QUESTIONTYPEID")
 							};
                             dr.RejectChanges();
-                            this.data.ExecuteNonQuery(dr, data);
+                            this.data.ExecuteNonQuery(dr, sqlStruct);
                             break;
                         case System.Data.DataRowState.Modified:
-                            data.SqlString = "UPDATE E_PADQUESTION_TYPE SET CODENO=@CODENO,QUESTIONTYPE=@QUESTIONTYPE,CUSTOMNO=@CUSTOMNO,SPELLNO=@SPELLNO,STROKENO=@STROKENO WHERE QUESTIONTYPEID=@QUESTIONTYPEID";
-                            data.ParamFields = new ParamField[] {
+                            sqlStruct.SqlString = "UPDATE E_PADQUESTION_TYPE SET CODENO=@CODENO,QUESTIONTYPE=@QUESTIONTYPE,CUSTOMNO=@CUSTOMNO,SPELLNO=@SPELLNO,STROKENO=@STROKENO WHERE QUESTIONTYPEID=@QUESTIONTYPEID";
+                            sqlStruct.ParamFields = new ParamField[] {
 								new ParamField("@CODENO", "CODENO"),
 								new ParamField("@QUESTIONTYPE", "QUESTIONTYPE"),
 								new ParamField("@CUSTOMNO", "CUSTOMNO"),
@@ -101,7 +101,7 @@ namespace EntityDAO.His.Common
 								new ParamField("@STROKENO", "STROKENO"),
 								new ParamField("@QUESTIONTYPEID", "QUESTIONTYPEID")
 							};
-                            this.data.ExecuteNonQuery(dr, data);
+                            this.data.ExecuteNonQuery(dr, sqlStruct);
                             break;
                     }
                 }
@@ -116,14 +116,14 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                Sylatro.Data.SqlStruct data = new Sylatro.Data.SqlStruct();
-                data.SqlString = "DELETE FROM E_PADQUESTION_TYPE WHERE QUESTIONTYPEID=@QUESTIONTYPEID";
-                data.ParamFields = new Sylatro.Data.ParamField[] {
+                Sylatro.Data.SqlStruct sqlStruct = new Sylatro.Data.SqlStruct();
+                sqlStruct.SqlString = "DELETE FROM E_PADQUESTION_TYPE WHERE QUESTIONTYPEID=@QUESTIONTYPEID";
+                sqlStruct.ParamFields = new Sylatro.Data.ParamField[] {
 					new Sylatro.Data.ParamField("@QUESTIONTYPEID", "QUESTIONTYPEID")
 				};
                 foreach (System.Data.DataRow dr in entityData.Tables["E_PADQUESTION_TYPE"].Rows)
                 {
-                    this.data.ExecuteNonQuery(dr, data);
+                    this.data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (System.Exception Ex)
@@ -136,7 +136,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                Sylatro.Data.SqlStruct data = new Sylatro.Data.SqlStruct();
+                Sylatro.Data.SqlStruct sqlStruct = new Sylatro.Data.SqlStruct();
                 string strSql = "";
                 Sylatro.Data.QueryParameterCollection strParam;
                 EPadQuestionTypeData myEntityInfo = new EPadQuestionTypeData();
@@ -156,7 +156,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                Sylatro.Data.SqlStruct data = new Sylatro.Data.SqlStruct();
+                Sylatro.Data.SqlStruct sqlStruct = new Sylatro.Data.SqlStruct();
                 string strSql = "";
                 Sylatro.Data.QueryParameterCollection strParam;
                 EPadQuestionTypeData myEntityInfo = new EPadQuestionTypeData();
@@ -213,7 +213,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                Sylatro.Data.SqlStruct data = new Sylatro.Data.SqlStruct();
+                Sylatro.Data.SqlStruct sqlStruct = new Sylatro.Data.SqlStruct();
                 string strSql = "";
                 EPadQuestionTypeData myEntityInfo = new EPadQuestionTypeData();
                 strSql = "SELECT * from E_PADQUESTION_TYPE ORDER BY QUESTIONTYPEID ASC";
