@@ -39,11 +39,11 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct table = new SqlStruct();
-                table.SqlString = "INSERT INTO H_CAUTIONER " +
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO H_CAUTIONER " +
                                   "(ID,CAUTIONERID,INHOSID,CURRENTINHOSMARK,INHOSSTATE,ASSUREMONEY,OPERATORID,OPERATEDATE,CAUTIONER,REASON,NOTES) " +
                                   "values (:ID,:CAUTIONERID,:INHOSID,:CURRENTINHOSMARK,:INHOSSTATE,:ASSUREMONEY,:OPERATORID,:OPERATEDATE,:CAUTIONER,:REASON,:NOTES)";
-                table.ParamFields = new ParamField[11]{ 
+                sqlStruct.ParamFields = new ParamField[11]{ 
 					new ParamField(":ID", "ID"),
 					new ParamField(":CAUTIONERID", "CAUTIONERID"),
 					new ParamField(":INHOSID", "INHOSID"),
@@ -60,7 +60,7 @@ namespace EntityDAO.His.Inpatient
                 foreach (DataRow row in entityData.Tables["H_CAUTIONER"].Rows)
                 {
                     //循环数据集并执行SQL语句更新数据库
-                    count = data.ExecuteNonQuery(row, table);
+                    count = data.ExecuteNonQuery(row, sqlStruct);
                     if (count == 0)
                     {
                         throw new LogonException("数据插入失败!");
@@ -83,17 +83,17 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 int num = 0;
-                SqlStruct table = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 foreach (DataRow row in entityData.GetChanges().Tables["H_CAUTIONER"].Rows)
                 {
                     switch (row.RowState)
                     {   //如果RowState为DataRowState.Added则增加新行
                         case DataRowState.Added:
-                            table.SqlString = "INSERT INTO H_CAUTIONER " +
+                            sqlStruct.SqlString = "INSERT INTO H_CAUTIONER " +
                                               "(ID,CAUTIONERID,INHOSID,CURRENTINHOSMARK,INHOSSTATE,ASSUREMONEY,OPERATORID,OPERATEDATE,CAUTIONER,REASON,NOTES) " +
                                               "values (:ID,:CAUTIONERID,:INHOSID,:CURRENTINHOSMARK,:INHOSSTATE,:ASSUREMONEY,:OPERATORID,:OPERATEDATE,:CAUTIONER,:REASON,:NOTES)";
-                            table.ParamFields = new ParamField[11]{ 
+                            sqlStruct.ParamFields = new ParamField[11]{ 
 						new ParamField(":ID", "ID"),
 						new ParamField(":CAUTIONERID", "CAUTIONERID"),
 						new ParamField(":INHOSID", "INHOSID"),
@@ -106,7 +106,7 @@ namespace EntityDAO.His.Inpatient
 						new ParamField(":REASON" , "REASON"),
                         new ParamField(":NOTES" , "NOTES")
 					};
-                            num = data.ExecuteNonQuery(row, table);
+                            num = data.ExecuteNonQuery(row, sqlStruct);
                             if (num == 0)
                             {
                                 throw new LogonException("数据插入失败!");
@@ -114,10 +114,10 @@ namespace EntityDAO.His.Inpatient
                             break;
                         //RowState为DataRowState.Deleted则从数据库中删除此记录
                         case DataRowState.Deleted:
-                            table.SqlString = "DELETE FROM H_CAUTIONER WHERE ID=:ID";
-                            table.ParamFields = new ParamField[] { new ParamField(":ID", "ID") };
+                            sqlStruct.SqlString = "DELETE FROM H_CAUTIONER WHERE ID=:ID";
+                            sqlStruct.ParamFields = new ParamField[] { new ParamField(":ID", "ID") };
                             row.RejectChanges();
-                            num = data.ExecuteNonQuery(row, table);
+                            num = data.ExecuteNonQuery(row, sqlStruct);
                             if (num == 0)
                             {
                                 throw new LogonException("数据删除失败!");
@@ -125,9 +125,9 @@ namespace EntityDAO.His.Inpatient
                             break;
                         //RowState为DataRowState.Modified则更新数据库
                         case DataRowState.Modified:
-                            table.SqlString = "UPDATE H_CAUTIONER SET CAUTIONERID=:CAUTIONERID,INHOSID=:INHOSID,CURRENTINHOSMARK=:CURRENTINHOSMARK,INHOSSTATE=:INHOSSTATE,ASSUREMONEY=:ASSUREMONEY,OPERATORID=:OPERATORID," +
+                            sqlStruct.SqlString = "UPDATE H_CAUTIONER SET CAUTIONERID=:CAUTIONERID,INHOSID=:INHOSID,CURRENTINHOSMARK=:CURRENTINHOSMARK,INHOSSTATE=:INHOSSTATE,ASSUREMONEY=:ASSUREMONEY,OPERATORID=:OPERATORID," +
                                             "OPERATEDATE=:OPERATEDATE,CAUTIONER=:CAUTIONER,REASON= :REASON,NOTES = :NOTES WHERE ID=:ID";
-                            table.ParamFields = new ParamField[11]{ 
+                            sqlStruct.ParamFields = new ParamField[11]{ 
 						new ParamField(":CAUTIONERID", "CAUTIONERID"),
 						new ParamField(":INHOSID", "INHOSID"),
 						new ParamField(":CURRENTINHOSMARK" , "CURRENTINHOSMARK"),
@@ -140,7 +140,7 @@ namespace EntityDAO.His.Inpatient
 						new ParamField(":NOTES" , "NOTES"),
                         new ParamField(":ID", "ID")
 				};
-                            num = data.ExecuteNonQuery(row, table);
+                            num = data.ExecuteNonQuery(row, sqlStruct);
                             if (num == 0)
                             {
                                 throw new LogonException("数据更新失败!");
@@ -166,14 +166,14 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct table = new SqlStruct();
-                table.SqlString = "DELETE FROM H_CAUTIONER WHERE ID=:ID";
-                table.ParamFields = new ParamField[] { new ParamField(":ID", "ID") };
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE FROM H_CAUTIONER WHERE ID=:ID";
+                sqlStruct.ParamFields = new ParamField[] { new ParamField(":ID", "ID") };
                 int num;
 
                 foreach (DataRow row in entityData.Tables["H_CAUTIONER"].Rows)
                 {
-                    num = data.ExecuteNonQuery(row, table);
+                    num = data.ExecuteNonQuery(row, sqlStruct);
                     if (num == 0)
                     {
                         throw new LogonException("数据删除失败!");
@@ -198,7 +198,7 @@ namespace EntityDAO.His.Inpatient
 
             try
             {
-                SqlStruct table = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSQL = "";
                 QueryParameterCollection parms;
                 CautionerData ds = new CautionerData();
@@ -229,7 +229,7 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct table = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSQL = "";
                 QueryParameterCollection parms;
                 CautionerData ds = new CautionerData();
@@ -321,7 +321,7 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct table = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 String strSQL = "";
                 QueryParameterCollection parms;
                 DataSet dsInpatientDoctor = new DataSet();
@@ -356,7 +356,7 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct table = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 String strSQL = "";
                 QueryParameterCollection parms;
                 CautionerData AssureData = new CautionerData();
