@@ -218,44 +218,44 @@ namespace BusinessRules.His.Clinic
                                 if (m_blReturnFlag && !m_blReturnInvoiceReceipt)
                                 {
                                     //已经医嘱下传的退药业务
-                                    foreach (DataRow row2 in dsecipeDetail.Tables[0].Rows)
+                                    foreach (DataRow sendLeechdomRow in dsecipeDetail.Tables[0].Rows)
                                     {
                                         // Each dispatch record gets a negative counterpart in
                                         // state 2, and the original moves to state 1. Both sets
                                         // are saved together after the main loop.
                                         DataRow AddOperatorRow = ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].NewRow();
-                                        AddOperatorRow["ID"] = row2["ID"];
-                                        AddOperatorRow["AMOUNT"] = Convert.ToDecimal(row2["AMOUNT"]) * -1;
-                                        AddOperatorRow["CLINICDOCTORID"] = row2["CLINICDOCTORID"];
-                                        AddOperatorRow["DETAILACCOUNTID"] = row2["DETAILACCOUNTID"];
-                                        AddOperatorRow["DIAGNOSEID"] = row2["DIAGNOSEID"];
-                                        AddOperatorRow["DOSAGE"] = row2["DOSAGE"];
-                                        AddOperatorRow["DOSAGEPHYSICIANID"] = row2["DOSAGEPHYSICIANID"];
-                                        AddOperatorRow["ECIPEOPERATEDATE"] = row2["ECIPEOPERATEDATE"];
-                                        AddOperatorRow["ECIPEOPERATORID"] = row2["ECIPEOPERATORID"];
-                                        AddOperatorRow["ECIPESTOREROOMID"] = row2["ECIPESTOREROOMID"];
-                                        AddOperatorRow["EXECPHARMACYID"] = row2["EXECPHARMACYID"];
+                                        AddOperatorRow["ID"] = sendLeechdomRow["ID"];
+                                        AddOperatorRow["AMOUNT"] = Convert.ToDecimal(sendLeechdomRow["AMOUNT"]) * -1;
+                                        AddOperatorRow["CLINICDOCTORID"] = sendLeechdomRow["CLINICDOCTORID"];
+                                        AddOperatorRow["DETAILACCOUNTID"] = sendLeechdomRow["DETAILACCOUNTID"];
+                                        AddOperatorRow["DIAGNOSEID"] = sendLeechdomRow["DIAGNOSEID"];
+                                        AddOperatorRow["DOSAGE"] = sendLeechdomRow["DOSAGE"];
+                                        AddOperatorRow["DOSAGEPHYSICIANID"] = sendLeechdomRow["DOSAGEPHYSICIANID"];
+                                        AddOperatorRow["ECIPEOPERATEDATE"] = sendLeechdomRow["ECIPEOPERATEDATE"];
+                                        AddOperatorRow["ECIPEOPERATORID"] = sendLeechdomRow["ECIPEOPERATORID"];
+                                        AddOperatorRow["ECIPESTOREROOMID"] = sendLeechdomRow["ECIPESTOREROOMID"];
+                                        AddOperatorRow["EXECPHARMACYID"] = sendLeechdomRow["EXECPHARMACYID"];
                                         AddOperatorRow["LEECHDOMSTATE"] = 2; //已作废
-                                        AddOperatorRow["OPERATEDATE"] = row2["OPERATEDATE"];
-                                        AddOperatorRow["OPERATORID"] = row2["OPERATORID"];
-                                        AddOperatorRow["REGISTEROFFICEID"] = row2["REGISTEROFFICEID"];
-                                        AddOperatorRow["SUMMARY"] = row2["SUMMARY"];
-                                        AddOperatorRow["SERIALNO"] = row2["SERIALNO"];
-                                        AddOperatorRow["LEECHDOMNO"] = row2["LEECHDOMNO"];
-                                        AddOperatorRow["UNITPRICE"] = row2["UNITPRICE"];
+                                        AddOperatorRow["OPERATEDATE"] = sendLeechdomRow["OPERATEDATE"];
+                                        AddOperatorRow["OPERATORID"] = sendLeechdomRow["OPERATORID"];
+                                        AddOperatorRow["REGISTEROFFICEID"] = sendLeechdomRow["REGISTEROFFICEID"];
+                                        AddOperatorRow["SUMMARY"] = sendLeechdomRow["SUMMARY"];
+                                        AddOperatorRow["SERIALNO"] = sendLeechdomRow["SERIALNO"];
+                                        AddOperatorRow["LEECHDOMNO"] = sendLeechdomRow["LEECHDOMNO"];
+                                        AddOperatorRow["UNITPRICE"] = sendLeechdomRow["UNITPRICE"];
                                         // The reversed total is rounded to two decimals, matching
                                         // the precision of the money columns.
-                                        AddOperatorRow["TOTALMONEY"] = DecimalRound.Round(Convert.ToDecimal(row2["TOTALMONEY"]) * -1, 2);
+                                        AddOperatorRow["TOTALMONEY"] = DecimalRound.Round(Convert.ToDecimal(sendLeechdomRow["TOTALMONEY"]) * -1, 2);
 
-                                        row2.BeginEdit();
-                                        row2["LEECHDOMSTATE"] = 1; //已退
-                                        row2.EndEdit();
+                                        sendLeechdomRow.BeginEdit();
+                                        sendLeechdomRow["LEECHDOMSTATE"] = 1; //已退
+                                        sendLeechdomRow.EndEdit();
 
                                         ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].Rows.Add(AddOperatorRow);
-                                        ((DiagSendLeechdomData)ModiOperatorRowData).Tables[0].ImportRow(row2);
+                                        ((DiagSendLeechdomData)ModiOperatorRowData).Tables[0].ImportRow(sendLeechdomRow);
 
                                         //诊疗项目中也作退药处理
-                                        if (row2["ITEMID"].ToString().Trim() != "04")
+                                        if (sendLeechdomRow["ITEMID"].ToString().Trim() != "04")
                                         {
                                             // Stock for this path is returned here only under
                                             // stock setting "2". Under setting "1" it is returned
@@ -263,7 +263,7 @@ namespace BusinessRules.His.Clinic
                                             if (WhenCutAmount == "2")
                                             {
                                                 BusinessRules.His.Pharmacy.DiagSendLeechdomRules localRules = new BusinessRules.His.Pharmacy.DiagSendLeechdomRules();
-                                                localRules.AddClinicStore(row2, ClinicDa, operatorTime);
+                                                localRules.AddClinicStore(sendLeechdomRow, ClinicDa, operatorTime);
                                                 ArrayList alSend = new ArrayList();
 
                                                 // Only detail rows still in cancel state 0 are
@@ -272,37 +272,37 @@ namespace BusinessRules.His.Clinic
                                                 dsecipeDetail = ecipeDetailDAO.FindEcipeDetail(dr["DETAILACCOUNTID"].ToString().Trim(), 0);
                                                 if (dsecipeDetail.Tables[0].Rows.Count > 0)
                                                 {
-                                                    foreach (DataRow row3 in dsecipeDetail.Tables[0].Rows)
+                                                    foreach (DataRow ecipeDetailRow in dsecipeDetail.Tables[0].Rows)
                                                     {
-                                                        row3.BeginEdit();
-                                                        row3["CANCELMARK"] = 1;
-                                                        row3.EndEdit();
-                                                        alSend.Add(row3);
+                                                        ecipeDetailRow.BeginEdit();
+                                                        ecipeDetailRow["CANCELMARK"] = 1;
+                                                        ecipeDetailRow.EndEdit();
+                                                        alSend.Add(ecipeDetailRow);
                                                     }
                                                     dsecipeDetail.AcceptChanges();
                                                     ecipeDetailDAO.updateEcipeEntity(dsecipeDetail);
 
-                                                    EcipeDetailData EcipeData1 = new EcipeDetailData();
-                                                    foreach (DataRow row3 in alSend)
+                                                    EcipeDetailData reverseDetailData = new EcipeDetailData();
+                                                    foreach (DataRow ecipeDetailRow in alSend)
                                                     {
-                                                        DataRow row5 = ((EcipeDetailData)EcipeData1).Tables[0].NewRow();
-                                                        row5["DETAILACCOUNTID"] = row3["DETAILACCOUNTID"].ToString();
-                                                        row5["LEECHDOMNO"] = row3["LEECHDOMNO"].ToString();
-                                                        row5["BATCHSERIAL"] = row3["BATCHSERIAL"].ToString();
+                                                        DataRow reverseDetailRow = ((EcipeDetailData)reverseDetailData).Tables[0].NewRow();
+                                                        reverseDetailRow["DETAILACCOUNTID"] = ecipeDetailRow["DETAILACCOUNTID"].ToString();
+                                                        reverseDetailRow["LEECHDOMNO"] = ecipeDetailRow["LEECHDOMNO"].ToString();
+                                                        reverseDetailRow["BATCHSERIAL"] = ecipeDetailRow["BATCHSERIAL"].ToString();
                                                         // The new detail row carries the negated batch
                                                         // quantity with CANCELMARK 2. Paired with the
                                                         // cancelled original, the batch nets to zero.
-                                                        row5["LEECHDOMAMOUNT"] = -1 * Convert.ToInt32(row3["LEECHDOMAMOUNT"]);
-                                                        row5["DRUGSTOREID"] = row3["DRUGSTOREID"].ToString();
-                                                        row5["BUYPRICE"] = Convert.ToDecimal(row3["BUYPRICE"]);
-                                                        row5["WHOLESALEPRICE"] = Convert.ToDecimal(row3["WHOLESALEPRICE"]);
-                                                        row5["RETAILPRICE"] = Convert.ToDecimal(row3["RETAILPRICE"]);
-                                                        row5["OPERATEDATE"] = operatorTime;
-                                                        row5["CANCELMARK"] = 2;
-                                                        row5["SERIALNO"] = row3["SERIALNO"].ToString();
-                                                        ((EcipeDetailData)EcipeData1).Tables[0].Rows.Add(row5);
+                                                        reverseDetailRow["LEECHDOMAMOUNT"] = -1 * Convert.ToInt32(ecipeDetailRow["LEECHDOMAMOUNT"]);
+                                                        reverseDetailRow["DRUGSTOREID"] = ecipeDetailRow["DRUGSTOREID"].ToString();
+                                                        reverseDetailRow["BUYPRICE"] = Convert.ToDecimal(ecipeDetailRow["BUYPRICE"]);
+                                                        reverseDetailRow["WHOLESALEPRICE"] = Convert.ToDecimal(ecipeDetailRow["WHOLESALEPRICE"]);
+                                                        reverseDetailRow["RETAILPRICE"] = Convert.ToDecimal(ecipeDetailRow["RETAILPRICE"]);
+                                                        reverseDetailRow["OPERATEDATE"] = operatorTime;
+                                                        reverseDetailRow["CANCELMARK"] = 2;
+                                                        reverseDetailRow["SERIALNO"] = ecipeDetailRow["SERIALNO"].ToString();
+                                                        ((EcipeDetailData)reverseDetailData).Tables[0].Rows.Add(reverseDetailRow);
                                                     }
-                                                    ecipeDetailDAO.insertEntity(EcipeData1);
+                                                    ecipeDetailDAO.insertEntity(reverseDetailData);
 
                                                     //处理退药的成本问题   	
                                                     returnAdjustService.RefundProfitLoss(ClinicDa, strOperator, operatorTime, dsecipeDetail.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), dsecipeDetail, m_strdiagnoseId, "门诊退费");
@@ -320,41 +320,41 @@ namespace BusinessRules.His.Clinic
                                                  && m_strMaterielCutAmountMethod != "3")
                                             {
                                                 BusinessRules.His.Pharmacy.DiagSendLeechdomRules localRules = new BusinessRules.His.Pharmacy.DiagSendLeechdomRules();
-                                                localRules.AddClinicStore(row2, ClinicDa, operatorTime);
+                                                localRules.AddClinicStore(sendLeechdomRow, ClinicDa, operatorTime);
                                                 ArrayList alSend = new ArrayList();
 
                                                 dsecipeDetail = ecipeDetailDAO.FindEcipeDetail(dr["DETAILACCOUNTID"].ToString().Trim(), 0);
                                                 if (dsecipeDetail.Tables[0].Rows.Count > 0)
                                                 {
 
-                                                    foreach (DataRow row3 in dsecipeDetail.Tables[0].Rows)
+                                                    foreach (DataRow ecipeDetailRow in dsecipeDetail.Tables[0].Rows)
                                                     {
-                                                        row3.BeginEdit();
-                                                        row3["CANCELMARK"] = 1;
-                                                        row3.EndEdit();
-                                                        alSend.Add(row3);
+                                                        ecipeDetailRow.BeginEdit();
+                                                        ecipeDetailRow["CANCELMARK"] = 1;
+                                                        ecipeDetailRow.EndEdit();
+                                                        alSend.Add(ecipeDetailRow);
                                                     }
                                                     dsecipeDetail.AcceptChanges();
                                                     ecipeDetailDAO.updateEcipeEntity(dsecipeDetail);
 
-                                                    EcipeDetailData EcipeData1 = new EcipeDetailData();
-                                                    foreach (DataRow row3 in alSend)
+                                                    EcipeDetailData reverseDetailData = new EcipeDetailData();
+                                                    foreach (DataRow ecipeDetailRow in alSend)
                                                     {
-                                                        DataRow row5 = ((EcipeDetailData)EcipeData1).Tables[0].NewRow();
-                                                        row5["DETAILACCOUNTID"] = row3["DETAILACCOUNTID"].ToString();
-                                                        row5["LEECHDOMNO"] = row3["LEECHDOMNO"].ToString();
-                                                        row5["BATCHSERIAL"] = row3["BATCHSERIAL"].ToString();
-                                                        row5["LEECHDOMAMOUNT"] = -1 * Convert.ToInt32(row3["LEECHDOMAMOUNT"]);
-                                                        row5["DRUGSTOREID"] = row3["DRUGSTOREID"].ToString();
-                                                        row5["BUYPRICE"] = Convert.ToDecimal(row3["BUYPRICE"]);
-                                                        row5["WHOLESALEPRICE"] = Convert.ToDecimal(row3["WHOLESALEPRICE"]);
-                                                        row5["RETAILPRICE"] = Convert.ToDecimal(row3["RETAILPRICE"]);
-                                                        row5["OPERATEDATE"] = operatorTime;
-                                                        row5["CANCELMARK"] = 2;
-                                                        row5["SERIALNO"] = row3["SERIALNO"].ToString();
-                                                        ((EcipeDetailData)EcipeData1).Tables[0].Rows.Add(row5);
+                                                        DataRow reverseDetailRow = ((EcipeDetailData)reverseDetailData).Tables[0].NewRow();
+                                                        reverseDetailRow["DETAILACCOUNTID"] = ecipeDetailRow["DETAILACCOUNTID"].ToString();
+                                                        reverseDetailRow["LEECHDOMNO"] = ecipeDetailRow["LEECHDOMNO"].ToString();
+                                                        reverseDetailRow["BATCHSERIAL"] = ecipeDetailRow["BATCHSERIAL"].ToString();
+                                                        reverseDetailRow["LEECHDOMAMOUNT"] = -1 * Convert.ToInt32(ecipeDetailRow["LEECHDOMAMOUNT"]);
+                                                        reverseDetailRow["DRUGSTOREID"] = ecipeDetailRow["DRUGSTOREID"].ToString();
+                                                        reverseDetailRow["BUYPRICE"] = Convert.ToDecimal(ecipeDetailRow["BUYPRICE"]);
+                                                        reverseDetailRow["WHOLESALEPRICE"] = Convert.ToDecimal(ecipeDetailRow["WHOLESALEPRICE"]);
+                                                        reverseDetailRow["RETAILPRICE"] = Convert.ToDecimal(ecipeDetailRow["RETAILPRICE"]);
+                                                        reverseDetailRow["OPERATEDATE"] = operatorTime;
+                                                        reverseDetailRow["CANCELMARK"] = 2;
+                                                        reverseDetailRow["SERIALNO"] = ecipeDetailRow["SERIALNO"].ToString();
+                                                        ((EcipeDetailData)reverseDetailData).Tables[0].Rows.Add(reverseDetailRow);
                                                     }
-                                                    ecipeDetailDAO.insertEntity(EcipeData1);
+                                                    ecipeDetailDAO.insertEntity(reverseDetailData);
                                                     //处理退药的成本问题   	
                                                     returnAdjustService.RefundProfitLoss(ClinicDa, strOperator, operatorTime, dsecipeDetail.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), dsecipeDetail, m_strdiagnoseId, "门诊退费");
                                                 }
@@ -441,57 +441,57 @@ namespace BusinessRules.His.Clinic
                                 m_intAddDetailAccountID++;
                                 string oldOrderID = string.Empty;
                                 EcipeDetailData ecipeDetailData = (EcipeDetailData)ecipeDetailDAO.FindEcipeDetail(dr["DETAILACCOUNTID"].ToString().Trim());
-                                foreach (DataRow row1 in DrArray)
+                                foreach (DataRow medicineRow in DrArray)
                                 {
                                     DataRow AddRow1 = ((EcipeMedicineData)EcipeData).Tables[0].NewRow();
 
-                                    AddRow1["DETAILACCOUNTID"] = row1["DETAILACCOUNTID"];
-                                    AddRow1["DIAGNOSEID"] = row1["DIAGNOSEID"];
-                                    AddRow1["DOCTORID"] = row1["DOCTORID"];
-                                    AddRow1["DOSAGE"] = row1["DOSAGE"];
-                                    AddRow1["ECIPENUM"] = row1["ECIPENUM"];
-                                    AddRow1["EXISTINGAMOUNT"] = row1["EXISTINGAMOUNT"];
-                                    AddRow1["GIVELEECHDOMTIME"] = row1["GIVELEECHDOMTIME"];
-                                    AddRow1["GIVELEECHDOMWORKER"] = row1["GIVELEECHDOMWORKER"];
-                                    AddRow1["LEECHDOMNAME"] = row1["LEECHDOMNAME"];
-                                    AddRow1["LEECHDOMNO"] = row1["LEECHDOMNO"];
+                                    AddRow1["DETAILACCOUNTID"] = medicineRow["DETAILACCOUNTID"];
+                                    AddRow1["DIAGNOSEID"] = medicineRow["DIAGNOSEID"];
+                                    AddRow1["DOCTORID"] = medicineRow["DOCTORID"];
+                                    AddRow1["DOSAGE"] = medicineRow["DOSAGE"];
+                                    AddRow1["ECIPENUM"] = medicineRow["ECIPENUM"];
+                                    AddRow1["EXISTINGAMOUNT"] = medicineRow["EXISTINGAMOUNT"];
+                                    AddRow1["GIVELEECHDOMTIME"] = medicineRow["GIVELEECHDOMTIME"];
+                                    AddRow1["GIVELEECHDOMWORKER"] = medicineRow["GIVELEECHDOMWORKER"];
+                                    AddRow1["LEECHDOMNAME"] = medicineRow["LEECHDOMNAME"];
+                                    AddRow1["LEECHDOMNO"] = medicineRow["LEECHDOMNO"];
                                     AddRow1["OPERATEDATE"] = operatorTime;
                                     AddRow1["OPERATORID"] = strOperator;
-                                    AddRow1["ORDERID"] = row1["ORDERID"];
+                                    AddRow1["ORDERID"] = medicineRow["ORDERID"];
                                     AddRow1["PITCHON"] = false;
-                                    AddRow1["REGISTEROFFICEID"] = row1["REGISTEROFFICEID"];
-                                    AddRow1["SPECS"] = row1["SPECS"];
-                                    AddRow1["STOREROOMID"] = row1["STOREROOMID"];
-                                    AddRow1["SUMMARY"] = row1["SUMMARY"];
-                                    AddRow1["UNIT"] = row1["UNIT"];
-                                    AddRow1["UNITPRICE"] = row1["UNITPRICE"];
+                                    AddRow1["REGISTEROFFICEID"] = medicineRow["REGISTEROFFICEID"];
+                                    AddRow1["SPECS"] = medicineRow["SPECS"];
+                                    AddRow1["STOREROOMID"] = medicineRow["STOREROOMID"];
+                                    AddRow1["SUMMARY"] = medicineRow["SUMMARY"];
+                                    AddRow1["UNIT"] = medicineRow["UNIT"];
+                                    AddRow1["UNITPRICE"] = medicineRow["UNITPRICE"];
                                     // The reversal is based on OLDMONEY, not on the edited
                                     // TOTALMONEY, consistent with the restoration at the end.
-                                    AddRow1["TOTALMONEY"] = (Convert.ToDouble(row1["OLDMONEY"]) * -1);
-                                    AddRow1["AMOUNT"] = Convert.ToDouble(row1["AMOUNT"]) * -1;
-                                    AddRow1["SERIALNO"] = row1["SERIALNO"];
+                                    AddRow1["TOTALMONEY"] = (Convert.ToDouble(medicineRow["OLDMONEY"]) * -1);
+                                    AddRow1["AMOUNT"] = Convert.ToDouble(medicineRow["AMOUNT"]) * -1;
+                                    AddRow1["SERIALNO"] = medicineRow["SERIALNO"];
                                     AddRow1["CANCELMARK"] = 2;
-                                    AddRow1["SENDLEECHDOMMARK"] = row1["SENDLEECHDOMMARK"];
-                                    AddRow1["MEDICARETYPE"] = row1["MEDICARETYPE"];
-                                    AddRow1["DOSE"] = row1["DOSE"];
+                                    AddRow1["SENDLEECHDOMMARK"] = medicineRow["SENDLEECHDOMMARK"];
+                                    AddRow1["MEDICARETYPE"] = medicineRow["MEDICARETYPE"];
+                                    AddRow1["DOSE"] = medicineRow["DOSE"];
                                     AddRow1["ISCHANGELEECHDOMSTATE"] = 0;
                                     // Pack quantity is copied only when the outpatient unit is the
                                     // pack unit. Otherwise the plain quantity stands in as the
                                     // pack amount.
-                                    if (row1["OUTPATIENTUNIT"].ToString() == "包装")
+                                    if (medicineRow["OUTPATIENTUNIT"].ToString() == "包装")
                                     {
-                                        AddRow1["PACKAMOUNT"] = row1["PACKAMOUNT"];
+                                        AddRow1["PACKAMOUNT"] = medicineRow["PACKAMOUNT"];
                                     }
                                     else
                                     {
-                                        AddRow1["PACKAMOUNT"] = row1["AMOUNT"];
+                                        AddRow1["PACKAMOUNT"] = medicineRow["AMOUNT"];
                                     }
                                     ((EcipeMedicineData)EcipeData).Tables[0].Rows.Add(AddRow1);
 
-                                    row1.BeginEdit();
-                                    row1["CANCELMARK"] = 1;
-                                    row1["TOTALMONEY"] = row1["OLDMONEY"];
-                                    row1.EndEdit();
+                                    medicineRow.BeginEdit();
+                                    medicineRow["CANCELMARK"] = 1;
+                                    medicineRow["TOTALMONEY"] = medicineRow["OLDMONEY"];
+                                    medicineRow.EndEdit();
 
                                     if (dr["ITEMID"].ToString().Trim() == "04")//医材费
                                     {
@@ -503,10 +503,9 @@ namespace BusinessRules.His.Clinic
                                             EcipeDetailData senddata = new EcipeDetailData();
                                             // SERIALNO is compared unquoted, so it must be numeric
                                             // for the filter expression to parse.
-                                            DataRow[] dataRows = ((EcipeDetailData)ecipeDetailData).Tables[0].Select("LeechdomNo='" + row1["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + row1["SERIALNO"].ToString().Trim());
-                                            foreach (DataRow row4 in dataRows)
+                                            DataRow[] dataRows = ((EcipeDetailData)ecipeDetailData).Tables[0].Select("LeechdomNo='" + medicineRow["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + medicineRow["SERIALNO"].ToString().Trim());
+                                            foreach (DataRow row in dataRows)
                                             {
-                                                DataRow row = row4;
                                                 row.BeginEdit();
                                                 row["CANCELMARK"] = "1";
                                                 row.EndEdit();
@@ -555,10 +554,9 @@ namespace BusinessRules.His.Clinic
                                         if (WhenCutAmount == "1")
                                         {
                                             EcipeDetailData senddata = new EcipeDetailData();
-                                            DataRow[] dataRows = ((EcipeDetailData)ecipeDetailData).Tables[0].Select("LeechdomNo='" + row1["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + row1["SERIALNO"].ToString().Trim());
-                                            foreach (DataRow row4 in dataRows)
+                                            DataRow[] dataRows = ((EcipeDetailData)ecipeDetailData).Tables[0].Select("LeechdomNo='" + medicineRow["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + medicineRow["SERIALNO"].ToString().Trim());
+                                            foreach (DataRow row in dataRows)
                                             {
-                                                DataRow row = row4;
                                                 row.BeginEdit();
                                                 row["CANCELMARK"] = "1";
                                                 row.EndEdit();
@@ -597,64 +595,64 @@ namespace BusinessRules.His.Clinic
                                     }
 
                                     //退整包后还有剩余的还要添加记录
-                                    m_dbNowAmount = Convert.ToDouble(row1["AMOUNT"]) - Convert.ToDouble(row1["EXISTINGAMOUNT"]);
+                                    m_dbNowAmount = Convert.ToDouble(medicineRow["AMOUNT"]) - Convert.ToDouble(medicineRow["EXISTINGAMOUNT"]);
                                     if (m_dbNowAmount > 0)
                                     {
                                         m_blFlag = true;
                                         DataRow AddRow3 = ((EcipeMedicineData)EcipeData).Tables[0].NewRow();
                                         AddRow3["DETAILACCOUNTID"] = m_intAddDetailAccountID;
-                                        AddRow3["DIAGNOSEID"] = row1["DIAGNOSEID"];
-                                        AddRow3["DOCTORID"] = row1["DOCTORID"];
-                                        AddRow3["DOSAGE"] = row1["DOSAGE"];
-                                        AddRow3["ECIPENUM"] = row1["ECIPENUM"];
+                                        AddRow3["DIAGNOSEID"] = medicineRow["DIAGNOSEID"];
+                                        AddRow3["DOCTORID"] = medicineRow["DOCTORID"];
+                                        AddRow3["DOSAGE"] = medicineRow["DOSAGE"];
+                                        AddRow3["ECIPENUM"] = medicineRow["ECIPENUM"];
                                         AddRow3["EXISTINGAMOUNT"] = 0;
-                                        AddRow3["GIVELEECHDOMTIME"] = row1["GIVELEECHDOMTIME"];
-                                        AddRow3["GIVELEECHDOMWORKER"] = row1["GIVELEECHDOMWORKER"];
-                                        AddRow3["LEECHDOMNAME"] = row1["LEECHDOMNAME"];
-                                        AddRow3["LEECHDOMNO"] = row1["LEECHDOMNO"];
+                                        AddRow3["GIVELEECHDOMTIME"] = medicineRow["GIVELEECHDOMTIME"];
+                                        AddRow3["GIVELEECHDOMWORKER"] = medicineRow["GIVELEECHDOMWORKER"];
+                                        AddRow3["LEECHDOMNAME"] = medicineRow["LEECHDOMNAME"];
+                                        AddRow3["LEECHDOMNO"] = medicineRow["LEECHDOMNO"];
                                         AddRow3["OPERATEDATE"] = operatorTime;
                                         AddRow3["OPERATORID"] = strOperator;
                                         AddRow3["ORDERID"] = MaxOrder.GetMaxOrderID();
                                         AddRow3["PITCHON"] = false;
-                                        AddRow3["REGISTEROFFICEID"] = row1["REGISTEROFFICEID"];
-                                        AddRow3["SPECS"] = row1["SPECS"];
-                                        AddRow3["STOREROOMID"] = row1["STOREROOMID"];
-                                        AddRow3["SUMMARY"] = row1["SUMMARY"];
-                                        AddRow3["UNIT"] = row1["UNIT"];
-                                        AddRow3["UNITPRICE"] = row1["UNITPRICE"];
-                                        AddRow3["ECIPENUM"] = row1["ECIPENUM"];
+                                        AddRow3["REGISTEROFFICEID"] = medicineRow["REGISTEROFFICEID"];
+                                        AddRow3["SPECS"] = medicineRow["SPECS"];
+                                        AddRow3["STOREROOMID"] = medicineRow["STOREROOMID"];
+                                        AddRow3["SUMMARY"] = medicineRow["SUMMARY"];
+                                        AddRow3["UNIT"] = medicineRow["UNIT"];
+                                        AddRow3["UNITPRICE"] = medicineRow["UNITPRICE"];
+                                        AddRow3["ECIPENUM"] = medicineRow["ECIPENUM"];
                                         AddRow3["AMOUNT"] = m_dbNowAmount;
 
                                         // The new total is unit price times the remaining
                                         // quantity, rounded to two decimals. For example, 3.456 ×
                                         // 6 = 20.736 becomes 20.74.
-                                        AddRow3["TOTALMONEY"] = DecimalRound.Round((Convert.ToDouble(row1["UNITPRICE"]) * Convert.ToDouble(AddRow3["AMOUNT"])), 2);
+                                        AddRow3["TOTALMONEY"] = DecimalRound.Round((Convert.ToDouble(medicineRow["UNITPRICE"]) * Convert.ToDouble(AddRow3["AMOUNT"])), 2);
                                         AddRow3["CANCELMARK"] = 0;
                                         AddRow3["SENDLEECHDOMMARK"] = 0;
-                                        AddRow3["MEDICARETYPE"] = row1["MEDICARETYPE"];
+                                        AddRow3["MEDICARETYPE"] = medicineRow["MEDICARETYPE"];
                                         AddRow3["CLINICRECIPEID"] = dr["CLINICRECIPEID"].ToString().Trim();
-                                        AddRow3["SERIALNO"] = row1["SERIALNO"];
+                                        AddRow3["SERIALNO"] = medicineRow["SERIALNO"];
                                         AddRow3["ISCHANGELEECHDOMSTATE"] = 0;
-                                        AddRow3["SENDLEECHDOMPHARMACYID"] = row1["STOREROOMID"];
+                                        AddRow3["SENDLEECHDOMPHARMACYID"] = medicineRow["STOREROOMID"];
 
                                         // For an already dispatched medicine, the old detail ID
                                         // and the original dispatching operator are kept so the
                                         // second pass can raise a new dispatch record. This
                                         // expects at least one dispatch row, and row 0 throws if
                                         // there is none.
-                                        if (Convert.ToInt32(row1["SENDLEECHDOMMARK"]) != 0)
+                                        if (Convert.ToInt32(medicineRow["SENDLEECHDOMMARK"]) != 0)
                                         {
-                                            AddRow3["OLDORDERID"] = row1["DETAILACCOUNTID"];
-                                            DataSet ds2 = diagSendLeechdomDAO.GetDiafSendLeeByDetailAccountId(row1["DETAILACCOUNTID"].ToString().Trim());
-                                            AddRow3["OLDOPERATOR"] = ds2.Tables[0].Rows[0]["OPERATORID"].ToString();
+                                            AddRow3["OLDORDERID"] = medicineRow["DETAILACCOUNTID"];
+                                            DataSet dsSendLeechdom = diagSendLeechdomDAO.GetDiafSendLeeByDetailAccountId(medicineRow["DETAILACCOUNTID"].ToString().Trim());
+                                            AddRow3["OLDOPERATOR"] = dsSendLeechdom.Tables[0].Rows[0]["OPERATORID"].ToString();
                                         }
                                         //计算剩余整包数  
-                                        if (row1["OUTPATIENTUNIT"].ToString() == "包装")
+                                        if (medicineRow["OUTPATIENTUNIT"].ToString() == "包装")
                                         {
                                             // The remaining pack count is derived from the change
                                             // ratio rather than copied, because the remainder can
                                             // be smaller than the original pack amount.
-                                            AddRow3["PACKAMOUNT"] = Convert.ToDecimal(PProperty.GetPackAmount(Convert.ToInt32(row1["CHANGERATIO"]), Convert.ToDecimal(m_dbNowAmount)));
+                                            AddRow3["PACKAMOUNT"] = Convert.ToDecimal(PProperty.GetPackAmount(Convert.ToInt32(medicineRow["CHANGERATIO"]), Convert.ToDecimal(m_dbNowAmount)));
                                         }
                                         else
                                         {
