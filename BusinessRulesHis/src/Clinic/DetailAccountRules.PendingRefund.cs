@@ -35,9 +35,9 @@ namespace BusinessRules.His.Clinic
             // Invoice, invoice date and diagnosis are read from the first row only, so all rows
             // passed in are expected to share them. An empty table throws here, before any
             // connection or transaction exists.
-            strInvoiceID = ((DetailAccountData)detailAccount).Tables[0].Rows[0]["INVOICEID"].ToString().Trim();
-            DateTime m_dtInoviceDate = Convert.ToDateTime(((DetailAccountData)detailAccount).Tables[0].Rows[0]["OPERATEDATE"]);//发票时间
-            string m_strdiagnoseId = ((DetailAccountData)detailAccount).Tables[0].Rows[0]["DIAGNOSEID"].ToString().Trim();
+            strInvoiceID = detailAccount.Tables[0].Rows[0]["INVOICEID"].ToString().Trim();
+            DateTime m_dtInoviceDate = Convert.ToDateTime(detailAccount.Tables[0].Rows[0]["OPERATEDATE"]);//发票时间
+            string m_strdiagnoseId = detailAccount.Tables[0].Rows[0]["DIAGNOSEID"].ToString().Trim();
             //参数
             string WhenCutAmount = Sylatro.Framework.Common.SystemInfo.SystemConfigs["何时减库存"].DefaultValue.Trim();
             string m_strMaterielCutAmountMethod = Sylatro.Framework.Common.SystemInfo.SystemConfigs["门诊医材减库存方式"].DefaultValue;
@@ -103,7 +103,7 @@ namespace BusinessRules.His.Clinic
                 }
                 // Each original charge line is cancelled (CANCELMARK 1) and gets a mirror reversal
                 // row (CANCELMARK 2). Lines without a matching condition are left untouched.
-                foreach (DataRow dr in ((DetailAccountData)detailAccount).Tables[0].Rows)
+                foreach (DataRow dr in detailAccount.Tables[0].Rows)
                 {
                     // MONEY and SELFMONEY are restored from the OLD columns first, so any edit
                     // made in the refund screen is discarded before the originals are written
@@ -119,7 +119,7 @@ namespace BusinessRules.His.Clinic
                             // The reversal copies the original line and negates the money fields
                             // and AMOUNT. Summing the original and its reversal therefore nets to
                             // zero.
-                            DataRow AddRow = ((DetailAccountData)DetailData).Tables[0].NewRow();
+                            DataRow AddRow = DetailData.Tables[0].NewRow();
                             AddRow["ACCOUNTDEFRAY"] = Convert.ToDouble(dr["ACCOUNTDEFRAY"]) * -1;
                             AddRow["BALANCEMARK"] = dr["BALANCEMARK"];
                             AddRow["BALANCEMODE"] = dr["BALANCEMODE"];
@@ -178,7 +178,7 @@ namespace BusinessRules.His.Clinic
                             AddRow["TRANSNUMBER"] = dr["TRANSNUMBER"];
                             AddRow["BALANCESTATE"] = dr["BALANCESTATE"];
 
-                            ((DetailAccountData)DetailData).Tables[0].Rows.Add(AddRow);
+                            DetailData.Tables[0].Rows.Add(AddRow);
 
                             dr.BeginEdit();
                             dr["CANCELMARK"] = 1;
@@ -201,7 +201,7 @@ namespace BusinessRules.His.Clinic
                         // The stock branch runs only when the medicine table holds a row for this
                         // detail ID with a positive existing quantity. Otherwise the charge line
                         // is neither reversed nor cancelled.
-                        if (((EcipeMedicineData)ecipeMedicine).Tables[0].Select("DETAILACCOUNTID = '" + dr["DETAILACCOUNTID"].ToString().Trim() + "' AND EXISTINGAMOUNT > 0").Length > 0)
+                        if (ecipeMedicine.Tables[0].Select("DETAILACCOUNTID = '" + dr["DETAILACCOUNTID"].ToString().Trim() + "' AND EXISTINGAMOUNT > 0").Length > 0)
                         {
                             // The re-bill total is per charge line, so it is cleared before the
                             // medicine rows of this line are summed.
@@ -223,7 +223,7 @@ namespace BusinessRules.His.Clinic
                                         // Each dispatch record gets a negative counterpart in
                                         // state 2, and the original moves to state 1. Both sets
                                         // are saved together after the main loop.
-                                        DataRow AddOperatorRow = ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].NewRow();
+                                        DataRow AddOperatorRow = AddOperatorRowData.Tables[0].NewRow();
                                         AddOperatorRow["ID"] = sendLeechdomRow["ID"];
                                         AddOperatorRow["AMOUNT"] = Convert.ToDecimal(sendLeechdomRow["AMOUNT"]) * -1;
                                         AddOperatorRow["CLINICDOCTORID"] = sendLeechdomRow["CLINICDOCTORID"];
@@ -251,8 +251,8 @@ namespace BusinessRules.His.Clinic
                                         sendLeechdomRow["LEECHDOMSTATE"] = 1; //已退
                                         sendLeechdomRow.EndEdit();
 
-                                        ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].Rows.Add(AddOperatorRow);
-                                        ((DiagSendLeechdomData)ModiOperatorRowData).Tables[0].ImportRow(sendLeechdomRow);
+                                        AddOperatorRowData.Tables[0].Rows.Add(AddOperatorRow);
+                                        ModiOperatorRowData.Tables[0].ImportRow(sendLeechdomRow);
 
                                         //诊疗项目中也作退药处理
                                         if (sendLeechdomRow["ITEMID"].ToString().Trim() != "04")
@@ -285,7 +285,7 @@ namespace BusinessRules.His.Clinic
                                                     EcipeDetailData reverseDetailData = new EcipeDetailData();
                                                     foreach (DataRow ecipeDetailRow in alSend)
                                                     {
-                                                        DataRow reverseDetailRow = ((EcipeDetailData)reverseDetailData).Tables[0].NewRow();
+                                                        DataRow reverseDetailRow = reverseDetailData.Tables[0].NewRow();
                                                         reverseDetailRow["DETAILACCOUNTID"] = ecipeDetailRow["DETAILACCOUNTID"].ToString();
                                                         reverseDetailRow["LEECHDOMNO"] = ecipeDetailRow["LEECHDOMNO"].ToString();
                                                         reverseDetailRow["BATCHSERIAL"] = ecipeDetailRow["BATCHSERIAL"].ToString();
@@ -300,7 +300,7 @@ namespace BusinessRules.His.Clinic
                                                         reverseDetailRow["OPERATEDATE"] = operatorTime;
                                                         reverseDetailRow["CANCELMARK"] = 2;
                                                         reverseDetailRow["SERIALNO"] = ecipeDetailRow["SERIALNO"].ToString();
-                                                        ((EcipeDetailData)reverseDetailData).Tables[0].Rows.Add(reverseDetailRow);
+                                                        reverseDetailData.Tables[0].Rows.Add(reverseDetailRow);
                                                     }
                                                     ecipeDetailDAO.insertEntity(reverseDetailData);
 
@@ -340,7 +340,7 @@ namespace BusinessRules.His.Clinic
                                                     EcipeDetailData reverseDetailData = new EcipeDetailData();
                                                     foreach (DataRow ecipeDetailRow in alSend)
                                                     {
-                                                        DataRow reverseDetailRow = ((EcipeDetailData)reverseDetailData).Tables[0].NewRow();
+                                                        DataRow reverseDetailRow = reverseDetailData.Tables[0].NewRow();
                                                         reverseDetailRow["DETAILACCOUNTID"] = ecipeDetailRow["DETAILACCOUNTID"].ToString();
                                                         reverseDetailRow["LEECHDOMNO"] = ecipeDetailRow["LEECHDOMNO"].ToString();
                                                         reverseDetailRow["BATCHSERIAL"] = ecipeDetailRow["BATCHSERIAL"].ToString();
@@ -352,7 +352,7 @@ namespace BusinessRules.His.Clinic
                                                         reverseDetailRow["OPERATEDATE"] = operatorTime;
                                                         reverseDetailRow["CANCELMARK"] = 2;
                                                         reverseDetailRow["SERIALNO"] = ecipeDetailRow["SERIALNO"].ToString();
-                                                        ((EcipeDetailData)reverseDetailData).Tables[0].Rows.Add(reverseDetailRow);
+                                                        reverseDetailData.Tables[0].Rows.Add(reverseDetailRow);
                                                     }
                                                     ecipeDetailDAO.insertEntity(reverseDetailData);
                                                     //处理退药的成本问题   	
@@ -366,7 +366,7 @@ namespace BusinessRules.His.Clinic
                                 }
                             }
 
-                            DataRow AddRow2 = ((DetailAccountData)DetailData).Tables[0].NewRow();
+                            DataRow AddRow2 = DetailData.Tables[0].NewRow();
                             AddRow2["ACCOUNTDEFRAY"] = Convert.ToDouble(dr["ACCOUNTDEFRAY"]) * -1;
                             AddRow2["BALANCEMARK"] = dr["BALANCEMARK"];
                             AddRow2["BALANCEMODE"] = dr["BALANCEMODE"];
@@ -421,7 +421,7 @@ namespace BusinessRules.His.Clinic
                             AddRow2["UPLOADTIME"] = dr["UPLOADTIME"];
                             AddRow2["TRANSNUMBER"] = dr["TRANSNUMBER"];
                             AddRow2["BALANCESTATE"] = dr["BALANCESTATE"];
-                            ((DetailAccountData)DetailData).Tables[0].Rows.Add(AddRow2);
+                            DetailData.Tables[0].Rows.Add(AddRow2);
 
                             dr.BeginEdit();
                             dr["CANCELMARK"] = 1;
@@ -431,7 +431,7 @@ namespace BusinessRules.His.Clinic
 
                             // A missing medicine row for a line that passed the check above aborts
                             // the whole refund through the throw in the else branch.
-                            DataRow[] DrArray = ((EcipeMedicineData)ecipeMedicine).Tables[0].Select("DETAILACCOUNTID = '" + dr["DETAILACCOUNTID"].ToString().Trim() + "'");
+                            DataRow[] DrArray = ecipeMedicine.Tables[0].Select("DETAILACCOUNTID = '" + dr["DETAILACCOUNTID"].ToString().Trim() + "'");
                             if (DrArray.Length > 0)
                             {
                                 // This running number is a temporary detail ID. It is shared by
@@ -443,7 +443,7 @@ namespace BusinessRules.His.Clinic
                                 EcipeDetailData ecipeDetailData = (EcipeDetailData)ecipeDetailDAO.FindEcipeDetail(dr["DETAILACCOUNTID"].ToString().Trim());
                                 foreach (DataRow medicineRow in DrArray)
                                 {
-                                    DataRow AddRow1 = ((EcipeMedicineData)EcipeData).Tables[0].NewRow();
+                                    DataRow AddRow1 = EcipeData.Tables[0].NewRow();
 
                                     AddRow1["DETAILACCOUNTID"] = medicineRow["DETAILACCOUNTID"];
                                     AddRow1["DIAGNOSEID"] = medicineRow["DIAGNOSEID"];
@@ -486,7 +486,7 @@ namespace BusinessRules.His.Clinic
                                     {
                                         AddRow1["PACKAMOUNT"] = medicineRow["AMOUNT"];
                                     }
-                                    ((EcipeMedicineData)EcipeData).Tables[0].Rows.Add(AddRow1);
+                                    EcipeData.Tables[0].Rows.Add(AddRow1);
 
                                     medicineRow.BeginEdit();
                                     medicineRow["CANCELMARK"] = 1;
@@ -503,14 +503,14 @@ namespace BusinessRules.His.Clinic
                                             EcipeDetailData senddata = new EcipeDetailData();
                                             // SERIALNO is compared unquoted, so it must be numeric
                                             // for the filter expression to parse.
-                                            DataRow[] dataRows = ((EcipeDetailData)ecipeDetailData).Tables[0].Select("LeechdomNo='" + medicineRow["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + medicineRow["SERIALNO"].ToString().Trim());
+                                            DataRow[] dataRows = ecipeDetailData.Tables[0].Select("LeechdomNo='" + medicineRow["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + medicineRow["SERIALNO"].ToString().Trim());
                                             foreach (DataRow row in dataRows)
                                             {
                                                 row.BeginEdit();
                                                 row["CANCELMARK"] = "1";
                                                 row.EndEdit();
 
-                                                DataRow RowSend = (senddata).Tables[0].NewRow();
+                                                DataRow RowSend = senddata.Tables[0].NewRow();
                                                 RowSend["BATCHSERIAL"] = row["BATCHSERIAL"];
                                                 RowSend["BUYPRICE"] = row["BUYPRICE"];
                                                 RowSend["CANCELMARK"] = "2";
@@ -526,7 +526,7 @@ namespace BusinessRules.His.Clinic
                                                 RowSend["WHOLESALEPRICE"] = row["WHOLESALEPRICE"];
                                                 RowSend["RETAILPRICE"] = row["RETAILPRICE"];
                                                 RowSend["SERIALNO"] = row["SERIALNO"];
-                                                ((EcipeDetailData)senddata).Tables[0].Rows.Add(RowSend);
+                                                senddata.Tables[0].Rows.Add(RowSend);
                                                 // The original positive batch quantity is passed,
                                                 // which adds the dispensed amount back to both the
                                                 // batch stock and the store total.
@@ -538,15 +538,15 @@ namespace BusinessRules.His.Clinic
                                             // below. Afterwards it returns null and the update,
                                             // the midway refund and the cost settlement would see
                                             // nothing.
-                                            ecipeDetailDAO.updateEntity((((EcipeDetailData)ecipeDetailData).GetChanges()));
+                                            ecipeDetailDAO.updateEntity(ecipeDetailData.GetChanges());
                                             ecipeDetailDAO.insertEntity(senddata);
                                             //还要处理门诊中途医技退药业务
-                                            ClinicDAO.UpdataStorageMidstRefund((EcipeDetailData)((EcipeDetailData)ecipeDetailData).GetChanges());
+                                            ClinicDAO.UpdataStorageMidstRefund((EcipeDetailData)ecipeDetailData.GetChanges());
 
                                             //处理退药的成本问题   	
-                                            returnAdjustService.RefundProfitLoss(ClinicDa, strOperator, operatorTime, ((EcipeDetailData)ecipeDetailData).Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ((EcipeDetailData)ecipeDetailData).GetChanges(), m_strdiagnoseId, "门诊退费");
+                                            returnAdjustService.RefundProfitLoss(ClinicDa, strOperator, operatorTime, ecipeDetailData.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailData.GetChanges(), m_strdiagnoseId, "门诊退费");
 
-                                            ((EcipeDetailData)ecipeDetailData).AcceptChanges();
+                                            ecipeDetailData.AcceptChanges();
                                         }
                                     }
                                     else
@@ -554,14 +554,14 @@ namespace BusinessRules.His.Clinic
                                         if (WhenCutAmount == "1")
                                         {
                                             EcipeDetailData senddata = new EcipeDetailData();
-                                            DataRow[] dataRows = ((EcipeDetailData)ecipeDetailData).Tables[0].Select("LeechdomNo='" + medicineRow["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + medicineRow["SERIALNO"].ToString().Trim());
+                                            DataRow[] dataRows = ecipeDetailData.Tables[0].Select("LeechdomNo='" + medicineRow["LeechdomNo"].ToString().Trim() + "' and SERIALNO = " + medicineRow["SERIALNO"].ToString().Trim());
                                             foreach (DataRow row in dataRows)
                                             {
                                                 row.BeginEdit();
                                                 row["CANCELMARK"] = "1";
                                                 row.EndEdit();
 
-                                                DataRow RowSend = (senddata).Tables[0].NewRow();
+                                                DataRow RowSend = senddata.Tables[0].NewRow();
                                                 RowSend["BATCHSERIAL"] = row["BATCHSERIAL"];
                                                 RowSend["BUYPRICE"] = row["BUYPRICE"];
                                                 RowSend["CANCELMARK"] = "2";
@@ -575,20 +575,20 @@ namespace BusinessRules.His.Clinic
                                                 RowSend["WHOLESALEPRICE"] = row["WHOLESALEPRICE"];
                                                 RowSend["RETAILPRICE"] = row["RETAILPRICE"];
                                                 RowSend["SERIALNO"] = row["SERIALNO"];
-                                                ((EcipeDetailData)senddata).Tables[0].Rows.Add(RowSend);
+                                                senddata.Tables[0].Rows.Add(RowSend);
                                                 listDrugstorageproxy.UpdateListdrugStorageAmout(row["DRUGSTOREID"].ToString(), row["LEECHDOMNO"].ToString(), row["BATCHSERIAL"].ToString(), Convert.ToInt32(row["LEECHDOMAMOUNT"]));
                                                 countDrugstoreproxy.UpdateCountStorageAmout(row["DRUGSTOREID"].ToString(), row["LEECHDOMNO"].ToString(), Convert.ToInt32(row["LEECHDOMAMOUNT"]));
 
                                             }
-                                            ecipeDetailDAO.updateEntity((((EcipeDetailData)ecipeDetailData).GetChanges()));
+                                            ecipeDetailDAO.updateEntity(ecipeDetailData.GetChanges());
                                             ecipeDetailDAO.insertEntity(senddata);
                                             //还要处理门诊中途医技退药业务
-                                            ClinicDAO.UpdataStorageMidstRefund((EcipeDetailData)((EcipeDetailData)ecipeDetailData).GetChanges());
+                                            ClinicDAO.UpdataStorageMidstRefund((EcipeDetailData)ecipeDetailData.GetChanges());
 
                                             //处理退药的成本问题   	
-                                            returnAdjustService.RefundProfitLoss(ClinicDa, strOperator, operatorTime, ((EcipeDetailData)ecipeDetailData).Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ((EcipeDetailData)ecipeDetailData).GetChanges(), m_strdiagnoseId, "门诊退费");
+                                            returnAdjustService.RefundProfitLoss(ClinicDa, strOperator, operatorTime, ecipeDetailData.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailData.GetChanges(), m_strdiagnoseId, "门诊退费");
 
-                                            ((EcipeDetailData)ecipeDetailData).AcceptChanges();
+                                            ecipeDetailData.AcceptChanges();
                                         }
 
 
@@ -599,7 +599,7 @@ namespace BusinessRules.His.Clinic
                                     if (m_dbNowAmount > 0)
                                     {
                                         m_blFlag = true;
-                                        DataRow AddRow3 = ((EcipeMedicineData)EcipeData).Tables[0].NewRow();
+                                        DataRow AddRow3 = EcipeData.Tables[0].NewRow();
                                         AddRow3["DETAILACCOUNTID"] = m_intAddDetailAccountID;
                                         AddRow3["DIAGNOSEID"] = medicineRow["DIAGNOSEID"];
                                         AddRow3["DOCTORID"] = medicineRow["DOCTORID"];
@@ -662,7 +662,7 @@ namespace BusinessRules.His.Clinic
                                         // The per-row rounded totals are summed to give the charge
                                         // for the re-billed line.
                                         decSumupMoney += DecimalRound.Round(Convert.ToDecimal(AddRow3["TOTALMONEY"]), 2);
-                                        ((EcipeMedicineData)EcipeData).Tables[0].Rows.Add(AddRow3);
+                                        EcipeData.Tables[0].Rows.Add(AddRow3);
                                     }
                                 }
 
@@ -672,7 +672,7 @@ namespace BusinessRules.His.Clinic
                                 // the next line starts fresh.
                                 if (m_blFlag)
                                 {
-                                    DataRow AddRow4 = ((DetailAccountData)DetailData).Tables[0].NewRow();
+                                    DataRow AddRow4 = DetailData.Tables[0].NewRow();
                                     AddRow4["ACCOUNTDEFRAY"] = dr["ACCOUNTDEFRAY"];
                                     AddRow4["BALANCEMARK"] = dr["BALANCEMARK"];
                                     AddRow4["BALANCEMODE"] = dr["BALANCEMODE"];
@@ -735,7 +735,7 @@ namespace BusinessRules.His.Clinic
                                     AddRow4["UPLOADTIME"] = dr["UPLOADTIME"];
                                     AddRow4["TRANSNUMBER"] = dr["TRANSNUMBER"];
                                     AddRow4["BALANCESTATE"] = dr["BALANCESTATE"];
-                                    ((DetailAccountData)DetailData).Tables[0].Rows.Add(AddRow4);
+                                    DetailData.Tables[0].Rows.Add(AddRow4);
 
                                 }
 
@@ -760,10 +760,10 @@ namespace BusinessRules.His.Clinic
                 }
 
                 //更新明细号
-                UpdateDetailAccountID(ClinicDa, ((DetailAccountData)DetailData), ((EcipeMedicineData)EcipeData));
+                UpdateDetailAccountID(ClinicDa, DetailData, EcipeData);
                 // Only newly added re-billed rows with CancelMark "0" are processed. Reversal rows
                 // carry 2 and are skipped.
-                foreach (DataRow dr in ((EcipeMedicineData)EcipeData).Tables[0].Rows)
+                foreach (DataRow dr in EcipeData.Tables[0].Rows)
                 {
                     if (dr.RowState == DataRowState.Added && dr["CancelMark"].ToString() == "0")
                     {
@@ -794,7 +794,7 @@ namespace BusinessRules.His.Clinic
                                 dr.BeginEdit();
                                 dr["SENDLEECHDOMMARK"] = 1;
                                 dr.EndEdit();
-                                DataRow AddOperatorRow = ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].NewRow();
+                                DataRow AddOperatorRow = AddOperatorRowData.Tables[0].NewRow();
                                 AddOperatorRow["ID"] = 1;
                                 AddOperatorRow["AMOUNT"] = dr["AMOUNT"];
                                 AddOperatorRow["CLINICDOCTORID"] = dr["DOCTORID"].ToString().Trim();
@@ -824,7 +824,7 @@ namespace BusinessRules.His.Clinic
                                 AddOperatorRow["LEECHDOMNO"] = dr["LEECHDOMNO"].ToString().Trim();
                                 AddOperatorRow["UNITPRICE"] = dr["UNITPRICE"];
                                 AddOperatorRow["TOTALMONEY"] = dr["TOTALMONEY"];
-                                ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].Rows.Add(AddOperatorRow);
+                                AddOperatorRowData.Tables[0].Rows.Add(AddOperatorRow);
 
                                 // For materials, stock is deducted either before this block
                                 // (setting "1") or here (any value outside "1" to "3"), never
@@ -869,7 +869,7 @@ namespace BusinessRules.His.Clinic
                                 dr.BeginEdit();
                                 dr["SENDLEECHDOMMARK"] = 1;
                                 dr.EndEdit();
-                                DataRow AddOperatorRow = ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].NewRow();
+                                DataRow AddOperatorRow = AddOperatorRowData.Tables[0].NewRow();
                                 AddOperatorRow["ID"] = 1;
                                 AddOperatorRow["AMOUNT"] = dr["AMOUNT"];
                                 AddOperatorRow["CLINICDOCTORID"] = dr["DOCTORID"].ToString().Trim();
@@ -898,7 +898,7 @@ namespace BusinessRules.His.Clinic
                                 AddOperatorRow["LEECHDOMNO"] = dr["LEECHDOMNO"].ToString().Trim();
                                 AddOperatorRow["UNITPRICE"] = dr["UNITPRICE"];
                                 AddOperatorRow["TOTALMONEY"] = dr["TOTALMONEY"];
-                                ((DiagSendLeechdomData)AddOperatorRowData).Tables[0].Rows.Add(AddOperatorRow);
+                                AddOperatorRowData.Tables[0].Rows.Add(AddOperatorRow);
 
                                 if (WhenCutAmount == "2")
                                 {
@@ -921,15 +921,15 @@ namespace BusinessRules.His.Clinic
 
                 // Originals are updated before the new dispatch rows are inserted. The insert is
                 // skipped when nothing was added.
-                diagSendLeechdomDAO.updateEntity(((DiagSendLeechdomData)ModiOperatorRowData));
-                if (((DiagSendLeechdomData)AddOperatorRowData).Tables[0].Rows.Count > 0)
+                diagSendLeechdomDAO.updateEntity(ModiOperatorRowData);
+                if (AddOperatorRowData.Tables[0].Rows.Count > 0)
                 {
-                    diagSendLeechdomDAO.insertEntity(((DiagSendLeechdomData)AddOperatorRowData));
+                    diagSendLeechdomDAO.insertEntity(AddOperatorRowData);
                 }
 
                 // Medicine totals are restored to OLDMONEY so the cancelled originals keep their
                 // charged amounts.
-                foreach (DataRow dr in ((EcipeMedicineData)ecipeMedicine).Tables[0].Rows)
+                foreach (DataRow dr in ecipeMedicine.Tables[0].Rows)
                 {
                     dr["TOTALMONEY"] = dr["OLDMONEY"];
                 }
@@ -938,8 +938,8 @@ namespace BusinessRules.His.Clinic
                 // once. Any earlier throw leaves the database unchanged.
                 ecipeMedicineDAO.updateEntity(ecipeMedicine);
                 ecipeMedicineDAO.insertEntity(EcipeData);
-                ClinicDAO.updateEntity((detailAccount));
-                ClinicDAO.insertEntity((DetailData));
+                ClinicDAO.updateEntity(detailAccount);
+                ClinicDAO.insertEntity(DetailData);
                 ClinicTransaction.Commit();
 
             }
