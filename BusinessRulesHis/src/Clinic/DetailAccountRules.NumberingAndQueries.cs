@@ -35,7 +35,6 @@ namespace BusinessRules.His.Clinic
             //本选择收费项是否已经修改
             bool IsModify = false;
             bool IsCancel = false;
-            DataRow row;
 
             // The mode string decides both which rows are totalled and how the total is rounded.
             // "0" and any unknown value leave the rows unchanged.
@@ -45,9 +44,8 @@ namespace BusinessRules.His.Clinic
                     return;
                 case "1":                    
                     //向上整取一位
-                    foreach (DataRow row2 in detailAccountData.Tables[0].Rows)
+                    foreach (DataRow row in detailAccountData.Tables[0].Rows)
                     {
-                        row = row2;
                         //发票生成有取消的,就不生成发票了
                         if (Convert.ToInt32(row["CANCELMARK"]) != 0)
                         {
@@ -61,9 +59,8 @@ namespace BusinessRules.His.Clinic
 
                 case "2":
                     //四舍五入
-                    foreach (DataRow row3 in detailAccountData.Tables[0].Rows)
+                    foreach (DataRow row in detailAccountData.Tables[0].Rows)
                     {
-                        row = row3;
                         // In mode "2", cancelled rows are skipped rather than stopping the
                         // adjustment, so the other rows are still totalled and adjusted.
                         if (Convert.ToInt32(row["CANCELMARK"]) == 0)
@@ -107,9 +104,8 @@ namespace BusinessRules.His.Clinic
             NeedChangeToSelfMoney = ReSetCashDefrays - selfMoney;
 
             //目标项为”西药费，中草药，中成药，医材费“和中细项
-            foreach (DataRow row4 in detailAccountData.Tables[0].Rows)
+            foreach (DataRow row in detailAccountData.Tables[0].Rows)
             {
-                row = row4;
                 if (row["SUMMARY"].ToString().Trim() == "西药费" || row["SUMMARY"].ToString().Trim() == "中草药" || row["SUMMARY"].ToString().Trim() == "中成药" || row["SUMMARY"].ToString().Trim() == "医材费")
                 {
                     // A row qualifies here only if its SELFMONEY text contains a decimal point
@@ -129,9 +125,8 @@ namespace BusinessRules.His.Clinic
             if (!IsModify)
             {
                 //任何带有零头的现金项
-                foreach (DataRow row5 in detailAccountData.Tables[0].Rows)
+                foreach (DataRow row in detailAccountData.Tables[0].Rows)
                 {
-                    row = row5;
                     if (row["SELFMONEY"].ToString().IndexOf(".") > 0)
                     {
                         row["SELFMONEY"] = Convert.ToDecimal(row["SELFMONEY"])+Convert.ToDecimal( NeedChangeToSelfMoney);
@@ -143,9 +138,8 @@ namespace BusinessRules.His.Clinic
             if (!IsModify)
             {
                 //目标项为”西药费，中草药，中成药，医材费“
-                foreach (DataRow row6 in detailAccountData.Tables[0].Rows)
+                foreach (DataRow row in detailAccountData.Tables[0].Rows)
                 {
-                    row = row6;
                     // From this pass on, only rows whose CANCELMARK is zero are considered, and
                     // the rule about a decimal point in the text no longer applies.
                     if (Convert.ToInt32(row["CANCELMARK"]) == 0)
@@ -165,9 +159,8 @@ namespace BusinessRules.His.Clinic
             if (!IsModify)
             {
                 //修改第一项自费
-                foreach (DataRow row7 in detailAccountData.Tables[0].Rows)
+                foreach (DataRow row in detailAccountData.Tables[0].Rows)
                 {
-                    row = row7;
                     if (Convert.ToInt32(row["CANCELMARK"]) == 0)
                     {
                         row["SELFMONEY"] = Convert.ToDecimal(row["SELFMONEY"])+Convert.ToDecimal( NeedChangeToSelfMoney);
