@@ -184,10 +184,10 @@ namespace BusinessRules.His.Clinic
                     // Two detail rows that share an old number therefore end up with different new
                     // numbers.
                     maxDetailAccountID = MaxOrder.GetMaxDetailAccountID();
-                    DataRow[] rowArray2 = ecipeMedicineData.Tables[0].Select("CANCELMARK = 0");
-                    for (int k = 0; k < rowArray2.Length; k++)
+                    DataRow[] medicineRowArray = ecipeMedicineData.Tables[0].Select("CANCELMARK = 0");
+                    for (int k = 0; k < medicineRowArray.Length; k++)
                     {
-                        DataRow row = rowArray2[k];
+                        DataRow row = medicineRowArray[k];
                         // A medicine row is renumbered only when both its SUMMARY and its old
                         // DETAILACCOUNTID match. The detail row keeps its old number until after
                         // this inner loop, because the comparison uses that old value.
@@ -223,10 +223,10 @@ namespace BusinessRules.His.Clinic
                     // Passing the caller's data access keeps the number allocation inside the
                     // caller's connection.
                     maxDetailAccountID = MaxOrder.GetMaxDetailAccountID(data);
-                    DataRow[] rowArray2 = ecipeMedicineData.Tables[0].Select("CANCELMARK = 0");
-                    for (int k = 0; k < rowArray2.Length; k++)
+                    DataRow[] medicineRowArray = ecipeMedicineData.Tables[0].Select("CANCELMARK = 0");
+                    for (int k = 0; k < medicineRowArray.Length; k++)
                     {
-                        DataRow row = rowArray2[k];
+                        DataRow row = medicineRowArray[k];
                         // Unlike the overload without a data parameter, this one matches on
                         // DETAILACCOUNTID alone, so medicine rows with any SUMMARY that share the
                         // old number are moved to the new one.
