@@ -24,7 +24,6 @@ namespace BusinessRules.His.Clinic
         {
             ArrayList tmpInvoiceID = new ArrayList();
 
-            DataRow tmpRow;
             decimal tmpMoney;
 
             bool tmpIsOK;
@@ -33,9 +32,8 @@ namespace BusinessRules.His.Clinic
             decimal tmpCountMoney;
             DataRow tmpRowNew;
 
-            foreach (DataRow tmpRow_loopVariable in detailAccountData.Tables[0].Rows)
+            foreach (DataRow tmpRow in detailAccountData.Tables[0].Rows)
             {
-                tmpRow = tmpRow_loopVariable;
 
                 // The detail table holds several rows per invoice, but the split is done once per
                 // invoice using the summed amounts. The trimmed invoice ID is recorded at the end
@@ -362,9 +360,8 @@ namespace BusinessRules.His.Clinic
             tmpRows = clinicBalanceData.Tables[0].Select("INVOICEID = '0000000000'");
             // The array from Select is iterated instead of Rows, so deleting rows does not disturb
             // the enumeration.
-            foreach (DataRow tmpRow_loopVariable in tmpRows)
+            foreach (DataRow tmpRow in tmpRows)
             {
-                tmpRow = tmpRow_loopVariable;
                 tmpRow.Delete();
             }
         }
@@ -381,7 +378,6 @@ namespace BusinessRules.His.Clinic
         {
             ArrayList tmpInvoiceID = new ArrayList();
 
-            DataRow tmpRow;
             decimal tmpCountMoney, tmpAccountMoney, tmpMoney;
 
             DataRow[] tmpRowsOld;
@@ -390,9 +386,8 @@ namespace BusinessRules.His.Clinic
 
             bool tmpIsOK;
 
-            foreach (DataRow tmpRow_loopVariable in detailAccountData.Tables[0].Rows)
+            foreach (DataRow tmpRow in detailAccountData.Tables[0].Rows)
             {
-                tmpRow = tmpRow_loopVariable;
 
 
                 if (tmpInvoiceID.IndexOf(tmpRow["INVOICEID"].ToString().Trim()) >= 0)
@@ -696,9 +691,8 @@ namespace BusinessRules.His.Clinic
             // remainders left by the split.
             tmpRows = clinicBalanceData.Tables[0].Select("INVOICEID = '0000000000'");
             // Deleting through the Select array leaves the enumeration unaffected.
-            foreach (DataRow tmpRow_loopVariable in tmpRows)
+            foreach (DataRow tmpRow in tmpRows)
             {
-                tmpRow = tmpRow_loopVariable;
                 tmpRow.Delete();
             }
         }
