@@ -17,28 +17,28 @@ namespace BusinessRules.His.Clinic
         private void UpdateInvoiceUseDetaliByReturn(string strOperator, Sylatro.Data.IDataAccess data)
         {
 
-            EntityData.His.Common.InvoiceUseDetailData data1 = new EntityData.His.Common.InvoiceUseDetailData();
+            EntityData.His.Common.InvoiceUseDetailData useDetailData = new EntityData.His.Common.InvoiceUseDetailData();
             EntityDAO.His.Common.InvoiceUseDetailDAO dao = new EntityDAO.His.Common.InvoiceUseDetailDAO(data);
-            System.Data.DataRow newRow1;
+            System.Data.DataRow newRow;
             //新记录
-            newRow1 = data1.Tables[0].NewRow();
+            newRow = useDetailData.Tables[0].NewRow();
             // The ID comes from the "InvoiceUseDetail" serial counter through the caller's data
             // access. This keeps the insert on the same connection as the rest of the operation.
-            newRow1["ID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "InvoiceUseDetail");
+            newRow["ID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "InvoiceUseDetail");
             // State 2 records a returned registration. UpdateInvoiceUseDetali writes state 3 for a
             // voided invoice instead. The rows are otherwise identical.
-            newRow1["INVOICESTATE"] = 2;
-            newRow1["INVOICETYPE"] = "门诊发票";
-            newRow1["OPERATORID"] = strOperator;
-            newRow1["OPERATEDATE"] = System.DateTime.Now;
+            newRow["INVOICESTATE"] = 2;
+            newRow["INVOICETYPE"] = "门诊发票";
+            newRow["OPERATORID"] = strOperator;
+            newRow["OPERATEDATE"] = System.DateTime.Now;
             // strInvoiceID is a field of this partial class, so it must be set before this method
             // is called.
-            newRow1["OLDINVOICE"] = strInvoiceID;
-            data1.Tables[0].Rows.Add(newRow1);
+            newRow["OLDINVOICE"] = strInvoiceID;
+            useDetailData.Tables[0].Rows.Add(newRow);
 
             try
             {
-                dao.insertEntity(data1);
+                dao.insertEntity(useDetailData);
             }
             catch (Exception e)
             {
@@ -57,24 +57,24 @@ namespace BusinessRules.His.Clinic
         /// <param name="data"></param>
         private void UpdateInvoiceUseDetali(string strOperator, Sylatro.Data.IDataAccess data)
         {
-            EntityData.His.Common.InvoiceUseDetailData data1 = new EntityData.His.Common.InvoiceUseDetailData();
+            EntityData.His.Common.InvoiceUseDetailData useDetailData = new EntityData.His.Common.InvoiceUseDetailData();
             EntityDAO.His.Common.InvoiceUseDetailDAO dao = new EntityDAO.His.Common.InvoiceUseDetailDAO(data);
-            System.Data.DataRow newRow1;
+            System.Data.DataRow newRow;
             //新记录
-            newRow1 = data1.Tables[0].NewRow();
-            newRow1["ID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "InvoiceUseDetail");
+            newRow = useDetailData.Tables[0].NewRow();
+            newRow["ID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "InvoiceUseDetail");
             // State 3 marks the invoice as voided, unlike state 2 used for a returned
             // registration.
-            newRow1["INVOICESTATE"] = 3;
-            newRow1["INVOICETYPE"] = "门诊发票";
-            newRow1["OPERATORID"] = strOperator;
-            newRow1["OPERATEDATE"] = System.DateTime.Now;
-            newRow1["OLDINVOICE"] = strInvoiceID;
-            data1.Tables[0].Rows.Add(newRow1);
+            newRow["INVOICESTATE"] = 3;
+            newRow["INVOICETYPE"] = "门诊发票";
+            newRow["OPERATORID"] = strOperator;
+            newRow["OPERATEDATE"] = System.DateTime.Now;
+            newRow["OLDINVOICE"] = strInvoiceID;
+            useDetailData.Tables[0].Rows.Add(newRow);
 
             try
             {
-                dao.insertEntity(data1);
+                dao.insertEntity(useDetailData);
             }
             catch (Exception e)
             {
@@ -95,14 +95,14 @@ namespace BusinessRules.His.Clinic
             string cancelMark = "";
             // When this config value is "1", every line is copied, which prints refunded lines as
             // negative invoices. Otherwise only lines whose CANCELMARK is "0" are kept.
-            string m = Sylatro.Framework.Common.SystemInfo.SystemConfigs["门诊退费是否打印负票"].DefaultValue.Trim();
+            string printNegativeInvoice = Sylatro.Framework.Common.SystemInfo.SystemConfigs["门诊退费是否打印负票"].DefaultValue.Trim();
             EntityData.His.Clinic.DetailAccountData data = new EntityData.His.Clinic.DetailAccountData();
 
             foreach (System.Data.DataRow dr in detailAccountData.Tables[0].Rows)
             {
                 cancelMark = dr["CANCELMARK"].ToString().Trim();
                 //做打印退号负票，打印全部
-                if (m == "1")
+                if (printNegativeInvoice == "1")
                 {
                     //插入需打印的数据
                     System.Data.DataRow sDr = data.Tables[0].NewRow();
@@ -219,11 +219,11 @@ namespace BusinessRules.His.Clinic
             EntityData.His.Clinic.EcipeMedicineData ecipemedicineData = new EntityData.His.Clinic.EcipeMedicineData();
             // This method opens its own connection instead of joining a caller's transaction, and
             // closes it in finally.
-            Sylatro.Data.IDataAccess data1 = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            data1.Open();
+            Sylatro.Data.IDataAccess dataAccess = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            dataAccess.Open();
             try
             {
-                EntityDAO.His.Clinic.EcipeMedicineDAO ecipemedicineDAO = new EntityDAO.His.Clinic.EcipeMedicineDAO(data1);
+                EntityDAO.His.Clinic.EcipeMedicineDAO ecipemedicineDAO = new EntityDAO.His.Clinic.EcipeMedicineDAO(dataAccess);
                 ecipemedicineData = (EntityData.His.Clinic.EcipeMedicineData)ecipemedicineDAO.FindByDetailaccountID(DetailaccountID);
                 // Any ecipe-medicine row recorded for the detail account counts as already
                 // dispensed.
@@ -239,7 +239,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                data1.Close();
+                dataAccess.Close();
             }
         }
         #endregion
