@@ -150,17 +150,17 @@ namespace BusinessRules.His.Clinic
 					string officeId = dr["EXECOFFICEID"].ToString().Trim();
 					OfficeDAO officeDAO = new OfficeDAO(da);
 					PharmacyWindowDAO windowDAO = new PharmacyWindowDAO(da);
-					DataSet dataset2=windowDAO.FindWindowInfo(officeId,dr["WINDOWID"].ToString());
+					DataSet dsWindow=windowDAO.FindWindowInfo(officeId,dr["WINDOWID"].ToString());
 					string transWindowName="";
-					if(dataset2.Tables[0].Rows.Count!=0)
+					if(dsWindow.Tables[0].Rows.Count!=0)
 					{
-						transWindowName = dataset2.Tables[0].Rows[0]["WINDOWNAME"].ToString();
+						transWindowName = dsWindow.Tables[0].Rows[0]["WINDOWNAME"].ToString();
 					}
 					string summary = dr["SUMMARY"].ToString().Trim();
 					string invoiceId = dr["INVOICEID"].ToString().Trim();
 					string detailAccountId=dr["DETAILACCOUNTID"].ToString().Trim();
 					string eipenums=dr["ECIPENUM"].ToString().Trim();
-					string eipenums1=dr["OLDORDERID"].ToString().Trim();
+					string oldOrderId=dr["OLDORDERID"].ToString().Trim();
 					// This reads Rows[0] without a check, so every EXECOFFICEID must match an
 					// office. Otherwise the index error surfaces as LogonException.
 					DataSet ds = oc.FindByPrimaryKey(dr["EXECOFFICEID"]);
@@ -423,17 +423,17 @@ namespace BusinessRules.His.Clinic
                     bool alreadyInsert = false;
 					string officeId = dr["EXECOFFICEID"].ToString().Trim();
 					PharmacyWindowDAO windowDAO = new PharmacyWindowDAO(da);
-					DataSet dataset2=windowDAO.FindWindowInfo(officeId,dr["WINDOWID"].ToString());
+					DataSet dsWindow=windowDAO.FindWindowInfo(officeId,dr["WINDOWID"].ToString());
 					string transWindowName="";
-					if(dataset2.Tables[0].Rows.Count!=0)
+					if(dsWindow.Tables[0].Rows.Count!=0)
 					{
-						transWindowName = dataset2.Tables[0].Rows[0]["WINDOWNAME"].ToString();
+						transWindowName = dsWindow.Tables[0].Rows[0]["WINDOWNAME"].ToString();
 					}
                     string summary = dr["SUMMARY"].ToString().Trim();
                     string invoiceId = dr["INVOICEID"].ToString().Trim();
                     string detailAccountId = dr["DETAILACCOUNTID"].ToString().Trim();
                     string eipenums = dr["ECIPENUM"].ToString().Trim();
-					string eipenums1=dr["OLDORDERID"].ToString().Trim();
+					string oldOrderId=dr["OLDORDERID"].ToString().Trim();
                     // Rows[0] is read without a check, so an unknown EXECOFFICEID fails and is
                     // rethrown as LogonException.
                     DataSet ds = officeDAO.FindByPrimaryKey(dr["EXECOFFICEID"]);
