@@ -92,9 +92,9 @@ namespace BusinessRules.His.Clinic
             // Sorting by INVOICEID makes lines of the same invoice adjacent. Each invoice is
             // summed in full on its first appearance, and every later line of that invoice is
             // skipped by the lookup below.
-            foreach (DataRow dataRow1 in dsDetailAccount.Tables[0].Select("", "INVOICEID"))
+            foreach (DataRow detailRow in dsDetailAccount.Tables[0].Select("", "INVOICEID"))
             {
-                dr = (DataRow)dataRow1;
+                dr = (DataRow)detailRow;
                 strInvoiceID = dr["INVOICEID"].ToString().Trim();
 
                 // The invoice number is put inside a quoted filter expression, so a value
@@ -125,17 +125,17 @@ namespace BusinessRules.His.Clinic
                     dt.Rows.Add(dr);
 
                     // 查找当前发票号的明细帐，并汇总到当前行中
-                    foreach (DataRow dataRow2 in dsDetailAccount.Tables[0].Select("INVOICEID = '" + strInvoiceID + "'"))
+                    foreach (DataRow invoiceDetailRow in dsDetailAccount.Tables[0].Select("INVOICEID = '" + strInvoiceID + "'"))
                     {
                         dr.BeginEdit();
                         // The item's amount column and its 自付 column accumulate per invoice item.
                         // The totals below add MONEY into 实收合计 and SELFMONEY into 应收合计. For
                         // example, two lines of one item with MONEY 10 and 5 give that item 15 and
                         // 实收合计 15.
-                        dr[dataRow2["INVOICEITEM"].ToString().Trim()] = Convert.ToDecimal(dr[dataRow2["INVOICEITEM"].ToString().Trim()]) + Convert.ToDecimal(dataRow2["MONEY"]);
-                        dr[dataRow2["INVOICEITEM"].ToString().Trim() + "自付"] = Convert.ToDecimal(dr[dataRow2["INVOICEITEM"].ToString().Trim() + "自付"]) + Convert.ToDecimal(dataRow2["SELFMONEY"]);
-                        dr["实收合计"] = Convert.ToDecimal(dr["实收合计"]) + Convert.ToDecimal(dataRow2["MONEY"]);
-                        dr["应收合计"] = Convert.ToDecimal(dr["应收合计"]) + Convert.ToDecimal(dataRow2["SELFMONEY"]);
+                        dr[invoiceDetailRow["INVOICEITEM"].ToString().Trim()] = Convert.ToDecimal(dr[invoiceDetailRow["INVOICEITEM"].ToString().Trim()]) + Convert.ToDecimal(invoiceDetailRow["MONEY"]);
+                        dr[invoiceDetailRow["INVOICEITEM"].ToString().Trim() + "自付"] = Convert.ToDecimal(dr[invoiceDetailRow["INVOICEITEM"].ToString().Trim() + "自付"]) + Convert.ToDecimal(invoiceDetailRow["SELFMONEY"]);
+                        dr["实收合计"] = Convert.ToDecimal(dr["实收合计"]) + Convert.ToDecimal(invoiceDetailRow["MONEY"]);
+                        dr["应收合计"] = Convert.ToDecimal(dr["应收合计"]) + Convert.ToDecimal(invoiceDetailRow["SELFMONEY"]);
                         dr.EndEdit();
                     }
                 }
