@@ -36,7 +36,7 @@ namespace BusinessRules.His.Clinic
             // names must be unique once trimmed, or adding a column fails.
             foreach (DataRow dataRow in dsInvoiceType.Tables[0].Rows)
             {
-                dr = (DataRow)dataRow;
+                dr = dataRow;
 
                 // 初始化标识列
                 dcTemp = new DataColumn();
@@ -94,7 +94,7 @@ namespace BusinessRules.His.Clinic
             // skipped by the lookup below.
             foreach (DataRow detailRow in dsDetailAccount.Tables[0].Select("", "INVOICEID"))
             {
-                dr = (DataRow)detailRow;
+                dr = detailRow;
                 strInvoiceID = dr["INVOICEID"].ToString().Trim();
 
                 // The invoice number is put inside a quoted filter expression, so a value
