@@ -390,8 +390,8 @@ namespace BusinessRules.His.Clinic
                                     //如果是按打包发药则在退费的时候要到发药药房增加数.
                                     if (isLeechdomSend == "2")
                                     {
-                                        DiagSendLeechdomRules getList = new DiagSendLeechdomRules();
-                                        getList.AddClinicStore(row, dataAccess, operatorDate);
+                                        DiagSendLeechdomRules sendLeechdomRules = new DiagSendLeechdomRules();
+                                        sendLeechdomRules.AddClinicStore(row, dataAccess, operatorDate);
                        
          
                                         ArrayList ecipelist = new ArrayList();
@@ -424,25 +424,25 @@ namespace BusinessRules.His.Clinic
                                                 {
                                                     DataRow drnewRow = (DataRow)r2;
 
-                                                    DataRow dr3 = ((DataSet)ecipeDetailData).Tables[0].NewRow();
+                                                    DataRow reverseDetailRow = ((DataSet)ecipeDetailData).Tables[0].NewRow();
 
-                                                    dr3["DETAILACCOUNTID"] = drnewRow["DETAILACCOUNTID"].ToString();
-                                                    dr3["LEECHDOMNO"] = drnewRow["LEECHDOMNO"].ToString();
-                                                    dr3["BATCHSERIAL"] = drnewRow["BATCHSERIAL"].ToString();
+                                                    reverseDetailRow["DETAILACCOUNTID"] = drnewRow["DETAILACCOUNTID"].ToString();
+                                                    reverseDetailRow["LEECHDOMNO"] = drnewRow["LEECHDOMNO"].ToString();
+                                                    reverseDetailRow["BATCHSERIAL"] = drnewRow["BATCHSERIAL"].ToString();
                                                     // The reversing batch rows carry the negated
                                                     // quantity and CANCELMARK 2, while the originals get
                                                     // CANCELMARK 1. The pair nets to zero in the detail
                                                     // table.
-                                                    dr3["LEECHDOMAMOUNT"] = -1 * (Convert.ToInt32(drnewRow["LEECHDOMAMOUNT"]));
-                                                    dr3["DRUGSTOREID"] = drnewRow["DRUGSTOREID"].ToString();
-                                                    dr3["BUYPRICE"] = Convert.ToDecimal(drnewRow["BUYPRICE"]);
-                                                    dr3["WHOLESALEPRICE"] = Convert.ToDecimal(drnewRow["WHOLESALEPRICE"]);
-                                                    dr3["RETAILPRICE"] = Convert.ToDecimal(drnewRow["RETAILPRICE"]);
-                                                    dr3["OPERATEDATE"] = operatorDate;
-                                                    dr3["CANCELMARK"] = 2;
-                                                    dr3["SERIALNO"] = drnewRow["SERIALNO"].ToString();
+                                                    reverseDetailRow["LEECHDOMAMOUNT"] = -1 * (Convert.ToInt32(drnewRow["LEECHDOMAMOUNT"]));
+                                                    reverseDetailRow["DRUGSTOREID"] = drnewRow["DRUGSTOREID"].ToString();
+                                                    reverseDetailRow["BUYPRICE"] = Convert.ToDecimal(drnewRow["BUYPRICE"]);
+                                                    reverseDetailRow["WHOLESALEPRICE"] = Convert.ToDecimal(drnewRow["WHOLESALEPRICE"]);
+                                                    reverseDetailRow["RETAILPRICE"] = Convert.ToDecimal(drnewRow["RETAILPRICE"]);
+                                                    reverseDetailRow["OPERATEDATE"] = operatorDate;
+                                                    reverseDetailRow["CANCELMARK"] = 2;
+                                                    reverseDetailRow["SERIALNO"] = drnewRow["SERIALNO"].ToString();
                                                     
-                                                    ((DataSet)ecipeDetailData).Tables[0].Rows.Add(dr3);
+                                                    ((DataSet)ecipeDetailData).Tables[0].Rows.Add(reverseDetailRow);
 
                                                 }
                                                 ecipeDetailDao.insertEntity(ecipeDetailData);
@@ -458,8 +458,8 @@ namespace BusinessRules.His.Clinic
                                 //医材退费 主药房也退
                                 else if (outSendEcipe != "1" && outSendEcipe != "2" && outSendEcipe != "3")
                                 {
-                                    DiagSendLeechdomRules getList = new DiagSendLeechdomRules();
-                                    getList.AddClinicStore(row, dataAccess, operatorDate);
+                                    DiagSendLeechdomRules sendLeechdomRules = new DiagSendLeechdomRules();
+                                    sendLeechdomRules.AddClinicStore(row, dataAccess, operatorDate);
                                     ArrayList ecipelist = new ArrayList();
                                     DataSet ecipeDetailDataSet = ecipeDetailDao.FindEcipeDetail(dr["DETAILACCOUNTID"].ToString().Trim(), 0);
 
@@ -484,21 +484,21 @@ namespace BusinessRules.His.Clinic
                                         {
                                             DataRow drnewRow = (DataRow)r2;
 
-                                            DataRow dr3 = ((DataSet)ecipeDetailData).Tables[0].NewRow();
+                                            DataRow reverseDetailRow = ((DataSet)ecipeDetailData).Tables[0].NewRow();
 
-                                            dr3["DETAILACCOUNTID"] = drnewRow["DETAILACCOUNTID"].ToString();
-                                            dr3["LEECHDOMNO"] = drnewRow["LEECHDOMNO"].ToString();
-                                            dr3["BATCHSERIAL"] = drnewRow["BATCHSERIAL"].ToString();
-                                            dr3["LEECHDOMAMOUNT"] = -1 * (Convert.ToInt32(drnewRow["LEECHDOMAMOUNT"]));
-                                            dr3["DRUGSTOREID"] = drnewRow["DRUGSTOREID"].ToString();
-                                            dr3["BUYPRICE"] = Convert.ToDecimal(drnewRow["BUYPRICE"]);
-                                            dr3["WHOLESALEPRICE"] = Convert.ToDecimal(drnewRow["WHOLESALEPRICE"]);
-                                            dr3["RETAILPRICE"] = Convert.ToDecimal(drnewRow["RETAILPRICE"]);
-                                            dr3["OPERATEDATE"] = operatorDate;
-                                            dr3["CANCELMARK"] = 2;
-                                            dr3["SERIALNO"] = drnewRow["SERIALNO"].ToString();
+                                            reverseDetailRow["DETAILACCOUNTID"] = drnewRow["DETAILACCOUNTID"].ToString();
+                                            reverseDetailRow["LEECHDOMNO"] = drnewRow["LEECHDOMNO"].ToString();
+                                            reverseDetailRow["BATCHSERIAL"] = drnewRow["BATCHSERIAL"].ToString();
+                                            reverseDetailRow["LEECHDOMAMOUNT"] = -1 * (Convert.ToInt32(drnewRow["LEECHDOMAMOUNT"]));
+                                            reverseDetailRow["DRUGSTOREID"] = drnewRow["DRUGSTOREID"].ToString();
+                                            reverseDetailRow["BUYPRICE"] = Convert.ToDecimal(drnewRow["BUYPRICE"]);
+                                            reverseDetailRow["WHOLESALEPRICE"] = Convert.ToDecimal(drnewRow["WHOLESALEPRICE"]);
+                                            reverseDetailRow["RETAILPRICE"] = Convert.ToDecimal(drnewRow["RETAILPRICE"]);
+                                            reverseDetailRow["OPERATEDATE"] = operatorDate;
+                                            reverseDetailRow["CANCELMARK"] = 2;
+                                            reverseDetailRow["SERIALNO"] = drnewRow["SERIALNO"].ToString();
 
-                                            ((DataSet)ecipeDetailData).Tables[0].Rows.Add(dr3);
+                                            ((DataSet)ecipeDetailData).Tables[0].Rows.Add(reverseDetailRow);
 
                                         }
                                         ecipeDetailDao.insertEntity(ecipeDetailData);
@@ -961,10 +961,10 @@ namespace BusinessRules.His.Clinic
                         {
                             if (outSendEcipe == "1")
                             {
-                                DiagSendLeechdomRules getList = new DiagSendLeechdomRules();
+                                DiagSendLeechdomRules sendLeechdomRules = new DiagSendLeechdomRules();
                                 // A return of 1 means a stock ledger inconsistency and 2 means not
                                 // enough stock. Either one aborts and rolls back the refund.
-                                int isHaveAmount = getList.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
+                                int isHaveAmount = sendLeechdomRules.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
 
                                 if (isHaveAmount == 1)
                                 {
@@ -1019,15 +1019,15 @@ namespace BusinessRules.His.Clinic
                                 // happens after the new dispensing record is queued.
                                 if (outSendEcipe != "1" && outSendEcipe != "2" && outSendEcipe != "3")
                                 {
-                                    DiagSendLeechdomRules getList1 = new DiagSendLeechdomRules();
-                                    int isHaveAmount1 = getList1.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
+                                    DiagSendLeechdomRules sendLeechdomRules = new DiagSendLeechdomRules();
+                                    int isHaveAmount = sendLeechdomRules.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
 
-                                    if (isHaveAmount1 == 1)
+                                    if (isHaveAmount == 1)
                                     {
                                         throw new Exception("处理药房药品总帐时，药品<" + dr["LEECHDOMNAME"].ToString().Trim() + ">发生数据错误，请重试!");
                                     }
 
-                                    if (isHaveAmount1 == 2)
+                                    if (isHaveAmount == 2)
                                     {
                                         throw new Exception("药品<" + dr["LEECHDOMNAME"].ToString().Trim() + ">库存不足，不能完成此操作!");
                                     }
@@ -1038,8 +1038,8 @@ namespace BusinessRules.His.Clinic
                         {
                             if (isLeechdomSend == "1")
                             {
-                                DiagSendLeechdomRules getList = new DiagSendLeechdomRules();
-                                int isHaveAmount = getList.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
+                                DiagSendLeechdomRules sendLeechdomRules = new DiagSendLeechdomRules();
+                                int isHaveAmount = sendLeechdomRules.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
 
                                 if (isHaveAmount == 1)
                                 {
@@ -1099,15 +1099,15 @@ namespace BusinessRules.His.Clinic
                                 // drugs whose original had been dispensed.
                                 if (isLeechdomSend == "2")
                                 {
-                                    DiagSendLeechdomRules getList1 = new DiagSendLeechdomRules();
-                                    int isHaveAmount1 = getList1.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
+                                    DiagSendLeechdomRules sendLeechdomRules = new DiagSendLeechdomRules();
+                                    int isHaveAmount = sendLeechdomRules.MinusClinicStoreAmount(dr, dataAccess, operatorDate, strOperator);
 
-                                    if (isHaveAmount1 == 1)
+                                    if (isHaveAmount == 1)
                                     {
                                         throw new Exception("处理药房药品总帐时，药品<" + dr["LEECHDOMNAME"].ToString().Trim() + ">发生数据错误，请重试!");
                                     }
 
-                                    if (isHaveAmount1 == 2)
+                                    if (isHaveAmount == 2)
                                     {
                                         throw new Exception("药品<" + dr["LEECHDOMNAME"].ToString().Trim() + ">库存不足，不能完成此操作!");
                                     }
@@ -1224,8 +1224,8 @@ namespace BusinessRules.His.Clinic
 
                     // 计算退费实收金额
                     decimal dcRefundMoney = 0;
-                    DataRow[] dr1 = ((DataSet)dtReturnDetailAccount).Tables[0].Select("CANCELMARK = 0");
-                    if (dr1.Length > 0)
+                    DataRow[] rechargedRows = ((DataSet)dtReturnDetailAccount).Tables[0].Select("CANCELMARK = 0");
+                    if (rechargedRows.Length > 0)
                     {
                         // dcRefundMoney is the amount charged again for the rows kept (CANCELMARK
                         // 0). The sum is taken only when such rows exist, because Compute over no
@@ -1437,18 +1437,18 @@ namespace BusinessRules.His.Clinic
                     ((DataSet)clinicBalanceData).Tables[0].Rows.Add(positiveRow);
 
                     // 退费
-                    DataRow[] dr1 = ((DataSet)dtReturnDetailAccount).Tables[0].Select("CANCELMARK = 0");
+                    DataRow[] rechargedRows = ((DataSet)dtReturnDetailAccount).Tables[0].Select("CANCELMARK = 0");
                     // When part is charged again, that sum is recorded as a new cash payment with
                     // mark 0.
-                    if (dr1.Length > 0)
+                    if (rechargedRows.Length > 0)
                     {
                         decimal dcRefundMoney = Convert.ToDecimal(((DataSet)dtReturnDetailAccount).Tables[0].Compute("SUM(SELFMONEY)", "CANCELMARK = 0"));
 
                         DataRow rowOldmoey = ((DataSet)clinicBalanceData).Tables[0].NewRow();
                         rowOldmoey["CLINICBALANCEID"] = MaxOrder.GetKeyMaxValusID(dataAccess, "ClinicBalanceID");
-                        rowOldmoey["DIAGNOSEID"] = dr1[0]["DIAGNOSEID"];
-                        rowOldmoey["SICKTYPEID"] = dr1[0]["SICKTYPEID"];
-                        rowOldmoey["INVOICEID"] = dr1[0]["INVOICEID"];
+                        rowOldmoey["DIAGNOSEID"] = rechargedRows[0]["DIAGNOSEID"];
+                        rowOldmoey["SICKTYPEID"] = rechargedRows[0]["SICKTYPEID"];
+                        rowOldmoey["INVOICEID"] = rechargedRows[0]["INVOICEID"];
                         rowOldmoey["BALANCEMODE"] = "现金";
                         rowOldmoey["MONEY"] = dcRefundMoney;
                         rowOldmoey["CANCELMARK"] = 0;
