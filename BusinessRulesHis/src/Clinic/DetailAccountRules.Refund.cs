@@ -400,9 +400,8 @@ namespace BusinessRules.His.Clinic
 
                                         if (ecipeDetailDataSet.Tables[0].Rows.Count > 0)
                                         {
-                                            foreach (object r in ecipeDetailDataSet.Tables[0].Rows)
+                                            foreach (DataRow drnewRow in ecipeDetailDataSet.Tables[0].Rows)
                                             {
-                                                DataRow drnewRow = (DataRow)r;
                                                 drnewRow.BeginEdit();
                                                 drnewRow["CANCELMARK"] = 1;
                                                 drnewRow.EndEdit();
@@ -420,9 +419,8 @@ namespace BusinessRules.His.Clinic
 
                                             EcipeDetailData ecipeDetailData = new EcipeDetailData();
 
-                                                foreach (object r2 in ecipelist)
+                                                foreach (DataRow drnewRow in ecipelist)
                                                 {
-                                                    DataRow drnewRow = (DataRow)r2;
 
                                                     DataRow reverseDetailRow = ((DataSet)ecipeDetailData).Tables[0].NewRow();
 
@@ -465,9 +463,8 @@ namespace BusinessRules.His.Clinic
 
                                     if (ecipeDetailDataSet.Tables[0].Rows.Count > 0)
                                     {
-                                        foreach (object r in ecipeDetailDataSet.Tables[0].Rows)
+                                        foreach (DataRow drnewRow in ecipeDetailDataSet.Tables[0].Rows)
                                         {
-                                            DataRow drnewRow = (DataRow)r;
                                             drnewRow.BeginEdit();
                                             drnewRow["CANCELMARK"] = 1;
                                             drnewRow.EndEdit();
@@ -480,9 +477,8 @@ namespace BusinessRules.His.Clinic
                                         
                                         EcipeDetailData ecipeDetailData = new EcipeDetailData();
 
-                                        foreach (object r2 in ecipelist)
+                                        foreach (DataRow drnewRow in ecipelist)
                                         {
-                                            DataRow drnewRow = (DataRow)r2;
 
                                             DataRow reverseDetailRow = ((DataSet)ecipeDetailData).Tables[0].NewRow();
 
