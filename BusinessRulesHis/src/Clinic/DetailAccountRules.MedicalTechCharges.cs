@@ -224,18 +224,18 @@ namespace BusinessRules.His.Clinic
                         DataRow[] detailAccountRows = detailAccountData.Tables[0].Select("ORDERID = '" + newOrderID + "'", "ITEMID");//查询出原医技费用的帐目
                         // Assumes the split order already has at least one account row; an empty
                         // result throws here. The first row by ITEMID carries the whole reduction.
-                        DataRow detailAccountRow2 = detailAccountRows[0];
+                        DataRow originalAccountRow = detailAccountRows[0];
                         // Example: an account of 100.00 with moved lines worth 30.00 drops to
                         // 70.00, and the new row below gets 30.00.
-                        detailAccountRow2["MONEY"] = Convert.ToDecimal(detailAccountRow2["MONEY"]) - totalMoneyByOrderID;//原账金额减去转出的诊疗明细金额
+                        originalAccountRow["MONEY"] = Convert.ToDecimal(originalAccountRow["MONEY"]) - totalMoneyByOrderID;//原账金额减去转出的诊疗明细金额
                         // The patient type is read from the first account row and applies to the
                         // whole set; a type without "医" is treated as full cash payment, so
                         // CASHDEFRAY follows MONEY.
                         if (detailAccountData.Tables[0].Rows[0]["SICKTYPE"].ToString().IndexOf("医") < 0)
                         {
-                            detailAccountRow2["CASHDEFRAY"] = detailAccountRow2["MONEY"];
+                            originalAccountRow["CASHDEFRAY"] = originalAccountRow["MONEY"];
                         }
-                        detailAccountRow2["SELFMONEY"] = detailAccountRow2["MONEY"];
+                        originalAccountRow["SELFMONEY"] = originalAccountRow["MONEY"];
                         // The new account takes the order number just freed by the shift above,
                         // one past the split order.
                         int newDetailAccountID = Convert.ToInt32(newOrderID) + 1;
@@ -259,7 +259,7 @@ namespace BusinessRules.His.Clinic
                         // The new row holds only money; AMOUNT and UNITPRICE are 0, so printing
                         // shows the moved medicine lines rather than a quantity here.
                         newDR["SELFMONEY"] = totalMoneyByOrderID;
-                        newDR["BALANCEMODE"] = detailAccountRow2["BALANCEMODE"];
+                        newDR["BALANCEMODE"] = originalAccountRow["BALANCEMODE"];
                         //自费人员，费用全额现金支付，其他人员现金支付为0
                         if (detailAccountData.Tables[0].Rows[0]["SICKTYPE"].ToString().IndexOf("医") < 0)
                         {
@@ -272,17 +272,17 @@ namespace BusinessRules.His.Clinic
                         newDR["ACCOUNTDEFRAY"] = 0;
                         newDR["DISCOUNTDEFRAY"] = 0;
                         newDR["ACCOUNTBALANCE"] = 0;
-                        newDR["OPERATEORDERID"] = detailAccountRow2["OPERATEORDERID"];
+                        newDR["OPERATEORDERID"] = originalAccountRow["OPERATEORDERID"];
                         newDR["AMOUNT"] = 0;
                         newDR["MONEY"] = totalMoneyByOrderID;
-                        newDR["REGISTERID"] = detailAccountRow2["REGISTERID"];
+                        newDR["REGISTERID"] = originalAccountRow["REGISTERID"];
                         newDR["CHARGEITEM"] = dr["SUMMARY"];
                         newDR["SUMMARY"] = dr["SUMMARY"];
-                        newDR["SICKTYPEID"] = detailAccountRow2["SICKTYPEID"];
-                        newDR["SICKTYPE"] = detailAccountRow2["SICKTYPE"];
-                        newDR["ECIPENUM"] = detailAccountRow2["ECIPENUM"];
-                        newDR["CLINICRECIPEID"] = detailAccountRow2["CLINICRECIPEID"];
-                        newDR["HANGTIME"] = detailAccountRow2["HANGTIME"];
+                        newDR["SICKTYPEID"] = originalAccountRow["SICKTYPEID"];
+                        newDR["SICKTYPE"] = originalAccountRow["SICKTYPE"];
+                        newDR["ECIPENUM"] = originalAccountRow["ECIPENUM"];
+                        newDR["CLINICRECIPEID"] = originalAccountRow["CLINICRECIPEID"];
+                        newDR["HANGTIME"] = originalAccountRow["HANGTIME"];
                         // A summary outside these four names leaves ITEMID unset, and such a row
                         // is then picked up by the non-drug pass below.
                         switch (dr["SUMMARY"].ToString().Trim())
