@@ -429,8 +429,8 @@ namespace BusinessRules.His.Clinic
                                 // 35.
                                 if(returnMoneyList.ContainsKey("现金"))
                                 {
-                                    decimal ttt=Convert.ToDecimal(returnMoneyList["现金"]);
-                                    returnMoneyList["现金"] = ttt + returnmoney;
+                                    decimal returnedTotal=Convert.ToDecimal(returnMoneyList["现金"]);
+                                    returnMoneyList["现金"] = returnedTotal + returnmoney;
                                 }
                                 else
                                     returnMoneyList.Add("现金", returnmoney);
@@ -448,8 +448,8 @@ namespace BusinessRules.His.Clinic
                                         cardrules.InsertByBalance(dataAccess, diagnoseID, returnmoney, "退费", strOperator, operateTime);
                                         if(returnMoneyList.ContainsKey("预交金"))
                                         {
-                                            decimal ttt=Convert.ToDecimal(returnMoneyList["预交金"]);
-                                            returnMoneyList["预交金"] = ttt + returnmoney;
+                                            decimal returnedTotal=Convert.ToDecimal(returnMoneyList["预交金"]);
+                                            returnMoneyList["预交金"] = returnedTotal + returnmoney;
                                         }
                                         else
                                             returnMoneyList.Add("预交金", returnmoney);
@@ -459,8 +459,8 @@ namespace BusinessRules.His.Clinic
                                         InsertNewClinicBalance(dataAccess, clinicBalanceFindData, chargingDetailAccount, strOperator, operateTime, "现金");
                                         if (returnMoneyList.ContainsKey("现金"))
                                         {
-                                            decimal ttt = Convert.ToDecimal(returnMoneyList["现金"]);
-                                            returnMoneyList["现金"] = ttt + returnmoney;
+                                            decimal returnedTotal = Convert.ToDecimal(returnMoneyList["现金"]);
+                                            returnMoneyList["现金"] = returnedTotal + returnmoney;
                                         }
                                         else
                                             returnMoneyList.Add("现金", returnmoney);
@@ -471,8 +471,8 @@ namespace BusinessRules.His.Clinic
                                     InsertNewClinicBalance(dataAccess, clinicBalanceFindData, chargingDetailAccount, strOperator, operateTime, "现金");
                                     if (returnMoneyList.ContainsKey("现金"))
                                     {
-                                        decimal ttt = Convert.ToDecimal(returnMoneyList["现金"]);
-                                        returnMoneyList["现金"] = ttt + returnmoney;
+                                        decimal returnedTotal = Convert.ToDecimal(returnMoneyList["现金"]);
+                                        returnMoneyList["现金"] = returnedTotal + returnmoney;
                                     }
                                     else
                                         returnMoneyList.Add("现金", returnmoney);
@@ -543,48 +543,48 @@ namespace BusinessRules.His.Clinic
                             // negative twin. Both share one CLINICBALANCEID. For example, a
                             // SELFMONEY sum of 80 gives rows of 80 and -80. returnMoneyList is not
                             // updated on this path.
-                            decimal decselfmoney, decselfmoney3;
+                            decimal decselfmoney, keptSelfMoney;
                             decselfmoney = Convert.ToDecimal(detailAccountFind.Tables[0].Compute("SUM(SELFMONEY)", ""));
                             string strClinicBalanceID = MaxOrder.GetKeyMaxValusID(dataAccess, "ClinicBalanceID");
-                            DataRow clinicBalanceFeeRow2 = clinicBalanceInsertDate.Tables[0].NewRow();
-                            clinicBalanceFeeRow2["CLINICBALANCEID"] = strClinicBalanceID;
-                            clinicBalanceFeeRow2["DIAGNOSEID"] = detailAccountFind.Tables[0].Rows[0]["DIAGNOSEID"];
-                            clinicBalanceFeeRow2["SICKTYPEID"] = detailAccountFind.Tables[0].Rows[0]["SICKTYPEID"];
-                            clinicBalanceFeeRow2["INVOICEID"] = detailAccountFind.Tables[0].Rows[0]["INVOICEID"];
-                            clinicBalanceFeeRow2["BALANCEMODE"] = "现金";
-                            clinicBalanceFeeRow2["MONEY"] = decselfmoney;
-                            clinicBalanceFeeRow2["CANCELMARK"] = 1;
-                            clinicBalanceFeeRow2["OPERATORID"] = detailAccountFind.Tables[0].Rows[0]["OPERATORID"];
-                            clinicBalanceFeeRow2["OPERATEDATE"] = detailAccountFind.Tables[0].Rows[0]["OPERATEDATE"];
-                            clinicBalanceFeeRow2["ISSTOREDCARD"] = 0;
-                            clinicBalanceFeeRow2["REMARKS"] = "老系统数据";
-                            clinicBalanceInsertDate.Tables[0].Rows.Add(clinicBalanceFeeRow2);
-                            DataRow clinicBalanceFeeRow3 = clinicBalanceInsertDate.Tables[0].NewRow();
-                            clinicBalanceFeeRow3["CLINICBALANCEID"] = strClinicBalanceID;
-                            clinicBalanceFeeRow3["DIAGNOSEID"] = detailAccountFind.Tables[0].Rows[0]["DIAGNOSEID"];
-                            clinicBalanceFeeRow3["SICKTYPEID"] = detailAccountFind.Tables[0].Rows[0]["SICKTYPEID"];
-                            clinicBalanceFeeRow3["INVOICEID"] = detailAccountFind.Tables[0].Rows[0]["INVOICEID"];
-                            clinicBalanceFeeRow3["BALANCEMODE"] = "现金";
-                            clinicBalanceFeeRow3["MONEY"] = decselfmoney * -1;
-                            clinicBalanceFeeRow3["CANCELMARK"] = 2;
-                            clinicBalanceFeeRow3["OPERATORID"] = strOperator;
-                            clinicBalanceFeeRow3["OPERATEDATE"] = operateTime;
-                            clinicBalanceFeeRow3["ISSTOREDCARD"] = 0;
-                            clinicBalanceFeeRow3["REMARKS"] = "老系统数据";
-                            clinicBalanceInsertDate.Tables[0].Rows.Add(clinicBalanceFeeRow3);
+                            DataRow cancelledFeeRow = clinicBalanceInsertDate.Tables[0].NewRow();
+                            cancelledFeeRow["CLINICBALANCEID"] = strClinicBalanceID;
+                            cancelledFeeRow["DIAGNOSEID"] = detailAccountFind.Tables[0].Rows[0]["DIAGNOSEID"];
+                            cancelledFeeRow["SICKTYPEID"] = detailAccountFind.Tables[0].Rows[0]["SICKTYPEID"];
+                            cancelledFeeRow["INVOICEID"] = detailAccountFind.Tables[0].Rows[0]["INVOICEID"];
+                            cancelledFeeRow["BALANCEMODE"] = "现金";
+                            cancelledFeeRow["MONEY"] = decselfmoney;
+                            cancelledFeeRow["CANCELMARK"] = 1;
+                            cancelledFeeRow["OPERATORID"] = detailAccountFind.Tables[0].Rows[0]["OPERATORID"];
+                            cancelledFeeRow["OPERATEDATE"] = detailAccountFind.Tables[0].Rows[0]["OPERATEDATE"];
+                            cancelledFeeRow["ISSTOREDCARD"] = 0;
+                            cancelledFeeRow["REMARKS"] = "老系统数据";
+                            clinicBalanceInsertDate.Tables[0].Rows.Add(cancelledFeeRow);
+                            DataRow reverseFeeRow = clinicBalanceInsertDate.Tables[0].NewRow();
+                            reverseFeeRow["CLINICBALANCEID"] = strClinicBalanceID;
+                            reverseFeeRow["DIAGNOSEID"] = detailAccountFind.Tables[0].Rows[0]["DIAGNOSEID"];
+                            reverseFeeRow["SICKTYPEID"] = detailAccountFind.Tables[0].Rows[0]["SICKTYPEID"];
+                            reverseFeeRow["INVOICEID"] = detailAccountFind.Tables[0].Rows[0]["INVOICEID"];
+                            reverseFeeRow["BALANCEMODE"] = "现金";
+                            reverseFeeRow["MONEY"] = decselfmoney * -1;
+                            reverseFeeRow["CANCELMARK"] = 2;
+                            reverseFeeRow["OPERATORID"] = strOperator;
+                            reverseFeeRow["OPERATEDATE"] = operateTime;
+                            reverseFeeRow["ISSTOREDCARD"] = 0;
+                            reverseFeeRow["REMARKS"] = "老系统数据";
+                            clinicBalanceInsertDate.Tables[0].Rows.Add(reverseFeeRow);
                             // The reversal table is filled only with CANCELMARK 2 rows at 147, so
                             // this block is skipped unless something else in the table carries a
                             // 0.
                             if (chargingDetailAccount.Tables[0].Select("CANCELMARK = 0").Length > 0)
                             {
-                                decselfmoney3 = Convert.ToDecimal(chargingDetailAccount.Tables[0].Compute("SUM(SELFMONEY)", "CANCELMARK = 0"));
+                                keptSelfMoney = Convert.ToDecimal(chargingDetailAccount.Tables[0].Compute("SUM(SELFMONEY)", "CANCELMARK = 0"));
                                 DataRow clinicBalanceFeeRow = clinicBalanceInsertDate.Tables[0].NewRow();
                                 clinicBalanceFeeRow["CLINICBALANCEID"] = MaxOrder.GetKeyMaxValusID(dataAccess, "ClinicBalanceID");
                                 clinicBalanceFeeRow["DIAGNOSEID"] = chargingDetailAccount.Tables[0].Select("CANCELMARK = 0")[0]["DIAGNOSEID"];
                                 clinicBalanceFeeRow["SICKTYPEID"] = chargingDetailAccount.Tables[0].Select("CANCELMARK = 0")[0]["SICKTYPEID"];
                                 clinicBalanceFeeRow["INVOICEID"] = chargingDetailAccount.Tables[0].Select("CANCELMARK = 0")[0]["INVOICEID"];
                                 clinicBalanceFeeRow["BALANCEMODE"] = "现金";
-                                clinicBalanceFeeRow["MONEY"] = decselfmoney3;
+                                clinicBalanceFeeRow["MONEY"] = keptSelfMoney;
                                 clinicBalanceFeeRow["CANCELMARK"] = 0;
                                 clinicBalanceFeeRow["OPERATORID"] = strOperator;
                                 clinicBalanceFeeRow["OPERATEDATE"] = operateTime;
