@@ -33,9 +33,9 @@ namespace BusinessRules.His.Clinic
 
         public DataSet insertEntity(DataSet detailAccountData, ref EntityData.His.Clinic.EcipeMedicineData ecipeMedicineData, DataSet PatientData, ref DataSet invoiceData, DataSet clinicBalanceData)
         {
-            string str = "";
+            string diagnoseId = "";
             string registerID = "";
-            str = PatientData.Tables[0].Rows[0]["DIAGNOSEID"].ToString();
+            diagnoseId = PatientData.Tables[0].Rows[0]["DIAGNOSEID"].ToString();
             registerID = detailAccountData.Tables[0].Rows[0]["REGISTERID"].ToString();
 
             // The current time is formatted and parsed again to drop the milliseconds. The same
@@ -111,14 +111,14 @@ namespace BusinessRules.His.Clinic
                 #region 对病人信息处理
                 // A DIAGNOSEID shorter than 10 characters means a new patient, so a number is
                 // generated and the patient is inserted. Otherwise the existing record is updated.
-                if (str.Length < 10)
+                if (diagnoseId.Length < 10)
                 {
-                    str = MaxOrder.GetMaxDiagnoseID();
+                    diagnoseId = MaxOrder.GetMaxDiagnoseID();
 
                     foreach (DataRow dr in PatientData.Tables[0].Rows)
                     {
                         dr.BeginEdit();
-                        dr["DIAGNOSEID"] = str;
+                        dr["DIAGNOSEID"] = diagnoseId;
                         dr["ACCESSIONTIME"] = nowTime;
                         dr["CODENO"] = "门诊";
                         dr.EndEdit();
@@ -141,10 +141,10 @@ namespace BusinessRules.His.Clinic
                 #region 对打票的数据分娩
                 string chargeType = detailAccountData.Tables[0].Rows[0]["SICKTYPEID"].ToString();
                 ChargeKindRules chargeRule = new ChargeKindRules();
-                DataSet ds1 = chargeRule.FindByPrimaryKey(chargeType);
+                DataSet dsChargeKind = chargeRule.FindByPrimaryKey(chargeType);
                 // The charge kind's ISNOTMEDINSURANCE value of "不打票" means no invoice number is
                 // drawn. Such rows get "y"-prefixed ids in the section below.
-                string isNotPrint = ds1.Tables[0].Rows[0]["ISNOTMEDINSURANCE"].ToString().Trim();
+                string isNotPrint = dsChargeKind.Tables[0].Rows[0]["ISNOTMEDINSURANCE"].ToString().Trim();
 
                 if (isNotPrint != "不打票")
                 {
@@ -224,7 +224,7 @@ namespace BusinessRules.His.Clinic
 
                     detailAccountRow.BeginEdit();
                     detailAccountRow["DETAILACCOUNTID"] = strDetailAccountID;
-                    detailAccountRow["DIAGNOSEID"] = str;
+                    detailAccountRow["DIAGNOSEID"] = diagnoseId;
                     detailAccountRow["OPERATEDATE"] = nowTime;
                     detailAccountRow["REGISTERID"] = registerID;
                     // The hang id is copied into BALANCEMARK before the row is marked settled.
@@ -322,7 +322,7 @@ namespace BusinessRules.His.Clinic
                     foreach (DataRow er in ((DataSet)ecipeMedicineData).Tables[0].Rows)
                     {
                         er.BeginEdit();
-                        er["DIAGNOSEID"] = str;
+                        er["DIAGNOSEID"] = diagnoseId;
                         er["OPERATEDATE"] = nowTime;
                         er["ISCHANGELEECHDOMSTATE"] = 0;
                         er.EndEdit();
@@ -532,11 +532,11 @@ namespace BusinessRules.His.Clinic
 
                                     // A pending dosage queue for the store decides the window.
                                     // Otherwise the first configured window is used.
-                                    DataSet ds2 = dosageDAO.FindDosageCount(tempStoreID, 0);
-                                    if (ds2.Tables[0].Rows.Count > 0)
+                                    DataSet dsDosage = dosageDAO.FindDosageCount(tempStoreID, 0);
+                                    if (dsDosage.Tables[0].Rows.Count > 0)
                                     {
-                                        tempWindowID = ds2.Tables[0].Rows[0]["WINDOWID"].ToString();
-                                        pharmaryWindowID = ds2.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
+                                        tempWindowID = dsDosage.Tables[0].Rows[0]["WINDOWID"].ToString();
+                                        pharmaryWindowID = dsDosage.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
                                     }
                                     else
                                     {
@@ -544,13 +544,13 @@ namespace BusinessRules.His.Clinic
                                         pharmaryWindowID = ds.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
                                     }
 
-                                    DataRow newRow1 = ((DataSet)dosageData).Tables["P_DOSAGE"].NewRow();
-                                    newRow1["PHARMACYID"] = tempStoreID;
-                                    newRow1["WINDOWID"] = tempWindowID;
-                                    newRow1["DETAILACCOUNTID"] = drTmp["DETAILACCOUNTID"].ToString().Trim();
-                                    newRow1["DOSAGESTATE"] = 0;//默认发药状态为0
-                                    newRow1["PHARMARYWINDOWID"] = pharmaryWindowID;
-                                    ((DataSet)dosageData).Tables["P_DOSAGE"].Rows.Add(newRow1);
+                                    DataRow dosageRow = ((DataSet)dosageData).Tables["P_DOSAGE"].NewRow();
+                                    dosageRow["PHARMACYID"] = tempStoreID;
+                                    dosageRow["WINDOWID"] = tempWindowID;
+                                    dosageRow["DETAILACCOUNTID"] = drTmp["DETAILACCOUNTID"].ToString().Trim();
+                                    dosageRow["DOSAGESTATE"] = 0;//默认发药状态为0
+                                    dosageRow["PHARMARYWINDOWID"] = pharmaryWindowID;
+                                    ((DataSet)dosageData).Tables["P_DOSAGE"].Rows.Add(dosageRow);
                                 }
                             }
                         }
@@ -608,11 +608,11 @@ namespace BusinessRules.His.Clinic
                                     // Without dispensing windows, the records are written already
                                     // completed (state 1), and WINDOWID takes the PHARMARYWINDOWID
                                     // of the latest entry.
-                                    DataSet ds2 = dosageDAO.FindDosageCompleteInfo(tempStoreID, 1);
-                                    if (ds2.Tables[0].Rows.Count > 0)
+                                    DataSet dsDosage = dosageDAO.FindDosageCompleteInfo(tempStoreID, 1);
+                                    if (dsDosage.Tables[0].Rows.Count > 0)
                                     {
-                                        tempWindowID = ds2.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
-                                        pharmaryWindowID = ds2.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
+                                        tempWindowID = dsDosage.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
+                                        pharmaryWindowID = dsDosage.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
                                     }
                                     else
                                     {
@@ -620,15 +620,15 @@ namespace BusinessRules.His.Clinic
                                         pharmaryWindowID = ds.Tables[0].Rows[0]["PHARMARYWINDOWID"].ToString();
                                     }
 
-                                    DataRow newRow1 = ((DataSet)dosageData).Tables["P_DOSAGECOMPLETE"].NewRow();
-                                    newRow1["PHARMACYID"] = tempStoreID;
-                                    newRow1["WINDOWID"] = tempWindowID;
-                                    newRow1["DETAILACCOUNTID"] = drTmp["DETAILACCOUNTID"].ToString().Trim();
-                                    newRow1["DOSAGESTATE"] = 1;
-                                    newRow1["OPERATORID"] = drTmp["OPERATORID"].ToString();
-                                    newRow1["OPERATETIME"] = DateTime.Now;
-                                    newRow1["PHARMARYWINDOWID"] = pharmaryWindowID;
-                                    ((DataSet)dosageData).Tables["P_DOSAGECOMPLETE"].Rows.Add(newRow1);
+                                    DataRow dosageRow = ((DataSet)dosageData).Tables["P_DOSAGECOMPLETE"].NewRow();
+                                    dosageRow["PHARMACYID"] = tempStoreID;
+                                    dosageRow["WINDOWID"] = tempWindowID;
+                                    dosageRow["DETAILACCOUNTID"] = drTmp["DETAILACCOUNTID"].ToString().Trim();
+                                    dosageRow["DOSAGESTATE"] = 1;
+                                    dosageRow["OPERATORID"] = drTmp["OPERATORID"].ToString();
+                                    dosageRow["OPERATETIME"] = DateTime.Now;
+                                    dosageRow["PHARMARYWINDOWID"] = pharmaryWindowID;
+                                    ((DataSet)dosageData).Tables["P_DOSAGECOMPLETE"].Rows.Add(dosageRow);
                                 }
                             }
                         }
