@@ -124,24 +124,22 @@ namespace BusinessRules.His.Clinic
                                         // This gives every unassigned clinic row of the same
                                         // visit, summary and sick type the same invoice number, so
                                         // one group counts once toward n.
-                                        foreach (DataRow row1 in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
+                                        foreach (DataRow groupRow in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
                                         {
-                                            DataRow dr1 = row1;
-                                            dr1.BeginEdit();
-                                            dr1["INVOICEID"] = invoiceID;
-                                            dr1["PITCHON"] = true;
-                                            dr1.EndEdit();
+                                            groupRow.BeginEdit();
+                                            groupRow["INVOICEID"] = invoiceID;
+                                            groupRow["PITCHON"] = true;
+                                            groupRow.EndEdit();
                                         }
                                     }
                                     if (noInvoicePerson == "1")//按科室结算
                                     {
-                                        foreach (DataRow row1 in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND OFFICE = '" + office + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
+                                        foreach (DataRow groupRow in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND OFFICE = '" + office + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
                                         {
-                                            DataRow dr1 = row1;
-                                            dr1.BeginEdit();
-                                            dr1["INVOICEID"] = invoiceID;
-                                            dr1["PITCHON"] = true;
-                                            dr1.EndEdit();
+                                            groupRow.BeginEdit();
+                                            groupRow["INVOICEID"] = invoiceID;
+                                            groupRow["PITCHON"] = true;
+                                            groupRow.EndEdit();
                                         }
                                     }
                                 }
@@ -149,13 +147,12 @@ namespace BusinessRules.His.Clinic
                                 {
                                     // oldInvoice is read before this row is renumbered, so the
                                     // select still finds its siblings by their previous number.
-                                    foreach (DataRow row1 in detailAccountData.Tables[0].Select("INVOICEID = '" + oldInvoice + "' " + "AND PITCHON = false AND CLINICMARK = 1"))
+                                    foreach (DataRow groupRow in detailAccountData.Tables[0].Select("INVOICEID = '" + oldInvoice + "' " + "AND PITCHON = false AND CLINICMARK = 1"))
                                     {
-                                        DataRow dr1 = row1;
-                                        dr1.BeginEdit();
-                                        dr1["INVOICEID"] = invoiceID;
-                                        dr1["PITCHON"] = true;
-                                        dr1.EndEdit();
+                                        groupRow.BeginEdit();
+                                        groupRow["INVOICEID"] = invoiceID;
+                                        groupRow["PITCHON"] = true;
+                                        groupRow.EndEdit();
                                     }
                                 }
                                 // One increment per group, not per row, because the group selects
