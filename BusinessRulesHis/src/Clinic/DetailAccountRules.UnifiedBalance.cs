@@ -86,11 +86,11 @@ namespace BusinessRules.His.Clinic
 
                         // The first invoice number is drawn only when the visit has clinic rows
                         // (CLINICMARK = 1), so a visit with none uses no number here.
-                        if (detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1").Length > 0)//如果该病种有门诊账本
+                        if (detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1").Length > 0)//如果该病种有门诊账本
                         {
                             invoiceID = MaxOrder.GetMaxInvoiceID(dataAccessSave, operatorID, "门诊发票", false, ref pieceBegin);
                         }
-                        foreach (DataRow rowInvoice in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1"))
+                        foreach (DataRow rowInvoice in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1"))
                         {
                             DataRow drCurrent = rowInvoice;
                             string summary = drCurrent["SUMMARY"].ToString();//摘要
@@ -124,7 +124,7 @@ namespace BusinessRules.His.Clinic
                                         // This gives every unassigned clinic row of the same
                                         // visit, summary and sick type the same invoice number, so
                                         // one group counts once toward n.
-                                        foreach (DataRow groupRow in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
+                                        foreach (DataRow groupRow in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
                                         {
                                             groupRow.BeginEdit();
                                             groupRow["INVOICEID"] = invoiceID;
@@ -134,7 +134,7 @@ namespace BusinessRules.His.Clinic
                                     }
                                     if (noInvoicePerson == "1")//按科室结算
                                     {
-                                        foreach (DataRow groupRow in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND OFFICE = '" + office + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
+                                        foreach (DataRow groupRow in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "'" + " AND SUMMARY = '" + summary + "' AND OFFICE = '" + office + "' AND SICKTYPEID = '" + sicktype + "' AND PITCHON = false AND CLINICMARK = 1"))
                                         {
                                             groupRow.BeginEdit();
                                             groupRow["INVOICEID"] = invoiceID;
@@ -165,11 +165,11 @@ namespace BusinessRules.His.Clinic
                     else //如果一票几费为零，则门诊发票为一个病种打印一张
                     {
                         // With n = 0, all clinic rows of the visit share one invoice number.
-                        if (detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1").Length > 0)//如果该病种有门诊账本
+                        if (detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1").Length > 0)//如果该病种有门诊账本
                         {
                             invoiceID = MaxOrder.GetMaxInvoiceID(dataAccessSave, operatorID, "门诊发票", false, ref pieceBegin); //取得下一张发票号
                         }
-                        foreach (DataRow rowInvoice in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1"))
+                        foreach (DataRow rowInvoice in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1"))
                         {
                             DataRow drCurrent = rowInvoice;
                             if (Convert.ToBoolean(drCurrent["PITCHON"]) == false)
@@ -184,9 +184,9 @@ namespace BusinessRules.His.Clinic
 
                     // Non-clinic rows (CLINICMARK = 2) each get their own freshly drawn invoice
                     // number, one per row, not shared.
-                    if (detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 2").Length > 0)
+                    if (detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 2").Length > 0)
                     {
-                        foreach (DataRow rowIns in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 2"))
+                        foreach (DataRow rowIns in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 2"))
                         {
                             DataRow drCurrent = rowIns;
 
@@ -202,7 +202,7 @@ namespace BusinessRules.His.Clinic
                     // written, and the per-invoice totals below are computed from it.
                     DataSet dsMedicaleCareDetail = detailAccountData.Clone();
                     DetailAccountDAO detailAccountFind = new DetailAccountDAO(dataAccessSave);
-                    foreach (DataRow drMedicaleCare in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1"))
+                    foreach (DataRow drMedicaleCare in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 1"))
                     {
                         DataRow drDetail = drMedicaleCare;
 
@@ -219,7 +219,7 @@ namespace BusinessRules.His.Clinic
 
                     //结算非医保
                     RegisterInfoDAO registerInfoFind = new RegisterInfoDAO(dataAccessSave);
-                    foreach (DataRow drGeneral in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 2"))
+                    foreach (DataRow drGeneral in detailAccountData.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "' AND CLINICMARK = 2"))
                     {
                         DataRow drDetail = drGeneral;
 
@@ -237,7 +237,7 @@ namespace BusinessRules.His.Clinic
                     ArrayList arrInvoiceNewAdd = new ArrayList();        //判断新插入的发票号
                     // One balance record per invoice number within the visit. arrInvoiceNewAdd
                     // stops a second row with the same number from adding a duplicate record.
-                    foreach (DataRow drDetail in dsMedicaleCareDetail.Tables[0].Select("DIAGNOSEID = '" + ((DataRow)row)["DIAGNOSEID"].ToString().Trim() + "'"))
+                    foreach (DataRow drDetail in dsMedicaleCareDetail.Tables[0].Select("DIAGNOSEID = '" + row["DIAGNOSEID"].ToString().Trim() + "'"))
                     {
                         DataRow drDetailAccount = drDetail;
                         if (arrInvoiceNewAdd.IndexOf(drDetailAccount["INVOICEID"].ToString().Trim()) >= 0)
