@@ -289,16 +289,16 @@ namespace EntityDAO.His.Clinic
                         dr = busMidData.Tables[0].NewRow();
 
 
-                        dr["PERIOD"] = (object)_PERIOD;
-                        dr["OFFICEID"] = (object)row["DRUGSTOREID"];
-                        dr["LEECHDOMNO"] = (object)row["LEECHDOMNO"];
-                        dr["BATCHSERIAL"] = (object)row["BATCHSERIAL"];
-                        dr["BUYPRICE"] = (object)row["BUYPRICE"];
-                        dr["WHOLESALEPRICE"] = (object)row["WHOLESALEPRICE"];
-                        dr["RETAILPRICE"] = (object)row["RETAILPRICE"];
+                        dr["PERIOD"] = _PERIOD;
+                        dr["OFFICEID"] = row["DRUGSTOREID"];
+                        dr["LEECHDOMNO"] = row["LEECHDOMNO"];
+                        dr["BATCHSERIAL"] = row["BATCHSERIAL"];
+                        dr["BUYPRICE"] = row["BUYPRICE"];
+                        dr["WHOLESALEPRICE"] = row["WHOLESALEPRICE"];
+                        dr["RETAILPRICE"] = row["RETAILPRICE"];
 
 
-                        dr["UPAMOUNT"] = (object)storageAmount;
+                        dr["UPAMOUNT"] = storageAmount;
                         // Opening money follows the same ratio rule as outgoing money: 100 units
                         // at ratio 10 and buy price 5 gives 50, and at retail price 0.6 gives 60.
                         dr["UPBUYMONEY"] = ((decimal)storageAmount / ratio) * Convert.ToDecimal(row["BUYPRICE"]);
@@ -307,48 +307,48 @@ namespace EntityDAO.His.Clinic
                         // Every movement total except outgoing starts at zero in a new row. The
                         // column names must match the ledger table exactly as spelled, including
                         // DOWMAMOUNT and DOWMBUYMONEY.
-                        dr["INAMOUNT"] = (object)0;
-                        dr["INBUYMONEY"] = (object)0;
-                        dr["INWHOLESALEMONEY"] = (object)0;
-                        dr["INRETAILMONEY"] = (object)0;
-                        dr["OUTAMOUNT"] = (object)row["LEECHDOMAMOUNT"];
+                        dr["INAMOUNT"] = 0;
+                        dr["INBUYMONEY"] = 0;
+                        dr["INWHOLESALEMONEY"] = 0;
+                        dr["INRETAILMONEY"] = 0;
+                        dr["OUTAMOUNT"] = row["LEECHDOMAMOUNT"];
                         dr["OUTBUYMONEY"] = (Convert.ToDecimal(row["LEECHDOMAMOUNT"]) / ratio) * Convert.ToDecimal(row["BUYPRICE"]);
                         dr["OUTWHOLESALEMONEY"] = (Convert.ToDecimal(row["LEECHDOMAMOUNT"]) / ratio) * Convert.ToDecimal(row["WHOLESALEPRICE"]);
                         dr["OUTRETAILMONEY"] = Convert.ToDecimal(row["LEECHDOMAMOUNT"]) * Convert.ToDecimal(row["RETAILPRICE"]);
-                        dr["DISCARDAMOUNT"] = (object)0;
-                        dr["DISCARDBUYMONEY"] = (object)0;
-                        dr["DISCARDWHOLESALEMONEY"] = (object)0;
-                        dr["DISCARDRETAILMONEY"] = (object)0;
-                        dr["WITHDRAWINAMOUNT"] = (object)0;
-                        dr["WITHDRAWINBUYMONEY"] = (object)0;
-                        dr["WITHDRAWINWHOLESALEMONEY"] = (object)0;
-                        dr["WITHDRAWINRETAILMONEY"] = (object)0;
-                        dr["WITHDRAWOUTAMOUNT"] = (object)0;
-                        dr["WITHDRAWOUTBUYMONEY"] = (object)0;
-                        dr["WITHDRAWOUTWHOLESALEMONEY"] = (object)0;
-                        dr["WITHDRAWOUTRETAILMONEY"] = (object)0;
-                        dr["MOVEINAMOUNT"] = (object)0;
-                        dr["MOVEINBUYMONEY"] = (object)0;
-                        dr["MOVEINWHOLESALEMONEY"] = (object)0;
-                        dr["MOVEINRETAILMONEY"] = (object)0;
-                        dr["MOVEOUTAMOUNT"] = (object)0;
-                        dr["MOVEOUTBUYMONEY"] = (object)0;
-                        dr["MOVEOUTWHOLESALEMONEY"] = (object)0;
-                        dr["MOVEOUTRETAILMONEY"] = (object)0;
-                        dr["ADJUSTAMOUNT"] = (object)0;
-                        dr["ADJUSTBUYMONEY"] = (object)0;
-                        dr["ADJUSTWHOLESALEMONEY"] = (object)0;
-                        dr["ADJUSTRETAILMONEY"] = (object)0;
-                        dr["ADJUSTPRICEAMOUNT"] = (object)0;
-                        dr["ADJUSTPRICEBUYMONEY"] = (object)0;
-                        dr["ADJUSTPRICEWHOLESALEMONEY"] = (object)0;
-                        dr["ADJUSTPRICERETAILMONEY"] = (object)0;
-                        dr["DOWMAMOUNT"] = (object)0;
-                        dr["DOWMBUYMONEY"] = (object)0;
-                        dr["DOWNWHOLESALEMONEY"] = (object)0;
-                        dr["DOWNRETAILMONEY"] = (object)0;
-                        dr["UPTIME"] = (object)_TIME;
-                        dr["ENDTIME"] = (object)_TIME;
+                        dr["DISCARDAMOUNT"] = 0;
+                        dr["DISCARDBUYMONEY"] = 0;
+                        dr["DISCARDWHOLESALEMONEY"] = 0;
+                        dr["DISCARDRETAILMONEY"] = 0;
+                        dr["WITHDRAWINAMOUNT"] = 0;
+                        dr["WITHDRAWINBUYMONEY"] = 0;
+                        dr["WITHDRAWINWHOLESALEMONEY"] = 0;
+                        dr["WITHDRAWINRETAILMONEY"] = 0;
+                        dr["WITHDRAWOUTAMOUNT"] = 0;
+                        dr["WITHDRAWOUTBUYMONEY"] = 0;
+                        dr["WITHDRAWOUTWHOLESALEMONEY"] = 0;
+                        dr["WITHDRAWOUTRETAILMONEY"] = 0;
+                        dr["MOVEINAMOUNT"] = 0;
+                        dr["MOVEINBUYMONEY"] = 0;
+                        dr["MOVEINWHOLESALEMONEY"] = 0;
+                        dr["MOVEINRETAILMONEY"] = 0;
+                        dr["MOVEOUTAMOUNT"] = 0;
+                        dr["MOVEOUTBUYMONEY"] = 0;
+                        dr["MOVEOUTWHOLESALEMONEY"] = 0;
+                        dr["MOVEOUTRETAILMONEY"] = 0;
+                        dr["ADJUSTAMOUNT"] = 0;
+                        dr["ADJUSTBUYMONEY"] = 0;
+                        dr["ADJUSTWHOLESALEMONEY"] = 0;
+                        dr["ADJUSTRETAILMONEY"] = 0;
+                        dr["ADJUSTPRICEAMOUNT"] = 0;
+                        dr["ADJUSTPRICEBUYMONEY"] = 0;
+                        dr["ADJUSTPRICEWHOLESALEMONEY"] = 0;
+                        dr["ADJUSTPRICERETAILMONEY"] = 0;
+                        dr["DOWMAMOUNT"] = 0;
+                        dr["DOWMBUYMONEY"] = 0;
+                        dr["DOWNWHOLESALEMONEY"] = 0;
+                        dr["DOWNRETAILMONEY"] = 0;
+                        dr["UPTIME"] = _TIME;
+                        dr["ENDTIME"] = _TIME;
 
                         // The row is added before insertEntity, which receives the whole data set
                         // holding this single row.
