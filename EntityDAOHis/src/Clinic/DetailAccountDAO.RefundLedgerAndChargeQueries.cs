@@ -289,15 +289,15 @@ namespace EntityDAO.His.Clinic
         {
             // The rows go into a table named D_DETAIL_ACCOUNT inside the typed DetailAccountData
             // set. A row is returned only if the ID and the cancel mark both match.
-            DetailAccountData data1 = new DetailAccountData();
+            DetailAccountData detailAccountData = new DetailAccountData();
             try
             {
                 QueryParameterCollection param = new QueryParameterCollection(2);
                 string sql = "SELECT * FROM D_DETAIL_ACCOUNT WHERE DETAILACCOUNTID = :DETAILACCOUNTID AND CANCELMARK = :CANCELMARK";
                 param.Add(":DETAILACCOUNTID", detailId);
                 param.Add(":CANCELMARK", cancelMark);
-                data.ExecuteDataset(sql, param, data1, "D_DETAIL_ACCOUNT");
-                return data1;
+                data.ExecuteDataset(sql, param, detailAccountData, "D_DETAIL_ACCOUNT");
+                return detailAccountData;
             }
             catch (Exception ex)
             {
@@ -318,8 +318,8 @@ namespace EntityDAO.His.Clinic
                 param.Add(":OPERATORID", operatorID);
                 param.Add(":STARTDATE", startDate);
                 param.Add(":ENDDATE", endDate);
-                int tableCount = Convert.ToInt32(data.ExecuteScalar(sql, param));
-                return tableCount;
+                int workCount = Convert.ToInt32(data.ExecuteScalar(sql, param));
+                return workCount;
             }
             catch (Exception ex)
             {
