@@ -343,8 +343,8 @@ GROUP BY 操作员,操作员代码";
         public DataSet QueryPatientPayList(string[] Condition)
         {
             // Passing null for both bounds means no date filter is applied.
-            DateTime? objObject = null;
-            return this.QueryPatientPayList(Condition, objObject, objObject);
+            DateTime? noDate = null;
+            return this.QueryPatientPayList(Condition, noDate, noDate);
         }
 
         public DataSet QueryPatientPayList(string[] Condition, DateTime? StartTime, DateTime? EndTime)
@@ -357,17 +357,17 @@ GROUP BY 操作员,操作员代码";
             string RegisterID = Condition.GetValue(1).ToString();
             string InvoiceID = Condition.GetValue(2).ToString();
             string DiagnoseID = Condition.GetValue(3).ToString();
-            string tempCondition = "";
-            string tempCondition1 = "";
-            string tempCondition2 = "";
+            string chargeCondition = "";
+            string medicineCondition = "";
+            string dateCondition = "";
 
             QueryParameterCollection parameterCollection = new QueryParameterCollection();
             // If either bound has a value, both parameters are added. The window is exclusive at
-            // the start and inclusive at the end. tempCondition2 is appended to both UNION
+            // the start and inclusive at the end. dateCondition is appended to both UNION
             // branches, so it filters charge items and medicine lines alike.
             if (StartTime.HasValue || EndTime.HasValue)
             {
-                tempCondition2 += @" AND A.OPERATEDATE>:StartTime AND A.OPERATEDATE<=:EndTime ";
+                dateCondition += @" AND A.OPERATEDATE>:StartTime AND A.OPERATEDATE<=:EndTime ";
                 parameterCollection.Add(":StartTime", StartTime);
                 parameterCollection.Add(":EndTime", EndTime);
             }
@@ -378,29 +378,29 @@ GROUP BY 操作员,操作员代码";
             // is T_PATIENT_INFO. One named parameter serves both branches.
             if (PatientName.CompareTo("") != 0)
             {
-                tempCondition += @" AND B.PATIENTNAME=:PATIENTNAME ";
-                tempCondition1 += @" AND G.PATIENTNAME=:PATIENTNAME ";
+                chargeCondition += @" AND B.PATIENTNAME=:PATIENTNAME ";
+                medicineCondition += @" AND G.PATIENTNAME=:PATIENTNAME ";
                 parameterCollection.Add(":PATIENTNAME", PatientName);
             }
 
             if (RegisterID.CompareTo("") != 0)
             {
-                tempCondition += @" AND A.REGISTERID=:REGISTERID ";
-                tempCondition1 += @" AND C.REGISTERID=:REGISTERID ";
+                chargeCondition += @" AND A.REGISTERID=:REGISTERID ";
+                medicineCondition += @" AND C.REGISTERID=:REGISTERID ";
                 parameterCollection.Add(":REGISTERID", RegisterID);
             }
 
             if (InvoiceID.CompareTo("") != 0)
             {
-                tempCondition += @" AND A.INVOICEID=:INVOICEID ";
-                tempCondition1 += @" AND C.INVOICEID=:INVOICEID ";
+                chargeCondition += @" AND A.INVOICEID=:INVOICEID ";
+                medicineCondition += @" AND C.INVOICEID=:INVOICEID ";
                 parameterCollection.Add(":INVOICEID", InvoiceID);
             }
 
             if (DiagnoseID.CompareTo("") != 0)
             {
-                tempCondition += @" AND A.DIAGNOSEID=:DIAGNOSEID ";
-                tempCondition1 += @" AND A.DIAGNOSEID=:DIAGNOSEID ";
+                chargeCondition += @" AND A.DIAGNOSEID=:DIAGNOSEID ";
+                medicineCondition += @" AND A.DIAGNOSEID=:DIAGNOSEID ";
                 parameterCollection.Add(":DIAGNOSEID", DiagnoseID);
             }
 
@@ -427,7 +427,7 @@ GROUP BY 操作员,操作员代码";
                          AND A.ITEMID<>'02'
                          AND A.ITEMID<>'03'
                          AND A.ITEMID<>'04'
-                         " + tempCondition + tempCondition2 + @"
+                         " + chargeCondition + dateCondition + @"
                          UNION ALL 
                          SELECT DISTINCT C.INVOICEID,A.DETAILACCOUNTID,D.SUMMARY,B.TRADENAME AS CHARGEITEM,(B.UNIT||'  <'||B.SPECS||'>') AS UNIT,A.UNITPRICE,A.AMOUNT,A.TOTALMONEY AS MONEY,E.OFFICE,A.OPERATEDATE, 
                          '' AS UNITENAME,G.PATIENTNAME,T_MEDICARE_CLASS.MEDICARECLASS AS MEDICARETYPE,M.MEDICARECLASS AS NMEDICARETYPE 
@@ -439,7 +439,7 @@ GROUP BY 操作员,操作员代码";
                          AND E.OFFICEID=C.EXECOFFICEID 
                          AND B.MEDICARETYPE = T_MEDICARE_CLASS.MEDICAREID 
                          AND A.CANCELMARK=0
-                         " + tempCondition1 + tempCondition2 + @"
+                         " + medicineCondition + dateCondition + @"
                          )
                          T 
                          ORDER BY OPERATEDATE 
