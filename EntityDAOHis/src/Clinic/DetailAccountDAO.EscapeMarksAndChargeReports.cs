@@ -98,19 +98,19 @@ namespace EntityDAO.His.Clinic
                 else
                 {
 
-                    string strSql1 = string.Empty;
+                    string execSql = string.Empty;
                     if (!isCancel)
                     {
                         strSql = " UPDATE H_INHOSCHARGE_DETAIL SET ESCAPECHARGEMARK = 1 WHERE INHOSID = :CLINICRECIPEID  AND DETAILACCOUNTID =:DETAILACCOUNTID ";
                         // ISCHARGE=3 together with the operator and time marks the execution row
                         // as escaped. Cancelling sets ISCHARGE back to 1 and clears the operator
                         // and time.
-                        strSql1 = "update C_TEMPMEDORDEXEC set ISCHARGE = 3,TAKEOPERATORID = :ExeDoctorid,TAKEOPERATTIME = :TAKEOPERATTIME where DETAILACCOUNTID=:DETAILACCOUNTID and INHOSID=:INHOSID";
+                        execSql = "update C_TEMPMEDORDEXEC set ISCHARGE = 3,TAKEOPERATORID = :ExeDoctorid,TAKEOPERATTIME = :TAKEOPERATTIME where DETAILACCOUNTID=:DETAILACCOUNTID and INHOSID=:INHOSID";
                     }
                     else if (isCancel)
                     {
                         strSql = " UPDATE H_INHOSCHARGE_DETAIL SET ESCAPECHARGEMARK = 0 WHERE INHOSID = :CLINICRECIPEID  AND DETAILACCOUNTID =:DETAILACCOUNTID ";
-                        strSql1 = "update C_TEMPMEDORDEXEC set ISCHARGE = 1,TAKEOPERATORID = '',TAKEOPERATTIME = NULL where DETAILACCOUNTID=:DETAILACCOUNTID and INHOSID=:INHOSID";
+                        execSql = "update C_TEMPMEDORDEXEC set ISCHARGE = 1,TAKEOPERATORID = '',TAKEOPERATTIME = NULL where DETAILACCOUNTID=:DETAILACCOUNTID and INHOSID=:INHOSID";
                     }
 
                     // The time is rounded down to the minute by formatting and then parsing it
@@ -118,15 +118,15 @@ namespace EntityDAO.His.Clinic
                     // 14:37. The parse depends on the current culture accepting the yyyy-MM-dd
                     // HH:mm format.
                     DateTime dt = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
-                    QueryParameterCollection query1 = new QueryParameterCollection();
-                    query1.Add(":ExeDoctorid", ExeDoctorid);
-                    query1.Add(":TAKEOPERATTIME", dt);
-                    query1.Add(":DETAILACCOUNTID", detailaccountid);
-                    query1.Add(":INHOSID", clinicrecipeid);
+                    QueryParameterCollection execQuery = new QueryParameterCollection();
+                    execQuery.Add(":ExeDoctorid", ExeDoctorid);
+                    execQuery.Add(":TAKEOPERATTIME", dt);
+                    execQuery.Add(":DETAILACCOUNTID", detailaccountid);
+                    execQuery.Add(":INHOSID", clinicrecipeid);
                     // On the inpatient path the execution record is updated first, and the
                     // charge-detail update follows below. The two statements run separately with
                     // no transaction here, so if the second one fails, the first stays applied.
-                    data.ExecuteNonQuery(strSql1, query1);
+                    data.ExecuteNonQuery(execSql, execQuery);
                 }
 
                 // The ":CLINICRECIPEID" parameter is bound on both paths. For inpatient it carries
