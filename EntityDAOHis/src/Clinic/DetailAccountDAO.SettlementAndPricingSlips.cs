@@ -309,9 +309,9 @@ namespace EntityDAO.His.Clinic
                 param.Add("@DETAILACCOUNTID", DetailAccountID);
                 param.Add("@CANCELMARK", cancelMark);
                 param.Add("@INVOICEID", InvoiceID);
-                object obj2 = this.data.ExecuteScalar(cmdText, param);
+                object escapeMark = this.data.ExecuteScalar(cmdText, param);
                 // False is returned both when no row matches and when the mark is not 1.
-                return ((obj2 != null) && (Convert.ToInt32(obj2) == 1));
+                return ((escapeMark != null) && (Convert.ToInt32(escapeMark) == 1));
             }
             catch (Exception exception)
             {
