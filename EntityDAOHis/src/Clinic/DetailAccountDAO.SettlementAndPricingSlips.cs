@@ -124,8 +124,7 @@ namespace EntityDAO.His.Clinic
                 }
                 // The return value is the number of rows changed. Zero means the state guard
                 // matched nothing.
-                int num = this.data.ExecuteNonQuery(cmdText, parameters);
-                return num;
+                return this.data.ExecuteNonQuery(cmdText, parameters);
             }
             catch (Exception exception)
             {
