@@ -160,7 +160,7 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 string strSql = string.Empty;
                 QueryParameterCollection queryPara = new QueryParameterCollection(2);
-                ClinicPhysicianRecipeData data1 = new ClinicPhysicianRecipeData();
+                ClinicPhysicianRecipeData recipeData = new ClinicPhysicianRecipeData();
                 //剔除中草药
                 strSql = @"SELECT T.* FROM ( SELECT C.*,C_MEDUSAGE.MEDUSAGE,T_OFFICE.OFFICE AS EXECOFFICE,T_CODEX_DETAIL.TRADENAME AS NAME,   T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.PACK,T_CODEX_DETAIL.UNIT,T_CODEX_DETAIL.CHANGERATIO,   T_CODEX_DETAIL.OUTPATIENTUNIT AS POSITION,T_CODEX_DETAIL.SPEC,T_CODEX_DETAIL.ANTIBACTERIALLEVEL  FROM CLINICPHYSICIANRECIPE C,C_MEDUSAGE,T_OFFICE,T_CODEX_DETAIL WHERE C.RECIPETYPE IN ('药品费','中草药')     AND C.RECIPECONTENT = T_CODEX_DETAIL.LEECHDOMDETAILNO   AND C.USAGEID = C_MEDUSAGE.USAGEID AND C.EXECOFFICEID = T_OFFICE.OFFICEID   AND C.REGISTEROFFICEID = :REGISTEROFFICEID ^@^ $1$ UNION ALL SELECT C.*,'' AS MEDUSAGE,T_OFFICE.OFFICE AS EXECOFFICE,D.CHARGEITEM AS NAME,   '' AS SPECS,'' AS PACK,'次' AS UNIT,1 AS CHANGERATIO,   '单位' AS POSITION,0 AS SPEC,'' ANTIBACTERIALLEVEL  FROM D_SUMMARY_INFO D,CLINICPHYSICIANRECIPE C,T_OFFICE WHERE C.RECIPETYPE IN ('治疗','检查','化验','手术')    AND D.ITEMID = C.RECIPECONTENT AND C.EXECOFFICEID = T_OFFICE.OFFICEID   AND C.REGISTEROFFICEID = :REGISTEROFFICEID ^@^ $1$ ) T ORDER BY T.CLINICRECIPEID";
                 string strTemp = "";
@@ -187,8 +187,8 @@ namespace EntityDAO.His.ClinicDoctor
                 strSql = strSql.Replace("^@^", type);
                 queryPara.Add(":ID", strId);
                 queryPara.Add(":REGISTEROFFICEID", strRegisterOfficeID);
-                data.ExecuteDataset(strSql, queryPara, data1, "CLINICPHYSICIANRECIPE");
-                return data1;
+                data.ExecuteDataset(strSql, queryPara, recipeData, "CLINICPHYSICIANRECIPE");
+                return recipeData;
             }
             catch (Exception ex)
             {
@@ -208,7 +208,7 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 string strSql = string.Empty;
                 QueryParameterCollection queryPara = new QueryParameterCollection(2);
-                ClinicPhysicianRecipeData data1 = new ClinicPhysicianRecipeData();
+                ClinicPhysicianRecipeData recipeData = new ClinicPhysicianRecipeData();
                 strSql = @" SELECT C.*,C_MEDUSAGE.MEDUSAGE,T_OFFICE.OFFICE AS EXECOFFICE,T_OFFICE.OFFICEADDRESS AS OFFICEADDRESS,  CASE C.RECIPETYPE WHEN '治疗' THEN MEDORDNAME  WHEN '检查' THEN MEDORDNAME  WHEN '化验' THEN MEDORDNAME  WHEN '手术' THEN MEDORDNAME  ELSE TRADENAME END AS NAME,  T1.SPECS,T1.PACK,  CASE C.RECIPETYPE WHEN '治疗' THEN '次'  WHEN '检查' THEN '次'  WHEN '化验' THEN '次'  WHEN '手术' THEN '次'  ELSE T1.UNIT END AS UNIT,  T1.CHANGERATIO,  T1.OUTPATIENTUNIT AS POSITION,T1.SPEC,0 AS TIMES,T1.TOXICITY,T1.DOSAGETYPE,T1.ISSPLIT,T1.LEECHDOMCLASS,T1.ANTIBACTERIALLEVEL  FROM CLINICPHYSICIANRECIPE  C LEFT JOIN C_MEDUSAGE ON C.USAGEID = C_MEDUSAGE.USAGEID  LEFT JOIN T_OFFICE ON C.EXECOFFICEID = T_OFFICE.OFFICEID  LEFT JOIN (SELECT LEECHDOMDETAILNO,SPECS,TRADENAME,PACK,UNIT,CHANGERATIO,OUTPATIENTUNIT,SPEC,DOSAGETYPE,TOXICITY,SPLITTYPE AS ISSPLIT,LEECHDOMCLASS,ANTIBACTERIALLEVEL FROM T_CODEX_DETAIL,T_CODEX  WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO)T1  ON C.RECIPECONTENT = T1.LEECHDOMDETAILNO  LEFT JOIN S_MEDORD_MAIN  D ON D.MEDORDID = C.RECIPECONTENT  WHERE  C.COORDINATORID=:ID ^@^ ";
                 if (type != "")
                 {
@@ -223,8 +223,8 @@ namespace EntityDAO.His.ClinicDoctor
                 // This parameter is bound even when the office condition was not appended.
                 queryPara.Add(":REGISTEROFFICEID", strRegisterOfficeID);
                 queryPara.Add(":ID", strCoordinatorid);
-                data.ExecuteDataset(strSql, queryPara, data1, "CLINICPHYSICIANRECIPE");
-                return data1;
+                data.ExecuteDataset(strSql, queryPara, recipeData, "CLINICPHYSICIANRECIPE");
+                return recipeData;
             }
             catch (Exception ex)
             {
