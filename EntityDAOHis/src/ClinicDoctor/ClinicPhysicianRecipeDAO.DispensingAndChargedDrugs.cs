@@ -24,14 +24,14 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 SqlStruct sql = new SqlStruct();
                 string strSql = "";
-                EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData controls = new EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData();
+                EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData recipeData = new EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData();
                 strSql = "SELECT * FROM CLINICPHYSICIANRECIPE WHERE CLINICRECIPEID=@CLINICRECIPEID";
                 QueryParameterCollection paras = new QueryParameterCollection(1);
                 paras.Add("@CLINICRECIPEID", clinicrecipeID);
 
 
-                data.ExecuteDataset(strSql, paras, controls, "CLINICPHYSICIANRECIPE");
-                return controls;
+                data.ExecuteDataset(strSql, paras, recipeData, "CLINICPHYSICIANRECIPE");
+                return recipeData;
             }
             catch (Exception ex)
             {
@@ -219,7 +219,7 @@ namespace EntityDAO.His.ClinicDoctor
                          + " ^@^ ORDER BY C.EXECOFFICEID,c.recipelistnum";
 
 
-                EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData controls = new EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData();
+                EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData recipeData = new EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData();
                 string recipeType = type;
                 // The original type value is kept in recipeType, and type is reused to hold the
                 // SQL fragment. When type is empty, the ^@^ marker becomes an empty string, and
@@ -237,8 +237,8 @@ namespace EntityDAO.His.ClinicDoctor
                 if (recipeType != "")
                     paras.Add(":RECIPETYPE", recipeType);
 
-                data.ExecuteDataset(sqlstr, paras, controls, "CLINICPHYSICIANRECIPE");
-                return controls;
+                data.ExecuteDataset(sqlstr, paras, recipeData, "CLINICPHYSICIANRECIPE");
+                return recipeData;
             }
             catch (Exception ex)
             {
@@ -291,10 +291,10 @@ namespace EntityDAO.His.ClinicDoctor
                         + " AND C.REGISTERID= :ID "
                         + " ) T ORDER BY T.CLINICRECIPEID,T.RECIPELISTNUM ";
                 QueryParameterCollection paras = new QueryParameterCollection(1);
-                EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData controls = new EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData();
+                EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData recipeData = new EntityData.His.ClinicDoctor.ClinicPhysicianRecipeData();
                 paras.Add(":ID", REGISTERID);
-                data.ExecuteDataset(sqlstr, paras, controls, "CLINICPHYSICIANRECIPE");
-                return controls;
+                data.ExecuteDataset(sqlstr, paras, recipeData, "CLINICPHYSICIANRECIPE");
+                return recipeData;
             }
             catch (Exception ex)
             {
