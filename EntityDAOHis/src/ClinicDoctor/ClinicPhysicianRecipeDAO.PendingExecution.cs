@@ -25,7 +25,7 @@ namespace EntityDAO.His.ClinicDoctor
             try
             {
                 string sql = string.Empty;
-                string when = "";
+                string strWhere = "";
                 DataSet dsClinicRecipe = new DataSet();
                 QueryParameterCollection paraSet = new QueryParameterCollection();
                 if (strType == "门诊")
@@ -68,15 +68,15 @@ namespace EntityDAO.His.ClinicDoctor
                         + " AND C.DOCTORID = TU.USERID ";
                     if (type == "挂号号")
                     {
-                        when = "AND C.REGISTERID=:NumberID ";
+                        strWhere = "AND C.REGISTERID=:NumberID ";
                         paraSet.Add(":NumberID", NumberID);
                     }
                     else if (type == "诊疗号")
                     {
-                        when = "AND C.DIAGNOSEID = :NumberID";
+                        strWhere = "AND C.DIAGNOSEID = :NumberID";
                         paraSet.Add(":NumberID", NumberID);
                     }
-                    sql = sql.Replace("^@^", when);
+                    sql = sql.Replace("^@^", strWhere);
                 }
                 else
                 {
@@ -100,15 +100,15 @@ namespace EntityDAO.His.ClinicDoctor
                          c.LSTEXECDATE BETWEEN :STARTTIME AND :ENDTIME and C.ISAPPLICATION=1 ";
                     if (type == "挂号号")
                     {
-                        when = "AND C.INHOSID=:INHOSID ";
+                        strWhere = "AND C.INHOSID=:INHOSID ";
                         paraSet.Add(":INHOSID", NumberID);
                     }
                     else if (type == "诊疗号")
                     {
-                        when = "AND C.DIAGNOSEID = :INHOSID";
+                        strWhere = "AND C.DIAGNOSEID = :INHOSID";
                         paraSet.Add(":INHOSID", NumberID);
                     }
-                    sql = sql.Replace("^@^", when);
+                    sql = sql.Replace("^@^", strWhere);
                 }
            
                 
@@ -141,7 +141,7 @@ namespace EntityDAO.His.ClinicDoctor
             try
             {
                 string sql = string.Empty;
-                string when = "";
+                string strWhere = "";
                 DataSet dsClinicRecipe = new DataSet();
                 QueryParameterCollection paraSet = new QueryParameterCollection();
                 if (strType == "门诊")
@@ -184,15 +184,15 @@ namespace EntityDAO.His.ClinicDoctor
                         + " AND C.DOCTORID = TU.USERID ";
                     if (type == "挂号号")
                     {
-                        when = "AND C.REGISTERID=:NumberID ";
+                        strWhere = "AND C.REGISTERID=:NumberID ";
                         paraSet.Add(":NumberID", NumberID);
                     }
                     else if (type == "诊疗号")
                     {
-                        when = "AND C.DIAGNOSEID = :NumberID";
+                        strWhere = "AND C.DIAGNOSEID = :NumberID";
                         paraSet.Add(":NumberID", NumberID);
                     }
-                    sql = sql.Replace("^@^", when);
+                    sql = sql.Replace("^@^", strWhere);
                 }
                 else
                 {
@@ -216,15 +216,15 @@ namespace EntityDAO.His.ClinicDoctor
                          c.LSTEXECDATE BETWEEN :STARTTIME AND :ENDTIME and C.ISAPPLICATION=1 ";
                     if (type == "挂号号")
                     {
-                        when = "AND C.INHOSID=:INHOSID ";
+                        strWhere = "AND C.INHOSID=:INHOSID ";
                         paraSet.Add(":INHOSID", NumberID);
                     }
                     else if (type == "诊疗号")
                     {
-                        when = "AND C.DIAGNOSEID = :INHOSID";
+                        strWhere = "AND C.DIAGNOSEID = :INHOSID";
                         paraSet.Add(":INHOSID", NumberID);
                     }
-                    sql = sql.Replace("^@^", when);
+                    sql = sql.Replace("^@^", strWhere);
                 }
 
 
