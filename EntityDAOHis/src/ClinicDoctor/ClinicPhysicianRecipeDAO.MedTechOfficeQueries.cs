@@ -494,7 +494,7 @@ namespace EntityDAO.His.ClinicDoctor
             try
             {
                 string sql = string.Empty;
-                string str = "", str1 = "",str2="";
+                string diagnoseWhere = "", registerWhere = "",patientWhere="";
                 DataSet ds = new DataSet();
                 sql = " SELECT DISTINCT C.REGISTERID,C.DIAGNOSEID,C.CLINICRECIPEID,C.RECIPECONTENT AS ITEMID,SM.MEDORDNAME,C.RECIPETYPE,SM.CHECKITEMID,C.DOCTORID,TU.USERNAME,C.EXECOFFICEID,C.UNITPRICE,C.AMOUNT,  "
                     + " C.DOSEUNIT,C.TOTALMONEY,C.ADVICE,C.RECIPESTATE,C.OPERATETIME,TP.PATIENTNAME,TP.SEX,TP.AGE,TOF.OFFICE AS REGISTEROFFICE,C.REGISTEROFFICEID,C.COORDINATORID "
@@ -510,19 +510,19 @@ namespace EntityDAO.His.ClinicDoctor
 
                 if (diagnoseid != "")
                 {
-                    str = "AND C.DIAGNOSEID = :DIAGNOSEID";
+                    diagnoseWhere = "AND C.DIAGNOSEID = :DIAGNOSEID";
                 }
-                sql = sql.Replace("^@^",str);
+                sql = sql.Replace("^@^",diagnoseWhere);
                 if (registerid != "")
                 {
-                    str1 = "AND C.REGISTERID=:REGISTERID";
+                    registerWhere = "AND C.REGISTERID=:REGISTERID";
                 }
-                sql = sql.Replace("$R$", str1);
+                sql = sql.Replace("$R$", registerWhere);
                 if (name != "")
                 {
-                    str2 = "AND TP.PATIENTNAME LIKE :PATIENTNAME ";
+                    patientWhere = "AND TP.PATIENTNAME LIKE :PATIENTNAME ";
                 }
-                sql = sql.Replace("*P*", str2);
+                sql = sql.Replace("*P*", patientWhere);
 
                 QueryParameterCollection parms = new QueryParameterCollection();
                 // All parameters are added even when their filters are left out.
