@@ -38,7 +38,7 @@ namespace BusinessRules.His.Clinic
             // one value is stamped on every charge row and medicine row, so all rows of a
             // settlement share the same operate date.
             DateTime operateDate = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-            string enticeNo = "";
+            string ecipeNo = "";
             int invoiceCharge = Convert.ToInt32(SystemInfo.SystemConfigs["门诊发票一票几费"].DefaultValue);//发票一票几费
             //结算保留小数位处理方式
             string roundMethod = SystemInfo.SystemConfigs["门诊收费时分币处理方式"].DefaultValue;//四舍五入，进一法，七舍八入
@@ -63,11 +63,11 @@ namespace BusinessRules.His.Clinic
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess(); //创建数据库连接对象
             conn.Open();
             //预交金余额不足处理
-            BusinessRules.His.CardClubManager.CardAuthorizationRules car = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+            BusinessRules.His.CardClubManager.CardAuthorizationRules cardRules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
             // The balance check runs before rounding, so it compares against SELFMONEY as the
             // caller sent it. The total the customer is finally charged can differ by the rounding
             // applied below.
-            decimal balance = car.FindCardBalance(diagnoseId, conn);
+            decimal balance = cardRules.FindCardBalance(diagnoseId, conn);
             decimal rmbmoney = Convert.ToDecimal(detailAccountData.Tables[0].Compute("SUM(SELFMONEY)", ""));
             if (balance < rmbmoney)
             {
@@ -301,12 +301,12 @@ namespace BusinessRules.His.Clinic
                     foreach (DataRow dr in ecipeMedicineData.Tables[0].Rows)
                     {
                         //处理医材处方费用完成情况
-                        if (enticeNo != dr["ECIPENUM"].ToString())
+                        if (ecipeNo != dr["ECIPENUM"].ToString())
                         {
-                            enticeNo = dr["ECIPENUM"].ToString().Trim();
-                            if (enticeNo != "0" || enticeNo == "")//=====医材强制单为0不处理
+                            ecipeNo = dr["ECIPENUM"].ToString().Trim();
+                            if (ecipeNo != "0" || ecipeNo == "")//=====医材强制单为0不处理
                             {
-                                leechdomEcipeInfoDAO.UpdateNotChargeEcipeInfo(enticeNo);
+                                leechdomEcipeInfoDAO.UpdateNotChargeEcipeInfo(ecipeNo);
                             }
                         }
                     }
