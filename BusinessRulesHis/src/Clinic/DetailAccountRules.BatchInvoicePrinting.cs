@@ -154,8 +154,8 @@ namespace BusinessRules.His.Clinic
                                 {
                                     if (orderOfficeID < ipageCount)
                                     {
-                                        DataRow[] drl1 = detailAccountData.Tables[0].Select("ORDERID = '" + dr1["ORDERID"].ToString().Trim() + "'", "ITEMID");
-                                        foreach (DataRow drk in drl1)
+                                        DataRow[] labGroupRows = detailAccountData.Tables[0].Select("ORDERID = '" + dr1["ORDERID"].ToString().Trim() + "'", "ITEMID");
+                                        foreach (DataRow drk in labGroupRows)
                                         {
                                             dr2 = drk;
                                             dr2["ORDERID"] = dr["ORDERID"];
