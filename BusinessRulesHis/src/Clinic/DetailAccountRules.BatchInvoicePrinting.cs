@@ -67,7 +67,7 @@ namespace BusinessRules.His.Clinic
                         //明细的发票号关联
                         foreach (DataRow drlo in detailAccountData.Tables[0].Rows)
                         {
-                            dr1 = (DataRow)drlo;
+                            dr1 = drlo;
                             if (Convert.ToInt32(dr1["ORDERID"]) > Convert.ToInt32(dr["ORDERID"]))
                             {
                                 dr1["ORDERID"] = Convert.ToInt32(dr1["ORDERID"]) + 1;
