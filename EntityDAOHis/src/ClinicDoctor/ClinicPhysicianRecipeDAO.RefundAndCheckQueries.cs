@@ -128,7 +128,7 @@ namespace EntityDAO.His.ClinicDoctor
                 parameters.Add("@RECIPESTATE", recipeState);
                 parameters.Add("@CLINICRECIPEID", recipeID);
 
-                int num = data.ExecuteNonQuery(sqlStatement, parameters);
+                int updatedRows = data.ExecuteNonQuery(sqlStatement, parameters);
 
             }
             catch (Exception ex)
@@ -155,13 +155,13 @@ namespace EntityDAO.His.ClinicDoctor
                 parameters.Add("@CLINICRECIPEID", recipeID);
                 parameters.Add("@OPERATETIME", operateTime);
 
-                int num = data.ExecuteNonQuery(sqlStatement, parameters);
+                int updatedRows = data.ExecuteNonQuery(sqlStatement, parameters);
 
                 // Zero affected rows means the prescription was changed or is no longer in state
                 // 0. This is reported as an error so the caller reloads the data instead of
                 // assuming the state changed. The catch below wraps this exception again in
                 // another LogonException.
-                if (!(num > 0))
+                if (!(updatedRows > 0))
                 {
                     throw new LogonException("处方状态更新失败,可能处方已经修改，请重新读取数据!");
                 }
