@@ -34,10 +34,10 @@ namespace BusinessFacade.His.CardClubManager
 			{
 				// The rules object is created inside the try, so a failure while constructing it
 				// is also wrapped and reaches the caller as LogonException.
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
 				// The returned DataSet is whatever the rules layer returns. The facade neither
 				// copies nor checks it.
-				return objDB.insertEntity(entityData);
+				return rules.insertEntity(entityData);
 			}
 				catch(Exception exp)
 			{
@@ -61,10 +61,10 @@ namespace BusinessFacade.His.CardClubManager
 			// applied DataSet back.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
 				// Because the facade returns nothing, the caller does not receive any values the
 				// rules layer writes into the rows.
-				objDB.insertEntity_Batch(entityData);
+				rules.insertEntity_Batch(entityData);
 			}
 			catch(Exception exp)
 			{
@@ -83,8 +83,8 @@ namespace BusinessFacade.His.CardClubManager
 			// rules layer reads from it.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				objDB.updateEntity(entityData);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				rules.updateEntity(entityData);
 			}
 				catch(Exception exp)
 			{
@@ -101,8 +101,8 @@ namespace BusinessFacade.His.CardClubManager
 			// not filter them.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				objDB.deleteEntity(entityData);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				rules.deleteEntity(entityData);
 			}
 				catch(Exception exp)
 			{
@@ -121,8 +121,8 @@ namespace BusinessFacade.His.CardClubManager
 			// ArrayList overload.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.FindByPrimaryKey(strKeyValue);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 				catch(Exception exp)
 			{
@@ -141,8 +141,8 @@ namespace BusinessFacade.His.CardClubManager
 			// when the argument is statically typed as ArrayList.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.FindByPrimaryKey(KeyValue);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception exp)
 			{
@@ -162,8 +162,8 @@ namespace BusinessFacade.His.CardClubManager
 			// case described in the summary, is left entirely to the rules layer.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByDiagIDandRound(diagid,round);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByDiagIDandRound(diagid,round);
 			}
 			catch(Exception exp)
 			{
@@ -182,8 +182,8 @@ namespace BusinessFacade.His.CardClubManager
 			// LogonException instead of returning false.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.FindCardidIsUnique(CARDID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.FindCardidIsUnique(CARDID);
 			}
 			catch(Exception exp)
 			{
@@ -201,8 +201,8 @@ namespace BusinessFacade.His.CardClubManager
 			// A null or empty CardID is forwarded unchecked.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByCardID(CardID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByCardID(CardID);
 			}
 			catch(Exception exp)
 			{
@@ -219,8 +219,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByDiagID(DiagID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByDiagID(DiagID);
 			}
 			catch(Exception exp)
 			{
@@ -240,8 +240,8 @@ namespace BusinessFacade.His.CardClubManager
 			// set of allowed values.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByCard_ID(CARD_ID,CIRCUIT_STATE);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByCard_ID(CARD_ID,CIRCUIT_STATE);
 			}
 			catch(Exception exp)
 			{
@@ -261,8 +261,8 @@ namespace BusinessFacade.His.CardClubManager
 			// that the rows belong to Account_ID.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				objDB.UpdateForCardEnable(entityData,Account_ID,CIRCUIT_STATE);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				rules.UpdateForCardEnable(entityData,Account_ID,CIRCUIT_STATE);
 			}
 			catch(Exception exp)
 			{
@@ -280,8 +280,8 @@ namespace BusinessFacade.His.CardClubManager
 			// all accounts still awaiting audit.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByAccount_ID_Audit(Account_ID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByAccount_ID_Audit(Account_ID);
 			}
 			catch(Exception exp)
 			{
@@ -298,8 +298,8 @@ namespace BusinessFacade.His.CardClubManager
 			// With no arguments, the result depends only on the audit state held in the database.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByAccount_ID_Audit();
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByAccount_ID_Audit();
 			}
 			catch(Exception exp)
 			{
@@ -317,8 +317,8 @@ namespace BusinessFacade.His.CardClubManager
 			// AUDITING_STATE is forwarded as a raw int with no range check here.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				objDB.updateAUDITING_STATEbyAccount_ID(Account_ID,AUDITING_STATE);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				rules.updateAUDITING_STATEbyAccount_ID(Account_ID,AUDITING_STATE);
 			}
 			catch(Exception exp)
 			{
@@ -337,8 +337,8 @@ namespace BusinessFacade.His.CardClubManager
 			// other value.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByUNITID(UNITID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByUNITID(UNITID);
 			}
 			catch(Exception exp)
 			{
@@ -357,8 +357,8 @@ namespace BusinessFacade.His.CardClubManager
 			// Both ids are forwarded unchanged, and the facade does not interpret the filter.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.RegionFilterByUnitidAndTypeid(UNITID,TYPEID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.RegionFilterByUnitidAndTypeid(UNITID,TYPEID);
 			}
 			catch(Exception exp)
 			{
@@ -376,8 +376,8 @@ namespace BusinessFacade.His.CardClubManager
 			// Account_ID.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.SelectPatientAndCardInfoByAccount_ID_FREEZE_THAW(Account_ID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.SelectPatientAndCardInfoByAccount_ID_FREEZE_THAW(Account_ID);
 			}
 			catch(Exception exp)
 			{
@@ -393,8 +393,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				objDB.updateCIRCUIT_STATEbyAccount_ID(Account_ID,CIRCUIT_STATE);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				rules.updateCIRCUIT_STATEbyAccount_ID(Account_ID,CIRCUIT_STATE);
 			}
 			catch(Exception exp)
 			{
@@ -410,8 +410,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				objDB.updatePasswordByAccount_ID(Account_ID,NEWPASSWORD);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				rules.updatePasswordByAccount_ID(Account_ID,NEWPASSWORD);
 			}
 			catch(Exception exp)
 			{
@@ -427,8 +427,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.getCardStatusAndPassWord(Account_ID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.getCardStatusAndPassWord(Account_ID);
 			}
 			catch(Exception exp)
 			{
@@ -443,8 +443,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.getCardStatusByAccount_ID(Account_ID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.getCardStatusByAccount_ID(Account_ID);
 			}
 			catch(Exception exp)
 			{
@@ -462,8 +462,8 @@ namespace BusinessFacade.His.CardClubManager
 			// caller needs it.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.OpenAndGetPatiantInfoByAccount_IDForClinic(Account_ID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.OpenAndGetPatiantInfoByAccount_IDForClinic(Account_ID);
 			}
 			catch(Exception exp)
 			{
@@ -483,10 +483,10 @@ namespace BusinessFacade.His.CardClubManager
             // returns normally.
             try
             {
-                BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+                BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
                 // If the rules layer throws after changing the ref value, the caller gets only the
                 // LogonException and cannot rely on that value.
-                return objDB.OpenAndGetPatiantInfoByAccount_IDForClinic(Account_ID, ref IS_FEECHARGING_CARD);
+                return rules.OpenAndGetPatiantInfoByAccount_IDForClinic(Account_ID, ref IS_FEECHARGING_CARD);
             }
             catch (Exception exp)
             {
@@ -502,8 +502,8 @@ namespace BusinessFacade.His.CardClubManager
         {
             try
             {
-                BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-                return objDB.OpenAndGetPatiantInfoByAccount_IDForClinicD(Account_ID, ref IS_FEECHARGING_CARD);
+                BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+                return rules.OpenAndGetPatiantInfoByAccount_IDForClinicD(Account_ID, ref IS_FEECHARGING_CARD);
             }
             catch (Exception exp)
             {
@@ -521,8 +521,8 @@ namespace BusinessFacade.His.CardClubManager
 			// account argument.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.OpenAndGetPatiantInfoByAccount_IDForInpatient(Account_ID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.OpenAndGetPatiantInfoByAccount_IDForInpatient(Account_ID);
 			}
 			catch(Exception exp)
 			{
@@ -541,8 +541,8 @@ namespace BusinessFacade.His.CardClubManager
             // completes.
             try
             {
-                BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-                return objDB.OpenAndGetPatiantInfoByAccount_IDForInpatient(Account_ID, ref IS_FEECHARGING_CARD);
+                BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+                return rules.OpenAndGetPatiantInfoByAccount_IDForInpatient(Account_ID, ref IS_FEECHARGING_CARD);
             }
             catch (Exception exp)
             {
@@ -561,8 +561,8 @@ namespace BusinessFacade.His.CardClubManager
             // and inpatient lookups.
             try
             {
-                BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-                return objDB.OpenAndGetPatiantInfoByAccount_IDForLeave(Account_ID);
+                BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+                return rules.OpenAndGetPatiantInfoByAccount_IDForLeave(Account_ID);
             }
             catch (Exception exp)
             {
@@ -581,8 +581,8 @@ namespace BusinessFacade.His.CardClubManager
             // unchanged by the facade.
             try
             {
-                BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-                return objDB.OpenAndGetPatiantInfoByAccount_IDForLeave(Account_ID, ref IS_FEECHARGING_CARD);
+                BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+                return rules.OpenAndGetPatiantInfoByAccount_IDForLeave(Account_ID, ref IS_FEECHARGING_CARD);
             }
             catch (Exception exp)
             {
@@ -602,11 +602,11 @@ namespace BusinessFacade.His.CardClubManager
 			// amount's sign or zero value before the deduction.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
 				// The first argument here is CardID, while the overload below takes an Account_ID
 				// in the same position. Both are plain strings, so passing the wrong identifier
 				// will not cause a compile error.
-				return objDB.WriteCardSubtractBalance(CardID,CurrentPayMoney);
+				return rules.WriteCardSubtractBalance(CardID,CurrentPayMoney);
 			}
 			catch(Exception exp)
 			{
@@ -622,9 +622,9 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
 				// If this call throws, the caller should not rely on the cashpay value it holds.
-				return objDB.WriteCardSubtractBalance(Account_ID,CurrentPayMoney,ref cashpay);
+				return rules.WriteCardSubtractBalance(Account_ID,CurrentPayMoney,ref cashpay);
 			}
 			catch(Exception exp)
 			{
@@ -643,8 +643,8 @@ namespace BusinessFacade.His.CardClubManager
 			// reach the rules layer as they are.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.WriteCardAddBalance(CardID,CurrentAddMoney);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.WriteCardAddBalance(CardID,CurrentAddMoney);
 			}
 			catch(Exception exp)
 			{
@@ -663,8 +663,8 @@ namespace BusinessFacade.His.CardClubManager
 			// rather than as a sentinel value.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.getBalanceByAccount_ID(Account_ID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.getBalanceByAccount_ID(Account_ID);
 			}
 			catch(Exception exp)
 			{
@@ -690,8 +690,8 @@ namespace BusinessFacade.His.CardClubManager
 			// strings without validating them.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.QueryToPatentFromCard(type, id);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.QueryToPatentFromCard(type, id);
 			}
 			catch(Exception exp)
 			{
@@ -716,8 +716,8 @@ namespace BusinessFacade.His.CardClubManager
 			// startTime is before endTime.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.OperatorSendCardSta(operatorID, startTime, endTime, mode);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.OperatorSendCardSta(operatorID, startTime, endTime, mode);
 			}
 			catch(Exception exp)
 			{
@@ -737,8 +737,8 @@ namespace BusinessFacade.His.CardClubManager
 			// The doubled semicolon on the next line is an empty statement and has no effect.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
-				return objDB.FindCardBalance(diagnoseID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
+				return rules.FindCardBalance(diagnoseID);
 			}
 			catch(Exception exp)
 			{
@@ -757,8 +757,8 @@ namespace BusinessFacade.His.CardClubManager
 			// for the same diagnoseID.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
-				return objDB.FindClinicNoCheckoutMoney(diagnoseID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
+				return rules.FindClinicNoCheckoutMoney(diagnoseID);
 			}
 			catch(Exception exp)
 			{
@@ -777,8 +777,8 @@ namespace BusinessFacade.His.CardClubManager
 			// calls, so they can observe different database states.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
-				return objDB.FindClinicNoCheckoutRecord(diagnoseID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
+				return rules.FindClinicNoCheckoutRecord(diagnoseID);
 			}
 			catch(Exception exp)
 			{
@@ -797,8 +797,8 @@ namespace BusinessFacade.His.CardClubManager
 			// cancellation to an operator.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				objDB.CardLogout(cardID,operatorID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				rules.CardLogout(cardID,operatorID);
 			}
 			catch(Exception exp)
 			{
@@ -818,8 +818,8 @@ namespace BusinessFacade.His.CardClubManager
 			// DataSet is whatever that layer produces.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
-				return objDB.RedoCard(cardID, newCardId, operatorID);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();
+				return rules.RedoCard(cardID, newCardId, operatorID);
 			}
 			catch(Exception exp)
 			{
@@ -839,8 +839,8 @@ namespace BusinessFacade.His.CardClubManager
 			// parts are forwarded unchanged.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
-				return objDB.StoredCardStatic(startTime, endTime);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
+				return rules.StoredCardStatic(startTime, endTime);
 			}
 			catch(Exception exp)
 			{
@@ -859,8 +859,8 @@ namespace BusinessFacade.His.CardClubManager
 			// This is a separate rules method from StoredCardStatic and takes the same date range.
 			try
 			{
-				BusinessRules.His.CardClubManager.CardAuthorizationRules objDB = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
-				return objDB.StoredCardStaticTS(startTime, endTime);
+				BusinessRules.His.CardClubManager.CardAuthorizationRules rules = new BusinessRules.His.CardClubManager.CardAuthorizationRules();;
+				return rules.StoredCardStaticTS(startTime, endTime);
 			}
 			catch(Exception exp)
 			{
