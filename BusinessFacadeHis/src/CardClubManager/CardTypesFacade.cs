@@ -22,8 +22,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
-				facade.insertEntity(entityData);
+                CardTypesRules rules = new CardTypesRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception e)
 			{
@@ -35,8 +35,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
-				facade.updateEntity(entityData);
+                CardTypesRules rules = new CardTypesRules();
+				rules.updateEntity(entityData);
 
 			}
 			catch(Exception e)
@@ -49,8 +49,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
-				facade.deleteEntity(entityData);
+                CardTypesRules rules = new CardTypesRules();
+				rules.deleteEntity(entityData);
 
 			}
 			catch(Exception e)
@@ -68,9 +68,9 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
+                CardTypesRules rules = new CardTypesRules();
 				
-				return facade.FindByPrimaryKey(strKeyValue);
+				return rules.FindByPrimaryKey(strKeyValue);
 
 			}
 			catch(Exception e)
@@ -87,9 +87,9 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
+                CardTypesRules rules = new CardTypesRules();
 				
-				return facade.FindByPrimaryKey(KeyValue);
+				return rules.FindByPrimaryKey(KeyValue);
 
 			}
 			catch(Exception e)
@@ -106,9 +106,9 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
+                CardTypesRules rules = new CardTypesRules();
 				
-				return facade.SelectAllItems();
+				return rules.SelectAllItems();
 
 			}
 			catch(Exception e)
@@ -125,9 +125,9 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
+                CardTypesRules rules = new CardTypesRules();
 				
-				return facade.FindAllItems();
+				return rules.FindAllItems();
 
 			}
 			catch(Exception e)
@@ -144,8 +144,8 @@ namespace BusinessFacade.His.CardClubManager
 		{
 			try
 			{
-                CardTypesRules facade = new CardTypesRules();
-				return facade.SelectCurrentItemsNo();
+                CardTypesRules rules = new CardTypesRules();
+				return rules.SelectCurrentItemsNo();
 
 			}
 			catch(Exception e)
