@@ -19,8 +19,8 @@ namespace BusinessFacade.His.CardClubManager
         {
             try
             {
-                Card_AuthUnit_RecordRules ucReason = new Card_AuthUnit_RecordRules();
-                ucReason.insertEntity(entityData);
+                Card_AuthUnit_RecordRules rules = new Card_AuthUnit_RecordRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -32,8 +32,8 @@ namespace BusinessFacade.His.CardClubManager
         {
             try
             {
-                Card_AuthUnit_RecordRules ucReason = new Card_AuthUnit_RecordRules();
-                ucReason.updateEntity(entityData);
+                Card_AuthUnit_RecordRules rules = new Card_AuthUnit_RecordRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -45,8 +45,8 @@ namespace BusinessFacade.His.CardClubManager
         {
             try
             {
-                Card_AuthUnit_RecordRules ucReason = new Card_AuthUnit_RecordRules();
-                ucReason.deleteEntity(entityData);
+                Card_AuthUnit_RecordRules rules = new Card_AuthUnit_RecordRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -60,8 +60,8 @@ namespace BusinessFacade.His.CardClubManager
         {
             try
             {
-                Card_AuthUnit_RecordRules ucReason = new Card_AuthUnit_RecordRules();
-                return ucReason.FindByPrimaryKey(strKeyValue);
+                Card_AuthUnit_RecordRules rules = new Card_AuthUnit_RecordRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -73,8 +73,8 @@ namespace BusinessFacade.His.CardClubManager
         {
             try
             {
-                Card_AuthUnit_RecordRules ucReason = new Card_AuthUnit_RecordRules();
-                return ucReason.FindByPrimaryKey(KeyValue);
+                Card_AuthUnit_RecordRules rules = new Card_AuthUnit_RecordRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -91,8 +91,8 @@ namespace BusinessFacade.His.CardClubManager
 
             try
             {
-                Card_AuthUnit_RecordRules Structure_ItemRules = new Card_AuthUnit_RecordRules();
-                return Structure_ItemRules.GetAllUnitRecord(UNITID);
+                Card_AuthUnit_RecordRules rules = new Card_AuthUnit_RecordRules();
+                return rules.GetAllUnitRecord(UNITID);
             }
             catch (Exception ex)
             {
