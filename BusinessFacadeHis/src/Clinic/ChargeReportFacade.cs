@@ -24,8 +24,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                ChargeReportRules rr = new ChargeReportRules();
-                rr.insertEntity(entityData);
+                ChargeReportRules rules = new ChargeReportRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                ChargeReportRules rr = new ChargeReportRules();
-                rr.updateEntity(entityData);
+                ChargeReportRules rules = new ChargeReportRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -52,8 +52,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                ChargeReportRules rr = new ChargeReportRules();
-                rr.deleteEntity(entityData);
+                ChargeReportRules rules = new ChargeReportRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -65,8 +65,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                ChargeReportRules rr = new ChargeReportRules();
-                return rr.FindByPrimaryKey(strKeyValue);
+                ChargeReportRules rules = new ChargeReportRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                ChargeReportRules rr = new ChargeReportRules();
-                return rr.GetAvgClinicData(starttime,endtime);
+                ChargeReportRules rules = new ChargeReportRules();
+                return rules.GetAvgClinicData(starttime,endtime);
             }
             catch (Exception ex)
             {
