@@ -24,8 +24,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                rr.insertEntity(entityData);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -45,8 +45,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                rr.updateEntity(entityData);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -62,8 +62,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                rr.deleteEntity(entityData);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -79,8 +79,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindByPrimaryKey(strKeyValue);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -97,8 +97,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindSendList();
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindSendList();
             }
             catch (Exception ex)
             {
@@ -112,8 +112,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindSendList(storeroomid);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindSendList(storeroomid);
             }
             catch (Exception ex)
             {
@@ -128,8 +128,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindByDetailAccountID(KeyValue);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindByDetailAccountID(KeyValue);
             }
             catch (Exception ex)
             {
@@ -140,8 +140,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindByDetailAccountID(KeyValue, storeroomid);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindByDetailAccountID(KeyValue, storeroomid);
             }
             catch (Exception ex)
             {
@@ -157,8 +157,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                rr.updateEcipeEntity(entityData);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                rules.updateEcipeEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -174,8 +174,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindMedicareid(DetailAccountID);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindMedicareid(DetailAccountID);
             }
             catch (Exception ex)
             {
@@ -191,8 +191,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindEcipeMedicareid(LeechdomNO);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindEcipeMedicareid(LeechdomNO);
             }
             catch (Exception ex)
             {
@@ -208,8 +208,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.MedSellTaxis(type, system, StartDate, EndDate, count);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.MedSellTaxis(type, system, StartDate, EndDate, count);
             }
             catch (Exception ex)
             {
@@ -226,8 +226,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.MedSellTaxis(type, system, StartDate, EndDate, count, strLeechClass, strDosAgeType, strToxicityType, strUseType, doctor);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.MedSellTaxis(type, system, StartDate, EndDate, count, strLeechClass, strDosAgeType, strToxicityType, strUseType, doctor);
             }
             catch (Exception ex)
             {
@@ -244,8 +244,8 @@ namespace BusinessFacade.His.Clinic
         {
             try
             {
-                EcipeMedicineRules rr = new EcipeMedicineRules();
-                return rr.FindLeeInfoByDetailId(detailAccountId);
+                EcipeMedicineRules rules = new EcipeMedicineRules();
+                return rules.FindLeeInfoByDetailId(detailAccountId);
             }
             catch (Exception ex)
             {
