@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Clinic
 			try 
 			{
 				//对传入的dataset进行添加操作
-				GatheringInvoiceUseDetailRules myaction = new GatheringInvoiceUseDetailRules();	
-				myaction.insertEntity(entityData);
+				GatheringInvoiceUseDetailRules rules = new GatheringInvoiceUseDetailRules();	
+				rules.insertEntity(entityData);
 			}		
 		
 			catch (Exception ex) 
@@ -43,8 +43,8 @@ namespace BusinessFacade.His.Clinic
 			try 
 			{
 				//对传入的dataset进行修改操作
-				GatheringInvoiceUseDetailRules  myaction = new GatheringInvoiceUseDetailRules();
-				myaction.updateEntity(entityData);
+				GatheringInvoiceUseDetailRules  rules = new GatheringInvoiceUseDetailRules();
+				rules.updateEntity(entityData);
 			}
 			catch (Exception ex) 
 			{
@@ -60,8 +60,8 @@ namespace BusinessFacade.His.Clinic
 			try 
 			{
 				//对传入的dataset进行删除操作
-				GatheringInvoiceUseDetailRules myaction = new GatheringInvoiceUseDetailRules();
-				myaction.deleteEntity(entityData);
+				GatheringInvoiceUseDetailRules rules = new GatheringInvoiceUseDetailRules();
+				rules.deleteEntity(entityData);
 			}
 			catch (Exception ex) 
 			{
@@ -77,8 +77,8 @@ namespace BusinessFacade.His.Clinic
 			try 
 			{
 				//查询表的信息
-				GatheringInvoiceUseDetailRules  myaction = new GatheringInvoiceUseDetailRules();
-				return myaction.FindByPrimaryKey(strKeyValue);
+				GatheringInvoiceUseDetailRules  rules = new GatheringInvoiceUseDetailRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception ex) 
 			{
@@ -94,8 +94,8 @@ namespace BusinessFacade.His.Clinic
 			try 
 			{
 				//查询表的信息
-				GatheringInvoiceUseDetailRules  myaction = new GatheringInvoiceUseDetailRules();
-				return myaction.FindByPrimaryKey(KeyValue);
+				GatheringInvoiceUseDetailRules  rules = new GatheringInvoiceUseDetailRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception ex) 
 			{
@@ -111,8 +111,8 @@ namespace BusinessFacade.His.Clinic
 			try 
 			{
 				//查询表的信息
-				GatheringInvoiceUseDetailRules  myaction = new GatheringInvoiceUseDetailRules();
-				return myaction.FindByOperatorID(gatheringID,operatorID);
+				GatheringInvoiceUseDetailRules  rules = new GatheringInvoiceUseDetailRules();
+				return rules.FindByOperatorID(gatheringID,operatorID);
 			}
 			catch (Exception ex) 
 			{
@@ -130,8 +130,8 @@ namespace BusinessFacade.His.Clinic
 			try 
 			{
 				//查询表的信息
-				GatheringInvoiceUseDetailRules  myaction = new GatheringInvoiceUseDetailRules();
-				return myaction.FindInvoiceByOperatorID(gatheringID,operatorID);
+				GatheringInvoiceUseDetailRules  rules = new GatheringInvoiceUseDetailRules();
+				return rules.FindInvoiceByOperatorID(gatheringID,operatorID);
 			}
 			catch (Exception ex) 
 			{
@@ -151,8 +151,8 @@ namespace BusinessFacade.His.Clinic
             try
             {
                 //查询表的信息
-                GatheringInvoiceUseDetailRules myaction = new GatheringInvoiceUseDetailRules();
-                return myaction.FindInvoiceByOperatorID(OperatorID,startTime,endTime);
+                GatheringInvoiceUseDetailRules rules = new GatheringInvoiceUseDetailRules();
+                return rules.FindInvoiceByOperatorID(OperatorID,startTime,endTime);
             }
             catch (Exception ex) 
             {
