@@ -21,8 +21,8 @@ namespace BusinessFacade.His.Clinic
             // inner exception.
             try
             {
-                HospitalCardRules hospital = new HospitalCardRules();
-                hospital.insertEntity(entityData);
+                HospitalCardRules rules = new HospitalCardRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception e)
             {
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Clinic
             // itself.
             try
             {
-                HospitalCardRules hospital = new HospitalCardRules();
-                hospital.updateEntity(entityData);
+                HospitalCardRules rules = new HospitalCardRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception e)
             {
