@@ -26,8 +26,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Insert(entity);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Insert(entity);
             }
             catch (Exception e)
             {
@@ -44,8 +44,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Insert(entity, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Insert(entity, otherConnectionStringIndex);
 
             }
             catch (Exception e)
@@ -61,8 +61,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Insert(list);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Insert(list);
             }
             catch (Exception e)
             {
@@ -78,8 +78,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Insert(list, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Insert(list, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -100,8 +100,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Update(entity);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Update(entity);
             }
             catch (Exception e)
             {
@@ -118,8 +118,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Update(entity,otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Update(entity,otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -134,8 +134,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Update(list);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Update(list);
             }
             catch (Exception e)
             {
@@ -151,8 +151,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Update(list, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Update(list, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -173,8 +173,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Delete(recordid);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Delete(recordid);
             }
             catch (Exception e)
             {
@@ -191,8 +191,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Delete(recordid,otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Delete(recordid,otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -208,8 +208,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Delete(entity);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Delete(entity);
             }
             catch (Exception e)
             {
@@ -226,8 +226,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Delete(entity, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Delete(entity, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -242,8 +242,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Delete(list);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Delete(list);
             }
             catch (Exception e)
             {
@@ -259,8 +259,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Delete(list, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Delete(list, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -281,8 +281,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Save(entity);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Save(entity);
             }
             catch (Exception e)
             {
@@ -299,8 +299,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Save(entity, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -316,8 +316,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Save(list);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Save(list);
             }
             catch (Exception e)
             {
@@ -334,8 +334,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                iObject.Save(list,otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                rules.Save(list,otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -357,8 +357,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetAll();
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetAll();
             }
             catch (Exception e)
             {
@@ -374,8 +374,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetAll(otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetAll(otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -392,8 +392,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetAll(isOrderBy, context);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetAll(isOrderBy, context);
             }
             catch (Exception e)
             {
@@ -411,8 +411,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -430,8 +430,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetAll(orderBy, sqlText);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (Exception e)
             {
@@ -449,8 +449,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -469,8 +469,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Get(whereClause);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Get(whereClause);
             }
             catch (Exception e)
             {
@@ -487,8 +487,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Get(whereClause,otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Get(whereClause,otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -506,8 +506,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Get(whereClause, isOrderBy, context);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Get(whereClause, isOrderBy, context);
             }
             catch (Exception e)
             {
@@ -526,8 +526,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -545,8 +545,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Get(whereClause, orderBy, sqlText);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception e)
             {
@@ -565,8 +565,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -585,8 +585,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetByPrimaryKey(recordid);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetByPrimaryKey(recordid);
             }
             catch (Exception e)
             {
@@ -603,8 +603,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetByPrimaryKey(recordid,otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetByPrimaryKey(recordid,otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -621,8 +621,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetByPrimaryKey(recordid, sqlText);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetByPrimaryKey(recordid, sqlText);
             }
             catch (Exception e)
             {
@@ -640,8 +640,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetByPrimaryKey(recordid, sqlText, otherConnectionStringIndex);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetByPrimaryKey(recordid, sqlText, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -667,8 +667,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.GetReportData(findType, Office, Doctor, startDate, endDate);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.GetReportData(findType, Office, Doctor, startDate, endDate);
             }
             catch (Exception e)
             {
@@ -685,8 +685,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICClinicemrqcRecordRules iObject = new CClinicemrqcRecordRules();
-                return iObject.FindQcWork(startDate,endDate);
+                ICClinicemrqcRecordRules rules = new CClinicemrqcRecordRules();
+                return rules.FindQcWork(startDate,endDate);
             }
             catch (Exception e)
             {
