@@ -19,8 +19,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Insert(entity);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Insert(entity);
             }
             catch (System.Exception exp)
             {
@@ -35,8 +35,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Insert(entity, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Insert(entity, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -51,8 +51,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Insert(list);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Insert(list);
             }
             catch (System.Exception exp)
             {
@@ -67,8 +67,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Insert(list, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Insert(list, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -83,8 +83,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Update(entity);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Update(entity);
             }
             catch (System.Exception exp)
             {
@@ -99,8 +99,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Update(entity, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Update(entity, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -115,8 +115,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Update(list);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Update(list);
             }
             catch (System.Exception exp)
             {
@@ -131,8 +131,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Update(list, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Update(list, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -147,8 +147,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Delete(clinicrecipeid,reserveid);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Delete(clinicrecipeid,reserveid);
             }
             catch (System.Exception exp)
             {
@@ -163,8 +163,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Delete(clinicrecipeid,reserveid, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Delete(clinicrecipeid,reserveid, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -181,8 +181,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Delete(entity);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Delete(entity);
             }
             catch (System.Exception exp)
             {
@@ -197,8 +197,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Delete(entity, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Delete(entity, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -213,8 +213,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Delete(list);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Delete(list);
             }
             catch (System.Exception exp)
             {
@@ -229,8 +229,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                Int32 intRes = objAccess.MyDelete(reserveid);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                Int32 intRes = rules.MyDelete(reserveid);
                 return intRes;
             }
             catch (System.Exception exp)
@@ -245,8 +245,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Delete(list, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Delete(list, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -262,8 +262,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Save(entity);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Save(entity);
             }
             catch (System.Exception exp)
             {
@@ -278,8 +278,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Save(entity, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -294,8 +294,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Save(list);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Save(list);
             }
             catch (System.Exception exp)
             {
@@ -310,8 +310,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                objAccess.Save(list, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                rules.Save(list, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -327,8 +327,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetAll();
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetAll();
             }
             catch (System.Exception exp)
             {
@@ -343,8 +343,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetAll(otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetAll(otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -359,8 +359,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetAll(isOrderBy, context);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetAll(isOrderBy, context);
             }
             catch (System.Exception exp)
             {
@@ -375,8 +375,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -392,8 +392,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetAll(orderBy, sqlText);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (System.Exception exp)
             {
@@ -408,8 +408,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -424,8 +424,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Get(whereClause);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Get(whereClause);
             }
             catch (System.Exception exp)
             {
@@ -440,8 +440,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Get(whereClause, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Get(whereClause, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -456,8 +456,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Get(whereClause, isOrderBy, context);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Get(whereClause, isOrderBy, context);
             }
             catch (System.Exception exp)
             {
@@ -472,8 +472,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -485,8 +485,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Get(whereClause, orderBy, sqlText);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (System.Exception exp)
             {
@@ -498,8 +498,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -514,8 +514,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetByPrimaryKey(clinicrecipeid,reserveid);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetByPrimaryKey(clinicrecipeid,reserveid);
             }
             catch (System.Exception exp)
             {
@@ -530,8 +530,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetByPrimaryKey(clinicrecipeid,reserveid, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetByPrimaryKey(clinicrecipeid,reserveid, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
@@ -546,8 +546,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetByPrimaryKey(clinicrecipeid,reserveid, sqlText);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetByPrimaryKey(clinicrecipeid,reserveid, sqlText);
             }
             catch (System.Exception exp)
             {
@@ -562,8 +562,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ICLINICReseverRecipeRules objAccess = new CLINICReseverRecipeRules();
-                return objAccess.GetByPrimaryKey(clinicrecipeid,reserveid, sqlText, otherConnectionStringIndex);
+                ICLINICReseverRecipeRules rules = new CLINICReseverRecipeRules();
+                return rules.GetByPrimaryKey(clinicrecipeid,reserveid, sqlText, otherConnectionStringIndex);
             }
             catch (System.Exception exp)
             {
