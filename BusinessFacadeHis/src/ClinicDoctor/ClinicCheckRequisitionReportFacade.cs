@@ -24,8 +24,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ClinicCheckRequisitionReportRules rr = new ClinicCheckRequisitionReportRules();
-                rr.insertEntity(entityData);
+                ClinicCheckRequisitionReportRules rules = new ClinicCheckRequisitionReportRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ClinicCheckRequisitionReportRules rr = new ClinicCheckRequisitionReportRules();
-                rr.updateEntity(entityData);
+                ClinicCheckRequisitionReportRules rules = new ClinicCheckRequisitionReportRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -51,8 +51,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ClinicCheckRequisitionReportRules rr = new ClinicCheckRequisitionReportRules();
-                rr.deleteEntity(entityData);
+                ClinicCheckRequisitionReportRules rules = new ClinicCheckRequisitionReportRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -64,8 +64,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ClinicCheckRequisitionReportRules rr = new ClinicCheckRequisitionReportRules();
-                return rr.FindByPrimaryKey(strKeyValue);
+                ClinicCheckRequisitionReportRules rules = new ClinicCheckRequisitionReportRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -80,8 +80,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ClinicCheckRequisitionReportRules rr = new ClinicCheckRequisitionReportRules();
-                return rr.FindByPrimaryKey(KeyValue);
+                ClinicCheckRequisitionReportRules rules = new ClinicCheckRequisitionReportRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -97,8 +97,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                ClinicCheckRequisitionReportRules rr = new ClinicCheckRequisitionReportRules();
-                return rr.getRequisitionReport(strDate, doctorid);
+                ClinicCheckRequisitionReportRules rules = new ClinicCheckRequisitionReportRules();
+                return rules.getRequisitionReport(strDate, doctorid);
             }
             catch (Exception ex)
             {

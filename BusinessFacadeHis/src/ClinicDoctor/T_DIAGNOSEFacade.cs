@@ -25,8 +25,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                rr.insertEntity(entityData);
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                rr.updateEntity(entityData);
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                rr.deleteEntity(codeno);
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                rules.deleteEntity(codeno);
             }
             catch (Exception ex)
             {
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                rr.deleteEntity(entityData);
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -85,8 +85,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                return rr.FindByPrimaryKey(strKeyValue);
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -102,8 +102,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                return rr.FindByPrimaryKey(KeyValue);
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -119,8 +119,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                return rr.FindAll();
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -136,8 +136,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                return rr.FindSpecialSickness();
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                return rules.FindSpecialSickness();
             }
             catch (Exception ex)
             {
@@ -152,8 +152,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_DIAGNOSERules rr = new T_DIAGNOSERules();
-                rr.DeleteByPrimaryKey(strKeyValue);
+                T_DIAGNOSERules rules = new T_DIAGNOSERules();
+                rules.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
