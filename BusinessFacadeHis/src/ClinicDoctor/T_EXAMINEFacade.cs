@@ -20,8 +20,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules ucReason = new T_EXAMINERules();
-                ucReason.insertEntity(entityData);
+                T_EXAMINERules rules = new T_EXAMINERules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -35,8 +35,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules ucReason = new T_EXAMINERules();
-                ucReason.updateEntity(entityData);
+                T_EXAMINERules rules = new T_EXAMINERules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -48,8 +48,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules ucReason = new T_EXAMINERules();
-                ucReason.deleteEntity(entityData);
+                T_EXAMINERules rules = new T_EXAMINERules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -63,8 +63,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules ucReason = new T_EXAMINERules();
-                return ucReason.FindByPrimaryKey(strKeyValue);
+                T_EXAMINERules rules = new T_EXAMINERules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -79,8 +79,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules ucReason = new T_EXAMINERules();
-                return ucReason.FindByPrimaryKey(KeyValue);
+                T_EXAMINERules rules = new T_EXAMINERules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -91,8 +91,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules ucReason = new T_EXAMINERules();
-                return ucReason.FindAll();
+                T_EXAMINERules rules = new T_EXAMINERules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -104,8 +104,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules ucReason = new T_EXAMINERules();
-                ucReason.DeleteByPrimaryKey(strKeyValue);
+                T_EXAMINERules rules = new T_EXAMINERules();
+                rules.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -121,8 +121,8 @@ namespace BusinessFacade.His.ClinicDoctor
         {
             try
             {
-                T_EXAMINERules entity = new T_EXAMINERules();
-                return entity.FindByOfficeID(officeID);
+                T_EXAMINERules rules = new T_EXAMINERules();
+                return rules.FindByOfficeID(officeID);
             }
             catch (Exception ex)
             {
