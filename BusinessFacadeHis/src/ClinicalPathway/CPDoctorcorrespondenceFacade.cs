@@ -21,8 +21,8 @@ namespace BusinessFacade.His.ClinicalPathway
 			{
 				// A new rules object is built on every call and never cached, so the facade holds
 				// no state between calls and each call stands alone.
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Insert(entity);
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Insert(entity);
 			} 
 			catch(Exception exp)
 			{
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Insert(entity,otherConnectionStringIndex);
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Insert(entity,otherConnectionStringIndex);
 			}
 			catch (Exception exp)
 			{
@@ -59,8 +59,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Insert(list); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Insert(list); 
 			}
 			catch(Exception exp)
 			{                 
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Insert(list,otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Insert(list,otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{                 
@@ -92,8 +92,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Update(entity);
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Update(entity);
 			}
 			catch(Exception exp)
 			{
@@ -105,8 +105,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Update(entity,otherConnectionStringIndex);
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Update(entity,otherConnectionStringIndex);
 			}
 			catch (Exception exp)
 			{
@@ -121,8 +121,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Update(list); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Update(list); 
 			}
 			catch(Exception exp)
 			{                 
@@ -135,8 +135,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Update(list,otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Update(list,otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{                 
@@ -157,8 +157,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Delete(correspondenceid);
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Delete(correspondenceid);
 			}
 			catch(Exception exp)
 			{
@@ -170,8 +170,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Delete(correspondenceid,otherConnectionStringIndex);
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules  rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Delete(correspondenceid,otherConnectionStringIndex);
 			}
 			catch(Exception exp)
 			{
@@ -186,8 +186,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Delete(entity); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Delete(entity); 
 			}
 			catch(Exception exp)
 			{
@@ -199,8 +199,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Delete(entity,otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Delete(entity,otherConnectionStringIndex); 
 			}
 			catch (Exception exp)
 			{
@@ -215,8 +215,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Delete(list); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Delete(list); 
 			}
 			catch(Exception exp)
 			{                 
@@ -228,8 +228,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Delete(list,otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Delete(list,otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{                 
@@ -248,8 +248,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Save(entity); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Save(entity); 
 			}
 			catch(Exception exp)
 			{
@@ -261,8 +261,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Save(entity,otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Save(entity,otherConnectionStringIndex); 
 			}
 			catch (Exception exp)
 			{
@@ -277,8 +277,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Save(list); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Save(list); 
 			}
 			catch(Exception exp)
 			{                 
@@ -290,8 +290,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				ado.Save(list,otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				rules.Save(list,otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{                 
@@ -313,8 +313,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetAll(); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetAll(); 
 			}
 			catch(Exception exp)
 			{
@@ -326,8 +326,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetAll(otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetAll(otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
@@ -342,8 +342,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetAll(isOrderBy,context); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetAll(isOrderBy,context); 
 			}
 			catch(Exception exp)
 			{
@@ -355,8 +355,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetAll(isOrderBy,context,otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetAll(isOrderBy,context,otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
@@ -372,8 +372,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetAll(orderBy,sqlText); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetAll(orderBy,sqlText); 
 			}
 			catch(Exception exp)
 			{
@@ -385,8 +385,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetAll(orderBy, sqlText, otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
@@ -402,8 +402,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Get(whereClause); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Get(whereClause); 
 			}
 			catch(Exception exp)
 			{
@@ -415,8 +415,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Get(whereClause, otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Get(whereClause, otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
@@ -432,8 +432,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Get(whereClause,isOrderBy,context); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Get(whereClause,isOrderBy,context); 
 			}
 			catch(Exception exp)
 			{
@@ -445,8 +445,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Get(whereClause, isOrderBy, context, otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
@@ -461,8 +461,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Get(whereClause, orderBy, sqlText); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Get(whereClause, orderBy, sqlText); 
 			}
 			catch(Exception exp)
 			{
@@ -474,8 +474,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
@@ -493,8 +493,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetByPrimaryKey(correspondenceid); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetByPrimaryKey(correspondenceid); 
 			}
 			catch(Exception exp)
 			{
@@ -506,8 +506,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetByPrimaryKey(correspondenceid, otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetByPrimaryKey(correspondenceid, otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
@@ -523,8 +523,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetByPrimaryKey(correspondenceid,sqlText); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetByPrimaryKey(correspondenceid,sqlText); 
 			}
 			catch(Exception exp)
 			{
@@ -536,8 +536,8 @@ namespace BusinessFacade.His.ClinicalPathway
 		{
 			try
 			{
-				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules ado = new Ado.CPDoctorcorrespondenceRules();
-				return ado.GetByPrimaryKey(correspondenceid,sqlText, otherConnectionStringIndex); 
+				IBusinessRules.His.ClinicalPathway.ICPDoctorcorrespondenceRules rules = new Ado.CPDoctorcorrespondenceRules();
+				return rules.GetByPrimaryKey(correspondenceid,sqlText, otherConnectionStringIndex); 
 			}
 			catch(Exception exp)
 			{
