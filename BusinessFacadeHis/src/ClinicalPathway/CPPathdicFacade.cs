@@ -26,8 +26,8 @@ namespace BusinessFacade.His.ClinicalPathway
 			// threads through this facade.
 			try
 			{	             
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                return saveDB.Insert(entity);         
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Insert(entity);         
 			}
 
 catch(Exception ex)
@@ -48,8 +48,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{	             
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                return saveDB.Insert(entity,otherConnectionStringIndex);         
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Insert(entity,otherConnectionStringIndex);         
 			}
 
 catch(Exception ex)
@@ -66,8 +66,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Insert(list);                            
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Insert(list);                            
 			}
 			catch(Exception ex)
 			{
@@ -83,8 +83,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Insert(list,otherConnectionStringIndex);                            
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Insert(list,otherConnectionStringIndex);                            
 			}
 			catch(Exception ex)
 			{
@@ -101,8 +101,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                return saveDB.Update(entity);                
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Update(entity);                
 			}
 			catch(Exception ex)
 			{
@@ -119,8 +119,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                return saveDB.Update(entity,otherConnectionStringIndex);                
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Update(entity,otherConnectionStringIndex);                
 			}
 			catch(Exception ex)
 			{
@@ -136,8 +136,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Update(list);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Update(list);
                 
 			}
 			catch(Exception ex)
@@ -154,8 +154,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Update(list,otherConnectionStringIndex);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Update(list,otherConnectionStringIndex);
                 
 			}
 			catch(Exception ex)
@@ -173,8 +173,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-               ICPPathdicRules removeDB   = new  CPPathdicRules();
-                return removeDB.Delete(dicid);               
+               ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Delete(dicid);               
 			}
 			catch(Exception ex)
 			{
@@ -192,8 +192,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-               ICPPathdicRules removeDB   = new  CPPathdicRules();
-                return removeDB.Delete(dicid,otherConnectionStringIndex);               
+               ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Delete(dicid,otherConnectionStringIndex);               
 			}
 			catch(Exception ex)
 			{
@@ -211,8 +211,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-				ICPPathdicRules removeDB   = new  CPPathdicRules();
-                return removeDB.Delete(entity);                                                              			
+				ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Delete(entity);                                                              			
 				
 			}
 			catch(Exception ex)
@@ -230,8 +230,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-				ICPPathdicRules removeDB   = new  CPPathdicRules();
-                return removeDB.Delete(entity,otherConnectionStringIndex);                                                              			
+				ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Delete(entity,otherConnectionStringIndex);                                                              			
 				
 			}
 			catch(Exception ex)
@@ -248,8 +248,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules removeDB   = new  CPPathdicRules();
-                removeDB.Delete(list);               
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Delete(list);               
 			}
 			catch(Exception ex)
 			{
@@ -265,8 +265,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules removeDB   = new  CPPathdicRules();
-                removeDB.Delete(list,otherConnectionStringIndex);               
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Delete(list,otherConnectionStringIndex);               
 			}
 			catch(Exception ex)
 			{
@@ -282,8 +282,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{				
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Save(entity);				
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Save(entity);				
 			}
 			catch(Exception ex)
 			{
@@ -299,8 +299,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{				
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Save(entity,otherConnectionStringIndex);				
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Save(entity,otherConnectionStringIndex);				
 			}
 			catch(Exception ex)
 			{
@@ -316,8 +316,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Save(list);                
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Save(list);                
 			}
 			catch(Exception ex)
 			{
@@ -333,8 +333,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules saveDB   = new  CPPathdicRules();
-                saveDB.Save(list,otherConnectionStringIndex);                
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                rules.Save(list,otherConnectionStringIndex);                
 			}
 			catch(Exception ex)
 			{
@@ -356,8 +356,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.GetAll();
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.GetAll();
 			}
 			catch(Exception ex)
 			{
@@ -373,8 +373,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.GetAll(otherConnectionStringIndex);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.GetAll(otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -392,8 +392,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.GetAll(isOrderBy,context);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.GetAll(isOrderBy,context);
 			}
 			catch(Exception ex)
 			{
@@ -411,8 +411,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.GetAll(isOrderBy,context,otherConnectionStringIndex);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.GetAll(isOrderBy,context,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -429,8 +429,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
         {
             try
             {
-                ICPPathdicRules getListDB = new CPPathdicRules();
-                return getListDB.GetAll(orderBy, sqlText);
+                ICPPathdicRules rules = new CPPathdicRules();
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -442,8 +442,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
         {
             try
             {
-                ICPPathdicRules getListDB = new CPPathdicRules();
-                return getListDB.GetAll(orderBy, sqlText,otherConnectionStringIndex);
+                ICPPathdicRules rules = new CPPathdicRules();
+                return rules.GetAll(orderBy, sqlText,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -462,8 +462,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.Get(whereClause);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Get(whereClause);
 			}
 			catch(Exception ex)
 			{
@@ -480,8 +480,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.Get(whereClause,otherConnectionStringIndex);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Get(whereClause,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -500,8 +500,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.Get(whereClause,isOrderBy,context);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Get(whereClause,isOrderBy,context);
 			}
 			catch(Exception ex)
 			{
@@ -520,8 +520,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.Get(whereClause,isOrderBy,context,otherConnectionStringIndex);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.Get(whereClause,isOrderBy,context,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -538,8 +538,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
         {
             try
             {
-                ICPPathdicRules getListDB = new CPPathdicRules();
-                return getListDB.Get(whereClause, orderBy, sqlText);
+                ICPPathdicRules rules = new CPPathdicRules();
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -551,8 +551,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
         {
             try
             {
-                ICPPathdicRules getListDB = new CPPathdicRules();
-                return getListDB.Get(whereClause, orderBy, sqlText,otherConnectionStringIndex);
+                ICPPathdicRules rules = new CPPathdicRules();
+                return rules.Get(whereClause, orderBy, sqlText,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -571,8 +571,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.GetByPrimaryKey(dicid);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.GetByPrimaryKey(dicid);
 			}
 			catch(Exception ex)
 			{
@@ -589,8 +589,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
 		{
 			try
 			{
-                ICPPathdicRules getListDB   = new  CPPathdicRules();
-                return getListDB.GetByPrimaryKey(dicid,otherConnectionStringIndex);
+                ICPPathdicRules rules   = new  CPPathdicRules();
+                return rules.GetByPrimaryKey(dicid,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -608,8 +608,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
         {
             try
             {
-                ICPPathdicRules getListDB = new CPPathdicRules();
-                return getListDB.GetByPrimaryKey(dicid, sqlText);
+                ICPPathdicRules rules = new CPPathdicRules();
+                return rules.GetByPrimaryKey(dicid, sqlText);
             }
             catch (Exception ex)
             {
@@ -620,8 +620,8 @@ throw new Sylatro.ExceptionManagement.LogonException(ex.Message,ex);
         {
             try
             {
-                ICPPathdicRules getListDB = new CPPathdicRules();
-                return getListDB.GetByPrimaryKey(dicid, sqlText, otherConnectionStringIndex);
+                ICPPathdicRules rules = new CPPathdicRules();
+                return rules.GetByPrimaryKey(dicid, sqlText, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
