@@ -14,8 +14,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//对传入的dataset进行添加操作
-				ChargeatItemRules myaction = new ChargeatItemRules();	
-				myaction.insertEntity(entityData);
+				ChargeatItemRules rules = new ChargeatItemRules();	
+				rules.insertEntity(entityData);
 			}		
 		
 			catch (Exception ex) {
@@ -28,8 +28,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//对传入的dataset进行修改操作
-				ChargeatItemRules  myaction = new ChargeatItemRules();
-				myaction.updateEntity(entityData);
+				ChargeatItemRules  rules = new ChargeatItemRules();
+				rules.updateEntity(entityData);
 			}
 			catch (Exception ex) 
 			{
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//对传入的dataset进行删除操作
-				ChargeatItemRules myaction = new ChargeatItemRules();
-				myaction.deleteEntity(entityData);
+				ChargeatItemRules rules = new ChargeatItemRules();
+				rules.deleteEntity(entityData);
 			}
 			catch (Exception ex) 
 			{
@@ -56,8 +56,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//查询表的信息
-				ChargeatItemRules  myaction = new ChargeatItemRules();
-				return myaction.FindByPrimaryKey(strKeyValue);
+				ChargeatItemRules  rules = new ChargeatItemRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception ex) 
 			{
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//查询表的信息
-				ChargeatItemRules  myaction = new ChargeatItemRules();
-				return myaction.FindByPrimaryKey(KeyValue);
+				ChargeatItemRules  rules = new ChargeatItemRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception ex) 
 			{
@@ -84,8 +84,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//查询表的信息
-				ChargeatItemRules  myaction = new ChargeatItemRules();
-				return myaction.FindAll();
+				ChargeatItemRules  rules = new ChargeatItemRules();
+				return rules.FindAll();
 			}
 			catch (Exception ex) 
 			{
@@ -98,8 +98,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//按主键删除
-				ChargeatItemRules  myaction = new ChargeatItemRules();
-				myaction.DeleteByPrimaryKey(strKeyValue);
+				ChargeatItemRules  rules = new ChargeatItemRules();
+				rules.DeleteByPrimaryKey(strKeyValue);
 			}
 			catch (Exception ex) 
 			{
@@ -112,8 +112,8 @@ namespace BusinessFacade.His.Common
 			try
 			{
 				//查询表的信息
-				ChargeatItemRules  myaction = new ChargeatItemRules();
-				return myaction.FindByItemId(itemId);
+				ChargeatItemRules  rules = new ChargeatItemRules();
+				return rules.FindByItemId(itemId);
 			}
 			catch (Exception ex) 
 			{

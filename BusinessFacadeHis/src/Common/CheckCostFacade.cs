@@ -20,8 +20,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//对传入的dataset进行添加操作
-				CheckCostRules myaction = new CheckCostRules();	
-				myaction.insertEntity(entityData);
+				CheckCostRules rules = new CheckCostRules();	
+				rules.insertEntity(entityData);
 			}		
 		
 			catch (Exception ex) {
@@ -34,8 +34,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//对传入的dataset进行修改操作
-				CheckCostRules  myaction = new CheckCostRules();
-				myaction.updateEntity(entityData);
+				CheckCostRules  rules = new CheckCostRules();
+				rules.updateEntity(entityData);
 			}
 			catch (Exception ex) 
 			{
@@ -48,8 +48,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//对传入的dataset进行删除操作
-				CheckCostRules myaction = new CheckCostRules();
-				myaction.deleteEntity(entityData);
+				CheckCostRules rules = new CheckCostRules();
+				rules.deleteEntity(entityData);
 			}
 			catch (Exception ex) 
 			{
@@ -62,8 +62,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//查询表的信息
-				CheckCostRules  myaction = new CheckCostRules();
-				return myaction.FindByPrimaryKey(strKeyValue);
+				CheckCostRules  rules = new CheckCostRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception ex) 
 			{
@@ -76,8 +76,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//查询表的信息
-				CheckCostRules  myaction = new CheckCostRules();
-				return myaction.FindByPrimaryKey(KeyValue);
+				CheckCostRules  rules = new CheckCostRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception ex) 
 			{
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.Common
 			try 
 			{
 				//查询表的信息
-				CheckCostRules  myaction = new CheckCostRules();
-				return myaction.FindAll();
+				CheckCostRules  rules = new CheckCostRules();
+				return rules.FindAll();
 			}
 			catch (Exception ex) 
 			{
@@ -110,8 +110,8 @@ namespace BusinessFacade.His.Common
 			try
 			{
 				//查询表的信息
-				CheckCostRules  myaction = new CheckCostRules();
-				return myaction.FindByCheckID(rebateID, CheckID);
+				CheckCostRules  rules = new CheckCostRules();
+				return rules.FindByCheckID(rebateID, CheckID);
 			}
 			catch (Exception ex) 
 			{
