@@ -19,8 +19,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                CostConverSetRules Facade = new CostConverSetRules();
-                return Facade.FindAll(QueryType);
+                CostConverSetRules rules = new CostConverSetRules();
+                return rules.FindAll(QueryType);
             }
             catch (Exception ex)
             {
@@ -35,8 +35,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                CostConverSetRules Facade = new CostConverSetRules();
-                return Facade.GetNew(SetType);
+                CostConverSetRules rules = new CostConverSetRules();
+                return rules.GetNew(SetType);
             }
             catch (Exception ex)
             {
@@ -52,8 +52,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                CostConverSetRules Facade = new CostConverSetRules();
-                return Facade.AutoUpdateOwnType();
+                CostConverSetRules rules = new CostConverSetRules();
+                return rules.AutoUpdateOwnType();
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                CostConverSetRules Facade = new CostConverSetRules();
-                return Facade.UpdateOwnType(ItemID, Type, UpdateOwnType);
+                CostConverSetRules rules = new CostConverSetRules();
+                return rules.UpdateOwnType(ItemID, Type, UpdateOwnType);
             }
             catch (Exception ex)
             {
@@ -85,8 +85,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                CostConverSetRules Facade = new CostConverSetRules();
-                return Facade.UpdateOwnType(dt);
+                CostConverSetRules rules = new CostConverSetRules();
+                return rules.UpdateOwnType(dt);
             }
             catch (Exception ex)
             {
