@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DataPrivRules users = new DataPrivRules();
-				users.insertEntity(entityData);
+				DataPrivRules rules = new DataPrivRules();
+				rules.insertEntity(entityData);
 			}
 
 			catch (Exception  exc) {
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DataPrivRules users = new DataPrivRules();
-				users.updateEntity(entityData);
+				DataPrivRules rules = new DataPrivRules();
+				rules.updateEntity(entityData);
 			}
 
 			catch (Exception exc) {
@@ -59,8 +59,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DataPrivRules users = new DataPrivRules();
-				users.deleteEntity(entityData);
+				DataPrivRules rules = new DataPrivRules();
+				rules.deleteEntity(entityData);
 			}
 
 			catch (Exception exc) {
@@ -76,8 +76,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DataPrivRules users = new DataPrivRules();
-				return users.FindByPrimaryKey(strKeyValue);
+				DataPrivRules rules = new DataPrivRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 
 			catch (Exception exc) {
@@ -92,8 +92,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DataPrivRules users = new DataPrivRules();
-				return  users.FindByPrimaryKey(KeyValue);
+				DataPrivRules rules = new DataPrivRules();
+				return  rules.FindByPrimaryKey(KeyValue);
 			}
 
 			catch (Exception exc) {

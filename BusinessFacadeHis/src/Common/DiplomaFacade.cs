@@ -22,8 +22,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DiplomaRules users = new DiplomaRules();
-				users.insertEntity(data);
+				DiplomaRules rules = new DiplomaRules();
+				rules.insertEntity(data);
 			}
 
 			catch (Exception  exc) {
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DiplomaRules users = new DiplomaRules();
-				users.updateEntity(data);
+				DiplomaRules rules = new DiplomaRules();
+				rules.updateEntity(data);
 			}
 
 			catch (Exception exc) {
@@ -56,8 +56,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DiplomaRules users = new DiplomaRules();
-				users.deleteEntity(data);
+				DiplomaRules rules = new DiplomaRules();
+				rules.deleteEntity(data);
 			}
 
 			catch (Exception exc) {
@@ -73,8 +73,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DiplomaRules users = new DiplomaRules();
-				return users.FindByPrimaryKey(KeyValue);
+				DiplomaRules rules = new DiplomaRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 
 			catch (Exception exc) {
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DiplomaRules users = new DiplomaRules();
-				return users.FindByCustom(KeyValue);
+				DiplomaRules rules = new DiplomaRules();
+				return rules.FindByCustom(KeyValue);
 			}
 			catch (Exception exc) {
 				
@@ -105,10 +105,10 @@ namespace BusinessFacade.His.Common
 		{
 			// The rules object is created outside the try block. A failure in its constructor
 			// therefore escapes as the raw exception, not as LogonException.
-			DiplomaRules users = new DiplomaRules();
+			DiplomaRules rules = new DiplomaRules();
 			try
 			{
-				return users.GetDiploma();
+				return rules.GetDiploma();
 			}
 			catch (Exception exc) {
 				
@@ -123,10 +123,10 @@ namespace BusinessFacade.His.Common
 		{
 			// Same as GetDiploma: construction happens outside the try, so constructor failures
 			// are not wrapped.
-			DiplomaRules users = new DiplomaRules();
+			DiplomaRules rules = new DiplomaRules();
 			try
 			{
-				return users.FindAll();
+				return rules.FindAll();
 			}
 			catch (Exception exc) {				
                 throw new Sylatro.ExceptionManagement.LogonException(exc.Message, exc);

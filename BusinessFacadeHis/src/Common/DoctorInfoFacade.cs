@@ -26,8 +26,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DoctorInfoRules users = new DoctorInfoRules();
-				users.insertEntity(entityData);
+				DoctorInfoRules rules = new DoctorInfoRules();
+				rules.insertEntity(entityData);
 			}
 
 			catch (Exception  exc) 
@@ -44,8 +44,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DoctorInfoRules users = new DoctorInfoRules();
-				users.updateEntity(entityData);
+				DoctorInfoRules rules = new DoctorInfoRules();
+				rules.updateEntity(entityData);
 			}
 
 			catch (Exception exc) 
@@ -62,8 +62,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DoctorInfoRules users = new DoctorInfoRules();
-				users.deleteEntity(entityData);
+				DoctorInfoRules rules = new DoctorInfoRules();
+				rules.deleteEntity(entityData);
 			}
 
 			catch (Exception exc) 
@@ -81,8 +81,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DoctorInfoRules users = new DoctorInfoRules();
-				return users.FindByPrimaryKey(strKeyValue);
+				DoctorInfoRules rules = new DoctorInfoRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 
 			catch (Exception exc) {
@@ -98,8 +98,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DoctorInfoRules users = new DoctorInfoRules();
-				return  users.FindByPrimaryKey(KeyValue);
+				DoctorInfoRules rules = new DoctorInfoRules();
+				return  rules.FindByPrimaryKey(KeyValue);
 			}
 
 			catch (Exception exc) 
@@ -117,8 +117,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DoctorInfoRules users = new DoctorInfoRules();
-				return users.FindByUserID(UserID);
+				DoctorInfoRules rules = new DoctorInfoRules();
+				return rules.FindByUserID(UserID);
 			}
 			catch (Exception exc) 
 			{
@@ -139,8 +139,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				DoctorInfoRules users = new DoctorInfoRules();
-				users.insertEntity(usersData,doctorInfoData);
+				DoctorInfoRules rules = new DoctorInfoRules();
+				rules.insertEntity(usersData,doctorInfoData);
 			}
 
 			catch (Exception  exc) 

@@ -24,8 +24,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPadTypeRules users = new EPadTypeRules();
-				users.insertEntity(entityData);
+				EPadTypeRules rules = new EPadTypeRules();
+				rules.insertEntity(entityData);
 			}
 
 			catch (Exception  exc) {
@@ -41,8 +41,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPadTypeRules users = new EPadTypeRules();
-				users.updateEntity(entityData);
+				EPadTypeRules rules = new EPadTypeRules();
+				rules.updateEntity(entityData);
 			}
 
 			catch (Exception exc) {
@@ -58,8 +58,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPadTypeRules users = new EPadTypeRules();
-				users.deleteEntity(entityData);
+				EPadTypeRules rules = new EPadTypeRules();
+				rules.deleteEntity(entityData);
 			}
 
 			catch (Exception exc) {
@@ -75,8 +75,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPadTypeRules users = new EPadTypeRules();
-				return users.FindByPrimaryKey(strKeyValue);
+				EPadTypeRules rules = new EPadTypeRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 
 			catch (Exception exc) {
@@ -91,8 +91,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPadTypeRules users = new EPadTypeRules();
-				return  users.FindByPrimaryKey(KeyValue);
+				EPadTypeRules rules = new EPadTypeRules();
+				return  rules.FindByPrimaryKey(KeyValue);
 			}
 
 			catch (Exception exc) {
