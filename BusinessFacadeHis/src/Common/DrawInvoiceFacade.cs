@@ -24,8 +24,8 @@ namespace BusinessFacade.His.Common {
 			// Both DataSets go to the rules layer in one call, so the main invoice data and its
 			// second set arrive together.
 			try {                
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-                cur.insertEntity(enDrawInvoice, enOperatorInvoice);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+                rules.insertEntity(enDrawInvoice, enOperatorInvoice);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.Common {
 		public void updateEntity(DataSet enDrawInvoice,DataSet enOperatorInvoice) {	
 			// The update takes both DataSets together, the same way the insert does.
 			try {                
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-                cur.updateEntity(enDrawInvoice, enOperatorInvoice);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+                rules.updateEntity(enDrawInvoice, enOperatorInvoice);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -49,8 +49,8 @@ namespace BusinessFacade.His.Common {
 		public void deleteEntity(DataSet entityData) {	
 			// Delete takes only one DataSet, unlike insert and update, which take two.
 			try {                
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-                cur.deleteEntity(entityData);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+                rules.deleteEntity(entityData);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -59,8 +59,8 @@ namespace BusinessFacade.His.Common {
 		//发票分配表
 		public DataSet FindByPrimaryKey(Object strKeyValue) {
 			try {
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-				return cur.FindByPrimaryKey(strKeyValue);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.Common {
 		//发票分配表
 		public DataSet FindByPrimaryKey(ArrayList KeyValue) {
 			try {
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-				return cur.FindByPrimaryKey(KeyValue);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -79,8 +79,8 @@ namespace BusinessFacade.His.Common {
 		//发票分配表---根据发票类型查找对应的金额信息
         public DataSet FindAllByInvoiceType(string InvoiceType) {
 			try {
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-				return cur.FindAllByInvoiceType(InvoiceType);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+				return rules.FindAllByInvoiceType(InvoiceType);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.Common {
 		//发票分配表--查找所有记录
 		public DataSet FindAll() {
 			try {
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-				return cur.FindAll();
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+				return rules.FindAll();
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -103,8 +103,8 @@ namespace BusinessFacade.His.Common {
         public bool CheckRecord(string strBeginNo,string strEndNo,string strInvoiceType) {
             try
             {
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-                return cur.CheckRecord(strBeginNo, strEndNo, strInvoiceType);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+                return rules.CheckRecord(strBeginNo, strEndNo, strInvoiceType);
             }
             catch (Exception e)
             {
@@ -120,8 +120,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-                return cur.CheckRecord(strBeginNo, strEndNo, strInvoiceType, strID);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+                return rules.CheckRecord(strBeginNo, strEndNo, strInvoiceType, strID);
             }
             catch (Exception e)
             {
@@ -136,8 +136,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                DrawInvoiceRules cur = new DrawInvoiceRules();
-                return cur.FindOperatorAndInvoiceType(operatorID, InvoiceType);
+                DrawInvoiceRules rules = new DrawInvoiceRules();
+                return rules.FindOperatorAndInvoiceType(operatorID, InvoiceType);
             }
             catch (Exception e)
             {
