@@ -30,8 +30,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				instance.insertEntity(entityData);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				rules.insertEntity(entityData);
 			}
 			catch (Exception ex)
 			{
@@ -50,8 +50,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				instance.updateEntity(entityData);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				rules.updateEntity(entityData);
 			}
 			catch (Exception ex)
 			{
@@ -65,10 +65,10 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
                 // workkind and bStartUsingERP are forwarded unchanged. This facade neither checks
                 // nor defaults them.
-                instance.updateEntity_recall(entityData, workkind, bStartUsingERP);
+                rules.updateEntity_recall(entityData, workkind, bStartUsingERP);
             }
             catch (Exception ex)
             {
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				instance.deleteEntity(entityData);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				rules.deleteEntity(entityData);
 			}
 			catch (Exception ex)
 			{
@@ -98,8 +98,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.FindByPrimaryKey( strKeyValue);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.FindByPrimaryKey( strKeyValue);
 			}
 			catch (Exception ex)
 			{
@@ -114,8 +114,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules  instance = new EPathologicalInstorageRules();
-				return instance.  FindByPrimaryKey(KeyValue);
+				EPathologicalInstorageRules  rules = new EPathologicalInstorageRules();
+				return rules.  FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception ex)
 			{
@@ -131,8 +131,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.GetPathologicalList(workkind, usingerp);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.GetPathologicalList(workkind, usingerp);
 			}
 			catch (Exception ex)
 			{
@@ -146,8 +146,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules() ;
-				return instance.GetPathologicalList(iOffice, workkind, usingerp);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules() ;
+				return rules.GetPathologicalList(iOffice, workkind, usingerp);
 			}
 			catch (Exception ex)
 			{
@@ -162,8 +162,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.FindPathologicalInfoByPathologicalNum(strPathologicalNum, intDqLs);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.FindPathologicalInfoByPathologicalNum(strPathologicalNum, intDqLs);
 			}
 			catch (Exception ex)
 			{
@@ -179,8 +179,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.FindPathologicalInfoByInhosidAndMark(strInhosid, iCurrentInhosMark, intDqLs);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.FindPathologicalInfoByInhosidAndMark(strInhosid, iCurrentInhosMark, intDqLs);
 			}
 			catch (Exception ex)
 			{
@@ -192,8 +192,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.FindInstoragePathologicalInfoByPathologicalNum(strPathologicalNum);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.FindInstoragePathologicalInfoByPathologicalNum(strPathologicalNum);
 			}
 			catch (Exception ex)
 			{
@@ -205,8 +205,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.FindPathologicalInfoByOffice(strOffice,workkind,usingerp);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.FindPathologicalInfoByOffice(strOffice,workkind,usingerp);
 			}
 			catch (Exception ex)
 			{
@@ -218,8 +218,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules() ;
-				return instance.FindPathologicalInfoByInhosid(strInhosid,workkind,usingerp);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules() ;
+				return rules.FindPathologicalInfoByInhosid(strInhosid,workkind,usingerp);
 			}
 			catch (Exception ex)
 			{
@@ -235,8 +235,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules() ;
-				return instance.FindPathologicalInfoByDate(iStartTime, iEndTime ,workkind,usingerp);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules() ;
+				return rules.FindPathologicalInfoByDate(iStartTime, iEndTime ,workkind,usingerp);
 			}
 			catch (Exception ex)
 			{
@@ -248,8 +248,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate,strEndDate);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate,strEndDate);
 			}
 			catch (Exception ex)
 			{
@@ -264,8 +264,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate,strEndDate,Amount);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate,strEndDate,Amount);
 			}
 			catch (Exception ex)
 			{
@@ -276,8 +276,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate,strEndDate);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate,strEndDate);
 			}
 			catch (Exception ex)
 			{
@@ -289,8 +289,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate,strEndDate,Amount);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate,strEndDate,Amount);
 			}
 			catch (Exception ex)
 			{
@@ -305,8 +305,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount, bFlag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount, bFlag);
             }
             catch (Exception ex)
             {
@@ -322,8 +322,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate,strEndDate,strOutHosOffice);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate,strEndDate,strOutHosOffice);
 			}
 			catch (Exception ex)
 			{
@@ -334,8 +334,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate,strEndDate,strOutHosOffice);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate,strEndDate,strOutHosOffice);
 			}
 			catch (Exception ex)
 			{
@@ -351,8 +351,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum,bFlag);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum,bFlag);
 			}
 			catch (Exception ex)
 			{
@@ -364,8 +364,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum);
 			}
 			catch (Exception ex)
 			{
@@ -377,8 +377,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-				return instance.QueryPathologicalInstorageInfoByInhosid(strinhosid);
+				EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+				return rules.QueryPathologicalInstorageInfoByInhosid(strinhosid);
 			}
 			catch (Exception ex)
 			{
@@ -393,8 +393,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPathologicalInstorageRecordCountCommon(BeginDate, EndDate, imode, INHOSID);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPathologicalInstorageRecordCountCommon(BeginDate, EndDate, imode, INHOSID);
             }
             catch (Exception ex)
             {
@@ -408,10 +408,10 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
                 // repeatlist is only assigned by the rules call. If that call throws, the wrapped
                 // exception propagates and the caller never gets to read the out value.
-                return instance.QueryPathologicalInstorageInfoCommon(BeginDate, EndDate, imode, startNO, endNO, INHOSID, out    repeatlist);
+                return rules.QueryPathologicalInstorageInfoCommon(BeginDate, EndDate, imode, startNO, endNO, INHOSID, out    repeatlist);
             }
             catch (Exception ex)
             {
@@ -427,8 +427,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.FindPathologicalInfoByInhosidAndMarkForRecall(strInhosid, iCurrentInhosMark);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.FindPathologicalInfoByInhosidAndMarkForRecall(strInhosid, iCurrentInhosMark);
             }
             catch (Exception ex)
             {
@@ -441,8 +441,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyInhosId(strinhosid,flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyInhosId(strinhosid,flag);
             }
             catch (Exception ex)
             {
@@ -454,8 +454,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyInhosId(inhosid, BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyInhosId(inhosid, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -467,8 +467,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid);
             }
             catch (Exception ex)
             {
@@ -484,8 +484,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyInhosId_InPageNotCallBack(inhosid, BeginDate, EndDate);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyInhosId_InPageNotCallBack(inhosid, BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -499,8 +499,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyPatientName(patientname,flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyPatientName(patientname,flag);
             }
             catch (Exception ex)
             {
@@ -512,8 +512,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyPatientName(patientname, BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyPatientName(patientname, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -525,8 +525,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyPatientName_NotInPageNotCallBack(patientname);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyPatientName_NotInPageNotCallBack(patientname);
             }
             catch (Exception ex)
             {
@@ -538,8 +538,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyPatientName_NotInPageNotCallBack(patientname, BeginDate, EndDate);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyPatientName_NotInPageNotCallBack(patientname, BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -555,8 +555,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyChargeDoctorId(chargedoctorid,ChargeDoctor,flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyChargeDoctorId(chargedoctorid,ChargeDoctor,flag);
             }
             catch (Exception ex)
             {
@@ -568,8 +568,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyChargeDoctorId(chargedoctorid,ChargeDoctor,BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyChargeDoctorId(chargedoctorid,ChargeDoctor,BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -581,8 +581,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid);
             }
             catch (Exception ex)
             {
@@ -594,8 +594,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid, BeginDate, EndDate);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid, BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -608,8 +608,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOfficeId(chargedoctorid,flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOfficeId(chargedoctorid,flag);
             }
             catch (Exception ex)
             {
@@ -621,8 +621,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOfficeId(chargedoctorid,BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOfficeId(chargedoctorid,BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -634,8 +634,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOfficeId_NotInPageNotCallBack(chargedoctorid);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOfficeId_NotInPageNotCallBack(chargedoctorid);
             }
             catch (Exception ex)
             {
@@ -647,8 +647,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOfficeId_NotInPageNotCallBack(chargedoctorid,BeginDate, EndDate);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOfficeId_NotInPageNotCallBack(chargedoctorid,BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -663,8 +663,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyAllOffice(flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyAllOffice(flag);
             }
             catch (Exception ex)
             {
@@ -676,8 +676,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyAllOffice(BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyAllOffice(BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -689,8 +689,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyAllOffice_NotInPageNotCallBack();
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyAllOffice_NotInPageNotCallBack();
             }
             catch (Exception ex)
             {
@@ -702,8 +702,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyAllOffice_NotInPageNotCallBack(BeginDate, EndDate);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyAllOffice_NotInPageNotCallBack(BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -716,8 +716,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbySicknessName(sicknessname, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbySicknessName(sicknessname, flag);
             }
             catch (Exception ex)
             {
@@ -729,8 +729,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbySicknessName(sicknessname, BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbySicknessName(sicknessname, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -743,8 +743,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbySickenessCode(sickenesscode, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbySickenessCode(sickenesscode, flag);
             }
             catch (Exception ex)
             {
@@ -755,8 +755,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbySickenessCode(sickenesscode,BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbySickenessCode(sickenesscode,BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -769,10 +769,10 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
                 // The facade spells the name Sickeness, while the rules method it calls is spelled
                 // Sickness. Renaming either side changes the public surface.
-                return instance.QueryPIIbySicknessSpellno(sickenessspellno,flag);
+                return rules.QueryPIIbySicknessSpellno(sickenessspellno,flag);
             }
             catch (Exception ex)
             {
@@ -784,8 +784,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbySicknessSpellno(sickenessspellno, BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbySicknessSpellno(sickenessspellno, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -798,8 +798,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOPSName(opsname,flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOPSName(opsname,flag);
             }
             catch (Exception ex)
             {
@@ -811,8 +811,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOPSName(opsname,BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOPSName(opsname,BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -825,8 +825,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOPSCode(opscode, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOPSCode(opscode, flag);
             }
             catch (Exception ex)
             {
@@ -837,8 +837,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryPIIbyOPSCode(opscode, BeginDate, EndDate, flag);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryPIIbyOPSCode(opscode, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -854,8 +854,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EPathologicalInstorageRules instance = new EPathologicalInstorageRules();
-                return instance.QueryComprehensive(BeginDate, EndDate, OFFICE, INHOSID, isInHosID);
+                EPathologicalInstorageRules rules = new EPathologicalInstorageRules();
+                return rules.QueryComprehensive(BeginDate, EndDate, OFFICE, INHOSID, isInHosID);
             }
             catch (Exception ex)
             {
