@@ -16,8 +16,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ETechnicalpostRules Facade = new ETechnicalpostRules();
-                Facade.insertEntity(entityData);
+                ETechnicalpostRules rules = new ETechnicalpostRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -30,8 +30,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ETechnicalpostRules Facade = new ETechnicalpostRules();
-                Facade.updateEntity(entityData);
+                ETechnicalpostRules rules = new ETechnicalpostRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ETechnicalpostRules Facade = new ETechnicalpostRules();
-                Facade.deleteEntity(entityData);
+                ETechnicalpostRules rules = new ETechnicalpostRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ETechnicalpostRules Facade = new ETechnicalpostRules();
-                return Facade.FindByPrimaryKey(strKeyValue);
+                ETechnicalpostRules rules = new ETechnicalpostRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ETechnicalpostRules Facade = new ETechnicalpostRules();
-                return Facade.FindByPrimaryKey(KeyValue);
+                ETechnicalpostRules rules = new ETechnicalpostRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ETechnicalpostRules Facade = new ETechnicalpostRules();
-                return Facade.FindAll();
+                ETechnicalpostRules rules = new ETechnicalpostRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -98,8 +98,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ETechnicalpostRules Facade = new ETechnicalpostRules();
-                return Facade.FindByTechnicalpost(Technicalpost);
+                ETechnicalpostRules rules = new ETechnicalpostRules();
+                return rules.FindByTechnicalpost(Technicalpost);
             }
             catch (Exception ex)
             {

@@ -16,8 +16,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EZkzbinfoRules Facade = new EZkzbinfoRules();
-                Facade.insertEntity(entityData);
+                EZkzbinfoRules rules = new EZkzbinfoRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -29,8 +29,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EZkzbinfoRules Facade = new EZkzbinfoRules();
-                Facade.updateEntity(entityData);
+                EZkzbinfoRules rules = new EZkzbinfoRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -41,8 +41,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EZkzbinfoRules Facade = new EZkzbinfoRules();
-                Facade.deleteEntity(entityData);
+                EZkzbinfoRules rules = new EZkzbinfoRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EZkzbinfoRules Facade = new EZkzbinfoRules();
-                return Facade.FindByPrimaryKey(strKeyValue);
+                EZkzbinfoRules rules = new EZkzbinfoRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                EZkzbinfoRules Facade = new EZkzbinfoRules();
-                return Facade.FindByPrimaryKey(KeyValue);
+                EZkzbinfoRules rules = new EZkzbinfoRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {

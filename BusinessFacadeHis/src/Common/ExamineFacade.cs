@@ -16,8 +16,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                Facade.insertEntity(entityData);
+                ExamineRules rules = new ExamineRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -30,8 +30,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                Facade.updateEntity(entityData);
+                ExamineRules rules = new ExamineRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                Facade.deleteEntity(entityData);
+                ExamineRules rules = new ExamineRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                return Facade.FindByPrimaryKey(strKeyValue);
+                ExamineRules rules = new ExamineRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                return Facade.FindByPrimaryKey(KeyValue);
+                ExamineRules rules = new ExamineRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -88,8 +88,8 @@ namespace BusinessFacade.His.Common
             // only in how the office is identified.
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                return Facade.FindExamByOfficeID(OfficeID);
+                ExamineRules rules = new ExamineRules();
+                return rules.FindExamByOfficeID(OfficeID);
             }
             catch (Exception ex)
             {
@@ -106,8 +106,8 @@ namespace BusinessFacade.His.Common
             // is defined there, not here.
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                return Facade.IsReapeatData(officeid, examinename);
+                ExamineRules rules = new ExamineRules();
+                return rules.IsReapeatData(officeid, examinename);
             }
             catch (Exception ex)
             {
@@ -122,8 +122,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                return Facade.FindAllExamine();
+                ExamineRules rules = new ExamineRules();
+                return rules.FindAllExamine();
             }
             catch (Exception ex)
             {
@@ -139,8 +139,8 @@ namespace BusinessFacade.His.Common
             // Returns a plain string rather than a DataSet; its format is defined by ExamineRules.
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                return Facade.FindExambyUserID(userid);
+                ExamineRules rules = new ExamineRules();
+                return rules.FindExambyUserID(userid);
             }
             catch (Exception ex)
             {
@@ -156,8 +156,8 @@ namespace BusinessFacade.His.Common
             // Keyed by office code, unlike FindExamByOfficeID above.
             try
             {
-                ExamineRules Facade = new ExamineRules();
-                return Facade.FindExamByOffice(Office);
+                ExamineRules rules = new ExamineRules();
+                return rules.FindExamByOffice(Office);
             }
             catch (Exception ex)
             {

@@ -16,8 +16,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                InHosInvoiceRules Facade = new InHosInvoiceRules();
-                Facade.insertEntity(entityData);
+                InHosInvoiceRules rules = new InHosInvoiceRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -30,8 +30,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                InHosInvoiceRules Facade = new InHosInvoiceRules();
-                Facade.updateEntity(entityData);
+                InHosInvoiceRules rules = new InHosInvoiceRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                InHosInvoiceRules Facade = new InHosInvoiceRules();
-                Facade.deleteEntity(entityData);
+                InHosInvoiceRules rules = new InHosInvoiceRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                InHosInvoiceRules Facade = new InHosInvoiceRules();
-                return Facade.FindByPrimaryKey(strKeyValue);
+                InHosInvoiceRules rules = new InHosInvoiceRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                InHosInvoiceRules Facade = new InHosInvoiceRules();
-                return Facade.FindByPrimaryKey(KeyValue);
+                InHosInvoiceRules rules = new InHosInvoiceRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                InHosInvoiceRules Facade = new InHosInvoiceRules();
-                return Facade.FindAll();
+                InHosInvoiceRules rules = new InHosInvoiceRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {

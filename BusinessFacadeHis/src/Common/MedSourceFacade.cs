@@ -16,8 +16,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                MedSourceRules Facade = new MedSourceRules();
-                Facade.insertEntity(entityData);
+                MedSourceRules rules = new MedSourceRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -31,8 +31,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                MedSourceRules Facade = new MedSourceRules();
-                Facade.updateEntity(entityData);
+                MedSourceRules rules = new MedSourceRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -47,10 +47,10 @@ namespace BusinessFacade.His.Common
         {
             // Constructed outside the try, so a failure in the MedSourceRules constructor escapes
             // unwrapped, unlike in insertEntity or deleteEntity.
-            MedSourceRules Facade = new MedSourceRules();
+            MedSourceRules rules = new MedSourceRules();
             try
             {
-                return Facade.FindByCustom(condition);
+                return rules.FindByCustom(condition);
             }
             catch (Exception ex)
             {
@@ -61,8 +61,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                MedSourceRules Facade = new MedSourceRules();
-                Facade.deleteEntity(entityData);
+                MedSourceRules rules = new MedSourceRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -73,8 +73,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                MedSourceRules Facade = new MedSourceRules();
-                return Facade.FindByPrimaryKey(strKeyValue);
+                MedSourceRules rules = new MedSourceRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -84,10 +84,10 @@ namespace BusinessFacade.His.Common
         public DataSet FindAll()     //查找所有Medsource
         {
             // Same as FindByCustom: a constructor failure here is not wrapped in LogonException.
-            MedSourceRules Facade = new MedSourceRules();
+            MedSourceRules rules = new MedSourceRules();
             try
             {
-                return Facade.FindAll();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
