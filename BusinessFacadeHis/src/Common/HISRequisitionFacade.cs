@@ -23,8 +23,8 @@ namespace BusinessFacade.His.Common
             {
                 // Typed through the interface, so only IHISRequisitionRules members are called; a
                 // new instance is made per call and none is shared between calls.
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Insert(entity);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Insert(entity);
             }
             catch (Exception ex)
             {
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Insert(entity, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Insert(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -59,8 +59,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Insert(list);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Insert(list);
             }
             catch (Exception ex)
             {
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Insert(list, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Insert(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -88,8 +88,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Update(entity);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Update(entity);
             }
             catch (Exception ex)
             {
@@ -101,8 +101,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Update(entity, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Update(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -114,8 +114,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Update(list);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Update(list);
             }
             catch (Exception ex)
             {
@@ -127,8 +127,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Update(list, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Update(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -144,8 +144,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Delete(id);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Delete(id);
             }
             catch (Exception ex)
             {
@@ -157,8 +157,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Delete(id, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Delete(id, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -170,8 +170,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Delete(entity);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Delete(entity);
             }
             catch (Exception ex)
             {
@@ -183,8 +183,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Delete(entity, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Delete(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -196,8 +196,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Delete(list);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Delete(list);
             }
             catch (Exception ex)
             {
@@ -209,8 +209,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Delete(list, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Delete(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -225,8 +225,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Save(entity);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Save(entity);
             }
             catch (Exception ex)
             {
@@ -238,8 +238,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Save(entity, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -251,8 +251,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Save(list);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Save(list);
             }
             catch (Exception ex)
             {
@@ -264,8 +264,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                ibo.Save(list, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                rules.Save(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -277,8 +277,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetAll();
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetAll();
             }
             catch (Exception ex)
             {
@@ -290,8 +290,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetAll(otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetAll(otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -307,8 +307,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetAll(isOrderBy, context);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetAll(isOrderBy, context);
             }
             catch (Exception ex)
             {
@@ -320,8 +320,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -337,8 +337,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetAll(orderBy, sqlText);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -350,8 +350,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -367,8 +367,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Get(whereClause);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Get(whereClause);
             }
             catch (Exception ex)
             {
@@ -380,8 +380,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Get(whereClause, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Get(whereClause, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -393,8 +393,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Get(whereClause, isOrderBy, context);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Get(whereClause, isOrderBy, context);
             }
             catch (Exception ex)
             {
@@ -406,8 +406,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -423,8 +423,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Get(whereClause, orderBy, sqlText);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -436,8 +436,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -453,8 +453,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetByPrimaryKey(id);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetByPrimaryKey(id);
             }
             catch (Exception ex)
             {
@@ -466,8 +466,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetByPrimaryKey(id, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetByPrimaryKey(id, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -482,8 +482,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetByPrimaryKey(id, sqlText);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetByPrimaryKey(id, sqlText);
             }
             catch (Exception ex)
             {
@@ -495,8 +495,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetByPrimaryKey(id, sqlText, otherConnectionStringIndex);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetByPrimaryKey(id, sqlText, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -512,8 +512,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetById(Inpatientid);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetById(Inpatientid);
             }
             catch (Exception ex)
             {
@@ -529,8 +529,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                IHISRequisitionRules ibo = new HISRequisitionRules();
-                return ibo.GetBytestId(testid);
+                IHISRequisitionRules rules = new HISRequisitionRules();
+                return rules.GetBytestId(testid);
             }
             catch (Exception ex)
             {
