@@ -30,8 +30,8 @@ namespace BusinessFacade.His.Common
 			// therefore catch one type for every failure.
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				users.insertEntity(entityData);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				rules.insertEntity(entityData);
 			}
 			catch (Exception  exc) 
 			{
@@ -48,8 +48,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				users.updateEntity(entityData);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				rules.updateEntity(entityData);
 			}
 			catch (Exception exc) 
 			{
@@ -64,8 +64,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				users.deleteEntity(entityData);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				rules.deleteEntity(entityData);
 			}
 			catch (Exception exc) 
 			{
@@ -80,8 +80,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				return users.FindByPrimaryKey(strKeyValue);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception exc) 
 			{
@@ -95,8 +95,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				return  users.FindByPrimaryKey(KeyValue);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return  rules.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception exc) 
 			{
@@ -125,8 +125,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				return users.FindByInvoiceAndOperator(InvoiceType,Operator,InvoiceState);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindByInvoiceAndOperator(InvoiceType,Operator,InvoiceState);
 			}
 			catch(Exception exc)
 			{
@@ -140,8 +140,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules user = new InvoiceUseDetailRules();
-				return user.FindAllDisTinctOperatorAndInvoiceType();
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindAllDisTinctOperatorAndInvoiceType();
 			}
 			catch(Exception exc)
 			{
@@ -155,8 +155,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules user = new InvoiceUseDetailRules();
-				return user.FindAllDisTinctOperatorAndInvoiceType(invoiceType);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindAllDisTinctOperatorAndInvoiceType(invoiceType);
 			}
 			catch(Exception exc)
 			{
@@ -171,8 +171,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				return users.FindByCountOverType(InvoiceType,Operator);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindByCountOverType(InvoiceType,Operator);
 			}
 			catch(Exception exc)
 			{
@@ -186,8 +186,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				return users.FindByCountMangle(InvoiceType,Operator);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindByCountMangle(InvoiceType,Operator);
 			}
 			catch(Exception exc)
 			{
@@ -201,8 +201,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				return users.FindByCountreturnInvoice(InvoiceType,Operator);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindByCountreturnInvoice(InvoiceType,Operator);
 			}
 			catch(Exception exc)
 			{
@@ -219,8 +219,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				InvoiceUseDetailRules users = new InvoiceUseDetailRules();
-				return users.FindByCountCancelletion(InvoiceType,Operator);
+				InvoiceUseDetailRules rules = new InvoiceUseDetailRules();
+				return rules.FindByCountCancelletion(InvoiceType,Operator);
 			}
 			catch(Exception exc)
 			{
