@@ -19,8 +19,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
-				adapter.insertEntity(entityData);
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
+				rules.insertEntity(entityData);
 			}
 			catch (Exception errObj)
 			{
@@ -35,8 +35,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
-				adapter.updateEntity(entityData);
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
+				rules.updateEntity(entityData);
 			}
 			catch (Exception errObj)
 			{
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
-				adapter.deleteEntity(entityData);
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
+				rules.deleteEntity(entityData);
 			}
 			catch (Exception errObj)
 			{
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
-				return adapter.FindByPrimaryKey(strKeyValue);
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception errObj)
 			{
@@ -87,8 +87,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
-				return adapter.FindByPrimaryKey(KeyValue);
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception errObj)
 			{
@@ -102,8 +102,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
-				return adapter.FindAll();
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
+				return rules.FindAll();
 			}
 			catch (Exception errObj)
 			{
@@ -120,8 +120,8 @@ namespace BusinessFacade.His.Common
 			// the rows to remove.
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
-				adapter.DeleteByPrimaryKey(strKeyValue);
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
+				rules.DeleteByPrimaryKey(strKeyValue);
 			}
 			catch (Exception errObj)
 			{
@@ -136,10 +136,10 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				LeechdomBrandRules adapter= new LeechdomBrandRules(); 
+				LeechdomBrandRules rules= new LeechdomBrandRules(); 
 				// Returns the brand names for one drug code. What an unknown code gives back is
 				// left to LeechdomBrandRules.
-				return adapter.FindByCodeNO(codeNO);
+				return rules.FindByCodeNO(codeNO);
 			}
 			catch (Exception errObj)
 			{
