@@ -20,8 +20,8 @@ namespace BusinessFacade.His.Common
             try
             {
                 // A rules object is created per call and is not reused.
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                return ara.FindMaterialAll();
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                return rules.FindMaterialAll();
             }
             catch (Exception ex)
             {
@@ -34,8 +34,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -50,8 +50,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                ara.updateEntity(entityData);
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
             // are up to the rules layer.
             try
             {
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                return ara.FindByCustom(condition);
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                return rules.FindByCustom(condition);
             }
             catch (Exception ex)
             {
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                ara.deleteEntity(entityData);
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -105,8 +105,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                return ara.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -122,8 +122,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                return ara.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -137,8 +137,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.LeechdomPackRules ara = new BusinessRules.His.Common.LeechdomPackRules();
-                return ara.FindAll();
+                BusinessRules.His.Common.LeechdomPackRules rules = new BusinessRules.His.Common.LeechdomPackRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {

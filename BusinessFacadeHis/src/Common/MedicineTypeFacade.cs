@@ -19,8 +19,8 @@ namespace BusinessFacade.His.Common
             try
             {
                 // A new rules instance per call means the facade keeps no state.
-                BusinessRules.His.Common.MedicineTypeRules ara = new BusinessRules.His.Common.MedicineTypeRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.MedicineTypeRules rules = new BusinessRules.His.Common.MedicineTypeRules();
+                rules.insertEntity(entityData);
 
             }
             catch (Exception ex)
@@ -37,8 +37,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MedicineTypeRules ara = new BusinessRules.His.Common.MedicineTypeRules();
-                ara.updateEntity(entityData);
+                BusinessRules.His.Common.MedicineTypeRules rules = new BusinessRules.His.Common.MedicineTypeRules();
+                rules.updateEntity(entityData);
 
             }
             catch (Exception ex)
@@ -55,8 +55,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MedicineTypeRules ara = new BusinessRules.His.Common.MedicineTypeRules();
-                ara.deleteEntity(entityData);
+                BusinessRules.His.Common.MedicineTypeRules rules = new BusinessRules.His.Common.MedicineTypeRules();
+                rules.deleteEntity(entityData);
 
             }
             catch (Exception ex)
@@ -73,8 +73,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MedicineTypeRules ara = new BusinessRules.His.Common.MedicineTypeRules();
-                return ara.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Common.MedicineTypeRules rules = new BusinessRules.His.Common.MedicineTypeRules();
+                return rules.FindByPrimaryKey(strKeyValue);
 
             }
             catch (Exception ex)
@@ -92,8 +92,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MedicineTypeRules ara = new BusinessRules.His.Common.MedicineTypeRules();
-                return ara.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Common.MedicineTypeRules rules = new BusinessRules.His.Common.MedicineTypeRules();
+                return rules.FindByPrimaryKey(KeyValue);
 
             }
             catch (Exception ex)
@@ -112,8 +112,8 @@ namespace BusinessFacade.His.Common
             // inside.
             try
             {
-                BusinessRules.His.Common.MedicineTypeRules ara = new BusinessRules.His.Common.MedicineTypeRules();
-                return ara.FindAll();
+                BusinessRules.His.Common.MedicineTypeRules rules = new BusinessRules.His.Common.MedicineTypeRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {

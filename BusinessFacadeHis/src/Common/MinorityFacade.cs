@@ -20,8 +20,8 @@ namespace BusinessFacade.His.Common
             try
             {
                 // A fresh rules object per call keeps calls independent of each other.
-                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.MinorityRules rules = new BusinessRules.His.Common.MinorityRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -37,8 +37,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
-                ara.updateEntity(entityData);
+                BusinessRules.His.Common.MinorityRules rules = new BusinessRules.His.Common.MinorityRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
-                ara.deleteEntity(entityData);
+                BusinessRules.His.Common.MinorityRules rules = new BusinessRules.His.Common.MinorityRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -71,8 +71,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
-                return ara.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Common.MinorityRules rules = new BusinessRules.His.Common.MinorityRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
-                return ara.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Common.MinorityRules rules = new BusinessRules.His.Common.MinorityRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -102,8 +102,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
-                return ara.FindAll();
+                BusinessRules.His.Common.MinorityRules rules = new BusinessRules.His.Common.MinorityRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -114,12 +114,12 @@ namespace BusinessFacade.His.Common
         {
             // The rules object is built outside the try block, so a failure in its constructor is
             // not wrapped in LogonException, unlike in the other methods.
-            BusinessRules.His.Common.MinorityRules ara = new BusinessRules.His.Common.MinorityRules();
+            BusinessRules.His.Common.MinorityRules rules = new BusinessRules.His.Common.MinorityRules();
 
             try
             {
                 // Only this call is covered by the wrapping catch.
-                return ara.GetMiNority();
+                return rules.GetMiNority();
             }
             catch (Exception ex)
             {

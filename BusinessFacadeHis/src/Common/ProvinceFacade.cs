@@ -21,8 +21,8 @@ namespace BusinessFacade.His.Common
             try
             {
                 // Rules objects are made per call, so no state is shared between remote requests.
-                BusinessRules.His.Common.ProvinceRules ara = new BusinessRules.His.Common.ProvinceRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.ProvinceRules rules = new BusinessRules.His.Common.ProvinceRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ProvinceRules ara = new BusinessRules.His.Common.ProvinceRules();
-                ara.updateEntity(entityData);
+                BusinessRules.His.Common.ProvinceRules rules = new BusinessRules.His.Common.ProvinceRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -55,8 +55,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ProvinceRules ara = new BusinessRules.His.Common.ProvinceRules();
-                ara.deleteEntity(entityData);
+                BusinessRules.His.Common.ProvinceRules rules = new BusinessRules.His.Common.ProvinceRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ProvinceRules ara = new BusinessRules.His.Common.ProvinceRules();
-                return ara.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Common.ProvinceRules rules = new BusinessRules.His.Common.ProvinceRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ProvinceRules ara = new BusinessRules.His.Common.ProvinceRules();
-                return ara.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Common.ProvinceRules rules = new BusinessRules.His.Common.ProvinceRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -103,11 +103,11 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ProvinceRules ara = new BusinessRules.His.Common.ProvinceRules();
+                BusinessRules.His.Common.ProvinceRules rules = new BusinessRules.His.Common.ProvinceRules();
                 // The string is widened to object so that the call binds to the rules method
                 // taking an object condition.
                 object condition = KeyValue;
-                return ara.FindByCustom(condition);
+                return rules.FindByCustom(condition);
             }
             catch (Exception ex)
             {
@@ -121,8 +121,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ProvinceRules ara = new BusinessRules.His.Common.ProvinceRules();
-                return ara.FindAll();
+                BusinessRules.His.Common.ProvinceRules rules = new BusinessRules.His.Common.ProvinceRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {

@@ -21,8 +21,8 @@ namespace BusinessFacade.His.Common
             try
             {
                 // A new rules instance is made per call, so the facade holds no state of its own.
-                BusinessRules.His.Common.RebateSettingRules ara = new BusinessRules.His.Common.RebateSettingRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.RebateSettingRules rules = new BusinessRules.His.Common.RebateSettingRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateSettingRules ara = new BusinessRules.His.Common.RebateSettingRules();
-                ara.updateEntity(entityData);
+                BusinessRules.His.Common.RebateSettingRules rules = new BusinessRules.His.Common.RebateSettingRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -55,8 +55,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateSettingRules ara = new BusinessRules.His.Common.RebateSettingRules();
-                ara.deleteEntity(entityData);
+                BusinessRules.His.Common.RebateSettingRules rules = new BusinessRules.His.Common.RebateSettingRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -72,10 +72,10 @@ namespace BusinessFacade.His.Common
         {
              try
              {
-                 BusinessRules.His.Common.RebateSettingRules ara = new BusinessRules.His.Common.RebateSettingRules();
+                 BusinessRules.His.Common.RebateSettingRules rules = new BusinessRules.His.Common.RebateSettingRules();
                  // The key is typed object and goes down unchanged; type checking happens below
                  // this layer.
-                 return ara.FindByPrimaryKey(strKeyValue);
+                 return rules.FindByPrimaryKey(strKeyValue);
              }
              catch (Exception ex)
              {
@@ -91,8 +91,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateSettingRules ara = new BusinessRules.His.Common.RebateSettingRules();
-				return ara.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Common.RebateSettingRules rules = new BusinessRules.His.Common.RebateSettingRules();
+				return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -104,8 +104,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateSettingRules ara = new BusinessRules.His.Common.RebateSettingRules();
-                return ara.FindAll();
+                BusinessRules.His.Common.RebateSettingRules rules = new BusinessRules.His.Common.RebateSettingRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -120,8 +120,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateSettingRules ara = new BusinessRules.His.Common.RebateSettingRules();
-                return ara.FindByRebateID(rebateID);
+                BusinessRules.His.Common.RebateSettingRules rules = new BusinessRules.His.Common.RebateSettingRules();
+                return rules.FindByRebateID(rebateID);
             }
             catch (Exception ex)
             {
