@@ -21,8 +21,8 @@ namespace BusinessFacade.His.Common {
 		//主眼底表
 		public void insertEntity(DataSet entityData) {	
 			try {                
-                LuminosityRules cur = new LuminosityRules();
-                cur.insertEntity(entityData);
+                LuminosityRules rules = new LuminosityRules();
+                rules.insertEntity(entityData);
 			} catch(Exception e) {
 				// The rules-layer exception is kept as inner and its message is copied into the
 				// LogonException.
@@ -33,8 +33,8 @@ namespace BusinessFacade.His.Common {
 		//主眼底表
 		public void updateEntity(DataSet entityData) {	
 			try {                
-                LuminosityRules cur = new LuminosityRules();
-                cur.updateEntity(entityData);
+                LuminosityRules rules = new LuminosityRules();
+                rules.updateEntity(entityData);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -43,8 +43,8 @@ namespace BusinessFacade.His.Common {
 		//主眼底表
 		public void deleteEntity(DataSet entityData) {	
 			try {                
-                LuminosityRules cur = new LuminosityRules();
-                cur.deleteEntity(entityData);
+                LuminosityRules rules = new LuminosityRules();
+                rules.deleteEntity(entityData);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common {
 		//主眼底表
 		public DataSet FindByPrimaryKey(Object strKeyValue) {
 			try {
-                LuminosityRules cur = new LuminosityRules();
-				return cur.FindByPrimaryKey(strKeyValue);
+                LuminosityRules rules = new LuminosityRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -63,8 +63,8 @@ namespace BusinessFacade.His.Common {
 		//主眼底表
 		public DataSet FindByPrimaryKey(ArrayList KeyValue) {
 			try {
-                LuminosityRules cur = new LuminosityRules();
-				return cur.FindByPrimaryKey(KeyValue);
+                LuminosityRules rules = new LuminosityRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -73,9 +73,9 @@ namespace BusinessFacade.His.Common {
 		//主眼底表
 		public DataSet FindAll() {
 			try {
-                LuminosityRules cur = new LuminosityRules();
+                LuminosityRules rules = new LuminosityRules();
 
-                return cur.FindAll();
+                return rules.FindAll();
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -88,9 +88,9 @@ namespace BusinessFacade.His.Common {
         public DataSet FindLuminosityInfo(string diopter, string astigmometer) {
             try {
 
-                LuminosityRules cur = new LuminosityRules();
+                LuminosityRules rules = new LuminosityRules();
 
-                return cur.FindLuminosityInfo(diopter, astigmometer);
+                return rules.FindLuminosityInfo(diopter, astigmometer);
             } catch (Exception e) {
                 // A lookup failure reaches the client as LogonException.
                 throw new LogonException(e.Message, e);
@@ -112,8 +112,8 @@ namespace BusinessFacade.His.Common {
         //电子眼底控制信息表
         public void insertEntity(DataSet entityData) {
             try {
-                EPadControlTypeRules cur = new EPadControlTypeRules();
-                cur.insertEntity(entityData);
+                EPadControlTypeRules rules = new EPadControlTypeRules();
+                rules.insertEntity(entityData);
             } catch (Exception e) {
                 // Every method in this class wraps failures in LogonException, with the original
                 // exception kept as inner.
@@ -124,8 +124,8 @@ namespace BusinessFacade.His.Common {
         //电子眼底控制信息表
         public void updateEntity(DataSet entityData) {
             try {
-                EPadControlTypeRules cur = new EPadControlTypeRules();
-                cur.updateEntity(entityData);
+                EPadControlTypeRules rules = new EPadControlTypeRules();
+                rules.updateEntity(entityData);
             } catch (Exception e) {
                 throw new LogonException(e.Message, e);
             }
@@ -134,8 +134,8 @@ namespace BusinessFacade.His.Common {
         //电子眼底控制信息表
         public void deleteEntity(DataSet entityData) {
             try {
-                EPadControlTypeRules cur = new EPadControlTypeRules();
-                cur.deleteEntity(entityData);
+                EPadControlTypeRules rules = new EPadControlTypeRules();
+                rules.deleteEntity(entityData);
             } catch (Exception e) {
                 throw new LogonException(e.Message, e);
             }
@@ -144,8 +144,8 @@ namespace BusinessFacade.His.Common {
         //电子眼底控制信息表
         public DataSet FindByPrimaryKey(Object strKeyValue) {
             try {
-                EPadControlTypeRules cur = new EPadControlTypeRules();
-                return cur.FindByPrimaryKey(strKeyValue);
+                EPadControlTypeRules rules = new EPadControlTypeRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             } catch (Exception e) {
                 throw new LogonException(e.Message, e);
             }
@@ -154,8 +154,8 @@ namespace BusinessFacade.His.Common {
         //电子眼底控制信息表
         public DataSet FindByPrimaryKey(ArrayList KeyValue) {
             try {
-                EPadControlTypeRules cur = new EPadControlTypeRules();
-                return cur.FindByPrimaryKey(KeyValue);
+                EPadControlTypeRules rules = new EPadControlTypeRules();
+                return rules.FindByPrimaryKey(KeyValue);
             } catch (Exception e) {
                 throw new LogonException(e.Message, e);
             }
@@ -164,9 +164,9 @@ namespace BusinessFacade.His.Common {
         //电子眼底控制信息表
         public DataSet FindAll() {
             try {
-                EPadControlTypeRules cur = new EPadControlTypeRules();
+                EPadControlTypeRules rules = new EPadControlTypeRules();
 
-                return cur.FindAll();
+                return rules.FindAll();
             } catch (Exception e) {
                 throw new LogonException(e.Message, e);
             }
@@ -177,8 +177,8 @@ namespace BusinessFacade.His.Common {
             // The id is passed unchanged, so an empty or null value reaches the rules layer as
             // given.
             try {
-                EPadControlTypeRules cur = new EPadControlTypeRules();
-                return cur.FindAllByPadNameID(PadNameID);
+                EPadControlTypeRules rules = new EPadControlTypeRules();
+                return rules.FindAllByPadNameID(PadNameID);
             } catch (Exception e) {
                 throw new LogonException(e.Message, e);
             }

@@ -22,8 +22,8 @@ namespace BusinessFacade.His.Common {
 		//医嘱明细表
 		public void insertEntity(DataSet entityData) {	
 			try {                
-                MedordDetailRules cur = new MedordDetailRules();
-                cur.insertEntity(entityData);
+                MedordDetailRules rules = new MedordDetailRules();
+                rules.insertEntity(entityData);
 			} catch(Exception e) {
 				// The original exception is kept as inner and its message is copied, as in the
 				// other facades.
@@ -34,8 +34,8 @@ namespace BusinessFacade.His.Common {
 		//医嘱明细表
 		public void updateEntity(DataSet entityData) {	
 			try {                
-                MedordDetailRules cur = new MedordDetailRules();
-                cur.updateEntity(entityData);
+                MedordDetailRules rules = new MedordDetailRules();
+                rules.updateEntity(entityData);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -44,8 +44,8 @@ namespace BusinessFacade.His.Common {
 		//医嘱明细表
 		public void deleteEntity(DataSet entityData) {	
 			try {                
-                MedordDetailRules cur = new MedordDetailRules();
-                cur.deleteEntity(entityData);
+                MedordDetailRules rules = new MedordDetailRules();
+                rules.deleteEntity(entityData);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -56,8 +56,8 @@ namespace BusinessFacade.His.Common {
 			// This takes an Object key. A separate overload below accepts an ArrayList of key
 			// values.
 			try {
-                MedordDetailRules cur = new MedordDetailRules();
-				return cur.FindByPrimaryKey(strKeyValue);
+                MedordDetailRules rules = new MedordDetailRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -66,8 +66,8 @@ namespace BusinessFacade.His.Common {
 		//医嘱明细表
 		public DataSet FindByPrimaryKey(ArrayList KeyValue) {
 			try {
-                MedordDetailRules cur = new MedordDetailRules();
-				return cur.FindByPrimaryKey(KeyValue);
+                MedordDetailRules rules = new MedordDetailRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -79,8 +79,8 @@ namespace BusinessFacade.His.Common {
 		/// </summary>
         public DataSet FindAllByMedordID(string MEDORDID) {
 			try {
-                MedordDetailRules cur = new MedordDetailRules ();
-				return cur.FindAllByMedordID(MEDORDID);
+                MedordDetailRules rules = new MedordDetailRules ();
+				return rules.FindAllByMedordID(MEDORDID);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -91,8 +91,8 @@ namespace BusinessFacade.His.Common {
 		/// </summary>
         public DataSet FindAllCheckitem() {
 			try {
-                MedordDetailRules cur = new MedordDetailRules ();
-				return cur.FindAllCheckitem();
+                MedordDetailRules rules = new MedordDetailRules ();
+				return rules.FindAllCheckitem();
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}
@@ -103,8 +103,8 @@ namespace BusinessFacade.His.Common {
 			// The count comes from the rules layer as an int and is returned without change.
 			// Failures come back as LogonException.
 			try {
-                MedordDetailRules cur = new MedordDetailRules ();
-				return cur.FindSummaryInfoStopNumByMedordID(MEDORDID);
+                MedordDetailRules rules = new MedordDetailRules ();
+				return rules.FindSummaryInfoStopNumByMedordID(MEDORDID);
 			} catch(Exception e) {
 				throw new LogonException(e.Message,e);
 			}

@@ -28,8 +28,8 @@ namespace BusinessFacade.His.Common {
             try {
                 // A new rules instance is made for each call, so no connection or cached data
                 // carries over from one remote call to the next.
-                MedordMainRules cur = new MedordMainRules();
-                cur.insertEntity(entityData);
+                MedordMainRules rules = new MedordMainRules();
+                rules.insertEntity(entityData);
             } catch (Exception e) {
                 // The original exception becomes the inner exception and its message is copied, so
                 // remote callers still see the rules-layer text and can unwrap the cause.
@@ -44,8 +44,8 @@ namespace BusinessFacade.His.Common {
             // The two DataSets are passed together in one call, so the rules layer receives the
             // main record and its second set side by side.
             try {
-                MedordMainRules cur = new MedordMainRules();
-                cur.insertEntity(entityData, entityData2);
+                MedordMainRules rules = new MedordMainRules();
+                rules.insertEntity(entityData, entityData2);
             } catch (Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Common {
         //医嘱表
         public void updateEntity(DataSet entityData) {
             try {
-                MedordMainRules cur = new MedordMainRules();
-                cur.updateEntity(entityData);
+                MedordMainRules rules = new MedordMainRules();
+                rules.updateEntity(entityData);
             } catch (Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -67,8 +67,8 @@ namespace BusinessFacade.His.Common {
         public void updateEntity(DataSet entityData, DataSet entityData2) {
             // Like the insert overload, both DataSets go to the rules layer in a single call.
             try {
-                MedordMainRules cur = new MedordMainRules();
-                cur.updateEntity(entityData, entityData2);
+                MedordMainRules rules = new MedordMainRules();
+                rules.updateEntity(entityData, entityData2);
             } catch (Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -77,8 +77,8 @@ namespace BusinessFacade.His.Common {
         //医嘱表
         public void deleteEntity(DataSet entityData) {
             try {
-                MedordMainRules cur = new MedordMainRules();
-                cur.deleteEntity(entityData);
+                MedordMainRules rules = new MedordMainRules();
+                rules.deleteEntity(entityData);
             } catch (Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.Common {
             // The key is typed as Object, so a string argument binds to the
             // FindByPrimaryKey(string) overload further down, not to this one.
             try {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByPrimaryKey(strKeyValue);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             } catch (Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -101,8 +101,8 @@ namespace BusinessFacade.His.Common {
             // This overload takes the key values as an ArrayList and passes the list through as
             // given.
             try {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByPrimaryKey(KeyValue);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByPrimaryKey(KeyValue);
             } catch (Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -115,8 +115,8 @@ namespace BusinessFacade.His.Common {
         public string FindExcludetypeByMedOrdID(string medOrdID) {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindExcludetypeByMedOrdID(medOrdID);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindExcludetypeByMedOrdID(medOrdID);
             }
             catch (Exception e)
             {
@@ -126,8 +126,8 @@ namespace BusinessFacade.His.Common {
 
         public DataSet FindAllNurseItem(string condition) {
             try {
-                MedordMainRules cur = new MedordMainRules ();
-                return cur.FindAllNurseItem(condition);
+                MedordMainRules rules = new MedordMainRules ();
+                return rules.FindAllNurseItem(condition);
             } catch(Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -136,8 +136,8 @@ namespace BusinessFacade.His.Common {
         // 查找所有医嘱执行科室 医嘱执行科室表
         public DataSet FindExeOffice() {
             try {
-                MedordMainRules cur = new MedordMainRules ();
-                return cur.FindExeOffice();
+                MedordMainRules rules = new MedordMainRules ();
+                return rules.FindExeOffice();
             } catch(Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -146,8 +146,8 @@ namespace BusinessFacade.His.Common {
         public DataSet FindExeMedordOffice(string medordid) {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindExeMedordOffice(medordid);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindExeMedordOffice(medordid);
             }
             catch (Exception e)
             {
@@ -160,8 +160,8 @@ namespace BusinessFacade.His.Common {
         /// </summary>
         public DataSet FindAllCheckTestByExeOfficeID(string officeID) {
             try {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindAllCheckTestByExeOfficeID(officeID);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindAllCheckTestByExeOfficeID(officeID);
             } catch (Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -172,8 +172,8 @@ namespace BusinessFacade.His.Common {
         /// </summary>
         public DataSet FindAll() {
             try {
-                MedordMainRules cur = new MedordMainRules ();
-                return cur.FindAll();
+                MedordMainRules rules = new MedordMainRules ();
+                return rules.FindAll();
             } catch(Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -186,8 +186,8 @@ namespace BusinessFacade.His.Common {
             // From here on, some methods rethrow a plain Exception instead of LogonException.
             // Callers that catch only LogonException will not catch failures from these methods.
             try {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindAllMedordMainAndItem();
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindAllMedordMainAndItem();
             } catch (Exception e) {
                 // The wrapper here is System.Exception, with the original exception kept as inner.
                 throw new Exception(e.Message,e);
@@ -196,8 +196,8 @@ namespace BusinessFacade.His.Common {
 
         public DataSet FindAllMedordMainToHlZL() {
             try {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindAllMedordMainToHlZL();
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindAllMedordMainToHlZL();
             } catch (Exception e) {
                 throw new Exception(e.Message, e);
             }
@@ -208,8 +208,8 @@ namespace BusinessFacade.His.Common {
             // The stopflag value goes straight to the rules layer. This facade places no range
             // limit on it.
             try {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindAllMedordMainToHlZL(stopflag);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindAllMedordMainToHlZL(stopflag);
             } catch (Exception e) {
                 throw new Exception(e.Message, e);
             }
@@ -219,8 +219,8 @@ namespace BusinessFacade.His.Common {
         //医嘱表
         public DataSet FindMedordType() {
             try {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindMedordType();
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindMedordType();
             } catch (Exception e) {
                 throw new Exception(e.Message, e);
             }
@@ -230,8 +230,8 @@ namespace BusinessFacade.His.Common {
         public DataSet FindMeddordTypeHuli() {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindMeddordTypeHuli();
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindMeddordTypeHuli();
             }
             catch (Exception e)
             {
@@ -242,8 +242,8 @@ namespace BusinessFacade.His.Common {
         //根据要求医嘱执行科室查询医嘱表
         public DataSet FindAllByOfficeID(string EXECOFFICEID) {
             try {
-                MedordMainRules cur = new MedordMainRules ();
-                return cur.FindAllByOfficeID(EXECOFFICEID);
+                MedordMainRules rules = new MedordMainRules ();
+                return rules.FindAllByOfficeID(EXECOFFICEID);
             } catch(Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -252,8 +252,8 @@ namespace BusinessFacade.His.Common {
         //查询医嘱表所有记录
         public DataSet FindAllDetail() {
             try {
-                MedordMainRules cur = new MedordMainRules ();
-                return cur.FindAllDetail();
+                MedordMainRules rules = new MedordMainRules ();
+                return rules.FindAllDetail();
             } catch(Exception e) {
                 throw new LogonException(e.Message,e);
             }
@@ -264,8 +264,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindAllMedordMain();
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindAllMedordMain();
             }
             catch (Exception e)
             {
@@ -280,8 +280,8 @@ namespace BusinessFacade.His.Common {
         public DataSet FindMedordByMedordType(string MEDORDTYPE) {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindMedordByMedordType(MEDORDTYPE);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindMedordByMedordType(MEDORDTYPE);
             }
             catch (Exception e)
             {
@@ -293,8 +293,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindOneByPrimaryKey(MEDORDID);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindOneByPrimaryKey(MEDORDID);
             }
             catch (Exception e)
             {
@@ -306,8 +306,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindSummaryInfoByMedOrdID(medOrdID);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindSummaryInfoByMedOrdID(medOrdID);
             }
             catch (Exception e)
             {
@@ -323,8 +323,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindMedordAndUnitprice(medordid);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindMedordAndUnitprice(medordid);
             }
             catch (Exception e)
             {
@@ -336,8 +336,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindSummaryItemID(medordid);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindSummaryItemID(medordid);
             }
             catch (Exception e)
             {
@@ -351,8 +351,8 @@ namespace BusinessFacade.His.Common {
         /// </summary>
         public bool IsContainCheckItem(string ItemID) {//在医院开检验项目时，是否已开相同医嘱
             try {
-                MedordMainRules cur = new MedordMainRules ();
-                return cur.IsContainCheckItem(ItemID);
+                MedordMainRules rules = new MedordMainRules ();
+                return rules.IsContainCheckItem(ItemID);
             } catch(Exception e) {
                 throw new Exception(e.Message,e);
             }
@@ -362,8 +362,8 @@ namespace BusinessFacade.His.Common {
         public DataSet FindMedordByMedordType(string MEDORDTYPE, bool displayMZ) {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindMedordByMedordType(MEDORDTYPE, displayMZ);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindMedordByMedordType(MEDORDTYPE, displayMZ);
             }
             catch (Exception e)
             {
@@ -379,8 +379,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByInspectCategory(insCat, filters);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByInspectCategory(insCat, filters);
             }
             catch (Exception e)
             {
@@ -396,8 +396,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByInspectCategory(insCat, filters, stopflag);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByInspectCategory(insCat, filters, stopflag);
             }
             catch (Exception e)
             {
@@ -409,8 +409,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByInspectType(insType, ExecOfficeid, strFilter);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByInspectType(insType, ExecOfficeid, strFilter);
             }
             catch (Exception e)
             {
@@ -428,8 +428,8 @@ namespace BusinessFacade.His.Common {
            
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByInspectType(insType, ExecOfficeid, strFilter,stopflag);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByInspectType(insType, ExecOfficeid, strFilter,stopflag);
             }
             catch (Exception e)
             {
@@ -443,8 +443,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.getByInspectType(insType, strFilter);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.getByInspectType(insType, strFilter);
             }
             catch (Exception e)
             {
@@ -459,8 +459,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByInspectCategoryInhos(inspectcategory, insCat, filters);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByInspectCategoryInhos(inspectcategory, insCat, filters);
             }
             catch (Exception e)
             {
@@ -476,8 +476,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByPrimaryKey(strKeyValue);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -494,8 +494,8 @@ namespace BusinessFacade.His.Common {
            
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindByInspectTypeInhos(insType,examItem,strFilter, stopflag);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindByInspectTypeInhos(insType,examItem,strFilter, stopflag);
             }
             catch (Exception e)
             {
@@ -510,8 +510,8 @@ namespace BusinessFacade.His.Common {
         {
             try
             {
-                MedordMainRules cur = new MedordMainRules();
-                return cur.FindCPByInspectCategoryOfficeID(medordid);
+                MedordMainRules rules = new MedordMainRules();
+                return rules.FindCPByInspectCategoryOfficeID(medordid);
             }
             catch (Exception e)
             {
