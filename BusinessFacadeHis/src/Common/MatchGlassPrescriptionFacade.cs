@@ -298,8 +298,8 @@ namespace BusinessFacade.His.Common
 			{
 				// The ...Two variant below takes the same arguments but calls a separate rules
 				// method.
-				BusinessRules.His.Common.MatchGlassPrescriptionRules matchDiag = new BusinessRules.His.Common.MatchGlassPrescriptionRules();
-				return  matchDiag.FindMacthGlassByDiagIdAndState(diagId,state);
+				BusinessRules.His.Common.MatchGlassPrescriptionRules rules = new BusinessRules.His.Common.MatchGlassPrescriptionRules();
+				return  rules.FindMacthGlassByDiagIdAndState(diagId,state);
 			}
 			catch(Exception ex)
 			{
@@ -320,8 +320,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				BusinessRules.His.Common.MatchGlassPrescriptionRules matchDiag = new BusinessRules.His.Common.MatchGlassPrescriptionRules();
-				return  matchDiag.FindMacthGlassByDiagIdAndStateTwo(diagId,state);
+				BusinessRules.His.Common.MatchGlassPrescriptionRules rules = new BusinessRules.His.Common.MatchGlassPrescriptionRules();
+				return  rules.FindMacthGlassByDiagIdAndStateTwo(diagId,state);
 			}
 			catch(Exception ex)
 			{
