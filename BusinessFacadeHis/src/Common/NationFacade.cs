@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Common
         public void insertEntity(DataSet entityData){
           // Wraps any failure as LogonException with the original kept as the inner exception.
           try{
-            NationRules entityDBAccess=new NationRules();
-            entityDBAccess.insertEntity(entityData);
+            NationRules rules=new NationRules();
+            rules.insertEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
           }
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Common
            /// <param name="entityData">包含实体信息的DataSet</param>
         public void updateEntity(DataSet entityData){
           try{
-            NationRules entityDBAccess=new NationRules();
-            entityDBAccess.updateEntity(entityData);
+            NationRules rules=new NationRules();
+            rules.updateEntity(entityData);
           }catch(Exception ex){
             throw new LogonException(ex.Message, ex);
           }
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common
                /// <param name="entityData">包含要被删除的实体的信息</param>
         public void deleteEntity(DataSet entityData){
           try{
-            NationRules entityDBAccess=new NationRules();
-            entityDBAccess.deleteEntity(entityData);
+            NationRules rules=new NationRules();
+            rules.deleteEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.Common
         public DataSet FindByPrimaryKey(Object strKeyValue){
            // strKeyValue is typed as object and handed on unchanged to the rules layer.
            try{
-                NationRules entityDBAccess=new NationRules();
-                return entityDBAccess.FindByPrimaryKey(strKeyValue);
+                NationRules rules=new NationRules();
+                return rules.FindByPrimaryKey(strKeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
             }
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Common
        /// <returns>包含实体的DataSet</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue){
            try{
-               NationRules entityDBAccess=new NationRules();
-               return entityDBAccess.FindByPrimaryKey(KeyValue);
+               NationRules rules=new NationRules();
+               return rules.FindByPrimaryKey(KeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -99,8 +99,8 @@ namespace BusinessFacade.His.Common
             // FindAllByID.
             try
             {
-                NationRules entityDBAccess = new NationRules();
-                return entityDBAccess.FindAllByID();
+                NationRules rules = new NationRules();
+                return rules.FindAllByID();
             }
             catch (Exception ex)
             {

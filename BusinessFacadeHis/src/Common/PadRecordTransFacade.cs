@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Common
         public void insertEntity(DataSet entityData){
           // Wraps any failure as LogonException with the original kept as the inner exception.
           try{
-            PadRecordTransRules entityDBAccess=new PadRecordTransRules();
-            entityDBAccess.insertEntity(entityData);
+            PadRecordTransRules rules=new PadRecordTransRules();
+            rules.insertEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
           }
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Common
            /// <param name="entityData">包含实体信息的DataSet</param>
         public void updateEntity(DataSet entityData){
           try{
-            PadRecordTransRules entityDBAccess=new PadRecordTransRules();
-            entityDBAccess.updateEntity(entityData);
+            PadRecordTransRules rules=new PadRecordTransRules();
+            rules.updateEntity(entityData);
           }catch(Exception ex){
             throw new LogonException(ex.Message, ex);
           }
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common
                /// <param name="entityData">包含要被删除的实体的信息</param>
         public void deleteEntity(DataSet entityData){
           try{
-            PadRecordTransRules entityDBAccess=new PadRecordTransRules();
-            entityDBAccess.deleteEntity(entityData);
+            PadRecordTransRules rules=new PadRecordTransRules();
+            rules.deleteEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -68,8 +68,8 @@ namespace BusinessFacade.His.Common
            /// <returns>包含实体对象的DataSet</returns>
         public DataSet FindByPrimaryKey(Object strKeyValue){
            try{
-                PadRecordTransRules entityDBAccess=new PadRecordTransRules();
-                return entityDBAccess.FindByPrimaryKey(strKeyValue);
+                PadRecordTransRules rules=new PadRecordTransRules();
+                return rules.FindByPrimaryKey(strKeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
             }
@@ -81,8 +81,8 @@ namespace BusinessFacade.His.Common
        /// <returns>包含实体的DataSet</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue){
            try{
-               PadRecordTransRules entityDBAccess=new PadRecordTransRules();
-               return entityDBAccess.FindByPrimaryKey(KeyValue);
+               PadRecordTransRules rules=new PadRecordTransRules();
+               return rules.FindByPrimaryKey(KeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -94,8 +94,8 @@ namespace BusinessFacade.His.Common
             // Looks records up by inhosid plus inhostime together; both are passed as strings with
             // no format check here.
             try{
-                PadRecordTransRules entityDBAccess=new PadRecordTransRules();
-                return entityDBAccess.FindByInHosidInhostime(inhosid,inhostime);
+                PadRecordTransRules rules=new PadRecordTransRules();
+                return rules.FindByInHosidInhostime(inhosid,inhostime);
             }catch(Exception ex){
                 throw new LogonException(ex.Message,ex);
             }
@@ -108,8 +108,8 @@ namespace BusinessFacade.His.Common
             // and inhostime, under the doctor given by docUserid.
             try
             {
-                PadRecordTransRules entityDBAccess = new PadRecordTransRules();
-                entityDBAccess.TranInhosChargeDoc(inhosid, inhostime,docUserid);
+                PadRecordTransRules rules = new PadRecordTransRules();
+                rules.TranInhosChargeDoc(inhosid, inhostime,docUserid);
             }
             catch (Exception ex)
             {
@@ -125,8 +125,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                PadRecordTransRules entityDBAccess = new PadRecordTransRules();
-                entityDBAccess.TranEPadChargeDoc(inhosid, inhostime, docOpterid);
+                PadRecordTransRules rules = new PadRecordTransRules();
+                rules.TranEPadChargeDoc(inhosid, inhostime, docOpterid);
             }
             catch (Exception ex)
             {

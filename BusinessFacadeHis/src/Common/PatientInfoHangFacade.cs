@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Common
         public void insertEntity(DataSet entityData){
           // Wraps any failure as LogonException with the original kept as the inner exception.
           try{
-            PatientInfoHangRules entityDBAccess=new PatientInfoHangRules();
-            entityDBAccess.insertEntity(entityData);
+            PatientInfoHangRules rules=new PatientInfoHangRules();
+            rules.insertEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
           }
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Common
            /// <param name="entityData">包含实体信息的DataSet</param>
         public void updateEntity(DataSet entityData){
           try{
-            PatientInfoHangRules entityDBAccess=new PatientInfoHangRules();
-            entityDBAccess.updateEntity(entityData);
+            PatientInfoHangRules rules=new PatientInfoHangRules();
+            rules.updateEntity(entityData);
           }catch(Exception ex){
             throw new LogonException(ex.Message, ex);
           }
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common
                /// <param name="entityData">包含要被删除的实体的信息</param>
         public void deleteEntity(DataSet entityData){
           try{
-            PatientInfoHangRules entityDBAccess=new PatientInfoHangRules();
-            entityDBAccess.deleteEntity(entityData);
+            PatientInfoHangRules rules=new PatientInfoHangRules();
+            rules.deleteEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -68,8 +68,8 @@ namespace BusinessFacade.His.Common
            /// <returns>包含实体对象的DataSet</returns>
         public DataSet FindByPrimaryKey(Object strKeyValue){
            try{
-                PatientInfoHangRules entityDBAccess=new PatientInfoHangRules();
-                return entityDBAccess.FindByPrimaryKey(strKeyValue);
+                PatientInfoHangRules rules=new PatientInfoHangRules();
+                return rules.FindByPrimaryKey(strKeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
             }
@@ -81,8 +81,8 @@ namespace BusinessFacade.His.Common
        /// <returns>包含实体的DataSet</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue){
            try{
-               PatientInfoHangRules entityDBAccess=new PatientInfoHangRules();
-               return entityDBAccess.FindByPrimaryKey(KeyValue);
+               PatientInfoHangRules rules=new PatientInfoHangRules();
+               return rules.FindByPrimaryKey(KeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -98,8 +98,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                PatientInfoHangRules entityDBAccess = new PatientInfoHangRules();
-                return entityDBAccess.SetFullPatientInfoData(hangId);
+                PatientInfoHangRules rules = new PatientInfoHangRules();
+                return rules.SetFullPatientInfoData(hangId);
             }
             catch (Exception ex)
             {
@@ -117,8 +117,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                PatientInfoHangRules entityDBAccess = new PatientInfoHangRules();
-                return entityDBAccess.GetHangList(Days);
+                PatientInfoHangRules rules = new PatientInfoHangRules();
+                return rules.GetHangList(Days);
             }
             catch (Exception ex)
             {
@@ -135,8 +135,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                PatientInfoHangRules entityDBAccess = new PatientInfoHangRules();
-                return entityDBAccess.GetHangList(Days, OperatorID);
+                PatientInfoHangRules rules = new PatientInfoHangRules();
+                return rules.GetHangList(Days, OperatorID);
             }
             catch (Exception ex)
             {

@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Common
         public void insertEntity(DataSet entityData){
           // Wraps any failure as LogonException with the original kept as the inner exception.
           try{
-            ProductareaRules entityDBAccess=new ProductareaRules();
-            entityDBAccess.insertEntity(entityData);
+            ProductareaRules rules=new ProductareaRules();
+            rules.insertEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
           }
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Common
            /// <param name="entityData">包含实体信息的DataSet</param>
         public void updateEntity(DataSet entityData){
           try{
-            ProductareaRules entityDBAccess=new ProductareaRules();
-            entityDBAccess.updateEntity(entityData);
+            ProductareaRules rules=new ProductareaRules();
+            rules.updateEntity(entityData);
           }catch(Exception ex){
             throw new LogonException(ex.Message, ex);
           }
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common
                /// <param name="entityData">包含要被删除的实体的信息</param>
         public void deleteEntity(DataSet entityData){
           try{
-            ProductareaRules entityDBAccess=new ProductareaRules();
-            entityDBAccess.deleteEntity(entityData);
+            ProductareaRules rules=new ProductareaRules();
+            rules.deleteEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
            // strKeyValue is typed as object and handed on unchanged; its expected type is fixed by
            // the rules layer.
            try{
-                ProductareaRules entityDBAccess=new ProductareaRules();
-                return entityDBAccess.FindByPrimaryKey(strKeyValue);
+                ProductareaRules rules=new ProductareaRules();
+                return rules.FindByPrimaryKey(strKeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
             }
@@ -83,8 +83,8 @@ namespace BusinessFacade.His.Common
        /// <returns>包含实体的DataSet</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue){
            try{
-               ProductareaRules entityDBAccess=new ProductareaRules();
-               return entityDBAccess.FindByPrimaryKey(KeyValue);
+               ProductareaRules rules=new ProductareaRules();
+               return rules.FindByPrimaryKey(KeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -95,8 +95,8 @@ namespace BusinessFacade.His.Common
        /// <returns>DataSet实体集合</returns>
         public DataSet FindAll(){
           try{
-            ProductareaRules entityDBAccess=new ProductareaRules();
-             return entityDBAccess.FindAll();
+            ProductareaRules rules=new ProductareaRules();
+             return rules.FindAll();
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -109,8 +109,8 @@ namespace BusinessFacade.His.Common
         public DataSet FindMaterialAll() {
             // Returns every material held in storage; no filter is applied at this level.
             try {
-                ProductareaRules entityDBAccess=new ProductareaRules();
-                return entityDBAccess.FindMaterialAll();
+                ProductareaRules rules=new ProductareaRules();
+                return rules.FindMaterialAll();
             }
             catch(Exception ex){
                 throw new LogonException(ex.Message,ex);
@@ -127,8 +127,8 @@ namespace BusinessFacade.His.Common
             // one.
             try
             {
-                ProductareaRules entityDBAccess = new ProductareaRules();
-                entityDBAccess.deleteProductarea(productareaid);
+                ProductareaRules rules = new ProductareaRules();
+                rules.deleteProductarea(productareaid);
             }
             catch (Exception ex)
             {
