@@ -463,14 +463,14 @@ namespace BusinessFacade.His.Common
 		/// </summary>
 		public DataSet FindAllOperator()
 		{
-			//findAllOperator :defined in BusinessRule
+			//rules :defined in BusinessRule
 			//FindAllOperator() :defined in OperatorRules
 			try 
 			{
 				// The variable name differs from the rest of the class but it is the same per-call
 				// OperatorRules instance.
-				OperatorRules findAllOperator= new OperatorRules(); 
-				return  findAllOperator.FindAllOperator();
+				OperatorRules rules= new OperatorRules(); 
+				return  rules.FindAllOperator();
 			}
 			catch (Exception errObj)
 			{
@@ -486,8 +486,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				OperatorRules findAllOperatorAndUser= new OperatorRules(); 
-				return  findAllOperatorAndUser.FindAllOperatorAndUser();
+				OperatorRules rules= new OperatorRules(); 
+				return  rules.FindAllOperatorAndUser();
 			}
 			catch (Exception errObj)
 			{
