@@ -33,8 +33,8 @@ namespace BusinessFacade.His.Operation
             { 
                 // A fresh rules object is created per call, so no state is shared between calls or
                 // between callers of this facade.
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                er.insertEntity(entityData);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                rules.insertEntity(entityData);
                
             }
             catch (Exception ex)
@@ -57,8 +57,8 @@ namespace BusinessFacade.His.Operation
             // by the rules layer, not here.
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                er.updateEntity(entityData);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                rules.updateEntity(entityData);
                
             }
             catch (Exception ex)
@@ -80,8 +80,8 @@ namespace BusinessFacade.His.Operation
             // the rows to remove.
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                er.deleteEntity(entityData);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                rules.deleteEntity(entityData);
             
             }
             catch (Exception ex)
@@ -105,8 +105,8 @@ namespace BusinessFacade.His.Operation
             // or null check.
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -123,8 +123,8 @@ namespace BusinessFacade.His.Operation
             // passed on unchanged to the rules layer.
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -141,8 +141,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindAll();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -158,8 +158,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindAllone();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindAllone();
             }
             catch (Exception ex)
             {
@@ -171,8 +171,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindAlltwo();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindAlltwo();
             }
             catch (Exception ex)
             {
@@ -188,8 +188,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindOneByOperationNO(OperationNO);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindOneByOperationNO(OperationNO);
             }
             catch (Exception ex)
             {
@@ -201,8 +201,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindAllByOffice(strOffice);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindAllByOffice(strOffice);
             }
             catch (Exception ex)
             {
@@ -214,8 +214,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindAllByOfficetwo(strOffice);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindAllByOfficetwo(strOffice);
             }
             catch (Exception ex)
             {
@@ -227,8 +227,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindNurse();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindNurse();
             }
             catch (Exception ex)
             {
@@ -240,8 +240,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindAllByOperationNO(OperationNO);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindAllByOperationNO(OperationNO);
             }
             catch (Exception ex)
             {
@@ -253,8 +253,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindOnenoteByOperationNO(OperationNO);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindOnenoteByOperationNO(OperationNO);
             }
             catch (Exception ex)
             {
@@ -269,8 +269,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindMaxOperationCheckNO();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindMaxOperationCheckNO();
             }
             catch (Exception ex)
             {
@@ -286,8 +286,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindMaxOperationNO();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindMaxOperationNO();
             }
             catch (Exception ex)
             {
@@ -299,8 +299,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.GetOPerationList();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.GetOPerationList();
             }
             catch (Exception ex)
             {
@@ -319,8 +319,8 @@ namespace BusinessFacade.His.Operation
             // must match what the rules layer expects.
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindOperationByTime( startTime,  endTime);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindOperationByTime( startTime,  endTime);
             }
             catch (Exception ex)
             {
@@ -332,10 +332,10 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
                 // The facade name ends in "Timetwo" but calls FindOperationByTimeTwo; the
                 // differing case is how the two methods are actually named.
-                return er.FindOperationByTimeTwo(startTime, endTime);
+                return rules.FindOperationByTimeTwo(startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -350,8 +350,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindInpatientByOfficeExamState(strOffice);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindInpatientByOfficeExamState(strOffice);
             }
             catch (Exception ex)
             {
@@ -363,8 +363,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindOfficeInOperationInform();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindOfficeInOperationInform();
             }
             catch (Exception ex)
             {
@@ -380,8 +380,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindOfficeInOperationInformExamState();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindOfficeInOperationInformExamState();
             }
             catch (Exception ex)
             {
@@ -397,8 +397,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindOfficeInOperationRegister();
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindOfficeInOperationRegister();
             }
             catch (Exception ex)
             {
@@ -410,8 +410,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                return er.FindInpatientByOffice(strOffice);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                return rules.FindInpatientByOffice(strOffice);
             }
             catch (Exception ex)
             {
@@ -430,8 +430,8 @@ namespace BusinessFacade.His.Operation
             // holding only the message, without the inner exception or its stack trace.
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                er.DeleteOperationcheckno(Operationcheckno);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                rules.DeleteOperationcheckno(Operationcheckno);
             }
             catch (Exception ex)
             {
@@ -450,8 +450,8 @@ namespace BusinessFacade.His.Operation
             // only, not as LogonException.
             try
             {
-                BusinessRules.His.Operation.OPerationRegisterRules er = new BusinessRules.His.Operation.OPerationRegisterRules();
-                er.UpdateOperationSate(Operationno);
+                BusinessRules.His.Operation.OPerationRegisterRules rules = new BusinessRules.His.Operation.OPerationRegisterRules();
+                rules.UpdateOperationSate(Operationno);
             }
             catch (Exception ex)
             {

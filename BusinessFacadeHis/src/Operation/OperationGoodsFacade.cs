@@ -31,8 +31,8 @@ namespace BusinessFacade.His.Operation
             // LogonException with the original as InnerException.
             try
             {
-                BusinessRules.His.Operation.OperationGoodsRules er = new BusinessRules.His.Operation.OperationGoodsRules();
-                er.insertEntity(entityData);
+                BusinessRules.His.Operation.OperationGoodsRules rules = new BusinessRules.His.Operation.OperationGoodsRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -50,8 +50,8 @@ namespace BusinessFacade.His.Operation
             
             try
             {
-                BusinessRules.His.Operation.OperationGoodsRules er = new BusinessRules.His.Operation.OperationGoodsRules();
-                er.updateEntity(entityData);
+                BusinessRules.His.Operation.OperationGoodsRules rules = new BusinessRules.His.Operation.OperationGoodsRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Operation
             
             try
             {
-                BusinessRules.His.Operation.OperationGoodsRules er = new BusinessRules.His.Operation.OperationGoodsRules();
-                er.deleteEntity(entityData);
+                BusinessRules.His.Operation.OperationGoodsRules rules = new BusinessRules.His.Operation.OperationGoodsRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -93,8 +93,8 @@ namespace BusinessFacade.His.Operation
             // The key is passed as object with no conversion; a single-key lookup.
             try
             {
-                BusinessRules.His.Operation.OperationGoodsRules er = new BusinessRules.His.Operation.OperationGoodsRules();
-                return er.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Operation.OperationGoodsRules rules = new BusinessRules.His.Operation.OperationGoodsRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -110,8 +110,8 @@ namespace BusinessFacade.His.Operation
             // Composite key values are forwarded in list order as given by the caller.
             try
             {
-                BusinessRules.His.Operation.OperationGoodsRules er = new BusinessRules.His.Operation.OperationGoodsRules();
-                return er.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Operation.OperationGoodsRules rules = new BusinessRules.His.Operation.OperationGoodsRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -127,8 +127,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                BusinessRules.His.Operation.OperationGoodsRules er = new BusinessRules.His.Operation.OperationGoodsRules();
-                return er.FindAll();
+                BusinessRules.His.Operation.OperationGoodsRules rules = new BusinessRules.His.Operation.OperationGoodsRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -147,8 +147,8 @@ namespace BusinessFacade.His.Operation
             // chosen by the rules layer.
             try
             {
-                BusinessRules.His.Operation.OperationGoodsRules er = new BusinessRules.His.Operation.OperationGoodsRules();
-                return er.FindByType(type);
+                BusinessRules.His.Operation.OperationGoodsRules rules = new BusinessRules.His.Operation.OperationGoodsRules();
+                return rules.FindByType(type);
             }
             catch (Exception ex)
             {

@@ -27,10 +27,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
 				// Both DataSets go to one rules call, so material rows and the second set are
 				// inserted together. A failure in either comes back as one LogonException.
-				cls.insertEntity( entityData , menentityData );
+				rules.insertEntity( entityData , menentityData );
 			}
 			catch(Exception ex)
 			{
@@ -47,9 +47,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
 				// Update takes only the single DataSet, unlike insert.
-				cls.updateEntity(entityData);
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -65,8 +65,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
-				cls.deleteEntity(entityData);
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -83,8 +83,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
-				return cls.FindByPrimaryKey(strKeyValue);
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -101,9 +101,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
 				// Several keys are passed as an ArrayList.
-				return cls.FindByPrimaryKey(KeyValue);
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -119,8 +119,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
-				return cls.FindAll();
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
+				return rules.FindAll();
 			}
 			catch(Exception ex)
 			{
@@ -136,9 +136,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
 				// Overload by surgery number alone.
-				return cls.FindByOperationNO( OperationNO );
+				return rules.FindByOperationNO( OperationNO );
 			}
 			catch(Exception ex)
 			{
@@ -155,10 +155,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationGoodsThingsRules cls = new OperationGoodsThingsRules();
+				OperationGoodsThingsRules rules = new OperationGoodsThingsRules();
 				// The type argument narrows the surgery number lookup and is passed through
 				// unchanged.
-				return cls.FindByOperationNO( OperationNO,type);
+				return rules.FindByOperationNO( OperationNO,type);
 			}
 			catch(Exception ex)
 			{

@@ -27,8 +27,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationManRules cls = new OperationManRules();
-				cls.insertEntity(entityData);
+				OperationManRules rules = new OperationManRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -46,8 +46,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationManRules cls = new OperationManRules();
-				cls.updateEntity(entityData);
+				OperationManRules rules = new OperationManRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -63,9 +63,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationManRules cls = new OperationManRules();
+				OperationManRules rules = new OperationManRules();
 				// Deletion is by DataSet content.
-				cls.deleteEntity(entityData);
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationManRules cls = new OperationManRules();
-				return cls.FindByPrimaryKey(strKeyValue);
+				OperationManRules rules = new OperationManRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -100,9 +100,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationManRules cls = new OperationManRules();
+				OperationManRules rules = new OperationManRules();
 				// Several keys are passed as an ArrayList.
-				return cls.FindByPrimaryKey(KeyValue);
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -118,8 +118,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationManRules cls = new OperationManRules();
-				return cls.FindAll();
+				OperationManRules rules = new OperationManRules();
+				return rules.FindAll();
 			}
 			catch(Exception ex)
 			{
@@ -135,9 +135,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				OperationManRules cls = new OperationManRules();
+				OperationManRules rules = new OperationManRules();
 				// Returns all staff rows for one surgery number.
-				return cls.FindAllByOperationNO( OperationNO );
+				return rules.FindAllByOperationNO( OperationNO );
 			}
 			catch(Exception ex)
 			{
