@@ -29,9 +29,9 @@ namespace BusinessFacade.His.PatientCase.ReportCommon
             // exception.
             try
             {
-                FixedDataTableRules accessdata = new FixedDataTableRules();
+                FixedDataTableRules rules = new FixedDataTableRules();
                 //执行业务规则，插入实体数据
-                accessdata.insertEntity(entityData);
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -47,9 +47,9 @@ namespace BusinessFacade.His.PatientCase.ReportCommon
         {
             try
             {
-                FixedDataTableRules accessdata = new FixedDataTableRules();
+                FixedDataTableRules rules = new FixedDataTableRules();
                 //执行业务规则，更新实体数据
-                accessdata.updateEntity(entityData);
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -68,8 +68,8 @@ namespace BusinessFacade.His.PatientCase.ReportCommon
             try
             {
                 //执行业务规则，删除实体数据
-                FixedDataTableRules accessdata = new FixedDataTableRules();
-                accessdata.deleteEntity(entityData);
+                FixedDataTableRules rules = new FixedDataTableRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex) {
                 throw new LogonException(ex.Message, ex);
@@ -84,8 +84,8 @@ namespace BusinessFacade.His.PatientCase.ReportCommon
 		{
             try
             {
-                FixedDataTableRules accessdata = new FixedDataTableRules();
-                return accessdata.FindByPrimaryKey(strKeyValue);
+                FixedDataTableRules rules = new FixedDataTableRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -99,8 +99,8 @@ namespace BusinessFacade.His.PatientCase.ReportCommon
 		{
             try
             {
-                FixedDataTableRules accessdata = new FixedDataTableRules();
-                return accessdata.FindByPrimaryKey(KeyValue);
+                FixedDataTableRules rules = new FixedDataTableRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {

@@ -29,8 +29,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 			// types.
 			try
 			{
-				DynamicEffectiveDailyReportRules entityNTS = new DynamicEffectiveDailyReportRules();
-				entityNTS.insertEntity(entityData);
+				DynamicEffectiveDailyReportRules rules = new DynamicEffectiveDailyReportRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -45,8 +45,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				DynamicEffectiveDailyReportRules entityNTS = new DynamicEffectiveDailyReportRules();
-				entityNTS.updateEntity(entityData);
+				DynamicEffectiveDailyReportRules rules = new DynamicEffectiveDailyReportRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -62,8 +62,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				DynamicEffectiveDailyReportRules entityNTS = new DynamicEffectiveDailyReportRules();
-				entityNTS.deleteEntity(entityData);
+				DynamicEffectiveDailyReportRules rules = new DynamicEffectiveDailyReportRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{

@@ -27,8 +27,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
-				cls.insertEntity(entityData);
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -45,8 +45,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
-				cls.updateEntity(entityData);
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -62,9 +62,9 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
 				// Deletion is driven by the rows in the DataSet, not by a key.
-				cls.deleteEntity(entityData);
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -81,8 +81,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
-				return cls.FindByPrimaryKey(strKeyValue);
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -99,9 +99,9 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
 				// Several keys are passed as one ArrayList to the rules layer.
-				return cls.FindByPrimaryKey(KeyValue);
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -117,9 +117,9 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
 				// Named FindAllInfo here, where the other facades use FindAll.
-				return cls.FindAllInfo();
+				return rules.FindAllInfo();
 			}
 			catch(Exception ex)
 			{
@@ -135,10 +135,10 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
 				// The overload without arguments returns one int bed count without an office
 				// filter. The facade adds no scoping.
-				return cls.FindAmountForEnddatebedtotalByOfficeIdRule();
+				return rules.FindAmountForEnddatebedtotalByOfficeIdRule();
 			}
 			catch(Exception ex)
 			{
@@ -153,10 +153,10 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
 			try
 			{
-				OfficePatientCaseAmountRules cls = new OfficePatientCaseAmountRules();
+				OfficePatientCaseAmountRules rules = new OfficePatientCaseAmountRules();
 				// Returns the total beds for the given office id. The int result is passed through
 				// unchanged.
-				return cls.FindAmountForEnddatebedtotalByOfficeIdRule(officeID);
+				return rules.FindAmountForEnddatebedtotalByOfficeIdRule(officeID);
 			}
 			catch(Exception ex)
 			{

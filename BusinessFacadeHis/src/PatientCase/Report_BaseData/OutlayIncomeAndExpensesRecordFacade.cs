@@ -26,9 +26,9 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
         {
             try
             {
-                OutlayIncomeAndExpensesRecordRules accessdata = new OutlayIncomeAndExpensesRecordRules();
+                OutlayIncomeAndExpensesRecordRules rules = new OutlayIncomeAndExpensesRecordRules();
                 //执行业务规则，插入实体数据
-                accessdata.insertEntity(entityData);
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -43,9 +43,9 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
         {
             try
             {
-                OutlayIncomeAndExpensesRecordRules accessdata = new OutlayIncomeAndExpensesRecordRules();
+                OutlayIncomeAndExpensesRecordRules rules = new OutlayIncomeAndExpensesRecordRules();
                 //执行业务规则，更新实体数据
-                accessdata.updateEntity(entityData);
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -61,8 +61,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
             try
             {
                 //执行业务规则，删除实体数据
-                OutlayIncomeAndExpensesRecordRules accessdata = new OutlayIncomeAndExpensesRecordRules();
-                accessdata.deleteEntity(entityData);
+                OutlayIncomeAndExpensesRecordRules rules = new OutlayIncomeAndExpensesRecordRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex) {
                 throw new LogonException(ex.Message, ex);
@@ -77,8 +77,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
             try
             {
-                OutlayIncomeAndExpensesRecordRules accessdata = new OutlayIncomeAndExpensesRecordRules();
-                return accessdata.FindByPrimaryKey(strKeyValue);
+                OutlayIncomeAndExpensesRecordRules rules = new OutlayIncomeAndExpensesRecordRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData
 		{
             try
             {
-                OutlayIncomeAndExpensesRecordRules accessdata = new OutlayIncomeAndExpensesRecordRules();
-                return accessdata.FindByPrimaryKey(KeyValue);
+                OutlayIncomeAndExpensesRecordRules rules = new OutlayIncomeAndExpensesRecordRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {

@@ -24,8 +24,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();				
-				updateOutpatientWorkCaseReport.insertEntity(entityData);
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();				
+				rules.insertEntity(entityData);
 			}
 			catch(Exception e)
 			{
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();				
-				updateOutpatientWorkCaseReport.updateEntity(entityData);
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();				
+				rules.updateEntity(entityData);
 			}
 			catch (Exception e)
 			{
@@ -52,8 +52,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();				
-				updateOutpatientWorkCaseReport.deleteEntity(entityData);
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();				
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception e)
 			{
@@ -65,8 +65,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();				
-				return(updateOutpatientWorkCaseReport.FindByPrimaryKey(strKeyValue));																				
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();				
+				return(rules.FindByPrimaryKey(strKeyValue));																				
 			}
 			catch(Exception e)
 			{
@@ -78,8 +78,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();				
-				return(updateOutpatientWorkCaseReport.FindByPrimaryKey(KeyValue));																				
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();				
+				return(rules.FindByPrimaryKey(KeyValue));																				
 			}
 			catch(Exception e)
 			{
@@ -99,8 +99,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();				
-				return(updateOutpatientWorkCaseReport.FindRecordByOfficeId(officeID, doctorID, StartDate));																				
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();				
+				return(rules.FindRecordByOfficeId(officeID, doctorID, StartDate));																				
 			}
 			catch(Exception e)
 			{
@@ -119,8 +119,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();			
-				return updateOutpatientWorkCaseReport.DoctorClinicAmountBackReport(StartDate, EndDate, OfficeID);		
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();			
+				return rules.DoctorClinicAmountBackReport(StartDate, EndDate, OfficeID);		
 			}
 			catch(Exception e)
 			{
@@ -138,8 +138,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();			
-				return updateOutpatientWorkCaseReport.DoctorClinicAmountBackReport(StartDate, EndDate);		
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();			
+				return rules.DoctorClinicAmountBackReport(StartDate, EndDate);		
 			}
 			catch(Exception e)
 			{
@@ -157,8 +157,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();			
-				return updateOutpatientWorkCaseReport.OfficeSumAmountReport(StartDate, EndDate);		
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();			
+				return rules.OfficeSumAmountReport(StartDate, EndDate);		
 			}
 			catch(Exception e)
 			{
@@ -176,8 +176,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();			
-				return updateOutpatientWorkCaseReport.RegisterGetMoney(StartDate, EndDate);		
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();			
+				return rules.RegisterGetMoney(StartDate, EndDate);		
 			}
 			catch(Exception e)
 			{
@@ -196,8 +196,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();			
-				return updateOutpatientWorkCaseReport.DoctorGotMoneyReport(StartDate, EndDate);		
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();			
+				return rules.DoctorGotMoneyReport(StartDate, EndDate);		
 			}
 			catch(Exception e)
 			{
@@ -215,8 +215,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();			
-				return updateOutpatientWorkCaseReport.FenneTixDayReport(StartDate, EndDate);		
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();			
+				return rules.FenneTixDayReport(StartDate, EndDate);		
 			}
 			catch(Exception e)
 			{
@@ -234,8 +234,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
 		{
 			try
 			{
-				OutpatientWorkCaseReportRules updateOutpatientWorkCaseReport = new OutpatientWorkCaseReportRules();			
-				return updateOutpatientWorkCaseReport.FenneTixWorkCaseReport(StartDate, EndDate);		
+				OutpatientWorkCaseReportRules rules = new OutpatientWorkCaseReportRules();			
+				return rules.FenneTixWorkCaseReport(StartDate, EndDate);		
 			}
 			catch(Exception e)
 			{
@@ -257,8 +257,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
             try
             {
                 // A fresh rules object per call, as in the other facades.
-                DoctorGetMoneyRules spo = new DoctorGetMoneyRules();
-                spo.insertEntity(entityData);
+                DoctorGetMoneyRules rules = new DoctorGetMoneyRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception e)
             {
@@ -270,8 +270,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
         {
             try
             {
-                DoctorGetMoneyRules spo = new DoctorGetMoneyRules();
-                spo.updateEntity(entityData);
+                DoctorGetMoneyRules rules = new DoctorGetMoneyRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception e)
             {
@@ -283,8 +283,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
         {
             try
             {
-                DoctorGetMoneyRules spo = new DoctorGetMoneyRules();
-                spo.deleteEntity(entityData);
+                DoctorGetMoneyRules rules = new DoctorGetMoneyRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception e)
             {
@@ -309,8 +309,8 @@ namespace BusinessFacade.His.PatientCase.Report_BaseData.DorreNo
         {
             try
             {
-                DoctorGetMoneyRules dh = new DoctorGetMoneyRules();
-                return dh.FindDoctorGetMoney();
+                DoctorGetMoneyRules rules = new DoctorGetMoneyRules();
+                return rules.FindDoctorGetMoney();
             }
             catch (Exception e)
             {
