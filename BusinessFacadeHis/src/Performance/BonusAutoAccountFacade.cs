@@ -27,8 +27,8 @@ namespace BusinessFacade.His.Performance
                 // Builds the bonus voucher for bonusMonth through the rules layer. The four
                 // strings are forwarded without checks, and any failure comes back as
                 // LogonException.
-                BonusAutoAccountRules comp = new BonusAutoAccountRules();
-                comp.BonusAutoAccount(bonusMonth, formsName, formsHead, expCode);
+                BonusAutoAccountRules rules = new BonusAutoAccountRules();
+                rules.BonusAutoAccount(bonusMonth, formsName, formsHead, expCode);
             }
             catch (Exception error)
             {

@@ -27,8 +27,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				cls.insertEntity(entityData);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -47,8 +47,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				cls.updateEntity(entityData);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -65,8 +65,8 @@ namespace BusinessFacade.His.Performance
 			// Deletes by DataSet content rather than by key.
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				cls.deleteEntity(entityData);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -83,8 +83,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				return cls.FindByPrimaryKey(strKeyValue);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -101,10 +101,10 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
 				// The cast makes the call bind to a rules overload taking object, so the whole
 				// list is passed as one key value.
-				return cls.FindByPrimaryKey((object)KeyValue);
+				return rules.FindByPrimaryKey((object)KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -120,8 +120,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				return cls.FindAll();
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				return rules.FindAll();
 			}
 			catch(Exception ex)
 			{
@@ -139,8 +139,8 @@ namespace BusinessFacade.His.Performance
 			// so results may differ.
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				return cls.Find();
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				return rules.Find();
 			}
 			catch(Exception ex)
 			{
@@ -157,8 +157,8 @@ namespace BusinessFacade.His.Performance
 			// totals.
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				return cls.FindBonusGather(AutType,AccountType);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				return rules.FindBonusGather(AutType,AccountType);
 			}
 			catch(Exception ex)
 			{
@@ -175,8 +175,8 @@ namespace BusinessFacade.His.Performance
 			// expects.
 			try
 			{
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				return cls.BonusGatherDetailGroup(formsName,bonusMonth);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				return rules.BonusGatherDetailGroup(formsName,bonusMonth);
 			}
 			catch(Exception ex)
 			{
@@ -194,8 +194,8 @@ namespace BusinessFacade.His.Performance
 			try
 			{
 				// Returns the detail rows for one form and one month.
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				return cls.FindBonusGatherDetail(formsName,bonusMonth);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				return rules.FindBonusGatherDetail(formsName,bonusMonth);
 			}
 			catch(Exception ex)
 			{
@@ -213,8 +213,8 @@ namespace BusinessFacade.His.Performance
 			{
 				// The facade name says master, but the call deletes month detail rows for the
 				// given form and month via deleteGatherMonthDetail.
-				BonusGatherDetailRules cls = new BonusGatherDetailRules();
-				cls.deleteGatherMonthDetail(formsName , bonusMonth);
+				BonusGatherDetailRules rules = new BonusGatherDetailRules();
+				rules.deleteGatherMonthDetail(formsName , bonusMonth);
 			}
 			catch(Exception ex)
 			{

@@ -17,8 +17,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				info.insertEntity(entityData);
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception oEx)  
 			{ 
@@ -29,8 +29,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				info.updateEntity(entityData);
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception oEx)  
 			{ 
@@ -41,8 +41,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				info.deleteEntity(entityData);
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception oEx)  
 			{ 
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				return info.FindByPrimaryKey( strKeyValue);
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				return rules.FindByPrimaryKey( strKeyValue);
 			}
 			catch(Exception oEx)  
 			{ 
@@ -65,8 +65,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				return info.FindByPrimaryKey((object)KeyValue);
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				return rules.FindByPrimaryKey((object)KeyValue);
 			}
 			catch(Exception oEx)  
 			{ 
@@ -77,8 +77,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				return info.FindGroupAll();
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				return rules.FindGroupAll();
 			}
 			catch(Exception oEx)  
 			{ 
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info = new BusinessRules.His.Performance.ExpressionRules();
-				info.DeleteExpressionsInfo(expCode, serialNo);
+				BusinessRules.His.Performance.ExpressionRules rules = new BusinessRules.His.Performance.ExpressionRules();
+				rules.DeleteExpressionsInfo(expCode, serialNo);
 			}
 			catch(Exception oEx)  
 			{ 
@@ -102,8 +102,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				return info.FindAll();
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				return rules.FindAll();
 			}
 			catch(Exception oEx)  
 			{ 
@@ -115,8 +115,8 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.ExpressionRules info= new BusinessRules.His.Performance.ExpressionRules();
-				return info.GetExpressionOrder(ExpID);
+				BusinessRules.His.Performance.ExpressionRules rules= new BusinessRules.His.Performance.ExpressionRules();
+				return rules.GetExpressionOrder(ExpID);
 			}
 			catch(Exception oEx)  
 			{ 

@@ -27,9 +27,9 @@ namespace BusinessFacade.His.Performance
 			// rethrown as LogonException with the original as inner.
 			try
 			{
-				BusinessRules.His.Performance.FormsTitleRules entityNTS
+				BusinessRules.His.Performance.FormsTitleRules rules
 					= new BusinessRules.His.Performance.FormsTitleRules();
-				entityNTS.insertEntity(entityData);
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -44,9 +44,9 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.FormsTitleRules entityNTS
+				BusinessRules.His.Performance.FormsTitleRules rules
 					= new BusinessRules.His.Performance.FormsTitleRules();
-				entityNTS.updateEntity(entityData);
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -61,9 +61,9 @@ namespace BusinessFacade.His.Performance
 		{
 			try
 			{
-				BusinessRules.His.Performance.FormsTitleRules entityNTS
+				BusinessRules.His.Performance.FormsTitleRules rules
 					= new BusinessRules.His.Performance.FormsTitleRules();
-				entityNTS.deleteEntity(entityData);
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
