@@ -30,9 +30,9 @@ namespace BusinessFacade.His.Pharmacy
             // inner exception.
             try
             {
-                LeaveLeechdomChangeRecordRules accessdata = new LeaveLeechdomChangeRecordRules();
+                LeaveLeechdomChangeRecordRules rules = new LeaveLeechdomChangeRecordRules();
                 //执行业务规则，插入实体数据
-                accessdata.insertEntity(entityData);
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -48,9 +48,9 @@ namespace BusinessFacade.His.Pharmacy
         {
             try
             {
-                LeaveLeechdomChangeRecordRules accessdata = new LeaveLeechdomChangeRecordRules();
+                LeaveLeechdomChangeRecordRules rules = new LeaveLeechdomChangeRecordRules();
                 //执行业务规则，更新实体数据
-                accessdata.updateEntity(entityData);
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -68,8 +68,8 @@ namespace BusinessFacade.His.Pharmacy
             try
             {
                 //执行业务规则，删除实体数据
-                LeaveLeechdomChangeRecordRules accessdata = new LeaveLeechdomChangeRecordRules();
-                accessdata.deleteEntity(entityData);
+                LeaveLeechdomChangeRecordRules rules = new LeaveLeechdomChangeRecordRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex) {
                 throw new LogonException(ex.Message, ex);
@@ -84,8 +84,8 @@ namespace BusinessFacade.His.Pharmacy
 		{
             try
             {
-                LeaveLeechdomChangeRecordRules accessdata = new LeaveLeechdomChangeRecordRules();
-                return accessdata.FindByPrimaryKey(strKeyValue);
+                LeaveLeechdomChangeRecordRules rules = new LeaveLeechdomChangeRecordRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -100,8 +100,8 @@ namespace BusinessFacade.His.Pharmacy
 		{
             try
             {
-                LeaveLeechdomChangeRecordRules accessdata = new LeaveLeechdomChangeRecordRules();
-                return accessdata.FindByPrimaryKey(KeyValue);
+                LeaveLeechdomChangeRecordRules rules = new LeaveLeechdomChangeRecordRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {

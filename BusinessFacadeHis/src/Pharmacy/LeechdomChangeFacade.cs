@@ -28,9 +28,9 @@ namespace BusinessFacade.His.Pharmacy
 			// keeping the original exception as inner.
 			try
 			{
-				BusinessRules.His.Pharmacy.LeechdomChangeRules entityNTS
+				BusinessRules.His.Pharmacy.LeechdomChangeRules rules
 					= new BusinessRules.His.Pharmacy.LeechdomChangeRules();
-				entityNTS.insertEntity(entityData);
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -45,9 +45,9 @@ namespace BusinessFacade.His.Pharmacy
 		{
 			try
 			{
-				BusinessRules.His.Pharmacy.LeechdomChangeRules entityNTS
+				BusinessRules.His.Pharmacy.LeechdomChangeRules rules
 					= new BusinessRules.His.Pharmacy.LeechdomChangeRules();
-				entityNTS.updateEntity(entityData);
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -62,9 +62,9 @@ namespace BusinessFacade.His.Pharmacy
 		{
 			try
 			{
-				BusinessRules.His.Pharmacy.LeechdomChangeRules entityNTS
+				BusinessRules.His.Pharmacy.LeechdomChangeRules rules
 					= new BusinessRules.His.Pharmacy.LeechdomChangeRules();
-				entityNTS.deleteEntity(entityData);
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
