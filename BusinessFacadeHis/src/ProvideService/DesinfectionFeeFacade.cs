@@ -28,9 +28,9 @@ namespace BusinessFacade.His.ProvideService
 			// exception is rethrown as LogonException with the original as inner.
 			try
 			{
-				BusinessRules.His.ProvideService.DesinfectionFeeRules entityNTS
+				BusinessRules.His.ProvideService.DesinfectionFeeRules rules
 					= new BusinessRules.His.ProvideService.DesinfectionFeeRules();
-				entityNTS.insertEntity(entityData);
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -45,9 +45,9 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				BusinessRules.His.ProvideService.DesinfectionFeeRules entityNTS
+				BusinessRules.His.ProvideService.DesinfectionFeeRules rules
 					= new BusinessRules.His.ProvideService.DesinfectionFeeRules();
-				entityNTS.updateEntity(entityData);
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -62,9 +62,9 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				BusinessRules.His.ProvideService.DesinfectionFeeRules entityNTS
+				BusinessRules.His.ProvideService.DesinfectionFeeRules rules
 					= new BusinessRules.His.ProvideService.DesinfectionFeeRules();
-				entityNTS.deleteEntity(entityData);
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{

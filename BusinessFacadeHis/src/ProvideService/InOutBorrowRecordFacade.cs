@@ -29,8 +29,8 @@ namespace BusinessFacade.His.ProvideService
 			{
 				// A new rules object is made on each call, so no state is kept between remote
 				// calls on this facade.
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				cls.insertEntity(entityData);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -50,8 +50,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				cls.updateEntity(entityData);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -67,8 +67,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				cls.deleteEntity(exchangeNo);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				rules.deleteEntity(exchangeNo);
 			}
 			catch(Exception ex)
 			{
@@ -87,8 +87,8 @@ namespace BusinessFacade.His.ProvideService
 			{
 				// Single key passed on as object. The ArrayList overload below handles several
 				// keys, and overload choice follows the caller's static type.
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindByPrimaryKey(strKeyValue);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -106,8 +106,8 @@ namespace BusinessFacade.His.ProvideService
 			try
 			{
 				// Here the key list goes to the rules layer's own overload for several keys.
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindByPrimaryKey(KeyValue);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -123,8 +123,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindAll();
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindAll();
 			}
 			catch(Exception ex)
 			{
@@ -140,8 +140,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				cls.DeleteByPrimaryKey(strKeyValue);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				rules.DeleteByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -163,8 +163,8 @@ namespace BusinessFacade.His.ProvideService
 			// order would break callers.
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindExchangeInfo(storeroomId, exchangeMode, exchangeState);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindExchangeInfo(storeroomId, exchangeMode, exchangeState);
 			}
 			catch(Exception ex)
 			{
@@ -183,8 +183,8 @@ namespace BusinessFacade.His.ProvideService
 			try
 			{
 				// Looks up a single order by number and state, without storeroom or mode filters.
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindExchangeInfo(exchangeNo, exchangeState);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindExchangeInfo(exchangeNo, exchangeState);
 			}
 			catch(Exception ex)
 			{
@@ -206,8 +206,8 @@ namespace BusinessFacade.His.ProvideService
 				// The arguments here are order number, mode, state and storeroom. The (string,
 				// string, int) pairing used elsewhere means storeroom and mode, so keep the
 				// argument order exact.
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindExchangeInfo(exchangeNo, exchangeMode, exchangeState, storeroomId);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindExchangeInfo(exchangeNo, exchangeMode, exchangeState, storeroomId);
 			}
 			catch(Exception ex)
 			{
@@ -226,8 +226,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindExchangeData(exchangeNo, exchangeMode, exchangeState);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindExchangeData(exchangeNo, exchangeMode, exchangeState);
 			}
 			catch(Exception ex)
 			{
@@ -244,10 +244,10 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
 				// Audits the orders in ds as one batch and returns a result DataSet. Any failure
 				// in the batch surfaces as one LogonException.
-				return cls.ExchangeAuditing(ds);
+				return rules.ExchangeAuditing(ds);
 			}
 			catch(Exception ex)
 			{
@@ -269,8 +269,8 @@ namespace BusinessFacade.His.ProvideService
 			// return state last, and is the only one filtering both storerooms plus return state.
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindBorrowInfo(storeroomId, officeId, exchangeMode, exchangeState, returnState);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindBorrowInfo(storeroomId, officeId, exchangeMode, exchangeState, returnState);
 			}
 			catch(Exception ex)
 			{
@@ -288,9 +288,9 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
 				// Looks up by order number, filtered on transfer state and return state.
-				return cls.FindBorrowInfo(exchangeNo, exchangeState, returnState);
+				return rules.FindBorrowInfo(exchangeNo, exchangeState, returnState);
 			}
 			catch(Exception ex)
 			{
@@ -312,8 +312,8 @@ namespace BusinessFacade.His.ProvideService
 			// types in another order.
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindBorrowInfo(exchangeState, exchangeMode, storeroomId, officeId);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindBorrowInfo(exchangeState, exchangeMode, storeroomId, officeId);
 			}
 			catch(Exception ex)
 			{
@@ -329,10 +329,10 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
 				// Writes the return of borrowed goods back to stock through the rules layer. The
 				// DataSet carries the rows to update.
-				cls.UpdateReturnData(entityData);
+				rules.UpdateReturnData(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -353,8 +353,8 @@ namespace BusinessFacade.His.ProvideService
 			// number together.
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindExchangeInfo(exchangeNo, exchangeState , officeID , belongOfficeID);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindExchangeInfo(exchangeNo, exchangeState , officeID , belongOfficeID);
 			}
 			catch(Exception ex)
 			{
@@ -375,8 +375,8 @@ namespace BusinessFacade.His.ProvideService
 			// storeroomId is the applying storeroom and officeId is the issuing one.
 			try
 			{
-				InOutBorrowRecordRules cls = new InOutBorrowRecordRules();
-				return cls.FindBorrowInfo(storeroomId, officeId, exchangeMode, exchangeState);
+				InOutBorrowRecordRules rules = new InOutBorrowRecordRules();
+				return rules.FindBorrowInfo(storeroomId, officeId, exchangeMode, exchangeState);
 			}
 			catch(Exception ex)
 			{

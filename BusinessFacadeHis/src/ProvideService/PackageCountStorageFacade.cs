@@ -23,8 +23,8 @@ namespace BusinessFacade.His.ProvideService
 		   // one type.
 		   try
 		   {
-			PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-			linjaoSvr.insertEntity(entityData); 
+			PackageCountStorageRules rules = new PackageCountStorageRules();
+			rules.insertEntity(entityData); 
 		   }
 		   catch(Exception saveData)
 		   {
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 		   try
 		   {
-			PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-			linjaoSvr.updateEntity(entityData); 
+			PackageCountStorageRules rules = new PackageCountStorageRules();
+			rules.updateEntity(entityData); 
 		   }
 		   catch(Exception saveData)
 		   {
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 		   try
 		   {
-			PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-			linjaoSvr.deleteEntity(entityData); 
+			PackageCountStorageRules rules = new PackageCountStorageRules();
+			rules.deleteEntity(entityData); 
 		   }
 		   catch(Exception saveData)
 		   {
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 		   try
 		   {
-			PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-			return linjaoSvr.FindByPrimaryKey(strKeyValue);
+			PackageCountStorageRules rules = new PackageCountStorageRules();
+			return rules.FindByPrimaryKey(strKeyValue);
 		   }
 		   catch(Exception saveData)
 		   {
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-				return linjaoSvr.FindByPrimaryKey(KeyValue);
+				PackageCountStorageRules rules = new PackageCountStorageRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception saveData)
 			{
@@ -105,8 +105,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 		   try
 		   {
-			PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-			return linjaoSvr.FindAll(); 
+			PackageCountStorageRules rules = new PackageCountStorageRules();
+			return rules.FindAll(); 
 		   }
 		   catch(Exception saveData)
 		   {
@@ -122,8 +122,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-				linjaoSvr.DeleteByPrimaryKey(strKeyValue); 
+				PackageCountStorageRules rules = new PackageCountStorageRules();
+				rules.DeleteByPrimaryKey(strKeyValue); 
 			}
 			catch(Exception saveData)
 			{
@@ -142,8 +142,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-				return linjaoSvr.FindByOfficeID(officeID); 
+				PackageCountStorageRules rules = new PackageCountStorageRules();
+				return rules.FindByOfficeID(officeID); 
 			}
 			catch(Exception saveData)
 			{
@@ -162,8 +162,8 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				PackageCountStorageRules linjaoSvr = new PackageCountStorageRules();
-				return linjaoSvr.FindCountStorageInfo(officeID); 
+				PackageCountStorageRules rules = new PackageCountStorageRules();
+				return rules.FindCountStorageInfo(officeID); 
 			}
 			catch(Exception saveData)
 			{

@@ -29,9 +29,9 @@ namespace BusinessFacade.His.ProvideService
 			// requests.
 			try
 			{
-				BusinessRules.His.ProvideService.PackageRequestRules entityNTS
+				BusinessRules.His.ProvideService.PackageRequestRules rules
 					= new BusinessRules.His.ProvideService.PackageRequestRules();
-				entityNTS.insertEntity(entityData);
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -49,9 +49,9 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				BusinessRules.His.ProvideService.PackageRequestRules entityNTS
+				BusinessRules.His.ProvideService.PackageRequestRules rules
 					= new BusinessRules.His.ProvideService.PackageRequestRules();
-				entityNTS.updateEntity(entityData);
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -66,9 +66,9 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				BusinessRules.His.ProvideService.PackageRequestRules entityNTS
+				BusinessRules.His.ProvideService.PackageRequestRules rules
 					= new BusinessRules.His.ProvideService.PackageRequestRules();
-				entityNTS.deleteEntity(entityData);
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -244,9 +244,9 @@ namespace BusinessFacade.His.ProvideService
 		{
 			try
 			{
-				BusinessRules.His.ProvideService.PackageRequestRules entityNTS
+				BusinessRules.His.ProvideService.PackageRequestRules rules
 					= new BusinessRules.His.ProvideService.PackageRequestRules();
-				entityNTS.AuditingData(entityData);
+				rules.AuditingData(entityData);
 			}
 			catch(Exception ex)
 			{

@@ -28,8 +28,8 @@ namespace BusinessFacade.His.ProvideService
         {
             try
             {
-                UnPackageDetailRules cpaFacade = new UnPackageDetailRules();
-                cpaFacade.insertEntity(entityData);
+                UnPackageDetailRules rules = new UnPackageDetailRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -73,8 +73,8 @@ namespace BusinessFacade.His.ProvideService
         {
             try
             {
-                UnPackageDetailRules cpaFacade = new UnPackageDetailRules();
-                return cpaFacade.FindByPrimaryKey(strKeyValue);
+                UnPackageDetailRules rules = new UnPackageDetailRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
