@@ -19,8 +19,8 @@ namespace BusinessFacade.His.Register
         {
             try
             {
-                RegisterBlackListRules ucReason = new RegisterBlackListRules();
-                ucReason.insertEntity(entityData);
+                RegisterBlackListRules rules = new RegisterBlackListRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -32,8 +32,8 @@ namespace BusinessFacade.His.Register
         {
             try
             {
-                RegisterBlackListRules ucReason = new RegisterBlackListRules();
-                ucReason.updateEntity(entityData);
+                RegisterBlackListRules rules = new RegisterBlackListRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -45,8 +45,8 @@ namespace BusinessFacade.His.Register
         {
             try
             {
-                RegisterBlackListRules ucReason = new RegisterBlackListRules();
-                ucReason.deleteEntity(entityData);
+                RegisterBlackListRules rules = new RegisterBlackListRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -57,8 +57,8 @@ namespace BusinessFacade.His.Register
         {
             try
             {
-                RegisterBlackListRules ucReason = new RegisterBlackListRules();
-                return ucReason.FindByPrimaryKey(strKeyValue);
+                RegisterBlackListRules rules = new RegisterBlackListRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Register
         {
             try
             {
-                RegisterBlackListRules ucReason = new RegisterBlackListRules();
-                return ucReason.FindByPrimaryKey(KeyValue);
+                RegisterBlackListRules rules = new RegisterBlackListRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Register
         {
             try
             {
-                RegisterBlackListRules ucReason = new RegisterBlackListRules();
-                return ucReason.FindAll();
+                RegisterBlackListRules rules = new RegisterBlackListRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
