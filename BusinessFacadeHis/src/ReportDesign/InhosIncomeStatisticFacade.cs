@@ -22,8 +22,8 @@ namespace BusinessFacade.His.ReportDesign
 		{
 			try
 			{
-				InhosIncomeStatisticRules comp = new InhosIncomeStatisticRules();
-				return comp.FindInhosData(QueryTime,Checked,ReportItem);
+				InhosIncomeStatisticRules rules = new InhosIncomeStatisticRules();
+				return rules.FindInhosData(QueryTime,Checked,ReportItem);
 			}
 			catch(Exception error)
 			{

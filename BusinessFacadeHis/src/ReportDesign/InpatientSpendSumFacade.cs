@@ -18,12 +18,12 @@ namespace BusinessFacade.His.ReportDesign
             // This follows the same wrap-and-forward pattern as the other facades.
             try
             {
-                BusinessRules.His.ReportDesign.InpatientSpendSumRules objDB =
+                BusinessRules.His.ReportDesign.InpatientSpendSumRules rules =
                  new BusinessRules.His.ReportDesign.InpatientSpendSumRules();
 
                 // The four filters are forwarded unchanged, including a startTime later than
                 // endTime.
-                return objDB.GetInpatientSpendSumReport(inpatientID, inHosOffice, startTime, endTime);
+                return rules.GetInpatientSpendSumReport(inpatientID, inHosOffice, startTime, endTime);
             }
             catch (System.Exception exp)
             {

@@ -20,8 +20,8 @@ namespace BusinessFacade.His.ReportDesign
         {
             try
             {
-                LeavePatientSpendDetailRules entity = new LeavePatientSpendDetailRules();
-                return entity.GetLeavePatientSpendData(InPatientID,InHosOffice, StartTime,
+                LeavePatientSpendDetailRules rules = new LeavePatientSpendDetailRules();
+                return rules.GetLeavePatientSpendData(InPatientID,InHosOffice, StartTime,
             EndTime, StatisticRefund, StatisticExpenseDetail, StatisticLeechdomDetail, TotalRollExpense, TotalExpense, ShowZeroExpense,InHosTime,MidMark);
             }
             catch (System.Exception ex)

@@ -30,8 +30,8 @@ namespace BusinessFacade.His.ReportDesign
 			// LogonException is all the caller gets.
 			try
 			{
-				OutHosPayMoneyDayBalanceStatisticRules comp = new OutHosPayMoneyDayBalanceStatisticRules();
-				return comp.GetOutHosPayMoneyDayBalanceStatistic(StartTime,EndTime,out error);
+				OutHosPayMoneyDayBalanceStatisticRules rules = new OutHosPayMoneyDayBalanceStatisticRules();
+				return rules.GetOutHosPayMoneyDayBalanceStatistic(StartTime,EndTime,out error);
 			}
 			catch(Exception ex)
 			{
