@@ -29,8 +29,8 @@ namespace BusinessFacade.His.Storeroom
 			// nothing.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				objDB.insertEntity(entityData);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				rules.insertEntity(entityData);
 			}
 			catch(Exception exp)
 			{
@@ -47,8 +47,8 @@ namespace BusinessFacade.His.Storeroom
 			// updated.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				objDB.updateEntity(entityData);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				rules.updateEntity(entityData);
 			}
 				catch(Exception exp)
 			{
@@ -64,8 +64,8 @@ namespace BusinessFacade.His.Storeroom
 			// Deletion is driven entirely by the rows in the supplied DataSet.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				objDB.deleteEntity(entityData);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				rules.deleteEntity(entityData);
 			}
 				catch(Exception exp)
 			{
@@ -83,8 +83,8 @@ namespace BusinessFacade.His.Storeroom
 			// here.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindByPrimaryKey(strKeyValue);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 				catch(Exception exp)
 			{
@@ -102,8 +102,8 @@ namespace BusinessFacade.His.Storeroom
 			// This overload is used only when the argument is statically an ArrayList.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindByPrimaryKey(KeyValue);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception exp)
 			{
@@ -128,8 +128,8 @@ namespace BusinessFacade.His.Storeroom
 			// decided only by the rules layer.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindLeechdomChangeInfo(pharmacyId,leechdomName,specs,dosageType,barCode,leechdomNo);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindLeechdomChangeInfo(pharmacyId,leechdomName,specs,dosageType,barCode,leechdomNo);
 			}
 			catch(Exception exp)
 			{
@@ -148,8 +148,8 @@ namespace BusinessFacade.His.Storeroom
 			// This returns per-batch rows for one drug in one pharmacy.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindLeechdomAmountInfo(pharmacyId,leechdomNo);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindLeechdomAmountInfo(pharmacyId,leechdomNo);
 			}
 			catch(Exception exp)
 			{
@@ -167,8 +167,8 @@ namespace BusinessFacade.His.Storeroom
 			// This takes only the drug number, with no pharmacy argument.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindPharmacyAmount(leechdomNo);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindPharmacyAmount(leechdomNo);
 			}
 			catch(Exception exp)
 			{
@@ -185,8 +185,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindStorageLeechdomInfo(pharmacyId);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindStorageLeechdomInfo(pharmacyId);
 			}
 			catch(Exception exp)
 			{
@@ -204,8 +204,8 @@ namespace BusinessFacade.His.Storeroom
 			// inspecting it.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				objDB.UpdateLeechdomInfo(ds);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				rules.UpdateLeechdomInfo(ds);
 			}
 			catch(Exception exp)
 			{
@@ -224,8 +224,8 @@ namespace BusinessFacade.His.Storeroom
 			// identical.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
-				return objDB.FindListStorageLeechdomInfo(pharmacyId);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
+				return rules.FindListStorageLeechdomInfo(pharmacyId);
 			}
 			catch(Exception exp)
 			{
@@ -243,8 +243,8 @@ namespace BusinessFacade.His.Storeroom
 			// atomically depends on that layer.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
-				objDB.UpdateAmountAndLeechdomInfo(ds);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
+				rules.UpdateAmountAndLeechdomInfo(ds);
 			}
 			catch(Exception exp)
 			{
@@ -261,8 +261,8 @@ namespace BusinessFacade.His.Storeroom
 			// This forwards the price-change DataSet to the rules layer.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
-				objDB.UpdateBansell(ds);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
+				rules.UpdateBansell(ds);
 			}
 			catch(Exception exp)
 			{
@@ -279,8 +279,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
-				return objDB.FindLeechdomInfo(pharmacyId);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
+				return rules.FindLeechdomInfo(pharmacyId);
 			}
 			catch(Exception exp)
 			{
@@ -300,8 +300,8 @@ namespace BusinessFacade.His.Storeroom
 			// forwarded unchanged.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindCodexDrugStorage(strValue,yfID,type);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindCodexDrugStorage(strValue,yfID,type);
 			}
 			catch(Exception exp)
 			{
@@ -321,8 +321,8 @@ namespace BusinessFacade.His.Storeroom
 			// method.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindCodexMedicStorage(strValue,yfID,type);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindCodexMedicStorage(strValue,yfID,type);
 			}
 			catch(Exception exp)
 			{
@@ -342,8 +342,8 @@ namespace BusinessFacade.His.Storeroom
 			// method.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindCodexTwoStorage(strValue,yfID,type);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindCodexTwoStorage(strValue,yfID,type);
 			}
 			catch(Exception exp)
 			{
@@ -362,8 +362,8 @@ namespace BusinessFacade.His.Storeroom
 			// Both ids are passed as strings. The facade does not parse or check them.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindMedicStorageInfo(StoreRoomID,LeechdomNo);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindMedicStorageInfo(StoreRoomID,LeechdomNo);
 			}
 			catch(Exception exp)
 			{
@@ -380,8 +380,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindTwoStorageInfo(StoreRoomID,LeechdomNo);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindTwoStorageInfo(StoreRoomID,LeechdomNo);
 			}
 			catch(Exception exp)
 			{
@@ -400,8 +400,8 @@ namespace BusinessFacade.His.Storeroom
 			// This returns available quantities for one drug in the given store.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindDrugStorageByLeechdomNo(drugStoreId,leechdomNo);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindDrugStorageByLeechdomNo(drugStoreId,leechdomNo);
 			}
 			catch(Exception exp)
 			{
@@ -420,8 +420,8 @@ namespace BusinessFacade.His.Storeroom
 			// office.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindApplyStoreroomStorage(storeroomID,office,strType,strValue);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindApplyStoreroomStorage(storeroomID,office,strType,strValue);
 			}
 			catch(Exception exp)
 			{
@@ -443,8 +443,8 @@ namespace BusinessFacade.His.Storeroom
 			// the rules layer.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
-				return objDB.FindPharmacyOfficeInfo(strValue,ykID,isMaterial,isShow0Amount);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
+				return rules.FindPharmacyOfficeInfo(strValue,ykID,isMaterial,isShow0Amount);
 			}
 			catch(Exception exp)
 			{
@@ -465,8 +465,8 @@ namespace BusinessFacade.His.Storeroom
 			// handled, or rejected, only by the rules layer.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindByCustom(strValue,yfID,type);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindByCustom(strValue,yfID,type);
 			}
 			catch(Exception exp)
 			{
@@ -489,8 +489,8 @@ namespace BusinessFacade.His.Storeroom
 			// compiles without error.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindLeechdomByPaharmacyAndDId(leechdomNo,leechdomClass,specs,pharmacyId);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindLeechdomByPaharmacyAndDId(leechdomNo,leechdomClass,specs,pharmacyId);
 			}
 			catch(Exception exp)
 			{
@@ -508,8 +508,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.FindLeechdomReQuestAmountInfo(pharmacyId);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.FindLeechdomReQuestAmountInfo(pharmacyId);
 			}
 			catch(Exception exp)
 			{
@@ -527,8 +527,8 @@ namespace BusinessFacade.His.Storeroom
 			// isShow0Amount has the same pass-through meaning as in FindPharmacyOfficeInfo.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();;
-				return objDB.GetMeterialOfficeInfo(officeID,isShow0Amount);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();;
+				return rules.GetMeterialOfficeInfo(officeID,isShow0Amount);
 			}
 			catch(Exception exp)
 			{
@@ -549,8 +549,8 @@ namespace BusinessFacade.His.Storeroom
 			// negative check here.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
-				return objDB.getStorageAmount(leechdomNo,batchSerial,pharmacyid);
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
+				return rules.getStorageAmount(leechdomNo,batchSerial,pharmacyid);
 			}
 			catch(Exception exp)
 			{
@@ -570,10 +570,10 @@ namespace BusinessFacade.His.Storeroom
 			// and no usable outDs.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
 				// The out parameter goes straight through, so the facade never allocates outDs
 				// itself.
-				objDB.InsertVirtualEntity(entityData,operatorID,out outDs);
+				rules.InsertVirtualEntity(entityData,operatorID,out outDs);
 			}
 			catch(Exception exp)
 			{
@@ -595,10 +595,10 @@ namespace BusinessFacade.His.Storeroom
 			// sending it.
 			try
 			{
-				BusinessRules.His.Storeroom.CountStorageRules objDB = new BusinessRules.His.Storeroom.CountStorageRules();
+				BusinessRules.His.Storeroom.CountStorageRules rules = new BusinessRules.His.Storeroom.CountStorageRules();
 				// If the rules layer returned null, the next line throws, and that error is also
 				// wrapped as LogonException.
-				System.Data.DataSet ds = objDB.FindCountSorageOfficeInfo(strValue,ykID,isMaterial,isShow0Amount);
+				System.Data.DataSet ds = rules.FindCountSorageOfficeInfo(strValue,ykID,isMaterial,isShow0Amount);
 				// Binary remoting format shrinks the serialized DataSet sent to the remote client.
 				// Without it, the default XML format is used.
 				ds.RemotingFormat=System.Data.SerializationFormat.Binary;

@@ -34,9 +34,9 @@ namespace BusinessFacade.His.Storeroom
             {
                 // A fresh DeptInventoryRules per call keeps no state shared between remote
                 // callers.
-                DeptInventoryRules accessdata = new DeptInventoryRules();
+                DeptInventoryRules rules = new DeptInventoryRules();
                 //执行业务规则，插入实体数据
-                accessdata.insertEntity(entityData);
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -52,9 +52,9 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
+                DeptInventoryRules rules = new DeptInventoryRules();
                 //执行业务规则，更新实体数据
-                accessdata.updateEntity(entityData);
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -73,8 +73,8 @@ namespace BusinessFacade.His.Storeroom
             try
             {
                 //执行业务规则，删除实体数据
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                accessdata.deleteEntity(entityData);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex) {
                 throw new LogonException(ex.Message, ex);
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindByPrimaryKey(strKeyValue);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -105,8 +105,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindByPrimaryKey(KeyValue);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -126,8 +126,8 @@ namespace BusinessFacade.His.Storeroom
             // drug store; this facade passes it on unchecked.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                accessdata.AddNewInventory(Type, InventoryDeptID, OperatorID);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                rules.AddNewInventory(Type, InventoryDeptID, OperatorID);
             }
             catch (Exception ex)
             {
@@ -145,8 +145,8 @@ namespace BusinessFacade.His.Storeroom
             // Unlike AddNewInventory, this creates count records for all drugs of the department.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                accessdata.AddNewInventoryAll(Type, InventoryDeptID, OperatorID);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                rules.AddNewInventoryAll(Type, InventoryDeptID, OperatorID);
             }
             catch (Exception ex)
             {
@@ -164,8 +164,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindNotAuditInvertory(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindNotAuditInvertory(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -183,8 +183,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindAuditInvertory(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindAuditInvertory(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -203,8 +203,8 @@ namespace BusinessFacade.His.Storeroom
             // per their summaries.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindAuditInvertoryX(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindAuditInvertoryX(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -221,8 +221,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindAuditInvertoryDetail(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindAuditInvertoryDetail(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -239,8 +239,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindAuditInvertoryDetailX(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindAuditInvertoryDetailX(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -332,8 +332,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                accessdata.AuditSaveInvertory(Invdata);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                rules.AuditSaveInvertory(Invdata);
             }
             catch (Exception ex)
             {
@@ -352,8 +352,8 @@ namespace BusinessFacade.His.Storeroom
             // passed through as given.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                accessdata.AuditSaveInvertoryChangeStock(OfficeType, Invdata);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                rules.AuditSaveInvertoryChangeStock(OfficeType, Invdata);
             }
             catch (Exception ex)
             {
@@ -372,8 +372,8 @@ namespace BusinessFacade.His.Storeroom
             // every count record for them.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                accessdata.DeleteInvertory(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                rules.DeleteInvertory(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -390,8 +390,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                accessdata.DeleteInvertoryAll(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                rules.DeleteInvertoryAll(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -408,8 +408,8 @@ namespace BusinessFacade.His.Storeroom
             // inventory.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.GetEndInventoryDate(InventoryDeptID);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.GetEndInventoryDate(InventoryDeptID);
             }
             catch (Exception ex)
             {
@@ -426,8 +426,8 @@ namespace BusinessFacade.His.Storeroom
 		{
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.CheckEndInventory(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.CheckEndInventory(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -443,8 +443,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.CheckInventoryAdjust(InventoryDeptID, InventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.CheckInventoryAdjust(InventoryDeptID, InventoryDate);
             }
             catch (Exception ex)
             {
@@ -461,8 +461,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindInventoryNo(officeID);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindInventoryNo(officeID);
             }
             catch (Exception ex)
             {
@@ -482,8 +482,8 @@ namespace BusinessFacade.His.Storeroom
             // layer in different forms.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindInventoryInfo(pharmacyId, startTime, endTime);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindInventoryInfo(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -501,8 +501,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindInventorySumInfo(pharmacyId, startTime, endTime);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindInventorySumInfo(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -521,8 +521,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.GetUnInventory(pharmacyId, startTime, endTime);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.GetUnInventory(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -542,8 +542,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindInventoryInfo(storeroomId, leechdomNo, startTime, endTime);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindInventoryInfo(storeroomId, leechdomNo, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -561,8 +561,8 @@ namespace BusinessFacade.His.Storeroom
             // adjustState filters by adjustment state; its values are set by the rules layer.
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindInventoryInfo(storeroomId, adjustState);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindInventoryInfo(storeroomId, adjustState);
             }
             catch (Exception ex)
             {
@@ -579,8 +579,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                DeptInventoryRules accessdata = new DeptInventoryRules();
-                return accessdata.FindInventoryInfo(storeroomId, inventoryDate);
+                DeptInventoryRules rules = new DeptInventoryRules();
+                return rules.FindInventoryInfo(storeroomId, inventoryDate);
             }
             catch (Exception ex)
             {

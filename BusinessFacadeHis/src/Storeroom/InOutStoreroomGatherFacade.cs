@@ -27,8 +27,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-				comp.insertEntity(entityData);
+				InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception error)
 			{
@@ -46,8 +46,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-				comp.updateEntity(entityData);
+				InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception error)
 			{
@@ -62,8 +62,8 @@ namespace BusinessFacade.His.Storeroom
         {
           try
           {
-            InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-            comp.deleteEntity(entityData);
+            InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+            rules.deleteEntity(entityData);
           }
           catch(Exception error)
           {
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-				return comp.FindByPrimaryKey(strKeyValue);
+				InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception error)
 			{
@@ -100,8 +100,8 @@ namespace BusinessFacade.His.Storeroom
 		{
 			try
 			{
-				InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-				return comp.FindByPrimaryKey(KeyValue);
+				InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception error)
 			{
@@ -117,8 +117,8 @@ namespace BusinessFacade.His.Storeroom
     {
       // Unlike the other methods in this class, this one has no try/catch, so errors reach the
       // client as their raw types.
-      InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-      object LastGatherTime = comp.GetLastGatherTime(OfficeID);
+      InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+      object LastGatherTime = rules.GetLastGatherTime(OfficeID);
       // When no earlier summary exists, the lookup returns DBNull and the current server time is
       // used instead, so a storeroom that has never been summarised starts from now.
       if (LastGatherTime is DBNull)
@@ -138,8 +138,8 @@ namespace BusinessFacade.His.Storeroom
     {
       try
       {
-        InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-        return comp.GetGatherTimeSpan(OfficeID);
+        InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+        return rules.GetGatherTimeSpan(OfficeID);
       }
       catch (Exception error)
       {
@@ -158,10 +158,10 @@ namespace BusinessFacade.His.Storeroom
       try
       {
         CommonFacade comm = new CommonFacade();
-        InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+        InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
         // The timestamp is taken from the server clock, not the client's, so every client records
         // the same time. The final false is a flag whose meaning is set by the rules layer.
-        return comp.GetDetailData(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime(), false);
+        return rules.GetDetailData(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime(), false);
       }
       catch (Exception error)
       {
@@ -180,10 +180,10 @@ namespace BusinessFacade.His.Storeroom
         try
         {
             CommonFacade comm = new CommonFacade();
-            InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+            InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
             // This calls the same rules method, with the same false flag, as GetDetailData, so the
             // two return the same data.
-            return comp.GetDetailData(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime(), false);
+            return rules.GetDetailData(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime(), false);
         }
         catch (Exception error)
         {
@@ -199,9 +199,9 @@ namespace BusinessFacade.His.Storeroom
         try
         {
             CommonFacade comm = new CommonFacade();
-            InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+            InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
             // Same arguments as the method above, but through GetDetailDataFull.
-            return comp.GetDetailDataFull(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime(), false);
+            return rules.GetDetailDataFull(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime(), false);
         }
         catch (Exception error)
         {
@@ -221,8 +221,8 @@ namespace BusinessFacade.His.Storeroom
       try
       {
         CommonFacade comm = new CommonFacade();
-        InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-        return comp.GetDetailDataInfo(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime());
+        InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+        return rules.GetDetailDataInfo(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime());
       }
       catch (Exception error)
       {
@@ -242,12 +242,12 @@ namespace BusinessFacade.His.Storeroom
     {
       try
       {
-        InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+        InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
         // First the raw dataset is built, then it is shaped into the print table. false marks drug
         // data here; the material version passes true to both calls.
-        DataSet ds = comp.GetPrintDataTable(StoreRoomID, EndTime, false);
+        DataSet ds = rules.GetPrintDataTable(StoreRoomID, EndTime, false);
         // The storeroom label passed to the rules layer is fixed, whatever StoreRoomID was.
-        return comp.GetPrintDataTable(ds, false, "药库");
+        return rules.GetPrintDataTable(ds, false, "药库");
       }
       catch (Exception error)
       {
@@ -267,10 +267,10 @@ namespace BusinessFacade.His.Storeroom
     {
         try
         {
-            InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+            InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
             // true picks material data in both steps; the two flags should agree.
-            DataSet ds = comp.GetPrintDataTable(StoreRoomID, EndTime, true);
-            return comp.GetPrintDataTable(ds, true, "药库");
+            DataSet ds = rules.GetPrintDataTable(StoreRoomID, EndTime, true);
+            return rules.GetPrintDataTable(ds, true, "药库");
         }
         catch (Exception error)
         {
@@ -289,9 +289,9 @@ namespace BusinessFacade.His.Storeroom
     {
       try
       {
-        InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+        InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
         // Takes a dataset the caller has already loaded and applies the same fixed label as above.
-        return comp.GetPrintDataTable(ds, MaterialFlag, "药库");
+        return rules.GetPrintDataTable(ds, MaterialFlag, "药库");
       }
       catch (Exception error)
       {
@@ -311,10 +311,10 @@ namespace BusinessFacade.His.Storeroom
     {
       try
       {
-        InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+        InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
         // Returns the count given by the rules layer; this removes summary data for the storeroom
         // from before EndTime.
-        return comp.deleteEntity(StoreRoomID, EndTime);
+        return rules.deleteEntity(StoreRoomID, EndTime);
       }
       catch (Exception error)
       {
@@ -329,8 +329,8 @@ namespace BusinessFacade.His.Storeroom
       try
       {
         CommonFacade comm = new CommonFacade();
-        InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-        return comp.GeMaterailtDetailDataInfo(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime());
+        InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+        return rules.GeMaterailtDetailDataInfo(OfficeID, StartTime, EndTime, OperatorID, comm.GetServerDateTime());
       }
       catch (Exception error)
       {
@@ -351,10 +351,10 @@ namespace BusinessFacade.His.Storeroom
 			{
 				try
 				{
-					InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
+					InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
 					// This rules overload has no material flag, unlike the three-argument call
 					// used by GetPrintDataTable.
-					return comp.GetPrintDataTable(StoreRoomID, EndTime);
+					return rules.GetPrintDataTable(StoreRoomID, EndTime);
 				}
 				catch(Exception error)
 				{
@@ -373,8 +373,8 @@ namespace BusinessFacade.His.Storeroom
             {
                 try
                 {
-                    InOutStoreroomGatherRules comp = new InOutStoreroomGatherRules();
-                    return comp.GetPrintDataTableinfor(StoreRoomID, EndTime);
+                    InOutStoreroomGatherRules rules = new InOutStoreroomGatherRules();
+                    return rules.GetPrintDataTableinfor(StoreRoomID, EndTime);
                 }
                 catch (Exception error)
                 {

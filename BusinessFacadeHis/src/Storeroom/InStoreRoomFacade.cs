@@ -38,8 +38,8 @@ namespace BusinessFacade.His.Storeroom
             {
                 // A new rules instance per call means nothing is shared between concurrent remote
                 // callers.
-                InStoreRoomRules comp = new InStoreRoomRules();
-                comp.insertInStoreRoom(data);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                rules.insertInStoreRoom(data);
             }
             catch (Exception error)
             {
@@ -57,10 +57,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // Receipt for the ZCToGZ conversion; the dataset is passed on unchanged, and what
                 // it must contain is set by the rules layer.
-                comp.insertInStoreRoomZCToGZ(data);
+                rules.insertInStoreRoomZCToGZ(data);
             }
             catch (Exception error)
             {
@@ -76,10 +76,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // Saves hang receipts through a separate rules method from insertInStoreRoom,
                 // though the summary above is the same.
-                comp.insertHangInStoreRoom(data);
+                rules.insertHangInStoreRoom(data);
             }
             catch (Exception error)
             {
@@ -94,8 +94,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                comp.updateInStoreRoom(data);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                rules.updateInStoreRoom(data);
             }
             catch (Exception error)
             {
@@ -110,10 +110,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // The dataset and the receipt number are both handed on; this facade does not
                 // check that they match.
-                comp.deleteInStoreRoom(data, inStoreRoomNo);
+                rules.deleteInStoreRoom(data, inStoreRoomNo);
             }
             catch (Exception error)
             {
@@ -127,8 +127,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindByPrimaryKey(strKeyValue);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception error)
             {
@@ -144,8 +144,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindBySmallstorageno(strKeyValue);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindBySmallstorageno(strKeyValue);
             }
             catch (Exception error)
             {
@@ -162,10 +162,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // The facade spells this InstoreRoomAuditing while the rules method is
                 // InStoreRoomAuditing; remote clients bind to the facade spelling.
-                comp.InStoreRoomAuditing(data);
+                rules.InStoreRoomAuditing(data);
             }
             catch (Exception error)
             {
@@ -183,9 +183,9 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // Overload without an office; the one below limits the number lookup to OfficeID.
-                return comp.FindInStorageNo();
+                return rules.FindInStorageNo();
             }
             catch (Exception error)
             {
@@ -201,8 +201,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInStorageNo(OfficeID);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInStorageNo(OfficeID);
             }
             catch (Exception error)
             {
@@ -219,8 +219,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindPriceByLeechdomNo(leechdomNo);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindPriceByLeechdomNo(leechdomNo);
             }
             catch (Exception error)
             {
@@ -232,8 +232,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindDisStockUnit();
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindDisStockUnit();
             }
             catch (Exception error)
             {
@@ -245,8 +245,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindStockunitIDByStockUnit(STOCKUNITID);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindStockunitIDByStockUnit(STOCKUNITID);
             }
             catch (Exception error)
             {
@@ -262,10 +262,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // Unlike the other inserts, this returns an ArrayList from the rules layer to the
                 // caller.
-                return comp.insertHangInStoreRoomNew(entityData);
+                return rules.insertHangInStoreRoomNew(entityData);
             }
             catch (Exception error)
             {
@@ -282,8 +282,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindByLeechdomNo(leechdomNo);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindByLeechdomNo(leechdomNo);
             }
             catch (Exception error)
             {
@@ -301,8 +301,8 @@ namespace BusinessFacade.His.Storeroom
             // two are separate parameters, not the same value.
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInStoreroomInfo(storeroomId, stockUnitID, sumMark);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInStoreroomInfo(storeroomId, stockUnitID, sumMark);
             }
             catch (Exception error)
             {
@@ -315,8 +315,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                comp.UpdateInStoreSumMark(storeroomId, stockUnitID, inStorageMode);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                rules.UpdateInStoreSumMark(storeroomId, stockUnitID, inStorageMode);
             }
             catch (Exception error)
             {
@@ -335,10 +335,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // Days is passed as given; whether zero or a negative value is accepted is up to
                 // the rules layer.
-                return comp.PeriodOfValidityQuary(officeID, officeType, Days);
+                return rules.PeriodOfValidityQuary(officeID, officeType, Days);
             }
             catch (Exception error)
             {
@@ -357,10 +357,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // The date-range overload forwards startDate and endDate as given, with no check
                 // that start comes before end.
-                return comp.PeriodOfValidityQuary(officeID, officeType, startDate, endDate);
+                return rules.PeriodOfValidityQuary(officeID, officeType, startDate, endDate);
             }
             catch (Exception error)
             {
@@ -380,10 +380,10 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
+                InStoreRoomRules rules = new InStoreRoomRules();
                 // Times are passed as strings, so their format must be one the rules layer can
                 // parse.
-                return comp.FindInStoreroomInfo(storeroomId, leechdomNo, startTime, endTime);
+                return rules.FindInStoreroomInfo(storeroomId, leechdomNo, startTime, endTime);
             }
             catch (Exception error)
             {
@@ -403,8 +403,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInStoreroomStockUnit(storeroomId, leechdomNo);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInStoreroomStockUnit(storeroomId, leechdomNo);
             }
             catch (Exception error)
             {
@@ -421,8 +421,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindStorageLeechdomInfo(storeroomId);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindStorageLeechdomInfo(storeroomId);
             }
             catch (Exception error)
             {
@@ -438,8 +438,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindAllByLeechdomNO(LeechdomNO);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindAllByLeechdomNO(LeechdomNO);
             }
             catch (Exception error)
             {
@@ -455,8 +455,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindAllByLeechdomNO(LeechdomNO, officeID);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindAllByLeechdomNO(LeechdomNO, officeID);
             }
             catch (Exception error)
             {
@@ -472,8 +472,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindStockByLeechdomNO(leechdomDetailNo);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindStockByLeechdomNO(leechdomDetailNo);
             }
             catch (Exception error)
             {
@@ -489,8 +489,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindOfficeStockByLeechdomno(leechdomNO);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindOfficeStockByLeechdomno(leechdomNO);
             }
             catch (Exception error)
             {
@@ -505,8 +505,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindLeechdomInfoByLeechdomDetailNo(leechdomDetailNo);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindLeechdomInfoByLeechdomDetailNo(leechdomDetailNo);
             }
             catch (Exception error)
             {
@@ -522,8 +522,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindLeechdomInfoByLeechdomNo(leechdomNo);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindLeechdomInfoByLeechdomNo(leechdomNo);
             }
             catch (Exception error)
             {
@@ -540,8 +540,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindStockWithApplyOffice(leechdomNO);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindStockWithApplyOffice(leechdomNO);
             }
             catch (Exception error)
             {
@@ -553,8 +553,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindHangInStorageInfo(hangInStorageNo);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindHangInStorageInfo(hangInStorageNo);
             }
             catch (Exception error)
             {
@@ -570,8 +570,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindMaterialInStoreInfo();
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindMaterialInStoreInfo();
             }
             catch (Exception error)
             {
@@ -588,8 +588,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                comp.UpdateHangInstoreRoomData(ds);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                rules.UpdateHangInstoreRoomData(ds);
             }
             catch (Exception error)
             {
@@ -604,8 +604,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindHangInStorageInfo();
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindHangInStorageInfo();
             }
             catch (Exception error)
             {
@@ -623,8 +623,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindZCToGZInfo(LEECHDOMNO,DRUGSTOREID);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindZCToGZInfo(LEECHDOMNO,DRUGSTOREID);
             }
             catch (Exception error)
             {
@@ -639,8 +639,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInfoByBarcode(barcode,OPERATORTYPE,officeID);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInfoByBarcode(barcode,OPERATORTYPE,officeID);
             }
             catch (Exception error)
             {
@@ -659,8 +659,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInfoByTwoBarcode(barcode, OPERATORTYPE, officeID);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInfoByTwoBarcode(barcode, OPERATORTYPE, officeID);
             }
             catch (Exception error)
             {
@@ -672,8 +672,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInfoByKsBarcode(barcode, OPERATORTYPE, officeID);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInfoByKsBarcode(barcode, OPERATORTYPE, officeID);
             }
             catch (Exception error)
             {
@@ -688,8 +688,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInfoByLeechdomnoAndPiCi(LEECHDOMNO, BATCHSERIAL);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInfoByLeechdomnoAndPiCi(LEECHDOMNO, BATCHSERIAL);
             }
             catch (Exception error)
             {
@@ -700,8 +700,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindKuCunInfoByLeechdomnoAndPiCi(LEECHDOMNO, BATCHSERIAL);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindKuCunInfoByLeechdomnoAndPiCi(LEECHDOMNO, BATCHSERIAL);
             }
             catch (Exception error)
             {
@@ -712,8 +712,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindZCToGZInfoByPLCODE(PLCODE);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindZCToGZInfoByPLCODE(PLCODE);
             }
             catch (Exception error)
             {
@@ -730,8 +730,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.FindInRoomInfoByPlcode(PLCODE);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.FindInRoomInfoByPlcode(PLCODE);
             }
             catch (Exception error)
             {
@@ -742,10 +742,10 @@ namespace BusinessFacade.His.Storeroom
         {
             // Here the rules object is built outside the try, so a failure in its constructor
             // escapes unwrapped and is not turned into LogonException.
-            InStoreRoomRules comp = new InStoreRoomRules();
+            InStoreRoomRules rules = new InStoreRoomRules();
             try
             {
-                return comp.GetInStockByMedicalByBarCode(barcode);
+                return rules.GetInStockByMedicalByBarCode(barcode);
             }
             catch (Exception error)
             {
@@ -754,10 +754,10 @@ namespace BusinessFacade.His.Storeroom
         }
         public DataSet GetNoOfficialDataAccessStorage(string INSTORAGENO)
         {
-            InStoreRoomRules comp = new InStoreRoomRules();
+            InStoreRoomRules rules = new InStoreRoomRules();
             try
             {
-                return comp.GetNoOfficialDataAccessStorage(INSTORAGENO);
+                return rules.GetNoOfficialDataAccessStorage(INSTORAGENO);
             }
             catch (Exception error)
             {
@@ -776,11 +776,11 @@ namespace BusinessFacade.His.Storeroom
         {
             // The rules object is built before the try, as in the two methods above, so a
             // constructor failure is not wrapped.
-            InStoreRoomRules comp = new InStoreRoomRules();
+            InStoreRoomRules rules = new InStoreRoomRules();
             try
             {
                 // validityDays is a DateTime despite its name and is forwarded as a date.
-                return comp.GetExpiredDrugs(Drugclass, Dosagetype, office, validityDays);
+                return rules.GetExpiredDrugs(Drugclass, Dosagetype, office, validityDays);
             }
             catch (Exception error)
             {
@@ -791,8 +791,8 @@ namespace BusinessFacade.His.Storeroom
         {
             try
             {
-                InStoreRoomRules comp = new InStoreRoomRules();
-                return comp.GetStoreRoomData(BATCHNO);
+                InStoreRoomRules rules = new InStoreRoomRules();
+                return rules.GetStoreRoomData(BATCHNO);
             }
             catch (Exception error)
             {
