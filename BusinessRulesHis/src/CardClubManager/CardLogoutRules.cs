@@ -24,17 +24,17 @@ namespace BusinessRules.His.CardClubManager
 		public void insertEntity(DataSet entityData)
 		{
 
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
 
-			SingleTransaction objTran=new SingleTransaction(objSql);
+			SingleTransaction objTran=new SingleTransaction(data);
 			objTran.Begin();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.CardLogoutDAO
-				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(objSql);
+				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(data);
 				String StrOldcardNo=string.Empty;
 				//状态信息
 				int stateInformation =-1;
@@ -43,7 +43,7 @@ namespace BusinessRules.His.CardClubManager
 				// Only the first row of T_CARD_LOGOUT is read; a missing table or an empty one
 				// throws here, and the error is rolled back and wrapped.
 				StrOldcardNo=entityData.Tables["T_CARD_LOGOUT"].Rows[0]["ACCOUNT_ID"].ToString().Trim();
-				EntityDAO.His.CardClubManager.CardAuthorizationDAO objCAuthorizationMaster = new EntityDAO.His.CardClubManager.CardAuthorizationDAO(objSql);
+				EntityDAO.His.CardClubManager.CardAuthorizationDAO objCAuthorizationMaster = new EntityDAO.His.CardClubManager.CardAuthorizationDAO(data);
 				// The card state change is written before the cancellation record; if the insert
 				// then fails, the rollback restores the card state.
 				objCAuthorizationMaster.updateCIRCUIT_STATEbyAccount_ID(StrOldcardNo,stateInformation);
@@ -60,7 +60,7 @@ namespace BusinessRules.His.CardClubManager
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 	    }
 
@@ -68,17 +68,17 @@ namespace BusinessRules.His.CardClubManager
 		public void updateEntity(DataSet entityData)
 		{
 
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
 
-			SingleTransaction objTran=new SingleTransaction(objSql);
+			SingleTransaction objTran=new SingleTransaction(data);
 			objTran.Begin();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.CardLogoutDAO
-				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(objSql);
+				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(data);
 				objMaster.updateEntity(entityData);
 				objTran.Commit();
 
@@ -90,22 +90,22 @@ namespace BusinessRules.His.CardClubManager
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 
 		public void deleteEntity(DataSet entityData){
 
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
-			SingleTransaction objTran=new SingleTransaction(objSql);
+			SingleTransaction objTran=new SingleTransaction(data);
 			objTran.Begin();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.CardLogoutDAO
-				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(objSql);
+				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(data);
 				objMaster.deleteEntity(entityData);
 				objTran.Commit();
 
@@ -117,7 +117,7 @@ namespace BusinessRules.His.CardClubManager
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 
@@ -126,13 +126,13 @@ namespace BusinessRules.His.CardClubManager
 		/// query EntityDAO by primary key
 		/// </summary>
 		public DataSet FindByPrimaryKey(object strKeyValue){
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.CardLogoutDAO
-				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(objSql);
+				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(data);
 				return objMaster.FindByPrimaryKey(strKeyValue);
 
 			} 
@@ -142,7 +142,7 @@ namespace BusinessRules.His.CardClubManager
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -151,13 +151,13 @@ namespace BusinessRules.His.CardClubManager
 		/// </summary>
 		public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
 		{
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.CardLogoutDAO
-				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(objSql);
+				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(data);
 				return objMaster.FindByPrimaryKey(KeyValue);
 
 			} 
@@ -167,7 +167,7 @@ namespace BusinessRules.His.CardClubManager
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 		//<summary>
@@ -175,13 +175,13 @@ namespace BusinessRules.His.CardClubManager
 		//</summary>
 		public DataSet SelectPatientAndCardInfoByAccount_ID_LOGOUT(String Account_ID) 
 		{
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.CardLogoutDAO
-				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(objSql);
+				EntityDAO.His.CardClubManager.CardLogoutDAO objMaster=new EntityDAO.His.CardClubManager.CardLogoutDAO(data);
 				// Returns patient, cancellation and card details for one account in a single
 				// DataSet.
 				return objMaster.SelectPatientAndCardInfoByAccount_ID_LOGOUT(Account_ID);
@@ -193,7 +193,7 @@ namespace BusinessRules.His.CardClubManager
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 	}

@@ -24,10 +24,10 @@ namespace BusinessRules.His.CardClubManager
         /// <returns>the inserted entity data</returns>
         public DataSet insertEntity(DataSet entityData)
         {
-            IDataAccess dataTran = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dataTran.Open();
-            SingleTransaction trans = new SingleTransaction(dataTran);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
 
             trans.Begin();
             try
@@ -38,7 +38,7 @@ namespace BusinessRules.His.CardClubManager
                 decimal addMoney=new decimal(0);
                 decimal totalBalance=new decimal(0);
                 int savingMode=-2;
-                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(dataTran);
+                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(data);
                 EntityData.His.CardClubManager.CardSavingData cardSavingData = new EntityData.His.CardClubManager.CardSavingData();
                 accountID = entityData.Tables["T_CARD_AUTHORIZATION"].Rows[0]["ACCOUNT_ID"].ToString().Trim();
                 addMoney= decimal.Parse(entityData.Tables["T_CARD_AUTHORIZATION"].Rows[0]["ADDMONEY"].ToString().Trim());
@@ -56,7 +56,7 @@ namespace BusinessRules.His.CardClubManager
 
                 DataRow row = cardSavingData.Tables["T_CARD_SAVING"].NewRow();
                 //Set row's value From Entity
-                string maxSerialNo = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dataTran,cardSavingData.Tables["T_CARD_SAVING"].TableName);
+                string maxSerialNo = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data,cardSavingData.Tables["T_CARD_SAVING"].TableName);
 				// Serial numbers are left-padded to 10 characters, e.g. "537" becomes
 				// "0000000537"; longer values are kept as they are.
 				maxSerialNo = maxSerialNo.PadLeft(10,'0');
@@ -89,7 +89,7 @@ namespace BusinessRules.His.CardClubManager
             }
             finally
             {
-                dataTran.Close();
+                data.Close();
             }
         }
 
@@ -97,37 +97,37 @@ namespace BusinessRules.His.CardClubManager
         {
              decimal balance = new decimal(0);
 
-             IDataAccess dataTran = DataAccessFactory.instance.CreateDataAccess();
-            dataTran.Open();
+             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             CardAuthorizationRules card = new CardAuthorizationRules();
             // The balance check uses the open connection but runs before the transaction begins,
             // so it is not covered by the rollback below.
-            balance = card.FindCardBalance(entityData.Tables[0].Rows[0]["DIAGNOSEID"].ToString(), dataTran);
+            balance = card.FindCardBalance(entityData.Tables[0].Rows[0]["DIAGNOSEID"].ToString(), data);
             // A refund equal to the balance is allowed and brings it to zero; only a larger amount
             // is refused.
             if (balance < Convert.ToDecimal(entityData.Tables[0].Rows[0]["ADDMONEY"]))
             {
                 // The connection is closed here by hand because this throw happens outside the
                 // try/finally that closes it later.
-                dataTran.Close();
+                data.Close();
                 throw new Exception("退款金额不能大于卡余额！");
             }
             
 
-            SingleTransaction trans = new SingleTransaction(dataTran);
+            SingleTransaction trans = new SingleTransaction(data);
 
             trans.Begin();
             try
             {
                 DateTime recodeDate = System.DateTime.Now;
 
-                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(dataTran);
+                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(data);
                 EntityData.His.CardClubManager.CardSavingData cardSavingData = new EntityData.His.CardClubManager.CardSavingData();
 
                 DataRow row = cardSavingData.Tables["T_CARD_SAVING"].NewRow();
                 //Set row's value From Entity
-                string maxSerialNo = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dataTran, cardSavingData.Tables["T_CARD_SAVING"].TableName);
+                string maxSerialNo = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, cardSavingData.Tables["T_CARD_SAVING"].TableName);
                 maxSerialNo = maxSerialNo.PadLeft(10, '0');
                 row["TRANSACTION_ID"] = maxSerialNo;
                 row["ACCOUNT_ID"] = entityData.Tables["T_CARD_AUTHORIZATION"].Rows[0]["ACCOUNT_ID"];
@@ -159,17 +159,17 @@ namespace BusinessRules.His.CardClubManager
             }
             finally
             {
-                dataTran.Close();
+                data.Close();
             }
 
         }
 
         public void insertEntity_Batch(DataSet entityData)
         {
-            IDataAccess dataTran = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dataTran.Open();
-            SingleTransaction trans = new SingleTransaction(dataTran);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             
             trans.Begin();
             try
@@ -181,8 +181,8 @@ namespace BusinessRules.His.CardClubManager
                 decimal totalBalance;
                 string diagnoseid="";
                 string operatorid="";
-                EntityDAO.His.CardClubManager.CardAuthorizationDAO dao0 = new EntityDAO.His.CardClubManager.CardAuthorizationDAO(dataTran);
-                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(dataTran);
+                EntityDAO.His.CardClubManager.CardAuthorizationDAO dao0 = new EntityDAO.His.CardClubManager.CardAuthorizationDAO(data);
+                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(data);
                 EntityData.His.CardClubManager.CardSavingData cardSavingData = new EntityData.His.CardClubManager.CardSavingData();
 
                 DataRow row=null;
@@ -202,7 +202,7 @@ namespace BusinessRules.His.CardClubManager
 
                     row = cardSavingData.Tables["T_CARD_SAVING"].NewRow();
                     //Set row's value From Entity
-                    maxSerialNo = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dataTran, cardSavingData.Tables["T_CARD_SAVING"].TableName);
+                    maxSerialNo = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, cardSavingData.Tables["T_CARD_SAVING"].TableName);
                     maxSerialNo = maxSerialNo.PadLeft(10, '0');	//补充到10位
                     row["TRANSACTION_ID"] = maxSerialNo;
                     row["ACCOUNT_ID"] = accountID;
@@ -237,7 +237,7 @@ namespace BusinessRules.His.CardClubManager
             }
             finally
             {
-                dataTran.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -246,13 +246,13 @@ namespace BusinessRules.His.CardClubManager
         /// <param name="entityData">entity data to be updated</param>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess dataTran = DataAccessFactory.instance.CreateDataAccess();
-            dataTran.Open();
-            SingleTransaction trans = new SingleTransaction(dataTran);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(dataTran);
+                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(data);
                 dao.updateEntity(entityData);
                 trans.Commit();
             }
@@ -263,7 +263,7 @@ namespace BusinessRules.His.CardClubManager
             }
             finally
             {
-                dataTran.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -272,13 +272,13 @@ namespace BusinessRules.His.CardClubManager
         /// <param name="entityData">entity data to be deleted</param>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess dataTran = DataAccessFactory.instance.CreateDataAccess();
-            dataTran.Open();
-            SingleTransaction trans = new SingleTransaction(dataTran);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(dataTran);
+                EntityDAO.His.CardClubManager.CardSavingDAO dao = new EntityDAO.His.CardClubManager.CardSavingDAO(data);
                 dao.deleteEntity(entityData);
                 trans.Commit();
             }
@@ -289,7 +289,7 @@ namespace BusinessRules.His.CardClubManager
             }
             finally
             {
-                dataTran.Close();
+                data.Close();
             }
         }
 

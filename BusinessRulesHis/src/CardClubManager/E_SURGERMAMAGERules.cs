@@ -20,78 +20,78 @@ namespace BusinessRules.His.CardClubManager
 		/// </summary>
 		public void insertEntity(DataSet entityData)
 		{           
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
-			SingleTransaction Lst = new SingleTransaction(LobjSqlca);
-			Lst.Begin();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction trans = new SingleTransaction(data);
+			trans.Begin();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjNO_SURGERY_APPLYDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
-				LobjNO_SURGERY_APPLYDAO.insertEntity(entityData);		
-                Lst.Commit();
+				E_SURGERMAMAGERDAO dao=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
+				dao.insertEntity(entityData);		
+                trans.Commit();
 			}
 			catch (Exception ex)
 			{
-                Lst.Rollback();    
+                trans.Rollback();    
 				throw new LogonException(ex.Message, ex);
 			}
 			finally
 			{
-                LobjSqlca.Close();
+                data.Close();
 			}
 		}
 		public void updateEntity(DataSet entityData)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
-			SingleTransaction Lst = new SingleTransaction(LobjSqlca);
-			Lst.Begin();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction trans = new SingleTransaction(data);
+			trans.Begin();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjNO_SURGERY_APPLYDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
-				LobjNO_SURGERY_APPLYDAO.updateEntity(entityData);
-				Lst.Commit();
+				E_SURGERMAMAGERDAO dao=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
+				dao.updateEntity(entityData);
+				trans.Commit();
 			}
 			catch (Exception ex)
 			{                
-				Lst.Rollback();
+				trans.Rollback();
 				throw new LogonException(ex.Message, ex);
 			}
 			finally
 			{
-                LobjSqlca.Close();
+                data.Close();
 			}
 		}
 		public void deleteEntity(DataSet entityData)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-            LobjSqlca.Open();
-			SingleTransaction Lst = new SingleTransaction(LobjSqlca);
-			Lst.Begin();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+			SingleTransaction trans = new SingleTransaction(data);
+			trans.Begin();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjNO_SURGERY_APPLYDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
-				LobjNO_SURGERY_APPLYDAO.deleteEntity(entityData);
-				Lst.Commit();
+				E_SURGERMAMAGERDAO dao=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
+				dao.deleteEntity(entityData);
+				trans.Commit();
 			}
 			catch (Exception ex)
 			{                
-				Lst.Rollback();
+				trans.Rollback();
 				throw new LogonException(ex.Message, ex);
 			}
 			finally
 			{
-				LobjSqlca.Close();
+				data.Close();
 			}
 		}
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-                E_SURGERMAMAGERDAO LobjNO_SURGERY_APPLYDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
-				return LobjNO_SURGERY_APPLYDAO.FindByPrimaryKey(strKeyValue);
+                E_SURGERMAMAGERDAO dao=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
+				return dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception ex)
 			{
@@ -99,17 +99,17 @@ namespace BusinessRules.His.CardClubManager
 			}
 			finally
 			{
-                LobjSqlca.Close();
+                data.Close();
 			}
 		}
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjNO_SURGERY_APPLYDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
-				return LobjNO_SURGERY_APPLYDAO.FindByPrimaryKey(KeyValue);
+				E_SURGERMAMAGERDAO dao=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
+				return dao.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception ex)
 			{
@@ -117,7 +117,7 @@ namespace BusinessRules.His.CardClubManager
 			}
 			finally
 			{
-				LobjSqlca.Close();
+				data.Close();
 			}
 		}
 
@@ -127,12 +127,12 @@ namespace BusinessRules.His.CardClubManager
 		/// </summary>
 		public DataSet GetOnePatientRecordByINHOSID_INHOSTIMES(string INHOSID, int INHOSTIMES)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjNO_SURGERY_APPLYDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
-				return LobjNO_SURGERY_APPLYDAO.GetOnePatientRecordByINHOSID_INHOSTIMES(INHOSID, INHOSTIMES);
+				E_SURGERMAMAGERDAO dao=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
+				return dao.GetOnePatientRecordByINHOSID_INHOSTIMES(INHOSID, INHOSTIMES);
 			}
 			catch (Exception ex)
 			{
@@ -140,18 +140,18 @@ namespace BusinessRules.His.CardClubManager
 			}
 			finally
 			{
-                LobjSqlca.Close();
+                data.Close();
 			}
 		}
 
 		//插入术者与手术记录
 		public void insertEntityDocAndOps(string iUCODENO, string iOCODENO)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
+				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
 				// This call runs without a transaction. Each DAO statement stands on its own, and
 				// nothing is rolled back if a later step fails.
 				int iNUM=LobjE_SURGERMAMAGERDAO.insertEntityDocAndOps(iUCODENO,iOCODENO);
@@ -166,18 +166,18 @@ namespace BusinessRules.His.CardClubManager
 			}
 			finally
 			{
-				LobjSqlca.Close();
+				data.Close();
 			}
 		}
 
 		//删除术者与手术记录
 		public void deleteEntityDocAndOps(string iUCODENO, string iOCODENO)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
+				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
 				// A delete that matches no row counts as an error, so deleting a link that is not
 				// there throws and does not silently succeed.
 				int iNUM=LobjE_SURGERMAMAGERDAO.deleteEntityDocAndOps(iUCODENO,iOCODENO);
@@ -190,18 +190,18 @@ namespace BusinessRules.His.CardClubManager
 			}
 			finally
 			{
-				LobjSqlca.Close();
+				data.Close();
 			}
 		}
 
 		//FindByPrimaryKeyDocAndOps
 		public DataSet FindByPrimaryKeyDocAndOps(string iUCODENO, string iOCODENO)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
+				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
 				return LobjE_SURGERMAMAGERDAO.FindByPrimaryKeyDocAndOps(iUCODENO, iOCODENO);
 			}
 			catch (Exception ex)
@@ -210,18 +210,18 @@ namespace BusinessRules.His.CardClubManager
 			}
 			finally
 			{
-				LobjSqlca.Close();
+				data.Close();
 			}
 		}
 
 		//FindDocAndOps
 		public DataSet FindDocAndOps(string iUCODENO)
 		{
-			IDataAccess LobjSqlca = DataAccessFactory.instance.CreateDataAccess();
-			LobjSqlca.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(LobjSqlca);
+				E_SURGERMAMAGERDAO LobjE_SURGERMAMAGERDAO=new EntityDAO.His.CardClubManager.E_SURGERMAMAGERDAO(data);
 				return LobjE_SURGERMAMAGERDAO.FindDocAndOps(iUCODENO);
 			}
 			catch (Exception ex)
@@ -230,7 +230,7 @@ namespace BusinessRules.His.CardClubManager
 			}
 			finally
 			{
-				LobjSqlca.Close();
+				data.Close();
 			}
 		}
 
