@@ -26,8 +26,8 @@ namespace BusinessRules.His.CardClubManager
             tran.Begin();
             try 
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                card_franchiser.insertEntity(entityData);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex) 
@@ -52,8 +52,8 @@ namespace BusinessRules.His.CardClubManager
             tran.Begin();
             try
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                card_franchiser.updateEntity(entityData);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                dao.updateEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -78,8 +78,8 @@ namespace BusinessRules.His.CardClubManager
             tran.Begin();
             try
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                card_franchiser.deleteEntity(entityData);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -103,8 +103,8 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                return card_franchiser.FindByPrimaryKey(strKeyValue);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -126,8 +126,8 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                return card_franchiser.FindByPrimaryKey((object)KeyValue);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                return dao.FindByPrimaryKey((object)KeyValue);
             }
             catch (Exception ex)
             {
@@ -149,8 +149,8 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                return card_franchiser.SelectAllItems(usage);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                return dao.SelectAllItems(usage);
             }
             catch (Exception ex)
             {
@@ -171,8 +171,8 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                return card_franchiser.SelectCurrentItemsNo(); ;
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                return dao.SelectCurrentItemsNo(); ;
             }
             catch (Exception ex)
             {
@@ -196,8 +196,8 @@ namespace BusinessRules.His.CardClubManager
 
                 // The DAO decides which rows count as changed, so the caller should not call
                 // AcceptChanges on the DataSet beforehand.
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                card_franchiser.UpdateChanged(entityData);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                dao.UpdateChanged(entityData);
             }
             catch (Exception ex)
             {
@@ -218,8 +218,8 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                CardSaveModeDAO card_franchiser = new CardSaveModeDAO(dataAccess);
-                card_franchiser.deleteEntity(MODE_NO);
+                CardSaveModeDAO dao = new CardSaveModeDAO(dataAccess);
+                dao.deleteEntity(MODE_NO);
             }
             catch (Exception ex)
             {

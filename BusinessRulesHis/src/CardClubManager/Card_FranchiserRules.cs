@@ -72,8 +72,8 @@ namespace BusinessRules.His.CardClubManager
             try
             {
                 //調用EntityDAO下的Card_FranchiserDAO類的updateEntity方法更新數據，把事務會話dba傳入
-                Card_FranchiserDAO member_cfo = new Card_FranchiserDAO(dba);
-                member_cfo.updateEntity(entityData);
+                Card_FranchiserDAO dao = new Card_FranchiserDAO(dba);
+                dao.updateEntity(entityData);
 
                 //提交事務會話
                 st.Commit();
@@ -106,8 +106,8 @@ namespace BusinessRules.His.CardClubManager
             try
             {
                 //調用EntityDAO下的Card_FranchiserDAO類的deleteEntity方法刪除數據，把事務會話dba傳入
-                Card_FranchiserDAO member_cfo = new Card_FranchiserDAO(dba);
-                member_cfo.deleteEntity(entityData);
+                Card_FranchiserDAO dao = new Card_FranchiserDAO(dba);
+                dao.deleteEntity(entityData);
 
                 //提交事務會話
                 st.Commit();
@@ -135,8 +135,8 @@ namespace BusinessRules.His.CardClubManager
             try
             {
                 //調用EntityDAO下的Card_FranchiserDAO類的deleteEntity方法刪除數據，把事務會話dba傳入
-                Card_FranchiserDAO member_cfo = new Card_FranchiserDAO(dba);
-                member_cfo.deleteEntity(memberid);
+                Card_FranchiserDAO dao = new Card_FranchiserDAO(dba);
+                dao.deleteEntity(memberid);
             }
             catch (Exception e)
             {

@@ -28,8 +28,8 @@ namespace BusinessRules.His.CardClubManager
             tran.Begin();
             try 
             {
-                Card_Franchiser_RecordDAO card_franchiser = new Card_Franchiser_RecordDAO(dataAccess);
-                card_franchiser.insertEntity(entityData);
+                Card_Franchiser_RecordDAO dao = new Card_Franchiser_RecordDAO(dataAccess);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex) 
@@ -57,8 +57,8 @@ namespace BusinessRules.His.CardClubManager
             tran.Begin();
             try
             {
-                Card_Franchiser_RecordDAO card_franchiser = new Card_Franchiser_RecordDAO(dataAccess);
-                card_franchiser.updateEntity(entityData);
+                Card_Franchiser_RecordDAO dao = new Card_Franchiser_RecordDAO(dataAccess);
+                dao.updateEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -83,8 +83,8 @@ namespace BusinessRules.His.CardClubManager
             tran.Begin();
             try
             {
-                Card_Franchiser_RecordDAO card_franchiser = new Card_Franchiser_RecordDAO(dataAccess);
-                card_franchiser.deleteEntity(entityData);
+                Card_Franchiser_RecordDAO dao = new Card_Franchiser_RecordDAO(dataAccess);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -108,8 +108,8 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                Card_Franchiser_RecordDAO card_franchiser = new Card_Franchiser_RecordDAO(dataAccess);
-                return card_franchiser.FindByPrimaryKey(strKeyValue);
+                Card_Franchiser_RecordDAO dao = new Card_Franchiser_RecordDAO(dataAccess);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -131,8 +131,8 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                Card_Franchiser_RecordDAO card_franchiser = new Card_Franchiser_RecordDAO(dataAccess);
-                return card_franchiser.FindByPrimaryKey(KeyValue);
+                Card_Franchiser_RecordDAO dao = new Card_Franchiser_RecordDAO(dataAccess);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -153,7 +153,7 @@ namespace BusinessRules.His.CardClubManager
             dataAccess.Open();
             try
             {
-                Card_Franchiser_RecordDAO card_franchiser = new Card_Franchiser_RecordDAO(dataAccess);
+                Card_Franchiser_RecordDAO dao = new Card_Franchiser_RecordDAO(dataAccess);
                 return null;
             }
             catch (Exception ex)
