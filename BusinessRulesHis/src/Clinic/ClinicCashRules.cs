@@ -37,15 +37,15 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public  void insertEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             // Begin sits outside the try, so a failure there skips Rollback and is not wrapped,
             // but finally still closes the connection.
             trans.Begin();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
 
                 lDAO.insertEntity(entityData);
 
@@ -59,7 +59,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -70,13 +70,13 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public  void updateEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
 
                 lDAO.updateEntity(entityData);
 
@@ -90,7 +90,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -99,13 +99,13 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public  void deleteEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
                 lDAO.deleteEntity(entityData);
 
                 trans.Commit();
@@ -118,7 +118,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -127,11 +127,11 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
                 return lDAO.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception wEx)
@@ -140,7 +140,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -149,11 +149,11 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
                 return lDAO.FindByPrimaryKey(KeyValue);
             }
             catch (Exception wEx)
@@ -162,7 +162,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -181,11 +181,11 @@ namespace BusinessRules.His.Clinic
         {
             // The time range goes to the DAO exactly as given; no check that StarTime is before
             // EndTime is done here.
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
                 return lDAO.FindByOperatoridAndType(Operatorid,   OfficeType,  StarTime,  EndTime);
             }
             catch (Exception wEx)
@@ -194,7 +194,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
         #endregion
@@ -211,11 +211,11 @@ namespace BusinessRules.His.Clinic
         {
             // Overload without a time range; the operator and type strings go to the DAO
             // unchanged.
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
                 return lDAO.FindByOperatoridAndType(Operatorid, OfficeType);
             }
             catch (Exception wEx)
@@ -224,7 +224,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -233,11 +233,11 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public DataSet FindByOperatoridAndTypeTime( string Operatorid, string OfficeType,string  OperateTime)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicCashDAO lDAO = new ClinicCashDAO(oleDB);
+                ClinicCashDAO lDAO = new ClinicCashDAO(data);
                 return lDAO.FindByOperatoridAndTypeTime (Operatorid   , OfficeType , OperateTime);
             }
             catch (Exception wEx)
@@ -246,7 +246,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
         #endregion

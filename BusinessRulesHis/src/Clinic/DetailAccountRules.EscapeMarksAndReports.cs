@@ -22,13 +22,13 @@ namespace BusinessRules.His.Clinic
         /// <returns>明细</returns>
         public DataSet QueryDetailAccountByInvoiceID(string InvoiceID)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             // Open runs outside the try, so a failure to open is neither wrapped nor followed by
             // Close.
-            dbManager.Open();
+            data.Open();
             try
             {
-                DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                DetailAccountDAO dao = new DetailAccountDAO(data);
                 return dao.QueryDetailAccountByInvoiceID(InvoiceID);
             }
             catch (Exception ex)
@@ -39,7 +39,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -49,11 +49,11 @@ namespace BusinessRules.His.Clinic
         /// <returns>明细</returns>
         public DataSet QueryDetailAccountByDiagnoseID(string DiagnoseID)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                DetailAccountDAO dao = new DetailAccountDAO(data);
                 return dao.QueryDetailAccountByDiagnoseID(DiagnoseID);
             }
             catch (Exception ex)
@@ -62,7 +62,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -72,11 +72,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public int UpdateEscapeChargeMarkByDetailAccountID(string DetailAccountID)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                DetailAccountDAO dao = new DetailAccountDAO(data);
                 // The return value is whatever count the DAO reports, passed through unchanged.
                 return dao.UpdateEscapeChargeMarkByDetailAccountID(DetailAccountID);
             }
@@ -86,7 +86,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -96,11 +96,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public DataSet FindDetailAccountInfo(string diagnoseId)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                DetailAccountDAO dao = new DetailAccountDAO(data);
                 return dao.FindDetailAccountInfo(diagnoseId);
             }
             catch (Exception ex)
@@ -109,7 +109,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
 
@@ -124,25 +124,25 @@ namespace BusinessRules.His.Clinic
         /// <param name="type"></param>
         public void SetEscapechargemark(string clinicrecipeid, string num, string strtemp, string detailaccountid, string ExeDoctorid,string type)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            SingleTransaction sTran = new SingleTransaction(dbManager);
+            SingleTransaction sTran = new SingleTransaction(data);
 
-            // The transaction starts on the same dbManager that both DAOs are built on, so the
+            // The transaction starts on the same data that both DAOs are built on, so the
             // detail account change and the recipe change commit or roll back as one unit.
             sTran.Begin();
 
             try
             {
-                EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(data);
                 dao.SetEscapechargemark(clinicrecipeid, strtemp, detailaccountid, false,type);
 
                 // The recipe's executing doctor is updated only for "门诊" charges. Any other type
                 // only changes the escape mark on the detail account.
                 if (type == "门诊")
                 {
-                    ClinicPhysicianRecipeDAO daoreicpe = new ClinicPhysicianRecipeDAO(dbManager);
+                    ClinicPhysicianRecipeDAO daoreicpe = new ClinicPhysicianRecipeDAO(data);
                     daoreicpe.UpdateClinicRecpieExeDoctorid(clinicrecipeid, num, ExeDoctorid);
                 }
                 // Commit happens only after every update has returned. A throw from either DAO
@@ -160,7 +160,7 @@ namespace BusinessRules.His.Clinic
             finally
             {
                 // The connection is closed after the commit or the rollback, on every path.
-                dbManager.Close();
+                data.Close();
             }
         }
 
@@ -177,21 +177,21 @@ namespace BusinessRules.His.Clinic
         public void SetEscapechargemark_New(string clinicrecipeid, string num, string strtemp, string detailaccountid, 
             string ExeDoctorid,string strOfficeID,bool isCancel)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            SingleTransaction sTran = new SingleTransaction(dbManager);
+            SingleTransaction sTran = new SingleTransaction(data);
 
             sTran.Begin();
 
             try
             {
-                EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(data);
                 // The type is always "门诊" in this overload, and the recipe update below always
                 // runs, whatever the office or cancel flag.
                 dao.SetEscapechargemark(clinicrecipeid, strtemp, detailaccountid, isCancel, "门诊");
                 {
-                    ClinicPhysicianRecipeDAO daoreicpe = new ClinicPhysicianRecipeDAO(dbManager);
+                    ClinicPhysicianRecipeDAO daoreicpe = new ClinicPhysicianRecipeDAO(data);
                     // isCancel goes to both DAO calls, so setting the mark and cancelling it both
                     // update the detail account and the recipe together.
                     daoreicpe.UpdateClinicRecpieExeDoctoridByRecipeIDAndOfficeID(clinicrecipeid, num, ExeDoctorid, strOfficeID,isCancel);
@@ -205,7 +205,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
 
@@ -223,16 +223,16 @@ namespace BusinessRules.His.Clinic
         public void SetEscapechargemark_New(string clinicrecipeid, string num, string strtemp, string detailaccountid,
             string ExeDoctorid, string strOfficeID, bool isCancel,string type)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            SingleTransaction sTran = new SingleTransaction(dbManager);
+            SingleTransaction sTran = new SingleTransaction(data);
 
             sTran.Begin();
 
             try
             {
-                EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(data);
                 // This overload passes ExeDoctorid in the slot where the other overloads pass
                 // strtemp, so strtemp is never used here.
                 dao.SetEscapechargemark(clinicrecipeid, ExeDoctorid, detailaccountid, isCancel, type);
@@ -241,7 +241,7 @@ namespace BusinessRules.His.Clinic
                     // commit with just the detail account change.
                     if (type == "门诊")
                     {
-                        ClinicPhysicianRecipeDAO daoreicpe = new ClinicPhysicianRecipeDAO(dbManager);
+                        ClinicPhysicianRecipeDAO daoreicpe = new ClinicPhysicianRecipeDAO(data);
                         daoreicpe.UpdateClinicRecpieExeDoctoridByRecipeIDAndOfficeID(clinicrecipeid, num, ExeDoctorid, strOfficeID, isCancel);
                     }
                 }
@@ -254,7 +254,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
 
@@ -267,11 +267,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public DataSet FindSumMoneyOperatorID(string operatorID, DateTime startTime, DateTime endTime)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                DetailAccountDAO dao = new DetailAccountDAO(data);
                 return dao.FindSumMoneyOperatorID(operatorID, startTime, endTime);
             }
             catch (Exception ex)
@@ -282,7 +282,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
 
@@ -296,11 +296,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public DataSet FindChargeInfoByChargeItem(string officeID, string startTime, string endTime, string itemID)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                DetailAccountDAO dao = new DetailAccountDAO(data);
                 return dao.FindChargeInfoByChargeItem(officeID, startTime, endTime, itemID);
             }
             catch (Exception ex)
@@ -311,7 +311,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -324,11 +324,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public DataSet FindChargeInfoByAccountsDate(string OperatorID, int RefundData, out DetailAccountData detailAccountData, out EcipeMedicineData ecipeMedicineData)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO accountDAO = new DetailAccountDAO(dbManager);
+                DetailAccountDAO accountDAO = new DetailAccountDAO(data);
                 // The window starts at midnight, RefundData days back, whatever the time of day.
                 // For example, RefundData 3 called at 15:40 on the 10th gives 00:00 on the 7th.
                 // Zero gives midnight today, and a negative value moves the start into the future.
@@ -353,7 +353,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
 
@@ -368,11 +368,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public DataSet FindChargeInfoByAccountsDate(int RefundData, string selectID, string type, out DetailAccountData detailAccountData, out EcipeMedicineData ecipeMedicineData)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO accountDAO = new DetailAccountDAO(dbManager);
+                DetailAccountDAO accountDAO = new DetailAccountDAO(data);
                 // Same start date rule as the operator overload: midnight today minus RefundData
                 // days.
                 DateTime startTime = DateTime.Now.Date.AddDays(-1 * RefundData);
@@ -392,7 +392,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
 
@@ -404,11 +404,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public DataSet HealthCardDiscountReport(DateTime startDate, DateTime endDate)
         {
-            IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-            dbManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+                DetailAccountDAO dao = new DetailAccountDAO(data);
                 return dao.HealthCardDiscountReport(startDate, endDate);
             }
             catch (Exception ex)
@@ -418,17 +418,17 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                dbManager.Close();
+                data.Close();
             }
         }
     //for 补换方
     public DataSet FindByDiagnoseID(string diagnoseID,DateTime endTIme)
     {
-        IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-        dbManager.Open();
+        IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+        data.Open();
         try
         {
-            EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+            EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(data);
             // endTIme is passed through unchanged to bound the records the DAO returns.
             return dao.FindByDiagnoseID(diagnoseID,endTIme);
         }
@@ -438,7 +438,7 @@ namespace BusinessRules.His.Clinic
         }
         finally
         {
-            dbManager.Close();
+            data.Close();
         }
     }
 
@@ -449,11 +449,11 @@ namespace BusinessRules.His.Clinic
     /// <returns></returns>
     public DataSet FindByUnifiedBalanceDiagnoseID(string diagnoseID)
     {
-        IDataAccess dbManager = DataAccessFactory.instance.CreateDataAccess();
-        dbManager.Open();
+        IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+        data.Open();
         try
         {
-            EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(dbManager);
+            EntityDAO.His.Clinic.DetailAccountDAO dao = new DetailAccountDAO(data);
             // The DAO decides which records count as unified balance. This method only opens,
             // calls and closes.
             return dao.FindByUnifiedBalanceDiagnoseID(diagnoseID);
@@ -464,7 +464,7 @@ namespace BusinessRules.His.Clinic
         }
         finally
         {
-            dbManager.Close();
+            data.Close();
         }
     }
         }
