@@ -56,7 +56,7 @@ namespace BusinessRules.His.Clinic
             EcipeMedicineDAO EcipeMedicineDAO = new EcipeMedicineDAO(dataAccess);
             EcipeDetailDAO EcipeDetailDAO = new EcipeDetailDAO(dataAccess);
             DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(dataAccess);
-            AdjustPriceRules appr = new AdjustPriceRules();
+            AdjustPriceRules adjustPriceRules = new AdjustPriceRules();
             // Declared outside the loop so the catch block can roll back whichever invoice's
             // transaction is still open. Invoices committed earlier in the loop stay committed
             // when a later one fails.
@@ -308,7 +308,7 @@ namespace BusinessRules.His.Clinic
                                         EcipeDetailDAO.insertEntity(ecipeDetailInsertData);
 
                                         //药品盈亏表记录
-                                        appr.RefundProfitLoss(dataAccess, strOperator, operateTime, ecipeDetailFindData.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailFindData.GetChanges(), diagnoseID, "门诊退费");
+                                        adjustPriceRules.RefundProfitLoss(dataAccess, strOperator, operateTime, ecipeDetailFindData.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailFindData.GetChanges(), diagnoseID, "门诊退费");
                                         ecipeDetailFindData.AcceptChanges();
                                     }
                                     #endregion

@@ -25,7 +25,7 @@ namespace BusinessRules.His.Clinic
 			string strName = string.Empty;
 			IDataAccess da = DataAccessFactory.instance.CreateDataAccess();
 			da.Open();
-			OfficeDAO oc = new OfficeDAO(da);
+			OfficeDAO execOfficeDAO = new OfficeDAO(da);
 			string Office ="";
 			string OfficeAddress = "";
 			try
@@ -163,7 +163,7 @@ namespace BusinessRules.His.Clinic
 					string oldOrderId=dr["OLDORDERID"].ToString().Trim();
 					// This reads Rows[0] without a check, so every EXECOFFICEID must match an
 					// office. Otherwise the index error surfaces as LogonException.
-					DataSet ds = oc.FindByPrimaryKey(dr["EXECOFFICEID"]);
+					DataSet ds = execOfficeDAO.FindByPrimaryKey(dr["EXECOFFICEID"]);
 					Office=ds.Tables[0].Rows[0]["OFFICE"].ToString().Trim();
 					OfficeAddress=ds.Tables[0].Rows[0]["OFFICEADDRESS"].ToString().Trim();
 					foreach (DataRow dr2 in dt.Rows)

@@ -189,8 +189,8 @@ namespace BusinessRules.His.Clinic
                             //处方也要退掉
                             if (dr["CLINICRECIPEID"].ToString().Trim() != string.Empty)
                             {
-                                ClinicPhysicianRecipeDAO physicianData = new ClinicPhysicianRecipeDAO(ClinicDa);
-                                physicianData.updateRecipeState(dr["CLINICRECIPEID"].ToString().Trim(), 2);
+                                ClinicPhysicianRecipeDAO recipeDAO = new ClinicPhysicianRecipeDAO(ClinicDa);
+                                recipeDAO.updateRecipeState(dr["CLINICRECIPEID"].ToString().Trim(), 2);
                             }
                         }
                     }
@@ -744,8 +744,8 @@ namespace BusinessRules.His.Clinic
                                 //退药时处方退药标记
                                 if (dr["CLINICRECIPEID"].ToString().Trim() != string.Empty)
                                 {
-                                    ClinicPhysicianRecipeDAO physicianData = new ClinicPhysicianRecipeDAO(ClinicDa);
-                                    physicianData.updateRecipeState(dr["CLINICRECIPEID"].ToString().Trim(), 2);
+                                    ClinicPhysicianRecipeDAO recipeDAO = new ClinicPhysicianRecipeDAO(ClinicDa);
+                                    recipeDAO.updateRecipeState(dr["CLINICRECIPEID"].ToString().Trim(), 2);
                                 }
 
                             }
