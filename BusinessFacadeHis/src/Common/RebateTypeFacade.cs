@@ -21,8 +21,8 @@ namespace BusinessFacade.His.Common
             {
                 // Each call builds its own rules object, so no cached state is carried between
                 // calls.
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                ara.updateEntity(entityData);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -55,8 +55,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                ara.deleteEntity(entityData);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.Common
         {
              try
              {
-                 BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                 return ara.FindByPrimaryKey(strKeyValue);
+                 BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                 return rules.FindByPrimaryKey(strKeyValue);
              }
              catch (Exception ex)
              {
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-				return ara.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+				return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -106,8 +106,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                return ara.FindMaxRebateID();
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                return rules.FindMaxRebateID();
             }
             catch (Exception ex)
             {
@@ -119,8 +119,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                return ara.FindAll();
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
@@ -136,8 +136,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                return ara.FindByChargKindID(ChargKindID);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                return rules.FindByChargKindID(ChargKindID);
             }
             catch (Exception ex)
             {
@@ -152,8 +152,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                return ara.FindByRebateID(rebateID);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                return rules.FindByRebateID(rebateID);
             }
             catch (Exception ex)
             {
@@ -169,8 +169,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                return ara.getRebateByName(rebateName);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                return rules.getRebateByName(rebateName);
             }
             catch (Exception ex)
             {
@@ -186,8 +186,8 @@ namespace BusinessFacade.His.Common
             // This two-argument overload narrows the one-argument FindByChargKindID by RebateArea.
             try
             {
-                BusinessRules.His.Common.RebateTypeRules ara = new BusinessRules.His.Common.RebateTypeRules();
-                return ara.FindByChargKindID(ChargKindID, RebateArea);
+                BusinessRules.His.Common.RebateTypeRules rules = new BusinessRules.His.Common.RebateTypeRules();
+                return rules.FindByChargKindID(ChargKindID, RebateArea);
             }
             catch (Exception ex)
             {

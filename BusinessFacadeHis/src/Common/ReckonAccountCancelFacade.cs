@@ -24,8 +24,8 @@ namespace BusinessFacade.His.Common{
             {
                 // A fresh rules object is made per call, so concurrent remote callers share no
                 // instance state here.
-                BusinessRules.His.Common.ReckonAccountCancelRules ara = new BusinessRules.His.Common.ReckonAccountCancelRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.ReckonAccountCancelRules rules = new BusinessRules.His.Common.ReckonAccountCancelRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -41,8 +41,8 @@ namespace BusinessFacade.His.Common{
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountCancelRules ara = new BusinessRules.His.Common.ReckonAccountCancelRules();
-                ara.updateEntity(entityData);
+                BusinessRules.His.Common.ReckonAccountCancelRules rules = new BusinessRules.His.Common.ReckonAccountCancelRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -58,8 +58,8 @@ namespace BusinessFacade.His.Common{
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountCancelRules ara = new BusinessRules.His.Common.ReckonAccountCancelRules();
-                ara.deleteEntity(entityData);
+                BusinessRules.His.Common.ReckonAccountCancelRules rules = new BusinessRules.His.Common.ReckonAccountCancelRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -77,8 +77,8 @@ namespace BusinessFacade.His.Common{
             // below.
             try
             {
-                BusinessRules.His.Common.ReckonAccountCancelRules ara = new BusinessRules.His.Common.ReckonAccountCancelRules();
-				return ara.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Common.ReckonAccountCancelRules rules = new BusinessRules.His.Common.ReckonAccountCancelRules();
+				return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -97,8 +97,8 @@ namespace BusinessFacade.His.Common{
             // rules layer expects.
             try
             {
-                BusinessRules.His.Common.ReckonAccountCancelRules ara = new BusinessRules.His.Common.ReckonAccountCancelRules();
-                return ara.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Common.ReckonAccountCancelRules rules = new BusinessRules.His.Common.ReckonAccountCancelRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {

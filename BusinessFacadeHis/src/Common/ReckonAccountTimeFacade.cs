@@ -33,8 +33,8 @@ namespace BusinessFacade.His.Common
             {
                 // A new rules object is created on every call, so this facade holds no state
                 // between remote calls.
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                ara.insertEntity(entityData);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                rules.insertEntity(entityData);
             }
             catch(Exception ex)
             {
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Common
             // layer.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindCustomByOperatorAndDays(OperatorID, ReckonAccountType, Days);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindCustomByOperatorAndDays(OperatorID, ReckonAccountType, Days);
             }
             catch (Exception ex)
             {
@@ -101,8 +101,8 @@ namespace BusinessFacade.His.Common
             // summary; callers must pass a real date.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindReckonAccountInfo(reckonAccountType,balanceDate, accountMark);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindReckonAccountInfo(reckonAccountType,balanceDate, accountMark);
             }
             catch (Exception ex)
             {
@@ -120,8 +120,8 @@ namespace BusinessFacade.His.Common
             // compiler picks it by argument count.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindReckonAccountInfo(reckonAccountType, accountMark);            
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindReckonAccountInfo(reckonAccountType, accountMark);            
             }
             catch (Exception ex)
             {
@@ -138,8 +138,8 @@ namespace BusinessFacade.His.Common
             // swapping operatorID and reckonAccountType still compiles because both are strings.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindReckonAccountInfoByStartTime(startTime, operatorID, reckonAccountType);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindReckonAccountInfoByStartTime(startTime, operatorID, reckonAccountType);
             }
             catch (Exception ex)
             {
@@ -154,8 +154,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindOperatorReckonAccountInfo(operatorId, accountMark);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindOperatorReckonAccountInfo(operatorId, accountMark);
             }
             catch (Exception ex)
             {
@@ -170,8 +170,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                ara.UpdateReckonAccountMark(operatorId,reckonAccountsType,pharmacyBalanceTime);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                rules.UpdateReckonAccountMark(operatorId,reckonAccountsType,pharmacyBalanceTime);
             }
             catch (Exception ex)
             {
@@ -186,9 +186,9 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
 
-                return ara.FindAllSettleDateByDays(Days, Settletype);
+                return rules.FindAllSettleDateByDays(Days, Settletype);
             }
             catch (Exception ex)
             {
@@ -207,8 +207,8 @@ namespace BusinessFacade.His.Common
             // DateTime, so the first argument type decides which query runs.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindReckonAccountInfo(endTime, operatorID, reckonAccountType);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindReckonAccountInfo(endTime, operatorID, reckonAccountType);
             }
             catch (Exception ex)
             {
@@ -225,8 +225,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindReckonAccountInfoByPreview(reckonAccountType);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindReckonAccountInfoByPreview(reckonAccountType);
             }
             catch (Exception ex)
             {
@@ -249,8 +249,8 @@ namespace BusinessFacade.His.Common
             // them.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindReckonAccountInfo(reckonAccountType, operatorId, accountMark);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindReckonAccountInfo(reckonAccountType, operatorId, accountMark);
             }
             catch (Exception ex)
             {
@@ -272,8 +272,8 @@ namespace BusinessFacade.His.Common
             // arguments.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.FindAllReckonAccountInfo(reckonAccountType, operatorId, accountMark);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.FindAllReckonAccountInfo(reckonAccountType, operatorId, accountMark);
             }
             catch (Exception ex)
             {
@@ -291,8 +291,8 @@ namespace BusinessFacade.His.Common
                 // is the caller's agreement with that layer.
                 try
                 {
-                    BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                    return ara.FindAccountInfo(reckonAccountType, operatorId, dateTime);
+                    BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                    return rules.FindAccountInfo(reckonAccountType, operatorId, dateTime);
                 }
                 catch (Exception ex)
                 {
@@ -309,8 +309,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                DateTime dtTime= ara.GetEndTime(operatorID,reckonAccountType);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                DateTime dtTime= rules.GetEndTime(operatorID,reckonAccountType);
                 return dtTime;
                
             }
@@ -327,8 +327,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                return ara.QueryAccountInfoNotInMiddleTable(reckonAccountType);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                return rules.QueryAccountInfoNotInMiddleTable(reckonAccountType);
             }
             catch (Exception ex)
             {
@@ -348,8 +348,8 @@ namespace BusinessFacade.His.Common
             // left to the rules layer.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                ara.BatchSettleAccounts(operatorid,starttime,endtime);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                rules.BatchSettleAccounts(operatorid,starttime,endtime);
             }
             catch (Exception ex)
             {
@@ -368,8 +368,8 @@ namespace BusinessFacade.His.Common
             // method, so the two calls are not interchangeable.
             try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                ara.BatchSettleAccounts_Clinic(operatorid, starttime, endtime);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                rules.BatchSettleAccounts_Clinic(operatorid, starttime, endtime);
             }
             catch (Exception ex)
             {
@@ -386,8 +386,8 @@ namespace BusinessFacade.His.Common
              // layer; this facade only forwards the flag.
              try
             {
-                BusinessRules.His.Common.ReckonAccountsTimeRules ara = new BusinessRules.His.Common.ReckonAccountsTimeRules();
-                ara.ReckonAccountCancel(operatorID, reckonAccountType, endSettleDate, cancelOperatorID, deleteAll);
+                BusinessRules.His.Common.ReckonAccountsTimeRules rules = new BusinessRules.His.Common.ReckonAccountsTimeRules();
+                rules.ReckonAccountCancel(operatorID, reckonAccountType, endSettleDate, cancelOperatorID, deleteAll);
             }
             catch (Exception ex)
             {
