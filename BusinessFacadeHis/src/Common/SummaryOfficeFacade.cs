@@ -26,8 +26,8 @@ namespace BusinessFacade.His.Common
           // Failures are re-thrown as LogonException with the original as the inner exception, the
           // same convention used by every facade here.
           try{
-            SummaryOfficeRules entityDBAccess=new SummaryOfficeRules();
-            entityDBAccess.insertEntity(entityData);
+            SummaryOfficeRules rules=new SummaryOfficeRules();
+            rules.insertEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
           }
@@ -41,8 +41,8 @@ namespace BusinessFacade.His.Common
             // that office.
             try
             {
-                SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                entityDBAccess.insertEntity(entityData,strOffice);
+                SummaryOfficeRules rules = new SummaryOfficeRules();
+                rules.insertEntity(entityData,strOffice);
             }
             catch (Exception ex)
             {
@@ -57,8 +57,8 @@ namespace BusinessFacade.His.Common
            /// <param name="entityData">包含实体信息的DataSet</param>
         public void updateEntity(DataSet entityData){
           try{
-            SummaryOfficeRules entityDBAccess=new SummaryOfficeRules();
-            entityDBAccess.updateEntity(entityData);
+            SummaryOfficeRules rules=new SummaryOfficeRules();
+            rules.updateEntity(entityData);
           }catch(Exception ex){
             throw new LogonException(ex.Message, ex);
           }
@@ -71,8 +71,8 @@ namespace BusinessFacade.His.Common
              // OfficeID selects which office's cost-collection rows are written from entityData.
              try
              {
-                 SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                 entityDBAccess.updateEntity(entityData, OfficeID);
+                 SummaryOfficeRules rules = new SummaryOfficeRules();
+                 rules.updateEntity(entityData, OfficeID);
              }
              catch (Exception ex)
              {
@@ -89,8 +89,8 @@ namespace BusinessFacade.His.Common
                /// <param name="entityData">包含要被删除的实体的信息</param>
         public void deleteEntity(DataSet entityData){
           try{
-            SummaryOfficeRules entityDBAccess=new SummaryOfficeRules();
-            entityDBAccess.deleteEntity(entityData);
+            SummaryOfficeRules rules=new SummaryOfficeRules();
+            rules.deleteEntity(entityData);
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -106,8 +106,8 @@ namespace BusinessFacade.His.Common
            // A fresh rules object is created per call, so this class keeps no state, in line with
            // being a MarshalByRefObject used across boundaries.
            try{
-                SummaryOfficeRules entityDBAccess=new SummaryOfficeRules();
-                return entityDBAccess.FindByPrimaryKey(strKeyValue);
+                SummaryOfficeRules rules=new SummaryOfficeRules();
+                return rules.FindByPrimaryKey(strKeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
             }
@@ -120,8 +120,8 @@ namespace BusinessFacade.His.Common
         public DataSet FindByPrimaryKey(ArrayList KeyValue){
            // KeyValue is an ArrayList of QueryCondition items, used for composite keys.
            try{
-               SummaryOfficeRules entityDBAccess=new SummaryOfficeRules();
-               return entityDBAccess.FindByPrimaryKey(KeyValue);
+               SummaryOfficeRules rules=new SummaryOfficeRules();
+               return rules.FindByPrimaryKey(KeyValue);
            }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -132,8 +132,8 @@ namespace BusinessFacade.His.Common
        /// <returns>DataSet实体集合</returns>
         public DataSet FindAll(){
           try{
-            SummaryOfficeRules entityDBAccess=new SummaryOfficeRules();
-             return entityDBAccess.FindAll();
+            SummaryOfficeRules rules=new SummaryOfficeRules();
+             return rules.FindAll();
           }catch(Exception ex){
              throw new LogonException(ex.Message,ex);
            }
@@ -148,8 +148,8 @@ namespace BusinessFacade.His.Common
             // strOffice filters the results by office.
             try
             {
-                SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                return entityDBAccess.FindAllByOffice(strOffice);
+                SummaryOfficeRules rules = new SummaryOfficeRules();
+                return rules.FindAllByOffice(strOffice);
             }
             catch (Exception ex)
             {
@@ -167,8 +167,8 @@ namespace BusinessFacade.His.Common
             // value itself.
             try
             {
-                SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                return entityDBAccess.FindAllByOfficeID(strOfficeID);
+                SummaryOfficeRules rules = new SummaryOfficeRules();
+                return rules.FindAllByOfficeID(strOfficeID);
             }
             catch (Exception ex)
             {
@@ -188,8 +188,8 @@ namespace BusinessFacade.His.Common
             bool isTrue;
             try
             {
-                SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                isTrue = entityDBAccess.deleteByOffice(OfficeID);
+                SummaryOfficeRules rules = new SummaryOfficeRules();
+                isTrue = rules.deleteByOffice(OfficeID);
             }
             catch (Exception ex)
             {
@@ -208,8 +208,8 @@ namespace BusinessFacade.His.Common
             // Queries records using both the item-sorting office and the cost-collection office.
             try
             {
-                SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                return entityDBAccess.FindSourceExecOfficeDistinctnessObjectOffice(strObjectOffice, strSourceOffice);
+                SummaryOfficeRules rules = new SummaryOfficeRules();
+                return rules.FindSourceExecOfficeDistinctnessObjectOffice(strObjectOffice, strSourceOffice);
             }
             catch (Exception ex)
             {
@@ -227,8 +227,8 @@ namespace BusinessFacade.His.Common
             // office.
             try
             {
-                SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                return entityDBAccess.FindChargeitemOffice(Chargeitemcode);
+                SummaryOfficeRules rules = new SummaryOfficeRules();
+                return rules.FindChargeitemOffice(Chargeitemcode);
             }
             catch (Exception ex)
             {
@@ -245,8 +245,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                SummaryOfficeRules entityDBAccess = new SummaryOfficeRules();
-                return entityDBAccess.FindChargeitemOffice(Chargeitemcode, OfficeName);
+                SummaryOfficeRules rules = new SummaryOfficeRules();
+                return rules.FindChargeitemOffice(Chargeitemcode, OfficeName);
             }
             catch (Exception ex)
             {
