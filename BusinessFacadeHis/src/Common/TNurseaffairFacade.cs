@@ -20,8 +20,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Insert(entity);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Insert(entity);
             }
             catch (Exception ex)
             {
@@ -37,8 +37,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Insert(entity,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Insert(entity,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Insert(list);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Insert(list);
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Insert(list,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Insert(list,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -88,8 +88,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Update(entity);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Update(entity);
             }
             catch (Exception ex)
             {
@@ -105,8 +105,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Update(entity,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Update(entity,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -121,8 +121,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Update(list);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Update(list);
             }
             catch (Exception ex)
             {
@@ -138,8 +138,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Update(list,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Update(list,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -155,8 +155,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Delete(nurseaffairid);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Delete(nurseaffairid);
             }
             catch (Exception ex)
             {
@@ -172,8 +172,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Delete(nurseaffairid,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Delete(nurseaffairid,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -189,8 +189,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Delete(entity);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Delete(entity);
             }
             catch (Exception ex)
             {
@@ -206,8 +206,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                return cache.Delete(entity,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                return rules.Delete(entity,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -222,8 +222,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Delete(list);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Delete(list);
             }
             catch (Exception ex)
             {
@@ -239,8 +239,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Delete(list,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Delete(list,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -255,8 +255,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Save(entity);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Save(entity);
             }
             catch (Exception ex)
             {
@@ -271,8 +271,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Save(entity,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Save(entity,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -287,8 +287,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Save(list);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Save(list);
             }
             catch (Exception ex)
             {
@@ -304,8 +304,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules cache = new TNurseaffairRules();
-                cache.Save(list,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                rules.Save(list,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -320,8 +320,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-                 return dao.GetAll();
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                 return rules.GetAll();
             }
             catch (Exception ex)
             {
@@ -337,8 +337,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-                 return dao.GetAll(otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                 return rules.GetAll(otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -353,8 +353,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-                 return dao.GetAll(isOrderBy, context);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                 return rules.GetAll(isOrderBy, context);
             }
             catch (Exception ex)
             {
@@ -370,8 +370,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-                 return dao.GetAll(isOrderBy, context,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                 return rules.GetAll(isOrderBy, context,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -386,8 +386,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-                 return dao.GetAll(orderBy, sqlText);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                 return rules.GetAll(orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -403,8 +403,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-                 return dao.GetAll(orderBy, sqlText,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+                 return rules.GetAll(orderBy, sqlText,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -420,8 +420,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return dao.Get(whereClause);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return rules.Get(whereClause);
             }
             catch (Exception ex)
             {
@@ -438,8 +438,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return dao.Get(whereClause,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return rules.Get(whereClause,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -455,8 +455,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return dao.Get(whereClause, isOrderBy, context);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return rules.Get(whereClause, isOrderBy, context);
             }
             catch (Exception ex)
             {
@@ -473,8 +473,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return dao.Get(whereClause, isOrderBy, context,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return rules.Get(whereClause, isOrderBy, context,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -490,8 +490,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return dao.Get(whereClause, orderBy, sqlText);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -508,8 +508,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return dao.Get(whereClause, orderBy, sqlText,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return rules.Get(whereClause, orderBy, sqlText,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -523,8 +523,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return  dao.GetByPrimaryKey(nurseaffairid);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return  rules.GetByPrimaryKey(nurseaffairid);
             }
             catch (Exception ex)
             {
@@ -538,8 +538,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return  dao.GetByPrimaryKey(nurseaffairid,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return  rules.GetByPrimaryKey(nurseaffairid,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -553,8 +553,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return  dao.GetByPrimaryKey(nurseaffairid, sqlText);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return  rules.GetByPrimaryKey(nurseaffairid, sqlText);
             }
             catch (Exception ex)
             {
@@ -568,8 +568,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return  dao.GetByPrimaryKey(nurseaffairid, sqlText,otherConnectionStringIndex);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return  rules.GetByPrimaryKey(nurseaffairid, sqlText,otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -580,8 +580,8 @@ namespace BusinessFacade.His.Common
         {
             try
             {
-                ITNurseaffairRules dao = new TNurseaffairRules();
-				 return dao.GetByNurseaffairName(nurseaffairName);
+                ITNurseaffairRules rules = new TNurseaffairRules();
+				 return rules.GetByNurseaffairName(nurseaffairName);
             }
             catch (Exception ex)
             {
