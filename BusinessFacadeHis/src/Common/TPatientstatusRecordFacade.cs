@@ -21,8 +21,8 @@ namespace BusinessFacade.His.Common
 			{
 				  // The rules object is made per call and never shared, so methods can run side by
 				  // side without locking anything here.
-				  ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Insert(entity);
+				  ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Insert(entity);
 			}
 			catch (Exception e)
 			{
@@ -40,8 +40,8 @@ namespace BusinessFacade.His.Common
 			{
 				  // A null otherConnectionStringIndex is passed through unchanged; the rules layer
 				  // decides what connection null selects.
-				  ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Insert(entity, otherConnectionStringIndex);
+				  ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Insert(entity, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -57,8 +57,8 @@ namespace BusinessFacade.His.Common
 			// some rows inserted depends on that layer.
 			try
 			{
-				  ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                DAO.Insert(list);
+				  ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                rules.Insert(list);
 			}
 			catch (Exception e)
 			{
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				  ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                DAO.Insert(list, otherConnectionStringIndex);
+				  ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                rules.Insert(list, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -87,8 +87,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Update(entity);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Update(entity);
 			}
 			catch (Exception e)
 			{
@@ -102,8 +102,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Update(entity, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Update(entity, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -117,10 +117,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
 				// An update failure in the list comes back as the same LogonException as a
 				// single-entity failure.
-				DAO.Update(list);
+				rules.Update(list);
 			}
 			catch (Exception e)
 			{
@@ -134,8 +134,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-				DAO.Update(list, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+				rules.Update(list, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -149,10 +149,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // The int result comes straight from the rules layer and is not checked here, so a
                 // key that matches nothing is not treated as an error.
-                return DAO.Delete(statusid);
+                return rules.Delete(statusid);
 			}
 			catch (Exception e)
 			{
@@ -166,8 +166,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Delete(statusid, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Delete(statusid, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -182,8 +182,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Delete(entity);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Delete(entity);
 			}
 			catch (Exception e)
 			{
@@ -197,8 +197,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Delete(entity, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Delete(entity, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -209,8 +209,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-				DAO.Delete(list);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+				rules.Delete(list);
 			}
 			catch (Exception e)
 			{
@@ -221,8 +221,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-				DAO.Delete(list, otherConnectionStringIndex );
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+				rules.Delete(list, otherConnectionStringIndex );
 			}
 			catch (Exception e)
 			{
@@ -236,10 +236,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
 				// Whether to update or insert is decided in the rules layer; this method only
 				// forwards the entity.
-				DAO.Save(entity);
+				rules.Save(entity);
 			}
 			catch (Exception e)
 			{
@@ -253,8 +253,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-				DAO.Save(entity, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+				rules.Save(entity, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -269,10 +269,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
 				// Save on a list hands the whole list over in one call; per-item insert or update
 				// is left to the rules layer.
-				DAO.Save(list);
+				rules.Save(list);
 			}
 			catch (Exception e)
 			{
@@ -286,8 +286,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-				DAO.Save(list, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+				rules.Save(list, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -301,8 +301,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.GetAll();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.GetAll();
 			}
 			catch (Exception e)
 			{
@@ -316,8 +316,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.GetAll(otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.GetAll(otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -334,10 +334,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // context is passed on unchanged as the ordering rule or procedure name, and
                 // isOrderBy says whether it is used.
-                return DAO.GetAll(isOrderBy, context);
+                return rules.GetAll(isOrderBy, context);
 			}
 			catch (Exception e)
 			{
@@ -354,8 +354,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.GetAll(isOrderBy, context, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -369,9 +369,9 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // orderBy and sqlText are forwarded as given; nothing here checks or escapes them.
-                return DAO.GetAll(orderBy, sqlText);
+                return rules.GetAll(orderBy, sqlText);
 			}
 			catch (Exception e)
 			{
@@ -385,8 +385,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -400,10 +400,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // whereClause is forwarded as raw text with no checks here, so callers build it in
                 // the form the rules layer expects.
-                return DAO.Get(whereClause);
+                return rules.Get(whereClause);
 			}
 			catch (Exception e)
 			{
@@ -417,8 +417,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Get(whereClause, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Get(whereClause, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -432,8 +432,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Get(whereClause, isOrderBy, context);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Get(whereClause, isOrderBy, context);
 			}
 			catch (Exception e)
 			{
@@ -447,8 +447,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -462,10 +462,10 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // Same as the other Get overloads, with the ordering and query text passed on as
                 // given.
-                return DAO.Get(whereClause, orderBy, sqlText);
+                return rules.Get(whereClause, orderBy, sqlText);
 			}
 			catch (Exception e)
 			{
@@ -479,8 +479,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -495,10 +495,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // What comes back when no row has this key is set by the rules layer and returned
                 // unchanged.
-                return DAO.GetByPrimaryKey(statusid);
+                return rules.GetByPrimaryKey(statusid);
 			}
 			catch (Exception e)
 			{
@@ -513,8 +513,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.GetByPrimaryKey(statusid, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.GetByPrimaryKey(statusid, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -529,10 +529,10 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // This overload takes INHOSID rather than statusid as its first argument, yet
                 // calls the same GetByPrimaryKey(string, string) on the rules layer.
-                return DAO.GetByPrimaryKey(INHOSID, sqlText);
+                return rules.GetByPrimaryKey(INHOSID, sqlText);
 			}
 			catch (Exception e)
 			{
@@ -546,8 +546,8 @@ namespace BusinessFacade.His.Common
 		{
 			try 
 			{
-				 ITPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
-                return DAO.GetByPrimaryKey(statusid, sqlText, otherConnectionStringIndex);
+				 ITPatientstatusRecordRules rules = new TPatientstatusRecordRules();
+                return rules.GetByPrimaryKey(statusid, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception e)
 			{
@@ -565,10 +565,10 @@ namespace BusinessFacade.His.Common
                 // Typed as the concrete class, not the interface, because GetListByPrimaryKey is
                 // called on it directly; changing the type to the interface would need that method
                 // on the interface too.
-                TPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+                TPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // Null is passed as the connection index, so this lookup always uses the rules
                 // layer's default connection.
-                return DAO.GetListByPrimaryKey(INHOSID, INHOSTIMES, null);
+                return rules.GetListByPrimaryKey(INHOSID, INHOSTIMES, null);
             }
             catch (Exception e)
             {
@@ -584,10 +584,10 @@ namespace BusinessFacade.His.Common
 			{
 				 // Concrete type for the same reason: GetByPrimaryKeySTATUSCONTENT is called on
 				 // the rules class itself.
-				 TPatientstatusRecordRules DAO = new TPatientstatusRecordRules();
+				 TPatientstatusRecordRules rules = new TPatientstatusRecordRules();
                 // OPERATORTIME is passed as a string and null selects the default connection; this
                 // overload has no form that takes a connection index.
-                return DAO.GetByPrimaryKeySTATUSCONTENT(INHOSID, STATUSCONTENT, OPERATORTIME, null);
+                return rules.GetByPrimaryKeySTATUSCONTENT(INHOSID, STATUSCONTENT, OPERATORTIME, null);
 			}
 			catch (Exception e)
 			{
