@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				BusinessRules.His.Common.WorkTypeRules brokerObj = new BusinessRules.His.Common.WorkTypeRules();
-				brokerObj.insertEntity(entityData);
+				BusinessRules.His.Common.WorkTypeRules rules = new BusinessRules.His.Common.WorkTypeRules();
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				BusinessRules.His.Common.WorkTypeRules brokerObj = new BusinessRules.His.Common.WorkTypeRules();
-				brokerObj.updateEntity(entityData);
+				BusinessRules.His.Common.WorkTypeRules rules = new BusinessRules.His.Common.WorkTypeRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -51,8 +51,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				BusinessRules.His.Common.WorkTypeRules brokerObj = new BusinessRules.His.Common.WorkTypeRules();
-				brokerObj.deleteEntity(entityData);
+				BusinessRules.His.Common.WorkTypeRules rules = new BusinessRules.His.Common.WorkTypeRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -68,8 +68,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				BusinessRules.His.Common.WorkTypeRules brokerObj = new BusinessRules.His.Common.WorkTypeRules();
-				return brokerObj.FindByPrimaryKey(strKeyValue);
+				BusinessRules.His.Common.WorkTypeRules rules = new BusinessRules.His.Common.WorkTypeRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -81,8 +81,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				BusinessRules.His.Common.WorkTypeRules brokerObj = new BusinessRules.His.Common.WorkTypeRules();
-				return brokerObj.FindByPrimaryKey(KeyValue);
+				BusinessRules.His.Common.WorkTypeRules rules = new BusinessRules.His.Common.WorkTypeRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -96,8 +96,8 @@ namespace BusinessFacade.His.Common
 		{
 			try
 			{
-				BusinessRules.His.Common.WorkTypeRules brokerObj = new BusinessRules.His.Common.WorkTypeRules();
-				return brokerObj.FindAll();
+				BusinessRules.His.Common.WorkTypeRules rules = new BusinessRules.His.Common.WorkTypeRules();
+				return rules.FindAll();
 			}
 			catch(Exception ex)
 			{
