@@ -22,8 +22,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                AntimicrobialDrugsUseApplyRules ob = new AntimicrobialDrugsUseApplyRules();
-                return ob.insertEntity(entityData);
+                AntimicrobialDrugsUseApplyRules rules = new AntimicrobialDrugsUseApplyRules();
+                return rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -150,8 +150,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                AntimicrobialDrugsUseApplyRules ob = new AntimicrobialDrugsUseApplyRules();
-                return ob.updateEntity(entityData);
+                AntimicrobialDrugsUseApplyRules rules = new AntimicrobialDrugsUseApplyRules();
+                return rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
