@@ -22,8 +22,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                BusinessRules.His.Doctor.CheckListsRules pk = new BusinessRules.His.Doctor.CheckListsRules();
-                return pk.insertEntity(entityData, entityDetailData);
+                BusinessRules.His.Doctor.CheckListsRules rules = new BusinessRules.His.Doctor.CheckListsRules();
+                return rules.insertEntity(entityData, entityDetailData);
             }
             catch (Exception e)
             {
@@ -38,8 +38,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                BusinessRules.His.Doctor.CheckListsRules pk = new BusinessRules.His.Doctor.CheckListsRules();
-                return pk.insertEntity(entityData, entityDetailData,isapplication);
+                BusinessRules.His.Doctor.CheckListsRules rules = new BusinessRules.His.Doctor.CheckListsRules();
+                return rules.insertEntity(entityData, entityDetailData,isapplication);
             }
             catch (Exception e)
             {
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                BusinessRules.His.Doctor.CheckListsRules pk = new BusinessRules.His.Doctor.CheckListsRules();
-                pk.updateEntity(entityData);
+                BusinessRules.His.Doctor.CheckListsRules rules = new BusinessRules.His.Doctor.CheckListsRules();
+                rules.updateEntity(entityData);
 
             }
             catch (Exception e)
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.Doctor
 
             try
             {
-                BusinessRules.His.Doctor.CheckListsRules pk = new BusinessRules.His.Doctor.CheckListsRules();
-                pk.deleteEntity(entityData);
+                BusinessRules.His.Doctor.CheckListsRules rules = new BusinessRules.His.Doctor.CheckListsRules();
+                rules.deleteEntity(entityData);
 
             }
             catch (Exception e)
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                BusinessRules.His.Doctor.CheckListsRules theInsature = new BusinessRules.His.Doctor.CheckListsRules();
-                return theInsature.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Doctor.CheckListsRules rules = new BusinessRules.His.Doctor.CheckListsRules();
+                return rules.FindByPrimaryKey(strKeyValue);
 
             }
             catch (Exception e)
@@ -107,8 +107,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                BusinessRules.His.Doctor.CheckListsRules theInsature = new BusinessRules.His.Doctor.CheckListsRules();
-                return theInsature.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Doctor.CheckListsRules rules = new BusinessRules.His.Doctor.CheckListsRules();
+                return rules.FindByPrimaryKey(KeyValue);
 
             }
             catch (Exception e)
@@ -222,8 +222,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                BusinessRules.His.Doctor.CheckListsRules thePatienTransferDept = new BusinessRules.His.Doctor.CheckListsRules();
-                return thePatienTransferDept.GetAllPatientInfoByInhosidAndCheckID(checklistno);
+                BusinessRules.His.Doctor.CheckListsRules rules = new BusinessRules.His.Doctor.CheckListsRules();
+                return rules.GetAllPatientInfoByInhosidAndCheckID(checklistno);
             }
             catch (Exception e)
             {
