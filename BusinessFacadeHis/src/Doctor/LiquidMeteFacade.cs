@@ -21,8 +21,8 @@ namespace BusinessFacade.His.Doctor
 		{
             try
             {
-                BusinessRules.His.Doctor.LiquidMeteRules pk = new BusinessRules.His.Doctor.LiquidMeteRules();
-                pk.insertEntity(entityData);
+                BusinessRules.His.Doctor.LiquidMeteRules rules = new BusinessRules.His.Doctor.LiquidMeteRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception e)
             {
@@ -36,8 +36,8 @@ namespace BusinessFacade.His.Doctor
 		{
             try
             {
-                BusinessRules.His.Doctor.LiquidMeteRules pk = new BusinessRules.His.Doctor.LiquidMeteRules();
-                pk.updateEntity(entityData);
+                BusinessRules.His.Doctor.LiquidMeteRules rules = new BusinessRules.His.Doctor.LiquidMeteRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception e)
             {
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Doctor
 		{
             try
             {
-                BusinessRules.His.Doctor.LiquidMeteRules pk = new BusinessRules.His.Doctor.LiquidMeteRules();
-                pk.deleteEntity(entityData);
+                BusinessRules.His.Doctor.LiquidMeteRules rules = new BusinessRules.His.Doctor.LiquidMeteRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception e)
             {
@@ -74,8 +74,8 @@ namespace BusinessFacade.His.Doctor
 			
             try
             {	
-                BusinessRules.His.Doctor.LiquidMeteRules theInsature= new BusinessRules.His.Doctor.LiquidMeteRules();
-                return theInsature.FindByPrimaryKey(strKeyValue);
+                BusinessRules.His.Doctor.LiquidMeteRules rules= new BusinessRules.His.Doctor.LiquidMeteRules();
+                return rules.FindByPrimaryKey(strKeyValue);
 
             }
             catch (Exception e)
@@ -95,8 +95,8 @@ namespace BusinessFacade.His.Doctor
 			
             try
             {	
-                BusinessRules.His.Doctor.LiquidMeteRules theInsature= new BusinessRules.His.Doctor.LiquidMeteRules();
-                return theInsature.FindByPrimaryKey(KeyValue);
+                BusinessRules.His.Doctor.LiquidMeteRules rules= new BusinessRules.His.Doctor.LiquidMeteRules();
+                return rules.FindByPrimaryKey(KeyValue);
 
             }
             catch (Exception e)
@@ -118,8 +118,8 @@ namespace BusinessFacade.His.Doctor
             // message; the original type and stack trace are lost.
             try
             {
-                BusinessRules.His.Doctor.LiquidMeteRules theInsature = new BusinessRules.His.Doctor.LiquidMeteRules();
-                return theInsature.FindLiquidMeteByInhosIdOperatedTime(inhosid, operatedtime);
+                BusinessRules.His.Doctor.LiquidMeteRules rules = new BusinessRules.His.Doctor.LiquidMeteRules();
+                return rules.FindLiquidMeteByInhosIdOperatedTime(inhosid, operatedtime);
 
             }
             catch (Exception e)
@@ -136,8 +136,8 @@ namespace BusinessFacade.His.Doctor
         {
             try
             {
-                BusinessRules.His.Doctor.LiquidMeteRules theAdvicingDoctor = new BusinessRules.His.Doctor.LiquidMeteRules();
-                theAdvicingDoctor.DeleteEntity(noteid);
+                BusinessRules.His.Doctor.LiquidMeteRules rules = new BusinessRules.His.Doctor.LiquidMeteRules();
+                rules.DeleteEntity(noteid);
 
             }
             catch (Exception e)
@@ -160,8 +160,8 @@ namespace BusinessFacade.His.Doctor
             try
             {
                 DataSet ds = new DataSet();
-                BusinessRules.His.Doctor.LiquidMeteRules theAdvicingDoctor = new BusinessRules.His.Doctor.LiquidMeteRules();
-                ds = theAdvicingDoctor.GetLiquidMeteInhosIdTime(inhosid,begintime,endtime);
+                BusinessRules.His.Doctor.LiquidMeteRules rules = new BusinessRules.His.Doctor.LiquidMeteRules();
+                ds = rules.GetLiquidMeteInhosIdTime(inhosid,begintime,endtime);
                 return ds;
 
             }
