@@ -471,9 +471,9 @@ namespace BusinessFacade.His.Doctor
                 // The four range arguments are strings and are not parsed here. A badly formed
                 // date only fails inside the rules layer, and that failure surfaces as a
                 // LogonException.
-                LongTermMedOrdRules temp = new LongTermMedOrdRules();
+                LongTermMedOrdRules rules = new LongTermMedOrdRules();
 
-                return temp.FindAllVeinDroppingBillWithOffice(strOfficeName, strType, strStartTime, strEndTime);
+                return rules.FindAllVeinDroppingBillWithOffice(strOfficeName, strType, strStartTime, strEndTime);
             }
             catch (Exception ex)
             {
@@ -495,9 +495,9 @@ namespace BusinessFacade.His.Doctor
             {
                 // Like the office variant, the time bounds stay strings and are not checked at
                 // this layer.
-                LongTermMedOrdRules temp = new LongTermMedOrdRules();
+                LongTermMedOrdRules rules = new LongTermMedOrdRules();
 
-                return temp.FindAllVeinDroppingBillWithInHosID(strInhosID, strType, strStartTime, strEndTime);
+                return rules.FindAllVeinDroppingBillWithInHosID(strInhosID, strType, strStartTime, strEndTime);
             }
             catch (Exception ex)
             {
