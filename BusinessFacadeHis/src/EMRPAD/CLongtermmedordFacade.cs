@@ -28,8 +28,8 @@ namespace BusinessFacade.His.EMRPAD
             {
                 // A new rules instance is created on each call, so nothing cached in one call
                 // carries into the next.
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Insert(entity);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Insert(entity);
             }
             catch (Exception e)
             {
@@ -52,8 +52,8 @@ namespace BusinessFacade.His.EMRPAD
             // here.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Insert(entity, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Insert(entity, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.EMRPAD
             // as one LogonException.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Insert(list);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Insert(list);
             }
             catch (Exception e)
             {
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the list insert with an explicit connection index, passed through unchanged.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Insert(list, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Insert(list, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -110,8 +110,8 @@ namespace BusinessFacade.His.EMRPAD
             // are still rethrown, so callers must handle both a -1 return and a LogonException.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Update(entity);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Update(entity);
             }
             catch (Exception e)
             {
@@ -129,8 +129,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the single-record update with a connection index, forwarded as given.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Update(entity, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Update(entity, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -148,8 +148,8 @@ namespace BusinessFacade.His.EMRPAD
             // exception.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Update(list);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Update(list);
             }
             catch (Exception e)
             {
@@ -166,8 +166,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the batch update on the connection chosen by the index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Update(list, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Update(list, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -186,8 +186,8 @@ namespace BusinessFacade.His.EMRPAD
             // would still compile.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Delete(childno, currentinhosmark, inhosid, parentno);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Delete(childno, currentinhosmark, inhosid, parentno);
             }
             catch (Exception e)
             {
@@ -205,8 +205,8 @@ namespace BusinessFacade.His.EMRPAD
             // order as the four-part key.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Delete(childno, currentinhosmark, inhosid, parentno, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Delete(childno, currentinhosmark, inhosid, parentno, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -225,8 +225,8 @@ namespace BusinessFacade.His.EMRPAD
             // layer.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Delete(entity);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Delete(entity);
             }
             catch (Exception e)
             {
@@ -244,8 +244,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the entity delete on the connection selected by the index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Delete(entity, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Delete(entity, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -262,8 +262,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the batch delete. Success is signalled only by the absence of an exception.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Delete(list);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Delete(list);
             }
             catch (Exception e)
             {
@@ -280,8 +280,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the batch delete with a connection index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Delete(list, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Delete(list, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -299,8 +299,8 @@ namespace BusinessFacade.His.EMRPAD
             // facade.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Save(entity);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Save(entity);
             }
             catch (Exception e)
             {
@@ -317,8 +317,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is Save on the connection selected by the index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Save(entity, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -336,8 +336,8 @@ namespace BusinessFacade.His.EMRPAD
             // layer.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Save(list);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Save(list);
             }
             catch (Exception e)
             {
@@ -354,8 +354,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the batch save with a connection index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                mgr.Save(list, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                rules.Save(list, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -373,8 +373,8 @@ namespace BusinessFacade.His.EMRPAD
             // table.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetAll();
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetAll();
             }
             catch (Exception e)
             {
@@ -391,8 +391,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is GetAll on the connection chosen by the index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetAll(otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetAll(otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -410,8 +410,8 @@ namespace BusinessFacade.His.EMRPAD
             // layer.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetAll(isOrderBy, context);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetAll(isOrderBy, context);
             }
             catch (Exception e)
             {
@@ -428,8 +428,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the ordered GetAll variant with a connection index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -447,8 +447,8 @@ namespace BusinessFacade.His.EMRPAD
             // no checking of them.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetAll(orderBy, sqlText);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (Exception e)
             {
@@ -465,8 +465,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the string-ordered GetAll on the selected connection.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -484,8 +484,8 @@ namespace BusinessFacade.His.EMRPAD
             // caller's responsibility at this level.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Get(whereClause);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Get(whereClause);
             }
             catch (Exception e)
             {
@@ -502,8 +502,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the filtered Get on the connection selected by the index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Get(whereClause, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Get(whereClause, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -521,8 +521,8 @@ namespace BusinessFacade.His.EMRPAD
             // unchanged.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Get(whereClause, isOrderBy, context);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Get(whereClause, isOrderBy, context);
             }
             catch (Exception e)
             {
@@ -539,8 +539,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the filtered and ordered Get with a connection index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -558,8 +558,8 @@ namespace BusinessFacade.His.EMRPAD
             // any of these strings still compiles.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Get(whereClause, orderBy, sqlText);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception e)
             {
@@ -576,8 +576,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the fully parameterised Get on the selected connection.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -595,8 +595,8 @@ namespace BusinessFacade.His.EMRPAD
             // when no row matches is set by the rules layer.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno);
             }
             catch (Exception e)
             {
@@ -613,8 +613,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the key lookup on the connection selected by the index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -632,8 +632,8 @@ namespace BusinessFacade.His.EMRPAD
             // by its string type.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno, sqlText);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno, sqlText);
             }
             catch (Exception e)
             {
@@ -650,8 +650,8 @@ namespace BusinessFacade.His.EMRPAD
             // This is the key lookup with both sqlText and a connection index.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno, sqlText, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetByPrimaryKey(childno, currentinhosmark, inhosid, parentno, sqlText, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
@@ -671,8 +671,8 @@ namespace BusinessFacade.His.EMRPAD
             // are forwarded unchanged.
             try
             {
-                ICLongtermmedordRules mgr = new CLongtermmedordRules();
-                return mgr.GetByInhosid(inhosid, sqlText, otherConnectionStringIndex);
+                ICLongtermmedordRules rules = new CLongtermmedordRules();
+                return rules.GetByInhosid(inhosid, sqlText, otherConnectionStringIndex);
             }
             catch (Exception e)
             {
