@@ -22,9 +22,9 @@ namespace BusinessFacade.His.EMRPAD
 				// The variable is typed as the interface so the calls below are bound through
 				// ICOpscodeRules. Creating the rules object inside the try means a failure in its
 				// constructor is wrapped the same way as a failure in the call.
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Insert(entity);
+                return rules.Insert(entity);
 			}
 			catch (Exception ex)
 			{
@@ -45,9 +45,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Insert(entity, otherConnectionStringIndex);
+                return rules.Insert(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -63,9 +63,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Insert(list);
+                rules.Insert(list);
 			}
 			catch (Exception ex)
 			{
@@ -77,9 +77,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Insert(list, otherConnectionStringIndex);
+                rules.Insert(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -95,9 +95,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Update(entity);
+                return rules.Update(entity);
 			}
 			catch (Exception ex)
 			{
@@ -109,9 +109,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Update(entity, otherConnectionStringIndex);
+                return rules.Update(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -123,9 +123,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Update(list);
+                rules.Update(list);
 			}
 			catch (Exception ex)
 			{
@@ -137,9 +137,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Update(list, otherConnectionStringIndex);
+                rules.Update(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -155,9 +155,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Delete(opsid);
+                return rules.Delete(opsid);
 			}
 			catch (Exception ex)
 			{
@@ -169,9 +169,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Delete(opsid, otherConnectionStringIndex);
+                return rules.Delete(opsid, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -187,9 +187,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Delete(entity);
+                return rules.Delete(entity);
 			}
 			catch (Exception ex)
 			{
@@ -201,9 +201,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Delete(entity, otherConnectionStringIndex);
+                return rules.Delete(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -215,9 +215,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Delete(list);
+                rules.Delete(list);
 			}
 			catch (Exception ex)
 			{
@@ -229,9 +229,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Delete(list, otherConnectionStringIndex);
+                rules.Delete(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -247,9 +247,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Save(entity);
+                rules.Save(entity);
 			}
 			catch (Exception ex)
 			{
@@ -261,9 +261,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Save(entity, otherConnectionStringIndex);
+                rules.Save(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -275,9 +275,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Save(list);
+                rules.Save(list);
 			}
 			catch (Exception ex)
 			{
@@ -289,9 +289,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                iobj.Save(list, otherConnectionStringIndex);
+                rules.Save(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -303,9 +303,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.GetAll();
+                return rules.GetAll();
 			}
 			catch (Exception ex)
 			{
@@ -317,9 +317,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.GetAll(otherConnectionStringIndex);
+                return rules.GetAll(otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -335,9 +335,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.GetAll(isOrderBy, context);
+                return rules.GetAll(isOrderBy, context);
 			}
 			catch (Exception ex)
 			{
@@ -349,9 +349,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -367,9 +367,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.GetAll(orderBy, sqlText);
+                return rules.GetAll(orderBy, sqlText);
 			}
 			catch (Exception ex)
 			{
@@ -381,9 +381,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -399,9 +399,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new  COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new  COpscodeRules();
 
-                return iobj.Get(whereClause);
+                return rules.Get(whereClause);
 			}
 			catch (Exception ex)
 			{
@@ -413,9 +413,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new  COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new  COpscodeRules();
 
-                return iobj.Get(whereClause, otherConnectionStringIndex);
+                return rules.Get(whereClause, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -427,9 +427,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new  COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new  COpscodeRules();
 
-                return iobj.Get(whereClause, isOrderBy, context);
+                return rules.Get(whereClause, isOrderBy, context);
 			}
 			catch (Exception ex)
 			{
@@ -441,9 +441,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new  COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new  COpscodeRules();
 
-                return iobj.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -459,9 +459,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Get(whereClause, orderBy, sqlText);
+                return rules.Get(whereClause, orderBy, sqlText);
 			}
 			catch (Exception ex)
 			{
@@ -473,9 +473,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-                return iobj.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -491,9 +491,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-				return iobj.GetByPrimaryKey(opsid);
+				return rules.GetByPrimaryKey(opsid);
 			}
 			catch (Exception ex)
 			{
@@ -505,9 +505,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-				return iobj.GetByPrimaryKey(opsid, otherConnectionStringIndex);
+				return rules.GetByPrimaryKey(opsid, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -523,9 +523,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-				return iobj.GetByPrimaryKey(opsid, sqlText);
+				return rules.GetByPrimaryKey(opsid, sqlText);
 			}
 			catch (Exception ex)
 			{
@@ -537,9 +537,9 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IBusinessRules.His.EMRPAD.ICOpscodeRules iobj = new COpscodeRules();
+				IBusinessRules.His.EMRPAD.ICOpscodeRules rules = new COpscodeRules();
 
-				return iobj.GetByPrimaryKey(opsid, sqlText, otherConnectionStringIndex);
+				return rules.GetByPrimaryKey(opsid, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
