@@ -24,8 +24,8 @@ namespace BusinessFacade.His.EMRPAD
 			{
 				// The concrete rules class is named here in every method; switching to another
 				// implementation means editing each of these lines.
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Insert(entity);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Insert(entity);
 			}
 			catch(Exception ex)
 			{
@@ -44,8 +44,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Insert(entity, otherConnectionStringIndex);	
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Insert(entity, otherConnectionStringIndex);	
 			}
 			catch(Exception ex)
 			{
@@ -61,8 +61,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Insert(list);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Insert(list);
 			}
 			catch(Exception ex)
 			{
@@ -74,8 +74,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Insert(list, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Insert(list, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -90,8 +90,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Update(entity);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Update(entity);
 			}
 			catch(Exception ex)
 			{
@@ -103,8 +103,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Update(entity, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Update(entity, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -116,8 +116,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Update(list);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Update(list);
 			}
 			catch (Exception ex)
 			{
@@ -129,8 +129,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Update(list, otherConnectionStringIndex);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Update(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -146,8 +146,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Delete(templateid);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Delete(templateid);
 			}
 			catch (Exception ex)
 			{
@@ -159,8 +159,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Delete(templateid, otherConnectionStringIndex);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Delete(templateid, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -172,8 +172,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Delete(entity);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Delete(entity);
 			}
 			catch (Exception ex)
 			{
@@ -185,8 +185,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Delete(entity, otherConnectionStringIndex);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Delete(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -198,8 +198,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Delete(list);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Delete(list);
 			}
 			catch (Exception ex)
 			{
@@ -211,8 +211,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj = new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Delete(list,otherConnectionStringIndex);
+				IEPadtemplateRules rules = new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Delete(list,otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -228,8 +228,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Save(entity);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Save(entity);
 			}
 			catch(Exception ex)
 			{
@@ -241,8 +241,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Save(entity, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Save(entity, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -254,8 +254,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Save(list);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Save(list);
 			}
 			catch(Exception ex)
 			{
@@ -267,8 +267,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				brokerObj.Save(list, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				rules.Save(list, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -280,8 +280,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAll();
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAll();
 			}
 			catch(Exception ex)
 			{
@@ -293,8 +293,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAll(otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAll(otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -309,8 +309,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAll(isOrderBy, context);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAll(isOrderBy, context);
 			}
 			catch(Exception ex)
 			{
@@ -322,8 +322,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAll(isOrderBy, context, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -339,8 +339,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAll(orderBy, sqlText);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAll(orderBy, sqlText);
 			}
 			catch(Exception ex)
 			{
@@ -352,8 +352,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -369,8 +369,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Get(whereClause);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Get(whereClause);
 			}
 			catch(Exception ex)
 			{
@@ -382,8 +382,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Get(whereClause, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Get(whereClause, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -395,8 +395,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Get(whereClause, isOrderBy, context);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Get(whereClause, isOrderBy, context);
 			}
 			catch(Exception ex)
 			{
@@ -408,8 +408,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -421,8 +421,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Get(whereClause, orderBy, sqlText);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Get(whereClause, orderBy, sqlText);
 			}
 			catch(Exception ex)
 			{
@@ -434,8 +434,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -451,8 +451,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetByPrimaryKey(templateid);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetByPrimaryKey(templateid);
 			}
 			catch(Exception ex)
 			{
@@ -464,8 +464,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetByPrimaryKey(templateid, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetByPrimaryKey(templateid, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -481,8 +481,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetByPrimaryKey(templateid, sqlText);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetByPrimaryKey(templateid, sqlText);
 			}
 			catch(Exception ex)
 			{
@@ -494,8 +494,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetByPrimaryKey(templateid, sqlText, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetByPrimaryKey(templateid, sqlText, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -511,8 +511,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAllByOwnerIDPadNameIDAndTamplateType(ownerid, padnameid, tamplatetype, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAllByOwnerIDPadNameIDAndTamplateType(ownerid, padnameid, tamplatetype, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -527,8 +527,8 @@ namespace BusinessFacade.His.EMRPAD
 		{
 			try
 			{
-				IEPadtemplateRules brokerObj=new BusinessRules.His.EMRPAD.EPadtemplateRules();
-				return brokerObj.GetAllByPadOfficeIDPadNameIDAndTamplateType(padofficeid, padnameid, tamplatetype, otherConnectionStringIndex);
+				IEPadtemplateRules rules=new BusinessRules.His.EMRPAD.EPadtemplateRules();
+				return rules.GetAllByPadOfficeIDPadNameIDAndTamplateType(padofficeid, padnameid, tamplatetype, otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
