@@ -23,9 +23,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.Insert(entity);
+				return rules.Insert(entity);
 			}
 			catch(System.Exception ex)
 			{
@@ -44,9 +44,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                    new ESourceRules();
-				return mapper.Insert(entity,otherConnectionStringIndex);
+				return rules.Insert(entity,otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -62,9 +62,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
 					new ESourceRules();
-				 mapper.Insert(list);
+				 rules.Insert(list);
 			}
 			catch(System.Exception ex)
 			{
@@ -76,9 +76,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
 					new ESourceRules();
-				mapper.Insert(list,otherConnectionStringIndex);
+				rules.Insert(list,otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -94,9 +94,9 @@ public  class ESourceFacade : BusinessFacadeBase
 
 			 try
 			 {
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-                    return mapper.Update(entity);
+                    return rules.Update(entity);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -109,9 +109,9 @@ public  class ESourceFacade : BusinessFacadeBase
 
 			 try
 			 {
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				 return mapper.Update(entity,otherConnectionStringIndex);
+				 return rules.Update(entity,otherConnectionStringIndex);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -124,9 +124,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			 try
 			 {
-				 IESourceRules mapper =
+				 IESourceRules rules =
                      new ESourceRules();
-				 mapper.Update(list);
+				 rules.Update(list);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -138,9 +138,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			 try
 			 {
-				 IESourceRules mapper =
+				 IESourceRules rules =
                      new ESourceRules();
-				 mapper.Update(list,otherConnectionStringIndex);
+				 rules.Update(list,otherConnectionStringIndex);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -159,9 +159,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.Delete(gradeid,padnameid);
+				return rules.Delete(gradeid,padnameid);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -173,9 +173,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.Delete(gradeid,padnameid,otherConnectionStringIndex);
+				return rules.Delete(gradeid,padnameid,otherConnectionStringIndex);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -191,9 +191,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                    new ESourceRules();
-				 return mapper.Delete(entity);
+				 return rules.Delete(entity);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -205,9 +205,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-                 return mapper.Delete(entity,otherConnectionStringIndex);
+                 return rules.Delete(entity,otherConnectionStringIndex);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -219,9 +219,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			 try
 			 {
-				 IESourceRules mapper =
+				 IESourceRules rules =
                      new ESourceRules();
-				 mapper.Delete(list);
+				 rules.Delete(list);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -233,9 +233,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			 try
 			 {
-				 IESourceRules mapper =
+				 IESourceRules rules =
                      new ESourceRules();
-				 mapper.Delete(list,otherConnectionStringIndex);
+				 rules.Delete(list,otherConnectionStringIndex);
 			 }
 			 catch(System.Exception ex)
 			 {
@@ -254,9 +254,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				 mapper.Save(entity);
+				 rules.Save(entity);
 			}
 			catch(System.Exception ex)
 			{
@@ -268,9 +268,9 @@ public  class ESourceFacade : BusinessFacadeBase
         {
             try
             {
-                IESourceRules mapper =
+                IESourceRules rules =
                     new ESourceRules();
-                mapper.Save(entity, otherConnectionStringIndex);
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch (System.Exception ex)
             {
@@ -282,9 +282,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				mapper.Save(list);
+				rules.Save(list);
 			}
 			catch(System.Exception ex)
 			{
@@ -296,9 +296,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				mapper.Save(list,otherConnectionStringIndex);
+				rules.Save(list,otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -313,9 +313,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.GetAll();
+				return rules.GetAll();
 			}
 			catch(System.Exception ex)
 			{
@@ -327,9 +327,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.GetAll(otherConnectionStringIndex);
+				return rules.GetAll(otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -344,9 +344,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.GetAll(isOrderBy,context);
+				return rules.GetAll(isOrderBy,context);
 			}
 			catch(System.Exception ex)
 			{
@@ -358,9 +358,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.GetAll(isOrderBy,context,otherConnectionStringIndex);
+				return rules.GetAll(isOrderBy,context,otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -376,9 +376,9 @@ public  class ESourceFacade : BusinessFacadeBase
         {
             try
             {
-                IESourceRules mapper =
+                IESourceRules rules =
                     new ESourceRules();
-                return mapper.GetAll(orderBy, sqlText);
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (System.Exception ex)
             {
@@ -390,9 +390,9 @@ public  class ESourceFacade : BusinessFacadeBase
         {
             try
             {
-                IESourceRules mapper =
+                IESourceRules rules =
                     new ESourceRules();
-                return mapper.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (System.Exception ex)
             {
@@ -408,9 +408,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.Get(whereClause);
+				return rules.Get(whereClause);
 			}
 			catch(System.Exception ex)
 			{
@@ -422,9 +422,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.Get(whereClause,otherConnectionStringIndex);
+				return rules.Get(whereClause,otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -436,9 +436,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.Get(whereClause,isOrderBy,context);
+				return rules.Get(whereClause,isOrderBy,context);
 			}
 			catch(System.Exception ex)
 			{
@@ -450,9 +450,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.Get(whereClause,isOrderBy,context,otherConnectionStringIndex);
+				return rules.Get(whereClause,isOrderBy,context,otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -468,9 +468,9 @@ public  class ESourceFacade : BusinessFacadeBase
         {
             try
             {
-                IESourceRules mapper =
+                IESourceRules rules =
                     new ESourceRules();
-                return mapper.Get(whereClause, orderBy, sqlText);
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (System.Exception ex)
             {
@@ -482,9 +482,9 @@ public  class ESourceFacade : BusinessFacadeBase
         {
             try
             {
-                IESourceRules mapper =
+                IESourceRules rules =
                     new ESourceRules();
-                return mapper.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (System.Exception ex)
             {
@@ -500,9 +500,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.GetByPrimaryKey(gradeid,padnameid);
+				return rules.GetByPrimaryKey(gradeid,padnameid);
 			}
 			catch(System.Exception ex)
 			{
@@ -514,9 +514,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-				return mapper.GetByPrimaryKey(gradeid,padnameid,otherConnectionStringIndex);
+				return rules.GetByPrimaryKey(gradeid,padnameid,otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
@@ -532,9 +532,9 @@ public  class ESourceFacade : BusinessFacadeBase
         {
             try
             {
-                IESourceRules mapper =
+                IESourceRules rules =
                     new ESourceRules();
-                return mapper.GetByPrimaryKey(gradeid, padnameid, sqlText);
+                return rules.GetByPrimaryKey(gradeid, padnameid, sqlText);
             }
             catch (System.Exception ex)
             {
@@ -546,9 +546,9 @@ public  class ESourceFacade : BusinessFacadeBase
 		{
 			try
 			{
-				IESourceRules mapper =
+				IESourceRules rules =
                     new ESourceRules();
-                return mapper.GetByPrimaryKey(gradeid, padnameid, sqlText, otherConnectionStringIndex);
+                return rules.GetByPrimaryKey(gradeid, padnameid, sqlText, otherConnectionStringIndex);
 			}
 			catch(System.Exception ex)
 			{
