@@ -27,8 +27,8 @@ namespace BusinessFacade.His.ErpPad
   {
    try
    {
-    PadNodeContentRules pad = new PadNodeContentRules();
-    pad.insertEntity(entityData);
+    PadNodeContentRules rules = new PadNodeContentRules();
+    rules.insertEntity(entityData);
    }
    catch (Exception e)
    {
@@ -40,8 +40,8 @@ namespace BusinessFacade.His.ErpPad
   {
    try
    {
-    PadNodeContentRules pad = new PadNodeContentRules();
-    pad.updateEntity(entityData);
+    PadNodeContentRules rules = new PadNodeContentRules();
+    rules.updateEntity(entityData);
    }
    catch (Exception e)
    {
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.ErpPad
   {
    try
    {
-    PadNodeContentRules pad = new PadNodeContentRules();
-    pad.deleteEntity(entityData);
+    PadNodeContentRules rules = new PadNodeContentRules();
+    rules.deleteEntity(entityData);
    }
    catch (Exception e)
    {
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.ErpPad
   {
    try
    {
-    PadNodeContentRules pad = new PadNodeContentRules();
-    return pad.FindByPrimaryKey(strKeyValue);
+    PadNodeContentRules rules = new PadNodeContentRules();
+    return rules.FindByPrimaryKey(strKeyValue);
    }
    catch (Exception e)
    {
@@ -92,8 +92,8 @@ namespace BusinessFacade.His.ErpPad
    // the rules layer.
    try
    {
-    PadNodeContentRules pad = new PadNodeContentRules();
-    return pad.FindByPrimaryKey(KeyValue);
+    PadNodeContentRules rules = new PadNodeContentRules();
+    return rules.FindByPrimaryKey(KeyValue);
    }
    catch (Exception e)
    {
@@ -114,8 +114,8 @@ namespace BusinessFacade.His.ErpPad
   {
    try
    {
-    PadNodeContentRules pad = new PadNodeContentRules();
-    return pad.GetEpadNode(inhosID);
+    PadNodeContentRules rules = new PadNodeContentRules();
+    return rules.GetEpadNode(inhosID);
    }
    catch (Exception e)
    {
