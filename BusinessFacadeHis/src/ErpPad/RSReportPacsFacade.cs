@@ -25,8 +25,8 @@ namespace BusinessFacade.His.ErpPad
 			{
 				// Typed as IRSReportPacsRules, so only members of that interface are callable
 				// through this variable.
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.Insert( entity );			
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.Insert( entity );			
 			}
 			catch(Exception ex)
 			{
@@ -47,10 +47,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// The connection index is forwarded unchanged: null or 0 is the default
 				// connection, 1 is the second configured connection.
-				return facade.Insert( entity , otherConnectionStringIndex);	
+				return rules.Insert( entity , otherConnectionStringIndex);	
 			}
 			catch(Exception ex)
 			{
@@ -67,10 +67,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// List insert returns no count. Empty or null lists are handled by the rules
 				// layer.
-				facade.Insert( list );
+				rules.Insert( list );
 			}
 			catch(Exception ex)
 			{
@@ -88,8 +88,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				facade.Insert( list , otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				rules.Insert( list , otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -107,10 +107,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// Returns the rules layer's update count. A zero count is not turned into an error
 				// here.
-				return facade.Update ( entity );			
+				return rules.Update ( entity );			
 			}
 			catch(Exception ex)
 			{
@@ -129,8 +129,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.Update ( entity , otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.Update ( entity , otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -147,9 +147,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// List update gives the caller no count back.
-				facade.Update( list );
+				rules.Update( list );
 			}
 			catch(Exception ex)
 			{
@@ -167,8 +167,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				facade.Update( list , otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				rules.Update( list , otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -187,11 +187,11 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// The primary key of this record is composite: diagnoseid first, then appno. Both
 				// strings are positional, so swapping them still compiles but targets a different
 				// key.
-				return facade.Delete( diagnoseid, appno  );
+				return rules.Delete( diagnoseid, appno  );
 			}
 			catch(Exception ex)
 			{
@@ -211,10 +211,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// Composite-key delete on the connection chosen by the index, with the argument
 				// order as above.
-				return facade.Delete( diagnoseid , appno , otherConnectionStringIndex );
+				return rules.Delete( diagnoseid , appno , otherConnectionStringIndex );
 			}
 			catch(Exception ex)
 			{
@@ -232,9 +232,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// Delete by entity. The key fields are read downstream, not here.
-				return facade.Delete( entity );
+				return rules.Delete( entity );
 			}
 			catch(Exception ex)
 			{
@@ -254,8 +254,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.Delete( entity ,otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.Delete( entity ,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -273,9 +273,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// List delete. Any failure within the batch surfaces as a single LogonException.
-				facade.Delete( list );
+				rules.Delete( list );
 			}
 			catch(Exception ex)
 			{
@@ -295,8 +295,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				facade.Delete( list , otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				rules.Delete( list , otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -313,10 +313,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// The insert-or-update decision is made by the rules layer from the entity's
 				// state.
-				facade.Save( entity );
+				rules.Save( entity );
 			}
 			catch(Exception ex)
 			{
@@ -336,8 +336,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				facade.Save ( entity , otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				rules.Save ( entity , otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -354,9 +354,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// List save. Each entity's state decides its operation downstream.
-				facade.Save( list );
+				rules.Save( list );
 			}
 			catch(Exception ex)
 			{
@@ -374,8 +374,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				facade.Save( list , otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				rules.Save( list , otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -392,9 +392,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// Unfiltered read of every row the rules layer returns.
-				return  facade.GetAll();
+				return  rules.GetAll();
 			}
 			catch(Exception ex)
 			{
@@ -412,8 +412,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return  facade.GetAll(otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return  rules.GetAll(otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -431,10 +431,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// context is the sort text. It is applied only when isOrderBy is true in the rules
 				// layer.
-				return facade.GetAll(isOrderBy,context);
+				return rules.GetAll(isOrderBy,context);
 			}
 			catch(Exception ex)
 			{
@@ -454,8 +454,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.GetAll(isOrderBy,context,otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.GetAll(isOrderBy,context,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -475,9 +475,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// orderBy and sqlText are raw strings forwarded without checks.
-				return facade.GetAll(orderBy,sqlText);
+				return rules.GetAll(orderBy,sqlText);
 			}
 			catch(Exception ex)
 			{
@@ -497,8 +497,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.GetAll(orderBy,sqlText,otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.GetAll(orderBy,sqlText,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -517,9 +517,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// whereClause is forwarded as text. Nothing is validated in this facade.
-				return facade.Get(whereClause);
+				return rules.Get(whereClause);
 			}
 			catch(Exception ex)
 			{
@@ -538,8 +538,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.Get(whereClause,otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.Get(whereClause,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -559,8 +559,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.Get(whereClause, isOrderBy,context);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.Get(whereClause, isOrderBy,context);
 			}
 			catch(Exception ex)
 			{
@@ -581,8 +581,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.Get(whereClause, isOrderBy,context,otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.Get(whereClause, isOrderBy,context,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -602,10 +602,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// Argument order is whereClause, orderBy, sqlText. Since all three are strings, a
 				// wrong order is not caught by the compiler.
-				return facade.Get(whereClause, orderBy,sqlText);
+				return rules.Get(whereClause, orderBy,sqlText);
 			}
 			catch(Exception ex)
 			{
@@ -626,8 +626,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.Get(whereClause, orderBy,sqlText,otherConnectionStringIndex);
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.Get(whereClause, orderBy,sqlText,otherConnectionStringIndex);
 			}
 			catch(Exception ex)
 			{
@@ -646,10 +646,10 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// Composite-key lookup with diagnoseid before appno. A missing row is handled by
 				// the rules layer.
-				return facade.GetByPrimaryKey ( diagnoseid, appno  );
+				return rules.GetByPrimaryKey ( diagnoseid, appno  );
 			}
 			catch(Exception ex)
 			{
@@ -669,8 +669,8 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
-				return facade.GetByPrimaryKey ( diagnoseid, appno , otherConnectionStringIndex );
+				IRSReportPacsRules rules = new RSReportPacsRules();
+				return rules.GetByPrimaryKey ( diagnoseid, appno , otherConnectionStringIndex );
 			}
 			catch(Exception ex)
 			{
@@ -691,9 +691,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// The third string is sqlText, not part of the key.
-				return facade.GetByPrimaryKey (  diagnoseid ,  appno  , sqlText );
+				return rules.GetByPrimaryKey (  diagnoseid ,  appno  , sqlText );
 			}
 			catch(Exception ex)
 			{
@@ -714,9 +714,9 @@ namespace BusinessFacade.His.ErpPad
 		{
 			try
 			{
-				IRSReportPacsRules facade = new RSReportPacsRules();
+				IRSReportPacsRules rules = new RSReportPacsRules();
 				// Composite key, query text and connection index, forwarded in that order.
-				return facade.GetByPrimaryKey (  diagnoseid  ,  appno   , sqlText , otherConnectionStringIndex );
+				return rules.GetByPrimaryKey (  diagnoseid  ,  appno   , sqlText , otherConnectionStringIndex );
 			}
 			catch(Exception ex)
 			{
@@ -735,10 +735,10 @@ namespace BusinessFacade.His.ErpPad
 			{				
 				// The variable here is typed as the concrete RSReportPacsRules rather than the
 				// interface, so this call binds directly to that class.
-				BusinessRules.His.ErpPad.RSReportPacsRules facade = new BusinessRules.His.ErpPad.RSReportPacsRules();
+				BusinessRules.His.ErpPad.RSReportPacsRules rules = new BusinessRules.His.ErpPad.RSReportPacsRules();
 				// diagnoseId is passed unchanged. An empty result or a missing id is handled by
 				// the rules layer, and only exceptions are wrapped below.
-				return facade.GetRisResult(diagnoseId);
+				return rules.GetRisResult(diagnoseId);
 			}
 			catch(Exception ex)
 			{
