@@ -26,8 +26,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // The variable is typed as the IDeathregistRules interface, so only members
                 // declared there are reachable here.
-                IDeathregistRules facade = new DeathregistRules();
-                return facade.Insert( entity );			
+                IDeathregistRules rules = new DeathregistRules();
+                return rules.Insert( entity );			
             }
             catch(Exception ex)
             {
@@ -53,11 +53,11 @@ namespace BusinessFacade.His.Inpatient
             // forwarded.
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // The index is passed through unchanged. Per the parameter doc, null or 0 means
                 // the default connection and 1 means the second connection in the configuration
                 // file.
-                return facade.Insert( entity , otherConnectionStringIndex);	
+                return rules.Insert( entity , otherConnectionStringIndex);	
             }
             catch(Exception ex)
             {
@@ -79,8 +79,8 @@ namespace BusinessFacade.His.Inpatient
                 // The whole list goes to the rules layer in one call. An empty list, a null list,
                 // or a partial failure is handled there, and any exception still surfaces here as
                 // LogonException.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Insert( list );
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Insert( list );
             }
             catch(Exception ex)
             {
@@ -100,8 +100,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // List insert on a chosen connection. Unlike the single-entity overload, no count
                 // is returned, so the caller has no row total to check.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Insert( list , otherConnectionStringIndex);
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Insert( list , otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -119,10 +119,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Returns the count reported by the rules layer. A zero count is passed back as is
                 // and is not treated as an error here.
-                return facade.Update ( entity );			
+                return rules.Update ( entity );			
             }
             catch(Exception ex)
             {
@@ -143,8 +143,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // Update on a chosen connection. The index follows the same rule as the other
                 // overloads: null or 0 is the default, 1 is the second configured connection.
-                IDeathregistRules facade = new DeathregistRules();
-                return facade.Update ( entity , otherConnectionStringIndex);
+                IDeathregistRules rules = new DeathregistRules();
+                return rules.Update ( entity , otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -161,10 +161,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // List update returns nothing, so rows that matched nothing are not reported to
                 // the caller here.
-                facade.Update( list );
+                rules.Update( list );
             }
             catch(Exception ex)
             {
@@ -182,10 +182,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Forwards the list and the connection index together, so every entity in the list
                 // goes to the same connection.
-                facade.Update( list , otherConnectionStringIndex);
+                rules.Update( list , otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -206,8 +206,8 @@ namespace BusinessFacade.His.Inpatient
                 // inhosid is the whole primary key of this record type. The returned count comes
                 // straight from the rules layer, so 0 means nothing matched and is not raised as
                 // an error here.
-                IDeathregistRules facade = new DeathregistRules();
-                return facade.Delete( inhosid );
+                IDeathregistRules rules = new DeathregistRules();
+                return rules.Delete( inhosid );
             }
             catch(Exception ex)
             {
@@ -228,8 +228,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // Delete by key on a chosen connection. A null or empty inhosid is passed on
                 // without checks.
-                IDeathregistRules facade = new DeathregistRules();
-                return facade.Delete( inhosid , otherConnectionStringIndex );
+                IDeathregistRules rules = new DeathregistRules();
+                return rules.Delete( inhosid , otherConnectionStringIndex );
             }
             catch(Exception ex)
             {
@@ -249,8 +249,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // Delete by entity. Which fields identify the row is decided by the rules layer,
                 // not here.
-                IDeathregistRules facade = new DeathregistRules();
-                return facade.Delete( entity );
+                IDeathregistRules rules = new DeathregistRules();
+                return rules.Delete( entity );
             }
             catch(Exception ex)
             {
@@ -270,8 +270,8 @@ namespace BusinessFacade.His.Inpatient
             try
             {
                 // Same as the entity delete above, routed to the connection given by the index.
-                IDeathregistRules facade = new DeathregistRules();
-                return facade.Delete( entity ,otherConnectionStringIndex);
+                IDeathregistRules rules = new DeathregistRules();
+                return rules.Delete( entity ,otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -291,8 +291,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // List delete returns no count. Any exception inside the batch reaches the caller
                 // as one LogonException.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Delete( list );
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Delete( list );
             }
             catch(Exception ex)
             {
@@ -313,8 +313,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // Forwards the list and the connection index together, so the whole list goes to
                 // the same connection.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Delete( list , otherConnectionStringIndex);
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Delete( list , otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -333,8 +333,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // Whether Save inserts or updates is decided by the rules layer from the entity's
                 // state, as the summary notes. This facade does not inspect the entity.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Save( entity );
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Save( entity );
             }
             catch(Exception ex)
             {
@@ -355,8 +355,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // Save on a chosen connection. The insert-or-update choice is still made
                 // downstream.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Save ( entity , otherConnectionStringIndex);
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Save ( entity , otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -375,8 +375,8 @@ namespace BusinessFacade.His.Inpatient
             {
                 // List save. Each entity may end up inserted or updated depending on its own
                 // state, as decided in the rules layer.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Save( list );
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Save( list );
             }
             catch(Exception ex)
             {
@@ -395,8 +395,8 @@ namespace BusinessFacade.His.Inpatient
             try
             {
                 // List save on the connection chosen by the index.
-                IDeathregistRules facade = new DeathregistRules();
-                facade.Save( list , otherConnectionStringIndex);
+                IDeathregistRules rules = new DeathregistRules();
+                rules.Save( list , otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -413,10 +413,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Returns every row the rules layer yields, with no filter applied here. The size
                 // of the result depends on the table.
-                return  facade.GetAll();
+                return  rules.GetAll();
             }
             catch(Exception ex)
             {
@@ -434,9 +434,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Unfiltered read from the connection chosen by the index.
-                return  facade.GetAll(otherConnectionStringIndex);
+                return  rules.GetAll(otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -454,10 +454,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // context holds the column names and sort direction. It is forwarded as given, and
                 // isOrderBy decides downstream whether it is used.
-                return facade.GetAll(isOrderBy,context);
+                return rules.GetAll(isOrderBy,context);
             }
             catch(Exception ex)
             {
@@ -477,9 +477,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Same sorted read as the overload above, on the connection chosen by the index.
-                return facade.GetAll(isOrderBy,context,otherConnectionStringIndex);
+                return rules.GetAll(isOrderBy,context,otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -499,10 +499,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // orderBy and sqlText go to the rules layer as raw strings. This facade does not
                 // validate or escape them.
-                return facade.GetAll(orderBy,sqlText);
+                return rules.GetAll(orderBy,sqlText);
             }
             catch(Exception ex)
             {
@@ -522,9 +522,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Raw ordering and query text forwarded together with the connection index.
-                return facade.GetAll(orderBy,sqlText,otherConnectionStringIndex);
+                return rules.GetAll(orderBy,sqlText,otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -543,10 +543,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // whereClause is passed through as text. Its syntax must match what the rules
                 // layer expects, because nothing is checked here.
-                return facade.Get(whereClause);
+                return rules.Get(whereClause);
             }
             catch(Exception ex)
             {
@@ -565,10 +565,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Filtered read on a chosen connection. A null index selects the default
                 // connection, per the parameter doc.
-                return facade.Get(whereClause,otherConnectionStringIndex);
+                return rules.Get(whereClause,otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -588,10 +588,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Filter and sort settings are forwarded together. context is used only when
                 // isOrderBy is true downstream.
-                return facade.Get(whereClause, isOrderBy,context);
+                return rules.Get(whereClause, isOrderBy,context);
             }
             catch(Exception ex)
             {
@@ -612,9 +612,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Filter and sort with the connection index added as the last argument.
-                return facade.Get(whereClause, isOrderBy,context,otherConnectionStringIndex);
+                return rules.Get(whereClause, isOrderBy,context,otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -634,11 +634,11 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Three strings are forwarded in this order: whereClause, orderBy, sqlText.
                 // Swapping the two string-only overload arguments would change meaning without a
                 // compile error.
-                return facade.Get(whereClause, orderBy,sqlText);
+                return rules.Get(whereClause, orderBy,sqlText);
             }
             catch(Exception ex)
             {
@@ -659,9 +659,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Same argument order as above, followed by the connection index.
-                return facade.Get(whereClause, orderBy,sqlText,otherConnectionStringIndex);
+                return rules.Get(whereClause, orderBy,sqlText,otherConnectionStringIndex);
             }
             catch(Exception ex)
             {
@@ -679,10 +679,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Lookup by inhosid. Whether a missing row yields null or an exception is decided
                 // by the rules layer. Only exceptions are wrapped here.
-                return facade.GetByPrimaryKey ( inhosid );
+                return rules.GetByPrimaryKey ( inhosid );
             }
             catch(Exception ex)
             {
@@ -701,9 +701,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Key lookup on the connection chosen by the index.
-                return facade.GetByPrimaryKey ( inhosid , otherConnectionStringIndex );
+                return rules.GetByPrimaryKey ( inhosid , otherConnectionStringIndex );
             }
             catch(Exception ex)
             {
@@ -723,10 +723,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // The second string is sqlText, not another key part. This overload differs from
                 // the one-key overload only by that argument.
-                return facade.GetByPrimaryKey (  inhosid  ,  sqlText );
+                return rules.GetByPrimaryKey (  inhosid  ,  sqlText );
             }
             catch(Exception ex)
             {
@@ -746,9 +746,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                IDeathregistRules facade = new DeathregistRules();
+                IDeathregistRules rules = new DeathregistRules();
                 // Key lookup with custom query text, on the connection chosen by the index.
-                return facade.GetByPrimaryKey (  inhosid  ,  sqlText , otherConnectionStringIndex );
+                return rules.GetByPrimaryKey (  inhosid  ,  sqlText , otherConnectionStringIndex );
             }
             catch(Exception ex)
             {
