@@ -25,9 +25,9 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				DetailChargeKindRules bus = new DetailChargeKindRules();
+				DetailChargeKindRules rules = new DetailChargeKindRules();
 				// The rows to insert come only from the DataSet passed in; nothing is added here.
-				bus.insertEntity(entityData);
+				rules.insertEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -40,8 +40,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				DetailChargeKindRules bus = new DetailChargeKindRules();
-				bus.updateEntity(entityData);
+				DetailChargeKindRules rules = new DetailChargeKindRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				DetailChargeKindRules bus = new DetailChargeKindRules();
-				bus.deleteEntity(entityData);
+				DetailChargeKindRules rules = new DetailChargeKindRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -68,9 +68,9 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				DetailChargeKindRules bus = new DetailChargeKindRules();
+				DetailChargeKindRules rules = new DetailChargeKindRules();
                 // The key is typed as object and passed through without conversion.
-                return bus.FindByPrimaryKey(strKeyValue);
+                return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -83,9 +83,9 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				DetailChargeKindRules bus = new DetailChargeKindRules();
+				DetailChargeKindRules rules = new DetailChargeKindRules();
 				// The order of the key values must match the key columns the rules expect.
-				return bus.FindByPrimaryKey(KeyValue);
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -102,10 +102,10 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                DetailChargeKindRules bus = new DetailChargeKindRules();
+                DetailChargeKindRules rules = new DetailChargeKindRules();
                 // The number of rows removed is not returned, so an empty result cannot be told
                 // apart from a successful delete.
-                bus.deleteAll(inhosid, currentinhosmark);
+                rules.deleteAll(inhosid, currentinhosmark);
             }
             catch (Exception ex)
             {

@@ -27,10 +27,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
+				RefundApplicationRules rules = new RefundApplicationRules();
 				// If the rules throw, the exception is wrapped below and the caller does not see
 				// the out value.
-				bus.insertEntity(entityData,out refundAppID);
+				rules.insertEntity(entityData,out refundAppID);
 			}
 			catch(Exception ex)
 			{
@@ -46,8 +46,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				bus.updateEntity(entityData);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -62,8 +62,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				bus.deleteEntity(entityData);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -78,8 +78,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindByPrimaryKey(strKeyValue);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -95,8 +95,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindByPrimaryKey(KeyValue);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -113,8 +113,8 @@ namespace BusinessFacade.His.Inpatient
 			// same charges.
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.IsHaveRecord(refundApplicationID);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.IsHaveRecord(refundApplicationID);
 			}
 			catch(Exception ex)
 			{
@@ -129,10 +129,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
+				RefundApplicationRules rules = new RefundApplicationRules();
                 // Both DataSets come back through out parameters. The operator, office and the two
                 // flags are passed through unchanged to control which charges the rules include.
-                bus.GetInHosChargeInfo(refundApplicationID, out inHosChargeDetailData, out inHosLeechdomRecord, strOperator, OperatorOffice, Operation, YJ);
+                rules.GetInHosChargeInfo(refundApplicationID, out inHosChargeDetailData, out inHosLeechdomRecord, strOperator, OperatorOffice, Operation, YJ);
 			}
 			catch(Exception ex)
 			{
@@ -147,10 +147,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
+				RefundApplicationRules rules = new RefundApplicationRules();
 				// This overload takes no operator or flags and returns all pending charges in one
 				// DataSet.
-				bus.GetInHosChargeInfo(refundApplicationID,out dsCharge);
+				rules.GetInHosChargeInfo(refundApplicationID,out dsCharge);
 			}
 			catch(Exception ex)
 			{
@@ -167,9 +167,9 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                RefundApplicationRules bus = new RefundApplicationRules();
+                RefundApplicationRules rules = new RefundApplicationRules();
                 // This variant has no YJ flag, unlike the fuller GetInHosChargeInfo overload.
-                bus.GetInHosChargeInfoBarringYJ(refundApplicationID, out dsCharge, out dsLeechdom, strOperator, OperatorOffice);
+                rules.GetInHosChargeInfoBarringYJ(refundApplicationID, out dsCharge, out dsLeechdom, strOperator, OperatorOffice);
             }
             catch (Exception ex)
             {
@@ -184,9 +184,9 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
+				RefundApplicationRules rules = new RefundApplicationRules();
 				// Takes no argument, so the rows returned are decided entirely by the rules.
-				return bus.FindApplicationLeechdom();
+				return rules.FindApplicationLeechdom();
 			}
 			catch(Exception ex)
 			{
@@ -201,8 +201,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindIsHaveRecord(inHosID,crrentInhosMark,detailAccountID);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindIsHaveRecord(inHosID,crrentInhosMark,detailAccountID);
 			}
 			catch(Exception ex)
 			{
@@ -217,8 +217,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindApplicationLeechdom(applicationID);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindApplicationLeechdom(applicationID);
 			}
 			catch(Exception ex)
 			{
@@ -233,8 +233,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindApplicationInfoByInHosID(inHosID);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindApplicationInfoByInHosID(inHosID);
 			}
 			catch(Exception ex)
 			{
@@ -249,8 +249,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindRefundapplication(inHosID,crrentInhosMark,detailAccountID);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindRefundapplication(inHosID,crrentInhosMark,detailAccountID);
 			}
 			catch(Exception ex)
 			{
@@ -262,8 +262,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindRefundapplication(inHosID,crrentInhosMark,detailAccountID,applicationMark);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindRefundapplication(inHosID,crrentInhosMark,detailAccountID,applicationMark);
 			}
 			catch(Exception ex)
 			{
@@ -278,8 +278,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.IsLeechdomBack(inHosID,currentInhosMark,detailAccountID);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.IsLeechdomBack(inHosID,currentInhosMark,detailAccountID);
 			}
 			catch(Exception ex)
 			{
@@ -291,8 +291,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindApplicationLeechdom(applicationID,pharmacyId);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindApplicationLeechdom(applicationID,pharmacyId);
 			}
 			catch(Exception ex)
 			{
@@ -338,8 +338,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				RefundApplicationRules bus = new RefundApplicationRules();
-				return bus.FindAllInfo(applicationID);
+				RefundApplicationRules rules = new RefundApplicationRules();
+				return rules.FindAllInfo(applicationID);
 			}
 			catch(Exception ex)
 			{
