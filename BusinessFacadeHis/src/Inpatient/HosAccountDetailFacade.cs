@@ -23,10 +23,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				HosAccountDetailRules iI = new HosAccountDetailRules();
+				HosAccountDetailRules rules = new HosAccountDetailRules();
 				// Each operation creates its own HosAccountDetailRules, so nothing is shared
 				// between calls.
-				iI.insertEntity(entityData);
+				rules.insertEntity(entityData);
 			} 
 			catch (Exception ex)
 			{		
@@ -40,8 +40,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				HosAccountDetailRules iI = new HosAccountDetailRules();
-				iI.updateEntity(entityData);
+				HosAccountDetailRules rules = new HosAccountDetailRules();
+				rules.updateEntity(entityData);
 			} 
 			catch (Exception ex)
 			{
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				HosAccountDetailRules iI = new HosAccountDetailRules();
-				iI.deleteEntity(entityData);
+				HosAccountDetailRules rules = new HosAccountDetailRules();
+				rules.deleteEntity(entityData);
 			} 
 			catch (Exception ex)
 			{
@@ -66,9 +66,9 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				HosAccountDetailRules iI = new HosAccountDetailRules();
+				HosAccountDetailRules rules = new HosAccountDetailRules();
 				// The key is an untyped object and is passed on without any conversion or check.
-				return iI.FindByPrimaryKey(strKeyValue);
+				return rules.FindByPrimaryKey(strKeyValue);
 			} 
 			catch (Exception ex)
 			{
@@ -81,8 +81,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				HosAccountDetailRules iI = new HosAccountDetailRules();
-				return iI.FindByPrimaryKey(KeyValue);
+				HosAccountDetailRules rules = new HosAccountDetailRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			} 
 			catch (Exception ex)
 			{

@@ -24,10 +24,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
 				// The DataSet is handed over as is. Which tables and rows are written is decided
 				// by the rules layer.
-				iL.insertEntity(entityData);
+				rules.insertEntity(entityData);
 			} 
 			catch (Exception ex)
 			{		
@@ -41,8 +41,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
-				iL.updateEntity(entityData);
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
+				rules.updateEntity(entityData);
 			} 
 			catch (Exception ex)
 			{
@@ -54,8 +54,8 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
-				iL.deleteEntity(entityData);
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
+				rules.deleteEntity(entityData);
 			} 
 			catch (Exception ex)
 			{
@@ -67,10 +67,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
 				// The key is typed as object, so any value reaches the rules layer without a type
 				// check here.
-				return iL.FindByPrimaryKey(strKeyValue);
+				return rules.FindByPrimaryKey(strKeyValue);
 			} 
 			catch (Exception ex)
 			{
@@ -83,10 +83,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
 				// This overload takes a list of key values, for lookups that need more than one
 				// key.
-				return iL.FindByPrimaryKey(KeyValue);
+				return rules.FindByPrimaryKey(KeyValue);
 			} 
 			catch (Exception ex)
 			{
@@ -98,9 +98,9 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
 				// Returns every detail row with no filter.
-				return iL.FindAll();
+				return rules.FindAll();
 			} 
 			catch (Exception ex)
 			{
@@ -114,10 +114,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
 				// Per the doc comment, this returns the material detail for one inpatient stay up
 				// to the point where the orders were withdrawn.
-				return iL.FindByInHosID(strInHosID);
+				return rules.FindByInHosID(strInHosID);
 			} 
 			catch (Exception ex)
 			{
@@ -131,10 +131,10 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
 				// The date range is forwarded unchecked. A start date later than the end date is
 				// not rejected here.
-				return iL.FindHLLMaterialsUse(startDate , endDate);
+				return rules.FindHLLMaterialsUse(startDate , endDate);
 			} 
 			catch (Exception ex)
 			{
@@ -148,9 +148,9 @@ namespace BusinessFacade.His.Inpatient
 		{
 			try
 			{
-				LeaveHosLeechdomDetailRules iL = new LeaveHosLeechdomDetailRules();
+				LeaveHosLeechdomDetailRules rules = new LeaveHosLeechdomDetailRules();
 				// Same as the range-only query, narrowed to one ward by OfficeID.
-				return iL.FindHLLMaterialsUse(OfficeID , startDate , endDate);
+				return rules.FindHLLMaterialsUse(OfficeID , startDate , endDate);
 			} 
 			catch (Exception ex)
 			{
