@@ -13,8 +13,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                instance.insertEntity(entityData);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -26,8 +26,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                instance.updateEntity(entityData);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -39,8 +39,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                instance.deleteEntity(entityData);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -52,8 +52,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindByPrimaryKey(strKeyValue);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ee)
             {
@@ -65,8 +65,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindByPrimaryKey(KeyValue);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ee)
             {
@@ -83,8 +83,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindAllThisOficePatientNotInGroupByOfficeid(OfficeID);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindAllThisOficePatientNotInGroupByOfficeid(OfficeID);
             }
             catch (Exception ee)
             {
@@ -101,8 +101,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindAllPatientInPatientGroupByOfficeid(OfficeID);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindAllPatientInPatientGroupByOfficeid(OfficeID);
             }
             catch (Exception ee)
             {
@@ -119,8 +119,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindAllPatientInPatientGroupByOfficeid(OfficeID, strGroupid);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindAllPatientInPatientGroupByOfficeid(OfficeID, strGroupid);
             }
             catch (Exception ee)
             {
@@ -137,8 +137,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindInGroupNamesForThisOffice(OfficeID, strInhosid, strCurrentInhosMark);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindInGroupNamesForThisOffice(OfficeID, strInhosid, strCurrentInhosMark);
             }
             catch (Exception ee)
             {
@@ -153,8 +153,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindDelInGroupForThisOffice(strOfficeid, strGroupId, strInhosid, strCurrentInhosMark, strOutGroupDate);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindDelInGroupForThisOffice(strOfficeid, strGroupId, strInhosid, strCurrentInhosMark, strOutGroupDate);
             }
             catch (Exception ee)
             {
@@ -171,8 +171,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindOneGroupPatientInPatientGroupIsNull(strOfficeid, strGroupId);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindOneGroupPatientInPatientGroupIsNull(strOfficeid, strGroupId);
             }
             catch (Exception ee)
             {
@@ -193,8 +193,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindOfficeGroupReport(strOfficeid, strGroupId, strStartDate, strEndDate);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindOfficeGroupReport(strOfficeid, strGroupId, strStartDate, strEndDate);
             }
             catch (Exception ee)
             {
@@ -214,8 +214,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.FindOfficeGroupReport(strOfficeid,  strStartDate, strEndDate);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.FindOfficeGroupReport(strOfficeid,  strStartDate, strEndDate);
             }
             catch (Exception ee)
             {
@@ -233,8 +233,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.IsGroup(inHosID);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.IsGroup(inHosID);
             }
             catch (Exception ee)
             {
@@ -252,8 +252,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosPatientGroupRules instance = new InHosPatientGroupRules();
-                return instance.IsInHosPatientGroup(inHosID);
+                InHosPatientGroupRules rules = new InHosPatientGroupRules();
+                return rules.IsInHosPatientGroup(inHosID);
             }
             catch (Exception ee)
             {

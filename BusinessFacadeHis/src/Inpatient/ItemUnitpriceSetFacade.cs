@@ -18,8 +18,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                instance.InsertEntity(entityData);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                rules.InsertEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -31,8 +31,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                instance.UpdateEntity(entityData);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                rules.UpdateEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -46,8 +46,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                return instance.FindItemInfo();
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                return rules.FindItemInfo();
             }
             catch (Exception ee)
             {
@@ -61,8 +61,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                return instance.GetReporteInfo(INHOSID,INHOSTIMES,startetime,endtime, CHARGEKINDID);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                return rules.GetReporteInfo(INHOSID,INHOSTIMES,startetime,endtime, CHARGEKINDID);
             }
             catch (Exception ee)
             {
@@ -76,8 +76,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                return instance.InhosDetailReporte(INHOSID, INHOSTIMES, startetime, endtime,CHARGEKINDID);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                return rules.InhosDetailReporte(INHOSID, INHOSTIMES, startetime, endtime,CHARGEKINDID);
             }
             catch (Exception ee)
             {
@@ -94,8 +94,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                return instance.FindDataByIhosID(INHOSID,INHOSTIMES);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                return rules.FindDataByIhosID(INHOSID,INHOSTIMES);
             }
             catch (Exception ee)
             {
@@ -111,8 +111,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                return instance.FindTimesByInhosID(INHOSID);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                return rules.FindTimesByInhosID(INHOSID);
             }
             catch (Exception ee)
             {
@@ -124,8 +124,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                return instance.OuthosDetailReporte(INHOSID, INHOSTIMES, startetime, endtime, CHARGEKINDID);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                return rules.OuthosDetailReporte(INHOSID, INHOSTIMES, startetime, endtime, CHARGEKINDID);
             }
             catch (Exception ee)
             {
@@ -138,8 +138,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                instance.InsertAll(FEETYPEID);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                rules.InsertAll(FEETYPEID);
             }
             catch (Exception ee)
             {
@@ -152,8 +152,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                ItemUnitpriceSetRules instance = new ItemUnitpriceSetRules();
-                return instance.SelectShowData(FEETYPEID);
+                ItemUnitpriceSetRules rules = new ItemUnitpriceSetRules();
+                return rules.SelectShowData(FEETYPEID);
             }
             catch (Exception ee)
             {

@@ -13,8 +13,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                TimeRollFeeRules instance = new TimeRollFeeRules();
-                instance.insertEntity(entityData);
+                TimeRollFeeRules rules = new TimeRollFeeRules();
+                rules.insertEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -26,8 +26,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                TimeRollFeeRules instance = new TimeRollFeeRules();
-                instance.updateEntity(entityData);
+                TimeRollFeeRules rules = new TimeRollFeeRules();
+                rules.updateEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -43,8 +43,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                TimeRollFeeRules instance = new TimeRollFeeRules();
-                instance.deleteEntity(entityData);
+                TimeRollFeeRules rules = new TimeRollFeeRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ee)
             {
@@ -56,8 +56,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                TimeRollFeeRules instance = new TimeRollFeeRules();
-                return instance.FindByPrimaryKey(strKeyValue);
+                TimeRollFeeRules rules = new TimeRollFeeRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ee)
             {
@@ -69,8 +69,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                TimeRollFeeRules instance = new TimeRollFeeRules();
-                return instance.FindByPrimaryKey(KeyValue);
+                TimeRollFeeRules rules = new TimeRollFeeRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ee)
             {
@@ -86,8 +86,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                TimeRollFeeRules instance = new TimeRollFeeRules();
-                return instance.FindAll();
+                TimeRollFeeRules rules = new TimeRollFeeRules();
+                return rules.FindAll();
             }
             catch (Exception ee)
             {
@@ -103,8 +103,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                TimeRollFeeRules instance = new TimeRollFeeRules();
-                return instance.FindBedType();
+                TimeRollFeeRules rules = new TimeRollFeeRules();
+                return rules.FindBedType();
             }
             catch (Exception ee)
             {
