@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosRecordConfigRules rs = new InHosRecordConfigRules();
-                DataSet ds= rs.GetAll();
+                InHosRecordConfigRules rules = new InHosRecordConfigRules();
+                DataSet ds= rules.GetAll();
                 return ds;
             }
             catch
@@ -42,8 +42,8 @@ namespace BusinessFacade.His.Inpatient
         {
             try
             {
-                InHosRecordConfigRules rs = new InHosRecordConfigRules();
-                if (rs.UpdateTrans(ds2))
+                InHosRecordConfigRules rules = new InHosRecordConfigRules();
+                if (rules.UpdateTrans(ds2))
                     return true;
                 else
                     return false;
