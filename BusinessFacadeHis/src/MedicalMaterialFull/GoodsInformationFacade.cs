@@ -22,10 +22,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
             {
                 // A new rules instance is built per call and dropped afterwards, so nothing
                 // carries over from one request to the next.
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // The return value from the rules layer is passed back unchanged. This facade adds
                 // no checks on the entity, so a null entity goes straight through.
-                return obj.Insert(entity);
+                return rules.Insert(entity);
             }
             catch (Exception exception)
             {
@@ -41,10 +41,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // otherConnectionStringIndex is passed on unchanged, including null. This facade
                 // leaves the choice of connection to the rules layer.
-                return obj.Insert(entity, otherConnectionStringIndex);
+                return rules.Insert(entity, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -57,10 +57,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // The batch overloads return nothing, so callers learn of failure only through the
                 // wrapped exception.
-                obj.Insert(list);
+                rules.Insert(list);
             }
             catch (Exception exception)
             {
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Insert(list, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Insert(list, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -88,8 +88,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Update(entity);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Update(entity);
             }
             catch (Exception exception)
             {
@@ -101,8 +101,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Update(entity, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Update(entity, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -115,8 +115,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Update(list);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Update(list);
             }
             catch (Exception exception)
             {
@@ -128,8 +128,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Update(list, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Update(list, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -145,9 +145,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // The key is passed through as given. Empty or null keys are not checked here.
-                return obj.Delete(goodsid);
+                return rules.Delete(goodsid);
             }
             catch (Exception exception)
             {
@@ -159,8 +159,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Delete(goodsid, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Delete(goodsid, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -175,8 +175,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Delete(entity);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Delete(entity);
             }
             catch (Exception exception)
             {
@@ -188,8 +188,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Delete(entity, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Delete(entity, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -202,8 +202,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Delete(list);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Delete(list);
             }
             catch (Exception exception)
             {
@@ -215,8 +215,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Delete(list, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Delete(list, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -232,10 +232,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // Save covers both adding and updating in one call. The rules layer decides which
                 // one applies, so the facade has no branching of its own.
-                obj.Save(entity);
+                rules.Save(entity);
             }
             catch (Exception exception)
             {
@@ -247,8 +247,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Save(entity, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -261,8 +261,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Save(list);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Save(list);
             }
             catch (Exception exception)
             {
@@ -274,8 +274,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                obj.Save(list, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                rules.Save(list, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -291,8 +291,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.GetAll();
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.GetAll();
             }
             catch (Exception exception)
             {
@@ -304,8 +304,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.GetAll(otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.GetAll(otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -318,10 +318,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // isOrderBy and context go to the rules layer as a pair. This facade never reads
                 // or combines them itself.
-                return obj.GetAll(isOrderBy, context);
+                return rules.GetAll(isOrderBy, context);
             }
             catch (Exception exception)
             {
@@ -333,8 +333,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -347,10 +347,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // orderBy and sqlText are forwarded as raw text with no checks or changes here.
                 // Any text built for them reaches the rules layer exactly as written.
-                return obj.GetAll(orderBy, sqlText);
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (Exception exception)
             {
@@ -362,8 +362,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -378,10 +378,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // whereClause is forwarded verbatim. An empty or null clause is handled, or
                 // rejected, only by the rules layer.
-                return obj.Get(whereClause);
+                return rules.Get(whereClause);
             }
             catch (Exception exception)
             {
@@ -393,8 +393,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Get(whereClause, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Get(whereClause, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -407,8 +407,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Get(whereClause, isOrderBy, context);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Get(whereClause, isOrderBy, context);
             }
             catch (Exception exception)
             {
@@ -420,8 +420,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -434,10 +434,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // The where clause, order text and SQL text go through untouched and in the same
                 // order as the parameters.
-                return obj.Get(whereClause, orderBy, sqlText);
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception exception)
             {
@@ -449,8 +449,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -465,10 +465,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
+                IGoodsInformationRules rules = new GoodsInformationRules();
                 // Whatever the rules layer returns for a key with no match, including null, is
                 // handed back unchanged.
-                return obj.GetByPrimaryKey(goodsid);
+                return rules.GetByPrimaryKey(goodsid);
             }
             catch (Exception exception)
             {
@@ -480,8 +480,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.GetByPrimaryKey(goodsid, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.GetByPrimaryKey(goodsid, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -494,8 +494,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.GetByPrimaryKey(goodsid, sqlText);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.GetByPrimaryKey(goodsid, sqlText);
             }
             catch (Exception exception)
             {
@@ -507,8 +507,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IGoodsInformationRules obj = new GoodsInformationRules();
-                return obj.GetByPrimaryKey(goodsid, sqlText, otherConnectionStringIndex);
+                IGoodsInformationRules rules = new GoodsInformationRules();
+                return rules.GetByPrimaryKey(goodsid, sqlText, otherConnectionStringIndex);
             }
             catch (Exception exception)
             {
@@ -526,10 +526,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // the try block. An exception thrown by its constructor therefore reaches the caller
             // unwrapped, not as a LogonException. The method is also called on the concrete
             // GoodsInformationRules type, not through IGoodsInformationRules.
-            GoodsInformationRules obj = new GoodsInformationRules();
+            GoodsInformationRules rules = new GoodsInformationRules();
             try
             {
-                return obj.FindMaxNum();
+                return rules.FindMaxNum();
             }
             catch (Exception exception)
             {
@@ -544,10 +544,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             // The object is created before the try block, as in FindMaxNum. Only exceptions thrown
             // by the FindAll call itself are wrapped.
-            GoodsInformationRules obj = new GoodsInformationRules();
+            GoodsInformationRules rules = new GoodsInformationRules();
             try
             {
-                return obj.FindAll();
+                return rules.FindAll();
             }
             catch (Exception exception)
             {
@@ -562,10 +562,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             // InsertIn takes a DataSet as well as the entity and forwards both unchanged. Only the
             // call is inside the try block; constructing the rules object is not.
-            GoodsInformationRules obj = new GoodsInformationRules();
+            GoodsInformationRules rules = new GoodsInformationRules();
             try
             {
-                return obj.InsertIn(entity, ds);
+                return rules.InsertIn(entity, ds);
             }
             catch (Exception exception)
             {
