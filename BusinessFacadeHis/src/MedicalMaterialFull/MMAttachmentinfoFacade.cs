@@ -20,8 +20,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules(); 
-                return m.Insert(entity);	
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules(); 
+                return rules.Insert(entity);	
             }
             catch(Exception ex)
             {				
@@ -40,8 +40,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.Insert(entity, otherConnectionStringIndex);	
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.Insert(entity, otherConnectionStringIndex);	
             }
             catch(Exception ex)
             {				
@@ -57,8 +57,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {	
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Insert(list);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Insert(list);
             }
             catch(Exception ex)
             {			 
@@ -75,8 +75,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {	
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Insert(list, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Insert(list, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -92,8 +92,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             { 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.Update(entity);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.Update(entity);
             }
             catch(Exception ex)
             {			 
@@ -110,8 +110,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             { 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.Update(entity, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.Update(entity, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -127,8 +127,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             { 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Update(list);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Update(list);
             }
             catch(Exception ex)
             {			 
@@ -145,8 +145,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Update(list, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Update(list, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -162,8 +162,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.Delete(attachmentid); ;
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.Delete(attachmentid); ;
             }
             catch(Exception ex)
             {			 
@@ -180,8 +180,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.Delete(attachmentid, otherConnectionStringIndex);;		
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.Delete(attachmentid, otherConnectionStringIndex);;		
             }
             catch(Exception ex)
             {			 
@@ -197,8 +197,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.Delete(entity);	
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.Delete(entity);	
             }
             catch(Exception ex)
             {			 
@@ -215,8 +215,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.Delete(entity, otherConnectionStringIndex);	
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.Delete(entity, otherConnectionStringIndex);	
             }
             catch(Exception ex)
             {			 
@@ -232,8 +232,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Delete(list);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Delete(list);
             }
             catch(Exception ex)
             {			 
@@ -250,8 +250,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Delete(list, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Delete(list, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -267,8 +267,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Save(entity);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Save(entity);
             }
             catch(Exception ex)
             {			 
@@ -285,8 +285,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Save(entity, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -302,8 +302,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {	
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Save(list);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Save(list);
             }
             catch(Exception ex)
             {			 
@@ -320,8 +320,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {	
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                m.Save(list, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                rules.Save(list, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -336,8 +336,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.GetAll();
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.GetAll();
             }
             catch(Exception ex)
             {			 
@@ -353,8 +353,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.GetAll(otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.GetAll(otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -372,8 +372,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.GetAll(isOrderBy, context);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.GetAll(isOrderBy, context);
             }
             catch(Exception ex)
             {			 
@@ -392,8 +392,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -410,8 +410,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.GetAll(orderBy, sqlText);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.GetAll(orderBy, sqlText);
             }
             catch(Exception ex)
             {			 
@@ -429,8 +429,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -446,8 +446,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try	
             { 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.Get(whereClause);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.Get(whereClause);
             }
             catch(Exception ex)
             {			 
@@ -464,8 +464,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {	 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.Get(whereClause, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.Get(whereClause, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -484,8 +484,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try	
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.Get(whereClause, isOrderBy, context);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.Get(whereClause, isOrderBy, context);
             }
             catch(Exception ex)
             {			 
@@ -505,8 +505,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {	 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -524,8 +524,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.Get(whereClause, orderBy, sqlText);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch(Exception ex)
             {			 
@@ -544,8 +544,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
-                return m.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();				
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -561,8 +561,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             { 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.GetByPrimaryKey(attachmentid);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.GetByPrimaryKey(attachmentid);
             }
             catch(Exception ex)
             {			 
@@ -579,8 +579,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.GetByPrimaryKey(attachmentid, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.GetByPrimaryKey(attachmentid, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
@@ -597,8 +597,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.GetByPrimaryKey(attachmentid, sqlText);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.GetByPrimaryKey(attachmentid, sqlText);
             }
             catch(Exception ex)
             {			 
@@ -616,8 +616,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {	 
-                IMMAttachmentinfoRules m = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
-                return m.GetByPrimaryKey(attachmentid, sqlText, otherConnectionStringIndex);
+                IMMAttachmentinfoRules rules = new BusinessRules.His.MedicalMaterialFull.MMAttachmentinfoRules();
+                return rules.GetByPrimaryKey(attachmentid, sqlText, otherConnectionStringIndex);
             }
             catch(Exception ex)
             {			 
