@@ -37,9 +37,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
             {
                 // The rules are used through the IMMGoodssortRules interface, so this facade
                 // depends only on the interface's members.
-                IMMGoodssortRules trans = new MMGoodssortRules();
+                IMMGoodssortRules rules = new MMGoodssortRules();
                 // Returns the row count that the rules report, unchanged.
-                return trans.Insert(entity);
+                return rules.Insert(entity);
             }
             catch (Exception ex)
             {
@@ -62,9 +62,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // work against a connection other than the default. Null is passed along as given.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
+                IMMGoodssortRules rules = new MMGoodssortRules();
                 // The facade does not check the index; the rules decide what it means.
-                return trans.Insert(entity, otherConnectionStringIndex);
+                return rules.Insert(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -84,10 +84,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // many rows were written.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
+                IMMGoodssortRules rules = new MMGoodssortRules();
                 // Whether the list is written as one unit or row by row is decided in the rules.
                 // This facade neither adds nor removes a transaction.
-                trans.Insert(list);
+                rules.Insert(list);
             }
             catch (Exception ex)
             {
@@ -107,9 +107,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the list insert with a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
+                IMMGoodssortRules rules = new MMGoodssortRules();
                 // The list and the index are passed through unchanged.
-                trans.Insert(list, otherConnectionStringIndex);
+                rules.Insert(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -128,9 +128,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // "no row matched".
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
+                IMMGoodssortRules rules = new MMGoodssortRules();
                 // The entity is passed straight through; the facade does no checking of its own.
-                return trans.Update(entity);
+                return rules.Update(entity);
             }
             catch (Exception ex)
             {
@@ -149,8 +149,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the single-entity update against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Update(entity, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Update(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -168,9 +168,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // exception.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
+                IMMGoodssortRules rules = new MMGoodssortRules();
                 // Any grouping of the updates into one transaction is up to the rules.
-                trans.Update(list);
+                rules.Update(list);
             }
             catch (Exception ex)
             {
@@ -188,8 +188,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the list update against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                trans.Update(list, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                rules.Update(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -208,10 +208,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // row had that key.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
+                IMMGoodssortRules rules = new MMGoodssortRules();
                 // The key string is passed as given. Empty or unknown keys are handled in the
                 // rules, not here.
-                return trans.Delete(gsid);
+                return rules.Delete(gsid);
             }
             catch (Exception ex)
             {
@@ -230,8 +230,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the delete by key against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Delete(gsid, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Delete(gsid, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -250,8 +250,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // decided by the rules.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Delete(entity);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Delete(entity);
             }
             catch (Exception ex)
             {
@@ -270,8 +270,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the entity delete against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Delete(entity, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Delete(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -288,8 +288,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // The list delete gives no count back, so only an exception signals failure.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                trans.Delete(list);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                rules.Delete(list);
             }
             catch (Exception ex)
             {
@@ -307,8 +307,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the list delete against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                trans.Delete(list, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                rules.Delete(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -325,8 +325,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // Save inserts or updates according to the rules. The facade does not decide which.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                trans.Save(entity);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                rules.Save(entity);
             }
             catch (Exception ex)
             {
@@ -344,8 +344,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the single-entity save against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                trans.Save(entity, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                rules.Save(entity, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -362,8 +362,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This saves a whole list. Any partial result after a failure depends on the rules.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                trans.Save(list);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                rules.Save(list);
             }
             catch (Exception ex)
             {
@@ -381,8 +381,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the list save against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                trans.Save(list, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                rules.Save(list, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -402,8 +402,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // through remoting, sent to the caller in one piece.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetAll();
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetAll();
             }
             catch (Exception ex)
             {
@@ -421,8 +421,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // Reads everything from the connection at the given index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetAll(otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetAll(otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -442,8 +442,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // is used when isOrderBy is false is decided by the rules.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetAll(isOrderBy, context);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetAll(isOrderBy, context);
             }
             catch (Exception ex)
             {
@@ -463,8 +463,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the sorted full read against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -484,8 +484,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // the query from them.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetAll(orderBy, sqlText);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetAll(orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -505,8 +505,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the text-based full read against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -526,8 +526,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // whereClause is passed as raw text to the rules and is not checked here.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Get(whereClause);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Get(whereClause);
             }
             catch (Exception ex)
             {
@@ -546,8 +546,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the filtered read against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Get(whereClause, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Get(whereClause, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -567,8 +567,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the filtered read with the sort switch and sort column.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Get(whereClause, isOrderBy, context);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Get(whereClause, isOrderBy, context);
             }
             catch (Exception ex)
             {
@@ -589,8 +589,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the filtered and sorted read against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -610,8 +610,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // The where, order-by and query text are all passed through unchanged.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Get(whereClause, orderBy, sqlText);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception ex)
             {
@@ -632,8 +632,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the text-based filtered read against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -654,8 +654,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // the rules.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetByPrimaryKey(gsid);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetByPrimaryKey(gsid);
             }
             catch (Exception ex)
             {
@@ -674,8 +674,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the read by key against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetByPrimaryKey(gsid, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetByPrimaryKey(gsid, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
@@ -695,8 +695,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // from both.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetByPrimaryKey(gsid, sqlText);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetByPrimaryKey(gsid, sqlText);
             }
             catch (Exception ex)
             {
@@ -716,8 +716,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // This is the read by key with query text against a chosen connection index.
             try
             {
-                IMMGoodssortRules trans = new MMGoodssortRules();
-                return trans.GetByPrimaryKey(gsid, sqlText, otherConnectionStringIndex);
+                IMMGoodssortRules rules = new MMGoodssortRules();
+                return rules.GetByPrimaryKey(gsid, sqlText, otherConnectionStringIndex);
             }
             catch (Exception ex)
             {
