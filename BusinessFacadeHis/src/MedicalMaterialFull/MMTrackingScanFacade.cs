@@ -21,8 +21,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                MMTrackingScanRules simr = new MMTrackingScanRules();
-                return simr.CheckGoodsInfo(BarCode, ref IsWholeTrace);
+                MMTrackingScanRules rules = new MMTrackingScanRules();
+                return rules.CheckGoodsInfo(BarCode, ref IsWholeTrace);
             }
             catch (Exception ex)
             {
@@ -37,8 +37,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                MMTrackingScanRules simr = new MMTrackingScanRules();
-                return simr.GetGoodsCount(BarCode) - simr.GetGoodsCountHasScaned(BarCode);
+                MMTrackingScanRules rules = new MMTrackingScanRules();
+                return rules.GetGoodsCount(BarCode) - rules.GetGoodsCountHasScaned(BarCode);
             }
             catch (Exception ex)
             {
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                MMTrackingScanRules simr = new MMTrackingScanRules();
-                return simr.GetGoodsInfo(GoodsBarcode);
+                MMTrackingScanRules rules = new MMTrackingScanRules();
+                return rules.GetGoodsInfo(GoodsBarcode);
             }
             catch (Exception ex)
             {
