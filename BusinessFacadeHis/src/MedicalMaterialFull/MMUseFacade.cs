@@ -24,10 +24,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
                 // shared instance is kept, so state set on one call is never visible to the next.
                 // It is typed as the interface, so only members declared on IMMUseRules can be
                 // reached here.
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The returned int comes straight from the rules layer. Nothing here checks or
                 // changes it.
-                return facade.Insert(entity);
+                return rules.Insert(entity);
 
             }
             catch (System.Exception ex)
@@ -54,12 +54,12 @@ namespace BusinessFacade.His.MedicalMaterialFull
             // rules constructor is therefore wrapped the same way as a failure in the insert.
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The nullable index goes to the rules layer exactly as received, null included.
                 // Which connection a null or an out-of-range value selects is decided there, not
                 // here. The one-argument overload does not pass null; it calls the rules overload
                 // that takes no index at all.
-                return facade.Insert(entity, otherConnectionStringIndex);
+                return rules.Insert(entity, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -78,12 +78,12 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The whole list goes to the rules layer in one call. Whether items are written
                 // one by one or together, and what happens to earlier items when a later one
                 // fails, is settled there. This method adds no transaction of its own. An empty or
                 // null list is passed on unchecked.
-                facade.Insert(list);
+                rules.Insert(list);
 
             }
             catch (System.Exception ex)
@@ -102,10 +102,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This behaves like the list insert above, but against the connection picked by
                 // the index. The index applies to the whole list, not to each item.
-                facade.Insert(list, otherConnectionStringIndex);
+                rules.Insert(list, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -125,10 +125,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The count or status returned by the rules layer is handed back unchanged. The
                 // facade does not treat zero as an error.
-                return facade.Update(entity);
+                return rules.Update(entity);
 
             }
             catch (System.Exception ex)
@@ -148,10 +148,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is a single update against the indexed connection. The int result is
                 // returned unchanged.
-                return facade.Update(entity, otherConnectionStringIndex);
+                return rules.Update(entity, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -170,10 +170,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The list update gives no result back. A caller learns of a failure only through
                 // the wrapped exception.
-                facade.Update(list);
+                rules.Update(list);
 
             }
             catch (System.Exception ex)
@@ -192,10 +192,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is a list update against the indexed connection. One index applies to the
                 // whole list.
-                facade.Update(list, otherConnectionStringIndex);
+                rules.Update(list, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -215,10 +215,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The key string is passed through without trimming or null checks. An empty or
                 // unknown key reaches the rules layer as given.
-                return facade.Delete(useid);
+                return rules.Delete(useid);
 
             }
             catch (System.Exception ex)
@@ -238,10 +238,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is a key delete against the indexed connection. The key and the index are
                 // both unchecked here.
-                return facade.Delete(useid, otherConnectionStringIndex);
+                return rules.Delete(useid, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -261,10 +261,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This removes by entity rather than by key. How the entity maps to a row is left
                 // to the rules layer.
-                return facade.Delete(entity);
+                return rules.Delete(entity);
 
             }
             catch (System.Exception ex)
@@ -284,10 +284,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is an entity delete against the indexed connection. The int result is
                 // returned unchanged.
-                return facade.Delete(entity, otherConnectionStringIndex);
+                return rules.Delete(entity, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -306,10 +306,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // As with the list insert and update, this method does not guard against partial
                 // deletion of a list.
-                facade.Delete(list);
+                rules.Delete(list);
 
             }
             catch (System.Exception ex)
@@ -328,9 +328,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is a list delete against the indexed connection, with no local transaction.
-                facade.Delete(list, otherConnectionStringIndex);
+                rules.Delete(list, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -349,10 +349,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // Save gives no result back. Whether it inserts or updates is decided by the rules
                 // layer, not here.
-                facade.Save(entity);
+                rules.Save(entity);
 
             }
             catch (System.Exception ex)
@@ -371,9 +371,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is a single save against the indexed connection. No result is given back.
-                facade.Save(entity, otherConnectionStringIndex);
+                rules.Save(entity, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -392,10 +392,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The list save is forwarded in one call, with the same lack of a local
                 // transaction as the other list methods.
-                facade.Save(list);
+                rules.Save(list);
 
             }
             catch (System.Exception ex)
@@ -414,10 +414,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is a list save against the indexed connection. Every item uses that one
                 // index.
-                facade.Save(list, otherConnectionStringIndex);
+                rules.Save(list, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -436,10 +436,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The list returned by the rules layer is passed back as is. The facade neither
                 // copies nor filters it.
-                return facade.GetAll();
+                return rules.GetAll();
 
             }
             catch (System.Exception ex)
@@ -458,9 +458,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The index selects the connection in the rules layer. Null is forwarded as null.
-                return facade.GetAll(otherConnectionStringIndex);
+                return rules.GetAll(otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -479,10 +479,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The flag and the context string are forwarded as a pair. Their meaning and their
                 // effect on ordering belong to the rules layer.
-                return facade.GetAll(isOrderBy, context);
+                return rules.GetAll(isOrderBy, context);
 
             }
             catch (System.Exception ex)
@@ -501,9 +501,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The flag, the context and the index are all passed through without change.
-                return facade.GetAll(isOrderBy, context, otherConnectionStringIndex);
+                return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -522,11 +522,11 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The order text and the SQL text are forwarded exactly as given. This layer does
                 // no checking, quoting or escaping of them. Any care about their content must be
                 // taken by the caller or by the rules layer.
-                return facade.GetAll(orderBy, sqlText);
+                return rules.GetAll(orderBy, sqlText);
 
             }
             catch (System.Exception ex)
@@ -545,9 +545,9 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The order and SQL strings are forwarded unchanged together with the index.
-                return facade.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+                return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -567,11 +567,11 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The where clause is handed on as raw text, unchanged. The facade adds no
                 // parameters and does no validation, so its content is the caller's responsibility
                 // up to the rules layer.
-                return facade.Get(whereClause);
+                return rules.Get(whereClause);
 
             }
             catch (System.Exception ex)
@@ -591,10 +591,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is the raw where clause against the connection chosen by the index. Neither
                 // argument is checked here.
-                return facade.Get(whereClause, otherConnectionStringIndex);
+                return rules.Get(whereClause, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -614,10 +614,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This combines the raw where clause with the ordering flag and context, forwarded
                 // together and unchanged.
-                return facade.Get(whereClause, isOrderBy, context);
+                return rules.Get(whereClause, isOrderBy, context);
 
             }
             catch (System.Exception ex)
@@ -637,10 +637,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is the same as the flag-and-context query, with the nullable connection
                 // index passed through unchanged.
-                return facade.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+                return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -660,10 +660,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // Three strings go through untouched: the where clause, the order text and the SQL
                 // text.
-                return facade.Get(whereClause, orderBy, sqlText);
+                return rules.Get(whereClause, orderBy, sqlText);
 
             }
             catch (System.Exception ex)
@@ -683,10 +683,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is the same forwarding as the three-string overload, with the connection
                 // index added and passed on as received.
-                return facade.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+                return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -706,10 +706,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // A lookup that finds nothing returns whatever the rules layer returns. This
                 // method adds no null check and raises no error of its own.
-                return facade.GetByPrimaryKey(useid);
+                return rules.GetByPrimaryKey(useid);
 
             }
             catch (System.Exception ex)
@@ -729,10 +729,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // This is a key lookup against the indexed connection. A missing row is reported
                 // the way the rules layer reports it.
-                return facade.GetByPrimaryKey(useid, otherConnectionStringIndex);
+                return rules.GetByPrimaryKey(useid, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
@@ -752,10 +752,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The SQL text travels with the key unchanged. How the two are combined is decided
                 // by the rules layer.
-                return facade.GetByPrimaryKey(useid, sqlText);
+                return rules.GetByPrimaryKey(useid, sqlText);
 
             }
             catch (System.Exception ex)
@@ -775,10 +775,10 @@ namespace BusinessFacade.His.MedicalMaterialFull
         {
             try
             {
-                IBusinessRules.His.MedicalMaterialFull.IMMUseRules facade = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
+                IBusinessRules.His.MedicalMaterialFull.IMMUseRules rules = new BusinessRules.His.MedicalMaterialFull.MMUseRules();
                 // The key, the SQL text and the connection index are all forwarded unchanged.
                 // Failures come back wrapped as LogonException, as in every method of this class.
-                return facade.GetByPrimaryKey(useid, sqlText, otherConnectionStringIndex);
+                return rules.GetByPrimaryKey(useid, sqlText, otherConnectionStringIndex);
 
             }
             catch (System.Exception ex)
