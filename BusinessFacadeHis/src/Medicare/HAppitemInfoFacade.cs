@@ -29,8 +29,8 @@ namespace BusinessFacade.His.Medicare
 			{
 				// A new rules instance is created inside the try, so a failure in its constructor
 				// is also wrapped as LogonException.
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Insert(entity);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Insert(entity);
 			}
 			catch (Exception ex)
 			{
@@ -52,10 +52,10 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// A null otherConnectionStringIndex is passed through unchanged; how null is
 				// handled is decided by the rules layer, not here.
-				return svcObj.Insert(entity, otherConnectionStringIndex);
+				return rules.Insert(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -73,10 +73,10 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// The doc comment asks for the list to be written as one transaction; any rollback
 				// happens below this call, and this facade only wraps the exception.
-				svcObj.Insert(list);
+				rules.Insert(list);
 			}
 			catch (Exception ex)
 			{
@@ -94,10 +94,10 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// The list and the connection index go through untouched; an empty list or a null
 				// index reaches the rules layer as given.
-				svcObj.Insert(list, otherConnectionStringIndex);
+				rules.Insert(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -115,8 +115,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Update(entity);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Update(entity);
 			}
 			catch (Exception ex)
 			{
@@ -136,8 +136,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Update(entity, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Update(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -155,8 +155,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				svcObj.Update(list);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				rules.Update(list);
 			}
 			catch (Exception ex)
 			{
@@ -174,8 +174,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				svcObj.Update(list, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				rules.Update(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -196,11 +196,11 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// The four arguments together form the primary key and must be passed in this
 				// order: currentinhosmark, detailaccountid, inhosid, itemid. Swapping the three
 				// strings still compiles but targets a different row.
-				return svcObj.Delete(currentinhosmark, detailaccountid, inhosid, itemid);
+				return rules.Delete(currentinhosmark, detailaccountid, inhosid, itemid);
 			}
 			catch (Exception ex)
 			{
@@ -222,8 +222,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Delete(currentinhosmark, detailaccountid, inhosid, itemid, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Delete(currentinhosmark, detailaccountid, inhosid, itemid, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -241,8 +241,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Delete(entity);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Delete(entity);
 			}
 			catch (Exception ex)
 			{
@@ -261,8 +261,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Delete(entity, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Delete(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -279,8 +279,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				svcObj.Delete(list);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				rules.Delete(list);
 			}
 			catch (Exception ex)
 			{
@@ -298,8 +298,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				svcObj.Delete(list, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				rules.Delete(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -317,11 +317,11 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// Insert-or-update is decided in the rules layer through its Exist check, so
 				// calling Save twice with the same key leads to an update rather than a duplicate
 				// insert.
-				svcObj.Save(entity);
+				rules.Save(entity);
 			}
 			catch (Exception ex)
 			{
@@ -340,8 +340,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				svcObj.Save(entity, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				rules.Save(entity, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -359,8 +359,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				svcObj.Save(list);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				rules.Save(list);
 			}
 			catch (Exception ex)
 			{
@@ -379,8 +379,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				svcObj.Save(list, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				rules.Save(list, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -397,8 +397,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.GetAll();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.GetAll();
 			}
 			catch (Exception ex)
 			{
@@ -416,8 +416,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.GetAll(otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.GetAll(otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -434,10 +434,10 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// isOrderBy and context go to the rules layer as given; this facade checks neither
 				// of them.
-				return svcObj.GetAll(isOrderBy, context);
+				return rules.GetAll(isOrderBy, context);
 			}
 			catch (Exception ex)
 			{
@@ -455,8 +455,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.GetAll(isOrderBy, context, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.GetAll(isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -475,10 +475,10 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// orderBy and sqlText are passed through as raw SQL text, so whatever the caller
 				// supplies reaches the rules layer without escaping.
-				return svcObj.GetAll(orderBy, sqlText);
+				return rules.GetAll(orderBy, sqlText);
 			}
 			catch (Exception ex)
 			{
@@ -498,8 +498,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.GetAll(orderBy, sqlText, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.GetAll(orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -517,10 +517,10 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// whereClause is raw SQL text passed straight through; the facade neither checks
 				// nor parameterizes it.
-				return svcObj.Get(whereClause);
+				return rules.Get(whereClause);
 			}
 			catch (Exception ex)
 			{
@@ -539,8 +539,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Get(whereClause, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Get(whereClause, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -558,8 +558,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Get(whereClause, isOrderBy, context);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Get(whereClause, isOrderBy, context);
 			}
 			catch (Exception ex)
 			{
@@ -578,8 +578,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Get(whereClause, isOrderBy, context, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -599,8 +599,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Get(whereClause, orderBy, sqlText);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Get(whereClause, orderBy, sqlText);
 			}
 			catch (Exception ex)
 			{
@@ -621,8 +621,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -643,8 +643,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid);
 			}
 			catch (Exception ex)
 			{
@@ -666,11 +666,11 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// With the connection index, this overload matches the one that takes sqlText only
 				// by the type of the fifth argument (int? against string). A null literal there is
 				// ambiguous at compile time and needs a cast.
-				return svcObj.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid, otherConnectionStringIndex);
+				return rules.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -692,10 +692,10 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
 				// Here sqlText is passed along with the key values; the rules layer decides how it
 				// combines them.
-				return svcObj.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid, sqlText);
+				return rules.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid, sqlText);
 			}
 			catch (Exception ex)
 			{
@@ -718,8 +718,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				IHAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-				return svcObj.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid, sqlText, otherConnectionStringIndex);
+				IHAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+				return rules.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid, sqlText, otherConnectionStringIndex);
 			}
 			catch (Exception ex)
 			{
@@ -736,8 +736,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                HAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-                return svcObj.FindByInHosID(InHosID, PYM, WBM);
+                HAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+                return rules.FindByInHosID(InHosID, PYM, WBM);
             }
             catch (Exception ex)
             {
@@ -751,8 +751,8 @@ namespace BusinessFacade.His.Medicare
             {
                 // InsertAndUpdate is called on the concrete rules class; the two lists are handed
                 // over in the order add first, then update.
-                HAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
-                svcObj.InsertAndUpdate(hAppitemInfoDataList_Add, hAppitemInfoDataList_Update);
+                HAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
+                rules.InsertAndUpdate(hAppitemInfoDataList_Add, hAppitemInfoDataList_Update);
             }
             catch (Exception ex)
             {
@@ -764,10 +764,10 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                HAppitemInfoRules svcObj = new BusinessRules.His.Medicare.HAppitemInfoRules();
+                HAppitemInfoRules rules = new BusinessRules.His.Medicare.HAppitemInfoRules();
                 // Returns a plain DataSet rather than entity objects; its shape is set by the
                 // rules layer.
-                return svcObj.FindPatientInfoByInHosID(InHosID);
+                return rules.FindPatientInfoByInHosID(InHosID);
             }
             catch (Exception ex)
             {
