@@ -19,9 +19,9 @@ namespace BusinessFacade.His.Medicare
          {
              try
              {
-                 BusinessRules.His.Medicare.HNMedicareReporteRules inst = new BusinessRules.His.Medicare.HNMedicareReporteRules();
+                 BusinessRules.His.Medicare.HNMedicareReporteRules rules = new BusinessRules.His.Medicare.HNMedicareReporteRules();
 
-                 return inst.GetMedicareReporte(startetime, endtime);
+                 return rules.GetMedicareReporte(startetime, endtime);
              }
              catch (Exception ex)
              {
@@ -33,9 +33,9 @@ namespace BusinessFacade.His.Medicare
          {
              try
              {
-                 BusinessRules.His.Medicare.HNMedicareReporteRules inst = new BusinessRules.His.Medicare.HNMedicareReporteRules();
+                 BusinessRules.His.Medicare.HNMedicareReporteRules rules = new BusinessRules.His.Medicare.HNMedicareReporteRules();
 
-                 return inst.DeparteReporte(startetime, endtime);
+                 return rules.DeparteReporte(startetime, endtime);
              }
              catch (Exception ex)
              {

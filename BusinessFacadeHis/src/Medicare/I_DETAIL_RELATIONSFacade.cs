@@ -32,8 +32,8 @@ namespace BusinessFacade.His.Medicare
 			// rethrow any exception as a LogonException with the original kept inside.
 			try
 			{
-				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules inst = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
-				inst.insertEntity( entityData );
+				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules rules = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
+				rules.insertEntity( entityData );
 			}
 			catch(Exception ex)
 			{
@@ -51,8 +51,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules inst = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
-				inst.updateEntity( entityData );
+				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules rules = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
+				rules.updateEntity( entityData );
 			}
 			catch(Exception ex)
 			{
@@ -70,8 +70,8 @@ namespace BusinessFacade.His.Medicare
 			// DeleteByPrimaryKey, which takes the key directly.
 			try
 			{
-				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules inst = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
-				inst.deleteEntity( entityData );
+				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules rules = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
+				rules.deleteEntity( entityData );
 			}
 			catch(Exception ex)
 			{
@@ -89,9 +89,9 @@ namespace BusinessFacade.His.Medicare
 		{			
 			try
 			{
-				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules inst = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
+				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules rules = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
 				
-				return inst.FindByPrimaryKey(strKeyValue );
+				return rules.FindByPrimaryKey(strKeyValue );
 			}
 			catch(Exception ex)
 			{
@@ -109,9 +109,9 @@ namespace BusinessFacade.His.Medicare
             // The ArrayList overload carries the key values of a key made of several columns.
             try
             {
-                BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules inst = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
+                BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules rules = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
 
-                return inst.FindByPrimaryKey(KeyValue);
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch(Exception ex)
             {
@@ -127,9 +127,9 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules inst = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
+                BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules rules = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
 
-                return inst.FindAll();
+                return rules.FindAll();
             }
             catch(Exception ex)
             {
@@ -145,8 +145,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules inst = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
-				inst.DeleteByPrimaryKey(strKeyValue);
+				BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules rules = new BusinessRules.His.Medicare.I_DETAIL_RELATIONSRules();
+				rules.DeleteByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{

@@ -35,8 +35,8 @@ namespace BusinessFacade.His.Medicare
 			try
 			{
 				// A fresh rules object per call keeps no state between requests.
-				BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
-				inst.insertEntity( entityData );
+				BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
+				rules.insertEntity( entityData );
 			}
 			catch(Exception ex)
 			{
@@ -56,8 +56,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
-				inst.updateEntity( entityData );
+				BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
+				rules.updateEntity( entityData );
 			}
 			catch(Exception ex)
 			{
@@ -73,8 +73,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
-				inst.deleteEntity( entityData );
+				BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
+				rules.deleteEntity( entityData );
 			}
 			catch(Exception ex)
 			{
@@ -94,9 +94,9 @@ namespace BusinessFacade.His.Medicare
 			// layer to handle.
 			try
 			{
-				BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
+				BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
 				
-				return inst.FindByPrimaryKey(strKeyValue );
+				return rules.FindByPrimaryKey(strKeyValue );
 			}
 			catch(Exception ex)
 			{
@@ -115,9 +115,9 @@ namespace BusinessFacade.His.Medicare
             // order must match what the rules layer expects.
             try
             {
-                BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
+                BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
 
-                return inst.FindByPrimaryKey(KeyValue);
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch(Exception ex)
             {
@@ -133,8 +133,8 @@ namespace BusinessFacade.His.Medicare
 		{
 			try
 			{
-				BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
-				inst.ImportData();
+				BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
+				rules.ImportData();
 			}
 			catch(Exception ex)
 			{
@@ -150,9 +150,9 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
+                BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
 
-                return inst.FindAll();
+                return rules.FindAll();
             }
             catch(Exception ex)
             {
@@ -171,8 +171,8 @@ namespace BusinessFacade.His.Medicare
 			// values go on unchanged, with no check on range or null.
 			try
 			{
-				BusinessRules.His.Medicare.NHRelationInfoRules inst = new BusinessRules.His.Medicare.NHRelationInfoRules();
-				return inst.FindMeicareInfo(itemidHis,medType); 
+				BusinessRules.His.Medicare.NHRelationInfoRules rules = new BusinessRules.His.Medicare.NHRelationInfoRules();
+				return rules.FindMeicareInfo(itemidHis,medType); 
 			}
 			catch(Exception ex)
 			{
