@@ -558,9 +558,9 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                MedicareInOutAuditingRules balanceInfo = new MedicareInOutAuditingRules();
+                MedicareInOutAuditingRules rules = new MedicareInOutAuditingRules();
                 // The inpatient number is an int admission count, forwarded unchanged.
-                return balanceInfo.FindMedicareinfoByIhosID(inhosID, INHOSNUMBER);
+                return rules.FindMedicareinfoByIhosID(inhosID, INHOSNUMBER);
             }
             catch (Exception ex)
             {
