@@ -20,8 +20,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                BusinessRules.His.Medicare.T_TCQDRules save = new BusinessRules.His.Medicare.T_TCQDRules();
-                save.insertEntity(entityData);
+                BusinessRules.His.Medicare.T_TCQDRules rules = new BusinessRules.His.Medicare.T_TCQDRules();
+                rules.insertEntity(entityData);
 
             }
             catch (Exception ex)
@@ -37,8 +37,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                BusinessRules.His.Medicare.T_TCQDRules save = new BusinessRules.His.Medicare.T_TCQDRules();
-                save.updataEntity(entityData);
+                BusinessRules.His.Medicare.T_TCQDRules rules = new BusinessRules.His.Medicare.T_TCQDRules();
+                rules.updataEntity(entityData);
 
             }
             catch (Exception ex)
