@@ -25,8 +25,8 @@ namespace BusinessFacade.His.Medicare
         public void insertEntity(DataSet entityData)
         {
             try{
-                YBMedicineInfoRules ent=new YBMedicineInfoRules();
-                ent.insertEntity(entityData);
+                YBMedicineInfoRules rules=new YBMedicineInfoRules();
+                rules.insertEntity(entityData);
             }	
 		    catch(Exception ex)
 		    {
@@ -41,8 +41,8 @@ namespace BusinessFacade.His.Medicare
         public void updateEntity(DataSet entityData)
         {
             try{
-                YBMedicineInfoRules ent=new YBMedicineInfoRules();
-                ent.updateEntity(entityData);
+                YBMedicineInfoRules rules=new YBMedicineInfoRules();
+                rules.updateEntity(entityData);
             }	
 		    catch(Exception ex)
 		    {
@@ -57,8 +57,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                YBMedicineInfoRules ent = new YBMedicineInfoRules();
-                ent.deleteEntity(entityData);
+                YBMedicineInfoRules rules = new YBMedicineInfoRules();
+                rules.deleteEntity(entityData);
             }	
 		    catch(Exception ex)
 		    {
@@ -72,8 +72,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                YBMedicineInfoRules ent = new YBMedicineInfoRules();
-                return ent.FindByPrimaryKey(strKeyValue);
+                YBMedicineInfoRules rules = new YBMedicineInfoRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }	
 		    catch(Exception ex)
 		    {
@@ -88,8 +88,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                YBMedicineInfoRules ent = new YBMedicineInfoRules();
-                return ent.FindByPrimaryKey(KeyValue);
+                YBMedicineInfoRules rules = new YBMedicineInfoRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }	
 		    catch(Exception ex)
 		    {
@@ -103,8 +103,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                YBMedicineInfoRules ent = new YBMedicineInfoRules();
-                return ent.FindAll();
+                YBMedicineInfoRules rules = new YBMedicineInfoRules();
+                return rules.FindAll();
             }	
 		    catch(Exception ex)
 		    {
@@ -118,8 +118,8 @@ namespace BusinessFacade.His.Medicare
         {
             try
             {
-                YBMedicineInfoRules ent = new YBMedicineInfoRules();
-                ent.deleteEntity();
+                YBMedicineInfoRules rules = new YBMedicineInfoRules();
+                rules.deleteEntity();
             }	
 		    catch(Exception ex)
 		    {
