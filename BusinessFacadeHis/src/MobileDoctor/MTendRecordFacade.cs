@@ -29,11 +29,11 @@ namespace BusinessFacade.His.MobileDoctor
 			{
 				// Created per call rather than held in a field, so each request gets its own rules
 				// instance.
-				IMTendRecordRules service = new MTendRecordRules();
+				IMTendRecordRules rules = new MTendRecordRules();
 				// The return value is passed through unchanged; per the summary 1 means inserted
 				// and 0 means not inserted, so callers must check it rather than rely on an
 				// exception.
-				return service.Insert(entity);
+				return rules.Insert(entity);
 			}
 			catch ( Exception ex)
 			{
@@ -53,8 +53,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// index is passed on as is and left for the rules layer to interpret.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Insert(entity,otherConnectionStringIndex);
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Insert(entity,otherConnectionStringIndex);
 			}
 			catch ( Exception ex)
 			{
@@ -113,8 +113,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// raised as an error.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Update(entity);
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Update(entity);
 			}
 			catch ( Exception ex)
 			{
@@ -133,8 +133,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Update against the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Update(entity,otherConnectionStringIndex);
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Update(entity,otherConnectionStringIndex);
 			}
 			catch ( Exception ex)
 			{
@@ -188,9 +188,9 @@ namespace BusinessFacade.His.MobileDoctor
 			// stored row exactly, including the time part of tendtime.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
+				IMTendRecordRules rules = new MTendRecordRules();
 				// 0 is returned, not thrown, when no row matches the key.
-				return service.Delete(inhosid, tendtime);
+				return rules.Delete(inhosid, tendtime);
 			}
 			catch ( Exception ex)
 			{
@@ -210,8 +210,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Key-based delete against the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Delete(inhosid, tendtime,otherConnectionStringIndex);
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Delete(inhosid, tendtime,otherConnectionStringIndex);
 			}
 			catch ( Exception ex)
 			{
@@ -230,8 +230,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// 1/0 meaning.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Delete(entity);
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Delete(entity);
 			}
 			catch ( Exception ex)
 			{
@@ -250,8 +250,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Entity-based delete against the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Delete(entity,otherConnectionStringIndex);
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Delete(entity,otherConnectionStringIndex);
 			}
 			catch ( Exception ex)
 			{
@@ -309,8 +309,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// from the entity itself.
 			try
 			{
-				IMTendRecordRules service = new  MTendRecordRules();
-				service.Save(entity);
+				IMTendRecordRules rules = new  MTendRecordRules();
+				rules.Save(entity);
 			}
 			catch ( Exception ex)
 			{
@@ -328,8 +328,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Save against the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new  MTendRecordRules();
-				service.Save(entity,otherConnectionStringIndex);
+				IMTendRecordRules rules = new  MTendRecordRules();
+				rules.Save(entity,otherConnectionStringIndex);
 			}
 			catch ( Exception ex)
 			{
@@ -383,8 +383,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Loads the whole MTendRecord table; the cost grows with table size.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetAll(); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetAll(); 
 			}
 			catch ( Exception ex)
 			{
@@ -401,8 +401,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Whole-table load from the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetAll(otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetAll(otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
@@ -419,8 +419,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// decided by the rules layer.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetAll(isOrderBy, context); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetAll(isOrderBy, context); 
 			}
 			catch ( Exception ex)
 			{
@@ -437,8 +437,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Ordered whole-table load from the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetAll(isOrderBy, context,otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetAll(isOrderBy, context,otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
@@ -457,8 +457,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// the rules layer as given.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetAll(orderBy,sqlText); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetAll(orderBy,sqlText); 
 			}
 			catch ( Exception ex)
 			{
@@ -477,8 +477,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Same as the orderBy/sqlText overload, on the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetAll(orderBy,sqlText,otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetAll(orderBy,sqlText,otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
@@ -500,8 +500,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// checks nor escapes it.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Get(whereClause); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Get(whereClause); 
 			}
 			catch ( Exception ex)
 			{
@@ -519,8 +519,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Filtered query on the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Get(whereClause, otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Get(whereClause, otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
@@ -537,8 +537,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Filtered query, with ordering controlled by isOrderBy and context.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Get(whereClause, isOrderBy, context); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Get(whereClause, isOrderBy, context); 
 			}
 			catch ( Exception ex)
 			{
@@ -556,8 +556,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Filtered and ordered query on the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Get(whereClause, isOrderBy, context,otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Get(whereClause, isOrderBy, context,otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
@@ -576,8 +576,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Filtered query where sqlText may be a query or a stored procedure name.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Get(whereClause, orderBy, sqlText); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Get(whereClause, orderBy, sqlText); 
 			}
 			catch ( Exception ex)
 			{
@@ -597,8 +597,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Same as the previous overload, on the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.Get(whereClause, orderBy, sqlText, otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
@@ -622,8 +622,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// is up to the rules layer.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetByPrimaryKey(inhosid, tendtime); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetByPrimaryKey(inhosid, tendtime); 
 			}
 			catch ( Exception ex)
 			{
@@ -643,8 +643,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Key lookup on the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetByPrimaryKey(inhosid, tendtime, otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetByPrimaryKey(inhosid, tendtime, otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
@@ -665,8 +665,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Key lookup run through the given query or stored procedure name.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetByPrimaryKey(inhosid, tendtime, sqlText); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetByPrimaryKey(inhosid, tendtime, sqlText); 
 			}
 			catch ( Exception ex)
 			{
@@ -687,8 +687,8 @@ namespace BusinessFacade.His.MobileDoctor
 			// Key lookup with a custom query, on the connection chosen by the index.
 			try
 			{
-				IMTendRecordRules service = new MTendRecordRules();
-				return service.GetByPrimaryKey(inhosid, tendtime, sqlText, otherConnectionStringIndex); 
+				IMTendRecordRules rules = new MTendRecordRules();
+				return rules.GetByPrimaryKey(inhosid, tendtime, sqlText, otherConnectionStringIndex); 
 			}
 			catch ( Exception ex)
 			{
