@@ -44,8 +44,8 @@ namespace BusinessFacade.His.MobileDoctor
         {
             try
             {
-                MobileDoctorRules ent = new MobileDoctorRules();
-                return ent.GetInHosMEDORDCHECK(INHOSID, INHOSTIMES, MEDORDTYPE, PARENTNO, OPERATETIME, EXECTIMES);
+                MobileDoctorRules rules = new MobileDoctorRules();
+                return rules.GetInHosMEDORDCHECK(INHOSID, INHOSTIMES, MEDORDTYPE, PARENTNO, OPERATETIME, EXECTIMES);
             }
             catch (Exception ex)
             {
@@ -59,8 +59,8 @@ namespace BusinessFacade.His.MobileDoctor
         {
             try
             {
-                MobileDoctorRules ent = new MobileDoctorRules();
-                return ent.GetInHosMEDORDCHECK(INHOSID , INHOSTIMES , MEDORDTYPE , PARENTNO,  EXECTIMES );
+                MobileDoctorRules rules = new MobileDoctorRules();
+                return rules.GetInHosMEDORDCHECK(INHOSID , INHOSTIMES , MEDORDTYPE , PARENTNO,  EXECTIMES );
             }
             catch (Exception ex)
             {
@@ -79,8 +79,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetExecReportByDate(InhosID, TRUEOPERATEDATE);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetExecReportByDate(InhosID, TRUEOPERATEDATE);
              }
              catch (Exception ex)
              {
@@ -95,8 +95,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetExecReportByDate(InhosID, TRUEOPERATEDATE, ExecType);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetExecReportByDate(InhosID, TRUEOPERATEDATE, ExecType);
              }
              catch (Exception ex)
              {
@@ -111,8 +111,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetAllPatientInfoByOfficeID(officeID);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetAllPatientInfoByOfficeID(officeID);
              }
              catch (Exception ex)
              {
@@ -128,8 +128,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.FindInHosInfo(InHosNo);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.FindInHosInfo(InHosNo);
              }
              catch (Exception ex)
              {
@@ -144,8 +144,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes, Operatetime);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes, Operatetime);
              }
              catch (Exception ex)
              {
@@ -160,8 +160,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes);
              }
              catch (Exception ex)
              {
@@ -176,8 +176,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetCheckTempYp(InHosID, InhosTimes, ParentNo, Exectimes);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetCheckTempYp(InHosID, InhosTimes, ParentNo, Exectimes);
              }
              catch (Exception ex)
              {
@@ -193,8 +193,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 ent.SetCheckInfo(entity, iscomplete);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 rules.SetCheckInfo(entity, iscomplete);
              }
              catch (Exception ex)
              {
@@ -211,8 +211,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetCheckitemInfo(CHECKOFFICEID);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetCheckitemInfo(CHECKOFFICEID);
              }
              catch (Exception ex)
              {
@@ -228,8 +228,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.Update(entity);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.Update(entity);
              }
              catch (Exception ex)
              {
@@ -245,8 +245,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.Insert(entity);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.Insert(entity);
              }
              catch (Exception ex)
              {
@@ -262,8 +262,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.FindTransfusionInhosid(inhosid, starttime, endtimes, medtype, geshi);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.FindTransfusionInhosid(inhosid, starttime, endtimes, medtype, geshi);
              }
              catch (Exception ex)
              {
@@ -276,8 +276,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.FindTransfusionOffice(officeid, starttime, endtimes, medtype, geshi);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.FindTransfusionOffice(officeid, starttime, endtimes, medtype, geshi);
              }
              catch (Exception ex)
              {
@@ -289,8 +289,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.FindAllOperator();
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.FindAllOperator();
              }
              catch (Exception ex)
              {
@@ -301,8 +301,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.FindAllNotStop();
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.FindAllNotStop();
              }
              catch (Exception ex)
              {
@@ -318,9 +318,9 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
+                 MobileDoctorRules rules = new MobileDoctorRules();
 
-                 return ent.SupperFindAllInfo(type, inputid);
+                 return rules.SupperFindAllInfo(type, inputid);
                
              }
              catch (Exception ex)
@@ -338,8 +338,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.FindAllVeinDroppingBillFromMedOrdByOfficeV3(inHosOfficeId, state, startTime, endTime);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.FindAllVeinDroppingBillFromMedOrdByOfficeV3(inHosOfficeId, state, startTime, endTime);
 
              }
              catch (Exception ex)
@@ -356,8 +356,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.FindAllVeinDroppingBillFromMedOrdByInhosIDV3(inHosId, state, startTime, endTime);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.FindAllVeinDroppingBillFromMedOrdByInhosIDV3(inHosId, state, startTime, endTime);
 
              }
              catch (Exception ex)
@@ -374,8 +374,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetCTENDDETAIL(INHOSID , CURRENTINHOSMARK,TENDDATE);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetCTENDDETAIL(INHOSID , CURRENTINHOSMARK,TENDDATE);
              }
              catch (Exception ex)
              {
@@ -387,8 +387,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetCTENDDETAIL(INHOSID , CURRENTINHOSMARK);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetCTENDDETAIL(INHOSID , CURRENTINHOSMARK);
              }
              catch (Exception ex)
              {
@@ -400,8 +400,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetRuLiang(INHOSID, EXECDATE);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetRuLiang(INHOSID, EXECDATE);
              }
              catch (Exception ex)
              {
@@ -416,8 +416,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetRuLiang(INHOSID, STAEXECDATE, ENDEXECDATE);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetRuLiang(INHOSID, STAEXECDATE, ENDEXECDATE);
               }
               catch (Exception ex)
               {
@@ -433,8 +433,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetTendRecord( inHosID,  INHOSTIMES,  iszy,  startTime,  endTime,  tendType);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetTendRecord( inHosID,  INHOSTIMES,  iszy,  startTime,  endTime,  tendType);
              }
              catch (Exception ex)
              {
@@ -446,8 +446,8 @@ namespace BusinessFacade.His.MobileDoctor
          {
              try
              {
-                 MobileDoctorRules ent = new MobileDoctorRules();
-                 return ent.GetTEMPIRRRESULT(INHOSID);
+                 MobileDoctorRules rules = new MobileDoctorRules();
+                 return rules.GetTEMPIRRRESULT(INHOSID);
              }
              catch (Exception ex)
              {
@@ -460,8 +460,8 @@ namespace BusinessFacade.His.MobileDoctor
 
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetMEDORDBK(INHOSID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetMEDORDBK(INHOSID);
               }
               catch (Exception ex)
               {
@@ -474,8 +474,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetMEDORDBKData(INHOSID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetMEDORDBKData(INHOSID);
               }
               catch (Exception ex)
               {
@@ -487,8 +487,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetCTENDRECORDOPERATORID(INHOSID, TENDDATE);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetCTENDRECORDOPERATORID(INHOSID, TENDDATE);
               }
               catch (Exception ex)
               {
@@ -500,8 +500,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetMTENDASSISTANT();
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetMTENDASSISTANT();
               }
               catch (Exception ex)
               {
@@ -513,8 +513,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetMTENDASSISTANT(ID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetMTENDASSISTANT(ID);
               }
               catch (Exception ex)
               {
@@ -526,8 +526,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.DeleteASSISTANT(ID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.DeleteASSISTANT(ID);
               }
               catch (Exception ex)
               {
@@ -542,8 +542,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.AddASSISTANT(SPELLNO, NAME, CONTENT, OPERATORID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.AddASSISTANT(SPELLNO, NAME, CONTENT, OPERATORID);
               }
               catch (Exception ex)
               {
@@ -555,8 +555,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.UpdateASSISTANT(ID, SPELLNO, NAME, CONTENT);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.UpdateASSISTANT(ID, SPELLNO, NAME, CONTENT);
               }
               catch (Exception ex)
               {
@@ -567,8 +567,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetMTENDRECORDISSUM(INHOSID, time);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetMTENDRECORDISSUM(INHOSID, time);
               }
               catch (Exception ex)
               {
@@ -579,8 +579,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetMTENDRECORDISSUM(INHOSID, STATENDTIME, ENDTENDTIME);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetMTENDRECORDISSUM(INHOSID, STATENDTIME, ENDTENDTIME);
               }
               catch (Exception ex)
               {
@@ -596,8 +596,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.DeleteMTENDRECORD(inhosid, tendtime, deloperatorid);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.DeleteMTENDRECORD(inhosid, tendtime, deloperatorid);
               }
               catch (Exception ex)
               {
@@ -608,8 +608,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetINHOSRECORDTJByOFFICEID(OFFICEID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetINHOSRECORDTJByOFFICEID(OFFICEID);
               }
               catch (Exception ex)
               {
@@ -625,8 +625,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetINFUSIONCANCEL(OFFICEID, EXECDATE, LONGTEMPTYPE, INHOSID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetINFUSIONCANCEL(OFFICEID, EXECDATE, LONGTEMPTYPE, INHOSID);
               }
               catch (Exception ex)
               {
@@ -643,8 +643,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetCzByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetCzByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -655,8 +655,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetCzByOFFICEID(OFFICEID, type, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetCzByOFFICEID(OFFICEID, type, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -668,8 +668,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetKfByOFFICEID(OFFICEID, type, INHOSID,statime,endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetKfByOFFICEID(OFFICEID, type, INHOSID,statime,endtime);
               }
               catch (Exception ex)
               {
@@ -680,8 +680,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetKfByOFFICEID(OFFICEID, type ,statime,endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetKfByOFFICEID(OFFICEID, type ,statime,endtime);
               }
               catch (Exception ex)
               {
@@ -692,8 +692,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetJdByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetJdByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -705,8 +705,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetJdByOFFICEID(OFFICEID, type, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetJdByOFFICEID(OFFICEID, type, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -718,8 +718,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetZsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetZsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -731,8 +731,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetZsByOFFICEID(OFFICEID, type, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetZsByOFFICEID(OFFICEID, type, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -744,8 +744,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetPsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetPsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -758,8 +758,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetPsByOFFICEID(OFFICEID, type, statime, endtime);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetPsByOFFICEID(OFFICEID, type, statime, endtime);
               }
               catch (Exception ex)
               {
@@ -771,8 +771,8 @@ namespace BusinessFacade.His.MobileDoctor
           {
               try
               {
-                  MobileDoctorRules ent = new MobileDoctorRules();
-                  return ent.GetINHOSTIMESByINHOSID(INHOSID);
+                  MobileDoctorRules rules = new MobileDoctorRules();
+                  return rules.GetINHOSTIMESByINHOSID(INHOSID);
               }
               catch (Exception ex)
               {
