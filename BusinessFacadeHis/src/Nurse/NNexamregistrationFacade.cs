@@ -343,8 +343,8 @@ namespace BusinessFacade.His.Nurse
             // LogonException.
             try
             {
-                BusinessRules.His.Nurse.NNexamregistrationRules un = new BusinessRules.His.Nurse.NNexamregistrationRules();
-                return un.GetDataFill(codeno);
+                BusinessRules.His.Nurse.NNexamregistrationRules rules = new BusinessRules.His.Nurse.NNexamregistrationRules();
+                return rules.GetDataFill(codeno);
             }
             catch (Exception ex)
             {
@@ -357,8 +357,8 @@ namespace BusinessFacade.His.Nurse
         {
             try
             {
-                BusinessRules.His.Nurse.NNexamregistrationRules un = new BusinessRules.His.Nurse.NNexamregistrationRules();
-                return un.GetID(codeno);
+                BusinessRules.His.Nurse.NNexamregistrationRules rules = new BusinessRules.His.Nurse.NNexamregistrationRules();
+                return rules.GetID(codeno);
             }
             catch (Exception ex)
             {
@@ -371,8 +371,8 @@ namespace BusinessFacade.His.Nurse
         {
             try
             {
-                BusinessRules.His.Nurse.NNexamregistrationRules un = new BusinessRules.His.Nurse.NNexamregistrationRules();
-                return un.GetUserID(userid);
+                BusinessRules.His.Nurse.NNexamregistrationRules rules = new BusinessRules.His.Nurse.NNexamregistrationRules();
+                return rules.GetUserID(userid);
             }
             catch (Exception ex)
             {
@@ -387,8 +387,8 @@ namespace BusinessFacade.His.Nurse
             {
 
                 // The SysID value is passed on unchanged to fill a drop-down list.
-                BusinessRules.His.Nurse.NNexamregistrationRules un = new BusinessRules.His.Nurse.NNexamregistrationRules();
-                return un.GetFill(SysID);
+                BusinessRules.His.Nurse.NNexamregistrationRules rules = new BusinessRules.His.Nurse.NNexamregistrationRules();
+                return rules.GetFill(SysID);
             }
             catch (Exception ex)
             {
@@ -402,8 +402,8 @@ namespace BusinessFacade.His.Nurse
             try
             {
 
-                BusinessRules.His.Nurse.NNexamregistrationRules un = new BusinessRules.His.Nurse.NNexamregistrationRules();
-                return un.GetData();
+                BusinessRules.His.Nurse.NNexamregistrationRules rules = new BusinessRules.His.Nurse.NNexamregistrationRules();
+                return rules.GetData();
             }
             catch (Exception ex)
             {
@@ -418,8 +418,8 @@ namespace BusinessFacade.His.Nurse
         {
             // FindNurse and FindNurseMX have no try block, so exceptions from the rules layer
             // reach the caller in their original type, not wrapped.
-            BusinessRules.His.Nurse.NNexamregistrationRules er = new BusinessRules.His.Nurse.NNexamregistrationRules();
-            return er.FindNurse(officeid);
+            BusinessRules.His.Nurse.NNexamregistrationRules rules = new BusinessRules.His.Nurse.NNexamregistrationRules();
+            return rules.FindNurse(officeid);
         }
 
         /// <summary>
@@ -427,8 +427,8 @@ namespace BusinessFacade.His.Nurse
         /// </summary>
         public DataSet FindNurseMX(string officename)
         {
-            BusinessRules.His.Nurse.NNexamregistrationRules er = new BusinessRules.His.Nurse.NNexamregistrationRules();
-            return er.FindNurseMX(officename);
+            BusinessRules.His.Nurse.NNexamregistrationRules rules = new BusinessRules.His.Nurse.NNexamregistrationRules();
+            return rules.FindNurseMX(officename);
         }
 
         #endregion
