@@ -27,10 +27,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// Calls the rules layer's insertEntityOld, a separate path from insertEntity
 				// below.
-				cls.insertEntityOld(entityData);
+				rules.insertEntityOld(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -45,8 +45,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
-				cls.insertEntity(entityData,OperationID);
+				ChargeRegisterRules rules = new ChargeRegisterRules();
+				rules.insertEntity(entityData,OperationID);
 			}
 			catch(Exception ex)
 			{
@@ -61,8 +61,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
-				cls.updateEntity(entityData);
+				ChargeRegisterRules rules = new ChargeRegisterRules();
+				rules.updateEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -78,8 +78,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
-				cls.deleteEntity(entityData);
+				ChargeRegisterRules rules = new ChargeRegisterRules();
+				rules.deleteEntity(entityData);
 			}
 			catch(Exception ex)
 			{
@@ -96,10 +96,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// Deletes by surgery number and operated time. The time must match the stored
 				// value for the intended rows to be hit.
-				cls.deleteEntityOld(strOPERATIONNO,strOPERATEDTIME);
+				rules.deleteEntityOld(strOPERATIONNO,strOPERATEDTIME);
 			}
 			catch(Exception ex)
 			{
@@ -117,8 +117,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
-				return cls.FindByPrimaryKey(strKeyValue);
+				ChargeRegisterRules rules = new ChargeRegisterRules();
+				return rules.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -135,8 +135,8 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
-				return cls.FindByPrimaryKey(KeyValue);
+				ChargeRegisterRules rules = new ChargeRegisterRules();
+				return rules.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception ex)
 			{
@@ -153,9 +153,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// Returns the unaudited charge rows for one surgery number.
-				return cls.FindAllNoCheck( strOPERATIONNO );
+				return rules.FindAllNoCheck( strOPERATIONNO );
 			}
 			catch(Exception ex)
 			{
@@ -171,9 +171,9 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// Looks up direct charges by surgery number and operated time together.
-				return cls.FindONENOTE(strOPERATIONNO , strOPERATEDTIME);
+				return rules.FindONENOTE(strOPERATIONNO , strOPERATEDTIME);
 			}
 			catch(Exception ex)
 			{
@@ -189,10 +189,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// The check flag is passed through as an int to choose which audit state is
 				// returned.
-				return cls.FindAllByOperationNo( OperationNo , check );
+				return rules.FindAllByOperationNo( OperationNo , check );
 			}
 			catch(Exception ex)
 			{
@@ -207,10 +207,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// The date range is passed on unchanged, so the bounds follow the rules layer's
 				// rules.
-				return cls.GetAllNoSeedLeechdom( inhisid ,startDate ,endDate );
+				return rules.GetAllNoSeedLeechdom( inhisid ,startDate ,endDate );
 			}
 			catch(Exception ex)
 			{
@@ -225,10 +225,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// All five keys are passed through as strings. The int result comes straight from
 				// the rules layer.
-				return cls.DeleteNoSeedLeechdom( mxzh ,ypbm ,zyh ,brh ,sfsx );
+				return rules.DeleteNoSeedLeechdom( mxzh ,ypbm ,zyh ,brh ,sfsx );
 			}
 			catch(Exception ex)
 			{
@@ -243,10 +243,10 @@ namespace BusinessFacade.His.Operation
 		{
 			try
 			{
-				ChargeRegisterRules cls = new ChargeRegisterRules();
+				ChargeRegisterRules rules = new ChargeRegisterRules();
 				// Filters by fylb, zxks, the inpatient id and a date range, all passed through
 				// unchanged.
-				return cls.GetAllByInHosIdAndDate( fylb ,zxks , inhisid ,startDate ,endDate );
+				return rules.GetAllByInHosIdAndDate( fylb ,zxks , inhisid ,startDate ,endDate );
 			}
 			catch(Exception ex)
 			{
