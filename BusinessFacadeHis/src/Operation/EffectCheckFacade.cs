@@ -28,9 +28,9 @@ namespace BusinessFacade.His.Operation
             // Any exception becomes LogonException, with the cause kept as inner exception.
             try
             {
-                EffectCheckRules accessdata = new EffectCheckRules();
+                EffectCheckRules rules = new EffectCheckRules();
                 //执行业务规则，插入实体数据
-                accessdata.insertEntity(entityData);
+                rules.insertEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -46,9 +46,9 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                EffectCheckRules accessdata = new EffectCheckRules();
+                EffectCheckRules rules = new EffectCheckRules();
                 //执行业务规则，更新实体数据
-                accessdata.updateEntity(entityData);
+                rules.updateEntity(entityData);
             }
             catch (Exception ex)
             {
@@ -66,8 +66,8 @@ namespace BusinessFacade.His.Operation
             try
             {
                 //执行业务规则，删除实体数据
-                EffectCheckRules accessdata = new EffectCheckRules();
-                accessdata.deleteEntity(entityData);
+                EffectCheckRules rules = new EffectCheckRules();
+                rules.deleteEntity(entityData);
             }
             catch (Exception ex) {
                 throw new LogonException(ex.Message, ex);
@@ -82,8 +82,8 @@ namespace BusinessFacade.His.Operation
 		{
             try
             {
-                EffectCheckRules accessdata = new EffectCheckRules();
-                return accessdata.FindByPrimaryKey(strKeyValue);
+                EffectCheckRules rules = new EffectCheckRules();
+                return rules.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -97,8 +97,8 @@ namespace BusinessFacade.His.Operation
 		{
             try
             {
-                EffectCheckRules accessdata = new EffectCheckRules();
-                return accessdata.FindByPrimaryKey(KeyValue);
+                EffectCheckRules rules = new EffectCheckRules();
+                return rules.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -112,8 +112,8 @@ namespace BusinessFacade.His.Operation
         {
             try
             {
-                EffectCheckRules accessdata = new EffectCheckRules();
-                return accessdata.FindAll();
+                EffectCheckRules rules = new EffectCheckRules();
+                return rules.FindAll();
             }
             catch (Exception ex)
             {
