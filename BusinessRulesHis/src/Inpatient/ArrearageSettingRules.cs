@@ -21,13 +21,13 @@ namespace BusinessRules.His.Inpatient
         public void insertEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // Commit is the last step in the try, so a failed insert leaves nothing behind.
             trans.Begin();
 
@@ -36,7 +36,7 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 //声明实体数据访问对象
-                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(manger);
+                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(data);
 
                 //插入实体
                 myDAO.insertEntity(entityData);
@@ -55,7 +55,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -65,20 +65,20 @@ namespace BusinessRules.His.Inpatient
         public void updateEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // The update is committed only if the DAO call returns normally.
             trans.Begin();
 
             try
             {
                 //声明实体数据访问对象
-                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(manger);
+                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(data);
      
                 //更新实体
                 myDAO.updateEntity(entityData);
@@ -97,7 +97,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -107,20 +107,20 @@ namespace BusinessRules.His.Inpatient
         public void deleteEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // A failed delete is rolled back in full.
             trans.Begin();
 
             try
             {
                 //声明实体数据访问对象
-                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(manger);
+                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(data);
 	
                 //删除实体
                 myDAO.deleteEntity(entityData);
@@ -139,7 +139,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -150,17 +150,17 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet FindByPrimaryKey(object strKeyValue)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 	
             // Read-only lookup without a transaction. The connection is closed in finally after
             // the result is produced.
             try
             {
                 //声明实体数据访问对象
-                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(manger);
+                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(data);
 
                 //根据主键查询返回实体数据集
                 return myDAO.FindByPrimaryKey(strKeyValue);
@@ -173,7 +173,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -184,17 +184,17 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 	
             // Overload for keys passed as an ArrayList, with the same connection handling as the
             // single-key lookup.
             try
             {
                 //声明实体数据访问对象
-                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(manger);
+                ArrearageSettingDAO myDAO = new ArrearageSettingDAO(data);
 
                 //根据主键查询返回实体数据集
                 return myDAO.FindByPrimaryKey(KeyValue);
@@ -207,7 +207,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
     }

@@ -22,13 +22,13 @@ namespace BusinessRules.His.Inpatient
         public void insertEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // The contract insert, the roll-fee insert and the bed-state update all share this
             // transaction, so they either all commit or all roll back.
             trans.Begin();
@@ -63,7 +63,7 @@ namespace BusinessRules.His.Inpatient
                 // The contract ID is drawn on the same connection as the rest of the work. PadLeft
                 // widens it to 10 characters: "123" becomes "0000000123", while an ID already 10
                 // or more characters long is left unchanged.
-                string CID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(manger,"H_CONTRACTOR_BED");//任务号
+                string CID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data,"H_CONTRACTOR_BED");//任务号
                 //左补0 至 10 位
                 CID = CID.PadLeft(10, '0');
                EntityData.His.Inpatient.ContractorBedData conData = new EntityData.His.Inpatient.ContractorBedData();
@@ -83,18 +83,18 @@ namespace BusinessRules.His.Inpatient
                conData.Tables[0].Rows.Add(conRow);
 
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
 
                 //插入协议床费申请
                 myDAO.insertEntity(conData);
                 // The contract row is inserted before its rolling fee rows and before the bed
                 // state changes.
-                EntityDAO.His.Inpatient.InHosRollFeeDAO rollDAO = new EntityDAO.His.Inpatient.InHosRollFeeDAO(manger);
+                EntityDAO.His.Inpatient.InHosRollFeeDAO rollDAO = new EntityDAO.His.Inpatient.InHosRollFeeDAO(data);
 
                 // This uses the contractor-bed insert of the roll-fee DAO, not the generic entity
                 // insert.
                 rollDAO.insertContractorBedEntity(rollData);
-                EntityDAO.His.Common.BedFileDAO bedDAO = new EntityDAO.His.Common.BedFileDAO(manger);
+                EntityDAO.His.Common.BedFileDAO bedDAO = new EntityDAO.His.Common.BedFileDAO(data);
                 // Bed state 1 marks the bed as taken by the contract. Cancelling in
                 // updateMarkByCid sets it back to 0. The office and bed values are read from the
                 // contract row just built.
@@ -113,7 +113,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -124,13 +124,13 @@ namespace BusinessRules.His.Inpatient
         public void updateMarkByCid(string Cid, string BedId, string inHosId, string inHosMarkID, string OfficeId)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // A failure in any of the three steps rolls back all of them, so the contract, the fee
             // rows and the bed state stay consistent.
             trans.Begin();
@@ -141,15 +141,15 @@ namespace BusinessRules.His.Inpatient
 
 
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
 
                 //更新协议床费申请标记
                 myDAO.updateMarkByCid(Cid);
-                EntityDAO.His.Common.BedRollItemDAO bedrollDAO = new EntityDAO.His.Common.BedRollItemDAO(manger);
+                EntityDAO.His.Common.BedRollItemDAO bedrollDAO = new EntityDAO.His.Common.BedRollItemDAO(data);
                 // The charge items are looked up by bed. If none are found, the loop deletes
                 // nothing and only the mark and the bed state change.
                 DataSet itemDS = bedrollDAO.GetBedIDbyData(BedId);
-                EntityDAO.His.Inpatient.InHosRollFeeDAO rollDAO = new EntityDAO.His.Inpatient.InHosRollFeeDAO(manger); 
+                EntityDAO.His.Inpatient.InHosRollFeeDAO rollDAO = new EntityDAO.His.Inpatient.InHosRollFeeDAO(data); 
                 foreach (System.Data.DataRow Row in itemDS.Tables[0].Rows)
                 {
                     // Deletion is keyed by patient, charge item and bed, so fee rows for other
@@ -157,7 +157,7 @@ namespace BusinessRules.His.Inpatient
                     rollDAO.delEntity(inHosId, Row["CHARGEITEMID"].ToString(), BedId);
                 }
 
-                EntityDAO.His.Common.BedFileDAO bedDAO = new EntityDAO.His.Common.BedFileDAO(manger);
+                EntityDAO.His.Common.BedFileDAO bedDAO = new EntityDAO.His.Common.BedFileDAO(data);
                 // The bed is released only after its fee rows are removed. This reverses the state
                 // 1 set in insertEntity.
                 bedDAO.updateBedState(OfficeId, BedId, 0);
@@ -177,7 +177,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -187,20 +187,20 @@ namespace BusinessRules.His.Inpatient
         public void updateEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // Plain update of contract rows. The fee rows and the bed state are not touched here.
             trans.Begin();
 
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
      
                 //更新实体
                 myDAO.updateEntity(entityData);
@@ -219,7 +219,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -229,13 +229,13 @@ namespace BusinessRules.His.Inpatient
         public void deleteEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // Deletes contract rows only. Unlike updateMarkByCid, it neither removes rolling fees
             // nor resets the bed state.
             trans.Begin();
@@ -243,7 +243,7 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
 	
                 //删除实体
                 myDAO.deleteEntity(entityData);
@@ -262,7 +262,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -273,15 +273,15 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet FindByPrimaryKey(object strKeyValue)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 	
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
 
                 //根据主键查询返回实体数据集
                 return myDAO.FindByPrimaryKey(strKeyValue);
@@ -294,7 +294,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -305,15 +305,15 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 	
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
 
                 //根据主键查询返回实体数据集
                 return myDAO.FindByPrimaryKey(KeyValue);
@@ -326,7 +326,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
 
@@ -337,15 +337,15 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet GetRollFeeByInHosID(string InHosID)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
 
                 //查询返回实体数据集
                 return myDAO.GetRollFeeByInHosID(InHosID);
@@ -358,7 +358,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -369,16 +369,16 @@ namespace BusinessRules.His.Inpatient
         public DataSet FindByInOfficeID(string officeid)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 
             // Read-only query of contract beds for one office. It opens no transaction.
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(manger);
+                EntityDAO.His.Inpatient.ContractorBedDAO myDAO = new EntityDAO.His.Inpatient.ContractorBedDAO(data);
 
                 //查询返回实体数据集
                 return myDAO.FindByInOfficeID(officeid);
@@ -391,7 +391,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
      }

@@ -22,13 +22,13 @@ namespace BusinessRules.His.Inpatient
         public void insertEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // The transaction covers only the DAO call below. Commit is the last statement in the
             // try, so any DAO exception rolls the insert back before it is rethrown.
             trans.Begin();
@@ -38,7 +38,7 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 
                 //插入实体
                 myDAO.insertEntity(entityData);
@@ -57,7 +57,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -67,13 +67,13 @@ namespace BusinessRules.His.Inpatient
         public void updateEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // Same pattern as insertEntity: one DAO update inside one transaction, committed only
             // if it finishes without an exception.
             trans.Begin();
@@ -83,7 +83,7 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
      
                 //更新实体
                 myDAO.updateEntity(entityData);
@@ -102,7 +102,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -112,13 +112,13 @@ namespace BusinessRules.His.Inpatient
         public void deleteEntity(System.Data.DataSet entityData)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
    
             //开启数据链接
-            manger.Open();
+            data.Open();
     
             //开启数据处理事务
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(manger);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             // Same pattern as insertEntity: the delete is committed only after the DAO call
             // returns normally.
             trans.Begin();
@@ -127,7 +127,7 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 	
                 //删除实体
                 myDAO.deleteEntity(entityData);
@@ -146,7 +146,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -157,10 +157,10 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet FindByPrimaryKey(object strKeyValue)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 	
             // This is a read-only query, so no transaction is opened. The return value is computed
             // before finally runs, so the connection is closed only after the DataSet has been
@@ -168,7 +168,7 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 
                 //根据主键查询返回实体数据集
                 return myDAO.FindByPrimaryKey(strKeyValue);
@@ -181,7 +181,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -192,17 +192,17 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 	
             // Overload for keys passed as an ArrayList. Everything else matches the single-key
             // lookup.
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 
                 //根据主键查询返回实体数据集
                 return myDAO.FindByPrimaryKey(KeyValue);
@@ -215,7 +215,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
 
@@ -226,10 +226,10 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet GetHangList()
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 
             // Read-only query for the held-charge application details. It runs without a
             // transaction on a connection that is closed afterwards.
@@ -237,7 +237,7 @@ namespace BusinessRules.His.Inpatient
             {
             
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 
                 //查询返回实体数据集
                 return myDAO.GetHangList();
@@ -250,7 +250,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -260,17 +260,17 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet SetFullDetailAccountData(string hangId)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 
             // Despite the name, this method only returns the DataSet the DAO builds for the given
             // hangId. No transaction is opened here.
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 
                 // The result is returned before finally closes the connection.
                 return myDAO.SetFullDetailAccountData(hangId);
@@ -283,7 +283,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -294,16 +294,16 @@ namespace BusinessRules.His.Inpatient
         public System.Data.DataSet FindHangData(string hangId)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 
             // Read-only lookup by hangId. Any failure surfaces as LogonException.
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 
                 return myDAO.FindHangData(hangId);
             }
@@ -315,7 +315,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -325,10 +325,10 @@ namespace BusinessRules.His.Inpatient
         public void UpdateHangData(string hangId)
         {
             //声明数据链接对象
-            Sylatro.Data.IDataAccess manger = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
             //开启数据链接
-            manger.Open();
+            data.Open();
 
             // This method writes through the DAO but opens no SingleTransaction here, unlike
             // insertEntity, updateEntity and deleteEntity. The connection is closed in finally
@@ -336,7 +336,7 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 //声明实体数据访问对象
-                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(manger);
+                EntityDAO.His.Inpatient.InHosChargeDetailHangDAO myDAO = new EntityDAO.His.Inpatient.InHosChargeDetailHangDAO(data);
 
                  // No commit or rollback is issued in this method.
                  myDAO.UpdateHangData(hangId);
@@ -349,7 +349,7 @@ namespace BusinessRules.His.Inpatient
             finally
             {
                 //关闭数据链接
-                manger.Close();
+                data.Close();
             }
         }
     }
