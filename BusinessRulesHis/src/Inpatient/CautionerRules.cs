@@ -45,7 +45,7 @@ namespace BusinessRules.His.Inpatient
             tran.Begin();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
                 // Shares dataAccess with the deposit DAO, so the admission-record update and the
                 // deposit insert commit or roll back together.
                 InHosRecordDAO InHosDAO = new InHosRecordDAO(dataAccess);
@@ -79,7 +79,7 @@ namespace BusinessRules.His.Inpatient
 
                 // The insert runs after the IDs are assigned, so every added row reaches the DAO
                 // with its key already set.
-                eda.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception e)
@@ -110,8 +110,8 @@ namespace BusinessRules.His.Inpatient
             tran.Begin();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
-                eda.updateEntity(entityData);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
+                dao.updateEntity(entityData);
                 tran.Commit();
             }
             catch (Exception e)
@@ -140,7 +140,7 @@ namespace BusinessRules.His.Inpatient
 
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
                 foreach (DataRow row in entityData.Tables[0].Rows)
                 {
                     if (row.RowState == DataRowState.Added)
@@ -154,11 +154,11 @@ namespace BusinessRules.His.Inpatient
                 }
                 // Written before the lookup below, so that lookup sees this update through the
                 // shared transaction.
-                eda.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 // The cast assumes the DAO returns a CautionerData. Any other DataSet type throws
                 // InvalidCastException, and the whole update is rolled back.
-                CautionerData data = (CautionerData)eda.FindPatientAssureInfo(inhosID, currentinhosmark);
+                CautionerData data = (CautionerData)dao.FindPatientAssureInfo(inhosID, currentinhosmark);
                 // If the patient has no remaining deposit rows for this admission, the guarantor
                 // reference on the admission record is reset to an empty string.
                 if (data.Tables[0].Rows.Count <= 0)
@@ -195,10 +195,10 @@ namespace BusinessRules.His.Inpatient
             tran.Begin();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
                 // Deletes only the deposit rows. The guarantor reference on the admission record
                 // is not cleared here.
-                eda.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception e)
@@ -225,8 +225,8 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
-                return eda.FindByPrimaryKey(strKeyValue);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -251,8 +251,8 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
-                return eda.FindByPrimaryKey(KeyValue);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -277,10 +277,10 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
                 // Read-only call, so no transaction is opened. The returned amount is whatever the
                 // DAO calculates.
-                return eda.ReturnPatientAssureMoney(InHosID, CurrentInHosMark);
+                return dao.ReturnPatientAssureMoney(InHosID, CurrentInHosMark);
             }
             catch (Exception e)
             {
@@ -304,9 +304,9 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
                 // Keyed by user id rather than by admission, unlike ReturnPatientAssureMoney.
-                return eda.ReturnAssureMoney(UserID);
+                return dao.ReturnAssureMoney(UserID);
             }
             catch (Exception e)
             {
@@ -331,11 +331,11 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
                 InHosRecordDAO InHosDAO = new InHosRecordDAO(dataAccess);
                 // The admission record is cleared first and the deposit rows are deleted after it.
                 InHosDAO.UpdateCautioner(InHosID, "");
-                eda.DeleteCautioner(InHosID, Currentinhosmark, UserID);
+                dao.DeleteCautioner(InHosID, Currentinhosmark, UserID);
             }
             catch (Exception e)
             {
@@ -360,10 +360,10 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                CautionerDAO eda = new CautionerDAO(dataAccess);
+                CautionerDAO dao = new CautionerDAO(dataAccess);
                 // The same lookup that updateEntity uses to decide whether to clear the guarantor
                 // reference.
-                return eda.FindPatientAssureInfo(InHosID, CurrentInHosMark);
+                return dao.FindPatientAssureInfo(InHosID, CurrentInHosMark);
             }
             catch (Exception e)
             {

@@ -53,10 +53,10 @@ namespace BusinessRules.His.Inpatient
 
             try
             {
-                ChargeSegmentationDAO eda = new ChargeSegmentationDAO(dataAccess);
+                ChargeSegmentationDAO dao = new ChargeSegmentationDAO(dataAccess);
                 // The DAO gets the same dataAccess that the transaction wraps, so its writes take
                 // part in this transaction.
-                eda.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception e)
@@ -88,10 +88,10 @@ namespace BusinessRules.His.Inpatient
 
             try
             {
-                ChargeSegmentationDAO eda = new ChargeSegmentationDAO(dataAccess);
+                ChargeSegmentationDAO dao = new ChargeSegmentationDAO(dataAccess);
                 // Which rows get written is left to the DAO. This layer assigns no keys and does
                 // not check row state.
-                eda.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 tran.Commit();
 
             }
@@ -121,10 +121,10 @@ namespace BusinessRules.His.Inpatient
             tran.Begin();
             try
             {
-                ChargeSegmentationDAO eda = new ChargeSegmentationDAO(dataAccess);
+                ChargeSegmentationDAO dao = new ChargeSegmentationDAO(dataAccess);
                 // Runs inside the transaction, so a failure partway through the rows undoes the
                 // whole delete.
-                eda.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception e)
@@ -151,10 +151,10 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                ChargeSegmentationDAO eda = new ChargeSegmentationDAO(dataAccess);
+                ChargeSegmentationDAO dao = new ChargeSegmentationDAO(dataAccess);
                 // The result is returned before finally runs, so the connection is closed after
                 // the DataSet has been read.
-                return eda.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -179,10 +179,10 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                ChargeSegmentationDAO eda = new ChargeSegmentationDAO(dataAccess);
+                ChargeSegmentationDAO dao = new ChargeSegmentationDAO(dataAccess);
                 // The key list is passed through unchanged. Its order and count must match what
                 // the DAO expects for a composite key.
-                return eda.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -207,10 +207,10 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                ChargeSegmentationDAO eda = new ChargeSegmentationDAO(dataAccess);
+                ChargeSegmentationDAO dao = new ChargeSegmentationDAO(dataAccess);
                 // invoiceID is passed through unchecked. Null or empty values are handled, or not,
                 // by the DAO.
-                return eda.FindByInvoiceID(invoiceID);
+                return dao.FindByInvoiceID(invoiceID);
             }
             catch (Exception e)
             {
@@ -236,10 +236,10 @@ namespace BusinessRules.His.Inpatient
             dataAccess.Open();
             try
             {
-                ChargeSegmentationDAO eda = new ChargeSegmentationDAO(dataAccess);
+                ChargeSegmentationDAO dao = new ChargeSegmentationDAO(dataAccess);
                 // Deletes by admission id together with the admission-count mark, rather than by
                 // row key.
-                eda.deleteAll(inhosid, currentinhosmark);
+                dao.deleteAll(inhosid, currentinhosmark);
             }
             catch (Exception e)
             {
