@@ -40,8 +40,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                CostTotalDAO m_Entity = new CostTotalDAO(m_sqlHelper);
-                m_Entity.insertEntity(entityData);
+                CostTotalDAO dao = new CostTotalDAO(m_sqlHelper);
+                dao.insertEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -73,8 +73,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                CostTotalDAO m_Entity = new CostTotalDAO(m_sqlHelper);
-                m_Entity.updateEntity(entityData);
+                CostTotalDAO dao = new CostTotalDAO(m_sqlHelper);
+                dao.updateEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -104,8 +104,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                CostTotalDAO m_Entity = new CostTotalDAO(m_sqlHelper);
-                m_Entity.deleteEntity(entityData);
+                CostTotalDAO dao = new CostTotalDAO(m_sqlHelper);
+                dao.deleteEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -138,9 +138,9 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 // 获取DAO的目标实例
-                CostTotalDAO m_Entity = new CostTotalDAO(m_sqlHelper);
+                CostTotalDAO dao = new CostTotalDAO(m_sqlHelper);
                 // 返回数据记录集对象的一个数据行
-                return m_Entity.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -171,9 +171,9 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 // 获取DAO的目标实例
-                CostTotalDAO m_Entity = new CostTotalDAO(m_sqlHelper);
+                CostTotalDAO dao = new CostTotalDAO(m_sqlHelper);
                 // 返回数据记录集对象的一个数据行
-                return m_Entity.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {

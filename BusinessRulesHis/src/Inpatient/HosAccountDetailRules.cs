@@ -41,8 +41,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                HosAccountDetailDAO m_Entity = new HosAccountDetailDAO(m_sqlHelper);
-                m_Entity.insertEntity(entityData);
+                HosAccountDetailDAO dao = new HosAccountDetailDAO(m_sqlHelper);
+                dao.insertEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -75,8 +75,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                HosAccountDetailDAO m_Entity = new HosAccountDetailDAO(m_sqlHelper);
-                m_Entity.updateEntity(entityData);
+                HosAccountDetailDAO dao = new HosAccountDetailDAO(m_sqlHelper);
+                dao.updateEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -107,8 +107,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                HosAccountDetailDAO m_Entity = new HosAccountDetailDAO(m_sqlHelper);
-                m_Entity.deleteEntity(entityData);
+                HosAccountDetailDAO dao = new HosAccountDetailDAO(m_sqlHelper);
+                dao.deleteEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -141,9 +141,9 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 // 获取DAO的目标实例
-                HosAccountDetailDAO m_Entity = new HosAccountDetailDAO(m_sqlHelper);
+                HosAccountDetailDAO dao = new HosAccountDetailDAO(m_sqlHelper);
                 // 返回数据记录集对象的一个数据行
-                return m_Entity.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -174,9 +174,9 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 // 获取DAO的目标实例
-                HosAccountDetailDAO m_Entity = new HosAccountDetailDAO(m_sqlHelper);
+                HosAccountDetailDAO dao = new HosAccountDetailDAO(m_sqlHelper);
                 // 返回数据记录集对象的一个数据行
-                return m_Entity.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {

@@ -39,8 +39,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                HosTransferChargeUpVoucherDAO m_Entity = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
-                m_Entity.insertEntity(entityData);
+                HosTransferChargeUpVoucherDAO dao = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
+                dao.insertEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -75,8 +75,8 @@ namespace BusinessRules.His.Inpatient
             m_transaction.Begin();
             try
             {
-                HosTransferChargeUpVoucherDAO m_Entity = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
-                m_Entity.updateEntity(entityData);
+                HosTransferChargeUpVoucherDAO dao = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
+                dao.updateEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -107,9 +107,9 @@ namespace BusinessRules.His.Inpatient
 
             try
             {
-                HosTransferChargeUpVoucherDAO m_Entity = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
+                HosTransferChargeUpVoucherDAO dao = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
 
-                m_Entity.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
                 m_transaction.Commit();
             }
             catch (Exception ex)
@@ -141,9 +141,9 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 // 获取DAO的目标实例
-                HosTransferChargeUpVoucherDAO m_Entity = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
+                HosTransferChargeUpVoucherDAO dao = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
                 // 返回数据记录集对象的一个数据行
-                return m_Entity.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -175,9 +175,9 @@ namespace BusinessRules.His.Inpatient
             try
             {
                 // 获取DAO的目标实例
-                HosTransferChargeUpVoucherDAO m_Entity = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
+                HosTransferChargeUpVoucherDAO dao = new HosTransferChargeUpVoucherDAO(m_sqlHelper);
                 // 返回数据记录集对象的一个数据行
-                return m_Entity.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
