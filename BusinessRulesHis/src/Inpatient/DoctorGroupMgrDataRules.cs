@@ -35,20 +35,20 @@ namespace BusinessRules.His.Inpatient
 
             // The DAO is built on the same data access object the transaction began on, so the
             // insert commits or rolls back as one unit.
-            SingleTransaction tma = new SingleTransaction(m_dataAccess);
-            tma.Begin();
+            SingleTransaction trans = new SingleTransaction(m_dataAccess);
+            trans.Begin();
             try
             {
                 EntityDAO.His.Inpatient.DoctorGroupMgrDataDAO entityDAO = new EntityDAO.His.Inpatient.DoctorGroupMgrDataDAO(m_dataAccess);
 
                 entityDAO.insertEntity(entityData);
-                tma.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
                 // Rollback runs before the rethrow; whatever the DAO wrote is undone and the
                 // caller receives the original error as the inner exception of a LogonException.
-                tma.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -70,18 +70,18 @@ namespace BusinessRules.His.Inpatient
 
             // Same transaction pattern as insertEntity; the whole DataSet is updated in one
             // transaction.
-            SingleTransaction tma = new SingleTransaction(m_dataAccess);
-            tma.Begin();
+            SingleTransaction trans = new SingleTransaction(m_dataAccess);
+            trans.Begin();
             try
             {
                 EntityDAO.His.Inpatient.DoctorGroupMgrDataDAO entityDAO = new EntityDAO.His.Inpatient.DoctorGroupMgrDataDAO(m_dataAccess);
 
                 entityDAO.updateEntity(entityData);
-                tma.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                tma.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -101,18 +101,18 @@ namespace BusinessRules.His.Inpatient
             m_dataAccess.Open();
 
             // Same transaction pattern as insertEntity; a failure leaves no partial deletes.
-            SingleTransaction tma = new SingleTransaction(m_dataAccess);
-            tma.Begin();
+            SingleTransaction trans = new SingleTransaction(m_dataAccess);
+            trans.Begin();
             try
             {
                 EntityDAO.His.Inpatient.DoctorGroupMgrDataDAO entityDAO = new EntityDAO.His.Inpatient.DoctorGroupMgrDataDAO(m_dataAccess);
 
                 entityDAO.deleteEntity(entityData);
-                tma.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                tma.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally

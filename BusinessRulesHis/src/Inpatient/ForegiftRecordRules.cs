@@ -18,8 +18,8 @@ namespace BusinessRules.His.Inpatient
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction sqt = new SingleTransaction(data);
-            sqt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
@@ -49,11 +49,11 @@ namespace BusinessRules.His.Inpatient
                 // updateEntity is given the whole DataSet, so added, modified and deleted rows are
                 // written together and committed or rolled back as one.
                 recordDAO.updateEntity(entityData);
-                sqt.Commit();
+                trans.Commit();
             }
             catch (Exception exp)
             {
-                sqt.Rollback();
+                trans.Rollback();
                 LogonException e = new LogonException(exp.Message, exp);
                 throw e;
             }
@@ -70,18 +70,18 @@ namespace BusinessRules.His.Inpatient
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction sqt = new SingleTransaction(data);
-            sqt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
                 ForegiftRecordDAO recordDAO = new ForegiftRecordDAO(data);
                 recordDAO.updateEntity(entityData);
-                sqt.Commit();
+                trans.Commit();
             }
             catch (Exception exp)
             {
-                sqt.Rollback();
+                trans.Rollback();
                 LogonException e = new LogonException(exp.Message, exp);
                 throw e;
             }
@@ -95,18 +95,18 @@ namespace BusinessRules.His.Inpatient
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction sqt = new SingleTransaction(data);
-            sqt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
                 ForegiftRecordDAO recordDAO = new ForegiftRecordDAO(data);
                 recordDAO.deleteEntity(entityData);
-                sqt.Commit();
+                trans.Commit();
             }
             catch (Exception exp)
             {
-                sqt.Rollback();
+                trans.Rollback();
                 LogonException e = new LogonException(exp.Message, exp);
                 throw e;
             }

@@ -97,8 +97,8 @@ namespace BusinessRules.His.Inpatient
             #region 作事务
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction obj = new SingleTransaction(data);
-            obj.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 #region  //如果不是临时入院登记或者之前没有保存临时入院登记 生成不重复的住院编号
@@ -403,11 +403,11 @@ namespace BusinessRules.His.Inpatient
                 }
                 // Commit is reached only when every step succeeded. Any exception above, from this
                 // code or from a DAO, ends in the rollback below.
-                obj.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                obj.Rollback();
+                trans.Rollback();
                 // All failures are rethrown as LogonException with the original as inner
                 // exception. Callers cannot tell a validation message from a database error by
                 // type.
@@ -456,8 +456,8 @@ namespace BusinessRules.His.Inpatient
             #region 作事务
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction obj = new SingleTransaction(data);
-            obj.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 InHosRecordDAO inHosRecordDataDAO = new InHosRecordDAO(data);
@@ -516,13 +516,13 @@ namespace BusinessRules.His.Inpatient
 
                     // Commit sits in the else branch. The only other way out of the try is an
                     // exception, and that path rolls back.
-                    obj.Commit();
+                    trans.Commit();
                 }
 
             }
             catch (Exception ex)
             {
-                obj.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -541,8 +541,8 @@ namespace BusinessRules.His.Inpatient
             // updated in one transaction.
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction obj = new SingleTransaction(data);
-            obj.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 InHosRecordDAO InHosRecordDAO = new InHosRecordDAO(data);
@@ -597,11 +597,11 @@ namespace BusinessRules.His.Inpatient
                     PatientInfoDAO.updateEntity(patientInfo);
                 }
 
-                obj.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                obj.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -619,17 +619,17 @@ namespace BusinessRules.His.Inpatient
             // rows are left to the DAO.
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction obj = new SingleTransaction(data);
-            obj.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 InHosRecordDAO InHosRecordDAO = new InHosRecordDAO(data);
                 InHosRecordDAO.deleteEntity(entityData);
-                obj.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                obj.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
