@@ -20,14 +20,14 @@ namespace BusinessRules.His.Inpatient
         {
             // The connection is opened before the try, so a failure to create or open it escapes
             // as the raw exception rather than a LogonException, and Close is not reached.
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
-            SingleTransaction transaction = new SingleTransaction(helper);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
             transaction.Begin();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 dao.insertEntity(entityData);
                 // Commit sits inside the try so a commit failure is also rolled back and wrapped.
                 transaction.Commit();
@@ -41,20 +41,20 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
         }
 
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
-            SingleTransaction transaction = new SingleTransaction(helper);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
             transaction.Begin();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 dao.updateEntity(entityData);
                 transaction.Commit();
             }
@@ -65,20 +65,20 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
         }
 
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
-            SingleTransaction transaction = new SingleTransaction(helper);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
             transaction.Begin();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 dao.deleteEntity(entityData);
                 transaction.Commit();
             }
@@ -89,7 +89,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
         }
 
@@ -100,12 +100,12 @@ namespace BusinessRules.His.Inpatient
         {
             DataSet myData;
 
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 myData = dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception err)
@@ -114,7 +114,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
 
             return myData;
@@ -124,12 +124,12 @@ namespace BusinessRules.His.Inpatient
         {
             DataSet myData;
 
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 myData = dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception err)
@@ -138,7 +138,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
 
             return myData;
@@ -148,12 +148,12 @@ namespace BusinessRules.His.Inpatient
         {
             DataSet myData;
 
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 myData = dao.LoadDataInfo(KeyValue);
             }
             catch (Exception err)
@@ -162,7 +162,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
 
             return myData;
@@ -172,12 +172,12 @@ namespace BusinessRules.His.Inpatient
         {
             DataSet myData;
 
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 myData = dao.FindDataInfo(KeyValue);
             }
             catch (Exception err)
@@ -186,7 +186,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
 
             return myData;
@@ -196,12 +196,12 @@ namespace BusinessRules.His.Inpatient
         {
             DataSet myData;
 
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao =
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 myData = dao.FindByInHosID(KeyValue);
             }
             catch (Exception err)
@@ -210,7 +210,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
 
             return myData;
@@ -224,12 +224,12 @@ namespace BusinessRules.His.Inpatient
 
             // Stays false if the DAO reports no update; an exception never reaches the return.
             bool isUpdate = false;
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 H_LEAVEHOS_SELFBALANCEDAO dao = 
-                    new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                    new H_LEAVEHOS_SELFBALANCEDAO(data);
                 isUpdate=dao.updateIndInfo(KeyValue);
             }
             catch (Exception err)
@@ -238,7 +238,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
             return isUpdate;
 
@@ -250,11 +250,11 @@ namespace BusinessRules.His.Inpatient
         public void delDataInfo(ArrayList KeyValue)
         {
             
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                H_LEAVEHOS_SELFBALANCEDAO dao = new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                H_LEAVEHOS_SELFBALANCEDAO dao = new H_LEAVEHOS_SELFBALANCEDAO(data);
                 dao.delDataInfo(KeyValue);
             }
             catch (Exception err)
@@ -263,7 +263,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
         }
 
@@ -274,11 +274,11 @@ namespace BusinessRules.His.Inpatient
         public void delAllInfobyEmpty()
         {
 
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                H_LEAVEHOS_SELFBALANCEDAO dao = new H_LEAVEHOS_SELFBALANCEDAO(helper);
+                H_LEAVEHOS_SELFBALANCEDAO dao = new H_LEAVEHOS_SELFBALANCEDAO(data);
                 dao.delAllInfobyEmpty();
             }
             catch (Exception err)
@@ -287,7 +287,7 @@ namespace BusinessRules.His.Inpatient
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
         }
     }
