@@ -42,8 +42,8 @@ namespace BusinessRules.His.Inpatient
             transaction.Begin();
             try
             {
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
-                accessDb.insertEntity(entityData);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -69,8 +69,8 @@ namespace BusinessRules.His.Inpatient
             transaction.Begin();
             try
             {
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
-                accessDb.updateEntity(entityData);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -96,8 +96,8 @@ namespace BusinessRules.His.Inpatient
             transaction.Begin();
             try
             {
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
-                accessDb.deleteEntity(entityData);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -125,8 +125,8 @@ namespace BusinessRules.His.Inpatient
 
             try
             {
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
-                return accessDb.FindByPrimaryKey(strKeyValue);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -148,8 +148,8 @@ namespace BusinessRules.His.Inpatient
             currentData.Open();
             try
             {
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
-                return accessDb.FindByPrimaryKey(KeyValue);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -413,8 +413,8 @@ namespace BusinessRules.His.Inpatient
 
             try
             {
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
-                return accessDb.FindByDays(operatorId, days);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
+                return dao.FindByDays(operatorId, days);
             }
             catch (Exception ex)
             {
@@ -440,8 +440,8 @@ namespace BusinessRules.His.Inpatient
                 DataSet allDS = new DataSet();
                 DataSet reportDataSet = new DataSet();
                 InhosPersonPayReportDetialsData reportDetailData = new InhosPersonPayReportDetialsData();
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
-                reportDataSet = accessDb.FindByPrimaryKey(KeyValue);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
+                reportDataSet = dao.FindByPrimaryKey(KeyValue);
                 InhosPersonPayReportDetialsDAO accessreportdetailDb = new InhosPersonPayReportDetialsDAO(currentData);
                 reportDetailData = (InhosPersonPayReportDetialsData)accessreportdetailDb.FindByPrimaryKey(KeyValue);
                 // The detail columns are merged only when the key finds exactly one header row.
@@ -519,14 +519,14 @@ namespace BusinessRules.His.Inpatient
                 DateTime endDate = Convert.ToDateTime(inParamList["EndTime"]);
                 InhosPersonPayReportDetialsData reportDetailData = new InhosPersonPayReportDetialsData();
                 InhosPersonPayReportDetialsDAO accessreportdetailDb = new InhosPersonPayReportDetialsDAO(currentData);
-                InhosPersonPayReportBydayDAO accessDb = new InhosPersonPayReportBydayDAO(currentData);
+                InhosPersonPayReportBydayDAO dao = new InhosPersonPayReportBydayDAO(currentData);
                 // The op parameter may list several operators separated by commas. Each one yields
                 // at most one summed row in hjDataSet.
                 string[] ops = inParamList["op"].ToString().Split(',');
                 for (int i = 0; i < ops.Length; i++)
                 {
                     reportDataSet = new DataSet();
-                    reportDataSet = accessDb.FindDataByTime(startDate, endDate, ops[i].ToString());
+                    reportDataSet = dao.FindDataByTime(startDate, endDate, ops[i].ToString());
                     if (reportDataSet.Tables[0].Rows.Count > 0)
                     {
                         foreach (DataRow dr in reportDataSet.Tables[0].Rows)
