@@ -548,11 +548,11 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // the goods row is rolled back with it.
                 int ret = dao.Insert(entity);
 
-                CodexChildRules codx = new CodexChildRules();
+                CodexChildRules rules = new CodexChildRules();
                 // The same open dataAccess is passed in so the coding writes join this transaction
                 // instead of opening their own connection. Unlike Insert, the entity is not marked
                 // with AcceptChange here.
-                codx.BuildMaterialEntity(dataAccess, ds);
+                rules.BuildMaterialEntity(dataAccess, ds);
 
                 tran.Commit();
                 return ret;
