@@ -20,8 +20,8 @@ namespace BusinessRules.His.MedicalMaterialFull
             // connection string.
             IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
             data.Open();
-            SingleTransaction sqt = new SingleTransaction(data);
-            sqt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
@@ -33,12 +33,12 @@ namespace BusinessRules.His.MedicalMaterialFull
                 // Commit comes after func, so AcceptChange calls inside func have already run; if
                 // Commit itself throws, entities already report no pending changes although the
                 // rollback undid the work.
-                sqt.Commit();
+                trans.Commit();
                 return count;
             }
             catch (Exception exp)
             {
-                sqt.Rollback();
+                trans.Rollback();
                 LogonException e = new LogonException(exp.Message, exp);
                 throw e;
             }

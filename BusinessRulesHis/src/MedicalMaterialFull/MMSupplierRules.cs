@@ -31,8 +31,8 @@ namespace BusinessRules.His.MedicalMaterialFull
 			IDataAccess data = this.GetDataAccessByConnectionStringIndex( otherConnectionStringIndex );
 			data.Open();
 
-			SingleTransaction treadTransaction = new SingleTransaction(data);
-			treadTransaction.Begin();
+			SingleTransaction trans = new SingleTransaction(data);
+			trans.Begin();
 
 			try
 			{
@@ -42,7 +42,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 				// the database work.
 				var returnValue = func(data, dao);
 
-				treadTransaction.Commit();
+				trans.Commit();
 
 				return returnValue;
 			}
@@ -50,7 +50,7 @@ namespace BusinessRules.His.MedicalMaterialFull
 			{
 				// Rollback comes before the rethrow so that no partial batch is left behind. For
 				// example, if the third of five inserts fails, the first two are undone as well.
-				treadTransaction.Rollback();
+				trans.Rollback();
                 throw new LogonException( ex.Message, ex );
 			}
 			finally
