@@ -48,7 +48,7 @@ namespace BusinessRules.His.Medicare
 
             try
             {
-                InhosMedicalAlgorithmRules res = new InhosMedicalAlgorithmRules();
+                InhosMedicalAlgorithmRules rules = new InhosMedicalAlgorithmRules();
                 //实体对象添加
                 InhosMedicalAlgorithm ihincomerule = new InhosMedicalAlgorithm(dataAccess);
                 //查询医保医疗单位实体对象
@@ -580,7 +580,7 @@ namespace BusinessRules.His.Medicare
                     dritem1["公务员统筹基金支付"] = ihincomerule.firstmetod(inhosID, PERSONTYPE, INHOSTIMES);//这里是一般医疗费用
                 }
                 //医保报销金额
-                dritem1["报销金额"] = res.GetResult(inhosID, PERSONTYPE, INHOSTIMES);
+                dritem1["报销金额"] = rules.GetResult(inhosID, PERSONTYPE, INHOSTIMES);
 
                 //医保自付部分
                 dritem1["自付金额"] = Convert.ToDecimal(dritem1["住院医疗费用总额"]) - Convert.ToDecimal(dritem1["报销金额"]);
