@@ -26,18 +26,18 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         private int Common(int? otherConnectionStringIndex, Func<IDataAccess, HAppitemInfoDAO, int> func)
         {
-            IDataAccess dataProcess = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            dataProcess.Open();
-            SingleTransaction tran = new SingleTransaction(dataProcess);
+            IDataAccess data = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
 
             try
             {
-                HAppitemInfoDAO dao = new HAppitemInfoDAO(dataProcess);
+                HAppitemInfoDAO dao = new HAppitemInfoDAO(data);
 
                 // Func may call the DAO several times; all of those calls commit or roll back
                 // together.
-                var result = func(dataProcess, dao);
+                var result = func(data, dao);
                 // Commit comes after func, so any AcceptChange that func makes has already run; if
                 // Commit then throws, the entities are already marked unchanged even though the
                 // rollback discarded their rows.
@@ -53,7 +53,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataProcess.Close();
+                data.Close();
             }
         }
         #endregion
@@ -401,12 +401,12 @@ namespace BusinessRules.His.Medicare
         public EntityList<HAppitemInfoData> GetAll(string orderBy, string sqlText, int? otherConnectionStringIndex)
         {
             // Reads open a connection but no transaction.
-            IDataAccess dataProcess = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            dataProcess.Open();
+            IDataAccess data = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
 
             try
             {
-                HAppitemInfoDAO dao = new HAppitemInfoDAO(dataProcess);
+                HAppitemInfoDAO dao = new HAppitemInfoDAO(data);
                 return dao.GetAll(orderBy, sqlText);
             }
             catch (Exception ex)
@@ -415,7 +415,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataProcess.Close();
+                data.Close();
             }
         }
 
@@ -490,12 +490,12 @@ namespace BusinessRules.His.Medicare
         /// <returns></returns>
         public EntityList<HAppitemInfoData> Get(string whereClause, string orderBy, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess dataProcess = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            dataProcess.Open();
+            IDataAccess data = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
 
             try
             {
-                HAppitemInfoDAO dao = new HAppitemInfoDAO(dataProcess);
+                HAppitemInfoDAO dao = new HAppitemInfoDAO(data);
                 return dao.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception ex)
@@ -504,7 +504,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataProcess.Close();
+                data.Close();
             }
         }
 
@@ -564,12 +564,12 @@ namespace BusinessRules.His.Medicare
         /// <returns>实体类</returns>
         public HAppitemInfoData GetByPrimaryKey(int currentinhosmark, string detailaccountid, string inhosid, string itemid, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess dataProcess = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            dataProcess.Open();
+            IDataAccess data = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
 
             try
             {
-                HAppitemInfoDAO dao = new HAppitemInfoDAO(dataProcess);
+                HAppitemInfoDAO dao = new HAppitemInfoDAO(data);
                 return dao.GetByPrimaryKey(currentinhosmark, detailaccountid, inhosid, itemid, sqlText);
             }
             catch (Exception ex)
@@ -578,7 +578,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataProcess.Close();
+                data.Close();
             }
         }
         #endregion
@@ -589,11 +589,11 @@ namespace BusinessRules.His.Medicare
         {
             // Always uses the default database from DataAccessFactory and ignores any other
             // configured connection.
-            IDataAccess dataProcess = DataAccessFactory.instance.CreateDataAccess();
-            dataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                HAppitemInfoDAO dao = new HAppitemInfoDAO(dataProcess);
+                HAppitemInfoDAO dao = new HAppitemInfoDAO(data);
                 return dao.FindByInHosID(InHosID, PYM, WBM);
             }
             catch (Exception ex)
@@ -602,7 +602,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataProcess.Close();
+                data.Close();
             }
         }
 
@@ -628,11 +628,11 @@ namespace BusinessRules.His.Medicare
         public DataSet FindPatientInfoByInHosID(string InHosID)
         {
             // Uses the default database only; reads without a transaction.
-            IDataAccess dataProcess = DataAccessFactory.instance.CreateDataAccess();
-            dataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                HAppitemInfoDAO dao = new HAppitemInfoDAO(dataProcess);
+                HAppitemInfoDAO dao = new HAppitemInfoDAO(data);
                 return dao.FindPatientInfoByInHosID(InHosID);
             }
             catch (Exception ex)
@@ -641,7 +641,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataProcess.Close();
+                data.Close();
             }
         }
         #endregion

@@ -24,15 +24,15 @@ namespace BusinessRules.His.Medicare
             // Each call opens its own connection, so no two calls here share a transaction; a
             // caller wanting several changes to succeed or fail together cannot combine these
             // methods.
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
-            SingleTransaction tran = new SingleTransaction(prvDataProcess);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             // The transaction begins only after Open succeeds; if Open throws, nothing here closes
             // the connection, since the try block has not yet been entered.
             tran.Begin();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 I_BALANCE_OTHERINFODAO.insertEntity(entityData);
                 tran.Commit();
 
@@ -49,7 +49,7 @@ namespace BusinessRules.His.Medicare
             {
                 // Runs on both success and failure, after Commit or Rollback, so the connection is
                 // always given back once Open has succeeded.
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -59,13 +59,13 @@ namespace BusinessRules.His.Medicare
         /// <param name="entityData">“I_BALANCE_OTHERINFO”类型的数据集对象</param>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
-            SingleTransaction tran = new SingleTransaction(prvDataProcess);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 I_BALANCE_OTHERINFODAO.updateEntity(entityData);
                 tran.Commit();
 
@@ -77,7 +77,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -87,13 +87,13 @@ namespace BusinessRules.His.Medicare
         /// <param name="entityData">“I_BALANCE_OTHERINFO”类型的数据集对象</param>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
-            SingleTransaction tran = new SingleTransaction(prvDataProcess);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 I_BALANCE_OTHERINFODAO.deleteEntity(entityData);
                 tran.Commit();
 
@@ -105,7 +105,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -117,11 +117,11 @@ namespace BusinessRules.His.Medicare
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
             // Reads run without a transaction, because nothing here is written.
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 return I_BALANCE_OTHERINFODAO.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -130,7 +130,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -141,11 +141,11 @@ namespace BusinessRules.His.Medicare
         /// <returns>DataSet数据集</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 return I_BALANCE_OTHERINFODAO.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -154,7 +154,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -165,11 +165,11 @@ namespace BusinessRules.His.Medicare
         /// <returns>DataSet数据集</returns>
         public DataSet FindAll()
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 return I_BALANCE_OTHERINFODAO.FindAll();
             }
             catch (Exception ex)
@@ -178,7 +178,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -189,11 +189,11 @@ namespace BusinessRules.His.Medicare
         /// <returns>DataSet数据集</returns>
         public DataSet FindAllByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 return I_BALANCE_OTHERINFODAO.FindAllByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -202,7 +202,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -213,11 +213,11 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public void DeleteByPrimaryKey(object strKeyValue)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 I_BALANCE_OTHERINFODAO.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -226,7 +226,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -236,11 +236,11 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public void DeleteOtherInfo(string diagnoseId, string medtype)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 I_BALANCE_OTHERINFODAO.DeleteOtherInfo(diagnoseId, medtype);
             }
             catch (Exception ex)
@@ -249,17 +249,17 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
         public DataSet FindAll(string diagnoseID, string medType)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 return I_BALANCE_OTHERINFODAO.FindAll(diagnoseID, medType);
             }
             catch (Exception ex)
@@ -268,7 +268,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 
@@ -278,11 +278,11 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public DataSet FindByPrimaryKey(string ITEMNAME, string MEDTYPE)
         {
-            IDataAccess prvDataProcess = DataAccessFactory.instance.CreateDataAccess();
-            prvDataProcess.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(prvDataProcess);
+                I_BALANCE_OTHERINFODAO I_BALANCE_OTHERINFODAO = new I_BALANCE_OTHERINFODAO(data);
                 return I_BALANCE_OTHERINFODAO.FindByPrimaryKey(ITEMNAME, MEDTYPE);
             }
             catch (Exception ex)
@@ -291,7 +291,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                prvDataProcess.Close();
+                data.Close();
             }
         }
 

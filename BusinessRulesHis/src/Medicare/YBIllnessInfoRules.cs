@@ -17,13 +17,13 @@ namespace BusinessRules.His.Medicare
         {
             // The connection opens before the try, so an Open failure propagates unwrapped and no
             // transaction has begun.
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
-            SingleTransaction trans = new SingleTransaction(dataObj);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                new YBIllnessInfoDAO(dataObj).insertEntity(entityData);
+                new YBIllnessInfoDAO(data).insertEntity(entityData);
                 // Commit sits inside the try, so a failed commit is also rolled back and rethrown
                 // as LogonException.
                 trans.Commit();
@@ -39,20 +39,20 @@ namespace BusinessRules.His.Medicare
             {
                 // Close runs after Commit or Rollback, so the transaction is always finished
                 // before the connection goes.
-                dataObj.Close();
+                data.Close();
             }
         }
 
 
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
-            SingleTransaction trans = new SingleTransaction(dataObj);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                new YBIllnessInfoDAO(dataObj).updateEntity(entityData);
+                new YBIllnessInfoDAO(data).updateEntity(entityData);
                 trans.Commit();
             }
             catch (Exception ex)
@@ -62,19 +62,19 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
         }
 
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
-            SingleTransaction trans = new SingleTransaction(dataObj);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                new YBIllnessInfoDAO(dataObj).deleteEntity(entityData);
+                new YBIllnessInfoDAO(data).deleteEntity(entityData);
                 trans.Commit();
             }
             catch (Exception ex)
@@ -84,7 +84,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
         }
 
@@ -94,11 +94,11 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                return new YBIllnessInfoDAO(dataObj).FindByPrimaryKey(strKeyValue);
+                return new YBIllnessInfoDAO(data).FindByPrimaryKey(strKeyValue);
             }
             catch (Exception err)
             {
@@ -106,18 +106,18 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
 
          }
 
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                return new YBIllnessInfoDAO(dataObj).FindByPrimaryKey(KeyValue );
+                return new YBIllnessInfoDAO(data).FindByPrimaryKey(KeyValue );
             }
             catch (Exception err)
             {
@@ -125,7 +125,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
           }
 
@@ -136,13 +136,13 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public void deleteEntity()
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
-            SingleTransaction trans = new SingleTransaction(dataObj);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                new YBIllnessInfoDAO(dataObj).deleteEntity();
+                new YBIllnessInfoDAO(data).deleteEntity();
                 trans.Commit();
             }
             catch (Exception ex)
@@ -152,19 +152,19 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
         }
 
         public DataSet FindAll()
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 // The DataSet is built before finally closes the connection, so callers get filled
                 // data that needs no open connection.
-                return new YBIllnessInfoDAO(dataObj).FindAll();
+                return new YBIllnessInfoDAO(data).FindAll();
             }
             catch (Exception err)
             {
@@ -172,7 +172,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -181,11 +181,11 @@ namespace BusinessRules.His.Medicare
         /// <returns></returns>
         public DataSet FindDBZInfo()
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                return new YBIllnessInfoDAO(dataObj).FindDBZInfo();
+                return new YBIllnessInfoDAO(data).FindDBZInfo();
             }
             catch (Exception err)
             {
@@ -193,7 +193,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
         } /// <summary>
         /// 获取疾病筛选项表的全部数据
@@ -201,11 +201,11 @@ namespace BusinessRules.His.Medicare
         /// <returns></returns>
         public DataSet FindSYBXInfo()
         {
-            IDataAccess dataObj = DataAccessFactory.instance.CreateDataAccess();
-            dataObj.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                return new YBIllnessInfoDAO(dataObj).FindSYBXInfo();
+                return new YBIllnessInfoDAO(data).FindSYBXInfo();
             }
             catch (Exception err)
             {
@@ -213,7 +213,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataObj.Close();
+                data.Close();
             }
         }
     }

@@ -407,11 +407,11 @@ namespace BusinessRules.His.Medicare
         {
             // Reads open their own connection without a transaction and close it in finally, so
             // the returned list must not depend on an open connection.
-            IDataAccess dataReturn = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            dataReturn.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
             try
             {
-                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(dataReturn);
+                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(data);
                 return dao.GetAll(orderBy, sqlText);
             }
             catch (Exception ex)
@@ -421,7 +421,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataReturn.Close();
+                data.Close();
             }
         }
 
@@ -480,11 +480,11 @@ namespace BusinessRules.His.Medicare
         /// <returns>保留医保费用</returns>
         public EntityList<YBTokeepmedicarefeeData> Get(string whereClause, string orderBy, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess dataReturn = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            dataReturn.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
             try
             {
-                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(dataReturn);
+                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(data);
                 return dao.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception ex)
@@ -493,7 +493,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataReturn.Close();
+                data.Close();
             }
         }
 
@@ -532,11 +532,11 @@ namespace BusinessRules.His.Medicare
         /// <returns>保留医保费用</returns>
         public YBTokeepmedicarefeeData GetByPrimaryKey(string lid, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess dataReturn = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            dataReturn.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
             try
             {
-                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(dataReturn);
+                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(data);
                 return dao.GetByPrimaryKey(lid, sqlText);
             }
             catch (Exception ex)
@@ -545,7 +545,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataReturn.Close();
+                data.Close();
             }
         }
         #endregion
@@ -556,11 +556,11 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public DataSet GetInHosInfo(string _InhosID)
         {
-            IDataAccess dataReturn = this.GetDataAccessByConnectionStringIndex(null);
-            dataReturn.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(null);
+            data.Open();
             try
             {
-                YBTokeepmedicarefeeDAO dao = new  YBTokeepmedicarefeeDAO(dataReturn);
+                YBTokeepmedicarefeeDAO dao = new  YBTokeepmedicarefeeDAO(data);
                 return dao.GetInHosInfo(_InhosID);
             }
             catch (Exception ex)
@@ -569,17 +569,17 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataReturn.Close();
+                data.Close();
             }
         }
 
         public DataSet GetOutHosInfo(string _InhosID)
         {
-            IDataAccess dataReturn = this.GetDataAccessByConnectionStringIndex(null);
-            dataReturn.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(null);
+            data.Open();
             try
             {
-                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(dataReturn);
+                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(data);
                 return dao.GetOutHosInfo(_InhosID);
             }
             catch (Exception ex)
@@ -588,17 +588,17 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataReturn.Close();
+                data.Close();
             }
         }
 
         public DataSet GetInfoByLID(string _LID)
         {
-            IDataAccess dataReturn = this.GetDataAccessByConnectionStringIndex(null);
-            dataReturn.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(null);
+            data.Open();
             try
             {
-                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(dataReturn);
+                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(data);
                 return dao.GetInfoByLID(_LID);
             }
             catch (Exception ex)
@@ -607,7 +607,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataReturn.Close();
+                data.Close();
             }
         }
 
@@ -617,11 +617,11 @@ namespace BusinessRules.His.Medicare
         /// </summary>
         public DataSet GetInfoToRep(DateTime _STARTTIME, DateTime _ENDTIME)
         {
-            IDataAccess dataReturn = this.GetDataAccessByConnectionStringIndex(null);
-            dataReturn.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(null);
+            data.Open();
             try
             {
-                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(dataReturn);
+                YBTokeepmedicarefeeDAO dao = new YBTokeepmedicarefeeDAO(data);
                 return dao.GetInfoToRep(_STARTTIME, _ENDTIME);
             }
             catch (Exception ex)
@@ -630,7 +630,7 @@ namespace BusinessRules.His.Medicare
             }
             finally
             {
-                dataReturn.Close();
+                data.Close();
             }
         }
         #endregion
