@@ -26,8 +26,8 @@ namespace BusinessRules.His.Medicare
             lo_Tran.Begin();
             try
             {
-                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO id = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
-                id.insertEntity(entityData);
+                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO dao = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
+                dao.insertEntity(entityData);
                 // Commit only after the DAO call returns. An exception skips it and reaches
                 // Rollback.
                 lo_Tran.Commit();
@@ -58,8 +58,8 @@ namespace BusinessRules.His.Medicare
             lo_Tran.Begin();
             try
             {
-                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO id = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
-                id.updateEntity(entityData);
+                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO dao = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
+                dao.updateEntity(entityData);
                 lo_Tran.Commit();
             }
             catch (Exception e)
@@ -87,8 +87,8 @@ namespace BusinessRules.His.Medicare
             lo_Tran.Begin();
             try
             {
-                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO id = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);
-                id.deleteEntity(entityData);
+                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO dao = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);
+                dao.deleteEntity(entityData);
                 lo_Tran.Commit();
             }
             catch (Exception e)
@@ -114,8 +114,8 @@ namespace BusinessRules.His.Medicare
             im_DataAccess.Open();
             try
             {
-                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO id = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
-                return id.FindByPrimaryKey(strKeyValue);
+                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO dao = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -139,8 +139,8 @@ namespace BusinessRules.His.Medicare
             im_DataAccess.Open();
             try
             {
-                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO id = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
-                return id.FindByPrimaryKey(KeyValue);
+                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO dao = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -167,8 +167,8 @@ namespace BusinessRules.His.Medicare
             im_DataAccess.Open();
             try
             {
-                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO id = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
-                return id.FindAll();
+                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO dao = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);      
+                return dao.FindAll();
             }
             catch (Exception e)
             {
@@ -190,8 +190,8 @@ namespace BusinessRules.His.Medicare
             im_DataAccess.Open();
             try
             {
-                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO id = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);
-                id.DeleteByPrimaryKey(strKeyValue); ;
+                EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO dao = new EntityDAO.His.Medicare.I_DETAIL_RELATIONSINHOSDAO(im_DataAccess);
+                dao.DeleteByPrimaryKey(strKeyValue); ;
             }
             catch (Exception e)
             {

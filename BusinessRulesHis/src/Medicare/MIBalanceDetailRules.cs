@@ -26,8 +26,8 @@ namespace BusinessRules.His.Medicare
             lo_Tran.Begin();
             try
             {
-                EntityDAO.His.Medicare.MIBalanceDetailDAO id = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
-                id.insertEntity(entityData);
+                EntityDAO.His.Medicare.MIBalanceDetailDAO dao = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
+                dao.insertEntity(entityData);
                 // Commit comes last inside try. If anything above throws, control goes to Rollback
                 // and Commit is never reached.
                 lo_Tran.Commit();
@@ -60,8 +60,8 @@ namespace BusinessRules.His.Medicare
             lo_Tran.Begin();
             try
             {
-                EntityDAO.His.Medicare.MIBalanceDetailDAO id = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
-                id.updateEntity(entityData);
+                EntityDAO.His.Medicare.MIBalanceDetailDAO dao = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
+                dao.updateEntity(entityData);
                 lo_Tran.Commit();
             }
             catch (Exception e)
@@ -89,8 +89,8 @@ namespace BusinessRules.His.Medicare
             lo_Tran.Begin();
             try
             {
-                EntityDAO.His.Medicare.MIBalanceDetailDAO id = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);
-                id.deleteEntity(entityData);
+                EntityDAO.His.Medicare.MIBalanceDetailDAO dao = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);
+                dao.deleteEntity(entityData);
                 lo_Tran.Commit();
             }
             catch (Exception e)
@@ -115,8 +115,8 @@ namespace BusinessRules.His.Medicare
             im_DataAccess.Open();
             try
             {
-                EntityDAO.His.Medicare.MIBalanceDetailDAO id = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
-                return id.FindByPrimaryKey(strKeyValue);
+                EntityDAO.His.Medicare.MIBalanceDetailDAO dao = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -140,8 +140,8 @@ namespace BusinessRules.His.Medicare
             im_DataAccess.Open();
             try
             {
-                EntityDAO.His.Medicare.MIBalanceDetailDAO id = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
-                return id.FindByPrimaryKey(KeyValue);
+                EntityDAO.His.Medicare.MIBalanceDetailDAO dao = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -165,8 +165,8 @@ namespace BusinessRules.His.Medicare
             im_DataAccess.Open();
             try
             {
-                EntityDAO.His.Medicare.MIBalanceDetailDAO id = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
-                return id.FindByBalanceID(BalanceID);
+                EntityDAO.His.Medicare.MIBalanceDetailDAO dao = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);      
+                return dao.FindByBalanceID(BalanceID);
             }
             catch (Exception e)
             {
@@ -193,8 +193,8 @@ namespace BusinessRules.His.Medicare
             lo_Tran.Begin();
             try
             {
-                EntityDAO.His.Medicare.MIBalanceDetailDAO id = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);
-                id.DeleteByBalanceID(BalanceID);
+                EntityDAO.His.Medicare.MIBalanceDetailDAO dao = new EntityDAO.His.Medicare.MIBalanceDetailDAO(im_DataAccess);
+                dao.DeleteByBalanceID(BalanceID);
                 lo_Tran.Commit();
             }
             catch (Exception e)
