@@ -458,10 +458,10 @@ namespace BusinessRules.His.Medicare
                 dao.insertEntity(MIbalance);
                 IBalanceInfodetailDAO detaildao = new IBalanceInfodetailDAO(AccessObj);
                 detaildao.Insert(theMIbalanceInfoDetailist);
-                I_BALANCE_OTHERINFODAO dw = new I_BALANCE_OTHERINFODAO(AccessObj);
-                dw.insertEntity(theMIbalanceotherdata);
-                I_BALANCE_OTHERMONEYINFODAO ds = new I_BALANCE_OTHERMONEYINFODAO(AccessObj);
-                ds.insertEntity(theMIbalanceOtherMoneydata);
+                I_BALANCE_OTHERINFODAO otherInfoDAO = new I_BALANCE_OTHERINFODAO(AccessObj);
+                otherInfoDAO.insertEntity(theMIbalanceotherdata);
+                I_BALANCE_OTHERMONEYINFODAO otherMoneyDAO = new I_BALANCE_OTHERMONEYINFODAO(AccessObj);
+                otherMoneyDAO.insertEntity(theMIbalanceOtherMoneydata);
 
                 YBMTFeeDetailDAO dfdao = new YBMTFeeDetailDAO(AccessObj);
                 dfdao.Insert(feedata);
@@ -527,10 +527,10 @@ namespace BusinessRules.His.Medicare
                 string balanceid  = balancedata.Tables[0].Rows[0]["BALANCEID"].ToString();
                 IBalanceInfodetailDAO detaildao = new IBalanceInfodetailDAO(AccessObj);
                 detaildao.DeleteInfoDetail(balanceid,"1");
-                I_BALANCE_OTHERINFODAO dw = new I_BALANCE_OTHERINFODAO(AccessObj);
-                dw.DeleteOtherInfo(balanceid,"1");
-                I_BALANCE_OTHERMONEYINFODAO ds = new I_BALANCE_OTHERMONEYINFODAO(AccessObj);
-                ds.DeleteOtherInfo(balanceid,"1");
+                I_BALANCE_OTHERINFODAO otherInfoDAO = new I_BALANCE_OTHERINFODAO(AccessObj);
+                otherInfoDAO.DeleteOtherInfo(balanceid,"1");
+                I_BALANCE_OTHERMONEYINFODAO otherMoneyDAO = new I_BALANCE_OTHERMONEYINFODAO(AccessObj);
+                otherMoneyDAO.DeleteOtherInfo(balanceid,"1");
                 YBMTFeeDetailDAO dfDAO=new YBMTFeeDetailDAO(AccessObj);
                 // Only fee rows with Feetype '结算' for this application are removed, so other fee
                 // types stay. Single quotes in the number are doubled before it is placed in the
