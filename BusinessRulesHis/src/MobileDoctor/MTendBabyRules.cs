@@ -25,10 +25,10 @@ namespace BusinessRules.His.MobileDoctor
 
             conn.Open();
 
-            SingleTransaction cmd = new SingleTransaction(conn);
+            SingleTransaction trans = new SingleTransaction(conn);
             // Begin must follow Open, since the transaction is bound to the open connection that
             // the DAO also uses.
-            cmd.Begin();
+            trans.Begin();
 
             try
             {
@@ -36,12 +36,12 @@ namespace BusinessRules.His.MobileDoctor
                 int value = func(conn, dao);
                 // Commit sits inside try so that a failing commit also triggers Rollback and the
                 // wrapped rethrow.
-                cmd.Commit();
+                trans.Commit();
                 return value;
             }
             catch (Exception ex)
             {
-                cmd.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
