@@ -26,8 +26,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetInHosPatientByMedord(OFFICEID);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetInHosPatientByMedord(OFFICEID);
             }
             catch (Exception ex)
             {
@@ -56,8 +56,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetInHosMEDORDCHECK(INHOSID, INHOSTIMES, MEDORDTYPE, PARENTNO, OPERATETIME, EXECTIMES);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetInHosMEDORDCHECK(INHOSID, INHOSTIMES, MEDORDTYPE, PARENTNO, OPERATETIME, EXECTIMES);
             }
             catch (Exception ex)
             {
@@ -79,8 +79,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetInHosMEDORDCHECK(INHOSID, INHOSTIMES, MEDORDTYPE, PARENTNO, EXECTIMES);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetInHosMEDORDCHECK(INHOSID, INHOSTIMES, MEDORDTYPE, PARENTNO, EXECTIMES);
             }
             catch (Exception ex)
             {
@@ -102,8 +102,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetExecReportByDate(InhosID, TRUEOPERATEDATE);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetExecReportByDate(InhosID, TRUEOPERATEDATE);
             }
             catch (Exception ex)
             {
@@ -121,8 +121,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetExecReportByDate(InhosID, TRUEOPERATEDATE, ExecType);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetExecReportByDate(InhosID, TRUEOPERATEDATE, ExecType);
             }
             catch (Exception ex)
             {
@@ -140,8 +140,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetAllPatientInfoByOfficeID(officeID);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetAllPatientInfoByOfficeID(officeID);
             }
             catch (Exception ex)
             {
@@ -159,8 +159,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.FindInHosInfo(InHosNo);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.FindInHosInfo(InHosNo);
             }
             catch (Exception ex)
             {
@@ -182,8 +182,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes, Operatetime);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes, Operatetime);
             }
             catch (Exception ex)
             {
@@ -201,8 +201,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetCheckYp(InHosID, InhosTimes, ParentNo, Exectimes);
             }
             catch (Exception ex)
             {
@@ -224,8 +224,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetCheckTempYp(InHosID, InhosTimes, ParentNo, Exectimes);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetCheckTempYp(InHosID, InhosTimes, ParentNo, Exectimes);
             }
             catch (Exception ex)
             {
@@ -250,7 +250,7 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
                 DataSet set = null;
                 // The literal "临时" selects the five-argument lookup, where entity[4] is the
                 // execution count. Any other order type uses the six-argument lookup, where
@@ -262,14 +262,14 @@ namespace BusinessRules.His.MobileDoctor
                      // Convert.ToInt32 throws FormatException on text that is not a whole number.
                      // On a null element it returns 0, so a missing count looks up execution 0
                      // rather than failing.
-                     set = obj.GetInHosMEDORDCHECK(entity[1], entity[2], entity[0], entity[3],Convert.ToInt32( entity[4]));
+                     set = dao.GetInHosMEDORDCHECK(entity[1], entity[2], entity[0], entity[3],Convert.ToInt32( entity[4]));
                 }
                 else
                 {
                      // Convert.ToDateTime parses entity[4] with the current culture, so the same
                      // string can give different times on machines with different regional
                      // settings. A null element becomes DateTime.MinValue, not an error.
-                     set = obj.GetInHosMEDORDCHECK(entity[1], entity[2], entity[0], entity[3],Convert.ToDateTime( entity[4]),Convert.ToInt32( entity[5]));
+                     set = dao.GetInHosMEDORDCHECK(entity[1], entity[2], entity[0], entity[3],Convert.ToDateTime( entity[4]),Convert.ToInt32( entity[5]));
                 }
                 // A null DataSet or an empty first table both mean "no existing check row", so the
                 // record is added. Any row at all, even several, leads to an update. A DataSet
@@ -278,11 +278,11 @@ namespace BusinessRules.His.MobileDoctor
                 {
                      // The mode strings "add" and "update" are passed to the DAO as they stand.
                      // Changing their spelling here changes which write the DAO performs.
-                     obj.SetCheckInfo(entity, "add",iscomplete);
+                     dao.SetCheckInfo(entity, "add",iscomplete);
                 }
                 else
                 {
-                     obj.SetCheckInfo(entity, "update",iscomplete);
+                     dao.SetCheckInfo(entity, "update",iscomplete);
                 }
             }
             catch (Exception ex)
@@ -302,8 +302,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetCheckitemInfo(CHECKOFFICEID);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetCheckitemInfo(CHECKOFFICEID);
             }
             catch (Exception ex)
             {
@@ -326,8 +326,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.Update(entity);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.Update(entity);
             }
             catch (Exception ex)
             {
@@ -349,8 +349,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.Insert(entity);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.Insert(entity);
             }
             catch (Exception ex)
             {
@@ -373,8 +373,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.FindTransfusionInhosid(inhosid, starttime,endtimes,medtype,geshi);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.FindTransfusionInhosid(inhosid, starttime,endtimes,medtype,geshi);
             }
             catch (Exception ex)
             {
@@ -393,8 +393,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.FindTransfusionOffice(officeid, starttime, endtimes, medtype, geshi);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.FindTransfusionOffice(officeid, starttime, endtimes, medtype, geshi);
             }
             catch (Exception ex)
             {
@@ -412,8 +412,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.FindAllOperator();
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.FindAllOperator();
             }
             catch (Exception ex)
             {
@@ -431,8 +431,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.FindAllNotStop();
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.FindAllNotStop();
             }
             catch (Exception ex)
             {
@@ -454,9 +454,9 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
                 DataSet ds = null;
-                ds = obj.SupperFindAllInfo(type, inputid);
+                ds = dao.SupperFindAllInfo(type, inputid);
                 return ds;
             }
             catch (Exception ex)
@@ -479,8 +479,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.FindAllVeinDroppingBillFromMedOrdByOfficeV3(inHosOfficeId, state, startTime, endTime);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.FindAllVeinDroppingBillFromMedOrdByOfficeV3(inHosOfficeId, state, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -501,8 +501,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.FindAllVeinDroppingBillFromMedOrdByInhosIDV3(inHosId, state, startTime,endTime);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.FindAllVeinDroppingBillFromMedOrdByInhosIDV3(inHosId, state, startTime,endTime);
             }
             catch (Exception ex)
             {
@@ -523,8 +523,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetCTENDDETAIL(INHOSID, CURRENTINHOSMARK, TENDDATE);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetCTENDDETAIL(INHOSID, CURRENTINHOSMARK, TENDDATE);
            }
            catch (Exception ex)
            {
@@ -544,8 +544,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetCTENDDETAIL(INHOSID, CURRENTINHOSMARK);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetCTENDDETAIL(INHOSID, CURRENTINHOSMARK);
            }
            catch (Exception ex)
            {
@@ -565,8 +565,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetRuLiang(INHOSID, EXECDATE);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetRuLiang(INHOSID, EXECDATE);
            }
            catch (Exception ex)
            {
@@ -586,8 +586,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetRuLiang(INHOSID, STAEXECDATE, ENDEXECDATE);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetRuLiang(INHOSID, STAEXECDATE, ENDEXECDATE);
            }
            catch (Exception ex)
            {
@@ -607,8 +607,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetTendRecord(inHosID,INHOSTIMES,iszy,startTime, endTime, tendType);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetTendRecord(inHosID,INHOSTIMES,iszy,startTime, endTime, tendType);
            }
            catch (Exception ex)
            {
@@ -630,8 +630,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetTEMPIRRRESULT(INHOSID);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetTEMPIRRRESULT(INHOSID);
            }
            catch (Exception ex)
            {
@@ -650,8 +650,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetMEDORDBK(INHOSID);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetMEDORDBK(INHOSID);
            }
            catch (Exception ex)
            {
@@ -668,8 +668,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetMEDORDBKData(INHOSID);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetMEDORDBKData(INHOSID);
            }
            catch (Exception ex)
            {
@@ -686,8 +686,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetCTENDRECORDOPERATORID(INHOSID, TENDDATE);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetCTENDRECORDOPERATORID(INHOSID, TENDDATE);
            }
            catch (Exception ex)
            {
@@ -709,8 +709,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetMTENDASSISTANT();
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetMTENDASSISTANT();
            }
            catch (Exception ex)
            {
@@ -727,8 +727,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetMTENDASSISTANT(ID);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetMTENDASSISTANT(ID);
             }
             catch (Exception ex)
             {
@@ -749,8 +749,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.DeleteASSISTANT(ID);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.DeleteASSISTANT(ID);
             }
             catch (Exception ex)
             {
@@ -772,8 +772,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.AddASSISTANT(SPELLNO, NAME, CONTENT, OPERATORID);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.AddASSISTANT(SPELLNO, NAME, CONTENT, OPERATORID);
             }
             catch (Exception ex)
             {
@@ -790,8 +790,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.UpdateASSISTANT(ID, SPELLNO, NAME, CONTENT);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.UpdateASSISTANT(ID, SPELLNO, NAME, CONTENT);
             }
             catch (Exception ex)
             {
@@ -809,8 +809,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetMTENDRECORDISSUM(INHOSID, time);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetMTENDRECORDISSUM(INHOSID, time);
             }
             catch (Exception ex)
             {
@@ -830,8 +830,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetMTENDRECORDISSUM(INHOSID, STATENDTIME, ENDTENDTIME);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetMTENDRECORDISSUM(INHOSID, STATENDTIME, ENDTENDTIME);
             }
             catch (Exception ex)
             {
@@ -849,8 +849,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.DeleteMTENDRECORD(inhosid, tendtime, deloperatorid);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.DeleteMTENDRECORD(inhosid, tendtime, deloperatorid);
             }
             catch (Exception ex)
             {
@@ -869,8 +869,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetINHOSRECORDTJByOFFICEID(OFFICEID);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetINHOSRECORDTJByOFFICEID(OFFICEID);
             }
             catch (Exception ex)
             {
@@ -894,8 +894,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetINFUSIONCANCEL(OFFICEID, EXECDATE, LONGTEMPTYPE, INHOSID);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetINFUSIONCANCEL(OFFICEID, EXECDATE, LONGTEMPTYPE, INHOSID);
            }
            catch (Exception ex)
            {
@@ -917,8 +917,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetCzByOFFICEID(OFFICEID, type,INHOSID, statime,endtime);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetCzByOFFICEID(OFFICEID, type,INHOSID, statime,endtime);
            }
            catch (Exception ex)
            {
@@ -935,8 +935,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetCzByOFFICEID(OFFICEID, type, statime, endtime);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetCzByOFFICEID(OFFICEID, type, statime, endtime);
            }
            catch (Exception ex)
            {
@@ -953,8 +953,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetKfByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetKfByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
             }
             catch (Exception ex)
             {
@@ -971,8 +971,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetKfByOFFICEID(OFFICEID, type, statime, endtime);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetKfByOFFICEID(OFFICEID, type, statime, endtime);
             }
             catch (Exception ex)
             {
@@ -989,8 +989,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetJdByOFFICEID(OFFICEID, type,INHOSID, statime, endtime);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetJdByOFFICEID(OFFICEID, type,INHOSID, statime, endtime);
            }
            catch (Exception ex)
            {
@@ -1007,8 +1007,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetJdByOFFICEID(OFFICEID, type, statime, endtime);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetJdByOFFICEID(OFFICEID, type, statime, endtime);
            }
            catch (Exception ex)
            {
@@ -1025,8 +1025,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetZsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetZsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
             }
             catch (Exception ex)
             {
@@ -1043,8 +1043,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetZsByOFFICEID(OFFICEID, type, statime, endtime);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetZsByOFFICEID(OFFICEID, type, statime, endtime);
            }
            catch (Exception ex)
            {
@@ -1061,8 +1061,8 @@ namespace BusinessRules.His.MobileDoctor
             DataAccess.Open();
             try
             {
-                MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-                return obj.GetPsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
+                MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+                return dao.GetPsByOFFICEID(OFFICEID, type, INHOSID, statime, endtime);
             }
             catch (Exception ex)
             {
@@ -1079,8 +1079,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetPsByOFFICEID(OFFICEID, type, statime, endtime);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetPsByOFFICEID(OFFICEID, type, statime, endtime);
            }
            catch (Exception ex)
            {
@@ -1097,8 +1097,8 @@ namespace BusinessRules.His.MobileDoctor
            DataAccess.Open();
            try
            {
-               MobileDoctorDAO obj = new MobileDoctorDAO(DataAccess);
-               return obj.GetINHOSTIMESByINHOSID(INHOSID);
+               MobileDoctorDAO dao = new MobileDoctorDAO(DataAccess);
+               return dao.GetINHOSTIMESByINHOSID(INHOSID);
            }
            catch (Exception ex)
            {
