@@ -115,8 +115,8 @@ namespace BusinessRules.His.Operation
             st.Begin();
 			try
 			{
-				DisinfectRegisterDAO myEntity = new DisinfectRegisterDAO(da);
-				myEntity.updateEntity(entityData);
+				DisinfectRegisterDAO dao = new DisinfectRegisterDAO(da);
+				dao.updateEntity(entityData);
                 st.Commit();
 			}
 			catch(Exception e)
@@ -141,8 +141,8 @@ namespace BusinessRules.His.Operation
             st.Begin();
 			try
 			{
-				DisinfectRegisterDAO myEntity = new DisinfectRegisterDAO(da);
-				myEntity.deleteEntity(entityData);
+				DisinfectRegisterDAO dao = new DisinfectRegisterDAO(da);
+				dao.deleteEntity(entityData);
                 st.Commit();
 			}
 			catch(Exception e)
@@ -167,8 +167,8 @@ namespace BusinessRules.His.Operation
             da.Open();
 			try
 			{
-				DisinfectRegisterDAO myEntity = new DisinfectRegisterDAO(da);
-				return myEntity.FindByPrimaryKey(strKeyValue);
+				DisinfectRegisterDAO dao = new DisinfectRegisterDAO(da);
+				return dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception e)
 			{
@@ -191,8 +191,8 @@ namespace BusinessRules.His.Operation
             da.Open();
 			try
 			{
-				DisinfectRegisterDAO myEntity = new DisinfectRegisterDAO(da);
-				return myEntity.FindByPrimaryKey(KeyValue);
+				DisinfectRegisterDAO dao = new DisinfectRegisterDAO(da);
+				return dao.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception e)
 			{
@@ -213,8 +213,8 @@ namespace BusinessRules.His.Operation
             da.Open();
 			try
 			{
-				DisinfectRegisterDAO myEntity = new DisinfectRegisterDAO(da);
-				return myEntity.FindAll();
+				DisinfectRegisterDAO dao = new DisinfectRegisterDAO(da);
+				return dao.FindAll();
 			}
 			catch(Exception e)
 			{
@@ -236,8 +236,8 @@ namespace BusinessRules.His.Operation
             da.Open();
             try
             {
-                DisinfectRegisterDAO myEntity = new DisinfectRegisterDAO(da);
-                return myEntity.FindMaxDisinfectNO();
+                DisinfectRegisterDAO dao = new DisinfectRegisterDAO(da);
+                return dao.FindMaxDisinfectNO();
             }
             catch (Exception e)
             {

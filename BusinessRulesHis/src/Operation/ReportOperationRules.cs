@@ -30,8 +30,8 @@ namespace BusinessRules.His.Operation
             da.Open();
             try
             {
-                ReportOperationDAO myEntity = new ReportOperationDAO(da);
-                return myEntity.FindOperationBillDrawLeechdom(startTime,endTime,occurofficeID);
+                ReportOperationDAO dao = new ReportOperationDAO(da);
+                return dao.FindOperationBillDrawLeechdom(startTime,endTime,occurofficeID);
             }
             catch(Exception e)
             {
@@ -52,8 +52,8 @@ namespace BusinessRules.His.Operation
             da.Open();
             try
             {
-                ReportOperationDAO myEntity = new ReportOperationDAO(da);
-                return myEntity.FindOperationBillDrawLeechdom(occurofficeID);
+                ReportOperationDAO dao = new ReportOperationDAO(da);
+                return dao.FindOperationBillDrawLeechdom(occurofficeID);
             }
             catch(Exception e)
             {
@@ -77,8 +77,8 @@ namespace BusinessRules.His.Operation
             da.Open();
             try
             {
-                ReportOperationDAO myEntity = new ReportOperationDAO(da);
-                return myEntity.GetAllInfoByDate(startDate,endDate);
+                ReportOperationDAO dao = new ReportOperationDAO(da);
+                return dao.GetAllInfoByDate(startDate,endDate);
             }
             catch(Exception e)
             {
