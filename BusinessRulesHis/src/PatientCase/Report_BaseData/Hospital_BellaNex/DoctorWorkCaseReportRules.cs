@@ -34,13 +34,13 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 		{
             // The insert runs in its own transaction. If the DAO throws, everything is rolled back
             // and the error is rethrown as LogonException.
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess(); 
-			objManager.Open();
-			SingleTransaction objTran = new SingleTransaction(objManager);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess(); 
+			data.Open();
+			SingleTransaction objTran = new SingleTransaction(data);
 			objTran.Begin();
 			try
 			{
-				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
 				itemDAO.insertEntity(entityData);
 				objTran.Commit();
 			}
@@ -51,7 +51,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 		/// <summary>
@@ -60,13 +60,13 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 		/// <param name="entityData">数据集</param>
 		public void updateEntity(DataSet entityData)
 		{
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess(); 
-			objManager.Open();
-			SingleTransaction objTran = new SingleTransaction(objManager);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess(); 
+			data.Open();
+			SingleTransaction objTran = new SingleTransaction(data);
 			objTran.Begin();
 			try
 			{
-				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
 				// All changes to the DataSet are written in one transaction.
 				itemDAO.updateEntity(entityData);
 				objTran.Commit();
@@ -78,7 +78,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -90,11 +90,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 		{
             // Deletion only marks records invalid in the DAO, and it runs without a transaction.
             // Each DAO statement therefore commits on its own.
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess(); 
-			objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess(); 
+			data.Open();
 			try
 			{
-				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
 				itemDAO.deleteEntity(entityData);
 			}
 			catch(Exception ex)
@@ -103,7 +103,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -118,11 +118,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 		/// <returns>数据集DataSet</returns>
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{           
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess(); 
-			objManager.Open();			
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess(); 
+			data.Open();			
 			try
 			{
-				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
 				return itemDAO.FindByPrimaryKey(strKeyValue);			
 			}
 			catch(Exception ex)
@@ -131,7 +131,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -142,11 +142,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 		/// <returns>数据集DataSet</returns>
 		public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
 		{
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-			objManager.Open();			
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();			
 			try
 			{
-				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
 				// The ArrayList is cast to object, so it goes through the same DAO lookup as the
 				// single-key overload.
 				return itemDAO.FindByPrimaryKey((object)KeyValue);		
@@ -157,7 +157,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -170,11 +170,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns>实体类</returns>
         public DoctorWorkCaseReportData FindRecordByOfficeIdRules(string officeID, string doctorID, System.DateTime StartDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // Returns an entity object rather than a DataSet. What comes back when nothing
                 // matches is decided by the DAO.
                 return itemDAO.FindRecordByOfficeIdDAO(officeID, doctorID, StartDate);
@@ -185,7 +185,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -199,11 +199,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             // Open is called inside the try block here, unlike the other methods. A failure to
             // open is therefore also wrapped as LogonException, and Close still runs on a
             // connection that never opened.
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                objManager.Open();
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                data.Open();
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 return itemDAO.FindRecordByOfficeIdDAO(officeID, StartDate);
             }
             catch (Exception ex)
@@ -212,7 +212,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -224,11 +224,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns>存在true 不存在false</returns>
         public bool FindRecordIsExistByDateTimeRules(string officeID, string doctorID, System.DateTime Date)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // A true result means a record already exists for this office, doctor and date.
                 // Callers can check this first to avoid inserting a duplicate.
                 return itemDAO.FindRecordIsExistByDateTimeDAO(officeID, doctorID, Date);
@@ -239,7 +239,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -250,11 +250,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns>存在true 不存在false</returns>
         public bool FindRecordIsExistByDateTimeRules(string officeID, System.DateTime Date)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // This overload matches on office and date only, regardless of doctor.
                 return itemDAO.FindRecordIsExistByDateTimeDAO(officeID, Date);
             }
@@ -264,7 +264,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -276,11 +276,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns></returns>
         public DataSet SelectRecordByOfficeIdRules(string officeID, System.DateTime StartDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // Office-level statistics that start from the given date, filtered to a single
                 // office.
                 return itemDAO.SelectRecordByOfficeIdDAO(officeID, StartDate);
@@ -291,7 +291,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -301,11 +301,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns></returns>
         public DataSet SelectRecordByOfficeIdRules(System.DateTime StartDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // Office-level statistics across all offices, starting from the given date.
                 return itemDAO.SelectRecordByOfficeIdDAO(StartDate);
             }
@@ -315,7 +315,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -326,11 +326,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns></returns>
         public DataSet SelectRecordByOfficeIdRules(System.DateTime StartDate, System.DateTime EndDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // Office-level statistics across all offices between the two dates. How the end
                 // date is bounded is decided by the DAO.
                 return itemDAO.SelectRecordByOfficeIdDAO(StartDate, EndDate);
@@ -341,7 +341,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -352,11 +352,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns></returns>
         public DataSet SelectRecordByDoctorIdRules(string doctorID, System.DateTime StartDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // Doctor-level statistics for one doctor, starting from the given date.
                 return itemDAO.SelectRecordByDoctorIdDAO(doctorID, StartDate);
             }
@@ -366,7 +366,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -377,11 +377,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns></returns>
         public DataSet SelectRecordByDoctorIdRules(System.DateTime StartDate, System.DateTime EndDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 return itemDAO.SelectRecordByDoctorIdDAO(StartDate, EndDate);
             }
             catch (Exception ex)
@@ -390,7 +390,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -403,11 +403,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns></returns>
         public DataSet SelectRecordByDoctorIdRules(string officeID, System.DateTime StartDate, System.DateTime EndDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // The first argument is an office code, not a doctor code. This overload lists the
                 // doctors of one office between the two dates.
                 return itemDAO.SelectRecordByDoctorIdDAO(officeID, StartDate, EndDate);
@@ -418,7 +418,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -428,11 +428,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         /// <returns></returns>
         public DataSet SelectRecordByDoctorIdRules(System.DateTime StartDate)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+                DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
                 // Doctor-level statistics for all doctors, starting from the given date. The
                 // summary mentions an end date, but this overload takes none.
                 return itemDAO.SelectRecordByDoctorIdDAO(StartDate);
@@ -443,7 +443,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 		/// <summary>
@@ -454,11 +454,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 		/// <returns></returns>
 		public DataSet SelectRecordByDoctorIdRules(System.DateTime StartDate, System.DateTime EndDate, bool Doctor)
 		{
-			IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-			objManager.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
 				// The Doctor flag is passed through unchanged. The DAO decides how it changes the
 				// result.
 				return itemDAO.SelectRecordByDoctorIdDAO(StartDate, EndDate, Doctor);
@@ -469,7 +469,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 			}
 			finally
 			{
-				objManager.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -481,11 +481,11 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 		/// <returns></returns>
 		public DataSet SelectRecordByDoctorIdRules(string officeID, System.DateTime StartDate, System.DateTime EndDate, bool Doctor)
 		{
-			IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-			objManager.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(objManager);
+				DoctorWorkCaseReportDAO itemDAO = new DoctorWorkCaseReportDAO(data);
 				// This is the same as the three-argument office overload, with the Doctor flag
 				// passed through to the DAO.
 				return itemDAO.SelectRecordByDoctorIdDAO(officeID, StartDate, EndDate, Doctor);
@@ -496,7 +496,7 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
 			}
 			finally
 			{
-				objManager.Close();
+				data.Close();
 			}
 		}
 		#endregion
