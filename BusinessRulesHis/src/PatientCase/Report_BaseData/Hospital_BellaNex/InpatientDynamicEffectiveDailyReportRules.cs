@@ -31,19 +31,19 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             // in finally.
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
                 {
                     InpatientDynamicEffectiveDailyReportDAO objorderDAO = new InpatientDynamicEffectiveDailyReportDAO(objIDAReadWrite);
                     objorderDAO.insertEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
@@ -61,19 +61,19 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
         {
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
                 {
                     InpatientDynamicEffectiveDailyReportDAO objorderDAO = new InpatientDynamicEffectiveDailyReportDAO(objIDAReadWrite);
                     objorderDAO.updateEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
@@ -93,19 +93,19 @@ namespace BusinessRules.His.PatientCase.Report_BaseData.Hospital_BellaNex
             objIDAReadWrite.Open();
             // Like insert and update, the delete runs in a transaction and is rolled back on
             // failure.
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
                 {
                     InpatientDynamicEffectiveDailyReportDAO objorderDAO = new InpatientDynamicEffectiveDailyReportDAO(objIDAReadWrite);
                     objorderDAO.deleteEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
