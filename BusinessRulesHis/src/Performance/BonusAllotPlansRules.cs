@@ -28,20 +28,20 @@ namespace BusinessRules.His.Performance
         /// </summary>
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             // Declared before try so the last id fetched can be added to the error message.
             string MaxId = string.Empty;
             try
             {
-                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(ws);
+                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(data);
                 foreach (DataRow drTemp in entityData.Tables["PER_BONUSALLOT_PLANS"].Rows)
                 {
                     // Fetched once per row on the transaction's connection, so each plan receives
                     // its own id.
-                    MaxId = PerformanceMaxId.GetMaxID(ws, "PER_BONUSALLOT_PLANS", "绩效考核目标计划序号");
+                    MaxId = PerformanceMaxId.GetMaxID(data, "PER_BONUSALLOT_PLANS", "绩效考核目标计划序号");
                     // The id comes back as a string and must parse as an Int32. A value that does
                     // not parse throws, and the whole insert rolls back.
                     drTemp["PLANID"] = Convert.ToInt32(MaxId);
@@ -61,7 +61,7 @@ namespace BusinessRules.His.Performance
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -72,13 +72,13 @@ namespace BusinessRules.His.Performance
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(ws);
+                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(data);
                 dao.updateEntity(entityData);
 
                 ta.Commit();
@@ -90,7 +90,7 @@ namespace BusinessRules.His.Performance
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -101,13 +101,13 @@ namespace BusinessRules.His.Performance
         /// </summary>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(ws);
+                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(data);
                 dao.deleteEntity(entityData);
 
                 ta.Commit();
@@ -119,7 +119,7 @@ namespace BusinessRules.His.Performance
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -127,11 +127,11 @@ namespace BusinessRules.His.Performance
         #region FindByPrimaryKey
         public DataSet FindByPrimaryKey(Object strKeyValue)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(ws);
+                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(data);
                 return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -140,7 +140,7 @@ namespace BusinessRules.His.Performance
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -148,11 +148,11 @@ namespace BusinessRules.His.Performance
         #region FindByPrimaryKey
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(ws);
+                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(data);
                 return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -161,7 +161,7 @@ namespace BusinessRules.His.Performance
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -172,13 +172,13 @@ namespace BusinessRules.His.Performance
         /// </summary>
         public void DeleteBonusAllotPlanInfo(int PlanID)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(ws);
+                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(data);
                 dao.DeleteBonusAllotPlanInfo(PlanID);
 
                 ta.Commit();
@@ -190,7 +190,7 @@ namespace BusinessRules.His.Performance
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -202,11 +202,11 @@ namespace BusinessRules.His.Performance
         /// <returns>返回查询数据集</returns>
         public DataSet FindAll()
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(ws);
+                BonusAllotPlansDAO dao = new BonusAllotPlansDAO(data);
                 return dao.FindAll();
             }
             catch (Exception ex)
@@ -215,7 +215,7 @@ namespace BusinessRules.His.Performance
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
