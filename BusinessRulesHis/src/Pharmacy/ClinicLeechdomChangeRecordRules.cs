@@ -28,13 +28,13 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(ws);
+                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(data);
                 dao.insertEntity(entityData);
 
                 // Commit runs only after the DAO call returns without an exception.
@@ -49,7 +49,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -60,13 +60,13 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(ws);
+                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(data);
                 dao.updateEntity(entityData);
 
                 ta.Commit();
@@ -78,7 +78,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -90,13 +90,13 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(ws);
+                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(data);
                 dao.deleteEntity(entityData);
 
                 ta.Commit();
@@ -108,7 +108,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -119,11 +119,11 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public DataSet FindByPrimaryKey(Object strKeyValue)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(ws);
+                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(data);
                 return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -132,7 +132,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -140,11 +140,11 @@ namespace BusinessRules.His.Pharmacy
         #region FindByPrimaryKey
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(ws);
+                ClinicLeechdomChangeRecordDAO dao = new ClinicLeechdomChangeRecordDAO(data);
                 return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -153,7 +153,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion

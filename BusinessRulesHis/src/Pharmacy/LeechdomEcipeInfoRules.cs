@@ -38,9 +38,9 @@ namespace BusinessRules.His.Pharmacy
             int detailno = 0;
             string ecipenum = "";
 
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
@@ -56,7 +56,7 @@ namespace BusinessRules.His.Pharmacy
                     {
                         // Fetched on the same open data access as the transaction, so the number
                         // is read inside it before the insert.
-                        newecipenum = PharmacyMaxID.PharmacyEcipeNumMaxID(ws);
+                        newecipenum = PharmacyMaxID.PharmacyEcipeNumMaxID(data);
                         // Renumbers every row that carries the same short number as the outer row.
                         // After this pass no row still has that short value, so later outer rows
                         // in the group fail the length test and are not renumbered twice.
@@ -82,7 +82,7 @@ namespace BusinessRules.His.Pharmacy
                     }                    
                 }
 
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 dao.insertEntity(entityData);
 
                 // Commit comes only after the DAO insert returns, so a failure in numbering or
@@ -99,7 +99,7 @@ namespace BusinessRules.His.Pharmacy
             finally
             {
                 // Runs on success and on failure alike, after Commit or Rollback has already run.
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -111,13 +111,13 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 dao.updateEntity(entityData);
 
                 ta.Commit();
@@ -129,7 +129,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -140,13 +140,13 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
-            SingleTransaction ta = new SingleTransaction(ws);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction ta = new SingleTransaction(data);
             ta.Begin();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 dao.deleteEntity(entityData);
 
                 ta.Commit();
@@ -158,7 +158,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -170,11 +170,11 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public DataSet FindByPrimaryKey(Object strKeyValue)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -183,7 +183,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -194,11 +194,11 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -207,7 +207,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -220,11 +220,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindEcipeList(string Days)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 return dao.FindEcipeList(Days);
             }
             catch (Exception ex)
@@ -233,7 +233,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
 
@@ -242,11 +242,11 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public DataSet FindEcipeList(string Days, string operatorId)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 return dao.FindEcipeList(Days, operatorId);
             }
             catch (Exception ex)
@@ -255,7 +255,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -263,11 +263,11 @@ namespace BusinessRules.His.Pharmacy
         #region FindEcipeInfo
         public DataSet FindEcipeInfo(string ecipeNum)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 return dao.FindEcipeInfo(ecipeNum);
             }
             catch (Exception ex)
@@ -276,7 +276,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -288,11 +288,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindEcipeInfoByRegisterID(string RegisterId)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 return dao.FindEcipeInfoByRegisterID(RegisterId);
             }
             catch (Exception ex)
@@ -301,7 +301,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -310,11 +310,11 @@ namespace BusinessRules.His.Pharmacy
         #region FindDistinctEcipeNumByRegisterID
         public DataSet FindDistinctEcipeNumByRegisterID(string strRegisterID)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(ws);
+                LeechdomEcipeInfoDAO dao = new LeechdomEcipeInfoDAO(data);
                 return dao.FindDistinctEcipeNumByRegisterID(strRegisterID);
             }
             catch (Exception ex)
@@ -323,7 +323,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -335,13 +335,13 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindRegisterList()
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 // Register lookups use RegisterInfoDAO on the same kind of connection, not the
                 // prescription DAO.
-                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(ws);
+                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(data);
                 return dao.FindRegisterList();
             }
             catch (Exception ex)
@@ -350,7 +350,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -362,11 +362,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindRegister()
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(ws);
+                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(data);
                 return dao.FindRegister();
             }
             catch (Exception ex)
@@ -375,7 +375,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -387,11 +387,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindRegister(string Days)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(ws);
+                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(data);
                 return dao.FindRegister(Days);
             }
             catch (Exception ex)
@@ -400,7 +400,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
@@ -412,11 +412,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindRegisterInfoByRegisterID(string RegisterID)
         {
-            IDataAccess ws = DataAccessFactory.instance.CreateDataAccess();
-            ws.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(ws);
+                EntityDAO.His.Register.RegisterInfoDAO dao = new EntityDAO.His.Register.RegisterInfoDAO(data);
                 return dao.FindRegisterInfoByRegisterID(RegisterID);
             }
             catch (Exception ex)
@@ -425,7 +425,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                ws.Close();
+                data.Close();
             }
         }
         #endregion
