@@ -26,8 +26,8 @@ namespace BusinessRules.His.Pharmacy
         {
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
@@ -42,11 +42,11 @@ namespace BusinessRules.His.Pharmacy
                         objDataRow["ID"] = PharmacyMaxID.GetClinicPharmacyDaySaleStatId();
                     }
                     dsdop.insertEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
@@ -64,19 +64,19 @@ namespace BusinessRules.His.Pharmacy
         {
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
                 {
                     ClinicPharmacyDaySaleStatDAO dsdop = new ClinicPharmacyDaySaleStatDAO(objIDAReadWrite);
                     dsdop.updateEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
@@ -94,19 +94,19 @@ namespace BusinessRules.His.Pharmacy
         {
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
                 {
                     ClinicPharmacyDaySaleStatDAO dsdop = new ClinicPharmacyDaySaleStatDAO(objIDAReadWrite);
                     dsdop.deleteEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }

@@ -28,23 +28,23 @@ namespace BusinessRules.His.Pharmacy
             // changes are shared with other calls.
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
             // The transaction begins before the outer try, so a failure in Begin leaves the
             // connection open because the finally block is never reached.
-            dba.Begin();
+            trans.Begin();
             try
             {
                 try
                 {
                     DosageDAO dop = new DosageDAO(objIDAReadWrite);
                     dop.insertEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
                     // Rollback runs before the exception is wrapped, so a failed insert leaves no
                     // partial rows behind.
-                    dba.Rollback();
+                    trans.Rollback();
                     // All failures reach the caller as LogonException, with the message copied and
                     // the original kept as the inner exception.
                     throw new LogonException(ex.Message, ex);
@@ -66,8 +66,8 @@ namespace BusinessRules.His.Pharmacy
         {
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
@@ -112,11 +112,11 @@ namespace BusinessRules.His.Pharmacy
                     objpwdop.updateEntity(objPWData);
                     #endregion
 
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
@@ -134,19 +134,19 @@ namespace BusinessRules.His.Pharmacy
         {
             IDataAccess objIDAReadWrite = DataAccessFactory.instance.CreateDataAccess();
             objIDAReadWrite.Open();
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
                 {
                     DosageDAO dop = new DosageDAO(objIDAReadWrite);
                     dop.deleteEntity(entityData);
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
@@ -359,8 +359,8 @@ namespace BusinessRules.His.Pharmacy
             }
             #endregion
 
-            SingleTransaction dba = new SingleTransaction(objIDAReadWrite);
-            dba.Begin();
+            SingleTransaction trans = new SingleTransaction(objIDAReadWrite);
+            trans.Begin();
             try
             {
                 try
@@ -396,11 +396,11 @@ namespace BusinessRules.His.Pharmacy
                     objdop.DeleteDosageInfoByDetailID(pharmacyId, detailId);
                     #endregion
 
-                    dba.Commit();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
-                    dba.Rollback();
+                    trans.Rollback();
                     throw new LogonException(ex.Message, ex);
                 }
             }
