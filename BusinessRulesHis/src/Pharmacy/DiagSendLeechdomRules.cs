@@ -2016,11 +2016,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>出入库统计</returns>
         public DataSet GetInOutPharmacyGather(string PharmacyID, DateTime StartTime, DateTime EndTime)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO clinicRecordDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO clinicRecordDAO = new DiagSendLeechdomDAO(data);
                 return clinicRecordDAO.GetInOutPharmacyGather(PharmacyID, StartTime, EndTime);
 
             }
@@ -2030,7 +2030,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2043,11 +2043,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>出入库统计</returns>
         public DataSet GetInOutPharmacyGather(DateTime StartTime, DateTime EndTime)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO clinicRecordDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO clinicRecordDAO = new DiagSendLeechdomDAO(data);
                 return clinicRecordDAO.GetInOutPharmacyGather(StartTime, EndTime);
 
             }
@@ -2057,7 +2057,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2069,12 +2069,12 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindReturnLeeInfo(string operatorOfficeId, string diagnoseId)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             DataSet dsReturnLeechdomInfo = null;
-            accessDataService.Open();
+            data.Open();
             try
             {
-                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(accessDataService);
+                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(data);
                 dsReturnLeechdomInfo = diagSendLeechdomDAO.FindReturnLeeInfo(operatorOfficeId, diagnoseId);
                 return dsReturnLeechdomInfo;
             }
@@ -2084,7 +2084,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2095,11 +2095,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet QueryPatientInfo(string Detailaccountid)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO ClinicRecordDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO ClinicRecordDAO = new DiagSendLeechdomDAO(data);
                 return ClinicRecordDAO.QueryPatientInfo(Detailaccountid);
             }
             catch (Exception ex)
@@ -2108,7 +2108,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2121,11 +2121,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>医生工作量统计信息</returns>
         public DataSet FindClinicRecipeDetail(string officeId, string startTime, string endTime)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(data);
                 return diagSendLeechdomDAO.FindClinicRecipeDetail(officeId, startTime, endTime);
             }
             catch (Exception ex)
@@ -2134,7 +2134,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2147,11 +2147,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>医生工作量统计信息</returns>
         public DataSet FindClinicRecipeSum(string officeId, string startTime, string endTime)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(data);
                 return diagSendLeechdomDAO.FindClinicRecipeSum(officeId, startTime, endTime);
             }
             catch (Exception ex)
@@ -2160,7 +2160,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2173,11 +2173,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>业务量统计表</returns>
         public DataSet FindRequestLeechdom(string pharmacyId, string startTime, string endTime)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(data);
                 return diagSendLeechdomDAO.FindRequestLeechdom(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
@@ -2186,7 +2186,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2198,11 +2198,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>明细查询</returns>
         public DataSet FindDetailAccountIdLeechdomInfo(string DetailAccountId)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(data);
                 return diagSendLeechdomDAO.FindDetailAccountIdLeechdomInfo(DetailAccountId);
             }
             catch (Exception ex)
@@ -2211,7 +2211,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2225,11 +2225,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>明细查询</returns>
         public DataSet FindPatientJmdLeechdomUseInfo(string pharmacyId, string toxicity, string startTime, string endTime)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(data);
                 return diagSendLeechdomDAO.FindPatientJmdLeechdomUseInfo(pharmacyId, toxicity, startTime, endTime);
             }
             catch (Exception ex)
@@ -2238,7 +2238,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 
@@ -2256,11 +2256,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>DataSet</returns>
         public DataSet FindClinicShuYeLeechdomInfo(string registerId, string detailId, int state, string startTime, string endTime, string useLeechdomType)
         {
-            IDataAccess accessDataService = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                accessDataService.Open();
-                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(accessDataService);
+                data.Open();
+                DiagSendLeechdomDAO diagSendLeechdomDAO = new DiagSendLeechdomDAO(data);
                 return diagSendLeechdomDAO.FindClinicShuYeLeechdomInfo(registerId, detailId, state, startTime, endTime, useLeechdomType);
             }
             catch (Exception ex)
@@ -2269,7 +2269,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                accessDataService.Close();
+                data.Close();
             }
         }
 

@@ -32,13 +32,13 @@ namespace BusinessRules.His.Pharmacy
 
 			// Each call opens its own connection and transaction and closes it in the finally
 			// block. No connection is shared between calls or held on the instance.
-			IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess() ; 
-			objManager.Open();
-			SingleTransaction objTran = new SingleTransaction(objManager);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess() ; 
+			data.Open();
+			SingleTransaction objTran = new SingleTransaction(data);
 			objTran.Begin();
 			try
 			{
-				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager) ;
+				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data) ;
 				// Only the first row of the first table is read and numbered. Any further rows in
 				// the set are still passed to the insert, but they keep whatever WINDOWID they
 				// already carry.
@@ -77,7 +77,7 @@ namespace BusinessRules.His.Pharmacy
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -87,13 +87,13 @@ namespace BusinessRules.His.Pharmacy
 		/// <param name="entityData"></param>
 		public  void updateEntity(System.Data.DataSet entityData)
 		{
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess(); 
-			objManager.Open();
-			SingleTransaction objTran = new SingleTransaction(objManager);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess(); 
+			data.Open();
+			SingleTransaction objTran = new SingleTransaction(data);
 			objTran.Begin();
 			try
 			{
-				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager) ;
+				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data) ;
 				foreach(DataRow dr in entityData.Tables[0].Rows)
 				{
 					//修改当前记录
@@ -136,7 +136,7 @@ namespace BusinessRules.His.Pharmacy
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -146,13 +146,13 @@ namespace BusinessRules.His.Pharmacy
 		/// <param name="entityData"></param>
 		public void deleteEntity(System.Data.DataSet entityData)
 		{
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess(); 
-			objManager.Open();
-			SingleTransaction objTran = new SingleTransaction(objManager);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess(); 
+			data.Open();
+			SingleTransaction objTran = new SingleTransaction(data);
 			objTran.Begin();
 			try
 			{
-				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager) ;
+				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data) ;
 				//执行药房窗口记录的删除
 				itemDAO.deleteEntity(entityData) ;
 				// Deletion happens entirely in the DAO. This layer only supplies the transaction
@@ -166,7 +166,7 @@ namespace BusinessRules.His.Pharmacy
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 		#endregion
@@ -179,11 +179,11 @@ namespace BusinessRules.His.Pharmacy
 		/// <returns>数据集DataSet</returns>
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{           
-			IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess() ; 
-			objManager.Open();			
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess() ; 
+			data.Open();			
 			try
 			{
-				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager) ;
+				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data) ;
 				// Read-only lookups open no transaction. The returned DataSet stays usable after
 				// the connection is closed.
 				return itemDAO.FindByPrimaryKey(strKeyValue) ;			
@@ -194,7 +194,7 @@ namespace BusinessRules.His.Pharmacy
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -205,11 +205,11 @@ namespace BusinessRules.His.Pharmacy
 		/// <returns>数据集DataSet</returns>
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-			objManager.Open();			
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();			
 			try
 			{
-				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager) ;
+				PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data) ;
 				// This overload passes the key list straight to the DAO, which is used for
 				// composite keys.
 				return itemDAO.FindByPrimaryKey(KeyValue);		
@@ -220,7 +220,7 @@ namespace BusinessRules.His.Pharmacy
 			}
 			finally
 			{
-				objManager.Close() ; 
+				data.Close() ; 
 			}
 		}
 
@@ -230,11 +230,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>数据集DataSet</returns>
         public DataSet FindPharmacyWindowInfo()
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 return itemDAO.FindPharmacyWindowInfo();
             }
             catch (Exception ex)
@@ -243,7 +243,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -255,11 +255,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>数据集DataSet</returns>
         public DataSet FindWindowInfoByOperatorId(string operatorId, int state)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 return itemDAO.FindWindowInfoByOperatorId(operatorId, state);
             }
             catch (Exception ex)
@@ -268,7 +268,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -280,12 +280,12 @@ namespace BusinessRules.His.Pharmacy
         public void DeleteWindowInfo(string pharmacyId, string windowId)
         {
             // This delete runs without a transaction, so each DAO statement commits on its own.
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 // The summary says all windows of the pharmacy are cleared, but a window number is
                 // also passed on. How far the delete reaches is decided by the DAO.
                 itemDAO.DeleteWindowInfo(pharmacyId, windowId);
@@ -296,7 +296,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -307,11 +307,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns></returns>
         public DataSet FindWindowInfo(string pharmacyId)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 return itemDAO.FindWindowInfo(pharmacyId);
             }
             catch (Exception ex)
@@ -320,7 +320,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -332,11 +332,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>数据集</returns>
         public DataSet FindWindowInfo(string pharmacyId, int openState)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 return itemDAO.FindWindowInfo(pharmacyId, openState);
             }
             catch (Exception ex)
@@ -345,7 +345,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -359,11 +359,11 @@ namespace BusinessRules.His.Pharmacy
         /// <param name="intOpenState">开关状态</param>
         public void UpdateWindowInfo(string pharmacyId, string windowId, string operatorId, int intOpenState)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 // This runs without a transaction, unlike updateEntity. It also sets no OPENTIME
                 // or STOPTIME here; any timestamping is left to the DAO.
                 itemDAO.UpdateWindowInfo(pharmacyId, windowId, operatorId, intOpenState);
@@ -374,7 +374,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -386,11 +386,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>数据集</returns>
         public DataSet FindWindowInfo(string pharmacyId, string windId)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 // The window number is passed as a string. This overload is told apart from the
                 // int openState overload only by the type of the second argument.
                 return itemDAO.FindWindowInfo(pharmacyId, windId);
@@ -401,7 +401,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -413,11 +413,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>数据集</returns>
         public DataSet FindWindowInfoByPharmacyIDAndWindowName(string pharmacyId, string windowName)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 return itemDAO.FindWindowInfoByPharmacyIDAndWindowName(pharmacyId, windowName);
             }
             catch (Exception ex)
@@ -426,7 +426,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -438,11 +438,11 @@ namespace BusinessRules.His.Pharmacy
         /// <param name="windowName">窗口名称</param>
         public void UpdateWindowName(string pharmacyId, string windowId, string windowName)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 // The rename runs without a transaction.
                 itemDAO.UpdateWindowName(pharmacyId, windowId,windowName);
             }
@@ -452,7 +452,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -464,11 +464,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>数据集</returns>
         public DataSet FindWindowInfoByPharmacyID(string pharmacyId, string WindowType)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 return itemDAO.FindWindowInfoByPharmacyID(pharmacyId, WindowType);
             }
             catch (Exception ex)
@@ -477,7 +477,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -491,11 +491,11 @@ namespace BusinessRules.His.Pharmacy
         /// <returns>数据集</returns>
         public DataSet FindWindowInfoByOperatorId(string pharmacyId, string strIP, string WindowType, int state)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 // The state value 0 selects valid windows, and WindowType codes run from 0 to 3 as
                 // listed above.
                 return itemDAO.FindWindowInfoByOperatorId(pharmacyId, strIP, WindowType, state);
@@ -506,7 +506,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
         }
 
@@ -517,20 +517,20 @@ namespace BusinessRules.His.Pharmacy
         /// </summary>
         public int UpdatePharmacyWindowID(string pharmacyId, string OldWindowID, string NewWindowID,string NewIP)
         {
-            IDataAccess objManager = DataAccessFactory.instance.CreateDataAccess();
-            objManager.Open();
-            SingleTransaction objTran = new SingleTransaction(objManager);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction objTran = new SingleTransaction(data);
             objTran.Begin();
             try
             {
                 //更新窗口
-                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(objManager);
+                PharmacyWindowDAO itemDAO = new PharmacyWindowDAO(data);
                 // The window row itself is updated first, with its new number and IP address.
                 itemDAO.UpdatePharmacyWindowID(pharmacyId, OldWindowID, NewWindowID,NewIP);
                 //更新窗口主档
                 itemDAO.UpdatePharmacyWindowID(pharmacyId, OldWindowID, 1);
                 //更新发药当前配置表
-                DosageCompleteDAO itemDosageCompleteDAO = new DosageCompleteDAO(objManager);
+                DosageCompleteDAO itemDosageCompleteDAO = new DosageCompleteDAO(data);
                 // The current dispensing configuration is moved from the old window number to the
                 // new one inside the same transaction.
                 itemDosageCompleteDAO.UpdatePharmacyWindowID(pharmacyId, OldWindowID, NewWindowID);
@@ -546,7 +546,7 @@ namespace BusinessRules.His.Pharmacy
             }
             finally
             {
-                objManager.Close();
+                data.Close();
             }
 
         }
