@@ -528,8 +528,8 @@ namespace BusinessRules.His.Pharmacy
                 CountDrugstoreDAO objCS = new CountDrugstoreDAO(data);
                 execstate = objCS.UpdateStorageAmout(storeroomid, leeid, leechdomnumber * (-1));
                 log.Info("8 操作员ID:" + strOperatorId + "开始时间：" + DateTime.Now + "." + DateTime.Now.Millisecond);
-                BusinessRules.His.Storeroom.AdjustPriceRules mon = new BusinessRules.His.Storeroom.AdjustPriceRules();
-                mon.RefundProfitLossSendLee(data, operatorId, operateTime, storeroomid, resultSet, "", "出院发药");
+                BusinessRules.His.Storeroom.AdjustPriceRules rules = new BusinessRules.His.Storeroom.AdjustPriceRules();
+                rules.RefundProfitLossSendLee(data, operatorId, operateTime, storeroomid, resultSet, "", "出院发药");
                 log.Info("10 操作员ID:" + strOperatorId + "开始时间：" + DateTime.Now + "." + DateTime.Now.Millisecond);
                 return execstate;
             }
