@@ -33,7 +33,7 @@ namespace BusinessRules.His.ProvideService
             {
                 int serialNo = 0;
                 string desinfectionRecordNo = "";
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
                 DesinfectionManageDAO desinfectionManage = new DesinfectionManageDAO(dataAccess);
                 System.DateTime operateTime = System.DateTime.Now;
 
@@ -58,7 +58,7 @@ namespace BusinessRules.His.ProvideService
                 }
                 // The ADDSTATE updates above run on the same transaction, so a failed insert
                 // undoes them too.
-                mydata.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -89,7 +89,7 @@ namespace BusinessRules.His.ProvideService
                 string desinfectionRecordNo = "";
                 string desinfectionNo = "";
 
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
                 System.DateTime operateTime = System.DateTime.Now;
 
                 desinfectionRecordNo = ProvideServiceMaxID.GetMaxID(dataAccess, "消毒单", "消毒包消毒单最大号");
@@ -109,7 +109,7 @@ namespace BusinessRules.His.ProvideService
 
                     newRow["OPERATETIME"] = operateTime;
                 }
-                mydata.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -133,8 +133,8 @@ namespace BusinessRules.His.ProvideService
             transaction.Begin();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                mydata.updateEntity(entityData);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -158,8 +158,8 @@ namespace BusinessRules.His.ProvideService
             transaction.Begin();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                mydata.deleteEntity(entityData);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -182,8 +182,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                return mydata.FindByPrimaryKey(strKeyValue);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -206,8 +206,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                return mydata.FindByPrimaryKey(KeyValue);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -229,8 +229,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                return mydata.FindDesinfectionInfo(officeId, state);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                return dao.FindDesinfectionInfo(officeId, state);
             }
             catch (Exception ex)
             {
@@ -252,8 +252,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                return mydata.FindDesInfoByDesNo(desinfectionNo);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                return dao.FindDesInfoByDesNo(desinfectionNo);
             }
             catch (Exception ex)
             {
@@ -271,8 +271,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                return mydata.FindDesinfectionInfo(desinfectionNo);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                return dao.FindDesinfectionInfo(desinfectionNo);
             }
             catch (Exception ex)
             {
@@ -296,8 +296,8 @@ namespace BusinessRules.His.ProvideService
             // delete inside one.
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                mydata.DeleteDesinfectionInfo(desinfectionNo);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                dao.DeleteDesinfectionInfo(desinfectionNo);
             }
             catch (Exception ex)
             {
@@ -324,11 +324,11 @@ namespace BusinessRules.His.ProvideService
             transaction.Begin();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
                 // The delete must come first, or re-inserting the same keys would collide with the
                 // existing rows.
-                mydata.DeleteDesinfectionInfo(entityData.Tables[0].Rows[0]["DESINFECTIONRECORDNO"].ToString());
-                mydata.insertEntity(entityData);
+                dao.DeleteDesinfectionInfo(entityData.Tables[0].Rows[0]["DESINFECTIONRECORDNO"].ToString());
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -358,7 +358,7 @@ namespace BusinessRules.His.ProvideService
                 int applyAmount = 0;
                 int desinfectionAmount = 0;
                 DataRow desinfectionRow = null;
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
                 DesinfectionManageDAO desinfectionManage = new DesinfectionManageDAO(dataAccess);
                 DesinfectionManageData desinfectionManageData = new DesinfectionManageData();
                 DesinfectionManageData newManageData = new DesinfectionManageData();
@@ -369,7 +369,7 @@ namespace BusinessRules.His.ProvideService
 
                 //由于多人同时对同一个消毒单审核时，消毒管理表会不完整，故先在此进行检测是否已经审核
 
-                string auditState = mydata.FindAuditStateMark(desinfectionRow["DESINFECTIONRECORDNO"].ToString());
+                string auditState = dao.FindAuditStateMark(desinfectionRow["DESINFECTIONRECORDNO"].ToString());
                 // "1" means already approved. The check runs inside the transaction, so a
                 // concurrent second approval fails here rather than splitting manage rows twice.
                 if ("1" == auditState)
@@ -379,7 +379,7 @@ namespace BusinessRules.His.ProvideService
 
                 // Row 0 of the first table supplies the record number and approver for the whole
                 // order.
-                mydata.desinfectionAuditing(desinfectionRow["DESINFECTIONRECORDNO"].ToString(), desinfectionRow["AUDITINGOPERATORID"].ToString());
+                dao.desinfectionAuditing(desinfectionRow["DESINFECTIONRECORDNO"].ToString(), desinfectionRow["AUDITINGOPERATORID"].ToString());
 
                 foreach (DataRow desRow in desinfectionData.Tables["PRS_DESINFECTION"].Rows)
                 {
@@ -497,17 +497,17 @@ namespace BusinessRules.His.ProvideService
                 //临时保存审核人
                 DataRow desinfectionRow = desinfectionData.Tables[0].Rows[0];
 
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
 
                 // Same already-approved guard as DesinfectionAuditing. This variant only books
                 // fees; it neither updates manage records nor creates storeroom stock.
-                string auditState = mydata.FindAuditStateMark(desinfectionRow["DESINFECTIONRECORDNO"].ToString());
+                string auditState = dao.FindAuditStateMark(desinfectionRow["DESINFECTIONRECORDNO"].ToString());
                 if ("1" == auditState)
                 {
                     throw new Exception("该消毒单已经审核!");
                 }
 
-                mydata.desinfectionAuditing(desinfectionRow["DESINFECTIONRECORDNO"].ToString(), desinfectionRow["AUDITINGOPERATORID"].ToString());
+                dao.desinfectionAuditing(desinfectionRow["DESINFECTIONRECORDNO"].ToString(), desinfectionRow["AUDITINGOPERATORID"].ToString());
 
                 //添加费用信息
                 DesinfectionFeeDAO desinfectionFeeDAO = new DesinfectionFeeDAO(dataAccess);
@@ -635,8 +635,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                DesinfectionDAO mydata = new DesinfectionDAO(dataAccess);
-                return mydata.FindDesinfectionBelongOfficeInfo(officeId, state);
+                DesinfectionDAO dao = new DesinfectionDAO(dataAccess);
+                return dao.FindDesinfectionBelongOfficeInfo(officeId, state);
             }
             catch (Exception ex)
             {

@@ -31,7 +31,7 @@ namespace BusinessRules.His.ProvideService
             transaction.Begin();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
                 foreach (DataRow newRow in entityData.Tables[0].Rows)
                 {
                     newRow.BeginEdit();
@@ -44,7 +44,7 @@ namespace BusinessRules.His.ProvideService
                 }
                 // Rows get their keys before the insert, because the DAO writes the whole set in
                 // one call.
-                mydata.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -72,8 +72,8 @@ namespace BusinessRules.His.ProvideService
             transaction.Begin();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                mydata.updateEntity(entityData);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -98,8 +98,8 @@ namespace BusinessRules.His.ProvideService
             transaction.Begin();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                mydata.deleteEntity(entityData);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -122,8 +122,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                return mydata.FindByPrimaryKey(strKeyValue);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -145,8 +145,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                return mydata.FindByPrimaryKey(KeyValue);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -167,8 +167,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                return mydata.FindAll();
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -190,8 +190,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                mydata.DeleteByPrimaryKey(strKeyValue);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                dao.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -212,8 +212,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                return mydata.FindByOfficeID(officeID);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                return dao.FindByOfficeID(officeID);
             }
             catch (Exception ex)
             {
@@ -235,8 +235,8 @@ namespace BusinessRules.His.ProvideService
             dataAccess.Open();
             try
             {
-                PackageCountStorageDAO mydata = new PackageCountStorageDAO(dataAccess);
-                return mydata.FindCountStorageInfo(officeID);
+                PackageCountStorageDAO dao = new PackageCountStorageDAO(dataAccess);
+                return dao.FindCountStorageInfo(officeID);
             }
             catch (Exception ex)
             {
