@@ -30,17 +30,17 @@ namespace BusinessRules.His.ProvideService
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
             // The DAO insert shares this transaction and is committed only if it returns normally.
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
             try
             {
                 PackageInstorageDetailDAO PICDDAO = new PackageInstorageDetailDAO(conn);
                 PICDDAO.insertEntity(entityData);
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -62,9 +62,9 @@ namespace BusinessRules.His.ProvideService
             conn.Open();
             try
             {
-                SingleTransaction db = new SingleTransaction(conn);
-                db.Begin();
-                db.Commit();
+                SingleTransaction trans = new SingleTransaction(conn);
+                trans.Begin();
+                trans.Commit();
             }
             finally
             {
@@ -84,9 +84,9 @@ namespace BusinessRules.His.ProvideService
             conn.Open();
             try
             {
-                SingleTransaction db = new SingleTransaction(conn);
-                db.Begin();
-                db.Commit();
+                SingleTransaction trans = new SingleTransaction(conn);
+                trans.Begin();
+                trans.Commit();
             }
             finally
             {
