@@ -30,18 +30,18 @@ namespace BusinessRules.His.Register
             conn.Open();
             // Insert, update and delete each run in their own transaction and roll back on any
             // failure.
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
 
             try
             {
                 RegisterBlackListDAO TBBLDAO = new RegisterBlackListDAO(conn);
                 TBBLDAO.insertEntity(entityData);
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -58,17 +58,17 @@ namespace BusinessRules.His.Register
         {
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
             try
             {
                 RegisterBlackListDAO TBBLDAO = new RegisterBlackListDAO(conn);
                 TBBLDAO.updateEntity(entityData);
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -88,17 +88,17 @@ namespace BusinessRules.His.Register
         {
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
             try
             {
                 RegisterBlackListDAO TBBLDAO = new RegisterBlackListDAO(conn);
                 TBBLDAO.deleteEntity(entityData);
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally

@@ -37,7 +37,7 @@ namespace BusinessRules.His.Register
             IDataAccess accessData = DataAccessFactory.instance.CreateDataAccess();
             accessData.Open();   
 
-            SingleTransaction transactionIDataAccess = new SingleTransaction(accessData);
+            SingleTransaction trans = new SingleTransaction(accessData);
             try
             {
                 // BALANCEMARK "2" means payment from the prepaid card, matching
@@ -61,7 +61,7 @@ namespace BusinessRules.His.Register
                 
                 // The balance check runs before Begin, so the read is outside the transaction. The
                 // closed-period check and all writes come after Begin.
-                transactionIDataAccess.Begin();
+                trans.Begin();
 
                 //先检查是否已经结帐
                 ReckonAccountsTimeDAO rtDao = new ReckonAccountsTimeDAO(accessData);
@@ -244,14 +244,14 @@ namespace BusinessRules.His.Register
                 // changes. If Commit then throws, rollback happens, but the in-memory rows stay
                 // accepted.
                 registerInfoData.AcceptChanges();
-                transactionIDataAccess.Commit();
+                trans.Commit();
                 return registerInfoData;
 
             }
             catch (Exception ex)
             {
                     
-                transactionIDataAccess.Rollback();
+                trans.Rollback();
                 // Every failure, including the insufficient balance and closed period cases,
                 // reaches the caller as a LogonException that wraps the original exception.
                 throw new LogonException(ex.Message, ex);
@@ -274,11 +274,11 @@ namespace BusinessRules.His.Register
 
             IDataAccess accessData = DataAccessFactory.instance.CreateDataAccess();
             accessData.Open();
-            SingleTransaction transactionIDataAccess = new SingleTransaction(accessData);
+            SingleTransaction trans = new SingleTransaction(accessData);
             try
             {
                 // Here the closed-period check runs after Begin, together with the writes.
-                transactionIDataAccess.Begin();
+                trans.Begin();
                 
                 //先检查是否已经结帐
                 ReckonAccountsTimeDAO rtDao = new ReckonAccountsTimeDAO(accessData);
@@ -404,14 +404,14 @@ namespace BusinessRules.His.Register
                 
 
                 registerInfoData.AcceptChanges();
-                transactionIDataAccess.Commit();
+                trans.Commit();
                 return registerInfoData;
 
             }
             catch (Exception ex)
             {
 
-                transactionIDataAccess.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -1475,10 +1475,10 @@ namespace BusinessRules.His.Register
 
             IDataAccess accessData = DataAccessFactory.instance.CreateDataAccess();
             accessData.Open();
-            SingleTransaction transactionIDataAccess = new SingleTransaction(accessData);
+            SingleTransaction trans = new SingleTransaction(accessData);
             // The transaction begins before the closed-period check. That check runs inside the
             // transaction, so a failure there also goes through Rollback.
-            transactionIDataAccess.Begin();
+            trans.Begin();
             try
             {
 
@@ -1820,14 +1820,14 @@ namespace BusinessRules.His.Register
             InvoiceUseDetailDAO invoiceUseDetail=new InvoiceUseDetailDAO(accessData);
 
             invoiceUseDetail.insertEntity(invoiceUseData);
-            transactionIDataAccess.Commit();
+            trans.Commit();
             // The sign is flipped so the caller receives the refund as a positive amount.
             returnMoney = totalMoney * -1;
                 return isJieZhang;
             }
             catch (Exception ex)
             {
-                transactionIDataAccess.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -1869,8 +1869,8 @@ namespace BusinessRules.His.Register
         {
             IDataAccess accessData = DataAccessFactory.instance.CreateDataAccess();
             accessData.Open();
-            SingleTransaction transactionIDataAccess = new SingleTransaction(accessData);
-            transactionIDataAccess.Begin();
+            SingleTransaction trans = new SingleTransaction(accessData);
+            trans.Begin();
             int remainnumber=0;
             string invoiceNumber="";
             try
@@ -1932,12 +1932,12 @@ namespace BusinessRules.His.Register
                 InvoiceUseDetailDAO invoiceUseDetail = new InvoiceUseDetailDAO(accessData);
 
                 invoiceUseDetail.insertEntity(invoiceUseData);
-                transactionIDataAccess.Commit();
+                trans.Commit();
 
             }
             catch (Exception ex)
             {
-                transactionIDataAccess.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -2174,8 +2174,8 @@ namespace BusinessRules.His.Register
         {
             IDataAccess accessData = DataAccessFactory.instance.CreateDataAccess();
             accessData.Open();
-            SingleTransaction transactionIDataAccess = new SingleTransaction(accessData);
-            transactionIDataAccess.Begin();
+            SingleTransaction trans = new SingleTransaction(accessData);
+            trans.Begin();
             try
             {
                 RegisterInfoDAO registerInfoDAO = new RegisterInfoDAO(accessData);
@@ -2187,11 +2187,11 @@ namespace BusinessRules.His.Register
                     ClinicBriefemrDAO clinicBriefemrDAO = new ClinicBriefemrDAO(accessData);
                     clinicBriefemrDAO.UpdateEmrState(diagonseid);
                 }
-                transactionIDataAccess.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                transactionIDataAccess.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -2942,8 +2942,8 @@ namespace BusinessRules.His.Register
         {
             IDataAccess accessData = DataAccessFactory.instance.CreateDataAccess();
             accessData.Open();
-            SingleTransaction transactionIDataAccess = new SingleTransaction(accessData);
-            transactionIDataAccess.Begin();
+            SingleTransaction trans = new SingleTransaction(accessData);
+            trans.Begin();
 
             try
             {
@@ -3012,12 +3012,12 @@ namespace BusinessRules.His.Register
                         aDAO.UpdateExpertSpecialNum(officeID, doctorID, workType, date);
                     }
                 }
-                transactionIDataAccess.Commit();
+                trans.Commit();
                 
             }
             catch (Exception ex)
             {
-                transactionIDataAccess.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
