@@ -21,17 +21,17 @@ namespace BusinessRules.His.ReportDesign
         public DataSet GetInHosDayReport(DateTime? start, DateTime? end, string officeID, string pathid)
         {
             // All three queries share this one connection, which is closed in finally.
-            IDataAccess dataReport = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dataReport.Open();
+                data.Open();
 
-                EntityDAO.His.ReportDesign.CPCostReportDAO cpcost = new EntityDAO.His.ReportDesign.CPCostReportDAO(dataReport);
+                EntityDAO.His.ReportDesign.CPCostReportDAO cpcost = new EntityDAO.His.ReportDesign.CPCostReportDAO(data);
                 // Pathway stays come from the cost-report DAO and are the only query filtered by
                 // pathid.
                 DataSet patientDS = cpcost.GetPatientInfo(start, end, officeID, pathid);
 
-                EntityDAO.His.ReportDesign.CPInHosDayReportDAO indao = new EntityDAO.His.ReportDesign.CPInHosDayReportDAO(dataReport);
+                EntityDAO.His.ReportDesign.CPInHosDayReportDAO indao = new EntityDAO.His.ReportDesign.CPInHosDayReportDAO(data);
                 // Off-pathway stays and the driving patient list are not filtered by pathid.
                 DataSet inhosData = indao.GetInHosInfo(start, end, officeID);
                 DataSet patientData = indao.GetPatientInfo(start, end, officeID);
@@ -43,7 +43,7 @@ namespace BusinessRules.His.ReportDesign
             }
             finally
             {
-                dataReport.Close();
+                data.Close();
             }
         }
 

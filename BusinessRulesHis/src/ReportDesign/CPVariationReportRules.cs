@@ -26,19 +26,19 @@ namespace BusinessRules.His.ReportDesign
         /// <returns></returns>
         public DataSet GetVariationReport(DateTime? start, DateTime? end, string officeid, string pathid)
         {
-            IDataAccess debody = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                debody.Open();
-                CPVariationReportDAO cpVariDao = new CPVariationReportDAO(debody);
+                data.Open();
+                CPVariationReportDAO cpVariDao = new CPVariationReportDAO(data);
                 //获得病人在此路径的出入院信息
                 DataSet cpInfo = cpVariDao.GetCPInfo(start, end, officeid, pathid);
                 //获取所有变异数据
-                CPPatientsvariationDAO cpPatiVaryDao = new CPPatientsvariationDAO(debody);
+                CPPatientsvariationDAO cpPatiVaryDao = new CPPatientsvariationDAO(data);
                 // Loads every variation record, not just those in range; rows are matched to
                 // in-range patients in memory by PATIENTSCLINICALID.
                 EntityList<CPPatientsvariationData> variationList = cpPatiVaryDao.GetAll();
-                OperatorDAO operDao = new OperatorDAO(debody);
+                OperatorDAO operDao = new OperatorDAO(data);
                 return GetVariationInfo(cpInfo, variationList
                     , operDao);
             }
@@ -51,7 +51,7 @@ namespace BusinessRules.His.ReportDesign
             finally
             {
                 // Runs on success and on failure, so the connection opened above is always closed.
-                debody.Close();
+                data.Close();
             }
 
         }
@@ -140,15 +140,15 @@ namespace BusinessRules.His.ReportDesign
         /// <returns></returns>
         public DataSet GetMonthReport(DateTime firstTime,DateTime lastTime,string officeid,string pathid)
         {
-            IDataAccess debody = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                debody.Open();
-                CPPatientsMonthReportDAO dao = new CPPatientsMonthReportDAO(debody);
+                data.Open();
+                CPPatientsMonthReportDAO dao = new CPPatientsMonthReportDAO(data);
                 DataSet cpInfo = dao.GetByDateCPInfo(firstTime, lastTime, officeid, pathid);
                 // Discharge-standard dictionary ordered by Dicvalue; each entry's Spellno forms
                 // the names of its report columns and counter keys.
-                EntityList<CPPathdicData> cppathDicList = new CPPathdicDAO(debody).Get(@"DICTYPE = '出院标准类别'", true, "Dicvalue");//获取出径标准的字典
+                EntityList<CPPathdicData> cppathDicList = new CPPathdicDAO(data).Get(@"DICTYPE = '出院标准类别'", true, "Dicvalue");//获取出径标准的字典
                 IEnumerable<string> cpidList = (from o in cpInfo.Tables[0].AsEnumerable()
                                                select o.Field<string>("CLINICALPATHID")).Distinct();
                 DataSet returnReport = CreateMonthReport(cppathDicList);
@@ -213,7 +213,7 @@ namespace BusinessRules.His.ReportDesign
             }
             finally
             {
-                debody.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -223,17 +223,17 @@ namespace BusinessRules.His.ReportDesign
         /// <returns></returns>
         public DataSet GetPathReport(DateTime starttime, DateTime endtime, string officeid, string pathid)
         {
-            IDataAccess debody = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                debody.Open();
-                CPPatientsMonthReportDAO dao = new CPPatientsMonthReportDAO(debody);
+                data.Open();
+                CPPatientsMonthReportDAO dao = new CPPatientsMonthReportDAO(data);
                 // Patients who entered a pathway in the range; the appropriate-admission set below
                 // is not filtered by office or path.
                 DataSet cpInfo = dao.GetInCPInfo(starttime, endtime, officeid, pathid);//在某个时间内进入临床路径的病人
                 DataSet approCount = dao.GetApproPathInfo(starttime, endtime);//某个时间段内的各诊断的合理入径数量
-                EntityList<CPPathdicData> cppathDicList = new CPPathdicDAO(debody).Get(@"DICTYPE = '出院标准类别'", true, "Dicvalue");//获取出径标准的字典
-                CPConditioninfoDAO conDao = new CPConditioninfoDAO(debody);
+                EntityList<CPPathdicData> cppathDicList = new CPPathdicDAO(data).Get(@"DICTYPE = '出院标准类别'", true, "Dicvalue");//获取出径标准的字典
+                CPConditioninfoDAO conDao = new CPConditioninfoDAO(data);
                 EntityList<CPConditioninfoData> conList= conDao.GetAll();
                 Dictionary<string, int> numberDic = new Dictionary<string, int>();
                 cppathDicList.ForEach(o =>
@@ -315,7 +315,7 @@ namespace BusinessRules.His.ReportDesign
             }
             finally
             {
-                debody.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -324,11 +324,11 @@ namespace BusinessRules.His.ReportDesign
         /// <returns></returns>
         public int[] GetCPYears()
         {
-            IDataAccess debody = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                debody.Open();
-                CPPatientsMonthReportDAO dao = new CPPatientsMonthReportDAO(debody);
+                data.Open();
+                CPPatientsMonthReportDAO dao = new CPPatientsMonthReportDAO(data);
                 return dao.GetCPYears();
             }
             catch (Exception ex)
@@ -337,7 +337,7 @@ namespace BusinessRules.His.ReportDesign
             }
             finally
             {
-                debody.Close(); 
+                data.Close(); 
             }
         }
         #region 私有方法
