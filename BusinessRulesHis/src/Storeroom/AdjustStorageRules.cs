@@ -203,8 +203,8 @@ namespace BusinessRules.His.Storeroom
                 {
                     case "药库":
                         {
-                            MedicStorageDAO proxy = new MedicStorageDAO(conn);
-                            ds = proxy.FindbyCustom(null, deptID, true);
+                            MedicStorageDAO dao = new MedicStorageDAO(conn);
+                            ds = dao.FindbyCustom(null, deptID, true);
                         }
                         break;
                     case "二级库":
@@ -220,8 +220,8 @@ namespace BusinessRules.His.Storeroom
                     case "医技":
                     case "手术":
                         {
-                            CountDrugstoreDAO proxy = new CountDrugstoreDAO(conn);
-                            ds = proxy.FindByCustomCount(null, deptID);
+                            CountDrugstoreDAO dao = new CountDrugstoreDAO(conn);
+                            ds = dao.FindByCustomCount(null, deptID);
                         }
                         break;
                 }
@@ -258,8 +258,8 @@ namespace BusinessRules.His.Storeroom
                 {
                     case "二级库":
                         {
-                            TwoStorageDAO proxy = new TwoStorageDAO(conn);
-                            ds = proxy.FindbyCustomCombine(null, deptID);
+                            TwoStorageDAO dao = new TwoStorageDAO(conn);
+                            ds = dao.FindbyCustomCombine(null, deptID);
                         }
                         break;
                     case "药房":
@@ -267,8 +267,8 @@ namespace BusinessRules.His.Storeroom
                     case "医技":
                     case "手术":
                         {
-                            CountDrugstoreDAO proxy = new CountDrugstoreDAO(conn);
-                            ds = proxy.FindByCustomCountCombine(null, deptID);
+                            CountDrugstoreDAO dao = new CountDrugstoreDAO(conn);
+                            ds = dao.FindByCustomCountCombine(null, deptID);
                         }
                         break;
                 }
@@ -297,8 +297,8 @@ namespace BusinessRules.His.Storeroom
             conn.Open();
             // The transaction begins before the DAO is built, so the midst update and the init
             // step commit or roll back together.
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
             AdjustStorageDAO DAO = new AdjustStorageDAO(conn);
             try
             {
@@ -323,11 +323,11 @@ namespace BusinessRules.His.Storeroom
                     DAO.DealAdjustDrugstoreInit(entityData);
                 }
                 // For an unrecognised Type no DAO call runs and an empty transaction is committed.
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -348,8 +348,8 @@ namespace BusinessRules.His.Storeroom
         {
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
             AdjustStorageDAO DAO = new AdjustStorageDAO(conn);
             try
             {
@@ -372,11 +372,11 @@ namespace BusinessRules.His.Storeroom
                         DAO.DealAdjustDrugstore(Invdata);
                         break;
                 }
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -396,8 +396,8 @@ namespace BusinessRules.His.Storeroom
         {
             IDataAccess conn = DataAccessFactory.instance.CreateDataAccess();
             conn.Open();
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
             AdjustStorageDAO DAO = new AdjustStorageDAO(conn);
             try
             {
@@ -418,11 +418,11 @@ namespace BusinessRules.His.Storeroom
                         DAO.DealAdjustDrugstore(Invdata);
                         break;
                 }
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -556,8 +556,8 @@ namespace BusinessRules.His.Storeroom
             conn.Open();
             // All rows are written in one transaction, so rows already updated are rolled back if a
             // later row throws.
-            SingleTransaction db = new SingleTransaction(conn);
-            db.Begin();
+            SingleTransaction trans = new SingleTransaction(conn);
+            trans.Begin();
             try
             {
                 MedicStorageDAO medicStorageDao = new MedicStorageDAO(conn);
@@ -586,11 +586,11 @@ namespace BusinessRules.His.Storeroom
                         codexChildDao.UpdateLeechdomInfo(dr["LEECHDOMNO"].ToString(), dr["SPECS"].ToString(), dr["UNIT"].ToString(), dr["PACK"].ToString(), Convert.ToInt32(dr["CHANGERATIO"]), dr["SPELLNO"].ToString(), dr["CUSTOMNO"].ToString(), dr["OUTPATIENTUNIT"].ToString(), dr["INHOSPITALUNIT"].ToString(), Convert.ToDecimal(dr["RETAILPRICE"]), dr["ALIASNO"].ToString());
                     }
                 }
-                db.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                db.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
