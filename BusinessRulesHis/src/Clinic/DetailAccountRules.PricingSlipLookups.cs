@@ -19,14 +19,14 @@ namespace BusinessRules.His.Clinic
 		{
 
 			// Creates the object of IDataAccess according to config file and returns the data.
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
 			// Open runs before the try, so if it throws, Close in the finally is never reached and
 			// the exception escapes as it is, not wrapped in LogonException.
-			objSql.Open();
+			data.Open();
 			try 
 			{
 				//Create the Object of DataAccess.
-				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(objSql);
+				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(data);
 				// The DAO shares this one connection, so the returned DataSet must be fully filled
 				// before Close runs in the finally.
 				return objMaster.FindInvoiceIDByRecipeID(recipeID);
@@ -41,7 +41,7 @@ namespace BusinessRules.His.Clinic
 			{
 				// Runs on both success and failure, so each call opens and closes its own
 				// connection and holds nothing between calls.
-				objSql.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -57,12 +57,12 @@ namespace BusinessRules.His.Clinic
         {
 
             // Creates the object of IDataAccess according to config file and returns the data.
-            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
-            objSql.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 //Create the Object of DataAccess.
-                EntityDAO.His.Clinic.DetailAccountDAO objMaster = new EntityDAO.His.Clinic.DetailAccountDAO(objSql);
+                EntityDAO.His.Clinic.DetailAccountDAO objMaster = new EntityDAO.His.Clinic.DetailAccountDAO(data);
                 // Both time bounds are passed through unchanged; whether they are inclusive is
                 // decided by the DAO query.
                 return objMaster.FindCheckWorkInfo(operatorid,exeofficeid,regofficeid,startTime,endTime);
@@ -73,7 +73,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                objSql.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -85,12 +85,12 @@ namespace BusinessRules.His.Clinic
         {
 
             // Creates the object of IDataAccess according to config file and returns the data.
-            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
-            objSql.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 //Create the Object of DataAccess.
-                EntityDAO.His.Clinic.DetailAccountDAO objMaster = new EntityDAO.His.Clinic.DetailAccountDAO(objSql);
+                EntityDAO.His.Clinic.DetailAccountDAO objMaster = new EntityDAO.His.Clinic.DetailAccountDAO(data);
                 return objMaster.getDetailAccountByDiagnoseid(diagnoseid);
             }
             catch (Exception err)
@@ -99,7 +99,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                objSql.Close();
+                data.Close();
             }
         }
 		/// <summary>
@@ -111,12 +111,12 @@ namespace BusinessRules.His.Clinic
 		{
 
 			// Creates the object of IDataAccess according to config file and returns the data.
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try 
 			{
 				//Create the Object of DataAccess.
-				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(objSql);
+				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(data);
 				// The detail ID is passed through as given; no trimming or null check happens
 				// here.
 				return objMaster.FindDetailBydetailID(DetailID);
@@ -127,7 +127,7 @@ namespace BusinessRules.His.Clinic
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -141,12 +141,12 @@ namespace BusinessRules.His.Clinic
 		{
 
 			// Creates the object of IDataAccess according to config file and returns the data.
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try 
 			{
 				//Create the Object of DataAccess.
-				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(objSql);
+				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(data);
 				// The two dates are forwarded in start, end order; swapping them here would
 				// silently change the queried range.
 				return objMaster.FindSellAmount(leechdomno,sDate,eDate);
@@ -157,7 +157,7 @@ namespace BusinessRules.His.Clinic
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -171,12 +171,12 @@ namespace BusinessRules.His.Clinic
 		{
 
 			// Creates the object of IDataAccess according to config file and returns the data.
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try 
 			{
 				//Create the Object of DataAccess.
-				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(objSql);
+				EntityDAO.His.Clinic.DetailAccountDAO objMaster=new EntityDAO.His.Clinic.DetailAccountDAO(data);
 				// Runs on a plain connection with no transaction, so whatever the DAO writes for
 				// the mark is not grouped with any other change by this layer.
 				return objMaster.IsEscapechargeMark(DetailAccountID,cancelMark,InvoiceID);
@@ -187,7 +187,7 @@ namespace BusinessRules.His.Clinic
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 	}
