@@ -444,10 +444,10 @@ namespace BusinessRules.His.Clinic
 
                                                 }
                                                 ecipeDetailDao.insertEntity(ecipeDetailData);
-                                                 AdjustPriceRules arp = new AdjustPriceRules();
+                                                 AdjustPriceRules adjustPriceRules = new AdjustPriceRules();
                                                 // The profit or loss is booked against the store of
                                                 // the first batch row for the whole set.
-                                                arp.RefundProfitLoss(dataAccess, strOperator, operatorDate, ecipeDetailDataSet.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailDataSet, diagId, "门诊退费");
+                                                adjustPriceRules.RefundProfitLoss(dataAccess, strOperator, operatorDate, ecipeDetailDataSet.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailDataSet, diagId, "门诊退费");
                                             
                                             }
                                     }
@@ -498,8 +498,8 @@ namespace BusinessRules.His.Clinic
 
                                         }
                                         ecipeDetailDao.insertEntity(ecipeDetailData);
-                                        AdjustPriceRules arp = new AdjustPriceRules();
-                                        arp.RefundProfitLoss(dataAccess, strOperator, operatorDate, ecipeDetailDataSet.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailDataSet, diagId, "门诊退费");
+                                        AdjustPriceRules adjustPriceRules = new AdjustPriceRules();
+                                        adjustPriceRules.RefundProfitLoss(dataAccess, strOperator, operatorDate, ecipeDetailDataSet.Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ecipeDetailDataSet, diagId, "门诊退费");
                                     }
                                 }
                             }
@@ -690,10 +690,10 @@ namespace BusinessRules.His.Clinic
 
                                     //调整药品和材料的盈亏
                                     //这里要进行盈亏的计算
-                                    AdjustPriceRules arp = new AdjustPriceRules();
+                                    AdjustPriceRules adjustPriceRules = new AdjustPriceRules();
                                     // The profit or loss uses the store of the first batch row of
                                     // this detail line.
-                                    arp.RefundProfitLoss(dataAccess, strOperator, operatorDate, ((DataSet)odedp).Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ((DataSet)odedp).GetChanges(), diagId, "门诊退费");
+                                    adjustPriceRules.RefundProfitLoss(dataAccess, strOperator, operatorDate, ((DataSet)odedp).Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ((DataSet)odedp).GetChanges(), diagId, "门诊退费");
                                     ((DataSet)odedp).AcceptChanges();
                                 }
                             }
@@ -741,8 +741,8 @@ namespace BusinessRules.His.Clinic
 
                                     //调整药品和材料的盈亏
                                     //这里要进行盈亏的计算
-                                    AdjustPriceRules arp = new AdjustPriceRules();
-                                    arp.RefundProfitLoss(dataAccess, strOperator, operatorDate, ((DataSet)odedp).Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ((DataSet)odedp).GetChanges(), diagId, "门诊退费");
+                                    AdjustPriceRules adjustPriceRules = new AdjustPriceRules();
+                                    adjustPriceRules.RefundProfitLoss(dataAccess, strOperator, operatorDate, ((DataSet)odedp).Tables[0].Rows[0]["DRUGSTOREID"].ToString(), ((DataSet)odedp).GetChanges(), diagId, "门诊退费");
                                     ((DataSet)odedp).AcceptChanges();
                                 }
                             }
