@@ -32,7 +32,7 @@ namespace BusinessRules.His.Clinic
             // begun and committed inside the loop below.
             IDataAccess dataAccessSave = DataAccessFactory.instance.CreateDataAccess();
             dataAccessSave.Open();
-            SingleTransaction SingleBalance = new SingleTransaction(dataAccessSave);
+            SingleTransaction trans = new SingleTransaction(dataAccessSave);
             try
             {
                 DateTime currentTime = balanceTime;
@@ -64,7 +64,7 @@ namespace BusinessRules.His.Clinic
                     }
                     // Each visit is committed separately. A failure rolls back only the visit in
                     // progress, and visits committed earlier in this call stay settled.
-                    SingleBalance.Begin();
+                    trans.Begin();
 
                     temp = 0;
                     pieceBegin = 0;
@@ -289,14 +289,14 @@ namespace BusinessRules.His.Clinic
                     }
 
                     arrDiagnoseid.Add(row["DIAGNOSEID"].ToString().Trim());
-                    SingleBalance.Commit();
+                    trans.Commit();
                 }
             }
             catch (Exception e)
             {
                 // Only the visit in progress is rolled back. Any error is rethrown as
                 // LogonException with the original as inner exception.
-                SingleBalance.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -621,10 +621,10 @@ namespace BusinessRules.His.Clinic
 
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction SingleSave = new SingleTransaction(dataAccess);
+            SingleTransaction trans = new SingleTransaction(dataAccess);
             // The whole reprint batch shares one transaction, so a failure on any invoice undoes
             // every number issued in this call.
-            SingleSave.Begin();
+            trans.Begin();
             try
             {
                 string ifPrintFeeInvoiceDetail = SystemInfo.SystemConfigs["门诊发票是否打印收费项目明细"].DefaultValue;//门诊发票是否打印收费项目明细
@@ -800,12 +800,12 @@ namespace BusinessRules.His.Clinic
                     arrInvoiceNum.Add(row["INVOICEID"].ToString().Trim());
 
                 }
-                SingleSave.Commit();
+                trans.Commit();
                 return invoiceData;
             }
             catch (Exception e)
             {
-                SingleSave.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
