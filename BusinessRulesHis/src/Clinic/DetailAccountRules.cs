@@ -62,8 +62,8 @@ namespace BusinessRules.His.Clinic
             BusinessRuleConn.Open();
             try
             {
-            EntityDAO.His.Common.ReckonAccountsTimeDAO recTime = new EntityDAO.His.Common.ReckonAccountsTimeDAO(BusinessRuleConn);
-            DateTime dtmTime = recTime.GetEndTime(detailAccountData.Tables[0].Rows[0]["OPERATORID"].ToString(), "门诊");
+            EntityDAO.His.Common.ReckonAccountsTimeDAO reckonAccountsTimeDAO = new EntityDAO.His.Common.ReckonAccountsTimeDAO(BusinessRuleConn);
+            DateTime dtmTime = reckonAccountsTimeDAO.GetEndTime(detailAccountData.Tables[0].Rows[0]["OPERATORID"].ToString(), "门诊");
             // If the operator's last outpatient settlement end time is later than now, the period
             // is already closed, and charging is refused before the transaction starts.
             if (dtmTime > nowTime)
@@ -99,8 +99,8 @@ namespace BusinessRules.His.Clinic
             }
 
             //存储过程事务
-            SingleTransaction biz = new SingleTransaction(BusinessRuleConn);
-            biz.Begin();
+            SingleTransaction trans = new SingleTransaction(BusinessRuleConn);
+            trans.Begin();
 
             try
             {
@@ -661,8 +661,8 @@ namespace BusinessRules.His.Clinic
                     UpdateClinicBalanceInfo(detailAccountData, clinicBalanceData, detailAccountData.Tables[0].Rows[0]["OPERATORID"].ToString(), nowTime);
                 }
 
-                ClinicBalanceRules factorData = new ClinicBalanceRules();
-                factorData.insertEntity(clinicBalanceData, BusinessRuleConn, nowTime);
+                ClinicBalanceRules clinicBalanceRules = new ClinicBalanceRules();
+                clinicBalanceRules.insertEntity(clinicBalanceData, BusinessRuleConn, nowTime);
 
                 //一卡通存款操作
                 if (isEasyCardMode == "1")
@@ -698,7 +698,7 @@ namespace BusinessRules.His.Clinic
 
                 #region 事务关闭
                 //说明：事务关闭后，对象带出来才有最新的值
-                biz.Commit();
+                trans.Commit();
                 #endregion
                 return detailAccountData;
             }
@@ -709,7 +709,7 @@ namespace BusinessRules.His.Clinic
                 logService.Info(exp.Message);
 
                 #region 如果发生异常则事务回滚
-                biz.Rollback();
+                trans.Rollback();
                 #endregion
                 // Every error is rethrown as LogonException with the original as its inner
                 // exception, and only after the rollback.
