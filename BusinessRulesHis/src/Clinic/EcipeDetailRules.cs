@@ -22,15 +22,15 @@ namespace BusinessRules.His.Clinic
         /// <param name="entityData">要插入的实体数据</param>
 		public void insertEntity(DataSet entityData)
 		{
-			IDataAccess ido =DataAccessFactory.instance.CreateDataAccess();
-			ido.Open();//open the connection
+			IDataAccess data =DataAccessFactory.instance.CreateDataAccess();
+			data.Open();//open the connection
 			// The transaction is bound to this connection, so the DAO must be built on the same
-			// ido for its work to be covered.
-			SingleTransaction st = new SingleTransaction(ido);
+			// data for its work to be covered.
+			SingleTransaction st = new SingleTransaction(data);
 			st.Begin();//open the transaction
 			try
 			{
-				EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+				EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
 				ecipedetaildao.insertEntity(entityData);
 				// Commit stays the last step in the try, so a DAO failure skips it and goes to
 				// Rollback.
@@ -49,7 +49,7 @@ namespace BusinessRules.His.Clinic
             {
                 // Close sits in finally so the connection is released on success, after a
                 // rollback, or after the rethrow.
-                ido.Close();
+                data.Close();
             }
 
 		}
@@ -60,13 +60,13 @@ namespace BusinessRules.His.Clinic
         /// <param name="entityData">要更新的实体数据</param>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open();//open the connection
-            SingleTransaction st = new SingleTransaction(ido);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();//open the connection
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();//open the transaction
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 ecipedetaildao.updateEntity(entityData);
                 // Same pattern as insertEntity: commit only after the DAO update returns without
                 // throwing.
@@ -79,7 +79,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                ido.Close();
+                data.Close();
             }
 
         }
@@ -90,13 +90,13 @@ namespace BusinessRules.His.Clinic
         /// <param name="entityData">要删除的实体数据</param>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open();//open the connection
-            SingleTransaction st = new SingleTransaction(ido);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();//open the connection
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();//open the transaction
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 ecipedetaildao.deleteEntity(entityData);
                 // Same pattern as insertEntity: the delete is committed or rolled back as one
                 // unit.
@@ -109,7 +109,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                ido.Close();
+                data.Close();
             }
 
         }
@@ -121,11 +121,11 @@ namespace BusinessRules.His.Clinic
         /// <returns></returns>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open();//open the connection
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();//open the connection
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 // The finally block runs after the DataSet is returned, so the result must not
                 // depend on an open connection.
                 return ecipedetaildao.FindByPrimaryKey(strKeyValue);
@@ -136,7 +136,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                ido.Close();
+                data.Close();
             }
         }
 
@@ -148,12 +148,12 @@ namespace BusinessRules.His.Clinic
         {
             // No SingleTransaction is started here, so the DAO update runs directly on the
             // connection with no Commit or Rollback step.
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open();//open the connection
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();//open the connection
             
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 ecipedetaildao.updateEcipeEntity(entityData);
             }
             catch (Exception ex)
@@ -163,7 +163,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                ido.Close();
+                data.Close();
             }
 
         }
@@ -179,11 +179,11 @@ namespace BusinessRules.His.Clinic
         {
             // PharmacyID is passed through unchanged. The parameter comment says null means no
             // pharmacy filter.
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open();//open the connection
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();//open the connection
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 return ecipedetaildao.GetInOutPharmacyGather(PharmacyID,StartTime,EndTime);
             }
             catch (Exception ex)
@@ -192,7 +192,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                ido.Close();
+                data.Close();
             }
         }
 
@@ -206,11 +206,11 @@ namespace BusinessRules.His.Clinic
         {
             // This overload passes no pharmacy ID to the DAO and covers the same StartTime to
             // EndTime range.
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open();//open the connection
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();//open the connection
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 return ecipedetaildao.GetInOutPharmacyGather(StartTime, EndTime);
             }
             catch (Exception ex)
@@ -219,7 +219,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                ido.Close();
+                data.Close();
             }
         }
 
@@ -235,17 +235,17 @@ namespace BusinessRules.His.Clinic
         {
             // OfficeId is documented as the drug category ID. Both dates are passed through
             // unchanged.
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open(); //open the connection
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open(); //open the connection
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 return ecipedetaildao.FindEcipeDetailInfo(pharmacyId, OfficeId, startedate, enddate);
             }catch(Exception ex)
             {
                 throw new LogonException(ex.Message, ex);
             }finally{
-                ido.Close();
+                data.Close();
             }
         }
 
@@ -261,11 +261,11 @@ namespace BusinessRules.His.Clinic
         {
             // Takes the same arguments as FindEcipeDetailInfo but calls the DAO's store-room
             // query. Only the called DAO method differs.
-            IDataAccess ido = DataAccessFactory.instance.CreateDataAccess();
-            ido.Open(); //open the connection
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open(); //open the connection
             try
             {
-                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(ido);
+                EcipeDetailDAO ecipedetaildao = new EcipeDetailDAO(data);
                 return ecipedetaildao.FindEcipeDetailInfoByStoreRoom(pharmacyId, OfficeId, startedate, enddate);
             }
             catch (Exception ex)
@@ -274,7 +274,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                ido.Close();
+                data.Close();
             }
         }
 
