@@ -41,8 +41,8 @@ namespace BusinessRules.His.Clinic
 			try
 			{
 				//数据层
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
-				myPlant.insertEntity(entityData);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
+				dao.insertEntity(entityData);
 
 				st.Commit(); 
 			}
@@ -182,8 +182,8 @@ namespace BusinessRules.His.Clinic
 			try
 			{
 				//数据层
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
-				myPlant.updateEntity(entityData);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
+				dao.updateEntity(entityData);
 
 				st.Commit(); 
 			}
@@ -215,8 +215,8 @@ namespace BusinessRules.His.Clinic
 			try
 			{
 				//数据层
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
-				myPlant.deleteEntity(entityData);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
+				dao.deleteEntity(entityData);
 
 				st.Commit(); 
 			}
@@ -246,11 +246,11 @@ namespace BusinessRules.His.Clinic
 			try
 			{			
 				//数据层		
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
 
 				// This only reads, so no transaction is started. Errors are rethrown as
 				// LogonException like the writes.
-				myDataSet = myPlant.FindByPrimaryKey(strKeyValue);
+				myDataSet = dao.FindByPrimaryKey(strKeyValue);
 				return myDataSet;
 			}
 			catch(Exception e)
@@ -276,9 +276,9 @@ namespace BusinessRules.His.Clinic
 			try
 			{			
 				//数据层		
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
 
-				myDataSet = myPlant.FindByPrimaryKey(KeyValue);
+				myDataSet = dao.FindByPrimaryKey(KeyValue);
 				return myDataSet;
 			}
 			catch(Exception e)
@@ -305,8 +305,8 @@ namespace BusinessRules.His.Clinic
 			try
 			{			
 				//数据层		
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
-				myDataSet = myPlant.FindByOperatorID(OperatorID);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
+				myDataSet = dao.FindByOperatorID(OperatorID);
 				return myDataSet;
 			}
 			catch(Exception e)
@@ -1209,8 +1209,8 @@ namespace BusinessRules.His.Clinic
 			try
 			{			
 				//数据层		
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
-				myDataSet = myPlant.FindByOperatorIDAndTime(startDate,endDate,operatorId);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
+				myDataSet = dao.FindByOperatorIDAndTime(startDate,endDate,operatorId);
 				return myDataSet;
 			}
 			catch(Exception e)
@@ -1236,10 +1236,10 @@ namespace BusinessRules.His.Clinic
 			try
 			{			
 				//数据层		
-				GatheringMasterDAO myPlant = new GatheringMasterDAO(da);
+				GatheringMasterDAO dao = new GatheringMasterDAO(da);
 				// This overload takes only a start date. Which end of the range applies is decided
 				// by GatheringMasterDAO.
-				myDataSet = myPlant.FindByOperatorIDAndTime(startDate,operatorId);
+				myDataSet = dao.FindByOperatorIDAndTime(startDate,operatorId);
 				return myDataSet;
 			}
 			catch(Exception e)
