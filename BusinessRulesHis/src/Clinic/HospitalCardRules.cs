@@ -26,15 +26,15 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public  void insertEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             // The transaction begins before the try, so an error from Begin is not wrapped in
             // LogonException, although finally still closes the connection.
             trans.Begin();
             try
             {
-                HospitalCardDAO lDAO = new HospitalCardDAO(oleDB);
+                HospitalCardDAO lDAO = new HospitalCardDAO(data);
 
                 lDAO.insertEntity(entityData);
 
@@ -48,7 +48,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -57,13 +57,13 @@ namespace BusinessRules.His.Clinic
         /// </summary>
         public  void updateEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                HospitalCardDAO lDAO = new HospitalCardDAO(oleDB);
+                HospitalCardDAO lDAO = new HospitalCardDAO(data);
 
                 lDAO.updateEntity(entityData);
 
@@ -77,7 +77,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -92,12 +92,12 @@ namespace BusinessRules.His.Clinic
         {
             // Read-only query with no transaction; the connection is closed in finally whether or
             // not the DAO throws.
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                HospitalCardDAO lDAO = new HospitalCardDAO(oleDB);
+                HospitalCardDAO lDAO = new HospitalCardDAO(data);
                 return lDAO.FindInfoByDiag(DiagnoseID);
             }
             catch (Exception wEx)
@@ -106,7 +106,7 @@ namespace BusinessRules.His.Clinic
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
         #endregion
