@@ -397,9 +397,9 @@ namespace BusinessRules.His.ClinicDoctor
             try
             {
                 //创建相应数据库表访问
-                CClinicemrqcDetailDAO dm = new CClinicemrqcDetailDAO(data);
+                CClinicemrqcDetailDAO dao = new CClinicemrqcDetailDAO(data);
                 //返回查询结果
-                return dm.GetAll(orderBy, sqlText);
+                return dao.GetAll(orderBy, sqlText);
             }
             catch (Exception he)
             {
@@ -470,9 +470,9 @@ namespace BusinessRules.His.ClinicDoctor
             try
             {
                 //创建相应数据库表访问
-                CClinicemrqcDetailDAO dm = new CClinicemrqcDetailDAO(data);
+                CClinicemrqcDetailDAO dao = new CClinicemrqcDetailDAO(data);
                 //返回查询结果
-                return dm.Get(whereClause, orderBy, sqlText);
+                return dao.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception he)
             {
@@ -519,9 +519,9 @@ namespace BusinessRules.His.ClinicDoctor
             try
             {
                 //创建相应数据库表访问
-                CClinicemrqcDetailDAO dm = new CClinicemrqcDetailDAO(data);
+                CClinicemrqcDetailDAO dao = new CClinicemrqcDetailDAO(data);
                 //返回查询结果
-                return dm.GetByPrimaryKey(id,sqlText);
+                return dao.GetByPrimaryKey(id,sqlText);
             }
             catch (Exception he)
             {
@@ -543,8 +543,8 @@ namespace BusinessRules.His.ClinicDoctor
             data.Open();
             try
             {
-                CClinicemrqcDetailDAO cf = new CClinicemrqcDetailDAO(data);
-				return cf.FindByDiagnoseAndRegister(Diagnoseid,Registerid);
+                CClinicemrqcDetailDAO dao = new CClinicemrqcDetailDAO(data);
+				return dao.FindByDiagnoseAndRegister(Diagnoseid,Registerid);
             }
             catch (Exception he)
             {
