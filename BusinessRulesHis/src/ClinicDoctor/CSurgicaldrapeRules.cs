@@ -20,20 +20,20 @@ namespace BusinessRules.His.ClinicDoctor
         {
             IDataAccess data = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
             data.Open();
-            SingleTransaction global = new SingleTransaction(data);
-            global.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 CSurgicaldrapeDAO dao = new CSurgicaldrapeDAO(data);
 
                 int result = func(data, dao);
 
-                global.Commit();
+                trans.Commit();
                 return result;
             }
             catch (Exception ex)
             {
-                global.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -45,20 +45,20 @@ namespace BusinessRules.His.ClinicDoctor
         {
             IDataAccess data = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
             data.Open();
-            SingleTransaction global = new SingleTransaction(data);
-            global.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 CSurgicaldrapeDAO dao = new CSurgicaldrapeDAO(data);
 
                 EntityList<CSurgicaldrapeData> result = func(data, dao);
 
-                global.Commit();
+                trans.Commit();
                 return result;
             }
             catch (Exception ex)
             {
-                global.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
