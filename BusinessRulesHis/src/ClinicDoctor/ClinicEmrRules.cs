@@ -24,11 +24,11 @@ namespace BusinessRules.His.ClinicDoctor
 		public void insertEntity(DataSet entityData)
 		{
 
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
 
-			SingleTransaction objTran=new SingleTransaction(objSql);
+			SingleTransaction objTran=new SingleTransaction(data);
 			// The transaction starts before the new number is drawn, so the number and the record
 			// insert commit or roll back together.
 			objTran.Begin();
@@ -37,7 +37,7 @@ namespace BusinessRules.His.ClinicDoctor
 			{
 				//Create the Object of EntityDAO.ClinicOperationNoDAO
 
-				EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO objNewIDMaster=new EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO objNewIDMaster=new EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO(data);
 
 
 				String strEmrID;
@@ -54,7 +54,7 @@ namespace BusinessRules.His.ClinicDoctor
 				}
  
 				//Create the Object of EntityDAO.ClinicEmrDAO
-				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 				// The insert must follow the ID swap, or the placeholder value would be written to
 				// the record.
 				objMaster.insertEntity(entityData);
@@ -70,7 +70,7 @@ namespace BusinessRules.His.ClinicDoctor
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 	    }
 
@@ -78,11 +78,11 @@ namespace BusinessRules.His.ClinicDoctor
 		public void updateEntity(DataSet entityData)
 		{
 
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
 
-			SingleTransaction objTran=new SingleTransaction(objSql);
+			SingleTransaction objTran=new SingleTransaction(data);
 			// Opened before the try, so a failing Begin skips Rollback but still leaves the
 			// connection open.
 			objTran.Begin();
@@ -90,7 +90,7 @@ namespace BusinessRules.His.ClinicDoctor
 			try 
 			{
 				//Create the Object of EntityDAO.ClinicEmrDAO
-				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 				objMaster.updateEntity(entityData);
 				objTran.Commit();
 
@@ -102,7 +102,7 @@ namespace BusinessRules.His.ClinicDoctor
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 
@@ -112,16 +112,16 @@ namespace BusinessRules.His.ClinicDoctor
 		/// </summary>
 		public void deleteEntity(DataSet entityData){
 
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
-			SingleTransaction objTran=new SingleTransaction(objSql);
+			SingleTransaction objTran=new SingleTransaction(data);
 			objTran.Begin();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.ClinicEmrDAO
-				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 				objMaster.deleteEntity(entityData);
 				objTran.Commit();
 
@@ -133,7 +133,7 @@ namespace BusinessRules.His.ClinicDoctor
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 
@@ -142,13 +142,13 @@ namespace BusinessRules.His.ClinicDoctor
 		/// query EntityDAO by primary key
 		/// </summary>
 		public DataSet FindByPrimaryKey(object strKeyValue){
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.ClinicEmrDAO
-				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 				return objMaster.FindByPrimaryKey(strKeyValue);
 
 			} 
@@ -158,7 +158,7 @@ namespace BusinessRules.His.ClinicDoctor
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 
@@ -166,13 +166,13 @@ namespace BusinessRules.His.ClinicDoctor
 		/// query EntityDAO by primary key
 		/// </summary>
 		public DataSet FindByPrimaryKey(string KeyValue){
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.ClinicEmrDAO
-				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 				return objMaster.FindByPrimaryKey(KeyValue);
 
 			} 
@@ -182,7 +182,7 @@ namespace BusinessRules.His.ClinicDoctor
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 
@@ -191,13 +191,13 @@ namespace BusinessRules.His.ClinicDoctor
 		/// </summary>
 		public DataSet FindByRegisterID(string strCoordinatorId)
 		{
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.ClinicEmrDAO
-				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 				return objMaster.FindByRegisterID(strCoordinatorId);
 
 			} 
@@ -207,7 +207,7 @@ namespace BusinessRules.His.ClinicDoctor
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}
 		}
 
@@ -216,13 +216,13 @@ namespace BusinessRules.His.ClinicDoctor
 		/// </summary>
 		public DataSet FindCompletedEmr(string strDay)
 		{
-			IDataAccess objSql=DataAccessFactory.instance.CreateDataAccess();
-			objSql.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			
 			try 
 			{
 				//Create the Object of EntityDAO.ClinicEmrDAO
-				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+				EntityDAO.His.ClinicDoctor.ClinicEmrDAO objMaster=new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 				return objMaster.FindCompletedEmr(strDay);
 			} 
 			catch (Exception err) 
@@ -231,7 +231,7 @@ namespace BusinessRules.His.ClinicDoctor
 			} 
 			finally 
 			{
-				objSql.Close();
+				data.Close();
 			}	
 		}
 
@@ -243,11 +243,11 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // Draws from the same CLINICEMR serial as insertEntity; here it runs without a
             // transaction, so the number is taken at once.
-            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
-            objSql.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO objMaster = new EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO(objSql);
+                EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO objMaster = new EntityDAO.His.ClinicDoctor.ClinicOperationNoDAO(data);
                 // The result has the same 10-character zero-padded form as IDs assigned during
                 // insert, so 45 becomes "0000000045".
                 string strID = objMaster.GetMaxSerialNo("CLINICEMR").ToString().PadLeft(10, '0');
@@ -259,7 +259,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                objSql.Close();
+                data.Close();
             }
             
         }
@@ -269,11 +269,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindClinicEmrQC(string dateStart, string dateEnd, string Officeid, string DoctorID, string PatientName, int pageBegin, int pageEnd)
         {
-            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
-            objSql.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 
                 return emrDao.FindClinicEmrQC(dateStart, dateEnd, Officeid, DoctorID, PatientName, pageBegin, pageEnd);
             }
@@ -283,17 +283,17 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                objSql.Close();
+                data.Close();
             }	
         }
 
         public DataSet FindClinicEmrQC(string doctorid)
         {
-            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
-            objSql.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
 
                 return emrDao.FindClinicEmrQC(doctorid);
             }
@@ -303,17 +303,17 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                objSql.Close();
+                data.Close();
             }	
         }
 
         public DataSet FindClinicEmrQC(string Diagnoseid, string Registerid)
         {
-            IDataAccess objSql = DataAccessFactory.instance.CreateDataAccess();
-            objSql.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(objSql);
+                EntityDAO.His.ClinicDoctor.ClinicEmrDAO emrDao = new EntityDAO.His.ClinicDoctor.ClinicEmrDAO(data);
                 return emrDao.FindClinicEmrQC(Diagnoseid, Registerid);
 
             }
@@ -323,7 +323,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                objSql.Close();
+                data.Close();
             }
         }
 	}
