@@ -34,16 +34,16 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // Open and Begin are outside the try. If either fails, the exception reaches the
             // caller unwrapped, and no rollback or Close is attempted.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
-            SingleTransaction st = new SingleTransaction(dap);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try
             {
                 string strTempID = "";
                 int strTempIDRow = 0;
                 string strNewID = "";
-                ClinicOperationNoDAO myClinicIDDAO = new ClinicOperationNoDAO(dap);
+                ClinicOperationNoDAO myClinicIDDAO = new ClinicOperationNoDAO(data);
                 // The time is taken once, so every row numbered in this call gets the same
                 // OPERATETIME text.
                 string curOperateTime = DateTime.Now.ToString();
@@ -95,7 +95,7 @@ namespace BusinessRules.His.ClinicDoctor
                 }
    
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 // The DAO receives the data set with the new IDs already written into it. The same
                 // object is returned, so the caller can read the assigned numbers and line
                 // numbers.
@@ -115,7 +115,7 @@ namespace BusinessRules.His.ClinicDoctor
             {
                 // Close runs on success, on rollback and on rethrow, so the connection opened
                 // above is always released.
-                dap.Close();
+                data.Close();
             }
         }
 
@@ -128,9 +128,9 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // This method cancels the prescriptions in dsCancel (state 2) and inserts dsNew as a
             // new prescription, all in one transaction.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();  
-            SingleTransaction st = new SingleTransaction(dap);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();  
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try
             {                       
@@ -140,8 +140,8 @@ namespace BusinessRules.His.ClinicDoctor
                 // group gets lines 4 and 5.
                 int strTempIDRow = 0;                               
                 string strNewID = "";
-                ClinicOperationNoDAO myClinicIDDAO = new ClinicOperationNoDAO(dap);
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicOperationNoDAO myClinicIDDAO = new ClinicOperationNoDAO(data);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
 
                 // Every row of dsCancel is set to state 2 before the new prescription is written.
                 // Both steps share one transaction, so if the insert fails the cancellation is
@@ -193,7 +193,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -206,18 +206,18 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>更新后的数据集</returns>
         public DataSet updateEntity(DataSet entityData)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
-            SingleTransaction st = new SingleTransaction(dap);
+            SingleTransaction st = new SingleTransaction(data);
 
             st.Begin();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
-                ClinicOperationNoDAO myClinicIDDAO = new ClinicOperationNoDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
+                ClinicOperationNoDAO myClinicIDDAO = new ClinicOperationNoDAO(data);
                 string strNewID = "";
                 string strTempID = "";
                 // As in the two-argument insert, this counter is never reset between groups. Line
@@ -266,7 +266,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -282,17 +282,17 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // The DAO deletes whatever the data set marks for deletion inside the transaction. A
             // failure rolls back the whole batch.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
-            SingleTransaction st = new SingleTransaction(dap);
+            SingleTransaction st = new SingleTransaction(data);
 
             st.Begin();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
 
                 clinicphysicianrecipeDAO.deleteEntity(entityData);
 
@@ -305,7 +305,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -321,13 +321,13 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // Reads run without a transaction. Each call opens its own connection and closes it
             // before returning.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -336,7 +336,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -348,11 +348,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>取得的满足条件的数据集 </returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -361,7 +361,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -372,12 +372,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindRecipeIdByRegisterId(string registerId)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicPhysicianRecipeDao = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicPhysicianRecipeDao = new ClinicPhysicianRecipeDAO(data);
                 return clinicPhysicianRecipeDao.FindRecipeIdByRegisterId(registerId);
             }
             catch (Exception ex)
@@ -386,7 +386,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion FindRecipeIdByRegisterId
@@ -399,12 +399,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>对应的处方</returns>
         public DataSet FindRecipeInfoByRecipeId(string recipeId)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicPhysicianRecipeDao = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicPhysicianRecipeDao = new ClinicPhysicianRecipeDAO(data);
                 return clinicPhysicianRecipeDao.FindRecipeInfoByRecipeId(recipeId);
             }
             catch (Exception ex)
@@ -413,7 +413,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion FindRecipeInfoByRecipeId
@@ -424,13 +424,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindAllRecipe(string registerId)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAllRecipe(registerId);
             }
             catch (Exception ex)
@@ -439,7 +439,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -449,11 +449,11 @@ namespace BusinessRules.His.ClinicDoctor
         public DataSet FindCheckItem(int itemStatus, string doctorID)
         {
 
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 DataSet dsCheckItem = clinicphysicianrecipeDAO.FindCheckItem(itemStatus, doctorID);
 
                 return dsCheckItem;
@@ -464,7 +464,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
 
         }
@@ -480,11 +480,11 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // This write runs on the bare connection without a transaction. Whatever the DAO
             // changes is kept even if a later call by the caller fails.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
 
                 clinicphysicianrecipeDAO.updateCheckStatus(recipeID, RecipelistNum);
             }
@@ -494,7 +494,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -508,13 +508,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="state">状态（state=0  显示未收费，state=3 显示已收费）</param>
         public DataSet FindRecipeInfoById(string strId, string strRegisterOfficeID, int state)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 // The three-argument overload passes an empty type, so it behaves as the
                 // four-argument overload called with "".
                 return clinicphysicianrecipeDAO.FindRecipeInfoById(strId, strRegisterOfficeID, state, "");
@@ -525,7 +525,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -539,13 +539,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="state">状态（state=0  显示未收费，state=3 显示已收费）</param>
         public DataSet FindRecipeInfoById(string strId, string strRegisterOfficeID, int state, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeInfoById(strId, strRegisterOfficeID, state, type);
             }
             catch (Exception ex)
@@ -554,7 +554,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -567,13 +567,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strRegisterOfficeID">诊室编码</param>
         public DataSet FindRecipeInfoByCoordinatorId(string strCoordinatorid, string strRegisterOfficeID, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeInfoByCoordinatorId(strCoordinatorid, strRegisterOfficeID, type);
             }
             catch (Exception ex)
@@ -582,7 +582,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -594,13 +594,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="recipeID">处方编号</param>
         public DataSet FindRecipeByRecipeID(string recipeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeByRecipeID(recipeID);
             }
             catch (Exception ex)
@@ -609,7 +609,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -621,13 +621,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="registerId">挂号编号</param>
         public DataSet FindRecipeByRegisterId(string registerId)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeByRegisterId(registerId);
             }
             catch (Exception ex)
@@ -636,7 +636,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -644,13 +644,13 @@ namespace BusinessRules.His.ClinicDoctor
         #region FindRecipeByDiagnoseID
         public DataSet FindRecipeByDiagnoseID(string diagnoseID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeByDiagnoseID(diagnoseID);
             }
             catch (Exception ex)
@@ -659,7 +659,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -667,13 +667,13 @@ namespace BusinessRules.His.ClinicDoctor
         #region FindReturnRecipeByDiagnoseID
         public DataSet FindReturnRecipeByDiagnoseID(string diagnoseID, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindReturnRecipeByDiagnoseID(diagnoseID,type);
             }
             catch (Exception ex)
@@ -682,7 +682,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -690,12 +690,12 @@ namespace BusinessRules.His.ClinicDoctor
         #region FindRecipeInfo
         public DataSet FindRecipeInfo(string officeId, string doctorId, string startTime, string endTime, string registerId, string diagnoseId)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeInfo(officeId, doctorId, startTime, endTime, registerId, diagnoseId);
             }
             catch (Exception ex)
@@ -704,7 +704,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -712,13 +712,13 @@ namespace BusinessRules.His.ClinicDoctor
         #region FindRecipeRegChargeByDiagnoseID
         public DataSet FindRecipeRegChargeByDiagnoseID(string diagnoseID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeRegChargeByDiagnoseID(diagnoseID);
             }
             catch (Exception ex)
@@ -727,7 +727,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -743,11 +743,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strNumber">病历号</param>
         public DataSet FindCheckSufferer(string exeofficeid, DateTime startdate, DateTime enddate, string strNumber, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindCheckSufferer(exeofficeid, startdate, enddate, strNumber, type);
             }
             catch (Exception ex)
@@ -758,7 +758,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion 
@@ -774,11 +774,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">结束时间</param>
         public DataSet FindClinicrecipeByDiagnoseID(string NumberID, string type, string exeofficeid, DateTime starttime, DateTime endtime, string strType)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 // This forwards to the DAO's _New query, the same one
                 // FindClinicrecipeByDiagnoseID_New uses. The two methods differ only in how Open
                 // failures are handled.
@@ -790,7 +790,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -806,11 +806,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">结束时间</param>
         public DataSet FindClinicrecipeByRegisterID(string NumberID, string type, string exeofficeid, DateTime starttime, DateTime endtime, string strType)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindClinicrecipeByRegisterID(NumberID, type, exeofficeid, starttime, endtime, strType);
             }
             catch (Exception ex)
@@ -819,7 +819,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -830,11 +830,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindAccountByRegisterID(string NumberID, string type, string exeofficeid, DateTime starttime, DateTime endtime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAccountByRegisterID(NumberID, type, exeofficeid, starttime, endtime);
             }
             catch (Exception ex)
@@ -843,7 +843,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -858,11 +858,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">结束时间</param>
         public DataSet FindAdjunction(string coordinatorid, string exeofficeid, DateTime starttime, DateTime endtime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAdjunction(coordinatorid, exeofficeid, starttime, endtime);
             }
             catch (Exception ex)
@@ -871,7 +871,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -882,11 +882,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">结束时间</param>
         public DataSet FindAdjunction(string coordinatorid, DateTime starttime, DateTime endtime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAdjunction(coordinatorid, starttime, endtime);
             }
             catch (Exception ex)
@@ -895,7 +895,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -910,11 +910,11 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // The delete runs without a transaction, so it takes effect as soon as the DAO call
             // returns.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 clinicphysicianrecipeDAO.DeleteAdjunction(clinicrecipeid, recipelistnum);
             }
             catch (Exception ex)
@@ -923,7 +923,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -935,11 +935,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="coordinatorID">分诊号</param>
         public DataSet GetSicknessNameByCoordinatorID(string coordinatorID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetSicknessNameByCoordinatorID(coordinatorID);
             }
             catch (Exception e)
@@ -950,7 +950,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -960,11 +960,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindDrugAndCheck(string officeid, string diagnoseid, string registerid)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindDrugAndCheck(officeid, diagnoseid, registerid);
             }
             catch (Exception ex)
@@ -973,7 +973,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
 
@@ -986,11 +986,11 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // The operate-time change runs without a transaction and is kept as soon as the DAO
             // call returns.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 clinicphysicianrecipeDAO.SetOperatetimeByClinicrecipeID(clinicrecipeid);
             }
             catch (Exception ex)
@@ -999,7 +999,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1014,11 +1014,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">查询结束时间</param>
         public DataSet GetClinicCheckWorkload(string exedoctorid, string exeofficeid, DateTime starttime, DateTime endtime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetClinicCheckWorkload(exedoctorid, exeofficeid, starttime, endtime);
             }
             catch (Exception ex)
@@ -1027,7 +1027,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1044,11 +1044,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">结束日期</param>
         public DataSet GetCheckResult(string diagnoseid, string registerid, string officeid, string name, DateTime starttime, DateTime endtime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetCheckResult(diagnoseid, registerid, officeid, name, starttime, endtime);
             }
             catch (Exception ex)
@@ -1057,7 +1057,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1070,11 +1070,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endTime">结束时间</param>
         public DataSet GetBeforeRecipe(string patientname, string DIAGNOSEID, DateTime startTime, DateTime endTime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetBeforeRecipe(patientname, DIAGNOSEID, startTime, endTime);
             }
             catch (Exception ex)
@@ -1083,7 +1083,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1096,11 +1096,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endTime">结束时间</param>
         public DataSet GetBeforeRecipeInfo(string patientname, string DIAGNOSEID, DateTime startTime, DateTime endTime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetBeforeRecipeInfo(patientname, DIAGNOSEID, startTime, endTime);
             }
             catch (Exception ex)
@@ -1109,7 +1109,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1121,11 +1121,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="clinicRecipeId">处方编号</param>
         public DataSet GetBeforeRecipeInfoByclinicRecipeId(string clinicRecipeId, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetBeforeRecipeInfoByclinicRecipeId(clinicRecipeId,type);
             }
             catch (Exception ex)
@@ -1134,7 +1134,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1144,12 +1144,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindRecipeDetailByDiagnoseID(string diagnoseID, string exeofficeID, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeDetailByDiagnoseID(diagnoseID, exeofficeID, type);
             }
             catch (Exception ex)
@@ -1158,7 +1158,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
 
@@ -1169,11 +1169,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="Type">病历或门诊号类型</param>
         public DataSet GetBeforeRecipeInfo(string ApplydocNo, string Type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetBeforeRecipeInfo(ApplydocNo, Type);
             }
             catch (Exception ex)
@@ -1182,7 +1182,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1194,11 +1194,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public decimal GetTOTALMONEY(string iREGISTERID, string iRECIPETYPE)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO dao = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO dao = new ClinicPhysicianRecipeDAO(data);
                 DataSet dts = dao.GetTOTALMONEY(iREGISTERID);
 
                 // If the visit has no cost rows the result is 0 and the category switch is not
@@ -1260,7 +1260,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1273,13 +1273,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strRegisterOfficeID">诊室编码</param>
         public DataSet FindRecipeInfoRep(string REGISTERID, string strRegisterOfficeID, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeInfoRep(REGISTERID, strRegisterOfficeID, type);
             }
             catch (Exception ex)
@@ -1288,7 +1288,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1300,13 +1300,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="REGISTERID">挂号编号</param>
         public DataSet FindRecipeInfoRep(string REGISTERID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeInfoRep(REGISTERID);
             }
             catch (Exception ex)
@@ -1315,7 +1315,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1327,11 +1327,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="DiagnoseID">病例编号</param>
         public DataSet FindChargedLeechdomByDiagnoseID(string DiagnoseID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindChargedLeechdomByDiagnoseID(DiagnoseID);
             }
             catch (Exception ex)
@@ -1340,7 +1340,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1352,11 +1352,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="RegisterID">挂号编号</param>
         public DataSet FindChargedLeechdomByRegisterID(string RegisterID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindChargedLeechdomByRegisterID(RegisterID);
             }
             catch (Exception ex)
@@ -1365,7 +1365,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1377,11 +1377,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="DiagnoseID">病例编号</param>
         public DataSet FindApplyChargedLeechdomByDiagnoseID(string DiagnoseID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindApplyChargedLeechdomByDiagnoseID(DiagnoseID);
             }
             catch (Exception ex)
@@ -1390,7 +1390,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1403,11 +1403,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="exeofficeID">科室ID</param>
         public DataSet FindRecipeMedordInfoByDiagnoseID(string diagnoseID, string exeofficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeMedordInfoByDiagnoseID(diagnoseID, exeofficeID);
             }
             catch (Exception ex)
@@ -1416,7 +1416,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1435,12 +1435,12 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // In this group Open is inside the try. An Open failure is wrapped like any other
             // error, and Close still runs in finally on a connection that never opened.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindStayReservePatient(strOfficeID);
             }
             catch (Exception ex)
@@ -1449,7 +1449,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1457,12 +1457,12 @@ namespace BusinessRules.His.ClinicDoctor
         #region GetStayReservePatient
         public DataSet GetStayReservePatient(string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetStayReservePatient(strOfficeID);
             }
             catch (Exception ex)
@@ -1471,7 +1471,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1484,12 +1484,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strOfficeID">操作员编码</param>
         public DataSet FindStayReservePatientRecipeByRegisterIDAndOfficeID(string strRegisterID, string strOfficeID, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindStayReservePatientRecipeByRegisterIDAndOfficeID(strRegisterID, strOfficeID, type);
             }
             catch (Exception ex)
@@ -1498,7 +1498,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1511,12 +1511,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strOfficeID">科室编码</param>
         public DataSet FindStayReservePatientByDate(string strDate, string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindStayReservePatientByDate(strDate, strOfficeID);
             }
             catch (Exception ex)
@@ -1525,7 +1525,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1536,12 +1536,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindRecipeDetailByRecipeID(string strRecipeID, string strOfficeID, string registerid, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindRecipeDetailByRecipeID(strRecipeID, strOfficeID, registerid, type);
             }
             catch (Exception ex)
@@ -1550,7 +1550,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1561,12 +1561,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindStayResverPatientInfoByRegeistID(string strRegeistID, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindStayResverPatientInfoByRegeistID(strRegeistID, type);
             }
             catch (Exception ex)
@@ -1575,7 +1575,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1586,12 +1586,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindExamineByOfficeID(string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindExamineByOfficeID(strOfficeID);
             }
             catch (Exception ex)
@@ -1600,7 +1600,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1613,12 +1613,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strExamieName">检查名称</param>
         public DataSet FindUserByOfficeIDAndExamnineName(string strOfficeID, string strExamieName)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindUserByOfficeIDAndExamnineName(strOfficeID, strExamieName);
             }
             catch (Exception ex)
@@ -1627,7 +1627,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion    
@@ -1640,12 +1640,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>据集</returns>
         public DataSet FindAlreadReserve(string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAlreadReserve(strOfficeID);
             }
             catch (Exception ex)
@@ -1654,7 +1654,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1668,12 +1668,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>据集</returns>
         public DataSet FindAlreadReserveByDate(string strDate, string strOperatorID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAlreadReserveByDate(strDate, strOperatorID);
             }
             catch (Exception ex)
@@ -1682,7 +1682,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1693,12 +1693,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindAlreadyResverPatientInfoByRegeistID(string strRegeistID, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAlreadyResverPatientInfoByRegeistID(strRegeistID, type);
             }
             catch (Exception ex)
@@ -1707,7 +1707,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1721,12 +1721,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>据集</returns>
         public DataSet FindAlreadyChechInPatient(string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAlreadyChechInPatient(strOfficeID);
             }
             catch (Exception ex)
@@ -1735,7 +1735,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1749,12 +1749,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>据集</returns>
         public DataSet FindSuspendPatient(string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindSuspendPatient(strOfficeID);
             }
             catch (Exception ex)
@@ -1763,7 +1763,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1778,12 +1778,12 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // This write runs without a transaction. The returned number is whatever the DAO
             // reports and is passed through unchanged.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.UpdateByClinicRecipeID(strRecipeID, strOfficeID, isCancel, type, strRegistID);
             }
             catch (Exception ex)
@@ -1792,7 +1792,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1810,12 +1810,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strType">暂预约－isstasus=1,已预约-isstasus=2</param>
         public DataSet FindPatientRecipeByDiagnoseIDAndRegisterIDAndOfficeIDAndExamineName(string strDiagoneID, string strRegisterID, string strOfficeID, string strExamineName, string strReserveID, string strDate, string strType)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindPatientRecipeByDiagnoseIDAndRegisterIDAndOfficeIDAndExamineName(strDiagoneID, strRegisterID, strOfficeID, strExamineName, strReserveID, strDate, strType);
             }
             catch (Exception ex)
@@ -1824,7 +1824,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1843,12 +1843,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>病人费用信息</returns>
         public DataSet FindAdChargeByOfficeIDAndUserIDAndOperatorID(string strOfficeID, string strUserID, string strOperatorID, DateTime startTime, DateTime endTime)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindAdChargeByOfficeIDAndUserIDAndOperatorID(strOfficeID, strUserID, strOperatorID, startTime, endTime);
             }
             catch (Exception ex)
@@ -1857,7 +1857,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1875,12 +1875,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">结束日期</param>
         public DataSet FindClinicrecipeByDiagnoseID_New(string NumberID, string type, string exeofficeid, DateTime starttime, DateTime endtime, string strType)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindClinicrecipeByDiagnoseID_New(NumberID, type, exeofficeid, starttime, endtime, strType);
             }
             catch (Exception ex)
@@ -1889,7 +1889,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1897,12 +1897,12 @@ namespace BusinessRules.His.ClinicDoctor
         #region
         public DataSet FindStayReservePatientForReadCard(string strDiagnoseID, string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindStayReservePatientForReadCard(strDiagnoseID, strOfficeID);
             }
             catch (Exception ex)
@@ -1911,7 +1911,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
 
@@ -1920,12 +1920,12 @@ namespace BusinessRules.His.ClinicDoctor
         /// </summary>
         public DataSet FindClinicRecipeByRegisterid(string strRegisterid)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             try
             {
-                dap.Open();
+                data.Open();
 
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindClinicRecipeByRegisterid(strRegisterid);
             }
             catch (Exception ex)
@@ -1934,7 +1934,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
 
@@ -1945,11 +1945,11 @@ namespace BusinessRules.His.ClinicDoctor
         {
             // The recipe states are restored without a transaction. Each row is written on its
             // own, so if one fails, the rows before it stay set to state 0.
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
 
                 // Deleted rows in the data set are not skipped. The ID of a deleted row cannot be
                 // read and ends the loop with an exception.
@@ -1966,7 +1966,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
 
@@ -1982,11 +1982,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="strNumber">病历号</param>
         public DataSet GetCheckSufferer(string exeofficeid, DateTime startdate, DateTime enddate, string strNumber, string type)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetCheckSufferer(exeofficeid, startdate, enddate, strNumber, type);
             }
             catch (Exception ex)
@@ -1995,7 +1995,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion 
@@ -2011,11 +2011,11 @@ namespace BusinessRules.His.ClinicDoctor
         /// <param name="endtime">结束时间</param>
         public DataSet GetClinicrecipeByDiagnoseID_New(string NumberID, string type, string exeofficeid, DateTime starttime, DateTime endtime, string strType)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetClinicrecipeByDiagnoseID_New(NumberID, type, exeofficeid, starttime, endtime, strType);
             }
             catch (Exception ex)
@@ -2024,7 +2024,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -2032,11 +2032,11 @@ namespace BusinessRules.His.ClinicDoctor
         #region GetStayReservePatientForReadCard
         public DataSet GetStayReservePatientForReadCard(string strDiagnoseID,string strOfficeID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
-            dap.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.GetStayReservePatientForReadCard(strDiagnoseID, strOfficeID);
             }
             catch (Exception ex)
@@ -2045,7 +2045,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -2058,13 +2058,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>取得的满足条件的数据集 </returns>
         public DataSet FindByCLINIFO(string CLINICRECIPEID)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindByCLINIFO(CLINICRECIPEID);
             }
             catch (Exception ex)
@@ -2073,7 +2073,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
         #endregion
@@ -2087,13 +2087,13 @@ namespace BusinessRules.His.ClinicDoctor
         /// <returns>取得的满足条件的数据集 </returns>
         public DataSet FindClinicRecipeByClinicRecipeid(string ClinicRecipeid,string RecipeListNum)
         {
-            IDataAccess dap = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dap.Open();
+            data.Open();
 
             try
             {
-                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(dap);
+                ClinicPhysicianRecipeDAO clinicphysicianrecipeDAO = new ClinicPhysicianRecipeDAO(data);
                 return clinicphysicianrecipeDAO.FindClinicRecipeByClinicRecipeid(ClinicRecipeid, RecipeListNum);
             }
             catch (Exception ex)
@@ -2102,7 +2102,7 @@ namespace BusinessRules.His.ClinicDoctor
             }
             finally
             {
-                dap.Close();
+                data.Close();
             }
         }
 
