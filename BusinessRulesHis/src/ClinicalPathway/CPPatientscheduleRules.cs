@@ -22,18 +22,18 @@ namespace BusinessRules.His.ClinicalPathway
         /// </summary>
         private int Common(int? otherConnectionStringIndex, Func<IDataAccess, CPPatientscheduleDAO, int> func)
         {
-            IDataAccess oleDB = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
 
             try
             {
-                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(oleDB);
+                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(data);
                 // The DAO is built on the same connection as the transaction, so all its
                 // statements commit or roll back together.
-                int iResult = func(oleDB, lDAO);
+                int iResult = func(data, lDAO);
                 trans.Commit();
                 return iResult;
 
@@ -45,7 +45,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
 
         }
@@ -270,11 +270,11 @@ namespace BusinessRules.His.ClinicalPathway
         /// </summary>
         public EntityList GetAll(string orderBy, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess oleDB = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            oleDB.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
             try
             {
-                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(oleDB);
+                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(data);
                 return lDAO.GetAll(orderBy, sqlText);
             }
             catch (Exception wEx)
@@ -283,7 +283,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
         public EntityList Get(string whereClause)
@@ -320,11 +320,11 @@ namespace BusinessRules.His.ClinicalPathway
         /// </summary>
         public EntityList Get(string whereClause, string orderBy, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess oleDB = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            oleDB.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
             try
             {
-                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(oleDB);
+                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(data);
                 return lDAO.Get(whereClause, orderBy, sqlText);
             }
             catch (Exception wEx)
@@ -333,7 +333,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
     public Entity GetByPrimaryKey(string patientscheduleid)
@@ -350,11 +350,11 @@ namespace BusinessRules.His.ClinicalPathway
     }
     public Entity GetByPrimaryKey(string patientscheduleid, string sqlText, int? otherConnectionStringIndex)
     {
-            IDataAccess oleDB = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
-            oleDB.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            data.Open();
             try
             {
-                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(oleDB);
+                CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(data);
                 return lDAO.GetByPrimaryKey(patientscheduleid , sqlText);
             }
             catch (Exception wEx)
@@ -363,7 +363,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
     }
 
@@ -372,11 +372,11 @@ namespace BusinessRules.His.ClinicalPathway
         /// </summary>
         public Entity GetByTimeData(DateTime start, DateTime end)
         {
-            IDataAccess oleDB = this.GetDataAccessByConnectionStringIndex(null);
-            oleDB.Open();
+            IDataAccess data = this.GetDataAccessByConnectionStringIndex(null);
+            data.Open();
             try
             {
-                  CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(oleDB);
+                  CPPatientscheduleDAO lDAO = new CPPatientscheduleDAO(data);
                 return lDAO.GetByTimeData(start,end);
             }
             catch (Exception wEx)
@@ -385,7 +385,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
         #endregion
