@@ -16,23 +16,23 @@ namespace BusinessRules.His.ClinicalPathway
             // A null index selects the default database; any other value selects another
             // configured connection. The same choice applies to every statement run by the
             // delegate.
-            IDataAccess dataReal = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            IDataAccess data = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
 
-            dataReal.Open();
+            data.Open();
 
             // The transaction is created after Open because it is bound to the open connection
             // that the DAO below also uses.
-            SingleTransaction tran = new SingleTransaction(dataReal);
+            SingleTransaction tran = new SingleTransaction(data);
 
             tran.Begin();
 
             try
             {
-                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(dataReal);
+                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(data);
 
                 // The DAO and the delegate share this one connection, so every statement they
                 // issue joins the transaction begun above.
-                int result = func(dataReal, dao);
+                int result = func(data, dao);
 
                 // Commit runs only after the delegate has returned, so an exception thrown part
                 // way through a list leaves nothing written.
@@ -54,7 +54,7 @@ namespace BusinessRules.His.ClinicalPathway
             {
                 // Close runs on success and on failure, so the connection is released whether the
                 // commit or the rollback path was taken.
-                dataReal.Close();
+                data.Close();
             }
         }
 
@@ -425,13 +425,13 @@ namespace BusinessRules.His.ClinicalPathway
         {
             // Reads open their own connection without a transaction. Each call sees only committed
             // data from the chosen database.
-            IDataAccess dataReal = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            IDataAccess data = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
 
-            dataReal.Open();
+            data.Open();
 
             try
             {
-                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(dataReal);
+                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(data);
 
                 // orderBy and sqlText are handed to the DAO as given, so callers must supply valid
                 // SQL text for the target database.
@@ -444,7 +444,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                dataReal.Close();
+                data.Close();
             }
         }
         #endregion
@@ -535,13 +535,13 @@ namespace BusinessRules.His.ClinicalPathway
         /// <returns>数据实体集合</returns>
         public EntityList<EntityData.His.ClinicalPathway.CPPatientsvariationData> Get(string whereClause, string orderBy, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess dataReal = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            IDataAccess data = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
 
-            dataReal.Open();
+            data.Open();
 
             try
             {
-                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(dataReal);
+                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(data);
 
                 // whereClause is given without the WHERE keyword, and orderBy without ORDER BY, as
                 // described on the public overloads.
@@ -553,7 +553,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                dataReal.Close();
+                data.Close();
             }
         }
 
@@ -598,13 +598,13 @@ namespace BusinessRules.His.ClinicalPathway
         /// <returns>数据实体</returns>
         public EntityData.His.ClinicalPathway.CPPatientsvariationData GetByPrimaryKey(string patientsvariationid, string sqlText, int? otherConnectionStringIndex)
         {
-            IDataAccess dataReal = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
+            IDataAccess data = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
 
-            dataReal.Open();
+            data.Open();
 
             try
             {
-                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(dataReal);
+                EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO dao = new EntityDAO.His.ClinicalPathway.CPPatientsvariationDAO(data);
 
                 // The result comes straight from the DAO, so what is returned for an unknown key
                 // depends on the DAO.
@@ -616,7 +616,7 @@ namespace BusinessRules.His.ClinicalPathway
             }
             finally
             {
-                dataReal.Close();
+                data.Close();
             }
         }
 
