@@ -29,8 +29,8 @@ namespace BusinessRules.His.Common
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
             //数据事务开始
-            SingleTransaction dt = new SingleTransaction(data);
-            dt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
@@ -46,17 +46,17 @@ namespace BusinessRules.His.Common
                     // rolls back the transaction.
                     dr["ENDTIME"] = Convert.ToDateTime(dr["ENDTIME"]).Date.ToString("yyyy-MM-dd") + " 23:59:59";
                 }
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
-                dataAccesser.insertEntity(entityData);
+                dao.insertEntity(entityData);
 
                 //数据提交
-                dt.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
                 //数据回滚
-                dt.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -74,12 +74,12 @@ namespace BusinessRules.His.Common
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
 
-            SingleTransaction dt = new SingleTransaction(data);
-            dt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
                 // As on insert, update widens STARTTIME and ENDTIME to whole days before saving.
                 foreach(DataRow dr in entityData.Tables[0].Rows)
@@ -89,14 +89,14 @@ namespace BusinessRules.His.Common
                     dr["STARTTIME"] = Convert.ToDateTime(dr["STARTTIME"]).Date.ToString("yyyy-MM-dd") + " 00:00:00";
                     dr["ENDTIME"] = Convert.ToDateTime(dr["ENDTIME"]).Date.ToString("yyyy-MM-dd") + " 23:59:59";
                 }
-                dataAccesser.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 //数据提交
-                dt.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                dt.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -114,22 +114,22 @@ namespace BusinessRules.His.Common
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
             data.Open();
-            SingleTransaction dt = new SingleTransaction(data);
-            dt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
                 // Deletion follows entityData inside one transaction.
-                dataAccesser.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
 
                 //数据提交
-                dt.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                dt.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -150,9 +150,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
-                return dataAccesser.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -176,9 +176,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
-                return dataAccesser.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -202,9 +202,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
-                return dataAccesser.FindByCustom(strKeyValue);
+                return dao.FindByCustom(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -227,9 +227,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
-                return dataAccesser.FindAll();
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -253,11 +253,11 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
                 // Which period contains date is decided by the DAO; this method only handles the
                 // connection and wraps exceptions.
-                return dataAccesser.GetAccountantPeriod(date);
+                return dao.GetAccountantPeriod(date);
             }
             catch (Exception ex)
             {
@@ -280,10 +280,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
                 // The DAO decides what counts as the current period.
-                return dataAccesser.GetCurrAccountantPeriod();
+                return dao.GetCurrAccountantPeriod();
             }
             catch (Exception ex)
             {
@@ -307,10 +307,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AccountPeriodDAO dataAccesser = new AccountPeriodDAO(data);
+                AccountPeriodDAO dao = new AccountPeriodDAO(data);
 
                 // Periodp is passed through unchanged to the DAO.
-                return dataAccesser.FindByPeriodp(Periodp);
+                return dao.FindByPeriodp(Periodp);
             }
             catch (Exception ex)
             {
