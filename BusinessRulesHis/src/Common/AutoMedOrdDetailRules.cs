@@ -31,24 +31,24 @@ namespace BusinessRules.His.Common
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
             //数据事务开始
-            SingleTransaction dt = new SingleTransaction(data);
+            SingleTransaction trans = new SingleTransaction(data);
             // The transaction begins before the DAO call, so every change in entityData commits or
             // rolls back as one unit.
-            dt.Begin();
+            trans.Begin();
 
             try
             {
-                AutoMedOrdDetailDAO dataAccesser = new AutoMedOrdDetailDAO(data);
+                AutoMedOrdDetailDAO dao = new AutoMedOrdDetailDAO(data);
 
-                dataAccesser.insertEntity(entityData);
+                dao.insertEntity(entityData);
 
                 //数据提交
-                dt.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
                 //数据回滚
-                dt.Rollback();
+                trans.Rollback();
                 // The original exception is kept as InnerException; only the outer type changes to
                 // LogonException.
                 throw new LogonException(ex.Message, ex);
@@ -69,22 +69,22 @@ namespace BusinessRules.His.Common
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
 
-            SingleTransaction dt = new SingleTransaction(data);
-            dt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
-                AutoMedOrdDetailDAO dataAccesser = new AutoMedOrdDetailDAO(data);
+                AutoMedOrdDetailDAO dao = new AutoMedOrdDetailDAO(data);
 
                 // Rows in entityData are passed as given; no values are changed before the update.
-                dataAccesser.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 //数据提交
-                dt.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                dt.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -102,22 +102,22 @@ namespace BusinessRules.His.Common
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
             data.Open();
-            SingleTransaction dt = new SingleTransaction(data);
-            dt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
-                AutoMedOrdDetailDAO dataAccesser = new AutoMedOrdDetailDAO(data);
+                AutoMedOrdDetailDAO dao = new AutoMedOrdDetailDAO(data);
 
                 // Which rows are deleted depends only on entityData and the DAO.
-                dataAccesser.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
 
                 //数据提交
-                dt.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                dt.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -139,9 +139,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AutoMedOrdDetailDAO dataAccesser = new AutoMedOrdDetailDAO(data);
+                AutoMedOrdDetailDAO dao = new AutoMedOrdDetailDAO(data);
 
-                return dataAccesser.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -166,9 +166,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AutoMedOrdDetailDAO dataAccesser = new AutoMedOrdDetailDAO(data);
+                AutoMedOrdDetailDAO dao = new AutoMedOrdDetailDAO(data);
 
-                return dataAccesser.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -191,9 +191,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AutoMedOrdDetailDAO dataAccesser = new AutoMedOrdDetailDAO(data);
+                AutoMedOrdDetailDAO dao = new AutoMedOrdDetailDAO(data);
 
-                return dataAccesser.FindAll();
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -217,11 +217,11 @@ namespace BusinessRules.His.Common
 
             try
             {
-                AutoMedOrdDetailDAO dataAccesser = new AutoMedOrdDetailDAO(data);
+                AutoMedOrdDetailDAO dao = new AutoMedOrdDetailDAO(data);
 
                 // Reads open no transaction and close the connection in finally, even when an
                 // exception is thrown.
-                return dataAccesser.FindDetail(strKeyValue);
+                return dao.FindDetail(strKeyValue);
             }
             catch (Exception ex)
             {
