@@ -30,7 +30,7 @@ namespace BusinessRules.His.Common
             try
             {
                 // 插入数据。
-                EntityDAO.His.Common.AccountSubjectDAO myData = new EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
+                EntityDAO.His.Common.AccountSubjectDAO dao = new EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
                 // Declared outside the loop, but each added row overwrites it before use, so no
                 // value carries over between rows.
                 string seri;
@@ -51,7 +51,7 @@ namespace BusinessRules.His.Common
                 }
                 // Modified and deleted rows passed in with the new ones are saved in the same
                 // commit.
-                myData.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 
                 // 成功提交事务。
                 st.Commit();
@@ -86,9 +86,9 @@ namespace BusinessRules.His.Common
             try
             {
                 // 更新数据。
-                EntityDAO.His.Common.AccountSubjectDAO myData = new
+                EntityDAO.His.Common.AccountSubjectDAO dao = new
                         EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
-                myData.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -123,8 +123,8 @@ namespace BusinessRules.His.Common
             try
             {
                 // 删除数据。
-                EntityDAO.His.Common.AccountSubjectDAO myData = new EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
-                myData.deleteEntity(entityData);
+                EntityDAO.His.Common.AccountSubjectDAO dao = new EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
+                dao.deleteEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -152,11 +152,11 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.AccountSubjectDAO myData = new
+                EntityDAO.His.Common.AccountSubjectDAO dao = new
                         EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
 
                 // 获取、返回结果集。
-                return myData.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -179,11 +179,11 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.AccountSubjectDAO myData = new
+                EntityDAO.His.Common.AccountSubjectDAO dao = new
                         EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
 
                 // 获取、返回结果集。
-                return myData.FindByCodeNO(CodeNO);
+                return dao.FindByCodeNO(CodeNO);
             }
             catch (Exception ex)
             {
@@ -207,11 +207,11 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.AccountSubjectDAO myData = new
+                EntityDAO.His.Common.AccountSubjectDAO dao = new
                         EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
 
                 // 获取、返回结果集。
-                return myData.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -235,11 +235,11 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.AccountSubjectDAO myData = new
+                EntityDAO.His.Common.AccountSubjectDAO dao = new
                         EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
 
                 // 获取、返回结果集。
-                return myData.FindByCustom(strKeyValue);
+                return dao.FindByCustom(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -263,8 +263,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.AccountSubjectDAO myData = new EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
-                return myData.FindAll();
+                EntityDAO.His.Common.AccountSubjectDAO dao = new EntityDAO.His.Common.AccountSubjectDAO(dataAccess);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {

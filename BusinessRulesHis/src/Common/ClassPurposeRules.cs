@@ -30,10 +30,10 @@ namespace BusinessRules.His.Common
            try
            {
                // 插入数据。
-               EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+               EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
                 // Key values come from the caller. A row with a duplicate key fails the save and
                 // rolls back the whole batch.
-                myData.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 
 
                // 成功提交事务。
@@ -61,9 +61,9 @@ namespace BusinessRules.His.Common
            try
            {
                // 更新数据。
-               EntityDAO.His.Common.ClassPurposeDAO myData = new
+               EntityDAO.His.Common.ClassPurposeDAO dao = new
                        EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
-               myData.updateEntity(entityData);
+               dao.updateEntity(entityData);
 
                // 成功提交事务。
                st.Commit();
@@ -91,8 +91,8 @@ namespace BusinessRules.His.Common
            try
            {
                // 删除数据。
-               EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
-               myData.deleteEntity(entityData);
+               EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+               dao.deleteEntity(entityData);
 
                // 成功提交事务。
                st.Commit();
@@ -116,10 +116,10 @@ namespace BusinessRules.His.Common
            dataAccess.Open();
            try
            {
-               EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+               EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
 
                // 获取、返回结果集。
-               return myData.FindByPrimaryKey(strKeyValue);
+               return dao.FindByPrimaryKey(strKeyValue);
            }
            catch (Exception ex)
            {
@@ -139,10 +139,10 @@ namespace BusinessRules.His.Common
 
            try
            {
-               EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+               EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
 
                // 获取、返回结果集。
-               return myData.FindByPrimaryKey(KeyValue);
+               return dao.FindByPrimaryKey(KeyValue);
            }
            catch (Exception ex)
            {
@@ -164,8 +164,8 @@ namespace BusinessRules.His.Common
            dataAccess.Open();
            try
            {
-               EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
-               return myData.FindAll();
+               EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+               return dao.FindAll();
            }
            catch (Exception ex)
            {
@@ -189,8 +189,8 @@ namespace BusinessRules.His.Common
                dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
-                return myData.GetClassIDByPurID(PurPoseID);
+                EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+                return dao.GetClassIDByPurID(PurPoseID);
             }
             catch (Exception ex)
             {
@@ -212,8 +212,8 @@ namespace BusinessRules.His.Common
            dataAccess.Open();
            try
            {
-               EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
-               return myData.GetClassPurByPurID(PurPoseID);
+               EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+               return dao.GetClassPurByPurID(PurPoseID);
            }
            catch (Exception ex)
            {
@@ -239,8 +239,8 @@ namespace BusinessRules.His.Common
                dataAccess.Open();
                try
                {
-                   EntityDAO.His.Common.ClassPurposeDAO myData = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
-                   return myData.FindAllByPurID(PurPoseID);
+                   EntityDAO.His.Common.ClassPurposeDAO dao = new EntityDAO.His.Common.ClassPurposeDAO(dataAccess);
+                   return dao.FindAllByPurID(PurPoseID);
                }
                catch (Exception ex)
                {

@@ -32,7 +32,7 @@ namespace BusinessRules.His.Common
             try
             {
                 // 插入数据。
-                EntityDAO.His.Common.InHosInvoiceDAO myData = new EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
+                EntityDAO.His.Common.InHosInvoiceDAO dao = new EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
                     if (dr.RowState == DataRowState.Added)
@@ -47,7 +47,7 @@ namespace BusinessRules.His.Common
                         dr["INVOICEID"] = seri;
                     }
                 }
-                myData.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
 
                 // 成功提交事务。
@@ -78,9 +78,9 @@ namespace BusinessRules.His.Common
             try
             {
                 // 更新数据。
-                EntityDAO.His.Common.InHosInvoiceDAO myData = new
+                EntityDAO.His.Common.InHosInvoiceDAO dao = new
                         EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
-                myData.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -109,8 +109,8 @@ namespace BusinessRules.His.Common
             try
             {
                 // 删除数据。
-                EntityDAO.His.Common.InHosInvoiceDAO myData = new EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
-                myData.deleteEntity(entityData);
+                EntityDAO.His.Common.InHosInvoiceDAO dao = new EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
+                dao.deleteEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -135,10 +135,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.InHosInvoiceDAO myData = new
+                EntityDAO.His.Common.InHosInvoiceDAO dao = new
                         EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
 
-                return myData.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -157,10 +157,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.InHosInvoiceDAO myData = new
+                EntityDAO.His.Common.InHosInvoiceDAO dao = new
                         EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
 
-                return myData.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -181,8 +181,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.InHosInvoiceDAO myData = new EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
-                return myData.FindAll();
+                EntityDAO.His.Common.InHosInvoiceDAO dao = new EntityDAO.His.Common.InHosInvoiceDAO(dataAccess);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {

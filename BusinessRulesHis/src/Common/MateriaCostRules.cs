@@ -30,7 +30,7 @@ namespace BusinessRules.His.Common
             try
             {
                 // 插入数据。
-                EntityDAO.His.Common.MateriaCostDAO myData = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
+                EntityDAO.His.Common.MateriaCostDAO dao = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
 
                 // Only Tables[0] is walked. Rows in any other table keep whatever key they already
                 // hold.
@@ -49,7 +49,7 @@ namespace BusinessRules.His.Common
                   }
                 // Unlike the other rules classes, this one saves through insertEntity. Rows that
                 // are not new may therefore be handled differently by the DAO.
-                myData.insertEntity(entityData);
+                dao.insertEntity(entityData);
 
 
                 // 成功提交事务。
@@ -78,9 +78,9 @@ namespace BusinessRules.His.Common
             try
             {
                 // 更新数据。
-                EntityDAO.His.Common.MateriaCostDAO myData = new
+                EntityDAO.His.Common.MateriaCostDAO dao = new
                         EntityDAO.His.Common.MateriaCostDAO(dataAccess);
-                myData.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -109,8 +109,8 @@ namespace BusinessRules.His.Common
             try
             {
                 // 删除数据。
-                EntityDAO.His.Common.MateriaCostDAO myData = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
-                myData.deleteEntity(entityData);
+                EntityDAO.His.Common.MateriaCostDAO dao = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
+                dao.deleteEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -135,10 +135,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MateriaCostDAO myData = new
+                EntityDAO.His.Common.MateriaCostDAO dao = new
                         EntityDAO.His.Common.MateriaCostDAO(dataAccess);
 
-                return myData.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -156,10 +156,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MateriaCostDAO myData = new
+                EntityDAO.His.Common.MateriaCostDAO dao = new
                         EntityDAO.His.Common.MateriaCostDAO(dataAccess);
 
-                return myData.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -180,8 +180,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MateriaCostDAO myData = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
-                return myData.FindAll();
+                EntityDAO.His.Common.MateriaCostDAO dao = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -204,8 +204,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MateriaCostDAO myData = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
-                return myData.FindByMateriaID(rebateID, materiaID);
+                EntityDAO.His.Common.MateriaCostDAO dao = new EntityDAO.His.Common.MateriaCostDAO(dataAccess);
+                return dao.FindByMateriaID(rebateID, materiaID);
             }
             catch (Exception ex)
             {
