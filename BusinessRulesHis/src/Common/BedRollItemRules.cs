@@ -21,13 +21,13 @@ namespace BusinessRules.His.Common
 		/// </summary>
 		public System.Data.DataSet  FindRollItemByOfficeBed(string OfficeID, string BedID  )
 		{
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open(); 
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open(); 
 
 			try
 			{
 				EntityDAO.His.Common.BedRollItemDAO objBedRollItemDAO = 
-					new EntityDAO.His.Common.BedRollItemDAO(oltp);
+					new EntityDAO.His.Common.BedRollItemDAO(data);
 				return objBedRollItemDAO.FindRollItemByOfficeBed(OfficeID,BedID) ;
 			}
 			catch(Exception ex)
@@ -36,19 +36,19 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 
 
 		public DataSet FindAll() 
 		{
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
 				EntityDAO.His.Common.BedRollItemDAO  objBedRollItemDAO =
-				new EntityDAO.His.Common.BedRollItemDAO(oltp);
+				new EntityDAO.His.Common.BedRollItemDAO(data);
 				return  objBedRollItemDAO.FindAll() ;
 				
 			}
@@ -58,19 +58,19 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 
 
 		public DataSet FindAllBedInfo() 
 		{
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
 				EntityDAO.His.Common.BedRollItemDAO objBedRollItemDAO = 
-					new EntityDAO.His.Common.BedRollItemDAO(oltp);
+					new EntityDAO.His.Common.BedRollItemDAO(data);
 				return objBedRollItemDAO.FindAllBedInfo() ;
 			}
 			catch(Exception ex)
@@ -79,7 +79,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 
@@ -88,12 +88,12 @@ namespace BusinessRules.His.Common
 		/// </summary>
 		public DataSet GetBedIDbyData(string BedID)
 		{
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
 				EntityDAO.His.Common.BedRollItemDAO  objBedRollItemDAO =
-					new EntityDAO.His.Common.BedRollItemDAO(oltp);
+					new EntityDAO.His.Common.BedRollItemDAO(data);
 				return  objBedRollItemDAO.GetBedIDbyData(BedID) ;
 				
 			}
@@ -103,7 +103,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
     }

@@ -21,14 +21,14 @@ namespace BusinessRules.His.Common
 		public void insertEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				// Only pending changes are kept. GetChanges returns null when nothing changed, and
 				// then Tables.Add throws, so an unchanged DataSet fails rather than being a no-op.
 				DataTable dt = entityData.Tables[0].GetChanges();
@@ -43,7 +43,7 @@ namespace BusinessRules.His.Common
                     // still handed to insertEntity.
                     if (row.RowState == DataRowState.Added)
                     {                        
-                        string value = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(oltp, "C_DOSAGE_MODE");
+                        string value = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "C_DOSAGE_MODE");
                         value = value.PadLeft(4, '0');
             		    // BeginEdit and EndEdit wrap the key assignment so that any row validation
             		    // and change events fire once, after ID is set.
@@ -64,7 +64,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -74,14 +74,14 @@ namespace BusinessRules.His.Common
 		public void updateEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				dao.updateEntity(entityData);
 				//提交事物
 				tran.Commit();
@@ -93,7 +93,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}		
 		/// <summary>
@@ -103,14 +103,14 @@ namespace BusinessRules.His.Common
 		public void deleteEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				dao.deleteEntity(entityData);				
 				//提交事物
 				tran.Commit();
@@ -122,7 +122,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -133,11 +133,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				return dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception ex)
@@ -146,7 +146,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -157,11 +157,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				return dao.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception ex)
@@ -170,7 +170,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -180,11 +180,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAll()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				return dao.FindAll();
 			}
 			catch (Exception ex)
@@ -193,7 +193,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -203,11 +203,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAllDosageType()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				return dao.FindAllDosageType();
 			}
 			catch (Exception ex)
@@ -216,7 +216,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -226,11 +226,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAllDosageBatch()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(oltp);
+                EntityDAO.His.Common.CdosageModeDAO dao = new EntityDAO.His.Common.CdosageModeDAO(data);
 				return dao.FindAllDosageBatch();
 			}
 			catch (Exception ex)
@@ -239,7 +239,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 	}

@@ -22,9 +22,9 @@ namespace BusinessRules.His.Common
         /// <param name="strValue">查询出的信息中的值</param>
         public DataSet FindByCustom(object strValue)
         {
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-            oltp.Open(); //打开数据库连接
-		    CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(oltp);//得到数据库访问类
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+            data.Open(); //打开数据库连接
+		    CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(data);//得到数据库访问类
             try
             {
                 return corporationInfoDAO.FindByCustom(strValue);//通过方法FindByCustom()查找到数据库中符合条件的数据集
@@ -35,7 +35,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();//关闭数据库的连接
+                data.Close();//关闭数据库的连接
             }
         }
 
@@ -44,9 +44,9 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindAll()
         {
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-            oltp.Open();//打开数据库
-            CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(oltp);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+            data.Open();//打开数据库
+            CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(data);
             try
             {
                 return corporationInfoDAO.FindAll();//查找所有数据
@@ -57,7 +57,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
 
@@ -67,10 +67,10 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void InsertEntity(DataSet EntityData)
         {
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess(); 
-            oltp.Open();
-            SingleTransaction tran = new SingleTransaction(oltp);
-            CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(oltp);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess(); 
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
+            CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(data);
             tran.Begin();
             try
             {
@@ -79,7 +79,7 @@ namespace BusinessRules.His.Common
                 // number is not zero-padded.
                 foreach (DataRow row in EntityData.Tables[0].Rows)
                 {
-                             string value = MaxSerialNo.GetMaxSerialNo(oltp, "T_CORPORATION_INFO");
+                             string value = MaxSerialNo.GetMaxSerialNo(data, "T_CORPORATION_INFO");
                              row["CORPID"] = value;
                 }       
 		         corporationInfoDAO.insertEntity(EntityData);//向数据库插入数据
@@ -93,7 +93,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
 
@@ -102,9 +102,9 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void UpdateEntity(DataSet EntityData)
         {
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();    
-            oltp.Open();//打开数据库
-            CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(oltp);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();    
+            data.Open();//打开数据库
+            CorporationInfoDAO corporationInfoDAO = new CorporationInfoDAO(data);
             // No transaction is opened here, so if the DAO writes several rows and one fails, the
             // earlier writes are not rolled back by this method.
             try
@@ -117,7 +117,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
             
         }

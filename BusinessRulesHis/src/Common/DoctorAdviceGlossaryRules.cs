@@ -22,14 +22,14 @@ namespace BusinessRules.His.Common
 		public void insertEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
                 foreach (System.Data.DataRow row in entityData.Tables[0].Rows)
                 {
                     // Only rows in the Added state get a new GLOSSARYID. Modified or deleted rows
@@ -40,7 +40,7 @@ namespace BusinessRules.His.Common
                         // Serial numbers are drawn inside the open transaction on the same
                         // connection, so a rollback also discards any numbers taken for this
                         // batch.
-                        string value = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(oltp, "C_GLOSSARY");
+                        string value = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "C_GLOSSARY");
                         // PadLeft only adds zeros on the left and never truncates. "7" becomes
                         // "0007", while a value already longer than four characters passes through
                         // unchanged.
@@ -64,7 +64,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -74,16 +74,16 @@ namespace BusinessRules.His.Common
 		public void updateEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
                 // updateEntity does not assign keys, so rows added through this path go to the DAO
                 // with whatever GLOSSARYID the caller set.
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
 				dao.updateEntity(entityData);
 				//提交事物
 				tran.Commit();
@@ -95,7 +95,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}		
 		/// <summary>
@@ -105,14 +105,14 @@ namespace BusinessRules.His.Common
 		public void deleteEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
 				dao.deleteEntity(entityData);				
 				//提交事物
 				tran.Commit();
@@ -124,7 +124,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -135,11 +135,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
 				// Read methods open no transaction. Each one is a single DAO call on its own
 				// connection.
 				return dao.FindByPrimaryKey(strKeyValue);
@@ -150,7 +150,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -161,11 +161,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindByCondition(string condition)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
 				return dao.FindByCondition(condition);
 			}
 			catch (Exception ex)
@@ -174,7 +174,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -185,11 +185,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
 				return dao.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception ex)
@@ -198,7 +198,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -208,11 +208,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAll()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
 				return dao.FindAll();
 			}
 			catch (Exception ex)
@@ -221,7 +221,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -230,11 +230,11 @@ namespace BusinessRules.His.Common
         public DataSet FindByGlossary(string glossary)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
                 return dao.FindByGlossary(glossary);
             }
             catch (Exception ex)
@@ -243,7 +243,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
 
@@ -256,11 +256,11 @@ namespace BusinessRules.His.Common
         public DataSet FindAll(string condition, string officeName)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
                 return dao.FindAll(condition, officeName);
             }
             catch (Exception ex)
@@ -269,7 +269,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
 
@@ -281,11 +281,11 @@ namespace BusinessRules.His.Common
         public DataSet FindAll(string officeName)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
                 return dao.FindAll(officeName);
             }
             catch (Exception ex)
@@ -294,7 +294,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -304,11 +304,11 @@ namespace BusinessRules.His.Common
         public string IsAuotoStop(string glossaryID)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
                 return dao.IsAuotoStop(glossaryID);
             }
             catch (Exception ex)
@@ -317,7 +317,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -328,11 +328,11 @@ namespace BusinessRules.His.Common
         public string GetGLOSSARY(string glossaryID)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(oltp);
+                EntityDAO.His.Common.DoctorAdviceGlossaryDAO dao = new EntityDAO.His.Common.DoctorAdviceGlossaryDAO(data);
                 return dao.GetGLOSSARY(glossaryID);
             }
             catch (Exception ex)
@@ -341,7 +341,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
 	}
