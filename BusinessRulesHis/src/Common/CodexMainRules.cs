@@ -21,14 +21,14 @@ namespace BusinessRules.His.Common
 		public void insertEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
                 string value = "";
                 // The CodexNodesLevelDAO created in the loop is never passed on or called.
                 EntityDAO.His.Common.CodexNodesLevelDAO CodexNodesLevelDAO = null;
@@ -37,12 +37,12 @@ namespace BusinessRules.His.Common
                 {
                     if (row.RowState == DataRowState.Added)
                     {                        
-                        CodexNodesLevelDAO = new EntityDAO.His.Common.CodexNodesLevelDAO(oltp);
+                        CodexNodesLevelDAO = new EntityDAO.His.Common.CodexNodesLevelDAO(data);
                         // On entry, LEECHDOMNO holds the parent node code. It is trimmed before
                         // use because padded values would give a different prefix.
                         strCodeno = row["LEECHDOMNO"].ToString().Trim();
                         //获取最大节点值
-                        value = EntityDAO.His.Common.MaxSerialNo.GetLeechdomMaxValue(strCodeno, oltp);
+                        value = EntityDAO.His.Common.MaxSerialNo.GetLeechdomMaxValue(strCodeno, data);
                         // The suffix is padded to two digits. A parent "0102" with next value "3"
                         // gives "010203". A value of 100 or more stays three digits long, which
                         // changes the code length.
@@ -65,7 +65,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -75,14 +75,14 @@ namespace BusinessRules.His.Common
 		public void updateEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
 				dao.updateEntity(entityData);
 				//提交事物
 				tran.Commit();
@@ -94,7 +94,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}		
 		/// <summary>
@@ -104,14 +104,14 @@ namespace BusinessRules.His.Common
 		public void deleteEntity(DataSet entityData)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
 				dao.deleteEntity(entityData);				
 				//提交事物
 				tran.Commit();
@@ -123,7 +123,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -134,11 +134,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
 				return dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception ex)
@@ -147,7 +147,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -158,11 +158,11 @@ namespace BusinessRules.His.Common
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
                 return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -171,18 +171,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
 		//按科室查找数据
 		public DataSet FindAllByType(string strOffice)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexChildDAO.FindAllByType(strOffice);
 			}
 			catch (Exception ex)
@@ -191,7 +191,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 
 		}
@@ -203,11 +203,11 @@ namespace BusinessRules.His.Common
         public decimal PackConvertToUnit(string itemid)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
                 return dao.PackConvertToUnit(itemid);
             }
             catch (Exception ex)
@@ -216,7 +216,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
 		/// <summary>
@@ -226,15 +226,15 @@ namespace BusinessRules.His.Common
 		public void deleteEntity(string LEECHDOMNO)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			//开始事物
-			SingleTransaction tran = new SingleTransaction(oltp);
+			SingleTransaction tran = new SingleTransaction(data);
 			tran.Begin();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);				
-				EntityDAO.His.Common.CodexChildDAO CodexChildDAO = new EntityDAO.His.Common.CodexChildDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(data);				
+				EntityDAO.His.Common.CodexChildDAO CodexChildDAO = new EntityDAO.His.Common.CodexChildDAO(data);
 				// This instance is replaced at once by the DAO result. The cast fails with
 				// InvalidCastException, wrapped as LogonException, if the DAO returns any other
 				// DataSet type.
@@ -261,7 +261,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 			
 		}
@@ -269,12 +269,12 @@ namespace BusinessRules.His.Common
         public DataSet FindALLByType(string codeno, string officeType)
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.CodexMainDAO ds = new EntityDAO.His.Common.CodexMainDAO(oltp);
-                return ds.FindALLByType(codeno, officeType);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
+                return dao.FindALLByType(codeno, officeType);
             }
             catch (Exception ex)
             {
@@ -282,18 +282,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
         }
         //查找全部数据
         public DataSet FindAll()
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(data);
                 return CodexChildDAO.FindAll();
             }
             catch (Exception ex)
@@ -302,7 +302,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
 
         }
@@ -310,11 +310,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAllByLeechdomNo(string LeechdomNo)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexChildDAO.FindAllByLeechdomNo(LeechdomNo);
 			}
 			catch (Exception ex)
@@ -323,7 +323,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 
 		}
@@ -333,11 +333,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAllMed()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexChildDAO.FindAllMed();
 			}
 			catch (Exception ex)
@@ -346,7 +346,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 
 		}
@@ -354,11 +354,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAllMed(string LeechdomNo)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexChildDAO.FindAllMed(LeechdomNo);
 			}
 			catch (Exception ex)
@@ -367,7 +367,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 
 		}
@@ -379,11 +379,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindRebateID(string INHOSID)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexMainDAO.FindRebateID(INHOSID);
 			}
 			catch (Exception ex)
@@ -392,7 +392,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -402,11 +402,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindCodeCost()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexMainDAO.FindCodeCost();
 			}
 			catch (Exception ex)
@@ -415,7 +415,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -426,11 +426,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindCodeCost(string rebateid)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexMainDAO.FindCodeCost(rebateid);
 			}
 			catch (Exception ex)
@@ -439,7 +439,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 
@@ -451,11 +451,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindCodeMedord(string rebateid)
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexMainDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexMainDAO.FindCodeMedord(rebateid);
 			}
 			catch (Exception ex)
@@ -464,7 +464,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -474,11 +474,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAllCostType()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO dao = new EntityDAO.His.Common.CodexMainDAO(data);
 				return dao.FindAllCostType();
 			}
 			catch (Exception ex)
@@ -487,7 +487,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -497,11 +497,11 @@ namespace BusinessRules.His.Common
         public DataSet FindTSNoheTpe()
         {
             //声明数据访问类
-            IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();
-            oltp.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+                EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(data);
                 return CodexChildDAO.FindTSNoheTpe();
             }
             catch (Exception ex)
@@ -510,7 +510,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oltp.Close();
+                data.Close();
             }
 
         }
@@ -521,11 +521,11 @@ namespace BusinessRules.His.Common
 		public DataSet FindAllMedCodex()
 		{
 			//声明数据访问类
-			IDataAccess oltp = DataAccessFactory.instance.CreateDataAccess();   
-			oltp.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(oltp);
+				EntityDAO.His.Common.CodexMainDAO CodexChildDAO = new EntityDAO.His.Common.CodexMainDAO(data);
 				return CodexChildDAO.FindAllMedCodex();
 			}
 			catch (Exception ex)
@@ -534,7 +534,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				oltp.Close();
+				data.Close();
 			}
 
 		}
