@@ -22,12 +22,12 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                CSickCircsDAO CSickCircsClient = new CSickCircsDAO(entityConn);
+                CSickCircsDAO dao = new CSickCircsDAO(entityConn);
 
                 // Unlike the questionnaire rules, the serial is read through MaxSerialNo on this
                 // same connection, after the transaction has begun.
@@ -49,12 +49,12 @@ namespace BusinessRules.His.Common
                 }
                 // Passes the whole set, so modified and deleted rows are applied in the same
                 // transaction as the new ones.
-                CSickCircsClient.updateEntity(entityData);
-                ecoreTrans.Commit();
+                dao.updateEntity(entityData);
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -67,19 +67,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                CSickCircsDAO CSickCircsClient = new CSickCircsDAO(entityConn);
-                CSickCircsClient.updateEntity(entityData);
+                CSickCircsDAO dao = new CSickCircsDAO(entityConn);
+                dao.updateEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -91,19 +91,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                CSickCircsDAO CSickCircsClient = new CSickCircsDAO(entityConn);
-                CSickCircsClient.deleteEntity(entityData);
+                CSickCircsDAO dao = new CSickCircsDAO(entityConn);
+                dao.deleteEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -118,9 +118,9 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                CSickCircsDAO CSickCircsClient = new CSickCircsDAO(entityConn);
+                CSickCircsDAO dao = new CSickCircsDAO(entityConn);
 
-                return CSickCircsClient.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
 
             }
             catch (Exception comException)
@@ -139,8 +139,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                CSickCircsDAO CSickCircsClient = new CSickCircsDAO(entityConn);
-                return CSickCircsClient.FindByPrimaryKey(KeyValue);
+                CSickCircsDAO dao = new CSickCircsDAO(entityConn);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception comException)
             {
@@ -157,8 +157,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                CSickCircsDAO CSickCircsClient = new CSickCircsDAO(entityConn);
-                return CSickCircsClient.FindAll();
+                CSickCircsDAO dao = new CSickCircsDAO(entityConn);
+                return dao.FindAll();
             }
             catch (Exception comException)
             {
