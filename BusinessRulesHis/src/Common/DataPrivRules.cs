@@ -25,19 +25,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                egovernClient.insertEntity(entityData);
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                dao.insertEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -50,19 +50,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                egovernClient.updateEntity(entityData);
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                dao.updateEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -77,19 +77,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                egovernClient.deleteEntity(entityData);
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                dao.deleteEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -104,8 +104,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                return egovernClient.FindByPrimaryKey(strKeyValue);
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                return dao.FindByPrimaryKey(strKeyValue);
 
             }
             catch (Exception comException)
@@ -124,8 +124,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                return egovernClient.FindByPrimaryKey(KeyValue);
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception comException)
             {
@@ -143,8 +143,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                return egovernClient.FindAll();
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                return dao.FindAll();
             }
             catch (Exception comException)
             {
@@ -166,8 +166,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                return egovernClient.QueryDataPrivID(strOperator, strPrivid);
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                return dao.QueryDataPrivID(strOperator, strPrivid);
             }
             catch (Exception comException)
             {
@@ -191,8 +191,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                DataPrivDAO egovernClient = new DataPrivDAO(entityConn);
-                return egovernClient.QueryDataPrivByPrivName(strOperator, strPrivName);
+                DataPrivDAO dao = new DataPrivDAO(entityConn);
+                return dao.QueryDataPrivByPrivName(strOperator, strPrivName);
             }
             catch (Exception comException)
             {

@@ -45,23 +45,23 @@ namespace BusinessRules.His.Common
             
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
            
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
                 // updateEntity, not insertEntity, is called here so that added, modified and
                 // deleted rows are all applied according to each row's state.
-                egovernClient.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
                 // Every failure is rethrown as LogonException carrying the original message and
                 // inner exception, so callers catch this one type whatever went wrong.
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -78,19 +78,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
-                egovernClient.updateEntity(entityData);
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
+                dao.updateEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -102,19 +102,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
-                egovernClient.deleteEntity(entityData);
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
+                dao.deleteEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -133,9 +133,9 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
                
-                return egovernClient.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
 
             }
             catch (Exception comException)
@@ -154,9 +154,9 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
                
-                return egovernClient.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception comException)
             {
@@ -177,9 +177,9 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
              
-                return egovernClient.FindTemplateData(pinyin);
+                return dao.FindTemplateData(pinyin);
             }
             catch (Exception comException)
             {
@@ -197,8 +197,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
-                return egovernClient.FindAll();
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
+                return dao.FindAll();
             }
             catch (Exception comException)
             {
@@ -216,8 +216,8 @@ namespace BusinessRules.His.Common
             entityConn.Open();
             try
             {
-                EPadQuestionTypeMesgDAO egovernClient = new EPadQuestionTypeMesgDAO(entityConn);
-                return egovernClient.FindAllBYQuestionType(QuestionType);
+                EPadQuestionTypeMesgDAO dao = new EPadQuestionTypeMesgDAO(entityConn);
+                return dao.FindAllBYQuestionType(QuestionType);
             }
             catch (Exception comException)
             {
