@@ -27,8 +27,8 @@ namespace BusinessRules.His.Common
             num= EMaxValueDAO.GetMaxNo("E_CHECKREQUISITIONREPORT");
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
@@ -50,11 +50,11 @@ namespace BusinessRules.His.Common
                 }
                 ecrrDAO.insertEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -69,19 +69,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
                 ECheckRequisitionReportDAO ecrrDAO = new ECheckRequisitionReportDAO(entityConn);
                 ecrrDAO.updateEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -93,19 +93,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
                 ECheckRequisitionReportDAO ecrrDAO = new ECheckRequisitionReportDAO(entityConn);
                 ecrrDAO.deleteEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -292,8 +292,8 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
 
             try
             {
@@ -306,11 +306,11 @@ namespace BusinessRules.His.Common
                 }
                 ecrrDAO.AuditEntity(entityData);
 
-                ecoreTrans.Commit();
+                trans.Commit();
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -447,18 +447,18 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
             try
             {
                 ECheckRequisitionReportDAO ecrrDAO = new ECheckRequisitionReportDAO(entityConn);
                 int _result = ecrrDAO.UpdateCheckRequisitionPrint(billID, checkType, print);
-                ecoreTrans.Commit();
+                trans.Commit();
                 return _result;
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
@@ -475,18 +475,18 @@ namespace BusinessRules.His.Common
         {
             IDataAccess entityConn = DataAccessFactory.instance.CreateDataAccess();
             entityConn.Open();
-            SingleTransaction ecoreTrans = new SingleTransaction(entityConn);
-            ecoreTrans.Begin();
+            SingleTransaction trans = new SingleTransaction(entityConn);
+            trans.Begin();
             try
             {
                 ECheckRequisitionReportDAO ecrrDAO = new ECheckRequisitionReportDAO(entityConn);
                 int _result = ecrrDAO.UpdateFileNameAndFilePathByBillID(filename, filepath, billID);
-                ecoreTrans.Commit();
+                trans.Commit();
                 return _result;
             }
             catch (Exception comException)
             {
-                ecoreTrans.Rollback();			// 如果发生异常，回滚事务
+                trans.Rollback();			// 如果发生异常，回滚事务
                 throw new Sylatro.ExceptionManagement.LogonException(comException.Message, comException);
             }
             finally
