@@ -26,17 +26,17 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.ChargeTypeDAO dali = new EntityDAO.His.Common.ChargeTypeDAO(transManager);
+                EntityDAO.His.Common.ChargeTypeDAO dao = new EntityDAO.His.Common.ChargeTypeDAO(data);
 
-                dali.insertEntity(entityData);
+                dao.insertEntity(entityData);
 
                 trans.Commit();
             }
@@ -47,7 +47,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -58,17 +58,17 @@ namespace BusinessRules.His.Common
         public void updateEntity(DataSet entityData)
         {
 
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.ChargeTypeDAO dali = new EntityDAO.His.Common.ChargeTypeDAO(transManager);
+                EntityDAO.His.Common.ChargeTypeDAO dao = new EntityDAO.His.Common.ChargeTypeDAO(data);
 
-                dali.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 trans.Commit();
             }
@@ -79,7 +79,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -90,17 +90,17 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.ChargeTypeDAO dali = new EntityDAO.His.Common.ChargeTypeDAO(transManager);
+                EntityDAO.His.Common.ChargeTypeDAO dao = new EntityDAO.His.Common.ChargeTypeDAO(data);
 
-                dali.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
 
                 trans.Commit();
             }
@@ -111,7 +111,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -123,14 +123,14 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(System.Object strKeyValue)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ChargeTypeDAO dali = new EntityDAO.His.Common.ChargeTypeDAO(transManager);
+                EntityDAO.His.Common.ChargeTypeDAO dao = new EntityDAO.His.Common.ChargeTypeDAO(data);
 
-                return dali.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
 
             }
             catch (Exception ex)
@@ -139,20 +139,20 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ChargeTypeDAO dali = new EntityDAO.His.Common.ChargeTypeDAO(transManager);
+                EntityDAO.His.Common.ChargeTypeDAO dao = new EntityDAO.His.Common.ChargeTypeDAO(data);
 
-                return dali.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
 
             }
             catch (Exception ex)
@@ -161,7 +161,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
 
@@ -171,12 +171,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet FindAll()
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-            transManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ChargeTypeDAO dali = new EntityDAO.His.Common.ChargeTypeDAO(transManager);
-                return dali.FindAll();
+                EntityDAO.His.Common.ChargeTypeDAO dao = new EntityDAO.His.Common.ChargeTypeDAO(data);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -184,7 +184,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -193,14 +193,14 @@ namespace BusinessRules.His.Common
         /// </summary>
         public string FindIDByName(string ChargeType)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ChargeTypeDAO dali = new EntityDAO.His.Common.ChargeTypeDAO(transManager);
+                EntityDAO.His.Common.ChargeTypeDAO dao = new EntityDAO.His.Common.ChargeTypeDAO(data);
 
-                return dali.FindIDByName(ChargeType);
+                return dao.FindIDByName(ChargeType);
 
             }
             catch (Exception ex)
@@ -209,7 +209,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
         #endregion

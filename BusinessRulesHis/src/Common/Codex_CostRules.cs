@@ -25,17 +25,17 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
+                EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
 
-                dali.insertEntity(entityData);
+                dao.insertEntity(entityData);
 
                 trans.Commit();
             }
@@ -46,23 +46,23 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
 
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
+                EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
 
-                dali.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 trans.Commit();
             }
@@ -73,7 +73,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
         
@@ -84,17 +84,17 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
+                EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
 
-                dali.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
 
                 trans.Commit();
             }
@@ -105,7 +105,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -115,17 +115,17 @@ namespace BusinessRules.His.Common
         /// <param name="REBATEID"></param>
         public void deleteRow(string LEECHDOMNO, string REBATEID)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
+                EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
 
-                dali.deleteRow(LEECHDOMNO, REBATEID);
+                dao.deleteRow(LEECHDOMNO, REBATEID);
 
                 trans.Commit();
             }
@@ -136,7 +136,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
         
@@ -147,14 +147,14 @@ namespace BusinessRules.His.Common
 		/// </summary>
 		public DataSet FindByPrimaryKey(System.Object strKeyValue)
         {
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
+				EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
 
-				return dali.FindByPrimaryKey(strKeyValue);
+				return dao.FindByPrimaryKey(strKeyValue);
 
 			}
 			catch (Exception ex)
@@ -163,20 +163,20 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 
         }
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
+				EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
 
-				return dali.FindByPrimaryKey(KeyValue);
+				return dao.FindByPrimaryKey(KeyValue);
 
 			}
 			catch (Exception ex)
@@ -185,7 +185,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 
@@ -195,14 +195,14 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
 		public DataSet FindChargeItemCost()
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
+				EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
 
-				return dali.FindChargeItemCost();
+				return dao.FindChargeItemCost();
 
 			}
 			catch (Exception ex)
@@ -211,7 +211,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 
@@ -221,12 +221,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet FindChargeItem()
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-            transManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
-                return dali.FindChargeItem();
+                EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
+                return dao.FindChargeItem();
             }
             catch (Exception ex)
             {
@@ -234,7 +234,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
 
@@ -246,12 +246,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet FindCheckTypeOfItem_Inhos(string inhosID, string itemID)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-            transManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.Codex_CostDAO dali = new EntityDAO.His.Common.Codex_CostDAO(transManager);
-                return dali.FindCheckTypeOfItem_Inhos(inhosID, itemID);
+                EntityDAO.His.Common.Codex_CostDAO dao = new EntityDAO.His.Common.Codex_CostDAO(data);
+                return dao.FindCheckTypeOfItem_Inhos(inhosID, itemID);
             }
             catch (Exception ex)
             {
@@ -259,7 +259,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
 		#endregion

@@ -32,19 +32,19 @@ namespace BusinessRules.His.Common
                 dr.EndEdit();
             }
 
-			IDataAccess transManager= DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data= DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
-			SingleTransaction trans = new SingleTransaction(transManager);
+			data.Open();
+			SingleTransaction trans = new SingleTransaction(data);
 			trans.Begin();
 
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
 				// The rows with their new PADNAMEID are saved through the DAO updateEntity call in
 				// one transaction.
-				dali.updateEntity(entityData); 
+				dao.updateEntity(entityData); 
 				
 				trans.Commit();
 			}
@@ -55,7 +55,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 
         }
@@ -63,17 +63,17 @@ namespace BusinessRules.His.Common
         public void updateEntity(DataSet entityData)
 		{
 			
-			IDataAccess transManager= DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data= DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
-			SingleTransaction trans = new SingleTransaction(transManager);
+			data.Open();
+			SingleTransaction trans = new SingleTransaction(data);
 			trans.Begin();
 
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				dali.updateEntity(entityData); 
+				dao.updateEntity(entityData); 
 				
 				trans.Commit();
 			}
@@ -84,7 +84,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 
         }
@@ -92,17 +92,17 @@ namespace BusinessRules.His.Common
 
         public void deleteEntity(DataSet entityData)
 		{
-			IDataAccess transManager= DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data= DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
-			SingleTransaction trans = new SingleTransaction(transManager);
+			data.Open();
+			SingleTransaction trans = new SingleTransaction(data);
 			trans.Begin();
 
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				dali.deleteEntity(entityData);  
+				dao.deleteEntity(entityData);  
 				
 				trans.Commit();
 			}
@@ -113,7 +113,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 
         }
@@ -121,13 +121,13 @@ namespace BusinessRules.His.Common
         
 		public DataSet FindByPrimaryKey(object strKeyValue)
         {
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-			transManager.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				return dali.FindByPrimaryKey(strKeyValue);
+				return dao.FindByPrimaryKey(strKeyValue);
 
 			}
 			catch (Exception ex)
@@ -136,20 +136,20 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 
         }
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				return dali.FindByPrimaryKey(KeyValue);
+				return dao.FindByPrimaryKey(KeyValue);
 
 			}
 			catch (Exception ex)
@@ -158,20 +158,20 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 
 		public DataSet FindAll()
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				return dali.FindAll();
+				return dao.FindAll();
 
 			}
 			catch (Exception ex)
@@ -180,18 +180,18 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 		public DataSet FindPadTypeName(string padTypeID)
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-			transManager.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				return dali.FindPadTypeName(padTypeID);
+				return dao.FindPadTypeName(padTypeID);
 
 			}
 			catch (Exception ex)
@@ -200,7 +200,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -209,14 +209,14 @@ namespace BusinessRules.His.Common
 		/// </summary>
 		public DataSet FindPadTypeByInHosIDAndPadTypeID(string inHosID, string padTypeID,int inHosTimes)
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-			transManager.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-                DataSet dsPadType = dali.FindPadTypeByInHosIDAndPadTypeID(inHosID, padTypeID, inHosTimes);
-                DataSet dsUpgradePadType = dali.FindUpgradePadTypeByInHosIDAndPadTypeID(inHosID, padTypeID, inHosTimes);
+                DataSet dsPadType = dao.FindPadTypeByInHosIDAndPadTypeID(inHosID, padTypeID, inHosTimes);
+                DataSet dsUpgradePadType = dao.FindUpgradePadTypeByInHosIDAndPadTypeID(inHosID, padTypeID, inHosTimes);
 
                 // Only the first upgrade row is added, even when the DAO returns several.
                 if (dsUpgradePadType != null && dsUpgradePadType.Tables[0].Rows.Count>0)
@@ -253,7 +253,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -263,13 +263,13 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
 		public DataSet FindPadTypeByIsFixed(int isFixed, string padTypeID)
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-			transManager.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				return dali.FindPadTypeByIsFixed(isFixed,padTypeID);
+				return dao.FindPadTypeByIsFixed(isFixed,padTypeID);
 
 			}
 			catch (Exception ex)
@@ -278,20 +278,20 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 
 		public DataSet GetEpadListName()
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPadTypeDAO dali = new EntityDAO.His.Common.EPadTypeDAO(transManager);
+				EntityDAO.His.Common.EPadTypeDAO dao = new EntityDAO.His.Common.EPadTypeDAO(data);
 
-				return dali.GetEpadListName();
+				return dao.GetEpadListName();
 
 			}
 			catch (Exception ex)
@@ -300,7 +300,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 
