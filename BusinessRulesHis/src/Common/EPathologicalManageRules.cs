@@ -28,15 +28,15 @@ namespace BusinessRules.His.Common
         {
             // The connection is opened before the transaction begins and is closed in the finally
             // block on every path, whether the commit succeeds or not.
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {              
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
+                EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
                 //给操作码赋值
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
@@ -45,7 +45,7 @@ namespace BusinessRules.His.Common
                     // call and one connection per row.
                     dr["OPERATECHECKNO"] = MaxID();
                 }
-                dali.insertEntity(entityData);  
+                dao.insertEntity(entityData);  
                 trans.Commit();
             }
             catch (Exception ex)
@@ -57,7 +57,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -68,18 +68,18 @@ namespace BusinessRules.His.Common
         /// <param name="epathologicalInstorageData">病理信息</param>
         public void insertEntity(DataSet epathologicalManageData, DataSet epathologicalInstorageData)
         {
-            // Both writes share transManager, so the lending insert and the slide information
+            // Both writes share data, so the lending insert and the slide information
             // update commit or roll back together.
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {              
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(transManager);
+                EntityDAO.His.Common.EPathologicalManageDAO pathologicalManageDAO = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 #region 赋值
                 //给操作码赋值
@@ -91,7 +91,7 @@ namespace BusinessRules.His.Common
                 }
                 #endregion
                 //病理信息更新				
-                dali.insertEntity(epathologicalManageData);
+                pathologicalManageDAO.insertEntity(epathologicalManageData);
                 // This runs after the lending insert. If it throws, the rollback also undoes the
                 // inserted lending rows.
                 daiPathologicalInstorage.updateEntity(epathologicalInstorageData);//更新病理信息表
@@ -105,7 +105,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -119,18 +119,18 @@ namespace BusinessRules.His.Common
             // Marks every slide under each listed case number as lent, then inserts the lending
             // records, all in one transaction. With an empty list, only the lending records are
             // inserted.
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             string strCaseNumber = "";
             DataSet dsPathologicalInstorage = new DataSet();
             try
             {
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(transManager);
+                EntityDAO.His.Common.EPathologicalManageDAO pathologicalManageDAO = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 #region 修改病理信息表
                 //修改病理信息表					
@@ -167,7 +167,7 @@ namespace BusinessRules.His.Common
                 }
                 #endregion
                 //病理信息更新				
-                dali.insertEntity(entityData);
+                pathologicalManageDAO.insertEntity(entityData);
 
                 trans.Commit();
             }
@@ -178,7 +178,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -188,16 +188,16 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(transManager);
+                EntityDAO.His.Common.EPathologicalManageDAO pathologicalManageDAO = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
@@ -214,7 +214,7 @@ namespace BusinessRules.His.Common
 
                 // The lending table is written after the storage marks, inside the same
                 // transaction.
-                dali.updateEntity(entityData);
+                pathologicalManageDAO.updateEntity(entityData);
                 trans.Commit();
             }
             catch (Exception ex)
@@ -224,7 +224,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -237,10 +237,10 @@ namespace BusinessRules.His.Common
         {
             // Return path: sets every slide under each listed case number back to storage mark 0,
             // then updates the lending records.
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            transManager.Open();
-            SingleTransaction trans = new SingleTransaction(transManager);
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
 
             string strCaseNumber = "";
@@ -248,8 +248,8 @@ namespace BusinessRules.His.Common
             try
             {
                 
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(transManager);
+                EntityDAO.His.Common.EPathologicalManageDAO pathologicalManageDAO = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO daiPathologicalInstorage = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 #region 修改病理信息表
                 //修改病理信息表					
@@ -270,7 +270,7 @@ namespace BusinessRules.His.Common
                 #endregion
                 #region 更新登记表
                 //更新登记表				
-                dali.updateEntity(entityData);
+                pathologicalManageDAO.updateEntity(entityData);
                 #endregion
 
                 trans.Commit();
@@ -282,7 +282,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -292,17 +292,17 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess transManager= DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data= DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
-			SingleTransaction trans = new SingleTransaction(transManager);
+			data.Open();
+			SingleTransaction trans = new SingleTransaction(data);
 			trans.Begin();
 
 			try
 			{
-				EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
+				EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
 
-				dali.deleteEntity(entityData);  
+				dao.deleteEntity(entityData);  
 				
 				trans.Commit();
 			}
@@ -313,7 +313,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 
         }
@@ -325,14 +325,14 @@ namespace BusinessRules.His.Common
 		/// </summary>
 		public DataSet FindByPrimaryKey(System.Object strKeyValue)
         {
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
+				EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
 
-				return dali.FindByPrimaryKey(strKeyValue);
+				return dao.FindByPrimaryKey(strKeyValue);
 
 			}
 			catch (Exception ex)
@@ -341,20 +341,20 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 
         }
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
-			IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			transManager.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
+				EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
 
-				return dali.FindByPrimaryKey(KeyValue);
+				return dao.FindByPrimaryKey(KeyValue);
 
 			}
 			catch (Exception ex)
@@ -363,7 +363,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				transManager.Close();
+				data.Close();
 			}
 		}
 
@@ -374,12 +374,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet QueryPathologicalLoanInfo(string strQueryMark)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-            transManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                return dali.QueryPathologicalLoanInfo(strQueryMark);
+                EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                return dao.QueryPathologicalLoanInfo(strQueryMark);
             }
             catch (Exception ex)
             {
@@ -387,7 +387,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
 
@@ -398,12 +398,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet QueryPathologicalLoanInfo(string strQueryMark, out ArrayList repeatlist)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-            transManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                return dali.QueryPathologicalLoanInfo(strQueryMark, out repeatlist);
+                EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                return dao.QueryPathologicalLoanInfo(strQueryMark, out repeatlist);
             }
             catch (Exception ex)
             {
@@ -411,7 +411,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -420,12 +420,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public string MaxID()
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-            transManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                return dali.MaxID();
+                EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                return dao.MaxID();
             }
             catch (Exception ex)
             {
@@ -433,7 +433,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
 
         }
@@ -445,12 +445,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet LendAndReturnRecord(string iWhereSql)
         {
-            IDataAccess transManager = DataAccessFactory.instance.CreateDataAccess();
-            transManager.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.EPathologicalManageDAO dali = new EntityDAO.His.Common.EPathologicalManageDAO(transManager);
-                return dali.LendAndReturnRecord(iWhereSql);
+                EntityDAO.His.Common.EPathologicalManageDAO dao = new EntityDAO.His.Common.EPathologicalManageDAO(data);
+                return dao.LendAndReturnRecord(iWhereSql);
             }
             catch (Exception ex)
             {
@@ -458,7 +458,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                transManager.Close();
+                data.Close();
             }
         }
  
