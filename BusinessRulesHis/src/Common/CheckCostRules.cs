@@ -23,13 +23,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">需要新增的数据的DataSet</param>
         public void insertEntity(System.Data.DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                DataAccess.CheckCostDAO dax = new DataAccess.CheckCostDAO(dao);
+                DataAccess.CheckCostDAO dao = new DataAccess.CheckCostDAO(data);
                 //获得新记录的ID
                 foreach (DataRow row in entityData.Tables[0].Rows)
                 {
@@ -39,7 +39,7 @@ namespace BusinessRules.His.Common
                     {
                         // One serial is fetched per new row, so a batch of three new rows takes
                         // three successive values.
-                        string ID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dao, "T_CHECK_COST");//数据库中生成的序列值
+                        string ID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "T_CHECK_COST");//数据库中生成的序列值
                         // Left pads with zeros to a minimum width of four, so 42 becomes 0042 and
                         // 10000 stays 10000.
                         ID = ID.PadLeft(4, '0');
@@ -48,7 +48,7 @@ namespace BusinessRules.His.Common
                 }
                 // The insert sees the keys assigned above; reordering this before the loop would
                 // save rows without CHECKCOSTID.
-                dax.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -60,7 +60,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -70,14 +70,14 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">需要更新的数据的DataSet</param>
         public void updateEntity(System.Data.DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                DataAccess.CheckCostDAO dax = new DataAccess.CheckCostDAO(dao);
-                dax.updateEntity(entityData);
+                DataAccess.CheckCostDAO dao = new DataAccess.CheckCostDAO(data);
+                dao.updateEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -87,7 +87,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -97,14 +97,14 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">需要删除的数据的DataSet</param>
         public void deleteEntity(System.Data.DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                DataAccess.CheckCostDAO dax = new DataAccess.CheckCostDAO(dao);
-                dax.deleteEntity(entityData);
+                DataAccess.CheckCostDAO dao = new DataAccess.CheckCostDAO(data);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -114,7 +114,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -125,13 +125,13 @@ namespace BusinessRules.His.Common
         /// <returns>返回符合条件的数据的DataSet</returns>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                DataAccess.CheckCostDAO dax = new DataAccess.CheckCostDAO(dao);
-                return dax.FindByPrimaryKey(strKeyValue);
+                DataAccess.CheckCostDAO dao = new DataAccess.CheckCostDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -139,7 +139,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -150,13 +150,13 @@ namespace BusinessRules.His.Common
         /// <returns>返回符合条件的数据的DataSet</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                DataAccess.CheckCostDAO dax = new DataAccess.CheckCostDAO(dao);
-                return dax.FindByPrimaryKey(KeyValue as ArrayList);
+                DataAccess.CheckCostDAO dao = new DataAccess.CheckCostDAO(data);
+                return dao.FindByPrimaryKey(KeyValue as ArrayList);
             }
             catch (Exception ex)
             {
@@ -164,7 +164,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -174,14 +174,14 @@ namespace BusinessRules.His.Common
         /// <returns>所有的体检费用数据</returns>
         public DataSet FindAll()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                DataAccess.CheckCostDAO dax = new DataAccess.CheckCostDAO(dao);
+                DataAccess.CheckCostDAO dao = new DataAccess.CheckCostDAO(data);
                 // Returns every checkup cost row without a filter.
-                return dax.FindAll();
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -189,7 +189,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -202,14 +202,14 @@ namespace BusinessRules.His.Common
         {
             // Read only, so no transaction is begun; the connection is closed in finally even when
             // the query throws.
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DataAccess.CheckCostDAO dax = new DataAccess.CheckCostDAO(dao);
+                DataAccess.CheckCostDAO dao = new DataAccess.CheckCostDAO(data);
                 // Both IDs are passed through unchecked; how null or empty values match is decided
                 // by the DAO.
-                return dax.FindByCheckID(rebateID, CheckID);
+                return dao.FindByCheckID(rebateID, CheckID);
             }
             catch (Exception ex)
             {
@@ -217,7 +217,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
     }

@@ -25,13 +25,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">需要新增的数据的DataSet</param>
         public void insertEntity(System.Data.DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                DataAccess.ContractUnitDAO dax = new DataAccess.ContractUnitDAO(dao);
+                DataAccess.ContractUnitDAO dao = new DataAccess.ContractUnitDAO(data);
                 // Reset on each row so a row that is not new never inherits the key given to the
                 // previous row.
                 string strID = string.Empty;
@@ -45,7 +45,7 @@ namespace BusinessRules.His.Common
                         // The serial comes from the same connection and transaction, so if the
                         // insert fails the rollback covers it too, as far as the DAO honours the
                         // transaction.
-                        strID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dao, "S_CONTRACTUNIT");
+                        strID = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "S_CONTRACTUNIT");
                         // Pads to at least four characters, for example 7 becomes 0007; a serial
                         // longer than four digits, such as 12345, is left unchanged.
                         strID = strID.PadLeft(4, '0');
@@ -54,7 +54,7 @@ namespace BusinessRules.His.Common
                 }
                 // Keys must be written into the rows before this call, since the DAO saves the
                 // DataSet as it stands.
-                dax.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -66,7 +66,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -76,14 +76,14 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">需要更新的数据的DataSet</param>
         public void updateEntity(System.Data.DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                DataAccess.ContractUnitDAO dax = new DataAccess.ContractUnitDAO(dao);
-                dax.updateEntity(entityData);
+                DataAccess.ContractUnitDAO dao = new DataAccess.ContractUnitDAO(data);
+                dao.updateEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -93,7 +93,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -103,14 +103,14 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">需要删除的数据的DataSet</param>
         public void deleteEntity(System.Data.DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                DataAccess.ContractUnitDAO dax = new DataAccess.ContractUnitDAO(dao);
-                dax.deleteEntity(entityData);
+                DataAccess.ContractUnitDAO dao = new DataAccess.ContractUnitDAO(data);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -120,7 +120,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -131,13 +131,13 @@ namespace BusinessRules.His.Common
         /// <returns>返回符合条件的数据的DataSet</returns>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                DataAccess.ContractUnitDAO dax = new DataAccess.ContractUnitDAO(dao);
-                return dax.FindByPrimaryKey(strKeyValue);
+                DataAccess.ContractUnitDAO dao = new DataAccess.ContractUnitDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -145,7 +145,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -156,13 +156,13 @@ namespace BusinessRules.His.Common
         /// <returns>返回符合条件的数据的DataSet</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                DataAccess.ContractUnitDAO dax = new DataAccess.ContractUnitDAO(dao);
-                return dax.FindByPrimaryKey(KeyValue);
+                DataAccess.ContractUnitDAO dao = new DataAccess.ContractUnitDAO(data);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -170,7 +170,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -182,14 +182,14 @@ namespace BusinessRules.His.Common
         /// <returns>所有的合同单位数据</returns>
         public DataSet FindAll()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                DataAccess.ContractUnitDAO dax = new DataAccess.ContractUnitDAO(dao);
+                DataAccess.ContractUnitDAO dao = new DataAccess.ContractUnitDAO(data);
                 // Reads every contract unit with no filter; the result size grows with the table.
-                return dax.FindAll();
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -197,7 +197,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
     }
