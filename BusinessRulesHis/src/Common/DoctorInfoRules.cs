@@ -30,14 +30,14 @@ namespace BusinessRules.His.Common
 		{
             // Open and Begin sit outside the try, so a failure here is not wrapped in
             // LogonException and no rollback is attempted.
-            IDataAccess dao =DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data =DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
 			try
 			{    
-				DataAccess.DoctorInfoDAO dax = new DataAccess.DoctorInfoDAO(dao);
-                dax.insertEntity(entityData);
+				DataAccess.DoctorInfoDAO dao = new DataAccess.DoctorInfoDAO(data);
+                dao.insertEntity(entityData);
                 tran.Commit();
 			}
 			catch(Exception ex)
@@ -51,7 +51,7 @@ namespace BusinessRules.His.Common
 			{
 				// Runs after both commit and rollback, so the connection is released whether or
 				// not the DAO call succeeded.
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -61,16 +61,16 @@ namespace BusinessRules.His.Common
 		/// <param name="entityData">需要更新的数据的DataSet</param>
 		public void updateEntity(System.Data.DataSet entityData)
 		{
-	        IDataAccess dao =DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+	        IDataAccess data =DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
 			try
 			{    
-                DataAccess.DoctorInfoDAO dax = new DataAccess.DoctorInfoDAO(dao);
+                DataAccess.DoctorInfoDAO dao = new DataAccess.DoctorInfoDAO(data);
                 // Commit is reached only when the DAO update returns normally; any exception skips
                 // it and falls to the rollback.
-                dax.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 tran.Commit();
 			}
 			catch(Exception ex)
@@ -80,7 +80,7 @@ namespace BusinessRules.His.Common
 			}
             finally
 			{
-                dao.Close();
+                data.Close();
 			}
 		}
 	
@@ -90,14 +90,14 @@ namespace BusinessRules.His.Common
 		/// <param name="entityData">需要删除的数据的DataSet</param>
 		public void deleteEntity(System.Data.DataSet entityData)
 		{
-            IDataAccess dao =DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data =DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
 			try
 			{    
-                DataAccess.DoctorInfoDAO dax = new DataAccess.DoctorInfoDAO(dao);
-                dax.deleteEntity(entityData);
+                DataAccess.DoctorInfoDAO dao = new DataAccess.DoctorInfoDAO(data);
+                dao.deleteEntity(entityData);
                 tran.Commit();
 			}
 			catch(Exception ex)
@@ -107,7 +107,7 @@ namespace BusinessRules.His.Common
 			}
             finally
 			{
-                dao.Close();
+                data.Close();
 			}
 		}
 
@@ -120,13 +120,13 @@ namespace BusinessRules.His.Common
         {
             // Lookups open no transaction because they only read; the connection is still closed
             // in finally.
-            IDataAccess dao =DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data =DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
 			try
 			{    
-                DataAccess.DoctorInfoDAO dax = new DataAccess.DoctorInfoDAO(dao);
-                return dax.FindByPrimaryKey(strKeyValue);
+                DataAccess.DoctorInfoDAO dao = new DataAccess.DoctorInfoDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception ex)
 			{				
@@ -134,7 +134,7 @@ namespace BusinessRules.His.Common
 			}
             finally
 			{
-                dao.Close();
+                data.Close();
 			}
         }
 
@@ -145,15 +145,15 @@ namespace BusinessRules.His.Common
         /// <returns>返回符合条件的数据的DataSet</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess dao =DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data =DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
 			try
 			{    
-                DataAccess.DoctorInfoDAO dax = new DataAccess.DoctorInfoDAO(dao);
+                DataAccess.DoctorInfoDAO dao = new DataAccess.DoctorInfoDAO(data);
                 // The parameter is already an ArrayList, so the cast never yields null unless the
                 // argument itself is null.
-                return dax.FindByPrimaryKey(KeyValue as ArrayList);
+                return dao.FindByPrimaryKey(KeyValue as ArrayList);
 			}
 			catch(Exception ex)
 			{				
@@ -161,7 +161,7 @@ namespace BusinessRules.His.Common
 			}
             finally
 			{
-                dao.Close();
+                data.Close();
 			}
         }
 
@@ -172,14 +172,14 @@ namespace BusinessRules.His.Common
 		/// <returns>返回符合条件的数据的DataSet</returns>
         public DataSet FindByUserID(string UserID)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                DataAccess.DoctorInfoDAO dax = new DataAccess.DoctorInfoDAO(dao);
+                DataAccess.DoctorInfoDAO dao = new DataAccess.DoctorInfoDAO(data);
                 // The user ID is passed through unchecked; null or empty handling is left to the
                 // DAO.
-                return dax.FindByUserID(UserID);
+                return dao.FindByUserID(UserID);
             }
             catch (Exception ex)
             {
@@ -187,7 +187,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }        
         }
 		#endregion
@@ -200,17 +200,17 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void insertEntity(DataSet usersData, DataSet doctorInfoData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction tran = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                DataAccess.UsersDAO dax = new DataAccess.UsersDAO(dao);
-                DataAccess.DoctorInfoDAO doctorInfoDAO = new DataAccess.DoctorInfoDAO(dao);
+                DataAccess.UsersDAO usersDAO = new DataAccess.UsersDAO(data);
+                DataAccess.DoctorInfoDAO doctorInfoDAO = new DataAccess.DoctorInfoDAO(data);
                 // The users update runs first on the same connection, so a failure in the doctor
                 // update also undoes it.
-                dax.updateEntity(usersData);
+                usersDAO.updateEntity(usersData);
                 doctorInfoDAO.UpdateInfo(doctorInfoData);
                 tran.Commit();
             }
@@ -221,7 +221,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
