@@ -26,13 +26,13 @@ namespace BusinessRules.His.Common
         /// </summary>
         public  void insertEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
                 // Only Tables[0] is read, so rows in any other table of the DataSet get no ID from
                 // this loop.
                 foreach ( DataRow wRow in entityData . Tables [ 0 ] . Rows )
@@ -41,7 +41,7 @@ namespace BusinessRules.His.Common
                    wRow.BeginEdit();
                    // The serial is left-padded with '0' to at least 10 characters, e.g. "123"
                    // becomes "0000000123"; a serial already 10 or more long is kept as is.
-                   wRow["ID"] = MaxSerialNo.GetMaxSerialNo(oleDB,"T_CHARGEATTITEM").PadLeft( 10, Convert.ToChar("0")) ;
+                   wRow["ID"] = MaxSerialNo.GetMaxSerialNo(data,"T_CHARGEATTITEM").PadLeft( 10, Convert.ToChar("0")) ;
                    wRow.EndEdit();
 
                  }
@@ -60,7 +60,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -70,13 +70,13 @@ namespace BusinessRules.His.Common
         /// </summary>
         public  void updateEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
 
                 lDAO.updateEntity(entityData);
 
@@ -90,7 +90,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -100,13 +100,13 @@ namespace BusinessRules.His.Common
         /// </summary>
         public  void deleteEntity(DataSet entityData)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
-            SingleTransaction trans = new SingleTransaction(oleDB);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction trans = new SingleTransaction(data);
             trans.Begin();
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
                 lDAO.deleteEntity(entityData);
 
                 trans.Commit();
@@ -119,7 +119,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -129,11 +129,11 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
                 return lDAO.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception wEx)
@@ -142,7 +142,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -151,11 +151,11 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
                 return lDAO.FindByPrimaryKey(KeyValue);
             }
             catch (Exception wEx)
@@ -164,17 +164,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
         public DataSet FindAll()
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
                 return lDAO.FindAll();
             }
             catch (Exception wEx)
@@ -183,7 +183,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -193,12 +193,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void DeleteByPrimaryKey(object strKeyValue)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
                  lDAO.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception wEx)
@@ -207,7 +207,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
 
@@ -217,11 +217,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet FindByItemId(string itemId)
         {
-            IDataAccess oleDB = DataAccessFactory.instance.CreateDataAccess();
-            oleDB.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ChargeatItemDAO lDAO = new ChargeatItemDAO(oleDB);
+                ChargeatItemDAO lDAO = new ChargeatItemDAO(data);
                 return lDAO.FindByItemId(itemId);
             }
             catch (Exception wEx)
@@ -230,7 +230,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                oleDB.Close();
+                data.Close();
             }
         }
     }
