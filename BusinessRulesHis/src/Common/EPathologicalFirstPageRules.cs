@@ -30,8 +30,8 @@ namespace BusinessRules.His.Common
 			IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
 			dataAccess.Open();
 			//开始处理和数据库之间的事务
-			SingleTransaction anePathologicalFirstPage = new SingleTransaction(dataAccess);
-			anePathologicalFirstPage.Begin();
+			SingleTransaction trans = new SingleTransaction(dataAccess);
+			trans.Begin();
 			try
 			{
 				//插入病案首页主数据
@@ -39,11 +39,11 @@ namespace BusinessRules.His.Common
 				EntityDAO.His.Common.EZkzbinfoDAO dao2= new EntityDAO.His.Common.EZkzbinfoDAO(dataAccess);
 				dao1.insertEntity(entityData);
 				dao2.insertEntity(entityData);
-				anePathologicalFirstPage.Commit();
+				trans.Commit();
             }
 			catch(Exception e)
 			{
-				anePathologicalFirstPage.Rollback();
+				trans.Rollback();
 				throw new LogonException(e.Message,e);
 			}
 			finally
@@ -62,19 +62,19 @@ namespace BusinessRules.His.Common
 			IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
 			dataAccess.Open();
 			//开始处理和数据库之间的事务
-			SingleTransaction anePathologicalFirstPage= new SingleTransaction(dataAccess);
-			anePathologicalFirstPage.Begin();
+			SingleTransaction trans= new SingleTransaction(dataAccess);
+			trans.Begin();
 			try
 			{
 				EntityDAO.His.Common.EPathologicalFirstPageDAO dao1= new EntityDAO.His.Common.EPathologicalFirstPageDAO(dataAccess);
 				EntityDAO.His.Common.EZkzbinfoDAO dao2= new EntityDAO.His.Common.EZkzbinfoDAO(dataAccess);
 				dao1.updateEntity(entityData);	
 				dao2.updateEntity(entityData);	
-				anePathologicalFirstPage.Commit();
+				trans.Commit();
 			}
 			catch(Exception e)
 			{
-				anePathologicalFirstPage.Rollback();
+				trans.Rollback();
 				throw new LogonException(e.Message,e);
 			}
 			finally
@@ -92,17 +92,17 @@ namespace BusinessRules.His.Common
 			IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
 			dataAccess.Open();
 			//开始处理和数据库之间的事务
-			SingleTransaction anePathologicalFirstPage= new SingleTransaction(dataAccess);
-			anePathologicalFirstPage.Begin();
+			SingleTransaction trans= new SingleTransaction(dataAccess);
+			trans.Begin();
 			try
 			{
 				EntityDAO.His.Common.EPathologicalFirstPageDAO dao1= new EntityDAO.His.Common.EPathologicalFirstPageDAO(dataAccess);
 				dao1.deleteEntity(entityData);	
-				anePathologicalFirstPage.Commit();
+				trans.Commit();
 			}
 			catch(Exception e)
 			{
-				anePathologicalFirstPage.Rollback();
+				trans.Rollback();
 				throw new LogonException(e.Message,e);
 			}
 			finally
@@ -121,8 +121,8 @@ namespace BusinessRules.His.Common
 			IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
 			dataAccess.Open();
 			//开始处理和数据库之间的事务
-			SingleTransaction anePathologicalFirstPage= new SingleTransaction(dataAccess);
-			anePathologicalFirstPage.Begin();
+			SingleTransaction trans= new SingleTransaction(dataAccess);
+			trans.Begin();
 			try
 			{
 				EntityDAO.His.Common.EPathologicalFirstPageDAO dao1= new EntityDAO.His.Common.EPathologicalFirstPageDAO(dataAccess);
@@ -144,11 +144,11 @@ namespace BusinessRules.His.Common
 					//删除自报病种信息
 					dao2.deleteEntity(zkzbInfo);
 				}
-				anePathologicalFirstPage.Commit();
+				trans.Commit();
 			}
 			catch(Exception e)
 			{
-				anePathologicalFirstPage.Rollback();
+				trans.Rollback();
 				throw new LogonException(e.Message,e);
 			}
 			finally
@@ -273,19 +273,19 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
 
             //开始处理和数据库之间的事务
-            SingleTransaction anePathologicalFirstPage = new SingleTransaction(dataAccess);
-            anePathologicalFirstPage.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
             try
             {
                 EntityDAO.His.Common.EPathologicalFirstPageDAO dao1 = new EntityDAO.His.Common.EPathologicalFirstPageDAO(dataAccess);
 
                 dao1.insertHealthyEntity(entityData);
 
-                anePathologicalFirstPage.Commit();
+                trans.Commit();
             }
             catch(Exception e)
             {
-                anePathologicalFirstPage.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
@@ -945,8 +945,8 @@ namespace BusinessRules.His.Common
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
             //开始处理和数据库之间的事务
-            SingleTransaction anePathologicalFirstPage = new SingleTransaction(dataAccess);
-            anePathologicalFirstPage.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
             try
             {
                 EntityDAO.His.Common.EPathologicalFirstPageDAO thisdao = new EntityDAO.His.Common.EPathologicalFirstPageDAO(dataAccess);
@@ -960,11 +960,11 @@ namespace BusinessRules.His.Common
                 pcostdao.deleteEntity(entityData);
                 thisdao.deleteHealthyEntity(entityData);
 
-                anePathologicalFirstPage.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                anePathologicalFirstPage.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
