@@ -19,16 +19,16 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">要增加的数据</param>
         public void insertEntity(DataSet entityData)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            // The transaction is bound to this connection. Only DAOs built on dao take part in it.
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(dao);
+            // The transaction is bound to this connection. Only DAOs built on data take part in it.
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // Insert Entity here...
                 dao1.insertEntity(entityData);
@@ -49,7 +49,7 @@ namespace BusinessRules.His.Common
             {
                 // Close runs on success and on failure alike, after Commit or Rollback. Each call
                 // therefore opens and releases its own connection.
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -61,18 +61,18 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">要修改的数据</param>
         public void updateEntity(DataSet entityData)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(dao);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             trans.Begin();
 
             try
             {
                 // Both DAOs are built on the same open connection. This lets the front-page sync
                 // and the archive write fall inside the single transaction begun above.
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
-                EntityDAO.His.Common.EPathologicalFirstPageDAO dao2 = new EntityDAO.His.Common.EPathologicalFirstPageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalFirstPageDAO dao2 = new EntityDAO.His.Common.EPathologicalFirstPageDAO(data);
 
                 // Add Update synchronization according to#1-50098 病理切片(新)入库后，已经回退病历,病理切片病历回收状态还是会变已回收#
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -97,7 +97,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -107,18 +107,18 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">要回退的数据</param>
         public void updateEntity_recall(DataSet entityData, string workkind, bool bStartUsingERP)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(dao);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             trans.Begin();
 
             try
             {
                 // The two DAOs share one connection, so the recall and the front-page reset commit
                 // or roll back as a unit.
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
-                EntityDAO.His.Common.EPathologicalFirstPageDAO dao2 = new EntityDAO.His.Common.EPathologicalFirstPageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalFirstPageDAO dao2 = new EntityDAO.His.Common.EPathologicalFirstPageDAO(data);
 
                 // Add Update synchronization according to#1-50098 病理切片(新)入库后，已经回退病历,病理切片病历回收状态还是会变已回收#
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -143,7 +143,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -155,15 +155,15 @@ namespace BusinessRules.His.Common
         /// <param name="entityData">要删除的数据</param>
         public void deleteEntity(DataSet entityData)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(dao);
+            Sylatro.Data.SingleTransaction trans = new Sylatro.Data.SingleTransaction(data);
             trans.Begin();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // Deletion is all-or-nothing for the whole DataSet because of the surrounding
                 // transaction.
@@ -178,7 +178,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -193,12 +193,12 @@ namespace BusinessRules.His.Common
         {
             // Read-only lookups open a connection but no transaction. Each query sees whatever is
             // committed at the time it runs.
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindByPrimaryKey 
                 return dao1.FindByPrimaryKey(strKeyValue);
@@ -213,7 +213,7 @@ namespace BusinessRules.His.Common
             {
                 // The returned DataSet is fully built before Close runs, so it stays usable after
                 // the connection is released.
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -224,12 +224,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据并组装为EPathologicalInstorageData</returns>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindByPrimaryKey 
                 return dao1.FindByPrimaryKey(KeyValue);
@@ -240,7 +240,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -251,12 +251,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public DataSet GetPathologicalList(string workkind, bool usingerp)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
                 // return GetPathologicalList 
                 return dao1.GetPathologicalList(workkind, usingerp);
             }
@@ -266,7 +266,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -278,12 +278,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public DataSet GetPathologicalList(string iOffice, string workkind, bool usingerp)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
                 // return GetPathologicalList 
                 return dao1.GetPathologicalList(iOffice, workkind, usingerp);
             }
@@ -293,7 +293,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -304,12 +304,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData FindPathologicalInfoByPathologicalNum(System.String strPathologicalNum, int intDqLs)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByPathologicalNum 
                 return dao1.FindPathologicalInfoByPathologicalNum(strPathologicalNum,intDqLs);
@@ -320,7 +320,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -332,12 +332,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData FindPathologicalInfoByInhosidAndMark(System.String strInhosid, int iCurrentInhosMark, int intDqLs)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByInhosidAndMark 
                 return dao1.FindPathologicalInfoByInhosidAndMark(strInhosid, iCurrentInhosMark, intDqLs);
@@ -348,7 +348,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -359,12 +359,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData FindInstoragePathologicalInfoByPathologicalNum(System.String strPathologicalNum)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.FindInstoragePathologicalInfoByPathologicalNum(strPathologicalNum);
             }
@@ -374,7 +374,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -386,12 +386,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData FindPathologicalInfoByOffice(System.String strOffice, string workkind, bool usingerp)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByOffice 
                 return dao1.FindPathologicalInfoByOffice(strOffice,workkind,usingerp);
@@ -402,7 +402,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -413,12 +413,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData FindPathologicalInfoByInhosid(System.String strInhosid, string workkind, bool usingerp)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByInhosid 
                 return dao1.FindPathologicalInfoByInhosid(strInhosid, workkind, usingerp);
@@ -429,7 +429,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -442,12 +442,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData FindPathologicalInfoByDate(DateTime iStartTime, DateTime iEndTime, string workkind, bool usingerp)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByDate 
                 return dao1.FindPathologicalInfoByDate(iStartTime, iEndTime, workkind, usingerp);
@@ -458,7 +458,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -469,12 +469,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据并组装为EPathologicalInstorageData</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByInstorageDate(DateTime strBeginDate, DateTime strEndDate)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate);
             }
@@ -484,7 +484,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -494,12 +494,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据并组装为EPathologicalInstorageData</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByInstorageDate(DateTime strBeginDate, DateTime strEndDate, int Amount)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate, Amount);
             }
@@ -509,7 +509,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -519,12 +519,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据并组装为EPathologicalInstorageData</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByOutHosDate(DateTime strBeginDate, DateTime strEndDate)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate);
             }
@@ -534,7 +534,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -544,12 +544,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据并组装为EPathologicalInstorageData</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByOutHosDate(DateTime strBeginDate, DateTime strEndDate, int Amount)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount);
             }
@@ -559,7 +559,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -569,12 +569,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据并组装为EPathologicalInstorageData</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByOutHosDate(DateTime strBeginDate, DateTime strEndDate, int Amount, bool bFlag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount, bFlag);
             }
@@ -584,7 +584,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -595,12 +595,12 @@ namespace BusinessRules.His.Common
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByInstorageDate(DateTime strBeginDate, DateTime strEndDate, String strOutHosOffice)
 
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate, strOutHosOffice);
             }
@@ -610,7 +610,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -621,12 +621,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据并组装为EPathologicalInstorageData</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByOutHosDate(DateTime strBeginDate, DateTime strEndDate, String strOutHosOffice)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, strOutHosOffice);
             }
@@ -636,7 +636,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -644,12 +644,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public int QueryPathologicalInstorageRecordCountCommon(DateTime BeginDate, DateTime EndDate, int imode, string INHOSID)//0门诊，1病案
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageRecordCountCommon(BeginDate, EndDate, imode, INHOSID);
             }
@@ -659,7 +659,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -667,12 +667,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoCommon(DateTime BeginDate, DateTime EndDate, int imode, int startNO, int endNO, string INHOSID, out ArrayList repeatlist)//0门诊，1病案
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoCommon(BeginDate, EndDate, imode, startNO, endNO, INHOSID, out repeatlist);
             }
@@ -682,7 +682,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -692,12 +692,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByPathologicalNum(System.String strPathologicalNum, bool bFlag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum, bFlag);
             }
@@ -707,7 +707,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -718,12 +718,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByPathologicalNum(System.String strPathologicalNum)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum);
             }
@@ -733,7 +733,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -743,12 +743,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPathologicalInstorageInfoByInhosid(System.String strInhosid)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPathologicalInstorageInfoByInhosid(strInhosid);
             }
@@ -758,7 +758,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -769,12 +769,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData FindPathologicalInfoByInhosidAndMarkForRecall(System.String strInhosid, int iCurrentInhosMark)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // The recall lookup always passes the fixed value 2 as its third argument. Callers
                 // cannot choose it.
@@ -786,7 +786,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -797,12 +797,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyInhosId(string inhosid, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyInhosId(inhosid, flag);
             }
@@ -812,7 +812,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -825,12 +825,12 @@ namespace BusinessRules.His.Common
         /// <returns>查询数据</returns>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyInhosId(string inhosid, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyInhosId(inhosid, BeginDate, EndDate, flag);
             }
@@ -840,7 +840,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -848,12 +848,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyInhosId_NotInPageNotCallBack(string inhosid)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid);
             }
@@ -863,7 +863,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -871,12 +871,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyInhosId_InPageNotCallBack(string inhosid, DateTime BeginDate, DateTime EndDate)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid, BeginDate, EndDate);
             }
@@ -886,7 +886,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -894,12 +894,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyPatientName(string patientname, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyPatientName(patientname, flag);
             }
@@ -909,7 +909,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -917,12 +917,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyPatientName(string patientname, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyPatientName(patientname, BeginDate, EndDate, flag);
             }
@@ -932,7 +932,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -940,12 +940,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyPatientName_NotInPageNotCallBack(string patientname)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyPatientName_NotInPageNotCallBack(patientname);
             }
@@ -955,7 +955,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -963,12 +963,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyPatientName_NotInPageNotCallBack(string patientname, DateTime BeginDate, DateTime EndDate)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyPatientName_NotInPageNotCallBack(patientname, BeginDate, EndDate);
             }
@@ -978,7 +978,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -986,12 +986,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyChargeDoctorId(string chargedoctorid, string ChargeDoctor, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyChargeDoctorId(chargedoctorid, ChargeDoctor, flag);
             }
@@ -1001,7 +1001,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1009,12 +1009,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyChargeDoctorId(string chargedoctorid, string ChargeDoctor, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyChargeDoctorId(chargedoctorid, ChargeDoctor, BeginDate, EndDate, flag);
             }
@@ -1024,7 +1024,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1032,12 +1032,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyChargeDoctorId_NotInPageNotCallBack(string chargedoctorid)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid);
             }
@@ -1047,7 +1047,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1055,12 +1055,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyChargeDoctorId_NotInPageNotCallBack(string chargedoctorid, DateTime BeginDate, DateTime EndDate)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid, BeginDate, EndDate);
             }
@@ -1070,7 +1070,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1078,12 +1078,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyOfficeId(string officeid, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOfficeId(officeid, flag);
             }
@@ -1093,7 +1093,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1101,12 +1101,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyOfficeId(string officeid, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOfficeId(officeid, BeginDate, EndDate, flag);
             }
@@ -1116,7 +1116,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1124,12 +1124,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyOfficeId_NotInPageNotCallBack(string officeid)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOfficeId_NotInPageNotCallBack(officeid);
             }
@@ -1139,7 +1139,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1147,12 +1147,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyOfficeId_NotInPageNotCallBack(string officeid, DateTime BeginDate, DateTime EndDate)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOfficeId_NotInPageNotCallBack(officeid, BeginDate, EndDate);
             }
@@ -1162,7 +1162,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1170,12 +1170,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyAllOffice(int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyAllOffice(flag);
             }
@@ -1185,7 +1185,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1193,12 +1193,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyAllOffice(DateTime BeginDate,DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyAllOffice(BeginDate,EndDate,flag);
             }
@@ -1208,7 +1208,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1216,12 +1216,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyAllOffice_NotInPageNotCallBack()
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyAllOffice_NotInPageNotCallBack();
             }
@@ -1231,7 +1231,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1239,12 +1239,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet QueryPIIbyAllOffice_NotInPageNotCallBack(DateTime BeginDate, DateTime EndDate)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyAllOffice_NotInPageNotCallBack(BeginDate,EndDate);
             }
@@ -1254,7 +1254,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1262,12 +1262,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbySicknessName(string sicknessname, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbySicknessName(sicknessname, flag);
             }
@@ -1277,7 +1277,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1285,12 +1285,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbySicknessName(string sicknessname, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbySicknessName(sicknessname, BeginDate, EndDate, flag);
             }
@@ -1300,7 +1300,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1308,12 +1308,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbySickenessCode(string sickenesscode, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbySickenessCode(sickenesscode, flag);
             }
@@ -1323,7 +1323,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1331,12 +1331,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbySickenessCode(string sickenesscode, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbySickenessCode(sickenesscode, BeginDate, EndDate, flag);
             }
@@ -1346,7 +1346,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1354,12 +1354,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbySicknessSpellno(string sickenessSpellno, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbySicknessSpellno(sickenessSpellno, flag);
             }
@@ -1369,7 +1369,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1377,12 +1377,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbySicknessSpellno(string sickenessSpellno, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbySicknessSpellno(sickenessSpellno, BeginDate, EndDate, flag);
             }
@@ -1392,7 +1392,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1400,12 +1400,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyOPSName(string opsname, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOPSName(opsname, flag);
             }
@@ -1415,7 +1415,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1423,12 +1423,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyOPSName(string opsname, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOPSName(opsname, BeginDate, EndDate, flag);
             }
@@ -1438,7 +1438,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1446,12 +1446,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyOPSCode(string opscode, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOPSCode(opscode, flag);
             }
@@ -1461,7 +1461,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -1469,12 +1469,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public EntityData.His.Common.EPathologicalInstorageData QueryPIIbyOPSCode(string opscode, DateTime BeginDate, DateTime EndDate, int flag)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryPIIbyOPSCode(opscode, BeginDate, EndDate, flag);
             }
@@ -1484,7 +1484,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -1500,12 +1500,12 @@ namespace BusinessRules.His.Common
         /// <returns>数量</returns>
         public DataSet QueryComprehensive(DateTime BeginDate, DateTime EndDate, string OFFICE, string INHOSID, bool isInHosID)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(dao);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 return dao1.QueryComprehensive(BeginDate, EndDate, OFFICE, INHOSID, isInHosID);
             }
@@ -1515,7 +1515,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
