@@ -28,10 +28,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // Insert Entity here...
-                dao1.insertEntity(entityData);
+                dao.insertEntity(entityData);
 
                 // Commit is reached only if the DAO call returned without throwing. Any exception
                 // skips it and goes to Rollback.
@@ -71,8 +71,8 @@ namespace BusinessRules.His.Common
             {
                 // Both DAOs are built on the same open connection. This lets the front-page sync
                 // and the archive write fall inside the single transaction begun above.
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
-                EntityDAO.His.Common.EPathologicalFirstPageDAO dao2 = new EntityDAO.His.Common.EPathologicalFirstPageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO instorageDAO = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalFirstPageDAO firstPageDAO = new EntityDAO.His.Common.EPathologicalFirstPageDAO(data);
 
                 // Add Update synchronization according to#1-50098 病理切片(新)入库后，已经回退病历,病理切片病历回收状态还是会变已回收#
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -81,12 +81,12 @@ namespace BusinessRules.His.Common
                     // non-numeric CURRENTINHOSMARK makes Convert.ToInt32 throw, which rolls back
                     // every front-page change already made in this loop. An empty table skips the
                     // loop and goes straight to the archive update.
-                    dao2.UpdateInStoragePigeonhole(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["CASENUMBER"].ToString());
+                    firstPageDAO.UpdateInStoragePigeonhole(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["CASENUMBER"].ToString());
                 }
                 // The archive rows are written only after every linked front page has been
                 // updated. Both DAOs share one connection and one transaction, so the front pages
                 // and the archive rows commit together or not at all.
-                dao1.updateEntity(entityData);
+                instorageDAO.updateEntity(entityData);
 
                 trans.Commit();
             }
@@ -117,8 +117,8 @@ namespace BusinessRules.His.Common
             {
                 // The two DAOs share one connection, so the recall and the front-page reset commit
                 // or roll back as a unit.
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
-                EntityDAO.His.Common.EPathologicalFirstPageDAO dao2 = new EntityDAO.His.Common.EPathologicalFirstPageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO instorageDAO = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalFirstPageDAO firstPageDAO = new EntityDAO.His.Common.EPathologicalFirstPageDAO(data);
 
                 // Add Update synchronization according to#1-50098 病理切片(新)入库后，已经回退病历,病理切片病历回收状态还是会变已回收#
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -127,12 +127,12 @@ namespace BusinessRules.His.Common
                     // recall variant. workkind and bStartUsingERP are passed through unchanged for
                     // every row. A row missing INHOSID, CURRENTINHOSMARK or CASENUMBER throws and
                     // undoes the whole batch.
-                    dao2.UpdateInStoragePigeonhole_Recall(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["CASENUMBER"].ToString(),workkind,bStartUsingERP);
+                    firstPageDAO.UpdateInStoragePigeonhole_Recall(dr["INHOSID"].ToString(), Convert.ToInt32(dr["CURRENTINHOSMARK"]), dr["CASENUMBER"].ToString(),workkind,bStartUsingERP);
                 }
                 // The recall of the archive rows runs after all front pages are updated and under
                 // the same transaction. A failure here therefore also undoes the front-page
                 // changes made in the loop.
-                dao1.recallDao(entityData);
+                instorageDAO.recallDao(entityData);
 
                 trans.Commit();
             }
@@ -163,11 +163,11 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // Deletion is all-or-nothing for the whole DataSet because of the surrounding
                 // transaction.
-                dao1.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
 
                 trans.Commit();
             }
@@ -198,10 +198,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindByPrimaryKey 
-                return dao1.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -229,10 +229,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindByPrimaryKey 
-                return dao1.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -256,9 +256,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
                 // return GetPathologicalList 
-                return dao1.GetPathologicalList(workkind, usingerp);
+                return dao.GetPathologicalList(workkind, usingerp);
             }
             catch (Exception ex)
             {
@@ -283,9 +283,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
                 // return GetPathologicalList 
-                return dao1.GetPathologicalList(iOffice, workkind, usingerp);
+                return dao.GetPathologicalList(iOffice, workkind, usingerp);
             }
             catch (Exception ex)
             {
@@ -309,10 +309,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByPathologicalNum 
-                return dao1.FindPathologicalInfoByPathologicalNum(strPathologicalNum,intDqLs);
+                return dao.FindPathologicalInfoByPathologicalNum(strPathologicalNum,intDqLs);
             }
             catch (Exception ex)
             {
@@ -337,10 +337,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByInhosidAndMark 
-                return dao1.FindPathologicalInfoByInhosidAndMark(strInhosid, iCurrentInhosMark, intDqLs);
+                return dao.FindPathologicalInfoByInhosidAndMark(strInhosid, iCurrentInhosMark, intDqLs);
             }
             catch (Exception ex)
             {
@@ -364,9 +364,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.FindInstoragePathologicalInfoByPathologicalNum(strPathologicalNum);
+                return dao.FindInstoragePathologicalInfoByPathologicalNum(strPathologicalNum);
             }
             catch (Exception ex)
             {
@@ -391,10 +391,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByOffice 
-                return dao1.FindPathologicalInfoByOffice(strOffice,workkind,usingerp);
+                return dao.FindPathologicalInfoByOffice(strOffice,workkind,usingerp);
             }
             catch (Exception ex)
             {
@@ -418,10 +418,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByInhosid 
-                return dao1.FindPathologicalInfoByInhosid(strInhosid, workkind, usingerp);
+                return dao.FindPathologicalInfoByInhosid(strInhosid, workkind, usingerp);
             }
             catch (Exception ex)
             {
@@ -447,10 +447,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // return FindPathologicalInfoByDate 
-                return dao1.FindPathologicalInfoByDate(iStartTime, iEndTime, workkind, usingerp);
+                return dao.FindPathologicalInfoByDate(iStartTime, iEndTime, workkind, usingerp);
             }
             catch (Exception ex)
             {
@@ -474,9 +474,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate);
+                return dao.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate);
             }
             catch (Exception ex)
             {
@@ -499,9 +499,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate, Amount);
+                return dao.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate, Amount);
             }
             catch (Exception ex)
             {
@@ -524,9 +524,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate);
+                return dao.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate);
             }
             catch (Exception ex)
             {
@@ -549,9 +549,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount);
+                return dao.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount);
             }
             catch (Exception ex)
             {
@@ -574,9 +574,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount, bFlag);
+                return dao.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, Amount, bFlag);
             }
             catch (Exception ex)
             {
@@ -600,9 +600,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate, strOutHosOffice);
+                return dao.QueryPathologicalInstorageInfoByInstorageDate(strBeginDate, strEndDate, strOutHosOffice);
             }
             catch (Exception ex)
             {
@@ -626,9 +626,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, strOutHosOffice);
+                return dao.QueryPathologicalInstorageInfoByOutHosDate(strBeginDate, strEndDate, strOutHosOffice);
             }
             catch (Exception ex)
             {
@@ -649,9 +649,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageRecordCountCommon(BeginDate, EndDate, imode, INHOSID);
+                return dao.QueryPathologicalInstorageRecordCountCommon(BeginDate, EndDate, imode, INHOSID);
             }
             catch (Exception ex)
             {
@@ -672,9 +672,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoCommon(BeginDate, EndDate, imode, startNO, endNO, INHOSID, out repeatlist);
+                return dao.QueryPathologicalInstorageInfoCommon(BeginDate, EndDate, imode, startNO, endNO, INHOSID, out repeatlist);
             }
             catch (Exception ex)
             {
@@ -697,9 +697,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum, bFlag);
+                return dao.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum, bFlag);
             }
             catch (Exception ex)
             {
@@ -723,9 +723,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum);
+                return dao.QueryPathologicalInstorageInfoByPathologicalNum(strPathologicalNum);
             }
             catch (Exception ex)
             {
@@ -748,9 +748,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPathologicalInstorageInfoByInhosid(strInhosid);
+                return dao.QueryPathologicalInstorageInfoByInhosid(strInhosid);
             }
             catch (Exception ex)
             {
@@ -774,11 +774,11 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
                 // The recall lookup always passes the fixed value 2 as its third argument. Callers
                 // cannot choose it.
-                return dao1.FindPathologicalInfoByInhosidAndMarkForRecall(strInhosid, iCurrentInhosMark, 2);
+                return dao.FindPathologicalInfoByInhosidAndMarkForRecall(strInhosid, iCurrentInhosMark, 2);
             }
             catch (Exception ex)
             {
@@ -802,9 +802,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyInhosId(inhosid, flag);
+                return dao.QueryPIIbyInhosId(inhosid, flag);
             }
             catch (Exception ex)
             {
@@ -830,9 +830,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyInhosId(inhosid, BeginDate, EndDate, flag);
+                return dao.QueryPIIbyInhosId(inhosid, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -853,9 +853,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid);
+                return dao.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid);
             }
             catch (Exception ex)
             {
@@ -876,9 +876,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid, BeginDate, EndDate);
+                return dao.QueryPIIbyInhosId_NotInPageNotCallBack(inhosid, BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -899,9 +899,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyPatientName(patientname, flag);
+                return dao.QueryPIIbyPatientName(patientname, flag);
             }
             catch (Exception ex)
             {
@@ -922,9 +922,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyPatientName(patientname, BeginDate, EndDate, flag);
+                return dao.QueryPIIbyPatientName(patientname, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -945,9 +945,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyPatientName_NotInPageNotCallBack(patientname);
+                return dao.QueryPIIbyPatientName_NotInPageNotCallBack(patientname);
             }
             catch (Exception ex)
             {
@@ -968,9 +968,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyPatientName_NotInPageNotCallBack(patientname, BeginDate, EndDate);
+                return dao.QueryPIIbyPatientName_NotInPageNotCallBack(patientname, BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -991,9 +991,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyChargeDoctorId(chargedoctorid, ChargeDoctor, flag);
+                return dao.QueryPIIbyChargeDoctorId(chargedoctorid, ChargeDoctor, flag);
             }
             catch (Exception ex)
             {
@@ -1014,9 +1014,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyChargeDoctorId(chargedoctorid, ChargeDoctor, BeginDate, EndDate, flag);
+                return dao.QueryPIIbyChargeDoctorId(chargedoctorid, ChargeDoctor, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -1037,9 +1037,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid);
+                return dao.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid);
             }
             catch (Exception ex)
             {
@@ -1060,9 +1060,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid, BeginDate, EndDate);
+                return dao.QueryPIIbyChargeDoctorId_NotInPageNotCallBack(chargedoctorid, BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -1083,9 +1083,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOfficeId(officeid, flag);
+                return dao.QueryPIIbyOfficeId(officeid, flag);
             }
             catch (Exception ex)
             {
@@ -1106,9 +1106,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOfficeId(officeid, BeginDate, EndDate, flag);
+                return dao.QueryPIIbyOfficeId(officeid, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -1129,9 +1129,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOfficeId_NotInPageNotCallBack(officeid);
+                return dao.QueryPIIbyOfficeId_NotInPageNotCallBack(officeid);
             }
             catch (Exception ex)
             {
@@ -1152,9 +1152,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOfficeId_NotInPageNotCallBack(officeid, BeginDate, EndDate);
+                return dao.QueryPIIbyOfficeId_NotInPageNotCallBack(officeid, BeginDate, EndDate);
             }
             catch (Exception ex)
             {
@@ -1175,9 +1175,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyAllOffice(flag);
+                return dao.QueryPIIbyAllOffice(flag);
             }
             catch (Exception ex)
             {
@@ -1198,9 +1198,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyAllOffice(BeginDate,EndDate,flag);
+                return dao.QueryPIIbyAllOffice(BeginDate,EndDate,flag);
             }
             catch (Exception ex)
             {
@@ -1221,9 +1221,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyAllOffice_NotInPageNotCallBack();
+                return dao.QueryPIIbyAllOffice_NotInPageNotCallBack();
             }
             catch (Exception ex)
             {
@@ -1244,9 +1244,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyAllOffice_NotInPageNotCallBack(BeginDate,EndDate);
+                return dao.QueryPIIbyAllOffice_NotInPageNotCallBack(BeginDate,EndDate);
             }
             catch (Exception ex)
             {
@@ -1267,9 +1267,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbySicknessName(sicknessname, flag);
+                return dao.QueryPIIbySicknessName(sicknessname, flag);
             }
             catch (Exception ex)
             {
@@ -1290,9 +1290,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbySicknessName(sicknessname, BeginDate, EndDate, flag);
+                return dao.QueryPIIbySicknessName(sicknessname, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -1313,9 +1313,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbySickenessCode(sickenesscode, flag);
+                return dao.QueryPIIbySickenessCode(sickenesscode, flag);
             }
             catch (Exception ex)
             {
@@ -1336,9 +1336,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbySickenessCode(sickenesscode, BeginDate, EndDate, flag);
+                return dao.QueryPIIbySickenessCode(sickenesscode, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -1359,9 +1359,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbySicknessSpellno(sickenessSpellno, flag);
+                return dao.QueryPIIbySicknessSpellno(sickenessSpellno, flag);
             }
             catch (Exception ex)
             {
@@ -1382,9 +1382,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbySicknessSpellno(sickenessSpellno, BeginDate, EndDate, flag);
+                return dao.QueryPIIbySicknessSpellno(sickenessSpellno, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -1405,9 +1405,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOPSName(opsname, flag);
+                return dao.QueryPIIbyOPSName(opsname, flag);
             }
             catch (Exception ex)
             {
@@ -1428,9 +1428,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOPSName(opsname, BeginDate, EndDate, flag);
+                return dao.QueryPIIbyOPSName(opsname, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -1451,9 +1451,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOPSCode(opscode, flag);
+                return dao.QueryPIIbyOPSCode(opscode, flag);
             }
             catch (Exception ex)
             {
@@ -1474,9 +1474,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryPIIbyOPSCode(opscode, BeginDate, EndDate, flag);
+                return dao.QueryPIIbyOPSCode(opscode, BeginDate, EndDate, flag);
             }
             catch (Exception ex)
             {
@@ -1505,9 +1505,9 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.EPathologicalInstorageDAO dao1 = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
+                EntityDAO.His.Common.EPathologicalInstorageDAO dao = new EntityDAO.His.Common.EPathologicalInstorageDAO(data);
 
-                return dao1.QueryComprehensive(BeginDate, EndDate, OFFICE, INHOSID, isInHosID);
+                return dao.QueryComprehensive(BeginDate, EndDate, OFFICE, INHOSID, isInHosID);
             }
             catch (Exception ex)
             {
