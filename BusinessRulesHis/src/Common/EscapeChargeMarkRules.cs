@@ -31,8 +31,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				EscapeChargeMarkDAO info = new EscapeChargeMarkDAO(m_DataAccess);
-				info.insertEntity(entityData);
+				EscapeChargeMarkDAO dao = new EscapeChargeMarkDAO(m_DataAccess);
+				dao.insertEntity(entityData);
 				transact.Commit();
 			}
 			catch(Exception owEx)
