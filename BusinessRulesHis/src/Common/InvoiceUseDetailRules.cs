@@ -90,8 +90,8 @@ namespace BusinessRules.His.Common
 
 				// Rows are written only after every added row has its ID, so the DAO sees complete
 				// data; any exception above skips this and rolls back.
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				info.insertEntity(entityData);
+				InvoiceUseDetailDAO invoiceUseDetailDAO = new InvoiceUseDetailDAO(m_DataAccess);
+				invoiceUseDetailDAO.insertEntity(entityData);
 				transact.Commit();
 			}
 			catch(Exception owEx)
@@ -120,8 +120,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				info.updateEntity(entityData);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				dao.updateEntity(entityData);
 				transact.Commit();
 			}
 			catch(Exception owEx)
@@ -148,8 +148,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO (m_DataAccess);
-				info.deleteEntity(entityData);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO (m_DataAccess);
+				dao.deleteEntity(entityData);
 				transact.Commit();
 			}
 			catch(Exception owEx)
@@ -173,8 +173,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindByPrimaryKey(strKeyValue);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch(Exception owEx)
 			{
@@ -193,8 +193,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindByPrimaryKey(KeyValue);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindByPrimaryKey(KeyValue);
 			}
 			catch(Exception owEx)
 			{
@@ -213,8 +213,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindAll();
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindAll();
 			}
 			catch(Exception owEx)
 			{
@@ -233,8 +233,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindByInvoiceAndOperator(InvoiceType, Operator, InvoiceState);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindByInvoiceAndOperator(InvoiceType, Operator, InvoiceState);
 			}
 			catch(Exception owEx)
 			{
@@ -253,8 +253,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindAllDisTinctOperatorAndInvoiceType();
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindAllDisTinctOperatorAndInvoiceType();
 			}
 			catch(Exception owEx)
 			{
@@ -296,8 +296,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindByCountOverType(InvoiceType, Operator);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindByCountOverType(InvoiceType, Operator);
 			}
 			catch(Exception owEx)
 			{
@@ -316,8 +316,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindByCountMangle(InvoiceType, Operator);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindByCountMangle(InvoiceType, Operator);
 			}
 			catch(Exception owEx)
 			{
@@ -336,8 +336,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindByCountreturnInvoice(InvoiceType, Operator);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindByCountreturnInvoice(InvoiceType, Operator);
 			}
 			catch(Exception owEx)
 			{
@@ -356,8 +356,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindByCountCancelletion(InvoiceType, Operator);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindByCountCancelletion(InvoiceType, Operator);
 			}
 			catch(Exception owEx)
 			{
@@ -426,8 +426,8 @@ namespace BusinessRules.His.Common
 						}
 					}  
 				}
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				info.insertEntity(entityData);
+				InvoiceUseDetailDAO invoiceUseDetailDAO = new InvoiceUseDetailDAO(m_DataAccess);
+				invoiceUseDetailDAO.insertEntity(entityData);
 				transact.Commit();
 				// Left-padded with zeros to 10 characters, e.g. 1234 becomes 0000001234; longer
 				// values are returned unchanged.
@@ -451,8 +451,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.FindInvoiceStateByInvoiceID(oldInvoice, InvoiceType);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.FindInvoiceStateByInvoiceID(oldInvoice, InvoiceType);
 			}
 			catch(Exception owEx)
 			{
@@ -471,8 +471,8 @@ namespace BusinessRules.His.Common
 
 			try
 			{
-				InvoiceUseDetailDAO info = new InvoiceUseDetailDAO(m_DataAccess);
-				return info.GetOldInvoice(currentInvoice);
+				InvoiceUseDetailDAO dao = new InvoiceUseDetailDAO(m_DataAccess);
+				return dao.GetOldInvoice(currentInvoice);
 			}
 			catch(Exception owEx)
 			{
