@@ -30,7 +30,7 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{			
-				InspectCategoryDAO entity = new InspectCategoryDAO( dataAccess);
+				InspectCategoryDAO dao = new InspectCategoryDAO( dataAccess);
 
 				string strCurrentValue;
 				foreach ( DataRow datarow in entityData.Tables[0].Rows )
@@ -50,7 +50,7 @@ namespace BusinessRules.His.Common
 					
 				}
 
-				entity.updateEntity(entityData);
+				dao.updateEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -78,9 +78,9 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{
-				InspectCategoryDAO entity = new InspectCategoryDAO( dataAccess);
+				InspectCategoryDAO dao = new InspectCategoryDAO( dataAccess);
 							
-				entity.updateEntity(entityData);
+				dao.updateEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -102,8 +102,8 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{
-				InspectCategoryDAO entity = new InspectCategoryDAO( dataAccess);
-				entity.deleteEntity(entityData);
+				InspectCategoryDAO dao = new InspectCategoryDAO( dataAccess);
+				dao.deleteEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -128,8 +128,8 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				InspectCategoryDAO entity = new InspectCategoryDAO( dataAccess);
-				return entity.FindByPrimaryKey( strKeyValue);
+				InspectCategoryDAO dao = new InspectCategoryDAO( dataAccess);
+				return dao.FindByPrimaryKey( strKeyValue);
 			}
 			catch ( Exception ex)
 			{
@@ -153,10 +153,10 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				InspectCategoryDAO entity = new InspectCategoryDAO( dataAccess);
+				InspectCategoryDAO dao = new InspectCategoryDAO( dataAccess);
 				// The table's key is the single column ID, so the list's one key part is
 				// passed as the key value.
-				return entity.FindByPrimaryKey( KeyValue[0]);
+				return dao.FindByPrimaryKey( KeyValue[0]);
 			}
 			catch ( Exception ex)
 			{
@@ -179,9 +179,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				InspectCategoryDAO entity = new InspectCategoryDAO( dataAccess);
+				InspectCategoryDAO dao = new InspectCategoryDAO( dataAccess);
 				
-				return entity.FindAll();
+				return dao.FindAll();
 			}
 			catch ( Exception ex)
 			{
