@@ -29,10 +29,10 @@ namespace BusinessRules.His.Common
 			try
 			{			
                 string strCurrentValue = string.Empty;
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO( dataAccess);
-                // purEntity shares the transaction's connection but nothing is written through it
+				LeechdomDosAgeDAO leechdomDosAgeDAO = new LeechdomDosAgeDAO( dataAccess);
+                // purposeDosAgeDAO shares the transaction's connection but nothing is written through it
                 // here.
-                PurposeDosAgeDAO purEntity = new PurposeDosAgeDAO(dataAccess);
+                PurposeDosAgeDAO purposeDosAgeDAO = new PurposeDosAgeDAO(dataAccess);
                 foreach (DataRow datarow in LeechDosAgeData.Tables[0].Rows)
 				{
 					// Only new rows get a DOSAGENO; edited and deleted rows pass through unchanged
@@ -50,7 +50,7 @@ namespace BusinessRules.His.Common
 
 				// Runs after every key is assigned; if it throws, the rollback also undoes the
 				// serials drawn above.
-				entity.updateEntity(LeechDosAgeData);
+				leechdomDosAgeDAO.updateEntity(LeechDosAgeData);
                 
 				trans.Commit();
 			}
@@ -82,8 +82,8 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
-				entity.updateEntity(entityData);
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
+				dao.updateEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -104,9 +104,9 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
+                LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
 
-                return entity.FindDosAgeAll();
+                return dao.FindDosAgeAll();
             }
             catch (Exception ex)
             {
@@ -129,8 +129,8 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
-				entity.deleteEntity(entityData);
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
+				dao.deleteEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -156,9 +156,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
 				
-				return entity.FindByPrimaryKey( strKeyValue);
+				return dao.FindByPrimaryKey( strKeyValue);
 			}
 			catch ( Exception ex)
 			{
@@ -182,9 +182,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
 				
-				return entity.FindByPrimaryKey( KeyValue);
+				return dao.FindByPrimaryKey( KeyValue);
 			}
 			catch ( Exception ex)
 			{
@@ -207,9 +207,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
 
-				return entity.FindAll();
+				return dao.FindAll();
 			}
 			catch ( Exception ex)
 			{
@@ -255,9 +255,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
 				
-				return entity.FindByName( name);
+				return dao.FindByName( name);
 			}
 			catch ( Exception ex)
 			{
@@ -340,9 +340,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
 
-				return entity.FindByNo( No);
+				return dao.FindByNo( No);
 			}
 			catch ( Exception ex)
 			{
@@ -361,8 +361,8 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
-				return entity.FindAllDosAge();
+				LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
+				return dao.FindAllDosAge();
 			}
 			catch ( Exception ex)
 			{
@@ -381,9 +381,9 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                LeechdomDosAgeDAO entity = new LeechdomDosAgeDAO(dataAccess);
+                LeechdomDosAgeDAO dao = new LeechdomDosAgeDAO(dataAccess);
                 // Reads the ISSPLIT flag of the first matching row for the given value.
-                DataSet _DataSet = entity.FindSplitByName(_Leechdomno);
+                DataSet _DataSet = dao.FindSplitByName(_Leechdomno);
                 // No match returns 0, so an unknown medicine is treated the same as one not
                 // weighed separately.
                 if (_DataSet.Tables[0].Rows.Count > 0)
