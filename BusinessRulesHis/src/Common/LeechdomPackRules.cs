@@ -21,8 +21,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                LeechdomPackDAO target = new LeechdomPackDAO(idac);
-                return target.FindMaterialAll();
+                LeechdomPackDAO dao = new LeechdomPackDAO(idac);
+                return dao.FindMaterialAll();
             }
             catch (Exception ex)
             {
@@ -43,7 +43,7 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                LeechdomPackDAO target = new LeechdomPackDAO(idac);
+                LeechdomPackDAO dao = new LeechdomPackDAO(idac);
                 string strCode;
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
@@ -56,7 +56,7 @@ namespace BusinessRules.His.Common
                         dr["LEECHDOMPACKID"] = strCode;
                     }                   
                 }
-                target.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -77,8 +77,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                 LeechdomPackDAO target = new LeechdomPackDAO(idac);
-                return target.FindByCustom(condition);
+                 LeechdomPackDAO dao = new LeechdomPackDAO(idac);
+                return dao.FindByCustom(condition);
             }
             catch (Exception ex)
             {
@@ -99,8 +99,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                LeechdomPackDAO target = new LeechdomPackDAO(idac);
-                target.updateEntity(entityData);
+                LeechdomPackDAO dao = new LeechdomPackDAO(idac);
+                dao.updateEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -124,8 +124,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                LeechdomPackDAO target = new LeechdomPackDAO(idac);
-                target.deleteEntity(entityData);
+                LeechdomPackDAO dao = new LeechdomPackDAO(idac);
+                dao.deleteEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -147,8 +147,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                LeechdomPackDAO target = new LeechdomPackDAO(idac);
-                return target.FindByPrimaryKey(strKeyValue);
+                LeechdomPackDAO dao = new LeechdomPackDAO(idac);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -168,8 +168,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                LeechdomPackDAO target = new LeechdomPackDAO(idac);
-                return target.FindByPrimaryKey(KeyValue);
+                LeechdomPackDAO dao = new LeechdomPackDAO(idac);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -189,8 +189,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                LeechdomPackDAO target = new LeechdomPackDAO(idac);
-                return target.FindAll();
+                LeechdomPackDAO dao = new LeechdomPackDAO(idac);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
