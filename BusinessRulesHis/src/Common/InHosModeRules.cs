@@ -17,15 +17,15 @@ namespace BusinessRules.His.Common
 
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                InHosModeDAO _dao = new InHosModeDAO(dao);
+                InHosModeDAO dao = new InHosModeDAO(data);
                 // Each row in the Added state gets a new INHOSMODEID. Other rows are left as they
                 // are.
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -35,7 +35,7 @@ namespace BusinessRules.His.Common
                         string serialNo;
                         // The serial is drawn inside the open transaction, so it is undone
                         // together with the insert on failure.
-                        serialNo = MaxSerialNo.GetMaxSerialNo(dao, "H_INHOS_MODE");
+                        serialNo = MaxSerialNo.GetMaxSerialNo(data, "H_INHOS_MODE");
                         // Zero-padded to four characters, e.g. 25 becomes "0025".
                         serialNo = serialNo.PadLeft(4, '0');
                         dr["INHOSMODEID"] = serialNo;
@@ -43,7 +43,7 @@ namespace BusinessRules.His.Common
                 }
                 // The numbered DataSet is written in one call and committed only if every row
                 // succeeds.
-                _dao.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -55,22 +55,22 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                InHosModeDAO _dao = new InHosModeDAO(dao);
-                _dao.updateEntity(entityData);
+                InHosModeDAO dao = new InHosModeDAO(data);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -80,22 +80,22 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                InHosModeDAO _dao = new InHosModeDAO(dao);
-                _dao.deleteEntity(entityData);
+                InHosModeDAO dao = new InHosModeDAO(data);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -105,7 +105,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -114,12 +114,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)//条件主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                InHosModeDAO _dao = new InHosModeDAO(dao);
-                return _dao.FindByPrimaryKey(strKeyValue);
+                InHosModeDAO dao = new InHosModeDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -127,7 +127,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -139,12 +139,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindAll()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                InHosModeDAO _dao = new InHosModeDAO(dao);
-                return _dao.FindAll();
+                InHosModeDAO dao = new InHosModeDAO(data);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -152,7 +152,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
