@@ -21,8 +21,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                MedUnitDAO target = new MedUnitDAO(idac);
-                return target.FindMaterialAll();
+                MedUnitDAO dao = new MedUnitDAO(idac);
+                return dao.FindMaterialAll();
             }
             catch (Exception ex)
             {
@@ -43,7 +43,7 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                 MedUnitDAO target = new MedUnitDAO(idac);
+                 MedUnitDAO dao = new MedUnitDAO(idac);
                  string strCode;
                  foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
@@ -55,7 +55,7 @@ namespace BusinessRules.His.Common
                         dr["UNITID"] = strCode;                     
                      }
                 }
-                target.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -76,8 +76,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                MedUnitDAO target = new MedUnitDAO(idac);
-                return target.FindByCustom(condition);
+                MedUnitDAO dao = new MedUnitDAO(idac);
+                return dao.FindByCustom(condition);
             }
             catch (Exception ex)
             {
@@ -98,8 +98,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                MedUnitDAO target = new MedUnitDAO(idac);
-                target.updateEntity(entityData);
+                MedUnitDAO dao = new MedUnitDAO(idac);
+                dao.updateEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -123,8 +123,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                MedUnitDAO target = new MedUnitDAO(idac);
-                target.deleteEntity(entityData);
+                MedUnitDAO dao = new MedUnitDAO(idac);
+                dao.deleteEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -146,8 +146,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                MedUnitDAO target = new MedUnitDAO(idac);
-                return target.FindByPrimaryKey(strKeyValue);
+                MedUnitDAO dao = new MedUnitDAO(idac);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -167,8 +167,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                MedUnitDAO target = new MedUnitDAO(idac);
-                return target.FindAll();
+                MedUnitDAO dao = new MedUnitDAO(idac);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
