@@ -17,15 +17,15 @@ namespace BusinessRules.His.Common
 
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
+                MedUsageDAO dao = new MedUsageDAO(data);
                 // Only rows in the Added state get a USAGEID. Other rows keep the key they already
                 // have.
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -36,7 +36,7 @@ namespace BusinessRules.His.Common
                         // Each serial is drawn on the same connection and inside the same
                         // transaction as the save, so a rollback covers rows that have already
                         // been numbered.
-                        serialNo = MaxSerialNo.GetMaxSerialNo(dao, "C_MEDUSAGE");
+                        serialNo = MaxSerialNo.GetMaxSerialNo(data, "C_MEDUSAGE");
                         // Zero-padded to four characters, e.g. 12 becomes "0012". Longer values
                         // are left as they are.
                         serialNo = serialNo.PadLeft(4, '0');
@@ -45,7 +45,7 @@ namespace BusinessRules.His.Common
                 }
                 // The DataSet goes to the data layer's updateEntity, not insertEntity, once all
                 // new rows have their IDs.
-                _dao.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -57,7 +57,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -66,16 +66,16 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                _dao.updateEntity(entityData);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -85,7 +85,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -94,16 +94,16 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                _dao.deleteEntity(entityData);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -113,7 +113,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -122,12 +122,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)//条件主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindByPrimaryKey(strKeyValue);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -135,18 +135,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)//主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindByPrimaryKey(KeyValue);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -154,7 +154,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -162,12 +162,12 @@ namespace BusinessRules.His.Common
         #region 扩展查询
         public DataSet FindAll()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindAll();
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -175,7 +175,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -184,12 +184,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByMedUsage(string MedUsage)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindByMedUsage(MedUsage);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindByMedUsage(MedUsage);
             }
             catch (Exception ex)
             {
@@ -197,7 +197,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -206,12 +206,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByCustom(string condition)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindByCustom(condition);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindByCustom(condition);
             }
             catch (Exception ex)
             {
@@ -219,7 +219,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -228,12 +228,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindAllByHERBSSELF(int HERBSSELF, string condition)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindAllByHERBSSELF(HERBSSELF, condition);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindAllByHERBSSELF(HERBSSELF, condition);
             }
             catch (Exception ex)
             {
@@ -241,7 +241,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -250,12 +250,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindAllByHERBSSELF(int HERBSSELF, string condition,int stioflag)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindAllByHERBSSELF(HERBSSELF, condition,stioflag);
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindAllByHERBSSELF(HERBSSELF, condition,stioflag);
             }
             catch (Exception ex)
             {
@@ -263,7 +263,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -271,12 +271,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindAllNotStop()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedUsageDAO _dao = new MedUsageDAO(dao);
-                return _dao.FindAllNotStop();
+                MedUsageDAO dao = new MedUsageDAO(data);
+                return dao.FindAllNotStop();
             }
             catch (Exception ex)
             {
@@ -284,7 +284,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
