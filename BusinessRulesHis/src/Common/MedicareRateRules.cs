@@ -17,15 +17,15 @@ namespace BusinessRules.His.Common
 
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MedicareRateDAO _dao = new MedicareRateDAO(dao);
+                MedicareRateDAO dao = new MedicareRateDAO(data);
                 // Only rows in the Added state are given an ID before the save.
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
@@ -34,7 +34,7 @@ namespace BusinessRules.His.Common
                         string serialNo;
                         // The serial is drawn on the open transactional connection, so a rollback
                         // also undoes the numbering step.
-                        serialNo = MaxSerialNo.GetMaxSerialNo(dao, "T_MEDICARE_RATE");
+                        serialNo = MaxSerialNo.GetMaxSerialNo(data, "T_MEDICARE_RATE");
                         // Left-padded with zeros to four characters, e.g. 3 becomes "0003". Values
                         // four or more characters long are unchanged.
                         serialNo = serialNo.PadLeft(4, '0');
@@ -43,7 +43,7 @@ namespace BusinessRules.His.Common
                 }
                 // All rows are written in one call after numbering. The commit happens only if
                 // every row succeeds.
-                _dao.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -55,7 +55,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -64,16 +64,16 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MedicareRateDAO _dao = new MedicareRateDAO(dao);
-                _dao.updateEntity(entityData);
+                MedicareRateDAO dao = new MedicareRateDAO(data);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -83,22 +83,22 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MedicareRateDAO _dao = new MedicareRateDAO(dao);
-                _dao.deleteEntity(entityData);
+                MedicareRateDAO dao = new MedicareRateDAO(data);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -108,7 +108,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -117,12 +117,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)//条件主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedicareRateDAO _dao = new MedicareRateDAO(dao);
-                return _dao.FindByPrimaryKey(strKeyValue);
+                MedicareRateDAO dao = new MedicareRateDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -130,7 +130,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -139,12 +139,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)//主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedicareRateDAO _dao = new MedicareRateDAO(dao);
-                return _dao.FindByPrimaryKey(KeyValue);
+                MedicareRateDAO dao = new MedicareRateDAO(data);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -152,7 +152,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -164,12 +164,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet GetByRebateID(string RebateID)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedicareRateDAO _dao = new MedicareRateDAO(dao);
-                return _dao.GetByRebateID(RebateID);
+                MedicareRateDAO dao = new MedicareRateDAO(data);
+                return dao.GetByRebateID(RebateID);
             }
             catch (Exception ex)
             {
@@ -177,18 +177,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public DataSet FindAll()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MedicareRateDAO _dao = new MedicareRateDAO(dao);
-                return _dao.FindAll();
+                MedicareRateDAO dao = new MedicareRateDAO(data);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -196,7 +196,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
