@@ -35,7 +35,7 @@ namespace BusinessRules.His.Common
             try
             {
                 // 插入数据。
-                EntityDAO.His.Common.MedicareClassDAO myData = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
+                EntityDAO.His.Common.MedicareClassDAO dao = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
                 // Only rows in the Added state get an ID. Modified or deleted rows in the same
                 // table keep their key and are still passed to the save below.
                 foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -57,7 +57,7 @@ namespace BusinessRules.His.Common
                  }
                 // This calls updateEntity rather than insertEntity, so one save pushes the added,
                 // modified and deleted rows of the table together.
-                myData.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 
            
                 // 成功提交事务。
@@ -84,10 +84,10 @@ namespace BusinessRules.His.Common
             try
             {
                  // 查询数据。
-                EntityDAO.His.Common.MedicareClassDAO myData = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
+                EntityDAO.His.Common.MedicareClassDAO dao = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
                 
                 // 获取、返回结果集。
-               return myData.FindByCustom(condition);
+               return dao.FindByCustom(condition);
             }
             catch (Exception ex)
             {
@@ -111,9 +111,9 @@ namespace BusinessRules.His.Common
             try
             {
                 // 更新数据。
-                EntityDAO.His.Common.MedicareClassDAO myData = new
+                EntityDAO.His.Common.MedicareClassDAO dao = new
                         EntityDAO.His.Common.MedicareClassDAO(dataAccess);
-                myData.updateEntity(entityData);
+                dao.updateEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -142,8 +142,8 @@ namespace BusinessRules.His.Common
             try
             {
                 // 删除数据。
-                EntityDAO.His.Common.MedicareClassDAO myData = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
-                myData.deleteEntity(entityData);
+                EntityDAO.His.Common.MedicareClassDAO dao = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
+                dao.deleteEntity(entityData);
 
                 // 成功提交事务。
                 st.Commit();
@@ -172,10 +172,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MedicareClassDAO myData = new
+                EntityDAO.His.Common.MedicareClassDAO dao = new
                         EntityDAO.His.Common.MedicareClassDAO(dataAccess);
 
-                return myData.FindByPrimaryKey(strKeyValue);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -194,10 +194,10 @@ namespace BusinessRules.His.Common
 
             try
             {
-                EntityDAO.His.Common.MedicareClassDAO myData = new
+                EntityDAO.His.Common.MedicareClassDAO dao = new
                         EntityDAO.His.Common.MedicareClassDAO(dataAccess);
 
-                return myData.FindByPrimaryKey(KeyValue);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -218,8 +218,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MedicareClassDAO myData = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
-                return myData.FindAll();
+                EntityDAO.His.Common.MedicareClassDAO dao = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -241,8 +241,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MedicareClassDAO myData = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
-                return myData.FindCodexAndMED(_LEECHDOMDETAILNO);
+                EntityDAO.His.Common.MedicareClassDAO dao = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
+                return dao.FindCodexAndMED(_LEECHDOMDETAILNO);
             }
             catch (Exception ex)
             {
@@ -264,8 +264,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                EntityDAO.His.Common.MedicareClassDAO myData = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
-                return myData.FindMedIDBYName(MEDICARECLASS);
+                EntityDAO.His.Common.MedicareClassDAO dao = new EntityDAO.His.Common.MedicareClassDAO(dataAccess);
+                return dao.FindMedIDBYName(MEDICARECLASS);
             }
             catch (Exception ex)
             {
