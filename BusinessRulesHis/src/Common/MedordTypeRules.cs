@@ -31,7 +31,7 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{			
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
 
                 string strCurrentValue;
 				foreach ( DataRow datarow in entityData.Tables[0].Rows )
@@ -54,7 +54,7 @@ namespace BusinessRules.His.Common
 
 				// Keys must be assigned before this call, since the DAO writes every row state in
 				// one pass within the transaction.
-				entity.updateEntity(entityData);
+				dao.updateEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -87,9 +87,9 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{			
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
 
-				entity.updateEntity(entityData);
+				dao.updateEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -116,8 +116,8 @@ namespace BusinessRules.His.Common
 			trans.Begin();
 			try
 			{			
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
-				entity.deleteEntity(entityData);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
+				dao.deleteEntity(entityData);
 				trans.Commit();
 			}
 			catch(Exception ex)
@@ -145,9 +145,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
 				
-				return entity.FindByPrimaryKey( strKeyValue);
+				return dao.FindByPrimaryKey( strKeyValue);
 			}
 			catch ( Exception ex)
 			{
@@ -171,9 +171,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
 				
-				return entity.FindByPrimaryKey( KeyValue);
+				return dao.FindByPrimaryKey( KeyValue);
 			}
 			catch ( Exception ex)
 			{
@@ -196,9 +196,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
 				
-				return entity.FindAll();
+				return dao.FindAll();
 			}
 			catch ( Exception ex)
 			{
@@ -222,9 +222,9 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
 				
-				return entity.FindByMedordType( MedordType);
+				return dao.FindByMedordType( MedordType);
 			}
 			catch ( Exception ex)
 			{
@@ -250,8 +250,8 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
-				return entity.FindByCustom( condition);
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
+				return dao.FindByCustom( condition);
 			}
 			catch ( Exception ex)
 			{
@@ -270,8 +270,8 @@ namespace BusinessRules.His.Common
 			dataAccess.Open();
 			try
 			{
-				MedordTypeDAO entity = new MedordTypeDAO( dataAccess);
-				return entity.FindAllAutoMedOrd();
+				MedordTypeDAO dao = new MedordTypeDAO( dataAccess);
+				return dao.FindAllAutoMedOrd();
 			}
 			catch ( Exception ex)
 			{
