@@ -21,18 +21,18 @@ namespace BusinessRules.His.Common
 
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MethodsDAO _dao = new MethodsDAO(dao);
+                MethodsDAO dao = new MethodsDAO(data);
                 // No IDs are generated, so added rows are written with whatever key values the
                 // caller filled in.
-                _dao.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 // Committed only after the whole DataSet is written. A failure part-way through
                 // rolls back every row.
                 transaction.Commit();
@@ -46,22 +46,22 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MethodsDAO _dao = new MethodsDAO(dao);
-                _dao.updateEntity(entityData);
+                MethodsDAO dao = new MethodsDAO(data);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -71,22 +71,22 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                MethodsDAO _dao = new MethodsDAO(dao);
-                _dao.deleteEntity(entityData);
+                MethodsDAO dao = new MethodsDAO(data);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -96,7 +96,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -105,17 +105,17 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void DeleteAMethod(string mid)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
             try
             {
-                MethodsDAO _dao = new MethodsDAO(dao);
+                MethodsDAO dao = new MethodsDAO(data);
                 // An exception thrown by the data layer rolls back the transaction before it is
                 // rethrown. A call that throws nothing is committed whatever it changed.
-                _dao.DeleteAMethod(mid);
+                dao.DeleteAMethod(mid);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -125,7 +125,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -134,12 +134,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)//条件主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MethodsDAO _dao = new MethodsDAO(dao);
-                return _dao.FindByPrimaryKey(strKeyValue);
+                MethodsDAO dao = new MethodsDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -147,7 +147,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -156,12 +156,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)//主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MethodsDAO _dao = new MethodsDAO(dao);
-                return _dao.FindByPrimaryKey(KeyValue);
+                MethodsDAO dao = new MethodsDAO(data);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -169,7 +169,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -180,11 +180,11 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet GetAllMethods()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                MethodsDAO method = new MethodsDAO(dao);
+                MethodsDAO method = new MethodsDAO(data);
                 return method.GetAllMethods();
             }
             catch (Exception ex)
@@ -193,7 +193,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
