@@ -20,13 +20,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try 
             {
-                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
                 t_HospitalInfoSetDAO.insertEntity(entityData);
                 st.Commit();
             }
@@ -37,7 +37,7 @@ namespace BusinessRules.His.Common
             }     
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -47,13 +47,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void updateEntity(DataSet entityData)
         {
-           IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+           IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try 
             {
-                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
                 t_HospitalInfoSetDAO.updateEntity(entityData);
                 st.Commit();
             }
@@ -64,7 +64,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -74,13 +74,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void deleteEntity(DataSet entityData)
         {
-           IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+           IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try 
             {
-                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
                 t_HospitalInfoSetDAO.deleteEntity(entityData);
                 st.Commit();
             }
@@ -91,17 +91,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try 
             {
-                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindByPrimaryKey(strKeyValue); 
                 
             }
@@ -111,17 +111,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByCardID(object strKeyValue)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindByCardID(strKeyValue);
 
             }
@@ -131,17 +131,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindPatientinfoByCondition(string Condition)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientinfoByCondition(Condition);
 
             }
@@ -151,7 +151,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -162,11 +162,11 @@ namespace BusinessRules.His.Common
         /// <returns>病人基本信息表</returns>
         public DataSet FindByIdentity(string Identity)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindByIdentity(Identity);
 
             }
@@ -176,17 +176,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindAll()
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try 
             {
-                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(onTrans);
+                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindAll();
 
 
@@ -197,7 +197,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -205,11 +205,11 @@ namespace BusinessRules.His.Common
 
         public DataSet GetPatientInfo(string DiagnoseID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.GetPatientInfo(DiagnoseID);
             }
             catch (Exception ex)
@@ -218,17 +218,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByPatientname(object strPatientname, object strSex, object strCsny)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindByPatientname(strPatientname, strSex, strCsny);
             }
             catch (Exception ex)
@@ -237,17 +237,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindPateintByRegisterOfficeID(string officeID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPateintByRegisterOfficeID(officeID);
             }
             catch (Exception ex)
@@ -256,7 +256,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -266,11 +266,11 @@ namespace BusinessRules.His.Common
         /// <returns>病人信息表</returns>
         public DataSet FindPateintByOfficeID(string officeID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
 
                 return t_HospitalInfoSetDAO.FindPateintByOfficeID(officeID);
 
@@ -281,17 +281,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet QueryInHosPateintInfo()
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.QueryInHosPateintInfo();
             }
             catch (Exception ex)
@@ -300,7 +300,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -312,11 +312,11 @@ namespace BusinessRules.His.Common
         /// <returns>病人信息数据集</returns>
         public DataSet QueryLeavePateintInfo(DateTime startTime, DateTime EndTime)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.QueryLeavePateintInfo(startTime, EndTime);
             }
             catch (Exception ex)
@@ -325,17 +325,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet QueryClinicPateintInfo()
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.QueryClinicPateintInfo();
             }
             catch (Exception ex)
@@ -344,17 +344,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindPateintInfoByInHosID(string InHosID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPateintInfoByInHosID(InHosID);
             }
             catch (Exception ex)
@@ -363,17 +363,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindPateintByRegisterID(string RegisterID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPateintByRegisterID(RegisterID);
             }
             catch (Exception ex)
@@ -382,18 +382,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
            
         }
 
         public DataSet FindPatientInfoByCoordinatorid(string coordinatorid)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientInfoByCoordinatorid(coordinatorid);
             }
             catch (Exception ex)
@@ -402,7 +402,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -412,11 +412,11 @@ namespace BusinessRules.His.Common
         /// <returns>病人信息数据集</returns>
         public DataSet FindPatientInfoByRegisterId(string registerId)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientInfoByRegisterId(registerId);
             }
             catch (Exception ex)
@@ -425,17 +425,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindPateintByDiagnoseID(string diagnoseid)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPateintByDiagnoseID(diagnoseid);
             }
             catch (Exception ex)
@@ -444,17 +444,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindPatientInfoByDiagnoseid(string Diagnoseid)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientInfoByDiagnoseid(Diagnoseid);
             }
             catch (Exception ex)
@@ -463,7 +463,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -474,11 +474,11 @@ namespace BusinessRules.His.Common
         /// <param name="cardID"></param>
         public void updateCardID(string Diagnoseid, string cardID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 t_HospitalInfoSetDAO.updateCardID(Diagnoseid, cardID);                               
             }
             catch (Exception ex)
@@ -487,17 +487,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByCardID(string CardID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindByCardID(CardID);
             }
             catch (Exception ex)
@@ -506,7 +506,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -518,11 +518,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet QueryInHosPateintInfo(string officeid,string inHosID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.QueryInHosPateintInfo(officeid,inHosID);
             }
             catch (Exception ex)
@@ -531,7 +531,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -542,11 +542,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet QueryInHosPateintInfo(string inHosID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.QueryInHosPateintInfo( inHosID);
             }
             catch (Exception ex)
@@ -555,7 +555,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
        
@@ -565,8 +565,8 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void UpdatePatientInfo(DataTable datatable)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 int age = datatable.Rows[0]["AGE"].ToString() == "" ? 0 : Convert.ToInt32(datatable.Rows[0]["AGE"]);
@@ -578,7 +578,7 @@ namespace BusinessRules.His.Common
 
                     if (datatable.Rows[0]["AGEUNIT"].ToString().Trim() == "天") datatable.Rows[0]["BIRTHDAY"] = DateTime.Today.AddDays(-age);
                 }
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 t_HospitalInfoSetDAO.UpdatePatientInfo(datatable);
             }
             catch (Exception ex)
@@ -587,7 +587,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -598,11 +598,11 @@ namespace BusinessRules.His.Common
         /// <returns>数据集</returns>
         public DataSet FindLeavePateintInfoByInHosID(string InHosID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindLeavePateintInfoByInHosID(InHosID);
             }
             catch (Exception ex)
@@ -611,7 +611,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
 
         }
@@ -623,11 +623,11 @@ namespace BusinessRules.His.Common
         /// <returns>病人信息数据集</returns>
         public DataSet FindPatientInfo(string patientName)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientInfo(patientName);
             }
             catch (Exception ex)
@@ -636,7 +636,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -658,11 +658,11 @@ namespace BusinessRules.His.Common
 
         public DataSet FindPatientSickType(string diagnoseidC)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientSickType(diagnoseidC);
             }
             catch (Exception ex)
@@ -671,7 +671,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -682,11 +682,11 @@ namespace BusinessRules.His.Common
         /// <returns>不为空数据集</returns>
         public DataSet FindCardPatientinfoByCondition(string Condition)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindCardPatientinfoByCondition(Condition);
             }
             catch (Exception ex)
@@ -695,18 +695,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
 
         public DataSet FindPatientInfoAll(DateTime startTime, DateTime endTime, string UseConfine)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientInfoAll(startTime, endTime, UseConfine);
             }
             catch (Exception ex)
@@ -715,18 +715,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
 
         public void UpdateWorkUnitByDiagnoseID(string DiagnoseID, string WorkUnit)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 t_HospitalInfoSetDAO.UpdateWorkUnitByDiagnoseID(DiagnoseID,WorkUnit);    
                 
             }
@@ -736,7 +736,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
         #region CHIS相关技术
@@ -749,11 +749,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet QueryInHosPateintInfoByNoExec(string officeid, string inHosID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
 
                 return t_HospitalInfoSetDAO.QueryInHosPateintInfoByNoExec(officeid, inHosID);
 
@@ -764,7 +764,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
         #endregion
@@ -778,11 +778,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet QueryCardBalance(DateTime startTime,DateTime endTime)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.QueryCardBalance(startTime, endTime);
             }
             catch (Exception ex)
@@ -791,18 +791,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
         #endregion
 
         public DataSet FindPatientInfoNameOrid(string patientName, string DIAGNOSEID)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(onTrans);
+                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
                 return t_HospitalInfoSetDAO.FindPatientInfoNameOrid(patientName, DIAGNOSEID);
             }
             catch (Exception ex)
@@ -811,7 +811,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
     }
