@@ -20,19 +20,19 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try
             {
-                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(onTrans);
+                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(data);
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
                     string maxSerialNo;
                     if (dr.RowState == DataRowState.Added)
                     {
-                        maxSerialNo = MaxSerialNo.GetMaxSerialNo(onTrans, "T_PROVINCE");
+                        maxSerialNo = MaxSerialNo.GetMaxSerialNo(data, "T_PROVINCE");
                         maxSerialNo = maxSerialNo.PadLeft(4, '0');
                         dr["PROVINCEID"] = maxSerialNo;
                     }
@@ -47,7 +47,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -57,13 +57,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try
             {
-                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(onTrans);
+                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(data);
                 t_ProvinceDAO.updateEntity(entityData);
                 st.Commit();
             }
@@ -74,7 +74,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -84,13 +84,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             st.Begin();
             try
             {
-                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(onTrans);
+                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(data);
                 t_ProvinceDAO.deleteEntity(entityData);
                 st.Commit();
             }
@@ -101,17 +101,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-           IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+           IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(onTrans);
+                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(data);
                 return t_ProvinceDAO.FindByPrimaryKey(strKeyValue);                
 
             }
@@ -121,18 +121,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
 
-                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(onTrans);
+                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(data);
                 return t_ProvinceDAO.FindByPrimaryKey(KeyValue);
 
             }
@@ -142,17 +142,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByCustom(object strKeyValue)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(onTrans);
+                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(data);
                 return t_ProvinceDAO.FindByCustom(strKeyValue);
 
             }
@@ -162,18 +162,18 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
 
         public DataSet FindAll()
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(onTrans);
+                ProvinceDAO t_ProvinceDAO = new ProvinceDAO(data);
                 return t_ProvinceDAO.FindAll();
 
             }
@@ -183,7 +183,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
