@@ -16,11 +16,11 @@ namespace BusinessRules.His.Common
 
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 return t_WorkSetting_DicDAO.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -29,7 +29,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -39,13 +39,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             try
             {
                 st.Begin();
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 t_WorkSetting_DicDAO.deleteEntity(entityData);
                 st.Commit();
             }
@@ -56,7 +56,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -66,13 +66,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             try
             {
                 st.Begin();
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 DataTable change = entityData.Tables[0].GetChanges();
                 entityData.Tables.Clear();
                 entityData.Tables.Add(change);                foreach (DataRow dr in entityData.Tables[0].Rows)
@@ -80,7 +80,7 @@ namespace BusinessRules.His.Common
                     string maxSerialNo;
                     if (dr.RowState == DataRowState.Added)
                     { 
-                         maxSerialNo = MaxSerialNo.GetMaxSerialNo(onTrans, "T_WORKSETTING_DIC");
+                         maxSerialNo = MaxSerialNo.GetMaxSerialNo(data, "T_WORKSETTING_DIC");
                          maxSerialNo = maxSerialNo.PadLeft(4, '0');
                         dr.BeginEdit();
                         dr["WORKSETTINGID"] = maxSerialNo;
@@ -98,7 +98,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -108,13 +108,13 @@ namespace BusinessRules.His.Common
         /// <param name="entityData"></param>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
             try
             {
                 st.Begin();
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 t_WorkSetting_DicDAO.updateEntity(entityData);
                 st.Commit();
             }
@@ -125,17 +125,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByAttributeName(string AttributeName)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 return t_WorkSetting_DicDAO.FindByAttributeName(AttributeName);
             }
             catch (Exception ex)
@@ -144,17 +144,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
         public DataSet FindAll()
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 return t_WorkSetting_DicDAO.FindAll();
             }
             catch (Exception ex)
@@ -163,7 +163,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
 
@@ -174,11 +174,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet GetDataSetBySql(string strSql)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 return t_WorkSetting_DicDAO.GetDataSetBySql(strSql);
             }
             catch (Exception ex)
@@ -187,7 +187,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
 
         }
@@ -199,14 +199,14 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public int ExecuteSql(string strSql)
         {
-            IDataAccess onTrans = DataAccessFactory.instance.CreateDataAccess();
-            onTrans.Open();
-            SingleTransaction st = new SingleTransaction(onTrans);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction st = new SingleTransaction(data);
 
             try
             {
                 st.Begin();
-                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(onTrans);
+                T_WorkSetting_DicDAO t_WorkSetting_DicDAO = new T_WorkSetting_DicDAO(data);
                 int result = t_WorkSetting_DicDAO.ExecuteSql(strSql);
                 st.Commit();
                 return result;
@@ -218,7 +218,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                onTrans.Close();
+                data.Close();
             }
         }
     }
