@@ -26,8 +26,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try 
             {
-                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
-                t_HospitalInfoSetDAO.insertEntity(entityData);
+                PatientInfoDAO dao= new PatientInfoDAO(data);
+                dao.insertEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -53,8 +53,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try 
             {
-                PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
-                t_HospitalInfoSetDAO.updateEntity(entityData);
+                PatientInfoDAO dao= new PatientInfoDAO(data);
+                dao.updateEntity(entityData);
                 st.Commit();
             }
             catch(Exception ex)
@@ -80,8 +80,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try 
             {
-                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
-                t_HospitalInfoSetDAO.deleteEntity(entityData);
+                 PatientInfoDAO dao= new PatientInfoDAO(data);
+                dao.deleteEntity(entityData);
                 st.Commit();
             }
             catch(Exception ex)
@@ -101,8 +101,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try 
             {
-                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindByPrimaryKey(strKeyValue); 
+                 PatientInfoDAO dao= new PatientInfoDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue); 
                 
             }
             catch (Exception ex)
@@ -121,8 +121,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindByCardID(strKeyValue);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindByCardID(strKeyValue);
 
             }
             catch (Exception ex)
@@ -141,8 +141,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientinfoByCondition(Condition);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientinfoByCondition(Condition);
 
             }
             catch (Exception ex)
@@ -166,8 +166,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindByIdentity(Identity);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindByIdentity(Identity);
 
             }
             catch (Exception ex)
@@ -186,8 +186,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try 
             {
-                 PatientInfoDAO t_HospitalInfoSetDAO= new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindAll();
+                 PatientInfoDAO dao= new PatientInfoDAO(data);
+                return dao.FindAll();
 
 
             }
@@ -209,8 +209,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.GetPatientInfo(DiagnoseID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.GetPatientInfo(DiagnoseID);
             }
             catch (Exception ex)
             {
@@ -228,8 +228,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindByPatientname(strPatientname, strSex, strCsny);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindByPatientname(strPatientname, strSex, strCsny);
             }
             catch (Exception ex)
             {
@@ -247,8 +247,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPateintByRegisterOfficeID(officeID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPateintByRegisterOfficeID(officeID);
             }
             catch (Exception ex)
             {
@@ -270,9 +270,9 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
 
-                return t_HospitalInfoSetDAO.FindPateintByOfficeID(officeID);
+                return dao.FindPateintByOfficeID(officeID);
 
             }
             catch (Exception ex)
@@ -291,8 +291,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.QueryInHosPateintInfo();
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.QueryInHosPateintInfo();
             }
             catch (Exception ex)
             {
@@ -316,8 +316,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.QueryLeavePateintInfo(startTime, EndTime);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.QueryLeavePateintInfo(startTime, EndTime);
             }
             catch (Exception ex)
             {
@@ -335,8 +335,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.QueryClinicPateintInfo();
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.QueryClinicPateintInfo();
             }
             catch (Exception ex)
             {
@@ -354,8 +354,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPateintInfoByInHosID(InHosID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPateintInfoByInHosID(InHosID);
             }
             catch (Exception ex)
             {
@@ -373,8 +373,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPateintByRegisterID(RegisterID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPateintByRegisterID(RegisterID);
             }
             catch (Exception ex)
             {
@@ -393,8 +393,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientInfoByCoordinatorid(coordinatorid);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientInfoByCoordinatorid(coordinatorid);
             }
             catch (Exception ex)
             {
@@ -416,8 +416,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientInfoByRegisterId(registerId);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientInfoByRegisterId(registerId);
             }
             catch (Exception ex)
             {
@@ -435,8 +435,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPateintByDiagnoseID(diagnoseid);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPateintByDiagnoseID(diagnoseid);
             }
             catch (Exception ex)
             {
@@ -454,8 +454,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientInfoByDiagnoseid(Diagnoseid);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientInfoByDiagnoseid(Diagnoseid);
             }
             catch (Exception ex)
             {
@@ -478,8 +478,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                t_HospitalInfoSetDAO.updateCardID(Diagnoseid, cardID);                               
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                dao.updateCardID(Diagnoseid, cardID);                               
             }
             catch (Exception ex)
             {
@@ -497,8 +497,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindByCardID(CardID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindByCardID(CardID);
             }
             catch (Exception ex)
             {
@@ -522,8 +522,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.QueryInHosPateintInfo(officeid,inHosID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.QueryInHosPateintInfo(officeid,inHosID);
             }
             catch (Exception ex)
             {
@@ -546,8 +546,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.QueryInHosPateintInfo( inHosID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.QueryInHosPateintInfo( inHosID);
             }
             catch (Exception ex)
             {
@@ -578,8 +578,8 @@ namespace BusinessRules.His.Common
 
                     if (datatable.Rows[0]["AGEUNIT"].ToString().Trim() == "天") datatable.Rows[0]["BIRTHDAY"] = DateTime.Today.AddDays(-age);
                 }
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                t_HospitalInfoSetDAO.UpdatePatientInfo(datatable);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                dao.UpdatePatientInfo(datatable);
             }
             catch (Exception ex)
             {
@@ -602,8 +602,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindLeavePateintInfoByInHosID(InHosID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindLeavePateintInfoByInHosID(InHosID);
             }
             catch (Exception ex)
             {
@@ -627,8 +627,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientInfo(patientName);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientInfo(patientName);
             }
             catch (Exception ex)
             {
@@ -662,8 +662,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientSickType(diagnoseidC);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientSickType(diagnoseidC);
             }
             catch (Exception ex)
             {
@@ -686,8 +686,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindCardPatientinfoByCondition(Condition);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindCardPatientinfoByCondition(Condition);
             }
             catch (Exception ex)
             {
@@ -706,8 +706,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientInfoAll(startTime, endTime, UseConfine);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientInfoAll(startTime, endTime, UseConfine);
             }
             catch (Exception ex)
             {
@@ -726,8 +726,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                t_HospitalInfoSetDAO.UpdateWorkUnitByDiagnoseID(DiagnoseID,WorkUnit);    
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                dao.UpdateWorkUnitByDiagnoseID(DiagnoseID,WorkUnit);    
                 
             }
             catch (Exception ex)
@@ -753,9 +753,9 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
 
-                return t_HospitalInfoSetDAO.QueryInHosPateintInfoByNoExec(officeid, inHosID);
+                return dao.QueryInHosPateintInfoByNoExec(officeid, inHosID);
 
             }
             catch (Exception ex)
@@ -782,8 +782,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.QueryCardBalance(startTime, endTime);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.QueryCardBalance(startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -802,8 +802,8 @@ namespace BusinessRules.His.Common
             data.Open();
             try
             {
-                PatientInfoDAO t_HospitalInfoSetDAO = new PatientInfoDAO(data);
-                return t_HospitalInfoSetDAO.FindPatientInfoNameOrid(patientName, DIAGNOSEID);
+                PatientInfoDAO dao = new PatientInfoDAO(data);
+                return dao.FindPatientInfoNameOrid(patientName, DIAGNOSEID);
             }
             catch (Exception ex)
             {
