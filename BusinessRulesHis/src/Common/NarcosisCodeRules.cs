@@ -32,8 +32,8 @@ namespace BusinessRules.His.Common
             // the connection is not closed by the finally block.
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
@@ -57,13 +57,13 @@ namespace BusinessRules.His.Common
                 }
                 // The whole DataSet goes to the DAO's updateEntity after the IDs have been set.
                 dao.updateEntity(entityData);
-				sta.Commit();
+				trans.Commit();
             }
             catch ( Exception ex )
             {
                 // All writes since Begin are undone. The original exception is kept as the inner
                 // exception of the one that is thrown.
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
@@ -84,18 +84,18 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
                 NarcosisCodeDAO dao = new NarcosisCodeDAO( dataAccess );
                 dao.updateEntity(entityData);
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
@@ -114,19 +114,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
                 NarcosisCodeDAO dao = new NarcosisCodeDAO(dataAccess);
                 // Deletes share one transaction, so either all listed rows go or none do.
                 dao.deleteEntity(entityData);
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
