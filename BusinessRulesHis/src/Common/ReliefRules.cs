@@ -33,8 +33,8 @@ namespace BusinessRules.His.Common
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
             // The DAO must use this same dataAccess so its writes belong to the transaction.
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
@@ -43,13 +43,13 @@ namespace BusinessRules.His.Common
                 // set.
                 dao.insertEntity(entityData);
                 // Commit happens only after the DAO call returns normally.
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
                 // Changes are rolled back before the error is wrapped. The original exception is
                 // kept as the inner exception.
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
@@ -69,8 +69,8 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
@@ -78,11 +78,11 @@ namespace BusinessRules.His.Common
                 // transaction. One failure undoes them all.
                 ReliefDAO dao = new ReliefDAO( dataAccess );
                 dao.updateEntity(entityData);
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
@@ -101,19 +101,19 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
                 // Deletion also runs in one transaction, so a partial delete is rolled back.
                 ReliefDAO dao = new ReliefDAO(dataAccess);
                 dao.deleteEntity(entityData);
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
