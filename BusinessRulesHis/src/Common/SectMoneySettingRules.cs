@@ -34,8 +34,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             // The transaction is bound to this connection, so every DAO call and serial lookup
             // below must use the same dataAccess to be covered by it.
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
@@ -61,13 +61,13 @@ namespace BusinessRules.His.Common
                 // are written.
                 dao.insertEntity(entityData);
                 // Commit is reached only if the insert returned without throwing.
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
                 // All writes made since Begin are undone before the error is raised again. The
                 // original exception is kept as the inner exception, and its message is copied.
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
@@ -87,18 +87,18 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
                 SectMoneySettingDAO dao = new SectMoneySettingDAO( dataAccess );
                 dao.updateEntity(entityData);
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
@@ -117,18 +117,18 @@ namespace BusinessRules.His.Common
         {
             IDataAccess dataAccess = DataAccessFactory.instance.CreateDataAccess();
             dataAccess.Open();
-            SingleTransaction sta = new SingleTransaction(dataAccess);
-            sta.Begin();
+            SingleTransaction trans = new SingleTransaction(dataAccess);
+            trans.Begin();
                  
             try
             {
                 SectMoneySettingDAO dao = new SectMoneySettingDAO(dataAccess);
                 dao.deleteEntity(entityData);
-                sta.Commit();
+                trans.Commit();
             }
             catch ( Exception ex )
             {
-                sta.Rollback();
+                trans.Rollback();
                 throw new LogonException( ex.Message, ex );
             }
             finally
