@@ -29,8 +29,8 @@ namespace BusinessRules.His.Common
             //设置数据库的连接
             da.Open();
             //设置事务
-            SingleTransaction sg = new SingleTransaction(da);
-            sg.Begin();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 WorkTypeDAO dao = new WorkTypeDAO(da);
@@ -53,11 +53,11 @@ namespace BusinessRules.His.Common
                 // The set is saved with updateEntity rather than an insert call, so additions,
                 // edits and deletions in it are written in one pass.
                 dao.updateEntity(entityData);
-                sg.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
@@ -76,17 +76,17 @@ namespace BusinessRules.His.Common
             //设置数据库的连接
             da.Open();
             //设置事务
-            SingleTransaction sg = new SingleTransaction(da);
-            sg.Begin();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 WorkTypeDAO dao = new WorkTypeDAO(da);
                 dao.updateEntity(entityData);
-                sg.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
@@ -105,17 +105,17 @@ namespace BusinessRules.His.Common
             //设置数据库的连接
             da.Open();
             //设置事务
-            SingleTransaction sg = new SingleTransaction(da);
-            sg.Begin();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 WorkTypeDAO dao = new WorkTypeDAO(da);
                 dao.deleteEntity(entityData);
-                sg.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
