@@ -23,8 +23,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.GetRecordCounts(sql);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.GetRecordCounts(sql);
             }
             catch (Exception ex)
             {
@@ -44,8 +44,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ShowTbFlds(fld, fld_ch);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ShowTbFlds(fld, fld_ch);
             }
             catch (Exception ex)
             {
@@ -64,8 +64,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ShowTbFlds(table, haveAs, isManyTable);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ShowTbFlds(table, haveAs, isManyTable);
             }
             catch (Exception ex)
             {
@@ -85,8 +85,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.GetAllMethods();
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.GetAllMethods();
             }
             catch (Exception ex)
             {
@@ -108,8 +108,8 @@ namespace BusinessRules.His.Common
             try
             {
                 st.Begin();
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                target.DeleteAMethod(mid);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                dao.DeleteAMethod(mid);
                 st.Commit();
             }
             catch (Exception ex)
@@ -130,8 +130,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.CheckIfHaveMethod(mid);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.CheckIfHaveMethod(mid);
             }
             catch (Exception ex)
             {
@@ -153,8 +153,8 @@ namespace BusinessRules.His.Common
             try
             {
                 st.Begin();
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                target.SaveNewMethod(mID, mName, comment, detail);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                dao.SaveNewMethod(mID, mName, comment, detail);
                 st.Commit();
             }
             catch (Exception ex)
@@ -178,8 +178,8 @@ namespace BusinessRules.His.Common
             try
             {
                 st.Begin();
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                target.SaveEditMethod(mID, mName, comment, detail);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                dao.SaveEditMethod(mID, mName, comment, detail);
                 st.Commit();
             }
             catch (Exception ex)
@@ -201,8 +201,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.SelectAMethod(mid);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.SelectAMethod(mid);
             }
             catch (Exception ex)
             {
@@ -222,8 +222,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ExeAMentod(sql);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ExeAMentod(sql);
             }
             catch (Exception ex)
             {
@@ -242,8 +242,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ExcQueryProc(procName, dic);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ExcQueryProc(procName, dic);
             }
             catch (Exception ex)
             {
@@ -262,8 +262,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ExeAMentod(sql, startRecord, maxRecords, tableName);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ExeAMentod(sql, startRecord, maxRecords, tableName);
             }
             catch (Exception ex)
             {
@@ -283,8 +283,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ShowTables();
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ShowTables();
             }
             catch (Exception ex)
             {
@@ -303,8 +303,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ShowAllQuerySolution();
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ShowAllQuerySolution();
             }
             catch (Exception ex)
             {
@@ -322,8 +322,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ShowAQuerySolution(qsName);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ShowAQuerySolution(qsName);
             }
             catch (Exception ex)
             {
@@ -342,8 +342,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.CheckIfHaveQuery(soluID);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.CheckIfHaveQuery(soluID);
             }
             catch (Exception ex)
             {
@@ -365,8 +365,8 @@ namespace BusinessRules.His.Common
             try
             {
                 st.Begin();
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                target.SaveQuery(type, queryid, queryname, comment, detail);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                dao.SaveQuery(type, queryid, queryname, comment, detail);
                 st.Commit();
             }
             catch (Exception ex)
@@ -390,8 +390,8 @@ namespace BusinessRules.His.Common
             try
             {
                 st.Begin();
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                target.DeleteAQuerySolution(qid);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                dao.DeleteAQuerySolution(qid);
                 st.Commit();
             }
             catch (Exception ex)
@@ -412,8 +412,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ExeQuery(commandText, cmdHashTable);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ExeQuery(commandText, cmdHashTable);
             }
             catch (Exception ex)
             {
@@ -431,8 +431,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ExeNonQuery(commandText, cmdHashTable);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ExeNonQuery(commandText, cmdHashTable);
             }
             catch (Exception ex)
             {
@@ -450,8 +450,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ExecCustomQuery(commandText);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ExecCustomQuery(commandText);
             }
             catch (Exception ex)
             {
@@ -469,8 +469,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                QuerySolutionDAO target = new QuerySolutionDAO(idac);
-                return target.ExecCustomUpdate(commandText);
+                QuerySolutionDAO dao = new QuerySolutionDAO(idac);
+                return dao.ExecCustomUpdate(commandText);
             }
             catch (Exception ex)
             {
