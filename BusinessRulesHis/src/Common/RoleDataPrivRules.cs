@@ -23,8 +23,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                RoleDataPrivDAO target = new RoleDataPrivDAO(idac);
-                target.insertEntity(entityData);
+                RoleDataPrivDAO dao = new RoleDataPrivDAO(idac);
+                dao.insertEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -48,8 +48,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                RoleDataPrivDAO target = new RoleDataPrivDAO(idac);
-                target.updateEntity(entityData);
+                RoleDataPrivDAO dao = new RoleDataPrivDAO(idac);
+                dao.updateEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -73,8 +73,8 @@ namespace BusinessRules.His.Common
             st.Begin();
             try
             {
-                RoleDataPrivDAO target = new RoleDataPrivDAO(idac);
-                target.deleteEntity(entityData);
+                RoleDataPrivDAO dao = new RoleDataPrivDAO(idac);
+                dao.deleteEntity(entityData);
                 st.Commit();
             }
             catch (Exception ex)
@@ -96,8 +96,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                RoleDataPrivDAO target = new RoleDataPrivDAO(idac);
-                return target.FindByPrimaryKey(strKeyValue);
+                RoleDataPrivDAO dao = new RoleDataPrivDAO(idac);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -117,8 +117,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                RoleDataPrivDAO target = new RoleDataPrivDAO(idac);
-                return target.FindByPrimaryKey(KeyValue);
+                RoleDataPrivDAO dao = new RoleDataPrivDAO(idac);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -138,8 +138,8 @@ namespace BusinessRules.His.Common
             idac.Open();
             try
             {
-                RoleDataPrivDAO target = new RoleDataPrivDAO(idac);
-                return target.FindARoleDataPriv(roleID);
+                RoleDataPrivDAO dao = new RoleDataPrivDAO(idac);
+                return dao.FindARoleDataPriv(roleID);
             }
             catch (Exception ex)
             {
