@@ -17,15 +17,15 @@ namespace BusinessRules.His.Common
 
         public void insertEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                RebateSettingDAO _dao = new RebateSettingDAO(dao);
+                RebateSettingDAO dao = new RebateSettingDAO(data);
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
                     // Only rows in the Added state get an ID. Rows that are modified, deleted or
@@ -36,7 +36,7 @@ namespace BusinessRules.His.Common
                         // Each added row takes its serial number from the same open connection and
                         // transaction, so the number is drawn inside the unit of work that the
                         // rollback below undoes.
-                        serialNo = MaxSerialNo.GetMaxSerialNo(dao, "T_REBATESETTING");
+                        serialNo = MaxSerialNo.GetMaxSerialNo(data, "T_REBATESETTING");
                         // Serials are left-padded with zeros to four characters, e.g. 7 becomes
                         // "0007". A serial already four or more characters long is left unchanged.
                         serialNo = serialNo.PadLeft(4, '0');
@@ -46,7 +46,7 @@ namespace BusinessRules.His.Common
                 
                 // The whole DataSet is handed over in one call after all the IDs are set, so all
                 // rows are written under the one transaction.
-                _dao.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -60,7 +60,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -70,16 +70,16 @@ namespace BusinessRules.His.Common
         /// </summary>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                RebateSettingDAO _dao = new RebateSettingDAO(dao);
-                _dao.updateEntity(entityData);
+                RebateSettingDAO dao = new RebateSettingDAO(data);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -89,22 +89,22 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction transaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction transaction = new SingleTransaction(data);
 
             transaction.Begin();
 
             try
             {
-                RebateSettingDAO _dao = new RebateSettingDAO(dao);
-                _dao.deleteEntity(entityData);
+                RebateSettingDAO dao = new RebateSettingDAO(data);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -114,7 +114,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -123,12 +123,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)//条件主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                RebateSettingDAO _dao = new RebateSettingDAO(dao);
-                return _dao.FindByPrimaryKey(strKeyValue);
+                RebateSettingDAO dao = new RebateSettingDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -136,7 +136,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -145,12 +145,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)//主键查询
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                RebateSettingDAO _dao = new RebateSettingDAO(dao);
-                return _dao.FindByPrimaryKey(KeyValue);
+                RebateSettingDAO dao = new RebateSettingDAO(data);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -158,7 +158,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
@@ -166,12 +166,12 @@ namespace BusinessRules.His.Common
         #region 扩展查询
         public DataSet FindAll()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                RebateSettingDAO _dao = new RebateSettingDAO(dao);
-                return _dao.FindAll();
+                RebateSettingDAO dao = new RebateSettingDAO(data);
+                return dao.FindAll();
             }
             catch (Exception ex)
             {
@@ -179,7 +179,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -188,12 +188,12 @@ namespace BusinessRules.His.Common
         /// </summary>
         public DataSet FindByRebateID(string rebateID)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                RebateSettingDAO _dao = new RebateSettingDAO(dao);
-                return _dao.FindByRebateID(rebateID);
+                RebateSettingDAO dao = new RebateSettingDAO(data);
+                return dao.FindByRebateID(rebateID);
             }
             catch (Exception ex)
             {
@@ -201,7 +201,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
