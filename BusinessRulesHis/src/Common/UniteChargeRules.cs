@@ -27,21 +27,21 @@ namespace BusinessRules.His.Common
 		public void insertEntity(DataSet entityData)
 		{
       /* 创建数据库对象实例 */
-      IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   
+      IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
 
-			dao.Open();       //数据开始链接
+			data.Open();       //数据开始链接
 
 			// The transaction wraps the same data-access object used by MaxSerialNo and the DAO,
 			// so reading the serial and inserting happen in one transaction.
-			SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+			SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
             // Begin is called before the try here, so if it throws, Rollback is skipped, though
             // the connection stays open until the method exits.
             tx.Begin();     //开始事物
 			try{
-				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 // The next code is read inside the transaction, so a rollback on failure discards
                 // both the serial read and the insert.
-                string maxUniteCode = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dao, "D_UNITE_CHARGE");
+                string maxUniteCode = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "D_UNITE_CHARGE");
                 // PadLeft only pads to six characters and never cuts a longer code; for example
                 // "37" becomes "000037", while "1234567" stays as it is.
                 maxUniteCode = maxUniteCode.PadLeft(6, '0');
@@ -76,7 +76,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -88,17 +88,17 @@ namespace BusinessRules.His.Common
 		public void updateEntity(DataSet entityData)
 		{
       /* 创建数据库对象实例 */
-      IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();  
+      IDataAccess data = DataAccessFactory.instance.CreateDataAccess();  
 			
-			dao.Open();       //数据开始链接
+			data.Open();       //数据开始链接
 
-			SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+			SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
       // Begin is outside the try, so a failure in Begin skips Rollback and goes straight to
       // finally, which closes the connection.
       tx.Begin();     //开始事物
 			try
 			{
-				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
 				
 				// Updates do not renumber anything; rows keep whatever UniteCode they already
 				// carry.
@@ -115,7 +115,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -127,17 +127,17 @@ namespace BusinessRules.His.Common
 		public void deleteEntity(DataSet entityData)
 		{
       /* 创建数据库对象实例 */
-      IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   
+      IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
 			
-			dao.Open();       //数据开始链接
+			data.Open();       //数据开始链接
 
-			SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+			SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
       // Begin is outside the try here too, so Rollback only runs for errors raised by the DAO or
       // by Commit.
       tx.Begin();     //开始事物
 			try
 			{
-				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
 				objdao.deleteEntity(entityData);   //执行删除方法
 
 				tx.Commit();
@@ -151,7 +151,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -163,13 +163,13 @@ namespace BusinessRules.His.Common
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
       /* 创建数据库对象实例 */
-      IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   
+      IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
 
 			// Reads use no transaction; the opened connection is always released in finally.
-			dao.Open();
+			data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
@@ -178,7 +178,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
 		}
         /// <summary>
@@ -189,12 +189,12 @@ namespace BusinessRules.His.Common
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
             /* 创建数据库对象实例 */
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 // The ArrayList is passed to the DAO unchanged; this method does not check whether
                 // it is empty or null.
                 return objdao.FindByPrimaryKey(KeyValue);
@@ -205,7 +205,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -216,12 +216,12 @@ namespace BusinessRules.His.Common
 		public DataSet FindAll()
 		{
       /* 创建数据库对象实例 */
-      IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   
+      IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   
 
-			dao.Open();
+			data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.FindAll();
             }
             catch (Exception e)
@@ -230,7 +230,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
 		}
 
@@ -242,12 +242,12 @@ namespace BusinessRules.His.Common
         public DataSet FindByCustom(object strValue)
         {
             /* 创建数据库对象实例 */
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 // The custom query argument is handed on untouched, and all of its meaning is set
                 // by the DAO.
                 return objdao.FindByCustom(strValue);
@@ -258,7 +258,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -268,12 +268,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet GetDistinctUsingSubSys()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.GetDistinctUsingSubSys();
             }
             catch (Exception e)
@@ -282,7 +282,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -291,12 +291,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet GetUnionInfo(string uniteCode, string UsingSubSys)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.GetUnionInfo(uniteCode,UsingSubSys);
             }
             catch (Exception e)
@@ -305,7 +305,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -314,12 +314,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet GetUnionInfo(string UsingSubSys)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.GetUnionInfo(UsingSubSys);
             }
             catch (Exception e)
@@ -328,7 +328,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -337,12 +337,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet GetUnionInfo()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.GetUnionInfo();
             }
             catch (Exception e)
@@ -351,7 +351,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 		/// <summary>
@@ -360,12 +360,12 @@ namespace BusinessRules.His.Common
 		/// <returns>返回所有的记录集</returns>
 		public DataSet GetDistinctUniteCode(string UsingSubSys)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			dao.Open();
+			data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.GetDistinctUniteCode(UsingSubSys);
             }
             catch (Exception e)
@@ -374,7 +374,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
 		}
         /// <summary>
@@ -383,12 +383,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet GetDistinctUniteCodeUI(string UsingSubSys)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 // This result is meant for the UI and comes back with a "新增" row added, the same
                 // placeholder that insertEntity later turns into a real serial code.
                 return objdao.GetDistinctUniteCodeUI(UsingSubSys);
@@ -399,7 +399,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 		/// <summary>
@@ -408,12 +408,12 @@ namespace BusinessRules.His.Common
 		/// <returns>返回所有的记录集</returns>
 		public DataSet GetDistinctUniteCode(string strCode,string UsingSubSys)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			dao.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+				EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
 				return objdao.GetDistinctUniteCode(strCode,UsingSubSys);
 			}
 			catch(Exception e)
@@ -422,7 +422,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -431,12 +431,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet GetDistinctUniteCodeByOperatorID(string UsingSubSys, string strOperatorID)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.GetDistinctUniteCodeByOperatorID(UsingSubSys,strOperatorID);
             }
             catch (Exception e)
@@ -445,7 +445,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -454,12 +454,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet GetDistinctUniteCode(string strCode, string UsingSubSys,string strOperatorID)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(dao);
+                EntityDAO.His.Common.UniteChargeDAO objdao = new EntityDAO.His.Common.UniteChargeDAO(data);
                 return objdao.GetDistinctUniteCode(strCode, UsingSubSys,strOperatorID);
             }
             catch (Exception e)
@@ -468,7 +468,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 	}
