@@ -25,21 +25,21 @@ namespace BusinessRules.His.Common
         {
             // Each call builds its own data-access object, so nothing here is shared between calls
             // or threads; the connection opened below is closed in finally whatever happens.
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   //Database instance
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   //Database instance
 
             // The connection is opened before the try, so a failure to open escapes as the raw
             // exception and is not wrapped in LogonException.
-            dao.Open();       //数据开始链接
+            data.Open();       //数据开始链接
 
             // The transaction wraps the same data-access object that the DAO receives, so every
             // statement the DAO runs takes part in this one transaction.
-            SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+            SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
             try{
                 // Begin sits inside the try, so if it throws, Rollback is still called on a
                 // transaction that never started.
                 tx.Begin();     //开始事物
                 
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                 objdao.insertEntity(entityData);   //执行添加方法
 
@@ -60,7 +60,7 @@ namespace BusinessRules.His.Common
             {
                 // Close runs after Commit or Rollback, so the transaction has already finished
                 // when the connection is released.
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -72,15 +72,15 @@ namespace BusinessRules.His.Common
         {
             // This follows the same open, begin, call, commit-or-rollback, close order as
             // insertEntity; the whole DataSet is updated as one unit.
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();  //Database instance
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();  //Database instance
 
-            dao.Open();       //数据开始链接
+            data.Open();       //数据开始链接
 
-            SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+            SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
             try
             {
                 tx.Begin();     //开始事物
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                 objdao.updateEntity(entityData);   //执行更新方法
 
@@ -95,7 +95,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -107,15 +107,15 @@ namespace BusinessRules.His.Common
         {
             // Deletion uses the same transaction pattern; any failure undoes every delete already
             // made from this DataSet.
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   //Database instance
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   //Database instance
 
-            dao.Open();       //数据开始链接
+            data.Open();       //数据开始链接
 
-            SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+            SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
             try
             {
                 tx.Begin();     //开始事物
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                 objdao.deleteEntity(entityData);   //执行删除方法
 
@@ -130,7 +130,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -142,12 +142,12 @@ namespace BusinessRules.His.Common
         {
             // Read methods open a connection without a transaction; the returned DataSet is
             // disconnected, so it stays usable after Close.
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
                 return objdao.FindByPrimaryKey(OPERATORID);
             }
             catch (Exception e)
@@ -156,7 +156,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -165,12 +165,12 @@ namespace BusinessRules.His.Common
         /// <returns>初始化的数据集</returns>
         public DataSet Initial()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
                 return objdao.Initial();
             }
             catch (Exception e)
@@ -179,7 +179,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -188,12 +188,12 @@ namespace BusinessRules.His.Common
         /// <returns>操作员编号的数据集</returns>
         public DataSet FindOPERATORNO()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
                 return objdao.FindOPERATORNO();
             }
             catch (Exception e)
@@ -202,7 +202,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -213,12 +213,12 @@ namespace BusinessRules.His.Common
         /// <returns>操作员设置的数据集</returns>
         public DataSet FindOperatorSettingByOperatorID(string OperatorID, string Attribute)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
                 return objdao.FindOperatorSettingByOperatorID(OperatorID,Attribute);
             }
             catch (Exception e)
@@ -227,7 +227,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }        
         
@@ -240,12 +240,12 @@ namespace BusinessRules.His.Common
 		{
 			// The yes/no answer comes straight from the DAO; a database error is never reported as
 			// false but is raised as LogonException.
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			dao.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+				EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 				return objdao.FindOPERATORID(OPERATORID);
 			}
 			catch(Exception e)
@@ -254,7 +254,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
          /// <summary>
@@ -264,12 +264,12 @@ namespace BusinessRules.His.Common
         /// <returns>是否存在</returns>
 		public bool FindOPERATORNO(object OPERATORNO)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-			dao.Open();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+				EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 				return objdao.FindOPERATORNO(OPERATORNO);
 			}
 			catch(Exception e)
@@ -278,7 +278,7 @@ namespace BusinessRules.His.Common
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -288,12 +288,12 @@ namespace BusinessRules.His.Common
         /// <returns>返回所有的记录集</returns>
         public DataSet FindAll()
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
                 return objdao.FindAll();
             }
             catch (Exception e)
@@ -302,7 +302,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>  
@@ -315,17 +315,17 @@ namespace BusinessRules.His.Common
         {
             // This is the same transaction pattern as updateEntity, but it hands back the DAO's
             // integer result, and only after Commit succeeds.
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   //Database instance
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   //Database instance
 
-            dao.Open();       //数据开始链接
+            data.Open();       //数据开始链接
 
-            SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+            SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
             try
             {
                 int iRet = 0;
                 tx.Begin();     //开始事物
 
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                 iRet = objdao.NewUpdateEntity(entityData);   //执行更新方法
 
@@ -343,7 +343,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>  
@@ -356,16 +356,16 @@ namespace BusinessRules.His.Common
             {
                 // The outer try also catches failures in creating or opening the connection, which
                 // the other methods let through unwrapped.
-                IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   //Database instance
+                IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   //Database instance
 
-                dao.Open();       //数据开始链接
+                data.Open();       //数据开始链接
 
-                SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+                SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
                 try
                 {
                     tx.Begin();     //开始事物
 
-                    EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                    EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                     objdao.NewInsertEntity(entityData);   //执行添加方法
 
@@ -382,7 +382,7 @@ namespace BusinessRules.His.Common
                 }
                 finally
                 {
-                    dao.Close();
+                    data.Close();
                 }
             }
             catch (Exception e)
@@ -403,17 +403,17 @@ namespace BusinessRules.His.Common
             {
                 // This uses the same double-wrapped structure as NewInsertEntity; a connection
                 // failure is wrapped here as well.
-                IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();   //Database instance
+                IDataAccess data = DataAccessFactory.instance.CreateDataAccess();   //Database instance
 
-                dao.Open();       //数据开始链接
+                data.Open();       //数据开始链接
 
-                SingleTransaction tx = new SingleTransaction(dao);  //single is a object that used to manage the transction
+                SingleTransaction tx = new SingleTransaction(data);  //single is a object that used to manage the transction
                 try
                 {
                     int iRet = 0;
                     tx.Begin();     //开始事物
 
-                    EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                    EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                     iRet = objdao.NewDeleteEntity(operatorID);   //执行删除方法
 
@@ -431,7 +431,7 @@ namespace BusinessRules.His.Common
                 }
                 finally
                 {
-                    dao.Close();
+                    data.Close();
                 }
             }
             catch (Exception e)
@@ -447,12 +447,12 @@ namespace BusinessRules.His.Common
         {
             // This is a plain read with no transaction; the connection is closed in finally after
             // the DataSet is returned.
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                 return objdao.GetDataSetByOperatorID(operatorID);
             }
@@ -462,7 +462,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
 
 
@@ -473,12 +473,12 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public System.Data.DataSet GetDataSetByOperatorCodeNo(string codeNO)
         {
-            Sylatro.Data.IDataAccess dao = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
+            Sylatro.Data.IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
 
-            dao.Open();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(dao);
+                EntityDAO.His.Common.WorksettingDao objdao = new EntityDAO.His.Common.WorksettingDao(data);
 
                 return objdao.GetDataSetByOperatorCodeNo(codeNO);
             }
@@ -488,7 +488,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
 
 
