@@ -557,15 +557,15 @@ namespace BusinessRules.His.Common
         public void updateEntity(DataSet entityData)
         {
             EntityDAO.His.Common.ReckonAccountsDAO dao;
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
-            SingleTransaction tran = new SingleTransaction(hisPool);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             // The transaction begins before the try block, so the update and its commit share one
             // transaction on this connection.
             tran.Begin();
             try
             {
-                dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 dao.updateEntity(entityData);
                 tran.Commit();
             }
@@ -576,7 +576,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -587,14 +587,14 @@ namespace BusinessRules.His.Common
         public void deleteEntity(DataSet entityData)
         {
             EntityDAO.His.Common.ReckonAccountsDAO dao;
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
-            SingleTransaction tran = new SingleTransaction(hisPool);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             // Deletion runs in its own transaction and is rolled back if the DAO throws.
             tran.Begin();
             try
             {
-                dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 dao.deleteEntity(entityData);
                 tran.Commit();
             }
@@ -605,17 +605,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -624,17 +624,17 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -643,7 +643,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -655,11 +655,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public string FindLastTime(string operatorid, string settletype)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.FindLastTime(operatorid, settletype);
             }
             catch (Exception ex)
@@ -668,7 +668,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -717,11 +717,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public bool CanSysLockAccountOfClinic(string settleOperator)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 // Checks against today's outpatient cut-off.
                 return dao.CanSysLockAccount(GetSettleTime("门诊"), settleOperator, "门诊");
             }
@@ -731,7 +731,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -742,11 +742,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public bool CanSysLockAccountOfInpatient(string settleOperator)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 // Checks against today's inpatient cut-off.
                 return dao.CanSysLockAccount(GetSettleTime("住院"), settleOperator, "住院");
             }
@@ -756,7 +756,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -767,11 +767,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public bool QueryLockAccountStateOfClinic(string strOperator)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 // Returns the CanLockAccount result for today's outpatient cut-off unchanged.
                 return dao.CanLockAccount(GetSettleTime("门诊"), strOperator, "门诊");
             }
@@ -781,7 +781,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -792,11 +792,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public bool QueryLockAccountStateOfInpatient(string strOperator)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 // Returns the CanLockAccount result for today's inpatient cut-off unchanged.
                 return dao.CanLockAccount(GetSettleTime("住院"), strOperator, "住院");
             }
@@ -806,7 +806,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -817,11 +817,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public bool CanChargeAccountOfClinic(string strOperator)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.CanChargeAccount(strOperator, "门诊");
             }
             catch (Exception ex)
@@ -830,7 +830,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -843,11 +843,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public bool CanChargeAccountOfClinic(string strOperator, string strOperatorTime)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 // This overload also passes the operator time to the check.
                 return dao.CanChargeAccount(strOperator, strOperatorTime, "门诊");
             }
@@ -857,7 +857,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
        
@@ -869,11 +869,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public bool CanChargeAccountOfInpatient(string strOperator)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.CanChargeAccount(strOperator, "住院");
             }
             catch (Exception ex)
@@ -882,7 +882,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -893,11 +893,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet GetChargeAccount(string operatorID, string Settletype)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.GetChargeAccount(operatorID, Settletype);
             }
             catch (Exception ex)
@@ -906,7 +906,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -918,11 +918,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet FindAllSettleDate(string Days, string Settletype)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 // Days must be integer text. "7" queries from midnight seven days ago, and
                 // non-numeric text throws FormatException, which is wrapped as LogonException.
                 return dao.FindAllSettleDate(System.DateTime.Today.AddDays(-System.Convert.ToInt32(Days)), Settletype);
@@ -933,7 +933,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -945,11 +945,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public DataSet FindAllSettle(string operatorid, string settletype)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.FindAllSettle(operatorid, settletype);
             }
             catch (Exception ex)
@@ -958,7 +958,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
 
@@ -970,11 +970,11 @@ namespace BusinessRules.His.Common
         /// <returns></returns>
         public string GetOneAccountTime(string operatorID, string settletype)
         {
-            IDataAccess hisPool = DataAccessFactory.instance.CreateDataAccess();
-            hisPool.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(hisPool);
+                EntityDAO.His.Common.ReckonAccountsDAO dao = new EntityDAO.His.Common.ReckonAccountsDAO(data);
                 return dao.GetOneAccountTime(operatorID, settletype);
             }
             catch (Exception ex)
@@ -983,7 +983,7 @@ namespace BusinessRules.His.Common
             }
             finally
             {
-                hisPool.Close();
+                data.Close();
             }
         }
     }
