@@ -351,8 +351,8 @@ namespace BusinessRules.His.Common
                 //门诊结帐
                 if (entityData.Tables[0].Rows.Count > 0 && entityData.Tables[0].Rows[0]["SETTLETYPE"].ToString().Trim() == "门诊")
                 {
-                    ReportSolutionDAO daoa = new ReportSolutionDAO(data);
-                    GatheringMasterRules post = new GatheringMasterRules();
+                    ReportSolutionDAO reportDAO = new ReportSolutionDAO(data);
+                    GatheringMasterRules rules = new GatheringMasterRules();
                     GatheringMasterDAO postDAO = new GatheringMasterDAO(data);
                     DataSet result = null, resultInvoiceNum=null;
                     DataSet gatheringData = null, gatheringInvoiceData = null;
@@ -487,8 +487,8 @@ namespace BusinessRules.His.Common
                             procedureName1.Add("EndTime");
                             procedureName1.Add("Register");
                             log.Info("门诊日结：调用存储过程" + r["OPERATORID"].ToString());                          
-                            result = daoa.ExecStoredProc("PH_FinancingReport", procedureName, parameterValues, outputValues);
-                            resultInvoiceNum = daoa.ExecStoredProc("PH_FinancingReport_invoice", procedureName1, parameterValues1, outputValues1);
+                            result = reportDAO.ExecStoredProc("PH_FinancingReport", procedureName, parameterValues, outputValues);
+                            resultInvoiceNum = reportDAO.ExecStoredProc("PH_FinancingReport_invoice", procedureName1, parameterValues1, outputValues1);
                             log.Info("门诊日结：调用存储过程完成" + r["OPERATORID"].ToString());
                         }
                         else
@@ -528,7 +528,7 @@ namespace BusinessRules.His.Common
                             log.Info("门诊日结：插入结帐记录主表");
                             // The start and end passed here are those of the last operator handled
                             // in the loop.
-                            post.insertGathering(data, System.Convert.ToDateTime(startTime), endTime, gatheringData, gatheringInvoiceData);
+                            rules.insertGathering(data, System.Convert.ToDateTime(startTime), endTime, gatheringData, gatheringInvoiceData);
                             log.Info("门诊日结：插入结帐记录主表完成");
                         }
                     }
