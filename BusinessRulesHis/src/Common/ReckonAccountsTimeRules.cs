@@ -533,12 +533,12 @@ namespace BusinessRules.His.Common
                 {
                     DataSet tempds = new DataSet();
                     bool exist = false;
-                    ReportSolutionDAO rs = new ReportSolutionDAO(dataAccess);
+                    ReportSolutionDAO reportDAO = new ReportSolutionDAO(dataAccess);
                     // Config value "0" runs the stored procedure. Any other value computes the
                     // same report in process through ZYCBZDRules.
                     if (Sylatro.Framework.Common.SystemInfo.SystemConfigs["统计报表调用模式"].DefaultValue.Trim() == "0")
                     {
-                        tempds = rs.ExecStoredProc("zycbzd", alProperties, ht, htPro);
+                        tempds = reportDAO.ExecStoredProc("zycbzd", alProperties, ht, htPro);
                     }
                     else
                     {
