@@ -25,8 +25,8 @@ namespace BusinessRules.His.Common
             {
                 // The DAO is built without a session, so this method neither opens nor closes a
                 // connection; the DAO's parameterless constructor owns that.
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.Get_SummaryInfo(ExecOffice, Type, YP_ZL, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.Get_SummaryInfo(ExecOffice, Type, YP_ZL, FindCondition);
             }
             catch (Exception e)
             {
@@ -46,8 +46,8 @@ namespace BusinessRules.His.Common
             {
                 // No session is opened in this class for this overload; the overload taking
                 // FindCondition follows the same pattern.
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.Get_ClinicSummaryInfo(ExecOffice);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.Get_ClinicSummaryInfo(ExecOffice);
             }
             catch (Exception e)
             {
@@ -64,8 +64,8 @@ namespace BusinessRules.His.Common
         {
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.Get_ClinicSummaryInfo(ExecOffice, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.Get_ClinicSummaryInfo(ExecOffice, FindCondition);
             }
             catch (Exception e)
             {
@@ -82,8 +82,8 @@ namespace BusinessRules.His.Common
             {
                 // Same DAO-owned connection pattern as the clinic overloads; nothing to close
                 // here.
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.Get_InHosSummaryInfo(ExecOffice);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.Get_InHosSummaryInfo(ExecOffice);
             }
             catch (Exception e)
             {
@@ -99,8 +99,8 @@ namespace BusinessRules.His.Common
         {
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.Get_InHosSummaryInfo(ExecOffice, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.Get_InHosSummaryInfo(ExecOffice, FindCondition);
             }
             catch (Exception e)
             {
@@ -118,8 +118,8 @@ namespace BusinessRules.His.Common
             {
                 // The DAO manages its own connection here, unlike the three-argument overload
                 // below, which opens one explicitly.
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.Get_LeechdomInfo(ExecOffice);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.Get_LeechdomInfo(ExecOffice);
             }
             catch (Exception e)
             {
@@ -136,10 +136,10 @@ namespace BusinessRules.His.Common
         {
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO();
+                SummaryInfoDAO dao = new SummaryInfoDAO();
                 // Returns whatever the DAO yields for the item; an unknown itemid is not checked
                 // here and is passed straight through.
-                return sid.GetMedicareTypeByItemID(itemid);
+                return dao.GetMedicareTypeByItemID(itemid);
             }
             catch (Exception e)
             {
@@ -154,8 +154,8 @@ namespace BusinessRules.His.Common
         {
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.Get_LeechdomInfo(ExecOffice, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.Get_LeechdomInfo(ExecOffice, FindCondition);
             }
             catch (Exception e)
             {
@@ -180,11 +180,11 @@ namespace BusinessRules.His.Common
             {
                 // The DAO reuses the session opened above instead of creating its own, so the
                 // query runs on this connection.
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // The DataSet is returned from inside try; finally still closes the session
                 // afterwards. The result is still usable because a filled DataSet does not keep
                 // the connection open.
-                return sid.Get_LeechdomInfo(ExecOffice, FindCondition,jz_Type);
+                return dao.Get_LeechdomInfo(ExecOffice, FindCondition,jz_Type);
             }
             catch (Exception e)
             {
@@ -207,8 +207,8 @@ namespace BusinessRules.His.Common
             {
                 // DAO-owned connection; the one-argument overload below behaves the same way
                 // without a search condition.
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.FindMedicStorageInfo(ExecOffice, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.FindMedicStorageInfo(ExecOffice, FindCondition);
             }
             catch (Exception e)
             {
@@ -224,8 +224,8 @@ namespace BusinessRules.His.Common
         {
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO();
-                return sid.FindMedicStorageInfo(ExecOffice);
+                SummaryInfoDAO dao = new SummaryInfoDAO();
+                return dao.FindMedicStorageInfo(ExecOffice);
             }
             catch (Exception e)
             {
@@ -246,10 +246,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // Returns a plain string rather than a DataSet; what comes back for an unknown
                 // ItemID is decided by the DAO.
-                return sid.GetSummaryByItemID(ItemID);
+                return dao.GetSummaryByItemID(ItemID);
             }
             catch (Exception e)
             {           
@@ -272,8 +272,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_UniteLeechdomInfo(FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_UniteLeechdomInfo(FindCondition);
             }
             catch (Exception e)
             {
@@ -299,8 +299,8 @@ namespace BusinessRules.His.Common
             {
                 // Overload without FindCondition; the two-argument version below narrows the same
                 // class query.
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_InHosSummaryInfoByClass(Class);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_InHosSummaryInfoByClass(Class);
             }
             catch (Exception e)
             {
@@ -324,8 +324,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_InHosSummaryInfoByClass(Class, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_InHosSummaryInfoByClass(Class, FindCondition);
             }
             catch (Exception e)
             {
@@ -350,8 +350,8 @@ namespace BusinessRules.His.Common
             try
             {
                 // Outpatient counterpart of the inpatient by-class queries above.
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_ClinicSummaryInfoByClass(Class);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_ClinicSummaryInfoByClass(Class);
             }
             catch (Exception e)
             {
@@ -375,8 +375,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_ClinicSummaryInfoByClass(Class, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_ClinicSummaryInfoByClass(Class, FindCondition);
             }
             catch (Exception e)
             {
@@ -401,8 +401,8 @@ namespace BusinessRules.His.Common
             try
             {
                 // ExecOfficeID is passed as given; this layer does not trim or validate it.
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_LeechdomInfoByClass(Class, ExecOfficeID, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_LeechdomInfoByClass(Class, ExecOfficeID, FindCondition);
             }
             catch (Exception e)
             {
@@ -426,8 +426,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_LeechdomInfoByClass(Class, ExecOfficeID);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_LeechdomInfoByClass(Class, ExecOfficeID);
             }
             catch (Exception e)
             {
@@ -449,9 +449,9 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // Same T_SUMMARY_INFO source as FindAll below; both open their own session.
-                return sid.GetSummary();
+                return dao.GetSummary();
             }
             catch (Exception e)
             {
@@ -473,8 +473,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.GetBaseSummary();
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.GetBaseSummary();
             }
             catch (Exception e)
             {
@@ -497,10 +497,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // Read-only query with no parameters; the session is closed in finally even when
                 // the DAO throws.
-                return sid.GetCheckRollTypeSummary();
+                return dao.GetCheckRollTypeSummary();
             }
             catch (Exception e)
             {
@@ -522,10 +522,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // The parameterless overload; the overload taking info further down filters the
                 // same data.
-                return sid.GetSummaryByHLXM();
+                return dao.GetSummaryByHLXM();
             }
             catch (Exception e)
             {
@@ -548,8 +548,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.GetSummaryByJYHY();
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.GetSummaryByJYHY();
             }
             catch (Exception e)
             {
@@ -572,8 +572,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.GetSummaryByYC();
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.GetSummaryByYC();
             }
             catch (Exception e)
             {
@@ -597,10 +597,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // ItemID is passed through unchecked; an empty result set is returned as-is rather
                 // than raised as an error.
-                return sid.FindByItemID(ItemID);
+                return dao.FindByItemID(ItemID);
             }
             catch (Exception e)
             {
@@ -626,10 +626,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // ExecOffice "0" selects the charge view, as the parameter note says; no other
                 // value is special-cased in this layer.
-                return sid.GetLeechdomInfo(ExecOffice,FindCondition);
+                return dao.GetLeechdomInfo(ExecOffice,FindCondition);
             }
             catch (Exception e)
             {
@@ -655,10 +655,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // IsAmount is forwarded untouched; its effect on the result is decided entirely in
                 // the DAO.
-                return sid.GetLeechdomInfo(ExecOffice, FindCondition,IsAmount);
+                return dao.GetLeechdomInfo(ExecOffice, FindCondition,IsAmount);
             }
             catch (Exception e)
             {
@@ -681,8 +681,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.Get_ClinicDoctorSummaryInfoByClass(Class, FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.Get_ClinicDoctorSummaryInfoByClass(Class, FindCondition);
             }
             catch (Exception e)
             {
@@ -706,9 +706,9 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // OfficeID is forwarded as given; no existence check is made before the query.
-                return sid.FindByOfficeID(OfficeID);
+                return dao.FindByOfficeID(OfficeID);
             }
             catch (Exception e)
             {
@@ -732,8 +732,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.FindBySzzlf(ChargeItem);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.FindBySzzlf(ChargeItem);
             }
             catch (Exception e)
             {
@@ -757,8 +757,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.FindByChargeItem(ChargeItem);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.FindByChargeItem(ChargeItem);
             }
             catch (Exception e)
             {
@@ -781,8 +781,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.FindReportItem();
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.FindReportItem();
             }
             catch (Exception e)
             {
@@ -806,8 +806,8 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
-                return sid.FindByCondition(FindCondition);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
+                return dao.FindByCondition(FindCondition);
             }
             catch (Exception e)
             {
@@ -830,10 +830,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // The boolean answer comes straight from the DAO. Only failures are converted,
                 // into LogonException.
-                return sid.IsContainCheckItem(ItemID);
+                return dao.IsContainCheckItem(ItemID);
             }
             catch (Exception e)
             {
@@ -859,7 +859,7 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                // The local is named summary rather than sid, but the open/try/finally pattern is
+                // The local is named summary rather than dao, but the open/try/finally pattern is
                 // identical.
                 SummaryInfoDAO summary = new SummaryInfoDAO(dataAccess);
                 return summary.FindOfficeCountStorage(Class, ExecOfficeID, FindCondition);
@@ -1069,10 +1069,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // Rows span every RegisterTypeID prefix listed above; no prefix filter is applied
                 // in this layer.
-                return sid.FindAllInfo();
+                return dao.FindAllInfo();
             }
             catch (Exception e)
             {
@@ -1095,10 +1095,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // This is a write without a SingleTransaction, so it commits or fails as one DAO
                 // statement. A non-matching itemID is not reported.
-                sid.UpdateMedicareFixingPrice(itemID, MedicareFixingPrice);
+                dao.UpdateMedicareFixingPrice(itemID, MedicareFixingPrice);
             }
             catch (Exception e)
             {
@@ -1123,10 +1123,10 @@ namespace BusinessRules.His.Common
             dataAccess.Open();
             try
             {
-                SummaryInfoDAO sid = new SummaryInfoDAO(dataAccess);
+                SummaryInfoDAO dao = new SummaryInfoDAO(dataAccess);
                 // ExecOfficeID is expected already shortened by the caller, per the parameter
                 // note; it is not cut here.
-                return sid.Get_LeechdomInfoByPlcode(plcode, ExecOfficeID);
+                return dao.Get_LeechdomInfoByPlcode(plcode, ExecOfficeID);
             }
             catch (Exception e)
             {
