@@ -511,7 +511,7 @@ namespace BusinessRules.His.Common
 			{
 				DataSet ds = new DataSet();
 				SUniteChargeDAO dao = new SUniteChargeDAO(dataAccess);
-				MedordMainRules mmr = new MedordMainRules();
+				MedordMainRules rules = new MedordMainRules();
 				ds = dao.GetDrugAndMedord(usingSubSys);
 				foreach (DataRow dr in ds.Tables[0].Rows)
 				{
@@ -521,7 +521,7 @@ namespace BusinessRules.His.Common
 					{
 						// The price is looked up again for each row, so the result shows today's
 						// price rather than the price saved with the bundle.
-						dr["UNITPRICE"] = mmr.FindMedordAndUnitprice(dr["ITEMID"].ToString());
+						dr["UNITPRICE"] = rules.FindMedordAndUnitprice(dr["ITEMID"].ToString());
 						// CHARGE = UNITPRICE × AMOUNT. For example, 12.50 × 3 = 37.50. A DBNull in
 						// either field makes Convert throw, and the whole call fails.
 						dr["CHARGE"] = System.Convert.ToDecimal(dr["UNITPRICE"]) * System.Convert.ToDecimal(dr["AMOUNT"]);
@@ -557,7 +557,7 @@ namespace BusinessRules.His.Common
 			try
 			{
 				DataSet ds = new DataSet();
-				MedordMainRules mmr = new MedordMainRules();
+				MedordMainRules rules = new MedordMainRules();
 				SUniteChargeDAO dao = new SUniteChargeDAO(dataAccess);
 				ds = dao.GetDrugAndMedord(usingSubSys,uniteCode);
 				foreach (DataRow dr in ds.Tables[0].Rows)
@@ -566,7 +566,7 @@ namespace BusinessRules.His.Common
 					{
 						// The current price must be fetched before the package scaling below, so
 						// the scaling applies to the fresh price.
-						dr["UNITPRICE"] = mmr.FindMedordAndUnitprice(dr["ITEMID"].ToString());
+						dr["UNITPRICE"] = rules.FindMedordAndUnitprice(dr["ITEMID"].ToString());
 						dr["CHARGE"] = System.Convert.ToDecimal(dr["UNITPRICE"]) * System.Convert.ToDecimal(dr["AMOUNT"]);
 					}
 					// When the outpatient unit is the package, the price is changed from a
