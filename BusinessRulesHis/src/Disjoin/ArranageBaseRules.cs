@@ -46,8 +46,8 @@ namespace BusinessRules.His.Disjoin
                 }
                 // The DAO runs only after every added row has its key, so the insert never sees an
                 // added row still waiting for its ARRANAGEID.
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                ae.insertEntity(entityData);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                dao.insertEntity(entityData);
                 st.Commit();
             }
             catch (Exception e)
@@ -71,8 +71,8 @@ namespace BusinessRules.His.Disjoin
             st.Begin();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                ae.updateEntity(entityData);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                dao.updateEntity(entityData);
                 st.Commit();
             }
             catch (Exception e)
@@ -94,8 +94,8 @@ namespace BusinessRules.His.Disjoin
             st.Begin();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                ae.deleteEntity(entityData);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                dao.deleteEntity(entityData);
                 st.Commit();
             }
             catch (Exception e)
@@ -115,8 +115,8 @@ namespace BusinessRules.His.Disjoin
             ida.Open();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                return ae.FindByPrimaryKey(strKeyValue);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -135,8 +135,8 @@ namespace BusinessRules.His.Disjoin
             ida.Open();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                return ae.FindByPrimaryKey(KeyValue);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -154,8 +154,8 @@ namespace BusinessRules.His.Disjoin
             ida.Open();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                return ae.FindAll();
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                return dao.FindAll();
             }
             catch (Exception e)
             {
@@ -172,8 +172,8 @@ namespace BusinessRules.His.Disjoin
             ida.Open();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                return ae.FindAll(officeId);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                return dao.FindAll(officeId);
             }
             catch (Exception e)
             {
@@ -197,8 +197,8 @@ namespace BusinessRules.His.Disjoin
             st.Begin();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                result = ae.UpdateArrangeBase(entityData);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                result = dao.UpdateArrangeBase(entityData);
                 st.Commit();
             }
             catch (Exception e)
@@ -220,8 +220,8 @@ namespace BusinessRules.His.Disjoin
             ida.Open();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                return ae.Find();
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                return dao.Find();
             }
             catch (Exception e)
             {
@@ -243,8 +243,8 @@ namespace BusinessRules.His.Disjoin
             ida.Open();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                return ae.FindBaseArranageInfo(weekNum, workType, doctorID, Bespokemax, expertspcialnum, FLAG, REGISTMAX);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                return dao.FindBaseArranageInfo(weekNum, workType, doctorID, Bespokemax, expertspcialnum, FLAG, REGISTMAX);
             }
             catch (Exception e)
             {
@@ -266,8 +266,8 @@ namespace BusinessRules.His.Disjoin
             ida.Open();
             try
             {
-                ArranageBaseDAO ae = new ArranageBaseDAO(ida);
-                return ae.FindBaseArranageInfo(weekNum, workType, doctorID);
+                ArranageBaseDAO dao = new ArranageBaseDAO(ida);
+                return dao.FindBaseArranageInfo(weekNum, workType, doctorID);
             }
             catch (Exception e)
             {
