@@ -24,8 +24,8 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                HLInputTypeDAO ae = new HLInputTypeDAO(ida);
-                return ae.FindAll();
+                HLInputTypeDAO dao = new HLInputTypeDAO(ida);
+                return dao.FindAll();
             }
             catch (Exception e)
             {
@@ -52,9 +52,9 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                HLInputTypeDAO ae = new HLInputTypeDAO(ida);
+                HLInputTypeDAO dao = new HLInputTypeDAO(ida);
                 // The returned int is passed straight back from the data-access call.
-                return ae.InsertOne( content, pym,zjm, mark);
+                return dao.InsertOne( content, pym,zjm, mark);
             }
             catch (Exception e)
             {
@@ -82,10 +82,10 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                HLInputTypeDAO ae = new HLInputTypeDAO(ida);
+                HLInputTypeDAO dao = new HLInputTypeDAO(ida);
                 // typeid picks the row to change; the int returned by the data-access call is
                 // handed back unchanged.
-                return ae.UpdateOne(content, pym,zjm,mark, typeid);
+                return dao.UpdateOne(content, pym,zjm,mark, typeid);
             }
             catch (Exception e)
             {
@@ -108,10 +108,10 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                HLInputTypeDAO ae = new HLInputTypeDAO(ida);
+                HLInputTypeDAO dao = new HLInputTypeDAO(ida);
                 // Without a transaction a failed delete is rethrown as LogonException but nothing
                 // is rolled back at this level.
-                return ae.Delete(typeid);
+                return dao.Delete(typeid);
             }
             catch (Exception e)
             {
