@@ -31,8 +31,8 @@ namespace BusinessRules.His.Doctor
             st.Begin();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                ae.insertEntity(table);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                dao.insertEntity(table);
                 st.Commit();
             }
             catch (Exception e)
@@ -60,8 +60,8 @@ namespace BusinessRules.His.Doctor
             st.Begin();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                ae.updateEntity(table);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                dao.updateEntity(table);
                 st.Commit();
             }
             catch (Exception e)
@@ -83,8 +83,8 @@ namespace BusinessRules.His.Doctor
             st.Begin();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                ae.deleteEntity(entityData);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                dao.deleteEntity(entityData);
                 st.Commit();
             }
             catch (Exception e)
@@ -108,8 +108,8 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                return ae.FindByPrimaryKey(strKeyValue);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -128,8 +128,8 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                return ae.FindByPrimaryKey(KeyValue);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -151,8 +151,8 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                return ae.FindAll(inhosid, CURRENTINHOSMARK);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                return dao.FindAll(inhosid, CURRENTINHOSMARK);
             }
             catch (Exception e)
             {
@@ -174,8 +174,8 @@ namespace BusinessRules.His.Doctor
             ida.Open();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                ae.DeleteByPrimaryKey(strKeyValue);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                dao.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -198,8 +198,8 @@ namespace BusinessRules.His.Doctor
             st.Begin();
             try
             {
-                LongDocAdviceConPrtDAO ae = new LongDocAdviceConPrtDAO(ida);
-                ae.deletemost(inhosid, currentInHosMark);
+                LongDocAdviceConPrtDAO dao = new LongDocAdviceConPrtDAO(ida);
+                dao.deletemost(inhosid, currentInHosMark);
                 st.Commit();
             }
             catch (Exception e)
