@@ -32,8 +32,8 @@ namespace BusinessRules.His.Doctor
             //设置数据库的连接
             da.Open();
             //设置事务
-            SingleTransaction sg = new SingleTransaction(da);
-            sg.Begin();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 string ID = "";
@@ -95,12 +95,12 @@ namespace BusinessRules.His.Doctor
                 dao.insertEntity(entityData);
                 detailDao.insertEntity(entityDetailData);
 
-                sg.Commit();
+                trans.Commit();
                 return entityData;
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 // Every failure is rethrown as LogonException with the original as the inner
                 // exception, so callers see that type whatever actually failed.
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
@@ -121,8 +121,8 @@ namespace BusinessRules.His.Doctor
             //设置数据库的连接
             da.Open();
             //设置事务
-            SingleTransaction sg = new SingleTransaction(da);
-            sg.Begin();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 string ID = "";
@@ -165,12 +165,12 @@ namespace BusinessRules.His.Doctor
                 dao.insertEntity(entityData);
                 detailDao.insertEntity(entityDetailData);
 
-                sg.Commit();
+                trans.Commit();
                 return entityData;
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
@@ -325,17 +325,17 @@ namespace BusinessRules.His.Doctor
             //设置数据库的连接
             da.Open();
             //设置事务
-            SingleTransaction sg = new SingleTransaction(da);
-            sg.Begin();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 CheckListsDAO dao = new CheckListsDAO(da);
                 dao.updateEntity(entityData);
-                sg.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
@@ -354,17 +354,17 @@ namespace BusinessRules.His.Doctor
             //设置数据库的连接
             da.Open();
             //设置事务
-            SingleTransaction sg = new SingleTransaction(da);
-            sg.Begin();
+            SingleTransaction trans = new SingleTransaction(da);
+            trans.Begin();
             try
             {
                 CheckListsDAO dao = new CheckListsDAO(da);
                 dao.deleteEntity(entityData);
-                sg.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
@@ -384,17 +384,17 @@ namespace BusinessRules.His.Doctor
                 //设置数据库的连接
                 da.Open();
                 //设置事务
-                SingleTransaction sg = new SingleTransaction(da);
-                sg.Begin();
+                SingleTransaction trans = new SingleTransaction(da);
+                trans.Begin();
                 try
                 {
                     CheckListsDAO dao = new CheckListsDAO(da);
                     dao.updataState(checklistno);
-                    sg.Commit();
+                    trans.Commit();
                 }
                 catch (Exception e)
                 {
-                    sg.Rollback();
+                    trans.Rollback();
                     throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
                 }
                 finally
@@ -722,17 +722,17 @@ namespace BusinessRules.His.Doctor
             IDataAccess da = DataAccessFactory.instance.CreateDataAccess();
             //设置数据库的连接
             da.Open();
-            SingleTransaction sg = new SingleTransaction(da);
+            SingleTransaction trans = new SingleTransaction(da);
             try
             {
                 CheckListsDAO dao = new CheckListsDAO(da);
                 int ret = dao.UpdateApplyState(inhosid, currentmark, parentno, childno);
-                sg.Commit();
+                trans.Commit();
                 return ret;
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
@@ -749,17 +749,17 @@ namespace BusinessRules.His.Doctor
             IDataAccess da = DataAccessFactory.instance.CreateDataAccess();
             //设置数据库的连接
             da.Open();
-            SingleTransaction sg = new SingleTransaction(da);
+            SingleTransaction trans = new SingleTransaction(da);
             try
             {
                 CheckListsDAO dao = new CheckListsDAO(da);
                 DataSet ret = dao.FindSomeInfoCheck(inhosid, selectTime);
-                sg.Commit();
+                trans.Commit();
                 return ret;
             }
             catch (Exception e)
             {
-                sg.Rollback();
+                trans.Rollback();
                 throw new Sylatro.ExceptionManagement.LogonException(e.Message, e);
             }
             finally
