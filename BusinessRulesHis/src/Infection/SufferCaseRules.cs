@@ -36,7 +36,7 @@ namespace BusinessRules.His.Infection
 
             try
             {
-                SufferCaseDAO eda = new SufferCaseDAO(dataAccess);
+                SufferCaseDAO dao = new SufferCaseDAO(dataAccess);
                 // Every row gets a fresh CASEID, whatever its row state or any value it already
                 // holds.
                 foreach (DataRow newRow in entityData.Tables[0].Rows)
@@ -51,7 +51,7 @@ namespace BusinessRules.His.Infection
                 }
                 // The insert runs after every row has its key, so the DAO never sees a card
                 // without a CASEID.
-                eda.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception e)
@@ -78,9 +78,9 @@ namespace BusinessRules.His.Infection
 
             try
             {
-                SufferCaseDAO eda = new SufferCaseDAO(dataAccess);
+                SufferCaseDAO dao = new SufferCaseDAO(dataAccess);
                 // No keys are assigned on update. Any added rows must already carry their CASEID.
-                eda.updateEntity(entityData);
+                dao.updateEntity(entityData);
                 tran.Commit();
 
             }
@@ -107,9 +107,9 @@ namespace BusinessRules.His.Infection
             tran.Begin();
             try
             {
-                SufferCaseDAO eda = new SufferCaseDAO(dataAccess);
+                SufferCaseDAO dao = new SufferCaseDAO(dataAccess);
                 // Runs inside a transaction, so all the listed cards are deleted or none are.
-                eda.deleteEntity(entityData);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception e)
@@ -133,8 +133,8 @@ namespace BusinessRules.His.Infection
             dataAccess.Open();
             try
             {
-                SufferCaseDAO eda = new SufferCaseDAO(dataAccess);
-                return eda.FindByPrimaryKey(strKeyValue);
+                SufferCaseDAO dao = new SufferCaseDAO(dataAccess);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -157,8 +157,8 @@ namespace BusinessRules.His.Infection
             dataAccess.Open();
             try
             {
-                SufferCaseDAO eda = new SufferCaseDAO(dataAccess);
-                return eda.FindByPrimaryKey(KeyValue);
+                SufferCaseDAO dao = new SufferCaseDAO(dataAccess);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -180,10 +180,10 @@ namespace BusinessRules.His.Infection
             dataAccess.Open();
             try
             {
-                SufferCaseDAO eda = new SufferCaseDAO(dataAccess);
+                SufferCaseDAO dao = new SufferCaseDAO(dataAccess);
                 // Returns every report card in one DataSet, with no filtering or paging at this
                 // layer.
-                return eda.FindAll();
+                return dao.FindAll();
             }
             catch (Exception e)
             {
@@ -206,8 +206,8 @@ namespace BusinessRules.His.Infection
             dataAccess.Open();
             try
             {
-                SufferCaseDAO eda = new SufferCaseDAO(dataAccess);
-                eda.DeleteByPrimaryKey(strKeyValue);
+                SufferCaseDAO dao = new SufferCaseDAO(dataAccess);
+                dao.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
