@@ -13,8 +13,8 @@ namespace BusinessRules.His.Infection
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction sqt = new SingleTransaction(data);
-            sqt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
@@ -34,11 +34,11 @@ namespace BusinessRules.His.Infection
                 // Keys are assigned to all rows before any row is inserted, and one failure rolls
                 // back the whole batch.
                 occupationDAO.insertEntity(entityData);
-                sqt.Commit();
+                trans.Commit();
             }
             catch (Exception exp)
             {
-                sqt.Rollback();
+                trans.Rollback();
                 LogonException e = new LogonException(exp.Message, exp);
                 throw e;
             }
@@ -52,18 +52,18 @@ namespace BusinessRules.His.Infection
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction sqt = new SingleTransaction(data);
-            sqt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
                 SufferOccupationDAO occupationDAO = new SufferOccupationDAO(data);
                 occupationDAO.updateEntity(entityData);
-                sqt.Commit();
+                trans.Commit();
             }
             catch (Exception exp)
             {
-                sqt.Rollback();
+                trans.Rollback();
                 LogonException e = new LogonException(exp.Message, exp);
                 throw e;
             }
@@ -77,18 +77,18 @@ namespace BusinessRules.His.Infection
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction sqt = new SingleTransaction(data);
-            sqt.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
 
             try
             {
                 SufferOccupationDAO occupationDAO = new SufferOccupationDAO(data);
                 occupationDAO.deleteEntity(entityData);
-                sqt.Commit();
+                trans.Commit();
             }
             catch (Exception exp)
             {
-                sqt.Rollback();
+                trans.Rollback();
                 LogonException e = new LogonException(exp.Message, exp);
                 throw e;
             }
