@@ -26,14 +26,14 @@ namespace BusinessRules.His.His.ErpPad
             IDataAccess data = GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
             data.Open();
 
-            SingleTransaction tma = new SingleTransaction(data);
-            tma.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 TNovitiateInfoDAO dao = new TNovitiateInfoDAO(data);
 
                 int retrunValue=func(data, dao);
-                tma.Commit();
+                trans.Commit();
 
                 return retrunValue;
             }
@@ -41,7 +41,7 @@ namespace BusinessRules.His.His.ErpPad
             {
                 // Any exception from the delegate rolls back all its DAO calls, so a list
                 // operation is all or nothing.
-                tma.Rollback();
+                trans.Rollback();
                 throw new LogonException(e.Message, e);
             }
             finally
