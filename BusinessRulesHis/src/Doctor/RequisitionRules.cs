@@ -21,19 +21,19 @@ namespace BusinessRules.His.Doctor
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction single = new SingleTransaction(data);
+            SingleTransaction trans = new SingleTransaction(data);
             // The transaction begins before the DAO is built on this connection, so the DAO's work
             // is part of it.
-            single.Begin();
+            trans.Begin();
             try
             {
                 RequisitionDAO dao = new RequisitionDAO(data);
                 dao.insertEntity(entityData);
-                single.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                single.Rollback();
+                trans.Rollback();
                 // Rolls back the whole DataSet write and rethrows as LogonException with the
                 // original as inner exception.
                 throw new LogonException(ex.Message, ex);
@@ -49,17 +49,17 @@ namespace BusinessRules.His.Doctor
         {
             IDataAccess data = Sylatro.Data.DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction single = new SingleTransaction(data);
-            single.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 RequisitionDAO dao = new RequisitionDAO(data);
                 dao.updateEntity(entityData);
-                single.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                single.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
@@ -72,17 +72,17 @@ namespace BusinessRules.His.Doctor
         {
             IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
             data.Open();
-            SingleTransaction single = new SingleTransaction(data);
-            single.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 RequisitionDAO dao = new RequisitionDAO(data);
                 dao.deleteEntity(entityData);
-                single.Commit();
+                trans.Commit();
             }
             catch (Exception ex)
             {
-                single.Rollback();
+                trans.Rollback();
                 throw new LogonException(ex.Message, ex);
             }
             finally
