@@ -665,11 +665,11 @@ namespace BusinessRules.His.ErpPad
 
         public DataSet GetPadControl(DateTime startTime, DateTime endTime, bool isByTime, out DataTable ColDs, string officeID, string inhosstate)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet ds = patientcontrol.GetPadControl(startTime, endTime, isByTime, officeID, inhosstate);
                 DataSet Rds = FillData(BulidDs(startTime, endTime, isByTime, officeID, inhosstate), ds, out ColDs);
                 if (Rds == null || Rds.Tables.Count <= 0 || Rds.Tables[0].Rows.Count <= 0)
@@ -708,17 +708,17 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
         }
 
         private DataSet BulidDs(DateTime startTime, DateTime endTime, bool isByTime, string officeID, string inhosstate)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet Patientds = patientcontrol.GetControlPatientInfo(startTime, endTime, isByTime, officeID, inhosstate);
                 DataSet typeds = patientcontrol.GetEpadType();
 
@@ -741,13 +741,13 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
         }
 
         private DataSet FillData(DataSet LSDS, DataSet DatasetDs, out DataTable ColDs)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
             ColDs = new DataTable();
             ColDs.Columns.Add("COLNAME", typeof(string));
@@ -778,11 +778,11 @@ namespace BusinessRules.His.ErpPad
                         dr[dr1["PADNAME"].ToString() + "_CONTROLNUM"] = Convert.ToInt32(dr[dr1["PADNAME"].ToString() + "_CONTROLNUM"]) + 1;
                         DateTime EndTime = Convert.ToDateTime(dr1["STARTTIME"]).AddHours(Convert.ToDouble(dr1["PADCONTROLTIME"]));//应该完成时间
                         TimeSpan ts = EndTime - DateTime.Now;
-                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).FindPatientPadRecordByPadNameID(dr1["INHOSID"].ToString(), Convert.ToInt32(dr1["INHOSTIMES"]), dr1["PADNAMEID"].ToString());
+                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(data).FindPatientPadRecordByPadNameID(dr1["INHOSID"].ToString(), Convert.ToInt32(dr1["INHOSTIMES"]), dr1["PADNAMEID"].ToString());
                         bool bstate = true;
                         if (Sylatro.Framework.Common.SystemInfo.SystemConfigs["是否启用电子签名"].DefaultValue == "1")
                         {
-                            DataSet ds = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).GetIdiographPad(dr1["INHOSID"].ToString(), Convert.ToInt32(dr1["INHOSTIMES"]), dr1["PADNAMEID"].ToString());
+                            DataSet ds = new EntityDAO.His.Common.EPatientPadRecordDAO(data).GetIdiographPad(dr1["INHOSID"].ToString(), Convert.ToInt32(dr1["INHOSTIMES"]), dr1["PADNAMEID"].ToString());
                             if (ds.Tables[0].Rows.Count > 0)
                             {
                                 bstate = true;
@@ -819,7 +819,7 @@ namespace BusinessRules.His.ErpPad
                 }
                 LSDS.AcceptChanges();
                 DataSet newds = LSDS.Copy();
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO aaayy = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO aaayy = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet typeds = aaayy.GetEpadType();
                 //获取列是否是全为空和0
                 if (typeds.Tables != null)
@@ -856,14 +856,14 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
         }
 
         public DataSet GetControlPatientForYS(DateTime startTime, DateTime endTime, bool isByTime,string OfficeID)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
 
@@ -878,7 +878,7 @@ namespace BusinessRules.His.ErpPad
                 tempdt.Columns.Add("PASSCOUNT",typeof(int));
                 tempdt.Columns.Add("CONTROCOUNT", typeof(int));
                 tempds.Tables.Add(tempdt);
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet ds = patientcontrol.GetPadControl(startTime, endTime, isByTime,OfficeID,"全院");
 
                 foreach (DataRow dr in ds.Tables[0].Rows)
@@ -892,7 +892,7 @@ namespace BusinessRules.His.ErpPad
                         tempds.Tables[0].Select("DOCTORID='" + dr["CHARGEDOCTORID"].ToString() + "'")[0]["CONTROCOUNT"] = Convert.ToInt32(tempds.Tables[0].Select("DOCTORID='" + dr["CHARGEDOCTORID"].ToString() + "'")[0]["CONTROCOUNT"]) + 1;
                         DateTime EndTime = Convert.ToDateTime(dr["STARTTIME"]).AddHours(Convert.ToDouble(dr["PADCONTROLTIME"]));//应该完成时间
                         TimeSpan ts = EndTime - DateTime.Now;
-                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).FindPatientPadRecordByPadNameID(dr["INHOSID"].ToString(), Convert.ToInt32(dr["INHOSTIMES"]), dr["PADNAMEID"].ToString());
+                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(data).FindPatientPadRecordByPadNameID(dr["INHOSID"].ToString(), Convert.ToInt32(dr["INHOSTIMES"]), dr["PADNAMEID"].ToString());
                         //首先去程控记评表查询是否有程控记录
                         if (dssingle.Tables[0].Rows.Count == 0 && ts.TotalMinutes < 0)
                         {
@@ -918,7 +918,7 @@ namespace BusinessRules.His.ErpPad
                         DateTime EndTime = Convert.ToDateTime(dr["STARTTIME"]).AddHours(Convert.ToDouble(dr["PADCONTROLTIME"]));//应该完成时间
                         TimeSpan ts = EndTime - DateTime.Now;
                         //首先去程控记评表查询是否有程控记录
-                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).FindPatientPadRecordByPadNameID(dr["INHOSID"].ToString(), Convert.ToInt32(dr["INHOSTIMES"]), dr["PADNAMEID"].ToString());
+                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(data).FindPatientPadRecordByPadNameID(dr["INHOSID"].ToString(), Convert.ToInt32(dr["INHOSTIMES"]), dr["PADNAMEID"].ToString());
                         if (dssingle.Tables[0].Rows.Count == 0 && ts.TotalMinutes < 0)
                         {
                             dr1["PASSNUM"] = 1;
@@ -938,7 +938,7 @@ namespace BusinessRules.His.ErpPad
                     }
                 }
                 tempds.AcceptChanges();
-                EntityDAO.His.Inpatient.InHosRecordDAO aaayy = new EntityDAO.His.Inpatient.InHosRecordDAO(odac);
+                EntityDAO.His.Inpatient.InHosRecordDAO aaayy = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
                 foreach (DataRow dr in tempds.Tables[0].Rows)
                 {
                     dr.BeginEdit();
@@ -962,7 +962,7 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
             
         }
@@ -970,11 +970,11 @@ namespace BusinessRules.His.ErpPad
         #region 医生管理品质使用
         public DataSet GetDoctorPadControl(DateTime startTime, DateTime endTime, bool isByTime, out DataTable ColDs, string officeID)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet ds = patientcontrol.GetPadControl(startTime, endTime, isByTime, officeID,"全院");
                 DataSet Rds = FillDoctorData(BulidDoctorDs(startTime, endTime, isByTime, officeID), ds, out ColDs);
                 if (Rds == null || Rds.Tables.Count <= 0 || Rds.Tables[0].Rows.Count <= 0)
@@ -1008,7 +1008,7 @@ namespace BusinessRules.His.ErpPad
                     dr.EndEdit();
                 }
                 Rds.AcceptChanges();
-                EntityDAO.His.Inpatient.InHosRecordDAO aaayy = new EntityDAO.His.Inpatient.InHosRecordDAO(odac);
+                EntityDAO.His.Inpatient.InHosRecordDAO aaayy = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
                 foreach (DataRow dr in Rds.Tables[0].Rows)
                 {
                     dr.BeginEdit();
@@ -1032,13 +1032,13 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
         }
 
         private DataSet FillDoctorData(DataSet LSDS, DataSet DatasetDs, out DataTable ColDs)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
             ColDs = new DataTable();
             ColDs.Columns.Add("COLNAME", typeof(string));
@@ -1068,7 +1068,7 @@ namespace BusinessRules.His.ErpPad
                         dr[dr1["PADNAME"].ToString() + "_CONTROLNUM"] = Convert.ToInt32(dr[dr1["PADNAME"].ToString() + "_CONTROLNUM"]) + 1;
                         DateTime EndTime = Convert.ToDateTime(dr1["STARTTIME"]).AddHours(Convert.ToDouble(dr1["PADCONTROLTIME"]));//应该完成时间
                         TimeSpan ts = EndTime - DateTime.Now;
-                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(odac).FindPatientPadRecordByPadNameID(dr1["INHOSID"].ToString(), Convert.ToInt32(dr1["INHOSTIMES"]), dr1["PADNAMEID"].ToString());
+                        DataSet dssingle = new EntityDAO.His.Common.EPatientPadRecordDAO(data).FindPatientPadRecordByPadNameID(dr1["INHOSID"].ToString(), Convert.ToInt32(dr1["INHOSTIMES"]), dr1["PADNAMEID"].ToString());
                         if (dssingle.Tables[0].Rows.Count == 0 && ts.TotalMinutes < 0)
                         {
                             dr[dr1["PADNAME"].ToString() + "_PASSNUM"] = Convert.ToInt32(dr[dr1["PADNAME"].ToString() + "_PASSNUM"]) + 1;
@@ -1095,7 +1095,7 @@ namespace BusinessRules.His.ErpPad
                 }
                 LSDS.AcceptChanges();
                 DataSet newds = LSDS.Copy();
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO aaayy = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO aaayy = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet typeds = aaayy.GetEpadType();
                 //获取列是否是全为空和0
                 if (typeds.Tables != null)
@@ -1133,17 +1133,17 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
 
         }
         private DataSet BulidDoctorDs(DateTime startTime, DateTime endTime, bool isByTime, string officeID)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO patientcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet Patientds = patientcontrol.GetControlDoctorInfo(startTime, endTime, isByTime, officeID);
                 DataSet typeds = patientcontrol.GetEpadType();
 
@@ -1166,7 +1166,7 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
         }
         #endregion
@@ -1179,7 +1179,7 @@ namespace BusinessRules.His.ErpPad
         /// <param name="endTime">完成时间</param>
         private bool checkIsPass(int controlTime, DateTime startTime, DateTime endTime)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
 
             if ((endTime - startTime).TotalHours <= controlTime)
             {
@@ -1194,11 +1194,11 @@ namespace BusinessRules.His.ErpPad
         /// </summary>
         public DataSet GetTimeOutEpad(string officeID, DateTime dtstart, DateTime dtend)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO ptcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO ptcontrol = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 DataSet dsEntity = ptcontrol.GetTimeOutEpad(officeID, dtstart, dtend);
                 DataSet dsEntity1 = dsEntity.Clone();
                 if (dsEntity != null && !dsEntity.Tables[0].Columns.Contains("SURPLUSTIME"))
@@ -1223,7 +1223,7 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
            
         }
@@ -1236,11 +1236,11 @@ namespace BusinessRules.His.ErpPad
         /// <param name="controlType">记评类型</param>
         public int DeleteEpadControlByControlType(string inhosID, int inhostimes, string controlType)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO oDao = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO oDao = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 return oDao.DeleteEpadControlByControlType(inhosID, inhostimes, controlType);
             }
             catch (Exception ex)
@@ -1249,18 +1249,18 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
         }
 
         //根据病人ID、病人编号和记评类型获取记评超时的记录
         public DataSet GetTimeOutPad(string inHosID, int inHosTimes, string padNameID)
         {
-            IDataAccess odac = DataAccessFactory.instance.CreateDataAccess();
-            odac.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO oDao = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(odac);
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO oDao = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
                 return oDao.GetTimeOutPad(inHosID, inHosTimes, padNameID);
             }
             catch (Exception ex)
@@ -1269,7 +1269,7 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                odac.Close();
+                data.Close();
             }
         }
     }
