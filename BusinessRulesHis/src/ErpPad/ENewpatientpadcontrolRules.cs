@@ -819,8 +819,8 @@ namespace BusinessRules.His.ErpPad
                 }
                 LSDS.AcceptChanges();
                 DataSet newds = LSDS.Copy();
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO aaayy = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
-                DataSet typeds = aaayy.GetEpadType();
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO dao = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
+                DataSet typeds = dao.GetEpadType();
                 //获取列是否是全为空和0
                 if (typeds.Tables != null)
                 {
@@ -938,11 +938,11 @@ namespace BusinessRules.His.ErpPad
                     }
                 }
                 tempds.AcceptChanges();
-                EntityDAO.His.Inpatient.InHosRecordDAO aaayy = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
+                EntityDAO.His.Inpatient.InHosRecordDAO inHosRecordDAO = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
                 foreach (DataRow dr in tempds.Tables[0].Rows)
                 {
                     dr.BeginEdit();
-                    dr["PATIENTNUM"] = aaayy.GetInHosPatientInfoByIsAllOffice(dr["DOCTORID"].ToString(), "",false).Tables[0].Rows.Count;
+                    dr["PATIENTNUM"] = inHosRecordDAO.GetInHosPatientInfoByIsAllOffice(dr["DOCTORID"].ToString(), "",false).Tables[0].Rows.Count;
                     //首先获取医生未程控合格率
                     if (dr["CONTRONUM"] == null || dr["CONTRONUM"].ToString() == "0")
                     {
@@ -1008,11 +1008,11 @@ namespace BusinessRules.His.ErpPad
                     dr.EndEdit();
                 }
                 Rds.AcceptChanges();
-                EntityDAO.His.Inpatient.InHosRecordDAO aaayy = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
+                EntityDAO.His.Inpatient.InHosRecordDAO inHosRecordDAO = new EntityDAO.His.Inpatient.InHosRecordDAO(data);
                 foreach (DataRow dr in Rds.Tables[0].Rows)
                 {
                     dr.BeginEdit();
-                    dr["PATIENTNUM"] = aaayy.GetInHosPatientInfoByIsAllOffice(dr["CHARGEDOCTORID"].ToString(), "", false).Tables[0].Rows.Count;
+                    dr["PATIENTNUM"] = inHosRecordDAO.GetInHosPatientInfoByIsAllOffice(dr["CHARGEDOCTORID"].ToString(), "", false).Tables[0].Rows.Count;
                     //首先获取医生未程控合格率
                     if (dr["CONTRONUM"] == null || dr["CONTRONUM"].ToString() == "0")
                     {
@@ -1095,8 +1095,8 @@ namespace BusinessRules.His.ErpPad
                 }
                 LSDS.AcceptChanges();
                 DataSet newds = LSDS.Copy();
-                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO aaayy = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
-                DataSet typeds = aaayy.GetEpadType();
+                EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO dao = new EntityDAO.His.ErpPad.ENewpatientpadcontrolDAO(data);
+                DataSet typeds = dao.GetEpadType();
                 //获取列是否是全为空和0
                 if (typeds.Tables != null)
                 {
