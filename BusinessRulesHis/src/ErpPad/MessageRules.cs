@@ -21,15 +21,15 @@ namespace BusinessRules.His.ErpPad
         {
             // Numbering and inserting share one transaction, so if the insert fails, the serial
             // numbers drawn for it are rolled back with it.
-            IDataAccess autoData = DataAccessFactory.instance.CreateDataAccess();
-            autoData.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            SingleTransaction tran = new SingleTransaction(autoData);
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
 
             try
             {
-                MessageDAO _Message = new MessageDAO(autoData);
+                MessageDAO _Message = new MessageDAO(data);
                 //添加信件编号
                 foreach (DataRow rowCurrent in entityData.Tables[0].Rows)
                 {
@@ -38,7 +38,7 @@ namespace BusinessRules.His.ErpPad
                     rowCurrent.BeginEdit();
                     // Serial numbers are left-padded with zeros to ten characters, so "123"
                     // becomes "0000000123". Longer numbers are not cut.
-                    rowCurrent["ID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(autoData, "Message").PadLeft(10, '0');
+                    rowCurrent["ID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "Message").PadLeft(10, '0');
                     rowCurrent.EndEdit();
                 }
                 _Message.insertEntity(entityData);
@@ -51,21 +51,21 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                autoData.Close();
+                data.Close();
             }
         }
 
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess autoData = DataAccessFactory.instance.CreateDataAccess();
-            autoData.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            SingleTransaction tran = new SingleTransaction(autoData);
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
 
             try
             {
-                MessageDAO _Message = new MessageDAO(autoData);
+                MessageDAO _Message = new MessageDAO(data);
                 _Message.updateEntity(entityData);
                 tran.Commit();
             }
@@ -76,7 +76,7 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                autoData.Close();
+                data.Close();
             }
 
 
@@ -84,15 +84,15 @@ namespace BusinessRules.His.ErpPad
 
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess autoData = DataAccessFactory.instance.CreateDataAccess();
-            autoData.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
 
-            SingleTransaction tran = new SingleTransaction(autoData);
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
 
             try
             {
-                MessageDAO _Message = new MessageDAO(autoData);
+                MessageDAO _Message = new MessageDAO(data);
                 _Message.deleteEntity(entityData);
                 tran.Commit();
             }
@@ -103,7 +103,7 @@ namespace BusinessRules.His.ErpPad
             }
             finally
             {
-                autoData.Close();
+                data.Close();
             }
         }
 
