@@ -29,7 +29,7 @@ namespace BusinessRules.His.ErpPad
 
             try
             {
-                MessageDAO _Message = new MessageDAO(data);
+                MessageDAO dao = new MessageDAO(data);
                 //添加信件编号
                 foreach (DataRow rowCurrent in entityData.Tables[0].Rows)
                 {
@@ -41,7 +41,7 @@ namespace BusinessRules.His.ErpPad
                     rowCurrent["ID"] = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "Message").PadLeft(10, '0');
                     rowCurrent.EndEdit();
                 }
-                _Message.insertEntity(entityData);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -65,8 +65,8 @@ namespace BusinessRules.His.ErpPad
 
             try
             {
-                MessageDAO _Message = new MessageDAO(data);
-                _Message.updateEntity(entityData);
+                MessageDAO dao = new MessageDAO(data);
+                dao.updateEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -92,8 +92,8 @@ namespace BusinessRules.His.ErpPad
 
             try
             {
-                MessageDAO _Message = new MessageDAO(data);
-                _Message.deleteEntity(entityData);
+                MessageDAO dao = new MessageDAO(data);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
