@@ -16,15 +16,15 @@ namespace BusinessRules.His.Infection
 	{
 		public  void insertEntity(DataSet entityData)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
-			SingleTransaction transaction = new SingleTransaction(helper);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction transaction = new SingleTransaction(data);
 			transaction.Begin();
 			try
 			{
                 // Fully qualified, yet it names the same CaseDAO type the other methods use
                 // through the using directive.
-                EntityDAO.His.Infection.CaseDAO dao = new EntityDAO.His.Infection.CaseDAO(helper);
+                EntityDAO.His.Infection.CaseDAO dao = new EntityDAO.His.Infection.CaseDAO(data);
                 string id=string.Empty;
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
@@ -32,9 +32,9 @@ namespace BusinessRules.His.Infection
                     // their key, so a mixed DataSet can be passed.
                     if (dr.RowState == DataRowState.Added)
                     {
-                        // Drawn inside the transaction on the same helper, so numbers taken for a
+                        // Drawn inside the transaction on the same data, so numbers taken for a
                         // failed batch are rolled back with it.
-                        id = MaxSerialNo.GetMaxSerialNo(helper, "IF_CASE");
+                        id = MaxSerialNo.GetMaxSerialNo(data, "IF_CASE");
                         dr["CASEID"] = id;
                     }
 
@@ -52,18 +52,18 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 		public  void updateEntity(DataSet entityData)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
-			SingleTransaction transaction = new SingleTransaction(helper);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction transaction = new SingleTransaction(data);
 			transaction.Begin();
 			try
 			{
-				CaseDAO dao = new CaseDAO(helper);
+				CaseDAO dao = new CaseDAO(data);
 				dao.updateEntity(entityData);
 				transaction.Commit();
 			}
@@ -74,18 +74,18 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 		public  void deleteEntity(DataSet entityData)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
-			SingleTransaction transaction = new SingleTransaction(helper);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction transaction = new SingleTransaction(data);
 			transaction.Begin();
 			try
 			{
-				CaseDAO dao = new CaseDAO(helper);
+				CaseDAO dao = new CaseDAO(data);
 				dao.deleteEntity(entityData);
 				transaction.Commit();
 			}
@@ -96,17 +96,17 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 		public  DataSet FindByPrimaryKey(object strKeyValue)
 		{
 			DataSet myData;
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				CaseDAO dao = new CaseDAO(helper);
+				CaseDAO dao = new CaseDAO(data);
 				myData = dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception err)
@@ -115,7 +115,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 			return myData;
 		}
@@ -123,11 +123,11 @@ namespace BusinessRules.His.Infection
 		public  DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
 			DataSet myData;
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				CaseDAO dao = new CaseDAO(helper);
+				CaseDAO dao = new CaseDAO(data);
 				myData = dao.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception err)
@@ -136,7 +136,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 			return myData;
 		}
@@ -144,11 +144,11 @@ namespace BusinessRules.His.Infection
 		public  DataSet FindAll()
 		{
 			DataSet myData;
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				CaseDAO dao = new CaseDAO(helper);
+				CaseDAO dao = new CaseDAO(data);
 				myData = dao.FindAll();
 			}
 			catch (Exception err)
@@ -157,7 +157,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 			return myData;
 		}
@@ -167,12 +167,12 @@ namespace BusinessRules.His.Infection
 		/// </summary>
 		public  void DeleteByPrimaryKey(object strKeyValue)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
 			try
 			{
-				CaseDAO dao = new CaseDAO(helper);
+				CaseDAO dao = new CaseDAO(data);
 				dao.DeleteByPrimaryKey(strKeyValue);
 			}
 			catch (Exception err)
@@ -181,7 +181,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 
@@ -194,11 +194,11 @@ namespace BusinessRules.His.Infection
         public DataSet FindByCaseType(int type)
         {
             DataSet myData;
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                CaseDAO dao = new CaseDAO(helper);
+                CaseDAO dao = new CaseDAO(data);
                 myData = dao.FindByCaseType(type);
             }
             catch (Exception err)
@@ -207,7 +207,7 @@ namespace BusinessRules.His.Infection
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
             return myData;
             
@@ -223,11 +223,11 @@ namespace BusinessRules.His.Infection
         public DataSet FindByReportID(int rid,int type)
         {
             DataSet myData;
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                CaseDAO dao = new CaseDAO(helper);
+                CaseDAO dao = new CaseDAO(data);
                 myData = dao.FindByReportID(rid, type);
             }
             catch (Exception err)
@@ -236,7 +236,7 @@ namespace BusinessRules.His.Infection
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
             return myData;
         }
