@@ -16,21 +16,21 @@ namespace BusinessRules.His.Infection
 	{
 		public void insertEntity(DataSet entityData)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
-			SingleTransaction transaction = new SingleTransaction(helper);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction transaction = new SingleTransaction(data);
 			transaction.Begin();
 			try
 			{
-				OccupationDAO dao = new OccupationDAO(helper);
+				OccupationDAO dao = new OccupationDAO(data);
                 // Every row in the first table gets a new OCCUPATIONID, whatever its RowState, so
                 // callers must pass only rows meant as new inserts.
                 foreach (DataRow dr in entityData.Tables[0].Rows)
                 {
                     dr.BeginEdit();
-                    // Serial numbers are drawn on the same helper inside the transaction, so a
+                    // Serial numbers are drawn on the same data inside the transaction, so a
                     // rollback also discards the numbers drawn for this batch.
-                    dr["OCCUPATIONID"] = MaxSerialNo.GetMaxSerialNo(helper, "IF_OCCUPATION");
+                    dr["OCCUPATIONID"] = MaxSerialNo.GetMaxSerialNo(data, "IF_OCCUPATION");
                     dr.EndEdit();
                 }
                 
@@ -46,18 +46,18 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 		public void updateEntity(DataSet entityData)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
-			SingleTransaction transaction = new SingleTransaction(helper);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction transaction = new SingleTransaction(data);
 			transaction.Begin();
 			try
 			{
-				OccupationDAO dao = new OccupationDAO(helper);
+				OccupationDAO dao = new OccupationDAO(data);
 				dao.updateEntity(entityData);
 				transaction.Commit();
 			}
@@ -68,18 +68,18 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 		public void deleteEntity(DataSet entityData)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
-			SingleTransaction transaction = new SingleTransaction(helper);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction transaction = new SingleTransaction(data);
 			transaction.Begin();
 			try
 			{
-				OccupationDAO dao = new OccupationDAO(helper);
+				OccupationDAO dao = new OccupationDAO(data);
 				dao.deleteEntity(entityData);
 				transaction.Commit();
 			}
@@ -90,17 +90,17 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
 			DataSet myData;
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				OccupationDAO dao = new OccupationDAO(helper);
+				OccupationDAO dao = new OccupationDAO(data);
 				myData = dao.FindByPrimaryKey(strKeyValue);
 			}
 			catch (Exception err)
@@ -109,7 +109,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 			return myData;
 		}
@@ -117,11 +117,11 @@ namespace BusinessRules.His.Infection
 		public DataSet FindByPrimaryKey(ArrayList KeyValue)
 		{
 			DataSet myData;
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				OccupationDAO dao = new OccupationDAO(helper);
+				OccupationDAO dao = new OccupationDAO(data);
 				myData = dao.FindByPrimaryKey(KeyValue);
 			}
 			catch (Exception err)
@@ -130,7 +130,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 			return myData;
 		}
@@ -138,11 +138,11 @@ namespace BusinessRules.His.Infection
 		public DataSet FindAll()
 		{
 			DataSet myData;
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				OccupationDAO dao = new OccupationDAO(helper);
+				OccupationDAO dao = new OccupationDAO(data);
 				myData = dao.FindAll();
 			}
 			catch (Exception err)
@@ -151,7 +151,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 			return myData;
 		}
@@ -161,12 +161,12 @@ namespace BusinessRules.His.Infection
 		/// </summary>
 		public void DeleteByPrimaryKey(object strKeyValue)
 		{
-			IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-			helper.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 
 			try
 			{
-				OccupationDAO dao = new OccupationDAO(helper);
+				OccupationDAO dao = new OccupationDAO(data);
 				dao.DeleteByPrimaryKey(strKeyValue);
 			}
 			catch (Exception err)
@@ -175,7 +175,7 @@ namespace BusinessRules.His.Infection
 			}
 			finally
 			{
-				helper.Close();
+				data.Close();
 			}
 		}
 
@@ -183,11 +183,11 @@ namespace BusinessRules.His.Infection
         public DataSet FindByReportID(int rid)
         {
             DataSet myData;
-            IDataAccess helper = DataAccessFactory.instance.CreateDataAccess();
-            helper.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                OccupationDAO dao = new OccupationDAO(helper);
+                OccupationDAO dao = new OccupationDAO(data);
                 myData = dao.FindByReportID(rid);
             }
             catch (Exception err)
@@ -196,7 +196,7 @@ namespace BusinessRules.His.Infection
             }
             finally
             {
-                helper.Close();
+                data.Close();
             }
             return myData;
         }
