@@ -22,15 +22,15 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public void insertEntity( DataSet entityData, ref string applyID)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
-			SingleTransaction SingleTransaction = new SingleTransaction(dao);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction SingleTransaction = new SingleTransaction(data);
 			SingleTransaction.Begin();
 			try
 			{
 				string ApplyId="";
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
-				ApplyId = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dao,"C_APPLYDRAWLEECHDOM");
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
+				ApplyId = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data,"C_APPLYDRAWLEECHDOM");
 				// The ID is zero-padded to 10 characters. For example, serial 123 becomes
 				// "0000000123". PadLeft leaves longer values as they are.
 				ApplyId = ApplyId.PadLeft(10,'0');
@@ -49,7 +49,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -59,16 +59,16 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public void insertEntity(DataSet entityData, ref string applyID,string floorNum)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            SingleTransaction SingleTransaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction SingleTransaction = new SingleTransaction(data);
             SingleTransaction.Begin();
             try
             {
                 string ApplyId = "";
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO 
-                    = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
-                ApplyId = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(dao, "C_APPLYDRAWLEECHDOM");
+                    = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
+                ApplyId = EntityDAO.His.Common.MaxSerialNo.GetMaxSerialNo(data, "C_APPLYDRAWLEECHDOM");
                 ApplyId = ApplyId.PadLeft(9, '0');
                 // Only the floors from 二楼 to 六楼 map to the letters A to E. Any other value,
                 // including null, gets no prefix and stays 9 characters long, for example
@@ -111,19 +111,19 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
 		public void updateEntity(DataSet entityData)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
-			SingleTransaction SingleTransaction = new SingleTransaction(dao);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction SingleTransaction = new SingleTransaction(data);
 			SingleTransaction.Begin();
 			try
 			{
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				ApplyDrawLeechdomDAO.updateEntity(entityData);
 				SingleTransaction.Commit();
 			}
@@ -134,19 +134,19 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
 		public void deleteEntity(DataSet entityData)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
-			SingleTransaction SingleTransaction = new SingleTransaction(dao);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction SingleTransaction = new SingleTransaction(data);
 			SingleTransaction.Begin();
 			try
 			{
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				ApplyDrawLeechdomDAO.deleteEntity(entityData);
 				SingleTransaction.Commit();
 			}
@@ -157,7 +157,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -166,11 +166,11 @@ namespace BusinessRules.His.Doctor
 		/// </summary>
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return ApplyDrawLeechdomDAO.FindByPrimaryKey(strKeyValue);
 
 			}
@@ -180,16 +180,16 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 		public  DataSet  FindByPrimaryKey( System.Collections.ArrayList KeyValue  )
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return ApplyDrawLeechdomDAO.FindByPrimaryKey(KeyValue);
 
 			}
@@ -199,7 +199,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 		#region 科室最后领血时间
@@ -210,11 +210,11 @@ namespace BusinessRules.His.Doctor
 		/// <param name="OperatorOfficeID">科室ID</param>
 		public DataSet FindLastStartTimeByOfficeID(string OperatorOfficeID)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return ApplyDrawLeechdomDAO.FindLastStartTimeByOfficeID(OperatorOfficeID);
 			}
 			catch(Exception Ex)
@@ -223,7 +223,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -235,11 +235,11 @@ namespace BusinessRules.His.Doctor
 		/// </summary>
 		public DataSet FindRequestInfo(int sendMark)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return applyDrawLeechdomDAO.FindRequestInfo(sendMark);
 			}
 			catch(Exception Ex)
@@ -248,7 +248,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}		
 		
@@ -261,12 +261,12 @@ namespace BusinessRules.His.Doctor
 		public DataSet FindOfficeInfo(int sendMark,string pharmacyId)
 
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
 				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO
-					 = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+					 = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return applyDrawLeechdomDAO.FindOfficeInfo(sendMark,pharmacyId);
 			}
 			catch(Exception Ex)
@@ -275,7 +275,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
         
@@ -288,12 +288,12 @@ namespace BusinessRules.His.Doctor
 		/// <returns>DataSet</returns>
 		public DataSet FindOfficeRequestInfo(int sendMark,string officeId,string pharmacyId)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
 				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO
- = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+ = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return applyDrawLeechdomDAO.FindOfficeRequestInfo(sendMark,officeId,pharmacyId);
 			}
 			catch(Exception Ex)
@@ -302,7 +302,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
         
@@ -315,12 +315,12 @@ namespace BusinessRules.His.Doctor
 		/// <returns>DataSet</returns>
 		public DataSet FindApplyInfo(string operatorOfficeId,string pharmacyId,int sendMark)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
 				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO
- = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+ = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return applyDrawLeechdomDAO.FindApplyInfo(operatorOfficeId,pharmacyId,sendMark);
 			}
 			catch(Exception Ex)
@@ -329,18 +329,18 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
         public DataSet FindLastTimeByOfficeIdPharmacyId(string OperatorOfficeId, string pharmacyId)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO
-                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
                 return applyDrawLeechdomDAO.FindLastTimeByOfficeIdPharmacyId(OperatorOfficeId, pharmacyId);
             }
             catch (Exception Ex)
@@ -349,7 +349,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 		
@@ -359,12 +359,12 @@ namespace BusinessRules.His.Doctor
 		/// <param name="officeId">科室ID</param>
 		public DataSet FindApplyInfo(string officeId)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
 				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO
- = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+ = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return applyDrawLeechdomDAO.FindApplyInfo(officeId);
 			}
 			catch(Exception Ex)
@@ -373,7 +373,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 		#endregion
@@ -381,11 +381,11 @@ namespace BusinessRules.His.Doctor
 		#region 
 		public DataSet FindRequestInfo(string applyId,int sendMark)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return applyDrawLeechdomDAO.FindRequestInfo(applyId,sendMark);
 			}
 			catch(Exception Ex)
@@ -394,7 +394,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 		
@@ -404,12 +404,12 @@ namespace BusinessRules.His.Doctor
 		/// <param name="applyId">申请单号</param>
 		public DataSet FindRequestInfo(string applyId)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
 				EntityDAO.His.Doctor.ApplyDrawLeechdomDAO applyDrawLeechdomDAO
- = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+ = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
 				return applyDrawLeechdomDAO.FindRequestInfo(applyId);
 			}
 			catch(Exception Ex)
@@ -418,19 +418,19 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 		#endregion
 
         public DataSet FindLastTimeByOfficeIdPharmacyId(string OperatorOfficeId, string pharmacyId, string leechdomtype)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO
-                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
                 return applyDrawLeechdomDAO.FindLastTimeByOfficeIdPharmacyId(OperatorOfficeId, pharmacyId,leechdomtype);
             }
             catch (Exception Ex)
@@ -439,7 +439,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -447,12 +447,12 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public void UpdateSendMark(string applyId, int sendMark)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO 
-                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
                 applyDrawLeechdomDAO.UpdateSendMark(applyId, sendMark);
             }
             catch (Exception Ex)
@@ -461,7 +461,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -473,12 +473,12 @@ namespace BusinessRules.His.Doctor
         /// <param name="officeId">科室ID</param>
         public DataSet FindLastTimeByOfficeIdPharmacyId(string officeId, string pharmacyId, string leechdomtype,string floorNum)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO ApplyDrawLeechdomDAO
-                    = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+                    = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
                 return ApplyDrawLeechdomDAO.FindLastTimeByOfficeIdPharmacyId(officeId, pharmacyId, leechdomtype, floorNum);
             }
             catch (Exception Ex)
@@ -487,7 +487,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 
@@ -498,12 +498,12 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public void UpdateSendMark(string applyId, string sendLeeOfficeId, int sendMark)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO
-                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
                 applyDrawLeechdomDAO.UpdateSendMark(applyId, sendLeeOfficeId,sendMark);
             }
             catch (Exception Ex)
@@ -512,17 +512,17 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         public  DataSet FindOfficeInfoByOfficeType(int sendMark, string pharmacyId, string officeType)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO
-                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
                 return applyDrawLeechdomDAO.FindOfficeInfoByOfficeType(sendMark, pharmacyId, officeType);
             }
             catch (Exception Ex)
@@ -531,7 +531,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -541,12 +541,12 @@ namespace BusinessRules.His.Doctor
         /// <param name="EXECOFFICEID">执行科室</param>
         public string FindMEDORDEXECTimeByBILLOFOFFICEID(string BILLOFOFFICEID, string EXECOFFICEID)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
                 EntityDAO.His.Doctor.ApplyDrawLeechdomDAO
-                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(dao);
+                    applyDrawLeechdomDAO = new EntityDAO.His.Doctor.ApplyDrawLeechdomDAO(data);
                 return applyDrawLeechdomDAO.FindMEDORDEXECTimeByBILLOFOFFICEID(BILLOFOFFICEID, EXECOFFICEID);
             }
             catch (Exception Ex)
@@ -555,7 +555,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
 	}
