@@ -22,13 +22,13 @@ namespace BusinessRules.His.Doctor
 		/// <param name="entityData">医嘱信息和医嘱结构类EntityData.His.Doctor.BatchEditData</param>
 		public void insertEntity(DataSet entityData)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
-			SingleTransaction SingleTransaction = new SingleTransaction(dao);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction SingleTransaction = new SingleTransaction(data);
 			SingleTransaction.Begin();
 			try
 			{
-				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(dao);
+				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(data);
 				//操作时间为当前时间
 				foreach(System.Data.DataRow dr in entityData.Tables[0].Rows)
 				{
@@ -50,7 +50,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -60,14 +60,14 @@ namespace BusinessRules.His.Doctor
 		/// <param name="entityData">病人信息和医嘱结构类</param>
 		public void updateEntity(DataSet  entityData)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
-			SingleTransaction SingleTransaction = new SingleTransaction(dao);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction SingleTransaction = new SingleTransaction(data);
 			SingleTransaction.Begin();
 			
 			try
 			{
-				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(dao);
+				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(data);
 				objEditDAO.updateEntity(entityData);
 				SingleTransaction.Commit();
 			}
@@ -78,7 +78,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -88,13 +88,13 @@ namespace BusinessRules.His.Doctor
 		/// <param name="entityData">病人信息和医嘱结构类</param>
 		public void deleteEntity(DataSet entityData)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
-			SingleTransaction SingleTransaction = new SingleTransaction(dao);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction SingleTransaction = new SingleTransaction(data);
 			SingleTransaction.Begin();
 			try
 			{
-				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(dao);
+				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(data);
 				objEditDAO.deleteEntity(entityData);
 				SingleTransaction.Commit();
 			}
@@ -105,7 +105,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -114,11 +114,11 @@ namespace BusinessRules.His.Doctor
 		/// </summary>
 		public DataSet FindByPrimaryKey(object strKeyValue)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(dao);
+				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(data);
 				return objEditDAO.FindByPrimaryKey(strKeyValue);
 
 			}
@@ -128,7 +128,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -137,11 +137,11 @@ namespace BusinessRules.His.Doctor
 		/// </summary>
 		public DataSet FindByPrimaryKey(System.Collections.ArrayList KeyValue)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(dao);
+				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(data);
 				return objEditDAO.FindByPrimaryKey(KeyValue);
 
 			}
@@ -151,7 +151,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -160,11 +160,11 @@ namespace BusinessRules.His.Doctor
 		/// </summary>
 		public DataSet QuaryAllActive()
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(dao);
+				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(data);
 				return objEditDAO.QuaryAllActive();
 			}
 			catch(Exception Ex)
@@ -173,7 +173,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -182,11 +182,11 @@ namespace BusinessRules.His.Doctor
 		/// </summary>
 		public DataSet QuaryAllActiveByInHosID(string InHosID, string CurrentInHosMark)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(dao);
+				BatchEditRecordDAO objEditDAO = new BatchEditRecordDAO(data);
 				return objEditDAO.QuaryAllActiveByInHosID(InHosID, CurrentInHosMark);
 			}
 			catch(Exception Ex)
@@ -195,7 +195,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 
@@ -205,12 +205,12 @@ namespace BusinessRules.His.Doctor
 		/// </summary>
 		public void UpdateStateByParentNo(string InHosID, string CurrentInHosMark, string ParentNo,   string Batch, DateTime ExecDate)
 		{
-			IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
                 BatchEditRecordDAO
-					batchEditRecordDAO = new BatchEditRecordDAO(dao);
+					batchEditRecordDAO = new BatchEditRecordDAO(data);
 				batchEditRecordDAO.UpdateStateByParentNo(InHosID, CurrentInHosMark,
 					ParentNo, Batch, ExecDate);
 			}
@@ -220,7 +220,7 @@ namespace BusinessRules.His.Doctor
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		
 		}
