@@ -27,13 +27,13 @@ namespace BusinessRules.His.Doctor
         /// <param name="IsBedCharge">是否收床位费</param>
         public void BedArrange(DataSet dsBedFile, DataSet dsInHosRecord, bool IsBedCharge)
         {
-            IDataAccess dao = DataAccessFactory.instance.CreateDataAccess();
-            dao.Open();
-            InHosRollFeeDAO inHosRollFeeDAO = new InHosRollFeeDAO(dao);//住院滚价费
-            InHosRecordDAO inHosRecordDAO = new InHosRecordDAO(dao);//住院登记
-            BedRollItemDAO bedRollItemDAO = new BedRollItemDAO(dao);//床位滚价表
-            BedFileDAO bedFileDAO = new BedFileDAO(dao);//床位档案
-            SingleTransaction SingleTransaction = new SingleTransaction(dao);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            InHosRollFeeDAO inHosRollFeeDAO = new InHosRollFeeDAO(data);//住院滚价费
+            InHosRecordDAO inHosRecordDAO = new InHosRecordDAO(data);//住院登记
+            BedRollItemDAO bedRollItemDAO = new BedRollItemDAO(data);//床位滚价表
+            BedFileDAO bedFileDAO = new BedFileDAO(data);//床位档案
+            SingleTransaction SingleTransaction = new SingleTransaction(data);
             SingleTransaction.Begin();
             try
             {
@@ -104,8 +104,8 @@ namespace BusinessRules.His.Doctor
                         newInHosChargeRow["DIAGNOSEID"] = dsInHosRecord.Tables[0].Rows[0]["DIAGNOSEID"];
                         // The detail account ID and bill ID are read inside the open transaction,
                         // so the numbers match the rows written on this connection.
-                        newInHosChargeRow["DETAILACCOUNTID"] = InHosMaxSerialNo.GetMaxDetailAccountID(dao, dsInHosRecord.Tables[0].Rows[0]["INHOSID"].ToString());//分单ID
-                        newInHosChargeRow["BILLID"] = InHosMaxSerialNo.GetMaxBillID(dao, dsInHosRecord.Tables[0].Rows[0]["INHOSID"].ToString());//发票号
+                        newInHosChargeRow["DETAILACCOUNTID"] = InHosMaxSerialNo.GetMaxDetailAccountID(data, dsInHosRecord.Tables[0].Rows[0]["INHOSID"].ToString());//分单ID
+                        newInHosChargeRow["BILLID"] = InHosMaxSerialNo.GetMaxBillID(data, dsInHosRecord.Tables[0].Rows[0]["INHOSID"].ToString());//发票号
                         newInHosChargeRow["CANCELMARK"] = 0;//消费状态默认0 已消费
                         newInHosChargeRow["BILLOFOFFICEID"] = dsInHosRecord.Tables[0].Rows[0]["INHOSOFFICEID"];//开单科室默认为住院科室
                         newInHosChargeRow["EXECOFFICEID"] = dsInHosRecord.Tables[0].Rows[0]["INHOSOFFICEID"];//执行科室默认为住院科室
@@ -129,7 +129,7 @@ namespace BusinessRules.His.Doctor
                         inHosChargeData.Tables[0].Rows.Add(newInHosChargeRow);
                         totalMoney = totalMoney + Convert.ToDouble(newInHosChargeRow["MONEY"]);
                     }
-                    InHosChargeDetailDAO inhosChargeDetailDAO = new InHosChargeDetailDAO(dao);
+                    InHosChargeDetailDAO inhosChargeDetailDAO = new InHosChargeDetailDAO(data);
                     inhosChargeDetailDAO.insertEntity(inHosChargeData);
                     // The running total is added to the admission's charge on the same
                     // transaction, so the new detail rows and the total commit or roll back
@@ -151,7 +151,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                dao.Close();
+                data.Close();
             }
         }
         #endregion
