@@ -19,13 +19,13 @@ namespace BusinessRules.His.Doctor
         {
             // A new data access object is created on each call, so no connection is shared between
             // calls.
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
-            SingleTransaction tran = new SingleTransaction(m_sdo);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 // The whole table is inserted in one transaction. A failure on any row rolls back
                 // the full table.
                 dao.insertEntity(table);
@@ -39,7 +39,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
         }
         /// <summary>
@@ -48,13 +48,13 @@ namespace BusinessRules.His.Doctor
         /// <param name="entityData"></param>
         public void updateEntity(DataSet entityData)
         {
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
-            SingleTransaction tran = new SingleTransaction(m_sdo);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 // Applies the changes in the DataSet within one transaction. Any error rolls the
                 // whole update back.
                 dao.updateEntity(entityData);
@@ -67,7 +67,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
         }
 
@@ -77,13 +77,13 @@ namespace BusinessRules.His.Doctor
         /// <param name="entityData"></param>
         public void deleteEntity(DataSet entityData)
         {
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
-            SingleTransaction tran = new SingleTransaction(m_sdo);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 dao.deleteEntity(entityData);
                 tran.Commit();
             }
@@ -94,7 +94,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
         }
 
@@ -104,13 +104,13 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public void deletemost(string inhosid, int currentInHosMark)
         {
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
-            SingleTransaction tran = new SingleTransaction(m_sdo);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            SingleTransaction tran = new SingleTransaction(data);
             tran.Begin();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 dao.deletemost(inhosid, currentInHosMark);
                 tran.Commit();
             }
@@ -121,7 +121,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
         }
 
@@ -131,11 +131,11 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public DataSet FindByPrimaryKey(Object strKeyValue)
         {
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -144,7 +144,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
 
         }
@@ -155,11 +155,11 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public DataSet FindByPrimaryKey(ArrayList KeyValue)
         {
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
@@ -168,18 +168,18 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
 
         }
 
         public DataSet FindAll(string inhosid, string CURRENTINHOSMARK)
         {
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 return dao.FindAll(inhosid, CURRENTINHOSMARK);
             }
             catch (Exception ex)
@@ -188,7 +188,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
         }
 
@@ -198,11 +198,11 @@ namespace BusinessRules.His.Doctor
         /// </summary>
         public void DeleteByPrimaryKey(Object strKeyValue)
         {
-            IDataAccess m_sdo = DataAccessFactory.instance.CreateDataAccess();
-            m_sdo.Open();
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
             try
             {
-                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(m_sdo);
+                EntityDAO.His.Doctor.TempDocAdviceConPrtDAO dao = new EntityDAO.His.Doctor.TempDocAdviceConPrtDAO(data);
                 dao.DeleteByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
@@ -213,7 +213,7 @@ namespace BusinessRules.His.Doctor
             }
             finally
             {
-                m_sdo.Close();
+                data.Close();
             }
 
         }
