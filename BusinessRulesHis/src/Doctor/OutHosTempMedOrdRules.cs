@@ -38,8 +38,8 @@ namespace BusinessRules.His.Doctor
             trans.Begin();
             try
             {
-                OutHosTempMedOrdDAO myDal = new OutHosTempMedOrdDAO(data);
-                myDal.insertEntity(entityData);
+                OutHosTempMedOrdDAO dao = new OutHosTempMedOrdDAO(data);
+                dao.insertEntity(entityData);
                 trans.Commit();
             }
             catch (Exception e)
@@ -65,8 +65,8 @@ namespace BusinessRules.His.Doctor
             trans.Begin();
             try
             {
-                OutHosTempMedOrdDAO myDal = new OutHosTempMedOrdDAO(data);
-                myDal.updateEntity(entityData);
+                OutHosTempMedOrdDAO dao = new OutHosTempMedOrdDAO(data);
+                dao.updateEntity(entityData);
                 trans.Commit();
             }
             catch (Exception e)
@@ -92,8 +92,8 @@ namespace BusinessRules.His.Doctor
             trans.Begin();
             try
             {
-                OutHosTempMedOrdDAO myDal = new OutHosTempMedOrdDAO(data);
-                myDal.deleteEntity(entityData);
+                OutHosTempMedOrdDAO dao = new OutHosTempMedOrdDAO(data);
+                dao.deleteEntity(entityData);
                 trans.Commit();
             }
             catch (Exception e)
@@ -117,8 +117,8 @@ namespace BusinessRules.His.Doctor
             data.Open();
             try
             {
-                OutHosTempMedOrdDAO myDal = new OutHosTempMedOrdDAO(data);
-                return myDal.FindByPrimaryKey(strKeyValue);
+                OutHosTempMedOrdDAO dao = new OutHosTempMedOrdDAO(data);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception e)
             {
@@ -140,8 +140,8 @@ namespace BusinessRules.His.Doctor
             data.Open();
             try
             {
-                OutHosTempMedOrdDAO myDal = new OutHosTempMedOrdDAO(data);
-                return myDal.FindByPrimaryKey(KeyValue);
+                OutHosTempMedOrdDAO dao = new OutHosTempMedOrdDAO(data);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception e)
             {
@@ -159,8 +159,8 @@ namespace BusinessRules.His.Doctor
             data.Open();
             try
             {
-                OutHosTempMedOrdDAO myDal = new OutHosTempMedOrdDAO(data);
-                return myDal.FindAllByInHosID(InHosID);
+                OutHosTempMedOrdDAO dao = new OutHosTempMedOrdDAO(data);
+                return dao.FindAllByInHosID(InHosID);
             }
             catch (Exception e)
             {
@@ -182,8 +182,8 @@ namespace BusinessRules.His.Doctor
             data.Open();
             try
             {
-                OutHosTempMedOrdDAO myDal = new OutHosTempMedOrdDAO(data);
-                return myDal.FindAllByInHosID(InHosID, CurrentInHosMark);
+                OutHosTempMedOrdDAO dao = new OutHosTempMedOrdDAO(data);
+                return dao.FindAllByInHosID(InHosID, CurrentInHosMark);
             }
             catch (Exception e)
             {
