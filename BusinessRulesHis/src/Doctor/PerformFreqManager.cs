@@ -22,8 +22,8 @@ namespace BusinessRules.His.Doctor
             // The table is loaded from the database only on first use and then reused.
             if (PerformFreqDataSet == null)
             {
-                PerfromFreqRules cmdPerformFreq = new PerfromFreqRules();
-                PerformFreqDataSet = cmdPerformFreq.FindAll();
+                PerfromFreqRules rules = new PerfromFreqRules();
+                PerformFreqDataSet = rules.FindAll();
             }
         }
 
