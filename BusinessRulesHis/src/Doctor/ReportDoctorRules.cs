@@ -30,11 +30,11 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
                 // The return value is fully evaluated before the finally block runs. The DataSet
                 // handed back is produced while the connection is still open, and Close runs after
                 // it.
-                return prbd.FindBillDrawPharmacy(inOffice, startTime, endTime);
+                return dao.FindBillDrawPharmacy(inOffice, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -68,8 +68,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillDrawLeechdom(inOffice, startTime, endTime);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillDrawLeechdom(inOffice, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -97,8 +97,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -126,8 +126,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime, leechdomType, applyID);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime, leechdomType, applyID);
             }
             catch (Exception ex)
             {
@@ -154,8 +154,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillDrawLeechdom(inOffice, startTime, endTime, leechdomType, applyID);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillDrawLeechdom(inOffice, startTime, endTime, leechdomType, applyID);
             }
             catch (Exception ex)
             {
@@ -181,8 +181,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillLongTreatByinOffice(inOffice, startTime, endTime, isOther);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillLongTreatByinOffice(inOffice, startTime, endTime, isOther);
             }
             catch (Exception ex)
             {
@@ -204,8 +204,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillLongTreatByinHosid(inHosid, startTime, endTime, isOther);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillLongTreatByinHosid(inHosid, startTime, endTime, isOther);
             }
             catch (Exception ex)
             {
@@ -229,8 +229,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillTempTreatByinHosid(inHosid, startTime, endTime, isOther);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillTempTreatByinHosid(inHosid, startTime, endTime, isOther);
             }
             catch (Exception ex)
             {
@@ -250,8 +250,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillTempTreatByinOffice(inOffice, startTime, endTime, isOther);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillTempTreatByinOffice(inOffice, startTime, endTime, isOther);
             }
             catch (Exception ex)
             {
@@ -278,8 +278,8 @@ namespace BusinessRules.His.Doctor
                 da.Open();
                 try
                 {
-                    ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                    return prbd.FindBillLongChineseMedByinOffice(inOffice, startTime, endTime);
+                    ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                    return dao.FindBillLongChineseMedByinOffice(inOffice, startTime, endTime);
                 }
                 catch (Exception ex)
                 {
@@ -300,8 +300,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillLongChineseMedByinHosid(inHosid, startTime, endTime);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillLongChineseMedByinHosid(inHosid, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -322,8 +322,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempChineseMedByinOffice(inOffice, startTime, endTime);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempChineseMedByinOffice(inOffice, startTime, endTime);
 			}
 			catch (Exception ex)
 			{
@@ -344,8 +344,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempChineseMedByinHosid(inHosid, startTime, endTime);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempChineseMedByinHosid(inHosid, startTime, endTime);
 			}
 			catch (Exception ex)
 			{
@@ -370,8 +370,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillLongInDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillLongInDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -394,8 +394,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillLongInDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillLongInDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -418,8 +418,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillLongInDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillLongInDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -442,8 +442,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindLongInDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindLongInDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -467,8 +467,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillLongOutDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillLongOutDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -493,8 +493,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillLongOutDoctor(inHosid, inhostimes);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillLongOutDoctor(inHosid, inhostimes);
             }
             catch (Exception ex)
             {
@@ -518,8 +518,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillLongInDoctor(inHosid, isDoctor);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillLongInDoctor(inHosid, isDoctor);
 			}
 			catch (Exception ex)
 			{
@@ -541,8 +541,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempInDoctor(inHosid, isDoctor);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempInDoctor(inHosid, isDoctor);
 			}
 			catch (Exception ex)
 			{
@@ -566,8 +566,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBillLongOutDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBillLongOutDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -589,8 +589,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillLongOutDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillLongOutDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -612,8 +612,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindLongOutDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindLongOutDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -637,8 +637,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempInDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempInDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -661,8 +661,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempInDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempInDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -683,8 +683,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempInDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempInDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -706,8 +706,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindTempInDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindTempInDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -731,8 +731,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempOutDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempOutDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -754,8 +754,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempOutDoctor(inHosid, inhostimes);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempOutDoctor(inHosid, inhostimes);
 			}
 			catch (Exception ex)
 			{
@@ -777,8 +777,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempOutDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempOutDoctor(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -802,8 +802,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempOutDoctor(inHosid, inhostimes, isDoctor);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempOutDoctor(inHosid, inhostimes, isDoctor);
 			}
 			catch (Exception ex)
 			{
@@ -827,8 +827,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillLongOutDoctor(inHosid, inhostimes, isDoctor);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillLongOutDoctor(inHosid, inhostimes, isDoctor);
 			}
 			catch (Exception ex)
 			{
@@ -850,8 +850,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillTempOutDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillTempOutDoctorNoCh(inHosid, parentNoStart, childNoStart, parentNoEnd, childNoEnd);
 			}
 			catch (Exception ex)
 			{
@@ -873,8 +873,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindTempOutDoctor(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindTempOutDoctor(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -898,8 +898,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindDoctorForERP(inHosid);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindDoctorForERP(inHosid);
 			}
 			catch (Exception ex)
 			{
@@ -924,8 +924,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindInHosLongTermMedOrdInfo(inHosOfficeId, startTime, endTime);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindInHosLongTermMedOrdInfo(inHosOfficeId, startTime, endTime);
 			}
 			catch (Exception ex)
 			{
@@ -948,8 +948,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindInHosTempMedOrdInfo(inHosOfficeId, startTime, endTime);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindInHosTempMedOrdInfo(inHosOfficeId, startTime, endTime);
 			}
 			catch (Exception ex)
 			{
@@ -972,8 +972,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindOutHosLongTermMedOrdInfo(inHosOfficeId, startTime, endTime);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindOutHosLongTermMedOrdInfo(inHosOfficeId, startTime, endTime);
 			}
 			catch (Exception ex)
 			{
@@ -997,8 +997,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindOutHosTempMedOrdInfo(inHosOfficeId, startTime, endTime);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindOutHosTempMedOrdInfo(inHosOfficeId, startTime, endTime);
 			}
 			catch (Exception ex)
 			{
@@ -1024,8 +1024,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.GetBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime, leechdomType, applyID);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.GetBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime, leechdomType, applyID);
             }
             catch (Exception ex)
             {
@@ -1047,8 +1047,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.GetBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime, sign);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.GetBillDrawLeechdom(inOfficeId, pharmacyId, startTime, endTime, sign);
             }
             catch (Exception ex)
             {
@@ -1078,8 +1078,8 @@ namespace BusinessRules.His.Doctor
 
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.GetOperationDrawLeechdom(pharmacyId, inOfficeId, startTime, endTime);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.GetOperationDrawLeechdom(pharmacyId, inOfficeId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -1105,8 +1105,8 @@ namespace BusinessRules.His.Doctor
 
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.GetOperationDrawLeechdom(pharmacyId,applyId);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.GetOperationDrawLeechdom(pharmacyId,applyId);
             }
             catch (Exception ex)
             {
@@ -1133,8 +1133,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBingQuApplyLeechdomReprint(inOfficeId, pharmacyId, startTime, endTime, leechdomType, applyID);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBingQuApplyLeechdomReprint(inOfficeId, pharmacyId, startTime, endTime, leechdomType, applyID);
             }
             catch (Exception ex)
             {
@@ -1157,8 +1157,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindBingQuApplyLeechdom(inOfficeId, pharmacyId, startTime, endTime, sign, floorNum);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindBingQuApplyLeechdom(inOfficeId, pharmacyId, startTime, endTime, sign, floorNum);
             }
             catch (Exception ex)
             {
@@ -1180,8 +1180,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindKfAndNotKfLeechdomApplyInfo(officeId, pharmacyId, startTime, endTime, officeType, execType, isJmd, leechdomConfig);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindKfAndNotKfLeechdomApplyInfo(officeId, pharmacyId, startTime, endTime, officeType, execType, isJmd, leechdomConfig);
             }
             catch (Exception ex)
             {
@@ -1203,8 +1203,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindLongTermOrTempMedOrdLeechdomApplyInfo(inOfficeId, pharmacyId, startTime, endTime, sign, officeType, leechdomConfig);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindLongTermOrTempMedOrdLeechdomApplyInfo(inOfficeId, pharmacyId, startTime, endTime, sign, officeType, leechdomConfig);
             }
             catch (Exception ex)
             {
@@ -1227,8 +1227,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindCurebilling(Officeid, inhosid, statetime, endtime, type, Model, exectype);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindCurebilling(Officeid, inhosid, statetime, endtime, type, Model, exectype);
             }
             catch (Exception ex)
             {
@@ -1250,8 +1250,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindApplyLeechdomInfo(officeId,pharmacyId,startTime, endTime, officeType, execType, isJmd, sendLeeMark, leechdomSource);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindApplyLeechdomInfo(officeId,pharmacyId,startTime, endTime, officeType, execType, isJmd, sendLeeMark, leechdomSource);
             }
             catch (Exception ex)
             {
@@ -1272,8 +1272,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindApplyPatientInfo(officeId, pharmacyId, startTime, endTime, officeType, execType, isJmd, sendLeeMark, leechdomSource);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindApplyPatientInfo(officeId, pharmacyId, startTime, endTime, officeType, execType, isJmd, sendLeeMark, leechdomSource);
             }
             catch (Exception ex)
             {
@@ -1296,8 +1296,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindCurebilling(Officeid, inhosid, type, Model, exectype);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindCurebilling(Officeid, inhosid, type, Model, exectype);
             }
             catch (Exception ex)
             {
@@ -1320,8 +1320,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindCurebillingTemp(Officeid, inhosid, statetime, endtime, type, Model, exectype);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindCurebillingTemp(Officeid, inhosid, statetime, endtime, type, Model, exectype);
             }
             catch (Exception ex)
             {
@@ -1342,8 +1342,8 @@ namespace BusinessRules.His.Doctor
             da.Open();
             try
             {
-                ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-                return prbd.FindAllDL(tox);
+                ReportDoctorDAO dao = new ReportDoctorDAO(da);
+                return dao.FindAllDL(tox);
             }
             catch(Exception ex)
             {
@@ -1366,8 +1366,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindLeechdomNo(leechdomNo);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindLeechdomNo(leechdomNo);
 			}
 			catch (Exception ex)
 			{
@@ -1393,8 +1393,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindLongData(officeid, inhosid, starttime, endtime, exectype);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindLongData(officeid, inhosid, starttime, endtime, exectype);
 			}
 			catch (Exception ex)
 			{
@@ -1415,8 +1415,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindTempData(officeid, inhosid, starttime, endtime, exectype);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindTempData(officeid, inhosid, starttime, endtime, exectype);
 			}
 			catch (Exception ex)
 			{
@@ -1440,8 +1440,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindBillDrawLeechdomDetailInfo(inOfficeId, pharmacyId, startTime, endTime, LeechdomSign, DoctorAdviceSign, officeType);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindBillDrawLeechdomDetailInfo(inOfficeId, pharmacyId, startTime, endTime, LeechdomSign, DoctorAdviceSign, officeType);
 			}
 			catch (Exception ex)
 			{
@@ -1465,8 +1465,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindApplyLeechdomInfo(officeId, pharmacyId, startTime, endTime, officeType, execType, isJmd, sendLeeMark, leechdomSource, leaveHosLeechdom);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindApplyLeechdomInfo(officeId, pharmacyId, startTime, endTime, officeType, execType, isJmd, sendLeeMark, leechdomSource, leaveHosLeechdom);
 			}
 			catch (Exception ex)
 			{
@@ -1488,8 +1488,8 @@ namespace BusinessRules.His.Doctor
 			da.Open();
 			try
 			{
-				ReportDoctorDAO prbd = new ReportDoctorDAO(da);
-				return prbd.FindNotSendLeechdomInfo(applyId, state, leechSourceType, leechdomConfig,leaveHosLeechdom,LeechdomSign);
+				ReportDoctorDAO dao = new ReportDoctorDAO(da);
+				return dao.FindNotSendLeechdomInfo(applyId, state, leechSourceType, leechdomConfig,leaveHosLeechdom,LeechdomSign);
 			}
 			catch (Exception ex)
 			{
