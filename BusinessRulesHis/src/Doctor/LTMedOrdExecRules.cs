@@ -2270,13 +2270,13 @@ namespace BusinessRules.His.Doctor
                             {
                                 try
                                 {
-                                    BusinessRules.His.Pharmacy.InHosSendLeechdomRules lta = new BusinessRules.His.Pharmacy.InHosSendLeechdomRules();
+                                    BusinessRules.His.Pharmacy.InHosSendLeechdomRules rules = new BusinessRules.His.Pharmacy.InHosSendLeechdomRules();
                                     foreach (DataRow ds1 in ((DataSet)inhosleechdomdata).Tables[0].Rows)
                                     {
                                         DataRow[] drs = ((DataSet)inhosleechdomdata).Tables[0].Select("DETAILACCOUNTID = '" + ds1["DETAILACCOUNTID"].ToString() + "' and PITCHON = true");
                                         if (drs.Length > 0)
                                         {
-                                            lta.InHosChargeDetail(drs, sendLeechdomDetailData.Tables[0].Rows[0], dt, access);
+                                            rules.InHosChargeDetail(drs, sendLeechdomDetailData.Tables[0].Rows[0], dt, access);
                                             foreach (DataRow dr2 in drs)
                                             {
                                                 dr2.BeginEdit();
