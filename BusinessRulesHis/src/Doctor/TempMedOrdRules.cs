@@ -935,8 +935,8 @@ namespace BusinessRules.His.Doctor
                 if (SystemInfo.SystemConfigs["住院检查检验申请单格式"].DefaultValue == "1")
                 {
                     //判断该用户是医生则执行，护士不执行
-                    OperatorDAO ds = new OperatorDAO(data);
-                    string s = ds.FindWorkKindByOperatorNO(OperatorID);
+                    OperatorDAO operatorDAO = new OperatorDAO(data);
+                    string s = operatorDAO.FindWorkKindByOperatorNO(OperatorID);
                     // With form config "1", an operator with no work kind aborts the whole update.
                     if (string.IsNullOrEmpty(s))
                     {
