@@ -25,13 +25,13 @@ namespace BusinessRules.His.Storeroom
 		/// <returns></returns>
 		public void insertEntity(DataSet entityData)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
-			SingleTransaction m_Trans = new SingleTransaction(m_OleDb);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction m_Trans = new SingleTransaction(data);
 			m_Trans.Begin();
 			try
 			{				                
-				CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(m_OleDb);
+				CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(data);
 				countDrugstoreDAO.insertEntity(entityData);
 				m_Trans.Commit();
 			}
@@ -44,7 +44,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -54,13 +54,13 @@ namespace BusinessRules.His.Storeroom
 		/// <returns></returns>
 		public void updateEntity(DataSet entityData)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
-			SingleTransaction m_Trans = new SingleTransaction(m_OleDb);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction m_Trans = new SingleTransaction(data);
 			m_Trans.Begin();
 			try
 			{                 
-				 CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(m_OleDb);
+				 CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(data);
 				 countDrugstoreDAO.updateEntity(entityData);
 				 m_Trans.Commit();
 			}
@@ -71,7 +71,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -81,13 +81,13 @@ namespace BusinessRules.His.Storeroom
 		/// <returns></returns>
 		public void deleteEntity(DataSet entityData)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
-			SingleTransaction m_Trans = new SingleTransaction(m_OleDb);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction m_Trans = new SingleTransaction(data);
 			m_Trans.Begin();
 			try
 			{				
-				CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(m_OleDb);
+				CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(data);
 				countDrugstoreDAO.deleteEntity(entityData);
 				m_Trans.Commit();
 			}
@@ -98,7 +98,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -188,11 +188,11 @@ namespace BusinessRules.His.Storeroom
 		/// <returns></returns>
 		public DataSet FindLeechdomAmountInfo(string pharmacyId,string leechdomNo)
 		{
-			IDataAccess m_objAchive = DataAccessFactory.instance.CreateDataAccess();
-			m_objAchive.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-					CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_objAchive);
+					CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
 					DataSet m_objDataSet=countDrugstoreDAO.FindLeechdomAmountInfo(pharmacyId,leechdomNo);
 					return m_objDataSet;
 			}
@@ -202,7 +202,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_objAchive.Close();
+				data.Close();
 			}	
 		}
 		 /// <summary>
@@ -213,16 +213,16 @@ namespace BusinessRules.His.Storeroom
 		/// <returns></returns>
 		public DataSet GetLeechdomAmount(string pharmacyId,string officetype)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
 				UnitToPack unitPack = new UnitToPack();
 				DataSet dataSet=new DataSet();
-				OutStoreRoomDAO outStoreRoomDAO=new OutStoreRoomDAO(m_OleDb);
-				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_OleDb);
-				MedicStorageDAO medicStorageDAO=new MedicStorageDAO(m_OleDb);
-				TwoStorageDAO twoStorageDAO=new TwoStorageDAO(m_OleDb);
+				OutStoreRoomDAO outStoreRoomDAO=new OutStoreRoomDAO(data);
+				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
+				MedicStorageDAO medicStorageDAO=new MedicStorageDAO(data);
+				TwoStorageDAO twoStorageDAO=new TwoStorageDAO(data);
 				// The office type must be exactly one of the three literal names 药房, 药库 or 二级库.
 				// Any other value leaves dataSet empty, and Tables[0] then throws before the
 				// loop's own type check is reached.
@@ -353,7 +353,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();
+				data.Close();
 			}
 		}
 		/// <summary>
@@ -397,11 +397,11 @@ namespace BusinessRules.His.Storeroom
 		}
 		public DataSet FindStorageLeechdomInfo(string pharmacyId)
 		{
-			IDataAccess m_objAchive = DataAccessFactory.instance.CreateDataAccess();
-			m_objAchive.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_objAchive);
+				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
 				return countDrugstoreDAO.FindStorageLeechdomInfo(pharmacyId);				
 			}
 			catch(Exception e)
@@ -410,7 +410,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_objAchive.Close();
+				data.Close();
 			}
 		}
 		
@@ -419,11 +419,11 @@ namespace BusinessRules.His.Storeroom
 		/// </summary>
 		public void UpdateLeechdomInfo(DataSet ds)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{				                
-			    CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_OleDb);
+			    CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
 			    foreach(DataRow dr in ds.Tables[0].Rows)
 			    {
 			        // AMOUNTLOWERLIMIT must convert to an integer. A DBNull throws at this row.
@@ -436,17 +436,17 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();
+				data.Close();
 			}			
 		}
 		
 		public DataSet FindListStorageLeechdomInfo(string pharmacyId)
 		{
-			IDataAccess m_objAchive = DataAccessFactory.instance.CreateDataAccess();
-			m_objAchive.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_objAchive);
+				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
 				return countDrugstoreDAO.FindListStorageLeechdomInfo(pharmacyId);				
 			}
 			catch(Exception e)
@@ -455,7 +455,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_objAchive.Close();
+				data.Close();
 			}
 		}
 	 	/// <summary>
@@ -464,16 +464,16 @@ namespace BusinessRules.His.Storeroom
 		/// <param name="ds"></param>
 		public void UpdateAmountAndLeechdomInfo(DataSet ds)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
-			SingleTransaction m_Trans=new SingleTransaction(m_OleDb);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction m_Trans=new SingleTransaction(data);
 			m_Trans.Begin();
 			try
 			{		                
 				DataSet dsNew=null;
-				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_OleDb);
-				ListDrugStorageDAO listDrugStorageDAO=new ListDrugStorageDAO(m_OleDb);
-				CodexChildDAO codexChildDAO = new CodexChildDAO(m_OleDb);
+				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
+				ListDrugStorageDAO listDrugStorageDAO=new ListDrugStorageDAO(data);
+				CodexChildDAO codexChildDAO = new CodexChildDAO(data);
 				int intNewAmount=0;
                 #region 先修改批次的数量,然后修改离总的数量
                 foreach (DataRow dr in ds.Tables[0].Rows)
@@ -528,7 +528,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();				
+				data.Close();				
 			}
 		}
 		
@@ -538,11 +538,11 @@ namespace BusinessRules.His.Storeroom
 		/// </summary>
 		public void UpdateBansell(DataSet ds)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{				                
-				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_OleDb);
+				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
 				countDrugstoreDAO.UpdateBansell(ds);
 			}
 			catch(Exception ex)
@@ -551,17 +551,17 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();
+				data.Close();
 			}			
 		}
 		
 		public DataSet FindLeechdomInfo(string pharmacyId)
 		{
-			IDataAccess m_objAchive = DataAccessFactory.instance.CreateDataAccess();
-			m_objAchive.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_objAchive);
+				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
 				return countDrugstoreDAO.FindLeechdomInfo(pharmacyId);				
 			}
 			catch(Exception e)
@@ -570,17 +570,17 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_objAchive.Close();
+				data.Close();
 			}
 		}
 
 		public DataSet FindMedicStorageInfo(string StoreRoomID,string LeechdomNo)
 		{
-			IDataAccess m_objAchive = DataAccessFactory.instance.CreateDataAccess();
-			m_objAchive.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				MedicStorageDAO medicStorageDAO=new MedicStorageDAO(m_objAchive);
+				MedicStorageDAO medicStorageDAO=new MedicStorageDAO(data);
 				return medicStorageDAO.FindMedicStorageByLeecodmno(LeechdomNo,StoreRoomID);				
 			}
 			catch(Exception e)
@@ -589,17 +589,17 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_objAchive.Close();
+				data.Close();
 			}
 		}
 
 		public DataSet FindTwoStorageInfo(string StoreRoomID,string LeechdomNo)
 		{
-			IDataAccess m_objAchive = DataAccessFactory.instance.CreateDataAccess();
-			m_objAchive.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				TwoStorageDAO twoStorageDAO=new TwoStorageDAO(m_objAchive);
+				TwoStorageDAO twoStorageDAO=new TwoStorageDAO(data);
 				return twoStorageDAO.FindTwoStorageNoBatchserial(LeechdomNo,StoreRoomID);				
 			}
 			catch(Exception e)
@@ -608,7 +608,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_objAchive.Close();
+				data.Close();
 			}
 		}
         /// <summary>
@@ -833,11 +833,11 @@ namespace BusinessRules.His.Storeroom
 		/// <returns></returns>
 		public DataSet FindLeechdomReQuestAmountInfo(string pharmacyId)
 		{
-			IDataAccess m_objAchive = DataAccessFactory.instance.CreateDataAccess();
-			m_objAchive.Open();
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			try
 			{
-				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(m_objAchive);
+				CountDrugstoreDAO countDrugstoreDAO=new CountDrugstoreDAO(data);
 				DataSet m_objDataSet=countDrugstoreDAO.FindLeechdomReQuestAmountInfo(pharmacyId);
 				return m_objDataSet;
 			}
@@ -847,7 +847,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_objAchive.Close();
+				data.Close();
 			}
 		}
 		#endregion
@@ -903,9 +903,9 @@ namespace BusinessRules.His.Storeroom
 		/// <returns></returns>
 		public void InsertVirtualEntity(DataSet entityData,string operatorID,out DataSet outDs)
 		{
-			IDataAccess m_OleDb = DataAccessFactory.instance.CreateDataAccess();
-			m_OleDb.Open();
-			SingleTransaction m_Trans = new SingleTransaction(m_OleDb);
+			IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
+			SingleTransaction m_Trans = new SingleTransaction(data);
 			m_Trans.Begin();
 			try
 			{				
@@ -946,7 +946,7 @@ namespace BusinessRules.His.Storeroom
 					// drawn. The number is left-padded with zeros to 8 digits and then given the
 					// "XN" prefix, so 123 becomes "XN00000123". A sequence value longer than 8
 					// digits is not cut, and gives a longer number.
-					virtualNo=OperationNo.GetMaxOperationNo(m_OleDb,"XN");
+					virtualNo=OperationNo.GetMaxOperationNo(data,"XN");
 					virtualNo=virtualNo.PadLeft(8,'0');
 					virtualNo="XN"+virtualNo;
                     #endregion
@@ -963,12 +963,12 @@ namespace BusinessRules.His.Storeroom
                     #endregion
                 }
                 #region 修改药库存数量 修改虚拟库存数量
-                CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(m_OleDb);
+                CountDrugstoreDAO countDrugstoreDAO = new CountDrugstoreDAO(data);
                 // The virtual amounts are saved first, then the store amounts are reduced, then
                 // the issue records are written. All three use the same connection and
                 // transaction, so any failure rolls all of them back together.
                 countDrugstoreDAO.UpdateEntity(entityData, out outDs);
-                ListDrugStorageDAO listDrugStorageDAO = new ListDrugStorageDAO(m_OleDb);
+                ListDrugStorageDAO listDrugStorageDAO = new ListDrugStorageDAO(data);
                 listDrugStorageDAO.UpdateDrugstore(dtUpDrugstore);
                 // AcceptChanges runs after the update and before InsertVirtualEntity, so the rows
                 // reach the insert as unchanged rows that carry the new columns.
@@ -986,7 +986,7 @@ namespace BusinessRules.His.Storeroom
 			}
 			finally
 			{
-				m_OleDb.Close();
+				data.Close();
 			}
 		}
 		#endregion
