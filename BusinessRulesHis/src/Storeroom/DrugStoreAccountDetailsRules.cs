@@ -49,7 +49,7 @@ namespace BusinessRules.His.Storeroom
             transaction.Begin();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
+                DrugStoreAccountDetailsDAO drugStoreAccountDetailsDAO = new DrugStoreAccountDetailsDAO(dataSource);
                 LeechdomPaymentDetailData leechdomPaymentDetailData = new LeechdomPaymentDetailData();
                 // Only the first detail row is read for routing. An empty entityData throws here,
                 // inside the try, so the transaction is rolled back.
@@ -204,8 +204,8 @@ namespace BusinessRules.His.Storeroom
                     }
                     #endregion
 
-                    DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                    sumMark.UpdateT_IN_STOREROOM_SumMark(dr["DRUGSTOREID"].ToString(), dr["OFFICEID"].ToString(), dr["ENDTIME"].ToString());
+                    DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                    drugstoreLeechdomAccountDAO.UpdateT_IN_STOREROOM_SumMark(dr["DRUGSTOREID"].ToString(), dr["OFFICEID"].ToString(), dr["ENDTIME"].ToString());
                     AdjustDrugeInfo = new string[3];
                     AdjustDrugeInfo[0] = tempVoucherNo;
                     AdjustDrugeInfo[1] = "空";
@@ -217,10 +217,10 @@ namespace BusinessRules.His.Storeroom
 
                     InsertDrugstoreLeechdomAccountData(dataSource, LeechdomAccountData, tempVoucherNo, 3, out ResultDs);
 
-                    DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
+                    DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
                     // An opening entry passes null for ENDTIME because the opening rows carry no
                     // period end of their own.
-                    sumMark.UpdateT_IN_STOREROOM_SumMark(dr["DRUGSTOREID"].ToString(), dr["OFFICEID"].ToString(), null);
+                    drugstoreLeechdomAccountDAO.UpdateT_IN_STOREROOM_SumMark(dr["DRUGSTOREID"].ToString(), dr["OFFICEID"].ToString(), null);
                     AdjustDrugeInfo = new string[3];
                     AdjustDrugeInfo[0] = tempVoucherNo;
                     AdjustDrugeInfo[1] = "空";
@@ -396,17 +396,17 @@ namespace BusinessRules.His.Storeroom
                         {
                             InsertDrugstoreLeechdomAccountData(dataSource, entityData, tempVoucherNo, 2, out ResultDs);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
                             // The "报增" and "报损" marks must match the text the discard report
                             // queries expect.
-                            sumMark.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报增");
+                            drugstoreLeechdomAccountDAO.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报增");
                         }
                         else
                         {
                             InsertDrugstoreLeechdomAccountData(dataSource, entityData, tempVoucherNo, 0, out ResultDs);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                            sumMark.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报损");
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                            drugstoreLeechdomAccountDAO.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报损");
                         }
                     }
                     else
@@ -417,8 +417,8 @@ namespace BusinessRules.His.Storeroom
                             // row by the BORROWMONEY total.
                             InsertPharmacyAccountDetailsDataTwoBS(dataSource, entityData, 0);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                            sumMark.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报增");
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                            drugstoreLeechdomAccountDAO.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报增");
                             ResultDs = null;
                         }
                         else
@@ -427,8 +427,8 @@ namespace BusinessRules.His.Storeroom
                             // total.
                             InsertPharmacyAccountDetailsDataBS(dataSource, entityData, 1);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                            sumMark.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报损");
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                            drugstoreLeechdomAccountDAO.UpdateT_DISCARD_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString(), "报损");
                             ResultDs = null;
                         }
                     }
@@ -449,15 +449,15 @@ namespace BusinessRules.His.Storeroom
                         {
                             InsertDrugstoreLeechdomAccountData(dataSource, entityData, tempVoucherNo, 2, out ResultDs);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                            sumMark.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                            drugstoreLeechdomAccountDAO.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
                         }
                         else
                         {
                             InsertDrugstoreLeechdomAccountData(dataSource, entityData, tempVoucherNo, 0, out ResultDs);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                            sumMark.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                            drugstoreLeechdomAccountDAO.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
                         }
                     }
                     else
@@ -466,16 +466,16 @@ namespace BusinessRules.His.Storeroom
                         {
                             InsertPharmacyAccountDetailsDataTwoPD(dataSource, entityData, 0);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                            sumMark.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                            drugstoreLeechdomAccountDAO.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
                             ResultDs = null;
                         }
                         else
                         {
                             InsertPharmacyAccountDetailsDataPD(dataSource, entityData, 1);
 
-                            DrugstoreLeechdomAccountDAO sumMark = new DrugstoreLeechdomAccountDAO(dataSource);
-                            sumMark.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
+                            DrugstoreLeechdomAccountDAO drugstoreLeechdomAccountDAO = new DrugstoreLeechdomAccountDAO(dataSource);
+                            drugstoreLeechdomAccountDAO.UpdateT_DEPT_INVENTORY_SumMark(dr["DRUGSTOREID"].ToString(), dr["ENDTIME"].ToString());
                             ResultDs = null;
                         }
                     }
@@ -525,7 +525,7 @@ namespace BusinessRules.His.Storeroom
                                 }
                             }
                         }
-                        data.insertEntity(entityData);
+                        drugStoreAccountDetailsDAO.insertEntity(entityData);
                     }
                 }
 
@@ -1342,8 +1342,8 @@ namespace BusinessRules.His.Storeroom
             transaction.Begin();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                data.updateEntity(entityData);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                dao.updateEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -1369,8 +1369,8 @@ namespace BusinessRules.His.Storeroom
             transaction.Begin();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                data.deleteEntity(entityData);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                dao.deleteEntity(entityData);
                 transaction.Commit();
             }
             catch (Exception ex)
@@ -1396,8 +1396,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindByPrimaryKey(strKeyValue);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -1420,8 +1420,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindByPrimaryKey(KeyValue);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -1443,8 +1443,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetUnitname();
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetUnitname();
             }
             catch (Exception ex)
             {
@@ -1467,8 +1467,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetOfficeInfo();
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetOfficeInfo();
             }
             catch (Exception ex)
             {
@@ -1490,8 +1490,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetLastTime(suppliersID, drugeType, VoucherType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetLastTime(suppliersID, drugeType, VoucherType);
             }
             catch (Exception ex)
             {
@@ -1516,8 +1516,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindAllInfoByPharmacyId(pharmacyId, VoucherType, DrugeType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindAllInfoByPharmacyId(pharmacyId, VoucherType, DrugeType);
             }
             catch (Exception ex)
             {
@@ -1538,8 +1538,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetSumResult(LastTime, NowTime, SuppliersID, DrugeType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetSumResult(LastTime, NowTime, SuppliersID, DrugeType);
             }
             catch (Exception ex)
             {
@@ -1560,8 +1560,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetSumResultX(STOREROOMID, STOCKUNITID, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetSumResultX(STOREROOMID, STOCKUNITID, endTime);
             }
             catch (Exception ex)
             {
@@ -1582,8 +1582,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetSumResults(LastTime, NowTime, SuppliersID, DrugeType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetSumResults(LastTime, NowTime, SuppliersID, DrugeType);
             }
             catch (Exception ex)
             {
@@ -1604,8 +1604,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetSumResultsX(STOREROOMID, STOCKUNITID, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetSumResultsX(STOREROOMID, STOCKUNITID, endTime);
             }
             catch (Exception ex)
             {
@@ -1626,8 +1626,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetDSumResult(LastTime, NowTime, SuppliersID, DrugeType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetDSumResult(LastTime, NowTime, SuppliersID, DrugeType);
             }
             catch (Exception ex)
             {
@@ -1648,8 +1648,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetDSumResultX(STOREROOMID, STOCKUNITID, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetDSumResultX(STOREROOMID, STOCKUNITID, endTime);
             }
             catch (Exception ex)
             {
@@ -1667,8 +1667,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetFirstInSum(SumType, DrugeType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetFirstInSum(SumType, DrugeType);
             }
             catch (Exception ex)
             {
@@ -1686,8 +1686,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetFirstInSumX(SumType, STOREROOMID, STOCKUNITID);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetFirstInSumX(SumType, STOREROOMID, STOCKUNITID);
             }
             catch (Exception ex)
             {
@@ -1708,8 +1708,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfo(stroeRoomId, pharmacyId, leechdomClass, startDate, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfo(stroeRoomId, pharmacyId, leechdomClass, startDate, endDate);
             }
             catch (Exception ex)
             {
@@ -1726,8 +1726,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfoX(outOfficeID, pharmacyID, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfoX(outOfficeID, pharmacyID, endDate);
             }
             catch (Exception ex)
             {
@@ -1745,8 +1745,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfo(stroeRoomId, leechdomClass, startDate, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfo(stroeRoomId, leechdomClass, startDate, endDate);
             }
             catch (Exception ex)
             {
@@ -1763,8 +1763,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfoKSX(stroeRoomId, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfoKSX(stroeRoomId, endDate);
             }
             catch (Exception ex)
             {
@@ -1781,8 +1781,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfo(startDate, endDate, stroeRoomId, leechdomClass, UNITNAME);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfo(startDate, endDate, stroeRoomId, leechdomClass, UNITNAME);
             }
             catch (Exception ex)
             {
@@ -1799,8 +1799,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfoWSX(stroeRoomId, UNITNAME, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfoWSX(stroeRoomId, UNITNAME, endDate);
             }
             catch (Exception ex)
             {
@@ -1822,8 +1822,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetMaxId();
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetMaxId();
             }
             catch (Exception ex)
             {
@@ -1841,8 +1841,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.GetVoucher(VoucherType, DrugeType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.GetVoucher(VoucherType, DrugeType);
             }
             catch (Exception ex)
             {
@@ -1863,17 +1863,17 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
                 DataSet ds = null;
                 // "外售" calls the overload without a mark. Every other mark is passed through to
                 // filter the outbound summary.
                 if (mark == "外售")
                 {
-                    ds = data.FindOutStoreRoomSumInfo(stroeroomId, pharmacyId, leechdomClass, startTime, endTime);
+                    ds = dao.FindOutStoreRoomSumInfo(stroeroomId, pharmacyId, leechdomClass, startTime, endTime);
                 }
                 else
                 {
-                    ds = data.FindOutStoreRoomSumInfo(stroeroomId, pharmacyId, leechdomClass, startTime, endTime, mark);
+                    ds = dao.FindOutStoreRoomSumInfo(stroeroomId, pharmacyId, leechdomClass, startTime, endTime, mark);
                 }
                 return ds;
             }
@@ -1892,16 +1892,16 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
                 DataSet ds = null;
                 // Same routing as FindOutStoreRoomSumInfo: "外售" drops the mark argument.
                 if (mark == "外售")
                 {
-                    ds = data.FindOutStoreRoomSumInfoX(stroeroomId, pharmacyId, endTime);
+                    ds = dao.FindOutStoreRoomSumInfoX(stroeroomId, pharmacyId, endTime);
                 }
                 else
                 {
-                    ds = data.FindOutStoreRoomSumInfoX(stroeroomId, pharmacyId, endTime, mark);
+                    ds = dao.FindOutStoreRoomSumInfoX(stroeroomId, pharmacyId, endTime, mark);
                 }
                 return ds;
             }
@@ -1923,8 +1923,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.AdjustPriceSum(id);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.AdjustPriceSum(id);
             }
             catch (Exception ex)
             {
@@ -1944,8 +1944,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindReturnLeechdomInfo(officeId, leechdomClass, startTime, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindReturnLeechdomInfo(officeId, leechdomClass, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -1962,8 +1962,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindReturnLeechdomInfoX(DEPARTMENTID, WITHDRAWUNITID, ENDDATE);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindReturnLeechdomInfoX(DEPARTMENTID, WITHDRAWUNITID, ENDDATE);
             }
             catch (Exception ex)
             {
@@ -1984,8 +1984,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindReturnLeechdomSumInfo(officeId, leechdomClass, startTime, endTime, state);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindReturnLeechdomSumInfo(officeId, leechdomClass, startTime, endTime, state);
             }
             catch (Exception ex)
             {
@@ -2002,8 +2002,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindReturnLeechdomSumInfoX(DEPARTMENTID, WITHDRAWUNITID, endTime, state);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindReturnLeechdomSumInfoX(DEPARTMENTID, WITHDRAWUNITID, endTime, state);
             }
             catch (Exception ex)
             {
@@ -2024,8 +2024,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindDiscardInfo(startTime, endTime, mark);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindDiscardInfo(startTime, endTime, mark);
             }
             catch (Exception ex)
             {
@@ -2042,8 +2042,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindDiscardInfoX(DISCARDDEPTID, endTime, mark);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindDiscardInfoX(DISCARDDEPTID, endTime, mark);
             }
             catch (Exception ex)
             {
@@ -2064,8 +2064,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindDiscardSumInfo(startTime, endTime, mark);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindDiscardSumInfo(startTime, endTime, mark);
             }
             catch (Exception ex)
             {
@@ -2082,8 +2082,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindDiscardSumInfoX(DISCARDDEPTID, endTime, mark);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindDiscardSumInfoX(DISCARDDEPTID, endTime, mark);
             }
             catch (Exception ex)
             {
@@ -2104,8 +2104,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindDiscardDetailInfo(startTime, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindDiscardDetailInfo(startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -2123,8 +2123,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindDiscardDetailInfo(startTime, endTime, leechdomclass, DISCARDDEPTID);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindDiscardDetailInfo(startTime, endTime, leechdomclass, DISCARDDEPTID);
             }
             catch (Exception ex)
             {
@@ -2143,8 +2143,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindDiscardDetailInfoX(DISCARDDEPTID, endTime, DISCARDMARK);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindDiscardDetailInfoX(DISCARDDEPTID, endTime, DISCARDMARK);
             }
             catch (Exception ex)
             {
@@ -2167,8 +2167,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindInventoryInfo(officeId, leechdomClass, startTime, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindInventoryInfo(officeId, leechdomClass, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -2185,8 +2185,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindInventoryInfoX(officeId, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindInventoryInfoX(officeId, endTime);
             }
             catch (Exception ex)
             {
@@ -2207,8 +2207,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindInventoryDInfo(officeId, leechdomClass, startTime, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindInventoryDInfo(officeId, leechdomClass, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -2226,8 +2226,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 DataSet ds = new DataSet();
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                ds = data.FindInventoryDInfoX(officeId, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                ds = dao.FindInventoryDInfoX(officeId, endTime);
 
                 #region
 
@@ -2270,8 +2270,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindInventorySumInfo(officeId, leechdomClass, startTime, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindInventorySumInfo(officeId, leechdomClass, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -2288,8 +2288,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindInventorySumInfoX(officeId, endTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindInventorySumInfoX(officeId, endTime);
             }
             catch (Exception ex)
             {
@@ -2313,8 +2313,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.RePrint(voucherID, voucherType);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.RePrint(voucherID, voucherType);
             }
             catch (Exception ex)
             {
@@ -2338,8 +2338,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.RePrintYKX(voucherID, OfficeID);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.RePrintYKX(voucherID, OfficeID);
             }
             catch (Exception ex)
             {
@@ -2362,8 +2362,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.RePrintYFX(voucherID, OfficeID);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.RePrintYFX(voucherID, OfficeID);
             }
             catch (Exception ex)
             {
@@ -2383,8 +2383,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.RePrintAdjust(officeID, sTime, eTime);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.RePrintAdjust(officeID, sTime, eTime);
             }
             catch (Exception ex)
             {
@@ -2406,8 +2406,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindAccountInfo(year, storeroomId, leechdomClass);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindAccountInfo(year, storeroomId, leechdomClass);
             }
             catch (Exception ex)
             {
@@ -2424,8 +2424,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindAccountInfoX(storeroomId, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindAccountInfoX(storeroomId, endDate);
             }
             catch (Exception ex)
             {
@@ -2442,8 +2442,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindAccountInfoYearX(storeroomId, year);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindAccountInfoYearX(storeroomId, year);
             }
             catch (Exception ex)
             {
@@ -2461,8 +2461,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfo(startDate, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfo(startDate, endDate);
             }
             catch (Exception ex)
             {
@@ -2480,8 +2480,8 @@ namespace BusinessRules.His.Storeroom
             dataSource.Open();
             try
             {
-                DrugStoreAccountDetailsDAO data = new DrugStoreAccountDetailsDAO(dataSource);
-                return data.FindOutStoreRoomInfo(stroeRoomId, startDate, endDate);
+                DrugStoreAccountDetailsDAO dao = new DrugStoreAccountDetailsDAO(dataSource);
+                return dao.FindOutStoreRoomInfo(stroeRoomId, startDate, endDate);
             }
             catch (Exception ex)
             {
