@@ -237,9 +237,9 @@ namespace BusinessRules.His.Storeroom
             {
                 // Both DAOs share the caller's connection, so their updates commit or roll back
                 // with the caller's transaction.
-                EntityDAO.His.Storeroom.CountDrugstoreDAO dataCount = 
+                EntityDAO.His.Storeroom.CountDrugstoreDAO countDrugstoreDAO = 
                     new EntityDAO.His.Storeroom.CountDrugstoreDAO(data);
-                EntityDAO.His.Storeroom.ListDrugStorageDAO dataListStorage =
+                EntityDAO.His.Storeroom.ListDrugStorageDAO listDrugStorageDAO =
                     new EntityDAO.His.Storeroom.ListDrugStorageDAO(data);
 
                 // In both directions the storeroom total is updated before the batch, e.g. AMOUNT
@@ -247,18 +247,18 @@ namespace BusinessRules.His.Storeroom
                 if ("减" == state)
                 {
                     //计算该仓库中材料的数量
-                    dataCount.UpdateCountStorageAmout(OfficeID, MaterialID, amount * -1);
+                    countDrugstoreDAO.UpdateCountStorageAmout(OfficeID, MaterialID, amount * -1);
                     //计算对应材料在每批材料中的数量
-                    dataListStorage.UpdateListdrugStorageAmoutSend
+                    listDrugStorageDAO.UpdateListdrugStorageAmoutSend
                         (OfficeID, MaterialID, batchserial, amount * -1);
                 }
 
                 if ("加" == state)
                 {
                     //计算该仓库中材料的数量
-                    dataCount.UpdateCountStorageAmout(OfficeID, MaterialID, amount);
+                    countDrugstoreDAO.UpdateCountStorageAmout(OfficeID, MaterialID, amount);
                     //计算对应材料在每批材料中的数量
-                    dataListStorage.UpdateListdrugStorageAmoutSend
+                    listDrugStorageDAO.UpdateListdrugStorageAmoutSend
                         (OfficeID, MaterialID, batchserial, amount);
                 }
 

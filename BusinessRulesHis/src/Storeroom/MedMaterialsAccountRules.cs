@@ -274,16 +274,16 @@ namespace BusinessRules.His.Storeroom
                 // Both DAOs take the caller's connection, so these updates belong to the caller's
                 // transaction and are rolled back with it. This method opens and closes nothing
                 // itself.
-                EntityDAO.His.Storeroom.CountDrugstoreDAO dataCount = new EntityDAO.His.Storeroom.CountDrugstoreDAO(data);
-                EntityDAO.His.Storeroom.ListDrugStorageDAO dataListStorage = 
+                EntityDAO.His.Storeroom.CountDrugstoreDAO countDrugstoreDAO = new EntityDAO.His.Storeroom.CountDrugstoreDAO(data);
+                EntityDAO.His.Storeroom.ListDrugStorageDAO listDrugStorageDAO = 
                     new EntityDAO.His.Storeroom.ListDrugStorageDAO(data);
 
                 if ("减" == state)
                 {
                     //计算该仓库中材料的数量
-                    dataCount.UpdateCountStorageAmout(OfficeID, MaterialID, amount * -1);
+                    countDrugstoreDAO.UpdateCountStorageAmout(OfficeID, MaterialID, amount * -1);
                     //计算对应材料在每批材料中的数量
-                    dataListStorage.UpdateListdrugStorageAmoutSend
+                    listDrugStorageDAO.UpdateListdrugStorageAmoutSend
                         (OfficeID, MaterialID, batchserial, amount * -1);
                 }
 
@@ -292,9 +292,9 @@ namespace BusinessRules.His.Storeroom
                 if ("加" == state)
                 {
 
-                    dataListStorage.UpdateListdrugStorageAmoutSend
+                    listDrugStorageDAO.UpdateListdrugStorageAmoutSend
                         (OfficeID, MaterialID, batchserial, amount);
-                    dataCount.UpdateCountStorageAmout(OfficeID, MaterialID, amount);
+                    countDrugstoreDAO.UpdateCountStorageAmout(OfficeID, MaterialID, amount);
                 }
 
             }
@@ -391,23 +391,23 @@ namespace BusinessRules.His.Storeroom
 
             try
             {
-                EntityDAO.His.Storeroom.CountDrugstoreDAO dataCount = new EntityDAO.His.Storeroom.CountDrugstoreDAO(data);
-                EntityDAO.His.Storeroom.ListDrugStorageDAO dataListStorage =
+                EntityDAO.His.Storeroom.CountDrugstoreDAO countDrugstoreDAO = new EntityDAO.His.Storeroom.CountDrugstoreDAO(data);
+                EntityDAO.His.Storeroom.ListDrugStorageDAO listDrugStorageDAO =
                     new EntityDAO.His.Storeroom.ListDrugStorageDAO(data);
 
                 if ("减" == state)
                 {
                     //计算对应材料在每批材料中的数量
-                    dataListStorage.UpdateListdrugStorageAmoutSends
+                    listDrugStorageDAO.UpdateListdrugStorageAmoutSends
                         (OfficeID, MaterialID, batchserial, amount * -1);
-                    dataCount.UpdateCountStorageAmout(OfficeID, MaterialID, amount * -1);
+                    countDrugstoreDAO.UpdateCountStorageAmout(OfficeID, MaterialID, amount * -1);
                 }
 
                 if ("加" == state)
                 {
-                    dataListStorage.UpdateListdrugStorageAmoutSends
+                    listDrugStorageDAO.UpdateListdrugStorageAmoutSends
                         (OfficeID, MaterialID, batchserial, amount);
-                    dataCount.UpdateCountStorageAmout(OfficeID, MaterialID, amount);
+                    countDrugstoreDAO.UpdateCountStorageAmout(OfficeID, MaterialID, amount);
                 }
             }
             catch (Exception e)
