@@ -29,8 +29,8 @@ namespace BusinessRules.His.Storeroom
             tran.Begin();
             try
             {
-                LeechdomCopeRecordDAO card_franchiser = new LeechdomCopeRecordDAO(dataAccess);
-                card_franchiser.insertEntity(entityData);
+                LeechdomCopeRecordDAO dao = new LeechdomCopeRecordDAO(dataAccess);
+                dao.insertEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -55,8 +55,8 @@ namespace BusinessRules.His.Storeroom
             tran.Begin();
             try
             {
-                LeechdomCopeRecordDAO card_franchiser = new LeechdomCopeRecordDAO(dataAccess);
-                card_franchiser.updateEntity(entityData);
+                LeechdomCopeRecordDAO dao = new LeechdomCopeRecordDAO(dataAccess);
+                dao.updateEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -81,8 +81,8 @@ namespace BusinessRules.His.Storeroom
             tran.Begin();
             try
             {
-                LeechdomCopeRecordDAO card_franchiser = new LeechdomCopeRecordDAO(dataAccess);
-                card_franchiser.deleteEntity(entityData);
+                LeechdomCopeRecordDAO dao = new LeechdomCopeRecordDAO(dataAccess);
+                dao.deleteEntity(entityData);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -106,8 +106,8 @@ namespace BusinessRules.His.Storeroom
             dataAccess.Open();
             try
             {
-                LeechdomCopeRecordDAO card_franchiser = new LeechdomCopeRecordDAO(dataAccess);
-                return card_franchiser.FindByPrimaryKey(strKeyValue);
+                LeechdomCopeRecordDAO dao = new LeechdomCopeRecordDAO(dataAccess);
+                return dao.FindByPrimaryKey(strKeyValue);
             }
             catch (Exception ex)
             {
@@ -129,8 +129,8 @@ namespace BusinessRules.His.Storeroom
             dataAccess.Open();
             try
             {
-                LeechdomCopeRecordDAO card_franchiser = new LeechdomCopeRecordDAO(dataAccess);
-                return card_franchiser.FindByPrimaryKey(KeyValue);
+                LeechdomCopeRecordDAO dao = new LeechdomCopeRecordDAO(dataAccess);
+                return dao.FindByPrimaryKey(KeyValue);
             }
             catch (Exception ex)
             {
@@ -153,8 +153,8 @@ namespace BusinessRules.His.Storeroom
             dataAccess.Open();
             try
             {
-                LeechdomCopeRecordDAO card_franchiser = new LeechdomCopeRecordDAO(dataAccess);
-                return card_franchiser.FindByStockUnitAndLeechdomType(stockUnitID, leechdomType);
+                LeechdomCopeRecordDAO dao = new LeechdomCopeRecordDAO(dataAccess);
+                return dao.FindByStockUnitAndLeechdomType(stockUnitID, leechdomType);
             }
             catch (Exception ex)
             {
