@@ -224,9 +224,9 @@ namespace BusinessRules.His.Storeroom
 			try
 			{
 				MoveData ds = new MoveData();
-				MoveDAO mydataset = new MoveDAO( dataAccessToUse );
+				MoveDAO dao = new MoveDAO( dataAccessToUse );
 			
-				ds = (MoveData)mydataset.FindByPrimaryKey(strKeyValue);
+				ds = (MoveData)dao.FindByPrimaryKey(strKeyValue);
 
                 UnitToPack UToP = new UnitToPack();
                 foreach (DataRow dr in ds.Tables[1].Rows)
@@ -270,9 +270,9 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 MoveData ds = new MoveData();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
 
-                ds = (MoveData)mydataset.FindTwoStorageMove(MoveNo, DrugstoreID, MoveState);
+                ds = (MoveData)dao.FindTwoStorageMove(MoveNo, DrugstoreID, MoveState);
 
                 return ds;
             }
@@ -300,8 +300,8 @@ namespace BusinessRules.His.Storeroom
             txn.Begin();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindTwoStorage(strValue, yfID);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindTwoStorage(strValue, yfID);
             }
             catch (Exception ex)
             {
@@ -322,8 +322,8 @@ namespace BusinessRules.His.Storeroom
             txn.Begin();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindTwoStorage(strValue, yfID, stopFlag, needZeroAmount);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindTwoStorage(strValue, yfID, stopFlag, needZeroAmount);
             }
             catch (Exception ex)
             {
@@ -434,9 +434,9 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 MoveData ds = new MoveData();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
 
-                ds = (MoveData)mydataset.FindStorageMove(MoveNo, DrugstoreID, MoveState);
+                ds = (MoveData)dao.FindStorageMove(MoveNo, DrugstoreID, MoveState);
 
                 return ds;
             }
@@ -464,8 +464,8 @@ namespace BusinessRules.His.Storeroom
             txn.Begin();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindStorage(strValue, yfID);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindStorage(strValue, yfID);
             }
             catch (Exception ex)
             {
@@ -486,8 +486,8 @@ namespace BusinessRules.His.Storeroom
             txn.Begin();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindStorage(strValue, yfID, stopFlag, needZeroAmount);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindStorage(strValue, yfID, stopFlag, needZeroAmount);
             }
             catch (Exception ex)
             {
@@ -582,9 +582,9 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 MoveData ds = new MoveData();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
 
-                ds = (MoveData)mydataset.FindLDSMove(MoveNo, DrugstoreID, MoveState);
+                ds = (MoveData)dao.FindLDSMove(MoveNo, DrugstoreID, MoveState);
 
                 return ds;
             }
@@ -608,8 +608,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindLDStorage(strValue, yfID);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindLDStorage(strValue, yfID);
             }
             catch (Exception ex)
             {
@@ -627,8 +627,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindLDStorage(strValue, yfID, stopFlag, needZeroAmount);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindLDStorage(strValue, yfID, stopFlag, needZeroAmount);
             }
             catch (Exception ex)
             {
@@ -755,9 +755,9 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 DataSet ds = new DataSet();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
 
-                ds = mydataset.FindNotAuditMoveNo();
+                ds = dao.FindNotAuditMoveNo();
 
                 // Two columns are added to the returned table. With no type given they are string
                 // columns, and they exist only in this DataSet, not in the database.
@@ -805,8 +805,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindNotAuditMoveNo(operatorID,isEdit);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindNotAuditMoveNo(operatorID,isEdit);
             }
             catch (Exception ex)
             {
@@ -829,8 +829,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 DataSet ds = new DataSet();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                ds = mydataset.FindNotAuditMoveNo(operatorID);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                ds = dao.FindNotAuditMoveNo(operatorID);
                 return ds;
             }
             catch (Exception ex)
@@ -854,8 +854,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.MoveStatic(originalDeptID, existingDeptID, startDate, endDate);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.MoveStatic(originalDeptID, existingDeptID, startDate, endDate);
             }
             catch (Exception ex)
             {
@@ -880,8 +880,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {              
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindOfficeMove(MoveNo, OfficeId, MoveState);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindOfficeMove(MoveNo, OfficeId, MoveState);
             }
             catch (Exception ex)
             {
@@ -906,8 +906,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {                
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindPharmacyMoveInSumQuery(pharmacyId, startTime, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindPharmacyMoveInSumQuery(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -929,8 +929,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindPharmacyMoveInSumQueryX(InPharmacyId, OutPharmacyId, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindPharmacyMoveInSumQueryX(InPharmacyId, OutPharmacyId, endTime);
             }
             catch (Exception ex)
             {
@@ -955,8 +955,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindPharmacyMoveOutSumQuery(pharmacyId, startTime, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindPharmacyMoveOutSumQuery(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -977,8 +977,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindPharmacyMoveOutSumQueryX(InPharmacyId,OutPharmacyId, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindPharmacyMoveOutSumQueryX(InPharmacyId,OutPharmacyId, endTime);
             }
             catch (Exception ex)
             {
@@ -1000,8 +1000,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindMoveInSumInfo(pharmacyId, startTime, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindMoveInSumInfo(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -1022,8 +1022,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindMoveInSumInfoX(InPharmacyId, OutPharmacyId, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindMoveInSumInfoX(InPharmacyId, OutPharmacyId, endTime);
             }
             catch (Exception ex)
             {
@@ -1045,8 +1045,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindMoveOutSumInfo(pharmacyId, startTime, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindMoveOutSumInfo(pharmacyId, startTime, endTime);
             }
             catch (Exception ex)
             {
@@ -1067,8 +1067,8 @@ namespace BusinessRules.His.Storeroom
             dataAccessToUse.Open();
             try
             {
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindMoveOutSumInfoX(InPharmacyId, OutPharmacyId, endTime);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindMoveOutSumInfoX(InPharmacyId, OutPharmacyId, endTime);
             }
             catch (Exception ex)
             {
@@ -1099,9 +1099,9 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
                 //获取数据
-                return mydataset.GetMoveStoreRoomDataGather(StoreRoomID, StartTime, EndTime, Mode, MaterialFlag);
+                return dao.GetMoveStoreRoomDataGather(StoreRoomID, StartTime, EndTime, Mode, MaterialFlag);
             }
             catch (Exception ex)
             {
@@ -1132,9 +1132,9 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
                 //获取数据
-                return mydataset.GetMoveStoreRoomDataGather(StartTime, EndTime, Mode, MaterialFlag);
+                return dao.GetMoveStoreRoomDataGather(StartTime, EndTime, Mode, MaterialFlag);
             }
             catch (Exception ex)
             {
@@ -1163,9 +1163,9 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
                 //获取数据
-                return mydataset.GetLeechdomGather(StoreRoomID, StartTime, EndTime, Mode);
+                return dao.GetLeechdomGather(StoreRoomID, StartTime, EndTime, Mode);
             }
             catch (Exception ex)
             {
@@ -1195,8 +1195,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindMoveSum(originalDeptID, existingDeptID, startDate, endDate);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindMoveSum(originalDeptID, existingDeptID, startDate, endDate);
             }
             catch (Exception ex)
             {
@@ -1218,8 +1218,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.FindMoveInfo(pharmacyId, leechdomNo, startTime, endTime, type);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.FindMoveInfo(pharmacyId, leechdomNo, startTime, endTime, type);
             }
             catch (Exception ex)
             {
@@ -1243,8 +1243,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MedicStorageDAO mydataset = new MedicStorageDAO(dataAccessToUse);
-                return mydataset.FindByLeechdomnoStoreroomID(LeechdomNO, StoreroomID);
+                MedicStorageDAO dao = new MedicStorageDAO(dataAccessToUse);
+                return dao.FindByLeechdomnoStoreroomID(LeechdomNO, StoreroomID);
             }
             catch (Exception ex)
             {
@@ -1268,8 +1268,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                ListDrugStorageDAO mydataset = new ListDrugStorageDAO(dataAccessToUse);
-                return mydataset.FindByLeechdomPharmacyID(LeechdomNO, Pharmacyid);
+                ListDrugStorageDAO dao = new ListDrugStorageDAO(dataAccessToUse);
+                return dao.FindByLeechdomPharmacyID(LeechdomNO, Pharmacyid);
             }
             catch (Exception ex)
             {
@@ -1293,8 +1293,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                TwoStorageDAO mydataset = new TwoStorageDAO(dataAccessToUse);
-                return mydataset.FindByLeechdomnoDrugstoreid(Leechdomno, TwostoreroomID);
+                TwoStorageDAO dao = new TwoStorageDAO(dataAccessToUse);
+                return dao.FindByLeechdomnoDrugstoreid(Leechdomno, TwostoreroomID);
             }
             catch (Exception ex)
             {
@@ -1322,8 +1322,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.MertialMoveBetweenStoreroomSta(OutStoreroomID, InStoreroomID, starttime, endtime, staType);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.MertialMoveBetweenStoreroomSta(OutStoreroomID, InStoreroomID, starttime, endtime, staType);
             }
             catch(Exception ex)
             {
@@ -1349,8 +1349,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MedicStorageDAO mydataset = new MedicStorageDAO(dataAccessToUse);
-                return mydataset.FindMedicStorageInfoByOutDepartmentMain(type, outDepartmentID,inDepartmentID);              
+                MedicStorageDAO dao = new MedicStorageDAO(dataAccessToUse);
+                return dao.FindMedicStorageInfoByOutDepartmentMain(type, outDepartmentID,inDepartmentID);              
             }
             catch(Exception ex)
             {
@@ -1378,8 +1378,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.MoveMateriadStatic(originalDeptID, existingDeptID, startDate, endDate);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.MoveMateriadStatic(originalDeptID, existingDeptID, startDate, endDate);
             }
             catch(Exception ex)
             {
@@ -1400,8 +1400,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MedicStorageDAO mydataset = new MedicStorageDAO(dataAccessToUse);
-                return mydataset.FindDataByLeechdomnoAndPharmacyid(leechdomno,pharmacyid);
+                MedicStorageDAO dao = new MedicStorageDAO(dataAccessToUse);
+                return dao.FindDataByLeechdomnoAndPharmacyid(leechdomno,pharmacyid);
             }
             catch (Exception ex)
             {
@@ -1422,8 +1422,8 @@ namespace BusinessRules.His.Storeroom
             try
             {
                 dataAccessToUse.Open();
-                MoveDAO mydataset = new MoveDAO(dataAccessToUse);
-                return mydataset.GetMoveByBarCode(barcode);
+                MoveDAO dao = new MoveDAO(dataAccessToUse);
+                return dao.GetMoveByBarCode(barcode);
             }
             catch (Exception ex)
             {
