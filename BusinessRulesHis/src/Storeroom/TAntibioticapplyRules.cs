@@ -33,8 +33,8 @@ namespace BusinessRules.His.Storeroom
             // same call.
             IDataAccess data = base.GetDataAccessByConnectionStringIndex(otherConnectionStringIndex);
             data.Open();
-            SingleTransaction context = new SingleTransaction(data);
-            context.Begin();
+            SingleTransaction trans = new SingleTransaction(data);
+            trans.Begin();
             try
             {
                 TAntibioticapplyDAO dao = new TAntibioticapplyDAO(data);
@@ -42,7 +42,7 @@ namespace BusinessRules.His.Storeroom
                 // overloads always return 1, so that value says nothing about how many rows were
                 // affected.
                 int result = func(data, dao);
-                context.Commit();
+                trans.Commit();
                 return result;
             }
             catch (Exception err)
@@ -50,7 +50,7 @@ namespace BusinessRules.His.Storeroom
                 // Rollback must come before the rethrow so that a partial batch never stays in the
                 // database. Any failure, database error or not, reaches the caller wrapped as a
                 // LogonException with the original message and inner exception.
-                context.Rollback();
+                trans.Rollback();
                 throw new LogonException(err.Message, err);
             }
             finally
