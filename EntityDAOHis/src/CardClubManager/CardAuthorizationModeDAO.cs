@@ -37,13 +37,13 @@ namespace EntityDAO.His.CardClubManager
 			try
 			{
 
-				SqlStruct dbAdapter = new SqlStruct();
-				dbAdapter.SqlString = "INSERT INTO T_CARD_AUTHORIZATION_MODE (MODE_NO,MODE_NAME,MODE_USEAGE,ADD_DT,USE_DT,CANCEL_DT,DELETE_DT) values (@MODE_NO,@MODE_NAME,@MODE_USEAGE,@ADD_DT,@USE_DT,@CANCEL_DT,@DELETE_DT)";
-	            dbAdapter.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO"),new ParamField("@MODE_NAME", "MODE_NAME"),new ParamField("@MODE_USEAGE", "MODE_USEAGE"),new ParamField("@ADD_DT", "ADD_DT"),new ParamField("@USE_DT", "USE_DT"),new ParamField("@CANCEL_DT", "CANCEL_DT"),new ParamField("@DELETE_DT", "DELETE_DT")};
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString = "INSERT INTO T_CARD_AUTHORIZATION_MODE (MODE_NO,MODE_NAME,MODE_USEAGE,ADD_DT,USE_DT,CANCEL_DT,DELETE_DT) values (@MODE_NO,@MODE_NAME,@MODE_USEAGE,@ADD_DT,@USE_DT,@CANCEL_DT,@DELETE_DT)";
+	            sqlStruct.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO"),new ParamField("@MODE_NAME", "MODE_NAME"),new ParamField("@MODE_USEAGE", "MODE_USEAGE"),new ParamField("@ADD_DT", "ADD_DT"),new ParamField("@USE_DT", "USE_DT"),new ParamField("@CANCEL_DT", "CANCEL_DT"),new ParamField("@DELETE_DT", "DELETE_DT")};
                 
 				foreach(DataRow row in entityData.Tables["T_CARD_AUTHORIZATION_MODE"].Rows)
                 {					
-					data.ExecuteNonQuery(row,dbAdapter);					
+					data.ExecuteNonQuery(row,sqlStruct);					
 				}
 		
 			}
@@ -63,7 +63,7 @@ namespace EntityDAO.His.CardClubManager
 
 			try
 			{
-				SqlStruct dbAdapter = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 			
 				DataSet changes = entityData.GetChanges();
 				if (changes == null)
@@ -76,22 +76,22 @@ namespace EntityDAO.His.CardClubManager
 					switch(row.RowState)
 					{
 						case DataRowState.Added:
-							dbAdapter.SqlString = "INSERT INTO T_CARD_AUTHORIZATION_MODE (MODE_NO,MODE_NAME,MODE_USEAGE,ADD_DT,USE_DT,CANCEL_DT,DELETE_DT) values (@MODE_NO,@MODE_NAME,@MODE_USEAGE,@ADD_DT,@USE_DT,@CANCEL_DT,@DELETE_DT)";
-	            			dbAdapter.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO"),new ParamField("@MODE_NAME", "MODE_NAME"),new ParamField("@MODE_USEAGE", "MODE_USEAGE"),new ParamField("@ADD_DT", "ADD_DT"),new ParamField("@USE_DT", "USE_DT"),new ParamField("@CANCEL_DT", "CANCEL_DT"),new ParamField("@DELETE_DT", "DELETE_DT")};
-                			data.ExecuteNonQuery(row,dbAdapter);	
+							sqlStruct.SqlString = "INSERT INTO T_CARD_AUTHORIZATION_MODE (MODE_NO,MODE_NAME,MODE_USEAGE,ADD_DT,USE_DT,CANCEL_DT,DELETE_DT) values (@MODE_NO,@MODE_NAME,@MODE_USEAGE,@ADD_DT,@USE_DT,@CANCEL_DT,@DELETE_DT)";
+	            			sqlStruct.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO"),new ParamField("@MODE_NAME", "MODE_NAME"),new ParamField("@MODE_USEAGE", "MODE_USEAGE"),new ParamField("@ADD_DT", "ADD_DT"),new ParamField("@USE_DT", "USE_DT"),new ParamField("@CANCEL_DT", "CANCEL_DT"),new ParamField("@DELETE_DT", "DELETE_DT")};
+                			data.ExecuteNonQuery(row,sqlStruct);	
 							break;
 
 						case DataRowState.Deleted:
-							dbAdapter.SqlString = "DELETE T_CARD_AUTHORIZATION_MODE WHERE MODE_NO=@MODE_NO";
-							dbAdapter.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO")};
+							sqlStruct.SqlString = "DELETE T_CARD_AUTHORIZATION_MODE WHERE MODE_NO=@MODE_NO";
+							sqlStruct.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO")};
 							row.RejectChanges();
-                			data.ExecuteNonQuery(row,dbAdapter);	
+                			data.ExecuteNonQuery(row,sqlStruct);	
 							break;
 
 						case DataRowState.Modified:
-							dbAdapter.SqlString =  "UPDATE T_CARD_AUTHORIZATION_MODE SET MODE_NAME=@MODE_NAME,MODE_USEAGE=@MODE_USEAGE,ADD_DT=@ADD_DT,USE_DT=@USE_DT,CANCEL_DT=@CANCEL_DT,DELETE_DT=@DELETE_DT WHERE MODE_NO=@MODE_NO";
-							dbAdapter.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO"),new ParamField("@MODE_NAME", "MODE_NAME"),new ParamField("@MODE_USEAGE", "MODE_USEAGE"),new ParamField("@ADD_DT", "ADD_DT"),new ParamField("@USE_DT", "USE_DT"),new ParamField("@CANCEL_DT", "CANCEL_DT"),new ParamField("@DELETE_DT", "DELETE_DT")};
-							data.ExecuteNonQuery(row,dbAdapter);	
+							sqlStruct.SqlString =  "UPDATE T_CARD_AUTHORIZATION_MODE SET MODE_NAME=@MODE_NAME,MODE_USEAGE=@MODE_USEAGE,ADD_DT=@ADD_DT,USE_DT=@USE_DT,CANCEL_DT=@CANCEL_DT,DELETE_DT=@DELETE_DT WHERE MODE_NO=@MODE_NO";
+							sqlStruct.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO"),new ParamField("@MODE_NAME", "MODE_NAME"),new ParamField("@MODE_USEAGE", "MODE_USEAGE"),new ParamField("@ADD_DT", "ADD_DT"),new ParamField("@USE_DT", "USE_DT"),new ParamField("@CANCEL_DT", "CANCEL_DT"),new ParamField("@DELETE_DT", "DELETE_DT")};
+							data.ExecuteNonQuery(row,sqlStruct);	
 							break;
 								
 					}
@@ -116,14 +116,14 @@ namespace EntityDAO.His.CardClubManager
 
 			try
 			{
-				SqlStruct dbAdapter = new SqlStruct();
-				dbAdapter.SqlString = "DELETE T_CARD_AUTHORIZATION_MODE WHERE MODE_NO=@MODE_NO";
-				dbAdapter.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO")};
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString = "DELETE T_CARD_AUTHORIZATION_MODE WHERE MODE_NO=@MODE_NO";
+				sqlStruct.ParamFields = new ParamField[] {new ParamField("@MODE_NO", "MODE_NO")};
 				
 				foreach(DataRow row in entityData.Tables["T_CARD_AUTHORIZATION_MODE"].Rows)
                 {					
 					//删除记录					
-					data.ExecuteNonQuery(row,dbAdapter);	
+					data.ExecuteNonQuery(row,sqlStruct);	
 				}			
 
 			}
@@ -144,7 +144,7 @@ namespace EntityDAO.His.CardClubManager
 
 			try
 			{
-				SqlStruct dbAdapter = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				string strSql = "";
 				
 			
@@ -166,7 +166,7 @@ namespace EntityDAO.His.CardClubManager
         {
             try
             {
-                SqlStruct dbAdapter = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
 
                 CardAuthorizationModeData entityData = new CardAuthorizationModeData();
@@ -193,7 +193,7 @@ namespace EntityDAO.His.CardClubManager
         {
             try
             {
-                SqlStruct dbAdapter = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 int iCurrentItemsNo = -1; 
                 int iItemCount = -1; 
                 string strSql = "";
@@ -227,15 +227,15 @@ namespace EntityDAO.His.CardClubManager
 
             try
             {
-                SqlStruct dbAdapter = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 foreach (DataRow row in entityData.Tables["T_CARD_AUTHORIZATION_MODE"].Rows)
                 {
 
                    
-                        dbAdapter.SqlString = "UPDATE T_CARD_AUTHORIZATION_MODE SET MODE_NAME=@MODE_NAME,MODE_USEAGE=@MODE_USEAGE,USE_DT=@USE_DT,CANCEL_DT=@CANCEL_DT WHERE MODE_NO=@MODE_NO";
-                        dbAdapter.ParamFields = new ParamField[] { new ParamField("@MODE_NO", "MODE_NO"), new ParamField("@MODE_NAME", "MODE_NAME"), new ParamField("@MODE_USEAGE", "MODE_USEAGE"), new ParamField("@USE_DT", "USE_DT"), new ParamField("@CANCEL_DT", "CANCEL_DT") };
-                        data.ExecuteNonQuery(row, dbAdapter);
+                        sqlStruct.SqlString = "UPDATE T_CARD_AUTHORIZATION_MODE SET MODE_NAME=@MODE_NAME,MODE_USEAGE=@MODE_USEAGE,USE_DT=@USE_DT,CANCEL_DT=@CANCEL_DT WHERE MODE_NO=@MODE_NO";
+                        sqlStruct.ParamFields = new ParamField[] { new ParamField("@MODE_NO", "MODE_NO"), new ParamField("@MODE_NAME", "MODE_NAME"), new ParamField("@MODE_USEAGE", "MODE_USEAGE"), new ParamField("@USE_DT", "USE_DT"), new ParamField("@CANCEL_DT", "CANCEL_DT") };
+                        data.ExecuteNonQuery(row, sqlStruct);
                    
                 }
 
@@ -254,13 +254,13 @@ namespace EntityDAO.His.CardClubManager
 
             try
             {
-                SqlStruct dbAdapter = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 
-                dbAdapter.SqlString = "DELETE T_CARD_AUTHORIZATION_MODE WHERE MODE_NO=@MODE_NO";
+                sqlStruct.SqlString = "DELETE T_CARD_AUTHORIZATION_MODE WHERE MODE_NO=@MODE_NO";
 
                 QueryParameterCollection Parameters = new QueryParameterCollection(1);
                 Parameters.Add("@MODE_NO", MODE_NO);
-                data.ExecuteNonQuery(dbAdapter.SqlString, Parameters);
+                data.ExecuteNonQuery(sqlStruct.SqlString, Parameters);
             }
             catch (Exception e)
             {

@@ -414,18 +414,18 @@ namespace EntityDAO.His.CardClubManager
         {
 	    	try
             {
-                SqlStruct param = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 
 
                // The DataSet name is only a label; the rows are read back from the table name
                // passed to ExecuteDataset.
                DataSet outBlanceTable=new DataSet("T_CARD_AUTHORIZATION");
                
-                param.SqlString = @"SELECT  CARDID,ACCOUNT_ID,UNITID,BALANCE ,DIAGNOSEID,BUSINESSTYPE,MODETYPE,UNIT,CHECKLOT  FROM T_CARD_AUTHORIZATION WHERE CARDID=:CARDID AND UNITID=:UNITID"; 
+                sqlStruct.SqlString = @"SELECT  CARDID,ACCOUNT_ID,UNITID,BALANCE ,DIAGNOSEID,BUSINESSTYPE,MODETYPE,UNIT,CHECKLOT  FROM T_CARD_AUTHORIZATION WHERE CARDID=:CARDID AND UNITID=:UNITID"; 
                 QueryParameterCollection qpc = new QueryParameterCollection(2);
                 qpc.Add("@CARDID", CARDID);
                 qpc.Add("@UNITID", UNITID);
-               data.ExecuteDataset(param.SqlString, qpc, outBlanceTable, "T_CARD_AUTHORIZATION");
+               data.ExecuteDataset(sqlStruct.SqlString, qpc, outBlanceTable, "T_CARD_AUTHORIZATION");
 
                // Only the first matching row is read; if the card has no row for that UNITID,
                // Rows[0] throws and the caller gets a LogonException. The result is
