@@ -29,9 +29,9 @@ namespace EntityDAO.His.Clinic
                 // affected rows, and 0 means no row has that Id.
                 strSql = "UPDATE D_DETAIL_ACCOUNT SET ESCAPECHARGEMARK=0 WHERE DETAILACCOUNTID=@DETAILACCOUNTID";
 
-                QueryParameterCollection query = new QueryParameterCollection(1);
-                query.Add("@DETAILACCOUNTID", DetailAccountID);
-                return data.ExecuteNonQuery(strSql, query);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add("@DETAILACCOUNTID", DetailAccountID);
+                return data.ExecuteNonQuery(strSql, parameters);
             }
             catch (Exception ex)
             {
@@ -51,14 +51,14 @@ namespace EntityDAO.His.Clinic
         public DataSet FindDetailAccountInfo(string diagnoseId)
         {
             DataSet ds = new DataSet();
-            QueryParameterCollection query = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 // Only charges that are not cancelled (CANCELMARK = 0) are returned.
                 string strSql = "SELECT * FROM D_DETAIL_ACCOUNT WHERE DIAGNOSEID = :DIAGNOSEID AND  CANCELMARK = 0";
 
-                query.Add(":DIAGNOSEID", diagnoseId);
-                data.ExecuteDataset(strSql, query, ds);
+                parameters.Add(":DIAGNOSEID", diagnoseId);
+                data.ExecuteDataset(strSql, parameters, ds);
 
                 return ds;
             }
@@ -118,23 +118,23 @@ namespace EntityDAO.His.Clinic
                     // 14:37. The parse depends on the current culture accepting the yyyy-MM-dd
                     // HH:mm format.
                     DateTime dt = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
-                    QueryParameterCollection execQuery = new QueryParameterCollection();
-                    execQuery.Add(":ExeDoctorid", ExeDoctorid);
-                    execQuery.Add(":TAKEOPERATTIME", dt);
-                    execQuery.Add(":DETAILACCOUNTID", detailaccountid);
-                    execQuery.Add(":INHOSID", clinicrecipeid);
+                    QueryParameterCollection execParameters = new QueryParameterCollection();
+                    execParameters.Add(":ExeDoctorid", ExeDoctorid);
+                    execParameters.Add(":TAKEOPERATTIME", dt);
+                    execParameters.Add(":DETAILACCOUNTID", detailaccountid);
+                    execParameters.Add(":INHOSID", clinicrecipeid);
                     // On the inpatient path the execution record is updated first, and the
                     // charge-detail update follows below. The two statements run separately with
                     // no transaction here, so if the second one fails, the first stays applied.
-                    data.ExecuteNonQuery(execSql, execQuery);
+                    data.ExecuteNonQuery(execSql, execParameters);
                 }
 
                 // The ":CLINICRECIPEID" parameter is bound on both paths. For inpatient it carries
                 // the inpatient Id, because the SQL maps INHOSID to this name.
-                QueryParameterCollection query = new QueryParameterCollection(2);
-                query.Add(":CLINICRECIPEID", clinicrecipeid);
-                query.Add(":DETAILACCOUNTID", detailaccountid);
-                data.ExecuteNonQuery(strSql, query);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":CLINICRECIPEID", clinicrecipeid);
+                parameters.Add(":DETAILACCOUNTID", detailaccountid);
+                data.ExecuteNonQuery(strSql, parameters);
 
             }
             catch (Exception ex)
@@ -192,11 +192,11 @@ namespace EntityDAO.His.Clinic
                                       + " GROUP BY OPERATORID) T "
                                       + " GROUP BY OPERATORID";
                 }
-                QueryParameterCollection query = new QueryParameterCollection(3);
-                query.Add(":STARTTIME", startTime);
-                query.Add(":ENDTIME", endTime);
-                query.Add(":OPERATORID", operatorID);
-                data.ExecuteDataset(strSql, query, ds);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":STARTTIME", startTime);
+                parameters.Add(":ENDTIME", endTime);
+                parameters.Add(":OPERATORID", operatorID);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception ex)
@@ -220,7 +220,7 @@ namespace EntityDAO.His.Clinic
             {
                 string strSql = string.Empty;
                 DataSet ds = new DataSet();
-                QueryParameterCollection query;
+                QueryParameterCollection parameters;
 
                 // The literal "全部" means no filter, for both the office and the item. When itemID
                 // is "全部", @ITEMID is still added even though the SQL does not reference it.
@@ -249,13 +249,13 @@ namespace EntityDAO.His.Clinic
                             + " D_SUMMARY_INFO.ITEMID,D_SUMMARY_INFO.CODENO,D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.REPORTITEM,D_SUMMARY_INFO.SUMMARY,D_DETAIL_ACCOUNT.UNITPRICE"
                             + " ORDER BY B.OFFICE,SUMMARY ,REPORTITEM,CHARGEITEM";
                     }
-                    query = new QueryParameterCollection(3);
-                    query.Add("@STARTTIME", Convert.ToDateTime(startTime));
-                    query.Add("@ENDTIME", Convert.ToDateTime(endTime));
-                    query.Add("@ITEMID", itemID);
+                    parameters = new QueryParameterCollection(3);
+                    parameters.Add("@STARTTIME", Convert.ToDateTime(startTime));
+                    parameters.Add("@ENDTIME", Convert.ToDateTime(endTime));
+                    parameters.Add("@ITEMID", itemID);
                     // The result table is named H_INHOSCHARGE_DETAIL even though the rows come
                     // from D_DETAIL_ACCOUNT. Callers look the table up by this name.
-                    data.ExecuteDataset(strSql, query, ds, "H_INHOSCHARGE_DETAIL");
+                    data.ExecuteDataset(strSql, parameters, ds, "H_INHOSCHARGE_DETAIL");
                 }
                 else
                 {
@@ -283,12 +283,12 @@ namespace EntityDAO.His.Clinic
                             + " D_SUMMARY_INFO.ITEMID,D_SUMMARY_INFO.CODENO,D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.REPORTITEM,D_SUMMARY_INFO.SUMMARY,D_DETAIL_ACCOUNT.UNITPRICE"
                             + " ORDER BY B.OFFICE,SUMMARY ,REPORTITEM,CHARGEITEM";
                     }
-                    query = new QueryParameterCollection(4);
-                    query.Add("@OFFICEID", officeID);
-                    query.Add("@STARTTIME", Convert.ToDateTime(startTime));
-                    query.Add("@ENDTIME", Convert.ToDateTime(endTime));
-                    query.Add("@ITEMID", itemID);
-                    data.ExecuteDataset(strSql, query, ds, "H_INHOSCHARGE_DETAIL");
+                    parameters = new QueryParameterCollection(4);
+                    parameters.Add("@OFFICEID", officeID);
+                    parameters.Add("@STARTTIME", Convert.ToDateTime(startTime));
+                    parameters.Add("@ENDTIME", Convert.ToDateTime(endTime));
+                    parameters.Add("@ITEMID", itemID);
+                    data.ExecuteDataset(strSql, parameters, ds, "H_INHOSCHARGE_DETAIL");
                 }
                 return ds;
             }
@@ -326,10 +326,10 @@ namespace EntityDAO.His.Clinic
                               + " AND A.OPERATEDATE > :ACCOUNTSDATE AND A.SICKTYPEID = S_CHARGE_KIND.CHARGEKINDID " //4.4
                               + " GROUP BY A.INVOICEID,A.DIAGNOSEID,A.OPERATEDATE,A.CLINICRECIPEID,B.PATIENTNAME ,C.OFFICE ,E.USERNAME,A.CANCELMARK,S_CHARGE_KIND.CHARGEKIND,S_CHARGE_KIND.ISNOTMEDINSURANCE,S_CHARGE_KIND.MEDICAREINTERFACENAME,BALANCESTATE,BALANCEDATE,BALANCEOPERATOR,INVOICEDATE,INVOICEOPERATOR " //4.4   //4.1~2  
                               + " ORDER BY A.INVOICEID  DESC "; //4.4
-                QueryParameterCollection query = new QueryParameterCollection(2);
-                query.Add(":OPERATORID", OperatorID);
-                query.Add(":ACCOUNTSDATE", accountsDate);
-                data.ExecuteDataset(sqlStr, query, ds);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":OPERATORID", OperatorID);
+                parameters.Add(":ACCOUNTSDATE", accountsDate);
+                data.ExecuteDataset(sqlStr, parameters, ds);
 
                 // ORDERID, PITCHON, EXISTINGAMOUNT and OLDMONEY are constants or copies of the
                 // current values, so the caller has baseline columns to compare later edits
@@ -350,7 +350,7 @@ namespace EntityDAO.His.Clinic
                 DetailAccountData detail = new DetailAccountData();
                 // The rows are filled into a typed dataset under the table name D_DETAIL_ACCOUNT,
                 // and the out parameter is assigned only after the fill succeeds.
-                data.ExecuteDataset(sqlStr, query, detail, "D_DETAIL_ACCOUNT");
+                data.ExecuteDataset(sqlStr, parameters, detail, "D_DETAIL_ACCOUNT");
                 detailAccountData = detail;
 
                 // Two result sets are joined with UNION ALL. Undispensed medicine
@@ -369,7 +369,7 @@ namespace EntityDAO.His.Clinic
                + " FROM D_ECIPE_MEDICINE A,T_CODEX B,D_DETAIL_ACCOUNT C,T_CODEX_DETAIL "
                + " WHERE C.DETAILACCOUNTID=A.DETAILACCOUNTID AND C.OPERATORID = :OPERATORID AND C.OPERATEDATE > :ACCOUNTSDATE AND A.LEECHDOMNO=T_CODEX_DETAIL.LEECHDOMDETAILNO AND T_CODEX_DETAIL.LEECHDOMNO = B.LEECHDOMNO AND (C.BALANCESTATE = 1 OR C.BALANCESTATE = 3) AND A.SENDLEECHDOMMARK=1 )t ";
                 EcipeMedicineData medicine = new EcipeMedicineData();
-                data.ExecuteDataset(sqlStr, query, medicine, "D_ECIPE_MEDICINE");
+                data.ExecuteDataset(sqlStr, parameters, medicine, "D_ECIPE_MEDICINE");
                 ecipeMedicineData = medicine;
 
                 return ds;
