@@ -47,28 +47,28 @@ namespace EntityDAO.His.Clinic
             {
                 // Oracle ":" placeholders are used throughout this class. Each ParamField maps a
                 // placeholder to the DataRow column it reads from.
-                SqlStruct vo = new SqlStruct();
-                vo.SqlString = "INSERT INTO D_GATHERING_DETAIL " +
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO D_GATHERING_DETAIL " +
                                 " (GATHERINGID,HANGMONEY,INFACTMONEY,ITEM,PAYMENTMONEY,PERSONMONEY,PLANMONEY,OPERATORID,PAYMENTRETURN,INFACTRETURN) values " +
                                 " (:GATHERINGID,:HANGMONEY,:INFACTMONEY,:ITEM,:PAYMENTMONEY,:PERSONMONEY,:PLANMONEY,:OPERATORID,:PAYMENTRETURN,:INFACTRETURN)";
 
-                vo.ParamFields = new ParamField[10];
-                vo.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
-                vo.ParamFields[1] = new ParamField(":HANGMONEY", "HANGMONEY");
-                vo.ParamFields[2] = new ParamField(":INFACTMONEY", "INFACTMONEY");
-                vo.ParamFields[3] = new ParamField(":ITEM", "ITEM");
-                vo.ParamFields[4] = new ParamField(":PAYMENTMONEY", "PAYMENTMONEY");
-                vo.ParamFields[5] = new ParamField(":PERSONMONEY", "PERSONMONEY");
-                vo.ParamFields[6] = new ParamField(":PLANMONEY", "PLANMONEY");
-                vo.ParamFields[7] = new ParamField(":OPERATORID", "OPERATORID");
-                vo.ParamFields[8] = new ParamField(":PAYMENTRETURN", "PAYMENTRETURN");
-                vo.ParamFields[9] = new ParamField(":INFACTRETURN", "INFACTRETURN");
+                sqlStruct.ParamFields = new ParamField[10];
+                sqlStruct.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
+                sqlStruct.ParamFields[1] = new ParamField(":HANGMONEY", "HANGMONEY");
+                sqlStruct.ParamFields[2] = new ParamField(":INFACTMONEY", "INFACTMONEY");
+                sqlStruct.ParamFields[3] = new ParamField(":ITEM", "ITEM");
+                sqlStruct.ParamFields[4] = new ParamField(":PAYMENTMONEY", "PAYMENTMONEY");
+                sqlStruct.ParamFields[5] = new ParamField(":PERSONMONEY", "PERSONMONEY");
+                sqlStruct.ParamFields[6] = new ParamField(":PLANMONEY", "PLANMONEY");
+                sqlStruct.ParamFields[7] = new ParamField(":OPERATORID", "OPERATORID");
+                sqlStruct.ParamFields[8] = new ParamField(":PAYMENTRETURN", "PAYMENTRETURN");
+                sqlStruct.ParamFields[9] = new ParamField(":INFACTRETURN", "INFACTRETURN");
 
                 // Every row is inserted whatever its RowState. The loop stops at the first
                 // failure, and the rows before it stay written.
                 foreach (DataRow row in entityData.Tables["D_GATHERING_DETAIL"].Rows)
                 {
-                    data.ExecuteNonQuery(row, vo);
+                    data.ExecuteNonQuery(row, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -85,7 +85,7 @@ namespace EntityDAO.His.Clinic
         {
             try
             {
-                SqlStruct vo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 // When there are no changes, GetChanges returns null and nothing is done. The
                 // rows come from the changes copy, so the changes are not accepted in entityData
@@ -101,42 +101,42 @@ namespace EntityDAO.His.Clinic
                             switch (row.RowState)
                             {
                                 case DataRowState.Added:
-                                    vo.SqlString = "INSERT INTO D_GATHERING_DETAIL " +
+                                    sqlStruct.SqlString = "INSERT INTO D_GATHERING_DETAIL " +
                                                     " (GATHERINGID,HANGMONEY,INFACTMONEY,ITEM,PAYMENTMONEY,PERSONMONEY,PLANMONEY,OPERATORID,PAYMENTRETURN,INFACTRETURN) values " +
                                                     " (:GATHERINGID,:HANGMONEY,:INFACTMONEY,:ITEM,:PAYMENTMONEY,:PERSONMONEY,:PLANMONEY,:OPERATORID,:PAYMENTRETURN,:INFACTRETURN)";
 
-                                    vo.ParamFields = new ParamField[10];
-                                    vo.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
-                                    vo.ParamFields[1] = new ParamField(":HANGMONEY", "HANGMONEY");
-                                    vo.ParamFields[2] = new ParamField(":INFACTMONEY", "INFACTMONEY");
-                                    vo.ParamFields[3] = new ParamField(":ITEM", "ITEM");
-                                    vo.ParamFields[4] = new ParamField(":PAYMENTMONEY", "PAYMENTMONEY");
-                                    vo.ParamFields[5] = new ParamField(":PERSONMONEY", "PERSONMONEY");
-                                    vo.ParamFields[6] = new ParamField(":PLANMONEY", "PLANMONEY");
-                                    vo.ParamFields[7] = new ParamField(":OPERATORID", "OPERATORID");
-                                    vo.ParamFields[8] = new ParamField(":PAYMENTRETURN", "PAYMENTRETURN");
-                                    vo.ParamFields[9] = new ParamField(":INFACTRETURN", "INFACTRETURN");
+                                    sqlStruct.ParamFields = new ParamField[10];
+                                    sqlStruct.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
+                                    sqlStruct.ParamFields[1] = new ParamField(":HANGMONEY", "HANGMONEY");
+                                    sqlStruct.ParamFields[2] = new ParamField(":INFACTMONEY", "INFACTMONEY");
+                                    sqlStruct.ParamFields[3] = new ParamField(":ITEM", "ITEM");
+                                    sqlStruct.ParamFields[4] = new ParamField(":PAYMENTMONEY", "PAYMENTMONEY");
+                                    sqlStruct.ParamFields[5] = new ParamField(":PERSONMONEY", "PERSONMONEY");
+                                    sqlStruct.ParamFields[6] = new ParamField(":PLANMONEY", "PLANMONEY");
+                                    sqlStruct.ParamFields[7] = new ParamField(":OPERATORID", "OPERATORID");
+                                    sqlStruct.ParamFields[8] = new ParamField(":PAYMENTRETURN", "PAYMENTRETURN");
+                                    sqlStruct.ParamFields[9] = new ParamField(":INFACTRETURN", "INFACTRETURN");
 
-                                    data.ExecuteNonQuery(row, vo);
+                                    data.ExecuteNonQuery(row, sqlStruct);
                                     break;
                                 case DataRowState.Deleted:
                                     // The key is made of GATHERINGID, ITEM and OPERATORID
                                     // together. All three must be present to find the record.
-                                    vo.SqlString = "DELETE D_GATHERING_DETAIL WHERE GATHERINGID=:GATHERINGID AND ITEM=:ITEM AND OPERATORID=:OPERATORID";
-                                    vo.ParamFields = new ParamField[3];
-                                    vo.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
-                                    vo.ParamFields[1] = new ParamField(":ITEM", "ITEM");
-                                    vo.ParamFields[2] = new ParamField(":OPERATORID", "OPERATORID");
+                                    sqlStruct.SqlString = "DELETE D_GATHERING_DETAIL WHERE GATHERINGID=:GATHERINGID AND ITEM=:ITEM AND OPERATORID=:OPERATORID";
+                                    sqlStruct.ParamFields = new ParamField[3];
+                                    sqlStruct.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
+                                    sqlStruct.ParamFields[1] = new ParamField(":ITEM", "ITEM");
+                                    sqlStruct.ParamFields[2] = new ParamField(":OPERATORID", "OPERATORID");
 
                                     // The key values of a Deleted row can only be read after
                                     // RejectChanges restores the row in the changes copy, so it
                                     // has to run before the delete is executed.
                                     row.RejectChanges();
 
-                                    data.ExecuteNonQuery(row, vo);
+                                    data.ExecuteNonQuery(row, sqlStruct);
                                     break;
                                 case DataRowState.Modified:
-                                    vo.SqlString = "UPDATE D_GATHERING_DETAIL SET HANGMONEY=:HANGMONEY," +
+                                    sqlStruct.SqlString = "UPDATE D_GATHERING_DETAIL SET HANGMONEY=:HANGMONEY," +
                                                                                 "INFACTMONEY=:INFACTMONEY," +
                                                                                 "PAYMENTMONEY=:PAYMENTMONEY," +
                                                                                 "PERSONMONEY=:PERSONMONEY," +
@@ -148,19 +148,19 @@ namespace EntityDAO.His.Clinic
                                     // The entries do not follow the placeholder order in the SQL.
                                     // This works only if the binding matches by name, so keep the
                                     // names identical to the SQL text.
-                                    vo.ParamFields = new ParamField[10];
-                                    vo.ParamFields[0] = new ParamField(":HANGMONEY", "HANGMONEY");
-                                    vo.ParamFields[1] = new ParamField(":INFACTMONEY", "INFACTMONEY");
-                                    vo.ParamFields[2] = new ParamField(":PAYMENTMONEY", "PAYMENTMONEY");
-                                    vo.ParamFields[3] = new ParamField(":PERSONMONEY", "PERSONMONEY");
-                                    vo.ParamFields[4] = new ParamField(":PLANMONEY", "PLANMONEY");
-                                    vo.ParamFields[5] = new ParamField(":GATHERINGID", "GATHERINGID");
-                                    vo.ParamFields[6] = new ParamField(":ITEM", "ITEM");
-                                    vo.ParamFields[7] = new ParamField(":OPERATORID", "OPERATORID");
-                                    vo.ParamFields[8] = new ParamField(":PAYMENTRETURN", "PAYMENTRETURN");
-                                    vo.ParamFields[9] = new ParamField(":INFACTRETURN", "INFACTRETURN");
+                                    sqlStruct.ParamFields = new ParamField[10];
+                                    sqlStruct.ParamFields[0] = new ParamField(":HANGMONEY", "HANGMONEY");
+                                    sqlStruct.ParamFields[1] = new ParamField(":INFACTMONEY", "INFACTMONEY");
+                                    sqlStruct.ParamFields[2] = new ParamField(":PAYMENTMONEY", "PAYMENTMONEY");
+                                    sqlStruct.ParamFields[3] = new ParamField(":PERSONMONEY", "PERSONMONEY");
+                                    sqlStruct.ParamFields[4] = new ParamField(":PLANMONEY", "PLANMONEY");
+                                    sqlStruct.ParamFields[5] = new ParamField(":GATHERINGID", "GATHERINGID");
+                                    sqlStruct.ParamFields[6] = new ParamField(":ITEM", "ITEM");
+                                    sqlStruct.ParamFields[7] = new ParamField(":OPERATORID", "OPERATORID");
+                                    sqlStruct.ParamFields[8] = new ParamField(":PAYMENTRETURN", "PAYMENTRETURN");
+                                    sqlStruct.ParamFields[9] = new ParamField(":INFACTRETURN", "INFACTRETURN");
 
-                                    data.ExecuteNonQuery(row, vo);
+                                    data.ExecuteNonQuery(row, sqlStruct);
                                     break;
                             }
                         }
@@ -179,18 +179,18 @@ namespace EntityDAO.His.Clinic
         {
             try
             {
-                SqlStruct vo = new SqlStruct();
-                vo.SqlString = "DELETE D_GATHERING_DETAIL WHERE GATHERINGID=:GATHERINGID AND ITEM=:ITEM AND OPERATORID=:OPERATORID";
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE D_GATHERING_DETAIL WHERE GATHERINGID=:GATHERINGID AND ITEM=:ITEM AND OPERATORID=:OPERATORID";
                 
-                vo.ParamFields = new ParamField[3];
-                vo.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
-                vo.ParamFields[1] = new ParamField(":ITEM", "ITEM");
-                vo.ParamFields[2] = new ParamField(":OPERATORID", "OPERATORID");
+                sqlStruct.ParamFields = new ParamField[3];
+                sqlStruct.ParamFields[0] = new ParamField(":GATHERINGID", "GATHERINGID");
+                sqlStruct.ParamFields[1] = new ParamField(":ITEM", "ITEM");
+                sqlStruct.ParamFields[2] = new ParamField(":OPERATORID", "OPERATORID");
 
                 // Every row is deleted by the composite key, whatever its RowState.
                 foreach (DataRow row in entityData.Tables["D_GATHERING_DETAIL"].Rows)
                 {
-                    data.ExecuteNonQuery(row, vo);
+                    data.ExecuteNonQuery(row, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -235,7 +235,7 @@ namespace EntityDAO.His.Clinic
         {
             try
             {
-                SqlStruct vo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlString = string.Empty;
                 QueryParameterCollection parameters;
                 GatheringDetailData arrearageMasterData = new GatheringDetailData();
@@ -274,7 +274,7 @@ namespace EntityDAO.His.Clinic
         {
             try
             {
-                SqlStruct vo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlString = string.Empty;
                 QueryParameterCollection parameters;
                 GatheringDetailData arrearageMasterData = new GatheringDetailData();
