@@ -112,12 +112,12 @@ namespace EntityDAO.His.Clinic
                 // per-operator query below.
                 if ((InvoiceType == "门诊发票") && (IfShareInvoice == "1")) //共享发票
                 {
-                    QueryParameterCollection _query1 = new QueryParameterCollection(2);
+                    QueryParameterCollection shareParameters = new QueryParameterCollection(2);
                     // Rows are taken in ID order and the first row is always the one issued from.
                     // The SURPLUSNUMBER>'0' filter leaves out ranges that are used up.
                     _sql = "SELECT ID,STARTNUMBER,CURRNUMBER,ENDNUMBER,SURPLUSNUMBER FROM T_OPERATOR_INVOICE WHERE INVOICETYPE=:INVOICETYPE AND SURPLUSNUMBER>'0' ORDER BY ID";
-                    _query1.Add(":INVOICETYPE", InvoiceType);
-                    data.ExecuteDataset(_sql, _query1, _ds);
+                    shareParameters.Add(":INVOICETYPE", InvoiceType);
+                    data.ExecuteDataset(_sql, shareParameters, _ds);
                     // An empty result means there is no range with invoices left, so no number can
                     // be issued.
                     if (_ds.Tables[0].Rows.Count == 0)
@@ -162,15 +162,15 @@ namespace EntityDAO.His.Clinic
                        if (phLNumber == Convert.ToInt64(_ds.Tables[0].Rows[0]["ENDNUMBER"]))
                             RemainNumber = 0;
                         _sql = "UPDATE T_OPERATOR_INVOICE SET CURRNUMBER=:CURRNUMBER,SURPLUSNUMBER=:SURPLUSNUMBER WHERE ID=:ID";
-                        QueryParameterCollection _query = new QueryParameterCollection(3);
+                        QueryParameterCollection updateParameters = new QueryParameterCollection(3);
                         // The stored current number moves forward by one and keeps the 10-digit
                         // zero-padded form, so 0000000123 becomes 0000000124. Only the first row
                         // by ID is advanced, and the saved surplus is the reduced count worked out
                         // above.
-                        _query.Add(":CURRNUMBER", Convert.ToString(phLNumber + 1).PadLeft(10, '0'));
-                        _query.Add(":ID", _ds.Tables[0].Rows[0]["ID"]);
-                        _query.Add(":SURPLUSNUMBER", RemainNumber);
-                        int _rowAffect = data.ExecuteNonQuery(_sql, _query);
+                        updateParameters.Add(":CURRNUMBER", Convert.ToString(phLNumber + 1).PadLeft(10, '0'));
+                        updateParameters.Add(":ID", _ds.Tables[0].Rows[0]["ID"]);
+                        updateParameters.Add(":SURPLUSNUMBER", RemainNumber);
+                        int _rowAffect = data.ExecuteNonQuery(_sql, updateParameters);
                         // If no row was updated, the invoice stock row was not found at save time,
                         // so this call ends with an error rather than returning a number that was
                         // never recorded.
@@ -185,10 +185,10 @@ namespace EntityDAO.His.Clinic
 
                 //分开使用方式
                 _sql = "SELECT ID,STARTNUMBER,CURRNUMBER,ENDNUMBER,SURPLUSNUMBER FROM T_OPERATOR_INVOICE WHERE INVOICETYPE=:INVOICETYPE  AND OPERATORID=:OPERATORID AND SURPLUSNUMBER>'0' ORDER BY ID";
-                QueryParameterCollection _query2 = new QueryParameterCollection(2);
-                _query2.Add(":INVOICETYPE", InvoiceType);
-                _query2.Add(":OPERATORID", OperatorID);
-                data.ExecuteDataset(_sql, _query2, _ds);
+                QueryParameterCollection operatorParameters = new QueryParameterCollection(2);
+                operatorParameters.Add(":INVOICETYPE", InvoiceType);
+                operatorParameters.Add(":OPERATORID", OperatorID);
+                data.ExecuteDataset(_sql, operatorParameters, _ds);
                 if (_ds.Tables[0].Rows.Count == 0)
                 {
                     throw new LogonException("您已经没有可用发票,请先领用发票!");
@@ -215,11 +215,11 @@ namespace EntityDAO.His.Clinic
                        if (phLNumber == Convert.ToInt64(_ds.Tables[0].Rows[0]["ENDNUMBER"]))
                             RemainNumber = 0;
                         _sql = "UPDATE T_OPERATOR_INVOICE SET CURRNUMBER=:CURRNUMBER,SURPLUSNUMBER=:SURPLUSNUMBER WHERE ID=:ID";
-                        QueryParameterCollection _query = new QueryParameterCollection(3);
-                        _query.Add(":CURRNUMBER", Convert.ToString(phLNumber + 1).PadLeft(10, '0'));
-                        _query.Add(":SURPLUSNUMBER", RemainNumber);
-                        _query.Add(":ID", _ds.Tables[0].Rows[0]["ID"]);
-                        int _rowAffect = data.ExecuteNonQuery(_sql, _query);
+                        QueryParameterCollection updateParameters = new QueryParameterCollection(3);
+                        updateParameters.Add(":CURRNUMBER", Convert.ToString(phLNumber + 1).PadLeft(10, '0'));
+                        updateParameters.Add(":SURPLUSNUMBER", RemainNumber);
+                        updateParameters.Add(":ID", _ds.Tables[0].Rows[0]["ID"]);
+                        int _rowAffect = data.ExecuteNonQuery(_sql, updateParameters);
                         if (_rowAffect <= 0)
                         {
                             throw new LogonException("您还没领取发票,请先领用发票!");
@@ -563,19 +563,19 @@ namespace EntityDAO.His.Clinic
             try
             {
                 string _sql;
-                QueryParameterCollection _queryType = new QueryParameterCollection();
-                _queryType.Add(":KEYTYPE", keyType);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add(":KEYTYPE", keyType);
                 _sql = "UPDATE D_KEY_MAXVALUE SET MAXNUMBER=MAXNUMBER+1 WHERE DATATABLENAME=:KEYTYPE";
-                int _rowAffect = data.ExecuteNonQuery(_sql, _queryType);
+                int _rowAffect = data.ExecuteNonQuery(_sql, parameters);
                 if (_rowAffect == 0)
                 {
                     _sql = "INSERT INTO D_KEY_MAXVALUE(DATATABLENAME,MAXNUMBER)";
                     _sql += " VALUES(:KEYTYPE, 1)";
-                    data.ExecuteNonQuery(_sql, _queryType);
+                    data.ExecuteNonQuery(_sql, parameters);
 
                 }
                 _sql = "SELECT MAXNUMBER FROM D_KEY_MAXVALUE WHERE DATATABLENAME=:KEYTYPE";
-                _keyvalue = Convert.ToInt32(data.ExecuteScalar(_sql, _queryType));
+                _keyvalue = Convert.ToInt32(data.ExecuteScalar(_sql, parameters));
                 return _keyvalue.ToString().PadLeft(10, '0');
             }
             catch (Exception _e)
