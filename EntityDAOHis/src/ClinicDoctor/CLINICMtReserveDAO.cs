@@ -140,24 +140,24 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 string sqlText = "INSERT INTO CLINIC_MT_RESERVE (CHECKDOCTORID,CHECKINTIMES,CHECKSTATUS,COMPLETIONTIME,DIAGNOSEID,EXAMINENAME,OFFICEID,OPERATORID,REGISTERID,RESERVEENDTIME,RESERVEID,RESERVESTARTTIME,RESSTATUS,SUSPENDTIME,RESERVETYPE) VALUES (@CHECKDOCTORID,@CHECKINTIMES,@CHECKSTATUS,@COMPLETIONTIME,@DIAGNOSEID,@EXAMINENAME,@OFFICEID,@OPERATORID,@REGISTERID,@RESERVEENDTIME,@RESERVEID,@RESERVESTARTTIME,@RESSTATUS,@SUSPENDTIME,@RESERVETYPE)";
 
-                QueryParameterCollection query = new QueryParameterCollection();
-                query.Add("@CHECKDOCTORID", entity.Checkdoctorid);
-                query.Add("@CHECKINTIMES", entity.Checkintimes);
-                query.Add("@CHECKSTATUS", entity.Checkstatus);
-                query.Add("@COMPLETIONTIME", entity.Completiontime);
-                query.Add("@DIAGNOSEID", entity.Diagnoseid);
-                query.Add("@EXAMINENAME", entity.Examinename);
-                query.Add("@OFFICEID", entity.Officeid);
-                query.Add("@OPERATORID", entity.Operatorid);
-                query.Add("@REGISTERID", entity.Registerid);
-                query.Add("@RESERVEENDTIME", entity.Reserveendtime);
-                query.Add("@RESERVEID", entity.Reserveid);
-                query.Add("@RESERVESTARTTIME", entity.Reservestarttime);
-                query.Add("@RESSTATUS", entity.Resstatus);
-                query.Add("@SUSPENDTIME", entity.Suspendtime);
-                query.Add("@RESERVETYPE", entity.ResverveType);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@CHECKDOCTORID", entity.Checkdoctorid);
+                parameters.Add("@CHECKINTIMES", entity.Checkintimes);
+                parameters.Add("@CHECKSTATUS", entity.Checkstatus);
+                parameters.Add("@COMPLETIONTIME", entity.Completiontime);
+                parameters.Add("@DIAGNOSEID", entity.Diagnoseid);
+                parameters.Add("@EXAMINENAME", entity.Examinename);
+                parameters.Add("@OFFICEID", entity.Officeid);
+                parameters.Add("@OPERATORID", entity.Operatorid);
+                parameters.Add("@REGISTERID", entity.Registerid);
+                parameters.Add("@RESERVEENDTIME", entity.Reserveendtime);
+                parameters.Add("@RESERVEID", entity.Reserveid);
+                parameters.Add("@RESERVESTARTTIME", entity.Reservestarttime);
+                parameters.Add("@RESSTATUS", entity.Resstatus);
+                parameters.Add("@SUSPENDTIME", entity.Suspendtime);
+                parameters.Add("@RESERVETYPE", entity.ResverveType);
 
-                return data.ExecuteNonQuery(sqlText, query);
+                return data.ExecuteNonQuery(sqlText, parameters);
 
             }
             catch (Exception e)
@@ -180,26 +180,26 @@ namespace EntityDAO.His.ClinicDoctor
                 // entity.Reserveid. If no row matches, 0 is returned and nothing is inserted.
                 string sqlText = "UPDATE CLINIC_MT_RESERVE SET CHECKDOCTORID=@CHECKDOCTORID,CHECKINTIMES=@CHECKINTIMES,CHECKSTATUS=@CHECKSTATUS,COMPLETIONTIME=@COMPLETIONTIME,DIAGNOSEID=@DIAGNOSEID,EXAMINENAME=@EXAMINENAME,OFFICEID=@OFFICEID,OPERATORID=@OPERATORID,REGISTERID=@REGISTERID,RESERVEENDTIME=@RESERVEENDTIME,RESERVESTARTTIME=@RESERVESTARTTIME,RESSTATUS=@RESSTATUS,SUSPENDTIME=@SUSPENDTIME,RESERVETYPE=@RESERVETYPE WHERE RESERVEID=@RESERVEID";
 
-                QueryParameterCollection query = new QueryParameterCollection();
-                query.Add("@CHECKDOCTORID", entity.Checkdoctorid);
-                query.Add("@CHECKINTIMES", entity.Checkintimes);
-                query.Add("@CHECKSTATUS", entity.Checkstatus);
-                query.Add("@COMPLETIONTIME", entity.Completiontime);
-                query.Add("@DIAGNOSEID", entity.Diagnoseid);
-                query.Add("@EXAMINENAME", entity.Examinename);
-                query.Add("@OFFICEID", entity.Officeid);
-                query.Add("@OPERATORID", entity.Operatorid);
-                query.Add("@REGISTERID", entity.Registerid);
-                query.Add("@RESERVEENDTIME", entity.Reserveendtime);
-                query.Add("@RESERVESTARTTIME", entity.Reservestarttime);
-                query.Add("@RESSTATUS", entity.Resstatus);
-                query.Add("@SUSPENDTIME", entity.Suspendtime);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@CHECKDOCTORID", entity.Checkdoctorid);
+                parameters.Add("@CHECKINTIMES", entity.Checkintimes);
+                parameters.Add("@CHECKSTATUS", entity.Checkstatus);
+                parameters.Add("@COMPLETIONTIME", entity.Completiontime);
+                parameters.Add("@DIAGNOSEID", entity.Diagnoseid);
+                parameters.Add("@EXAMINENAME", entity.Examinename);
+                parameters.Add("@OFFICEID", entity.Officeid);
+                parameters.Add("@OPERATORID", entity.Operatorid);
+                parameters.Add("@REGISTERID", entity.Registerid);
+                parameters.Add("@RESERVEENDTIME", entity.Reserveendtime);
+                parameters.Add("@RESERVESTARTTIME", entity.Reservestarttime);
+                parameters.Add("@RESSTATUS", entity.Resstatus);
+                parameters.Add("@SUSPENDTIME", entity.Suspendtime);
                 // Parameters bind by name, so their order here need not follow the order of the
                 // SET list.
-                query.Add("@RESERVEID", entity.Reserveid);
-                query.Add("@RESERVETYPE", entity.ResverveType);
+                parameters.Add("@RESERVEID", entity.Reserveid);
+                parameters.Add("@RESERVETYPE", entity.ResverveType);
 
-                return data.ExecuteNonQuery(sqlText, query);
+                return data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception e)
             {
@@ -221,14 +221,14 @@ namespace EntityDAO.His.ClinicDoctor
                 // and callers can use that to tell whether anything changed.
                 string sqlText = "UPDATE CLINIC_MT_RESERVE SET CHECKSTATUS=@CHECKSTATUS,RESERVEENDTIME=@RESERVEENDTIME WHERE RESERVEID=@RESERVEID AND CHECKSTATUS <> 3";
 
-                QueryParameterCollection query = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // The new check status is always 2, and the end time is taken from the application
                 // server's clock rather than from the database.
-                query.Add("@CHECKSTATUS", 2);
-                query.Add("@RESERVEENDTIME", DateTime.Now);
-                query.Add("@RESERVEID", reserveID);
+                parameters.Add("@CHECKSTATUS", 2);
+                parameters.Add("@RESERVEENDTIME", DateTime.Now);
+                parameters.Add("@RESERVEID", reserveID);
 
-                return data.ExecuteNonQuery(sqlText, query);
+                return data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception e)
             {
@@ -249,10 +249,10 @@ namespace EntityDAO.His.ClinicDoctor
                 // row count is not returned, so callers cannot tell whether any row matched.
                 string sqlText = "UPDATE CLINIC_MT_RESERVE SET REGISTERID = @NEWREGISTERID " +
                     " WHERE  REGISTERID=@OLDREGISTERID";
-                QueryParameterCollection query = new QueryParameterCollection(2);
-                query.Add("@OLDREGISTERID", oldRegisterID);
-                query.Add("@NEWREGISTERID", newRegisterID);
-                data.ExecuteNonQuery(sqlText, query);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add("@OLDREGISTERID", oldRegisterID);
+                parameters.Add("@NEWREGISTERID", newRegisterID);
+                data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception ex)
             {
@@ -273,9 +273,9 @@ namespace EntityDAO.His.ClinicDoctor
                 // exist. Related rows in queue or recipe tables are not touched here.
                 string sqlText = "DELETE FROM CLINIC_MT_RESERVE WHERE RESERVEID=@RESERVEID";
 
-				QueryParameterCollection query = new QueryParameterCollection();
-                query.Add("@RESERVEID", reserveid);
-				return data.ExecuteNonQuery(sqlText, query);
+				QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@RESERVEID", reserveid);
+				return data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception e)
             {
@@ -434,10 +434,10 @@ namespace EntityDAO.His.ClinicDoctor
                 EntityData.His.ClinicDoctor.CLINICMtReserveData entity = null;
                 sqlText = string.IsNullOrEmpty(sqlText) ? "SELECT CHECKDOCTORID,CHECKINTIMES,CHECKSTATUS,COMPLETIONTIME,DIAGNOSEID,EXAMINENAME,OFFICEID,OPERATORID,REGISTERID,RESERVEENDTIME,RESERVEID,RESERVESTARTTIME,RESSTATUS,SUSPENDTIME,RESERVETYPE FROM CLINIC_MT_RESERVE WHERE RESERVEID=@RESERVEID" : sqlText;
 
-				QueryParameterCollection query = new QueryParameterCollection();
-                query.Add("@RESERVEID", reserveid);
+				QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@RESERVEID", reserveid);
 
-				using (IDataReader reader = data.ExecuteReader(sqlText, query))
+				using (IDataReader reader = data.ExecuteReader(sqlText, parameters))
 				{
 					while (reader.Read())
 					{
@@ -479,15 +479,15 @@ namespace EntityDAO.His.ClinicDoctor
                     " SELECT COUNT(*) FROM CLINIC_MT_RESERVE WHERE OFFICEID=:OfficeID AND EXAMINENAME=:ExamineName " +
                     "AND RESERVESTARTTIME BETWEEN :StartDate AND :EndDate ";
 
-                QueryParameterCollection query1 = new QueryParameterCollection(4);
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":ExamineName", strExamineName);
-                query1.Add(":StartDate", dateStart);
-                query1.Add(":EndDate", dateEnd);
+                QueryParameterCollection parameters = new QueryParameterCollection(4);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":StartDate", dateStart);
+                parameters.Add(":EndDate", dateEnd);
 
                 // If strDate cannot be parsed, the exception surfaces as LogonException before any
                 // query runs.
-                return Convert.ToInt32(data.ExecuteScalar(sqlText1, query1));
+                return Convert.ToInt32(data.ExecuteScalar(sqlText1, parameters));
             }
             catch (Exception e)
             {
@@ -519,12 +519,12 @@ namespace EntityDAO.His.ClinicDoctor
                             + " INNER JOIN T_PATIENT_INFO T ON R.DIAGNOSEID=T.DIAGNOSEID "
                             + " WHERE R.RESERVEID=:ReserveID ";
 
-                QueryParameterCollection query1 = new QueryParameterCollection(1);
-                query1.Add(":ReserveID", strReserveID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":ReserveID", strReserveID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -595,15 +595,15 @@ namespace EntityDAO.His.ClinicDoctor
 
                 // Four parameters are added after a capacity of three. Every placeholder is used
                 // by both branches, so no parameter is left unbound.
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":RegeistID", strRegeistID);
-                query1.Add(":ExamineName", strExamineName);
-                query1.Add(":ReserveID", strReserveID);
-                query1.Add(":OfficeID", strOfficeID);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":RegeistID", strRegeistID);
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":ReserveID", strReserveID);
+                parameters.Add(":OfficeID", strOfficeID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -669,15 +669,15 @@ namespace EntityDAO.His.ClinicDoctor
 
                 // Each named placeholder appears in both halves of the union but is bound once
                 // here. That relies on the provider resolving repeated names to one value.
-                QueryParameterCollection query1 = new QueryParameterCollection();
-                query1.Add(":ExamineName", strExamineName);
-                query1.Add(":strOFFICEID", strOfficeID);
-                query1.Add(":STARTTIME", dateStart);
-                query1.Add(":ENDTIME", dateEnd);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":strOFFICEID", strOfficeID);
+                parameters.Add(":STARTTIME", dateStart);
+                parameters.Add(":ENDTIME", dateEnd);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -769,13 +769,13 @@ namespace EntityDAO.His.ClinicDoctor
                 // All four parameters are bound for both branches. :OfficeID1 carries the same
                 // office as :OfficeID so that the second union half has its own name. The
                 // inpatient query does not use :OfficeID1.
-                QueryParameterCollection query1 = new QueryParameterCollection();
-                query1.Add(":ReserveID", strReserveID);
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":REGISTERID", strRegeistID);
-                query1.Add(":OfficeID1", strOfficeID);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add(":ReserveID", strReserveID);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":REGISTERID", strRegeistID);
+                parameters.Add(":OfficeID1", strOfficeID);
                 DataSet dataSet = new DataSet();
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -815,14 +815,14 @@ namespace EntityDAO.His.ClinicDoctor
                             + " WHERE R.RESERVESTARTTIME BETWEEN :StartDate AND :EndDate  "
                             + " AND R.RESSTATUS=1 AND R.OFFICEID=:OfficeID  ";
 
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":StartDate", dateStart);
-                query1.Add(":EndDate", dateEnd);
-                query1.Add(":OfficeID", strOfficeID);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":StartDate", dateStart);
+                parameters.Add(":EndDate", dateEnd);
+                parameters.Add(":OfficeID", strOfficeID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -858,13 +858,13 @@ namespace EntityDAO.His.ClinicDoctor
                             + " WHERE R.RESSTATUS=1 AND R.OFFICEID=:OfficeID and R.DIAGNOSEID=:strDIAGNOSEID";
 
 
-                QueryParameterCollection query1 = new QueryParameterCollection(2);
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":strDIAGNOSEID", strDIAGNOSEID);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":strDIAGNOSEID", strDIAGNOSEID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -926,18 +926,18 @@ namespace EntityDAO.His.ClinicDoctor
 
                 // The same three values are bound twice under separate names, once for each half
                 // of the union.
-                QueryParameterCollection query1 = new QueryParameterCollection(6);
-                query1.Add(":StartDate", dateStart);
-                query1.Add(":EndDate", dateEnd);
-                query1.Add(":OfficeID", strOfficeID);
+                QueryParameterCollection parameters = new QueryParameterCollection(6);
+                parameters.Add(":StartDate", dateStart);
+                parameters.Add(":EndDate", dateEnd);
+                parameters.Add(":OfficeID", strOfficeID);
 
-                query1.Add(":StartDate1", dateStart);
-                query1.Add(":EndDate1", dateEnd);
-                query1.Add(":OfficeID1", strOfficeID);
+                parameters.Add(":StartDate1", dateStart);
+                parameters.Add(":EndDate1", dateEnd);
+                parameters.Add(":OfficeID1", strOfficeID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -980,14 +980,14 @@ namespace EntityDAO.His.ClinicDoctor
                             + " BETWEEN :STARTTIME AND :ENDTIME ORDER BY R.CHECKINTIMES ASC  ";
 
 
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":ExamineName", strExamineName);
-                query1.Add(":STARTTIME", dateStart);
-                query1.Add(":ENDTIME", dateEnd);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":STARTTIME", dateStart);
+                parameters.Add(":ENDTIME", dateEnd);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1049,15 +1049,15 @@ namespace EntityDAO.His.ClinicDoctor
 
                 }
                
-                QueryParameterCollection query1 = new QueryParameterCollection(4);
-                query1.Add(":RegeistID", strRegeistID);
-                query1.Add(":ExamineName", strExamineName);
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":ReserveID", strReserveID);
+                QueryParameterCollection parameters = new QueryParameterCollection(4);
+                parameters.Add(":RegeistID", strRegeistID);
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":ReserveID", strReserveID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1095,15 +1095,15 @@ namespace EntityDAO.His.ClinicDoctor
                             + " WHERE R.RESSTATUS=2 And " +
                             "  R.OFFICEID=:OfficeID and R.CHECKINTIMES  BETWEEN :StartDate AND :EndDate ";
 
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":StartDate", dateStart);
-                query1.Add(":EndDate", dateEnd);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":StartDate", dateStart);
+                parameters.Add(":EndDate", dateEnd);
 
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1139,14 +1139,14 @@ namespace EntityDAO.His.ClinicDoctor
                             + " WHERE R.RESSTATUS=2 And " +
                             "  R.OFFICEID=:OfficeID and R.CHECKINTIMES  BETWEEN :StartDate AND :EndDate ";
 
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":StartDate", dateStart);
-                query1.Add(":EndDate", dateEnd);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":StartDate", dateStart);
+                parameters.Add(":EndDate", dateEnd);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1180,14 +1180,14 @@ namespace EntityDAO.His.ClinicDoctor
                             "  R.OFFICEID=:OfficeID and R.DIAGNOSEID=:strDIAGNOSEID ";
 
 
-                QueryParameterCollection query1 = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
               
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":strDIAGNOSEID", strDIAGNOSEID);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":strDIAGNOSEID", strDIAGNOSEID);
                
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1248,14 +1248,14 @@ namespace EntityDAO.His.ClinicDoctor
                                 ";
                 }
 
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":ExamineName", strExamineName);
-                query1.Add(":STARTTIME", dateStart);
-                query1.Add(":ENDTIME", dateEnd);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":STARTTIME", dateStart);
+                parameters.Add(":ENDTIME", dateEnd);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1319,15 +1319,15 @@ namespace EntityDAO.His.ClinicDoctor
 
                 // Four parameters are added after a capacity of three. Each one is used by both
                 // branches.
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":RegeistID", strRegeistID);
-                query1.Add(":ExamineName", strExamineName);
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":ReserveID", strReserveID);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":RegeistID", strRegeistID);
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":ReserveID", strReserveID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1365,14 +1365,14 @@ namespace EntityDAO.His.ClinicDoctor
                             + " WHERE R.SUSPENDTIME BETWEEN :StartDate AND :EndDate "
                             + " AND R.RESSTATUS=3 AND R.OFFICEID=:OfficeID AND R.CHECKSTATUS<>3 ";
 
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":StartDate", dateStart);
-                query1.Add(":EndDate", dateEnd);
-                query1.Add(":OfficeID", strOfficeID);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":StartDate", dateStart);
+                parameters.Add(":EndDate", dateEnd);
+                parameters.Add(":OfficeID", strOfficeID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1408,14 +1408,14 @@ namespace EntityDAO.His.ClinicDoctor
                             + " WHERE R.SUSPENDTIME BETWEEN :StartDate AND :EndDate "
                             + " AND R.RESSTATUS=3 AND  R.OFFICEID=:OfficeID AND R.CHECKSTATUS<>3 ";
 
-                QueryParameterCollection query1 = new QueryParameterCollection(3);
-                query1.Add(":StartDate", dateStart);
-                query1.Add(":EndDate", dateEnd);
-                query1.Add(":OfficeID", strOfficeID);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":StartDate", dateStart);
+                parameters.Add(":EndDate", dateEnd);
+                parameters.Add(":OfficeID", strOfficeID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1449,14 +1449,14 @@ namespace EntityDAO.His.ClinicDoctor
                             + " INNER JOIN CLINICPHYSICIANRECIPE C ON P.CLINICRECIPEID=C.CLINICRECIPEID "
                             + " INNER JOIN T_PATIENT_INFO T ON R.DIAGNOSEID=T.DIAGNOSEID "
                             + " WHERE R.RESSTATUS=3 AND  R.OFFICEID=:OfficeID AND R.CHECKSTATUS<>3 and R.DIAGNOSEID=:strDIAGNOSEID ";
-                QueryParameterCollection query1 = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
 
-                query1.Add(":OfficeID", strOfficeID);
-                query1.Add(":strDIAGNOSEID", strDIAGNOSEID);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":strDIAGNOSEID", strDIAGNOSEID);
 
                 DataSet dataSet = new DataSet();
 
-                dataSet = data.ExecuteDataset(sqlText, query1, dataSet);
+                dataSet = data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
 
             }
@@ -1480,7 +1480,7 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 DateTime dateEnd = Convert.ToDateTime(DateTime.Now.ToShortDateString() + " 23:59:59");
                 DateTime dateStart = DateTime.Today;
-                QueryParameterCollection query = new QueryParameterCollection(4);
+                QueryParameterCollection parameters = new QueryParameterCollection(4);
 
                 // RESERVEID is selected twice, so the result holds two columns with that name, and
                 // the provider may rename the second one. The outpatient half also requires
@@ -1508,13 +1508,13 @@ namespace EntityDAO.His.ClinicDoctor
                 "   where R.RESSTATUS=2    AND R.CHECKINTIMES BETWEEN :STARTTIME AND :ENDTIME and R.OFFICEID=:OfficeID and R.EXAMINENAME=:ExamineName     " +
                 "   order by Q.QUEUENO ASC )";
                 // Each parameter is used in both union halves but bound once.
-                query.Add(":STARTTIME", dateStart);
-                query.Add(":ENDTIME", dateEnd);
-                query.Add(":OfficeID", strOfficeID);
-                query.Add(":ExamineName", strExamineName);
+                parameters.Add(":STARTTIME", dateStart);
+                parameters.Add(":ENDTIME", dateEnd);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":ExamineName", strExamineName);
                 // The return value is ignored, because the DataSet passed in is the one that gets
                 // filled and returned.
-                data.ExecuteDataset(sqlText, query, dataSet);
+                data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
             }
             catch (Exception ex)
@@ -1535,15 +1535,15 @@ namespace EntityDAO.His.ClinicDoctor
             string sqlText = string.Empty;
             try
             {   
-                QueryParameterCollection query = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
                 // Returns a one-row DataSet holding the latest QUEUEDATE for this office and
                 // examiner, over every status and day. If nothing matches, the single value is
                 // DBNull, not an empty table.
                 sqlText = "select max(QUEUEDATE) from CLINIC_MT_QUEUE Q  inner join CLINIC_MT_RESERVE  R  on Q.RESERVEID=R.RESERVEID " +
                     "WHERE OFFICEID=:OfficeID AND EXAMINENAME=:ExamineName ";
-                query.Add(":OfficeID", strOfficeID);
-                query.Add(":ExamineName", strExamineName);
-                data.ExecuteDataset(sqlText, query, dataSet);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":ExamineName", strExamineName);
+                data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
             }
             catch (Exception ex)
@@ -1566,7 +1566,7 @@ namespace EntityDAO.His.ClinicDoctor
                 // Date bounds follow the same rule as GetAlreadRes.
                 DateTime dateEnd = Convert.ToDateTime(Convert.ToDateTime(strDate).ToShortDateString() + " 23:59:59");
                 DateTime dateStart = Convert.ToDateTime(strDate);
-                QueryParameterCollection query = new QueryParameterCollection(4);
+                QueryParameterCollection parameters = new QueryParameterCollection(4);
 
                 // This has the same shape as the "today" version, including the duplicated
                 // RESERVEID column. Here the outpatient half does not filter on RECIPESTATE, so it
@@ -1593,11 +1593,11 @@ namespace EntityDAO.His.ClinicDoctor
                     "   where R.RESSTATUS=2    AND R.CHECKINTIMES BETWEEN :STARTTIME AND :ENDTIME and R.OFFICEID=:OfficeID and R.EXAMINENAME=:ExamineName     " +
                     "   order by Q.QUEUENO ASC )";
                    
-                query.Add(":STARTTIME", dateStart);
-                query.Add(":ENDTIME", dateEnd);
-                query.Add(":OfficeID", strOfficeID);
-                query.Add(":ExamineName", strExamineName);
-                data.ExecuteDataset(sqlText, query, dataSet);
+                parameters.Add(":STARTTIME", dateStart);
+                parameters.Add(":ENDTIME", dateEnd);
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":ExamineName", strExamineName);
+                data.ExecuteDataset(sqlText, parameters, dataSet);
                 return dataSet;
             }
             catch (Exception ex)

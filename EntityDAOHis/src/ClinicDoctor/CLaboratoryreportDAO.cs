@@ -64,26 +64,26 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 string sqlText = "INSERT INTO C_LABORATORYREPORT (APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,REGISTERID,DOCSTATE,EXEMPLAR,EXEMPLAREXPLAIN,ID,LABORATORYITEM,LABORATORYOFFICE,LABORATORYREPORTNO,Unitprice,Amount,Totalmoney,PRECEDENCE) VALUES (@APPLYOFFICE,@APPLYPERSON,@APPLYTIME,@DIAGNOSEID,@REGISTERID,@DOCSTATE,@EXEMPLAR,@EXEMPLAREXPLAIN,@ID,@LABORATORYITEM,@LABORATORYOFFICE,@LABORATORYREPORTNO,@Unitprice,@Amount,@Totalmoney,@PRECEDENCE)";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@APPLYOFFICE", entity.Applyoffice);
-                helper.Add("@APPLYPERSON", entity.Applyperson);
-                helper.Add("@APPLYTIME", entity.Applytime);
-                helper.Add("@DIAGNOSEID", entity.Diagnoseid);
-                helper.Add("@REGISTERID", entity.Registerid);
-                helper.Add("@DOCSTATE", entity.Docstate);
-                helper.Add("@EXEMPLAR", entity.Exemplar);
-                helper.Add("@EXEMPLAREXPLAIN", entity.Exemplarexplain);
-                helper.Add("@ID", entity.Id);
-                helper.Add("@LABORATORYITEM", entity.Laboratoryitem);
-                helper.Add("@LABORATORYOFFICE", entity.Laboratoryoffice);
-                helper.Add("@LABORATORYREPORTNO", entity.Laboratoryreportno);
-                helper.Add("@Unitprice", entity.Unitprice);
-                helper.Add("@Amount", entity.Amount);
-                helper.Add("@Totalmoney", entity.Totalmoney);
-                helper.Add("@PRECEDENCE", entity.Precedence);
+                parameters.Add("@APPLYOFFICE", entity.Applyoffice);
+                parameters.Add("@APPLYPERSON", entity.Applyperson);
+                parameters.Add("@APPLYTIME", entity.Applytime);
+                parameters.Add("@DIAGNOSEID", entity.Diagnoseid);
+                parameters.Add("@REGISTERID", entity.Registerid);
+                parameters.Add("@DOCSTATE", entity.Docstate);
+                parameters.Add("@EXEMPLAR", entity.Exemplar);
+                parameters.Add("@EXEMPLAREXPLAIN", entity.Exemplarexplain);
+                parameters.Add("@ID", entity.Id);
+                parameters.Add("@LABORATORYITEM", entity.Laboratoryitem);
+                parameters.Add("@LABORATORYOFFICE", entity.Laboratoryoffice);
+                parameters.Add("@LABORATORYREPORTNO", entity.Laboratoryreportno);
+                parameters.Add("@Unitprice", entity.Unitprice);
+                parameters.Add("@Amount", entity.Amount);
+                parameters.Add("@Totalmoney", entity.Totalmoney);
+                parameters.Add("@PRECEDENCE", entity.Precedence);
 
-                return this.data.ExecuteNonQuery(sqlText, helper);
+                return this.data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception ex)
             {
@@ -102,26 +102,26 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 string sqlText = "UPDATE C_LABORATORYREPORT SET APPLYOFFICE=@APPLYOFFICE,APPLYPERSON=@APPLYPERSON,APPLYTIME=@APPLYTIME,DIAGNOSEID=@DIAGNOSEID,REGISTERID=@REGISTERID,DOCSTATE=@DOCSTATE,EXEMPLAR=@EXEMPLAR,EXEMPLAREXPLAIN=@EXEMPLAREXPLAIN,LABORATORYITEM=@LABORATORYITEM,LABORATORYOFFICE=@LABORATORYOFFICE,LABORATORYREPORTNO=@LABORATORYREPORTNO,Unitprice=@Unitprice,Amount=@Amount,Totalmoney=@Totalmoney,PRECEDENCE=@PRECEDENCE WHERE ID=@ID";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@APPLYOFFICE", entity.Applyoffice);
-                helper.Add("@APPLYPERSON", entity.Applyperson);
-                helper.Add("@APPLYTIME", entity.Applytime);
-                helper.Add("@DIAGNOSEID", entity.Diagnoseid);
-                helper.Add("@REGISTERID", entity.Registerid);
-                helper.Add("@DOCSTATE", entity.Docstate);
-                helper.Add("@EXEMPLAR", entity.Exemplar);
-                helper.Add("@EXEMPLAREXPLAIN", entity.Exemplarexplain);
-                helper.Add("@LABORATORYITEM", entity.Laboratoryitem);
-                helper.Add("@LABORATORYOFFICE", entity.Laboratoryoffice);
-                helper.Add("@LABORATORYREPORTNO", entity.Laboratoryreportno);
-                helper.Add("@Unitprice", entity.Unitprice);
-                helper.Add("@Amount", entity.Amount);
-                helper.Add("@Totalmoney", entity.Totalmoney);
-                helper.Add("@PRECEDENCE", entity.Precedence);
-                helper.Add("@ID", entity.Id);
+                parameters.Add("@APPLYOFFICE", entity.Applyoffice);
+                parameters.Add("@APPLYPERSON", entity.Applyperson);
+                parameters.Add("@APPLYTIME", entity.Applytime);
+                parameters.Add("@DIAGNOSEID", entity.Diagnoseid);
+                parameters.Add("@REGISTERID", entity.Registerid);
+                parameters.Add("@DOCSTATE", entity.Docstate);
+                parameters.Add("@EXEMPLAR", entity.Exemplar);
+                parameters.Add("@EXEMPLAREXPLAIN", entity.Exemplarexplain);
+                parameters.Add("@LABORATORYITEM", entity.Laboratoryitem);
+                parameters.Add("@LABORATORYOFFICE", entity.Laboratoryoffice);
+                parameters.Add("@LABORATORYREPORTNO", entity.Laboratoryreportno);
+                parameters.Add("@Unitprice", entity.Unitprice);
+                parameters.Add("@Amount", entity.Amount);
+                parameters.Add("@Totalmoney", entity.Totalmoney);
+                parameters.Add("@PRECEDENCE", entity.Precedence);
+                parameters.Add("@ID", entity.Id);
 
-                return this.data.ExecuteNonQuery(sqlText, helper);
+                return this.data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception ex)
             {
@@ -140,11 +140,11 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 string sqlText = "DELETE FROM C_LABORATORYREPORT WHERE ID=@ID";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@ID", id);
+                parameters.Add("@ID", id);
 
-                return this.data.ExecuteNonQuery(sqlText, helper);
+                return this.data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception ex)
             {
@@ -274,11 +274,11 @@ namespace EntityDAO.His.ClinicDoctor
 
                 sqlText = string.IsNullOrEmpty(sqlText) ? "SELECT APPLYOFFICE,APPLYPERSON,APPLYTIME,DIAGNOSEID,REGISTERID,DOCSTATE,EXEMPLAR,EXEMPLAREXPLAIN,ID,LABORATORYITEM,LABORATORYOFFICE,LABORATORYREPORTNO,Unitprice,Amount,Totalmoney,PRECEDENCE FROM C_LABORATORYREPORT WHERE ID=@ID" : sqlText;
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@ID", id);
+                parameters.Add("@ID", id);
 
-                using (IDataReader reader = this.data.ExecuteReader(sqlText, helper))
+                using (IDataReader reader = this.data.ExecuteReader(sqlText, parameters))
                 {
                     while (reader.Read())
                     {
@@ -305,11 +305,11 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 string sqlText = "UPDATE C_LABORATORYREPORT SET DOCSTATE = @DOCSTATE WHERE LABORATORYREPORTNO = @LABORATORYREPORTNO";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
-                helper.Add("@DOCSTATE", docState);
-                helper.Add("@LABORATORYREPORTNO", checklistNo);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@DOCSTATE", docState);
+                parameters.Add("@LABORATORYREPORTNO", checklistNo);
 
-                this.data.ExecuteNonQuery(sqlText, helper);
+                this.data.ExecuteNonQuery(sqlText, parameters);
             }
             catch (Exception ex)
             {
@@ -330,13 +330,13 @@ namespace EntityDAO.His.ClinicDoctor
                                   DIAGNOSEID=@DIAGNOSEID and DOCSTATE=@DOCSTATE
                                   and APPLYPERSON=@APPLYPERSON ";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@DIAGNOSEID", diagnoseid);
-                helper.Add("@DOCSTATE", state);
-                helper.Add("@APPLYPERSON", applyPerson);
+                parameters.Add("@DIAGNOSEID", diagnoseid);
+                parameters.Add("@DOCSTATE", state);
+                parameters.Add("@APPLYPERSON", applyPerson);
 
-                DataSet ds = data.ExecuteDataset(sqlText, helper);
+                DataSet ds = data.ExecuteDataset(sqlText, parameters);
 
                 return ds;
             }
@@ -360,13 +360,13 @@ namespace EntityDAO.His.ClinicDoctor
                                   REGISTERID=@REGISTERID and DOCSTATE=@DOCSTATE
                                   and APPLYPERSON=@APPLYPERSON ";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@REGISTERID", RegisterID);
-                helper.Add("@DOCSTATE", state);
-                helper.Add("@APPLYPERSON", applyPerson);
+                parameters.Add("@REGISTERID", RegisterID);
+                parameters.Add("@DOCSTATE", state);
+                parameters.Add("@APPLYPERSON", applyPerson);
 
-                DataSet ds = data.ExecuteDataset(sqlText, helper);
+                DataSet ds = data.ExecuteDataset(sqlText, parameters);
 
                 return ds;
             }
@@ -394,11 +394,11 @@ namespace EntityDAO.His.ClinicDoctor
                                    where a.LABORATORYOFFICE=b.Officeid and a.LABORATORYITEM=c.Medordid AND A.APPLYPERSON=E.OPERATORID AND E.USERID=U.USERID
                                     AND A.APPLYOFFICE=D.OFFICEID and LABORATORYREPORTNO=@LABORATORYREPORTNO";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@LABORATORYREPORTNO", Laboratoryreportno);
+                parameters.Add("@LABORATORYREPORTNO", Laboratoryreportno);
 
-                using (IDataReader reader = this.data.ExecuteReader(sqlText, helper))
+                using (IDataReader reader = this.data.ExecuteReader(sqlText, parameters))
                 {
                     while (reader.Read())
                     {
@@ -441,11 +441,11 @@ namespace EntityDAO.His.ClinicDoctor
                                    WHERE A.LABORATORYOFFICE=B.OFFICEID AND A.LABORATORYITEM=C.MEDORDID  AND A.APPLYPERSON = E.OPERATORID
                                     AND E.USERID=U.USERID AND A.REGISTERID=@REGISTERID";
 
-                QueryParameterCollection helper = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                helper.Add("@REGISTERID", RegisterID);
+                parameters.Add("@REGISTERID", RegisterID);
 
-                using (IDataReader reader = this.data.ExecuteReader(sqlText, helper))
+                using (IDataReader reader = this.data.ExecuteReader(sqlText, parameters))
                 {
                     while (reader.Read())
                     {
@@ -479,10 +479,10 @@ namespace EntityDAO.His.ClinicDoctor
             {
                 //更新检验报告表就诊卡号
                 string updateLabSql = "UPDATE C_LABORATORYREPORT SET REGISTERID = @NEWREGISTERID  WHERE  REGISTERID=@OLDREGISTERID";
-                QueryParameterCollection helper = new QueryParameterCollection(2);
-                helper.Add("@OLDREGISTERID", oldRegisterID);
-                helper.Add("@NEWREGISTERID", newRegisterID);
-                data.ExecuteNonQuery(updateLabSql, helper);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add("@OLDREGISTERID", oldRegisterID);
+                parameters.Add("@NEWREGISTERID", newRegisterID);
+                data.ExecuteNonQuery(updateLabSql, parameters);
             }
             catch (Exception ex)
             {

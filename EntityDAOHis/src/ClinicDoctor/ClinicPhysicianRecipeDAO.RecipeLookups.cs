@@ -64,11 +64,11 @@ namespace EntityDAO.His.ClinicDoctor
                 // Matching on both recipe ID and list number changes one recipe line, not the
                 // whole recipe.
                 strSQLUpdateState = "UPDATE CLINICPHYSICIANRECIPE SET RECIPESTATE = :RECIPESTATE WHERE CLINICRECIPEID = :CLINICRECIPEID AND RECIPELISTNUM = :RECIPELISTNUM";
-                QueryParameterCollection queryState = new QueryParameterCollection(3);
-                queryState.Add(":RECIPESTATE", recipeState);
-                queryState.Add(":CLINICRECIPEID", recipeId);
-                queryState.Add(":RECIPELISTNUM", recipeListNum);
-                data.ExecuteNonQuery(strSQLUpdateState, queryState);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":RECIPESTATE", recipeState);
+                parameters.Add(":CLINICRECIPEID", recipeId);
+                parameters.Add(":RECIPELISTNUM", recipeListNum);
+                data.ExecuteNonQuery(strSQLUpdateState, parameters);
             }
             catch (Exception ex)
             {
