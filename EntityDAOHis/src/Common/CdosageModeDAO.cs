@@ -47,31 +47,31 @@ namespace EntityDAO.His.Common
             {
                 // One SqlStruct serves every row. Each row supplies the parameter values by column
                 // name, so the table must hold all nine columns named here.
-                SqlStruct vo = new SqlStruct();
-                vo.SqlString = "INSERT INTO C_DOSAGE_MODE " +
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO C_DOSAGE_MODE " +
                                 " (ID,DOSAGETYPE,STARTEXETIME,ENDEXETIME,DOSAGEBATCH,CODENO,SPELLNO,CUSTOMNO,STROKENO) values " +
                                 " (@ID,@DOSAGETYPE,@STARTEXETIME,@ENDEXETIME,@DOSAGEBATCH,@CODENO,@SPELLNO,@CUSTOMNO,@STROKENO)";
 
                 // Parameter names must match the placeholders in SqlString exactly. The array size
                 // must equal the number of entries filled in, or ExecuteNonQuery meets a null
                 // slot.
-                vo.ParamFields = new ParamField[9];
-                vo.ParamFields[0] = new ParamField("@ID", "ID");
-                vo.ParamFields[1] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
-                vo.ParamFields[2] = new ParamField("@STARTEXETIME", "STARTEXETIME");
-                vo.ParamFields[3] = new ParamField("@ENDEXETIME", "ENDEXETIME");
-                vo.ParamFields[4] = new ParamField("@DOSAGEBATCH", "DOSAGEBATCH");
-                vo.ParamFields[5] = new ParamField("@CODENO", "CODENO");
-                vo.ParamFields[6] = new ParamField("@SPELLNO", "SPELLNO");
-                vo.ParamFields[7] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                vo.ParamFields[8] = new ParamField("@STROKENO", "STROKENO");
+                sqlStruct.ParamFields = new ParamField[9];
+                sqlStruct.ParamFields[0] = new ParamField("@ID", "ID");
+                sqlStruct.ParamFields[1] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
+                sqlStruct.ParamFields[2] = new ParamField("@STARTEXETIME", "STARTEXETIME");
+                sqlStruct.ParamFields[3] = new ParamField("@ENDEXETIME", "ENDEXETIME");
+                sqlStruct.ParamFields[4] = new ParamField("@DOSAGEBATCH", "DOSAGEBATCH");
+                sqlStruct.ParamFields[5] = new ParamField("@CODENO", "CODENO");
+                sqlStruct.ParamFields[6] = new ParamField("@SPELLNO", "SPELLNO");
+                sqlStruct.ParamFields[7] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                sqlStruct.ParamFields[8] = new ParamField("@STROKENO", "STROKENO");
 
                 // Every row of the table is inserted whatever its RowState, so rows already in the
                 // database are inserted again. The loop stops at the first row that throws, and
                 // the rows before it stay written.
                 foreach (DataRow row in entityData.Tables["C_DOSAGE_MODE"].Rows)
                 {
-                    data.ExecuteNonQuery(row, vo);
+                    data.ExecuteNonQuery(row, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -90,7 +90,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct vo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 // GetChanges returns null when nothing in the DataSet has changed, and the Tables
                 // lookup then throws, which surfaces as LogonException. Unchanged rows are skipped
@@ -102,30 +102,30 @@ namespace EntityDAO.His.Common
                             switch (row.RowState)
                             {
                                 case DataRowState.Added:
-                                    vo.SqlString = "INSERT INTO C_DOSAGE_MODE " +
+                                    sqlStruct.SqlString = "INSERT INTO C_DOSAGE_MODE " +
                                                     " (ID,DOSAGETYPE,STARTEXETIME,ENDEXETIME,DOSAGEBATCH,CODENO,SPELLNO,CUSTOMNO,STROKENO) values " +
                                                     " (@ID,@DOSAGETYPE,@STARTEXETIME,@ENDEXETIME,@DOSAGEBATCH,@CODENO,@SPELLNO,@CUSTOMNO,@STROKENO)";
 
-                                    vo.ParamFields = new ParamField[9];
-                                    vo.ParamFields[0] = new ParamField("@ID", "ID");
-                                    vo.ParamFields[1] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
-                                    vo.ParamFields[2] = new ParamField("@STARTEXETIME", "STARTEXETIME");
-                                    vo.ParamFields[3] = new ParamField("@ENDEXETIME", "ENDEXETIME");
-                                    vo.ParamFields[4] = new ParamField("@DOSAGEBATCH", "DOSAGEBATCH");
-                                    vo.ParamFields[5] = new ParamField("@CODENO", "CODENO");
-                                    vo.ParamFields[6] = new ParamField("@SPELLNO", "SPELLNO");
-                                    vo.ParamFields[7] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                                    vo.ParamFields[8] = new ParamField("@STROKENO", "STROKENO");
+                                    sqlStruct.ParamFields = new ParamField[9];
+                                    sqlStruct.ParamFields[0] = new ParamField("@ID", "ID");
+                                    sqlStruct.ParamFields[1] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
+                                    sqlStruct.ParamFields[2] = new ParamField("@STARTEXETIME", "STARTEXETIME");
+                                    sqlStruct.ParamFields[3] = new ParamField("@ENDEXETIME", "ENDEXETIME");
+                                    sqlStruct.ParamFields[4] = new ParamField("@DOSAGEBATCH", "DOSAGEBATCH");
+                                    sqlStruct.ParamFields[5] = new ParamField("@CODENO", "CODENO");
+                                    sqlStruct.ParamFields[6] = new ParamField("@SPELLNO", "SPELLNO");
+                                    sqlStruct.ParamFields[7] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                                    sqlStruct.ParamFields[8] = new ParamField("@STROKENO", "STROKENO");
 
-                                    data.ExecuteNonQuery(row, vo);
+                                    data.ExecuteNonQuery(row, sqlStruct);
                                     break;
                                 case DataRowState.Deleted:
                                     // This statement uses the ":" prefix while the others in this
                                     // class use "@". The name passed in ParamFields must match the
                                     // one in SqlString.
-                                    vo.SqlString = "DELETE FROM C_DOSAGE_MODE WHERE ID=:ID";
-                                    vo.ParamFields = new ParamField[1];
-                                    vo.ParamFields[0] = new ParamField(":ID", "ID");
+                                    sqlStruct.SqlString = "DELETE FROM C_DOSAGE_MODE WHERE ID=:ID";
+                                    sqlStruct.ParamFields = new ParamField[1];
+                                    sqlStruct.ParamFields[0] = new ParamField(":ID", "ID");
 
                                     // A Deleted row no longer exposes its current values.
                                     // RejectChanges restores it within the changes copy so the ID
@@ -133,10 +133,10 @@ namespace EntityDAO.His.Common
                                     // ExecuteNonQuery.
                                     row.RejectChanges();
 
-                                    data.ExecuteNonQuery(row, vo);
+                                    data.ExecuteNonQuery(row, sqlStruct);
                                     break;
                                 case DataRowState.Modified:
-                                    vo.SqlString = "UPDATE C_DOSAGE_MODE SET DOSAGETYPE=@DOSAGETYPE," +
+                                    sqlStruct.SqlString = "UPDATE C_DOSAGE_MODE SET DOSAGETYPE=@DOSAGETYPE," +
                                                                             "STARTEXETIME=@STARTEXETIME," +
                                                                             "ENDEXETIME=@ENDEXETIME," +
                                                                             "DOSAGEBATCH=@DOSAGEBATCH," +
@@ -148,18 +148,18 @@ namespace EntityDAO.His.Common
 
                                     // The nine entries are listed in SET order with ID last,
                                     // matching the order of the placeholders in the UPDATE text.
-                                    vo.ParamFields = new ParamField[9];
-                                    vo.ParamFields[0] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
-                                    vo.ParamFields[1] = new ParamField("@STARTEXETIME", "STARTEXETIME");
-                                    vo.ParamFields[2] = new ParamField("@ENDEXETIME", "ENDEXETIME");
-                                    vo.ParamFields[3] = new ParamField("@DOSAGEBATCH", "DOSAGEBATCH");
-                                    vo.ParamFields[4] = new ParamField("@CODENO", "CODENO");
-                                    vo.ParamFields[5] = new ParamField("@SPELLNO", "SPELLNO");
-                                    vo.ParamFields[6] = new ParamField("@CUSTOMNO", "CUSTOMNO");
-                                    vo.ParamFields[7] = new ParamField("@STROKENO", "STROKENO");
-                                    vo.ParamFields[8] = new ParamField("@ID", "ID");
+                                    sqlStruct.ParamFields = new ParamField[9];
+                                    sqlStruct.ParamFields[0] = new ParamField("@DOSAGETYPE", "DOSAGETYPE");
+                                    sqlStruct.ParamFields[1] = new ParamField("@STARTEXETIME", "STARTEXETIME");
+                                    sqlStruct.ParamFields[2] = new ParamField("@ENDEXETIME", "ENDEXETIME");
+                                    sqlStruct.ParamFields[3] = new ParamField("@DOSAGEBATCH", "DOSAGEBATCH");
+                                    sqlStruct.ParamFields[4] = new ParamField("@CODENO", "CODENO");
+                                    sqlStruct.ParamFields[5] = new ParamField("@SPELLNO", "SPELLNO");
+                                    sqlStruct.ParamFields[6] = new ParamField("@CUSTOMNO", "CUSTOMNO");
+                                    sqlStruct.ParamFields[7] = new ParamField("@STROKENO", "STROKENO");
+                                    sqlStruct.ParamFields[8] = new ParamField("@ID", "ID");
 
-                                    data.ExecuteNonQuery(row, vo);
+                                    data.ExecuteNonQuery(row, sqlStruct);
                                     break;
                             }
                         }
@@ -178,17 +178,17 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct vo = new SqlStruct();
-                vo.SqlString = "DELETE from C_DOSAGE_MODE WHERE ID=@ID";
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE from C_DOSAGE_MODE WHERE ID=@ID";
                 
-                vo.ParamFields = new ParamField[1];
-                vo.ParamFields[0] = new ParamField("@ID", "ID");
+                sqlStruct.ParamFields = new ParamField[1];
+                sqlStruct.ParamFields[0] = new ParamField("@ID", "ID");
 
                 // Every row in the table is deleted by ID, whatever its RowState. An ID with no
                 // matching record deletes nothing and raises no error here.
                 foreach (DataRow row in entityData.Tables["C_DOSAGE_MODE"].Rows)
                 {
-                    data.ExecuteNonQuery(row, vo);
+                    data.ExecuteNonQuery(row, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -209,8 +209,8 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                // vo is not used in this method.
-                SqlStruct vo = new SqlStruct();
+                // sqlStruct is not used in this method.
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlString = string.Empty;
                 QueryParameterCollection parameters;
                 CdosageModeData cdosageModeData = new CdosageModeData();
@@ -248,7 +248,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct vo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlString = string.Empty;
                 QueryParameterCollection parameters;
                 CdosageModeData cdosageModeData = new CdosageModeData();

@@ -44,12 +44,12 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 
 			    
 //数据库参数
 	// Define persistence behaviour
-		d.SqlString = "INSERT INTO T_LIS_ITEM (ITEMID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LISNAME) values (@ITEMID,@CODENO,@SPELLNO,@CUSTOMNO,@STROKENO,@LISNAME)";
+		sqlStruct.SqlString = "INSERT INTO T_LIS_ITEM (ITEMID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LISNAME) values (@ITEMID,@CODENO,@SPELLNO,@CUSTOMNO,@STROKENO,@LISNAME)";
 		// The value for each @ placeholder is taken from the DataRow column with the paired name.
 		ParamField[] paramFields = new ParamField[6];
 		paramFields[0] = new ParamField("@ITEMID", "ITEMID");
@@ -58,14 +58,14 @@ namespace EntityDAO.His.Common
 		paramFields[3] = new ParamField("@CUSTOMNO", "CUSTOMNO");
 		paramFields[4] = new ParamField("@STROKENO", "STROKENO");
 		paramFields[5] = new ParamField("@LISNAME", "LISNAME");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		// Persistence
 		foreach (DataRow dr in entityData.Tables["T_LIS_ITEM"].Rows)
 		{
 			
 				// The affected-row count is ignored, so an insert that changes nothing is not
 				// reported.
-				data.ExecuteNonQuery(dr, d);
+				data.ExecuteNonQuery(dr, sqlStruct);
 		}
 				
 			}
@@ -83,7 +83,7 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				ParamField[] paramFields;
 
 			    
@@ -101,7 +101,7 @@ namespace EntityDAO.His.Common
 				    //新增数据
 				    
 					// Define persistence behaviour
-		d.SqlString = "INSERT INTO T_LIS_ITEM (ITEMID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LISNAME) values (@ITEMID,@CODENO,@SPELLNO,@CUSTOMNO,@STROKENO,@LISNAME)";
+		sqlStruct.SqlString = "INSERT INTO T_LIS_ITEM (ITEMID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LISNAME) values (@ITEMID,@CODENO,@SPELLNO,@CUSTOMNO,@STROKENO,@LISNAME)";
 		paramFields = new ParamField[6];
 		paramFields[0] = new ParamField("@ITEMID", "ITEMID");
 		paramFields[1] = new ParamField("@CODENO", "CODENO");
@@ -109,28 +109,28 @@ namespace EntityDAO.His.Common
 		paramFields[3] = new ParamField("@CUSTOMNO", "CUSTOMNO");
 		paramFields[4] = new ParamField("@STROKENO", "STROKENO");
 		paramFields[5] = new ParamField("@LISNAME", "LISNAME");
-		d.ParamFields = paramFields;
+		sqlStruct.ParamFields = paramFields;
 		
 				    
-						data.ExecuteNonQuery(dr, d);
+						data.ExecuteNonQuery(dr, sqlStruct);
 					break;
 				//delete
 				case DataRowState.Deleted:
 					// Define persistence behaviour
-		d.SqlString = "DELETE from T_LIS_ITEM WHERE ITEMID=@ITEMID";
+		sqlStruct.SqlString = "DELETE from T_LIS_ITEM WHERE ITEMID=@ITEMID";
 		paramFields = new ParamField[1];
 		paramFields[0] = new ParamField("@ITEMID", "ITEMID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 		
 					//使数据生效
 					dr.RejectChanges();
-						data.ExecuteNonQuery(dr, d);
+						data.ExecuteNonQuery(dr, sqlStruct);
 					break;
 				//modify
 				case DataRowState.Modified:
 					// Define persistence behaviour
-		d.SqlString = "UPDATE T_LIS_ITEM SET CODENO=@CODENO,SPELLNO=@SPELLNO,CUSTOMNO=@CUSTOMNO,STROKENO=@STROKENO,LISNAME=@LISNAME WHERE ITEMID=@ITEMID";
+		sqlStruct.SqlString = "UPDATE T_LIS_ITEM SET CODENO=@CODENO,SPELLNO=@SPELLNO,CUSTOMNO=@CUSTOMNO,STROKENO=@STROKENO,LISNAME=@LISNAME WHERE ITEMID=@ITEMID";
 		paramFields = new ParamField[6];
 		paramFields[0] = new ParamField("@CODENO", "CODENO");
 		paramFields[1] = new ParamField("@SPELLNO", "SPELLNO");
@@ -139,12 +139,12 @@ namespace EntityDAO.His.Common
 		paramFields[4] = new ParamField("@LISNAME", "LISNAME");
 		// ITEMID is bound last for the WHERE clause and is never rewritten.
 		paramFields[5] = new ParamField("@ITEMID", "ITEMID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 					
 						// Counts are not checked in this class, so an update of a missing ITEMID
 						// passes silently.
-						data.ExecuteNonQuery(dr, d);
+						data.ExecuteNonQuery(dr, sqlStruct);
 					break;
 		
 			}
@@ -165,21 +165,21 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 
 			   
 					// Define persistence behaviour
-		d.SqlString = "DELETE from T_LIS_ITEM WHERE ITEMID=@ITEMID";
+		sqlStruct.SqlString = "DELETE from T_LIS_ITEM WHERE ITEMID=@ITEMID";
 		ParamField[] paramFields = new ParamField[1];
 		paramFields[0] = new ParamField("@ITEMID", "ITEMID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 		
 				foreach (DataRow dr in entityData.Tables["T_LIS_ITEM"].Rows)
 				{
 		
 						// Each row deletes by ITEMID alone, and no count is checked.
-						data.ExecuteNonQuery(dr, d);
+						data.ExecuteNonQuery(dr, sqlStruct);
 				}
 					
 			}
@@ -197,7 +197,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 //数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			QueryParameterCollection QueryParameters;
 			
@@ -226,7 +226,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 //数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			QueryParameterCollection QueryParameters;
 			
@@ -256,7 +256,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 			//数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			
 			//调用的实体

@@ -45,12 +45,12 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 
 			    
 //数据库参数
 	// Define persistence behaviour
-		d.SqlString = "INSERT INTO T_MEDICINE_CLASS (CLASSID,CODENO,CUSTOMNO,MEDICINECLASS,SPELLNO,STROKENO) values (@CLASSID,@CODENO,@CUSTOMNO,@MEDICINECLASS,@SPELLNO,@STROKENO)";
+		sqlStruct.SqlString = "INSERT INTO T_MEDICINE_CLASS (CLASSID,CODENO,CUSTOMNO,MEDICINECLASS,SPELLNO,STROKENO) values (@CLASSID,@CODENO,@CUSTOMNO,@MEDICINECLASS,@SPELLNO,@STROKENO)";
 		// Placeholders here use the @ prefix. The column names must match the T_MEDICINE_CLASS
 		// table in the DataSet.
 		ParamField[] paramFields = new ParamField[6];
@@ -60,7 +60,7 @@ namespace EntityDAO.His.Common
 		paramFields[3] = new ParamField("@MEDICINECLASS", "MEDICINECLASS");
 		paramFields[4] = new ParamField("@SPELLNO", "SPELLNO");
 		paramFields[5] = new ParamField("@STROKENO", "STROKENO");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		// Persistence
 		int totalRows;
 		// Rows are executed in order, and earlier rows stay sent if a later one fails.
@@ -68,7 +68,7 @@ namespace EntityDAO.His.Common
 		{
 			
 				// A result of 0 means the insert did not take effect; this is treated as an error.
-				totalRows = data.ExecuteNonQuery(dr, d);
+				totalRows = data.ExecuteNonQuery(dr, sqlStruct);
 				if (totalRows == 0)
 				throw new LogonException("记录没有新增成功！");
 		}
@@ -88,7 +88,7 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				// The caller's DataSet must contain changes, or GetChanges returns null and the
 				// loop fails.
 				ParamField[] paramFields;
@@ -106,7 +106,7 @@ namespace EntityDAO.His.Common
 				    //新增数据
 				    
 					// Define persistence behaviour
-		d.SqlString = "INSERT INTO T_MEDICINE_CLASS (CLASSID,CODENO,CUSTOMNO,MEDICINECLASS,SPELLNO,STROKENO) values (@CLASSID,@CODENO,@CUSTOMNO,@MEDICINECLASS,@SPELLNO,@STROKENO)";
+		sqlStruct.SqlString = "INSERT INTO T_MEDICINE_CLASS (CLASSID,CODENO,CUSTOMNO,MEDICINECLASS,SPELLNO,STROKENO) values (@CLASSID,@CODENO,@CUSTOMNO,@MEDICINECLASS,@SPELLNO,@STROKENO)";
 		paramFields = new ParamField[6];
 		paramFields[0] = new ParamField("@CLASSID", "CLASSID");
 		paramFields[1] = new ParamField("@CODENO", "CODENO");
@@ -114,32 +114,32 @@ namespace EntityDAO.His.Common
 		paramFields[3] = new ParamField("@MEDICINECLASS", "MEDICINECLASS");
 		paramFields[4] = new ParamField("@SPELLNO", "SPELLNO");
 		paramFields[5] = new ParamField("@STROKENO", "STROKENO");
-		d.ParamFields = paramFields;
+		sqlStruct.ParamFields = paramFields;
 		
 				    
-					int insertRows = data.ExecuteNonQuery(dr, d);
+					int insertRows = data.ExecuteNonQuery(dr, sqlStruct);
 					if (insertRows == 0)
 						throw new LogonException("记录没有新增成功！");
 					break;
 				//delete
 				case DataRowState.Deleted:
 					// Define persistence behaviour
-		d.SqlString = "DELETE FROM T_MEDICINE_CLASS WHERE CLASSID=@CLASSID";
+		sqlStruct.SqlString = "DELETE FROM T_MEDICINE_CLASS WHERE CLASSID=@CLASSID";
 		paramFields = new ParamField[1];
 		paramFields[0] = new ParamField("@CLASSID", "CLASSID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 		
 					//使数据生效
 					dr.RejectChanges();
-					int deleteRows = data.ExecuteNonQuery(dr, d);
+					int deleteRows = data.ExecuteNonQuery(dr, sqlStruct);
 					if (deleteRows == 0)
 						throw new LogonException("记录没有删除成功！");
 					break;
 				//modify
 				case DataRowState.Modified:
 					// Define persistence behaviour
-		d.SqlString = "UPDATE T_MEDICINE_CLASS SET CODENO=@CODENO,CUSTOMNO=@CUSTOMNO,MEDICINECLASS=@MEDICINECLASS,SPELLNO=@SPELLNO,STROKENO=@STROKENO WHERE CLASSID=@CLASSID";
+		sqlStruct.SqlString = "UPDATE T_MEDICINE_CLASS SET CODENO=@CODENO,CUSTOMNO=@CUSTOMNO,MEDICINECLASS=@MEDICINECLASS,SPELLNO=@SPELLNO,STROKENO=@STROKENO WHERE CLASSID=@CLASSID";
 		paramFields = new ParamField[6];
 		paramFields[0] = new ParamField("@CODENO", "CODENO");
 		paramFields[1] = new ParamField("@CUSTOMNO", "CUSTOMNO");
@@ -148,12 +148,12 @@ namespace EntityDAO.His.Common
 		paramFields[4] = new ParamField("@STROKENO", "STROKENO");
 		// CLASSID comes last to match the WHERE clause and is not itself updated.
 		paramFields[5] = new ParamField("@CLASSID", "CLASSID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 					
 					// Zero affected rows means no record had this CLASSID; the update is reported
 					// as failed.
-					int updateRows = data.ExecuteNonQuery(dr, d);
+					int updateRows = data.ExecuteNonQuery(dr, sqlStruct);
 					if (updateRows == 0)
 						throw new LogonException("记录没有更新成功！");
 					break;
@@ -176,14 +176,14 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 
 			   
 					// Define persistence behaviour
-		d.SqlString = "DELETE T_MEDICINE_CLASS WHERE CLASSID=@CLASSID";
+		sqlStruct.SqlString = "DELETE T_MEDICINE_CLASS WHERE CLASSID=@CLASSID";
 		ParamField[] paramFields = new ParamField[1];
 		paramFields[0] = new ParamField("@CLASSID", "CLASSID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 		
 				// The affected-row count is not checked here, so a key with no matching record
@@ -191,7 +191,7 @@ namespace EntityDAO.His.Common
 				foreach (DataRow dr in entityData.Tables["T_MEDICINE_CLASS"].Rows)
 				{
 		
-						data.ExecuteNonQuery(dr, d);
+						data.ExecuteNonQuery(dr, sqlStruct);
 				}
 					
 			}
@@ -209,7 +209,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 //数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			QueryParameterCollection QueryParameters;
 			
@@ -239,7 +239,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 //数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			QueryParameterCollection QueryParameters;
 			

@@ -43,12 +43,12 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 
 			    
 //数据库参数
 	// Define persistence behaviour
-		d.SqlString = "INSERT INTO C_MEDORDTYPE (TYPEID,CODENO,SPELLNO,STROKENO,CUSTOMNO,MEDORDTYPE) values (:TYPEID,:CODENO,:SPELLNO,:STROKENO,:CUSTOMNO,:MEDORDTYPE)";
+		sqlStruct.SqlString = "INSERT INTO C_MEDORDTYPE (TYPEID,CODENO,SPELLNO,STROKENO,CUSTOMNO,MEDORDTYPE) values (:TYPEID,:CODENO,:SPELLNO,:STROKENO,:CUSTOMNO,:MEDORDTYPE)";
 		// Each ParamField pairs a SQL placeholder with the DataRow column its value is read from,
 		// so the column names must match the C_MEDORDTYPE table in the DataSet.
 		ParamField[] paramFields = new ParamField[6];
@@ -58,7 +58,7 @@ namespace EntityDAO.His.Common
 		paramFields[3] = new ParamField(":STROKENO", "STROKENO");
 		paramFields[4] = new ParamField(":CUSTOMNO", "CUSTOMNO");
 		paramFields[5] = new ParamField(":MEDORDTYPE", "MEDORDTYPE");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		// Persistence
 		int totalRows;
 		// Rows are sent one at a time with the same statement. If a row fails, the rows before it
@@ -68,7 +68,7 @@ namespace EntityDAO.His.Common
 			
 				// A result of 0 means the row was not inserted; this is reported as an error and
 				// stops the loop.
-				totalRows = data.ExecuteNonQuery(dr, d);
+				totalRows = data.ExecuteNonQuery(dr, sqlStruct);
 				if (totalRows == 0)
 				throw new LogonException("记录没有新增成功！");
 		}
@@ -92,7 +92,7 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				ParamField[] paramFields;
 
 			    
@@ -109,7 +109,7 @@ namespace EntityDAO.His.Common
 				    //新增数据
 				    
 					// Define persistence behaviour
-		d.SqlString = "INSERT INTO C_MEDORDTYPE (TYPEID,CODENO,SPELLNO,STROKENO,CUSTOMNO,MEDORDTYPE) values (:TYPEID,:CODENO,:SPELLNO,:STROKENO,:CUSTOMNO,:MEDORDTYPE)";
+		sqlStruct.SqlString = "INSERT INTO C_MEDORDTYPE (TYPEID,CODENO,SPELLNO,STROKENO,CUSTOMNO,MEDORDTYPE) values (:TYPEID,:CODENO,:SPELLNO,:STROKENO,:CUSTOMNO,:MEDORDTYPE)";
 		paramFields = new ParamField[6];
 		paramFields[0] = new ParamField(":TYPEID", "TYPEID");
 		paramFields[1] = new ParamField(":CODENO", "CODENO");
@@ -117,33 +117,33 @@ namespace EntityDAO.His.Common
 		paramFields[3] = new ParamField(":STROKENO", "STROKENO");
 		paramFields[4] = new ParamField(":CUSTOMNO", "CUSTOMNO");
 		paramFields[5] = new ParamField(":MEDORDTYPE", "MEDORDTYPE");
-		d.ParamFields = paramFields;
+		sqlStruct.ParamFields = paramFields;
 		
 				    
-					int insertRows = data.ExecuteNonQuery(dr, d);
+					int insertRows = data.ExecuteNonQuery(dr, sqlStruct);
 					if (insertRows == 0)
 						throw new LogonException("记录没有新增成功！");
 					break;
 				//delete
 				case DataRowState.Deleted:
 					// Define persistence behaviour
-		d.SqlString = "DELETE FROM C_MEDORDTYPE WHERE TYPEID=:TYPEID";
+		sqlStruct.SqlString = "DELETE FROM C_MEDORDTYPE WHERE TYPEID=:TYPEID";
 		// The Deleted case reads only the key column.
 		paramFields = new ParamField[1];
 		paramFields[0] = new ParamField(":TYPEID", "TYPEID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 		
 					//使数据生效
 					dr.RejectChanges();
-					int deleteRows = data.ExecuteNonQuery(dr, d);
+					int deleteRows = data.ExecuteNonQuery(dr, sqlStruct);
 					if (deleteRows == 0)
 						throw new LogonException("记录没有删除成功！");
 					break;
 				//modify
 				case DataRowState.Modified:
 					// Define persistence behaviour
-		d.SqlString = "UPDATE C_MEDORDTYPE SET CODENO=:CODENO,SPELLNO=:SPELLNO,STROKENO=:STROKENO,CUSTOMNO=:CUSTOMNO,MEDORDTYPE=:MEDORDTYPE WHERE TYPEID=:TYPEID";
+		sqlStruct.SqlString = "UPDATE C_MEDORDTYPE SET CODENO=:CODENO,SPELLNO=:SPELLNO,STROKENO=:STROKENO,CUSTOMNO=:CUSTOMNO,MEDORDTYPE=:MEDORDTYPE WHERE TYPEID=:TYPEID";
 		// The key is bound last to match its position in the WHERE clause. The key column itself
 		// is never updated.
 		paramFields = new ParamField[6];
@@ -153,12 +153,12 @@ namespace EntityDAO.His.Common
 		paramFields[3] = new ParamField(":CUSTOMNO", "CUSTOMNO");
 		paramFields[4] = new ParamField(":MEDORDTYPE", "MEDORDTYPE");
 		paramFields[5] = new ParamField(":TYPEID", "TYPEID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 					
 					// A count of 0 means no row had that TYPEID, for example because another user
 					// already removed it.
-					int updateRows = data.ExecuteNonQuery(dr, d);
+					int updateRows = data.ExecuteNonQuery(dr, sqlStruct);
 					if (updateRows == 0)
 						throw new LogonException("记录没有更新成功！");
 					break;
@@ -181,15 +181,15 @@ namespace EntityDAO.His.Common
 			try
 			{
 //数据库变量
-				SqlStruct d = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 
 			   
 					// Define persistence behaviour
-		d.SqlString = "DELETE FROM C_MEDORDTYPE WHERE TYPEID=:TYPEID";
+		sqlStruct.SqlString = "DELETE FROM C_MEDORDTYPE WHERE TYPEID=:TYPEID";
 		// Deletion matches on TYPEID only; every other column in the row is ignored.
 		ParamField[] paramFields = new ParamField[1];
 		paramFields[0] = new ParamField(":TYPEID", "TYPEID");
-				d.ParamFields = paramFields;
+				sqlStruct.ParamFields = paramFields;
 		
 		
 				int totalRows;
@@ -198,7 +198,7 @@ namespace EntityDAO.His.Common
 		
 						// Each row must delete at least one record, or the loop stops with an
 						// error.
-						totalRows = data.ExecuteNonQuery(dr, d);
+						totalRows = data.ExecuteNonQuery(dr, sqlStruct);
 						if (totalRows == 0)
 						throw new LogonException("记录没有删除成功！");
 				}
@@ -218,7 +218,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 //数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			QueryParameterCollection QueryParameters;
 			
@@ -249,7 +249,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 //数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			QueryParameterCollection QueryParameters;
 			
@@ -307,7 +307,7 @@ namespace EntityDAO.His.Common
 			try
 			{	
 //数据库变量
-			SqlStruct d = new SqlStruct();
+			SqlStruct sqlStruct = new SqlStruct();
 			string sqlSelect = "";
 			QueryParameterCollection QueryParameters;
 			
