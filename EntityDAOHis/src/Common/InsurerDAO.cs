@@ -39,9 +39,9 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct psInst = new SqlStruct();
-				psInst.SqlString="INSERT INTO S_INSURER (INSURERID,CODENO,SPELLNO,CUSTOMNO,STROKENO,INSURER) VALUES (:INSURERID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:INSURER)";				
-				psInst.ParamFields=new ParamField[]{
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString="INSERT INTO S_INSURER (INSURERID,CODENO,SPELLNO,CUSTOMNO,STROKENO,INSURER) VALUES (:INSURERID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:INSURER)";				
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":INSURERID","INSURERID"),
 					new ParamField(":CODENO","CODENO"),
 					new ParamField(":SPELLNO","SPELLNO"),
@@ -55,7 +55,7 @@ namespace EntityDAO.His.Common
 					// Only Added rows are inserted; other row states are ignored.
 					if( dr.RowState == DataRowState.Added )
 					{
-						rowsAffected = data.ExecuteNonQuery(dr, psInst);
+						rowsAffected = data.ExecuteNonQuery(dr, sqlStruct);
 						if(0 == rowsAffected)
 						{
 							throw new LogonException("记录没有新增成功！"); 
@@ -80,7 +80,7 @@ namespace EntityDAO.His.Common
 				if (entityData.GetChanges() == null)
 					return;
 
-				SqlStruct psInst = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				// Iterates a fresh copy from GetChanges, so only changed rows are visited. The
 				// RejectChanges and any row-state updates touch that copy, not the caller's
 				// DataSet, which keeps its pending changes.
@@ -89,8 +89,8 @@ namespace EntityDAO.His.Common
 					switch ( dr.RowState )
 					{
 						case DataRowState.Added:
-							psInst.SqlString="INSERT INTO S_INSURER (INSURERID,CODENO,SPELLNO,CUSTOMNO,STROKENO,INSURER) VALUES (:INSURERID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:INSURER)";				
-							psInst.ParamFields=new ParamField[]{
+							sqlStruct.SqlString="INSERT INTO S_INSURER (INSURERID,CODENO,SPELLNO,CUSTOMNO,STROKENO,INSURER) VALUES (:INSURERID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:INSURER)";				
+							sqlStruct.ParamFields=new ParamField[]{
 								new ParamField(":INSURERID","INSURERID"),
 								new ParamField(":CODENO","CODENO"),
 								new ParamField(":SPELLNO","SPELLNO"),
@@ -98,27 +98,27 @@ namespace EntityDAO.His.Common
 								new ParamField(":STROKENO","STROKENO"),
 								new ParamField(":INSURER","INSURER")};
 
-							if(0 == data.ExecuteNonQuery(dr, psInst))
+							if(0 == data.ExecuteNonQuery(dr, sqlStruct))
 							{
 								throw new LogonException("记录没有新增成功！"); 
 							}
 							break;
 						case DataRowState.Deleted:
-							psInst.SqlString="DELETE FROM S_INSURER WHERE INSURERID=:INSURERID";
-							psInst.ParamFields=new ParamField[]{
+							sqlStruct.SqlString="DELETE FROM S_INSURER WHERE INSURERID=:INSURERID";
+							sqlStruct.ParamFields=new ParamField[]{
 								new ParamField(":INSURERID","INSURERID")};
 							// Restores original values on the Deleted row so INSURERID can be read
 							// for the delete.
 							dr.RejectChanges();							
-							if(0 == data.ExecuteNonQuery(dr, psInst))
+							if(0 == data.ExecuteNonQuery(dr, sqlStruct))
 							{
 								throw new LogonException("记录没有删除成功！"); 
 							}
 							break;
 						case DataRowState.Modified:
-							psInst.SqlString="UPDATE S_INSURER SET CODENO=:CODENO,SPELLNO=:SPELLNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO,INSURER=:INSURER WHERE INSURERID=:INSURERID";
+							sqlStruct.SqlString="UPDATE S_INSURER SET CODENO=:CODENO,SPELLNO=:SPELLNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO,INSURER=:INSURER WHERE INSURERID=:INSURERID";
 							// INSURERID is bound last, matching its place in the WHERE clause.
-							psInst.ParamFields=new ParamField[]{
+							sqlStruct.ParamFields=new ParamField[]{
 								new ParamField(":CODENO","CODENO"),
 								new ParamField(":SPELLNO","SPELLNO"),
 								new ParamField(":CUSTOMNO","CUSTOMNO"),
@@ -126,7 +126,7 @@ namespace EntityDAO.His.Common
 								new ParamField(":INSURER","INSURER"),
 								new ParamField(":INSURERID","INSURERID")};
 								
-							if(0 == data.ExecuteNonQuery(dr, psInst))
+							if(0 == data.ExecuteNonQuery(dr, sqlStruct))
 							{
 								throw new LogonException("记录没有更新成功！"); 
 							}
@@ -148,16 +148,16 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct psInst = new SqlStruct();
-				psInst.SqlString="DELETE FROM S_INSURER WHERE INSURERID=:INSURERID";
-				psInst.ParamFields=new ParamField[]{
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString="DELETE FROM S_INSURER WHERE INSURERID=:INSURERID";
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":INSURERID","INSURERID")};
 				int rowsAffected = 0;
 				// Deletes every row passed in, whatever its RowState; zero affected rows aborts
 				// with earlier deletes already done.
 				foreach ( DataRow dr in entityData.Tables["S_INSURER"].Rows )
 				{
-					rowsAffected = data.ExecuteNonQuery(dr, psInst);
+					rowsAffected = data.ExecuteNonQuery(dr, sqlStruct);
 					if(0 == rowsAffected)
 					{
 						throw new LogonException("记录没有删除成功！"); 

@@ -40,11 +40,11 @@ namespace EntityDAO.His.Common
 			try
 			{
 				int rowsAffected=0;
-				SqlStruct psInst = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				// This table uses @-prefixed parameter names, while the other tables here use the
 				// colon prefix.
-				psInst.SqlString="INSERT INTO O_LUMINOSITY (ASTIGMOMETER,DIOPTER,ID,MARK) values (@ASTIGMOMETER,@DIOPTER,@ID,@MARK)";
-				psInst.ParamFields=new ParamField[]{
+				sqlStruct.SqlString="INSERT INTO O_LUMINOSITY (ASTIGMOMETER,DIOPTER,ID,MARK) values (@ASTIGMOMETER,@DIOPTER,@ID,@MARK)";
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField("@ASTIGMOMETER","ASTIGMOMETER"),
 					new ParamField("@DIOPTER","DIOPTER"),
 					new ParamField("@ID","ID"),
@@ -53,7 +53,7 @@ namespace EntityDAO.His.Common
 				// existing rows attempts to insert them again.
 				foreach ( DataRow dr in entityData.Tables["O_LUMINOSITY"].Rows )
 				{
-					rowsAffected = data.ExecuteNonQuery(dr, psInst);
+					rowsAffected = data.ExecuteNonQuery(dr, sqlStruct);
 					if(0 == rowsAffected)
 					{
 						// Thrown as a plain Exception, then wrapped into LogonException by the
@@ -77,9 +77,9 @@ namespace EntityDAO.His.Common
 			{
 
 				int rowsAffected=0;
-				SqlStruct psInst = new SqlStruct();
-				psInst.SqlString="UPDATE O_LUMINOSITY SET ASTIGMOMETER=@ASTIGMOMETER,DIOPTER=@DIOPTER,MARK=@MARK WHERE ID=@ID";
-				psInst.ParamFields=new ParamField[]{
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString="UPDATE O_LUMINOSITY SET ASTIGMOMETER=@ASTIGMOMETER,DIOPTER=@DIOPTER,MARK=@MARK WHERE ID=@ID";
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField("@ASTIGMOMETER","ASTIGMOMETER"),
 					new ParamField("@DIOPTER","DIOPTER"),
 					new ParamField("@MARK","MARK"),
@@ -88,7 +88,7 @@ namespace EntityDAO.His.Common
 				// stops the loop with earlier updates already applied.
 				foreach ( DataRow dr in entityData.Tables["O_LUMINOSITY"].Rows )
 				{
-					rowsAffected = data.ExecuteNonQuery(dr, psInst);
+					rowsAffected = data.ExecuteNonQuery(dr, sqlStruct);
 					if(0 == rowsAffected)
 					{
 						throw new Exception("数据更新失败!"); 
@@ -110,15 +110,15 @@ namespace EntityDAO.His.Common
 			try
 			{
 				int rowsAffected=0;
-				SqlStruct psInst = new SqlStruct();
-				psInst.SqlString="DELETE FROM O_LUMINOSITY WHERE ID=@ID";
-				psInst.ParamFields=new ParamField[]{
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString="DELETE FROM O_LUMINOSITY WHERE ID=@ID";
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField("@ID","ID")};
 				// A Deleted row in the table cannot be read for its ID, so rows must still be
 				// current when passed in.
 				foreach ( DataRow dr in entityData.Tables["O_LUMINOSITY"].Rows )
 				{
-					rowsAffected = data.ExecuteNonQuery(dr, psInst);
+					rowsAffected = data.ExecuteNonQuery(dr, sqlStruct);
 					if(0 == rowsAffected)
 					{
 						throw new Exception("数据删除失败！"); 

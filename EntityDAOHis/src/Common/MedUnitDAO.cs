@@ -61,9 +61,9 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct psInst = new SqlStruct();
-				psInst.SqlString="INSERT INTO T_LEECHDOM_UNIT (UNITID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LEECHDOMUNIT) values (:UNITID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:LEECHDOMUNIT)";
-				psInst.ParamFields=new ParamField[]{
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString="INSERT INTO T_LEECHDOM_UNIT (UNITID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LEECHDOMUNIT) values (:UNITID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:LEECHDOMUNIT)";
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":UNITID","UNITID"),
 					new ParamField(":CODENO","CODENO"),
 					new ParamField(":SPELLNO","SPELLNO"),
@@ -77,7 +77,7 @@ namespace EntityDAO.His.Common
 				{
 					if( dr.RowState == DataRowState.Added )
 					{
-						rowsAffected = data.ExecuteNonQuery(dr, psInst);
+						rowsAffected = data.ExecuteNonQuery(dr, sqlStruct);
 						// Zero affected rows counts as failure; rows already inserted before it
 						// stay written, since no transaction is opened here.
 						if(0 == rowsAffected)
@@ -134,7 +134,7 @@ namespace EntityDAO.His.Common
 				if (entityData.GetChanges() == null)
 					return;
 
-				SqlStruct psInst = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				// Walks every row of the live table, so unchanged rows fall through the switch
 				// without a statement.
 				foreach ( DataRow dr in entityData.Tables["T_LEECHDOM_UNIT"].Rows )
@@ -142,15 +142,15 @@ namespace EntityDAO.His.Common
 					switch ( dr.RowState )
 					{
 						case DataRowState.Added:
-							psInst.SqlString="INSERT INTO T_LEECHDOM_UNIT (UNITID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LEECHDOMUNIT) values (:UNITID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:LEECHDOMUNIT)";
-							psInst.ParamFields=new ParamField[]{
+							sqlStruct.SqlString="INSERT INTO T_LEECHDOM_UNIT (UNITID,CODENO,SPELLNO,CUSTOMNO,STROKENO,LEECHDOMUNIT) values (:UNITID,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO,:LEECHDOMUNIT)";
+							sqlStruct.ParamFields=new ParamField[]{
 								new ParamField(":UNITID","UNITID"),
 								new ParamField(":CODENO","CODENO"),
 								new ParamField(":SPELLNO","SPELLNO"),
 								new ParamField(":CUSTOMNO","CUSTOMNO"),
 								new ParamField(":STROKENO","STROKENO"),
 								new ParamField(":LEECHDOMUNIT","LEECHDOMUNIT")};
-							if(0 == data.ExecuteNonQuery(dr, psInst))
+							if(0 == data.ExecuteNonQuery(dr, sqlStruct))
 							{
 								throw new LogonException("记录没有新增成功！"); 
 							}
@@ -159,26 +159,26 @@ namespace EntityDAO.His.Common
 							// A Deleted row cannot be read, so RejectChanges restores its original
 							// values to bind UNITID. That also returns the row to Unchanged in the
 							// caller's DataSet, so it stays visible there after the delete.
-							psInst.SqlString="DELETE FROM T_LEECHDOM_UNIT WHERE UNITID=:UNITID";
-							psInst.ParamFields=new ParamField[]{
+							sqlStruct.SqlString="DELETE FROM T_LEECHDOM_UNIT WHERE UNITID=:UNITID";
+							sqlStruct.ParamFields=new ParamField[]{
 								new ParamField(":UNITID","UNITID")};
 							dr.RejectChanges();							
-							if(0 == data.ExecuteNonQuery(dr, psInst))
+							if(0 == data.ExecuteNonQuery(dr, sqlStruct))
 							{
 								throw new LogonException("记录没有删除成功！"); 
 							}
 							break;
 						case DataRowState.Modified:
-							psInst.SqlString="UPDATE T_LEECHDOM_UNIT SET CODENO=:CODENO,SPELLNO=:SPELLNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO,LEECHDOMUNIT=:LEECHDOMUNIT WHERE UNITID=:UNITID";
+							sqlStruct.SqlString="UPDATE T_LEECHDOM_UNIT SET CODENO=:CODENO,SPELLNO=:SPELLNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO,LEECHDOMUNIT=:LEECHDOMUNIT WHERE UNITID=:UNITID";
 							// The key is bound last to match its position in the WHERE clause.
-							psInst.ParamFields=new ParamField[]{
+							sqlStruct.ParamFields=new ParamField[]{
 								new ParamField(":CODENO","CODENO"),
 								new ParamField(":SPELLNO","SPELLNO"),
 								new ParamField(":CUSTOMNO","CUSTOMNO"),
 								new ParamField(":STROKENO","STROKENO"),
 								new ParamField(":LEECHDOMUNIT","LEECHDOMUNIT"),
 								new ParamField(":UNITID","UNITID")};
-							if(0 == data.ExecuteNonQuery(dr, psInst))
+							if(0 == data.ExecuteNonQuery(dr, sqlStruct))
 							{
 								throw new LogonException("记录没有更新成功！"); 
 							}
@@ -200,16 +200,16 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct psInst = new SqlStruct();
-				psInst.SqlString="DELETE FROM T_LEECHDOM_UNIT WHERE UNITID=:UNITID";
-				psInst.ParamFields=new ParamField[]{
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString="DELETE FROM T_LEECHDOM_UNIT WHERE UNITID=:UNITID";
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":UNITID","UNITID")};
 				int rowsAffected = 0;
 				// Deletes every row in the table regardless of RowState; a row already in the
 				// Deleted state cannot be read for its UNITID.
 				foreach ( DataRow dr in entityData.Tables["T_LEECHDOM_UNIT"].Rows )
 				{
-					rowsAffected = data.ExecuteNonQuery(dr, psInst);
+					rowsAffected = data.ExecuteNonQuery(dr, sqlStruct);
 					if(0 == rowsAffected)
 					{
 						throw new LogonException("记录没有删除成功！"); 
