@@ -42,12 +42,12 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct data=new SqlStruct();
+				SqlStruct sqlStruct=new SqlStruct();
 
-				data.SqlString="INSERT INTO T_MINORITY (MINORITYID,CODENO,SPEELNO,CUSTOMNO,STROKENO,MINORITY)"+
+				sqlStruct.SqlString="INSERT INTO T_MINORITY (MINORITYID,CODENO,SPEELNO,CUSTOMNO,STROKENO,MINORITY)"+
 								" values (:MINORITYID,:CODENO,:SPEELNO,:CUSTOMNO,:STROKENO,:MINORITY)";
 
-				data.ParamFields=new ParamField[]{
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":MINORITYID","MINORITYID"),
 					new ParamField(":CODENO","CODENO"),
 					new ParamField(":SPEELNO","SPEELNO"),
@@ -62,7 +62,7 @@ namespace EntityDAO.His.Common
 				{
 					if(dataRow.RowState==DataRowState.Added)
 					{
-						result=this.data.ExecuteNonQuery(dataRow,data);
+						result=this.data.ExecuteNonQuery(dataRow,sqlStruct);
 
 						// Zero rows affected stops the loop. Rows inserted earlier stay, and the
 						// remaining ones are not attempted.
@@ -98,7 +98,7 @@ namespace EntityDAO.His.Common
 				{
 					return;
 				}
-				SqlStruct data = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 
 				// This iterates the full table rather than GetChanges(), so Unchanged rows fall
 				// through the switch. Row states are still the pending ones until AcceptChanges
@@ -108,9 +108,9 @@ namespace EntityDAO.His.Common
 					switch(dataRow.RowState)
 					{
 						case DataRowState.Added:
-							data.SqlString="INSERT INTO T_MINORITY (MINORITYID,CODENO,SPEELNO,CUSTOMNO,STROKENO,MINORITY)"+
+							sqlStruct.SqlString="INSERT INTO T_MINORITY (MINORITYID,CODENO,SPEELNO,CUSTOMNO,STROKENO,MINORITY)"+
 								" values (:MINORITYID,:CODENO,:SPEELNO,:CUSTOMNO,:STROKENO,:MINORITY)";
-							data.ParamFields=new ParamField[]{
+							sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":MINORITYID","MINORITYID"),
 					new ParamField(":CODENO","CODENO"),
 					new ParamField(":SPEELNO","SPEELNO"),
@@ -118,7 +118,7 @@ namespace EntityDAO.His.Common
 					new ParamField(":STROKENO","STROKENO"),
 					new ParamField(":MINORITY","MINORITY")
 				};
-							int result = this.data.ExecuteNonQuery(dataRow, data);
+							int result = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
 							if(result == 0)
 							{
@@ -128,16 +128,16 @@ namespace EntityDAO.His.Common
 							break;
 
 						case DataRowState.Deleted:
-							data.SqlString = "DELETE FROM T_MINORITY WHERE MINORITYID=@MINORITYID";
-							data.ParamFields = new ParamField[]{
+							sqlStruct.SqlString = "DELETE FROM T_MINORITY WHERE MINORITYID=@MINORITYID";
+							sqlStruct.ParamFields = new ParamField[]{
 					new ParamField("@MINORITYID","MINORITYID")
 				};
 							// A deleted row's values cannot be read. RejectChanges restores
 							// MINORITYID so the key can be bound, and this changes the caller's
 							// row itself.
 							dataRow.RejectChanges();
-					   Console.WriteLine(data.SqlString);
-							int result1 = this.data.ExecuteNonQuery(dataRow, data);
+					   Console.WriteLine(sqlStruct.SqlString);
+							int result1 = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
 							if(result1 == 0)
 							{
@@ -147,9 +147,9 @@ namespace EntityDAO.His.Common
 							break;
 
 						case DataRowState.Modified:
-							data.SqlString="UPDATE T_MINORITY SET CODENO=:CODENO,SPEELNO=:SPEELNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO,MINORITY=:MINORITY"+
+							sqlStruct.SqlString="UPDATE T_MINORITY SET CODENO=:CODENO,SPEELNO=:SPEELNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO,MINORITY=:MINORITY"+
 								" WHERE MINORITYID=:MINORITYID";
-							data.ParamFields=new ParamField[]{
+							sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":CODENO","CODENO"),
 					new ParamField(":SPEELNO","SPEELNO"),
 					new ParamField(":CUSTOMNO","CUSTOMNO"),
@@ -158,7 +158,7 @@ namespace EntityDAO.His.Common
 					new ParamField(":MINORITYID","MINORITYID")
 				};
 
-							int result2 = this.data.ExecuteNonQuery(dataRow, data);
+							int result2 = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
 							if(result2 == 0)
 							{
@@ -192,11 +192,11 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct data=new SqlStruct();
+				SqlStruct sqlStruct=new SqlStruct();
 
-				data.SqlString="DELETE FROM T_MINORITY WHERE MINORITYID=:MINORITYID";
+				sqlStruct.SqlString="DELETE FROM T_MINORITY WHERE MINORITYID=:MINORITYID";
 
-				data.ParamFields=new ParamField[]{
+				sqlStruct.ParamFields=new ParamField[]{
 					new ParamField(":MINORITYID","MINORITYID")
 				};
 
@@ -206,7 +206,7 @@ namespace EntityDAO.His.Common
 				// match aborts the rest.
 				foreach(DataRow dataRow in entityData.Tables[MinorityData._TABLE_NAME].Rows)
 				{
-					result = this.data.ExecuteNonQuery(dataRow, data);
+					result = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
 					if(result == 0)
 					{
@@ -235,7 +235,7 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct data=new SqlStruct();
+				SqlStruct sqlStruct=new SqlStruct();
 				String sql = "";
 
 				QueryParameterCollection queryParameters;
@@ -271,7 +271,7 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct data=new SqlStruct();
+				SqlStruct sqlStruct=new SqlStruct();
 				String sql = "";
 
 				QueryParameterCollection queryParameters;

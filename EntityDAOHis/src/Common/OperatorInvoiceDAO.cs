@@ -41,12 +41,12 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct data = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
-                data.SqlString = "INSERT INTO T_OPERATOR_INVOICE (INVOICETYPE,STARTNUMBER,ENDNUMBER,CURRNUMBER,OPERATORID,ID,SURPLUSNUMBER)" +
+                sqlStruct.SqlString = "INSERT INTO T_OPERATOR_INVOICE (INVOICETYPE,STARTNUMBER,ENDNUMBER,CURRNUMBER,OPERATORID,ID,SURPLUSNUMBER)" +
                                 " values (:INVOICETYPE,:STARTNUMBER,:ENDNUMBER,:CURRNUMBER,:OPERATORID,:ID,:SURPLUSNUMBER)";
 
-                data.ParamFields = new ParamField[]{
+                sqlStruct.ParamFields = new ParamField[]{
 					new ParamField(":INVOICETYPE","INVOICETYPE"),
 					new ParamField(":STARTNUMBER","STARTNUMBER"),
 					new ParamField(":ENDNUMBER","ENDNUMBER"),
@@ -64,7 +64,7 @@ namespace EntityDAO.His.Common
                     // in the same table are skipped without error.
                     if (dataRow.RowState == DataRowState.Added)
                     {
-                        result = this.data.ExecuteNonQuery(dataRow, data);
+                        result = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
                         // If one insert affects no rows, the loop stops and the rows after it are
                         // not written. Rows inserted before it stay in the table.
@@ -104,7 +104,7 @@ namespace EntityDAO.His.Common
                 {
                     return;
                 }
-                SqlStruct data = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 // The rows come from the GetChanges() copy, so only added, deleted and modified
                 // rows are visited, and the caller's DataSet keeps its row states after this
@@ -117,9 +117,9 @@ namespace EntityDAO.His.Common
                     switch (dataRow.RowState)
                     {
                         case DataRowState.Added:
-                            data.SqlString = "INSERT INTO T_OPERATOR_INVOICE (INVOICETYPE,STARTNUMBER,ENDNUMBER,CURRNUMBER,OPERATORID,ID,SURPLUSNUMBER)" +
+                            sqlStruct.SqlString = "INSERT INTO T_OPERATOR_INVOICE (INVOICETYPE,STARTNUMBER,ENDNUMBER,CURRNUMBER,OPERATORID,ID,SURPLUSNUMBER)" +
                                 " values (:INVOICETYPE,:STARTNUMBER,:ENDNUMBER,:CURRNUMBER,:OPERATORID,:ID,:SURPLUSNUMBER)";
-                            data.ParamFields = new ParamField[]{
+                            sqlStruct.ParamFields = new ParamField[]{
 					                            new ParamField(":INVOICETYPE","INVOICETYPE"),
 					                            new ParamField(":STARTNUMBER","STARTNUMBER"),
 					                            new ParamField(":ENDNUMBER","ENDNUMBER"),
@@ -128,7 +128,7 @@ namespace EntityDAO.His.Common
 					                            new ParamField(":ID","ID"),
                                                 new ParamField(":SURPLUSNUMBER","SURPLUSNUMBER")
 				                        };
-                            int result = this.data.ExecuteNonQuery(dataRow, data);
+                            int result = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
                             if (result == 0)
                             {
@@ -138,8 +138,8 @@ namespace EntityDAO.His.Common
                             break;
 
                         case DataRowState.Deleted:
-                            data.SqlString = "DELETE FROM T_OPERATOR_INVOICE WHERE INVOICETYPE=:INVOICETYPE AND OPERATORID=:OPERATORID AND ID=:ID";
-                            data.ParamFields = new ParamField[]{
+                            sqlStruct.SqlString = "DELETE FROM T_OPERATOR_INVOICE WHERE INVOICETYPE=:INVOICETYPE AND OPERATORID=:OPERATORID AND ID=:ID";
+                            sqlStruct.ParamFields = new ParamField[]{
 					            new ParamField(":INVOICETYPE","INVOICETYPE"),
 					            new ParamField(":OPERATORID","OPERATORID"),
 					            new ParamField(":ID","ID")
@@ -150,7 +150,7 @@ namespace EntityDAO.His.Common
                             // copy.
                             dataRow.RejectChanges();
 
-                            int result1 = this.data.ExecuteNonQuery(dataRow, data);
+                            int result1 = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
                             // Zero rows affected means no row matched the key, and that stops the
                             // whole batch. Rows already executed earlier in the loop are not
@@ -166,9 +166,9 @@ namespace EntityDAO.His.Common
                             // The WHERE clause uses only INVOICETYPE and ID, so OPERATORID can be
                             // changed here, which moves the range to another operator. Delete and
                             // lookup use all three columns as the key.
-                            data.SqlString = "UPDATE T_OPERATOR_INVOICE SET STARTNUMBER=:STARTNUMBER,ENDNUMBER=:ENDNUMBER,CURRNUMBER=:CURRNUMBER,SURPLUSNUMBER=:SURPLUSNUMBER," +
+                            sqlStruct.SqlString = "UPDATE T_OPERATOR_INVOICE SET STARTNUMBER=:STARTNUMBER,ENDNUMBER=:ENDNUMBER,CURRNUMBER=:CURRNUMBER,SURPLUSNUMBER=:SURPLUSNUMBER," +
                                 " OPERATORID=:OPERATORID WHERE INVOICETYPE=:INVOICETYPE AND ID=:ID";
-                            data.ParamFields = new ParamField[]{
+                            sqlStruct.ParamFields = new ParamField[]{
 					                    new ParamField(":STARTNUMBER","STARTNUMBER"),
 					                    new ParamField(":ENDNUMBER","ENDNUMBER"),
 					                    new ParamField(":CURRNUMBER","CURRNUMBER"),
@@ -178,7 +178,7 @@ namespace EntityDAO.His.Common
 					                    new ParamField(":ID","ID")
 				                    };
 
-                            int result2 = this.data.ExecuteNonQuery(dataRow, data);
+                            int result2 = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
                             if (result2 == 0)
                             {
@@ -209,11 +209,11 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct data = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
-                data.SqlString = "DELETE FROM T_OPERATOR_INVOICE WHERE INVOICETYPE=:INVOICETYPE AND OPERATORID=:OPERATORID AND ID=:ID";
+                sqlStruct.SqlString = "DELETE FROM T_OPERATOR_INVOICE WHERE INVOICETYPE=:INVOICETYPE AND OPERATORID=:OPERATORID AND ID=:ID";
 
-                data.ParamFields = new ParamField[]{
+                sqlStruct.ParamFields = new ParamField[]{
 					new ParamField(":INVOICETYPE","INVOICETYPE"),
 					new ParamField(":OPERATORID","OPERATORID"),
 					new ParamField(":ID","ID")
@@ -231,7 +231,7 @@ namespace EntityDAO.His.Common
                     {
                         dataRow.RejectChanges();
                     }
-                    result = this.data.ExecuteNonQuery(dataRow, data);
+                    result = this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
                     if (result == 0)
                     {
@@ -258,7 +258,7 @@ namespace EntityDAO.His.Common
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
-            SqlStruct data = new SqlStruct();
+            SqlStruct sqlStruct = new SqlStruct();
             try
             {
                 // This overload never queries and always returns null. Callers must use the
@@ -284,7 +284,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct data = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 String sql = "";
 
                 QueryParameterCollection queryParameters;
