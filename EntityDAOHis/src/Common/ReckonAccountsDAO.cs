@@ -43,10 +43,10 @@ namespace EntityDAO.His.Common
 			// point.
 			try
 			{
-				SqlStruct er = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 		
-				er.SqlString = "INSERT INTO T_RECKONACCOUNTS (SETTLEID,OPERATORID,SETTLEDATE,OPERATEDATE,SETTLEOPERATORID,SETTLETYPE) values (:SETTLEID,:OPERATORID,:SETTLEDATE,:OPERATEDATE,:SETTLEOPERATORID,:SETTLETYPE)";
-				er.ParamFields = new ParamField[]{
+				sqlStruct.SqlString = "INSERT INTO T_RECKONACCOUNTS (SETTLEID,OPERATORID,SETTLEDATE,OPERATEDATE,SETTLEOPERATORID,SETTLETYPE) values (:SETTLEID,:OPERATORID,:SETTLEDATE,:OPERATEDATE,:SETTLEOPERATORID,:SETTLETYPE)";
+				sqlStruct.ParamFields = new ParamField[]{
 												 new ParamField(":SETTLEID","SETTLEID"),
                                                  new ParamField(":OPERATORID","OPERATORID"),
                                                  new ParamField(":SETTLEDATE","SETTLEDATE"),
@@ -58,7 +58,7 @@ namespace EntityDAO.His.Common
 				int nRet;
 				foreach( DataRow dataRow in entityData.Tables["T_RECKONACCOUNTS"].Rows )
 				{
-					nRet = data.ExecuteNonQuery(dataRow, er);
+					nRet = data.ExecuteNonQuery(dataRow, sqlStruct);
 					// Zero affected rows counts as a failure, so a silent no-op insert raises an
 					// error instead of passing unnoticed.
 					if( nRet == 0 )
@@ -85,7 +85,7 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct er = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				// GetChanges returns a copy that holds only the added, modified and deleted rows.
 				// It returns null when nothing changed, which is why the method returns early.
 				DataSet ds = entityData.GetChanges();
@@ -101,8 +101,8 @@ namespace EntityDAO.His.Common
 					switch(dataRow.RowState)
 					{
 						case DataRowState.Added:
-							er.SqlString = "INSERT INTO T_RECKONACCOUNTS (SETTLEID,OPERATORID,SETTLEDATE,OPERATEDATE,SETTLEOPERATORID,SETTLETYPE) values (:SETTLEID,:OPERATORID,:SETTLEDATE,:OPERATEDATE,:SETTLEOPERATORID,:SETTLETYPE)";
-							er.ParamFields = new ParamField[]{
+							sqlStruct.SqlString = "INSERT INTO T_RECKONACCOUNTS (SETTLEID,OPERATORID,SETTLEDATE,OPERATEDATE,SETTLEOPERATORID,SETTLETYPE) values (:SETTLEID,:OPERATORID,:SETTLEDATE,:OPERATEDATE,:SETTLEOPERATORID,:SETTLETYPE)";
+							sqlStruct.ParamFields = new ParamField[]{
 																 new ParamField(":SETTLEID","SETTLEID"),
                                                                  new ParamField(":OPERATORID","OPERATORID"),
                                                                  new ParamField(":SETTLEDATE","SETTLEDATE"),
@@ -111,7 +111,7 @@ namespace EntityDAO.His.Common
                                                                  new ParamField(":SETTLETYPE","SETTLETYPE")
 									                         };
 							//新增操作
-							int nRet = data.ExecuteNonQuery(dataRow, er);
+							int nRet = data.ExecuteNonQuery(dataRow, sqlStruct);
 							if( nRet == 0 )
 							{
 								ProjectException moeException = new LogonException("记录没有新增成功！");
@@ -121,8 +121,8 @@ namespace EntityDAO.His.Common
 						case DataRowState.Deleted:
 							// The delete is keyed only on SETTLEID, so only that column has to be
 							// readable on the row.
-							er.SqlString = "DELETE FROM T_RECKONACCOUNTS WHERE SETTLEID=:SETTLEID";
-							er.ParamFields = new ParamField[] {
+							sqlStruct.SqlString = "DELETE FROM T_RECKONACCOUNTS WHERE SETTLEID=:SETTLEID";
+							sqlStruct.ParamFields = new ParamField[] {
 																  new ParamField(":SETTLEID","SETTLEID")
 															  };
 							//删除操作
@@ -130,7 +130,7 @@ namespace EntityDAO.His.Common
 							// RejectChanges has already restored the row's original values in the
 							// change copy; the current values of a Deleted row cannot be read in
 							// ADO.NET. The caller's DataSet is not touched by this.
-							int nRetDel = data.ExecuteNonQuery(dataRow, er);
+							int nRetDel = data.ExecuteNonQuery(dataRow, sqlStruct);
 							if( nRetDel == 0 )
 							{
 								ProjectException delException = new LogonException("记录没有删除成功！");
@@ -138,10 +138,10 @@ namespace EntityDAO.His.Common
 							}
 							break;
 						case DataRowState.Modified:
-							er.SqlString = "UPDATE T_RECKONACCOUNTS SET OPERATORID=:OPERATORID,SETTLEDATE=:SETTLEDATE,OPERATEDATE=:OPERATEDATE,SETTLEOPERATORID=:SETTLEOPERATORID,SETTLETYPE=:SETTLETYPE WHERE SETTLEID=:SETTLEID";
+							sqlStruct.SqlString = "UPDATE T_RECKONACCOUNTS SET OPERATORID=:OPERATORID,SETTLEDATE=:SETTLEDATE,OPERATEDATE=:OPERATEDATE,SETTLEOPERATORID=:SETTLEOPERATORID,SETTLETYPE=:SETTLETYPE WHERE SETTLEID=:SETTLEID";
 							// The parameter order follows the statement: SETTLEID comes last
 							// because it appears in the WHERE clause after the SET list.
-							er.ParamFields = new ParamField[]{
+							sqlStruct.ParamFields = new ParamField[]{
 																 new ParamField(":OPERATORID","OPERATORID"),
                                                                  new ParamField(":SETTLEDATE","SETTLEDATE"),
                                                                  new ParamField(":OPERATEDATE","OPERATEDATE"),
@@ -150,7 +150,7 @@ namespace EntityDAO.His.Common
                                                                  new ParamField(":SETTLEID","SETTLEID")
 									  								 };
 							// 修改操作
-							int nRetModify = data.ExecuteNonQuery(dataRow, er);
+							int nRetModify = data.ExecuteNonQuery(dataRow, sqlStruct);
 							if(  nRetModify == 0 )
 							{
 								ProjectException modifyEx = new LogonException("记录没有更新成功！");
@@ -177,9 +177,9 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct er = new SqlStruct();
-				er.SqlString = "DELETE FROM T_RECKONACCOUNTS WHERE SETTLEID=:SETTLEID";
-				er.ParamFields = new ParamField[] {
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString = "DELETE FROM T_RECKONACCOUNTS WHERE SETTLEID=:SETTLEID";
+				sqlStruct.ParamFields = new ParamField[] {
 													  new ParamField(":SETTLEID","SETTLEID")
 												  };
 
@@ -188,7 +188,7 @@ namespace EntityDAO.His.Common
 				// gone gives zero affected rows and aborts the remaining deletes.
 				foreach( DataRow dataRow in entityData.Tables["T_RECKONACCOUNTS"].Rows )
 				{
-					nRet = data.ExecuteNonQuery(dataRow, er);
+					nRet = data.ExecuteNonQuery(dataRow, sqlStruct);
 					if( nRet == 0 )
 					{
 						ProjectException moeException = new LogonException("记录没有删除成功！");
@@ -266,7 +266,7 @@ namespace EntityDAO.His.Common
 		{	
 			try
 			{
-				SqlStruct er = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				string sqlStr = "";
 				QueryParameterCollection paramCol;
 				ReckonAccountsData entityData = new ReckonAccountsData();
@@ -291,7 +291,7 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct er = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				string sqlStr = "";
 				QueryParameterCollection paramCol;
 				ReckonAccountsData entityData = new ReckonAccountsData();

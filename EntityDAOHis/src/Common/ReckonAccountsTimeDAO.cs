@@ -24,11 +24,11 @@ namespace EntityDAO.His.Common
 		{
 			try
 			{
-				SqlStruct ms=new SqlStruct();
-				ms.SqlString="INSERT INTO T_RECKONACCOUNTS_TIME (OPERATORID,STARTTIME,ENDTIME,RECKONACCOUNTSTYPE,ACCOUNTMARK) values (:OPERATORID,:STARTTIME,:ENDTIME,:RECKONACCOUNTSTYPE,:ACCOUNTMARK)";
+				SqlStruct sqlStruct=new SqlStruct();
+				sqlStruct.SqlString="INSERT INTO T_RECKONACCOUNTS_TIME (OPERATORID,STARTTIME,ENDTIME,RECKONACCOUNTSTYPE,ACCOUNTMARK) values (:OPERATORID,:STARTTIME,:ENDTIME,:RECKONACCOUNTSTYPE,:ACCOUNTMARK)";
 				// Each ParamField maps a parameter to the DataRow column of the same name, which
 				// means the table must carry all five columns.
-				ms.ParamFields= new ParamField[]{ 
+				sqlStruct.ParamFields= new ParamField[]{ 
 												new ParamField(":OPERATORID", "OPERATORID"),
 												new ParamField(":STARTTIME", "STARTTIME"),
 												new ParamField(":ENDTIME", "ENDTIME"),
@@ -40,7 +40,7 @@ namespace EntityDAO.His.Common
 				// undone in this method.
 				foreach( DataRow oDataRow in entityData.Tables["T_RECKONACCOUNTS_TIME"].Rows )
 				{
-					rows=data.ExecuteNonQuery(oDataRow,ms);
+					rows=data.ExecuteNonQuery(oDataRow,sqlStruct);
 
 					// An insert that reports zero affected rows is treated as a failure.
 					if(rows==0)
