@@ -50,8 +50,8 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
-                stu.SqlString = "INSERT INTO S_CONTRACTUNIT (CONTRACTUNITID,CONTRACTUNIT,CODENO,SPELLNO,CUSTOMNO,STROKENO) " +
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO S_CONTRACTUNIT (CONTRACTUNITID,CONTRACTUNIT,CODENO,SPELLNO,CUSTOMNO,STROKENO) " +
                     "VALUES (:CONTRACTUNITID,:CONTRACTUNIT,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO)";
                 ParamField[] fields = new ParamField[6];
                 fields[0] = new ParamField(":CONTRACTUNITID", "CONTRACTUNITID");
@@ -60,7 +60,7 @@ namespace EntityDAO.His.Common
                 fields[3] = new ParamField(":SPELLNO", "SPELLNO");
                 fields[4] = new ParamField(":CUSTOMNO", "CUSTOMNO");
                 fields[5] = new ParamField(":STROKENO", "STROKENO");
-                stu.ParamFields = fields;
+                sqlStruct.ParamFields = fields;
 
                 int result;
                 foreach (DataRow dr in entityData.Tables["S_CONTRACTUNIT"].Rows)
@@ -70,7 +70,7 @@ namespace EntityDAO.His.Common
                     if (dr.RowState == DataRowState.Added)
                     {
                         // Each row must carry all six columns named in the parameter list.
-                        result = data.ExecuteNonQuery(dr, stu);
+                        result = data.ExecuteNonQuery(dr, sqlStruct);
                         if (result == 0)
                             throw new LogonException("合同单位没有新增成功！");
                     }
@@ -96,7 +96,7 @@ namespace EntityDAO.His.Common
                 // below calls it again and works on that new copy.
                 if (entityData.GetChanges() == null) return;
 
-                SqlStruct stu = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 ParamField[] fields;
 
@@ -110,7 +110,7 @@ namespace EntityDAO.His.Common
                     {
                         case DataRowState.Added:
                             //新增数据
-                            stu.SqlString = "INSERT INTO S_CONTRACTUNIT (CONTRACTUNITID,CONTRACTUNIT,CODENO,SPELLNO,CUSTOMNO,STROKENO) " +
+                            sqlStruct.SqlString = "INSERT INTO S_CONTRACTUNIT (CONTRACTUNITID,CONTRACTUNIT,CODENO,SPELLNO,CUSTOMNO,STROKENO) " +
                                  "VALUES (:CONTRACTUNITID,:CONTRACTUNIT,:CODENO,:SPELLNO,:CUSTOMNO,:STROKENO)";
                             fields = new ParamField[6];
                             fields[0] = new ParamField(":CONTRACTUNITID", "CONTRACTUNITID");
@@ -119,9 +119,9 @@ namespace EntityDAO.His.Common
                             fields[3] = new ParamField(":SPELLNO", "SPELLNO");
                             fields[4] = new ParamField(":CUSTOMNO", "CUSTOMNO");
                             fields[5] = new ParamField(":STROKENO", "STROKENO");
-                            stu.ParamFields = fields;
+                            sqlStruct.ParamFields = fields;
 
-                            result = data.ExecuteNonQuery(dr, stu);
+                            result = data.ExecuteNonQuery(dr, sqlStruct);
 
                             if (result == 0)
                                 throw new LogonException("合同单位没有新增成功！");
@@ -129,23 +129,23 @@ namespace EntityDAO.His.Common
                             break;
                         case DataRowState.Deleted:
                             //删除数据
-                            stu.SqlString = "DELETE FROM S_CONTRACTUNIT WHERE CONTRACTUNITID=:CONTRACTUNITID";
+                            sqlStruct.SqlString = "DELETE FROM S_CONTRACTUNIT WHERE CONTRACTUNITID=:CONTRACTUNITID";
                             fields = new ParamField[1];
                             fields[0] = new ParamField(":CONTRACTUNITID", "CONTRACTUNITID");
-                            stu.ParamFields = fields;
+                            sqlStruct.ParamFields = fields;
 
                             // A deleted row's values cannot be read, so it is restored to its
                             // original values to bind CONTRACTUNITID. Only the copy from
                             // GetChanges is affected; the caller's row stays deleted.
                             dr.RejectChanges();
-                            result = data.ExecuteNonQuery(dr, stu);
+                            result = data.ExecuteNonQuery(dr, sqlStruct);
 
                             if (result == 0)
                                 throw new LogonException("合同单位没有删除成功！");
                             break;
                         case DataRowState.Modified:
                             //修改数据
-                            stu.SqlString = "UPDATE S_CONTRACTUNIT SET CONTRACTUNIT=:CONTRACTUNIT,CODENO=:CODENO,SPELLNO=:SPELLNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO " +
+                            sqlStruct.SqlString = "UPDATE S_CONTRACTUNIT SET CONTRACTUNIT=:CONTRACTUNIT,CODENO=:CODENO,SPELLNO=:SPELLNO,CUSTOMNO=:CUSTOMNO,STROKENO=:STROKENO " +
                                             "WHERE CONTRACTUNITID=:CONTRACTUNITID";
                             // Parameters follow the placeholder order of the UPDATE text, with the
                             // key bound last for the WHERE clause.
@@ -158,9 +158,9 @@ namespace EntityDAO.His.Common
                             // CONTRACTUNITID appears only in the WHERE clause, so a unit's key is
                             // never changed by an update.
                             fields[5] = new ParamField(":CONTRACTUNITID", "CONTRACTUNITID");
-                            stu.ParamFields = fields;
+                            sqlStruct.ParamFields = fields;
 
-                            result = data.ExecuteNonQuery(dr, stu);
+                            result = data.ExecuteNonQuery(dr, sqlStruct);
                             if (result == 0)
                                 throw new LogonException("合同单位没有更新成功！");
 
@@ -182,19 +182,19 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
-                stu.SqlString = "DELETE FROM S_CONTRACTUNIT WHERE CONTRACTUNITID=:CONTRACTUNITID";
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE FROM S_CONTRACTUNIT WHERE CONTRACTUNITID=:CONTRACTUNITID";
 
                 ParamField[] fields = new ParamField[1];
                 fields[0] = new ParamField(":CONTRACTUNITID", "CONTRACTUNITID");
-                stu.ParamFields = fields;
+                sqlStruct.ParamFields = fields;
 
                 int result;
                 // Every row is used as a delete key regardless of RowState. A key with no matching
                 // unit throws and stops the loop, and earlier deletes remain.
                 foreach (DataRow dr in entityData.Tables["S_CONTRACTUNIT"].Rows)
                 {
-                    result = data.ExecuteNonQuery(dr, stu);
+                    result = data.ExecuteNonQuery(dr, sqlStruct);
                     if (result == 0)
                         throw new LogonException("合同单位没有删除成功！");
                 }
@@ -213,18 +213,18 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
-                QueryParameterCollection fields;
+                QueryParameterCollection parameters;
 
                 EntityData.His.Common.ContractUnitData ds = new ContractUnitData();
 
                 sql = "SELECT S_CONTRACTUNIT.CONTRACTUNITID,S_CONTRACTUNIT.CONTRACTUNIT,S_CONTRACTUNIT.CODENO,S_CONTRACTUNIT.SPELLNO"
                         + ",S_CONTRACTUNIT.CUSTOMNO,S_CONTRACTUNIT.STROKENO FROM S_CONTRACTUNIT WHERE CONTRACTUNITID=:CONTRACTUNITID";
-                fields = new QueryParameterCollection(1);
+                parameters = new QueryParameterCollection(1);
                 // An unknown key yields an empty S_CONTRACTUNIT table, not null.
-                fields.Add(":CONTRACTUNITID", strKeyValue);
-                data.ExecuteDataset(sql, fields, ds, "S_CONTRACTUNIT");
+                parameters.Add(":CONTRACTUNITID", strKeyValue);
+                data.ExecuteDataset(sql, parameters, ds, "S_CONTRACTUNIT");
 
                 return ds;
             }
@@ -242,19 +242,19 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
-                QueryParameterCollection fields;
+                QueryParameterCollection parameters;
 
                 EntityData.His.Common.ContractUnitData ds = new ContractUnitData();
 
                 sql = "SELECT S_CONTRACTUNIT.CONTRACTUNITID,S_CONTRACTUNIT.CONTRACTUNIT,S_CONTRACTUNIT.CODENO,S_CONTRACTUNIT.SPELLNO"
                         + ",S_CONTRACTUNIT.CUSTOMNO,S_CONTRACTUNIT.STROKENO FROM S_CONTRACTUNIT WHERE CONTRACTUNITID=:CONTRACTUNITID";
-                fields = new QueryParameterCollection(1);
+                parameters = new QueryParameterCollection(1);
                 // Only the first element is the key. An empty list throws, and the error reaches
                 // the caller as LogonException.
-                fields.Add(":CONTRACTUNITID", KeyValue[0]);
-                data.ExecuteDataset(sql, fields, ds, "S_CONTRACTUNIT");
+                parameters.Add(":CONTRACTUNITID", KeyValue[0]);
+                data.ExecuteDataset(sql, parameters, ds, "S_CONTRACTUNIT");
 
                 return ds;
             }

@@ -50,8 +50,8 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
-                stu.SqlString = "INSERT INTO C_GLOSSARY (GLOSSARYID,CODENO,SPELLNO,STORKENO,CUSTOMNO,GLOSSARY,OWER,TYPE) values (:GLOSSARYID,:CODENO,:SPELLNO,:STORKENO,:CUSTOMNO,:GLOSSARY,:OWER,:TYPE)";
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO C_GLOSSARY (GLOSSARYID,CODENO,SPELLNO,STORKENO,CUSTOMNO,GLOSSARY,OWER,TYPE) values (:GLOSSARYID,:CODENO,:SPELLNO,:STORKENO,:CUSTOMNO,:GLOSSARY,:OWER,:TYPE)";
                 ParamField[] fields = new ParamField[8];
                 fields[0] = new ParamField(":GLOSSARYID", "GLOSSARYID");
                 fields[1] = new ParamField(":CODENO", "CODENO");
@@ -61,7 +61,7 @@ namespace EntityDAO.His.Common
                 fields[5] = new ParamField(":GLOSSARY", "GLOSSARY");
                 fields[6] = new ParamField(":OWER", "OWER");
                 fields[7] = new ParamField(":TYPE", "TYPE");
-                stu.ParamFields = fields;
+                sqlStruct.ParamFields = fields;
 
                 int result;
                 // Every row in C_GLOSSARY is inserted whatever its RowState. A row rejected by the
@@ -71,7 +71,7 @@ namespace EntityDAO.His.Common
                 {
                     // Each ParamField pairs a placeholder with the DataRow column of the same
                     // name, so the table must contain all eight columns.
-                    result = data.ExecuteNonQuery(dr, stu);
+                    result = data.ExecuteNonQuery(dr, sqlStruct);
                     if (result == 0)
                         throw new LogonException("医嘱术语没有新增成功！");
                 }
@@ -101,7 +101,7 @@ namespace EntityDAO.His.Common
                 // One SqlStruct is reused for every row; each case resets both the SQL text and
                 // the parameter list before executing, so a row never runs with another case's
                 // statement.
-                SqlStruct stu = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 ParamField[] fields;
 
@@ -117,7 +117,7 @@ namespace EntityDAO.His.Common
                     {
                         case DataRowState.Added:
                             //新增数据
-                            stu.SqlString = "INSERT INTO C_GLOSSARY (GLOSSARYID,CODENO,SPELLNO,STORKENO,CUSTOMNO,GLOSSARY,OWER,TYPE) values (:GLOSSARYID,:CODENO,:SPELLNO,:STORKENO,:CUSTOMNO,:GLOSSARY,:OWER,:TYPE)";
+                            sqlStruct.SqlString = "INSERT INTO C_GLOSSARY (GLOSSARYID,CODENO,SPELLNO,STORKENO,CUSTOMNO,GLOSSARY,OWER,TYPE) values (:GLOSSARYID,:CODENO,:SPELLNO,:STORKENO,:CUSTOMNO,:GLOSSARY,:OWER,:TYPE)";
                             fields = new ParamField[8];
                             fields[0] = new ParamField(":GLOSSARYID", "GLOSSARYID");
                             fields[1] = new ParamField(":CODENO", "CODENO");
@@ -127,9 +127,9 @@ namespace EntityDAO.His.Common
                             fields[5] = new ParamField(":GLOSSARY", "GLOSSARY");
                             fields[6] = new ParamField(":OWER", "OWER");
                             fields[7] = new ParamField(":TYPE", "TYPE");
-                            stu.ParamFields = fields;
+                            sqlStruct.ParamFields = fields;
 
-                            result = data.ExecuteNonQuery(dr, stu);
+                            result = data.ExecuteNonQuery(dr, sqlStruct);
 
                             if (result == 0)
                                 throw new LogonException("医嘱术语没有新增成功！");
@@ -137,24 +137,24 @@ namespace EntityDAO.His.Common
                             break;
                         case DataRowState.Deleted:
                             //删除数据
-                            stu.SqlString = "DELETE FROM C_GLOSSARY WHERE GLOSSARYID=:GLOSSARYID";
+                            sqlStruct.SqlString = "DELETE FROM C_GLOSSARY WHERE GLOSSARYID=:GLOSSARYID";
                             fields = new ParamField[1];
                             fields[0] = new ParamField(":GLOSSARYID", "GLOSSARYID");
-                            stu.ParamFields = fields;
+                            sqlStruct.ParamFields = fields;
 
                             // A deleted row's current values cannot be read, so its changes are
                             // rejected first to restore the original GLOSSARYID for binding. This
                             // row belongs to the copy from GetChanges, so the caller's DataSet
                             // still holds the row as deleted.
                             dr.RejectChanges();
-                            result = data.ExecuteNonQuery(dr, stu);
+                            result = data.ExecuteNonQuery(dr, sqlStruct);
 
                             if (result == 0)
                                 throw new LogonException("医嘱术语没有删除成功！");
                             break;
                         case DataRowState.Modified:
                             //修改数据
-                            stu.SqlString = "UPDATE C_GLOSSARY SET CODENO=:CODENO,SPELLNO=:SPELLNO,STORKENO=:STORKENO,CUSTOMNO=:CUSTOMNO,GLOSSARY=:GLOSSARY,OWER=:OWER,TYPE=:TYPE WHERE GLOSSARYID=:GLOSSARYID";
+                            sqlStruct.SqlString = "UPDATE C_GLOSSARY SET CODENO=:CODENO,SPELLNO=:SPELLNO,STORKENO=:STORKENO,CUSTOMNO=:CUSTOMNO,GLOSSARY=:GLOSSARY,OWER=:OWER,TYPE=:TYPE WHERE GLOSSARYID=:GLOSSARYID";
                             // The parameter list follows the order of the placeholders in the
                             // UPDATE text, with the key last to match the WHERE clause. Keep the
                             // two in step when adding a column.
@@ -169,9 +169,9 @@ namespace EntityDAO.His.Common
                             // GLOSSARYID is only used in the WHERE clause, so the update can never
                             // change a row's key.
                             fields[7] = new ParamField(":GLOSSARYID", "GLOSSARYID");
-                            stu.ParamFields = fields;
+                            sqlStruct.ParamFields = fields;
 
-                            result = data.ExecuteNonQuery(dr, stu);
+                            result = data.ExecuteNonQuery(dr, sqlStruct);
                             if (result == 0)
                                 throw new LogonException("医嘱术语没有更新成功！");
 
@@ -193,19 +193,19 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
-                stu.SqlString = "DELETE FROM C_GLOSSARY WHERE GLOSSARYID=:GLOSSARYID";
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE FROM C_GLOSSARY WHERE GLOSSARYID=:GLOSSARYID";
 
                 ParamField[] fields = new ParamField[1];
                 fields[0] = new ParamField(":GLOSSARYID", "GLOSSARYID");
-                stu.ParamFields = fields;
+                sqlStruct.ParamFields = fields;
 
                 int result;
                 // Every row in the table is treated as a key to delete, without regard to
                 // RowState. An id that matches no row throws and stops the loop.
                 foreach (DataRow dr in entityData.Tables["C_GLOSSARY"].Rows)
                 {
-                    result = data.ExecuteNonQuery(dr, stu);
+                    result = data.ExecuteNonQuery(dr, sqlStruct);
                     if (result == 0)
                         throw new LogonException("医嘱术语没有删除成功！");
                 }
@@ -224,18 +224,18 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
-                QueryParameterCollection fields;
+                QueryParameterCollection parameters;
 
                 EntityData.His.Common.DoctorAdviceGlossaryData ds = new DoctorAdviceGlossaryData();
 
                 sql = "SELECT C_GLOSSARY.GLOSSARYID,C_GLOSSARY.CODENO,C_GLOSSARY.SPELLNO,C_GLOSSARY.STORKENO,C_GLOSSARY.CUSTOMNO,C_GLOSSARY.GLOSSARY,C_GLOSSARY.OWER,C_GLOSSARY.TYPE from C_GLOSSARY WHERE GLOSSARYID=:GLOSSARYID";
-                fields = new QueryParameterCollection(1);
+                parameters = new QueryParameterCollection(1);
                 // The key is passed as a bound parameter. At most one row comes back if GLOSSARYID
                 // is unique; an unknown id yields an empty C_GLOSSARY table, not null.
-                fields.Add(":GLOSSARYID", strKeyValue);
-                data.ExecuteDataset(sql, fields, ds, "C_GLOSSARY");
+                parameters.Add(":GLOSSARYID", strKeyValue);
+                data.ExecuteDataset(sql, parameters, ds, "C_GLOSSARY");
 
                 return ds;
             }
@@ -253,18 +253,18 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct stu = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
-                QueryParameterCollection fields;
+                QueryParameterCollection parameters;
 
                 EntityData.His.Common.DoctorAdviceGlossaryData ds = new DoctorAdviceGlossaryData();
 
                 sql = "SELECT C_GLOSSARY.GLOSSARYID,C_GLOSSARY.CODENO,C_GLOSSARY.SPELLNO,C_GLOSSARY.STORKENO,C_GLOSSARY.CUSTOMNO,C_GLOSSARY.GLOSSARY,C_GLOSSARY.OWER,C_GLOSSARY.TYPE from C_GLOSSARY WHERE GLOSSARYID=:GLOSSARYID";
-                fields = new QueryParameterCollection(1);
+                parameters = new QueryParameterCollection(1);
                 // Only the first element is used. An empty list throws
                 // ArgumentOutOfRangeException, which is rethrown as LogonException.
-                fields.Add(":GLOSSARYID", KeyValue[0]);
-                data.ExecuteDataset(sql, fields, ds, "C_GLOSSARY");
+                parameters.Add(":GLOSSARYID", KeyValue[0]);
+                data.ExecuteDataset(sql, parameters, ds, "C_GLOSSARY");
 
                 return ds;
             }
@@ -356,19 +356,19 @@ namespace EntityDAO.His.Common
                                 "OR CUSTOMNO LIKE @CONDITIONUpper OR CUSTOMNO LIKE @CONDITIONLower " +
                                 "OR STORKENO LIKE @CONDITIONUpper OR STORKENO LIKE @CONDITIONLower";
 
-                QueryParameterCollection fields = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 // This closes the bracket opened before CODENO, so the department filter applies
                 // to the whole OR group.
                 strsql += ") AND (OWER = @OWER OR OWER = '全院')";
                 // A null condition throws NullReferenceException here, which is rethrown as
                 // LogonException.
-                fields.Add("@CONDITIONLower", "%" + condition.ToLower() + "%");
-                fields.Add("@CONDITIONUpper", "%" + condition.ToUpper() + "%");
-                fields.Add("@OWER", officeName);
+                parameters.Add("@CONDITIONLower", "%" + condition.ToLower() + "%");
+                parameters.Add("@CONDITIONUpper", "%" + condition.ToUpper() + "%");
+                parameters.Add("@OWER", officeName);
 
                 DoctorAdviceGlossaryData ds = new DoctorAdviceGlossaryData();
-                data.ExecuteDataset(strsql, fields, ds, "C_GLOSSARY");
+                data.ExecuteDataset(strsql, parameters, ds, "C_GLOSSARY");
                 return ds;
             }
             catch (Exception e)
@@ -399,15 +399,15 @@ namespace EntityDAO.His.Common
 
                 DoctorAdviceGlossaryData ds = new DoctorAdviceGlossaryData();
 
-                QueryParameterCollection fields = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 // A null condition throws here; an empty one becomes "%" and matches every
                 // non-null value.
-                fields.Add("@CONDITIONLower", condition.ToLower() + "%");
-                fields.Add("@CONDITIONUpper", condition.ToUpper() + "%");
-                fields.Add("@CONDITION", condition + "%");
+                parameters.Add("@CONDITIONLower", condition.ToLower() + "%");
+                parameters.Add("@CONDITIONUpper", condition.ToUpper() + "%");
+                parameters.Add("@CONDITION", condition + "%");
 
-                data.ExecuteDataset(strsql, fields, ds, "C_GLOSSARY");
+                data.ExecuteDataset(strsql, parameters, ds, "C_GLOSSARY");
                 return ds;
             }
             catch (Exception e)
