@@ -32,10 +32,10 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct sqlHelper = new SqlStruct();
-                sqlHelper.SqlString = "INSERT INTO E_PATHOLOGICAL_INSTORAGE (INHOSID,CURRENTINHOSMARK,CASENUMBER,ARCHIVES,FRAME,SURFACE,FLOOR,INSTORAGEOPTIME,INSTORAGEOPID,INSTORAGEOPSHOW,MARK,STORAGEMARK) VALUES " +
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO E_PATHOLOGICAL_INSTORAGE (INHOSID,CURRENTINHOSMARK,CASENUMBER,ARCHIVES,FRAME,SURFACE,FLOOR,INSTORAGEOPTIME,INSTORAGEOPID,INSTORAGEOPSHOW,MARK,STORAGEMARK) VALUES " +
                     "(:INHOSID,:CURRENTINHOSMARK,:CASENUMBER,:ARCHIVES,:FRAME,:SURFACE,:FLOOR,:INSTORAGEOPTIME,:INSTORAGEOPID,:INSTORAGEOPSHOW,:MARK,:STORAGEMARK)";
-                sqlHelper.ParamFields = new ParamField[] {
+                sqlStruct.ParamFields = new ParamField[] {
 															 new ParamField( ":INHOSID","INHOSID"),
 															 new ParamField( ":CURRENTINHOSMARK","CURRENTINHOSMARK"),
                                                              new ParamField( ":CASENUMBER","CASENUMBER"),
@@ -53,7 +53,7 @@ namespace EntityDAO.His.Common
                 // saved is sent again and fails or duplicates, depending on the table's keys.
                 foreach ( DataRow row in entityData.Tables["E_PATHOLOGICAL_INSTORAGE"].Rows )
                 {
-                    iRowAffected = data.ExecuteNonQuery( row, sqlHelper );
+                    iRowAffected = data.ExecuteNonQuery( row, sqlStruct );
                     // A zero count stops the loop at once; rows inserted before it are not undone
                     // here.
                     if ( iRowAffected == 0 )
@@ -72,7 +72,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct sqlHelper = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 // GetChanges returns null when the DataSet has no pending changes, so calling this
                 // with an unmodified DataSet throws, and the error is rethrown as a
                 // LogonException. Only Added, Deleted and Modified rows are visited; other states
@@ -83,9 +83,9 @@ namespace EntityDAO.His.Common
                     switch ( row.RowState )
                     {
                         case DataRowState.Added:
-                            sqlHelper.SqlString = "INSERT INTO E_PATHOLOGICAL_INSTORAGE (INHOSID,CURRENTINHOSMARK,CASENUMBER,ARCHIVES,FRAME,SURFACE,FLOOR,INSTORAGEOPTIME,INSTORAGEOPID,INSTORAGEOPSHOW,MARK,STORAGEMARK) VALUES " +
+                            sqlStruct.SqlString = "INSERT INTO E_PATHOLOGICAL_INSTORAGE (INHOSID,CURRENTINHOSMARK,CASENUMBER,ARCHIVES,FRAME,SURFACE,FLOOR,INSTORAGEOPTIME,INSTORAGEOPID,INSTORAGEOPSHOW,MARK,STORAGEMARK) VALUES " +
                                 "(:INHOSID,:CURRENTINHOSMARK,:CASENUMBER,:ARCHIVES,:FRAME,:SURFACE,:FLOOR,:INSTORAGEOPTIME,:INSTORAGEOPID,:INSTORAGEOPSHOW,:MARK,:STORAGEMARK)";
-                            sqlHelper.ParamFields = new ParamField[] {
+                            sqlStruct.ParamFields = new ParamField[] {
 															 new ParamField( ":INHOSID","INHOSID"),
 															 new ParamField( ":CURRENTINHOSMARK","CURRENTINHOSMARK"),
                                                              new ParamField( ":CASENUMBER","CASENUMBER"),
@@ -98,20 +98,20 @@ namespace EntityDAO.His.Common
                                                              new ParamField( ":INSTORAGEOPSHOW","INSTORAGEOPSHOW"),
                                                              new ParamField( ":MARK","MARK"),
                                                              new ParamField( ":STORAGEMARK","STORAGEMARK")};
-                            int iRowInsert = data.ExecuteNonQuery( row, sqlHelper );
+                            int iRowInsert = data.ExecuteNonQuery( row, sqlStruct );
                             if ( iRowInsert == 0 )
                                 throw new LogonException( "记录没有新增成功！" );
                             break;
                         case DataRowState.Deleted:
-                            sqlHelper.SqlString = "DELETE E_PATHOLOGICAL_INSTORAGE WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                            sqlHelper.ParamFields = new ParamField[] { new ParamField( ":INHOSID", "INHOSID" ), 
+                            sqlStruct.SqlString = "DELETE E_PATHOLOGICAL_INSTORAGE WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
+                            sqlStruct.ParamFields = new ParamField[] { new ParamField( ":INHOSID", "INHOSID" ), 
 																	new ParamField( ":CURRENTINHOSMARK","CURRENTINHOSMARK")};
                             // Undoing the pending delete brings back the row's original values, so
                             // INHOSID and CURRENTINHOSMARK can be read for the parameters; a
                             // Deleted row throws if its current values are read. The row is
                             // therefore back to Unchanged after this call.
                             row.RejectChanges( );
-                            int iRowDelete = data.ExecuteNonQuery( row, sqlHelper );
+                            int iRowDelete = data.ExecuteNonQuery( row, sqlStruct );
                             if ( iRowDelete == 0 )
                                 throw new LogonException( "记录没有删除成功！" );
                             break;
@@ -119,10 +119,10 @@ namespace EntityDAO.His.Common
                             // CASENUMBER, INHOSID and CURRENTINHOSMARK are not in the SET list, so
                             // an edit to any of them in the DataSet never reaches the table.
                             // INHOSID plus CURRENTINHOSMARK identify the row.
-                            sqlHelper.SqlString = "UPDATE E_PATHOLOGICAL_INSTORAGE SET ARCHIVES=:ARCHIVES,FRAME=:FRAME,SURFACE=:SURFACE,FLOOR=:FLOOR,INSTORAGEOPTIME=:INSTORAGEOPTIME,INSTORAGEOPID=:INSTORAGEOPID,INSTORAGEOPSHOW=:INSTORAGEOPSHOW,MARK=:MARK,STORAGEMARK=:STORAGEMARK WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
+                            sqlStruct.SqlString = "UPDATE E_PATHOLOGICAL_INSTORAGE SET ARCHIVES=:ARCHIVES,FRAME=:FRAME,SURFACE=:SURFACE,FLOOR=:FLOOR,INSTORAGEOPTIME=:INSTORAGEOPTIME,INSTORAGEOPID=:INSTORAGEOPID,INSTORAGEOPSHOW=:INSTORAGEOPSHOW,MARK=:MARK,STORAGEMARK=:STORAGEMARK WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
                             // The key parameters come last because they bind the WHERE clause; the
                             // order of this array follows the placeholders in the statement.
-                            sqlHelper.ParamFields = new ParamField[] { 														
+                            sqlStruct.ParamFields = new ParamField[] { 														
                                                              new ParamField( ":ARCHIVES","ARCHIVES"),
                                                              new ParamField( ":FRAME","FRAME"),
                                                              new ParamField( ":SURFACE","SURFACE"),
@@ -135,7 +135,7 @@ namespace EntityDAO.His.Common
                                                              new ParamField( ":INHOSID","INHOSID"),
                                                              new ParamField( ":CURRENTINHOSMARK","CURRENTINHOSMARK")
                                                          };
-                            int iRowUpdate = data.ExecuteNonQuery( row, sqlHelper );
+                            int iRowUpdate = data.ExecuteNonQuery( row, sqlStruct );
                             if ( iRowUpdate == 0 )
                                 throw new LogonException( "记录没有更新成功！" );
                             break;
@@ -152,9 +152,9 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct sqlHelper = new SqlStruct();
-                sqlHelper.SqlString = "DELETE E_PATHOLOGICAL_INSTORAGE WHERE INHOSID = :INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
-                sqlHelper.ParamFields = new ParamField[] { 
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE E_PATHOLOGICAL_INSTORAGE WHERE INHOSID = :INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
+                sqlStruct.ParamFields = new ParamField[] { 
 														 new ParamField( ":INHOSID","INHOSID" ),
 														 new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK")};
                 int iRowAffected = 0;
@@ -163,7 +163,7 @@ namespace EntityDAO.His.Common
                 // rows that are not deleted.
                 foreach ( DataRow row in entityData.Tables[ "E_PATHOLOGICAL_INSTORAGE" ].Rows )
                 {
-                    iRowAffected = data.ExecuteNonQuery( row, sqlHelper );
+                    iRowAffected = data.ExecuteNonQuery( row, sqlStruct );
                     if ( iRowAffected == 0 )
                         throw new LogonException( "记录没有删除成功！" );
                 }
@@ -178,7 +178,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct sqlHelper = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
                 QueryParameterCollection paramList;
                 EPathologicalInstorageData dsEntity = new EPathologicalInstorageData();
@@ -204,7 +204,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct sqlHelper = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
                 QueryParameterCollection paramList;
                 EPathologicalInstorageData dsEntity = new EPathologicalInstorageData();
@@ -270,12 +270,12 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                SqlStruct sqlHelper = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 // Only entries whose STORAGEMARK is 0 are withdrawn. A row that has been given
                 // another mark, such as the exception mark, matches nothing, and the zero row
                 // count then aborts the loop.
-                sqlHelper.SqlString = "DELETE FROM E_PATHOLOGICAL_INSTORAGE WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK AND STORAGEMARK = 0";
-                sqlHelper.ParamFields = new ParamField[] { 
+                sqlStruct.SqlString = "DELETE FROM E_PATHOLOGICAL_INSTORAGE WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK AND STORAGEMARK = 0";
+                sqlStruct.ParamFields = new ParamField[] { 
 														 new ParamField( ":INHOSID","INHOSID" ),
 														 new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK")};
                 int iRowAffected = 0;
@@ -284,7 +284,7 @@ namespace EntityDAO.His.Common
                 // IDataAccess rolls them back.
                 foreach ( DataRow row in entityData.Tables[ "E_PATHOLOGICAL_INSTORAGE" ].Rows )
                 {
-                    iRowAffected = data.ExecuteNonQuery( row, sqlHelper );
+                    iRowAffected = data.ExecuteNonQuery( row, sqlStruct );
                     if ( iRowAffected == 0 )
                         throw new LogonException( "记录没有删除成功！" );
                 }
