@@ -77,7 +77,7 @@ namespace EntityDAO.His.Common
 			{
 				//创建SqlStruct对象，以及SQL语句
 				SqlStruct sqlStruct = new SqlStruct();	
-				QueryParameterCollection con;
+				QueryParameterCollection parameters;
 				
 				foreach(DataRow dr in (entityData.Tables["HQMS_Interface"]).Rows)
 				{
@@ -110,10 +110,10 @@ namespace EntityDAO.His.Common
 							
 							sqlStruct.SqlString ="DELETE FROM HQMS_Interface WHERE ID=:ID";
 							
-							con = new QueryParameterCollection(1);
-							con.Add(":ID",strKeyValue);
+							parameters = new QueryParameterCollection(1);
+							parameters.Add(":ID",strKeyValue);
 							//执行删除操作
-							int delResult = data.ExecuteNonQuery(sqlStruct.SqlString,con);						
+							int delResult = data.ExecuteNonQuery(sqlStruct.SqlString,parameters);						
 							if (delResult == 0)
 							{
 								throw new LogonException("记录没有删除成功！");

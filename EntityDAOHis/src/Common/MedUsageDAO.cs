@@ -358,13 +358,13 @@ namespace EntityDAO.His.Common
                 // This returns a plain DataSet rather than MedUsageData, so the typed table schema
                 // is not applied.
                 DataSet ds = new DataSet();
-                QueryParameterCollection ap = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Two prefix patterns cover all-lower and all-upper stored values. For example,
                 // "Ab" gives "ab%" and "AB%", so a stored "Abc" matches neither. A null condition
                 // throws, and an empty one gives "%", which matches every non-null value.
-                ap.Add("@CONDITIONLower", condition.ToLower() + "%");
-                ap.Add("@CONDITIONUpper", condition.ToUpper() + "%");
-                data.ExecuteDataset(strSql, ap, ds, clsMedUsageDES.TABLE_NAME);
+                parameters.Add("@CONDITIONLower", condition.ToLower() + "%");
+                parameters.Add("@CONDITIONUpper", condition.ToUpper() + "%");
+                data.ExecuteDataset(strSql, parameters, ds, clsMedUsageDES.TABLE_NAME);
                 return ds;
             }
             catch (Exception e)
@@ -386,13 +386,13 @@ namespace EntityDAO.His.Common
                 // Stopped usages are not filtered here. The three-argument overload is the one
                 // that keeps only STOPFLAG = 0.
                 strSql = "select * from C_MEDUSAGE where HERBSSELF=@HERBSSELF AND (MEDUSAGE LIKE @CONDITIONLower OR MEDUSAGE LIKE @CONDITIONUpper OR CODENO LIKE @CONDITIONLower OR CODENO LIKE @CONDITIONUpper OR SPELLNO LIKE @CONDITIONLower OR SPELLNO LIKE @CONDITIONUpper OR CUSTOMNO LIKE @CONDITIONLower OR CUSTOMNO LIKE @CONDITIONUpper OR STROKENO LIKE @CONDITIONLower OR STROKENO LIKE @CONDITIONUpper) ";
-                QueryParameterCollection ap;
+                QueryParameterCollection parameters;
                 MedUsageData ds = new MedUsageData();
-                ap = new QueryParameterCollection();
-                ap.Add("@HERBSSELF", HERBSSELF);
-                ap.Add("@CONDITIONLower", condition.ToLower() + "%");
-                ap.Add("@CONDITIONUpper", condition.ToUpper() + "%");
-                this.data.ExecuteDataset(strSql, ap, ds, clsMedUsageDES.TABLE_NAME);
+                parameters = new QueryParameterCollection();
+                parameters.Add("@HERBSSELF", HERBSSELF);
+                parameters.Add("@CONDITIONLower", condition.ToLower() + "%");
+                parameters.Add("@CONDITIONUpper", condition.ToUpper() + "%");
+                this.data.ExecuteDataset(strSql, parameters, ds, clsMedUsageDES.TABLE_NAME);
                 return ds;
             }
             catch (Exception e)
@@ -415,13 +415,13 @@ namespace EntityDAO.His.Common
                 // Same search as the two-argument overload, but only rows with STOPFLAG = 0 are
                 // returned.
                 strSql = "select * from C_MEDUSAGE where HERBSSELF=@HERBSSELF AND (MEDUSAGE LIKE @CONDITIONLower OR MEDUSAGE LIKE @CONDITIONUpper OR CODENO LIKE @CONDITIONLower OR CODENO LIKE @CONDITIONUpper OR SPELLNO LIKE @CONDITIONLower OR SPELLNO LIKE @CONDITIONUpper OR CUSTOMNO LIKE @CONDITIONLower OR CUSTOMNO LIKE @CONDITIONUpper OR STROKENO LIKE @CONDITIONLower OR STROKENO LIKE @CONDITIONUpper) AND STOPFLAG=0";
-                QueryParameterCollection ap;
+                QueryParameterCollection parameters;
                 MedUsageData ds = new MedUsageData();
-                ap = new QueryParameterCollection();
-                ap.Add("@CONDITIONLower", condition.ToLower() + "%");
-                ap.Add("@CONDITIONUpper", condition.ToUpper() + "%");
-                ap.Add("@HERBSSELF", HERBSSELF);
-                this.data.ExecuteDataset(strSql, ap, ds, clsMedUsageDES.TABLE_NAME);
+                parameters = new QueryParameterCollection();
+                parameters.Add("@CONDITIONLower", condition.ToLower() + "%");
+                parameters.Add("@CONDITIONUpper", condition.ToUpper() + "%");
+                parameters.Add("@HERBSSELF", HERBSSELF);
+                this.data.ExecuteDataset(strSql, parameters, ds, clsMedUsageDES.TABLE_NAME);
                 return ds;
             }
             catch (Exception e)

@@ -215,15 +215,15 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = "";
-                QueryParameterCollection oc;
+                QueryParameterCollection parameters;
                 MedordDetailData md = new MedordDetailData();
 
                 // Inner join, so lines whose ITEMID has no D_SUMMARY_INFO row are left out of the
                 // result.
                 strSql = " SELECT S_MEDORD_DETAIL.*,D_SUMMARY_INFO.CODENO,D_SUMMARY_INFO.SUMMARY,  D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.UNIT,D_SUMMARY_INFO.UNITPRICE,D_SUMMARY_INFO.ROLLTYPE  FROM S_MEDORD_DETAIL,D_SUMMARY_INFO  where S_MEDORD_DETAIL.ITEMID = D_SUMMARY_INFO.ITEMID  and S_MEDORD_DETAIL.MEDORDID = @MEDORDID  ";
-                oc = new QueryParameterCollection(1);
-                oc.Add("@MEDORDID", MEDORDID);
-                data.ExecuteDataset(strSql, oc, md, "S_MEDORD_DETAIL");
+                parameters = new QueryParameterCollection(1);
+                parameters.Add("@MEDORDID", MEDORDID);
+                data.ExecuteDataset(strSql, parameters, md, "S_MEDORD_DETAIL");
                 return md;
             }
             catch (Exception e)
@@ -264,9 +264,9 @@ namespace EntityDAO.His.Common
                 // Counts the lines of the order whose item has STOPFLAG set to 1; lines without a
                 // matching summary row are not counted.
                 strSql = " SELECT COUNT(1)  FROM S_MEDORD_DETAIL,D_SUMMARY_INFO  where S_MEDORD_DETAIL.ITEMID = D_SUMMARY_INFO.ITEMID   and S_MEDORD_DETAIL.MEDORDID = @MEDORDID AND D_SUMMARY_INFO.STOPFLAG = 1 ";
-                QueryParameterCollection oc = new QueryParameterCollection(1);
-                oc.Add("@MEDORDID", MEDORDID);
-                object aa = data.ExecuteScalar(strSql, oc);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add("@MEDORDID", MEDORDID);
+                object aa = data.ExecuteScalar(strSql, parameters);
                 // Oracle returns COUNT as a number that usually arrives as decimal, so both
                 // decimal and int are accepted; any other type or null yields 0.
                 if (aa is int || aa is decimal)

@@ -315,10 +315,10 @@ namespace EntityDAO.His.Common
             {
                 TPatientstatusInfoData entity = null;
                 sqlText = string.IsNullOrEmpty(sqlText) ? "SELECT ISDISPLAY,OPERATORID,OPERATORTIME,STATUEMEDORD,STATUSID,STATUSNAME,STATUSTYPE FROM T_PATIENTSTATUS_INFO WHERE STATUSNAME=@STATUSID" : sqlText;
-                QueryParameterCollection op = new QueryParameterCollection();
-                op.Add("@STATUSID", statusid);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@STATUSID", statusid);
 
-                using (IDataReader reader = data.ExecuteReader(sqlText, op))
+                using (IDataReader reader = data.ExecuteReader(sqlText, parameters))
                 {
                     while (reader.Read())
                     {
