@@ -174,10 +174,10 @@ namespace EntityDAO.His.Common
                 SqlStruct SqlStr = new SqlStruct();
                 string strSql = "";
                 strSql = "SELECT T_PROVINCE.PROVINCEID,T_PROVINCE.CODENO,T_PROVINCE.SPEELNO,T_PROVINCE.CUSTOMNO,T_PROVINCE.STROKENO,T_PROVINCE.PROVINCE from T_PROVINCE WHERE PROVINCEID=:PROVINCEID";
-                QueryParameterCollection itemCollection = new QueryParameterCollection(1);
-                itemCollection.Add(":PROVINCEID", strKeyValue);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":PROVINCEID", strKeyValue);
                 ProvinceData ds = new ProvinceData();
-                data.ExecuteDataset(strSql, itemCollection, ds, "T_PROVINCE");
+                data.ExecuteDataset(strSql, parameters, ds, "T_PROVINCE");
                 return ds;
             }
             catch (Exception e)
@@ -197,10 +197,10 @@ namespace EntityDAO.His.Common
                 SqlStruct SqlStr = new SqlStruct();
                 string strSql = "";
                 strSql = "SELECT T_PROVINCE.PROVINCEID,T_PROVINCE.CODENO,T_PROVINCE.SPEELNO,T_PROVINCE.CUSTOMNO,T_PROVINCE.STROKENO,T_PROVINCE.PROVINCE from T_PROVINCE WHERE PROVINCEID=:PROVINCEID";
-                QueryParameterCollection itemCollection = new QueryParameterCollection(1);
-                itemCollection.Add(":PROVINCEID", KeyValue[0]);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":PROVINCEID", KeyValue[0]);
                 ProvinceData ds = new ProvinceData();
-                data.ExecuteDataset(strSql, itemCollection, ds, "T_PROVINCE");
+                data.ExecuteDataset(strSql, parameters, ds, "T_PROVINCE");
                 return ds;
             }
             catch (Exception e)
@@ -224,9 +224,9 @@ namespace EntityDAO.His.Common
                 strSql = "SELECT * FROM T_PROVINCE WHERE CODENO LIKE :STRVALUE OR SPEELNO LIKE ";
                 strSql += ":STRVALUE OR CUSTOMNO LIKE :STRVALUE OR ";
                 strSql += " STROKENO LIKE :STRVALUE OR PROVINCE LIKE :STRVALUE";
-                QueryParameterCollection itemCollection = new QueryParameterCollection(1);
-                itemCollection.Add(":STRVALUE",strValue+"%");
-                data.ExecuteDataset(strSql, itemCollection, ds, "T_PROVINCE");
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":STRVALUE",strValue+"%");
+                data.ExecuteDataset(strSql, parameters, ds, "T_PROVINCE");
                 return ds;
             }
             catch (Exception e)

@@ -100,10 +100,10 @@ namespace EntityDAO.His.Common
                     case DatabaseType.Oracle:
                         break;
                 }
-                QueryParameterCollection queryList = new QueryParameterCollection(1);
-                queryList.Add(":SPECIFICNAME", specificName);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":SPECIFICNAME", specificName);
                 DataSet outFormObject = new DataSet();
-                data.ExecuteDataset(sqlString, queryList, outFormObject);
+                data.ExecuteDataset(sqlString, parameters, outFormObject);
                 return outFormObject;
             }
             catch (Exception er)
@@ -126,7 +126,7 @@ namespace EntityDAO.His.Common
             log.Info("data.DatabaseType=" + data.DatabaseType.ToString());
             log.Info("PersistenceProperty" + PersistenceProperty.DatabaseType.ToString());
             // Capacity assumes each key names exactly one input or output entry.
-            QueryParameterCollection queryList = new QueryParameterCollection(inParamList.Count + outParamList.Count);
+            QueryParameterCollection parameters = new QueryParameterCollection(inParamList.Count + outParamList.Count);
             QueryParameter queryParam = null;
 
             // Parameters are added in the order of keys, which must follow the procedure's
@@ -171,7 +171,7 @@ namespace EntityDAO.His.Common
                 }
                 // If the database type matches no case, queryParam keeps its previous value and is
                 // added again.
-                queryList.Add(queryParam);
+                parameters.Add(queryParam);
             }
 
             DataSet outFormObject = new DataSet();
@@ -179,10 +179,10 @@ namespace EntityDAO.His.Common
             try
             {
                 log.Info("开始执行");
-                data.ExecuteDataset(CommandType.StoredProcedure, storedProc, queryList, outFormObject);
+                data.ExecuteDataset(CommandType.StoredProcedure, storedProc, parameters, outFormObject);
                 log.Info("执行完成");
                 //获取输出参数之后拼装到输出参数list里面返回
-                foreach (QueryParameter qp in queryList)
+                foreach (QueryParameter qp in parameters)
                 {
                     // Output values are copied back into the caller's outParamList. Only keys that
                     // already held a non-null entry are overwritten.

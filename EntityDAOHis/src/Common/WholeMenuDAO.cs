@@ -227,10 +227,10 @@ namespace EntityDAO.His.Common
                 SqlStruct SqlStr = new SqlStruct();
                 string strSql = "";
                 strSql = "SELECT T_WHOLEMENU.NODEID,T_WHOLEMENU.NODENAME,T_WHOLEMENU.PARENTNODE,T_WHOLEMENU.ISENDNODE,T_WHOLEMENU.PLUGINID,T_WHOLEMENU.COMMENTARY,T_WHOLEMENU.IMAGE,T_WHOLEMENU.DISPORDER,T_WHOLEMENU.TYPE from T_WHOLEMENU WHERE NODEID=:NODEID";
-                QueryParameterCollection itemCollection = new QueryParameterCollection(1);
-                itemCollection.Add(":NODEID", strKeyValue);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":NODEID", strKeyValue);
                 WholeMenuData ds = new WholeMenuData();
-                data.ExecuteDataset(strSql, itemCollection, ds, "T_WHOLEMENU");
+                data.ExecuteDataset(strSql, parameters, ds, "T_WHOLEMENU");
                 return ds;
             }
             catch (Exception e)
@@ -250,10 +250,10 @@ namespace EntityDAO.His.Common
                 SqlStruct SqlStr = new SqlStruct();
                 string strSql = "";
                 strSql = "SELECT T_WHOLEMENU.NODEID,T_WHOLEMENU.NODENAME,T_WHOLEMENU.PARENTNODE,T_WHOLEMENU.ISENDNODE,T_WHOLEMENU.PLUGINID,T_WHOLEMENU.COMMENTARY,T_WHOLEMENU.IMAGE,T_WHOLEMENU.DISPORDER,T_WHOLEMENU.TYPE from T_WHOLEMENU WHERE NODEID=:NODEID";
-                QueryParameterCollection itemCollection = new QueryParameterCollection(1);
-                itemCollection.Add(":NODEID", KeyValue[0]);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":NODEID", KeyValue[0]);
                 WholeMenuData ds = new WholeMenuData();
-                data.ExecuteDataset(strSql, itemCollection, ds, "T_WHOLEMENU");
+                data.ExecuteDataset(strSql, parameters, ds, "T_WHOLEMENU");
                 return ds;
             }
             catch (Exception e)
@@ -293,10 +293,10 @@ namespace EntityDAO.His.Common
                 SqlStruct SqlStr = new SqlStruct();
                 string strSql = "";
                 strSql = "SELECT * from T_WHOLEMENU WHERE PLUGINID=@PLUGINID";
-                QueryParameterCollection itemCollection = new QueryParameterCollection(1);
-                itemCollection.Add("@PLUGINID", PLUGINID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add("@PLUGINID", PLUGINID);
                 DataSet ds = new DataSet();
-                data.ExecuteDataset(strSql, itemCollection, ds, "T_WHOLEMENU");
+                data.ExecuteDataset(strSql, parameters, ds, "T_WHOLEMENU");
                 return ds;
             }
             catch (Exception e)
@@ -318,11 +318,11 @@ namespace EntityDAO.His.Common
                 SqlStruct SqlStr = new SqlStruct();
                 string strSql = "";
                 strSql = "SELECT * from T_WHOLEMENU WHERE PLUGINID=@PLUGINID and NodeName=@NodeName";
-                QueryParameterCollection itemCollection = new QueryParameterCollection(2);
-                itemCollection.Add("@PLUGINID", PLUGINID);
-                itemCollection.Add("@NodeName", NodeName);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add("@PLUGINID", PLUGINID);
+                parameters.Add("@NodeName", NodeName);
                 DataSet ds = new DataSet();
-                data.ExecuteDataset(strSql, itemCollection, ds, "T_WHOLEMENU");
+                data.ExecuteDataset(strSql, parameters, ds, "T_WHOLEMENU");
                 return ds;
             }
             catch (Exception e)

@@ -395,12 +395,12 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                QueryParameterCollection queryList = new QueryParameterCollection(1);
-                queryList.Add(":OPERATORID", operatorID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":OPERATORID", operatorID);
                 string sql = "DELETE FROM T_WORKSETTING WHERE OPERATORID=:OPERATORID";
                 // Returns the number of settings removed. An operator with no settings gives 0 and
                 // does not throw.
-                return Convert.ToInt32(data.ExecuteNonQuery(sql, queryList));
+                return Convert.ToInt32(data.ExecuteNonQuery(sql, parameters));
             }
             catch (Exception er)
             {
@@ -418,13 +418,13 @@ namespace EntityDAO.His.Common
             try
             {
                 DataSet dataSet = new DataSet();
-                QueryParameterCollection queryList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 // Same columns and joins as FindAll, limited to one operator by its ID.
                 string sql = @"SELECT TW.ATTRIBUTE AS ATTRIBUTE,TW.ATTRIBUTEVALUE AS ATTRIBUTEVALUE ,TW.CONTROLTYPE AS CONTROLTYPE,TW.OPERATORID AS OPERATORID ,TR.USERID AS USERID,TR.OPERATORNAME AS OPERATORNAME,TR.CODENO AS CODENO,TU.USERNAME AS USERNAME,TU.OFFICEID AS OFFICEID,TF.OFFICE AS OFFICE FROM T_USERS TU  LEFT JOIN T_OFFICE TF ON TU.OFFICEID=TF.OFFICEID, T_OPERATOR TR,T_WORKSETTING TW WHERE TW.OPERATORID=TR.OPERATORID AND TR.USERID=TU.USERID AND TR.OPERATORID=@OPERATORID";
 
-                queryList.Add("@OPERATORID", operatorID);
+                parameters.Add("@OPERATORID", operatorID);
 
-                data.ExecuteDataset(sql, queryList, dataSet);
+                data.ExecuteDataset(sql, parameters, dataSet);
                 return dataSet;
             }
             catch (Exception er)
@@ -443,14 +443,14 @@ namespace EntityDAO.His.Common
             try
             {
                 DataSet dataSet = new DataSet();
-                QueryParameterCollection queryList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 // Selects by the operator's CODENO instead of OPERATORID. More than one operator
                 // with the same code would all be returned.
                 string sql = @"SELECT TW.ATTRIBUTE AS ATTRIBUTE,TW.ATTRIBUTEVALUE AS ATTRIBUTEVALUE ,TW.CONTROLTYPE AS CONTROLTYPE,TW.OPERATORID AS OPERATORID ,TR.USERID AS USERID,TR.OPERATORNAME AS OPERATORNAME,TR.CODENO AS CODENO,TU.USERNAME AS USERNAME,TU.OFFICEID AS OFFICEID,TF.OFFICE AS OFFICE FROM T_USERS TU  LEFT JOIN T_OFFICE TF ON TU.OFFICEID=TF.OFFICEID, T_OPERATOR TR,T_WORKSETTING TW WHERE TW.OPERATORID=TR.OPERATORID AND TR.USERID=TU.USERID AND TR.CODENO=@CODENO";
 
-                queryList.Add("@CODENO", codeNO);
+                parameters.Add("@CODENO", codeNO);
 
-                data.ExecuteDataset(sql, queryList, dataSet);
+                data.ExecuteDataset(sql, parameters, dataSet);
                 return dataSet;
             }
             catch (Exception er)
