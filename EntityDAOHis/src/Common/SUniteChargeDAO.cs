@@ -236,14 +236,14 @@ namespace EntityDAO.His.Common
             {
                 SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 SUniteChargeData sourceData = new SUniteChargeData();
                 strSql = "SELECT S_UNITE_CHARGE.UNITECODE,S_UNITE_CHARGE.CODEID,S_UNITE_CHARGE.AMOUNT,S_UNITE_CHARGE.DOSECOUNT,S_UNITE_CHARGE.EXECOFFICEID,S_UNITE_CHARGE.FREQID,S_UNITE_CHARGE.UNITENAME,S_UNITE_CHARGE.SPELLNO,S_UNITE_CHARGE.CUSTOMNO,S_UNITE_CHARGE.STROKENO,S_UNITE_CHARGE.SUMMARY,S_UNITE_CHARGE.USAGEID,S_UNITE_CHARGE.DOSE,S_UNITE_CHARGE.DOSEUNIT,S_UNITE_CHARGE.TOTALAMOUNT,S_UNITE_CHARGE.OWER,S_UNITE_CHARGE.USINGSUBSYS,S_UNITE_CHARGE.UNITECLASS,S_UNITE_CHARGE.CHECKITEMID,S_UNITE_CHARGE.UNITEORDER from S_UNITE_CHARGE WHERE UNITECODE=@UNITECODE AND SUMMARY=@SUMMARY AND CODEID=@CODEID";
-                values = new QueryParameterCollection(3);
-                values.Add("@UNITECODE", strKeyValue);
-                values.Add("@SUMMARY", strKeyValue);
-                values.Add("@CODEID", strKeyValue);
-                this.data.ExecuteDataset(strSql, values, sourceData, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(3);
+                parameters.Add("@UNITECODE", strKeyValue);
+                parameters.Add("@SUMMARY", strKeyValue);
+                parameters.Add("@CODEID", strKeyValue);
+                this.data.ExecuteDataset(strSql, parameters, sourceData, "S_UNITE_CHARGE");
                 return sourceData;
             }
             catch (Exception exception)
@@ -263,14 +263,14 @@ namespace EntityDAO.His.Common
             {
                 SqlStruct sqlStruct = new SqlStruct();
                 string strSql = "";
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 SUniteChargeData sourceData = new SUniteChargeData();
                 strSql = "SELECT S_UNITE_CHARGE.UNITECODE,S_UNITE_CHARGE.CODEID,S_UNITE_CHARGE.AMOUNT,S_UNITE_CHARGE.DOSECOUNT,S_UNITE_CHARGE.EXECOFFICEID,S_UNITE_CHARGE.FREQID,S_UNITE_CHARGE.UNITENAME,S_UNITE_CHARGE.SPELLNO,S_UNITE_CHARGE.CUSTOMNO,S_UNITE_CHARGE.STROKENO,S_UNITE_CHARGE.SUMMARY,S_UNITE_CHARGE.USAGEID,S_UNITE_CHARGE.DOSE,S_UNITE_CHARGE.DOSEUNIT,S_UNITE_CHARGE.TOTALAMOUNT,S_UNITE_CHARGE.OWER,S_UNITE_CHARGE.USINGSUBSYS,S_UNITE_CHARGE.UNITECLASS,S_UNITE_CHARGE.CHECKITEMID,S_UNITE_CHARGE.UNITEORDER from S_UNITE_CHARGE WHERE UNITECODE=@UNITECODE AND SUMMARY=@SUMMARY AND CODEID=@CODEID";
-                values = new QueryParameterCollection(3);
-                values.Add("@UNITECODE", KeyValue[0]);
-                values.Add("@SUMMARY", KeyValue[1]);
-                values.Add("@CODEID", KeyValue[2]);
-                this.data.ExecuteDataset(strSql, values, sourceData, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(3);
+                parameters.Add("@UNITECODE", KeyValue[0]);
+                parameters.Add("@SUMMARY", KeyValue[1]);
+                parameters.Add("@CODEID", KeyValue[2]);
+                this.data.ExecuteDataset(strSql, parameters, sourceData, "S_UNITE_CHARGE");
                 return sourceData;
             }
             catch (Exception exception)
@@ -320,7 +320,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql = "";
                 string strCondition = string.Empty;
-                QueryParameterCollection values = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 SUniteChargeData sourceData = new SUniteChargeData();
                 // An empty string means all sets, and that is how FindAll() calls this method. The
                 // second empty-string check below picks the ExecuteDataset overload that takes no
@@ -339,7 +339,7 @@ namespace EntityDAO.His.Common
                     // of the union. A null UnitCode is not equal to "", so it lands here and is
                     // bound as an empty string. Oracle treats an empty string as NULL, so a null
                     // code returns no rows rather than every set.
-                    values.Add(":UNITECODE", UnitCode ?? string.Empty);
+                    parameters.Add(":UNITECODE", UnitCode ?? string.Empty);
                 }
                 // The first half returns non-drug lines priced from D_SUMMARY_INFO, with SPECS,
                 // FREQ and USAGE left blank. The second half returns drug lines resolved through
@@ -354,7 +354,7 @@ namespace EntityDAO.His.Common
                 }
                 else
                 {
-                    this.data.ExecuteDataset(strSql, values, sourceData, "S_UNITE_CHARGE");
+                    this.data.ExecuteDataset(strSql, parameters, sourceData, "S_UNITE_CHARGE");
                 }
                 return sourceData;
             }
@@ -374,12 +374,12 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = "";
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 SUniteChargeData sourceData = new SUniteChargeData();
                 strSql = " SELECT * FROM  (SELECT S_UNITE_CHARGE.*,'' AS SPECS,T1.MEDORDTYPE AS SUMMARY,  T2.MEDORDNAME AS CHARGEITEM,T3.OFFICE AS EXECOFFICE,  '' AS FREQ,'' AS USAGE ,''AS CHECKITEM  FROM S_UNITE_CHARGE,C_MEDORDTYPE T1,S_MEDORD_MAIN T2,T_OFFICE T3,  C_PERFORMFREQ T4,C_MEDUSAGE T5  WHERE OWER=:OWER  AND S_UNITE_CHARGE.SUMMARYID = T1.TYPEID  AND S_UNITE_CHARGE.CODEID = T2.MEDORDID  AND S_UNITE_CHARGE.EXECOFFICEID = T3.OFFICEID  AND S_UNITE_CHARGE.SUMMARYID IN (SELECT TYPEID FROM  C_MEDORDTYPE WHERE MEDORDTYPE IN('医嘱术语','手术医嘱','护理项目','检查化验'))  UNION  SELECT S_UNITE_CHARGE.*,T7.SPECS,T1.MEDORDTYPE AS SUMMARY,  T2.CURRENCYNAME AS CHARGEITEM,T3.OFFICE AS EXECOFFICE,  T4.PERFORMFREQ AS FREQ,T5.MEDUSAGE AS USAGE ,'' AS CHECKITEM  FROM S_UNITE_CHARGE,C_MEDORDTYPE T1,T_CODEX T2,T_OFFICE T3,  C_PERFORMFREQ T4,C_MEDUSAGE T5,T_CODEX_DETAIL T7  WHERE OWER=:OWER  AND S_UNITE_CHARGE.SUMMARYID = T1.TYPEID  AND T2.LEECHDOMNO = T7.LEECHDOMNO  AND S_UNITE_CHARGE.CODEID = T7.LEECHDOMDETAILNO  AND S_UNITE_CHARGE.EXECOFFICEID = T3.OFFICEID  AND S_UNITE_CHARGE.FREQID = T4.FREQID  AND S_UNITE_CHARGE.USAGEID = T5.USAGEID  AND  S_UNITE_CHARGE.SUMMARYID IN (SELECT TYPEID FROM  C_MEDORDTYPE WHERE MEDORDTYPE IN('自备药品','药品费','西药费','中成药','中草药','医材费')))  T ORDER BY UNITECODE,UNITEORDER ";
-                values = new QueryParameterCollection(1);
-                values.Add(":OWER", ower);
-                this.data.ExecuteDataset(strSql, values, sourceData, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":OWER", ower);
+                this.data.ExecuteDataset(strSql, parameters, sourceData, "S_UNITE_CHARGE");
                 return sourceData;
             }
             catch (Exception exception)
@@ -399,17 +399,17 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql;
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 DataSet dsUniteCode = new DataSet();
                 // Only class 0 and class 1 sets are listed. The executing office is matched by its
                 // name in T_OFFICE, not by its id, so two offices that share a name would both
                 // match.
                 strSql = "SELECT DISTINCT A.UNITECODE,A.UNITENAME,A.SPELLNO,A.CUSTOMNO,A.STROKENO,A.USINGSUBSYS,B.OFFICE as EXECOFFICE,C.MEDORDTYPE AS UNITETYPE FROM S_UNITE_CHARGE A ,T_OFFICE B,C_MEDORDTYPE  C WHERE (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS) AND A.EXECOFFICEID = B.OFFICEID and (UNITECLASS = 0 or UNITECLASS = 1) AND A.SUMMARYID = C.TYPEID";
                 strSql = strSql + " AND B.OFFICE = :OFFICE";
-                values = new QueryParameterCollection(2);
-                values.Add(":USINGSUBSYS", usingSubSys);
-                values.Add(":OFFICE", execOffice);
-                this.data.ExecuteDataset(strSql, values, dsUniteCode, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":OFFICE", execOffice);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode, "S_UNITE_CHARGE");
                 return dsUniteCode;
             }
             catch (Exception exception)
@@ -429,14 +429,14 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql;
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 DataSet dsUniteCode = new DataSet();
                 // This lists class 0 and class 1 sets for the subsystem, with '全部' also matching.
                 // It is not narrowed by operator.
                 strSql = "SELECT DISTINCT A.UNITECODE,A.UNITENAME,A.SPELLNO,A.CUSTOMNO,A.STROKENO,A.USINGSUBSYS   FROM S_UNITE_CHARGE A ,T_OFFICE B,C_MEDORDTYPE  C WHERE (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS) AND A.EXECOFFICEID = B.OFFICEID and (UNITECLASS = 0 or UNITECLASS = 1) AND A.SUMMARYID = C.TYPEID";
-                values = new QueryParameterCollection(1);
-                values.Add(":USINGSUBSYS", usingSubSys);
-                this.data.ExecuteDataset(strSql, values, dsUniteCode, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode, "S_UNITE_CHARGE");
                 return dsUniteCode;
             }
             catch (Exception exception)
@@ -456,7 +456,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = string.Empty;
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 DataSet dsUniteCode = new DataSet();
                 // Only classes 0, 3 and 6 under the given owner and exact order type are listed.
                 // The left join to S_MEDORD_MAIN adds no selected column, and a left join never
@@ -470,11 +470,11 @@ namespace EntityDAO.His.Common
                          "   AND C.MEDORDTYPE =:MEDORDTYPE AND A.OWER =:OWER  " +
                          " ) un left join S_MEDORD_MAIN sm on sm.MEDORDID=un.CODEID and sm.STOPFLAG!=1";
 
-                values = new QueryParameterCollection(3);
-                values.Add(":USINGSUBSYS", usingSubSys);
-                values.Add(":MEDORDTYPE", recipeType);
-                values.Add(":OWER", Ower);
-                this.data.ExecuteDataset(strSql, values, dsUniteCode, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(3);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":MEDORDTYPE", recipeType);
+                parameters.Add(":OWER", Ower);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode, "S_UNITE_CHARGE");
                 return dsUniteCode;
             }
             catch (Exception exception)
@@ -494,7 +494,7 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql;
-                QueryParameterCollection values = new QueryParameterCollection(3);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
                 DataSet dsUniteCode = new DataSet();
 
                 // The order type is a prefix match, and the office is an exact match on its name.
@@ -502,10 +502,10 @@ namespace EntityDAO.His.Common
                 strSql = "SELECT DISTINCT A.UNITECODE,A.UNITENAME,A.SPELLNO,A.CUSTOMNO,A.STROKENO,A.USINGSUBSYS,A.EXECOFFICEID,B.OFFICE AS EXECOFFICE" +
                 " FROM S_UNITE_CHARGE A ,T_OFFICE B,C_MEDORDTYPE  C WHERE (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS) AND A.EXECOFFICEID = B.OFFICEID" +
                 " and (UNITECLASS = 0 or UNITECLASS = 1) AND A.SUMMARYID = C.TYPEID AND C.MEDORDTYPE LIKE :MEDORDTYPE AND B.OFFICE = :EXECOFFICE";
-                values.Add(":USINGSUBSYS", usingSubSys);
-                values.Add(":MEDORDTYPE", recipeType + "%");
-                values.Add(":EXECOFFICE", execOffice);
-                this.data.ExecuteDataset(strSql, values, dsUniteCode, "S_UNITE_CHARGE");
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":MEDORDTYPE", recipeType + "%");
+                parameters.Add(":EXECOFFICE", execOffice);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode, "S_UNITE_CHARGE");
                 return dsUniteCode;
             }
             catch (Exception e)
@@ -526,7 +526,7 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                QueryParameterCollection values = new QueryParameterCollection(5);
+                QueryParameterCollection parameters = new QueryParameterCollection(5);
                 DataSet dsUniteCode = new DataSet();
                 string strSql = " SELECT DISTINCT A.UNITECODE,A.UNITENAME,A.SPELLNO,A.CUSTOMNO,A.STROKENO,A.USINGSUBSYS,A.EXECOFFICEID,B.OFFICE AS EXECOFFICE "+
                  "FROM S_UNITE_CHARGE A ,T_OFFICE B,C_MEDORDTYPE C WHERE  (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS) "+
@@ -534,20 +534,20 @@ namespace EntityDAO.His.Common
                   "OR A.CUSTOMNO LIKE :STRVALUE  OR A.STROKENO LIKE :STRVALUE OR A.UNITENAME LIKE :STRVALUE OR A.UNITECODE LIKE :strvalueToLower "+
                   "OR A.SPELLNO LIKE :strvalueToLower OR A.CUSTOMNO LIKE :strvalueToLower OR A.STROKENO LIKE :strvalueToLower  OR UNITENAME LIKE :strvalueToLower) "+
                   "AND C.MEDORDTYPE LIKE :MEDORDTYPE AND B.OFFICE = :EXECOFFICE AND A.SUMMARYID = C.TYPEID ";
-                values.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
                 // The upper-case and lower-case prefixes are tried against the code, spell,
                 // custom, stroke and name columns. For example, "xy" searches "XY%" and "xy%", and
                 // mixed-case stored text matches only if it is wholly one case. A null code throws
                 // before the query runs.
-                values.Add(":STRVALUE", code.ToUpper() + "%");
-                values.Add(":strvalueToLower", code.ToLower() + "%");
+                parameters.Add(":STRVALUE", code.ToUpper() + "%");
+                parameters.Add(":strvalueToLower", code.ToLower() + "%");
                 // recipeType is a prefix; for example, "西药" matches "西药费". An empty recipeType
                 // becomes "%", which matches every order type that is not null.
-                values.Add(":MEDORDTYPE", recipeType + "%");
-                values.Add(":EXECOFFICE", execOffice);
+                parameters.Add(":MEDORDTYPE", recipeType + "%");
+                parameters.Add(":EXECOFFICE", execOffice);
                 // No table name is passed, so the result lands in the default table name that
                 // ExecuteDataset gives, not in "S_UNITE_CHARGE".
-                this.data.ExecuteDataset(strSql, values, dsUniteCode);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode);
                 return dsUniteCode;
             }
             catch (Exception e)
@@ -569,18 +569,18 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql;
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 DataSet dsUniteCode = new DataSet();
                 strSql = "SELECT DISTINCT A.UNITECODE,A.UNITENAME,A.SPELLNO,A.CUSTOMNO,A.STROKENO,A.USINGSUBSYS,A.EXECOFFICEID,B.OFFICE AS EXECOFFICE,C.MEDORDTYPE AS UNITETYPE FROM S_UNITE_CHARGE A ,T_OFFICE B,C_MEDORDTYPE C WHERE  (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS) AND A.EXECOFFICEID = B.OFFICEID and (UNITECLASS = 0 or UNITECLASS = 1)AND (A.UNITECODE LIKE :STRVALUE OR A.SPELLNO LIKE :STRVALUE OR A.CUSTOMNO LIKE :STRVALUE OR A.STROKENO LIKE :STRVALUE OR A.UNITENAME LIKE :STRVALUE OR A.UNITECODE LIKE :strvalueToLower OR A.SPELLNO LIKE :strvalueToLower OR A.CUSTOMNO LIKE :strvalueToLower OR A.STROKENO LIKE :strvalueToLower OR UNITENAME LIKE :strvalueToLower)  AND C.MEDORDTYPE LIKE :MEDORDTYPE AND A.SUMMARYID = C.TYPEID ";
-                values = new QueryParameterCollection(4);
-                values.Add(":USINGSUBSYS", usingSubSys);
+                parameters = new QueryParameterCollection(4);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
                 // This search uses the same case rule as the four-argument
                 // GetUniteCodeByRecipeTypeExecOffice: only an all-upper or all-lower prefix
                 // matches. A null strCode throws before the query runs.
-                values.Add(":STRVALUE", strCode.ToUpper() + "%");
-                values.Add(":strvalueToLower", strCode.ToLower() + "%");
-                values.Add(":MEDORDTYPE", recipeType + "%");
-                this.data.ExecuteDataset(strSql, values, dsUniteCode);
+                parameters.Add(":STRVALUE", strCode.ToUpper() + "%");
+                parameters.Add(":strvalueToLower", strCode.ToLower() + "%");
+                parameters.Add(":MEDORDTYPE", recipeType + "%");
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode);
                 return dsUniteCode;
             }
             catch (Exception exception)
@@ -601,18 +601,18 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql;
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 DataSet dsUniteCode = new DataSet();
                 strSql = "SELECT DISTINCT A.UNITECODE,A.UNITENAME,A.SPELLNO,A.CUSTOMNO,A.STROKENO,A.USINGSUBSYS,A.EXECOFFICEID,B.OFFICE AS EXECOFFICE,C.MEDORDTYPE AS UNITETYPE FROM S_UNITE_CHARGE A ,T_OFFICE B,C_MEDORDTYPE C WHERE  (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS) AND A.EXECOFFICEID = B.OFFICEID and (UNITECLASS = 0 or UNITECLASS = 1)AND (A.UNITECODE LIKE :STRVALUE OR A.SPELLNO LIKE :STRVALUE OR A.CUSTOMNO LIKE :STRVALUE"+
                  "  OR A.STROKENO LIKE :STRVALUE OR A.UNITENAME LIKE :STRVALUE OR A.UNITECODE LIKE :strvalueToLower OR A.SPELLNO LIKE :strvalueToLower OR A.CUSTOMNO LIKE :strvalueToLower OR A.STROKENO LIKE :strvalueToLower OR UNITENAME LIKE :strvalueToLower)"+
                 " and  a.SUMMARYID=c.TYPEID"; 
-                values = new QueryParameterCollection(4);
-                values.Add(":USINGSUBSYS", usingSubSys);
+                parameters = new QueryParameterCollection(4);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
                 // This search has no order-type or office filter; it only requires that the order
                 // type row exists. The same case rule for the prefix applies.
-                values.Add(":STRVALUE", strCode.ToUpper() + "%");
-                values.Add(":strvalueToLower", strCode.ToLower() + "%");
-                this.data.ExecuteDataset(strSql, values, dsUniteCode);
+                parameters.Add(":STRVALUE", strCode.ToUpper() + "%");
+                parameters.Add(":strvalueToLower", strCode.ToLower() + "%");
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode);
                 return dsUniteCode;
             }
             catch (Exception exception)
@@ -632,7 +632,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 // The drug half keeps a line only when the executing office has a stock row for
                 // that drug with AMOUNT >= 0. A drug with no stock record at that office drops out
                 // of the result. CHARGE is the unit price times the line amount; for example, a
@@ -658,9 +658,9 @@ namespace EntityDAO.His.Common
                 strSql += "'' AS OUTPATIENTUNIT,'' AS INHOSPITALUNIT,1 AS CHANGERATIO,'' AS PACK,'' AS SPECS,'' AS SPEC,S_UNITE_CHARGE.DOSE,S_UNITE_CHARGE.DOSEUNIT,'' AS PERFORMFREQ,'' AS FREQID,'' AS MEDUSAGE,'' AS USAGEID,D_SUMMARY_INFO.CODENO ";
                 strSql += "FROM D_SUMMARY_INFO,S_UNITE_CHARGE,T_OFFICE,C_MEDORDTYPE,T_CLINICINVOICEITEM ";
                 strSql += "WHERE D_SUMMARY_INFO.ITEMID=S_UNITE_CHARGE.CODEID AND (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS)  AND T_OFFICE.OFFICEID=S_UNITE_CHARGE.EXECOFFICEID AND S_UNITE_CHARGE.SUMMARYID = C_MEDORDTYPE.TYPEID AND D_SUMMARY_INFO.CLINICINVOICEID = T_CLINICINVOICEITEM.INVOICEID ";
-                values = new QueryParameterCollection(1);
-                values.Add(":USINGSUBSYS", usingSubSys);
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                 return dsUnion;
             }
             catch (Exception exception)
@@ -680,7 +680,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql = string.Empty;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 // The drug half reads the stock, pack and conversion columns and requires a stock
                 // row at the executing office with AMOUNT >= 0. TIMES and CHINESENAME come from
                 // the frequency row so an order can be built from the line.
@@ -704,8 +704,8 @@ namespace EntityDAO.His.Common
                 strSql += "WHERE SU.EXECOFFICEID = TOF.OFFICEID AND (SU.USINGSUBSYS='全部' OR SU.USINGSUBSYS=:USINGSUBSYS) ";
                 strSql += "AND SU.CODEID = SM.MEDORDID AND SM.STOPFLAG =0 ORDER BY UNITECODE,UNITEORDER";
                 // The single :USINGSUBSYS value serves both halves of the union.
-                values.Add(":USINGSUBSYS", usingSubSys);
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                 return dsUnion;
             }
             catch(Exception ex)
@@ -725,7 +725,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql = string.Empty;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
                 // Unlike the other overload, this select also returns UNITECLASS, GROUPNUM,
                 // REMARK, DOSAGETYPE, ISSPLIT, BANSELL, ANTIBACTERIALLEVEL and STOPFLAG. The
                 // medical-order half below must supply a column for each of them, in the same
@@ -751,9 +751,9 @@ namespace EntityDAO.His.Common
                 strSql += "FROM S_UNITE_CHARGE  SU,S_MEDORD_MAIN  SM,T_OFFICE  TOF ";
                 strSql += "WHERE SU.EXECOFFICEID = TOF.OFFICEID  AND (SU.USINGSUBSYS='全部' OR SU.USINGSUBSYS=:USINGSUBSYS)  AND SU.CODEID = SM.MEDORDID AND SU.UNITECODE=:UNITECODE  AND SM.STOPFLAG =0 ";
                 strSql += " ORDER BY UNITECODE,UNITEORDER";
-                values.Add(":USINGSUBSYS", usingSubSys);
-                values.Add(":UNITECODE", uniteCode);
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":UNITECODE", uniteCode);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                 return dsUnion;
             }
             catch(Exception exception)
@@ -773,13 +773,13 @@ namespace EntityDAO.His.Common
             {
                     string strSql;
                     DataSet dsUnion = new DataSet();
-                    QueryParameterCollection values = null;
+                    QueryParameterCollection parameters = null;
                     // This returns raw table rows only, with no joins, so lines whose referenced
                     // drug or item is missing are still returned.
                     strSql = "SELECT * FROM S_UNITE_CHARGE where UNITECODE = :UNITECODE";
-                    values = new QueryParameterCollection(1);
-                    values.Add(":UNITECODE", UNITECODE);
-                    this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                    parameters = new QueryParameterCollection(1);
+                    parameters.Add(":UNITECODE", UNITECODE);
+                    this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                     return dsUnion;
             }
             catch (Exception exception)
@@ -796,13 +796,13 @@ namespace EntityDAO.His.Common
                 
                 string strSql;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 strSql = "SELECT distinct UNITENAME,UNITECODE FROM S_UNITE_CHARGE where ower =:OWER";
-                values = new QueryParameterCollection(1);
-                values.Add(":OWER", ower);
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":OWER", ower);
                 // Results go to table "S_UNITE_CHARGE_OWER", not "S_UNITE_CHARGE", and callers
                 // must read that name.
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE_OWER");
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE_OWER");
                 return dsUnion;
                
             }
@@ -822,13 +822,13 @@ namespace EntityDAO.His.Common
             {
                 string strSql;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 // Only class 1 sets are returned, and the subsystem must match exactly, with no
                 // '全部' widening. DISTINCT returns one row per name and code pair.
                 strSql = "SELECT distinct UNITENAME,UNITECODE FROM S_UNITE_CHARGE where UNITECLASS=1 AND USINGSUBSYS = :USINGSUBSYS";
-                values = new QueryParameterCollection(1);
-                values.Add(":USINGSUBSYS", USINGSUBSYS);
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":USINGSUBSYS", USINGSUBSYS);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                 return dsUnion;
             }
             catch (Exception exception)
@@ -848,14 +848,14 @@ namespace EntityDAO.His.Common
             {
                 string strSql;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 // This matches the subsystem exactly with no class filter. A set whose lines
                 // differ in stroke, spell or custom number appears once for each distinct
                 // combination.
                 strSql = "SELECT distinct UNITENAME,UNITECODE,STROKENO,SPELLNO,CUSTOMNO FROM S_UNITE_CHARGE where USINGSUBSYS = :USINGSUBSYS";
-                values = new QueryParameterCollection(1);
-                values.Add(":USINGSUBSYS", USINGSUBSYS);
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":USINGSUBSYS", USINGSUBSYS);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                 return dsUnion;
             }
             catch (Exception exception)
@@ -915,12 +915,12 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = "";
-                QueryParameterCollection values = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 strSql = "DELETE from S_UNITE_CHARGE WHERE UNITECODE=:UNITECODE";
-                values.Add(":UNITECODE", UNITECODE);
+                parameters.Add(":UNITECODE", UNITECODE);
                 // Every line of the set is removed. The affected count is not checked, so deleting
                 // a code that does not exist raises no error.
-                this.data.ExecuteNonQuery(strSql, values);
+                this.data.ExecuteNonQuery(strSql, parameters);
             }
             catch (Exception exception)
             {
@@ -940,17 +940,17 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql;
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 SUniteChargeData sourceData = new SUniteChargeData();
                 // This is a four-part union: non-drug lines without a check item, non-drug lines
                 // with a check item, then the same two cases for drug lines. Subsystem is an exact
                 // match here, so '全部' lines are not added. CHARGE is the unit price on its own,
                 // not multiplied by AMOUNT.
                 strSql = " select * from  (select S_UNITE_CHARGE.*,'' As SPECS,t1.MEDORDTYPE As SUMMARY,  t2.CHARGEITEM As CHARGEITEM,t3.OFFICE As EXECOFFICE,  '' As FREQ,'' As USAGE ,''As CHECKITEM ,t2.UNITPRICE AS CHARGE   from S_UNITE_CHARGE,C_MEDORDTYPE t1,D_SUMMARY_INFO t2,T_OFFICE t3,   C_PERFORMFREQ t4,C_MEDUSAGE t5   where S_UNITE_CHARGE.SUMMARYID = t1.TYPEID   and S_UNITE_CHARGE.CODEID = t2.ITEMID    and S_UNITE_CHARGE.EXECOFFICEID = t3.OFFICEID  and (S_UNITE_CHARGE.CHECKITEMID = '' or S_UNITE_CHARGE.CHECKITEMID is Null)  and S_UNITE_CHARGE.UNITECODE = @UNITECODE and S_UNITE_CHARGE.USINGSUBSYS = @USINGSUBSYS  and S_UNITE_CHARGE.SUMMARYID IN (select typeid from   C_MEDORDTYPE where medordtype IN('医嘱术语','手术医嘱','护理项目','检查化验'))  union  select S_UNITE_CHARGE.*,'' As SPECS,t1.MEDORDTYPE As SUMMARY,  t2.CHARGEITEM As CHARGEITEM,t3.OFFICE As EXECOFFICE,  '' As FREQ,'' As USAGE ,t6.CHECKITEM As CHECKITEM ,t2.UNITPRICE AS CHARGE   from S_UNITE_CHARGE,C_MEDORDTYPE t1,D_SUMMARY_INFO t2,T_OFFICE t3,   C_PERFORMFREQ t4,C_MEDUSAGE t5 ,E_CHECKITEM t6  where S_UNITE_CHARGE.SUMMARYID = t1.TYPEID   and S_UNITE_CHARGE.CODEID = t2.ITEMID    and S_UNITE_CHARGE.EXECOFFICEID = t3.OFFICEID  and  S_UNITE_CHARGE.CHECKITEMID = t6.CHECKITEMID  and S_UNITE_CHARGE.UNITECODE = @UNITECODE and S_UNITE_CHARGE.USINGSUBSYS = @USINGSUBSYS  and S_UNITE_CHARGE.SUMMARYID IN (select typeid from   C_MEDORDTYPE where medordtype IN('医嘱术语','手术医嘱','护理项目','检查化验')) UNION   select S_UNITE_CHARGE.*,t7.SPECS,t1.MEDORDTYPE As SUMMARY,   t2.CURRENCYNAME As CHARGEITEM,t3.OFFICE As EXECOFFICE,  t4.PERFORMFREQ As FREQ,t5.MEDUSAGE As USAGE ,'' As CHECKITEM ,t7.RETAILPRICE AS CHARGE  from S_UNITE_CHARGE,C_MEDORDTYPE t1,T_CODEX t2,T_OFFICE t3,   C_PERFORMFREQ t4,C_MEDUSAGE t5,T_CODEX_DETAIL t7   where S_UNITE_CHARGE.SUMMARYID = t1.TYPEID   and t2.LEECHDOMNO = t7.LEECHDOMNO    and S_UNITE_CHARGE.CODEID = t7.LEECHDOMDETAILNO    and S_UNITE_CHARGE.EXECOFFICEID = t3.OFFICEID  and S_UNITE_CHARGE.CHECKITEMID = ''  and S_UNITE_CHARGE.FREQID = t4.FREQID    and S_UNITE_CHARGE.USAGEID = t5.USAGEID    and S_UNITE_CHARGE.UNITECODE = @UNITECODE and S_UNITE_CHARGE.USINGSUBSYS = @USINGSUBSYS  and  S_UNITE_CHARGE.SUMMARYID IN (select typeid from   C_MEDORDTYPE where medordtype IN('自备药品','药品费','西药费','中成药','中草药','医材费'))  union  select S_UNITE_CHARGE.*,t7.SPECS,t1.MEDORDTYPE As SUMMARY,   t2.CURRENCYNAME As CHARGEITEM,t3.OFFICE As EXECOFFICE,  t4.PERFORMFREQ As FREQ,t5.MEDUSAGE As USAGE ,t6.CHECKITEM As CHECKITEM ,t7.RETAILPRICE AS CHARGE   from S_UNITE_CHARGE,C_MEDORDTYPE t1,T_CODEX t2,T_OFFICE t3,   C_PERFORMFREQ t4,C_MEDUSAGE t5,T_CODEX_DETAIL t7 ,E_CHECKITEM t6  where S_UNITE_CHARGE.SUMMARYID = t1.TYPEID   and t2.LEECHDOMNO = t7.LEECHDOMNO    and S_UNITE_CHARGE.CODEID = t7.LEECHDOMDETAILNO    and S_UNITE_CHARGE.EXECOFFICEID = t3.OFFICEID    and S_UNITE_CHARGE.CHECKITEMID = t6.CHECKITEMID  and S_UNITE_CHARGE.FREQID = t4.FREQID    and S_UNITE_CHARGE.USAGEID = t5.USAGEID    and S_UNITE_CHARGE.UNITECODE = @UNITECODE and S_UNITE_CHARGE.USINGSUBSYS = @USINGSUBSYS  and  S_UNITE_CHARGE.SUMMARYID IN (select typeid from    C_MEDORDTYPE where medordtype IN('自备药品','药品费','西药费','中成药','中草药','医材费')))   T order by unitecode,UNITEORDER";
-                values = new QueryParameterCollection(2);
-                values.Add(":UNITECODE", uniteCode);
-                values.Add(":USINGSUBSYS", UsingSubSys);
-                this.data.ExecuteDataset(strSql, values, sourceData, "S_UNITE_CHARGE"); 
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":UNITECODE", uniteCode);
+                parameters.Add(":USINGSUBSYS", UsingSubSys);
+                this.data.ExecuteDataset(strSql, parameters, sourceData, "S_UNITE_CHARGE"); 
                 return sourceData;
             }
             catch (Exception exception)
@@ -971,17 +971,17 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql;
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 SUniteChargeData sourceData = new SUniteChargeData();
                 // The drug half lists lines with and without a check item. The last part adds
                 // items from S_MEDORD_MAIN with blank SPECS, FREQ, USAGE and CHECKITEM, so its
                 // columns line up with the drug parts.
                 strSql = " select * from  (select S_UNITE_CHARGE.*,t7.SPECS,t1.MEDORDTYPE As SUMMARY,   t2.CURRENCYNAME As CHARGEITEM,t3.OFFICE As EXECOFFICE,  t4.CHINESENAME As FREQ,t5.MEDUSAGE As USAGE ,'' As CHECKITEM    from S_UNITE_CHARGE,C_MEDORDTYPE t1,T_CODEX t2,T_OFFICE t3,   C_PERFORMFREQ t4,C_MEDUSAGE t5,T_CODEX_DETAIL t7   where S_UNITE_CHARGE.SUMMARYID = t1.TYPEID   and t2.LEECHDOMNO = t7.LEECHDOMNO    and S_UNITE_CHARGE.CODEID = t7.LEECHDOMDETAILNO    and S_UNITE_CHARGE.EXECOFFICEID = t3.OFFICEID  and (S_UNITE_CHARGE.CHECKITEMID = '' or S_UNITE_CHARGE.CHECKITEMID is Null)  and S_UNITE_CHARGE.FREQID = t4.FREQID    and S_UNITE_CHARGE.USAGEID = t5.USAGEID    and S_UNITE_CHARGE.UNITECODE = @UNITECODE and S_UNITE_CHARGE.OWER = @OWER  and  S_UNITE_CHARGE.SUMMARYID IN (select typeid from   C_MEDORDTYPE where medordtype IN('自备药品','药品费','西药费','中成药','中草药','医材费'))  union  select S_UNITE_CHARGE.*,t7.SPECS,t1.MEDORDTYPE As SUMMARY,   t2.CURRENCYNAME As CHARGEITEM,t3.OFFICE As EXECOFFICE,  t4.CHINESENAME As FREQ,t5.MEDUSAGE As USAGE ,t6.CHECKITEM As CHECKITEM    from S_UNITE_CHARGE,C_MEDORDTYPE t1,T_CODEX t2,T_OFFICE t3,   C_PERFORMFREQ t4,C_MEDUSAGE t5,T_CODEX_DETAIL t7 ,E_CHECKITEM t6  where S_UNITE_CHARGE.SUMMARYID = t1.TYPEID   and t2.LEECHDOMNO = t7.LEECHDOMNO    and S_UNITE_CHARGE.CODEID = t7.LEECHDOMDETAILNO    and S_UNITE_CHARGE.EXECOFFICEID = t3.OFFICEID    and S_UNITE_CHARGE.CHECKITEMID = t6.CHECKITEMID  and S_UNITE_CHARGE.FREQID = t4.FREQID    and S_UNITE_CHARGE.USAGEID = t5.USAGEID    and S_UNITE_CHARGE.UNITECODE = @UNITECODE and S_UNITE_CHARGE.OWER = @OWER  and  S_UNITE_CHARGE.SUMMARYID IN (select typeid from    C_MEDORDTYPE where medordtype IN('自备药品','药品费','西药费','中成药','中草药','医材费'))   UNION  SELECT T1.*, '' AS SPECS,T2.MEDORDTYPE SUMMARY,  T2.MEDORDNAME AS CHARGEITEM,T3.OFFICE AS EXECOFFICE,  '' AS FREQ,'' AS USAGE,'' AS CHECKITEM  FROM S_UNITE_CHARGE  T1,S_MEDORD_MAIN  T2,T_OFFICE T3  WHERE T1.CODEID=T2.MEDORDID  AND T1.EXECOFFICEID = T3.OFFICEID  AND T1.UNITECODE = @UNITECODE AND T1.OWER = @OWER  ) T order by unitecode,UNITEORDER";
 
-                values = new QueryParameterCollection(2);
-                values.Add(":UNITECODE", uniteCode);
-                values.Add("@OWER", ower);
-                this.data.ExecuteDataset(strSql, values, sourceData, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":UNITECODE", uniteCode);
+                parameters.Add("@OWER", ower);
+                this.data.ExecuteDataset(strSql, parameters, sourceData, "S_UNITE_CHARGE");
                 return sourceData;
             }
             catch (Exception exception)
@@ -1003,7 +1003,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql = "";
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 // An empty condition lists every visible set with no search filter. A null
                 // condition is not equal to "", so it takes the search branch and throws at
                 // ToLower, surfacing as a LogonException.
@@ -1014,28 +1014,28 @@ namespace EntityDAO.His.Common
                     // charged drugs and materials. The inner T_CODEX derived table exposes
                     // LEECHDOMDETAILNO as LEECHDOMNO, so CODEID is matched at detail level.
                     strSql = "SELECT T.*  FROM (SELECT S_UNITE_CHARGE.*,S_UNITE_CHARGE.DOSEUNIT AS UNIT ,C_MEDORDTYPE.MEDORDTYPE,'' as MEDORD,'' AS MEDUSAGE,'' AS TYPE,'' AS PERFORMFREQ,0 AS TIMES,'' AS EXECOFFICENAME,0 AS UNITPRICE FROM S_UNITE_CHARGE ,C_MEDORDTYPE  WHERE S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID and S_UNITE_CHARGE.UNITECLASS = 3  and C_MEDORDTYPE.MEDORDTYPE IN('医嘱术语','手术医嘱') UNION SELECT S_UNITE_CHARGE.*,S_UNITE_CHARGE.DOSEUNIT AS UNIT ,C_MEDORDTYPE.MEDORDTYPE,D_SUMMARY_INFO.CHARGEITEM as MEDORD,'' AS MEDUSAGE,'' AS TYPE,'' AS PERFORMFREQ,0 AS TIMES,T_OFFICE.OFFICE AS EXECOFFICENAME,D_SUMMARY_INFO.UNITPRICE FROM S_UNITE_CHARGE , T_OFFICE,D_SUMMARY_INFO,C_MEDORDTYPE WHERE  S_UNITE_CHARGE.EXECOFFICEID  = T_OFFICE.OFFICEID AND S_UNITE_CHARGE.CODEID=D_SUMMARY_INFO.ITEMID  and S_UNITE_CHARGE.UNITECLASS = 3 AND  S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID and  C_MEDORDTYPE.MEDORDTYPE IN('护理项目','检查化验') UNION SELECT S_UNITE_CHARGE.*,T_CODEX.UNIT,C_MEDORDTYPE.MEDORDTYPE,T_CODEX.LEECHDOMNAME as MEDORD,  C_MEDUSAGE.MEDUSAGE,C_MEDUSAGE.TYPE,C_PERFORMFREQ.PERFORMFREQ,C_PERFORMFREQ.TIMES,'' AS EXECOFFICENAME,0 AS UNITPRICE  FROM S_UNITE_CHARGE , C_MEDUSAGE,C_PERFORMFREQ,T_OFFICE,C_MEDORDTYPE,  (  select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO as LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME as LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO as CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  ) T_CODEX  WHERE  S_UNITE_CHARGE.USAGEID = C_MEDUSAGE.USAGEID  and T_CODEX.LEECHDOMNO = S_UNITE_CHARGE.CODEID  and S_UNITE_CHARGE.UNITECLASS = 3 AND  S_UNITE_CHARGE.FREQID  = C_PERFORMFREQ.FREQID AND  S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID  AND  MEDORDTYPE IN('自备药品') UNION SELECT S_UNITE_CHARGE.*,T_CODEX.UNIT,C_MEDORDTYPE.MEDORDTYPE,T_CODEX.LEECHDOMNAME as MEDORD, C_MEDUSAGE.MEDUSAGE,C_MEDUSAGE.TYPE,C_PERFORMFREQ.PERFORMFREQ,C_PERFORMFREQ.TIMES,T_OFFICE.OFFICE AS EXECOFFICENAME,T_CODEX.RETAILPRICE AS UNITPRICE FROM S_UNITE_CHARGE , C_MEDUSAGE,C_PERFORMFREQ,T_OFFICE, (  select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO as LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME as LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO as CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  ) T_CODEX  ,C_MEDORDTYPE   WHERE  S_UNITE_CHARGE.USAGEID = C_MEDUSAGE.USAGEID  AND S_UNITE_CHARGE.CODEID=T_CODEX.LEECHDOMNO  AND  S_UNITE_CHARGE.FREQID = C_PERFORMFREQ.FREQID AND S_UNITE_CHARGE.EXECOFFICEID  = T_OFFICE.OFFICEID  and S_UNITE_CHARGE.UNITECLASS = 3 AND  S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID AND  MEDORDTYPE IN('药品费','西药费','中成药','中草药','医材费') )T   where " + "(T.OWER = '全院' or T.OWER = @OFFICENAME or T.OWER = @OPERATORNAME) " + "  ORDER BY SPELLNO";
-                    values = new QueryParameterCollection(2);
+                    parameters = new QueryParameterCollection(2);
                     // A line is visible when its owner is '全院', the given office name or the given
                     // operator name. A null name is bound as an empty string, which Oracle treats
                     // as NULL, so it matches no owner.
-                    values.Add("@OFFICENAME", officeName ?? string.Empty);
-                    values.Add("@OPERATORNAME", operatorName ?? string.Empty);
-                    this.data.ExecuteDataset(strSql, values, dsUnion);
+                    parameters.Add("@OFFICENAME", officeName ?? string.Empty);
+                    parameters.Add("@OPERATORNAME", operatorName ?? string.Empty);
+                    this.data.ExecuteDataset(strSql, parameters, dsUnion);
                 }
                 else
                 {
                     strSql = "SELECT T.*  FROM (SELECT S_UNITE_CHARGE.*,S_UNITE_CHARGE.DOSEUNIT AS UNIT ,C_MEDORDTYPE.MEDORDTYPE,'' as MEDORD,'' AS MEDUSAGE,'' AS TYPE,'' AS PERFORMFREQ,0 AS TIMES,'' AS EXECOFFICENAME,0 AS UNITPRICE FROM S_UNITE_CHARGE ,C_MEDORDTYPE  WHERE S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID and S_UNITE_CHARGE.UNITECLASS = 3  and C_MEDORDTYPE.MEDORDTYPE IN('医嘱术语','手术医嘱') UNION SELECT S_UNITE_CHARGE.*,S_UNITE_CHARGE.DOSEUNIT AS UNIT ,C_MEDORDTYPE.MEDORDTYPE,D_SUMMARY_INFO.CHARGEITEM as MEDORD,'' AS MEDUSAGE,'' AS TYPE,'' AS PERFORMFREQ,0 AS TIMES,T_OFFICE.OFFICE AS EXECOFFICENAME,D_SUMMARY_INFO.UNITPRICE FROM S_UNITE_CHARGE , T_OFFICE,D_SUMMARY_INFO,C_MEDORDTYPE WHERE  S_UNITE_CHARGE.EXECOFFICEID  = T_OFFICE.OFFICEID AND S_UNITE_CHARGE.CODEID=D_SUMMARY_INFO.ITEMID  and S_UNITE_CHARGE.UNITECLASS = 3 AND  S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID and  C_MEDORDTYPE.MEDORDTYPE IN('护理项目','检查化验') UNION SELECT S_UNITE_CHARGE.*,T_CODEX.UNIT,C_MEDORDTYPE.MEDORDTYPE,T_CODEX.LEECHDOMNAME as MEDORD,  C_MEDUSAGE.MEDUSAGE,C_MEDUSAGE.TYPE,C_PERFORMFREQ.PERFORMFREQ,C_PERFORMFREQ.TIMES,'' AS EXECOFFICENAME,0 AS UNITPRICE  FROM S_UNITE_CHARGE , C_MEDUSAGE,C_PERFORMFREQ,T_OFFICE,C_MEDORDTYPE,  (  select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO as LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME as LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO as CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  ) T_CODEX  WHERE  S_UNITE_CHARGE.USAGEID = C_MEDUSAGE.USAGEID  and T_CODEX.LEECHDOMNO = S_UNITE_CHARGE.CODEID  and S_UNITE_CHARGE.UNITECLASS = 3 AND  S_UNITE_CHARGE.FREQID  = C_PERFORMFREQ.FREQID AND  S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID  AND  MEDORDTYPE IN('自备药品') UNION SELECT S_UNITE_CHARGE.*,T_CODEX.UNIT,C_MEDORDTYPE.MEDORDTYPE,T_CODEX.LEECHDOMNAME as MEDORD, C_MEDUSAGE.MEDUSAGE,C_MEDUSAGE.TYPE,C_PERFORMFREQ.PERFORMFREQ,C_PERFORMFREQ.TIMES,T_OFFICE.OFFICE AS EXECOFFICENAME,T_CODEX.RETAILPRICE AS UNITPRICE FROM S_UNITE_CHARGE , C_MEDUSAGE,C_PERFORMFREQ,T_OFFICE, (  select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO as LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME as LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO as CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  ) T_CODEX  ,C_MEDORDTYPE   WHERE  S_UNITE_CHARGE.USAGEID = C_MEDUSAGE.USAGEID  AND S_UNITE_CHARGE.CODEID=T_CODEX.LEECHDOMNO  AND  S_UNITE_CHARGE.FREQID = C_PERFORMFREQ.FREQID AND S_UNITE_CHARGE.EXECOFFICEID  = T_OFFICE.OFFICEID  and S_UNITE_CHARGE.UNITECLASS = 3 AND  S_UNITE_CHARGE.SUMMARYID=C_MEDORDTYPE.TYPEID AND  MEDORDTYPE IN('药品费','西药费','中成药','中草药','医材费') )T   where " + " (T.OWER = '全院' or T.OWER = @OFFICENAME or T.OWER = @OPERATORNAME) " +
                       "and  (T.SPELLNO LIKE @CONDITIONLower OR T.SPELLNO LIKE @CONDITIONUpper OR T.CUSTOMNO LIKE @CONDITIONLower OR T.CUSTOMNO LIKE @CONDITIONUpper OR T.UNITECODE LIKE @CONDITIONLower OR T.UNITECODE LIKE @CONDITIONUpper ) ORDER BY T.SPELLNO";
 
-                    values = new QueryParameterCollection(4);
+                    parameters = new QueryParameterCollection(4);
                     // The search text is a prefix match tried in both all-lower and all-upper form
                     // on SPELLNO, CUSTOMNO and UNITECODE. For example, "Ab" searches "ab%" and
                     // "AB%", so a stored "Abc" is not found.
-                    values.Add("@CONDITIONLower", condition.ToLower() + "%");
-                    values.Add("@CONDITIONUpper", condition.ToUpper() + "%");
-                    values.Add("@OFFICENAME", officeName ?? string.Empty);
-                    values.Add("@OPERATORNAME", operatorName ?? string.Empty);
-                    this.data.ExecuteDataset(strSql, values, dsUnion);
+                    parameters.Add("@CONDITIONLower", condition.ToLower() + "%");
+                    parameters.Add("@CONDITIONUpper", condition.ToUpper() + "%");
+                    parameters.Add("@OFFICENAME", officeName ?? string.Empty);
+                    parameters.Add("@OPERATORNAME", operatorName ?? string.Empty);
+                    this.data.ExecuteDataset(strSql, parameters, dsUnion);
                 }
                 return dsUnion;
             }
@@ -1057,7 +1057,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql;
 
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 DataSet dsUniteCode = new DataSet();
 
                 strSql = "select DISTINCT un.UNITECODE,un.UNITENAME,un.SPELLNO,un.CUSTOMNO,un.STROKENO,un.UNITECLASS " +
@@ -1068,10 +1068,10 @@ namespace EntityDAO.His.Common
                                                     " AND (C.MEDORDTYPE LIKE '检查化验' OR C.MEDORDTYPE LIKE '护理项目') AND A.OWER =:OWER " +
                                                     " ) un left join S_MEDORD_MAIN sm on sm.MEDORDID=un.CODEID and sm.STOPFLAG!=1";
 
-                values = new QueryParameterCollection(2);
-                values.Add(":USINGSUBSYS", usingSubSys);
-                values.Add(":OWER", ower);
-                this.data.ExecuteDataset(strSql, values, dsUniteCode, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":OWER", ower);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode, "S_UNITE_CHARGE");
                 return dsUniteCode;
             }
             catch (Exception exception)
@@ -1093,7 +1093,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql;
 
-                QueryParameterCollection values;
+                QueryParameterCollection parameters;
                 DataSet dsUniteCode = new DataSet();
 
                 // recipeType is a comma-separated list of UNITECLASS values, with optional quotes
@@ -1117,10 +1117,10 @@ namespace EntityDAO.His.Common
                                                   " AND (C.MEDORDTYPE LIKE '检查化验' OR C.MEDORDTYPE LIKE '护理项目') AND A.OWER =:OWER " +
                                                   " ) un left join S_MEDORD_MAIN sm on sm.MEDORDID=un.CODEID and sm.STOPFLAG!=1";
 
-                values = new QueryParameterCollection(2);
-                values.Add(":USINGSUBSYS", usingSubSys);
-                values.Add(":OWER", ower);
-                this.data.ExecuteDataset(strSql, values, dsUniteCode, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":OWER", ower);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode, "S_UNITE_CHARGE");
                 return dsUniteCode;
             }
             catch (Exception exception)
@@ -1138,7 +1138,7 @@ namespace EntityDAO.His.Common
         {
             string strSql = string.Empty;
             DataSet dsUnion = new DataSet();
-            QueryParameterCollection values = new QueryParameterCollection(1);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
             try
             {
                 strSql = "select DISTINCT f.* from (" +
@@ -1161,8 +1161,8 @@ namespace EntityDAO.His.Common
                     " ) "+
                     " f left join S_MEDORD_MAIN  sm on f.CODEID=sm.MEDORDID and  sm.STOPFLAG!=1 ";
                 // The owner is bound by name.
-                values.Add("@OWER", strOperator);
-                this.data.ExecuteDataset(strSql, values, dsUnion);
+                parameters.Add("@OWER", strOperator);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion);
                 return dsUnion;
             }
             catch (Exception exception)
@@ -1183,7 +1183,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql = string.Empty;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 
                 // Items come from S_MEDORD_MAIN with STOPFLAG 0. Price, charge, frequency and
                 // usage are filled with constants because these are not drug lines.
@@ -1202,11 +1202,11 @@ namespace EntityDAO.His.Common
                         " AND S_UNITE_CHARGE.OWER= @OWER AND UNITECLASS=@UNITECLASS" +
                         " AND S_MEDORD_MAIN.STOPFLAG=0" +
                         " AND "+ (strCheckType=="4"? " S_UNITE_CHARGE.UNITENAME ='常用检查'":"(S_UNITE_CHARGE.UNITENAME='常用检查' OR S_UNITE_CHARGE.UNITENAME='常用检验')")+" and S_MEDORD_MAIN.STOPFLAG!=1 ";
-                values.Add("@OWER", strOperator);
+                parameters.Add("@OWER", strOperator);
                 // strCheckType must be an integer string; anything else throws FormatException
                 // here, after the SQL text is built and before the query runs.
-                values.Add("@UNITECLASS", int.Parse(strCheckType));
-                this.data.ExecuteDataset(strSql, values,dsUnion);
+                parameters.Add("@UNITECLASS", int.Parse(strCheckType));
+                this.data.ExecuteDataset(strSql, parameters,dsUnion);
                 return dsUnion;
             }
             catch (Exception exception)
@@ -1233,11 +1233,11 @@ namespace EntityDAO.His.Common
                 // All three values must match exactly, so a set stored under '全部' is not returned
                 // for another subsystem.
                 strSql = " SELECT * FROM S_UNITE_CHARGE WHERE OWER =:OWER AND UNITENAME =:UNITENAME AND USINGSUBSYS=:USINGSUBSYS ";
-                QueryParameterCollection values = new QueryParameterCollection(3);
-                values.Add(":OWER", ower);
-                values.Add(":UNITENAME", uniteName);
-                values.Add(":USINGSUBSYS", usingsubsys);
-                this.data.ExecuteDataset(strSql, values, dsUnion);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":OWER", ower);
+                parameters.Add(":UNITENAME", uniteName);
+                parameters.Add(":USINGSUBSYS", usingsubsys);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion);
                 return dsUnion;
             }
             catch (Exception exception)
@@ -1260,14 +1260,14 @@ namespace EntityDAO.His.Common
             {
                 string strSql;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
                 // Only lines priced in D_SUMMARY_INFO with a clinic invoice item are returned, so
                 // drug lines of the set are left out. CHARGE is the amount times the unit price;
                 // for example, AMOUNT 2 at 15.00 gives 30.00.
                 strSql = " SELECT 0 AS STOCKAMOUNT,S_UNITE_CHARGE.UNITECODE,S_UNITE_CHARGE.UNITENAME,C_MEDORDTYPE.MEDORDTYPE AS UNITETYPE,S_UNITE_CHARGE.EXECOFFICEID,T_OFFICE.OFFICE AS EXECOFFICE,D_SUMMARY_INFO.ITEMID AS ITEMID,  D_SUMMARY_INFO.SUMMARY,D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.UNIT, D_SUMMARY_INFO.UNITPRICE,S_UNITE_CHARGE.AMOUNT,  S_UNITE_CHARGE.AMOUNT*D_SUMMARY_INFO.UNITPRICE AS CHARGE, CAST(D_SUMMARY_INFO.ESPECIALCHECK AS CHAR(12)) AS ESPECIALCHECK,T_CLINICINVOICEITEM.INVOICEITEM,  '' AS OUTPATIENTUNIT,'' AS INHOSPITALUNIT,1 AS CHANGERATIO,'' AS PACK,'' AS SPECS,'' AS SPEC,S_UNITE_CHARGE.DOSE,S_UNITE_CHARGE.DOSEUNIT,'' AS PERFORMFREQ,'' AS FREQID,'' AS MEDUSAGE,'' AS USAGEID,D_SUMMARY_INFO.CODENO  FROM D_SUMMARY_INFO,S_UNITE_CHARGE,T_OFFICE,C_MEDORDTYPE,T_CLINICINVOICEITEM  WHERE D_SUMMARY_INFO.ITEMID=S_UNITE_CHARGE.CODEID AND (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS)  AND T_OFFICE.OFFICEID=S_UNITE_CHARGE.EXECOFFICEID AND S_UNITE_CHARGE.SUMMARYID = C_MEDORDTYPE.TYPEID AND D_SUMMARY_INFO.CLINICINVOICEID = T_CLINICINVOICEITEM.INVOICEID and UNITECODE=:UniteCode";
-                values.Add(":USINGSUBSYS", usingSubSys);
-                values.Add(":UniteCode", strUnitCode);
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                parameters.Add(":UniteCode", strUnitCode);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                 return dsUnion;
             }
             catch (Exception exception)
@@ -1288,7 +1288,7 @@ namespace EntityDAO.His.Common
             {
                 string strSql;
                 DataSet dsUnion = new DataSet();
-                QueryParameterCollection values = null;
+                QueryParameterCollection parameters = null;
                 //目前FIXEDPRICE 值设置为0
                 strSql = " SELECT T_COUNT_STORAGE.AMOUNT AS STOCKAMOUNT,S_UNITE_CHARGE.UNITECODE,S_UNITE_CHARGE.UNITENAME,C_MEDORDTYPE.MEDORDTYPE AS UNITETYPE,S_UNITE_CHARGE.EXECOFFICEID,T_OFFICE.OFFICE AS EXECOFFICE,T_CODEX_DETAIL.LEECHDOMDETAILNO AS ITEMID,  T_CODEX.LEECHDOMCLASS AS SUMMARY,T_CODEX_DETAIL.TRADENAME AS CHARGEITEM,T_CODEX_DETAIL.UNIT,T_CODEX_DETAIL.RETAILPRICE AS UNITPRICE,  S_UNITE_CHARGE.AMOUNT AS AMOUNT ,T_CODEX_DETAIL.RETAILPRICE*S_UNITE_CHARGE.AMOUNT AS CHARGE,T_CODEX_DETAIL.MEDICARETYPE AS ESPECIALCHECK,T_CODEX.LEECHDOMCLASS AS INVOICEITEM,  T_CODEX_DETAIL.OUTPATIENTUNIT,T_CODEX_DETAIL.INHOSPITALUNIT,T_CODEX_DETAIL.CHANGERATIO,T_CODEX_DETAIL.PACK,T_CODEX_DETAIL.SPECS,cast(T_CODEX_DETAIL.SPEC as char(20)) AS SPEC,S_UNITE_CHARGE.DOSE,S_UNITE_CHARGE.DOSEUNIT,C_PERFORMFREQ.PERFORMFREQ,C_PERFORMFREQ.FREQID,C_MEDUSAGE.MEDUSAGE,C_MEDUSAGE.USAGEID,'' AS CODENO,0 as FIXEDPRICE "; 
                 strSql += "FROM T_CODEX,S_UNITE_CHARGE,T_OFFICE,C_MEDORDTYPE,T_CODEX_DETAIL,T_COUNT_STORAGE,C_PERFORMFREQ,C_MEDUSAGE " ;
@@ -1307,10 +1307,10 @@ namespace EntityDAO.His.Common
                 strSql += "'' AS USAGEID,D_SUMMARY_INFO.CODENO,D_SUMMARY_INFO.FIXEDPRICE " ; 
                 strSql += "FROM D_SUMMARY_INFO,S_UNITE_CHARGE,T_OFFICE,C_MEDORDTYPE,T_CLINICINVOICEITEM " ;
                 strSql += "WHERE S_UNITE_CHARGE.UNITECODE = :UNITECODE and D_SUMMARY_INFO.ITEMID=S_UNITE_CHARGE.CODEID AND (USINGSUBSYS='全部' OR USINGSUBSYS=:USINGSUBSYS)  AND T_OFFICE.OFFICEID=S_UNITE_CHARGE.EXECOFFICEID AND S_UNITE_CHARGE.SUMMARYID = C_MEDORDTYPE.TYPEID AND D_SUMMARY_INFO.CLINICINVOICEID = T_CLINICINVOICEITEM.INVOICEID " ;
-                values = new QueryParameterCollection(2);
-                values.Add(":UNITECODE", uniteCode);
-                values.Add(":USINGSUBSYS", usingSubSys);
-                this.data.ExecuteDataset(strSql, values, dsUnion, "S_UNITE_CHARGE");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":UNITECODE", uniteCode);
+                parameters.Add(":USINGSUBSYS", usingSubSys);
+                this.data.ExecuteDataset(strSql, parameters, dsUnion, "S_UNITE_CHARGE");
                 return dsUnion;
             }
             catch (Exception exception)

@@ -238,11 +238,11 @@ namespace EntityDAO.His.Common
                     + "FROM D_SUMMARY_INFO,D_SUMMARY_OFFICE WHERE UNITPRICE>0 AND (D_SUMMARY_INFO.TYPE=0 OR D_SUMMARY_INFO.TYPE=2) "
                     + "AND D_SUMMARY_INFO.ITEMID=D_SUMMARY_OFFICE.CHARGEITEMCODE)t";
                 DataSet ds = new DataSet();
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":EXECOFFICE", strExecOffice);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":EXECOFFICE", strExecOffice);
                 // This uses the class field, so the instance must have been built with the
                 // IDataAccess constructor. The connection is not opened or closed here.
-                data.ExecuteDataset(sql, list, ds);
+                data.ExecuteDataset(sql, parameters, ds);
                 return ds;
             }
             else

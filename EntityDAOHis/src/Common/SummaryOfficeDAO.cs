@@ -211,18 +211,18 @@ namespace EntityDAO.His.Common
 			{
 				SqlStruct sqlStruct=new SqlStruct();
 				string selectCmd="";
-				QueryParameterCollection entity=new QueryParameterCollection(2);
+				QueryParameterCollection parameters=new QueryParameterCollection(2);
 		
 					selectCmd = "SELECT D_SUMMARY_OFFICE.EXECOFFICEID,D_SUMMARY_OFFICE.ITEMID from D_SUMMARY_OFFICE "											 
 						+"WHERE "
 						+"EXECOFFICEID=:EXECOFFICEID AND "
 						+"ITEMID=:ITEMID";
 			
-					entity.Add(":EXECOFFICEID",KeyValue[0]);
-					entity.Add(":ITEMID",KeyValue[1]);
+					parameters.Add(":EXECOFFICEID",KeyValue[0]);
+					parameters.Add(":ITEMID",KeyValue[1]);
 					
 				SummaryOfficeData summary_officeData=new SummaryOfficeData();
-				data.ExecuteDataset(selectCmd,entity,summary_officeData,"D_SUMMARY_OFFICE");
+				data.ExecuteDataset(selectCmd,parameters,summary_officeData,"D_SUMMARY_OFFICE");
 				return summary_officeData;
 			}
 			catch(Exception ex)
@@ -256,13 +256,13 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = "";
-                QueryParameterCollection entity;
+                QueryParameterCollection parameters;
                 SummaryOfficeData summary_officeData = new SummaryOfficeData();
                 strSql = @"SELECT A.EXECOFFICEID,A.ITEMID,B.ITEMID, B.CODENO, B.SUMMARY, B.CHARGEITEM, B.UNIT, B.UNITPRICE  FROM D_SUMMARY_OFFICE A,D_SUMMARY_INFO B " 
                     +" WHERE A.EXECOFFICEID=:EXECOFFICEID AND A.ITEMID = B.ITEMID";
-                entity = new QueryParameterCollection(1);
-                entity.Add(":EXECOFFICEID", strOffice);
-                data.ExecuteDataset(strSql, entity, summary_officeData, "D_SUMMARY_OFFICE");
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":EXECOFFICEID", strOffice);
+                data.ExecuteDataset(strSql, parameters, summary_officeData, "D_SUMMARY_OFFICE");
                 return summary_officeData;
             }
             catch (Exception ex)
@@ -280,15 +280,15 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = "";
-                QueryParameterCollection entity;
+                QueryParameterCollection parameters;
                 SummaryOfficeData summary_officeData = new SummaryOfficeData();
                 strSql = @"SELECT C.OFFICE,A.EXECOFFICEID,A.ITEMID, B.CODENO, B.SUMMARY, B.CHARGEITEM,B.SPELLNO, B.UNIT, B.UNITPRICE,B.FIXEDPRICE  FROM D_SUMMARY_OFFICE A,D_SUMMARY_INFO B, T_OFFICE C "
                     + " WHERE A.EXECOFFICEID=:EXECOFFICEID AND A.ITEMID = B.ITEMID AND A.EXECOFFICEID=C.OFFICEID AND b.STOPFLAG=0";
                                                                                                                         
-                entity = new QueryParameterCollection(1);                                 
-                entity.Add(":EXECOFFICEID", strOfficeID);                                 
+                parameters = new QueryParameterCollection(1);                                 
+                parameters.Add(":EXECOFFICEID", strOfficeID);                                 
                                                                                                                     
-                data.ExecuteDataset(strSql, entity, summary_officeData, "D_SUMMARY_OFFICE");
+                data.ExecuteDataset(strSql, parameters, summary_officeData, "D_SUMMARY_OFFICE");
                 return summary_officeData;                    
             }
             catch (Exception ex)                               
@@ -313,11 +313,11 @@ namespace EntityDAO.His.Common
                     "(SELECT ITEMID FROM D_SUMMARY_OFFICE WHERE EXECOFFICEID = :ObjEXECOFFICEID)";
 
                 SummaryOfficeData summary_officeData = new SummaryOfficeData();
-                QueryParameterCollection entity = new QueryParameterCollection(2);
-                entity.Add(":ObjEXECOFFICEID", iObjectOffice);
-                entity.Add(":SouEXECOFFICEID", iSourceOffice);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":ObjEXECOFFICEID", iObjectOffice);
+                parameters.Add(":SouEXECOFFICEID", iSourceOffice);
 
-                data.ExecuteDataset(strSql, entity, summary_officeData, "D_SUMMARY_OFFICE");
+                data.ExecuteDataset(strSql, parameters, summary_officeData, "D_SUMMARY_OFFICE");
 
                 return summary_officeData;
             }

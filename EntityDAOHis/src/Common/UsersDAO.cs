@@ -268,12 +268,12 @@ namespace EntityDAO.His.Common
 				string sqlStr = "";
                 sqlStr = " SELECT T_USERS.USERID,T_USERS.CODENO,T_USERS.SPELLNO, T_USERS.CUSTOMNO,T_USERS.STROKENO,T_USERS.USERNAME,  T_USERS.SEX,T_USERS.BIRTHDAY,T_USERS.NATION,T_USERS.DIPLOMA, T_USERS.OFFICEID,T_USERS.LABORAGENO,T_USERS.DUTY,T_USERS.ROLE,  T_USERS.VESTDEPT,T_USERS.EXAMINEMONEY,T_USERS.REGISTERLIMITNO, T_USERS.BESPEAKLIMITNO,T_USERS.PLEDGEMONEY,T_USERS.WORKKIND,T_USERS.PRESCRIPTIONRIGHT, T_OFFICE.OFFICE As OFFICE,T_USERS.CONTROLAREA  from T_USERS , T_OFFICE WHERE T_USERS.OFFICEID =T_OFFICE.OFFICEID  and T_USERS.USERID=:USERID";
 
-				QueryParameterCollection list = new QueryParameterCollection(1);
-				list.Add(":USERID", strKeyValue);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
+				parameters.Add(":USERID", strKeyValue);
 
 				DataSet DS=new EntityData.His.Common.UsersData();
 
-				data.ExecuteDataset(sqlStr, list,DS,"T_USERS");
+				data.ExecuteDataset(sqlStr, parameters,DS,"T_USERS");
 
 				return DS;
 			}
@@ -298,14 +298,14 @@ namespace EntityDAO.His.Common
 				string sqlStr = "";
                 sqlStr = "SELECT T_USERS.USERID, T_USERS.CODENO, T_USERS.SPELLNO, T_USERS.CUSTOMNO, T_USERS.STROKENO,T_USERS.USERNAME, T_USERS.SEX, T_USERS.BIRTHDAY, T_USERS.NATION, T_USERS.DIPLOMA, T_USERS.OFFICEID,T_USERS.LABORAGENO, T_USERS.DUTY, T_USERS.ROLE, T_USERS.VESTDEPT, T_USERS.EXAMINEMONEY,T_USERS.REGISTERLIMITNO, T_USERS.BESPEAKLIMITNO,T_USERS.PLEDGEMONEY,T_USERS.WORKKIND ,T_USERS.CONTROLAREA from T_USERS WHERE USERID=:USERID";
 
-				QueryParameterCollection list = new QueryParameterCollection(1);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
 				// Only the first element is used; an empty list throws.
-				list.Add(":USERID", KeyValue[0]);
+				parameters.Add(":USERID", KeyValue[0]);
 
 				DataSet DS=new EntityData.His.Common.UsersData();
 
 				// The table is filled under the name "T_USERS", the table callers read.
-				data.ExecuteDataset(sqlStr, list,DS,"T_USERS");
+				data.ExecuteDataset(sqlStr, parameters,DS,"T_USERS");
 
 				return DS;
 			}
@@ -413,16 +413,16 @@ namespace EntityDAO.His.Common
 			try
 			{
 				SqlStruct sqlstruct = new SqlStruct();
-				QueryParameterCollection list;
+				QueryParameterCollection parameters;
 
 				string sqlStr = "";
 				sqlStr = "SELECT USERID,OFFICEID FROM T_USERS WHERE VESTDEPT= :VESTDEPT GROUP BY USERID, OFFICEID";
 
-				list = new QueryParameterCollection(1);
-				list.Add(":VESTDEPT", VestDept);
+				parameters = new QueryParameterCollection(1);
+				parameters.Add(":VESTDEPT", VestDept);
 				
 				DataSet DS=new EntityData.His.Common.UsersData();
-				data.ExecuteDataset(sqlStr, list,DS,"T_USERS");
+				data.ExecuteDataset(sqlStr, parameters,DS,"T_USERS");
 
 				data.Close();
 				return DS;
@@ -438,14 +438,14 @@ namespace EntityDAO.His.Common
 			try
 			{
 				SqlStruct sqlstruct = new SqlStruct();
-				QueryParameterCollection list;
+				QueryParameterCollection parameters;
                 string sqlStr = "SELECT T_USERS.*,T_OFFICE.OFFICE FROM T_USERS,T_OFFICE where T_USERS.OFFICEID = T_OFFICE.OFFICEID and T_OFFICE.OFFICEID =:OFFICEID";
 
-				list = new QueryParameterCollection(1);
-				list.Add(":OFFICEID", condition);
+				parameters = new QueryParameterCollection(1);
+				parameters.Add(":OFFICEID", condition);
 
 				DataSet DS=new EntityData.His.Common.UsersData();
-				data.ExecuteDataset(sqlStr, list,DS,"T_USERS");
+				data.ExecuteDataset(sqlStr, parameters,DS,"T_USERS");
 
 				return DS;
 			}
@@ -465,14 +465,14 @@ namespace EntityDAO.His.Common
             try
             {
                 SqlStruct sqlstruct = new SqlStruct();
-                QueryParameterCollection list;
+                QueryParameterCollection parameters;
                 string sqlStr = "SELECT T_USERS.*,T_OFFICE.OFFICE FROM T_USERS,T_OFFICE where T_USERS.OFFICEID = T_OFFICE.OFFICEID and T_OFFICE.OFFICEID=:OFFICEID";
 
-                list = new QueryParameterCollection(1);
-                list.Add(":OFFICEID", OfficeID);
+                parameters = new QueryParameterCollection(1);
+                parameters.Add(":OFFICEID", OfficeID);
 
                 DataSet DS = new EntityData.His.Common.UsersData();
-                data.ExecuteDataset(sqlStr, list, DS, "T_USERS");
+                data.ExecuteDataset(sqlStr, parameters, DS, "T_USERS");
 
                 return DS;
             }
@@ -563,13 +563,13 @@ namespace EntityDAO.His.Common
 					" CODENO LIKE :CONDITION OR SPELLNO LIKE :CONDITION OR " +
 					"CUSTOMNO LIKE :CONDITION OR STROKENO LIKE :CONDITION OR USERNAME LIKE :CONDITION";
 
-				QueryParameterCollection list = new QueryParameterCollection(1);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
 				// A prefix match: the input is followed by %, and the same parameter is tested
 				// against six columns. Wildcards typed by the caller are kept.
-				list.Add(":CONDITION", condition + "%");
+				parameters.Add(":CONDITION", condition + "%");
 
 				DataSet DS=new EntityData.His.Common.UsersData();
-				data.ExecuteDataset(sqlStr, list,DS,"T_USERS");
+				data.ExecuteDataset(sqlStr, parameters,DS,"T_USERS");
 
 				return DS;
 			}
@@ -587,9 +587,9 @@ namespace EntityDAO.His.Common
             try
             {
                 ds = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":USERNAME", UsersName);
-                data.ExecuteDataset(sqlStr, list, ds, "T_USERS");
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":USERNAME", UsersName);
+                data.ExecuteDataset(sqlStr, parameters, ds, "T_USERS");
             }
             catch (Exception e)
             {
@@ -606,10 +606,10 @@ namespace EntityDAO.His.Common
 
 			try
 			{
-				QueryParameterCollection list = new QueryParameterCollection(1);
-				list.Add(":USERNAME", UsersName);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
+				parameters.Add(":USERNAME", UsersName);
 
-				data_result = data.ExecuteScalar(sqlStr, list);
+				data_result = data.ExecuteScalar(sqlStr, parameters);
 				// A missing user gives null and is turned into 0; a NULL PLEDGEMONEY arrives as
 				// DBNull, which Convert.ToDecimal also turns into 0.
 				if(data_result == null)
@@ -637,11 +637,11 @@ namespace EntityDAO.His.Common
                 }
                 string sqlStr = "SELECT USERNAME FROM T_USERS WHERE USERID = :USERID";
 
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":USERID", UsersID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":USERID", UsersID);
 
                 object objTemp;
-                objTemp = data.ExecuteScalar(sqlStr, list);
+                objTemp = data.ExecuteScalar(sqlStr, parameters);
                 // An unknown ID returns an empty string instead of throwing, unlike
                 // FindUserNameByOperatorId.
                 if (objTemp == null)
@@ -688,10 +688,10 @@ namespace EntityDAO.His.Common
                 sqlStr = "SELECT T_OPERATOR.OPERATORNAME,E_TECHNICALPOST.* FROM T_OPERATOR,T_USERS,E_TECHNICALPOST where T_OPERATOR.USERID=T_USERS.USERID "
                          + "and T_USERS.Role=E_TECHNICALPOST.TECHNICALPOST and T_OPERATOR.OPERATORID =:OPERATORID";
 
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":OPERATORID", operatorID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":OPERATORID", operatorID);
                 
-                data.ExecuteDataset(sqlStr, list, dsUsers);
+                data.ExecuteDataset(sqlStr, parameters, dsUsers);
                 return dsUsers;
 			}
 			catch(Exception e)
@@ -729,10 +729,10 @@ namespace EntityDAO.His.Common
                 dsOperator = new DataSet();
                 sqlStr = "SELECT T_USERS.* FROM T_USERS,T_OFFICE WHERE T_USERS.OFFICEID = T_OFFICE.OFFICEID AND T_USERS.WORKKIND='临床医生' AND (T_OFFICE.OFFICEID in (select OFFICEID from T_OFFICEATTACH where OPERATORID=:OPERATORID) OR T_OFFICE.OFFICE LIKE '%手术%')";
 
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":OPERATORID", OperatorID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":OPERATORID", OperatorID);
 
-                data.ExecuteDataset(sqlStr, list, dsOperator);
+                data.ExecuteDataset(sqlStr, parameters, dsOperator);
                 return dsOperator;
             }
             catch (Exception e)
@@ -749,11 +749,11 @@ namespace EntityDAO.His.Common
 
                 sqlStr = "SELECT * FROM T_USERS,T_OPERATOR,T_OFFICE WHERE OPERATORID =:OPERATROID AND T_USERS.USERID = T_OPERATOR.USERID AND T_USERS.OFFICEID = T_OFFICE.OFFICEID";
 
-				QueryParameterCollection list = new QueryParameterCollection(1);
-				list.Add(":OPERATROID", OperatroNo);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
+				parameters.Add(":OPERATROID", OperatroNo);
 
 				DataSet DS=new EntityData.His.Common.UsersData();
-				data.ExecuteDataset(sqlStr, list,DS,"T_USERS");
+				data.ExecuteDataset(sqlStr, parameters,DS,"T_USERS");
 
 				return DS;
 			}
@@ -791,11 +791,11 @@ namespace EntityDAO.His.Common
 
                 sqlStr = "SELECT T_USERS.*,T_OFFICE.OFFICE FROM T_USERS,T_OFFICE WHERE T_USERS.OFFICEID = T_OFFICE.OFFICEID AND T_OFFICE.OFFICE = :OFFICE AND (T_USERS.WORKKIND LIKE '%医%')";
 
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":OFFICE", officeName);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":OFFICE", officeName);
 
                 DataSet DS = new EntityData.His.Common.UsersData();
-                data.ExecuteDataset(sqlStr, list, DS, "T_USERS");
+                data.ExecuteDataset(sqlStr, parameters, DS, "T_USERS");
 
                 return DS;
             }
@@ -816,10 +816,10 @@ namespace EntityDAO.His.Common
                 sqlStr = " SELECT * FROM T_USERS A,T_OPERATOR B,T_OFFICEATTACH C WHERE A.STOPFLAG=0 "
                     + "AND A.USERID=B.USERID AND B.OPERATORID=C.OPERATORID AND (A.WORKKIND LIKE '%医%')"
                     + "AND C.OFFICEID=:OFFICEID ";
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":OFFICEID", officeID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":OFFICEID", officeID);
 
-                data.ExecuteDataset(sqlStr, list, DS);
+                data.ExecuteDataset(sqlStr, parameters, DS);
 
                 return DS;
             }
@@ -860,11 +860,11 @@ namespace EntityDAO.His.Common
                 string sqlStr = "";
 
                 sqlStr = "SELECT * FROM T_USERS,T_OFFICE WHERE T_USERS.USERID = :USERID AND T_USERS.OFFICEID = T_OFFICE.OFFICEID";
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":USERID", userID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":USERID", userID);
 
                 DataSet DS = new EntityData.His.Common.UsersData();
-                data.ExecuteDataset(sqlStr, list, DS, "T_USERS");
+                data.ExecuteDataset(sqlStr, parameters, DS, "T_USERS");
 
                 return DS;
             }
@@ -903,7 +903,7 @@ namespace EntityDAO.His.Common
             string sqlStr = string.Empty;
             try
             {
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 if (strname == "专家")
                 {
                     if (string.IsNullOrEmpty(operatorid))
@@ -918,7 +918,7 @@ namespace EntityDAO.His.Common
                             + " AND T_OFFICEATTACH.OPERATORID=:OPERATORID "
                             + " AND T_USERS.WORKKIND = '临床医生' AND T_USERS.STOPFLAG = 0 "
                             + " AND  (T_USERS.ROLE = '主任医师 ' OR T_USERS.ROLE =  '副主任医师') ";
-                        list.Add(":OPERATORID", operatorid);
+                        parameters.Add(":OPERATORID", operatorid);
                     }
                 }
                 else if (strname == "普通")
@@ -935,7 +935,7 @@ namespace EntityDAO.His.Common
                             + " AND T_OFFICEATTACH.OPERATORID=:OPERATORID "
                             + " AND T_USERS.WORKKIND = '临床医生' AND T_USERS.STOPFLAG = 0 "
                             + " AND  (T_USERS.ROLE <> '主任医师 ' and  T_USERS.ROLE <>  '副主任医师') ";
-                        list.Add(":OPERATORID", operatorid);
+                        parameters.Add(":OPERATORID", operatorid);
                     }
                 }
                 else
@@ -952,12 +952,12 @@ namespace EntityDAO.His.Common
                             + " WHERE T_USERS.OFFICEID = T_OFFICE.OFFICEID AND T_OFFICEATTACH.OFFICEID=T_OFFICE.OFFICEID "
                             + " AND T_OFFICEATTACH.OPERATORID=:OPERATORID "
                             + " AND T_USERS.WORKKIND = '临床医生' AND T_USERS.STOPFLAG = 0 ";
-                        list.Add(":OPERATORID", operatorid);
+                        parameters.Add(":OPERATORID", operatorid);
                     }
                 }
                 DataSet DS = new DataSet();
 
-                data.ExecuteDataset(sqlStr, list, DS, "T_USERS");
+                data.ExecuteDataset(sqlStr, parameters, DS, "T_USERS");
 
                 return DS;
             }
@@ -974,11 +974,11 @@ namespace EntityDAO.His.Common
             try
             {
                 DataSet data_result = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 sqlStr = "SELECT * FROM T_USERS WHERE WORKKIND = :WORKKIND";
-                list.Add(":WORKKIND", workKind);
+                parameters.Add(":WORKKIND", workKind);
 
-                data.ExecuteDataset(sqlStr, list, data_result, "T_USERS");
+                data.ExecuteDataset(sqlStr, parameters, data_result, "T_USERS");
 
                 return data_result;
             }
@@ -995,11 +995,11 @@ namespace EntityDAO.His.Common
             try
             {
                 DataSet data_result = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 sqlStr = "SELECT * FROM T_USERS WHERE WORKKIND Like :WORKKIND";
-                list.Add(":WORKKIND", "%" + workKind + "%");
+                parameters.Add(":WORKKIND", "%" + workKind + "%");
 
-                data.ExecuteDataset(sqlStr, list, data_result, "T_USERS");
+                data.ExecuteDataset(sqlStr, parameters, data_result, "T_USERS");
 
                 return data_result;
             }
@@ -1016,20 +1016,20 @@ namespace EntityDAO.His.Common
             try
             {
                 DataSet data_result = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // An empty workKind drops the WORKKIND filter; a null workKind does not equal ""
                 // and is bound as the filter value.
                 if (workKind != "")
                 {
                     sqlStr = "SELECT * FROM T_USERS WHERE WORKKIND = :WORKKIND AND OFFICEID=:OFFICEID";
-                    list.Add(":WORKKIND", workKind);
+                    parameters.Add(":WORKKIND", workKind);
                 }
                 else
                 {
                     sqlStr = "SELECT * FROM T_USERS WHERE  OFFICEID=:OFFICEID";
                 }
-                list.Add(":OFFICEID", officeid);
-                data.ExecuteDataset(sqlStr, list, data_result, "T_USERS");
+                parameters.Add(":OFFICEID", officeid);
+                data.ExecuteDataset(sqlStr, parameters, data_result, "T_USERS");
 
                 return data_result;
             }
@@ -1051,20 +1051,20 @@ namespace EntityDAO.His.Common
                 if (workKind == null)
                 {
                     sqlStr = "SELECT T_USERS.* FROM T_USERS,T_OFFICE WHERE T_USERS.OFFICEID = T_OFFICE.OFFICEID AND T_OFFICE.OFFICETYPE = :OFFICETYPE ";
-                    QueryParameterCollection list = new QueryParameterCollection(1);
-                    list.Add(":OFFICETYPE", officeType);
+                    QueryParameterCollection parameters = new QueryParameterCollection(1);
+                    parameters.Add(":OFFICETYPE", officeType);
 
-                    data.ExecuteDataset(sqlStr, list, data_result);
+                    data.ExecuteDataset(sqlStr, parameters, data_result);
 
                 }
                 else
                 {
                     sqlStr = "SELECT T_USERS.* FROM T_USERS,T_OFFICE WHERE T_USERS.OFFICEID = T_OFFICE.OFFICEID AND T_OFFICE.OFFICETYPE = :OFFICETYPE AND T_USERS.WORKKIND = :WORKKIND";
-                    QueryParameterCollection list = new QueryParameterCollection(2);
-                    list.Add(":OFFICETYPE", officeType);
-                    list.Add(":WORKKIND", workKind);
+                    QueryParameterCollection parameters = new QueryParameterCollection(2);
+                    parameters.Add(":OFFICETYPE", officeType);
+                    parameters.Add(":WORKKIND", workKind);
 
-                    data.ExecuteDataset(sqlStr, list, data_result);
+                    data.ExecuteDataset(sqlStr, parameters, data_result);
 
                 }
                 return data_result;
@@ -1082,18 +1082,18 @@ namespace EntityDAO.His.Common
             try
             {
                 DataSet data_result = new DataSet();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 if (workKind != "")
                 {
                     sqlStr = "SELECT T_USERS.*,T_OPERATOR.*,T_OPERATOR.CODENO AS OPERATORCODENO FROM T_USERS,T_OPERATOR WHERE T_USERS.USERID = T_OPERATOR.USERID AND WORKKIND = :WORKKIND AND OFFICEID=:OFFICEID";
-                    list.Add(":WORKKIND", workKind);
+                    parameters.Add(":WORKKIND", workKind);
                 }
                 else
                 {
                     sqlStr = "SELECT T_USERS.*,T_OPERATOR.*,T_OPERATOR.CODENO AS OPERATORCODENO FROM T_USERS,T_OPERATOR WHERE T_USERS.USERID = T_OPERATOR.USERID AND OFFICEID=:OFFICEID";
                 }
-                list.Add(":OFFICEID", officeid);
-                data.ExecuteDataset(sqlStr, list, data_result);
+                parameters.Add(":OFFICEID", officeid);
+                data.ExecuteDataset(sqlStr, parameters, data_result);
 
                 return data_result;
             }
@@ -1148,12 +1148,12 @@ namespace EntityDAO.His.Common
             {
                 string sqlStr = "";
                 DataSet dsUsers = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 sqlStr = "SELECT T_USERS.*,T_OFFICE.OFFICE FROM T_USERS,T_OFFICE " +
                          "where T_USERS.OFFICEID = T_OFFICE.OFFICEID and T_USERS.PRESCRIPTIONRIGHT=1 AND T_OFFICE.OFFICEID = :OFFICEID";
-                list.Add(":OFFICEID", officeID);
+                parameters.Add(":OFFICEID", officeID);
 
-                data.ExecuteDataset(sqlStr, list, dsUsers, "T_USERS");
+                data.ExecuteDataset(sqlStr, parameters, dsUsers, "T_USERS");
 
                 return dsUsers;
             }
@@ -1169,7 +1169,7 @@ namespace EntityDAO.His.Common
         public DataSet FindDoctorExaminesInfo(string officeid)
         {
             DataSet data_result = new DataSet();
-            QueryParameterCollection list = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             string sqlStr = string.Empty;
 
 			// TECHNICALPOST is filled from WORKKIND, not from E_TECHNICALPOST.
@@ -1182,8 +1182,8 @@ namespace EntityDAO.His.Common
 			+ " WHERE A.OFFICEID=C.OFFICEID AND (A.ROLE = '门诊医师' or A.ROLE = '主治医师' or A.ROLE = '住院医师' or A.ROLE = '医士')  "
 			+ " )  "
 			+ " T WHERE OFFICEID=:OFFICEID ORDER BY USERNAME ";
-            list.Add(":OFFICEID",officeid);
-            data.ExecuteDataset(sqlStr, list, data_result, "T_USERS");
+            parameters.Add(":OFFICEID",officeid);
+            data.ExecuteDataset(sqlStr, parameters, data_result, "T_USERS");
 
             return data_result;
         }
@@ -1193,7 +1193,7 @@ namespace EntityDAO.His.Common
 			try
 			{
 				string sqlStr="update T_USERS set ";
-				QueryParameterCollection list = new QueryParameterCollection();
+				QueryParameterCollection parameters = new QueryParameterCollection();
 				int index = 0;
 				foreach(DictionaryEntry entry in values)
 				{
@@ -1205,16 +1205,16 @@ namespace EntityDAO.His.Common
 					// Every value is sent as its string form, so dates and numbers rely on the
 					// database converting text; a null value throws here because ToString is
 					// called on it.
-					list.Add(":P" + index, entry.Value.ToString());
+					parameters.Add(":P" + index, entry.Value.ToString());
 					index++;
 				}
 
 				//得到SQL语句
                 sqlStr = sqlStr.Substring(0, sqlStr.LastIndexOf(","));
 				sqlStr= sqlStr+" where USERID = :USERID";
-				list.Add(":USERID", keyValue);
+				parameters.Add(":USERID", keyValue);
 
-               return data.ExecuteNonQuery(sqlStr, list);
+               return data.ExecuteNonQuery(sqlStr, parameters);
 			}
 			catch(Exception e)
 			{
@@ -1229,11 +1229,11 @@ namespace EntityDAO.His.Common
             {
                 string sqlStr = "";
                 DataSet data_result = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 sqlStr = "SELECT U.* FROM E_TECHNICALPOST E,T_USERS U WHERE E.TECHNICALPOST = U.ROLE AND E.REGISTERTYPEID = :REGISTERTYPEID AND U.OFFICEID = :OFFICEID ORDER BY U.USERNAME";
-                list.Add(":OFFICEID", officeId);
-                list.Add(":REGISTERTYPEID", registerTypeId);
-                data.ExecuteDataset(sqlStr, list, data_result, "T_USERS");
+                parameters.Add(":OFFICEID", officeId);
+                parameters.Add(":REGISTERTYPEID", registerTypeId);
+                data.ExecuteDataset(sqlStr, parameters, data_result, "T_USERS");
 
                 return data_result;
             }
@@ -1254,11 +1254,11 @@ namespace EntityDAO.His.Common
             {
                 string sqlStr = "";
                 DataSet data_result = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 sqlStr = "SELECT * FROM T_USERS WHERE USERNAME = :USERNAME AND OFFICEID = :OFFICEID";
-                list.Add(":USERNAME", UserName);
-                list.Add(":OFFICEID", OfficeId);
-                data.ExecuteDataset(sqlStr, list, data_result, "T_USERS");
+                parameters.Add(":USERNAME", UserName);
+                parameters.Add(":OFFICEID", OfficeId);
+                data.ExecuteDataset(sqlStr, parameters, data_result, "T_USERS");
 
                 return data_result;
             }
@@ -1279,12 +1279,12 @@ namespace EntityDAO.His.Common
             {
                 string strSql = "";
                 DataSet dsUsers = new DataSet();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 strSql = "SELECT EXAMINENAME FROM T_USERS WHERE USERID = :USERID ";
-                list.Add(":USERID", strUserID);
+                parameters.Add(":USERID", strUserID);
 
-                data.ExecuteDataset(strSql, list, dsUsers);
+                data.ExecuteDataset(strSql, parameters, dsUsers);
                 return dsUsers;
             }
             catch (Exception e)
@@ -1299,14 +1299,14 @@ namespace EntityDAO.His.Common
             {
                 string strSql = "";
                 DataSet dsUsers = new DataSet();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
 				// DISTINCT removes duplicates arising when a user has several operators attached
 				// to the same office.
 				strSql= " SELECT DISTINCT U.USERID,U.USERNAME,U.SPELLNO,SEX,U.OFFICEID,U.EXAMINENAME,  T.OFFICE FROM T_OFFICEATTACH  OA  INNER JOIN T_OPERATOR O ON OA.OPERATORID=O.OPERATORID  INNER JOIN T_USERS U ON O.USERID=U.USERID  INNER JOIN T_OFFICE T ON OA.OFFICEID=T.OFFICEID  WHERE OA.OFFICEID=:OfficeID ";
-                list.Add(":OfficeID", strOfficeID);
+                parameters.Add(":OfficeID", strOfficeID);
 
-                data.ExecuteDataset(strSql, list, dsUsers);
+                data.ExecuteDataset(strSql, parameters, dsUsers);
                 return dsUsers;
             }
             catch (Exception e)
@@ -1321,14 +1321,14 @@ namespace EntityDAO.His.Common
             {
                 string strSql = "";
                 DataSet dsUsers = new EntityData.His.Common.UsersData();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
 				strSql= " SELECT DISTINCT U.CODENO,U.SPELLNO,U.CUSTOMNO,U.STROKENO,U.USERNAME,U.SEX,U.USERID  FROM T_OFFICEATTACH  OA  INNER JOIN T_OPERATOR O ON OA.OPERATORID=O.OPERATORID  INNER JOIN T_USERS U ON O.USERID=U.USERID  INNER JOIN T_OFFICE T ON OA.OFFICEID=T.OFFICEID  WHERE OA.OFFICEID=:OfficeID "+
 				"AND U.WORKKIND Like :WORKKIND ";
 
-                list.Add(":OfficeID", strOfficeID);
-                list.Add(":WORKKIND", "%" + workKind + "%");
-                data.ExecuteDataset(strSql, list, dsUsers, "T_USERS");
+                parameters.Add(":OfficeID", strOfficeID);
+                parameters.Add(":WORKKIND", "%" + workKind + "%");
+                data.ExecuteDataset(strSql, parameters, dsUsers, "T_USERS");
                 return dsUsers;
             }
             catch (Exception e)
@@ -1343,14 +1343,14 @@ namespace EntityDAO.His.Common
             try
             {
                 string strSql = "";
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 strSql = " update T_USERS set EXAMINENAME=:ExamineName where USERID=:userID and OFFICEID=:OfficeID";
 
-                list.Add(":ExamineName", strExamineName);
-                list.Add(":userID", strUserID);
-                list.Add(":OfficeID", strOfficeID);
+                parameters.Add(":ExamineName", strExamineName);
+                parameters.Add(":userID", strUserID);
+                parameters.Add(":OfficeID", strOfficeID);
 
-                return data.ExecuteNonQuery(strSql, list);
+                return data.ExecuteNonQuery(strSql, parameters);
             }
             catch (Exception e)
             {
@@ -1369,12 +1369,12 @@ namespace EntityDAO.His.Common
             {
                 string strSql = "";
                 DataSet dsUsers = new DataSet();
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 strSql = "SELECT * FROM T_USERS WHERE USERID = :USERID ";
-                list.Add(":USERID", USERID);
+                parameters.Add(":USERID", USERID);
 
-                data.ExecuteDataset(strSql, list, dsUsers);
+                data.ExecuteDataset(strSql, parameters, dsUsers);
                 return dsUsers;
             }
             catch (Exception e)
@@ -1393,14 +1393,14 @@ namespace EntityDAO.His.Common
             try
             {
                 string sql = "";
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 sql = "SELECT USERNAME FROM T_USERS WHERE USERID = (SELECT USERID FROM T_OPERATOR WHERE OPERATORID=:OPERATORID) ";
-                list.Add(":OPERATORID", operatorid);
+                parameters.Add(":OPERATORID", operatorid);
 
                 // ExecuteScalar yields null when the operator has no matching user, and ToString
                 // on it throws, so an unknown operator ID surfaces as a LogonException rather than
                 // an empty name.
-                return data.ExecuteScalar(sql, list).ToString();
+                return data.ExecuteScalar(sql, parameters).ToString();
             }
             catch (Exception e)
             {
@@ -1418,14 +1418,14 @@ namespace EntityDAO.His.Common
             try
             {
                 string sql = "";
-                QueryParameterCollection list = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 sql = "SELECT CONTROLAREA FROM T_USERS WHERE USERID =:USERID ";
-                list.Add(":USERID", UserID);
+                parameters.Add(":USERID", UserID);
 
                 // As in FindUserNameByOperatorId, a user ID with no row makes ExecuteScalar return
                 // null and ToString throw; a row whose CONTROLAREA is NULL comes back as DBNull
                 // and yields an empty string.
-                return data.ExecuteScalar(sql, list).ToString();
+                return data.ExecuteScalar(sql, parameters).ToString();
             }
             catch (Exception e)
             {
@@ -1446,11 +1446,11 @@ namespace EntityDAO.His.Common
             {
                 string sqlStr = string.Empty;
                 sqlStr = "SELECT COUNT(*) FROM T_DOCTOR_DETAIL WHERE GROUPID IN( SELECT GROUPID FROM T_DOCTOR_DETAIL P WHERE P.GROUPDOCTORID=:DOCTORID)";
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":DOCTORID", userID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":DOCTORID", userID);
                 // Counts every member of every group the doctor belongs to; any count above zero
                 // switches the second query to group-restricted results.
-                int iLength = Convert.ToInt32(data.ExecuteScalar(sqlStr, list));
+                int iLength = Convert.ToInt32(data.ExecuteScalar(sqlStr, parameters));
                 if (iLength > 0)
                 {
                     isCategory = true;
@@ -1464,7 +1464,7 @@ namespace EntityDAO.His.Common
             {
                 string sqlStr = string.Empty;
                 DataSet DS = new DataSet();
-                QueryParameterCollection list = new QueryParameterCollection(); 
+                QueryParameterCollection parameters = new QueryParameterCollection(); 
                 // Without group membership all active doctors attached to the office are returned;
                 // with it only those sharing a group with userID.
                 if (!isCategory)
@@ -1472,7 +1472,7 @@ namespace EntityDAO.His.Common
                     sqlStr = " SELECT * FROM T_USERS A,T_OPERATOR B,T_OFFICEATTACH C WHERE A.STOPFLAG=0 "
                    + "AND A.USERID=B.USERID AND B.OPERATORID=C.OPERATORID AND (A.WORKKIND LIKE '%医%')"
                    + "AND C.OFFICEID=:OFFICEID ";
-                    list.Add(":OFFICEID", officeID);
+                    parameters.Add(":OFFICEID", officeID);
                 }
                 else
                 {
@@ -1480,13 +1480,13 @@ namespace EntityDAO.His.Common
                        + "AND A.USERID=B.USERID AND B.OPERATORID=C.OPERATORID AND (A.WORKKIND LIKE '%医%') "
                        + "AND C.OFFICEID=:OFFICEID AND A.USERID IN( SELECT GROUPDOCTORID FROM T_DOCTOR_DETAIL  "
                        + "WHERE GROUPID IN (SELECT A.GROUPID FROM T_DOCTOR_DETAIL A WHERE A.GROUPDOCTORID=:USERID )) ";
-                    list.Add(":USERID", userID);
-                    list.Add(":OFFICEID", officeID);
+                    parameters.Add(":USERID", userID);
+                    parameters.Add(":OFFICEID", officeID);
                 }
 
                 // This overload returns the DataSet built by ExecuteDataset; DS above is never
                 // filled.
-                return data.ExecuteDataset(sqlStr, list);
+                return data.ExecuteDataset(sqlStr, parameters);
             }
             catch (Exception e)
             {
@@ -1505,10 +1505,10 @@ namespace EntityDAO.His.Common
                 // Interns and trainees are excluded by prefix after the broad '%医%' match.
                 sqlStr = "SELECT T_USERS.* FROM T_USERS WHERE  T_USERS.STOPFLAG=0 AND T_USERS.OFFICEID in (SELECT OFFICEID FROM T_OFFICEATTACH where OPERATORID= :OPERATORID ) "
                     +"AND (T_USERS.WORKKIND LIKE '%医%') AND (T_USERS.WORKKIND NOT LIKE '实习%')  AND (T_USERS.WORKKIND NOT LIKE '进修%')";
-                QueryParameterCollection list = new QueryParameterCollection(1);
-                list.Add(":OPERATORID", operationID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":OPERATORID", operationID);
 
-                data.ExecuteDataset(sqlStr, list, DS);
+                data.ExecuteDataset(sqlStr, parameters, DS);
 
                 return DS;
             }
