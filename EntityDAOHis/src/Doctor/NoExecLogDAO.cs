@@ -186,13 +186,13 @@ namespace EntityDAO.His.Doctor
                 string strSql="";
 				
                  strSql="DELETE FROM C_NOEXECLOG WHERE EXECDATE >=:EXECDATE AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK ";
-				QueryParameterCollection comms = new QueryParameterCollection(3);
-					comms.Add(":INHOSID",InHosID);
-                    comms.Add(":CURRENTINHOSMARK",currentInHosMark);
-					comms.Add(":EXECDATE",execDate.Date);
+				QueryParameterCollection parameters = new QueryParameterCollection(3);
+					parameters.Add(":INHOSID",InHosID);
+                    parameters.Add(":CURRENTINHOSMARK",currentInHosMark);
+					parameters.Add(":EXECDATE",execDate.Date);
 
                 int intResult=0;
-				intResult = data.ExecuteNonQuery(strSql,comms);
+				intResult = data.ExecuteNonQuery(strSql,parameters);
 				if(intResult==0)
 				{
 					throw new LogonException("删除没有成功");
@@ -218,15 +218,15 @@ namespace EntityDAO.His.Doctor
 								"from C_NOEXECLOG WHERE EXECDATE=:EXECDATE "+
 				                "AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND PARENTNO=:PARENTNO AND CHILDNO=:CHILDNO";
 
-				QueryParameterCollection com = new QueryParameterCollection(5);
-					com.Add(":EXECDATE",strKeyValue);
-					com.Add(":INHOSID",strKeyValue);
-					com.Add(":CURRENTINHOSMARK",strKeyValue);
-					com.Add(":PARENTNO",strKeyValue);
-					com.Add(":CHILDNO",strKeyValue);
+				QueryParameterCollection parameters = new QueryParameterCollection(5);
+					parameters.Add(":EXECDATE",strKeyValue);
+					parameters.Add(":INHOSID",strKeyValue);
+					parameters.Add(":CURRENTINHOSMARK",strKeyValue);
+					parameters.Add(":PARENTNO",strKeyValue);
+					parameters.Add(":CHILDNO",strKeyValue);
 
 				NoExecLogData entity = new NoExecLogData();
-				data.ExecuteDataset(strSql,com,entity,"C_NOEXECLOG");
+				data.ExecuteDataset(strSql,parameters,entity,"C_NOEXECLOG");
 				return entity;
 			}
 			catch(Exception ee)
@@ -252,14 +252,14 @@ namespace EntityDAO.His.Doctor
 								"from C_NOEXECLOG WHERE EXECDATE=:EXECDATE "+
 					"AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND PARENTNO=:PARENTNO AND CHILDNO=:CHILDNO";
 
-				QueryParameterCollection com = new QueryParameterCollection(5);
-				com.Add(":EXECDATE",KeyValue[0]);
-				com.Add(":INHOSID",KeyValue[1]);
-				com.Add(":CURRENTINHOSMARK",KeyValue[2]);
-				com.Add(":PARENTNO",KeyValue[3]);
-				com.Add(":CHILDNO",KeyValue[4]);
+				QueryParameterCollection parameters = new QueryParameterCollection(5);
+				parameters.Add(":EXECDATE",KeyValue[0]);
+				parameters.Add(":INHOSID",KeyValue[1]);
+				parameters.Add(":CURRENTINHOSMARK",KeyValue[2]);
+				parameters.Add(":PARENTNO",KeyValue[3]);
+				parameters.Add(":CHILDNO",KeyValue[4]);
 				NoExecLogData entity = new NoExecLogData();
-				data.ExecuteDataset(strSql,com,entity,"C_NOEXECLOG");
+				data.ExecuteDataset(strSql,parameters,entity,"C_NOEXECLOG");
 				return entity;
 			}
 			catch(Exception ee)
@@ -282,9 +282,9 @@ namespace EntityDAO.His.Doctor
 
 				strSql ="SELECT DISTINCT EXECDATE FROM C_NOEXECLOG WHERE INHOSID=:INHOSID";
 
-				QueryParameterCollection comms = new QueryParameterCollection(1);
-					comms.Add(":INHOSID",InHosID);
-				data.ExecuteDataset(strSql,comms,ds);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
+					parameters.Add(":INHOSID",InHosID);
+				data.ExecuteDataset(strSql,parameters,ds);
 				return ds;
 			}
 			catch(Exception ee)
@@ -312,9 +312,9 @@ namespace EntityDAO.His.Doctor
 					"AND C_NOEXECLOG.CURRENTINHOSMARK=H_INHOS_RECORD.CURRENTINHOSMARK "+
 					"and H_INHOS_RECORD.INHOSOFFICEID=:OFFICEID";
 
-				QueryParameterCollection comms = new QueryParameterCollection(1);
-				comms.Add(":OFFICEID",officeID);
-				data.ExecuteDataset(strSql,comms,ds);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
+				parameters.Add(":OFFICEID",officeID);
+				data.ExecuteDataset(strSql,parameters,ds);
 				return ds;
 			}
 			catch(Exception ee)
@@ -337,10 +337,10 @@ namespace EntityDAO.His.Doctor
 
 				strSql ="SELECT * FROM C_NOEXECLOG WHERE INHOSID=:INHOSID and CURRENTINHOSMARK=:CURRENTINHOSMARK";
 
-				QueryParameterCollection comms = new QueryParameterCollection(2);
-					comms.Add(":INHOSID",InHosID);
-					comms.Add(":CURRENTINHOSMARK",currentInHosMark);
-				data.ExecuteDataset(strSql,comms,ds);
+				QueryParameterCollection parameters = new QueryParameterCollection(2);
+					parameters.Add(":INHOSID",InHosID);
+					parameters.Add(":CURRENTINHOSMARK",currentInHosMark);
+				data.ExecuteDataset(strSql,parameters,ds);
 				return ds;
 			}
 			catch(Exception ee)
@@ -363,11 +363,11 @@ namespace EntityDAO.His.Doctor
 
 						strSql ="SELECT * FROM C_NOEXECLOG WHERE INHOSID=:INHOSID and CURRENTINHOSMARK=:CURRENTINHOSMARK and EXECDATE >= :EXECDATE";
 
-						QueryParameterCollection comms = new QueryParameterCollection(3);
-							comms.Add(":INHOSID",InHosID);
-							comms.Add(":CURRENTINHOSMARK",currentInHosMark);
-							comms.Add(":EXECDATE",execDate.Date);
-						data.ExecuteDataset(strSql,comms,ds);
+						QueryParameterCollection parameters = new QueryParameterCollection(3);
+							parameters.Add(":INHOSID",InHosID);
+							parameters.Add(":CURRENTINHOSMARK",currentInHosMark);
+							parameters.Add(":EXECDATE",execDate.Date);
+						data.ExecuteDataset(strSql,parameters,ds);
 						return ds;
 					}
 					catch(Exception ee)
