@@ -42,10 +42,10 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 int i = 0;
-                SqlStruct mSq = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 // This statement writes OCCURDATE. The Added branch of updateEntity writes the
                 // same columns without OCCURDATE.
-                mSq.SqlString = "INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK," +
+                sqlStruct.SqlString = "INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK," +
                                             "DETAILACCOUNTID,LEECHDOMNO," +
                                             "ECIPENUM,UNITPRICE,AMOUNT,MONEY,DOSAGE," +
                                             "BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID," +
@@ -61,7 +61,7 @@ namespace EntityDAO.His.Inpatient
                                             ":LEAVEHOSLEECHDOM,:LEECHDOMSTATE,:SENDLEECHDOMMARK," +
                                             ":MEDICARETYPE,:LEECHSOURCETYPE," +
                                             ":SERIALNO,:FREQ,:DOSE,:DOSEUNIT,:EXECTYPE,:MEDICINEAPPROVE,:NMEDICARETYPE,:OCCURDATE)";
-                mSq.ParamFields = new ParamField[]{
+                sqlStruct.ParamFields = new ParamField[]{
                                             new ParamField(":INHOSID","INHOSID"),
                                             new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK"),
                                             new ParamField(":DETAILACCOUNTID","DETAILACCOUNTID"),
@@ -106,7 +106,7 @@ namespace EntityDAO.His.Inpatient
                     // Each row is written with the bound column values of that row. If a row
                     // fails, the rows before it in the table have already been sent to the
                     // database.
-                    i = data.ExecuteNonQuery(dr, mSq);
+                    i = data.ExecuteNonQuery(dr, sqlStruct);
                     if (i == 0)
                     {
                         throw new LogonException("数据插入失败!");
@@ -132,7 +132,7 @@ namespace EntityDAO.His.Inpatient
                 // The collection is cleared for each modified row, so parameters from one row
                 // never carry over to the next.
                 QueryParameterCollection paraCol = new QueryParameterCollection(21);
-                SqlStruct mSq = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 #region 更新
 
                 // GetChanges returns null when no row is added, modified or deleted, so an
@@ -149,7 +149,7 @@ namespace EntityDAO.His.Inpatient
                         case DataRowState.Added:
                             // The column list matches insertEntity except for OCCURDATE, which is
                             // not written here. MONEY is not rounded on this path.
-                            mSq.SqlString = "INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK," +
+                            sqlStruct.SqlString = "INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK," +
                                             "DETAILACCOUNTID,LEECHDOMNO," +
                                             "ECIPENUM,UNITPRICE,AMOUNT,MONEY,DOSAGE," +
                                             "BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID," +
@@ -168,7 +168,7 @@ namespace EntityDAO.His.Inpatient
                             // The parameter order and names must match the placeholders in the
                             // statement above. Each ParamField maps a placeholder to the column of
                             // the same name in the row.
-                            mSq.ParamFields = new ParamField[] { 
+                            sqlStruct.ParamFields = new ParamField[] { 
                                             new ParamField(":INHOSID","INHOSID"),
                                             new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK"),
                                             new ParamField(":DETAILACCOUNTID","DETAILACCOUNTID"),
@@ -196,7 +196,7 @@ namespace EntityDAO.His.Inpatient
                                             new ParamField(":EXECTYPE", "EXECTYPE"),
                                             new ParamField(":MEDICINEAPPROVE", "MEDICINEAPPROVE"),
                                             new ParamField(":NMEDICARETYPE", "NMEDICARETYPE")};
-                            i = data.ExecuteNonQuery(dr, mSq);
+                            i = data.ExecuteNonQuery(dr, sqlStruct);
                             if (i == 0)
                             {
                                 throw new LogonException("数据插入失败!");
@@ -204,11 +204,11 @@ namespace EntityDAO.His.Inpatient
                             break;
                         case DataRowState.Deleted:
                             {
-                                mSq.SqlString = "DELETE FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND LEECHDOMNO=:LEECHDOMNO AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMSTATE=:LEECHDOMSTATE";
+                                sqlStruct.SqlString = "DELETE FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND LEECHDOMNO=:LEECHDOMNO AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMSTATE=:LEECHDOMSTATE";
                                 // The delete keys on the stored LEECHDOMSTATE, so a row whose
                                 // state changed in the database since it was loaded is not removed
                                 // and the call throws.
-                                mSq.ParamFields = new ParamField[4]{
+                                sqlStruct.ParamFields = new ParamField[4]{
                                     new ParamField(":INHOSID","INHOSID"),
                                     new ParamField(":LEECHDOMNO","LEECHDOMNO"),
                                     new ParamField(":DETAILACCOUNTID","DETAILACCOUNTID"),
@@ -219,7 +219,7 @@ namespace EntityDAO.His.Inpatient
                                 // first. The row that is rolled back is the copy from GetChanges,
                                 // so the caller's DataSet still holds the deletion.
                                 dr.RejectChanges();
-                                i = data.ExecuteNonQuery(dr, mSq);
+                                i = data.ExecuteNonQuery(dr, sqlStruct);
                                 if (i == 0)
                                 {
                                     throw new LogonException("数据删除失败!");
@@ -307,7 +307,7 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 int i = 0;
-                SqlStruct mSq = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 #region 更新
 
@@ -322,7 +322,7 @@ namespace EntityDAO.His.Inpatient
                             // This insert writes a smaller set of columns than updateEntity. FREQ,
                             // DOSE, DOSEUNIT, MEDICINEAPPROVE, NMEDICARETYPE and OCCURDATE are not
                             // written for rows added through this method.
-                            mSq.SqlString = "INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK," +
+                            sqlStruct.SqlString = "INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK," +
                                            "DETAILACCOUNTID,LEECHDOMNO," +
                                            "ECIPENUM,UNITPRICE,AMOUNT,MONEY,DOSAGE," +
                                            "BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID," +
@@ -336,7 +336,7 @@ namespace EntityDAO.His.Inpatient
                                            ":OCCUROFFICEID,:OPERATEDATE,:OPERATORID," +
                                            ":LEAVEHOSLEECHDOM,:LEECHDOMSTATE,:SENDLEECHDOMMARK," +
                                            ":MEDICARETYPE,:SERIALNO,:LEECHSOURCETYPE,:EXECTYPE)";
-                            mSq.ParamFields = new ParamField[] { 
+                            sqlStruct.ParamFields = new ParamField[] { 
                                             new ParamField(":INHOSID","INHOSID"),
                                             new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK"),
                                             new ParamField(":DETAILACCOUNTID","DETAILACCOUNTID"),
@@ -359,7 +359,7 @@ namespace EntityDAO.His.Inpatient
                                             new ParamField(":SERIALNO", "SERIALNO"),
                                             new ParamField(":LEECHSOURCETYPE","LEECHSOURCETYPE"),
                                             new ParamField(":EXECTYPE","EXECTYPE")};
-                            i = data.ExecuteNonQuery(dr, mSq);
+                            i = data.ExecuteNonQuery(dr, sqlStruct);
                             if (i == 0)
                             {
                                 throw new LogonException("数据插入失败!");
@@ -367,15 +367,15 @@ namespace EntityDAO.His.Inpatient
                             break;
                         case DataRowState.Deleted:
                             {
-                                mSq.SqlString = "DELETE FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND LEECHDOMNO=:LEECHDOMNO AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMSTATE=:LEECHDOMSTATE";
-                                mSq.ParamFields = new ParamField[4]{
+                                sqlStruct.SqlString = "DELETE FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND LEECHDOMNO=:LEECHDOMNO AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMSTATE=:LEECHDOMSTATE";
+                                sqlStruct.ParamFields = new ParamField[4]{
                                     new ParamField(":INHOSID","INHOSID"),
                                     new ParamField(":LEECHDOMNO","LEECHDOMNO"),
                                     new ParamField(":DETAILACCOUNTID","DETAILACCOUNTID"),
                                     new ParamField(":LEECHDOMSTATE","LEECHDOMSTATE")
                                 };
                                 dr.RejectChanges();
-                                i = data.ExecuteNonQuery(dr, mSq);
+                                i = data.ExecuteNonQuery(dr, sqlStruct);
                                 if (i == 0)
                                 {
                                     throw new LogonException("数据删除失败!");
@@ -454,15 +454,15 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct mSq = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 // Unlike the Deleted branches of the update methods, this statement keys on
                 // CURRENTINHOSMARK rather than LEECHDOMNO. It removes every drug under that detail
                 // account and state.
-                mSq.SqlString = "DELETE FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND " +
+                sqlStruct.SqlString = "DELETE FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID AND " +
                                 "CURRENTINHOSMARK=:CURRENTINHOSMARK"+
                                 " AND DETAILACCOUNTID=:DETAILACCOUNTID AND LEECHDOMSTATE=:LEECHDOMSTATE";
 
-                mSq.ParamFields = new ParamField[4]{
+                sqlStruct.ParamFields = new ParamField[4]{
                                             new ParamField(":INHOSID","INHOSID"),
                                             new ParamField(":CURRENTINHOSMARK","CURRENTINHOSMARK"),
                                             new ParamField(":DETAILACCOUNTID","DETAILACCOUNTID"),
@@ -474,7 +474,7 @@ namespace EntityDAO.His.Inpatient
                 // differs from the stored LEECHDOMSTATE match nothing and throw.
                 foreach (DataRow dr in entityData.Tables["H_INHOSLEECHDOM_RECORD"].Rows)
                 {
-                    i = data.ExecuteNonQuery(dr, mSq);
+                    i = data.ExecuteNonQuery(dr, sqlStruct);
                     if (i == 0)
                     {
                         throw new LogonException("数据删除失败!");
@@ -558,7 +558,7 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                SqlStruct mSq = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string strSQL = "";
                 QueryParameterCollection pmt;
                 // The rows are filled into the typed record DataSet, so the table name passed
