@@ -39,9 +39,9 @@ namespace EntityDAO.His.Inpatient
 		{
 			try
 			{
-				SqlStruct vs = new SqlStruct ();
-				vs.SqlString = "INSERT INTO H_INHOSPATIENTGROUP (GROUPID,OFFICEID,INHOSID,CURRENTINHOSMARK,DIAGNOSEID,ENTERGROUPDATE,OUTGROUPDATE,OUTGROUPMARK) values (@GROUPID,@OFFICEID,@INHOSID,@CURRENTINHOSMARK,@DIAGNOSEID,@ENTERGROUPDATE,@OUTGROUPDATE,@OUTGROUPMARK)";
-				vs.ParamFields = new ParamField[]
+				SqlStruct sqlStruct = new SqlStruct ();
+				sqlStruct.SqlString = "INSERT INTO H_INHOSPATIENTGROUP (GROUPID,OFFICEID,INHOSID,CURRENTINHOSMARK,DIAGNOSEID,ENTERGROUPDATE,OUTGROUPDATE,OUTGROUPMARK) values (@GROUPID,@OFFICEID,@INHOSID,@CURRENTINHOSMARK,@DIAGNOSEID,@ENTERGROUPDATE,@OUTGROUPDATE,@OUTGROUPMARK)";
+				sqlStruct.ParamFields = new ParamField[]
 				{
 					new ParamField ("@GROUPID", "GROUPID"),
 					new ParamField ("@OFFICEID", "OFFICEID"),
@@ -56,7 +56,7 @@ namespace EntityDAO.His.Inpatient
 
 				foreach (System.Data.DataRow r in entityData.Tables["H_INHOSPATIENTGROUP"].Rows)
 				{
-					this.data.ExecuteNonQuery(r, vs);
+					this.data.ExecuteNonQuery(r, sqlStruct);
 				}
 
 			}
@@ -77,7 +77,7 @@ namespace EntityDAO.His.Inpatient
 		{
 			try
 			{
-				SqlStruct vs = new SqlStruct ();
+				SqlStruct sqlStruct = new SqlStruct ();
 
 				// 判断变更的数据
 				foreach (System.Data.DataRow r in entityData.GetChanges ().Tables["H_INHOSPATIENTGROUP"].Rows)
@@ -85,8 +85,8 @@ namespace EntityDAO.His.Inpatient
 					switch (r.RowState)
 					{
 						case System.Data.DataRowState.Added :
-							vs.SqlString = "INSERT INTO H_INHOSPATIENTGROUP (GROUPID,OFFICEID,INHOSID,CURRENTINHOSMARK,DIAGNOSEID,ENTERGROUPDATE,OUTGROUPDATE,OUTGROUPMARK) values (@GROUPID,@OFFICEID,@INHOSID,@CURRENTINHOSMARK,@DIAGNOSEID,@ENTERGROUPDATE,@OUTGROUPDATE,@OUTGROUPMARK)";
-							vs.ParamFields = new ParamField[]
+							sqlStruct.SqlString = "INSERT INTO H_INHOSPATIENTGROUP (GROUPID,OFFICEID,INHOSID,CURRENTINHOSMARK,DIAGNOSEID,ENTERGROUPDATE,OUTGROUPDATE,OUTGROUPMARK) values (@GROUPID,@OFFICEID,@INHOSID,@CURRENTINHOSMARK,@DIAGNOSEID,@ENTERGROUPDATE,@OUTGROUPDATE,@OUTGROUPMARK)";
+							sqlStruct.ParamFields = new ParamField[]
 							{
 								new ParamField ("@GROUPID", "GROUPID"),
 								new ParamField ("@OFFICEID", "OFFICEID"),
@@ -98,14 +98,14 @@ namespace EntityDAO.His.Inpatient
 								new ParamField ("@OUTGROUPMARK", "OUTGROUPMARK")
 							};
 
-							this.data.ExecuteNonQuery(r, vs);
+							this.data.ExecuteNonQuery(r, sqlStruct);
 							break;
 						case System.Data.DataRowState.Deleted :
 							// The delete key includes ENTERGROUPDATE, so only the membership row
 							// with that entry date is removed. Other stays of the same patient in
 							// the same group are left alone.
-							vs.SqlString = "DELETE FROM H_INHOSPATIENTGROUP WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID AND ENTERGROUPDATE=@ENTERGROUPDATE";
-							vs.ParamFields = new ParamField[]
+							sqlStruct.SqlString = "DELETE FROM H_INHOSPATIENTGROUP WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID AND ENTERGROUPDATE=@ENTERGROUPDATE";
+							sqlStruct.ParamFields = new ParamField[]
 							{
 								new ParamField ("@INHOSID", "INHOSID"),
 								new ParamField ("@CURRENTINHOSMARK", "CURRENTINHOSMARK"),
@@ -118,14 +118,14 @@ namespace EntityDAO.His.Inpatient
 							// original values (the ones loaded from the database) so the key can
 							// be bound. The row stays in the caller's data set afterwards.
 							r.RejectChanges ();
-							this.data.ExecuteNonQuery(r, vs);
+							this.data.ExecuteNonQuery(r, sqlStruct);
 							break;
 						case System.Data.DataRowState.Modified :
 							// ENTERGROUPDATE is a SET column here, not part of the key. Every row
 							// with the same patient stay, group and ward gets the new dates,
 							// whatever entry date it had before.
-							vs.SqlString = "UPDATE H_INHOSPATIENTGROUP SET DIAGNOSEID=@DIAGNOSEID,ENTERGROUPDATE=@ENTERGROUPDATE,OUTGROUPDATE=@OUTGROUPDATE WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID";
-							vs.ParamFields = new ParamField[]
+							sqlStruct.SqlString = "UPDATE H_INHOSPATIENTGROUP SET DIAGNOSEID=@DIAGNOSEID,ENTERGROUPDATE=@ENTERGROUPDATE,OUTGROUPDATE=@OUTGROUPDATE WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID";
+							sqlStruct.ParamFields = new ParamField[]
 							{
 								new ParamField ("@DIAGNOSEID", "DIAGNOSEID"),
 								new ParamField ("@ENTERGROUPDATE", "ENTERGROUPDATE"),
@@ -137,7 +137,7 @@ namespace EntityDAO.His.Inpatient
 								new ParamField ("@OUTGROUPMARK", "OUTGROUPMARK")
 							};
 
-							this.data.ExecuteNonQuery(r, vs);
+							this.data.ExecuteNonQuery(r, sqlStruct);
 							break;
 					}
 				}
@@ -153,9 +153,9 @@ namespace EntityDAO.His.Inpatient
 		{
 			try
 			{
-				SqlStruct vs = new SqlStruct ();
-				vs.SqlString = "DELETE FROM H_INHOSPATIENTGROUP WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID AND ENTERGROUPDATE=@ENTERGROUPDATE";
-				vs.ParamFields = new ParamField[]
+				SqlStruct sqlStruct = new SqlStruct ();
+				sqlStruct.SqlString = "DELETE FROM H_INHOSPATIENTGROUP WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID AND ENTERGROUPDATE=@ENTERGROUPDATE";
+				sqlStruct.ParamFields = new ParamField[]
 				{
 					new ParamField ("@INHOSID", "INHOSID"),
 					new ParamField ("@CURRENTINHOSMARK", "CURRENTINHOSMARK"),
@@ -165,7 +165,7 @@ namespace EntityDAO.His.Inpatient
 				};
 				foreach (System.Data.DataRow row in entityData.Tables["H_INHOSPATIENTGROUP"].Rows)
 				{
-					this.data.ExecuteNonQuery(row, vs);
+					this.data.ExecuteNonQuery(row, sqlStruct);
 				}
 			}
 			catch (Exception exception)
@@ -183,7 +183,7 @@ namespace EntityDAO.His.Inpatient
 		{
 			try
 			{
-				SqlStruct vs = new SqlStruct ();
+				SqlStruct sqlStruct = new SqlStruct ();
 				string strSql = "";
 				QueryParameterCollection pc;
 				InHosPatientGroupData ds = new InHosPatientGroupData ();
@@ -207,7 +207,7 @@ namespace EntityDAO.His.Inpatient
 		{
 			try
 			{
-				SqlStruct vs = new SqlStruct ();
+				SqlStruct sqlStruct = new SqlStruct ();
 				string strSql = "";
 				QueryParameterCollection pc;
 				InHosPatientGroupData ds = new InHosPatientGroupData ();
