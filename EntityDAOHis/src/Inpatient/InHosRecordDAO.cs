@@ -358,13 +358,13 @@ namespace EntityDAO.His.Inpatient
             {
                 SqlStruct TmpSqlStruct = new SqlStruct();
                 string strSQL = "";
-                QueryParameterCollection TmpArrayList;
+                QueryParameterCollection parameters;
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
 
                 strSQL = "select * from H_INHOS_RECORD where INHOSID=@INHOSID";
-                TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":INHOSID", InhosID);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":INHOSID", InhosID);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
 
                 return TmpEntityData;
             }
@@ -380,13 +380,13 @@ namespace EntityDAO.His.Inpatient
             {
                 SqlStruct TmpSqlStruct = new SqlStruct();
                 string strSQL = "";
-                QueryParameterCollection TmpArrayList;
+                QueryParameterCollection parameters;
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
                 strSQL = "SELECT A.*,B.OFFICE AS INHOSOFFICE from H_INHOS_RECORD A,T_OFFICE B WHERE A.INHOSOFFICEID=B.OFFICEID AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
-                TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":INHOSID", KeyValue[0]);
-                TmpArrayList.Add(":CURRENTINHOSMARK", KeyValue[1]);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":INHOSID", KeyValue[0]);
+                parameters.Add(":CURRENTINHOSMARK", KeyValue[1]);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
 
                 return TmpEntityData;
             }
@@ -403,11 +403,11 @@ namespace EntityDAO.His.Inpatient
             DataSet TmpEntityData = new DataSet();
            
             strSQL = "SELECT * FROM S_SICKNESSCODE where SICKNESSID = :SICKNESSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":SICKNESSID",ENTERHOSDIAGNOSEID);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":SICKNESSID",ENTERHOSDIAGNOSEID);
             try
             {
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -439,9 +439,9 @@ namespace EntityDAO.His.Inpatient
             {
                 EntityData.His.Inpatient.InHosRecordData TmpReadData = new EntityData.His.Inpatient.InHosRecordData();
                 string strSQL = "SELECT H_INHOS_RECORD.*,T_PATIENT_INFO.*,S_CHARGE_KIND.CHARGEKIND AS FEETYPE,T_OFFICE.OFFICE AS INHOSOFFICE FROM H_INHOS_RECORD, T_PATIENT_INFO,S_CHARGE_KIND,T_OFFICE WHERE H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID AND INHOSID=:INHOSID AND S_CHARGE_KIND.CHARGEKINDID = H_INHOS_RECORD.FEETYPEID AND H_INHOS_RECORD.INHOSOFFICEID = T_OFFICE.OFFICEID";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":INHOSID", InHosId);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpReadData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":INHOSID", InHosId);
+                data.ExecuteDataset(strSQL, parameters, TmpReadData, "H_INHOS_RECORD");
                 return TmpReadData;
             }
             catch (Exception exc)
@@ -477,9 +477,9 @@ namespace EntityDAO.His.Inpatient
 						 +"AND H_INHOS_RECORD.INHOSOFFICEID = T_OFFICE.OFFICEID  "
 						 +"AND H_INHOS_RECORD.CHARGEDOCTORID = T_USERS.USERID  "
 						 +"AND H_INHOS_RECORD.INHOSID = :INHOSID ";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":INHOSID", InHosID); 
-				data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":INHOSID", InHosID); 
+				data.ExecuteDataset(strSQL, parameters, TmpEntityData);
 
 				return TmpEntityData;
 
@@ -504,13 +504,13 @@ namespace EntityDAO.His.Inpatient
                      " WHERE T_OFFICE.OFFICEID=INHOSOFFICEID AND S_CHARGE_KIND.CHARGEKINDID=FEETYPEID  " +
                      " AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID  AND INHOSID=@INHOSID " ;
 
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSID",InHosNo);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID",InHosNo);
             
 
             try
             {
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -549,14 +549,14 @@ namespace EntityDAO.His.Inpatient
                      " FROM H_INHOS_RECORD,T_PATIENT_INFO,T_OFFICE,S_CHARGE_KIND" +
                      " WHERE T_OFFICE.OFFICEID = INHOSOFFICEID AND (CAUTIONERID IS NULL OR CAUTIONERID = '') AND S_CHARGE_KIND.CHARGEKINDID = FEETYPEID AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID) AS A" +
                      " WHERE A.OFFICEBEDID=@OFFICEBEDID AND A.INHOSOFFICEID = :INHOSOFFICEID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-            TmpArrayList.Add(":OFFICEBEDID", bedID); 
-            TmpArrayList.Add(":INHOSOFFICEID", officeID);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add(":OFFICEBEDID", bedID); 
+            parameters.Add(":INHOSOFFICEID", officeID);
             
 
             try
             {
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -577,11 +577,11 @@ namespace EntityDAO.His.Inpatient
 
                 strSQL = "SELECT  HI.*,TP.*,TF.OFFICE,TU.USERNAME FROM H_INHOS_RECORD HI LEFT JOIN T_PATIENT_INFO TP ON HI.DIAGNOSEID=TP.DIAGNOSEID LEFT JOIN T_OFFICE TF ON TF.OFFICEID=HI.INHOSOFFICEID LEFT JOIN T_USERS TU ON TU.USERID=HI.CHARGEDOCTORID WHERE HI.INHOSID=@INHOSID ORDER BY INHOSTIMES,ENTERHOSDATE DESC";
 
-                QueryParameterCollection tmpArrayList = new QueryParameterCollection(1);
-                tmpArrayList.Add(":INHOSID", InHosNo);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":INHOSID", InHosNo);
             try
             {
-                data.ExecuteDataset(strSQL, tmpArrayList,ds);
+                data.ExecuteDataset(strSQL, parameters,ds);
                 return ds;
             }
             catch (Exception exc)
@@ -609,11 +609,11 @@ namespace EntityDAO.His.Inpatient
                      " LEFT JOIN T_REBATETYPE TR ON TR.CHARGKINDID = SC.CHARGEKINDID " +
                      " WHERE HI.INHOSID=@INHOSID ";
 
-            QueryParameterCollection Tap = new QueryParameterCollection(1);
-            Tap.Add(":INHOSID", InHosNo);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", InHosNo);
             try
             {
-                data.ExecuteDataset(strSql, Tap, ds);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception exc)
@@ -631,11 +631,11 @@ namespace EntityDAO.His.Inpatient
 
             strSql = "SELECT MAX(INHOSTIMES) as INHOSTIMES FROM H_INHOS_RECORD WHERE INHOSID=@INHOSID";
 
-            QueryParameterCollection Tap = new QueryParameterCollection(1);
-            Tap.Add(":INHOSID", InHosNo);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", InHosNo);
             try
             {
-                data.ExecuteDataset(strSql, Tap, ds);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception exc)
@@ -654,11 +654,11 @@ namespace EntityDAO.His.Inpatient
             string strSql = "";
             var ds = new DataSet();
             strSql = "SELECT H.*,T.* FROM H_INHOS_RECORD H,T_PATIENT_INFO T where H.DIAGNOSEID=T.DIAGNOSEID AND MOTHERID=:MOTHERID AND MOTHERID <> INHOSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":MOTHERID", MotherID);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":MOTHERID", MotherID);
             try
             {
-                data.ExecuteDataset(strSql,TmpArrayList, ds);
+                data.ExecuteDataset(strSql,parameters, ds);
                 return ds;
             }
             catch (Exception exc)
@@ -672,12 +672,12 @@ namespace EntityDAO.His.Inpatient
             string strSql = "";
             var ds = new DataSet();
             strSql = "SELECT H.*,T.* FROM H_INHOS_RECORD H,T_PATIENT_INFO T where H.DIAGNOSEID=T.DIAGNOSEID AND MOTHERID=:MOTHERID AND SEX=:SEX AND MOTHERID <> INHOSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-            TmpArrayList.Add(":MOTHERID", MotherID);
-            TmpArrayList.Add(":SEX", Sex);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add(":MOTHERID", MotherID);
+            parameters.Add(":SEX", Sex);
             try
             {
-                data.ExecuteDataset(strSql, TmpArrayList, ds);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception exc)
@@ -691,11 +691,11 @@ namespace EntityDAO.His.Inpatient
             string strSql = "";
             var ds = new DataSet();
             strSql = "SELECT * FROM H_LEAVEHOS_RECORD WHERE MOTHERID=:MOTHERID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":MOTHERID", MotherID);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":MOTHERID", MotherID);
             try
             {
-                data.ExecuteDataset(strSql, TmpArrayList, ds);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception exc)
@@ -716,11 +716,11 @@ namespace EntityDAO.His.Inpatient
             strSql = "UPDATE H_INHOS_RECORD SET MOTHERID=:INHOSID WHERE INHOSID=:INHOSID";
             else
                 strSql = "UPDATE H_INHOS_RECORD SET MOTHERID='' WHERE INHOSID=:INHOSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSID", InhosID);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", InhosID);
             try
             {
-                data.ExecuteDataset(strSql, TmpArrayList, ds);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception exc)
@@ -742,11 +742,11 @@ namespace EntityDAO.His.Inpatient
                      "T_PATIENT_INFO.PATIENTNAME,T_PATIENT_INFO.SEX,T_PATIENT_INFO.AGE,T_PATIENT_INFO.MARRIAGESTATUS,T_PATIENT_INFO.NATION,T_PATIENT_INFO.EMPLOYMENT,T_PATIENT_INFO.HOMEPLACE " +
                      " FROM H_INHOS_RECORD,T_PATIENT_INFO,T_OFFICE WHERE INHOSOFFICEID = T_OFFICE.OFFICEID AND T_OFFICE.OFFICE = :INHOSOFFICEID  AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID";
 
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSOFFICEID", InHosOffice); 
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSOFFICEID", InHosOffice); 
             try
             {
-                data.ExecuteDataset(strSql,TmpArrayList,ds,"H_INHOS_RECORD");
+                data.ExecuteDataset(strSql,parameters,ds,"H_INHOS_RECORD");
                 return ds;
             }
             catch (Exception exc)
@@ -781,12 +781,12 @@ namespace EntityDAO.His.Inpatient
                          " AND C.OFFICEID =:INHOSOFFICEID   " +
                          " AND A.DIAGNOSEID=B.DIAGNOSEID AND A.FEETYPEID=E.CHARGEKINDID  " +
                      " ORDER BY A.OFFICEBEDID, A.INHOSID " ;
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSOFFICEID", OfficeID); 
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSOFFICEID", OfficeID); 
 
             try
             {
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -826,13 +826,13 @@ namespace EntityDAO.His.Inpatient
                          " AND C.OFFICEID = :INHOSOFFICEID " +
                          " AND A.DIAGNOSEID=B.DIAGNOSEID  AND A.FEETYPEID=E.CHARGEKINDID "+
                      " ORDER BY A.OFFICEBEDID, A.INHOSID " ;
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-            TmpArrayList.Add(":DoctorID", DoctorID);
-            TmpArrayList.Add(":INHOSOFFICEID", OfficeID); 
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add(":DoctorID", DoctorID);
+            parameters.Add(":INHOSOFFICEID", OfficeID); 
 
             try
             {
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -844,13 +844,13 @@ namespace EntityDAO.His.Inpatient
         public string FindDiagnoseIDByInHosID(string InHosID)
         {
             string strSQL = "SELECT DIAGNOSEID FROM H_INHOS_RECORD WHERE INHOSID=:INHOSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSID", InHosID); 
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", InHosID); 
  
             try
             {
                 object TmpStr = null;
-                TmpStr = data.ExecuteScalar(strSQL, TmpArrayList);
+                TmpStr = data.ExecuteScalar(strSQL, parameters);
                 if (TmpStr != null)
                 {
                     string ReturnStr = TmpStr.ToString();
@@ -868,12 +868,12 @@ namespace EntityDAO.His.Inpatient
         {
 
             string strSQL = "SELECT DIAGNOSEID FROM H_INHOS_RECORD WHERE CASEID=:CASEID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":CASEID", CaseID); 
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":CASEID", CaseID); 
             try
             {
                 object TmpStr = null;
-                TmpStr = data.ExecuteScalar(strSQL, TmpArrayList);
+                TmpStr = data.ExecuteScalar(strSQL, parameters);
                 if (TmpStr != null)
                 {
                     string ReturnStr = TmpStr.ToString();
@@ -903,10 +903,10 @@ namespace EntityDAO.His.Inpatient
                                 " AND HIR.FEETYPEID=SCK.CHARGEKINDID" ;
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":DIAGNOSEID",DIAGNOSEID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":DIAGNOSEID",DIAGNOSEID);
 
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -925,8 +925,8 @@ namespace EntityDAO.His.Inpatient
                 System.Data.DataTable TmpTable = new System.Data.DataTable();
                 EntityData.His.Inpatient.InHosRecordData TmpInHosRecordData = new EntityData.His.Inpatient.InHosRecordData();
                 EntityData.His.Common.PatientInfoData TmpPatientInfoData = new EntityData.His.Common.PatientInfoData();
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                QueryParameterCollection TmpArrayLiss = new QueryParameterCollection(1);
+                QueryParameterCollection inHosParameters = new QueryParameterCollection(1);
+                QueryParameterCollection patientParameters = new QueryParameterCollection(1);
 
                 DataSet testInhos = new DataSet();
                 TmpTable = TmpInHosRecordData.Tables[0].Clone();
@@ -955,9 +955,9 @@ namespace EntityDAO.His.Inpatient
                         +" AND A.OFFICEID = ENTERHOSOFFICEID "
                         +" AND H_INHOS_RECORD.ENTERHOSDIAGNOSEID = S.SICKNESSID ";
 
-                TmpArrayList.Add(":INHOSID", InHosID);
+                inHosParameters.Add(":INHOSID", InHosID);
 
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, inHosParameters, TmpEntityData, "H_INHOS_RECORD");
                 // An admission number that matches nothing is reported as a missing patient
                 // instead of an empty set. The first row's DIAGNOSEID then selects the patient
                 // record.
@@ -969,9 +969,9 @@ namespace EntityDAO.His.Inpatient
 
 
                 strSQL = "SELECT * FROM T_PATIENT_INFO WHERE DIAGNOSEID=:DIAGNOSEID";
-                TmpArrayLiss.Add(":DIAGNOSEID",DiagnoseID);
+                patientParameters.Add(":DIAGNOSEID",DiagnoseID);
 
-                data.ExecuteDataset(strSQL, TmpArrayLiss, TmpEntityData, "T_PATIENT_INFO");
+                data.ExecuteDataset(strSQL, patientParameters, TmpEntityData, "T_PATIENT_INFO");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -988,10 +988,10 @@ namespace EntityDAO.His.Inpatient
                 string strSQL = "SELECT  * FROM H_INHOS_RECORD WHERE H_INHOS_RECORD.INHOSID =:INHOSID AND H_INHOS_RECORD.CURRENTINHOSMARK=:CURRENTINHOSMARK";
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":INHOSID",InHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK",CurrentInHosMark);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":INHOSID",InHosID);
+                parameters.Add(":CURRENTINHOSMARK",CurrentInHosMark);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -1008,9 +1008,9 @@ namespace EntityDAO.His.Inpatient
                 string strSQL = "SELECT  * FROM H_INHOS_RECORD WHERE H_INHOS_RECORD.INHOSID =:INHOSID";
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":INHOSID", InHosID);
-                data.ExecuteDataset(strSQL,TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":INHOSID", InHosID);
+                data.ExecuteDataset(strSQL,parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -1027,9 +1027,9 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct TmpSqlStruct = new SqlStruct();
                 string strSQL = "SELECT H_INHOS_RECORD.*,T_PATIENT_INFO.*,S_CHARGE_KIND.CHARGEKIND FROM H_INHOS_RECORD,T_PATIENT_INFO,S_CHARGE_KIND WHERE H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID AND H_INHOS_RECORD.FEETYPEID = S_CHARGE_KIND.CHARGEKINDID AND INHOSID=:INHOSID ";
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":INHOSID", InHosID);
-                data.ExecuteDataset(strSQL,TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":INHOSID", InHosID);
+                data.ExecuteDataset(strSQL,parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -1053,9 +1053,9 @@ namespace EntityDAO.His.Inpatient
 "SELECT  H_LEAVEHOS_RECORD.INHOSID, H_LEAVEHOS_RECORD.DIAGNOSEID,  H_LEAVEHOS_RECORD.CASEID,H_LEAVEHOS_RECORD.INHOSOFFICEID,H_LEAVEHOS_RECORD.OFFICEBEDID,  H_LEAVEHOS_RECORD.ADVANCEMONEY, H_LEAVEHOS_RECORD.TOTALCONSUMEMONEY,0 as BalanceMoney,T_PATIENT_INFO.PATIENTNAME,  T_PATIENT_INFO.SEX, T_PATIENT_INFO.BIRTHDAY, T_PATIENT_INFO.CARDID ,S_CHARGE_KIND.CHARGEKIND  FROM H_LEAVEHOS_RECORD,T_PATIENT_INFO,S_CHARGE_KIND  WHERE H_LEAVEHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID AND H_LEAVEHOS_RECORD.FEETYPEID = S_CHARGE_KIND.CHARGEKINDID AND T_PATIENT_INFO.CARDID=:CARDID "+
 ")T group by INHOSID, DIAGNOSEID,CASEID,INHOSOFFICEID,OFFICEBEDID,PATIENTNAME,SEX, BIRTHDAY, CARDID ,CHARGEKIND ";
                 DataSet TmpEntityData = new DataSet();
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":CARDID",CardID);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":CARDID",CardID);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -1078,19 +1078,19 @@ namespace EntityDAO.His.Inpatient
             //住户基本信息
             strSQL = "SELECT * FROM H_INHOS_RECORD WHERE CASEID=:CASEID";
 
-            QueryParameterCollection TmpArrayLiss = new QueryParameterCollection(1);
-            TmpArrayLiss.Add(":CASEID", CaseID);
+            QueryParameterCollection inHosParameters = new QueryParameterCollection(1);
+            inHosParameters.Add(":CASEID", CaseID);
             try
             {
-                data.ExecuteDataset(strSQL,TmpArrayLiss, TmpEntityData,"H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL,inHosParameters, TmpEntityData,"H_INHOS_RECORD");
                 string DiagnoseID = "";
                 DiagnoseID = this.FindDiagnoseIDByCaseID(CaseID);
 
 
                 strSQL = "SELECT * FROM T_PATIENT_INFO WHERE DIAGNOSEID=:DIAGNOSEID";
-                QueryParameterCollection TmpArrayL = new QueryParameterCollection(1);
-                TmpArrayL.Add(":DIAGNOSEID",DiagnoseID);
-                data.ExecuteDataset(strSQL,TmpArrayL, TmpEntityData, "T_PATIENT_INFO");
+                QueryParameterCollection patientParameters = new QueryParameterCollection(1);
+                patientParameters.Add(":DIAGNOSEID",DiagnoseID);
+                data.ExecuteDataset(strSQL,patientParameters, TmpEntityData, "T_PATIENT_INFO");
 
             }
             catch (Exception exc)
@@ -1114,11 +1114,11 @@ namespace EntityDAO.His.Inpatient
             //住户基本信息
             strSQL = "SELECT H_INHOS_RECORD.* FROM H_INHOS_RECORD,T_PATIENT_INFO WHERE T_PATIENT_INFO.PATIENTNAME=:NAME " +
                      " AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID";
-            QueryParameterCollection TmpArrayLiss = new QueryParameterCollection(1);
-            TmpArrayLiss.Add(":NAME",name);
+            QueryParameterCollection inHosParameters = new QueryParameterCollection(1);
+            inHosParameters.Add(":NAME",name);
             try
             {
-                data.ExecuteDataset(strSQL, TmpArrayLiss, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, inHosParameters, TmpEntityData, "H_INHOS_RECORD");
                 string DiagnoseID = "";
                 // The name is passed to the case-number lookup and the result is never used. The
                 // patient rows are loaded by name right after.
@@ -1126,9 +1126,9 @@ namespace EntityDAO.His.Inpatient
 
 
                 strSQL = "SELECT * FROM T_PATIENT_INFO WHERE PATIENTNAME=:NAME";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":NAME", name);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "T_PATIENT_INFO");
+                QueryParameterCollection patientParameters = new QueryParameterCollection(1);
+                patientParameters.Add(":NAME", name);
+                data.ExecuteDataset(strSQL, patientParameters, TmpEntityData, "T_PATIENT_INFO");
             }
             catch (Exception exc)
             {
@@ -1181,9 +1181,9 @@ namespace EntityDAO.His.Inpatient
                 " AND S_CHARGE_KIND.CHARGEKINDID = H.FEETYPEID" +
                 " AND T.OFFICEID = H.INHOSOFFICEID";
 
-            QueryParameterCollection TmpArrayLiss = new QueryParameterCollection(1);
-            TmpArrayLiss.Add(":INHOSID", InHosID);
-            data.ExecuteDataset(strSQL, TmpArrayLiss, TmpEntityData, "H_INHOS_RECORD");
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", InHosID);
+            data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
             return TmpEntityData;
 
         }
@@ -1204,9 +1204,9 @@ namespace EntityDAO.His.Inpatient
             string strSQL = "";
             EntityData.His.Inpatient.InHosRollFeeData TmpEntityData = new EntityData.His.Inpatient.InHosRollFeeData();
             strSQL = "SELECT H_INHOSCHARGE_DETAIL.*,'-1' as BEDID FROM H_INHOSCHARGE_DETAIL where accountstype='滚动' and cancelmark=0 and INHOSID =:INHOSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSID", InHosID);
-            data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_ROLLFEE");
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", InHosID);
+            data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_ROLLFEE");
             return TmpEntityData;
 
         }
@@ -1220,9 +1220,9 @@ namespace EntityDAO.His.Inpatient
             string strSQL = "";
             DataSet TmpEntityData = new DataSet();
             strSQL = "SELECT ITEMID,CHARGEITEM,UNITPRICE,ESPECIALCHECK FROM D_SUMMARY_INFO WHERE ROLLTYPE=:ROLLTYPE";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":ROLLTYPE", rollType);
-            data.ExecuteDataset(strSQL,TmpArrayList,TmpEntityData, "D_SUMMARY_INFO");
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":ROLLTYPE", rollType);
+            data.ExecuteDataset(strSQL,parameters,TmpEntityData, "D_SUMMARY_INFO");
             return TmpEntityData;
         }
         /// <summary>
@@ -1267,14 +1267,14 @@ namespace EntityDAO.His.Inpatient
             zhf = DecimalRound.Round(zhf, 2);
             string str="";
             str = "UPDATE H_INHOS_RECORD SET TOTALCONSUMEMONEY=TOTALCONSUMEMONEY-:ZHF,BALANCEMONEY=BALANCEMONEY+:ZHF1 WHERE INHOSID=:INHOSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-            TmpArrayList.Add(":ZHF",zhf);
-            TmpArrayList.Add(":ZHF1", zhf);
-            TmpArrayList.Add(":INHOSID",inHosID) ;
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add(":ZHF",zhf);
+            parameters.Add(":ZHF1", zhf);
+            parameters.Add(":INHOSID",inHosID) ;
             
             try
             {
-                int i = data.ExecuteNonQuery(str,TmpArrayList);
+                int i = data.ExecuteNonQuery(str,parameters);
                 if (i == 0)
                 {
                     throw new LogonException("数据更新失败!");
@@ -1355,7 +1355,7 @@ namespace EntityDAO.His.Inpatient
 
             OfficeID = InHosds.Tables[0].Rows[0]["INHOSOFFICEID"].ToString();
 
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 n = 0;
@@ -1363,7 +1363,7 @@ namespace EntityDAO.His.Inpatient
                 // record as '删除住院'. For later stays the patient row is left as it is.
                 if (InHosMarkNo == 1)
                 {
-                    TmpArrayList.Clear();
+                    parameters.Clear();
                     // Admission numbers that contain '+' skip the audit insert. They still get the
                     // patient flag below. The reports in this class also leave out '+' numbers
                     // through NOT LIKE '%+%'.
@@ -1377,20 +1377,20 @@ namespace EntityDAO.His.Inpatient
                                 + "ENTERHOSDIAGNOSEID AS OLDENTERHOSDIAGNOSEID,'' AS NEWENTERHOSDIAGNOSEID,ENTERMODE AS OLDENTERMODE,'' AS NEWENTERMODE, "
                                 + "INHOSPURPOSEID AS OLDINHOSPURPOSEID, '' AS NEWINHOSPURPOSEID,INHOSTRACK AS OLDINHOSTRACK,'' AS NEWINHOSTRACK,AGE AS OLDAGE,AGE AS NEWAGE,AGEUNIT AS OLDAGEUNIT,'' AS NEWAGEUNIT,CASEID AS OLDCASEID,'' AS NEWCASEID,0 AS OPERATETYPE,0 AS AGAINCASEID"
                                 + " FROM H_INHOS_RECORD WHERE INHOSID = :INHOSID";
-                        TmpArrayList.Add(":OPERATOR", OperatorID);
-                        TmpArrayList.Add(":INHOSID", inHosID);
-                        n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                        parameters.Add(":OPERATOR", OperatorID);
+                        parameters.Add(":INHOSID", inHosID);
+                        n = data.ExecuteNonQuery(strSQL, parameters);
                         if (n == 0)
                         {
                             throw new LogonException("数据插入失败!");
                         }
-                        TmpArrayList.Clear();
+                        parameters.Clear();
                     }
                     // This UPDATE must change a row, or the whole delete stops here. It runs
                     // before anything has been archived.
                     strSQL = "UPDATE T_PATIENT_INFO SET MARK = '删除住院' WHERE DIAGNOSEID=:DIAGNOSEID";
-                    TmpArrayList.Add(":DIAGNOSEID", PatientID);
-                    n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                    parameters.Add(":DIAGNOSEID", PatientID);
+                    n = data.ExecuteNonQuery(strSQL, parameters);
                     if (n == 0)
                     {
                         throw new LogonException("数据删除失败!");
@@ -1399,22 +1399,22 @@ namespace EntityDAO.His.Inpatient
                 //移入退院档案
                 strSQL = "INSERT INTO H_LEAVEHOS_RECORD(INHOSID,CURRENTINHOSMARK,DIAGNOSEID,CASEID,INHOSTIMES,SICKTYPEID,FEETYPEID,LINKMAN,RELATION,ADDRESS,RELATIONPOSTCODE,LINKMODE,RELATIONTELEPHONE,ENTERHOSOFFICEID,INHOSOFFICEID,CHARGEDOCTORID,ENTERHOSDIAGNOSEID,ENTERHOSDATE,ENTERMODE,INHOSPURPOSEID,INHOSTRACK,ENTEROFFICEDATE,OFFICEBEDID,BEDDATE,ADVANCEMONEY,TOTALCONSUMEMONEY,BALANCEMONEY,AFTERABATEMOENY,CLINICDOCTORID,INTRODUCER,CAUTIONERID,INHOSSTATE,MOTHERID,AGE,AGEUNIT,LEAVEHOSDIAGNOSEID,LEAVEHOSMODE,LEAVEHOSDATE,INHOSDAYS,ENTERHOSOPERATORID,ENTERHOSTRANSACTDATE,LEAVEHOSOPERATORID,LEAVEHOSTRANSACTDATE,MARK) "
                     + "SELECT :NEWINHOSID as INHOSID,CURRENTINHOSMARK,DIAGNOSEID,CASEID,INHOSTIMES,SICKTYPEID,FEETYPEID,LINKMAN,RELATION,ADDRESS,RELATIONPOSTCODE,LINKMODE,RELATIONTELEPHONE,ENTERHOSOFFICEID,INHOSOFFICEID,CHARGEDOCTORID,ENTERHOSDIAGNOSEID,ENTERHOSDATE,ENTERMODE,INHOSPURPOSEID,INHOSTRACK,ENTEROFFICEDATE,OFFICEBEDID,BEDDATE,ADVANCEMONEY,TOTALCONSUMEMONEY,BALANCEMONEY,0 AS AFTERABATEMOENY,CLINICDOCTORID,INTRODUCER,CAUTIONERID,INHOSSTATE,MOTHERID,AGE,AGEUNIT,'','删除住院', current  timestamp AS LEAVEHOSDATE,0 AS INHOSDAYS,OPERATORID AS ENTERHOSOPERATORID,TRANSACTDATE AS ENTERHOSTRANSACTDATE,:LEAVEHOSOPERATORID AS LEAVEHOSOPERATORID, current  timestamp AS LEAVEHOSTRANSACTDATE, '删除住院'  FROM H_INHOS_RECORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Clear();
-                TmpArrayList.Add(":NEWINHOSID", NewInHosID);
-                TmpArrayList.Add(":LEAVEHOSOPERATORID", OperatorID);
-                TmpArrayList.Add(":INHOSID", inHosID);
+                parameters.Clear();
+                parameters.Add(":NEWINHOSID", NewInHosID);
+                parameters.Add(":LEAVEHOSOPERATORID", OperatorID);
+                parameters.Add(":INHOSID", inHosID);
                 // This INSERT ... SELECT selects by INHOSID alone. If several stays share the
                 // number, all of them are copied under the same new archive number.
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                n = data.ExecuteNonQuery(strSQL, parameters);
                 if (n == 0)
                 {
                     throw new LogonException("数据插入失败!");
                 }
                 //删除住院登记信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM H_INHOS_RECORD  WHERE INHOSID=:INHOSID ";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
                 if (n == 0)
                 {
                     throw new LogonException("数据删除失败!");
@@ -1422,76 +1422,76 @@ namespace EntityDAO.His.Inpatient
 
 
                 //移入退院计费信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 // Each detail table is copied to its leave-hospital twin before its own delete,
                 // for the same reason as the archive row. Zero affected rows is accepted from here
                 // on, since a patient may have no charges, drug records or deposits.
                 strSQL = "INSERT INTO H_LEAVEHOSCHARGE_DETAIL(INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,CANCELMARK,DIAGNOSEID,BILLID,ITEMID,UNITPRICE,AMOUNT,MONEY,BILLOFOFFICEID,BILLOFDOCTORID,EXECOFFICEID,OCCUROFFICEID,OPERATEDATE,OPERATORID,ACCOUNTSTYPE,CASHDEFRAY,ACCOUNTDEFRAY,DISCOUNTPAY,LOWMONEYPAY,CHECKID,MEDICARETYPE,OCCURDATE,CANCELDETAILACCOUNTID,ESCAPECHARGEMARK) "
                     + " SELECT :NEWINHOSID as INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,CANCELMARK,DIAGNOSEID,BILLID,ITEMID,UNITPRICE,AMOUNT,MONEY,BILLOFOFFICEID,BILLOFDOCTORID,EXECOFFICEID,OCCUROFFICEID,OPERATEDATE AS OPERATEDATE,OPERATORID,ACCOUNTSTYPE,CASHDEFRAY,ACCOUNTDEFRAY,DISCOUNTPAY,SELFMONEYPAY AS LOWMONEYPAY,CHECKID,MEDICARETYPE,OCCURDATE,'0' as CANCELDETAILACCOUNTID,ESCAPECHARGEMARK FROM H_INHOSCHARGE_DETAIL WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":NEWINHOSID", NewInHosID);
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":NEWINHOSID", NewInHosID);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //删除住院计费信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM H_INHOSCHARGE_DETAIL WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //移入出院取药信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "INSERT INTO H_LEAVEHOSLEECHDOM_RECORD(INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMSTATE,LEECHDOMNO,ECIPENUM,UNITPRICE,AMOUNT,MONEY,DOSAGE,BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID,OCCUROFFICEID,OPERATEDATE,OPERATORID,LEAVEHOSLEECHDOM,SENDLEECHDOMMARK,MEDICARETYPE) "
                     + " SELECT :NEWINHOSID AS INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMSTATE,LEECHDOMNO,ECIPENUM,UNITPRICE,AMOUNT,MONEY,DOSAGE,BILLOFOFFICEID,BILLOFDOCTORID,STOREROOMID,OCCUROFFICEID,OPERATEDATE,OPERATORID,LEAVEHOSLEECHDOM,SENDLEECHDOMMARK,MEDICARETYPE FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":NEWINHOSID", NewInHosID);
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":NEWINHOSID", NewInHosID);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //删除出院取药信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE  FROM H_INHOSLEECHDOM_RECORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //移入出院取药明细信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "INSERT INTO H_LEAVEHOSLEECHDOM_DETAIL(INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMSTATE,LEECHDOMNO,LEECHDOMBATCH,BUYPRICE,WHOLESALEPRICE,RETAILPRICE,AMOUNT,MONEY,STOREROOMID,OPERATEDATE) "
                      + " SELECT :NEWINHOSID AS INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMSTATE,LEECHDOMNO,LEECHDOMBATCH,BUYPRICE,WHOLESALEPRICE,RETAILPRICE,AMOUNT,MONEY,STOREROOMID,OPERATEDATE FROM H_INHOSLEECHDOM_DETAIL WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":NEWINHOSID", NewInHosID);
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":NEWINHOSID", NewInHosID);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //删除出院取药明细信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM H_INHOSLEECHDOM_DETAIL WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //删除医生护士滚动项信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM H_INHOS_ROLLFEE WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //更改病床表
-                TmpArrayList.Clear();
+                parameters.Clear();
                 // Frees the bed that was read before the admission row was deleted. The bed and
                 // ward values have to be captured first, because the source row no longer exists
                 // at this point.
                 strSQL = "UPDATE H_BED_FILE SET BEDISUSE = 0 WHERE OFFICEID =:OFFICEID AND BEDID =:BEDID";
-                TmpArrayList.Add(":OFFICEID", OfficeID);
-                TmpArrayList.Add(":BEDID", BedID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":OFFICEID", OfficeID);
+                parameters.Add(":BEDID", BedID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //移入退院档案住院预交信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 // The advance payments are archived before the deposit handling and before
                 // H_ADVANCE_RECORD is deleted. This keeps the archive copy complete whatever the
                 // deposit step does.
                 strSQL = "INSERT INTO H_DEAL_ADVANCE(ADVANCEID,CANCELMARK,INHOSID,CURRENTINHOSMARK,OFFICEID,RECEIPTID,MONEY,PAYMODEID,CHEQUEID,BUSINESSBANK,OPERATEDATE,OPERATORID) "
                      + " SELECT ADVANCEID,CANCELMARK,:NEWINHOSID AS INHOSID,CURRENTINHOSMARK,OFFICEID,RECEIPTID,PAYMONEY,PAYMODEID,CHEQUEID,BUSINESSBANK,OPERATEDATE,OPERATORID FROM H_ADVANCE_RECORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":NEWINHOSID", NewInHosID);
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":NEWINHOSID", NewInHosID);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //增加押金归还
 
@@ -1505,166 +1505,166 @@ namespace EntityDAO.His.Inpatient
 
                 }
                 //删除住院预交信息
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM H_ADVANCE_RECORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //删除H_CAUTIONER表存储的担保人记录
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM H_CAUTIONER WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //删除 H_INHOSCHARGE_DETAIL_HANG 表存储的缓交费用记录
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM H_INHOSCHARGE_DETAIL_HANG WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //删除医生站的数据
                 //C_LONGTERMMEDORD
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_LONGTERMMEDORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_LTATTMEDORD
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_LTATTMEDORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_TEMPMEDORD
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_TEMPMEDORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_TENDRECORD
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_TENDRECORD  WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
                 //C_TENDDETAIL
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_TENDDETAIL  WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_TEMPATTMEDORD
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_TEMPATTMEDORD WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_LTATTMEDORDEXEC 长嘱临嘱附嘱执行时间
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_LTATTMEDORDEXEC WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_LTMEDORDEXEC 长嘱执行时间
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_LTMEDORDEXEC WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_TEMPATTMEDORDEXEC 临嘱附嘱执行时间
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_TEMPATTMEDORDEXEC WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //C_TEMPMEDORDEXEC 临嘱执行时间
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_TEMPMEDORDEXEC WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
                 //P_INHOSSENDLEECHDOM
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM P_INHOSSENDLEECHDOM WHERE INHOSID=:INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 // E_PATHOLOGICALFIRSTPAGE, E_ZKZBINFO, E_NEWPATIENTPADCONTROL, the advice print
                 // tables and the E_P_ tables are matched on INHOSTIMES. The pad, consultation,
                 // check-report and medicare tables below are matched on CURRENTINHOSMARK. If these
                 // two values differ, the wrong rows are kept.
                 strSQL = "DELETE FROM E_PATHOLOGICALFIRSTPAGE WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosTime);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosTime);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_PATIENTPADRECORD WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosMarkNo);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosMarkNo);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_PADRECORD_TRANS WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosMarkNo);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosMarkNo);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_CONSULTATION WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosMarkNo);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosMarkNo);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 // In the medicare audit table the admission mark is stored in INHOSNUMBER, not in
                 // CURRENTINHOSMARK.
                 strSQL = "DELETE FROM T_MEDICARE_INOUTAUDITING WHERE INHOSID=:INHOSID AND INHOSNUMBER = :INHOSNUMBER";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":INHOSNUMBER", InHosMarkNo);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":INHOSNUMBER", InHosMarkNo);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_CHECKREQUISITIONREPORT WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosMarkNo);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosMarkNo);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_ZKZBINFO  WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosTime);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosTime);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_NEWPATIENTPADCONTROL   WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosTime);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosTime);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_TEMPDOCADVICECONPRT   WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosTime);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosTime);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM C_LONGDOCADVICECONPRT   WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosTime);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosTime);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_P_ATTACHEDPAGE   WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosTime);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosTime);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
-                TmpArrayList.Clear();
+                parameters.Clear();
                 strSQL = "DELETE FROM E_P_COST   WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK = :CURRENTINHOSMARK";
-                TmpArrayList.Add(":INHOSID", inHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", InHosTime);
-                n = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosID);
+                parameters.Add(":CURRENTINHOSMARK", InHosTime);
+                n = data.ExecuteNonQuery(strSQL, parameters);
 
 
             }
@@ -1686,7 +1686,7 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string strSQL = "";
-                QueryParameterCollection TmpArrayList;
+                QueryParameterCollection parameters;
                 EntityData.His.Inpatient.InHosRollFeeData TmpEntityData = new EntityData.His.Inpatient.InHosRollFeeData();
                 strSQL = "SELECT '0' AS INHOSID,H_BED_ROLLITEM.OFFICEID,H_BED_ROLLITEM.BEDID,H_BED_ROLLITEM.CHARGEITEMID,D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.UNITPRICE AS PRICE,D_SUMMARY_INFO.UNITPRICE AS NEWPRICE,"
                          +"D_SUMMARY_INFO.UNIT "
@@ -1694,10 +1694,10 @@ namespace EntityDAO.His.Inpatient
                          + "WHERE H_BED_ROLLITEM.CHARGEITEMID=D_SUMMARY_INFO.ITEMID "
                          + "AND H_BED_ROLLITEM.OFFICEID=:OFFICEID AND H_BED_ROLLITEM.BEDID=:BEDID ";
 
-                TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":OFFICEID",OfficeID);
-                TmpArrayList.Add(":BEDID", BedID);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData,"H_BED_ROLLITEM");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":OFFICEID",OfficeID);
+                parameters.Add(":BEDID", BedID);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData,"H_BED_ROLLITEM");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -1717,16 +1717,16 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string strSQL = "";
-                QueryParameterCollection TmpArrayList;
+                QueryParameterCollection parameters;
                 EntityData.His.Inpatient.InHosRollFeeData TmpEntityData = new EntityData.His.Inpatient.InHosRollFeeData();
                 strSQL = "SELECT '0' AS INHOSID,ITEMID AS CHARGEITEMID,CHARGEITEM,UNIT,UNITPRICE AS PRICE,OFFICEID,BEDID " +
                          " FROM D_SUMMARY_INFO,H_BED_ROLLITEM WHERE BEDID =:BEDID AND OFFICEID=:OFFICEID AND H_BED_ROLLITEM.CHARGEITEMID = D_SUMMARY_INFO.ITEMID";
 
-                TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":BEDID", BedID);
-                TmpArrayList.Add(":OFFICEID", OfficeID);
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":BEDID", BedID);
+                parameters.Add(":OFFICEID", OfficeID);
 
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_ROLLFEE");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_ROLLFEE");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -1741,11 +1741,11 @@ namespace EntityDAO.His.Inpatient
             string strSQL = "";
             strSQL = "SELECT COUNT(*) FROM H_INHOS_RECORD,T_PATIENT_INFO WHERE H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID" +
                      " AND T_PATIENT_INFO.PATIENTNAME =:NAME AND SEX=:SEX";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-            TmpArrayList.Add(":NAME",Name);
-            TmpArrayList.Add(":SEX",Sex);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add(":NAME",Name);
+            parameters.Add(":SEX",Sex);
             // Counts admissions, not patients. A patient with two stays counts twice.
-            return Convert.ToInt32(data.ExecuteScalar(strSQL,TmpArrayList));
+            return Convert.ToInt32(data.ExecuteScalar(strSQL,parameters));
         }
 
         public DataSet GetInHosList()
@@ -1786,10 +1786,10 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 strSQL = "UPDATE H_INHOS_RECORD SET CAUTIONERID=:CAUTIONERID WHERE INHOSID=:INHOSID";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":CAUTIONERID", CautionerID);
-                TmpArrayList.Add(":INHOSID", InHosID);
-                int i = data.ExecuteNonQuery(strSQL,TmpArrayList);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":CAUTIONERID", CautionerID);
+                parameters.Add(":INHOSID", InHosID);
+                int i = data.ExecuteNonQuery(strSQL,parameters);
 
                 if (i == 0)
                 {
@@ -1818,7 +1818,7 @@ namespace EntityDAO.His.Inpatient
             DataRow newDr = newInHosRecordData.Tables[0].Rows[0];
             DataRow oldDr = OldInHosRecordData.Tables[0].Rows[0];
 
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             string strSQL = string.Empty;
             // SqlClient lets the database supply the key, so the ID column is left out there. The
             // OleDb branch below takes its key from InHosMaxSerialNo instead. Other providers bind
@@ -1853,112 +1853,112 @@ namespace EntityDAO.His.Inpatient
                 if (data.DatabaseType == DatabaseType.OleDbClient)
                 {
                     id = InHosMaxSerialNo.GetMaxSerialNo(data,"H_DELINHOS_INFO");
-                    TmpArrayList.Add(":ID",id);
+                    parameters.Add(":ID",id);
                 }
 
 
-                TmpArrayList.Add(":INHOSID", newDr["INHOSID"]);
-                TmpArrayList.Add(":OPERATEDATE", DateTime.Now);
-                TmpArrayList.Add(":OPERATORID", OperatorID);
-                TmpArrayList.Add(":AGAINUSEMARK", 1);
-                TmpArrayList.Add(":CURRENTINHOSMARK", newDr["CURRENTINHOSMARK"]);
-                TmpArrayList.Add(":OLDFEETYPEID", oldDr["FEETYPEID"]);
+                parameters.Add(":INHOSID", newDr["INHOSID"]);
+                parameters.Add(":OPERATEDATE", DateTime.Now);
+                parameters.Add(":OPERATORID", OperatorID);
+                parameters.Add(":AGAINUSEMARK", 1);
+                parameters.Add(":CURRENTINHOSMARK", newDr["CURRENTINHOSMARK"]);
+                parameters.Add(":OLDFEETYPEID", oldDr["FEETYPEID"]);
                 // A field that has not changed is stored as the marker "-1" in its NEW column, so
                 // a real change stands apart from an empty value. AGE uses 0 as its marker,
                 // because that column holds a number.
                 if (newDr["FEETYPEID"].ToString() == oldDr["FEETYPEID"].ToString())
-                    TmpArrayList.Add(":NEWFEETYPEID", "-1");
+                    parameters.Add(":NEWFEETYPEID", "-1");
                 else
-                    TmpArrayList.Add(":NEWFEETYPEID", newDr["FEETYPEID"]);
+                    parameters.Add(":NEWFEETYPEID", newDr["FEETYPEID"]);
 
-                TmpArrayList.Add(":OLDLINKMAN", oldDr["LINKMAN"]);
+                parameters.Add(":OLDLINKMAN", oldDr["LINKMAN"]);
                 if (newDr["LINKMAN"].ToString() == oldDr["LINKMAN"].ToString())
-                    TmpArrayList.Add(":NEWLINKMAN", "-1");
+                    parameters.Add(":NEWLINKMAN", "-1");
                 else
-                    TmpArrayList.Add(":NEWLINKMAN", newDr["LINKMAN"]);
+                    parameters.Add(":NEWLINKMAN", newDr["LINKMAN"]);
 
-                TmpArrayList.Add(":OLDRELATION", oldDr["RELATION"]);
+                parameters.Add(":OLDRELATION", oldDr["RELATION"]);
                 if (newDr["RELATION"].ToString() == oldDr["RELATION"].ToString())
-                    TmpArrayList.Add(":NEWRELATION", "-1");
+                    parameters.Add(":NEWRELATION", "-1");
                 else
-                    TmpArrayList.Add(":NEWRELATION", newDr["RELATION"]);
+                    parameters.Add(":NEWRELATION", newDr["RELATION"]);
 
-                TmpArrayList.Add(":OLDADDRESS", oldDr["ADDRESS"]);
+                parameters.Add(":OLDADDRESS", oldDr["ADDRESS"]);
                 if (newDr["ADDRESS"].ToString() == oldDr["ADDRESS"].ToString())
-                    TmpArrayList.Add(":NEWADDRESS", "-1");
+                    parameters.Add(":NEWADDRESS", "-1");
                 else
-                    TmpArrayList.Add(":NEWADDRESS", newDr["ADDRESS"]);
+                    parameters.Add(":NEWADDRESS", newDr["ADDRESS"]);
 
-                TmpArrayList.Add(":OLDPOSTCODE", oldDr["RELATIONPOSTCODE"]);
+                parameters.Add(":OLDPOSTCODE", oldDr["RELATIONPOSTCODE"]);
                 if (newDr["RELATIONPOSTCODE"].ToString() == oldDr["RELATIONPOSTCODE"].ToString())
-                    TmpArrayList.Add(":NEWPOSTCODE", "-1");
+                    parameters.Add(":NEWPOSTCODE", "-1");
                 else
-                    TmpArrayList.Add(":NEWPOSTCODE", newDr["RELATIONPOSTCODE"]);
+                    parameters.Add(":NEWPOSTCODE", newDr["RELATIONPOSTCODE"]);
 
-                TmpArrayList.Add(":OLDLINKMODE", oldDr["LINKMODE"]);
+                parameters.Add(":OLDLINKMODE", oldDr["LINKMODE"]);
                 if (newDr["LINKMODE"].ToString() == oldDr["LINKMODE"].ToString())
-                    TmpArrayList.Add(":NEWLINKMODE", "-1");
+                    parameters.Add(":NEWLINKMODE", "-1");
                 else
-                    TmpArrayList.Add(":NEWLINKMODE", newDr["LINKMODE"]);
+                    parameters.Add(":NEWLINKMODE", newDr["LINKMODE"]);
 
-                TmpArrayList.Add(":OLDTELEPHONE", oldDr["RELATIONTELEPHONE"]);
+                parameters.Add(":OLDTELEPHONE", oldDr["RELATIONTELEPHONE"]);
                 if (newDr["RELATIONTELEPHONE"].ToString() == oldDr["RELATIONTELEPHONE"].ToString())
-                    TmpArrayList.Add(":NEWTELEPHONE", "-1");
+                    parameters.Add(":NEWTELEPHONE", "-1");
                 else
-                    TmpArrayList.Add(":NEWTELEPHONE", newDr["RELATIONTELEPHONE"]);
+                    parameters.Add(":NEWTELEPHONE", newDr["RELATIONTELEPHONE"]);
 
-                TmpArrayList.Add(":OLDENTERHOSDIAGNOSEID", oldDr["ENTERHOSDIAGNOSEID"]);
+                parameters.Add(":OLDENTERHOSDIAGNOSEID", oldDr["ENTERHOSDIAGNOSEID"]);
                 if (newDr["ENTERHOSDIAGNOSEID"].ToString() == oldDr["ENTERHOSDIAGNOSEID"].ToString())
-                    TmpArrayList.Add(":NEWENTERHOSDIAGNOSEID", "-1");
+                    parameters.Add(":NEWENTERHOSDIAGNOSEID", "-1");
                 else
-                    TmpArrayList.Add(":NEWENTERHOSDIAGNOSEID", newDr["ENTERHOSDIAGNOSEID"]);
+                    parameters.Add(":NEWENTERHOSDIAGNOSEID", newDr["ENTERHOSDIAGNOSEID"]);
 
-                TmpArrayList.Add(":OLDENTERMODE", oldDr["ENTERMODE"]);
+                parameters.Add(":OLDENTERMODE", oldDr["ENTERMODE"]);
                 if (newDr["ENTERMODE"].ToString() == oldDr["ENTERMODE"].ToString())
-                    TmpArrayList.Add(":NEWENTERMODE", "-1");
+                    parameters.Add(":NEWENTERMODE", "-1");
                 else
-                    TmpArrayList.Add(":NEWENTERMODE", newDr["ENTERMODE"]);
+                    parameters.Add(":NEWENTERMODE", newDr["ENTERMODE"]);
 
-                TmpArrayList.Add(":OLDINHOSPURPOSEID", oldDr["INHOSPURPOSEID"]);
+                parameters.Add(":OLDINHOSPURPOSEID", oldDr["INHOSPURPOSEID"]);
                 if (newDr["INHOSPURPOSEID"].ToString() == oldDr["INHOSPURPOSEID"].ToString())
-                    TmpArrayList.Add(":NEWINHOSPURPOSEID", "-1");
+                    parameters.Add(":NEWINHOSPURPOSEID", "-1");
                 else
-                    TmpArrayList.Add(":NEWINHOSPURPOSEID", newDr["INHOSPURPOSEID"]);
+                    parameters.Add(":NEWINHOSPURPOSEID", newDr["INHOSPURPOSEID"]);
 
-                TmpArrayList.Add(":OLDINHOSTRACK", oldDr["INHOSTRACK"]);
+                parameters.Add(":OLDINHOSTRACK", oldDr["INHOSTRACK"]);
                 if (newDr["INHOSTRACK"].ToString() == oldDr["INHOSTRACK"].ToString())
-                    TmpArrayList.Add(":NEWINHOSTRACK", "-1");
+                    parameters.Add(":NEWINHOSTRACK", "-1");
                 else
-                    TmpArrayList.Add(":NEWINHOSTRACK", newDr["INHOSTRACK"]);
+                    parameters.Add(":NEWINHOSTRACK", newDr["INHOSTRACK"]);
 
-                TmpArrayList.Add(":OLDAGE", oldDr["AGE"]);
+                parameters.Add(":OLDAGE", oldDr["AGE"]);
                 if (newDr["AGE"].ToString() == oldDr["AGE"].ToString())
-                    TmpArrayList.Add(":NEWAGE", 0);
+                    parameters.Add(":NEWAGE", 0);
                 else
-                    TmpArrayList.Add(":NEWAGE", newDr["AGE"]);
+                    parameters.Add(":NEWAGE", newDr["AGE"]);
 
-                TmpArrayList.Add(":OLDAGEUNIT", oldDr["AGEUNIT"]);
+                parameters.Add(":OLDAGEUNIT", oldDr["AGEUNIT"]);
                 if (newDr["AGEUNIT"].ToString() == oldDr["AGEUNIT"].ToString())
-                    TmpArrayList.Add(":NEWAGEUNIT", "-1");
+                    parameters.Add(":NEWAGEUNIT", "-1");
                 else
-                    TmpArrayList.Add(":NEWAGEUNIT", newDr["AGEUNIT"]);
+                    parameters.Add(":NEWAGEUNIT", newDr["AGEUNIT"]);
 
-                TmpArrayList.Add(":OLDCASEID", oldDr["CASEID"]);
+                parameters.Add(":OLDCASEID", oldDr["CASEID"]);
                 if (newDr["CASEID"].ToString() == oldDr["CASEID"].ToString())
-                    TmpArrayList.Add(":NEWCASEID", "-1");
+                    parameters.Add(":NEWCASEID", "-1");
                 else
-                    TmpArrayList.Add(":NEWCASEID", newDr["CASEID"]);
+                    parameters.Add(":NEWCASEID", newDr["CASEID"]);
 
-                TmpArrayList.Add(":OPERATETYPE", 1);
-                TmpArrayList.Add(":AGAINCASEID", 0);
+                parameters.Add(":OPERATETYPE", 1);
+                parameters.Add(":AGAINCASEID", 0);
 
-                TmpArrayList.Add(":OLDPATIENTNAME", oldDr["PATIENTNAME"]);
+                parameters.Add(":OLDPATIENTNAME", oldDr["PATIENTNAME"]);
                 if (newDr["PATIENTNAME"].ToString() == oldDr["PATIENTNAME"].ToString())
-                    TmpArrayList.Add(":NEWPATIENTNAME", "-1");
+                    parameters.Add(":NEWPATIENTNAME", "-1");
                 else
-                    TmpArrayList.Add(":NEWPATIENTNAME", newDr["PATIENTNAME"]);
+                    parameters.Add(":NEWPATIENTNAME", newDr["PATIENTNAME"]);
 
-                int i = data.ExecuteNonQuery(strSQL,TmpArrayList);
+                int i = data.ExecuteNonQuery(strSQL,parameters);
                 if (i == 0)
                 {
                     throw new LogonException("数据插入失败!");
@@ -1978,10 +1978,10 @@ namespace EntityDAO.His.Inpatient
         public bool WheatherCaseIDInUse(string CaseID)
         {
             string strSQL = "";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
             strSQL = "SELECT COUNT(*) FROM T_PATIENT_INFO WHERE CASENUMBER=:CASENUMBER";
-            TmpArrayList.Add(":CASENUMBER",CaseID);
-            if(Convert.ToInt32( data.ExecuteScalar(strSQL,TmpArrayList) )== 0)
+            parameters.Add(":CASENUMBER",CaseID);
+            if(Convert.ToInt32( data.ExecuteScalar(strSQL,parameters) )== 0)
                 return false;
             else
                 return true;
@@ -2021,13 +2021,13 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string strSQL = "";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 DataSet TmpEntityData = new DataSet();
                 strSQL = "SELECT T_PATIENT_INFO.PATIENTNAME,T_PATIENT_INFO.SEX,T_OFFICE.OFFICE AS INHOSOFFICENAME" +
                          "	FROM H_INHOS_RECORD,T_PATIENT_INFO,T_OFFICE WHERE H_INHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID" +
                          "	AND H_INHOS_RECORD.INHOSOFFICEID = T_OFFICE.OFFICEID AND H_INHOS_RECORD.INHOSID = :INHOSID";
-                TmpArrayList.Add(":INHOSID", inHosId); 
-                TmpEntityData = data.ExecuteDataset(strSQL, TmpArrayList);
+                parameters.Add(":INHOSID", inHosId); 
+                TmpEntityData = data.ExecuteDataset(strSQL, parameters);
 
                 return TmpEntityData;
             }
@@ -2053,10 +2053,10 @@ namespace EntityDAO.His.Inpatient
                          + "WHERE A.INHOSID=@INHOSID "
                          + "AND A.INHOSTIMES = @CURRENTINHOSMARK"
                          + " AND A.DIAGNOSEID=B.DIAGNOSEID";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add("@INHOSID", inhosid); 
-                TmpArrayList.Add("@CURRENTINHOSMARK", currentinhosmark); 
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add("@INHOSID", inhosid); 
+                parameters.Add("@CURRENTINHOSMARK", currentinhosmark); 
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -2077,15 +2077,15 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string strSQL = "";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
 
                 DataSet TmpEntityData = new DataSet();
                 strSQL = "SELECT * FROM H_INHOS_RECORD,T_PATIENT_INFO " +
                          "WHERE H_INHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID and " +
                          "OFFICEBEDID = :OFFICEBEDID AND INHOSOFFICEID = :INHOSOFFICEID";
-                TmpArrayList.Add(":INHOSOFFICEID", officeID);
-                TmpArrayList.Add(":OFFICEBEDID", officeBedID);
-                TmpEntityData = data.ExecuteDataset(strSQL, TmpArrayList);
+                parameters.Add(":INHOSOFFICEID", officeID);
+                parameters.Add(":OFFICEBEDID", officeBedID);
+                TmpEntityData = data.ExecuteDataset(strSQL, parameters);
 
                 return TmpEntityData;
             }
@@ -2134,7 +2134,7 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string strSQL = "";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
 
                 DataSet TmpEntityData = new DataSet();
                 strSQL = "SELECT H_INHOS_RECORD.INHOSID,H_INHOS_RECORD.OFFICEBEDID,H_INHOS_RECORD.DIAGNOSEID,"+
@@ -2143,8 +2143,8 @@ namespace EntityDAO.His.Inpatient
                         " WHERE H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID AND " +
                         " H_INHOS_RECORD.INHOSSTATE=0 and H_INHOS_RECORD.INHOSOFFICEID = :INHOSOFFICEID" +
                         " order by  H_INHOS_RECORD.OFFICEBEDID";
-                TmpArrayList.Add(":INHOSOFFICEID", officeID);
-                TmpEntityData = data.ExecuteDataset(strSQL, TmpArrayList);
+                parameters.Add(":INHOSOFFICEID", officeID);
+                TmpEntityData = data.ExecuteDataset(strSQL, parameters);
 
                 return TmpEntityData;
             }
@@ -2167,13 +2167,13 @@ namespace EntityDAO.His.Inpatient
                 string strSQL = "";
                 strSQL = "UPDATE H_INHOS_RECORD SET ALLOWARREARAGEMONEY = ALLOWARREARAGEMONEY + :ALLOWARREARAGEMONEY WHERE INHOSID=:INHOSID and CURRENTINHOSMARK=:CURRENTINHOSMARK";
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(3);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
                 // Adds the product of the two arguments to the allowed arrears, not either value
                 // alone. For example, a ratio of 0.5 with an advance of 1000 adds 500.
-                TmpArrayList.Add(":ALLOWARREARAGEMONEY",  (Allowarrearage * AdvanceMoney));
-                TmpArrayList.Add(":INHOSID",InhosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", CurrentInhosMark);
-                int i = data.ExecuteNonQuery(strSQL,TmpArrayList);
+                parameters.Add(":ALLOWARREARAGEMONEY",  (Allowarrearage * AdvanceMoney));
+                parameters.Add(":INHOSID",InhosID);
+                parameters.Add(":CURRENTINHOSMARK", CurrentInhosMark);
+                int i = data.ExecuteNonQuery(strSQL,parameters);
                 if (i == 0)
                 {
                     throw new LogonException("病人档案信息更新失败!");
@@ -2209,9 +2209,9 @@ namespace EntityDAO.His.Inpatient
                 {
                     strSQL = "SELECT * FROM H_INHOS_RECORD, T_PATIENT_INFO WHERE H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID and INHOSOFFICEID=:INHOSOFFICEID " +
                      " ORDER BY INHOSID ASC";
-                    QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                    TmpArrayList.Add(":INHOSOFFICEID",InHosOfficeID); 
-                    data.ExecuteDataset(strSQL, TmpArrayList, TmpReadData, "H_INHOS_RECORD");
+                    QueryParameterCollection parameters = new QueryParameterCollection(1);
+                    parameters.Add(":INHOSOFFICEID",InHosOfficeID); 
+                    data.ExecuteDataset(strSQL, parameters, TmpReadData, "H_INHOS_RECORD");
                 }
                 return TmpReadData;
             }
@@ -2259,12 +2259,12 @@ namespace EntityDAO.His.Inpatient
                 strSQL = "UPDATE H_INHOS_RECORD SET TOTALCONSUMEMONEY=TOTALCONSUMEMONEY+:TOTALCONSUMEMONEY1,"+
 						 "BALANCEMONEY=BALANCEMONEY-:TOTALCONSUMEMONEY2 "+
                          " WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(3);
-                TmpArrayList.Add(":TOTALCONSUMEMONEY1",TotalConsumeMoney);
-                TmpArrayList.Add(":TOTALCONSUMEMONEY2", TotalConsumeMoney);
-                TmpArrayList.Add(":INHOSID",InHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK",Convert.ToInt32(CurrentInHosMark));
-                int i = data.ExecuteNonQuery(strSQL,TmpArrayList);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
+                parameters.Add(":TOTALCONSUMEMONEY1",TotalConsumeMoney);
+                parameters.Add(":TOTALCONSUMEMONEY2", TotalConsumeMoney);
+                parameters.Add(":INHOSID",InHosID);
+                parameters.Add(":CURRENTINHOSMARK",Convert.ToInt32(CurrentInHosMark));
+                int i = data.ExecuteNonQuery(strSQL,parameters);
 
                 return i;
             }
@@ -2285,9 +2285,9 @@ namespace EntityDAO.His.Inpatient
             DataSet TmpEntityData = new DataSet();
             strSQL = "SELECT D_SUMMARY_INFO.ITEMID,CHARGEITEM,UNITPRICE,ESPECIALCHECK FROM D_SUMMARY_INFO,T_SPICEACTION WHERE " +
                      "D_SUMMARY_INFO.ITEMID = T_SPICEACTION.ITEMID and T_SPICEACTION.SPICEACTION = :SPICEACTION";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":SPICEACTION",Preparation); 
-            data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData,"D_SUMMARY_INFO");
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":SPICEACTION",Preparation); 
+            data.ExecuteDataset(strSQL, parameters, TmpEntityData,"D_SUMMARY_INFO");
             return TmpEntityData;
         }
 
@@ -2302,9 +2302,9 @@ namespace EntityDAO.His.Inpatient
             DataSet TmpEntityData = new DataSet();
             strSQL = "SELECT H_INHOSCHARGE_DETAIL.*,D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.UNIT,T_OFFICE.OFFICE as officename from H_INHOSCHARGE_DETAIL,D_SUMMARY_INFO,T_office WHERE INHOSID=:INHOSID  " +
                         " AND CANCELMARK=0 And H_INHOSCHARGE_DETAIL.ITEMID=D_SUMMARY_INFO.ITEMID AND ACCOUNTSTYPE='滚动'and T_office.officeid=H_INHOSCHARGE_DETAIL.execofficeid";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSID",InHosID);
-            data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOSCHARGE_DETAIL");
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID",InHosID);
+            data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOSCHARGE_DETAIL");
             return TmpEntityData;
         }
 
@@ -2349,12 +2349,12 @@ namespace EntityDAO.His.Inpatient
             {
                 string strSQL = "";
                 strSQL = "UPDATE H_INHOS_RECORD SET ALLOWARREARAGEMONEY =:ALLOWARREARAGEMONEY WHERE INHOSID=:INHOSID and CURRENTINHOSMARK=:CURRENTINHOSMARK";
-                QueryParameterCollection TmpArrayList= new QueryParameterCollection(3);
-                TmpArrayList.Add(":ALLOWARREARAGEMONEY", Allowarrearage);
-                TmpArrayList.Add(":INHOSID",InhosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK",CurrentInhosMark);
+                QueryParameterCollection parameters= new QueryParameterCollection(3);
+                parameters.Add(":ALLOWARREARAGEMONEY", Allowarrearage);
+                parameters.Add(":INHOSID",InhosID);
+                parameters.Add(":CURRENTINHOSMARK",CurrentInhosMark);
 
-                int i = data.ExecuteNonQuery(strSQL, TmpArrayList);
+                int i = data.ExecuteNonQuery(strSQL, parameters);
                 if (i == 0)
                 {
                     throw new LogonException("病人档案信息更新失败!");
@@ -2422,11 +2422,11 @@ namespace EntityDAO.His.Inpatient
         public string GetInHosTimes(string inhosid)
         {
             string strSQL = "SELECT INHOSTIMES FROM H_INHOS_RECORD WHERE INHOSID=:INHOSID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSID", inhosid);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", inhosid);
             // Returns the stay count of the first matching row. An admission number with no row
             // throws on ToString.
-            return data.ExecuteScalar(strSQL, TmpArrayList).ToString();
+            return data.ExecuteScalar(strSQL, parameters).ToString();
         }
 
         /// <summary>
@@ -2437,11 +2437,11 @@ namespace EntityDAO.His.Inpatient
         public bool IsBanlancedbyInHosID(string inhosid)
         {
             string strSQL = " SELECT INHOSSTATE FROM H_INHOS_RECORD WHERE INHOSID=:INHOSID ";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSID", inhosid);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSID", inhosid);
             // True only when the first matching state reads "1". No row makes ExecuteScalar return
             // null, and ToString then throws.
-            return data.ExecuteScalar(strSQL, TmpArrayList).ToString() == "1";
+            return data.ExecuteScalar(strSQL, parameters).ToString() == "1";
         }
 
         /// <summary>
@@ -2455,7 +2455,7 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 DataSet TmpEntityData = new DataSet();
-                QueryParameterCollection TmpArrayList;
+                QueryParameterCollection parameters;
                 string strSQL = " SELECT A.INHOSID AS 住院号,B.PATIENTNAME AS 姓名,B.SEX AS 性别,B.AGE AS 年龄,C.OFFICE AS 入院科室,D.CHARGEKIND AS 费用类别,E.USERNAME AS 担保人,B.WORKUNIT AS 单位 " +
                                 " FROM H_INHOS_RECORD A,T_PATIENT_INFO B,T_OFFICE C,S_CHARGE_KIND D,T_USERS E " +
                                 " WHERE A.DIAGNOSEID=B.DIAGNOSEID AND A.ENTERHOSOFFICEID=C.OFFICEID " +
@@ -2480,10 +2480,10 @@ namespace EntityDAO.His.Inpatient
                                 " AND A.FEETYPEID=D.CHARGEKINDID  AND (A.CAUTIONERID='' OR A.CAUTIONERID IS NULL) AND A.MARK<>'中途结转' AND A.MARK<>'删除住院' " +
                                 " AND ENTERHOSDATE>=:BEGINTIME AND ENTERHOSDATE<=:ENDTIME " +
                                 " ORDER BY 住院号 ";
-                TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":begintime", begintime);
-                TmpArrayList.Add(":endtime", endtime);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "InHosSumReport");
+                parameters = new QueryParameterCollection(2);
+                parameters.Add(":begintime", begintime);
+                parameters.Add(":endtime", endtime);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "InHosSumReport");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -2505,10 +2505,10 @@ namespace EntityDAO.His.Inpatient
                 string strSQL = "SELECT  * FROM H_INHOS_RECORD WHERE H_INHOS_RECORD.INHOSID =:INHOSID AND H_INHOS_RECORD.INHOSTIMES=:CURRENTINHOSMARK";
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":INHOSID", InHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", INHOSTIMES);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":INHOSID", InHosID);
+                parameters.Add(":CURRENTINHOSMARK", INHOSTIMES);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -2530,9 +2530,9 @@ namespace EntityDAO.His.Inpatient
                                 " AND MOTHERID IS NOT NULL AND MOTHERID <> INHOSID AND MOTHERID =:MOTHERID";
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":MOTHERID", motherID);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":MOTHERID", motherID);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -2555,10 +2555,10 @@ namespace EntityDAO.His.Inpatient
                 string strSQL = "";
                 strSQL = "SELECT COALESCE(TOTALCONSUMEMONEY,0),DIAGNOSEID,ENTERHOSDATE,INHOSOFFICEID,OFFICEBEDID FROM H_INHOS_RECORD " +
                          "WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK AND INHOSSTATE=0";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":INHOSID", InHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", CurrentInHosMark);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":INHOSID", InHosID);
+                parameters.Add(":CURRENTINHOSMARK", CurrentInHosMark);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -2578,10 +2578,10 @@ namespace EntityDAO.His.Inpatient
             {
                 string strSQL = "";
                 strSQL = "UPDATE H_INHOS_RECORD SET OFFICEBEDID='' WHERE INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":INHOSID", InHosID);
-                TmpArrayList.Add(":CURRENTINHOSMARK", CurrentInHosMark);
-                data.ExecuteNonQuery(strSQL, TmpArrayList);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":INHOSID", InHosID);
+                parameters.Add(":CURRENTINHOSMARK", CurrentInHosMark);
+                data.ExecuteNonQuery(strSQL, parameters);
             }
             catch (Exception exc)
             {
@@ -2610,10 +2610,10 @@ namespace EntityDAO.His.Inpatient
                                 " WHERE (LEAVEHOSDATE >= :STARTTIME AND LEAVEHOSDATE < :ENDTIME)" +
                                 " or (ENTERHOSDATE >= :STARTTIME AND ENTERHOSDATE < :ENDTIME)" +
                                 " or (ENTERHOSDATE < :STARTTIME AND LEAVEHOSDATE > :ENDTIME) GROUP BY INHOSOFFICEID) T GROUP BY INHOSOFFICEID";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":STARTTIME", startTime);
-                TmpArrayList.Add(":ENDTIME", endTime);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":STARTTIME", startTime);
+                parameters.Add(":ENDTIME", endTime);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData);
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -2635,10 +2635,10 @@ namespace EntityDAO.His.Inpatient
                 DataSet TmpEntityData = new DataSet();
                 string strSQL = " SELECT COUNT(DISTINCT INHOSID) AS AMOUNT,INHOSOFFICEID FROM H_LEAVEHOS_RECORD" +
                                 " WHERE (LEAVEHOSDATE >= :STARTTIME AND LEAVEHOSDATE < :ENDTIME) GROUP BY INHOSOFFICEID ";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
-                TmpArrayList.Add(":STARTTIME", startTime);
-                TmpArrayList.Add(":ENDTIME", endTime);
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":STARTTIME", startTime);
+                parameters.Add(":ENDTIME", endTime);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData);
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -2658,11 +2658,11 @@ namespace EntityDAO.His.Inpatient
             DataSet ds = new DataSet();
             strSql = "SELECT H_INHOS_RECORD.INHOSID,H_INHOS_RECORD.CURRENTINHOSMARK,H_INHOS_RECORD.DIAGNOSEID,T_PATIENT_INFO.PATIENTNAME,T_PATIENT_INFO.SEX,T_PATIENT_INFO.AGE,T_PATIENT_INFO.SPELLNO " +
                      " FROM H_INHOS_RECORD,T_PATIENT_INFO WHERE INHOSOFFICEID = :INHOSOFFICEID  AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID";
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-            TmpArrayList.Add(":INHOSOFFICEID", InHosOfficeId);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add(":INHOSOFFICEID", InHosOfficeId);
             try
             {
-                data.ExecuteDataset(strSql, TmpArrayList, ds);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception exc)
@@ -2682,27 +2682,27 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string strSQL = " SELECT USERNAME FROM T_USERS WHERE USERID=:CHARGEDOCTORID ";
-                QueryParameterCollection TmpUserList = new QueryParameterCollection(2);
-                TmpUserList.Add(":CHARGEDOCTORID", DocUserid);
+                QueryParameterCollection userParameters = new QueryParameterCollection(2);
+                userParameters.Add(":CHARGEDOCTORID", DocUserid);
                 string DocName = "";
                 // An empty doctor ID skips the name lookup and clears the name in both tables. The
                 // admission row is matched on INHOSTIMES here, not on CURRENTINHOSMARK.
                 if (!string.IsNullOrEmpty(DocUserid))
-                    DocName = data.ExecuteScalar(strSQL, TmpUserList).ToString();
+                    DocName = data.ExecuteScalar(strSQL, userParameters).ToString();
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(4);
-                TmpArrayList.Add(":INHOSID", inhosid);
-                TmpArrayList.Add(":INHOSTIMES", inhostime);
-                TmpArrayList.Add(":CHARGEDOCTORID", DocUserid);
-                TmpArrayList.Add(":CHARGEDOCTOR", DocName);
+                QueryParameterCollection updateParameters = new QueryParameterCollection(4);
+                updateParameters.Add(":INHOSID", inhosid);
+                updateParameters.Add(":INHOSTIMES", inhostime);
+                updateParameters.Add(":CHARGEDOCTORID", DocUserid);
+                updateParameters.Add(":CHARGEDOCTOR", DocName);
 
                 strSQL = " UPDATE H_INHOS_RECORD SET CHARGEDOCTORID =:CHARGEDOCTORID  WHERE INHOSID=:INHOSID AND INHOSTIMES=:INHOSTIMES ";
-                data.ExecuteNonQuery(strSQL, TmpArrayList);
+                data.ExecuteNonQuery(strSQL, updateParameters);
 
                 // The same parameter set is used again, so the case record gets the same doctor ID
                 // and name as the admission row.
                 strSQL = " UPDATE e_pathologicalfirstpage SET CHARGEDOCTORID =:CHARGEDOCTORID,CHARGEDOCTOR= :CHARGEDOCTOR   WHERE INHOSID=:INHOSID AND currentinhosmark=:INHOSTIMES ";
-                data.ExecuteNonQuery(strSQL, TmpArrayList);
+                data.ExecuteNonQuery(strSQL, updateParameters);
             }
             catch (Exception exc)
             {
@@ -2748,11 +2748,11 @@ namespace EntityDAO.His.Inpatient
                                 " FROM H_INHOS_RECORD LEFT JOIN T_USERS ON(H_INHOS_RECORD.CHARGEDOCTORID = T_USERS.USERID)" +
                                 "LEFT JOIN T_PATIENT_INFO ON(H_INHOS_RECORD.DIAGNOSEID = T_PATIENT_INFO.DIAGNOSEID)" +
                                 "WHERE H_INHOS_RECORD.INHOSID = @INHOSID";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Admission numbers are stored left-padded with zeros to 10 characters. For
                 // example, "12345" becomes "0000012345".
-                TmpArrayList.Add("@INHOSID", inhosid.PadLeft(10, '0'));
-                return data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                parameters.Add("@INHOSID", inhosid.PadLeft(10, '0'));
+                return data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
             }
             catch (Exception exc)
             {
@@ -2805,9 +2805,9 @@ namespace EntityDAO.His.Inpatient
                                 "WHERE H_INHOS_RECORD.INHOSID || CAST(H_INHOS_RECORD.CURRENTINHOSMARK AS CHAR) NOT IN " +
                                 "( SELECT INHOSID || CAST(CURRENTINHOSMARK AS CHAR) FROM DR_ANTEPARTUMCHECKIN WHERE INVALIDORIGIN = '产房')" +
                                 " AND H_INHOS_RECORD.INHOSID = @inHosID AND H_INHOS_RECORD.INHOSSTATE = 0 ORDER BY H_INHOS_RECORD.ENTERHOSDATE,E_PATHOLOGICALFIRSTPAGE.INHOSDIAGNOSEDATE";
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection();
-                TmpArrayList.Add("@inHosID", inHosID.PadLeft(10, '0'));
-                return data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@inHosID", inHosID.PadLeft(10, '0'));
+                return data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
             }
             catch (Exception exc)
             {
@@ -2879,8 +2879,8 @@ namespace EntityDAO.His.Inpatient
                     + " AND I.PARENTNO = C.PARENTNO AND I.CHILDNO = C.CHILDNO AND H.INHOSOFFICEID = O.OFFICEID "
                     + " AND I.OPERATORID = TF.OPERATORID AND H.INHOSOFFICEID = @INHOSOFFICEID AND H.MARK <> '中途结转' ~@~";
 
-                QueryParameterCollection array = new QueryParameterCollection();
-                array.Add("@INHOSOFFICEID", officeID);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@INHOSOFFICEID", officeID);
 
                 // "~@~" marks where the optional filters go, once in each branch of the UNION.
                 // Replace fills both places, so both branches get the same condition.
@@ -2891,22 +2891,22 @@ namespace EntityDAO.His.Inpatient
                 else if (!string.IsNullOrEmpty(inHosID) && string.IsNullOrEmpty(irrResult))
                 {
                     sql = sql.Replace("~@~", " AND I.INHOSID = @INHOSID");
-                    array.Add("@INHOSID", inHosID);
+                    parameters.Add("@INHOSID", inHosID);
                 }
                 else if (string.IsNullOrEmpty(inHosID) && !string.IsNullOrEmpty(irrResult))
                 {
                     sql = sql.Replace("~@~", " AND I.IRRRESULT LIKE @IRRRESULT");
                     // The search text is wrapped in '%' for a contains match. '%' or '_' typed by
                     // the user still act as wildcards.
-                    array.Add("@IRRRESULT", "%" + irrResult + "%");
+                    parameters.Add("@IRRRESULT", "%" + irrResult + "%");
                 }
                 else if (!string.IsNullOrEmpty(inHosID) && !string.IsNullOrEmpty(irrResult))
                 {
                     sql = sql.Replace("~@~", " AND I.INHOSID = @INHOSID AND I.IRRRESULT LIKE @IRRRESULT");
-                    array.Add("@INHOSID", inHosID);
-                    array.Add("@IRRRESULT", "%" + irrResult + "%");
+                    parameters.Add("@INHOSID", inHosID);
+                    parameters.Add("@IRRRESULT", "%" + irrResult + "%");
                 }
-                return data.ExecuteDataset(sql, array, dataSet);
+                return data.ExecuteDataset(sql, parameters, dataSet);
 
             }
             catch (Exception exc)
@@ -2930,9 +2930,9 @@ namespace EntityDAO.His.Inpatient
                     + " WHERE H.DIAGNOSEID = P.DIAGNOSEID AND H.INHOSSTATE = 0 "
                     + " AND H.INHOSOFFICEID = @INHOSOFFICEID "
                     + " ORDER BY P.PATIENTNAME ";
-                QueryParameterCollection array = new QueryParameterCollection();
-                array.Add("@INHOSOFFICEID", officeID);
-                return data.ExecuteDataset(sql, array, dataSet);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@INHOSOFFICEID", officeID);
+                return data.ExecuteDataset(sql, parameters, dataSet);
             }
             catch (Exception exc)
             {
@@ -2950,10 +2950,10 @@ namespace EntityDAO.His.Inpatient
         {
             string strSQl = "select DIAGNOSEID from H_INHOS_RECORD where INHOSID=@INHOSID and INHOSTIMES=@INHOSTIMES";
             DataSet TmpEntityData = new DataSet();
-            QueryParameterCollection TmpArrayList = new QueryParameterCollection();
-            TmpArrayList.Add("@INHOSID",InhosID);
-            TmpArrayList.Add("@INHOSTIMES",InhosTimes);
-            data.ExecuteDataset(strSQl, TmpArrayList, TmpEntityData);
+            QueryParameterCollection parameters = new QueryParameterCollection();
+            parameters.Add("@INHOSID",InhosID);
+            parameters.Add("@INHOSTIMES",InhosTimes);
+            data.ExecuteDataset(strSQl, parameters, TmpEntityData);
             return TmpEntityData;
         }
 
@@ -2973,23 +2973,23 @@ namespace EntityDAO.His.Inpatient
                 var ds = new DataSet();
                 string sql = string.Empty;
 
-                var array = new QueryParameterCollection();
+                var parameters = new QueryParameterCollection();
                 if (isAllOffice)
                 {
                     sql = "SELECT * FROM H_INHOS_RECORD WHERE INHOSOFFICEID = @INHOSOFFICEID ~@~";
-                    array.Add("@INHOSOFFICEID", officeID);
+                    parameters.Add("@INHOSOFFICEID", officeID);
                 }
                 else
                 {
                     sql = "SELECT * FROM H_INHOS_RECORD WHERE CHARGEDOCTORID = @CHARGEDOCTORID ~@~";
-                    array.Add("@CHARGEDOCTORID", chargeDoctorID);
+                    parameters.Add("@CHARGEDOCTORID", chargeDoctorID);
                 }
                 // The column name cannot be passed as a parameter, so every character except
                 // letters, digits, '_' and '.' is stripped before it is put into the SQL. A null
                 // or fully stripped name leaves "AND  IS NOT NULL", which the database rejects.
                 string safeTimeColumn = System.Text.RegularExpressions.Regex.Replace(timeColumn ?? "", @"[^A-Za-z0-9_\.]", "");
                 sql = sql.Replace("~@~", "AND " + safeTimeColumn + " IS NOT NULL");
-                return data.ExecuteDataset(sql, array, ds);
+                return data.ExecuteDataset(sql, parameters, ds);
             }
             catch (Exception exc)
             {
@@ -3010,18 +3010,18 @@ namespace EntityDAO.His.Inpatient
             {
                 var ds = new DataSet();
                 string sql = string.Empty;
-                var array = new QueryParameterCollection();
+                var parameters = new QueryParameterCollection();
                 if (isAllOffice)
                 {
                     sql = "SELECT * FROM H_INHOS_RECORD WHERE INHOSOFFICEID = @INHOSOFFICEID ";
-                    array.Add("@INHOSOFFICEID", officeID);
+                    parameters.Add("@INHOSOFFICEID", officeID);
                 }
                 else
                 {
                     sql = "SELECT * FROM H_INHOS_RECORD WHERE CHARGEDOCTORID = @CHARGEDOCTORID ";
-                    array.Add("@CHARGEDOCTORID", chargeDoctorID);
+                    parameters.Add("@CHARGEDOCTORID", chargeDoctorID);
                 }
-                return data.ExecuteDataset(sql, array, ds);
+                return data.ExecuteDataset(sql, parameters, ds);
             }
             catch (Exception exc)
             {
@@ -3043,10 +3043,10 @@ namespace EntityDAO.His.Inpatient
 
                 EntityData.His.Inpatient.InHosRecordData TmpEntityData = new EntityData.His.Inpatient.InHosRecordData();
 
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
-                TmpArrayList.Add(":INHOSID", InHosID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add(":INHOSID", InHosID);
 
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData, "H_INHOS_RECORD");
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData, "H_INHOS_RECORD");
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -3071,9 +3071,9 @@ namespace EntityDAO.His.Inpatient
                        + " WHERE A.ITEMID =B.ITEMID AND B.ROLLTYPE =2   "
                        + " AND  INHOSID =@INHOSID ";
 
-                QueryParameterCollection Tap = new QueryParameterCollection(1);
-                Tap.Add("@INHOSID",InHosID);     
-                data.ExecuteDataset(strSQL, Tap, TmpEntityData);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add("@INHOSID",InHosID);     
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData);
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -3093,11 +3093,11 @@ namespace EntityDAO.His.Inpatient
             {
                 string strSQL = string.Empty;
                 DataSet TmpEntityData = new DataSet();
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 strSQL = "SELECT * FROM T_PATIENT_INFO WHERE DIAGNOSEID=:DIAGNOSEID; SELECT H_HOSPITAL_CARD.*,T_OFFICE.OFFICEID FROM H_HOSPITAL_CARD,T_OFFICE WHERE DIAGNOSEID=:DIAGNOSEID and H_HOSPITAL_CARD.INHOSOFFICE =T_OFFICE.OFFICE";
-                TmpArrayList.Add(":DIAGNOSEID",DiagnoseID);
+                parameters.Add(":DIAGNOSEID",DiagnoseID);
 
-                data.ExecuteDataset(strSQL,TmpArrayList, TmpEntityData);
+                data.ExecuteDataset(strSQL,parameters, TmpEntityData);
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -3117,11 +3117,11 @@ namespace EntityDAO.His.Inpatient
             {
                 string strSQL = string.Empty;
                 DataSet TmpEntityData = new DataSet();
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 strSQL = " SELECT * FROM H_INHOS_RECORD WHERE DIAGNOSEID =:DIAGNOSEID ";
-                TmpArrayList.Add(":DIAGNOSEID",DiagnoseID);
+                parameters.Add(":DIAGNOSEID",DiagnoseID);
 
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData);
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -3143,7 +3143,7 @@ namespace EntityDAO.His.Inpatient
         {
             Sylatro.LoggingService.LogService.GlobalInfoMessage("data.DatabaseType="+data.DatabaseType.ToString());
             Sylatro.LoggingService.LogService.GlobalInfoMessage("PersistenceProperty"+PersistenceProperty.DatabaseType.ToString());
-            QueryParameterCollection tmpArrayList = new QueryParameterCollection(inParamList.Count + outParamList.Count);
+            QueryParameterCollection parameters = new QueryParameterCollection(inParamList.Count + outParamList.Count);
             QueryParameter tmpParam = null;
             foreach (object item in keys)
             {
@@ -3179,7 +3179,7 @@ namespace EntityDAO.His.Inpatient
                     }
                     
                 }
-                tmpArrayList.Add(tmpParam);
+                parameters.Add(tmpParam);
             }
 
             DataSet tmpDataSet = new DataSet();
@@ -3187,13 +3187,13 @@ namespace EntityDAO.His.Inpatient
             {
                 Sylatro.LoggingService.LogService.GlobalInfoMessage("开始执行");
                 data.ExecuteDataset(CommandType.StoredProcedure,storedProc, 
-                                    tmpArrayList,
+                                    parameters,
                                     tmpDataSet);
                 Sylatro.LoggingService.LogService.GlobalInfoMessage("执行完成");
 
                 // Copies the output values back into the caller's Hashtable. Only names that
                 // already have a non-null entry are updated.
-                foreach (QueryParameter item in tmpArrayList)
+                foreach (QueryParameter item in parameters)
                 {
                     if (outParamList[item.ParameterName] != null)
                     {
@@ -3222,7 +3222,7 @@ namespace EntityDAO.His.Inpatient
             {
                 string strSQL = string.Empty;
                 DataSet TmpEntityData = new DataSet();
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
                 //编写查询语句
                 strSQL = " select  * from C_TEMPMEDORD "
                  + " where    INHOSID =@INHOSID "							
@@ -3234,10 +3234,10 @@ namespace EntityDAO.His.Inpatient
                  + " or  MEDORD like '%死亡%' "
                  + " or  MEDORD like '%转院%' ) ";
 
-                TmpArrayList.Add("@INHOSID",InHosID);
-                TmpArrayList.Add("@CURRENTINHOSMARK",CurrentInHosMark);
+                parameters.Add("@INHOSID",InHosID);
+                parameters.Add("@CURRENTINHOSMARK",CurrentInHosMark);
 				//执行查询
-                data.ExecuteDataset(strSQL,TmpArrayList, TmpEntityData);
+                data.ExecuteDataset(strSQL,parameters, TmpEntityData);
 
                 return TmpEntityData;
             }
@@ -3257,13 +3257,13 @@ namespace EntityDAO.His.Inpatient
             try
             {
                 string strSQL = string.Empty;
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 DataSet TmpEntityData = new DataSet();
                 //编写查询语句
                 strSQL = " SELECT OFFICEID FROM T_OFFICEATTACH WHERE OPERATORID=:OPERATORID ";
-                TmpArrayList.Add(":OPERATORID",operationID);
+                parameters.Add(":OPERATORID",operationID);
 
-                data.ExecuteDataset(strSQL, TmpArrayList, TmpEntityData);
+                data.ExecuteDataset(strSQL, parameters, TmpEntityData);
                 return TmpEntityData;
             }
             catch (Exception exc)
@@ -3282,16 +3282,16 @@ namespace EntityDAO.His.Inpatient
         {
             try
             {
-                QueryParameterCollection TmpArrayList = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 string strSQL = string.Empty;
 
                 strSQL = " SELECT BEDISUSE FROM H_BED_FILE WHERE OFFICEID=:OFFICEID AND BEDID=:BEDID ";
-                TmpArrayList.Add(":OFFICEID", officeID);
-                TmpArrayList.Add(":BEDID", officeBedID);
+                parameters.Add(":OFFICEID", officeID);
+                parameters.Add(":BEDID", officeBedID);
 
                 // Returns BEDISUSE as a string. A bed that does not exist makes ExecuteScalar
                 // return null and throws.
-                string OfficeBedID = (data.ExecuteScalar(strSQL, TmpArrayList)).ToString();
+                string OfficeBedID = (data.ExecuteScalar(strSQL, parameters)).ToString();
 
                 return OfficeBedID;
             }
