@@ -99,44 +99,44 @@ namespace EntityDAO.His.Inpatient
         {
             string strSqlText = "select f.SUMMARY,f.CHARGEITEM,sum(a.AMOUNT) as AMOUNT,a.UNITPRICE,sum(a.MONEY) as MONEY,f.UNIT,d.MEDICAREUNITPRICE from  H_INHOSCHARGE_DETAIL a left join H_INHOS_RECORD b on a.INHOSID=b.INHOSID and a.CURRENTINHOSMARK=b.CURRENTINHOSMARK left join H_BALANCE_RECORD h on a.INHOSID=h.INHOSID and a.CURRENTINHOSMARK=h.CURRENTINHOSMARK left join T_OFFICE c on b.ENTERHOSOFFICEID=c.OFFICEID left join D_SUMMARY_INFO f on f.ITEMID=a.ITEMID left join T_ITEMUNITPRICE_SET d on a.ITEMID = d.ITEMID and d.FEETYPEID=@CHARGEKINDID left join S_CHARGE_KIND e on e.CHARGEKINDID=d.FEETYPEID left join T_PATIENT_INFO g on b.DIAGNOSEID=g.DIAGNOSEID where b.INHOSID=@INHOSID and  b.INHOSTIMES=@INHOSTIMES and accountstype<>@划价 and a.OPERATEDATE>=@STARTTIME and a.OPERATEDATE<@ENDTIME  group by f.SUMMARY,f.CHARGEITEM,a.UNITPRICE,f.UNIT,d.MEDICAREUNITPRICE";
             DataSet ds =new DataSet ();
-            QueryParameterCollection qr = new QueryParameterCollection(6);
-            qr.Add("@INHOSID",INHOSID);
-            qr.Add("@INHOSTIMES",INHOSTIMES);
-            qr.Add("@划价","划价");
-            qr.Add("@STARTTIME",startetime);
-            qr.Add("@ENDTIME",endtime);
-            qr.Add("@CHARGEKINDID",CHARGEKINDID);
-            data.ExecuteDataset(strSqlText, qr, ds,"Chargeinfo");
+            QueryParameterCollection parameters = new QueryParameterCollection(6);
+            parameters.Add("@INHOSID",INHOSID);
+            parameters.Add("@INHOSTIMES",INHOSTIMES);
+            parameters.Add("@划价","划价");
+            parameters.Add("@STARTTIME",startetime);
+            parameters.Add("@ENDTIME",endtime);
+            parameters.Add("@CHARGEKINDID",CHARGEKINDID);
+            data.ExecuteDataset(strSqlText, parameters, ds,"Chargeinfo");
 
             string strSqlText2 = "select h.LEECHDOMCLASS,i.TRADENAME,sum(a.AMOUNT) as AMOUNT,a.UNITPRICE,sum(a.MONEY) as MONEY,i.UNIT,d.MEDICAREUNITPRICE from  h_inhosleechdom_record a left join H_INHOS_RECORD b on a.INHOSID=b.INHOSID and a.CURRENTINHOSMARK=b.CURRENTINHOSMARK left join T_CODEX_DETAIL i on i.LEECHDOMDETAILNO=a.LEECHDOMNO left join T_CODEX h on i.LEECHDOMNO=h.LEECHDOMNO  left join T_LEECHDOMUNITPRICE_SET d on a.LEECHDOMNO = d.LEECHDOMNO and d.FEETYPEID=@CHARGEKINDID  left join S_CHARGE_KIND e on e.CHARGEKINDID=d.FEETYPEID where b.INHOSID=@INHOSID and INHOSTIMES=@INHOSTIMES and a.OPERATEDATE>=@STARTTIME and a.OPERATEDATE<@ENDTIME  group by h.LEECHDOMCLASS,i.TRADENAME,a.UNITPRICE,i.UNIT,d.MEDICAREUNITPRICE";
-            qr = new QueryParameterCollection(5);
-            qr.Add("@INHOSID", INHOSID);
-            qr.Add("@INHOSTIMES", INHOSTIMES);
-            qr.Add("@STARTTIME", startetime);
-            qr.Add("@ENDTIME", endtime);
-            qr.Add("@CHARGEKINDID", CHARGEKINDID);
+            parameters = new QueryParameterCollection(5);
+            parameters.Add("@INHOSID", INHOSID);
+            parameters.Add("@INHOSTIMES", INHOSTIMES);
+            parameters.Add("@STARTTIME", startetime);
+            parameters.Add("@ENDTIME", endtime);
+            parameters.Add("@CHARGEKINDID", CHARGEKINDID);
            
-            data.ExecuteDataset(strSqlText2, qr, ds, "Medicineinfo");
+            data.ExecuteDataset(strSqlText2, parameters, ds, "Medicineinfo");
 
             string strSqlText3 = "select f.SUMMARY,f.CHARGEITEM,sum(a.AMOUNT) as AMOUNT,a.UNITPRICE,sum(a.MONEY) as MONEY,f.UNIT,d.MEDICAREUNITPRICE from  H_LEAVEHOSCHARGE_DETAIL a left join H_LEAVEHOS_RECORD b on a.INHOSID=b.INHOSID and a.CURRENTINHOSMARK=b.CURRENTINHOSMARK left join H_BALANCE_RECORD h on a.INHOSID=h.INHOSID and a.CURRENTINHOSMARK=h.CURRENTINHOSMARK left join T_OFFICE c on b.ENTERHOSOFFICEID=c.OFFICEID left join D_SUMMARY_INFO f on f.ITEMID=a.ITEMID left join T_ITEMUNITPRICE_SET d on a.ITEMID = d.ITEMID  and d.FEETYPEID=@CHARGEKINDID left join S_CHARGE_KIND e on e.CHARGEKINDID=d.FEETYPEID left join T_PATIENT_INFO g on b.DIAGNOSEID=g.DIAGNOSEID where b.INHOSID=@INHOSID and  b.INHOSTIMES=@INHOSTIMES and accountstype<>@划价 and a.OPERATEDATE>=@STARTTIME and a.OPERATEDATE<@ENDTIME  group by f.SUMMARY,f.CHARGEITEM,a.UNITPRICE,f.UNIT,d.MEDICAREUNITPRICE";
-            qr = new QueryParameterCollection(6);
-            qr.Add("@INHOSID",INHOSID);
-            qr.Add("@INHOSTIMES",INHOSTIMES);
-            qr.Add("@划价","划价");
-            qr.Add("@STARTTIME",startetime);
-            qr.Add("@ENDTIME",endtime);
-            qr.Add("@CHARGEKINDID",CHARGEKINDID);
+            parameters = new QueryParameterCollection(6);
+            parameters.Add("@INHOSID",INHOSID);
+            parameters.Add("@INHOSTIMES",INHOSTIMES);
+            parameters.Add("@划价","划价");
+            parameters.Add("@STARTTIME",startetime);
+            parameters.Add("@ENDTIME",endtime);
+            parameters.Add("@CHARGEKINDID",CHARGEKINDID);
            
-            data.ExecuteDataset(strSqlText3, qr, ds,"Chargeinfo1");
+            data.ExecuteDataset(strSqlText3, parameters, ds,"Chargeinfo1");
             string strSqlText4 = "select h.LEECHDOMCLASS,i.TRADENAME,sum(a.AMOUNT) as AMOUNT,a.UNITPRICE,sum(a.MONEY) as MONEY,i.UNIT,d.MEDICAREUNITPRICE from  H_LEAVEHOSLEECHDOM_RECORD a left join H_LEAVEHOS_RECORD b on a.INHOSID=b.INHOSID and a.CURRENTINHOSMARK=b.CURRENTINHOSMARK left join T_CODEX_DETAIL i on i.LEECHDOMDETAILNO=a.LEECHDOMNO left join T_CODEX h on i.LEECHDOMNO=h.LEECHDOMNO  left join T_LEECHDOMUNITPRICE_SET d on a.LEECHDOMNO = d.LEECHDOMNO and d.FEETYPEID=@CHARGEKINDID left join S_CHARGE_KIND e on e.CHARGEKINDID=d.FEETYPEID where b.INHOSID=@INHOSID and INHOSTIMES=@INHOSTIMES and a.OPERATEDATE>=@STARTTIME and a.OPERATEDATE<@ENDTIME  group by h.LEECHDOMCLASS,i.TRADENAME,a.UNITPRICE,i.UNIT,d.MEDICAREUNITPRICE";
-            qr = new QueryParameterCollection(5);
-            qr.Add("@INHOSID", INHOSID);
-            qr.Add("@INHOSTIMES", INHOSTIMES);
-            qr.Add("@STARTTIME", startetime);
-            qr.Add("@ENDTIME", endtime);
-            qr.Add("@CHARGEKINDID",  CHARGEKINDID);
+            parameters = new QueryParameterCollection(5);
+            parameters.Add("@INHOSID", INHOSID);
+            parameters.Add("@INHOSTIMES", INHOSTIMES);
+            parameters.Add("@STARTTIME", startetime);
+            parameters.Add("@ENDTIME", endtime);
+            parameters.Add("@CHARGEKINDID",  CHARGEKINDID);
            
-            data.ExecuteDataset(strSqlText4, qr, ds,"Medicineinfo1");
+            data.ExecuteDataset(strSqlText4, parameters, ds,"Medicineinfo1");
             return ds;
         }
 
@@ -144,14 +144,14 @@ namespace EntityDAO.His.Inpatient
         {
             string strSqlText = "select distinct(INHOSTIMES) from H_INHOS_RECORD where INHOSID=@INHOSID";
             DataSet ds = new DataSet();
-            QueryParameterCollection qr = new QueryParameterCollection(1);
-            qr.Add("@INHOSID", INHOSID);
-            data.ExecuteDataset(strSqlText, qr, ds, "inhos");
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add("@INHOSID", INHOSID);
+            data.ExecuteDataset(strSqlText, parameters, ds, "inhos");
             string strSqlText2= "select distinct(INHOSTIMES) from H_LEAVEHOS_RECORD where INHOSID=@INHOSID";
           
-            qr = new QueryParameterCollection(1);
-            qr.Add("@INHOSID", INHOSID);
-            data.ExecuteDataset(strSqlText2, qr, ds, "outhos");
+            parameters = new QueryParameterCollection(1);
+            parameters.Add("@INHOSID", INHOSID);
+            data.ExecuteDataset(strSqlText2, parameters, ds, "outhos");
             return ds;
         }
 
@@ -159,15 +159,15 @@ namespace EntityDAO.His.Inpatient
         {
              string strSqlText = "select a.TOTALCONSUMEMONEY,a.ENTERHOSDATE,a.OFFICEBEDID,c.PATIENTNAME,d.CHARGEKIND,e.OFFICE from H_INHOS_RECORD a,T_PATIENT_INFO c,S_CHARGE_KIND d, T_OFFICE e where  a.DIAGNOSEID=c.DIAGNOSEID and a.FEETYPEID=d.CHARGEKINDID and a.ENTERHOSOFFICEID=e.OFFICEID and a.INHOSID=@INHOSID and a.INHOSTIMES=@INHOSTIMES";
             DataSet ds = new DataSet();
-            QueryParameterCollection qr= new QueryParameterCollection(2);
-            qr.Add("@INHOSID",INHOSID);
-            qr.Add("@INHOSTIMES",INHOSTIMES);
-            data.ExecuteDataset(strSqlText, qr, ds, "inhosdata");
+            QueryParameterCollection parameters= new QueryParameterCollection(2);
+            parameters.Add("@INHOSID",INHOSID);
+            parameters.Add("@INHOSTIMES",INHOSTIMES);
+            data.ExecuteDataset(strSqlText, parameters, ds, "inhosdata");
             string strSqlText2 = "select a.TOTALCONSUMEMONEY,a.ENTERHOSDATE,a.OFFICEBEDID,a.LEAVEHOSDATE,b.INHOSDAYS,c.PATIENTNAME,d.CHARGEKIND,e.OFFICE from H_LEAVEHOS_RECORD a,H_BALANCE_RECORD b,T_PATIENT_INFO c,S_CHARGE_KIND d,T_OFFICE e where  a.INHOSID=b.INHOSID and a.CURRENTINHOSMARK=b.CURRENTINHOSMARK and a.DIAGNOSEID=c.DIAGNOSEID and a.FEETYPEID=d.CHARGEKINDID and a.ENTERHOSOFFICEID=e.OFFICEID and a.INHOSID=@INHOSID and a.INHOSTIMES=@INHOSTIMES";
-            qr = new QueryParameterCollection(2);
-            qr.Add("@INHOSID", INHOSID);
-            qr.Add("@INHOSTIMES", INHOSTIMES);
-            data.ExecuteDataset(strSqlText2, qr, ds, "outhosdata");
+            parameters = new QueryParameterCollection(2);
+            parameters.Add("@INHOSID", INHOSID);
+            parameters.Add("@INHOSTIMES", INHOSTIMES);
+            data.ExecuteDataset(strSqlText2, parameters, ds, "outhosdata");
             return ds;
         }
         #endregion
