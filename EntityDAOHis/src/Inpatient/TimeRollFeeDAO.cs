@@ -125,14 +125,14 @@ namespace EntityDAO.His.Inpatient
 
 				string strSql = "";
 
-				QueryParameterCollection qjc;
+				QueryParameterCollection parameters;
 
 				TimeRollFeeData entityData = new TimeRollFeeData();
 				
 				strSql = "SELECT H_TIMEROLLFEE.RELATIONID,H_TIMEROLLFEE.BEDTYPE,H_TIMEROLLFEE.MASTERITEMID,H_TIMEROLLFEE.TIMEROLLFEEITEMID,H_TIMEROLLFEE.ROLLTIME_BEGIN,H_TIMEROLLFEE.ROLLTIME_END from H_TIMEROLLFEE WHERE RELATIONID=@RELATIONID";
-				qjc = new QueryParameterCollection(1);
-				qjc.Add("@RELATIONID" , strKeyValue);
-				data.ExecuteDataset(strSql , qjc , (DataSet)entityData , "H_TIMEROLLFEE");
+				parameters = new QueryParameterCollection(1);
+				parameters.Add("@RELATIONID" , strKeyValue);
+				data.ExecuteDataset(strSql , parameters , (DataSet)entityData , "H_TIMEROLLFEE");
 				return entityData;
 			}
 			catch( Exception ex )
@@ -154,16 +154,16 @@ namespace EntityDAO.His.Inpatient
 
 				string strSql = "";
 
-				QueryParameterCollection qjc;
+				QueryParameterCollection parameters;
 
 				TimeRollFeeData entityData = new TimeRollFeeData();
 				
 				strSql = "SELECT H_TIMEROLLFEE.* from H_TIMEROLLFEE WHERE RELATIONID=@RELATIONID AND MASTERITEMID=@MASTERITEMID AND TIMEROLLFEEITEMID=@TIMEROLLFEEITEMID";
-				qjc = new QueryParameterCollection(3);
-				qjc.Add("@RELATIONID" , KeyValue[0]);
-				qjc.Add("@MASTERITEMID" , KeyValue[1]);
-				qjc.Add("@TIMEROLLFEEITEMID" , KeyValue[2]);
-				data.ExecuteDataset(strSql , qjc , (DataSet)entityData , "H_TIMEROLLFEE");
+				parameters = new QueryParameterCollection(3);
+				parameters.Add("@RELATIONID" , KeyValue[0]);
+				parameters.Add("@MASTERITEMID" , KeyValue[1]);
+				parameters.Add("@TIMEROLLFEEITEMID" , KeyValue[2]);
+				data.ExecuteDataset(strSql , parameters , (DataSet)entityData , "H_TIMEROLLFEE");
 				return entityData;
 			}
 			catch( Exception ex )
