@@ -34,7 +34,7 @@ namespace EntityDAO.His.Medicare
 
         private EntityData.His.Medicare.INHOSMEDICALAUDITINGHINFO inhosinfo = new EntityData.His.Medicare.INHOSMEDICALAUDITINGHINFO();
         private EntityData.His.Medicare.PrivilegeItemSetData PrivilegeData = new EntityData.His.Medicare.PrivilegeItemSetData();
-        MedicareInOutAuditingDAO medicareinoutdata = new MedicareInOutAuditingDAO();
+        MedicareInOutAuditingDAO dao = new MedicareInOutAuditingDAO();
 
         public HNCheckReportDAO(IDataAccess data)
         {

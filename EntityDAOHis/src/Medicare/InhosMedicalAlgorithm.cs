@@ -58,7 +58,7 @@ namespace EntityDAO.His.Medicare
         public decimal medicinemoney = 0M;
         public decimal medicinescal = 0M;
         private PrivilegeItemSetData PrivilegeData = new PrivilegeItemSetData();
-        private MedicareInOutAuditingDAO medicareinoutdata = new MedicareInOutAuditingDAO();
+        private MedicareInOutAuditingDAO dao = new MedicareInOutAuditingDAO();
         /// <summary>
         /// Bed fees above the category's daily allowance, summed over the stay. It is deducted in
         /// full from the reimbursable base.
