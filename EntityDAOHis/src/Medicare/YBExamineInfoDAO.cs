@@ -28,12 +28,12 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct docInfo = new SqlStruct();
-                docInfo.SqlString = "INSERT INTO YB_EXAMINE_INFO (AAA104,AAE011,AAE013,AAE030,AAE031,AAE035,AAE036,AAE101,AKA021,AKA031,AKA032,AKA063,AKA064,AKA065,AKA066,AKA068,AKA070,AKA071,AKA072,AKA073,AKA074,AKA075,AKA080,AKA082,AKA090,AKA091,AKA101,AKC069,ZKA001,ZKA004) values (@AAA104,@AAE011,@AAE013,@AAE030,@AAE031,@AAE035,@AAE036,@AAE101,@AKA021,@AKA031,@AKA032,@AKA063,@AKA064,@AKA065,@AKA066,@AKA068,@AKA070,@AKA071,@AKA072,@AKA073,@AKA074,@AKA075,@AKA080,@AKA082,@AKA090,@AKA091,@AKA101,@AKC069,@ZKA001,@ZKA004)";
-                docInfo.ParamFields = new ParamField[] { new ParamField("@AAA104", "AAA104"),new ParamField("@AAE011", "AAE011"),new ParamField("@AAE013", "AAE013"),new ParamField("@AAE030", "AAE030"),new ParamField("@AAE031", "AAE031"),new ParamField("@AAE035", "AAE035"),new ParamField("@AAE036", "AAE036"),new ParamField("@AAE101", "AAE101"),new ParamField("@AKA021", "AKA021"),new ParamField("@AKA031", "AKA031"),new ParamField("@AKA032", "AKA032"),new ParamField("@AKA063", "AKA063"),new ParamField("@AKA064", "AKA064"),new ParamField("@AKA065", "AKA065"),new ParamField("@AKA066", "AKA066"),new ParamField("@AKA068", "AKA068"),new ParamField("@AKA070", "AKA070"),new ParamField("@AKA071", "AKA071"),new ParamField("@AKA072", "AKA072"),new ParamField("@AKA073", "AKA073"),new ParamField("@AKA074", "AKA074"),new ParamField("@AKA075", "AKA075"),new ParamField("@AKA080", "AKA080"),new ParamField("@AKA082", "AKA082"),new ParamField("@AKA090", "AKA090"),new ParamField("@AKA091", "AKA091"),new ParamField("@AKA101", "AKA101"),new ParamField("@AKC069", "AKC069"),new ParamField("@ZKA001", "ZKA001"),new ParamField("@ZKA004", "ZKA004") };
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO YB_EXAMINE_INFO (AAA104,AAE011,AAE013,AAE030,AAE031,AAE035,AAE036,AAE101,AKA021,AKA031,AKA032,AKA063,AKA064,AKA065,AKA066,AKA068,AKA070,AKA071,AKA072,AKA073,AKA074,AKA075,AKA080,AKA082,AKA090,AKA091,AKA101,AKC069,ZKA001,ZKA004) values (@AAA104,@AAE011,@AAE013,@AAE030,@AAE031,@AAE035,@AAE036,@AAE101,@AKA021,@AKA031,@AKA032,@AKA063,@AKA064,@AKA065,@AKA066,@AKA068,@AKA070,@AKA071,@AKA072,@AKA073,@AKA074,@AKA075,@AKA080,@AKA082,@AKA090,@AKA091,@AKA101,@AKC069,@ZKA001,@ZKA004)";
+                sqlStruct.ParamFields = new ParamField[] { new ParamField("@AAA104", "AAA104"),new ParamField("@AAE011", "AAE011"),new ParamField("@AAE013", "AAE013"),new ParamField("@AAE030", "AAE030"),new ParamField("@AAE031", "AAE031"),new ParamField("@AAE035", "AAE035"),new ParamField("@AAE036", "AAE036"),new ParamField("@AAE101", "AAE101"),new ParamField("@AKA021", "AKA021"),new ParamField("@AKA031", "AKA031"),new ParamField("@AKA032", "AKA032"),new ParamField("@AKA063", "AKA063"),new ParamField("@AKA064", "AKA064"),new ParamField("@AKA065", "AKA065"),new ParamField("@AKA066", "AKA066"),new ParamField("@AKA068", "AKA068"),new ParamField("@AKA070", "AKA070"),new ParamField("@AKA071", "AKA071"),new ParamField("@AKA072", "AKA072"),new ParamField("@AKA073", "AKA073"),new ParamField("@AKA074", "AKA074"),new ParamField("@AKA075", "AKA075"),new ParamField("@AKA080", "AKA080"),new ParamField("@AKA082", "AKA082"),new ParamField("@AKA090", "AKA090"),new ParamField("@AKA091", "AKA091"),new ParamField("@AKA101", "AKA101"),new ParamField("@AKC069", "AKC069"),new ParamField("@ZKA001", "ZKA001"),new ParamField("@ZKA004", "ZKA004") };
                 foreach (System.Data.DataRow dataRow in entityData.Tables["YB_EXAMINE_INFO"].Rows)
                 {
-                    this.data.ExecuteNonQuery(dataRow, docInfo);
+                    this.data.ExecuteNonQuery(dataRow, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -49,7 +49,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct docInfo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 //遍历数据行，并提交到数据库
                 DataSet changes = entityData.GetChanges();
                 if (changes == null)
@@ -63,18 +63,18 @@ namespace EntityDAO.His.Medicare
                     {
                         case DataRowState.Added:
                             //插入数据行
-                            docInfo.SqlString = "INSERT INTO YB_EXAMINE_INFO (AAA104,AAE011,AAE013,AAE030,AAE031,AAE035,AAE036,AAE101,AKA021,AKA031,AKA032,AKA063,AKA064,AKA065,AKA066,AKA068,AKA070,AKA071,AKA072,AKA073,AKA074,AKA075,AKA080,AKA082,AKA090,AKA091,AKA101,AKC069,ZKA001,ZKA004) values (@AAA104,@AAE011,@AAE013,@AAE030,@AAE031,@AAE035,@AAE036,@AAE101,@AKA021,@AKA031,@AKA032,@AKA063,@AKA064,@AKA065,@AKA066,@AKA068,@AKA070,@AKA071,@AKA072,@AKA073,@AKA074,@AKA075,@AKA080,@AKA082,@AKA090,@AKA091,@AKA101,@AKC069,@ZKA001,@ZKA004)"; docInfo.ParamFields = new ParamField[] { new ParamField("@AAA104", "AAA104"),new ParamField("@AAE011", "AAE011"),new ParamField("@AAE013", "AAE013"),new ParamField("@AAE030", "AAE030"),new ParamField("@AAE031", "AAE031"),new ParamField("@AAE035", "AAE035"),new ParamField("@AAE036", "AAE036"),new ParamField("@AAE101", "AAE101"),new ParamField("@AKA021", "AKA021"),new ParamField("@AKA031", "AKA031"),new ParamField("@AKA032", "AKA032"),new ParamField("@AKA063", "AKA063"),new ParamField("@AKA064", "AKA064"),new ParamField("@AKA065", "AKA065"),new ParamField("@AKA066", "AKA066"),new ParamField("@AKA068", "AKA068"),new ParamField("@AKA070", "AKA070"),new ParamField("@AKA071", "AKA071"),new ParamField("@AKA072", "AKA072"),new ParamField("@AKA073", "AKA073"),new ParamField("@AKA074", "AKA074"),new ParamField("@AKA075", "AKA075"),new ParamField("@AKA080", "AKA080"),new ParamField("@AKA082", "AKA082"),new ParamField("@AKA090", "AKA090"),new ParamField("@AKA091", "AKA091"),new ParamField("@AKA101", "AKA101"),new ParamField("@AKC069", "AKC069"),new ParamField("@ZKA001", "ZKA001"),new ParamField("@ZKA004", "ZKA004") };
-                            this.data.ExecuteNonQuery(dataRow, docInfo);
+                            sqlStruct.SqlString = "INSERT INTO YB_EXAMINE_INFO (AAA104,AAE011,AAE013,AAE030,AAE031,AAE035,AAE036,AAE101,AKA021,AKA031,AKA032,AKA063,AKA064,AKA065,AKA066,AKA068,AKA070,AKA071,AKA072,AKA073,AKA074,AKA075,AKA080,AKA082,AKA090,AKA091,AKA101,AKC069,ZKA001,ZKA004) values (@AAA104,@AAE011,@AAE013,@AAE030,@AAE031,@AAE035,@AAE036,@AAE101,@AKA021,@AKA031,@AKA032,@AKA063,@AKA064,@AKA065,@AKA066,@AKA068,@AKA070,@AKA071,@AKA072,@AKA073,@AKA074,@AKA075,@AKA080,@AKA082,@AKA090,@AKA091,@AKA101,@AKC069,@ZKA001,@ZKA004)"; sqlStruct.ParamFields = new ParamField[] { new ParamField("@AAA104", "AAA104"),new ParamField("@AAE011", "AAE011"),new ParamField("@AAE013", "AAE013"),new ParamField("@AAE030", "AAE030"),new ParamField("@AAE031", "AAE031"),new ParamField("@AAE035", "AAE035"),new ParamField("@AAE036", "AAE036"),new ParamField("@AAE101", "AAE101"),new ParamField("@AKA021", "AKA021"),new ParamField("@AKA031", "AKA031"),new ParamField("@AKA032", "AKA032"),new ParamField("@AKA063", "AKA063"),new ParamField("@AKA064", "AKA064"),new ParamField("@AKA065", "AKA065"),new ParamField("@AKA066", "AKA066"),new ParamField("@AKA068", "AKA068"),new ParamField("@AKA070", "AKA070"),new ParamField("@AKA071", "AKA071"),new ParamField("@AKA072", "AKA072"),new ParamField("@AKA073", "AKA073"),new ParamField("@AKA074", "AKA074"),new ParamField("@AKA075", "AKA075"),new ParamField("@AKA080", "AKA080"),new ParamField("@AKA082", "AKA082"),new ParamField("@AKA090", "AKA090"),new ParamField("@AKA091", "AKA091"),new ParamField("@AKA101", "AKA101"),new ParamField("@AKC069", "AKC069"),new ParamField("@ZKA001", "ZKA001"),new ParamField("@ZKA004", "ZKA004") };
+                            this.data.ExecuteNonQuery(dataRow, sqlStruct);
                             break;
                         case DataRowState.Deleted:
-                            docInfo.SqlString = "DELETE YB_EXAMINE_INFO WHERE AKA090=@AKA090";
-                            docInfo.ParamFields = new ParamField[] { new ParamField("@AKA090", "AKA090") };
+                            sqlStruct.SqlString = "DELETE YB_EXAMINE_INFO WHERE AKA090=@AKA090";
+                            sqlStruct.ParamFields = new ParamField[] { new ParamField("@AKA090", "AKA090") };
                             dataRow.RejectChanges();
-                            this.data.ExecuteNonQuery(dataRow, docInfo);
+                            this.data.ExecuteNonQuery(dataRow, sqlStruct);
                             break;
                         case DataRowState.Modified:
-                            docInfo.SqlString = "UPDATE YB_EXAMINE_INFO SET AAA104=@AAA104,AAE011=@AAE011,AAE013=@AAE013,AAE030=@AAE030,AAE031=@AAE031,AAE035=@AAE035,AAE036=@AAE036,AAE101=@AAE101,AKA021=@AKA021,AKA031=@AKA031,AKA032=@AKA032,AKA063=@AKA063,AKA064=@AKA064,AKA065=@AKA065,AKA066=@AKA066,AKA068=@AKA068,AKA070=@AKA070,AKA071=@AKA071,AKA072=@AKA072,AKA073=@AKA073,AKA074=@AKA074,AKA075=@AKA075,AKA080=@AKA080,AKA082=@AKA082,AKA091=@AKA091,AKA101=@AKA101,AKC069=@AKC069,ZKA001=@ZKA001,ZKA004=@ZKA004 WHERE AKA090=@AKA090"; docInfo.ParamFields = new ParamField[] { new ParamField("@AAA104", "AAA104"),new ParamField("@AAE011", "AAE011"),new ParamField("@AAE013", "AAE013"),new ParamField("@AAE030", "AAE030"),new ParamField("@AAE031", "AAE031"),new ParamField("@AAE035", "AAE035"),new ParamField("@AAE036", "AAE036"),new ParamField("@AAE101", "AAE101"),new ParamField("@AKA021", "AKA021"),new ParamField("@AKA031", "AKA031"),new ParamField("@AKA032", "AKA032"),new ParamField("@AKA063", "AKA063"),new ParamField("@AKA064", "AKA064"),new ParamField("@AKA065", "AKA065"),new ParamField("@AKA066", "AKA066"),new ParamField("@AKA068", "AKA068"),new ParamField("@AKA070", "AKA070"),new ParamField("@AKA071", "AKA071"),new ParamField("@AKA072", "AKA072"),new ParamField("@AKA073", "AKA073"),new ParamField("@AKA074", "AKA074"),new ParamField("@AKA075", "AKA075"),new ParamField("@AKA080", "AKA080"),new ParamField("@AKA082", "AKA082"),new ParamField("@AKA091", "AKA091"),new ParamField("@AKA101", "AKA101"),new ParamField("@AKC069", "AKC069"),new ParamField("@ZKA001", "ZKA001"),new ParamField("@ZKA004", "ZKA004"),new ParamField("@AKA090", "AKA090") };
-                            this.data.ExecuteNonQuery(dataRow, docInfo);
+                            sqlStruct.SqlString = "UPDATE YB_EXAMINE_INFO SET AAA104=@AAA104,AAE011=@AAE011,AAE013=@AAE013,AAE030=@AAE030,AAE031=@AAE031,AAE035=@AAE035,AAE036=@AAE036,AAE101=@AAE101,AKA021=@AKA021,AKA031=@AKA031,AKA032=@AKA032,AKA063=@AKA063,AKA064=@AKA064,AKA065=@AKA065,AKA066=@AKA066,AKA068=@AKA068,AKA070=@AKA070,AKA071=@AKA071,AKA072=@AKA072,AKA073=@AKA073,AKA074=@AKA074,AKA075=@AKA075,AKA080=@AKA080,AKA082=@AKA082,AKA091=@AKA091,AKA101=@AKA101,AKC069=@AKC069,ZKA001=@ZKA001,ZKA004=@ZKA004 WHERE AKA090=@AKA090"; sqlStruct.ParamFields = new ParamField[] { new ParamField("@AAA104", "AAA104"),new ParamField("@AAE011", "AAE011"),new ParamField("@AAE013", "AAE013"),new ParamField("@AAE030", "AAE030"),new ParamField("@AAE031", "AAE031"),new ParamField("@AAE035", "AAE035"),new ParamField("@AAE036", "AAE036"),new ParamField("@AAE101", "AAE101"),new ParamField("@AKA021", "AKA021"),new ParamField("@AKA031", "AKA031"),new ParamField("@AKA032", "AKA032"),new ParamField("@AKA063", "AKA063"),new ParamField("@AKA064", "AKA064"),new ParamField("@AKA065", "AKA065"),new ParamField("@AKA066", "AKA066"),new ParamField("@AKA068", "AKA068"),new ParamField("@AKA070", "AKA070"),new ParamField("@AKA071", "AKA071"),new ParamField("@AKA072", "AKA072"),new ParamField("@AKA073", "AKA073"),new ParamField("@AKA074", "AKA074"),new ParamField("@AKA075", "AKA075"),new ParamField("@AKA080", "AKA080"),new ParamField("@AKA082", "AKA082"),new ParamField("@AKA091", "AKA091"),new ParamField("@AKA101", "AKA101"),new ParamField("@AKC069", "AKC069"),new ParamField("@ZKA001", "ZKA001"),new ParamField("@ZKA004", "ZKA004"),new ParamField("@AKA090", "AKA090") };
+                            this.data.ExecuteNonQuery(dataRow, sqlStruct);
                             break;
                     }
                 }
@@ -92,14 +92,14 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct docInfo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 //执行数据删除
-                docInfo.SqlString = "DELETE FROM YB_EXAMINE_INFO WHERE AKA090=@AKA090";
-                docInfo.ParamFields = new ParamField[] { new ParamField("@AKA090", "AKA090") };
+                sqlStruct.SqlString = "DELETE FROM YB_EXAMINE_INFO WHERE AKA090=@AKA090";
+                sqlStruct.ParamFields = new ParamField[] { new ParamField("@AKA090", "AKA090") };
                 //遍历数据行，并提交到数据库
                 foreach (System.Data.DataRow dataRow in entityData.Tables["YB_EXAMINE_INFO"].Rows)
                 {
-                    this.data.ExecuteNonQuery(dataRow, docInfo);
+                    this.data.ExecuteNonQuery(dataRow, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -116,7 +116,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct docInfo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlText = "";
                 EntityData.His.Medicare.YBExamineInfoData theEntityData = new EntityData.His.Medicare.YBExamineInfoData();
                 sqlText = "SELECT * from YB_EXAMINE_INFO WHERE AKA090=@AKA090";
@@ -139,7 +139,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct docInfo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlText = "";
                 EntityData.His.Medicare.YBExamineInfoData theEntityData = new EntityData.His.Medicare.YBExamineInfoData();
                 sqlText = "SELECT * from YB_EXAMINE_INFO WHERE AKA090=@AKA090";
@@ -163,7 +163,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct docInfo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlText = "";
                 EntityData.His.Medicare.YBExamineInfoData theEntityData = new EntityData.His.Medicare.YBExamineInfoData();
                 sqlText = "SELECT * from YB_EXAMINE_INFO WHERE AKA090=@AKA090";

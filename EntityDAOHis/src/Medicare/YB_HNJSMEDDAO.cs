@@ -29,12 +29,12 @@ namespace EntityDAO.His.Medicare
 
             try
             {
-                SqlStruct docInfo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
-                docInfo.SqlString = "insert into  YB_HNJSMED (INHOSID,CURRENTINHOSMARK,LEECHDOMNO,FEETYPEID,MEDICARETYPEID,DETAILACCOUNTID) values (@INHOSID,@CURRENTINHOSMARK,@LEECHDOMNO,@FEETYPEID,@MEDICARETYPEID,@DETAILACCOUNTID)";
+                sqlStruct.SqlString = "insert into  YB_HNJSMED (INHOSID,CURRENTINHOSMARK,LEECHDOMNO,FEETYPEID,MEDICARETYPEID,DETAILACCOUNTID) values (@INHOSID,@CURRENTINHOSMARK,@LEECHDOMNO,@FEETYPEID,@MEDICARETYPEID,@DETAILACCOUNTID)";
 
 
-                docInfo.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@INHOSID", "INHOSID"), 
                     new ParamField("@CURRENTINHOSMARK", "CURRENTINHOSMARK"),
                     new ParamField("@LEECHDOMNO", "LEECHDOMNO"),
@@ -46,7 +46,7 @@ namespace EntityDAO.His.Medicare
                 foreach (System.Data.DataRow dataRow in entityData.Tables["YB_HNJSMED"].Rows)
                 {
 
-                    this.data.ExecuteNonQuery(dataRow, docInfo);
+                    this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
                 }
 
@@ -67,13 +67,13 @@ namespace EntityDAO.His.Medicare
 
             try
             {
-                SqlStruct docInfo = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
 
-                docInfo.SqlString = "update YB_HNJSMED set MEDICARETYPEID=@MEDICARETYPEID where INHOSID=@INHOSID and CURRENTINHOSMARK=@CURRENTINHOSMARK and LEECHDOMNO=@LEECHDOMNO and DETAILACCOUNTID=@DETAILACCOUNTID and FEETYPEID=@FEETYPEID";
+                sqlStruct.SqlString = "update YB_HNJSMED set MEDICARETYPEID=@MEDICARETYPEID where INHOSID=@INHOSID and CURRENTINHOSMARK=@CURRENTINHOSMARK and LEECHDOMNO=@LEECHDOMNO and DETAILACCOUNTID=@DETAILACCOUNTID and FEETYPEID=@FEETYPEID";
 
 
-                docInfo.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@INHOSID", "INHOSID"), 
                     new ParamField("@CURRENTINHOSMARK", "CURRENTINHOSMARK"),
                     new ParamField("@LEECHDOMNO", "LEECHDOMNO"),
@@ -86,7 +86,7 @@ namespace EntityDAO.His.Medicare
                 foreach (System.Data.DataRow dataRow in entityData.Tables["YB_HNJSMED"].Rows)
                 {
 
-                    this.data.ExecuteNonQuery(dataRow, docInfo);
+                    this.data.ExecuteNonQuery(dataRow, sqlStruct);
 
 
                 }
@@ -107,12 +107,12 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct docInfo = new SqlStruct();
-                docInfo.SqlString = "DELETE from YB_HNJSMED WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
-                docInfo.ParamFields = new ParamField[] { new ParamField("@INHOSID", "INHOSID"), new ParamField("@CURRENTINHOSMARK", "CURRENTINHOSMARK") };
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE from YB_HNJSMED WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK";
+                sqlStruct.ParamFields = new ParamField[] { new ParamField("@INHOSID", "INHOSID"), new ParamField("@CURRENTINHOSMARK", "CURRENTINHOSMARK") };
                 foreach (System.Data.DataRow dataRow in entityData.Tables[0].Rows)
                 {
-                    this.data.ExecuteNonQuery(dataRow, docInfo);
+                    this.data.ExecuteNonQuery(dataRow, sqlStruct);
                 }
 
             }
