@@ -30,8 +30,8 @@ namespace EntityDAO.His.Medicare
 		{
 			try
 			{
-				SqlStruct stc = new SqlStruct();
-				stc.SqlString = "INSERT INTO YB_YP_INFO (GG,JX,PRE0,PRE1,PRE2,PRE3,PRE4,PRE5,PRE6,PRE7,PRE8,PRE9,PRICE,PYZJM,REMARK,SFLB," +
+				SqlStruct sqlStruct = new SqlStruct();
+				sqlStruct.SqlString = "INSERT INTO YB_YP_INFO (GG,JX,PRE0,PRE1,PRE2,PRE3,PRE4,PRE5,PRE6,PRE7,PRE8,PRE9,PRICE,PYZJM,REMARK,SFLB," +
 				    "UNIT,WBZJM,YPBM,YPDJ,YPMC,MEDICARETYPE,PRE10,PRE11,PRE12,PRE13,PRE14,PRE15) values (@GG,@JX,@PRE0,@PRE1,@PRE2,@PRE3," +
 				    "@PRE4,@PRE5,@PRE6,@PRE7,@PRE8,@PRE9,@PRICE,@PYZJM,@REMARK,@SFLB,@UNIT,@WBZJM,@YPBM,@YPDJ,@YPMC," +
 				    "@MEDICARETYPE,@PRE10,@PRE11,@PRE12,@PRE13,@PRE14,@PRE15)";
@@ -64,12 +64,12 @@ namespace EntityDAO.His.Medicare
 				fieldCln[25] = new ParamField("@PRE13","PRE13");
 				fieldCln[26] = new ParamField("@PRE14","PRE14");
 				fieldCln[27] = new ParamField("@PRE15","PRE15");
-				stc.ParamFields = fieldCln;
+				sqlStruct.ParamFields = fieldCln;
 				
 				// Each row is executed on its own with the shared statement; if one fails, rows
 				// already inserted are kept unless the IDataAccess runs inside a transaction.
 				foreach (DataRow dr in entityData.Tables["YB_YP_INFO"].Rows)
-					data.ExecuteNonQuery(dr,stc);
+					data.ExecuteNonQuery(dr,sqlStruct);
 
 				
 			}
@@ -86,7 +86,7 @@ namespace EntityDAO.His.Medicare
 		{
 			try
 			{
-				SqlStruct stc = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 		
 				// Only pending changes are written. GetChanges returns null when nothing changed,
 				// so calling this with an unchanged DataSet throws here, and the throw is
@@ -96,7 +96,7 @@ namespace EntityDAO.His.Medicare
 					switch (dr.RowState)
 					{
 						case DataRowState.Added:
-							stc.SqlString = "INSERT INTO YB_YP_INFO (GG,JX,PRE0,PRE1,PRE2,PRE3,PRE4,PRE5,PRE6,PRE7,PRE8,PRE9,PRICE,PYZJM,REMARK,SFLB," +
+							sqlStruct.SqlString = "INSERT INTO YB_YP_INFO (GG,JX,PRE0,PRE1,PRE2,PRE3,PRE4,PRE5,PRE6,PRE7,PRE8,PRE9,PRICE,PYZJM,REMARK,SFLB," +
 								"UNIT,WBZJM,YPBM,YPDJ,YPMC,MEDICARETYPE,PRE10,PRE11,PRE12,PRE13,PRE14,PRE15) values (@GG,@JX,@PRE0,@PRE1,@PRE2,@PRE3," +
 								"@PRE4,@PRE5,@PRE6,@PRE7,@PRE8,@PRE9,@PRICE,@PYZJM,@REMARK,@SFLB,@UNIT,@WBZJM,@YPBM,@YPDJ,@YPMC," +
 								"@MEDICARETYPE,@PRE10,@PRE11,@PRE12,@PRE13,@PRE14,@PRE15)";
@@ -132,23 +132,23 @@ namespace EntityDAO.His.Medicare
 							fieldAdd[25] = new ParamField("@PRE13","PRE13");
 							fieldAdd[26] = new ParamField("@PRE14","PRE14");
 							fieldAdd[27] = new ParamField("@PRE15","PRE15");
-							stc.ParamFields = fieldAdd;
+							sqlStruct.ParamFields = fieldAdd;
 							
-							data.ExecuteNonQuery(dr,stc);
+							data.ExecuteNonQuery(dr,sqlStruct);
 
 							break;
 
 						case DataRowState.Deleted:
-							stc.SqlString = "DELETE YB_YP_INFO WHERE YPBM=@YPBM AND MEDICARETYPE=@MEDICARETYPE";
+							sqlStruct.SqlString = "DELETE YB_YP_INFO WHERE YPBM=@YPBM AND MEDICARETYPE=@MEDICARETYPE";
 							ParamField[] fieldDelete = new ParamField[2];
 							fieldDelete[0] = new ParamField("@YPBM","YPBM");
 							fieldDelete[1] = new ParamField("@MEDICARETYPE","MEDICARETYPE");
-							stc.ParamFields = fieldDelete;
+							sqlStruct.ParamFields = fieldDelete;
 							// The deleted row's current values can't be read, so it is restored
 							// here to give @YPBM and @MEDICARETYPE their original values for the
 							// DELETE below.
 							dr.RejectChanges();
-							data.ExecuteNonQuery(dr,stc);
+							data.ExecuteNonQuery(dr,sqlStruct);
 							break;
 
 						case DataRowState.Modified:
@@ -156,7 +156,7 @@ namespace EntityDAO.His.Medicare
 							// cannot be changed by an update; the key is read from the row's
 							// current values, so a key edited in memory matches a different row or
 							// none.
-							stc.SqlString = "UPDATE YB_YP_INFO SET GG=@GG,JX=@JX,PRE0=@PRE0,PRE1=@PRE1,PRE2=@PRE2,PRE3=@PRE3,PRE4=@PRE4,PRE5=@PRE5,PRE6=@PRE6," +
+							sqlStruct.SqlString = "UPDATE YB_YP_INFO SET GG=@GG,JX=@JX,PRE0=@PRE0,PRE1=@PRE1,PRE2=@PRE2,PRE3=@PRE3,PRE4=@PRE4,PRE5=@PRE5,PRE6=@PRE6," +
 								"PRE7=@PRE7,PRE8=@PRE8,PRE9=@PRE9,PRICE=@PRICE,PYZJM=@PYZJM,REMARK=@REMARK,SFLB=@SFLB,UNIT=@UNIT,WBZJM=@WBZJM,YPDJ=@YPDJ,YPMC=@YPMC,PRE10=@PRE10,"+
 								"PRE11=@PRE11,PRE12=@PRE12,PRE13=@PRE13,PRE14=@PRE14,PRE15=@PRE15 WHERE YPBM=@YPBM AND MEDICARETYPE = @MEDICARETYPE";
 							ParamField[] fieldModify = new ParamField[28];
@@ -188,9 +188,9 @@ namespace EntityDAO.His.Medicare
 							fieldModify[25] = new ParamField("@PRE13","PRE13");
 							fieldModify[26] = new ParamField("@PRE14","PRE14");
 							fieldModify[27] = new ParamField("@PRE15","PRE15");
-							stc.ParamFields = fieldModify;
+							sqlStruct.ParamFields = fieldModify;
 							
-							data.ExecuteNonQuery(dr,stc);    
+							data.ExecuteNonQuery(dr,sqlStruct);    
 
 							break;
 					}
@@ -207,20 +207,20 @@ namespace EntityDAO.His.Medicare
 		{
 			try
 			{
-				SqlStruct stc = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				
 				// Rows are matched on drug code plus scheme; the same code under another scheme is
 				// left in place.
-				stc.SqlString = "DELETE YB_YP_INFO WHERE YPBM=@YPBM AND MEDICARETYPE=@MEDICARETYPE";
+				sqlStruct.SqlString = "DELETE YB_YP_INFO WHERE YPBM=@YPBM AND MEDICARETYPE=@MEDICARETYPE";
 				ParamField[] fieldCln = new ParamField[2];
 				fieldCln[0] = new ParamField("@YPBM","YPBM");
 				fieldCln[1] = new ParamField("@MEDICARETYPE","MEDICARETYPE");
-				stc.ParamFields = fieldCln;
+				sqlStruct.ParamFields = fieldCln;
 
 				// All rows of the table are deleted whatever their RowState, including unchanged
 				// ones.
 				foreach (DataRow dr in entityData.Tables["YB_YP_INFO"].Rows)
-					data.ExecuteNonQuery(dr,stc);   
+					data.ExecuteNonQuery(dr,sqlStruct);   
 			}
 			catch(Exception ex)
 			{
@@ -233,7 +233,7 @@ namespace EntityDAO.His.Medicare
 		{
             try
 			{
-				SqlStruct stc = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				
 				string	sqlcmd =	"";
 				QueryParameterCollection inParams;
@@ -265,7 +265,7 @@ namespace EntityDAO.His.Medicare
 		{
 			try
 			{
-				SqlStruct stc = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 				
 				string	sqlcmd =	"";
 				QueryParameterCollection inParams;
