@@ -36,11 +36,11 @@ namespace EntityDAO.His.Medicare
             try
             {
                 //参数化sql
-                SqlStruct entityDefination = new SqlStruct();
-                entityDefination.SqlString = @"INSERT INTO YBJK_CENTERITEM "
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = @"INSERT INTO YBJK_CENTERITEM "
                 + "(FLAG,ITEMDATAYB,ITEMMEMO,ITEMNAMEYB,ITEMNOYB,ITEMTYPE) "
                 + "values (@FLAG,@ITEMDATAYB,@ITEMMEMO,@ITEMNAMEYB,@ITEMNOYB,@ITEMTYPE)";
-                entityDefination.ParamFields = new ParamField[] {
+                sqlStruct.ParamFields = new ParamField[] {
 				new ParamField("@FLAG","FLAG"),
 				new ParamField("@ITEMDATAYB","ITEMDATAYB"),
 				new ParamField("@ITEMMEMO","ITEMMEMO"),
@@ -52,7 +52,7 @@ namespace EntityDAO.His.Medicare
                 // earlier rows already written.
                 foreach (DataRow dr in entityData.Tables["YBJK_CENTERITEM"].Rows)
                 {
-                    this.data.ExecuteNonQuery(dr, entityDefination);
+                    this.data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -67,7 +67,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 // GetChanges holds only Added, Deleted and Modified rows; Unchanged rows are
                 // skipped. If the data set has no changes it returns null and the loop throws.
@@ -78,32 +78,32 @@ namespace EntityDAO.His.Medicare
                     switch (dr.RowState)
                     {
                         case DataRowState.Added:
-                            entityDefination.SqlString = @"INSERT INTO YBJK_CENTERITEM "
+                            sqlStruct.SqlString = @"INSERT INTO YBJK_CENTERITEM "
                            + "(FLAG,ITEMDATAYB,ITEMMEMO,ITEMNAMEYB,ITEMNOYB,ITEMTYPE) "
                            + "values (@FLAG,@ITEMDATAYB,@ITEMMEMO,@ITEMNAMEYB,@ITEMNOYB,@ITEMTYPE)";
-                            entityDefination.ParamFields = new ParamField[] {
+                            sqlStruct.ParamFields = new ParamField[] {
 				                new ParamField("@FLAG","FLAG"),
 				                new ParamField("@ITEMDATAYB","ITEMDATAYB"),
 				                new ParamField("@ITEMMEMO","ITEMMEMO"),
 				                new ParamField("@ITEMNAMEYB","ITEMNAMEYB"),
 				                new ParamField("@ITEMNOYB","ITEMNOYB"),
 				                new ParamField("@ITEMTYPE","ITEMTYPE")};
-                            this.data.ExecuteNonQuery(dr, entityDefination);
+                            this.data.ExecuteNonQuery(dr, sqlStruct);
                             break;
                         case DataRowState.Deleted:
-                            entityDefination.SqlString= "DELETE from YBJK_CENTERITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
-                            entityDefination.ParamFields = new ParamField[] {new ParamField("@ITEMTYPE","ITEMTYPE"),new ParamField("@ITEMNOYB","ITEMNOYB")};
+                            sqlStruct.SqlString= "DELETE from YBJK_CENTERITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
+                            sqlStruct.ParamFields = new ParamField[] {new ParamField("@ITEMTYPE","ITEMTYPE"),new ParamField("@ITEMNOYB","ITEMNOYB")};
                             // RejectChanges restores the deleted row's original values so ITEMTYPE
                             // and ITEMNOYB can be read as parameters; a row in the Deleted state
                             // cannot supply current values, and reading them throws.
                             dr.RejectChanges();
-                            this.data.ExecuteNonQuery(dr, entityDefination);
+                            this.data.ExecuteNonQuery(dr, sqlStruct);
                             break;
                         case DataRowState.Modified:
                             // The WHERE clause keys on ITEMTYPE and ITEMNOYB, and the SET list
                             // leaves them out, so an edited type or number is not written back.
-                            entityDefination.SqlString = @"UPDATE YBJK_CENTERITEM SET FLAG=@FLAG,ITEMDATAYB=@ITEMDATAYB,ITEMMEMO=@ITEMMEMO,ITEMNAMEYB=@ITEMNAMEYB WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
-                            entityDefination.ParamFields = new ParamField[] {
+                            sqlStruct.SqlString = @"UPDATE YBJK_CENTERITEM SET FLAG=@FLAG,ITEMDATAYB=@ITEMDATAYB,ITEMMEMO=@ITEMMEMO,ITEMNAMEYB=@ITEMNAMEYB WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
+                            sqlStruct.ParamFields = new ParamField[] {
 				                new ParamField("@FLAG","FLAG"),
 				                new ParamField("@ITEMDATAYB","ITEMDATAYB"),
 				                new ParamField("@ITEMMEMO","ITEMMEMO"),
@@ -111,7 +111,7 @@ namespace EntityDAO.His.Medicare
 				                new ParamField("@ITEMTYPE","ITEMTYPE"),
 				                new ParamField("@ITEMNOYB","ITEMNOYB")
                             };
-                            this.data.ExecuteNonQuery(dr, entityDefination);
+                            this.data.ExecuteNonQuery(dr, sqlStruct);
                             break;
                         // Unchanged and Detached rows need no statement.
                         default:
@@ -132,16 +132,16 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
-                entityDefination.SqlString = @"DELETE YBJK_CENTERITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
-                entityDefination.ParamFields = new ParamField[] { 
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = @"DELETE YBJK_CENTERITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@ITEMTYPE", "ITEMTYPE"), 
                     new ParamField("@ITEMNOYB", "ITEMNOYB") 
                 };
 
                 foreach (DataRow dr in entityData.Tables["YBJK_CENTERITEM"].Rows)
                 {              
-                    this.data.ExecuteNonQuery(dr, entityDefination);
+                    this.data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -158,7 +158,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlQuery = "";
                 QueryParameterCollection queryParameters = null;
                 YbjkCenterItemData ds = new YbjkCenterItemData();
@@ -190,8 +190,8 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
-                entityDefination.SqlString = @"DELETE from YBJK_CENTERITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = @"DELETE from YBJK_CENTERITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
 
                 // This statement text is the one executed; the SqlStruct above is never used.
                 string strSql = "DELETE from YBJK_CENTERITEM WHERE ITEMTYPE=@ITEMTYPE AND ITEMNOYB=@ITEMNOYB";
@@ -214,7 +214,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlQuery = "";
                 QueryParameterCollection queryParameters = null;
                 YbjkCenterItemData ds = new YbjkCenterItemData();
@@ -245,7 +245,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlQuery = "";
                 QueryParameterCollection queryParameters = null;
                 YbjkCenterItemData ds = new YbjkCenterItemData();
@@ -273,7 +273,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlQuery = "";
                 QueryParameterCollection queryParameters = null;
                 YbjkCenterItemData ds = new YbjkCenterItemData();
@@ -301,7 +301,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlQuery = "";
                 QueryParameterCollection queryParameters = null;
                 YbjkCenterItemData ds = new YbjkCenterItemData();
@@ -334,7 +334,7 @@ namespace EntityDAO.His.Medicare
         {
             try
             {
-                SqlStruct entityDefination = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string sqlQuery = "";
                 QueryParameterCollection queryParameters = null;
                 DataSet ds = new DataSet();
