@@ -390,13 +390,13 @@ namespace EntityDAO.His.Operation
                     + " and O_OPERATIONREGISTER.OPERATIONSATE = 1"
                     + " ORDER BY O_OPERATIONREGISTER.OPERATIONNO ";
 
-                QueryParameterCollection orc = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
                 // Convert.ToDateTime throws a FormatException for text it cannot parse and turns
                 // null into DateTime.MinValue. A null start therefore means no lower bound in
                 // practice.
-                orc.Add(":STARTTIME", Convert.ToDateTime(startTime));
-                orc.Add(":ENDTIME", Convert.ToDateTime(endTime));
-                data.ExecuteDataset(sql, orc, apDataSet,
+                parameters.Add(":STARTTIME", Convert.ToDateTime(startTime));
+                parameters.Add(":ENDTIME", Convert.ToDateTime(endTime));
+                data.ExecuteDataset(sql, parameters, apDataSet,
                     "O_OPERATIONREGISTER");
 
                 return apDataSet;
@@ -439,10 +439,10 @@ namespace EntityDAO.His.Operation
                     + " and O_OPERATIONREGISTER.OPERATIONSATE = 2"
                     + " ORDER BY O_OPERATIONREGISTER.OPERATIONNO ";
 
-                QueryParameterCollection orc = new QueryParameterCollection(2);
-                orc.Add(":STARTTIME", Convert.ToDateTime(startTime));
-                orc.Add(":ENDTIME", Convert.ToDateTime(endTime));
-                data.ExecuteDataset(sql, orc, apDataSet,
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":STARTTIME", Convert.ToDateTime(startTime));
+                parameters.Add(":ENDTIME", Convert.ToDateTime(endTime));
+                data.ExecuteDataset(sql, parameters, apDataSet,
                     "O_OPERATIONREGISTER");
 
                 return apDataSet;
