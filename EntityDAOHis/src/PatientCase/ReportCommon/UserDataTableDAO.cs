@@ -212,17 +212,17 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 			{
 				SqlStruct SqlStructEntity = new SqlStruct();
 				string strSql = "";
-				QueryParameterCollection paramEntity;
+				QueryParameterCollection parameters;
 				EntityData.His.PatientCase.ReportCommon.UserDataTableData UserDataTableDataEntity =new EntityData.His.PatientCase.ReportCommon.UserDataTableData();
 
 				strSql = "SELECT * FROM R_USERDATATABLE WHERE REPORTID=@REPORTID AND FIELDID=@FIELDID AND USERDATAID=@USERDATAID";
-				paramEntity= new QueryParameterCollection(3);
-				paramEntity.Add("@REPORTID",strKeyValue);
-				paramEntity.Add("@FIELDID",strKeyValue);
-				paramEntity.Add("@USERDATAID",strKeyValue);
+				parameters= new QueryParameterCollection(3);
+				parameters.Add("@REPORTID",strKeyValue);
+				parameters.Add("@FIELDID",strKeyValue);
+				parameters.Add("@USERDATAID",strKeyValue);
 				// Results land in the typed UserDataTableData set under the table name
 				// R_USERDATATABLE. An empty table means no match.
-				data.ExecuteDataset(strSql,paramEntity,UserDataTableDataEntity, "R_USERDATATABLE");
+				data.ExecuteDataset(strSql,parameters,UserDataTableDataEntity, "R_USERDATATABLE");
 
 				return UserDataTableDataEntity;
 			}
@@ -262,15 +262,15 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 			{
 				SqlStruct SqlStructEntity = new SqlStruct();
 				string strSql = "";
-				QueryParameterCollection paramEntity;
+				QueryParameterCollection parameters;
 				EntityData.His.PatientCase.ReportCommon.UserDataTableData UserDataTableDataEntity =new EntityData.His.PatientCase.ReportCommon.UserDataTableData();
 
 				strSql = "SELECT * FROM R_USERDATATABLE WHERE REPORTID=@REPORTID AND FIELDID=@FIELDID AND USERDATAID=@USERDATAID";
-				paramEntity= new QueryParameterCollection(3);
-				paramEntity.Add("@REPORTID",KeyValue[0]);
-				paramEntity.Add("@FIELDID",KeyValue[1]);
-				paramEntity.Add("@USERDATAID",KeyValue[2]);
-				data.ExecuteDataset(strSql,paramEntity,UserDataTableDataEntity, "R_USERDATATABLE");
+				parameters= new QueryParameterCollection(3);
+				parameters.Add("@REPORTID",KeyValue[0]);
+				parameters.Add("@FIELDID",KeyValue[1]);
+				parameters.Add("@USERDATAID",KeyValue[2]);
+				data.ExecuteDataset(strSql,parameters,UserDataTableDataEntity, "R_USERDATATABLE");
 				return UserDataTableDataEntity;
 			}
 			catch(Exception e)
@@ -286,13 +286,13 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 			{
 				
 				SqlStruct SqlStructEntity = new SqlStruct();
-				QueryParameterCollection paramEntity;
+				QueryParameterCollection parameters;
 				EntityData.His.PatientCase.ReportCommon.UserDataTableData UserDataTableEntity =new EntityData.His.PatientCase.ReportCommon.UserDataTableData();
 				
 				SqlStructEntity.SqlString = "SELECT * FROM R_USERDATATABLE WHERE REPORTNAME=@REPORTNAME ORDER BY USERDATAID";
-				paramEntity = new QueryParameterCollection(1);
-				paramEntity.Add("@REPORTNAME",reportName);
-				data.ExecuteDataset(SqlStructEntity.SqlString,paramEntity,UserDataTableEntity,"R_USERDATATABLE");
+				parameters = new QueryParameterCollection(1);
+				parameters.Add("@REPORTNAME",reportName);
+				data.ExecuteDataset(SqlStructEntity.SqlString,parameters,UserDataTableEntity,"R_USERDATATABLE");
 				return	UserDataTableEntity;
 			}
 			catch(Exception e)
@@ -312,16 +312,16 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             {
 
                 SqlStruct SqlStructEntity = new SqlStruct();
-                QueryParameterCollection paramEntity;
+                QueryParameterCollection parameters;
                 EntityData.His.PatientCase.ReportCommon.UserDataTableData UserDataTableEntity = new EntityData.His.PatientCase.ReportCommon.UserDataTableData();
 
                 SqlStructEntity.SqlString = "SELECT * FROM R_USERDATATABLE WHERE REPORTID=@REPORTID AND STARTDATE >= @STARTDATE AND ENDDATE <= @ENDDATE";
-                paramEntity = new QueryParameterCollection(3);
-                paramEntity.Add("@REPORTID", reportId);
-                paramEntity.Add("@STARTDATE", STARTDATE);
-                paramEntity.Add("@ENDDATE", ENDDATE);
+                parameters = new QueryParameterCollection(3);
+                parameters.Add("@REPORTID", reportId);
+                parameters.Add("@STARTDATE", STARTDATE);
+                parameters.Add("@ENDDATE", ENDDATE);
                 
-                data.ExecuteDataset(SqlStructEntity.SqlString, paramEntity, UserDataTableEntity, "R_USERDATATABLE");
+                data.ExecuteDataset(SqlStructEntity.SqlString, parameters, UserDataTableEntity, "R_USERDATATABLE");
                 return UserDataTableEntity;
             }
             catch (Exception e)
@@ -336,19 +336,19 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             {
 
                 SqlStruct SqlStructEntity = new SqlStruct();
-                QueryParameterCollection paramEntity;
+                QueryParameterCollection parameters;
                 EntityData.His.PatientCase.ReportCommon.UserDataTableData UserDataTableEntity = new EntityData.His.PatientCase.ReportCommon.UserDataTableData();
 
                 // Unlike the overload above, the dates must match the stored period exactly. The
                 // office is matched against STATITEM.
                 SqlStructEntity.SqlString = "SELECT * FROM R_USERDATATABLE WHERE REPORTID=@REPORTID AND STATITEM=@OFFICEID AND STARTDATE = @STARTDATE AND ENDDATE = @ENDDATE";
-                paramEntity = new QueryParameterCollection(4);
-                paramEntity.Add("@REPORTID", reportId);
-                paramEntity.Add("@OFFICEID", officeID);
-                paramEntity.Add("@STARTDATE", STARTDATE);
-                paramEntity.Add("@ENDDATE", ENDDATE);
+                parameters = new QueryParameterCollection(4);
+                parameters.Add("@REPORTID", reportId);
+                parameters.Add("@OFFICEID", officeID);
+                parameters.Add("@STARTDATE", STARTDATE);
+                parameters.Add("@ENDDATE", ENDDATE);
 
-                data.ExecuteDataset(SqlStructEntity.SqlString, paramEntity, UserDataTableEntity, "R_USERDATATABLE");
+                data.ExecuteDataset(SqlStructEntity.SqlString, parameters, UserDataTableEntity, "R_USERDATATABLE");
                 return UserDataTableEntity;
             }
             catch (Exception e)
@@ -368,16 +368,16 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 			try
 			{
 				SqlStruct SqlStructEntity = new SqlStruct();
-				QueryParameterCollection paramEntity;
+				QueryParameterCollection parameters;
 				DataSet TheUserTableRowsCountEntity=new DataSet();
 				SqlStructEntity.SqlString = "SELECT DISTINCT "
                     + " A.FIELDID,A.FIELDIDRESULT,A.RECORDVALUE "
                     + " FROM  R_USERDATATABLE A,R_FIELDDESCRIPTIONTABLE B "
                     + " WHERE A.REPORTID= B.REPORTID AND A.FIELDID=B.FIELDID AND B.FIELDNAMEDISPLAYINDEX = 0 "
                     + "AND A.REPORTID=@REPORTID";
-				paramEntity = new QueryParameterCollection(1);
-				paramEntity.Add("@REPORTID",reportid);
-				data.ExecuteDataset(SqlStructEntity.SqlString,paramEntity,TheUserTableRowsCountEntity,"R_USERDATATABLE");
+				parameters = new QueryParameterCollection(1);
+				parameters.Add("@REPORTID",reportid);
+				data.ExecuteDataset(SqlStructEntity.SqlString,parameters,TheUserTableRowsCountEntity,"R_USERDATATABLE");
 				return	TheUserTableRowsCountEntity;
 			}
 			catch (Exception e)
@@ -394,17 +394,17 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 			try
 			{
 				SqlStruct SqlStructEntity = new SqlStruct();
-				QueryParameterCollection paramEntity;
+				QueryParameterCollection parameters;
 				DataSet TheUserTableRowsCountEntity=new DataSet();
 				SqlStructEntity.SqlString = "SELECT DISTINCT "
                     + " A.FIELDID,A.FIELDIDRESULT,A.RECORDVALUE "
                     + " FROM  R_USERDATATABLE A,R_FIELDDESCRIPTIONTABLE  B "
                     + " WHERE A.REPORTID= B.REPORTID AND A.FIELDID=B.FIELDID AND B.FIELDNAMEDISPLAYINDEX = 0 "
 					+"AND A.REPORTID=@REPORTID AND A.FIELDIDRESULT =@OFFICEID";
-				paramEntity = new QueryParameterCollection(2);
-				paramEntity.Add("@REPORTID",reportid);
-				paramEntity.Add("@OFFICEID",officeId);
-				data.ExecuteDataset(SqlStructEntity.SqlString,paramEntity,TheUserTableRowsCountEntity,"R_USERDATATABLE");
+				parameters = new QueryParameterCollection(2);
+				parameters.Add("@REPORTID",reportid);
+				parameters.Add("@OFFICEID",officeId);
+				data.ExecuteDataset(SqlStructEntity.SqlString,parameters,TheUserTableRowsCountEntity,"R_USERDATATABLE");
 				return	TheUserTableRowsCountEntity;
 			}
 			catch (Exception e)
@@ -421,7 +421,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 			try
 			{
 				SqlStruct SqlStructEntity = new SqlStruct();
-				QueryParameterCollection paramEntity;
+				QueryParameterCollection parameters;
 				DataSet TheUserTableRowsCountEntity=new DataSet();
 				// The dates are bound as strings, so the comparison with ENTERHOSDATE depends on
 				// the database converting them. The result table is named R_USERDATATABLE even
@@ -431,11 +431,11 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                     + " FROM E_PATHOLOGICALFIRSTPAGE A "
                     + " WHERE  A.ENTERHOSDATE >= @StartDate AND A.ENTERHOSDATE <=@EndDate ";
 
-				paramEntity = new QueryParameterCollection(2);
-				paramEntity.Add("@StartDate",StartDate);
-                paramEntity.Add("@EndDate", EndDate);
+				parameters = new QueryParameterCollection(2);
+				parameters.Add("@StartDate",StartDate);
+                parameters.Add("@EndDate", EndDate);
 
-				data.ExecuteDataset(SqlStructEntity.SqlString,paramEntity,TheUserTableRowsCountEntity,"R_USERDATATABLE");
+				data.ExecuteDataset(SqlStructEntity.SqlString,parameters,TheUserTableRowsCountEntity,"R_USERDATATABLE");
 				return	TheUserTableRowsCountEntity;
 			}
 			catch (Exception e)
@@ -1358,7 +1358,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
             try
             {
                 SqlStruct SqlStructEntity = new SqlStruct();
-                QueryParameterCollection paramEntity;
+                QueryParameterCollection parameters;
                 DataSet TheUserTableRowsCountEntity = new DataSet();
                 switch (data.DatabaseType)
                 {
@@ -1385,9 +1385,9 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                             " FROM R_OFFICEPATIENTCASEAMOUNT " +
                             " )A " +
                             " GROUP BY A.OFFICEID ";
-                        paramEntity = new QueryParameterCollection(2);
-                        paramEntity.Add("@StartDate", StartDate.Date);
-                        paramEntity.Add("@EndDate", Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
+                        parameters = new QueryParameterCollection(2);
+                        parameters.Add("@StartDate", StartDate.Date);
+                        parameters.Add("@EndDate", Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
                         break;
                     default:
                         SqlStructEntity.SqlString = " SELECT A.OFFICEID,COALESCE(SUM(A.ZJ),0) AS ZJ,COALESCE(SUM(A.MZ),0) AS MZ,COALESCE(SUM(A.JZ),0) AS JZ, " +
@@ -1412,15 +1412,15 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                             " FROM R_OFFICEPATIENTCASEAMOUNT " +
                             " )A " +
                             " GROUP BY A.OFFICEID ";
-                        paramEntity = new QueryParameterCollection(2);
+                        parameters = new QueryParameterCollection(2);
                         // Here the dates are bound without a time part because the SQL compares
                         // DATE(REGISTERDATETIME), so whole days match at both ends.
-                        paramEntity.Add("@STARTDATE", StartDate.Date);
-                        paramEntity.Add("@ENDDATE", EndDate.Date);
+                        parameters.Add("@STARTDATE", StartDate.Date);
+                        parameters.Add("@ENDDATE", EndDate.Date);
                         break;
                 }
 
-                data.ExecuteDataset(SqlStructEntity.SqlString, paramEntity, TheUserTableRowsCountEntity, "R_GZLWeek");
+                data.ExecuteDataset(SqlStructEntity.SqlString, parameters, TheUserTableRowsCountEntity, "R_GZLWeek");
                 return TheUserTableRowsCountEntity;
             }
             catch (Exception e)
@@ -1443,15 +1443,15 @@ namespace EntityDAO.His.PatientCase.ReportCommon
         {
             try
             {
-                QueryParameterCollection paramEntity;
+                QueryParameterCollection parameters;
                 DataSet DataSetEntity = new DataSet();
-                paramEntity = new QueryParameterCollection(2);
-                paramEntity.Add("@STARTDATE", StartDate);
-                paramEntity.Add("@ENDDATE", EndDate);
+                parameters = new QueryParameterCollection(2);
+                parameters.Add("@STARTDATE", StartDate);
+                parameters.Add("@ENDDATE", EndDate);
                 // ProcName is run as a stored procedure name. That procedure must accept
                 // @STARTDATE and @ENDDATE. The dates are passed exactly as received, with no
                 // widening to whole days.
-                data.ExecuteDataset(CommandType.StoredProcedure, ProcName, paramEntity, DataSetEntity, "R_USERDATATABLE");
+                data.ExecuteDataset(CommandType.StoredProcedure, ProcName, parameters, DataSetEntity, "R_USERDATATABLE");
                 return DataSetEntity;
             }
             catch (Exception e)
