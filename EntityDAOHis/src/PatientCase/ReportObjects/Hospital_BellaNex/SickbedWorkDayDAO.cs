@@ -80,15 +80,15 @@ namespace EntityDAO.His.PatientCase.ReportObjects.Hospital_BellaNex
             try
             {
                 string strSQL = string.Empty;
-                QueryParameterCollection query;
+                QueryParameterCollection parameters;
                 DataSet data_Set = new DataSet();
-                query = new QueryParameterCollection(2);
+                parameters = new QueryParameterCollection(2);
 
                 // The range runs from midnight of StartDate to 23:59:59 of EndDate, so both end
                 // days are included. For example, 1st to 31st still counts a discharge at 22:00 on
                 // the 31st.
-                query.Add("@StartDate", StartDate.Date);
-                query.Add("@EndDate", Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
+                parameters.Add("@StartDate", StartDate.Date);
+                parameters.Add("@EndDate", Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));
 
                 // The flag chooses whether discharges are grouped by charge doctor or by inpatient
                 // doctor. Each group counts discharged patients and sums INHOSDAYS as bed
@@ -108,7 +108,7 @@ namespace EntityDAO.His.PatientCase.ReportObjects.Hospital_BellaNex
                           " WHERE INHOSID <>' 'AND LEAVEHOSDATE >= @StartDate AND LEAVEHOSDATE <= @EndDate AND T_OFFICE.OFFICEID = E_PATHOLOGICALFIRSTPAGE.LEAVEOFFICEID GROUP BY OFFICE,INHOSDOCTOR";
                 }  
 
-                data.ExecuteDataset(strSQL, query, data_Set, "IMPROPRIATESICKBEDCOUNT");
+                data.ExecuteDataset(strSQL, parameters, data_Set, "IMPROPRIATESICKBEDCOUNT");
                 return data_Set;
             }
             catch (Exception e)
@@ -122,15 +122,15 @@ namespace EntityDAO.His.PatientCase.ReportObjects.Hospital_BellaNex
             try
             {
                 string strSQL = string.Empty;
-                QueryParameterCollection query;
+                QueryParameterCollection parameters;
                 DataSet data_Set = new DataSet();
-                query = new QueryParameterCollection(7);
+                parameters = new QueryParameterCollection(7);
 
                 // StartDate is taken from midnight here, as in the overload above, so discharges
                 // earlier on that day are counted.
-                query.Add("@StartDate", StartDate.Date);
-                query.Add("@EndDate", Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));               
-                query.Add("@OFFICEID", officeID);
+                parameters.Add("@StartDate", StartDate.Date);
+                parameters.Add("@EndDate", Convert.ToDateTime(EndDate.ToString("yyyy-MM-dd 23:59:59")));               
+                parameters.Add("@OFFICEID", officeID);
 
                 // This overload is restricted to one leaving office and always groups by charge
                 // doctor.
@@ -142,7 +142,7 @@ namespace EntityDAO.His.PatientCase.ReportObjects.Hospital_BellaNex
                                 "AND LEAVEOFFICEID  = @OfficeID GROUP BY LEAVEOFFICEID,CHARGEDOCTOR";
 
 
-                data.ExecuteDataset(strSQL, query, data_Set, "IMPROPRIATESICKBEDCOUNT");
+                data.ExecuteDataset(strSQL, parameters, data_Set, "IMPROPRIATESICKBEDCOUNT");
                 return data_Set;
             }
             catch (Exception e)
