@@ -269,18 +269,18 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 SqlStruct struc = new SqlStruct();
                 string strSqlString = "";
-                QueryParameterCollection str;
+                QueryParameterCollection parameters;
                 OutlayIncomeAndExpensesRecordData dst = new OutlayIncomeAndExpensesRecordData();
 
                 strSqlString = "SELECT REGISTEREDCHARGE_CLINIC,CHECKCHARGE_CLINIC,OTHERCHARGE_CLINIC,OPERATIONSUBSIDY,SPECIALTIESSUBSIDY,OTHECHARGE,BEDCHARGE_INHOS,CHECKCHARGE_INHOS,TREATMENTCHARGE_INHOS,OTHERCHARGE_INHOS,LEECHDOMINCOME_INHOS,LEECHDOMINCOME_CLINIC,PERSONNELQUTLAY,RETIREEQUTLAY,LEECHDOMCHARGE,OTHEROPRATIONPAYOUT,OTHERPAYOUT,FIXEDASSETS,FIXTURESUM,INPATIENTCARREARAGESUM,AVERAGEEMPLOYEE,AVERAGEDOCTOR,REGISTERDATETIME,OPERATOR from " + _TableName + " WHERE REGISTERDATETIME=@REGISTERDATETIME" ;
 				
                 //查询条件
-                str = new QueryParameterCollection(1);
+                parameters = new QueryParameterCollection(1);
                 // This is an exact match on the full date and time, not on the day or the month.
-                str.Add("@REGISTERDATETIME", strKeyValue);
+                parameters.Add("@REGISTERDATETIME", strKeyValue);
 
                 //执行查询
-                data.ExecuteDataset(strSqlString, str, dst, "R_OUTLAYINCOMEANDEXPENSESRECORD");
+                data.ExecuteDataset(strSqlString, parameters, dst, "R_OUTLAYINCOMEANDEXPENSESRECORD");
 
                 //返回数据集
                 return dst;
@@ -302,19 +302,19 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 SqlStruct struc = new SqlStruct();
                 string strSqlString = "";
-                QueryParameterCollection str;
+                QueryParameterCollection parameters;
                 OutlayIncomeAndExpensesRecordData dst = new OutlayIncomeAndExpensesRecordData();
 
                 strSqlString = "SELECT REGISTEREDCHARGE_CLINIC,CHECKCHARGE_CLINIC,OTHERCHARGE_CLINIC,OPERATIONSUBSIDY,SPECIALTIESSUBSIDY,OTHECHARGE,BEDCHARGE_INHOS,CHECKCHARGE_INHOS,TREATMENTCHARGE_INHOS,OTHERCHARGE_INHOS,LEECHDOMINCOME_INHOS,LEECHDOMINCOME_CLINIC,PERSONNELQUTLAY,RETIREEQUTLAY,LEECHDOMCHARGE,OTHEROPRATIONPAYOUT,OTHERPAYOUT,FIXEDASSETS,FIXTURESUM,INPATIENTCARREARAGESUM,AVERAGEEMPLOYEE,AVERAGEDOCTOR,REGISTERDATETIME,OPERATOR from " + _TableName + " WHERE REGISTERDATETIME=@REGISTERDATETIME" ;
 				
                 //查询条件
-                str = new QueryParameterCollection(1);
+                parameters = new QueryParameterCollection(1);
                 // Only the first element is used as the key. An empty list throws, and that error
                 // is rethrown as a LogonException.
-                str.Add("@REGISTERDATETIME", KeyValue[0]);
+                parameters.Add("@REGISTERDATETIME", KeyValue[0]);
 
                 //执行查询
-                data.ExecuteDataset(strSqlString, str, dst, "R_OUTLAYINCOMEANDEXPENSESRECORD");
+                data.ExecuteDataset(strSqlString, parameters, dst, "R_OUTLAYINCOMEANDEXPENSESRECORD");
 
                 //返回数据集
                 return dst;
@@ -335,7 +335,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 			// There is no try block here, so database errors reach the caller unwrapped, unlike in
 			// the other methods.
 			string strSqlString = string.Empty;
-            QueryParameterCollection str;
+            QueryParameterCollection parameters;
             OutlayIncomeAndExpensesRecordData dst = new OutlayIncomeAndExpensesRecordData();
 
             switch(data.DatabaseType)
@@ -354,10 +354,10 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 
             // The parameters are bound by name, so @YEAR and @MONTH have to match the names in
             // both SQL variants.
-            str = new QueryParameterCollection(2);
-            str.Add("@YEAR",Date.Year);
-            str.Add("@MONTH",Date.Month);
-            data.ExecuteDataset(strSqlString,str,dst,"R_OUTLAYINCOMEANDEXPENSESRECORD");
+            parameters = new QueryParameterCollection(2);
+            parameters.Add("@YEAR",Date.Year);
+            parameters.Add("@MONTH",Date.Month);
+            data.ExecuteDataset(strSqlString,parameters,dst,"R_OUTLAYINCOMEANDEXPENSESRECORD");
             return dst;
 		}
 
@@ -370,7 +370,7 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
         {
             bool result = false;
             string strSqlString = string.Empty;
-            QueryParameterCollection str;
+            QueryParameterCollection parameters;
             OutlayIncomeAndExpensesRecordData dst = new OutlayIncomeAndExpensesRecordData();
 
             switch (data.DatabaseType)
@@ -385,10 +385,10 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
                     break;
             }
 
-            str = new QueryParameterCollection(2);
-            str.Add("@YEAR", Date.Year);
-            str.Add("@MONTH", Date.Month);
-            data.ExecuteDataset(strSqlString, str, dst, "R_OUTLAYINCOMEANDEXPENSESRECORD");
+            parameters = new QueryParameterCollection(2);
+            parameters.Add("@YEAR", Date.Year);
+            parameters.Add("@MONTH", Date.Month);
+            data.ExecuteDataset(strSqlString, parameters, dst, "R_OUTLAYINCOMEANDEXPENSESRECORD");
 
             // Tables[0] is the typed DataSet's first table, and it receives the query result. Any
             // matching row, even one, counts as an existing record for that month.
@@ -410,21 +410,21 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 string strSqlString = string.Empty;
                 DataSet RegisterFee = new DataSet();
-                QueryParameterCollection str = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
 				
                 // SUM over no matching rows returns NULL, so the single result cell can hold
                 // DBNull, and callers must allow for it.
                 strSqlString = "SELECT SUM(REGISTERFEE) AS REGISTERFEE FROM T_REGISTER_INFO WHERE OPERATEDATE>=@startdateTime AND OPERATEDATE<=@enddateTime";
                 // Taking .Date moves the start back to midnight. A start of the 3rd at 14:20
                 // becomes the 3rd at 00:00:00, so the whole first day is counted.
-                str.Add("@startdateTime",startdateTime.Date);
+                parameters.Add("@startdateTime",startdateTime.Date);
                 // The end is pushed to the last second of its day. An end of the 15th at 10:30
                 // becomes the 15th at 23:59:59, so the range covers whole days at both ends.
-                str.Add("@enddateTime",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
+                parameters.Add("@enddateTime",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
 
                 // No table name is given, so the result goes into the data layer's default table
                 // in a fresh, untyped DataSet.
-                data.ExecuteDataset(strSqlString,str,RegisterFee);
+                data.ExecuteDataset(strSqlString,parameters,RegisterFee);
                 return RegisterFee;
             }
             catch (Exception ex)
@@ -443,15 +443,15 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 string strSqlString = string.Empty;
                 DataSet CheckFee = new DataSet();
-                QueryParameterCollection str = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
 				
                 // Only detail rows whose item maps to the summary report item 检查费 are summed. The
                 // join on ITEMID leaves out items that have no summary entry.
                 strSqlString = "SELECT SUM(MONEY) AS MONEY FROM D_DETAIL_ACCOUNT A,D_SUMMARY_INFO B  WHERE OPERATEDATE>=@startdateTime AND OPERATEDATE<=@enddateTime AND A.ITEMID=B.ITEMID AND B.REPORTITEM='检查费'";
-                str.Add("@startdateTime",startdateTime.Date);
-                str.Add("@enddateTime",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
+                parameters.Add("@startdateTime",startdateTime.Date);
+                parameters.Add("@enddateTime",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
 
-                data.ExecuteDataset(strSqlString,str,CheckFee);
+                data.ExecuteDataset(strSqlString,parameters,CheckFee);
                 return CheckFee;
             }
             catch (Exception ex)
@@ -472,16 +472,16 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 string strSqlString = string.Empty;
                 DataSet Check_ClinicFee = new DataSet();
-                QueryParameterCollection str = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
 
                 // This runs the same query as GetClinicCheckFeeDAO. The only difference is that
                 // the sum column has no alias, so callers must read it by position rather than by
                 // name.
                 strSqlString = "SELECT SUM(MONEY) FROM D_DETAIL_ACCOUNT A,D_SUMMARY_INFO B  WHERE OPERATEDATE>=@StartDate AND OPERATEDATE<=@EndDate AND A.ITEMID=B.ITEMID AND B.REPORTITEM='检查费'";
-                str.Add("@StartDate", startdateTime.Date);
-                str.Add("@EndDate",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
+                parameters.Add("@StartDate", startdateTime.Date);
+                parameters.Add("@EndDate",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
 
-                data.ExecuteDataset(strSqlString, str, Check_ClinicFee);
+                data.ExecuteDataset(strSqlString, parameters, Check_ClinicFee);
 
                 return Check_ClinicFee;
             }
@@ -501,16 +501,16 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 string strSqlString = string.Empty;
                 DataSet InhosFee = new DataSet();
-                QueryParameterCollection str = new QueryParameterCollection(2);				
+                QueryParameterCollection parameters = new QueryParameterCollection(2);				
 				
                 // The four sums come back as one row, with one column per charge kind. The range
                 // is filtered on OPERATORDATETIME, not OPERATEDATE.
                 strSqlString = "SELECT SUM(CHARGEBED) AS CHARGEBED,SUM(CHARGEDIAGNOSE) AS CHARGEDIAGNOSE,SUM(CHARGECHECK) AS CHARGECHECK,SUM(CHARGEOTHER) AS CHARGEOTHER  FROM E_PATHOLOGICALFIRSTPAGE WHERE OPERATORDATETIME>=@startdateTime AND OPERATORDATETIME<=@enddateTime";
-                str.Add("@startdateTime",startdateTime.Date);
-                str.Add("@enddateTime",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
+                parameters.Add("@startdateTime",startdateTime.Date);
+                parameters.Add("@enddateTime",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
 
                 // The result table is named InhosFee, so callers can look it up by that name.
-                data.ExecuteDataset(strSqlString,str,InhosFee,"InhosFee");
+                data.ExecuteDataset(strSqlString,parameters,InhosFee,"InhosFee");
                 return InhosFee;
             }
             catch (Exception ex)
@@ -529,15 +529,15 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 string strSqlString = string.Empty;
                 DataSet LeechdomIncome_InHos = new DataSet();
-                QueryParameterCollection str = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
 
                 // The same three ITEMID values are used for the clinic figure, so the inpatient
                 // and clinic totals cover the same items. Change both queries together.
                 strSqlString = "SELECT SUM(MONEY) AS LEECHDOMINCOME_INHOS FROM H_LEAVEHOSCHARGE_DETAIL WHERE OPERATEDATE>=@StartDate AND OPERATEDATE<=@EndDate AND (ITEMID='01'OR ITEMID='02'OR ITEMID='03')";
-                str.Add("@StartDate",startdateTime.Date);
-                str.Add("@EndDate", Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
+                parameters.Add("@StartDate",startdateTime.Date);
+                parameters.Add("@EndDate", Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
 
-                data.ExecuteDataset(strSqlString, str, LeechdomIncome_InHos);
+                data.ExecuteDataset(strSqlString, parameters, LeechdomIncome_InHos);
                 return LeechdomIncome_InHos;
             }
             catch (Exception ex)
@@ -556,15 +556,15 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
             {
                 string strSqlString = string.Empty;
                 DataSet LeechdomIncome_Clinic = new DataSet();
-                QueryParameterCollection str = new QueryParameterCollection(2);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
 
                 // This query has no join to D_SUMMARY_INFO. Only the three listed ITEMID values
                 // decide which detail rows are summed.
                 strSqlString = "SELECT SUM(MONEY) AS LEECHDOMINCOME_CLINIC FROM D_DETAIL_ACCOUNT WHERE OPERATEDATE >=@StartDate AND OPERATEDATE<=@EndDate AND (ITEMID='01'OR ITEMID='02'OR ITEMID='03')";
-                str.Add("@StartDate", startdateTime.Date);
-                str.Add("@EndDate",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
+                parameters.Add("@StartDate", startdateTime.Date);
+                parameters.Add("@EndDate",Convert.ToDateTime(enddateTime.ToString("yyyy-MM-dd 23:59:59")));
 
-                data.ExecuteDataset(strSqlString, str, LeechdomIncome_Clinic);
+                data.ExecuteDataset(strSqlString, parameters, LeechdomIncome_Clinic);
                 return LeechdomIncome_Clinic;
             }
             catch (Exception ex)
