@@ -211,11 +211,11 @@ namespace EntityDAO.His.Performance
                 BonusAllotData bonusAllot = new BonusAllotData();
                 strSQL = "SELECT * FROM PER_BONUS_ALLOT WHERE BONUSID=@BONUSID AND ACCOUNTTYPE=@ACCOUNTTYPE ";
 
-                QueryParameterCollection query = new QueryParameterCollection(2);
-                query.Add("@BONUSID", strKeyValue);
-                query.Add("@ACCOUNTTYPE", strKeyValue);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add("@BONUSID", strKeyValue);
+                parameters.Add("@ACCOUNTTYPE", strKeyValue);
 
-                data.ExecuteDataset(strSQL, query, bonusAllot, "PER_BONUS_ALLOT");
+                data.ExecuteDataset(strSQL, parameters, bonusAllot, "PER_BONUS_ALLOT");
 
 
                 return bonusAllot;
@@ -249,11 +249,11 @@ namespace EntityDAO.His.Performance
             {
 
                 string strSQL = "SELECT COUNT(*) FROM PER_BONUSALLOT_RECORD WHERE FORMSID=@FORMSID AND BGMONTH=@BGMONTH AND (COMMITFLAG=0 OR AUDITINGFLAG=0)";
-                QueryParameterCollection query = new QueryParameterCollection();
-                query.Add("@FORMSID", FormsID);
-                query.Add("@BGMONTH", BgMonth);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@FORMSID", FormsID);
+                parameters.Add("@BGMONTH", BgMonth);
 
-                count = Convert.ToInt32(data.ExecuteScalar(strSQL, query));
+                count = Convert.ToInt32(data.ExecuteScalar(strSQL, parameters));
 
                 bool auditing = false;
                 if (count > 0)
@@ -298,20 +298,20 @@ namespace EntityDAO.His.Performance
                             "0 HEADAMOUNT,0 HEADMONEY,H.ENCOURAGEMENTCHARGE HEADBONUS,H.ENCOURAGEMENTPOR HEADBONUSPOR,0 BONUSMONEY,0 BONUSGRADES,H.ACCOUNTTYPE,H.EXPCODE " +
                             "FROM PER_FORMS_HEAD H,PER_BONUSOBJECT B WHERE H.STOPFLAG=0 AND H.FORMSID=@FORMSID AND H.FORMSID=B.FORMSID AND H.HEADID=B.HEADID " +
                             "AND B.OBJECTTYPE=@OBJECTTYPE AND B.BONUSOBJECT=@BONUSOBJECT ORDER BY H.HEADID";
-            QueryParameterCollection query;
+            QueryParameterCollection parameters;
             BonusAllotData bonusData = new BonusAllotData();
 
 
-            query = new QueryParameterCollection(3);                        
-            query.Add("@FORMSID", FormsID);
-            query.Add("@BONUSOBJECT", BonusObject);
-            query.Add("@OBJECTTYPE", ObjectType);
+            parameters = new QueryParameterCollection(3);                        
+            parameters.Add("@FORMSID", FormsID);
+            parameters.Add("@BONUSOBJECT", BonusObject);
+            parameters.Add("@OBJECTTYPE", ObjectType);
 
             try
             {
                  // The rows land in table PER_BONUSALLOT_DETAIL, the same table name that
                  // insertEntity reads.
-                 data.ExecuteDataset(strSQL, query, bonusData,"PER_BONUSALLOT_DETAIL");
+                 data.ExecuteDataset(strSQL, parameters, bonusData,"PER_BONUSALLOT_DETAIL");
                  
                  return bonusData;
             }
@@ -332,17 +332,17 @@ namespace EntityDAO.His.Performance
         /// <returns></returns>
         public DataSet FindBonusAllotDataByBonusID(string BonusID)
         {
-            // Loads the run header first. The detail query below reuses the same query object, so
+            // Loads the run header first. The detail query below reuses the same parameters object, so
             // @BONUSID stays bound.
             string strSQL = "SELECT BONUSID,BGMONTH,FORMSID,DEPARTMENTID,STARTTIME,ENDTIME,BONUSOBJECTCODE,BONUSOBJECTNAME,OPERATEDATE,OPERATORID,COMMITFLAG,COMMITPERSON,COMMITTIME,AUDITINGFLAG,AUDITINGPERSON,AUDITINGTIME,GATHERFLAG,GATHERPERSON,GATHERTIME,COMMENTARY FROM PER_BONUSALLOT_RECORD WHERE BONUSID=@BONUSID";
-            QueryParameterCollection query;
+            QueryParameterCollection parameters;
             BonusAllotData bonusData = new BonusAllotData();
-            query = new QueryParameterCollection(1);
-            query.Add("@BONUSID", BonusID);
+            parameters = new QueryParameterCollection(1);
+            parameters.Add("@BONUSID", BonusID);
             try
             {
 
-                data.ExecuteDataset(strSQL, query, bonusData, "PER_BONUSALLOT_RECORD");
+                data.ExecuteDataset(strSQL, parameters, bonusData, "PER_BONUSALLOT_RECORD");
             }
             catch (Exception e)
             {
@@ -388,7 +388,7 @@ namespace EntityDAO.His.Performance
 
                 // Both queries fill the same BonusAllotData, so the result carries both
                 // PER_BONUSALLOT_RECORD and PER_BONUSALLOT_DETAIL tables.
-                data.ExecuteDataset(strSQL, query, bonusData,"PER_BONUSALLOT_DETAIL");
+                data.ExecuteDataset(strSQL, parameters, bonusData,"PER_BONUSALLOT_DETAIL");
                 
             }
             catch (Exception e)
@@ -412,11 +412,11 @@ namespace EntityDAO.His.Performance
             string strSQL = "SELECT PER_BONUSALLOT_RECORD.BONUSID,PER_FORMS_TITLE.FORMSNAME,PER_BONUSALLOT_RECORD.STARTTIME,PER_BONUSALLOT_RECORD.ENDTIME,"+
                              "PER_BONUSALLOT_RECORD.BONUSOBJECTNAME,PER_BONUSALLOT_RECORD.OPERATEDATE,PER_FORMS_TITLE.FORMSMETHOD FROM PER_BONUSALLOT_RECORD,PER_FORMS_TITLE " +
                              "WHERE PER_BONUSALLOT_RECORD.FORMSID=PER_FORMS_TITLE.FORMSID AND PER_BONUSALLOT_RECORD.OPERATORID=@OPERATORID AND PER_BONUSALLOT_RECORD.COMMITFLAG=0";
-            QueryParameterCollection query = new QueryParameterCollection(1);
-            query.Add("@OPERATORID", OperatorID);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add("@OPERATORID", OperatorID);
             try
             {
-                DataSet findBonusAllot = data.ExecuteDataset(strSQL, query);
+                DataSet findBonusAllot = data.ExecuteDataset(strSQL, parameters);
 
                 return findBonusAllot;
             }
@@ -436,13 +436,13 @@ namespace EntityDAO.His.Performance
                                 "WHERE PER_BONUSALLOT_RECORD.FORMSID=PER_FORMS_TITLE.FORMSID AND PER_BONUSALLOT_RECORD.COMMITFLAG=1 "+
                                 "AND PER_BONUSALLOT_RECORD.AUDITINGFLAG=0 AND PER_BONUSALLOT_RECORD.DEPARTMENTID=@DEPARTMENTID";
 
-            QueryParameterCollection query = new QueryParameterCollection(1);
-            query.Add("@DEPARTMENTID", OfficeID);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add("@DEPARTMENTID", OfficeID);
 
 
             try
             {
-                DataSet findBonusAllot = data.ExecuteDataset(strSQL, query);
+                DataSet findBonusAllot = data.ExecuteDataset(strSQL, parameters);
 
                 return findBonusAllot;
             }
@@ -463,17 +463,17 @@ namespace EntityDAO.His.Performance
 
             //参数OperateState用于判断是提交、审核还是汇总
             string strSQL=String.Empty;
-            QueryParameterCollection query = new QueryParameterCollection(3);
-            query.Add("@PERSON", Person);
-            query.Add("@OPERATETIME", OperateTime);
-            query.Add("@BONUSID", BonusID);
+            QueryParameterCollection parameters = new QueryParameterCollection(3);
+            parameters.Add("@PERSON", Person);
+            parameters.Add("@OPERATETIME", OperateTime);
+            parameters.Add("@BONUSID", BonusID);
 
             try
             {
                 if(OperateState=="提交")
                 {
                     strSQL = "UPDATE PER_BONUSALLOT_RECORD SET COMMITFLAG=1,COMMITPERSON=@PERSON,COMMITTIME=@OPERATETIME WHERE BONUSID=@BONUSID";
-                    if (0 == data.ExecuteNonQuery(strSQL, query))
+                    if (0 == data.ExecuteNonQuery(strSQL, parameters))
                         throw new LogonException("绩效考核数据记录表中的提交信息更新失败！");
                 }
 
@@ -481,7 +481,7 @@ namespace EntityDAO.His.Performance
                 if (OperateState == "审核")
                 {
                     strSQL = "UPDATE PER_BONUSALLOT_RECORD SET AUDITINGFLAG=1,AUDITINGPERSON=@PERSON,AUDITINGTIME=@OPERATETIME WHERE BONUSID=@BONUSID";
-                    if (0 == data.ExecuteNonQuery(strSQL, query))
+                    if (0 == data.ExecuteNonQuery(strSQL, parameters))
                         throw new LogonException("绩效考核数据记录表中的审核信息更新失败！");
                 }
 
@@ -491,7 +491,7 @@ namespace EntityDAO.His.Performance
                     // For gather, the BonusID argument is compared with BGMONTH, so the caller
                     // passes a month and every run of that month is flagged at once.
                     strSQL = "UPDATE PER_BONUSALLOT_RECORD SET GATHERFLAG=1,GATHERPERSON=@PERSON,GATHERTIME=@OPERATETIME WHERE BGMONTH=@BONUSID";
-                    if (0 == data.ExecuteNonQuery(strSQL, query))
+                    if (0 == data.ExecuteNonQuery(strSQL, parameters))
                         throw new LogonException("绩效考核数据记录表中的汇总信息更新失败！");
                 }
 
@@ -510,13 +510,13 @@ namespace EntityDAO.His.Performance
             // Sets CHECKSTATE to 1 for the month and form. The affected row count is not checked,
             // so a missing month and form pair passes silently.
             string strSql = "UPDATE PER_CHECK_DATE SET CHECKSTATE=1 WHERE BGMONTH=@BGMONTH AND FORMSID=@FORMSID ";
-            QueryParameterCollection query = new QueryParameterCollection(2);
-            query.Add("@BGMONTH",bgMonth);
-            query.Add("@FORMSID", FormsID);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add("@BGMONTH",bgMonth);
+            parameters.Add("@FORMSID", FormsID);
 
             try
             { 
-               data.ExecuteNonQuery(strSql, query);
+               data.ExecuteNonQuery(strSql, parameters);
 
             }
             catch (Exception e)
@@ -545,21 +545,21 @@ namespace EntityDAO.His.Performance
             dsHeadItems = GetHeadItems(FormsID, HeadID);
             //获得个人方案核算的核算总金额及总数
             string strSQL = ExpDetail;
-            QueryParameterCollection query = new QueryParameterCollection(4);
-            query.Add("@STARTTIME", StartTime);
-            query.Add("@ENDTIME", EndTime);
-            query.Add("@OPERATORID", OperatorID);
+            QueryParameterCollection parameters = new QueryParameterCollection(4);
+            parameters.Add("@STARTTIME", StartTime);
+            parameters.Add("@ENDTIME", EndTime);
+            parameters.Add("@OPERATORID", OperatorID);
             // Placeholder so that the parameter exists. It is overwritten with each row's ITEMID
             // before any execution.
-            query.Add("@ITEMID", "空");
+            parameters.Add("@ITEMID", "空");
 
             foreach (DataRow row in dsHeadItems.Tables[0].Rows)
             {
-                query["@ITEMID"].Value = row["ITEMID"];
+                parameters["@ITEMID"].Value = row["ITEMID"];
 
                 try
                 {
-                    int itemCount = Convert.ToInt32(data.ExecuteScalar(strSQL, query));
+                    int itemCount = Convert.ToInt32(data.ExecuteScalar(strSQL, parameters));
                     CalcList[0] = Convert.ToInt32(CalcList[0]) + itemCount;
                     CalcList[1] = Convert.ToDecimal(CalcList[1]) + itemCount * Convert.ToDecimal(row["UNITPRICE"]);
 
@@ -579,12 +579,12 @@ namespace EntityDAO.His.Performance
             //根据方案号和项目号获得构成核算内容的项目
             string strSQL = "SELECT I.ITEMID,I.CHARGEITEM,I.UNITPRICE FROM PER_HEADITEMRELATIONS H,D_SUMMARY_INFO I "+
                             "WHERE H.FORMSID=@FORMSID AND H.HEADID=@HEADID AND H.ITEMID=I.ITEMID;";
-            QueryParameterCollection query = new QueryParameterCollection(2);
-            query.Add("@FORMSID", FormsID);
-            query.Add("@HEADID", HeadID);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add("@FORMSID", FormsID);
+            parameters.Add("@HEADID", HeadID);
             try
             {
-                DataSet dsItems = data.ExecuteDataset(strSQL, query);
+                DataSet dsItems = data.ExecuteDataset(strSQL, parameters);
                 return dsItems;
             }
             catch (Exception e)
@@ -598,14 +598,14 @@ namespace EntityDAO.His.Performance
        {
 
            string strSQL = "SELECT EXPDETAIL FROM PER_EXPRESSIONS WHERE EXPID=@EXPID ";
-           QueryParameterCollection query = new QueryParameterCollection(1);
-           query.Add("@EXPID", ExpID);
+           QueryParameterCollection parameters = new QueryParameterCollection(1);
+           parameters.Add("@EXPID", ExpID);
 
            try
            {
                // When no expression has this EXPID, ExecuteScalar yields null, and ToString then
                // throws; the exception is wrapped as LogonException.
-               return data.ExecuteScalar(strSQL, query).ToString();
+               return data.ExecuteScalar(strSQL, parameters).ToString();
            }
            catch (Exception e)
            {

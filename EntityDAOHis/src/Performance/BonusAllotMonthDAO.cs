@@ -215,12 +215,12 @@ namespace EntityDAO.His.Performance
                      sql = "SELECT STARTTIME FROM PER_CHECK_DATE WHERE BGMONTH=@BGMONTH AND FORMSID=@FORMSID ";
                     // A fresh collection is needed because this query has no @BONUSOBJECTCODE; the
                     // capacity of 3 is only an initial size.
-                    QueryParameterCollection newPatten = new QueryParameterCollection(3);
-                    newPatten.Add("@BGMONTH", BgMonth);
-                    newPatten.Add("@FORMSID", FormsID);
+                    QueryParameterCollection parameters = new QueryParameterCollection(3);
+                    parameters.Add("@BGMONTH", BgMonth);
+                    parameters.Add("@FORMSID", FormsID);
                     // Convert.ToDateTime turns a null scalar into DateTime.MinValue instead of
                     // throwing, so a missing period row gives MinValue.
-                    rlt = Convert.ToDateTime(data.ExecuteScalar(sql, newPatten));
+                    rlt = Convert.ToDateTime(data.ExecuteScalar(sql, parameters));
 
                 }
                 else
