@@ -243,7 +243,7 @@ namespace EntityDAO.His.Performance
         {
             try
             {
-                SqlStruct title = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string queryString = "";
                 QueryParameterCollection parameters;
 
