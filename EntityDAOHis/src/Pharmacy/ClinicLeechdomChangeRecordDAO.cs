@@ -145,12 +145,12 @@ namespace EntityDAO.His.Pharmacy
 				string	SelectSql="";
 				SelectSql="SELECT P_CLINICLEECHDOMCHANGE_RECORD.DETAILACCOUNTID,P_CLINICLEECHDOMCHANGE_RECORD.OLDLEECHDOMNO,P_CLINICLEECHDOMCHANGE_RECORD.NEWLEECHDOMNO,P_CLINICLEECHDOMCHANGE_RECORD.OPERATEDATE,P_CLINICLEECHDOMCHANGE_RECORD.OPERATORID,P_CLINICLEECHDOMCHANGE_RECORD.BALANCEMONEY,P_CLINICLEECHDOMCHANGE_RECORD.SERIALNO";
 				SelectSql=SelectSql+" from P_CLINICLEECHDOMCHANGE_RECORD WHERE DETAILACCOUNTID=@DETAILACCOUNTID AND OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
-				QueryParameterCollection query=new QueryParameterCollection(3);
-				query.Add("@DETAILACCOUNTID",strKeyValue);
-				query.Add("@OLDLEECHDOMNO",strKeyValue);
-				query.Add("@NEWLEECHDOMNO",strKeyValue);
+				QueryParameterCollection parameters=new QueryParameterCollection(3);
+				parameters.Add("@DETAILACCOUNTID",strKeyValue);
+				parameters.Add("@OLDLEECHDOMNO",strKeyValue);
+				parameters.Add("@NEWLEECHDOMNO",strKeyValue);
 				ClinicLeechdomChangeRecordData entityData=new ClinicLeechdomChangeRecordData();
-				data.ExecuteDataset(SelectSql,query,entityData,"P_CLINICLEECHDOMCHANGE_RECORD");
+				data.ExecuteDataset(SelectSql,parameters,entityData,"P_CLINICLEECHDOMCHANGE_RECORD");
 				return entityData;
 			}
 			catch(Exception ex)
@@ -166,15 +166,15 @@ namespace EntityDAO.His.Pharmacy
 				string	SelectSql="";
 				SelectSql="SELECT P_CLINICLEECHDOMCHANGE_RECORD.DETAILACCOUNTID,P_CLINICLEECHDOMCHANGE_RECORD.OLDLEECHDOMNO,P_CLINICLEECHDOMCHANGE_RECORD.NEWLEECHDOMNO,P_CLINICLEECHDOMCHANGE_RECORD.OPERATEDATE,P_CLINICLEECHDOMCHANGE_RECORD.OPERATORID,P_CLINICLEECHDOMCHANGE_RECORD.BALANCEMONEY,P_CLINICLEECHDOMCHANGE_RECORD.SERIALNO";
 				SelectSql=SelectSql+" from P_CLINICLEECHDOMCHANGE_RECORD WHERE DETAILACCOUNTID=@DETAILACCOUNTID AND OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
-				QueryParameterCollection query=new QueryParameterCollection(3);
+				QueryParameterCollection parameters=new QueryParameterCollection(3);
 				// The list must hold the detail account id, the old medicine number and the new
 				// medicine number in that order. A list with fewer than three items throws, and
 				// that error is wrapped as above.
-				query.Add("@DETAILACCOUNTID",KeyValue[0]);
-				query.Add("@OLDLEECHDOMNO",KeyValue[1]);
-				query.Add("@NEWLEECHDOMNO",KeyValue[2]);
+				parameters.Add("@DETAILACCOUNTID",KeyValue[0]);
+				parameters.Add("@OLDLEECHDOMNO",KeyValue[1]);
+				parameters.Add("@NEWLEECHDOMNO",KeyValue[2]);
 				ClinicLeechdomChangeRecordData entityData=new ClinicLeechdomChangeRecordData();
-				data.ExecuteDataset(SelectSql,query,entityData,"P_CLINICLEECHDOMCHANGE_RECORD");
+				data.ExecuteDataset(SelectSql,parameters,entityData,"P_CLINICLEECHDOMCHANGE_RECORD");
 				return entityData;
 			}
 			catch(Exception ex)
@@ -194,16 +194,16 @@ namespace EntityDAO.His.Pharmacy
                 string sqlString = "";
                 DataSet Changes = new DataSet();
 
-                QueryParameterCollection query = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 sqlString = "SELECT * FROM P_CLINICLEECHDOMCHANGE_RECORD WHERE DETAILACCOUNTID=@DETAILACCOUNTID AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
 
-                query.Add("@DETAILACCOUNTID", detailId);
-                query.Add("@NEWLEECHDOMNO", leechdomNo);
+                parameters.Add("@DETAILACCOUNTID", detailId);
+                parameters.Add("@NEWLEECHDOMNO", leechdomNo);
 
                 // No table name is passed here, so callers should read the result by table index
                 // rather than by P_CLINICLEECHDOMCHANGE_RECORD.
-                data.ExecuteDataset(sqlString, query, Changes);
+                data.ExecuteDataset(sqlString, parameters, Changes);
 
                 return Changes;
             }
@@ -224,15 +224,15 @@ namespace EntityDAO.His.Pharmacy
                 string sqlString = "";
                 DataSet Changes = new DataSet();
 
-                QueryParameterCollection query = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 sqlString = "SELECT * FROM P_CLINICLEECHDOMCHANGE_RECORD WHERE DETAILACCOUNTID=@DETAILACCOUNTID AND NEWLEECHDOMNO=@NEWLEECHDOMNO AND SERIALNO = @SERIALNO";
 
-                query.Add("@DETAILACCOUNTID", detailId);
-                query.Add("@NEWLEECHDOMNO", leechdomNo);
-                query.Add("@SERIALNO", serialNo);
+                parameters.Add("@DETAILACCOUNTID", detailId);
+                parameters.Add("@NEWLEECHDOMNO", leechdomNo);
+                parameters.Add("@SERIALNO", serialNo);
 
-                data.ExecuteDataset(sqlString, query, Changes);
+                data.ExecuteDataset(sqlString, parameters, Changes);
 
                 return Changes;
             }
