@@ -41,9 +41,9 @@ namespace EntityDAO.His.Pharmacy
             try
             {
                 int Result;
-                SqlStruct p = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
-                p.SqlString = "INSERT INTO P_DIAGSENDLEECHDOM "
+                sqlStruct.SqlString = "INSERT INTO P_DIAGSENDLEECHDOM "
                               + "(ID,DETAILACCOUNTID,EXECPHARMACYID,DOSAGEPHYSICIANID,LEECHDOMSTATE,OPERATEDATE,"
                               + "OPERATORID,LEECHDOMNO,DIAGNOSEID,REGISTEROFFICEID,CLINICDOCTORID,SUMMARY,ECIPESTOREROOMID,DOSAGE,"
                               + "UNITPRICE,AMOUNT,TOTALMONEY,ECIPEOPERATEDATE,ECIPEOPERATORID,SERIALNO,DOSAGETIME) "
@@ -73,12 +73,12 @@ namespace EntityDAO.His.Pharmacy
                 pa[18] = new ParamField(":ECIPEOPERATORID", "ECIPEOPERATORID");
                 pa[19] = new ParamField(":SERIALNO", "SERIALNO");
                 pa[20] = new ParamField(":DOSAGETIME", "DOSAGETIME");
-                p.ParamFields = pa;
+                sqlStruct.ParamFields = pa;
 
                 //遍历Table
                 foreach (DataRow vRow in entityData.Tables["P_DIAGSENDLEECHDOM"].Rows)
                 {
-                    Result = data.ExecuteNonQuery(vRow, p);
+                    Result = data.ExecuteNonQuery(vRow, sqlStruct);
                     // A statement that affects zero rows is treated as a failure. The loop stops
                     // at the first such row, and rows already written stay written because no
                     // transaction is opened here.
@@ -112,7 +112,7 @@ namespace EntityDAO.His.Pharmacy
 
             try
             {
-                SqlStruct p = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 ParamField[] pa;
                 int Result;
 
@@ -125,7 +125,7 @@ namespace EntityDAO.His.Pharmacy
                     switch (vRow.RowState)
                     {
                         case DataRowState.Added:
-                            p.SqlString = "INSERT INTO P_DIAGSENDLEECHDOM"
+                            sqlStruct.SqlString = "INSERT INTO P_DIAGSENDLEECHDOM"
                                 + "(ID,DETAILACCOUNTID,EXECPHARMACYID,DOSAGEPHYSICIANID,LEECHDOMSTATE,OPERATEDATE,"
                                 + "OPERATORID,LEECHDOMNO,DIAGNOSEID,REGISTEROFFICEID,CLINICDOCTORID,SUMMARY,ECIPESTOREROOMID,DOSAGE,"
                                 + "UNITPRICE,AMOUNT,TOTALMONEY,ECIPEOPERATEDATE,ECIPEOPERATORID,SERIALNO,DOSAGETIME) "
@@ -154,24 +154,24 @@ namespace EntityDAO.His.Pharmacy
                             pa[18] = new ParamField(":ECIPEOPERATORID", "ECIPEOPERATORID");
                             pa[19] = new ParamField(":SERIALNO", "SERIALNO");
                             pa[20] = new ParamField(":DOSAGETIME", "DOSAGETIME");
-                            p.ParamFields = pa;
-                            Result = data.ExecuteNonQuery(vRow, p);
+                            sqlStruct.ParamFields = pa;
+                            Result = data.ExecuteNonQuery(vRow, sqlStruct);
                             if (Result == 0)
                             {
                                 throw new Exception("数据插入失败！");
                             }
                             break;
                         case DataRowState.Deleted:
-                            p.SqlString = "DELETE FROM P_DIAGSENDLEECHDOM WHERE ID=:ID";
+                            sqlStruct.SqlString = "DELETE FROM P_DIAGSENDLEECHDOM WHERE ID=:ID";
                             pa = new ParamField[1];
                             pa[0] = new ParamField(":ID", "ID");
-                            p.ParamFields = pa;
+                            sqlStruct.ParamFields = pa;
                             // The row arrives here in the Deleted state, where its fields can no
                             // longer be read. RejectChanges brings back its original values so :ID
                             // can be bound. This only touches the copy that GetChanges returned,
                             // not the caller's DataSet.
                             vRow.RejectChanges();
-                            Result = data.ExecuteNonQuery(vRow, p);
+                            Result = data.ExecuteNonQuery(vRow, sqlStruct);
                             if (Result == 0)
                             {
                                 throw new Exception("数据删除失败！");
@@ -182,7 +182,7 @@ namespace EntityDAO.His.Pharmacy
                             // SERIALNO and a state, not by ID. A change to any of the first three
                             // keys therefore matches no stored row, and the update fails with the
                             // exception below.
-                            p.SqlString = "UPDATE P_DIAGSENDLEECHDOM SET ID=:ID, DETAILACCOUNTID=:DETAILACCOUNTID,EXECPHARMACYID=:EXECPHARMACYID,\r\n"
+                            sqlStruct.SqlString = "UPDATE P_DIAGSENDLEECHDOM SET ID=:ID, DETAILACCOUNTID=:DETAILACCOUNTID,EXECPHARMACYID=:EXECPHARMACYID,\r\n"
                                 + "    DOSAGEPHYSICIANID=:DOSAGEPHYSICIANID,LEECHDOMSTATE=:LEECHDOMSTATE,OPERATEDATE=:OPERATEDATE,OPERATORID=:OPERATORID,LEECHDOMNO = :LEECHDOMNO,\r\n"
                                 + "    DIAGNOSEID = :DIAGNOSEID,REGISTEROFFICEID = :REGISTEROFFICEID,CLINICDOCTORID = :CLINICDOCTORID,SUMMARY = :SUMMARY,ECIPESTOREROOMID = :ECIPESTOREROOMID,\r\n"
                                 + "    DOSAGE = :DOSAGE,UNITPRICE = :UNITPRICE,AMOUNT = :AMOUNT,TOTALMONEY = :TOTALMONEY,ECIPEOPERATEDATE=:ECIPEOPERATEDATE,ECIPEOPERATORID = :ECIPEOPERATORID,\r\n"
@@ -212,8 +212,8 @@ namespace EntityDAO.His.Pharmacy
                             // bound as a separate parameter from the state being written by SET.
                             pa[20] = new ParamField(":_LEECHDOMSTATE", "LEECHDOMSTATE");
                             pa[21] = new ParamField(":DOSAGETIME", "DOSAGETIME");
-                            p.ParamFields = pa;
-                            Result = data.ExecuteNonQuery(vRow, p);
+                            sqlStruct.ParamFields = pa;
+                            Result = data.ExecuteNonQuery(vRow, sqlStruct);
                             if (Result == 0)
                             {
                                 throw new Exception("数据更新失败!");
@@ -237,18 +237,18 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                SqlStruct p = new SqlStruct();
-                p.SqlString = "DELETE FROM P_DIAGSENDLEECHDOM WHERE ID=:ID";
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE FROM P_DIAGSENDLEECHDOM WHERE ID=:ID";
                 ParamField[] pa = new ParamField[1];
                 pa[0] = new ParamField(":ID", "ID");
-                p.ParamFields = pa;
+                sqlStruct.ParamFields = pa;
 
                 int Result;
 
                 //遍历Table
                 foreach (DataRow vRow in entityData.Tables["P_DIAGSENDLEECHDOM"].Rows)
                 {
-                    Result = data.ExecuteNonQuery(vRow, p);
+                    Result = data.ExecuteNonQuery(vRow, sqlStruct);
                     if (Result == 0)
                     {
                         throw new Exception("数据删除失败！");
@@ -271,7 +271,7 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                SqlStruct p = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string vSql = "";
 
                 vSql = "SELECT P_DIAGSENDLEECHDOM.ID,P_DIAGSENDLEECHDOM.DETAILACCOUNTID,P_DIAGSENDLEECHDOM.EXECPHARMACYID,"
@@ -302,7 +302,7 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                SqlStruct p = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 string vSql = "";
 
                 vSql = "SELECT P_DIAGSENDLEECHDOM.ID,P_DIAGSENDLEECHDOM.DETAILACCOUNTID,P_DIAGSENDLEECHDOM.EXECPHARMACYID,"
@@ -342,7 +342,7 @@ namespace EntityDAO.His.Pharmacy
             }
             try
             {
-                SqlStruct p = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 ParamField[] pa;
                 int Result;
                 string SQLStatement = string.Empty;
@@ -357,7 +357,7 @@ namespace EntityDAO.His.Pharmacy
                     switch (vRow.RowState)
                     {
                         case DataRowState.Added:
-                            p.SqlString = "INSERT INTO P_DIAGSENDLEECHDOM(ID,DETAILACCOUNTID,EXECPHARMACYID,DOSAGEPHYSICIANID,LEECHDOMSTATE,\r\n" 
+                            sqlStruct.SqlString = "INSERT INTO P_DIAGSENDLEECHDOM(ID,DETAILACCOUNTID,EXECPHARMACYID,DOSAGEPHYSICIANID,LEECHDOMSTATE,\r\n" 
                                            + "    OPERATEDATE,OPERATORID,LEECHDOMNO,DIAGNOSEID,REGISTEROFFICEID,CLINICDOCTORID,SUMMARY,ECIPESTOREROOMID,DOSAGE,UNITPRICE,AMOUNT,TOTALMONEY,ECIPEOPERATEDATE,\r\n"
                                            + "    ECIPEOPERATORID,SERIALNO,DOSAGETIME) values (:ID,:DETAILACCOUNTID,:EXECPHARMACYID,:DOSAGEPHYSICIANID,:LEECHDOMSTATE,:OPERATEDATE,:OPERATORID,:LEECHDOMNO,:DIAGNOSEID,:REGISTEROFFICEID,:CLINICDOCTORID,:SUMMARY,:ECIPESTOREROOMID,:DOSAGE,:UNITPRICE,:AMOUNT,:TOTALMONEY,:ECIPEOPERATEDATE,:ECIPEOPERATORID,:SERIALNO,:DOSAGETIME)";
                             pa = new ParamField[21];
@@ -382,8 +382,8 @@ namespace EntityDAO.His.Pharmacy
                             pa[18] = new ParamField(":ECIPEOPERATORID", "ECIPEOPERATORID");
                             pa[19] = new ParamField(":SERIALNO", "SERIALNO");
                             pa[20] = new ParamField(":DOSAGETIME", "DOSAGETIME");
-                            p.ParamFields = pa;
-                            Result = data.ExecuteNonQuery(vRow, p);
+                            sqlStruct.ParamFields = pa;
+                            Result = data.ExecuteNonQuery(vRow, sqlStruct);
                             if (Result == 0)
                             {
                                 throw new Exception("数据插入失败！");
