@@ -49,11 +49,11 @@ namespace EntityDAO.His.Pharmacy
                 int affectRecord;
                 // Each ParamField pairs a SQL parameter with the DataRow column of the same name.
                 // Every row is therefore executed with its own values.
-                SqlStruct dsp = new SqlStruct();
-                dsp.SqlString
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString
                         = "INSERT INTO P_DOSAGECOMPLETE (DETAILACCOUNTID,PHARMACYID,WINDOWID,DOSAGESTATE,OPERATORID,OPERATETIME,PHARMARYWINDOWID) "
                         + "values (@DETAILACCOUNTID,@PHARMACYID,@WINDOWID,@DOSAGESTATE,@OPERATORID,@OPERATETIME,@PHARMARYWINDOWID)";
-                dsp.ParamFields = new ParamField[] 
+                sqlStruct.ParamFields = new ParamField[] 
                 { 
                     new ParamField("@DETAILACCOUNTID","DETAILACCOUNTID"),
                     new ParamField("@PHARMACYID","PHARMACYID"),
@@ -67,7 +67,7 @@ namespace EntityDAO.His.Pharmacy
                 // yields null and the loop fails before any row is written.
                 foreach (DataRow dataRow in entityData.Tables["P_DOSAGECOMPLETE"].Rows)
                 {
-                    affectRecord = data.ExecuteNonQuery(dataRow, dsp);
+                    affectRecord = data.ExecuteNonQuery(dataRow, sqlStruct);
                     // An insert touching zero rows counts as a failure and stops the loop. Rows
                     // before it have already been executed, and the rows after it are not
                     // attempted.
@@ -95,14 +95,14 @@ namespace EntityDAO.His.Pharmacy
 
             try
             {
-                SqlStruct dsp = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
                 // The key is PHARMACYID, WINDOWID and DETAILACCOUNTID, so none of these can be
                 // changed here. PHARMARYWINDOWID is not part of the key and can be reassigned.
-                dsp.SqlString
+                sqlStruct.SqlString
                      = "UPDATE P_DOSAGECOMPLETE SET DOSAGESTATE=@DOSAGESTATE,OPERATORID=@OPERATORID,"
                      + "OPERATETIME=@OPERATETIME,PHARMARYWINDOWID=@PHARMARYWINDOWID "
                      + "WHERE PHARMACYID=@PHARMACYID AND WINDOWID=@WINDOWID AND DETAILACCOUNTID=@DETAILACCOUNTID";
-                dsp.ParamFields = new ParamField[] 
+                sqlStruct.ParamFields = new ParamField[] 
                 { 
                     new ParamField("@DOSAGESTATE","DOSAGESTATE"),
                     new ParamField("@OPERATORID","OPERATORID"),
@@ -116,7 +116,7 @@ namespace EntityDAO.His.Pharmacy
                 // affected count is ignored.
                 foreach (DataRow dataRow in entityData.Tables["P_DOSAGECOMPLETE"].Rows)
                 {
-                    data.ExecuteNonQuery(dataRow, dsp);
+                    data.ExecuteNonQuery(dataRow, sqlStruct);
                 }
             }
             catch (Exception ex)
@@ -136,11 +136,11 @@ namespace EntityDAO.His.Pharmacy
 
             try
             {
-                SqlStruct dsp = new SqlStruct();
-                dsp.SqlString
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString
                      = "DELETE P_DOSAGECOMPLETE "
                      + "WHERE PHARMACYID=@PHARMACYID AND WINDOWID=@WINDOWID AND DETAILACCOUNTID=@DETAILACCOUNTID";
-                dsp.ParamFields = new ParamField[] 
+                sqlStruct.ParamFields = new ParamField[] 
                 { 
                     new ParamField("@PHARMACYID","PHARMACYID"),
                     new ParamField("@WINDOWID","WINDOWID"),
@@ -150,7 +150,7 @@ namespace EntityDAO.His.Pharmacy
                 // no effect on which records are removed.
                 foreach (DataRow dataRow in entityData.Tables["P_DOSAGECOMPLETE"].Rows)
                 {
-                    data.ExecuteNonQuery(dataRow, dsp);
+                    data.ExecuteNonQuery(dataRow, sqlStruct);
                 }
             }
             catch (Exception ex)
