@@ -214,15 +214,15 @@ namespace EntityDAO.His.Pharmacy
 				/*BEGIN-自定义代码段*/ 
 				SqlStruct sqlStr=new SqlStruct();
 				string strSQL="";
-				QueryParameterCollection ht;
+				QueryParameterCollection parameters;
 
 				EntityData.His.Pharmacy.InHosSendLeechdomData P_INHOSSENDLEECHDOMInHosSendLeechdomData=new EntityData.His.Pharmacy.InHosSendLeechdomData();
 				// Returns only the first ten columns; the drug number, prices and amounts are not
 				// loaded, so the typed set's other columns stay empty.
 				strSQL="SELECT P_INHOSSENDLEECHDOM.ID,P_INHOSSENDLEECHDOM.INHOSID,P_INHOSSENDLEECHDOM.DETAILACCOUNTID,P_INHOSSENDLEECHDOM.EXECPHARMACYID,P_INHOSSENDLEECHDOM.LEECHDOMSTATE,P_INHOSSENDLEECHDOM.DOSAGEPHYSICIANID,P_INHOSSENDLEECHDOM.OPERATEDATE,P_INHOSSENDLEECHDOM.OPERATORID,P_INHOSSENDLEECHDOM.CURRENTINHOSMARK,APPLYID from P_INHOSSENDLEECHDOM WHERE ID=:ID";
-				ht=new QueryParameterCollection(1);
-				ht.Add(":ID",strKeyValue);
-				data.ExecuteDataset(strSQL,ht,P_INHOSSENDLEECHDOMInHosSendLeechdomData,"P_INHOSSENDLEECHDOM");
+				parameters=new QueryParameterCollection(1);
+				parameters.Add(":ID",strKeyValue);
+				data.ExecuteDataset(strSQL,parameters,P_INHOSSENDLEECHDOMInHosSendLeechdomData,"P_INHOSSENDLEECHDOM");
 
 				return P_INHOSSENDLEECHDOMInHosSendLeechdomData;
 
@@ -250,15 +250,15 @@ namespace EntityDAO.His.Pharmacy
 				/*BEGIN-自定义代码段*/ 
 				SqlStruct sqlStr=new SqlStruct();
 				string strSQL="";
-				QueryParameterCollection ht;
+				QueryParameterCollection parameters;
 
 				EntityData.His.Pharmacy.InHosSendLeechdomData P_INHOSSENDLEECHDOMInHosSendLeechdomData=new EntityData.His.Pharmacy.InHosSendLeechdomData();
 				strSQL="SELECT P_INHOSSENDLEECHDOM.ID,P_INHOSSENDLEECHDOM.INHOSID,P_INHOSSENDLEECHDOM.DETAILACCOUNTID,P_INHOSSENDLEECHDOM.EXECPHARMACYID,P_INHOSSENDLEECHDOM.LEECHDOMSTATE,P_INHOSSENDLEECHDOM.DOSAGEPHYSICIANID,P_INHOSSENDLEECHDOM.OPERATEDATE,P_INHOSSENDLEECHDOM.OPERATORID,P_INHOSSENDLEECHDOM.CURRENTINHOSMARK,APPLYID from P_INHOSSENDLEECHDOM WHERE ID=:ID";
-				ht=new QueryParameterCollection(1);
+				parameters=new QueryParameterCollection(1);
 				// Only the first element is used, so the list must hold at least one item or the
 				// index throws.
-				ht.Add(":ID",KeyValue[0]);
-				data.ExecuteDataset(strSQL,ht,P_INHOSSENDLEECHDOMInHosSendLeechdomData,"P_INHOSSENDLEECHDOM");
+				parameters.Add(":ID",KeyValue[0]);
+				data.ExecuteDataset(strSQL,parameters,P_INHOSSENDLEECHDOMInHosSendLeechdomData,"P_INHOSSENDLEECHDOM");
 
 				return P_INHOSSENDLEECHDOMInHosSendLeechdomData;
 				/*END-自定义代码段*/ 
@@ -286,16 +286,16 @@ namespace EntityDAO.His.Pharmacy
 			try
 			{
 				string strSQL="";
-				QueryParameterCollection ht; 
+				QueryParameterCollection parameters; 
 
 				EntityData.His.Pharmacy.InHosSendLeechdomData objInHosSendLeechdomData=new EntityData.His.Pharmacy.InHosSendLeechdomData();
 				// Both the stay and the account line are required; either one alone is not a key
 				// for this query.
 				strSQL="SELECT * from P_INHOSSENDLEECHDOM WHERE DETAILACCOUNTID=:DETAILACCOUNTID AND INHOSID=:INHOSID";
-				ht=new QueryParameterCollection(2);
-				ht.Add(":DETAILACCOUNTID",DetailID);
-				ht.Add(":INHOSID",InHosID);
-				data.ExecuteDataset(strSQL,ht,objInHosSendLeechdomData,"P_INHOSSENDLEECHDOM");
+				parameters=new QueryParameterCollection(2);
+				parameters.Add(":DETAILACCOUNTID",DetailID);
+				parameters.Add(":INHOSID",InHosID);
+				data.ExecuteDataset(strSQL,parameters,objInHosSendLeechdomData,"P_INHOSSENDLEECHDOM");
 
 				return objInHosSendLeechdomData;
 
@@ -319,18 +319,18 @@ namespace EntityDAO.His.Pharmacy
 			try
 			{
 				string strSQL="";
-				QueryParameterCollection ht; 
+				QueryParameterCollection parameters; 
 
 				DataSet objInHosSendLeechdomData=new DataSet();
 				// The caller reads an empty result as meaning the line can still be dispensed, and
 				// any returned row as meaning it cannot.
 				strSQL="SELECT INHOSID from P_INHOSSENDLEECHDOM WHERE DETAILACCOUNTID=:DETAILACCOUNTID AND INHOSID=:INHOSID";
-				ht=new QueryParameterCollection(2);
-				ht.Add(":DETAILACCOUNTID",DetailID);
-				ht.Add(":INHOSID",InHosID);
+				parameters=new QueryParameterCollection(2);
+				parameters.Add(":DETAILACCOUNTID",DetailID);
+				parameters.Add(":INHOSID",InHosID);
 				// Filled without a table name, so the result lands in the default table created by
 				// the data access object.
-				data.ExecuteDataset(strSQL,ht,objInHosSendLeechdomData);
+				data.ExecuteDataset(strSQL,parameters,objInHosSendLeechdomData);
 
 				return objInHosSendLeechdomData;
 
@@ -354,15 +354,15 @@ namespace EntityDAO.His.Pharmacy
 			try
 			{
 				EntityData.His.Inpatient.InHosLeechdomRecordData entity = new EntityData.His.Inpatient.InHosLeechdomRecordData();
-				QueryParameterCollection hashtable = new QueryParameterCollection(1);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
 				// The concatenation INHOSID || DETAILACCOUNTID forms one string key per account
 				// line; for example "A1" with "23" and "A12" with "3" both give "A123", so such
 				// pairs exclude each other.
 				strSql = "SELECT H_INHOSLEECHDOM_RECORD.INHOSID,H_INHOSLEECHDOM_RECORD.DETAILACCOUNTID,H_INHOSLEECHDOM_RECORD.LEECHDOMSTATE,H_INHOSLEECHDOM_RECORD.LEECHDOMNO,T_PATIENT_INFO.PATIENTNAME,0  ORDERID  FROM H_INHOSLEECHDOM_RECORD,H_INHOS_RECORD,T_PATIENT_INFO WHERE H_INHOSLEECHDOM_RECORD.INHOSID=:INHOSID  AND LEECHDOMSTATE = 0 AND SENDLEECHDOMMARK = 1 AND H_INHOS_RECORD.INHOSID=H_INHOSLEECHDOM_RECORD.INHOSID AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID  AND H_INHOSLEECHDOM_RECORD.STOREROOMID = :STOREROOMID AND H_INHOSLEECHDOM_RECORD.INHOSID || H_INHOSLEECHDOM_RECORD.DETAILACCOUNTID NOT IN (SELECT INHOSID || DETAILACCOUNTID FROM P_INHOSSENDLEECHDOM WHERE LEECHDOMSTATE = 1)";
 
-				hashtable.Add(":INHOSID",inHosId);
-				hashtable.Add(":STOREROOMID", operatorOfficeId);
-				data.ExecuteDataset(strSql,hashtable,entity,"H_INHOSLEECHDOM_RECORD");
+				parameters.Add(":INHOSID",inHosId);
+				parameters.Add(":STOREROOMID", operatorOfficeId);
+				data.ExecuteDataset(strSql,parameters,entity,"H_INHOSLEECHDOM_RECORD");
 
 				return entity;
 			}
@@ -382,14 +382,14 @@ namespace EntityDAO.His.Pharmacy
 			try
 			{
                 EntityData.His.Inpatient.InHosLeechdomRecordData entity = new EntityData.His.Inpatient.InHosLeechdomRecordData();
-                QueryParameterCollection hashtable = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 // Unlike the overload above, this reads from the dispensing table itself and
                 // applies no pharmacy filter, yet the result is still stored under the table name
                 // H_INHOSLEECHDOM_RECORD.
                 strSql = "SELECT P_INHOSSENDLEECHDOM.INHOSID,P_INHOSSENDLEECHDOM.DETAILACCOUNTID,P_INHOSSENDLEECHDOM.LEECHDOMSTATE,P_INHOSSENDLEECHDOM.LEECHDOMNO,T_PATIENT_INFO.PATIENTNAME,0  ORDERID FROM P_INHOSSENDLEECHDOM,H_INHOS_RECORD,T_PATIENT_INFO WHERE P_INHOSSENDLEECHDOM.INHOSID=H_INHOS_RECORD.INHOSID AND H_INHOS_RECORD.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID and P_INHOSSENDLEECHDOM.LEECHDOMSTATE=0 and P_INHOSSENDLEECHDOM.INHOSID=:INHOSID";
 
-				hashtable.Add(":INHOSID",inHosId);
-				data.ExecuteDataset(strSql, hashtable, entity, "H_INHOSLEECHDOM_RECORD");
+				parameters.Add(":INHOSID",inHosId);
+				data.ExecuteDataset(strSql, parameters, entity, "H_INHOSLEECHDOM_RECORD");
 				// Binary remoting format makes the returned set serialize in binary rather than
 				// XML when it crosses a remoting boundary.
 				entity.RemotingFormat = SerializationFormat.Binary;
@@ -413,7 +413,7 @@ namespace EntityDAO.His.Pharmacy
             {				
                 string strSql = "";
                 DataSet entity = new DataSet();
-                QueryParameterCollection hashtable = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
                 // DISTINCT collapses drug rows of one account line into one row per stay, line and
                 // operate date; a line dispensed at two different dates appears twice.
                 strSql = @"SELECT DISTINCT INHOSID,DETAILACCOUNTID,OPERATEDATE
@@ -421,9 +421,9 @@ namespace EntityDAO.His.Pharmacy
                                        WHERE LEECHDOMSTATE = 0 
                                            AND INHOSID = :INHOSID 
                                            AND EXECPHARMACYID = :EXECPHARMACYID ";
-                hashtable.Add(":INHOSID", inHosId);
-                hashtable.Add(":EXECPHARMACYID",operatorOfficeId);
-                data.ExecuteDataset(strSql,hashtable, entity);
+                parameters.Add(":INHOSID", inHosId);
+                parameters.Add(":EXECPHARMACYID",operatorOfficeId);
+                data.ExecuteDataset(strSql,parameters, entity);
                 // Set after filling so the binary format applies when the set is returned across a
                 // remoting boundary.
                 entity.RemotingFormat = SerializationFormat.Binary;
@@ -445,15 +445,15 @@ namespace EntityDAO.His.Pharmacy
 			{				
 				string strSql = "";
 				DataSet entity = new DataSet();
-				QueryParameterCollection hashtable = new QueryParameterCollection(1);
+				QueryParameterCollection parameters = new QueryParameterCollection(1);
 				// Same as the pharmacy-filtered overload but without INHOSID in the output and
 				// with no pharmacy filter.
 				strSql = @"SELECT DISTINCT DETAILACCOUNTID,OPERATEDATE
                                        FROM P_INHOSSENDLEECHDOM
                                        WHERE LEECHDOMSTATE = 0 
                                            AND INHOSID = :INHOSID";
-				hashtable.Add(":INHOSID", inHosId);
-				data.ExecuteDataset(strSql,hashtable, entity);
+				parameters.Add(":INHOSID", inHosId);
+				data.ExecuteDataset(strSql,parameters, entity);
 				return entity;
 			}
 			catch (Exception ex)
@@ -474,7 +474,7 @@ namespace EntityDAO.His.Pharmacy
             {                
                 string strSql = "";				
                 DataSet entity = new DataSet();
-                QueryParameterCollection hashtable = new QueryParameterCollection(3);
+                QueryParameterCollection parameters = new QueryParameterCollection(3);
                 // The inner query maps LEECHDOMDETAILNO to LEECHDOMNO and TRADENAME to
                 // LEECHDOMNAME so the outer join on S.LEECHDOMNO and the selected name columns use
                 // detail-level catalogue values.
@@ -505,10 +505,10 @@ namespace EntityDAO.His.Pharmacy
                 AND S.DETAILACCOUNTID = D.DETAILACCOUNTID 
                 AND D.CANCELMARK = 0 
                 AND S.EXECPHARMACYID = :EXECPHARMACYID ";
-                hashtable.Add(":INHOSID", strInHosID);
-                hashtable.Add(":DETAILACCOUNTID", strDetailID);
-                hashtable.Add(":EXECPHARMACYID", operatorOfficeId);
-                data.ExecuteDataset(strSql, hashtable, entity);
+                parameters.Add(":INHOSID", strInHosID);
+                parameters.Add(":DETAILACCOUNTID", strDetailID);
+                parameters.Add(":EXECPHARMACYID", operatorOfficeId);
+                data.ExecuteDataset(strSql, parameters, entity);
                 return entity;
             }
             catch (Exception ex)
@@ -528,7 +528,7 @@ namespace EntityDAO.His.Pharmacy
 			{                
 				string strSql = "";				
 				DataSet entity = new DataSet();
-				QueryParameterCollection hashtable = new QueryParameterCollection(3);
+				QueryParameterCollection parameters = new QueryParameterCollection(3);
 				// Same query as the pharmacy-filtered overload, adding alias and dosage type and
 				// dropping the EXECPHARMACYID filter; only two parameters are added although
 				// capacity 3 is reserved.
@@ -559,9 +559,9 @@ namespace EntityDAO.His.Pharmacy
                 AND D.INHOSID = S.INHOSID 
                 AND S.DETAILACCOUNTID = D.DETAILACCOUNTID 
                 AND D.CANCELMARK = 0";
-				hashtable.Add(":INHOSID", strInHosID);
-				hashtable.Add(":DETAILACCOUNTID", strDetailID);
-				data.ExecuteDataset(strSql, hashtable, entity);
+				parameters.Add(":INHOSID", strInHosID);
+				parameters.Add(":DETAILACCOUNTID", strDetailID);
+				data.ExecuteDataset(strSql, parameters, entity);
 				return entity;
 			}
 			catch (Exception ex)
