@@ -248,19 +248,19 @@ namespace EntityDAO.His.Pharmacy
 				SqlStruct st=new SqlStruct();
 				string strSql="";
 				//数据库参数
-				QueryParameterCollection sps;
+				QueryParameterCollection parameters;
 				//创建数据构造对象
 				LeechdomChangeData myData=new LeechdomChangeData();
 
 				strSql="SELECT P_LEECHDOMCHANGE.OLDLEECHDOMNO,P_LEECHDOMCHANGE.NEWLEECHDOMNO from P_LEECHDOMCHANGE "
 					+" WHERE OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
-				sps=new QueryParameterCollection(2);
+				parameters=new QueryParameterCollection(2);
 				// Both key columns get the same single value, so a row is found only when its old
 				// and new drug numbers are equal.
-				sps.Add("@OLDLEECHDOMNO",strKeyValue);
-				sps.Add("@NEWLEECHDOMNO",strKeyValue);
+				parameters.Add("@OLDLEECHDOMNO",strKeyValue);
+				parameters.Add("@NEWLEECHDOMNO",strKeyValue);
 				//数据填充DataSet
-				data.ExecuteDataset(strSql,sps,myData,"P_LEECHDOMCHANGE");
+				data.ExecuteDataset(strSql,parameters,myData,"P_LEECHDOMCHANGE");
 				return myData;
 			}
 			catch(Exception e)
@@ -282,18 +282,18 @@ namespace EntityDAO.His.Pharmacy
 				SqlStruct st=new SqlStruct();
 				string strSql="";
 				//数据库参数
-				QueryParameterCollection sps;
+				QueryParameterCollection parameters;
 				//创建数据构造对象
 				LeechdomChangeData myData=new LeechdomChangeData();
 				strSql="SELECT P_LEECHDOMCHANGE.OLDLEECHDOMNO,P_LEECHDOMCHANGE.NEWLEECHDOMNO from P_LEECHDOMCHANGE "
 					+" WHERE OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
-				sps=new QueryParameterCollection(2);
+				parameters=new QueryParameterCollection(2);
 				// The list must hold the old drug number at index 0 and the new one at index 1; a
 				// shorter list throws.
-				sps.Add("@OLDLEECHDOMNO",KeyValue[0]);
-				sps.Add("@NEWLEECHDOMNO",KeyValue[1]);
+				parameters.Add("@OLDLEECHDOMNO",KeyValue[0]);
+				parameters.Add("@NEWLEECHDOMNO",KeyValue[1]);
 				//数据填充DataSet
-				data.ExecuteDataset(strSql,sps,myData,"P_LEECHDOMCHANGE");
+				data.ExecuteDataset(strSql,parameters,myData,"P_LEECHDOMCHANGE");
 				return myData;
 			}
 			catch(Exception e)
