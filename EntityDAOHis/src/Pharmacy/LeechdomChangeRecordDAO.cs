@@ -84,7 +84,7 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                SqlStruct sqlData = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 // GetChanges returns a separate copy holding only the added, deleted and modified
                 // rows. Unchanged rows are never written. If the set has no changes, GetChanges
@@ -95,11 +95,11 @@ namespace EntityDAO.His.Pharmacy
                     {
                         case DataRowState.Added:
                             //SQL新增语句
-                            sqlData.SqlString = "INSERT INTO P_LEECHDOMCHANGE_RECORD (" + 
+                            sqlStruct.SqlString = "INSERT INTO P_LEECHDOMCHANGE_RECORD (" + 
 		                                        "INHOSID,DETAILACCOUNTID,OLDLEECHDOMNO,NEWLEECHDOMNO,OPERATEDATE,OPERATORID,BALANCEMONEY) " +
 			                                    "values (@INHOSID,@DETAILACCOUNTID,@OLDLEECHDOMNO,@NEWLEECHDOMNO,@OPERATEDATE,@OPERATORID,@BALANCEMONEY)";
 
-                            sqlData.ParamFields = new ParamField[] { 
+                            sqlStruct.ParamFields = new ParamField[] { 
 				                                    new ParamField("@INHOSID","INHOSID"),
                                                     new ParamField("@DETAILACCOUNTID","DETAILACCOUNTID"),
                                                     new ParamField("@OLDLEECHDOMNO","OLDLEECHDOMNO"),
@@ -108,16 +108,16 @@ namespace EntityDAO.His.Pharmacy
                                                     new ParamField("@OPERATORID","OPERATORID"),
                                                     new ParamField("@BALANCEMONEY","BALANCEMONEY")};
 
-                            data.ExecuteNonQuery( row, sqlData );
+                            data.ExecuteNonQuery( row, sqlStruct );
                             break;
 
                         // This uses the same key-only delete as deleteEntity.
                         case DataRowState.Deleted:
                             //SQL删除语句
-                            sqlData.SqlString = "DELETE P_LEECHDOMCHANGE_RECORD WHERE " +
+                            sqlStruct.SqlString = "DELETE P_LEECHDOMCHANGE_RECORD WHERE " +
 	                                                    "INHOSID=@INHOSID AND DETAILACCOUNTID=@DETAILACCOUNTID AND OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
 
-                            sqlData.ParamFields = new ParamField[] { 
+                            sqlStruct.ParamFields = new ParamField[] { 
 				                                    new ParamField("@INHOSID","INHOSID"),
                                                     new ParamField("@DETAILACCOUNTID","DETAILACCOUNTID"),
                                                     new ParamField("@OLDLEECHDOMNO","OLDLEECHDOMNO"),
@@ -129,20 +129,20 @@ namespace EntityDAO.His.Pharmacy
                             // DataSet keeps its Deleted rows.
                             row.RejectChanges();
 
-                            data.ExecuteNonQuery( row, sqlData );
+                            data.ExecuteNonQuery( row, sqlStruct );
                             break;
 
                         // Only the operate date, operator and balance can be updated. The four key
                         // columns select the row and are never changed here.
                         case DataRowState.Modified:
                             //SQL修改语句
-                            sqlData.SqlString = "UPDATE P_LEECHDOMCHANGE_RECORD SET " + 
+                            sqlStruct.SqlString = "UPDATE P_LEECHDOMCHANGE_RECORD SET " + 
                                                 "OPERATEDATE=@OPERATEDATE,OPERATORID=@OPERATORID,BALANCEMONEY=@BALANCEMONEY " +
                                                 "WHERE INHOSID=@INHOSID AND DETAILACCOUNTID=@DETAILACCOUNTID AND OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
 
                             // Parameters are listed in the order their placeholders appear in the
                             // statement: the three SET columns first, then the four key columns.
-                            sqlData.ParamFields = new ParamField[] { 
+                            sqlStruct.ParamFields = new ParamField[] { 
                                                     new ParamField("@OPERATEDATE","OPERATEDATE"),
                                                     new ParamField("@OPERATORID","OPERATORID"),
                                                     new ParamField("@BALANCEMONEY","BALANCEMONEY"),
@@ -151,7 +151,7 @@ namespace EntityDAO.His.Pharmacy
                                                     new ParamField("@OLDLEECHDOMNO","OLDLEECHDOMNO"),
                                                     new ParamField("@NEWLEECHDOMNO","NEWLEECHDOMNO")};
 
-                            data.ExecuteNonQuery( row, sqlData );
+                            data.ExecuteNonQuery( row, sqlStruct );
                             break;
                     }
                 }
@@ -170,12 +170,12 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                SqlStruct sqlData = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
-                sqlData.SqlString = "DELETE P_LEECHDOMCHANGE_RECORD WHERE " +
+                sqlStruct.SqlString = "DELETE P_LEECHDOMCHANGE_RECORD WHERE " +
 	                                "INHOSID=@INHOSID AND DETAILACCOUNTID=@DETAILACCOUNTID AND OLDLEECHDOMNO=@OLDLEECHDOMNO AND NEWLEECHDOMNO=@NEWLEECHDOMNO";
 
-                sqlData.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                                         new ParamField("@INHOSID","INHOSID"),
                                         new ParamField("@DETAILACCOUNTID","DETAILACCOUNTID"),
                                         new ParamField("@OLDLEECHDOMNO","OLDLEECHDOMNO"),
@@ -185,7 +185,7 @@ namespace EntityDAO.His.Pharmacy
                 // key that matches no record is not treated as an error here.
                 foreach( DataRow row in entityData.Tables["P_LEECHDOMCHANGE_RECORD"].Rows )
                 {
-                    data.ExecuteNonQuery( row, sqlData );
+                    data.ExecuteNonQuery( row, sqlStruct );
                 }
             }
             catch ( Exception e )
@@ -203,7 +203,7 @@ namespace EntityDAO.His.Pharmacy
         {
             try
             {
-                SqlStruct sqlData = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 			
                 string strSql = "";
 
@@ -235,7 +235,7 @@ namespace EntityDAO.His.Pharmacy
 		{
 			try
 			{
-				SqlStruct sqlData = new SqlStruct();
+				SqlStruct sqlStruct = new SqlStruct();
 			
 				string strSql = "";
 
