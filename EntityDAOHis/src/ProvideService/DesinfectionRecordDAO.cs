@@ -89,15 +89,15 @@ new ParamField("@DESINFECTIONNO","DESINFECTIONNO"),new ParamField("@PACKAGESOURC
                     }
                 }
                 //插入消毒明细数据
-                SqlStruct strDetail = new SqlStruct();
-                strDetail.SqlString = "INSERT INTO PRS_DESINFECTION_DETAIL(DESINFECTIONNO,DESINFECTIONSMALLNO,PACKAGEID,DESINFECTIONMODE,AMOUNT,DESINFECTIONPRICE,COMMENTARY,MONEY) " +
+                SqlStruct detailStruct = new SqlStruct();
+                detailStruct.SqlString = "INSERT INTO PRS_DESINFECTION_DETAIL(DESINFECTIONNO,DESINFECTIONSMALLNO,PACKAGEID,DESINFECTIONMODE,AMOUNT,DESINFECTIONPRICE,COMMENTARY,MONEY) " +
 " VALUES(@DESINFECTIONNO,@DESINFECTIONSMALLNO,@PACKAGEID,@DESINFECTIONMODE,@AMOUNT,@DESINFECTIONPRICE,@COMMENTARY,@MONEY);";
                 ParamField[] pa = new ParamField[8]{ new ParamField("@DESINFECTIONNO","DESINFECTIONNO"), new ParamField("@DESINFECTIONSMALLNO","DESINFECTIONSMALLNO"), new ParamField("@PACKAGEID","PACKAGEID"), new ParamField("@DESINFECTIONMODE","DESINFECTIONMODE"), new ParamField("@AMOUNT","AMOUNT"), new ParamField("@DESINFECTIONPRICE","DESINFECTIONPRICE"), new ParamField("@COMMENTARY","COMMENTARY"), new ParamField("@MONEY","MONEY")};
-                strDetail.ParamFields = pa;
+                detailStruct.ParamFields = pa;
                 foreach (DataRow decRow in entityData.Tables["PRS_DESINFECTION_DETAIL"].Rows)
                 {
                     row = decRow as DataRow;
-                    intAffectRecords = data.ExecuteNonQuery(row, strDetail);
+                    intAffectRecords = data.ExecuteNonQuery(row, detailStruct);
                     if (intAffectRecords == 0)
                     {
                         throw new LogonException("消毒明细信息没有插入成功！");
@@ -556,14 +556,14 @@ new ParamField("@DESINFECTIONNO","DESINFECTIONNO"), new ParamField("@PACKAGEID",
             try
             {
                 //插入消毒明细数据
-                SqlStruct strDetail = new SqlStruct();
-                strDetail.SqlString = "INSERT INTO PRS_DESINFECTION_DETAIL(DESINFECTIONNO,DESINFECTIONSMALLNO,PACKAGEID,DESINFECTIONMODE,AMOUNT,DESINFECTIONPRICE,COMMENTARY,MONEY) " +
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO PRS_DESINFECTION_DETAIL(DESINFECTIONNO,DESINFECTIONSMALLNO,PACKAGEID,DESINFECTIONMODE,AMOUNT,DESINFECTIONPRICE,COMMENTARY,MONEY) " +
 " VALUES(@DESINFECTIONNO,@DESINFECTIONSMALLNO,@PACKAGEID,@DESINFECTIONMODE,@AMOUNT,@DESINFECTIONPRICE,@COMMENTARY,@MONEY);";
                 ParamField[] pa = new ParamField[8]{ new ParamField("@DESINFECTIONNO","DESINFECTIONNO"), new ParamField("@DESINFECTIONSMALLNO","DESINFECTIONSMALLNO"), new ParamField("@PACKAGEID","PACKAGEID"), new ParamField("@DESINFECTIONMODE","DESINFECTIONMODE"), new ParamField("@AMOUNT","AMOUNT"), new ParamField("@DESINFECTIONPRICE","DESINFECTIONPRICE"), new ParamField("@COMMENTARY","COMMENTARY"), new ParamField("@MONEY","MONEY")};
-                strDetail.ParamFields = pa;
+                sqlStruct.ParamFields = pa;
                 // Writes one detail row by itself; the caller supplies DESINFECTIONSMALLNO, for
                 // example as FindMaxDesSmallNo plus one.
-                int intAffectRecords = data.ExecuteNonQuery(detailRow, strDetail);
+                int intAffectRecords = data.ExecuteNonQuery(detailRow, sqlStruct);
                 if (intAffectRecords == 0)
                 {
                     throw new LogonException("消毒明细信息没有更新成功！");
