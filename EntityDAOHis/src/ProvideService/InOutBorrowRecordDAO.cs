@@ -352,7 +352,7 @@ namespace EntityDAO.His.ProvideService
                 int i = 0;
                 string strSQL = "";
 
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 /// 删除 PRS_INOUTBORROWRECORD表中的数据记录
                 strSQL = "DELETE FROM PRS_INOUTBORROWRECORD " 
@@ -361,8 +361,8 @@ namespace EntityDAO.His.ProvideService
 
                 // The same parameter collection is reused for the detail delete below, which binds
                 // the same @EXCHANGENO.
-                spmsc.Add("@EXCHANGENO", exchangeNo);
-                i = data.ExecuteNonQuery(strSQL, spmsc);
+                parameters.Add("@EXCHANGENO", exchangeNo);
+                i = data.ExecuteNonQuery(strSQL, parameters);
                 //如果删除不成功，则提升异常
                 if (i == 0) { throw new LogonException("删除没有成功"); }
 
@@ -372,7 +372,7 @@ namespace EntityDAO.His.ProvideService
 
                 // A slip with no detail lines gives zero rows here and throws, after its master
                 // row was already deleted.
-                i = data.ExecuteNonQuery(strSQL, spmsc);
+                i = data.ExecuteNonQuery(strSQL, parameters);
                 //如果删除不成功，则提升异常
                 if (i == 0) { throw new LogonException("删除没有成功"); }
             }
@@ -399,13 +399,13 @@ namespace EntityDAO.His.ProvideService
                 strSql = "SELECT ACCEPTPERSON,AUDITINGPERSONID,AUDITINGTIME,EXCHANGEMODE,EXCHANGENO,EXCHANGESTATE,"
                             + "EXCHANGETIME,MARK,OFFICEID,STOREROOMID,TABLEMAKERID"
                             + " from PRS_INOUTBORROWRECORD WHERE EXCHANGENO=@EXCHANGENO";
-                Sylatro.Data.QueryParameterCollection spmsc = new Sylatro.Data.QueryParameterCollection(1);
-                spmsc.Add("@EXCHANGENO", KeyValue[0]);
+                Sylatro.Data.QueryParameterCollection parameters = new Sylatro.Data.QueryParameterCollection(1);
+                parameters.Add("@EXCHANGENO", KeyValue[0]);
 
                 // Returns a DataSet with a single table named PRS_INOUTBORROWRECORD, empty when
                 // the number is not found.
                 DataSet outEmployeePersonInfo = new DataSet();
-                data.ExecuteDataset(strSql, spmsc, outEmployeePersonInfo, "PRS_INOUTBORROWRECORD");
+                data.ExecuteDataset(strSql, parameters, outEmployeePersonInfo, "PRS_INOUTBORROWRECORD");
 
                 return outEmployeePersonInfo;
             }
@@ -431,11 +431,11 @@ namespace EntityDAO.His.ProvideService
                                 + " WHERE " 
                                 + " EXCHANGENO=@EXCHANGENO"
                     ; 
-                QueryParameterCollection spmsc = new QueryParameterCollection(1);
-                spmsc.Add("@EXCHANGENO", strKeyValue);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add("@EXCHANGENO", strKeyValue);
 
                 DataSet outEmployeePersonInfo = new DataSet();
-                data.ExecuteDataset(strSql, spmsc, outEmployeePersonInfo, "PRS_INOUTBORROWRECORD");
+                data.ExecuteDataset(strSql, parameters, outEmployeePersonInfo, "PRS_INOUTBORROWRECORD");
                 return outEmployeePersonInfo;
             }
             catch (Exception ex)
@@ -491,11 +491,11 @@ namespace EntityDAO.His.ProvideService
                                 + " WHERE " 
                                 + " EXCHANGENO=@EXCHANGENO"
                     ; 
-                QueryParameterCollection spmsc = new QueryParameterCollection(1);
-                spmsc.Add("@EXCHANGENO", strKeyValue);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add("@EXCHANGENO", strKeyValue);
 
                 // The affected row count is ignored, so a missing slip is not reported.
-                data.ExecuteNonQuery(strSql, spmsc);
+                data.ExecuteNonQuery(strSql, parameters);
             }
             catch (Exception ex)
             {
@@ -516,7 +516,7 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 DataSet ds = new DataSet();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Inner joins to T_OFFICE twice: A names the storeroom and B the receiving office.
                 // A slip whose office ids have no T_OFFICE row is left out.
                 strSql = "SELECT P.*,A.OFFICE  STOREROOM,B.OFFICE  OFFICE FROM PRS_INOUTBORROWRECORD P,T_OFFICE A,T_OFFICE  B" 
@@ -526,11 +526,11 @@ namespace EntityDAO.His.ProvideService
                             + "AND P.OFFICEID = B.OFFICEID " 
                             + "AND P.STOREROOMID = @STOREROOMID ORDER BY P.EXCHANGENO DESC";
 
-                spmsc.Add("@EXCHANGEMODE", exchangeMode);
+                parameters.Add("@EXCHANGEMODE", exchangeMode);
                 // The state is bound as an integer; ExchangeAuditing sets it to 1.
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                spmsc.Add("@STOREROOMID", storeroomId);
-                ds = data.ExecuteDataset(strSql, spmsc, ds);
+                parameters.Add("@EXCHANGESTATE", exchangeState);
+                parameters.Add("@STOREROOMID", storeroomId);
+                ds = data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception ex)
@@ -554,17 +554,17 @@ namespace EntityDAO.His.ProvideService
                 // A typed dataset is used so both tables land in their named slots for master and
                 // detail binding.
                 InOutBorrowRecordData ds = new InOutBorrowRecordData();
-                QueryParameterCollection spmsc = new QueryParameterCollection(2);
-                QueryParameterCollection spmsc2 = new QueryParameterCollection(1);
+                QueryParameterCollection recordParameters = new QueryParameterCollection(2);
+                QueryParameterCollection detailParameters = new QueryParameterCollection(1);
                 // Inner join on T_OPERATOR: a slip whose TABLEMAKERID has no operator row returns
                 // no master row, though its lines are still read below.
                 strSql = "SELECT P.*,TP.OPERATORNAME,A.OFFICE  STOREROOM,B.OFFICE FROM PRS_INOUTBORROWRECORD P,T_OPERATOR " 
                             + " TP,T_OFFICE A,T_OFFICE  B WHERE P.EXCHANGENO = @EXCHANGENO " 
                             + "AND P.EXCHANGESTATE = @EXCHANGESTATE AND P.TABLEMAKERID = TP.OPERATORID " 
                             + "AND P.STOREROOMID = A.OFFICEID AND P.OFFICEID = B.OFFICEID";
-                spmsc.Add("@EXCHANGENO", exchangeNo);
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                data.ExecuteDataset(strSql, spmsc, ds, "PRS_INOUTBORROWRECORD");
+                recordParameters.Add("@EXCHANGENO", exchangeNo);
+                recordParameters.Add("@EXCHANGESTATE", exchangeState);
+                data.ExecuteDataset(strSql, recordParameters, ds, "PRS_INOUTBORROWRECORD");
 
                 // Lines whose PACKAGEID has no dictionary row are dropped by the inner join.
                 strSql = "SELECT P.*,D.* " 
@@ -572,8 +572,8 @@ namespace EntityDAO.His.ProvideService
                             + "D WHERE P.PACKAGEID = D.PACKAGEID AND P.EXCHANGENO = @EXCHANGENO";
                 // A separate collection is used because the first one already holds
                 // @EXCHANGESTATE.
-                spmsc2.Add("@EXCHANGENO", exchangeNo);
-                data.ExecuteDataset(strSql, spmsc2, ds, "PRS_INOUTBORROWDETAIL");
+                detailParameters.Add("@EXCHANGENO", exchangeNo);
+                data.ExecuteDataset(strSql, detailParameters, ds, "PRS_INOUTBORROWDETAIL");
 
                 return ds;
             }
@@ -595,19 +595,19 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 InOutBorrowRecordData ds = new InOutBorrowRecordData();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
-                QueryParameterCollection spmsc2 = new QueryParameterCollection();
+                QueryParameterCollection recordParameters = new QueryParameterCollection();
+                QueryParameterCollection detailParameters = new QueryParameterCollection();
                 strSql = "SELECT P.*,TP.OPERATORNAME,A.OFFICE  STOREROOM,B.OFFICE FROM PRS_INOUTBORROWRECORD P,T_OPERATOR " 
                             + " TP,T_OFFICE A,T_OFFICE  B WHERE P.EXCHANGENO = @EXCHANGENO " 
                             + "AND P.EXCHANGESTATE = @EXCHANGESTATE AND P.TABLEMAKERID = TP.OPERATORID " 
                             + "AND P.STOREROOMID = A.OFFICEID AND P.OFFICEID = B.OFFICEID";
-                spmsc.Add("@EXCHANGENO", exchangeNo);
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                data.ExecuteDataset(strSql, spmsc, ds, "PRS_INOUTBORROWRECORD");
+                recordParameters.Add("@EXCHANGENO", exchangeNo);
+                recordParameters.Add("@EXCHANGESTATE", exchangeState);
+                data.ExecuteDataset(strSql, recordParameters, ds, "PRS_INOUTBORROWRECORD");
 
                 // Cleared so the same collection cannot carry the master parameters into the
-                // detail query; the detail query uses spmsc2.
-                spmsc.Clear();
+                // detail query; the detail query uses detailParameters.
+                recordParameters.Clear();
 
                 // The slip mode is compared against these exact literals; any other value leaves
                 // strSql as the master query.
@@ -622,8 +622,8 @@ namespace EntityDAO.His.ProvideService
                          + " AND P.PACKAGEID = M.PACKAGEID AND P.BATCHSERIAL = M.BATCHSERIAL AND M.STOREROOMID = @STOREROOMID"
                          + " AND M.BELONGOFFICEID = @STOREROOMID "
                         ;
-                    spmsc2.Add("@EXCHANGENO", exchangeNo);
-                    spmsc2.Add("@STOREROOMID", storeroomId);
+                    detailParameters.Add("@EXCHANGENO", exchangeNo);
+                    detailParameters.Add("@STOREROOMID", storeroomId);
                 }
                 if ("归还单" == exchangeMode)
                 {
@@ -637,11 +637,11 @@ namespace EntityDAO.His.ProvideService
                            + "AND P.EXCHANGENO = @EXCHANGENO AND P.EXCHANGENO = PR.EXCHANGENO AND PR.BORROWRENO = " 
                            + "A.EXCHANGENO AND P.PACKAGEID = A.PACKAGEID AND P.BATCHSERIAL = A.BATCHSERIAL"
                        ;
-                    spmsc2.Add("@EXCHANGENO", exchangeNo);
+                    detailParameters.Add("@EXCHANGENO", exchangeNo);
                 }
 
                 // Detail rows go into the PRS_INOUTBORROWDETAIL table of the typed dataset.
-                data.ExecuteDataset(strSql, spmsc2, ds, "PRS_INOUTBORROWDETAIL");
+                data.ExecuteDataset(strSql, detailParameters, ds, "PRS_INOUTBORROWDETAIL");
                 
                 return ds;
             }
@@ -661,15 +661,15 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 InOutBorrowRecordData ds = new InOutBorrowRecordData();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 strSql = "SELECT P.*,TP.OPERATORNAME,A.OFFICE  STOREROOM,B.OFFICE FROM PRS_INOUTBORROWRECORD P,T_OPERATOR " + " TP,T_OFFICE A,T_OFFICE  B WHERE P.EXCHANGENO = @EXCHANGENO " + "AND P.EXCHANGESTATE = @EXCHANGESTATE AND P.TABLEMAKERID = TP.OPERATORID " + "AND P.STOREROOMID = A.OFFICEID AND P.OFFICEID = B.OFFICEID";
-                spmsc.Add("@EXCHANGENO", exchangeNo);
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                data.ExecuteDataset(strSql, spmsc, ds, "PRS_INOUTBORROWRECORD");
+                parameters.Add("@EXCHANGENO", exchangeNo);
+                parameters.Add("@EXCHANGESTATE", exchangeState);
+                data.ExecuteDataset(strSql, parameters, ds, "PRS_INOUTBORROWRECORD");
 
                 // Cleared before the detail query is filled, so only @EXCHANGENO is bound from
                 // here on.
-                spmsc.Clear();
+                parameters.Clear();
 
                 if ("借物单" == exchangeMode)
                 {
@@ -689,9 +689,9 @@ namespace EntityDAO.His.ProvideService
                         + "AND P.PACKAGEID = A.PACKAGEID AND P.BATCHSERIAL = A.BATCHSERIAL AND P.PACKAGEID = S.PACKAGEID AND PR.OFFICEID = S.OFFICEID ";
                 }
 
-                spmsc.Add("@EXCHANGENO", exchangeNo);
+                parameters.Add("@EXCHANGENO", exchangeNo);
 
-                data.ExecuteDataset(strSql, spmsc, ds, "PRS_INOUTBORROWDETAIL");
+                data.ExecuteDataset(strSql, parameters, ds, "PRS_INOUTBORROWDETAIL");
 
                 return ds;
             }
@@ -781,19 +781,19 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 DataSet ds = new DataSet();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Every filter must match exactly, including RETURNSTATE; results are ordered by
                 // slip number, oldest first.
                 strSql = "SELECT P.* FROM PRS_INOUTBORROWRECORD P WHERE P.EXCHANGEMODE = @EXCHANGEMODE AND "
                     +"P.EXCHANGESTATE = @EXCHANGESTATE AND P.STOREROOMID = @STOREROOMID AND "
                     + "P.OFFICEID = @OFFICEID AND P.RETURNSTATE = @RETURNSTATE ORDER BY P.EXCHANGENO";
 
-                spmsc.Add("@EXCHANGEMODE", exchangeMode);
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                spmsc.Add("@STOREROOMID", storeroomId);
-                spmsc.Add("@OFFICEID", officeId);
-                spmsc.Add("@RETURNSTATE", returnState);
-                ds = data.ExecuteDataset(strSql, spmsc, ds);
+                parameters.Add("@EXCHANGEMODE", exchangeMode);
+                parameters.Add("@EXCHANGESTATE", exchangeState);
+                parameters.Add("@STOREROOMID", storeroomId);
+                parameters.Add("@OFFICEID", officeId);
+                parameters.Add("@RETURNSTATE", returnState);
+                ds = data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception ex)
@@ -813,18 +813,18 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 DataSet ds = new DataSet();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Return states 0 and 2 are both treated as still open; state 1 is set by
                 // UpdateReturnState once a slip is fully returned.
                 strSql = "SELECT P.* FROM PRS_INOUTBORROWRECORD P WHERE P.EXCHANGEMODE = @EXCHANGEMODE AND "
                     + "P.EXCHANGESTATE = @EXCHANGESTATE AND P.STOREROOMID = @STOREROOMID AND "
                     + "P.OFFICEID = @OFFICEID AND (P.RETURNSTATE = 0 OR P.RETURNSTATE = 2) ORDER BY P.EXCHANGENO";
 
-                spmsc.Add("@EXCHANGEMODE", exchangeMode);
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                spmsc.Add("@STOREROOMID", storeroomId);
-                spmsc.Add("@OFFICEID", officeId);
-                ds = data.ExecuteDataset(strSql, spmsc, ds);
+                parameters.Add("@EXCHANGEMODE", exchangeMode);
+                parameters.Add("@EXCHANGESTATE", exchangeState);
+                parameters.Add("@STOREROOMID", storeroomId);
+                parameters.Add("@OFFICEID", officeId);
+                ds = data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception ex)
@@ -844,7 +844,7 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 DataSet ds = new DataSet();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Lists only lines not yet fully returned, RETURNAMOUNT below AMOUNT, with the
                 // office's counted stock as STOAMOUNT; a line with no stock row for that office is
                 // dropped.
@@ -854,10 +854,10 @@ namespace EntityDAO.His.ProvideService
                         + "AND PR.RETURNSTATE = @RETURNSTATE  AND PR.EXCHANGENO = @EXCHANGENO AND PL.PACKAGEID = S.PACKAGEID "
                         + "AND PR.OFFICEID = S.OFFICEID ORDER BY A.PACKAGENAME";
 
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                spmsc.Add("@RETURNSTATE", returnState);
-                spmsc.Add("@EXCHANGENO", exchangeNo);
-                ds = data.ExecuteDataset(strSql, spmsc, ds);
+                parameters.Add("@EXCHANGESTATE", exchangeState);
+                parameters.Add("@RETURNSTATE", returnState);
+                parameters.Add("@EXCHANGENO", exchangeNo);
+                ds = data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception ex)
@@ -877,17 +877,17 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 DataSet ds = new DataSet();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // SELECT * across both tables returns master and detail columns side by side;
                 // columns that share a name, such as EXCHANGENO, appear twice.
                 strSql = "SELECT * FROM PRS_INOUTBORROWRECORD "
                         + " PR,PRS_INOUTBORROWDETAIL  PL WHERE PR.EXCHANGENO = PL.EXCHANGENO " 
                         + "AND PR.EXCHANGENO = @EXCHANGENO AND PL.PACKAGEID = @PACKAGEID AND PL.BATCHSERIAL = @BATCHSERIAL";
 
-                spmsc.Add("@EXCHANGENO", exchangeNo);
-                spmsc.Add("@PACKAGEID", packageId);
-                spmsc.Add("@BATCHSERIAL", batchserial);
-                data.ExecuteDataset(strSql, spmsc, ds);
+                parameters.Add("@EXCHANGENO", exchangeNo);
+                parameters.Add("@PACKAGEID", packageId);
+                parameters.Add("@BATCHSERIAL", batchserial);
+                data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception ex)
@@ -907,7 +907,7 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 DataSet ds = new DataSet();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Open lines across all open slips of one storeroom and office; a line with AMOUNT
                 // 5 and RETURNAMOUNT 3 appears, one with 5 and 5 does not.
                 strSql = "SELECT PL.*,A.*  " 
@@ -918,11 +918,11 @@ namespace EntityDAO.His.ProvideService
                          + " AND PR.STOREROOMID = @STOREROOMID AND PR.OFFICEID = @OFFICEID "
                          + "AND (PR.RETURNSTATE = 0 OR PR.RETURNSTATE = 2) ORDER BY PR.EXCHANGENO";
 
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                spmsc.Add("@EXCHANGEMODE", exchangeMode);
-                spmsc.Add("@STOREROOMID", storeroomId);
-                spmsc.Add("@OFFICEID", officeId);
-                ds = data.ExecuteDataset(strSql, spmsc, ds);
+                parameters.Add("@EXCHANGESTATE", exchangeState);
+                parameters.Add("@EXCHANGEMODE", exchangeMode);
+                parameters.Add("@STOREROOMID", storeroomId);
+                parameters.Add("@OFFICEID", officeId);
+                ds = data.ExecuteDataset(strSql, parameters, ds);
                 return ds;
             }
             catch (Exception ex)
@@ -1069,18 +1069,18 @@ namespace EntityDAO.His.ProvideService
             {
                 string strSql = "";
                 InOutBorrowRecordData ds = new InOutBorrowRecordData();
-                QueryParameterCollection spmsc = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 strSql = "SELECT P.*,TP.OPERATORNAME,A.OFFICE  STOREROOM,B.OFFICE FROM PRS_INOUTBORROWRECORD " 
                          + "P,T_OPERATOR  TP,T_OFFICE A,T_OFFICE  B WHERE P.EXCHANGENO = @EXCHANGENO "
                          + "AND P.EXCHANGESTATE = @EXCHANGESTATE AND P.TABLEMAKERID = TP.OPERATORID " 
                          + "AND P.STOREROOMID = A.OFFICEID AND P.OFFICEID = B.OFFICEID";
-                spmsc.Add("@EXCHANGENO", exchangeNo);
-                spmsc.Add("@EXCHANGESTATE", exchangeState);
-                data.ExecuteDataset(strSql, spmsc, ds, "PRS_INOUTBORROWRECORD");
+                parameters.Add("@EXCHANGENO", exchangeNo);
+                parameters.Add("@EXCHANGESTATE", exchangeState);
+                data.ExecuteDataset(strSql, parameters, ds, "PRS_INOUTBORROWRECORD");
 
                 // Cleared because the detail query binds a different parameter set to the same
                 // collection.
-                spmsc.Clear();
+                parameters.Clear();
 
                 // Stock here comes from PRS_PACKAGELISTSTORAGE; lines without a matching package,
                 // batch, office and owning office are dropped.
@@ -1091,13 +1091,13 @@ namespace EntityDAO.His.ProvideService
                                 + " AND M.BELONGOFFICEID = @BELONGOFFICEID"
                             ;
 
-                spmsc.Add("@EXCHANGENO", exchangeNo);
+                parameters.Add("@EXCHANGENO", exchangeNo);
                 // The officeID argument fills the parameter named @STOREROOMID, matched against
                 // M.OFFICEID.
-                spmsc.Add("@STOREROOMID", officeID);
-                spmsc.Add("@BELONGOFFICEID", belongOfficeID);
+                parameters.Add("@STOREROOMID", officeID);
+                parameters.Add("@BELONGOFFICEID", belongOfficeID);
 
-                data.ExecuteDataset(strSql, spmsc, ds, "PRS_INOUTBORROWDETAIL");
+                data.ExecuteDataset(strSql, parameters, ds, "PRS_INOUTBORROWDETAIL");
 
                 return ds;
             }
