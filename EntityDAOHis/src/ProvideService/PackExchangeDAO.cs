@@ -37,9 +37,9 @@ namespace EntityDAO.His.ProvideService
             	// Rows go one at a time through the shared parameter map. The first row that
             	// affects 0 rows throws, and rows written before it are not rolled back here.
             	int i=0;
-                SqlStruct u=new SqlStruct();
+                SqlStruct sqlStruct=new SqlStruct();
                 //INSERT
-                u.SqlString="INSERT INTO PRS_PACKEXCHANGE (AUDITINGOPERATORID,AUDITINGTIME,BELONGOFFICEID,EXCHANGENO,OPERATORID,EXCHANGESTATE,EXCHANGETIME,EXISTINGOFFICEID,MARK,ORIGINALOFFICEID,EXCHANGEDATE) values (@AUDITINGOPERATORID,@AUDITINGTIME,@BELONGOFFICEID,@EXCHANGENO,@OPERATORID,@EXCHANGESTATE,@EXCHANGETIME,@EXISTINGOFFICEID,@MARK,@ORIGINALOFFICEID,@EXCHANGEDATE)";
+                sqlStruct.SqlString="INSERT INTO PRS_PACKEXCHANGE (AUDITINGOPERATORID,AUDITINGTIME,BELONGOFFICEID,EXCHANGENO,OPERATORID,EXCHANGESTATE,EXCHANGETIME,EXISTINGOFFICEID,MARK,ORIGINALOFFICEID,EXCHANGEDATE) values (@AUDITINGOPERATORID,@AUDITINGTIME,@BELONGOFFICEID,@EXCHANGENO,@OPERATORID,@EXCHANGESTATE,@EXCHANGETIME,@EXISTINGOFFICEID,@MARK,@ORIGINALOFFICEID,@EXCHANGEDATE)";
                 
                 ParamField p1=new ParamField("@AUDITINGOPERATORID","AUDITINGOPERATORID");
                 ParamField p2=new ParamField("@AUDITINGTIME","AUDITINGTIME");
@@ -53,13 +53,13 @@ namespace EntityDAO.His.ProvideService
                 ParamField p10=new ParamField("@ORIGINALOFFICEID","ORIGINALOFFICEID");
                 ParamField p11=new ParamField("@EXCHANGEDATE","EXCHANGEDATE");
                 ParamField[] param={p1,p2,p3,p4,p5,p6,p7,p8,p9,p10,p11};
-                u.ParamFields=param;
+                sqlStruct.ParamFields=param;
                 
                 // The DataSet must contain a table named PRS_PACKEXCHANGE, and its columns must
                 // match the ParamField names above.
                 foreach(DataRow dr in entityData.Tables["PRS_PACKEXCHANGE"].Rows)
                 {
-                    i=data.ExecuteNonQuery(dr, u);
+                    i=data.ExecuteNonQuery(dr, sqlStruct);
                     if(i==0)
                     {
                     	throw new Exception("数据插入失败！");
@@ -78,11 +78,11 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct t=new SqlStruct();
+                SqlStruct sqlStruct=new SqlStruct();
                 
                 // EXCHANGENO is the key here, so it is bound as a parameter but never updated. The
                 // affected-row count is not checked, so an unknown number fails without any error.
-                t.SqlString="UPDATE PRS_PACKEXCHANGE SET AUDITINGOPERATORID=@AUDITINGOPERATORID,AUDITINGTIME=@AUDITINGTIME,\r\n    BELONGOFFICEID=@BELONGOFFICEID,OPERATORID=@OPERATORID,EXCHANGESTATE=@EXCHANGESTATE,EXCHANGETIME=@EXCHANGETIME,EXISTINGOFFICEID=@EXISTINGOFFICEID,\r\n    MARK=@MARK,ORIGINALOFFICEID=@ORIGINALOFFICEID,EXCHANGEDATE=@EXCHANGEDATE WHERE EXCHANGENO=@EXCHANGENO";
+                sqlStruct.SqlString="UPDATE PRS_PACKEXCHANGE SET AUDITINGOPERATORID=@AUDITINGOPERATORID,AUDITINGTIME=@AUDITINGTIME,\r\n    BELONGOFFICEID=@BELONGOFFICEID,OPERATORID=@OPERATORID,EXCHANGESTATE=@EXCHANGESTATE,EXCHANGETIME=@EXCHANGETIME,EXISTINGOFFICEID=@EXISTINGOFFICEID,\r\n    MARK=@MARK,ORIGINALOFFICEID=@ORIGINALOFFICEID,EXCHANGEDATE=@EXCHANGEDATE WHERE EXCHANGENO=@EXCHANGENO";
                 
                 ParamField p1=new ParamField("@AUDITINGOPERATORID","AUDITINGOPERATORID");
                 ParamField p2=new ParamField("@AUDITINGTIME","AUDITINGTIME");
@@ -97,10 +97,10 @@ namespace EntityDAO.His.ProvideService
                 ParamField p11=new ParamField("@EXCHANGENO","EXCHANGENO");
                 
                 ParamField[] param={p1,p2,p3,p4,p5,p6,p7,p8,p9,p10,p11};
-                t.ParamFields=param;
+                sqlStruct.ParamFields=param;
                 foreach(DataRow dr in entityData.Tables["PRS_PACKEXCHANGE"].Rows)
                 {
-                    data.ExecuteNonQuery(dr,t);
+                    data.ExecuteNonQuery(dr,sqlStruct);
                 }
             }
             catch(Exception ex)
@@ -120,18 +120,18 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct d=new SqlStruct();
+                SqlStruct sqlStruct=new SqlStruct();
                 
                 // Deletes every slip whose number appears in the table's rows. A missing number is
                 // skipped without any error.
-                d.SqlString="DELETE PRS_PACKEXCHANGE WHERE EXCHANGENO=@EXCHANGENO";
+                sqlStruct.SqlString="DELETE PRS_PACKEXCHANGE WHERE EXCHANGENO=@EXCHANGENO";
                 
                 ParamField[] param={new ParamField("@EXCHANGENO","EXCHANGENO")};
-                d.ParamFields=param;
+                sqlStruct.ParamFields=param;
                 
                 foreach(DataRow dr in entityData.Tables["PRS_PACKEXCHANGE"].Rows)
                 {
-                    data.ExecuteNonQuery(dr, d);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch(Exception ex)
@@ -154,7 +154,7 @@ namespace EntityDAO.His.ProvideService
            try
            {
           
-               SqlStruct q=new SqlStruct();
+               SqlStruct sqlStruct=new SqlStruct();
                     
                String sqlString=""; 
                // This select uses the column OPERATORID, which the insert and update also write.
@@ -181,7 +181,7 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct q=new SqlStruct();
+                SqlStruct sqlStruct=new SqlStruct();
                 
                String sqlString=""; 
                sqlString="SELECT PRS_PACKEXCHANGE.AUDITINGOPERATORID,PRS_PACKEXCHANGE.AUDITINGTIME,PRS_PACKEXCHANGE.BELONGOFFICEID,PRS_PACKEXCHANGE.EXCHANGENO,PRS_PACKEXCHANGE.OPERATORID,PRS_PACKEXCHANGE.EXCHANGESTATE,PRS_PACKEXCHANGE.EXCHANGETIME,PRS_PACKEXCHANGE.EXISTINGOFFICEID,PRS_PACKEXCHANGE.MARK,PRS_PACKEXCHANGE.ORIGINALOFFICEID,PRS_PACKEXCHANGE.EXCHANGEDATE from PRS_PACKEXCHANGE WHERE EXCHANGENO=@EXCHANGENO";

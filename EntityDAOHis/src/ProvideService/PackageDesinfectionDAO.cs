@@ -34,9 +34,9 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct u=new SqlStruct();
+                SqlStruct sqlStruct=new SqlStruct();
 
-                u.SqlString="INSERT INTO PRS_PACKAGEDESINFECTION(AMOUNT, DESINFECTIONSOURCE, MONEY, OFFICEID, OPERATEDATE, OPERATORID, PACKAGEID ) values ( @AMOUNT, @DESINFECTIONSOURCE, @MONEY, @OFFICEID, @OPERATEDATE, @OPERATORID, @PACKAGEID)";
+                sqlStruct.SqlString="INSERT INTO PRS_PACKAGEDESINFECTION(AMOUNT, DESINFECTIONSOURCE, MONEY, OFFICEID, OPERATEDATE, OPERATORID, PACKAGEID ) values ( @AMOUNT, @DESINFECTIONSOURCE, @MONEY, @OFFICEID, @OPERATEDATE, @OPERATORID, @PACKAGEID)";
 
                 ParamField p1=new ParamField("@AMOUNT","AMOUNT");
                 ParamField p2=new ParamField("@DESINFECTIONSOURCE","DESINFECTIONSOURCE");
@@ -47,12 +47,12 @@ namespace EntityDAO.His.ProvideService
                 ParamField p7=new ParamField("@PACKAGEID","PACKAGEID");
                 
                 ParamField[] param={p1,p2,p3,p4,p5,p6,p7};
-                u.ParamFields=param;
+                sqlStruct.ParamFields=param;
 
                 // Affected-row counts are ignored, so a row that inserts nothing raises no error.
                 foreach(DataRow dr in entityData.Tables["PRS_PACKAGEDESINFECTION"].Rows)
                 {					
-                    data.ExecuteNonQuery(dr, u);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch(Exception ex)
@@ -68,11 +68,11 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct t=new SqlStruct();
+                SqlStruct sqlStruct=new SqlStruct();
              
                 // The key pair OFFICEID and PACKAGEID is matched but never changed. To move a
                 // record to another office or package, delete it and insert it again.
-                t.SqlString="UPDATE PRS_PACKAGEDESINFECTION SET AMOUNT=@AMOUNT,DESINFECTIONSOURCE=@DESINFECTIONSOURCE,MONEY=@MONEY,OPERATEDATE=@OPERATEDATE,OPERATORID=@OPERATORID where  OFFICEID=@OFFICEID and PACKAGEID=@PACKAGEID ";
+                sqlStruct.SqlString="UPDATE PRS_PACKAGEDESINFECTION SET AMOUNT=@AMOUNT,DESINFECTIONSOURCE=@DESINFECTIONSOURCE,MONEY=@MONEY,OPERATEDATE=@OPERATEDATE,OPERATORID=@OPERATORID where  OFFICEID=@OFFICEID and PACKAGEID=@PACKAGEID ";
                
                 ParamField p1=new ParamField("@AMOUNT","AMOUNT");
                 ParamField p2=new ParamField("@DESINFECTIONSOURCE","DESINFECTIONSOURCE");
@@ -83,11 +83,11 @@ namespace EntityDAO.His.ProvideService
                 ParamField p7=new ParamField("@PACKAGEID","PACKAGEID");
                 
                 ParamField[] param={p1,p2,p3,p4,p5,p6,p7};               
-                t.ParamFields=param;
+                sqlStruct.ParamFields=param;
               
                 foreach(DataRow dr in entityData.Tables["PRS_PACKAGEDESINFECTION"].Rows)
                 {					
-                    data.ExecuteNonQuery(dr, t);                  
+                    data.ExecuteNonQuery(dr, sqlStruct);                  
                 }
             }
             catch(Exception ex)
@@ -103,19 +103,19 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct d=new SqlStruct();
+                SqlStruct sqlStruct=new SqlStruct();
 
-                d.SqlString="DELETE FROM PRS_PACKAGEDESINFECTION  where OFFICEID=@OFFICEID and PACKAGEID=@PACKAGEID  ";
+                sqlStruct.SqlString="DELETE FROM PRS_PACKAGEDESINFECTION  where OFFICEID=@OFFICEID and PACKAGEID=@PACKAGEID  ";
                 
                 ParamField p1=new ParamField("@OFFICEID","OFFICEID");
                 ParamField p2=new ParamField("@PACKAGEID","PACKAGEID");
                 
                 ParamField[] param={p1,p2};
-                d.ParamFields=param;
+                sqlStruct.ParamFields=param;
 
                 foreach(DataRow dr in entityData.Tables["PRS_PACKAGEDESINFECTION"].Rows)
                 {					
-                    data.ExecuteNonQuery(dr, d);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch(Exception ex)
