@@ -31,8 +31,8 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct queryString = new SqlStruct();
-                queryString.SqlString = @"INSERT INTO PRS_PACKAGELISTSTORAGE(AMOUNT, BATCHSERIAL, DESINFECTIONPRICE, OFFICEID, PACKAGEID, PROVIDEPRICE,BELONGOFFICEID,VALIDITYDATE)" +
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = @"INSERT INTO PRS_PACKAGELISTSTORAGE(AMOUNT, BATCHSERIAL, DESINFECTIONPRICE, OFFICEID, PACKAGEID, PROVIDEPRICE,BELONGOFFICEID,VALIDITYDATE)" +
                      " values (" +
                      " @AMOUNT, @BATCHSERIAL, @DESINFECTIONPRICE, @OFFICEID, @PACKAGEID, @PROVIDEPRICE,@BELONGOFFICEID,@VALIDITYDATE)";
 
@@ -48,13 +48,13 @@ namespace EntityDAO.His.ProvideService
                 new ParamField("@BELONGOFFICEID","BELONGOFFICEID"),
                 new ParamField("@VALIDITYDATE","VALIDITYDATE")
 				};
-                queryString.ParamFields = Params;
+                sqlStruct.ParamFields = Params;
 
                 // Each row is written with the same SQL; the ParamField pairs take each
                 // parameter's value from the row column of the same name.
                 foreach (DataRow dr in entityData.Tables[DataSetTable.PRS_PACKAGELISTSTORAGE].Rows)
                 {
-                    data.ExecuteNonQuery(dr, queryString);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -119,8 +119,8 @@ namespace EntityDAO.His.ProvideService
         /// <returns></returns>
         private SqlStruct InsertPrepare()
         {
-            SqlStruct queryString = new SqlStruct();
-            queryString.SqlString = @"INSERT INTO PRS_PACKAGELISTSTORAGE(AMOUNT, BATCHSERIAL, DESINFECTIONPRICE, OFFICEID, PACKAGEID, PROVIDEPRICE,BELONGOFFICEID,VALIDITYDATE)" +
+            SqlStruct sqlStruct = new SqlStruct();
+            sqlStruct.SqlString = @"INSERT INTO PRS_PACKAGELISTSTORAGE(AMOUNT, BATCHSERIAL, DESINFECTIONPRICE, OFFICEID, PACKAGEID, PROVIDEPRICE,BELONGOFFICEID,VALIDITYDATE)" +
                  " values (" +
                  " @AMOUNT, @BATCHSERIAL, @DESINFECTIONPRICE, @OFFICEID, @PACKAGEID, @PROVIDEPRICE,@BELONGOFFICEID,@VALIDITYDATE)";
 
@@ -134,8 +134,8 @@ namespace EntityDAO.His.ProvideService
                 new ParamField("@BELONGOFFICEID","BELONGOFFICEID"),
                 new ParamField("@VALIDITYDATE","VALIDITYDATE")
 				};
-            queryString.ParamFields = Params;
-            return queryString;
+            sqlStruct.ParamFields = Params;
+            return sqlStruct;
         }
         /// <summary>
         /// 修改数据
@@ -145,12 +145,12 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct queryString = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
 
                 // The match ignores BELONGOFFICEID and sets it instead, so an update can move a
                 // batch to another owning office.
-                queryString.SqlString = @"UPDATE PRS_PACKAGELISTSTORAGE SET AMOUNT=@AMOUNT,DESINFECTIONPRICE=@DESINFECTIONPRICE,PROVIDEPRICE=@PROVIDEPRICE,BELONGOFFICEID=@BELONGOFFICEID,VALIDITYDATE=@VALIDITYDATE" +
+                sqlStruct.SqlString = @"UPDATE PRS_PACKAGELISTSTORAGE SET AMOUNT=@AMOUNT,DESINFECTIONPRICE=@DESINFECTIONPRICE,PROVIDEPRICE=@PROVIDEPRICE,BELONGOFFICEID=@BELONGOFFICEID,VALIDITYDATE=@VALIDITYDATE" +
                     " where  OFFICEID=@OFFICEID and PACKAGEID=@PACKAGEID and BATCHSERIAL=@BATCHSERIAL " +
                     " ";
 
@@ -164,11 +164,11 @@ namespace EntityDAO.His.ProvideService
                 new ParamField("@BELONGOFFICEID","BELONGOFFICEID"),
                 new ParamField("@VALIDITYDATE","VALIDITYDATE")
 				};
-                queryString.ParamFields = Params;
+                sqlStruct.ParamFields = Params;
 
                 foreach (DataRow dr in entityData.Tables[DataSetTable.PRS_PACKAGELISTSTORAGE].Rows)
                 {
-                    data.ExecuteNonQuery(dr, queryString);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -185,11 +185,11 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct queryString = new SqlStruct();
+                SqlStruct sqlStruct = new SqlStruct();
 
                 // Matches on office, package and batch only, so rows for every owning office that
                 // share those three values are removed together.
-                queryString.SqlString = @"DELETE FROM PRS_PACKAGELISTSTORAGE " +
+                sqlStruct.SqlString = @"DELETE FROM PRS_PACKAGELISTSTORAGE " +
                     " where OFFICEID=@OFFICEID and PACKAGEID=@PACKAGEID and BATCHSERIAL=@BATCHSERIAL " +
                     " ";
 
@@ -198,11 +198,11 @@ namespace EntityDAO.His.ProvideService
 				new ParamField("@PACKAGEID","PACKAGEID"),
 				new ParamField("@BATCHSERIAL","BATCHSERIAL")
 				};
-                queryString.ParamFields = Params;
+                sqlStruct.ParamFields = Params;
 
                 foreach (DataRow dr in entityData.Tables[DataSetTable.PRS_PACKAGELISTSTORAGE].Rows)
                 {
-                    data.ExecuteNonQuery(dr, queryString);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)

@@ -37,10 +37,10 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct queryString = new SqlStruct();
-                queryString.SqlString = "INSERT INTO PRS_PACKAGESTOREROOMSTORAGE(STOREROOMID,PACKAGEID,BATCHSERIAL,AMOUNT,PROVIDEPRICE,DESINFECTIONPRICE,PUTPLACE,BELONGOFFICEID,VALIDITYDATE) "
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "INSERT INTO PRS_PACKAGESTOREROOMSTORAGE(STOREROOMID,PACKAGEID,BATCHSERIAL,AMOUNT,PROVIDEPRICE,DESINFECTIONPRICE,PUTPLACE,BELONGOFFICEID,VALIDITYDATE) "
                     + " VALUES(@STOREROOMID,@PACKAGEID,@BATCHSERIAL,@AMOUNT,@PROVIDEPRICE,@DESINFECTIONPRICE,@PUTPLACE,@BELONGOFFICEID,@VALIDITYDATE)";
-                queryString.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@STOREROOMID","STOREROOMID"),
                     new ParamField("@PACKAGEID","PACKAGEID"),
                     new ParamField("@BATCHSERIAL","BATCHSERIAL"),
@@ -54,7 +54,7 @@ namespace EntityDAO.His.ProvideService
 
                 foreach (DataRow dr in entityData.Tables["PRS_PACKAGESTOREROOMSTORAGE"].Rows)
                 {
-                    data.ExecuteNonQuery(dr, queryString);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -71,10 +71,10 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct queryString = new SqlStruct();
-                queryString.SqlString = "UPDATE PRS_PACKAGESTOREROOMSTORAGE SET AMOUNT=@AMOUNT,PROVIDEPRICE=@PROVIDEPRICE,DESINFECTIONPRICE=@DESINFECTIONPRICE,PUTPLACE=@PUTPLACE,VALIDITYDATE=@VALIDITYDATE"
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "UPDATE PRS_PACKAGESTOREROOMSTORAGE SET AMOUNT=@AMOUNT,PROVIDEPRICE=@PROVIDEPRICE,DESINFECTIONPRICE=@DESINFECTIONPRICE,PUTPLACE=@PUTPLACE,VALIDITYDATE=@VALIDITYDATE"
                     + " WHERE STOREROOMID=@STOREROOMID AND PACKAGEID=@PACKAGEID AND BATCHSERIAL=@BATCHSERIAL AND BELONGOFFICEID=@BELONGOFFICEID";
-                queryString.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@AMOUNT","AMOUNT"),
                     new ParamField("@PROVIDEPRICE","PROVIDEPRICE"),
                     new ParamField("@DESINFECTIONPRICE","DESINFECTIONPRICE"),
@@ -88,7 +88,7 @@ namespace EntityDAO.His.ProvideService
 
                 foreach (DataRow dr in entityData.Tables["PRS_PACKAGESTOREROOMSTORAGE"].Rows)
                 {
-                    data.ExecuteNonQuery(dr, queryString);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)
@@ -105,10 +105,10 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                SqlStruct queryString = new SqlStruct();
-                queryString.SqlString = "DELETE FROM PRS_PACKAGESTOREROOMSTORAGE"
+                SqlStruct sqlStruct = new SqlStruct();
+                sqlStruct.SqlString = "DELETE FROM PRS_PACKAGESTOREROOMSTORAGE"
                     + " WHERE STOREROOMID=@STOREROOMID AND PACKAGEID=@PACKAGEID AND BATCHSERIAL=@BATCHSERIAL AND BELONGOFFICEID=@BELONGOFFICEID";
-                queryString.ParamFields = new ParamField[] { 
+                sqlStruct.ParamFields = new ParamField[] { 
                     new ParamField("@STOREROOMID","STOREROOMID"),
                     new ParamField("@PACKAGEID","PACKAGEID"),
                     new ParamField("@BATCHSERIAL","BATCHSERIAL"),
@@ -117,7 +117,7 @@ namespace EntityDAO.His.ProvideService
 
                 foreach (DataRow dr in entityData.Tables["PRS_PACKAGESTOREROOMSTORAGE"].Rows)
                 {
-                    data.ExecuteNonQuery(dr, queryString);
+                    data.ExecuteNonQuery(dr, sqlStruct);
                 }
             }
             catch (Exception e)
