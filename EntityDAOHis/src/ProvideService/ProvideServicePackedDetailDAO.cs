@@ -93,10 +93,10 @@ namespace EntityDAO.His.ProvideService
             // delete; unchanged rows are skipped.
             if(dr.RowState==DataRowState.Added)
             {
-              SqlStruct add = new SqlStruct();
-              add.SqlString="INSERT INTO PRS_PACKAGEDICTIONARY_DETAIL(LEECHDOMNO,MATERIALTYPE,SPECS,PACK,UNIT,PROVIDEPRICE,APPENDPRICE,\r\n"
+              SqlStruct insertStruct = new SqlStruct();
+              insertStruct.SqlString="INSERT INTO PRS_PACKAGEDICTIONARY_DETAIL(LEECHDOMNO,MATERIALTYPE,SPECS,PACK,UNIT,PROVIDEPRICE,APPENDPRICE,\r\n"
                 +"AMOUNT,PACKAGEID,PACKAGEDETAILID) VALUES(@LEECHDOMNO,@MATERIALTYPE,@SPECS,@PACK,@UNIT,@PROVIDEPRICE,@APPENDPRICE,@AMOUNT,@PACKAGEID,@PACKAGEDETAILID)";
-              add.ParamFields=new ParamField[]{
+              insertStruct.ParamFields=new ParamField[]{
                 new ParamField("@LEECHDOMNO","LEECHDOMNO"),
                 new ParamField("@MATERIALTYPE","MATERIALTYPE"),
                 new ParamField("@SPECS","SPECS"),
@@ -107,7 +107,7 @@ namespace EntityDAO.His.ProvideService
                 new ParamField("@AMOUNT","AMOUNT"),
                 new ParamField("@PACKAGEID","PACKAGEID"),
                 new ParamField("@PACKAGEDETAILID","PACKAGEDETAILID")};
-              int result=data.ExecuteNonQuery(dr,add);
+              int result=data.ExecuteNonQuery(dr,insertStruct);
               if(result==0)
                 throw new LogonException("消毒包明细信息没有插入成功");
             }
