@@ -553,22 +553,22 @@ namespace EntityDAO.His.Register
             string strsql = "";
             try
             {
-                QueryParameterCollection comm = new QueryParameterCollection(1);
-                comm.Add("@BESPEAKID", BespeakID);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
+                parameters.Add("@BESPEAKID", BespeakID);
                 strsql = "SELECT COUNT(*) FROM T_BESPEAK_REGISTER WHERE BESPEAKID = @BESPEAKID";
-                int re = Convert.ToInt32(data.ExecuteScalar(strsql, comm));
+                int re = Convert.ToInt32(data.ExecuteScalar(strsql, parameters));
                 // After a cancellation the booking has two rows: the original and its cancel copy.
                 // A count of 2 therefore means this booking was already cancelled.
                 if(re == 2)
                 {
                     throw new LogonException("该预约号已经退约，不能再次退约！");
                 }
-                comm = new QueryParameterCollection(1);
-                comm.Add("@BESPEAKID", BespeakID);
+                parameters = new QueryParameterCollection(1);
+                parameters.Add("@BESPEAKID", BespeakID);
                 // A used booking has USEMARK 1 and cannot be cancelled, so the check runs before
                 // any row is written.
                 strsql = "SELECT COUNT(*) FROM T_BESPEAK_REGISTER WHERE BESPEAKID = @BESPEAKID AND USEMARK = 1";
-                re = Convert.ToInt32(data.ExecuteScalar(strsql, comm));
+                re = Convert.ToInt32(data.ExecuteScalar(strsql, parameters));
                 if(re == 1)
                 {
                     throw new LogonException("该预约号已经使用，不能退约！");
@@ -581,18 +581,18 @@ namespace EntityDAO.His.Register
                   " FROM T_BESPEAK_REGISTER " +
                   " WHERE BESPEAKID = @BESPEAKID";
 
-                comm = new QueryParameterCollection(1);
-                comm.Add("@BESPEAKID", BespeakID);
+                parameters = new QueryParameterCollection(1);
+                parameters.Add("@BESPEAKID", BespeakID);
                 // The first check let through only booking numbers with fewer than two rows, so
                 // this SELECT normally copies the single original row.
-                this.data.ExecuteNonQuery(strsql, comm);
+                this.data.ExecuteNonQuery(strsql, parameters);
 
                 // This has no CANCELMARK filter, so it marks both the original row and the new
                 // copy as -1.
                 strsql = "UPDATE T_BESPEAK_REGISTER SET USEMARK = -1 WHERE BESPEAKID = @BESPEAKID";
-                comm = new QueryParameterCollection(1);
-                comm.Add("@BESPEAKID", BespeakID);
-                this.data.ExecuteNonQuery(strsql, comm);
+                parameters = new QueryParameterCollection(1);
+                parameters.Add("@BESPEAKID", BespeakID);
+                this.data.ExecuteNonQuery(strsql, parameters);
             }
             catch(Exception e)
             {
@@ -628,11 +628,11 @@ namespace EntityDAO.His.Register
                 // used.
                 sqlString = "UPDATE T_BESPEAK_REGISTER SET USEMARK = 1 WHERE BESPEAKID =:BESPEAKID";
 
-                QueryParameterCollection comm = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
 
-                comm.Add(":BESPEAKID",BespeakID);
+                parameters.Add(":BESPEAKID",BespeakID);
 
-                data.ExecuteNonQuery(sqlString,comm);
+                data.ExecuteNonQuery(sqlString,parameters);
             }
             catch(Exception e)
             {
@@ -650,11 +650,11 @@ namespace EntityDAO.His.Register
                 // cancel mark.
                 sqlString = "UPDATE T_BESPEAK_REGISTER SET USEMARK = 1 WHERE DIAGNOSEID =:DIAGNOSEID";
 
-                QueryParameterCollection comm = new QueryParameterCollection(1);
+                QueryParameterCollection parameters = new QueryParameterCollection(1);
 
-                comm.Add(":DIAGNOSEID",diagnoseID);
+                parameters.Add(":DIAGNOSEID",diagnoseID);
 
-                data.ExecuteNonQuery(sqlString,comm);
+                data.ExecuteNonQuery(sqlString,parameters);
             }
             catch(Exception e)
             {
@@ -725,15 +725,15 @@ namespace EntityDAO.His.Register
             try
             {
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // ">= date" together with "DATE() = date.Date" limits results to the rest of that
                 // day. For example, 15:00 returns that day's bookings from 15:00 onward.
                 strsql = "SELECT A.*,C.OFFICE,D.USERNAME,E.PATIENTNAME,E.SEX,E.IDENTITYCARD,E.TELEPHONE,E.ADDRESS,F.BESPEAKMONEY,F.BESPEAKMODE FROM T_BESPEAK_REGISTER A,T_OFFICE C,T_USERS D,T_PATIENT_INFO E,T_BESPEAK_MODE F WHERE A.BESPEAKOFFICEID = C.OFFICEID AND A.BESPEAKDOCTORID = D.USERID AND A.DIAGNOSEID = E.DIAGNOSEID AND A.BESPEAKMODE = F.BESPEAKMODE AND A.USEMARK = @USEMARK AND A.CANCELMARK = @CANCELMARK AND BESPEAKDATE >= @BESPEAKDATE AND DATE(BESPEAKDATE) = @DATE ORDER BY A.BESPEAKID";
-                comm.Add("@USEMARK",useMark);
-                comm.Add("@CANCELMARK",cancelMark);
-                comm.Add("@BESPEAKDATE",date);
-                comm.Add("@DATE",date.Date);
-                data.ExecuteDataset(strsql,comm,bespeakRegisterData);
+                parameters.Add("@USEMARK",useMark);
+                parameters.Add("@CANCELMARK",cancelMark);
+                parameters.Add("@BESPEAKDATE",date);
+                parameters.Add("@DATE",date.Date);
+                data.ExecuteDataset(strsql,parameters,bespeakRegisterData);
                 return bespeakRegisterData;    
             }
             catch(Exception e)
@@ -752,7 +752,7 @@ namespace EntityDAO.His.Register
             try
             {
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // Zero for both bval and regmax with a work type only reads that shift's schedule
                 // row.
                 if(bval == 0 && regmax == 0 && workType!= string.Empty)
@@ -779,15 +779,15 @@ namespace EntityDAO.His.Register
                 }
                 // All six parameters are added whatever branch was taken, even if the statement
                 // does not use some of them.
-                comm.Add("@WORKTYPE",workType);
-                comm.Add("@REGISTMAX",regmax);
-                comm.Add("@BESPOKEREMAIN",bval);
-                comm.Add("@EXECDATE",date);
-                comm.Add("@DOCTORID",yyys);
-                comm.Add("@OFFICEID",yyks);
+                parameters.Add("@WORKTYPE",workType);
+                parameters.Add("@REGISTMAX",regmax);
+                parameters.Add("@BESPOKEREMAIN",bval);
+                parameters.Add("@EXECDATE",date);
+                parameters.Add("@DOCTORID",yyys);
+                parameters.Add("@OFFICEID",yyks);
                 // The UPDATE branches also go through ExecuteDataset, so the returned DataSet is
                 // what that call yields for a non-query.
-                data.ExecuteDataset(strsql,comm,bespeakRegisterData);
+                data.ExecuteDataset(strsql,parameters,bespeakRegisterData);
                 return bespeakRegisterData;       
             }
             catch(Exception e)
@@ -803,12 +803,12 @@ namespace EntityDAO.His.Register
             try
             {
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 strsql = "SELECT * FROM T_BESPEAK_REGISTER WHERE INVOICEID = @INVOICEID";
                 // This has no mark filter, so a cancelled booking returns its original row and its
                 // cancel copy.
-                comm.Add("@INVOICEID",invoiceID);
-                data.ExecuteDataset(strsql,comm,bespeakRegisterData);
+                parameters.Add("@INVOICEID",invoiceID);
+                data.ExecuteDataset(strsql,parameters,bespeakRegisterData);
                 return bespeakRegisterData; 
             }
             catch(Exception e)
@@ -854,16 +854,16 @@ namespace EntityDAO.His.Register
             try
             {
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // The work type's time window is start-inclusive and end-exclusive. A booking
                 // exactly at ENDTIME belongs to the next shift.
                 strsql = "SELECT A.*,C.OFFICE,D.USERNAME,E.PATIENTNAME,E.SEX,E.IDENTITYCARD,E.TELEPHONE,E.ADDRESS,F.BESPEAKMONEY,F.BESPEAKMODE FROM T_BESPEAK_REGISTER A,T_OFFICE C,T_USERS D,T_PATIENT_INFO E,T_BESPEAK_MODE F,T_WORKTYPE G WHERE A.BESPEAKOFFICEID = C.OFFICEID AND A.BESPEAKDOCTORID = D.USERID AND A.DIAGNOSEID = E.DIAGNOSEID AND A.BESPEAKMODE = F.BESPEAKMODE AND A.USEMARK = 0 AND A.CANCELMARK = 0 AND DATE(BESPEAKDATE) = @BESPEAKDATE AND G.WORKTYPE = @WORKTYPE "+
                                   " AND TIME(BESPEAKDATE) >= G.STARTTIME AND TIME(BESPEAKDATE) < G.ENDTIME AND A.BESPEAKOFFICEID = @OFFICEID AND A.BESPEAKDOCTORID = @DOCTORID ORDER BY A.BESPEAKID";
-                comm.Add("@BESPEAKDATE",date.Date);
-                comm.Add("@WORKTYPE",workType);
-                comm.Add("@OFFICEID",officeId);
-                comm.Add("@DOCTORID",doctorId);
-                data.ExecuteDataset(strsql,comm,bespeakRegisterData);
+                parameters.Add("@BESPEAKDATE",date.Date);
+                parameters.Add("@WORKTYPE",workType);
+                parameters.Add("@OFFICEID",officeId);
+                parameters.Add("@DOCTORID",doctorId);
+                data.ExecuteDataset(strsql,parameters,bespeakRegisterData);
                 return bespeakRegisterData;
             }
             catch(Exception e)
@@ -882,13 +882,13 @@ namespace EntityDAO.His.Register
                 // including a cancel copy.
                 sqlString = "UPDATE T_BESPEAK_REGISTER SET BESPEAKDOCTORID = :BESPEAKDOCTORID,BESPEAKOFFICEID = :BESPEAKOFFICEID WHERE BESPEAKID =:BESPEAKID";
 
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                comm.Add(":BESPEAKDOCTORID",doctorID);
-                comm.Add(":BESPEAKOFFICEID", officeID);
-                comm.Add(":BESPEAKID",bespeakID);
+                parameters.Add(":BESPEAKDOCTORID",doctorID);
+                parameters.Add(":BESPEAKOFFICEID", officeID);
+                parameters.Add(":BESPEAKID",bespeakID);
 
-                data.ExecuteNonQuery(sqlString,comm);
+                data.ExecuteNonQuery(sqlString,parameters);
             }
             catch(Exception e)
             {
@@ -905,16 +905,16 @@ namespace EntityDAO.His.Register
                 // but the statement has no placeholder for it.
                 sqlString = "UPDATE T_ARRANAGE_RECORD SET BESPOKEREMAIN = BESPOKEREMAIN - 1 WHERE OFFICEID=@OFFICEID AND DOCTORID=@DOCTORID AND WORKTYPE=@WORKTYPE AND EXECDATE=@EXECDATE";
 
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
-                comm.Add("@BESPOKEREMAIN",bespokeRemain);
-                comm.Add("@OFFICEID",officeID);
+                parameters.Add("@BESPOKEREMAIN",bespokeRemain);
+                parameters.Add("@OFFICEID",officeID);
                 // The row is matched on oldDoctorID; the doctorID parameter is not used in this
                 // statement.
-                comm.Add("@DOCTORID",oldDoctorID);
-                comm.Add("@WORKTYPE",worktype);
-                comm.Add("@EXECDATE",date.Date);
-                data.ExecuteNonQuery(sqlString,comm);
+                parameters.Add("@DOCTORID",oldDoctorID);
+                parameters.Add("@WORKTYPE",worktype);
+                parameters.Add("@EXECDATE",date.Date);
+                data.ExecuteNonQuery(sqlString,parameters);
             }
             catch(Exception e)
             {
@@ -969,7 +969,7 @@ namespace EntityDAO.His.Register
             {
                 string date2 = "";
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // The same-day filter is only added for these two database types. On any other
                 // type, only the "at or after date" condition applies.
                 if (this.data.DatabaseType == DatabaseType.SqlServer)
@@ -984,12 +984,12 @@ namespace EntityDAO.His.Register
                 // to the end of that day. For example, 09:30 returns that day's bookings from
                 // 09:30 onward.
                 strsql = "SELECT A.*,C.OFFICE,D.USERNAME,E.PATIENTNAME,E.SEX,E.IDENTITYCARD,E.TELEPHONE,E.ADDRESS,F.BESPEAKMONEY,F.BESPEAKMODE FROM T_BESPEAK_REGISTER A,T_OFFICE C,T_USERS D,T_PATIENT_INFO E,T_BESPEAK_MODE F WHERE A.BESPEAKOFFICEID = C.OFFICEID AND A.BESPEAKDOCTORID = D.USERID AND A.DIAGNOSEID = E.DIAGNOSEID AND A.BESPEAKMODE = F.BESPEAKMODE AND A.USEMARK = @USEMARK AND A.CANCELMARK = @CANCELMARK AND BESPEAKDATE >= @BESPEAKDATE AND E.IDENTITYCARD=@IDENTITYCARD" + date2 + " ORDER BY A.BESPEAKID";
-                comm.Add("@USEMARK", useMark);
-                comm.Add("@CANCELMARK", cancelMark);
-                comm.Add("@BESPEAKDATE", date);
-                comm.Add("@IDENTITYCARD",identityCard);
-                comm.Add("@DATE", date.Date);
-                data.ExecuteDataset(strsql, comm, bespeakRegisterData);
+                parameters.Add("@USEMARK", useMark);
+                parameters.Add("@CANCELMARK", cancelMark);
+                parameters.Add("@BESPEAKDATE", date);
+                parameters.Add("@IDENTITYCARD",identityCard);
+                parameters.Add("@DATE", date.Date);
+                data.ExecuteDataset(strsql, parameters, bespeakRegisterData);
                 return bespeakRegisterData;
 
             }
@@ -1007,7 +1007,7 @@ namespace EntityDAO.His.Register
             {
                 string date2 = "";
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection(5);
+                QueryParameterCollection parameters = new QueryParameterCollection(5);
                 // The same-day filter exists only for these two database types. On any other type,
                 // no day limit is added.
                 if (this.data.DatabaseType == DatabaseType.SqlServer)
@@ -1021,12 +1021,12 @@ namespace EntityDAO.His.Register
                 // As in FindAllByIdentityCard, this covers the given time up to the end of that
                 // calendar day.
                 strsql = "SELECT A.*,C.OFFICE,D.USERNAME,E.PATIENTNAME,E.SEX,E.IDENTITYCARD,E.TELEPHONE,E.ADDRESS,F.BESPEAKMONEY,F.BESPEAKMODE FROM T_BESPEAK_REGISTER A,T_OFFICE C,T_USERS D,T_PATIENT_INFO E,T_BESPEAK_MODE F WHERE A.BESPEAKOFFICEID = C.OFFICEID AND A.BESPEAKDOCTORID = D.USERID AND A.DIAGNOSEID = E.DIAGNOSEID AND A.BESPEAKMODE = F.BESPEAKMODE AND A.USEMARK = @USEMARK AND A.CANCELMARK = @CANCELMARK AND BESPEAKDATE >= @BESPEAKDATE AND E.DIAGNOSEID=@DIAGNOSEID" + date2 + " ORDER BY A.BESPEAKID";
-                comm.Add("@USEMARK", useMark);
-                comm.Add("@CANCELMARK", cancelMark);
-                comm.Add("@BESPEAKDATE", date);
-                comm.Add("@DIAGNOSEID", diagnoseID);
-                comm.Add("@DATE", date.Date);
-                data.ExecuteDataset(strsql, comm, bespeakRegisterData);
+                parameters.Add("@USEMARK", useMark);
+                parameters.Add("@CANCELMARK", cancelMark);
+                parameters.Add("@BESPEAKDATE", date);
+                parameters.Add("@DIAGNOSEID", diagnoseID);
+                parameters.Add("@DATE", date.Date);
+                data.ExecuteDataset(strsql, parameters, bespeakRegisterData);
                 return bespeakRegisterData;
             }
             catch (Exception ex)
@@ -1040,16 +1040,16 @@ namespace EntityDAO.His.Register
             try
             {
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 // "> date" on the calendar day keeps only in-clinic bookings on later days.
                 // Bookings on the given day itself are excluded.
                 strsql = "SELECT A.* FROM T_BESPEAK_REGISTER A WHERE  A.DIAGNOSEID = @DIAGNOSEID AND A.BESPEAKMODE = '诊间预约' AND A.USEMARK = 0 AND A.CANCELMARK = 0 AND DATE(BESPEAKDATE) > @BESPEAKDATE " +
                                   "  AND A.BESPEAKOFFICEID = @OFFICEID AND A.BESPEAKDOCTORID = @DOCTORID ORDER BY A.BESPEAKID";
-                comm.Add("@DIAGNOSEID", DIAGNOSEID);
-                comm.Add("@BESPEAKDATE", date.Date);
-                comm.Add("@OFFICEID",officeId);
-                comm.Add("@DOCTORID",doctorId);
-                data.ExecuteDataset(strsql,comm,bespeakRegisterData);
+                parameters.Add("@DIAGNOSEID", DIAGNOSEID);
+                parameters.Add("@BESPEAKDATE", date.Date);
+                parameters.Add("@OFFICEID",officeId);
+                parameters.Add("@DOCTORID",doctorId);
+                data.ExecuteDataset(strsql,parameters,bespeakRegisterData);
                 return bespeakRegisterData;               
             }
             catch(Exception ex)
@@ -1063,14 +1063,14 @@ namespace EntityDAO.His.Register
             try
             {
                 DataSet bespeakRegisterData = new DataSet();
-                QueryParameterCollection comm = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 strsql = "SELECT  BESPEAKDATE  FROM T_BESPEAK_REGISTER WHERE DIAGNOSEID = @DIAGNOSEID  and BESPEAKOFFICEID =@OFFICEID and  BESPEAKDOCTORID =@DOCTORID AND USEMARK = 0 and BESPEAKMODE ='诊间预约'";
-                comm.Add("@DIAGNOSEID", DIAGNOSEID);
-                comm.Add("@OFFICEID", officeId);
-                comm.Add("@DOCTORID", doctorId);
+                parameters.Add("@DIAGNOSEID", DIAGNOSEID);
+                parameters.Add("@OFFICEID", officeId);
+                parameters.Add("@DOCTORID", doctorId);
                 // ExecuteScalar gives the first row's BESPEAKDATE. That date picks the schedule
                 // day and time for the slot update. A null result converts to DateTime.MinValue.
-                DateTime execDate = Convert.ToDateTime(data.ExecuteScalar(strsql, comm));
+                DateTime execDate = Convert.ToDateTime(data.ExecuteScalar(strsql, parameters));
 
                 // Two statements are sent in one command, separated by a semicolon. The first
                 // cancels the unused in-clinic bookings; the second frees one slot in the schedule
@@ -1080,16 +1080,16 @@ namespace EntityDAO.His.Register
                          + " ONDUTY <= @TIME and OFFDUTY>=@TIME AND EXECDATE=@EXECDATE";
                 // The same collection is reused for the second query, so it is cleared first to
                 // drop the parameters of the SELECT.
-                comm.Clear();
-                comm.Add("@OPERATEDATE",DateTime.Now);
-                comm.Add("@DIAGNOSEID", DIAGNOSEID);
- 	            comm.Add("@OFFICEID", officeId);
- 	            comm.Add("@DOCTORID", doctorId);
-                comm.Add("@EXECDATE",execDate.Date);
+                parameters.Clear();
+                parameters.Add("@OPERATEDATE",DateTime.Now);
+                parameters.Add("@DIAGNOSEID", DIAGNOSEID);
+ 	            parameters.Add("@OFFICEID", officeId);
+ 	            parameters.Add("@DOCTORID", doctorId);
+                parameters.Add("@EXECDATE",execDate.Date);
                 // The time is bound as text with dots, for example 14:05:09 becomes "14.05.09", to
                 // be compared with ONDUTY and OFFDUTY.
-                comm.Add("@TIME", execDate.ToString("HH.mm.ss"));
- 	            data.ExecuteNonQuery(strsql,comm);
+                parameters.Add("@TIME", execDate.ToString("HH.mm.ss"));
+ 	            data.ExecuteNonQuery(strsql,parameters);
             }
             catch (Exception ex)
             {
@@ -1098,17 +1098,17 @@ namespace EntityDAO.His.Register
         }
          public int SelctBespeakRegisterinfo(string officeId, string doctorId, string DIAGNOSEID)
          {
-            QueryParameterCollection comm = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             string strsql = "SELECT  BESPEAKDATE  FROM T_BESPEAK_REGISTER WHERE DIAGNOSEID = @DIAGNOSEID  and BESPEAKOFFICEID =@OFFICEID and  BESPEAKDOCTORID =@DOCTORID AND USEMARK = 0 and BESPEAKMODE ='诊间预约'";
-            comm.Add("@DIAGNOSEID", DIAGNOSEID);
-            comm.Add("@OFFICEID", officeId);
-            comm.Add("@DOCTORID", doctorId);
+            parameters.Add("@DIAGNOSEID", DIAGNOSEID);
+            parameters.Add("@OFFICEID", officeId);
+            parameters.Add("@DOCTORID", doctorId);
 
             try
             {
                 // If no booking is found, ExecuteScalar's null result makes ToString throw. The
                 // catch below turns that into -1, as it does for any other failure.
-                if (data.ExecuteScalar(strsql, comm).ToString() != string.Empty)
+                if (data.ExecuteScalar(strsql, parameters).ToString() != string.Empty)
                 {
                     return 1;
                 }
