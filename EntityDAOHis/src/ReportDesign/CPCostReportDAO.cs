@@ -32,31 +32,31 @@ namespace EntityDAO.His.ReportDesign
                 try
                 {
                     DataSet ds = new DataSet();
-                    QueryParameterCollection query = new QueryParameterCollection();
+                    QueryParameterCollection parameters = new QueryParameterCollection();
                     if (start.HasValue && end.HasValue)
                     {
                         // The date filter is applied only when both ends are given. A single bound
                         // is ignored.
                         sqlSearch += " and ps.STARTTIME between @STARTTIME and @ENDTIME";
-                        query.Add("@STARTTIME", start.Value.Date);
+                        parameters.Add("@STARTTIME", start.Value.Date);
                         // The end is widened to 23:59:59 of its day. For example, an end of
                         // 2020-03-05 14:00 becomes 2020-03-05 23:59:59. Anything within that last
                         // second is still excluded.
-                        query.Add("@ENDTIME", DateTime.Parse(end.Value.ToString("yyyy-MM-dd") + " 23:59:59"));
+                        parameters.Add("@ENDTIME", DateTime.Parse(end.Value.ToString("yyyy-MM-dd") + " 23:59:59"));
                     }
                     // A null or empty office or path ID means no filter on that column.
                     if (!string.IsNullOrEmpty(officeid))
                     {
                         sqlSearch += " and cp.OFFICEID = @OFFICEID";
-                        query.Add("@OFFICEID", officeid);
+                        parameters.Add("@OFFICEID", officeid);
                     }
                     if (!string.IsNullOrEmpty(pathid))
                     {
                         sqlSearch += " and cp.CLINICALPATHID = @PATHID";
-                        query.Add("@PATHID", pathid);
+                        parameters.Add("@PATHID", pathid);
                     }
 
-                    _dataAccess.ExecuteDataset(sqlSearch, query, ds);
+                    _dataAccess.ExecuteDataset(sqlSearch, parameters, ds);
                     return ds;
                 }
                 catch(Exception exp)
