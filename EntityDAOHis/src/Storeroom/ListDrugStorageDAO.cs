@@ -48,7 +48,7 @@ namespace EntityDAO.His.Storeroom
             try
             {
                 SqlStruct objStruct;
-                QueryParameterCollection TempProps = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 foreach (DataRow entityRames in entityData.Tables[0].Rows)
                 {
                     // VALIDITY is normalised to a short date string before it reaches the INSERT
@@ -61,15 +61,15 @@ namespace EntityDAO.His.Storeroom
                         entityRames.EndEdit();
                     }
                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+(:AMOUNT) WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND  DRUGSTOREID=:DRUGSTOREID";
-                    TempProps.Clear();
-                    TempProps.Add(":AMOUNT", entityRames["AMOUNT"]);
-                    TempProps.Add(":LEECHDOMNO", entityRames["LEECHDOMNO"].ToString());
-                    TempProps.Add(":BATCHSERIAL", entityRames["BATCHSERIAL"].ToString());
-                    TempProps.Add(":DRUGSTOREID", entityRames["DRUGSTOREID"].ToString());
+                    parameters.Clear();
+                    parameters.Add(":AMOUNT", entityRames["AMOUNT"]);
+                    parameters.Add(":LEECHDOMNO", entityRames["LEECHDOMNO"].ToString());
+                    parameters.Add(":BATCHSERIAL", entityRames["BATCHSERIAL"].ToString());
+                    parameters.Add(":DRUGSTOREID", entityRames["DRUGSTOREID"].ToString());
                     // An additive UPDATE is tried first, and an INSERT runs only when no batch row
                     // matched. This way a repeated batch key adds to the existing stock instead of
                     // failing on a duplicate.
-                    updateNum = data.ExecuteNonQuery(strSql, TempProps);
+                    updateNum = data.ExecuteNonQuery(strSql, parameters);
                     if (updateNum == 0)
                     {
                         objStruct = InsertListStorage();
@@ -212,7 +212,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindByCustom(string strValue, string ykID)
         {
             string strSql = "";
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             EntityData.His.Storeroom.ListDrugstorageData theData = new EntityData.His.Storeroom.ListDrugstorageData();
             try
             {
@@ -236,19 +236,19 @@ namespace EntityDAO.His.Storeroom
                         " AND TC.LEECHDOMNO = TD.LEECHDOMNO AND TD.MEDICARETYPE=M.MEDICAREID AND A.AMOUNT > 0 " +
                         " AND TD.STOPFLAG<>1  ORDER BY TD.TRADENAME,A.AMOUNT ";
 
-                    TempProps.Add(":PHARMACYID", ykID);
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    parameters.Add(":PHARMACYID", ykID);
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 }
                 else
                 {
                     strSql = "SELECT A.*,TD.TRADENAME  LEECHDOMNAME,TC.CURRENCYNAME ,TD.PRODUCTAREA ,TD.SPECS,TD.PACK,TD.UNIT,TD.RETAILPRICE,TC.LEECHDOMALIAS,M.MEDICARECLASS  MEDICARETYPE,TD.TOPWHOLESALEPRICE,TD.TOPBUYPRICE,TD.TOPRETAILPRICE,RATIFYNO,REGISTERBRAND,TC.MANAGETYPE,TD.BARCODE,TD.BATCHCALCULATE,TD.CHANGERATIO,TD.SPELLNO,TC.ALIASNO,TD.CUSTOMNO,TD.ALIASNO  STROKENO,TC.LEECHDOMCLASS,TC.DOSAGETYPE,TC.RECIPROCITY, TC.LEECHDOMUSE, ROUND(TD.CHANGERATIO * TD.RETAILPRICE,2)  PACKRETAILPRICE, TD.RETAILPRICE*A.AMOUNT  MONEY,TD.APPENDPRICE,E.UNITNAME,C.STORAGEUPERLIMIT,C.STORAGELOWERLIMIT,A.VALIDITY  PERIODVALIDITY FROM T_LISTDRUG_STORAGE A LEFT JOIN T_LEECHDOM_QUOTA C ON  A.LEECHDOMNO=C.LEECHDOMNO AND A.DRUGSTOREID=C.STOREROOMID LEFT JOIN T_STOCK_UNIT E ON A.STOCKUNITID=E.STOCKUNITID,T_CODEX  tc,T_CODEX_DETAIL  td,T_MEDICARE_CLASS M WHERE A.DRUGSTOREID=:PHARMACYID AND A.LEECHDOMNO=TD.LEECHDOMDETAILNO AND TC.LEECHDOMNO = TD.LEECHDOMNO AND TD.MEDICARETYPE=M.MEDICAREID AND A.AMOUNT > 0 AND (TC.ALIASNO LIKE :UPPER OR TC.ALIASNO LIKE :LOWER OR TD.SPELLNO LIKE :UPPER OR TD.SPELLNO LIKE :LOWER OR TD.CUSTOMNO LIKE :UPPER OR TD.CUSTOMNO LIKE :LOWER OR TD.ALIASNO LIKE :UPPER OR TD.ALIASNO LIKE :LOWER OR TD.BARCODE LIKE :UPPER OR TD.BARCODE LIKE :LOWER) AND TD.STOPFLAG<>1 ORDER BY TD.TRADENAME,A.AMOUNT";
-                    TempProps.Add(":PHARMACYID", ykID);
+                    parameters.Add(":PHARMACYID", ykID);
                     // Matching is by prefix with both an upper-case and a lower-case form, so only
                     // codes stored entirely in one case are found. For example, "ab" binds "AB%"
                     // and "ab%".
-                    TempProps.Add(":UPPER", strValue.ToUpper() + "%");
-                    TempProps.Add(":LOWER", strValue.ToLower() + "%");
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    parameters.Add(":UPPER", strValue.ToUpper() + "%");
+                    parameters.Add(":LOWER", strValue.ToLower() + "%");
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 }
 
                 return theData;
@@ -267,7 +267,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindByCustom(string strValue, string ykID, string stopFlag, bool needZeroAmount)
         {
             string strSql = "";
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             DataSet theData = new DataSet();
             try
             {
@@ -306,9 +306,9 @@ namespace EntityDAO.His.Storeroom
                     }
                     strSql = strSql + " ORDER BY TD.TRADENAME";
 
-                    TempProps.Add(":PHARMACYID", ykID);
-                    TempProps.Add(":STOPFLAG", stopFlag);
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    parameters.Add(":PHARMACYID", ykID);
+                    parameters.Add(":STOPFLAG", stopFlag);
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 }
                 else
                 {
@@ -341,12 +341,12 @@ namespace EntityDAO.His.Storeroom
                     }
                     strSql = strSql + " ORDER BY TD.TRADENAME";
 
-                    TempProps.Add(":PHARMACYID", ykID);
-                    TempProps.Add(":STOPFLAG", stopFlag);
-                    TempProps.Add(":UPPER", strValue.ToUpper() + "%");
-                    TempProps.Add(":LOWER", strValue.ToLower() + "%");
+                    parameters.Add(":PHARMACYID", ykID);
+                    parameters.Add(":STOPFLAG", stopFlag);
+                    parameters.Add(":UPPER", strValue.ToUpper() + "%");
+                    parameters.Add(":LOWER", strValue.ToLower() + "%");
 
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 }
                 return theData;
             }
@@ -366,7 +366,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindCodexInfo(string strValue, string ykID)
         {
             string strSql = "";
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             EntityData.His.Storeroom.ListDrugstorageData theData = new EntityData.His.Storeroom.ListDrugstorageData();
             try
             {
@@ -399,11 +399,11 @@ namespace EntityDAO.His.Storeroom
                     " WHERE A.LEECHDOMNO=B.LEECHDOMNO AND A.DRUGSTOREID=:DRUGSTOREID";
 
 
-                    TempProps.Clear();
+                    parameters.Clear();
 
-                    TempProps.Add(":DRUGSTOREID", ykID);
+                    parameters.Add(":DRUGSTOREID", ykID);
 
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
 
                 }
                 else
@@ -441,12 +441,12 @@ namespace EntityDAO.His.Storeroom
                     strSql = strSql + " OR B.ALIASNO LIKE :UPPER OR B.ALIASNO LIKE :LOWER";
                     strSql = strSql + " OR B.STROKENO LIKE :UPPER OR B.STROKENO LIKE :LOWER";
                     strSql = strSql + " OR B.BARCODE LIKE :UPPER OR B.BARCODE LIKE :LOWER)";
-                    TempProps.Clear();
-                    TempProps.Add(":DRUGSTOREID", ykID);
-                    TempProps.Add(":KEYVALUE", strValue.ToUpper());
-                    TempProps.Add(":UPPER", strValue.ToUpper() + "%");
-                    TempProps.Add(":LOWER", strValue.ToLower() + "%");
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    parameters.Clear();
+                    parameters.Add(":DRUGSTOREID", ykID);
+                    parameters.Add(":KEYVALUE", strValue.ToUpper());
+                    parameters.Add(":UPPER", strValue.ToUpper() + "%");
+                    parameters.Add(":LOWER", strValue.ToLower() + "%");
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 }
                 return theData;
             }
@@ -471,7 +471,7 @@ namespace EntityDAO.His.Storeroom
 
             try
             {
-                QueryParameterCollection TempProps = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
                 //系统增加发送药品至负数时的判断
                 if (Convert.ToInt32(amount) < 0)
                 {
@@ -495,22 +495,22 @@ namespace EntityDAO.His.Storeroom
                              " T_CODEX" +
                              " ,T_LISTDRUG_STORAGE WHERE T_CODEX.LEECHDOMNO=T_LISTDRUG_STORAGE.LEECHDOMNO AND T_LISTDRUG_STORAGE.LEECHDOMNO=:LEECHDOMNO AND DRUGSTOREID=:DRUGSTOREID AND T_LISTDRUG_STORAGE.BATCHSERIAL=:BATCHSERIAL";
 
-                    TempProps.Clear();
-                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                    TempProps.Add(":DRUGSTOREID", drugstoreid);
-                    TempProps.Add(":BATCHSERIAL", batchserial);
-                    data.ExecuteDataset(strSql, TempProps, dildomName);
+                    parameters.Clear();
+                    parameters.Add(":LEECHDOMNO", leechdomno);
+                    parameters.Add(":DRUGSTOREID", drugstoreid);
+                    parameters.Add(":BATCHSERIAL", batchserial);
+                    data.ExecuteDataset(strSql, parameters, dildomName);
                     if (dildomName.Tables[0].Rows.Count > 0)
                     {
                         strSql = "SELECT BATCHSERIAL,AMOUNT FROM T_LISTDRUG_STORAGE  WHERE LEECHDOMNO=:LEECHDOMNO AND DRUGSTOREID=:DRUGSTOREID AND AMOUNT>0 ORDER BY BATCHSERIAL ASC";
                         dildomName.Clear();
 
-                        TempProps.Clear();
-                        TempProps.Add(":LEECHDOMNO", leechdomno);
-                        TempProps.Add(":DRUGSTOREID", drugstoreid);
+                        parameters.Clear();
+                        parameters.Add(":LEECHDOMNO", leechdomno);
+                        parameters.Add(":DRUGSTOREID", drugstoreid);
                         dildomName.Clear();
 
-                        data.ExecuteDataset(strSql, TempProps, dildomName);
+                        data.ExecuteDataset(strSql, parameters, dildomName);
                         if (dildomName.Tables[0].Rows.Count > 0)
                         {
                             foreach (DataRow dr in dildomName.Tables[0].Rows)
@@ -525,25 +525,25 @@ namespace EntityDAO.His.Storeroom
                                 if (Convert.ToInt32(dr["AMOUNT"]) < ((-1) * amount))
                                 {
                                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
-                                    TempProps.Clear();
-                                    TempProps.Add(":AMOUNT", Convert.ToInt32(dr["AMOUNT"]) * (-1));
-                                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                                    TempProps.Add(":BATCHSERIAL", batchserial);
-                                    TempProps.Add(":DRUGSTOREID", drugstoreid);
+                                    parameters.Clear();
+                                    parameters.Add(":AMOUNT", Convert.ToInt32(dr["AMOUNT"]) * (-1));
+                                    parameters.Add(":LEECHDOMNO", leechdomno);
+                                    parameters.Add(":BATCHSERIAL", batchserial);
+                                    parameters.Add(":DRUGSTOREID", drugstoreid);
 
-                                    totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                                    totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
                                     amount = (-1) * ((-1) * amount - Convert.ToInt32(dr["AMOUNT"]));
                                 }
                                 else
                                 {
                                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
-                                    TempProps.Clear();
-                                    TempProps.Add(":AMOUNT", amount);
-                                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                                    TempProps.Add(":BATCHSERIAL", batchserial);
-                                    TempProps.Add(":DRUGSTOREID", drugstoreid);
+                                    parameters.Clear();
+                                    parameters.Add(":AMOUNT", amount);
+                                    parameters.Add(":LEECHDOMNO", leechdomno);
+                                    parameters.Add(":BATCHSERIAL", batchserial);
+                                    parameters.Add(":DRUGSTOREID", drugstoreid);
 
-                                    totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                                    totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
                                     break;
                                 }
                             }
@@ -564,13 +564,13 @@ namespace EntityDAO.His.Storeroom
                 {
                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
 
-                    TempProps.Clear();
-                    TempProps.Add(":AMOUNT", amount);
-                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                    TempProps.Add(":BATCHSERIAL", batchserial);
-                    TempProps.Add(":DRUGSTOREID", drugstoreid);
+                    parameters.Clear();
+                    parameters.Add(":AMOUNT", amount);
+                    parameters.Add(":LEECHDOMNO", leechdomno);
+                    parameters.Add(":BATCHSERIAL", batchserial);
+                    parameters.Add(":DRUGSTOREID", drugstoreid);
 
-                    totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                    totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
                 }
                 // Returns the affected-row count of the last UPDATE only, or -1 as above. If the
                 // batches run out before the amount is covered, the leftover is dropped silently.
@@ -594,7 +594,7 @@ namespace EntityDAO.His.Storeroom
 
             try
             {
-                QueryParameterCollection TempProps = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 //系统增加发送药品至负数时的判断
                 if (Convert.ToInt32(amount) < 0)
@@ -619,11 +619,11 @@ namespace EntityDAO.His.Storeroom
                              " T_CODEX" +
                              " ,T_LISTDRUG_STORAGE WHERE T_CODEX.LEECHDOMNO=T_LISTDRUG_STORAGE.LEECHDOMNO AND T_LISTDRUG_STORAGE.LEECHDOMNO=:LEECHDOMNO AND DRUGSTOREID=:DRUGSTOREID AND T_LISTDRUG_STORAGE.BATCHSERIAL=:BATCHSERIAL";
 
-                    TempProps.Clear();
-                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                    TempProps.Add(":DRUGSTOREID", drugstoreid);
-                    TempProps.Add(":BATCHSERIAL", batchserial);
-                    data.ExecuteDataset(strSql, TempProps, dildomName);
+                    parameters.Clear();
+                    parameters.Add(":LEECHDOMNO", leechdomno);
+                    parameters.Add(":DRUGSTOREID", drugstoreid);
+                    parameters.Add(":BATCHSERIAL", batchserial);
+                    data.ExecuteDataset(strSql, parameters, dildomName);
                     // A negative amount must find the named batch and must not drive it below
                     // zero. Either failure throws before any UPDATE runs.
                     if (dildomName.Tables[0].Rows.Count <= 0)
@@ -638,13 +638,13 @@ namespace EntityDAO.His.Storeroom
                 }
                 strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
 
-                TempProps.Clear();
-                TempProps.Add(":AMOUNT", amount);
-                TempProps.Add(":LEECHDOMNO", leechdomno);
-                TempProps.Add(":BATCHSERIAL", batchserial);
-                TempProps.Add(":DRUGSTOREID", drugstoreid);
+                parameters.Clear();
+                parameters.Add(":AMOUNT", amount);
+                parameters.Add(":LEECHDOMNO", leechdomno);
+                parameters.Add(":BATCHSERIAL", batchserial);
+                parameters.Add(":DRUGSTOREID", drugstoreid);
 
-                totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
 
                 // Zero affected rows is treated as failure, so this method never creates a missing
                 // batch. insertEntity is the path that inserts.
@@ -689,12 +689,12 @@ namespace EntityDAO.His.Storeroom
                      " WHERE  A.LEECHDOMNO=:LEECHDOMNO AND A.DRUGSTOREID=:DRUGSTOREID and A.LEECHDOMNO=B.LEECHDOMNO" +
                      " ORDER BY BATCHSERIAL DESC";
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
-            TempProps.Add(":LEECHDOMNO", leechdomno);
-            TempProps.Add(":DRUGSTOREID", drugstoreid);
+            QueryParameterCollection parameters = new QueryParameterCollection();
+            parameters.Add(":LEECHDOMNO", leechdomno);
+            parameters.Add(":DRUGSTOREID", drugstoreid);
             return data.ExecuteDataset(
                     strSql,
-                    TempProps,
+                    parameters,
                     theData,
                     "T_LISTDRUG_STORAGE");
         }
@@ -734,12 +734,12 @@ namespace EntityDAO.His.Storeroom
                      " WHERE  A.LEECHDOMNO=:LEECHDOMNO AND A.DRUGSTOREID=:DRUGSTOREID and A.LEECHDOMNO=B.LEECHDOMNO " +
                      " ORDER BY BATCHSERIAL ASC";
 
-            QueryParameterCollection TempProps = new QueryParameterCollection(2);
-            TempProps.Add(":LEECHDOMNO", leechdomno);
-            TempProps.Add(":DRUGSTOREID", drugstoreid);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add(":LEECHDOMNO", leechdomno);
+            parameters.Add(":DRUGSTOREID", drugstoreid);
             return data.ExecuteDataset(
                 strSql,
-                TempProps,
+                parameters,
                 theData,
                 "T_LISTDRUG_STORAGE");
         }
@@ -759,13 +759,13 @@ namespace EntityDAO.His.Storeroom
                                 + "AND BATCHSERIAL=@BATCHSERIAL "
                                 + "AND DRUGSTOREID=@DRUGSTOREID";
 
-                QueryParameterCollection TempProps = new QueryParameterCollection();
-                TempProps.Add("@AMOUNT", amount);
-                TempProps.Add("@LEECHDOMNO", leechdomno);
-                TempProps.Add("@BATCHSERIAL", batchserial);
-                TempProps.Add("@DRUGSTOREID", drugstoreid);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@AMOUNT", amount);
+                parameters.Add("@LEECHDOMNO", leechdomno);
+                parameters.Add("@BATCHSERIAL", batchserial);
+                parameters.Add("@DRUGSTOREID", drugstoreid);
 
-                totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
 
 
                 if (totalStorage <= 0)
@@ -793,11 +793,11 @@ namespace EntityDAO.His.Storeroom
                 + "FROM T_LISTDRUG_STORAGE "
                 + "WHERE LEECHDOMNO=@LEECHDOMNO ";
 
-            QueryParameterCollection TempProps = new QueryParameterCollection(1);
-            TempProps.Add("@LEECHDOMNO", leechdomNo);
+            QueryParameterCollection parameters = new QueryParameterCollection(1);
+            parameters.Add("@LEECHDOMNO", leechdomNo);
 
             DataSet theData = new DataSet();
-            theData = data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+            theData = data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
 
             return theData;
         }
@@ -816,13 +816,13 @@ namespace EntityDAO.His.Storeroom
                                 + "AND BATCHSERIAL=@BATCHSERIAL "
                                 + "AND DRUGSTOREID=@DRUGSTOREID";
 
-                QueryParameterCollection TempProps = new QueryParameterCollection();
-                TempProps.Add("@AMOUNT", amount);
-                TempProps.Add("@LEECHDOMNO", leechdomno);
-                TempProps.Add("@BATCHSERIAL", batchserial);
-                TempProps.Add("@DRUGSTOREID", drugstoreid);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@AMOUNT", amount);
+                parameters.Add("@LEECHDOMNO", leechdomno);
+                parameters.Add("@BATCHSERIAL", batchserial);
+                parameters.Add("@DRUGSTOREID", drugstoreid);
 
-                totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
 
                 // Unlike UpdateListdrugStorageAmout, zero matched rows is returned as 0 rather
                 // than thrown.
@@ -847,12 +847,12 @@ namespace EntityDAO.His.Storeroom
         {
             string strSql = "SELECT AMOUNT FROM T_LISTDRUG_STORAGE WHERE LEECHDOMNO=@LEECHDOMNO AND BATCHSERIAL=@BATCHSERIAL AND DRUGSTOREID=@DRUGSTOREID";
 
-            QueryParameterCollection TempProps = new QueryParameterCollection(2);
-            TempProps.Add("@LEECHDOMNO", leechdomNo);
-            TempProps.Add("@BATCHSERIAL", batchSerial);
-            TempProps.Add("@DRUGSTOREID", drugstoreid);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
+            parameters.Add("@LEECHDOMNO", leechdomNo);
+            parameters.Add("@BATCHSERIAL", batchSerial);
+            parameters.Add("@DRUGSTOREID", drugstoreid);
 
-            return Convert.ToInt32(data.ExecuteScalar(strSql, TempProps));
+            return Convert.ToInt32(data.ExecuteScalar(strSql, parameters));
         }
         #endregion
 
@@ -875,17 +875,17 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Clinic.EcipeDetailData theData = new EntityData.His.Clinic.EcipeDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 strSql = "SELECT LEECHDOMNO,BATCHSERIAL,DRUGSTOREID,BATCHNO,BUYPRICE,WHOLESALEPRICE,AMOUNT,VALIDITY,PUTPLACE "
                                 + "FROM T_LISTDRUG_STORAGE "
                                 + "WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO AND AMOUNT != 0 ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -905,13 +905,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -934,13 +934,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -987,17 +987,17 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Clinic.EcipeDetailData theData = new EntityData.His.Clinic.EcipeDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 strSql = "SELECT LEECHDOMNO,BATCHSERIAL,DRUGSTOREID,BATCHNO,BUYPRICE,WHOLESALEPRICE,AMOUNT,VALIDITY,PUTPLACE "
                                 + "FROM T_LISTDRUG_STORAGE "
                                 + "WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO AND AMOUNT != 0 ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -1015,13 +1015,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1045,13 +1045,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1105,17 +1105,17 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.InHosLeechdomDetailData theData = new EntityData.His.Inpatient.InHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 strSql = "SELECT LEECHDOMNO,BATCHSERIAL,DRUGSTOREID,BATCHNO,BUYPRICE,WHOLESALEPRICE,AMOUNT,VALIDITY,PUTPLACE "
                                 + "FROM T_LISTDRUG_STORAGE "
                                 + "WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO AND AMOUNT != 0 ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -1133,13 +1133,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1165,13 +1165,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1221,17 +1221,17 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.InHosLeechdomDetailData theData = new EntityData.His.Inpatient.InHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 strSql = "SELECT T_LISTDRUG_STORAGE.LEECHDOMNO,T_LISTDRUG_STORAGE.BATCHSERIAL,T_LISTDRUG_STORAGE.DRUGSTOREID,T_LISTDRUG_STORAGE.BATCHNO,T_LISTDRUG_STORAGE.BUYPRICE,T_LISTDRUG_STORAGE.WHOLESALEPRICE,T_LISTDRUG_STORAGE.AMOUNT,T_LISTDRUG_STORAGE.VALIDITY,T_LISTDRUG_STORAGE.PUTPLACE,T_CODEX_DETAIL.CHANGERATIO,T_CODEX_DETAIL.RATIO,T_CODEX_DETAIL.TRADENAME "
                                 + "FROM T_LISTDRUG_STORAGE,T_CODEX_DETAIL "
                                 + "WHERE T_LISTDRUG_STORAGE.DRUGSTOREID=:DRUGSTOREID AND T_LISTDRUG_STORAGE.LEECHDOMNO=:LEECHDOMNO and T_LISTDRUG_STORAGE.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMDETAILNO ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -1249,13 +1249,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1282,13 +1282,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1345,7 +1345,7 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.InHosLeechdomDetailData theData = new EntityData.His.Inpatient.InHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 // Only the named batch is read, so the FIFO loop below runs at most once, and a
@@ -1354,12 +1354,12 @@ namespace EntityDAO.His.Storeroom
                                 + "FROM T_LISTDRUG_STORAGE,T_CODEX_DETAIL "
                                 + "WHERE T_LISTDRUG_STORAGE.DRUGSTOREID=:DRUGSTOREID AND T_LISTDRUG_STORAGE.LEECHDOMNO=:LEECHDOMNO AND T_LISTDRUG_STORAGE.BATCHSERIAL=:BATCHSERIAL  and T_LISTDRUG_STORAGE.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMDETAILNO ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                TempProps.Add("@BATCHSERIAL", BATCHSERIAL);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                parameters.Add("@BATCHSERIAL", BATCHSERIAL);
 
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -1377,14 +1377,14 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", BATCHSERIAL);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", BATCHSERIAL);
 
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1411,13 +1411,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", BATCHSERIAL);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", BATCHSERIAL);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1473,7 +1473,7 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.InHosLeechdomDetailData theData = new EntityData.His.Inpatient.InHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 // Ward stock lives in T_OFFICEDRUG_STORAGE, keyed by OFFICEID. STOREROOMID from
@@ -1482,10 +1482,10 @@ namespace EntityDAO.His.Storeroom
                                 + "FROM T_OFFICEDRUG_STORAGE,T_CODEX_DETAIL "
                                 + "WHERE T_OFFICEDRUG_STORAGE.OFFICEID=:DRUGSTOREID AND T_OFFICEDRUG_STORAGE.LEECHDOMNO=:LEECHDOMNO and T_OFFICEDRUG_STORAGE.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMDETAILNO ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -1508,13 +1508,13 @@ namespace EntityDAO.His.Storeroom
                     {
 
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_OFFICEDRUG_STORAGE没有成功！");
@@ -1541,13 +1541,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_OFFICEDRUG_STORAGE没有成功！");
@@ -1605,7 +1605,7 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.LeaveHosLeechdomDetailData theData = new EntityData.His.Inpatient.LeaveHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 // Zero-stock rows are not filtered here, but the loop skips them.
@@ -1613,10 +1613,10 @@ namespace EntityDAO.His.Storeroom
                                 + "FROM T_LISTDRUG_STORAGE "
                                 + "WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -1634,13 +1634,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1668,13 +1668,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1724,17 +1724,17 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.LeaveHosLeechdomDetailData theData = new EntityData.His.Inpatient.LeaveHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 strSql = "SELECT LEECHDOMNO,BATCHSERIAL,DRUGSTOREID,BATCHNO,BUYPRICE,WHOLESALEPRICE,AMOUNT,VALIDITY,PUTPLACE "
                                 + "FROM T_LISTDRUG_STORAGE "
                                 + "WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -1752,13 +1752,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1784,13 +1784,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -1837,12 +1837,12 @@ namespace EntityDAO.His.Storeroom
                 strSql = "UPDATE T_LISTDRUG_STORAGE SET BUYPRICE=@BUYPRICE,WHOLESALEPRICE=@WHOLESALEPRICE "
                                 + "WHERE LEECHDOMNO=@LEECHDOMNO AND BATCHSERIAL=@BATCHSERIAL";
 
-                QueryParameterCollection TempProps = new QueryParameterCollection();
-                TempProps.Add("@LEECHDOMNO", leechdomno);
-                TempProps.Add("@BATCHSERIAL", batchseria);
-                TempProps.Add("@BUYPRICE", BuyPrice);
-                TempProps.Add("@WHOLESALEPRICE", WholesalePrice);
-                rowsAffected = this.data.ExecuteNonQuery(strSql, TempProps);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@LEECHDOMNO", leechdomno);
+                parameters.Add("@BATCHSERIAL", batchseria);
+                parameters.Add("@BUYPRICE", BuyPrice);
+                parameters.Add("@WHOLESALEPRICE", WholesalePrice);
+                rowsAffected = this.data.ExecuteNonQuery(strSql, parameters);
             }
             catch (Exception ex)
             {
@@ -1894,7 +1894,7 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Clinic.EcipeDetailData theData = new EntityData.His.Clinic.EcipeDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 // ISCHANGELEECHDOMSTATE 0 draws the prescribed drug at UNITPRICE, and 1 draws
@@ -1917,10 +1917,10 @@ namespace EntityDAO.His.Storeroom
                                 + " FROM T_LISTDRUG_STORAGE WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO "
                                 + " ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", strLeechdomno);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 // returnNum 1 means the store has no batch row for this drug, and the method
                 // returns null without changing any stock.
@@ -1956,13 +1956,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2002,13 +2002,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2080,7 +2080,7 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.InHosLeechdomDetailData theData = new EntityData.His.Inpatient.InHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 i = Convert.ToInt32(drInHosLeechdomRecord["ISCHANGELEECHDOMSTATE"]);
@@ -2102,10 +2102,10 @@ namespace EntityDAO.His.Storeroom
                             " and T_LISTDRUG_STORAGE.LEECHDOMNO = T_CODEX_DETAIL.LEECHDOMDETAILNO " +
                             " ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", strLeechdomno);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -2139,13 +2139,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2175,13 +2175,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2241,7 +2241,7 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Inpatient.LeaveHosLeechdomDetailData theData = new EntityData.His.Inpatient.LeaveHosLeechdomDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 i = Convert.ToInt32(drLeaveHosLeechdomRecord["ISCHANGELEECHDOMSTATE"]);
@@ -2259,10 +2259,10 @@ namespace EntityDAO.His.Storeroom
                 strSql = "SELECT LEECHDOMNO,BATCHSERIAL,DRUGSTOREID,BATCHNO,BUYPRICE,WHOLESALEPRICE,AMOUNT,VALIDITY,PUTPLACE "
                                 + "FROM T_LISTDRUG_STORAGE WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", strLeechdomno);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -2289,13 +2289,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2321,13 +2321,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2379,13 +2379,13 @@ namespace EntityDAO.His.Storeroom
                 // Sets an absolute amount rather than adding to it. Zero matched rows throws.
                 strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=@AMOUNT WHERE LEECHDOMNO=@LEECHDOMNO AND BATCHSERIAL=@BATCHSERIAL AND DRUGSTOREID=@DRUGSTOREID";
 
-                QueryParameterCollection TempProps = new QueryParameterCollection();
-                TempProps.Add("@AMOUNT", amount);
-                TempProps.Add("@LEECHDOMNO", leechdomno);
-                TempProps.Add("@BATCHSERIAL", batchserial);
-                TempProps.Add("@DRUGSTOREID", drugstoreid);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@AMOUNT", amount);
+                parameters.Add("@LEECHDOMNO", leechdomno);
+                parameters.Add("@BATCHSERIAL", batchserial);
+                parameters.Add("@DRUGSTOREID", drugstoreid);
 
-                i = data.ExecuteNonQuery(strSql, TempProps);
+                i = data.ExecuteNonQuery(strSql, parameters);
 
                 if (i == 0) { throw new Exception("数据更新失败！"); }
             }
@@ -2416,11 +2416,11 @@ namespace EntityDAO.His.Storeroom
                 strSql = "SELECT SUM(AMOUNT)  AMOUNT FROM T_LISTDRUG_STORAGE WHERE LEECHDOMNO=@LEECHDOMNO " +
                          " AND DRUGSTOREID=@DRUGSTOREID";
 
-                QueryParameterCollection TempProps = new QueryParameterCollection();
-                TempProps.Add("@LEECHDOMNO", leechdomno);
-                TempProps.Add("@DRUGSTOREID", drugstoreid);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add("@LEECHDOMNO", leechdomno);
+                parameters.Add("@DRUGSTOREID", drugstoreid);
 
-                return data.ExecuteDataset(strSql, TempProps, theData);
+                return data.ExecuteDataset(strSql, parameters, theData);
             }
             catch (Exception ex)
             {
@@ -2445,7 +2445,7 @@ namespace EntityDAO.His.Storeroom
             int remainAmount = 0;
 
             DataSet dsStore = new DataSet();
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 leechdomNo = dr["LEECHDOMDETAILNO"].ToString().Trim();
@@ -2454,10 +2454,10 @@ namespace EntityDAO.His.Storeroom
                                 + "FROM T_LISTDRUG_STORAGE "
                                 + "WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO  AND AMOUNT > 0 ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", leechdomNo);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", leechdomNo);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -2478,13 +2478,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", drs["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", drs["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2494,13 +2494,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(drs["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", leechdomNo);
-                        TempProps.Add("@BATCHSERIAL", drs["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(drs["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", leechdomNo);
+                        parameters.Add("@BATCHSERIAL", drs["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2529,7 +2529,7 @@ namespace EntityDAO.His.Storeroom
             try
             {
 
-                QueryParameterCollection TempProps = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 //系统增加发送药品至负数时的判断
                 if (Convert.ToInt32(amount) < 0)
@@ -2554,22 +2554,22 @@ namespace EntityDAO.His.Storeroom
                         " T_CODEX" +
                         " ,T_LISTDRUG_STORAGE WHERE T_CODEX.LEECHDOMNO=T_LISTDRUG_STORAGE.LEECHDOMNO AND T_LISTDRUG_STORAGE.LEECHDOMNO=:LEECHDOMNO AND DRUGSTOREID=:DRUGSTOREID AND T_LISTDRUG_STORAGE.BATCHSERIAL=:BATCHSERIAL";
 
-                    TempProps.Clear();
-                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                    TempProps.Add(":DRUGSTOREID", drugstoreid);
-                    TempProps.Add(":BATCHSERIAL", batchserial);
-                    data.ExecuteDataset(strSql, TempProps, dsleechdomName);
+                    parameters.Clear();
+                    parameters.Add(":LEECHDOMNO", leechdomno);
+                    parameters.Add(":DRUGSTOREID", drugstoreid);
+                    parameters.Add(":BATCHSERIAL", batchserial);
+                    data.ExecuteDataset(strSql, parameters, dsleechdomName);
                     if (dsleechdomName.Tables[0].Rows.Count > 0)
                     {
                         strSql = "SELECT BATCHSERIAL,AMOUNT FROM T_LISTDRUG_STORAGE  WHERE LEECHDOMNO=:LEECHDOMNO AND DRUGSTOREID=:DRUGSTOREID AND AMOUNT>0 ORDER BY BATCHSERIAL ASC";
                         dsleechdomName.Clear();
 
-                        TempProps.Clear();
-                        TempProps.Add(":LEECHDOMNO", leechdomno);
-                        TempProps.Add(":DRUGSTOREID", drugstoreid);
+                        parameters.Clear();
+                        parameters.Add(":LEECHDOMNO", leechdomno);
+                        parameters.Add(":DRUGSTOREID", drugstoreid);
                         dsleechdomName.Clear();
 
-                        data.ExecuteDataset(strSql, TempProps, dsleechdomName);
+                        data.ExecuteDataset(strSql, parameters, dsleechdomName);
                         if (dsleechdomName.Tables[0].Rows.Count > 0)
                         {
                             foreach (DataRow dr in dsleechdomName.Tables[0].Rows)
@@ -2580,25 +2580,25 @@ namespace EntityDAO.His.Storeroom
                                 if (Convert.ToInt32(dr["AMOUNT"]) < ((-1) * amount))
                                 {
                                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
-                                    TempProps.Clear();
-                                    TempProps.Add(":AMOUNT", Convert.ToInt32(dr["AMOUNT"]) * (-1));
-                                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                                    TempProps.Add(":BATCHSERIAL", batchserial);
-                                    TempProps.Add(":DRUGSTOREID", drugstoreid);
+                                    parameters.Clear();
+                                    parameters.Add(":AMOUNT", Convert.ToInt32(dr["AMOUNT"]) * (-1));
+                                    parameters.Add(":LEECHDOMNO", leechdomno);
+                                    parameters.Add(":BATCHSERIAL", batchserial);
+                                    parameters.Add(":DRUGSTOREID", drugstoreid);
 
-                                    totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                                    totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
                                     amount = (-1) * ((-1) * amount - Convert.ToInt32(dr["AMOUNT"]));
                                 }
                                 else
                                 {
                                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
-                                    TempProps.Clear();
-                                    TempProps.Add(":AMOUNT", amount);
-                                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                                    TempProps.Add(":BATCHSERIAL", batchserial);
-                                    TempProps.Add(":DRUGSTOREID", drugstoreid);
+                                    parameters.Clear();
+                                    parameters.Add(":AMOUNT", amount);
+                                    parameters.Add(":LEECHDOMNO", leechdomno);
+                                    parameters.Add(":BATCHSERIAL", batchserial);
+                                    parameters.Add(":DRUGSTOREID", drugstoreid);
 
-                                    totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                                    totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
                                     break;
                                 }
                             }
@@ -2617,13 +2617,13 @@ namespace EntityDAO.His.Storeroom
                 {
                     strSql = "UPDATE T_LISTDRUG_STORAGE SET AMOUNT=AMOUNT+:AMOUNT WHERE LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL AND DRUGSTOREID=:DRUGSTOREID";
 
-                    TempProps.Clear();
-                    TempProps.Add(":AMOUNT", amount);
-                    TempProps.Add(":LEECHDOMNO", leechdomno);
-                    TempProps.Add(":BATCHSERIAL", batchserial);
-                    TempProps.Add(":DRUGSTOREID", drugstoreid);
+                    parameters.Clear();
+                    parameters.Add(":AMOUNT", amount);
+                    parameters.Add(":LEECHDOMNO", leechdomno);
+                    parameters.Add(":BATCHSERIAL", batchserial);
+                    parameters.Add(":DRUGSTOREID", drugstoreid);
 
-                    totalStorage = this.data.ExecuteNonQuery(strSql, TempProps);
+                    totalStorage = this.data.ExecuteNonQuery(strSql, parameters);
                 }
                 return totalStorage;
             }
@@ -2641,7 +2641,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindByLeechdomPharmacyID(string leechdomno, string pharmacyid)
         {
             string strSql = "";
-            QueryParameterCollection TempProps = new QueryParameterCollection(2);
+            QueryParameterCollection parameters = new QueryParameterCollection(2);
             DataSet theData = new DataSet();
             try
             {
@@ -2655,9 +2655,9 @@ namespace EntityDAO.His.Storeroom
                            + " T_CODEX  tc,T_CODEX_DETAIL  td,T_MEDICARE_CLASS M "
                            + " WHERE A.DRUGSTOREID=:PHARMACYID AND A.LEECHDOMNO=TD.LEECHDOMDETAILNO AND A.LEECHDOMNO=:LEECHDOMNO  AND TC.LEECHDOMNO = TD.LEECHDOMNO AND TD.MEDICARETYPE=M.MEDICAREID AND A.AMOUNT > 0 ORDER BY TD.TRADENAME,A.AMOUNT";
 
-                TempProps.Add(":LEECHDOMNO", leechdomno);
-                TempProps.Add(":PHARMACYID", pharmacyid);
-                data.ExecuteDataset(strSql, TempProps, theData);
+                parameters.Add(":LEECHDOMNO", leechdomno);
+                parameters.Add(":PHARMACYID", pharmacyid);
+                data.ExecuteDataset(strSql, parameters, theData);
                 return theData;
             }
             catch (Exception ex)
@@ -2677,7 +2677,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindAllLeechdomStorage(string strValue, string ykID)
         {
             string strSql = "";
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             EntityData.His.Storeroom.ListDrugstorageData theData = new EntityData.His.Storeroom.ListDrugstorageData();
             try
             {
@@ -2691,16 +2691,16 @@ namespace EntityDAO.His.Storeroom
                            + " T_CODEX  tc,T_CODEX_DETAIL  td,T_MEDICARE_CLASS M "
                            + " WHERE A.DRUGSTOREID=:PHARMACYID AND A.LEECHDOMNO=TD.LEECHDOMDETAILNO  AND TC.LEECHDOMNO = TD.LEECHDOMNO AND TD.MEDICARETYPE=M.MEDICAREID AND A.AMOUNT > 0 ORDER BY TD.TRADENAME,A.AMOUNT";
 
-                    TempProps.Add(":PHARMACYID", ykID);
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    parameters.Add(":PHARMACYID", ykID);
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 }
                 else
                 {
                     strSql = "SELECT A.*,TD.TRADENAME  LEECHDOMNAME,TC.CURRENCYNAME ,TD.PRODUCTAREA ,TD.SPECS,TD.PACK,TD.UNIT,TD.RETAILPRICE,TC.LEECHDOMALIAS,M.MEDICARECLASS  MEDICARETYPE,TD.TOPWHOLESALEPRICE,TD.TOPBUYPRICE,TD.TOPRETAILPRICE,RATIFYNO,REGISTERBRAND,TC.MANAGETYPE,TD.BARCODE,TD.BATCHCALCULATE,TD.CHANGERATIO,TD.SPELLNO,TC.ALIASNO,TD.CUSTOMNO,TD.ALIASNO  STROKENO,TC.LEECHDOMCLASS,TC.DOSAGETYPE,ROUND(TD.CHANGERATIO * TD.RETAILPRICE,2)  PACKRETAILPRICE, TD.RETAILPRICE*A.AMOUNT  MONEY,TD.APPENDPRICE,E.UNITNAME,C.STORAGEUPERLIMIT,C.STORAGELOWERLIMIT,A.VALIDITY  PERIODVALIDITY FROM T_LISTDRUG_STORAGE A LEFT JOIN T_LEECHDOM_QUOTA C ON  A.LEECHDOMNO=C.LEECHDOMNO AND A.DRUGSTOREID=C.STOREROOMID LEFT JOIN T_STOCK_UNIT E ON A.STOCKUNITID=E.STOCKUNITID,T_CODEX  tc,T_CODEX_DETAIL  td,T_MEDICARE_CLASS M WHERE A.DRUGSTOREID=:PHARMACYID AND A.LEECHDOMNO=TD.LEECHDOMDETAILNO AND TC.LEECHDOMNO = TD.LEECHDOMNO AND TD.MEDICARETYPE=M.MEDICAREID AND A.AMOUNT > 0 AND (TC.ALIASNO LIKE :UPPER OR TC.ALIASNO LIKE :LOWER OR TD.SPELLNO LIKE :UPPER OR TD.SPELLNO LIKE :LOWER OR TD.CUSTOMNO LIKE :UPPER OR TD.CUSTOMNO LIKE :LOWER OR TD.ALIASNO LIKE :UPPER OR TD.ALIASNO LIKE :LOWER OR TD.BARCODE LIKE :UPPER OR TD.BARCODE LIKE :LOWER) ORDER BY TD.TRADENAME,A.AMOUNT";
-                    TempProps.Add(":PHARMACYID", ykID);
-                    TempProps.Add(":UPPER", strValue.ToUpper() + "%");
-                    TempProps.Add(":LOWER", strValue.ToLower() + "%");
-                    data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                    parameters.Add(":PHARMACYID", ykID);
+                    parameters.Add(":UPPER", strValue.ToUpper() + "%");
+                    parameters.Add(":LOWER", strValue.ToLower() + "%");
+                    data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 }
 
                 return theData;
@@ -2722,7 +2722,7 @@ namespace EntityDAO.His.Storeroom
         public DataSet FindALLByPharmacyID(string ykID)
         {
             string strSql = "";
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             DataSet theData = new DataSet();
             try
             {
@@ -2750,8 +2750,8 @@ namespace EntityDAO.His.Storeroom
                      + " WHERE A.LEECHDOMNO=C.LEECHDOMDETAILNO AND B.LEECHDOMNO = C.LEECHDOMNO "
                      + " AND A.DRUGSTOREID=:PHARMACYID AND C.STOPFLAG<>1 AND A.AMOUNT>0 ";
 
-                TempProps.Add(":PHARMACYID", ykID);
-                data.ExecuteDataset(strSql, TempProps, theData, "T_LISTDRUG_STORAGE");
+                parameters.Add(":PHARMACYID", ykID);
+                data.ExecuteDataset(strSql, parameters, theData, "T_LISTDRUG_STORAGE");
                 return theData;
             }
             catch (Exception ex)
@@ -2783,7 +2783,7 @@ namespace EntityDAO.His.Storeroom
             EntityData.His.Clinic.EcipeDetailData theData = new EntityData.His.Clinic.EcipeDetailData();
             DataSet dsStore = new DataSet();
 
-            QueryParameterCollection TempProps = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 strLeechdomno = drEcipeMedicine["LEECHDOMNO"].ToString().Trim();
@@ -2794,10 +2794,10 @@ namespace EntityDAO.His.Storeroom
                                 + " FROM T_LISTDRUG_STORAGE WHERE DRUGSTOREID=:DRUGSTOREID AND LEECHDOMNO=:LEECHDOMNO "
                                 + " ORDER BY BATCHSERIAL ASC";
 
-                TempProps.Clear();
-                TempProps.Add("@DRUGSTOREID", drugStoreId);
-                TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                data.ExecuteDataset(strSql, TempProps, dsStore);
+                parameters.Clear();
+                parameters.Add("@DRUGSTOREID", drugStoreId);
+                parameters.Add("@LEECHDOMNO", strLeechdomno);
+                data.ExecuteDataset(strSql, parameters, dsStore);
 
                 if (dsStore.Tables[0].Rows.Count == 0)
                 {
@@ -2823,13 +2823,13 @@ namespace EntityDAO.His.Storeroom
                     if (remainAmount >= 0)
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", 0);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", 0);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2856,13 +2856,13 @@ namespace EntityDAO.His.Storeroom
                     else
                     {
                         /// 更新库存
-                        TempProps.Clear();
-                        TempProps.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
-                        TempProps.Add("@DRUGSTOREID", drugStoreId);
-                        TempProps.Add("@LEECHDOMNO", strLeechdomno);
-                        TempProps.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
+                        parameters.Clear();
+                        parameters.Add("@AMOUNT", Convert.ToInt32(dr["AMOUNT"]) - amount);
+                        parameters.Add("@DRUGSTOREID", drugStoreId);
+                        parameters.Add("@LEECHDOMNO", strLeechdomno);
+                        parameters.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
 
-                        count = data.ExecuteNonQuery(strSql, TempProps);
+                        count = data.ExecuteNonQuery(strSql, parameters);
                         if (count == 0)
                         {
                             throw new LogonException("更新表T_LISTDRUG_STORAGE没有成功！");
@@ -2926,7 +2926,7 @@ namespace EntityDAO.His.Storeroom
             DataSet ds = new DataSet();
             try
             {
-                QueryParameterCollection props = new QueryParameterCollection();
+                QueryParameterCollection parameters = new QueryParameterCollection();
 
                 foreach (DataRow dr in dsVirtual.Rows)
                 {
