@@ -187,11 +187,11 @@ namespace EntityDAO.His.Storeroom
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 sql = "SELECT T_OFFICECOUNT_STORAGE.OFFICEID,T_OFFICECOUNT_STORAGE.AMOUNT,T_OFFICECOUNT_STORAGE.BANSELL,T_OFFICECOUNT_STORAGE.PUTPLACE,T_OFFICECOUNT_STORAGE.LEECHDOMNO from T_OFFICECOUNT_STORAGE WHERE OFFICEID=:OFFICEID AND LEECHDOMNO=:LEECHDOMNO";
-                QueryParameterCollection queryStruct = new QueryParameterCollection(2);
-                queryStruct.Add(":OFFICEID", strKeyValue);
-                queryStruct.Add(":LEECHDOMNO", strKeyValue);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":OFFICEID", strKeyValue);
+                parameters.Add(":LEECHDOMNO", strKeyValue);
                 OfficeCountStorageData myData = new OfficeCountStorageData();
-                this.data.ExecuteDataset(sql, queryStruct, myData, "T_OFFICECOUNT_STORAGE");
+                this.data.ExecuteDataset(sql, parameters, myData, "T_OFFICECOUNT_STORAGE");
                 return myData;
             }
             catch (Exception ex)
@@ -211,11 +211,11 @@ namespace EntityDAO.His.Storeroom
                 SqlStruct sqlStruct = new SqlStruct();
                 string sql = "";
                 sql = "SELECT T_OFFICECOUNT_STORAGE.OFFICEID,T_OFFICECOUNT_STORAGE.AMOUNT,T_OFFICECOUNT_STORAGE.BANSELL,T_OFFICECOUNT_STORAGE.PUTPLACE,T_OFFICECOUNT_STORAGE.LEECHDOMNO from T_OFFICECOUNT_STORAGE WHERE OFFICEID=:OFFICEID AND LEECHDOMNO=:LEECHDOMNO";
-                QueryParameterCollection queryStruct = new QueryParameterCollection(2);
-                queryStruct.Add(":OFFICEID", KeyValue[0]);
-                queryStruct.Add(":LEECHDOMNO", KeyValue[1]);
+                QueryParameterCollection parameters = new QueryParameterCollection(2);
+                parameters.Add(":OFFICEID", KeyValue[0]);
+                parameters.Add(":LEECHDOMNO", KeyValue[1]);
                 OfficeCountStorageData myData = new OfficeCountStorageData();
-                this.data.ExecuteDataset(sql, queryStruct, myData, "T_OFFICECOUNT_STORAGE");
+                this.data.ExecuteDataset(sql, parameters, myData, "T_OFFICECOUNT_STORAGE");
                 return myData;
             }
             catch (Exception ex)
