@@ -68,8 +68,8 @@ namespace EntityDAO.His.Storeroom
 			// This overload opens its own data access and always closes it in finally, so it does
 			// not join a caller's transaction. Use the overload that takes IDataAccess to share
 			// one.
-			IDataAccess dao=DataAccessFactory.instance.CreateDataAccess();
-			dao.Open();
+			IDataAccess data=DataAccessFactory.instance.CreateDataAccess();
+			data.Open();
 			// 创建当前类型的编号
 			lock(s_NoLock)
 			try
@@ -77,15 +77,15 @@ namespace EntityDAO.His.Storeroom
 				strSql="UPDATE T_OPERATIONNO SET MAXVALUE=MAXVALUE+1 WHERE OPERATIONMARK=:OPERATIONMARK";
 				QueryParameterCollection Params=new QueryParameterCollection();
 				Params.Add(":OPERATIONMARK",OperationMarkName);
-				int iReturn=dao.ExecuteNonQuery(strSql,Params);
+				int iReturn=data.ExecuteNonQuery(strSql,Params);
 				// 如果当前编号不存在，先创建
 				if(iReturn==0)
 				{
 					strSql="INSERT INTO T_OPERATIONNO (OPERATIONMARK,MAXVALUE) VALUES (:OPERATIONMARK,1)";
-					dao.ExecuteNonQuery(strSql,Params);
+					data.ExecuteNonQuery(strSql,Params);
 				}
 				strSql="SELECT MAXVALUE FROM T_OPERATIONNO WHERE OPERATIONMARK=:OPERATIONMARK";
-				iMaxValue=Convert.ToInt32(dao.ExecuteScalar(strSql,Params));
+				iMaxValue=Convert.ToInt32(data.ExecuteScalar(strSql,Params));
 				return iMaxValue.ToString();
 
 			}
@@ -95,7 +95,7 @@ namespace EntityDAO.His.Storeroom
 			}
 			finally
 			{
-				dao.Close();
+				data.Close();
 			}
 		}
 		#endregion
