@@ -256,22 +256,22 @@ namespace EntityDAO.His.Storeroom
                 // Names added here must exactly match the placeholders left in the SQL. That is
                 // why LEECHDOMCLASS and STOCKUNIT use the same "全部" tests as the SQL building
                 // above.
-                QueryParameterCollection query = new QueryParameterCollection();
-                query.Add(":STARTTIME", startTime);
-                query.Add(":ENDTIME", endTime);
+                QueryParameterCollection parameters = new QueryParameterCollection();
+                parameters.Add(":STARTTIME", startTime);
+                parameters.Add(":ENDTIME", endTime);
                 if (leechdomclass != "全部")
                 {
-                    query.Add(":LEECHDOMCLASS", leechdomclass);
+                    parameters.Add(":LEECHDOMCLASS", leechdomclass);
                 }
                 if (stockUnit != "全部")
                 {
-                    query.Add(":STOCKUNIT", stockUnit);
+                    parameters.Add(":STOCKUNIT", stockUnit);
                 }
 
                 DataSet dataset = new DataSet();
                 // The result fills a new DataSet. Its columns are UNITNAME and MONEY, ordered by
                 // MONEY from highest to lowest.
-                data.ExecuteDataset(sql, query, dataset);
+                data.ExecuteDataset(sql, parameters, dataset);
                 return dataset;
             }
             catch (Exception e)
@@ -296,7 +296,7 @@ namespace EntityDAO.His.Storeroom
             string strGroup = "";
             string strGroup1 = "";
             DataSet objDataSet = new DataSet();
-            QueryParameterCollection query = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
 
             // An empty officeId means every department. A non-empty one limits issues by
             // ACCEPTUNITID and returns by DEPARTMENTID.
@@ -347,12 +347,12 @@ namespace EntityDAO.His.Storeroom
 
                 // :OFFICEID is bound even when officeId is empty and the SQL has no such
                 // placeholder.
-                query.Add(":OUTUNITID", outUnitID);
-                query.Add(":OFFICEID", officeId);
-                query.Add(":STARTTIME", startTime);
-                query.Add(":ENDTIME", endTime);
+                parameters.Add(":OUTUNITID", outUnitID);
+                parameters.Add(":OFFICEID", officeId);
+                parameters.Add(":STARTTIME", startTime);
+                parameters.Add(":ENDTIME", endTime);
 
-                data.ExecuteDataset(strSql, query, objDataSet);
+                data.ExecuteDataset(strSql, parameters, objDataSet);
 
                 return objDataSet;
             }
@@ -372,7 +372,7 @@ namespace EntityDAO.His.Storeroom
         {
             string strsql = "";
             DataSet ds = new DataSet();
-            QueryParameterCollection query = new QueryParameterCollection();
+            QueryParameterCollection parameters = new QueryParameterCollection();
             try
             {
                 string strParm = string.Empty;
@@ -389,7 +389,7 @@ namespace EntityDAO.His.Storeroom
                     {
                         strParm += " OR LEECHDOMUSE= " + paramName;
                     }
-                    query.Add(paramName, LeechdomuseList[i].ToString());
+                    parameters.Add(paramName, LeechdomuseList[i].ToString());
                 }
                 if (strParm != string.Empty)
                 {
@@ -428,9 +428,9 @@ namespace EntityDAO.His.Storeroom
 						ORDER BY DEPARTMENT,OFFICE,SOFFICE ";
                 // The date parameters are added after the usage parameters. They are bound by
                 // name, so their position in the collection does not matter.
-                query.Add(":STARTTIME", startTime);
-                query.Add(":ENDTIME", endTime);
-                data.ExecuteDataset(strsql, query, ds);
+                parameters.Add(":STARTTIME", startTime);
+                parameters.Add(":ENDTIME", endTime);
+                data.ExecuteDataset(strsql, parameters, ds);
                 return ds;
             }
             catch (Exception sqlE)

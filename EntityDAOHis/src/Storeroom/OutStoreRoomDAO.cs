@@ -440,14 +440,14 @@ namespace EntityDAO.His.Storeroom
                     data.ExecuteDataset("SELECT * FROM T_OUT_STOREROOM ", outData, "T_OUT_STOREROOM");
                 else
                 {
-                    QueryParameterCollection pend = new QueryParameterCollection(1);
-                    pend.Add("@OUTSTORAGENO", Condition);
-                    data.ExecuteDataset(sql, pend, outData, "T_OUT_STOREROOM");
+                    QueryParameterCollection headerParameters = new QueryParameterCollection(1);
+                    headerParameters.Add("@OUTSTORAGENO", Condition);
+                    data.ExecuteDataset(sql, headerParameters, outData, "T_OUT_STOREROOM");
                     // The line query needs both the slip number and the store ID.
-                    QueryParameterCollection pend2 = new QueryParameterCollection(2);
-                    pend2.Add("@OUTSTORAGENO", Condition);
-                    pend2.Add("@PHARMACYID", storeroomId);
-                    data.ExecuteDataset(sqlDetail, pend2, outData, "T_OUTLIST_STOREROOM");
+                    QueryParameterCollection detailParameters = new QueryParameterCollection(2);
+                    detailParameters.Add("@OUTSTORAGENO", Condition);
+                    detailParameters.Add("@PHARMACYID", storeroomId);
+                    data.ExecuteDataset(sqlDetail, detailParameters, outData, "T_OUTLIST_STOREROOM");
                 }
             }
             catch (Exception e)
