@@ -34,11 +34,11 @@ namespace EntityDAO.His.Storeroom
 				SqlGenerator SqlGene = SqlGenerator.Instance();
 				sqlStruct = SqlGene.GenerateSql(entityData, "T_STOCK_PLAN" , SqlOperationType.FindByPrimaryKey);
 
-				QueryParameterCollection qalign = new QueryParameterCollection();
+				QueryParameterCollection parameters = new QueryParameterCollection();
 
-				qalign.Add(sqlStruct.ParamFields[0].ParamName, strKeyValue);
+				parameters.Add(sqlStruct.ParamFields[0].ParamName, strKeyValue);
 
-                data.ExecuteDataset(sqlStruct.SqlString, qalign, entityData, "T_STOCK_PLAN");
+                data.ExecuteDataset(sqlStruct.SqlString, parameters, entityData, "T_STOCK_PLAN");
 
 				string sql = "SELECT A.STOCKNO,A.SMALLSTOCKNO,A.LEECHDOMNO,A.AUDITPRICE " +
 					",A.AUDITPRICE*A.STOCKAMOUNT  MONEY,B.LEECHDOMNAME,B.CURRENCYNAME,B.SPECS,B.PACK,B.UNIT,B.DOSAGETYPE " +
@@ -59,9 +59,9 @@ namespace EntityDAO.His.Storeroom
                     " WHERE T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO " +
 					" )  B " +
 					" ,T_STOCK_UNIT C WHERE A.LEECHDOMNO=B.LEECHDOMNO AND A.STOCKUNITID=C.STOCKUNITID AND A.STOCKNO=:STOCKNO ORDER BY C.UNITNAME,B.CUSTOMNO";
-				qalign.Clear();
-				qalign.Add(":STOCKNO",strKeyValue.ToString());
-                data.ExecuteDataset(sql, qalign, entityData, "T_LIST_STOCKPLAN");
+				parameters.Clear();
+				parameters.Add(":STOCKNO",strKeyValue.ToString());
+                data.ExecuteDataset(sql, parameters, entityData, "T_LIST_STOCKPLAN");
 
 				return entityData;
 			}
@@ -1031,12 +1031,12 @@ namespace EntityDAO.His.Storeroom
 			{
 				DataSet entityData = new DataSet();
 
-				QueryParameterCollection qalign = new QueryParameterCollection();
+				QueryParameterCollection parameters = new QueryParameterCollection();
 				//主键查询
 				string strSql="SELECT * FROM T_STOCK_PLAN where STOCKNO=:STOCKNO";
-				qalign.Clear();
-				qalign.Add(":STOCKNO",strKeyValue.ToString());
-				data.ExecuteDataset(strSql,qalign ,entityData ,"T_OFFICESTOCK_PLAN");
+				parameters.Clear();
+				parameters.Add(":STOCKNO",strKeyValue.ToString());
+				data.ExecuteDataset(strSql,parameters ,entityData ,"T_OFFICESTOCK_PLAN");
 
 				//关联查询
                 string strSql1 = "SELECT A.STOCKNO  APPNO,A.SMALLSTOCKNO  APPSMALLNO,A.LEECHDOMNO,A.AUDITPRICE " +
@@ -1060,9 +1060,9 @@ namespace EntityDAO.His.Storeroom
                     " )  B  ,T_STOCK_UNIT C " +
                     " WHERE A.LEECHDOMNO=B.LEECHDOMNO AND A.STOCKUNITID=C.STOCKUNITID AND A.STOCKNO=:STOCKNO " +
                     " ORDER BY A.STOCKNO,A.SMALLSTOCKNO";
-					qalign.Clear();
-					qalign.Add(":STOCKNO",strKeyValue.ToString());
-				data.ExecuteDataset(strSql1,qalign,entityData ,"T_OFFICELISTSTOCK_PLAN");
+					parameters.Clear();
+					parameters.Add(":STOCKNO",strKeyValue.ToString());
+				data.ExecuteDataset(strSql1,parameters,entityData ,"T_OFFICELISTSTOCK_PLAN");
 				return entityData;
 			}
 			catch (Exception e)
