@@ -128,8 +128,8 @@ namespace EntityDAO.His.Storeroom
 					strSql = @"INSERT INTO T_LISTWITH_LEECHDOM(WITHDRAWNO,SMALLWITHDRAWNO,LEECHDOMNO,BATCHSERIAL,BATCHNO,BUYPRICE,
 WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHDRAWNO,@LEECHDOMNO,@BATCHSERIAL,@BATCHNO,@BUYPRICE,
 @WHOLESALEPRICE,@RETAILPRICE,@WITHDRAWAMOUNT,@MONEY) ";
-					SqlStruct sl= new SqlStruct();
-					sl.SqlString = strSql;
+					SqlStruct detailStruct= new SqlStruct();
+					detailStruct.SqlString = strSql;
 					ParamField[] objParamField = new ParamField[10];
 					objParamField[0] = new ParamField("@WITHDRAWNO","WITHDRAWNO");
 					objParamField[1] = new ParamField("@SMALLWITHDRAWNO","SMALLWITHDRAWNO");
@@ -141,8 +141,8 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
 					objParamField[7] = new ParamField("@RETAILPRICE","RETAILPRICE");
 					objParamField[8] = new ParamField("@WITHDRAWAMOUNT","WITHDRAWAMOUNT");
 					objParamField[9] = new ParamField("@MONEY","MONEY");
-					sl.ParamFields = objParamField;
-					intRow = data.ExecuteNonQuery(dr,sl);
+					detailStruct.ParamFields = objParamField;
+					intRow = data.ExecuteNonQuery(dr,detailStruct);
 					if (intRow == 0)
 					{
 						throw new Sylatro.ExceptionManagement.LogonException("插入没有成功");
@@ -194,8 +194,8 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                     strSql = @"INSERT INTO T_LISTWITH_LEECHDOM(WITHDRAWNO,SMALLWITHDRAWNO,LEECHDOMNO,BATCHSERIAL,BATCHNO,BUYPRICE,
 WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHDRAWNO,@LEECHDOMNO,@BATCHSERIAL,@BATCHNO,@BUYPRICE,
 @WHOLESALEPRICE,@RETAILPRICE,@WITHDRAWAMOUNT,@MONEY) ";
-                    SqlStruct sl = new SqlStruct();
-                    sl.SqlString = strSql;
+                    SqlStruct detailStruct = new SqlStruct();
+                    detailStruct.SqlString = strSql;
                     ParamField[] objParamField = new ParamField[10];
                     objParamField[0] = new ParamField("@WITHDRAWNO", "WITHDRAWNO");
                     objParamField[1] = new ParamField("@SMALLWITHDRAWNO", "SMALLWITHDRAWNO");
@@ -207,8 +207,8 @@ WHOLESALEPRICE,RETAILPRICE,WITHDRAWAMOUNT,MONEY)  VALUES(@WITHDRAWNO,@SMALLWITHD
                     objParamField[7] = new ParamField("@RETAILPRICE", "RETAILPRICE");
                     objParamField[8] = new ParamField("@WITHDRAWAMOUNT", "WITHDRAWAMOUNT");
                     objParamField[9] = new ParamField("@MONEY", "MONEY");
-                    sl.ParamFields = objParamField;
-                    intRow = data.ExecuteNonQuery(dr, sl);
+                    detailStruct.ParamFields = objParamField;
+                    intRow = data.ExecuteNonQuery(dr, detailStruct);
                     if (intRow == 0)
                     {
                         throw new Sylatro.ExceptionManagement.LogonException("插入没有成功");
