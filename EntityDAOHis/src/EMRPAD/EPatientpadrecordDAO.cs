@@ -412,7 +412,7 @@ namespace EntityDAO.His.EMRPAD
 		{
 			try
 			{
-				EntityList<EPatientpadrecordData> andFrom = new  EntityList<EPatientpadrecordData> ();
+				EntityList<EPatientpadrecordData> entityList = new  EntityList<EPatientpadrecordData> ();
                 StringBuilder sql = new StringBuilder(@"SELECT E_PATIENTPADRECORD.*,A.OPERATORNAME AS LOCKNAME,B.OPERATORNAME AS CREATENAME FROM E_PATIENTPADRECORD ");
                 sql.Append(@"INNER JOIN E_PADTYPE ON E_PATIENTPADRECORD.PADNAMEID=E_PADTYPE.PADNAMEID ");
                 sql.Append(@"INNER JOIN T_OPERATOR B ON B.OPERATORID=E_PATIENTPADRECORD.REGISTERDOCTORID ");
@@ -438,11 +438,11 @@ namespace EntityDAO.His.EMRPAD
                             }
 						});
 
-						andFrom.Add (a);
+						entityList.Add (a);
 
 					}
 				}
-				return andFrom;
+				return entityList;
 			}
 			catch (Exception ex)
 			{
@@ -463,7 +463,7 @@ namespace EntityDAO.His.EMRPAD
 		{
 			try
 			{
-				EntityList<EPatientpadrecordData> andFrom = new  EntityList<EPatientpadrecordData> ();
+				EntityList<EPatientpadrecordData> entityList = new  EntityList<EPatientpadrecordData> ();
                 StringBuilder sql = new StringBuilder(@"SELECT E_PATIENTPADRECORD.*,A.OPERATORNAME AS LOCKNAME,B.OPERATORNAME AS CREATENAME FROM E_PATIENTPADRECORD ");
                 sql.Append(@"INNER JOIN T_OPERATOR B ON B.OPERATORID=E_PATIENTPADRECORD.REGISTERDOCTORID ");
                 sql.Append(@"LEFT JOIN T_OPERATOR A ON A.OPERATORID=E_PATIENTPADRECORD.LOCKDOCTORID WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES AND PADNAMEID=@PADNAMEID");
@@ -488,10 +488,10 @@ namespace EntityDAO.His.EMRPAD
                                 ePatientpadrecordData.Createoperatorname = iDataReader["CREATENAME"].ToString();
 							}
 						});
-						andFrom.Add (a);
+						entityList.Add (a);
 					}
 				}
-				return andFrom;
+				return entityList;
 			}
 			catch (Exception ex)
 			{
@@ -612,7 +612,7 @@ namespace EntityDAO.His.EMRPAD
 		{
 			try
 			{
-				EntityList<EPatientpadrecordData> andFrom = new EntityList<EPatientpadrecordData>();
+				EntityList<EPatientpadrecordData> entityList = new EntityList<EPatientpadrecordData>();
 				StringBuilder sql = new StringBuilder(@"SELECT E_PATIENTPADRECORD.*,A.OPERATORNAME AS LOCKNAME,B.OPERATORNAME AS CREATENAME FROM E_PATIENTPADRECORD INNER JOIN E_PADTYPE ON E_PATIENTPADRECORD.PADNAMEID=E_PADTYPE.PADNAMEID ");
 				sql.Append(@"INNER JOIN T_OPERATOR B ON B.OPERATORID=E_PATIENTPADRECORD.REGISTERDOCTORID ");
 				sql.Append(@"LEFT JOIN T_OPERATOR A ON A.OPERATORID=E_PATIENTPADRECORD.LOCKDOCTORID ");
@@ -641,11 +641,11 @@ namespace EntityDAO.His.EMRPAD
 							}
 						});
 
-						andFrom.Add(a);
+						entityList.Add(a);
 
 					}
 				}
-				return andFrom;
+				return entityList;
 			}
 			catch (Exception ex)
 			{
