@@ -123,5 +123,41 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal("Batch holder " + cardId, found.Rows[0]["PATIENTNAME"]);
         }
+
+        [Fact]
+        public void CardPasswordIsChangedByTheAccountId()
+        {
+            CardTypesFacade types = server.Get<CardTypesFacade>();
+            int typeNo = types.SelectCurrentItemsNo();
+            CardTypesData type = new CardTypesData();
+            DataRow t = type.Tables["T_CARD_TYPES"].NewRow();
+            t["TYPE_NO"] = typeNo;
+            t["TYPE_NAME"] = "Password " + typeNo;
+            t["FEES"] = 0m;
+            t["IS_FEECHARGING_CARD"] = 0;
+            t["ACTIVE_CONDITION"] = 1;
+            t["CARDKIND"] = 0;
+            type.Tables["T_CARD_TYPES"].Rows.Add(t);
+            types.insertEntity(type);
+
+            CardAuthorizationData card = new CardAuthorizationData();
+            DataRow c = card.Tables["T_CARD_AUTHORIZATION"].NewRow();
+            c["ACCOUNT_ID"] = "0";
+            c["TYPEID"] = typeNo;
+            c["DIAGNOSEID"] = "";
+            c["RANDOMCODE"] = "55";
+            c["PASSWORD"] = "1234";
+            c["PATIENTNAME"] = "Password holder " + typeNo;
+            c["SEX"] = "男";
+            c["CIRCUIT_STATE"] = 1;
+            card.Tables["T_CARD_AUTHORIZATION"].Rows.Add(c);
+            CardAuthorizationFacade cards = server.Get<CardAuthorizationFacade>();
+            string accountId = cards.insertEntity(card).Tables["T_CARD_AUTHORIZATION"].Rows[0]["ACCOUNT_ID"].ToString();
+            object before = cards.getCardStatusAndPassWord(accountId).Tables["T_CARD_AUTHORIZATION"].Rows[0]["PASSWORD"];
+
+            cards.updatePasswordByAccount_ID(accountId, "5678");
+
+            Assert.NotEqual(before, cards.getCardStatusAndPassWord(accountId).Tables["T_CARD_AUTHORIZATION"].Rows[0]["PASSWORD"]);
+        }
     }
 }

@@ -608,7 +608,7 @@ namespace EntityDAO.His.CardClubManager
             try
             {
                 SqlStruct ss = new SqlStruct();
-                ss.SqlString = "UPDATE T_CARD_AUTHORIZATION SET PASSWORD =:NEWPASSWORD WHERE CARDID=:ACCOUNT_ID";
+                ss.SqlString = "UPDATE T_CARD_AUTHORIZATION SET PASSWORD =:NEWPASSWORD WHERE ACCOUNT_ID=:ACCOUNT_ID";
                 QueryParameterCollection col = new QueryParameterCollection(2);
                 col.Add("@ACCOUNT_ID", ACCOUNT_ID);
                 col.Add("@NEWPASSWORD", NEWPASSWORD);
