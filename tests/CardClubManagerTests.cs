@@ -159,5 +159,23 @@ namespace Tests
 
             Assert.NotEqual(before, cards.getCardStatusAndPassWord(accountId).Tables["T_CARD_AUTHORIZATION"].Rows[0]["PASSWORD"]);
         }
+
+        [Fact]
+        public void PaymentModeIsFoundByItsNumber()
+        {
+            CardSaveModeFacade modes = server.Get<CardSaveModeFacade>();
+            int modeNo = modes.SelectCurrentItemsNo();
+            CardSaveModeData input = new CardSaveModeData();
+            DataRow row = input.Tables["T_CARD_AUTHORIZATION_SAVEMODE"].NewRow();
+            row["SAVINGMODE"] = modeNo;
+            row["SAVING_NAME"] = "Transfer " + modeNo;
+            row["MODE_USEAGE"] = 1;
+            input.Tables["T_CARD_AUTHORIZATION_SAVEMODE"].Rows.Add(row);
+            modes.insertEntity(input);
+
+            DataTable found = modes.FindByPrimaryKey(modeNo).Tables["T_CARD_AUTHORIZATION_SAVEMODE"];
+            Assert.Single(found.Rows);
+            Assert.Equal("Transfer " + modeNo, found.Rows[0]["SAVING_NAME"]);
+        }
     }
 }

@@ -142,13 +142,11 @@ namespace EntityDAO.His.CardClubManager
                 string sql = "";
                 QueryParameterCollection paras;
 
-                CardTypesData dataSet = new CardTypesData();
-                // This reads card types by TYPE_NO from T_CARD_TYPES, not payment modes, and
-                // returns a CardTypesData set.
-                sql = "SELECT T_CARD_TYPES.FEES,T_CARD_TYPES.INTERNAL_AUDITING,T_CARD_TYPES.TYPE_NAME,T_CARD_TYPES.TYPE_NO from T_CARD_TYPES WHERE TYPE_NO=@TYPE_NO";
+                CardSaveModeData dataSet = new CardSaveModeData();
+                sql = "SELECT SAVINGMODE,SAVING_NAME,MODE_USEAGE,ADD_DT,USE_DT,CANCEL_DT,DELETE_DT from T_CARD_AUTHORIZATION_SAVEMODE WHERE SAVINGMODE=@SAVINGMODE";
                 paras = new QueryParameterCollection(1);
-                paras.Add("@TYPE_NO", strKeyValue);
-                data.ExecuteDataset(sql, paras, dataSet, "T_CARD_TYPES");
+                paras.Add("@SAVINGMODE", strKeyValue);
+                data.ExecuteDataset(sql, paras, dataSet, "T_CARD_AUTHORIZATION_SAVEMODE");
 
                 return dataSet;
             }
