@@ -681,5 +681,20 @@ namespace Tests
             Assert.Single(kept);
             Assert.Equal("1", kept[0]["ISUSEABLE"]);
         }
+
+        [Fact]
+        public void OrderSetsOfAnOfficeAndOrderTypeAreNarrowedToTheCodeSearchedFor()
+        {
+            string k = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "Q" + k, "内科" + k);
+            ServerFixture.Put("INSERT INTO C_MEDORDTYPE (TYPEID,MEDORDTYPE) VALUES (@P0,@P1)", "T" + k, "西药" + k);
+            foreach (string set in new[] { "A", "B" })
+                ServerFixture.Put("INSERT INTO S_UNITE_CHARGE (UNITECODE,UNITENAME,EXECOFFICEID,SUMMARYID,USINGSUBSYS,UNITECLASS) VALUES (@P0,@P1,@P2,@P3,'全部',0)",
+                    set + k, "组套" + set + k, "Q" + k, "T" + k);
+
+            DataTable sets = server.Get<SUniteChargeFacade>().GetUniteCodeByRecipeTypeExecOffice("A" + k, "门诊", "西药" + k, "内科" + k).Tables["S_UNITE_CHARGE"];
+            Assert.Single(sets.Rows);
+            Assert.Equal("A" + k, sets.Rows[0]["UNITECODE"]);
+        }
     }
 }

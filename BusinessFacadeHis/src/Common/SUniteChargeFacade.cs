@@ -479,10 +479,7 @@ namespace BusinessFacade.His.Common
             try
             {
                 var classRules = new BusinessRules.His.Common.SUniteChargeRules();
-                // The code argument is never passed on. This overload returns the same rows as the
-                // three-argument overload for the same subsystem, prescription type and executing
-                // office.
-                return classRules.GetUniteCodeByRecipeTypeExecOffice(usingSubSys, recipeType, execOffice);
+                return classRules.GetUniteCodeByRecipeTypeExecOffice(code, usingSubSys, recipeType, execOffice);
             }
             catch (Exception ex)
             {

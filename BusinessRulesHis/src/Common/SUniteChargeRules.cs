@@ -972,9 +972,7 @@ namespace BusinessRules.His.Common
 			try
 			{
 				SUniteChargeDAO dao = new SUniteChargeDAO(dataAccess);
-				// The code argument is not passed on, so this overload returns the same result as
-				// the three-argument one.
-				return dao.GetUniteCodeByRecipeTypeExecOffice(usingSubSys,recipeType,execOffice);
+				return dao.GetUniteCodeByRecipeTypeExecOffice(code,usingSubSys,recipeType,execOffice);
 			}
 			#region 异常处理
 			catch(Exception e)

@@ -545,9 +545,7 @@ namespace EntityDAO.His.Common
                 // becomes "%", which matches every order type that is not null.
                 parameters.Add(":MEDORDTYPE", recipeType + "%");
                 parameters.Add(":EXECOFFICE", execOffice);
-                // No table name is passed, so the result lands in the default table name that
-                // ExecuteDataset gives, not in "S_UNITE_CHARGE".
-                this.data.ExecuteDataset(strSql, parameters, dsUniteCode);
+                this.data.ExecuteDataset(strSql, parameters, dsUniteCode, "S_UNITE_CHARGE");
                 return dsUniteCode;
             }
             catch (Exception e)
