@@ -304,6 +304,54 @@ namespace Tests
         }
 
         [Fact]
+        public void RefundInvoiceOfMoreLinesThanSlotsShowsEachLineOnceAndCountsItsMoneyOnce()
+        {
+            // An invoice of four lines (10, 20, 30, 40 in cash) refunded with two lines to a printed invoice.
+            string key = Key();
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "F" + key, "治疗室" + key);
+            Put("INSERT INTO T_USERS (USERID,USERNAME,OFFICEID) VALUES (@P0,@P1,@P0)", "F" + key, "赵医生" + key);
+            Put("INSERT INTO T_CLINICINVOICEITEM (INVOICEID,INVOICEITEM,ORDERID) VALUES (@P0,@P1,1)", "F" + key, "治疗费" + key);
+            for (int i = 1; i <= 4; i++)
+            {
+                Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,SUMMARY,UNIT,CLINICINVOICEID) VALUES (@P0,@P1,@P1,'次',@P2)", "F" + key + i, "治疗" + i + key, "F" + key);
+                Put("INSERT INTO D_DETAIL_ACCOUNT (DETAILACCOUNTID,INVOICEID,ITEMID,AMOUNT,UNITPRICE,MONEY,SELFMONEY,CASHDEFRAY,ACCOUNTDEFRAY,DISCOUNTDEFRAY,BILLFEE,DIAGNOSEID,OPERATORID,OPERATEDATE,EXECOFFICEID,REGISTEROFFICEID,DOCTORID,CANCELMARK,INVOICEOPERATOR) " +
+                    "VALUES (@P0,@P1,@P0,1,@P2,@P2,@P2,@P2,0,0,0,@P1,'0001',@P3,@P4,@P4,@P4,0,'0001')", "F" + key + i, "F" + key, 10m * i, DateTime.Now, "F" + key);
+            }
+            Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME) VALUES (@P0,@P1)", "F" + key, "退费员" + key);
+            OperatorInvoiceData invoices = new OperatorInvoiceData();
+            Row(invoices, "T_OPERATOR_INVOICE", "ID", 0, "OPERATORID", "F" + key, "INVOICETYPE", "门诊发票", "STARTNUMBER", "0000000300",
+                "CURRNUMBER", "0000000300", "ENDNUMBER", "0000000399", "SURPLUSNUMBER", "100");
+            server.Get<OperatorInvoiceFacade>().InsertEntity(invoices);
+            DataSet chargeInfo = new DataSet();
+            chargeInfo.Tables.Add("CHARGE");
+            chargeInfo.Tables[0].Columns.Add("SELECTMARK", typeof(bool));
+            chargeInfo.Tables[0].Columns.Add("INVOICEID", typeof(string));
+            chargeInfo.Tables[0].Columns.Add("INVOICEDATE", typeof(DateTime));
+            chargeInfo.Tables[0].Rows.Add(true, "F" + key, DateTime.Now);
+
+            SystemConfigFacade configs = server.Get<SystemConfigFacade>();
+            configs.UpdateValueByTypeAndContent("门诊", "门诊发票一票几费", "2");
+            configs.UpdateValueByTypeAndContent("门诊", "门诊退费是否打印负票", "1");
+            configs.FindAll();
+            DataTable printed;
+            try
+            {
+                System.Collections.Hashtable returned;
+                printed = server.Get<DetailAccountFacade>().ClinicBatchRefund(chargeInfo, "F" + key, out returned).Tables[0];
+            }
+            finally
+            {
+                configs.UpdateValueByTypeAndContent("门诊", "门诊发票一票几费", "0");
+                configs.UpdateValueByTypeAndContent("门诊", "门诊退费是否打印负票", "0");
+                configs.FindAll();
+            }
+
+            Assert.Equal(-100m, Convert.ToDecimal(printed.Compute("SUM(现金支付)", "")));
+            for (int i = 1; i <= 4; i++)
+                Assert.Single(printed.Select("摘要1 = '治疗" + i + key + "' OR 摘要2 = '治疗" + i + key + "'"));
+        }
+
+        [Fact]
         public void CashierHandoverIsFoundByItsCashierAndHandoverTime()
         {
             string key = Key();

@@ -362,7 +362,8 @@ namespace BusinessRules.His.Clinic
                     {
                         // Only slot 1's invoice number identifies the row. Every slot in a row
                         // carries the same invoice number, because a row is started per invoice.
-                        if (dataRow["发票号1"].ToString() == strInvoiceID)
+                        // Once a row has taken the line, the invoice's later rows are passed over.
+                        if (!isfind && dataRow["发票号1"].ToString() == strInvoiceID)
                         {
                             //判断报表中是否已经有当前发票号，如果有的话，判断发票号是否有相同的摘要，如果有的话，将这行的摘要金额加起来。
                             for (int i = 1; i <= n; i++)
@@ -453,17 +454,17 @@ namespace BusinessRules.His.Clinic
                                 }
                             }
                             //如果发票号相同，摘要不相同，将新的摘要加到该行
-                            if (!isfind)
+                            if (!isfind && dataRow == dtResult.Rows[dtResult.Rows.Count - 1])
                             {
                                 // The invoice has no matching slot yet, so the next free slot is
                                 // used. This counter is only reset when a new invoice row is
                                 // started at 461. Because input is sorted by INVOICEID, all lines
                                 // of one invoice arrive together, so the counter stays in step
-                                // with the row being filled.
+                                // with the row being filled, the invoice's last row.
                                 currentDetailAccountNum += 1;
                                 // Once all n slots are used, a further distinct line is not stored
-                                // in any slot. The payment totals below are still added to the row
-                                // for that line.
+                                // in this row. isfind stays false, and a new row of the same
+                                // invoice is started for it below.
                                 if (currentDetailAccountNum <= n)
                                 {
                                     dataRow.BeginEdit();
@@ -499,13 +500,16 @@ namespace BusinessRules.His.Clinic
                                 }
                             }
 
-                            // Payment totals are added for every input line of this invoice,
-                            // whether it merged into an existing slot or took a new one. The row
-                            // therefore always totals the whole invoice. For example, lines with
+                            // Payment totals are added only to the row that took the line,
+                            // whether it merged into an existing slot or took a new one. Each row
+                            // therefore totals the lines it shows. For example, lines with
                             // CASHDEFRAY 3 and 7 give 现金支付 10.
-                            dataRow["统筹支付"] = Convert.ToDouble(dataRow["统筹支付"]) + Convert.ToDouble(dr["DISCOUNTDEFRAY"]);
-                            dataRow["现金支付"] = Convert.ToDouble(dataRow["现金支付"]) + Convert.ToDouble(dr["CASHDEFRAY"]);
-                            dataRow["账户支付"] = Convert.ToDouble(dataRow["账户支付"]) + Convert.ToDouble(dr["ACCOUNTDEFRAY"]);
+                            if (isfind)
+                            {
+                                dataRow["统筹支付"] = Convert.ToDouble(dataRow["统筹支付"]) + Convert.ToDouble(dr["DISCOUNTDEFRAY"]);
+                                dataRow["现金支付"] = Convert.ToDouble(dataRow["现金支付"]) + Convert.ToDouble(dr["CASHDEFRAY"]);
+                                dataRow["账户支付"] = Convert.ToDouble(dataRow["账户支付"]) + Convert.ToDouble(dr["ACCOUNTDEFRAY"]);
+                            }
                             dataRow["医保交易号"] = dr["BALANCEMARK"];
                         }
                     }
