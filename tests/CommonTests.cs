@@ -641,6 +641,21 @@ namespace Tests
         }
 
         [Fact]
+        public void HashConfigEntryIsDeletedAndNoLongerFound()
+        {
+            string id = "H" + Key();
+            SHashconfigData entry = new SHashconfigData();
+            entry.Sid = id;
+            entry.Skey = "K" + id;
+            entry.Svalue = "1";
+            SHashconfigFacade configs = server.Get<SHashconfigFacade>();
+            configs.Insert(entry);
+
+            Assert.Equal(1, configs.Delete(configs.Get("SID='" + id + "'")[0]));
+            Assert.Empty(configs.Get("SID='" + id + "'"));
+        }
+
+        [Fact]
         public void SummaryOfficeLinkMovedToAnotherItemIsFoundUnderTheNewItem()
         {
             string office = "S" + Key();

@@ -93,13 +93,14 @@ namespace EntityDAO.His.Common
         #endregion
 
         #region 删除一行数据
-        public int Delete()
+        public int Delete(string sid)
         {
             try
             {
-                string sqlText = @"DELETE FROM S_HASHCONFIG WHERE ";
+                string sqlText = @"DELETE FROM S_HASHCONFIG WHERE SID=@SID";
 
                 QueryParameterCollection collection = new QueryParameterCollection();
+                collection.Add("@SID", sid);
                 return data.ExecuteNonQuery(sqlText, collection);
             }
             catch (Exception ex)

@@ -153,7 +153,7 @@ namespace BusinessRules.His.His.Common
         #region Delete
         public int Delete(SHashconfigData entity)
         {
-            return this.Delete();
+            return this.Delete(entity, null);
         }
 
         public void Delete(EntityList<SHashconfigData> list)
@@ -168,7 +168,7 @@ namespace BusinessRules.His.His.Common
                                     {
                                         foreach (SHashconfigData entity in list)
                                         {
-                                            dao.Delete();
+                                            dao.Delete(entity.Sid);
                                         }
                                         return 1;
                                     }
@@ -199,7 +199,7 @@ namespace BusinessRules.His.His.Common
                                             dao.Insert(entity);
                                             break;
                                         case EntityState.Deleted:
-                                            dao.Delete();
+                                            dao.Delete(entity.Sid);
                                             break;
                                         default:
                                             return 1;
@@ -237,7 +237,7 @@ namespace BusinessRules.His.His.Common
                                                     dao.Insert(entity);
                                                     break;
                                                 case EntityState.Deleted:
-                                                    dao.Delete();
+                                                    dao.Delete(entity.Sid);
                                                     break;
                                             }
                                         }
@@ -247,7 +247,7 @@ namespace BusinessRules.His.His.Common
                                         {
                                             foreach (SHashconfigData entity in list.DeleteList)
                                             {
-                                                dao.Delete();
+                                                dao.Delete(entity.Sid);
                                             }
                                         }
                                         // Accepting the list after both loops keeps in-memory
@@ -404,7 +404,8 @@ namespace BusinessRules.His.His.Common
 
         #region Not Supported Method
         /// <summary>
-        /// The members in this region satisfy the interface but always throw NotSupportedException.
+        /// The members in this region satisfy the interface. All but Delete(entity, index), which
+        /// deletes by SID, always throw NotSupportedException.
         /// </summary>
         public int Delete()
         {
@@ -413,7 +414,7 @@ namespace BusinessRules.His.His.Common
 
         public int Delete(SHashconfigData entity, int? otherConnectionStringIndex)
         {
-            throw new NotSupportedException();
+            return this.Common(otherConnectionStringIndex, (data, dao) => dao.Delete(entity.Sid));
         }
 
         public SHashconfigData GetByPrimaryKey()
