@@ -258,5 +258,22 @@ namespace Tests
             Assert.Equal("ZLXX", found[1]["MEDTYPE"]);
             Assert.Equal("B超" + id, found[1]["ITEMNAMEHIS"]);
         }
+
+        [Fact]
+        public void SpecialOutpatientBalanceIsSavedNewAndItsEditSaved()
+        {
+            string id = "MT" + DateTime.Now.Ticks % 10000000000L;
+            YBMTBalanceFacade balances = server.Get<YBMTBalanceFacade>();
+            YBMTBalanceData balance = new YBMTBalanceData();
+            balance.Mtbalanceno = id;
+            balance.Selfmoney = 30m;
+            balances.Save(balance);
+            Assert.Equal(30m, balances.GetByPrimaryKey(id).Selfmoney);
+
+            balance.AcceptChange();
+            balance.Selfmoney = 45m;
+            balances.Save(balance);
+            Assert.Equal(45m, Assert.Single(balances.Get("MTBALANCENO='" + id + "'")).Selfmoney);
+        }
     }
 }

@@ -194,11 +194,11 @@ namespace BusinessRules.His.Medicare
                 {
                     case EntityState.Added:
 
-                        dao.Update(entity);
+                        dao.Insert(entity);
 
                         break;
                     case EntityState.Modified:
-                        dao.Insert(entity);
+                        dao.Update(entity);
 
 
                         break;
@@ -232,12 +232,12 @@ namespace BusinessRules.His.Medicare
                     {
                         case EntityState.Added:
 
-                            dao.Update(entity);
+                            dao.Insert(entity);
 
 
                             break;
                         case EntityState.Modified:
-                            dao.Insert(entity);
+                            dao.Update(entity);
 
 
                             break;
