@@ -94,5 +94,28 @@ namespace Tests
             Assert.True(records.SignaturePadByInhosidAndInhostimes(inhosid, 1, ref message, null));
             Assert.True(records.ValidatePadIsSignature(inhosid, 1, null));
         }
+
+        [Fact]
+        public void RuleRemovedAndAddedAgainWithTheSameKeyStaysAfterTheSave()
+        {
+            string type = "RT" + (DateTime.Now.Ticks / 10000 % 100000);
+            EPadruleFacade rules = server.Get<EPadruleFacade>();
+            EPadruleData rule = new EPadruleData();
+            rule.Aimelementname = "体温";
+            rule.Keyword = "发热";
+            rule.Padruletypeid = type;
+            Assert.Equal(1, rules.Insert(rule));
+
+            EntityList<EPadruleData> list = rules.Get("PADRULETYPEID='" + type + "'");
+            list.Remove(list[0]);
+            EPadruleData again = new EPadruleData();
+            again.Aimelementname = "体温";
+            again.Keyword = "发热";
+            again.Padruletypeid = type;
+            list.Add(again);
+            rules.Save(list);
+
+            Assert.Single(rules.Get("PADRULETYPEID='" + type + "'"));
+        }
     }
 }

@@ -341,6 +341,20 @@ namespace BusinessRules.His.EMRPAD
         {
             Common(otherConnectionStringIndex, (data, dao) =>
             {
+                // Items removed from the list are held in DeleteList, not in the main enumeration.
+                // Without this loop those removals would never reach the database. DeleteList may
+                // be null when nothing was removed.
+                if (list.DeleteList != null)
+                {
+                    // These deletes run before the updates and inserts, in the same transaction. A
+                    // row re-added under the same key is deleted here first and then inserted
+                    // again below.
+                    foreach (EPadruleData entity in list.DeleteList)
+                    {
+                        dao.Delete(entity.Aimelementname, entity.Keyword, entity.Padruletypeid);
+                    }
+                }
+
                 foreach (EPadruleData entity in list)
                 {
                     // States other than Changed, New or Deleted are skipped silently.
@@ -355,20 +369,6 @@ namespace BusinessRules.His.EMRPAD
                         case EntityState.Deleted:
                             dao.Delete(entity.Aimelementname, entity.Keyword, entity.Padruletypeid);
                             break;
-                    }
-                }
-
-                // Items removed from the list are held in DeleteList, not in the main enumeration.
-                // Without this loop those removals would never reach the database. DeleteList may
-                // be null when nothing was removed.
-                if (list.DeleteList != null)
-                {
-                    // These deletes run after the updates and inserts, in the same transaction. A
-                    // row re-added under the same key is inserted first and then deleted again
-                    // here.
-                    foreach (EPadruleData entity in list.DeleteList)
-                    {
-                        dao.Delete(entity.Aimelementname, entity.Keyword, entity.Padruletypeid);
                     }
                 }
 
