@@ -106,5 +106,28 @@ namespace Tests
             Assert.Single(surgeries);
             Assert.Equal("Appendectomy", surgeries[0].Name);
         }
+
+        [Fact]
+        public void SurgeryRemovedAndAddedAgainWithItsIdIsKeptBySavingTheList()
+        {
+            string id = "SR" + DateTime.Now.Ticks;
+            MRSurgeryinfoData surgery = new MRSurgeryinfoData();
+            surgery.Baseinfoid = id;
+            surgery.Id = 1;
+            surgery.Name = "Appendectomy";
+            MRSurgeryinfoFacade surgeries = server.Get<MRSurgeryinfoFacade>();
+            surgeries.Insert(surgery);
+
+            EntityList<MRSurgeryinfoData> list = surgeries.Get("BASEINFOID='" + id + "'");
+            list.Remove(list[0]);
+            MRSurgeryinfoData again = new MRSurgeryinfoData();
+            again.Baseinfoid = id;
+            again.Id = 1;
+            again.Name = "Cholecystectomy";
+            list.Add(again);
+            surgeries.Save(list);
+
+            Assert.Equal("Cholecystectomy", Assert.Single(surgeries.Get("BASEINFOID='" + id + "'")).Name);
+        }
     }
 }

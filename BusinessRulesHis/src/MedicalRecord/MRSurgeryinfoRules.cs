@@ -193,6 +193,16 @@ namespace BusinessRules.His.MedicalRecord
         {
             Common(otherConnectionStringIndex,(data, dao) =>
             {
+                // Items in DeleteList are deleted before the loop over the live items, so a live
+                // item re-added with the key of a removed row is inserted after that row's delete
+                // and stays.
+                if (list.DeleteList != null)
+                {
+                    foreach (MRSurgeryinfoData item in list.DeleteList)
+                    {
+                        dao.Delete(item.Baseinfoid, item.Id);
+                    }
+                }
                 foreach (MRSurgeryinfoData item in list)
                 {
                     // Items in any state other than Deleted, Added or Modified are skipped without
@@ -202,16 +212,6 @@ namespace BusinessRules.His.MedicalRecord
                         case EntityState.Deleted: dao.Delete(item.Baseinfoid, item.Id); break;
                         case EntityState.Added: dao.Insert(item); break;
                         case EntityState.Modified: dao.Update(item); break;
-                    }
-                }
-                // Items in DeleteList are deleted after the loop over the live items, so a row
-                // removed from the list is still deleted even when a live item with the same key
-                // was inserted or updated earlier in the same transaction.
-                if (list.DeleteList != null)
-                {
-                    foreach (MRSurgeryinfoData item in list.DeleteList)
-                    {
-                        dao.Delete(item.Baseinfoid, item.Id);
                     }
                 }
                 list.AcceptChange();
