@@ -91,5 +91,24 @@ namespace Tests
             Assert.Equal("张护士", listed[0].Recorder);
             Assert.Equal("张护士", checkIns.GetAntepartumInfo(inHosId, null).Recorder);
         }
+
+        [Fact]
+        public void DeliveryWithAnAntepartumCheckInButNoFirstVisitIsRecordedWhole()
+        {
+            string birthId = "A" + DateTime.Now.Ticks.ToString().Substring(6);
+            DRDeliveryrecordData delivery = new DRDeliveryrecordData();
+            delivery.Childbirthid = birthId;
+            DRBabyinfoData baby = new DRBabyinfoData();
+            baby.Babyid = "Y" + birthId;
+            baby.Childbirthid = birthId;
+            DRAntepartumcheckinData checkIn = new DRAntepartumcheckinData();
+            checkIn.Birthregistration = "R" + birthId;
+            checkIn.Inhosid = birthId.Substring(1);
+            checkIn.Recorder = "张护士";
+            server.Get<DRDeliveryrecordFacade>().InserAll(delivery, null, baby, null, checkIn);
+
+            Assert.Equal(birthId, server.Get<DRBabyinfoFacade>().GetByPrimaryKey("Y" + birthId).Childbirthid);
+            Assert.Equal("张护士", server.Get<DRAntepartumcheckinFacade>().GetByPrimaryKey("R" + birthId).Recorder);
+        }
     }
 }

@@ -101,7 +101,7 @@ namespace BusinessRules.His.DeliveryRoom
                     }
                     else
                     {
-                        antepart.Birthregistration = firstData.Birthregistration;//YYYYMMDD + 0001
+                        if (firstData != null) antepart.Birthregistration = firstData.Birthregistration;//YYYYMMDD + 0001
                         antepartDao.Insert(antepart);
                     }
                 }
