@@ -341,5 +341,55 @@ namespace Tests
             Assert.Single(lines.Rows);
             Assert.Equal(5, Convert.ToInt32(lines.Rows[0]["STORAGEAMOUNT"]));
         }
+
+        [Fact]
+        public void AnExchangeLargerThanTheOfficesOwnBatchesIsNotAudited()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            int packageId = PackOrder(key, "0001", 1, 1);
+            string room = "G" + key, ward = "W" + key;
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", ward, "外科" + key);
+            ServerFixture.Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME) VALUES (@P0,@P1)", "X" + key, "交接员" + key);
+            // The ward holds 5 packs: batches P1 (2) and P2 (1) of its own and P3 (2) that the supply room owns.
+            ServerFixture.Put("INSERT INTO PRS_PACKAGECOUNTSTORAGE (OFFICEID,PACKAGEID,AMOUNT) VALUES (@P0,@P1,5)", ward, packageId);
+            ServerFixture.Put("INSERT INTO PRS_PACKAGELISTSTORAGE (OFFICEID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@P0,@P1,'P1',@P0,2)", ward, packageId);
+            ServerFixture.Put("INSERT INTO PRS_PACKAGELISTSTORAGE (OFFICEID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@P0,@P1,'P2',@P0,1)", ward, packageId);
+            ServerFixture.Put("INSERT INTO PRS_PACKAGELISTSTORAGE (OFFICEID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@P0,@P1,'P3',@P2,2)", ward, packageId, room);
+            ServerFixture.Put("INSERT INTO PRS_PACKAGESTOREROOMSTORAGE (STOREROOMID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@P0,@P1,'P9',@P0,10)", room, packageId);
+
+            PackExchangeData exchange = new PackExchangeData();
+            DataRow h = exchange.Tables["PRS_PACKEXCHANGE"].NewRow();
+            h["EXCHANGENO"] = "";
+            h["EXISTINGOFFICEID"] = ward;
+            h["ORIGINALOFFICEID"] = room;
+            h["BELONGOFFICEID"] = room;
+            h["OPERATORID"] = "X" + key;
+            h["EXCHANGESTATE"] = 0;
+            h["EXCHANGEDATE"] = DateTime.Today;
+            exchange.Tables["PRS_PACKEXCHANGE"].Rows.Add(h);
+            PackExchangeListData lines = new PackExchangeListData();
+            DataRow l = lines.Tables["PRS_PACKEXCHANGELIST"].NewRow();
+            l["EXCHANGENO"] = "";
+            l["EXCHANGESMALLNO"] = 0;
+            l["PACKAGEID"] = packageId;
+            l["PACKAGENAME"] = "换药包" + key;
+            l["AMOUNT"] = 4;
+            l["BATCHSERIAL"] = "P9";
+            l["DESINFECTIONPRICE"] = 2.5m;
+            l["PROVIDEPRICE"] = 5m;
+            l["MONEY"] = 10m;
+            l["VALIDITYDATE"] = DateTime.Today.AddDays(7);
+            l["STOPFLAG"] = 0;
+            lines.Tables["PRS_PACKEXCHANGELIST"].Rows.Add(l);
+            PackExchangeFacade exchanges = server.Get<PackExchangeFacade>();
+            exchanges.insertEntity(exchange, lines);
+            h["EXCHANGENO"] = exchanges.FindExchangeInfo(room, 0).Tables[0].Rows[0]["EXCHANGENO"];
+            h["AUDITINGOPERATORID"] = "X" + key;
+
+            // 4 packs go back, but the ward's own batches hold only 3.
+            Exception refused = Assert.ThrowsAny<Exception>(() => exchanges.ExchangeAuditing(exchange, lines));
+            Assert.Contains("库存不足", refused.Message);
+            Assert.Single(exchanges.FindExchangeInfo(room, 0).Tables[0].Rows);
+        }
     }
 }

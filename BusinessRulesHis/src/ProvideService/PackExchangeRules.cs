@@ -444,12 +444,13 @@ namespace BusinessRules.His.ProvideService
                     {
                         // Batches are used up in the order the DAO returns them. Each one that is
                         // short is emptied, and the remainder carries over to the next. Example:
-                        // AMOUNT 10 against batches of 4 and 8 becomes -4, then -6. If every batch
-                        // is short, the loop ends without error and the last part is not deducted.
+                        // AMOUNT 10 against batches of 4 and 8 becomes -4, then -6. The last batch
+                        // is asked for the whole remainder, so if every batch is short, UpdateAmount
+                        // refuses it and the audit is rolled back.
                         i = Convert.ToInt32(row["AMOUNT"]);
                         foreach (System.Data.DataRow rowItem in dsTemp.Tables[0].Rows)
                         {
-                            if (Convert.ToInt32(rowItem["AMOUNT"]) < i)//	如果该批号无法完全出库
+                            if (Convert.ToInt32(rowItem["AMOUNT"]) < i && dsTemp.Tables[0].Rows.IndexOf(rowItem) < dsTemp.Tables[0].Rows.Count - 1)//	如果该批号无法完全出库
                             {
                                 //先将该批号从数据库中清零，同时减去相应的细包数量
                                 PLSDAO.UpdateAmount(rowTemp["EXISTINGOFFICEID"].ToString(), Convert.ToInt32(row["PACKAGEID"]), rowItem["BATCHSERIAL"].ToString(), -1 * Convert.ToInt32(rowItem["AMOUNT"]), rowTemp["EXISTINGOFFICEID"].ToString());//传"-1"参数，说明是从科室包库存中减去
