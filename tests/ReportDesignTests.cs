@@ -282,6 +282,23 @@ namespace Tests
         }
 
         [Fact]
+        public void CaseByCaseMarksAReturnWithinThirtyDaysApartFromASameDayReturn()
+        {
+            string k = "R" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2004, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO CP_CLINICALPATH (CLINICALPATHID,OFFICENAME) VALUES (@P0,@P1)", k, "外科" + k);
+            Put("INSERT INTO CP_CONDITIONINFO (CLINICALPATHID,CONDITIONNAME) VALUES (@P0,'阑尾炎')", k);
+            Put("INSERT INTO CP_PATIENTSCLINICAL (PATIENTSCLINICALID,CLINICALPATHID,INHOSID,CURRENTINHOSMARK,ISNORMAL) VALUES (@P0,@P0,@P0,1,1)", k);
+            Put("INSERT INTO CP_PATIENTSVARIATION (PATIENTSCLINICALID) VALUES (@P0)", k);
+            Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,CURRENTINHOSMARK,ENTEROFFICEDATE,LEAVEHOSDATE) VALUES (@P0,1,@P1,@P2)", k, day, day.AddDays(3));
+            Put("INSERT INTO E_PATHOLOGICALFIRSTPAGE (INHOSID,CURRENTINHOSMARK) VALUES (@P0,1)", k);
+            Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,ENTERHOSDATE) VALUES (@P0,2,@P1)", k, day.AddDays(13));
+
+            DataRow row = server.Get<CPClinicalPathCaseByCaseFacade>().GetStatementsSet("", "外科" + k, day, day.AddDays(5)).Tables[0].Rows[0];
+            Assert.Equal(new object[] { "否", "是" }, new object[] { row["THEDAYINHOS"], row["OUT2AND31INAGEIN"] });
+        }
+
+        [Fact]
         public void LeavePatientSpendSumOfAStayWithoutBalanceRecordRefundsNothing()
         {
             string k = "L" + DateTime.Now.Ticks.ToString().Substring(10);

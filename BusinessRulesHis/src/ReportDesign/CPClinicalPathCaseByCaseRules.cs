@@ -135,14 +135,14 @@ namespace BusinessRules.His.ReportDesign
                         DateTime LeaveTime = Convert.ToDateTime(dr["LEAVEHOSDATE"]);//--出院日
                         DataView dv2 = tab.Copy().DefaultView;
                         // The second window runs from the day after discharge through discharge
-                        // plus 32 days, exclusive. Both windows set the same THEDAYINHOS flag, and
-                        // the flag is left unset when no row matches.
+                        // plus 32 days, exclusive. It sets OUT2AND31INAGEIN, and the flag is left
+                        // unset when no row matches.
                         dv2.RowFilter = " INHOSID='" + INHOSID + "' and CURRENTINHOSMARK>" + CURRENTINHOSMARK +
                             " and ENTERHOSDATE>='" + Startdates + "' and ENTERHOSDATE<'" + Enddates + "'";
                         DataTable DTable1 = dv2.ToTable();
                         if (DTable1 != null && DTable1.Rows.Count > 0)
                         {
-                            dr["THEDAYINHOS"] = "是";
+                            dr["OUT2AND31INAGEIN"] = "是";
                         }
                     }
                 }
