@@ -299,6 +299,28 @@ namespace Tests
         }
 
         [Fact]
+        public void InHosDayReportAveragesTheStaysOnAndOffThePathway()
+        {
+            string k = "D" + DateTime.Now.Ticks.ToString().Substring(10);
+            DateTime day = new DateTime(2004, 1, 1).AddDays(DateTime.Now.Ticks % 3000);
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", k, "外科" + k);
+            Put("INSERT INTO CP_CLINICALPATH (CLINICALPATHID,OFFICEID) VALUES (@P0,@P0)", k);
+            Put("INSERT INTO CP_CONDITIONINFO (CLINICALPATHID,ICDCODE) VALUES (@P0,@P0)", k);
+            foreach (string p in new[] { "a", "b" })
+            {
+                Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'吴十')", k + p);
+                Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,INHOSTIMES,DIAGNOSEID,INHOSOFFICEID) VALUES (@P0,1,1,@P0,@P1)", k + p, k);
+                Put("INSERT INTO E_PATHOLOGICALFIRSTPAGE (INHOSID,CURRENTINHOSMARK,INHOSDIAGNOSE,INHOSDIAGNOSENO,OPERATORDATETIME) VALUES (@P0,1,@P1,@P2,@P3)", k + p, "阑尾炎" + k, k, day);
+            }
+            Put("INSERT INTO CP_PATIENTSCLINICAL (PATIENTSCLINICALID,CLINICALPATHID,INHOSID,CURRENTINHOSMARK) VALUES (@P0,@P0,@P1,1)", k, k + "a");
+            Put("INSERT INTO CP_PATIENTSCHEDULE (PATIENTSCLINICALID,ENDDAY,STARTTIME) VALUES (@P0,4,@P1)", k, day);
+            Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,INHOSDAYS) VALUES (@P0,1,10)", k + "b");
+
+            DataRow row = server.Get<CPInHosDayReportFacade>().GetInHosDayReport(day, day, k, k).Tables[0].Rows[0];
+            Assert.Equal(new object[] { 1, 1, 2, 7f }, new object[] { row["INPATHCOUNT"], row["NOTINPATHCOUNT"], row["INHOSCOUNT"], row["INHOSDAYS"] });
+        }
+
+        [Fact]
         public void LeavePatientSpendSumOfAStayWithoutBalanceRecordRefundsNothing()
         {
             string k = "L" + DateTime.Now.Ticks.ToString().Substring(10);

@@ -140,9 +140,10 @@ namespace BusinessRules.His.ReportDesign
                 dRow["OFFICE"] = officeArr[1];
                 // Total count is the pathway count plus the off-pathway count.
                 dRow["INHOSCOUNT"] = dic[key][0].Sum() + dic[key][2].Sum();
-                // This is the sum of the two rounded averages, not an average over all stays. For
-                // example, 5.333 and 8.0 give 5.33 + 8 = 13.33.
-                dRow["INHOSDAYS"] = Math.Round(dic[key][1].Average(),2) + Math.Round(dic[key][3].Average(),2);
+                // The average over all stays: the summed pathway days plus the off-pathway
+                // average times its count, over the total count. For example, 4 days on the
+                // pathway and one off-pathway stay of 10 give (4 + 10) / 2 = 7.
+                dRow["INHOSDAYS"] = Math.Round((dic[key][1].Sum() + dic[key][3].Average() * dic[key][2].Sum()) / (dic[key][0].Sum() + dic[key][2].Sum()), 2);
                 dRow["INPATHCOUNT"] = dic[key][0].Sum();
                 // A patient row with no pathway stay adds 0 to this average.
                 dRow["INPATHDAYS"] = Math.Round(dic[key][1].Average(), 2);
