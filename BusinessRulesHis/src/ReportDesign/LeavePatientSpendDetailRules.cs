@@ -11,8 +11,8 @@ namespace BusinessRules.His.ReportDesign
 {
     /// <summary>
     /// Builds one printable cost statement table from charge queries. The working table lives in
-    /// the instance field, so rows from an earlier call on the same instance stay in it and are
-    /// merged, totalled and sorted together with the new rows.
+    /// the instance field and is emptied at the start of each call, so rows from an earlier call
+    /// on the same instance are not merged, totalled or sorted with the new rows.
     /// </summary>
     public class LeavePatientSpendDetailRules
     {
@@ -218,6 +218,7 @@ namespace BusinessRules.His.ReportDesign
 
                 // The DAO is bound to this open connection and is replaced on every call.
                 reportDAO = new LeavePatientSpendDetailDAO(dataAccess);
+                dt.Rows.Clear();
 
                 // An office code of "0" selects a single patient stay. Any other value is treated
                 // as a ward code, and all patients' charges for StartTime to EndTime are fetched.
