@@ -317,7 +317,7 @@ namespace Tests
             Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,INHOSDAYS) VALUES (@P0,1,10)", k + "b");
 
             DataRow row = server.Get<CPInHosDayReportFacade>().GetInHosDayReport(day, day, k, k).Tables[0].Rows[0];
-            Assert.Equal(new object[] { 1, 1, 2, 7f }, new object[] { row["INPATHCOUNT"], row["NOTINPATHCOUNT"], row["INHOSCOUNT"], row["INHOSDAYS"] });
+            Assert.Equal(new object[] { 1, 4f, 1, 2, 7f }, new object[] { row["INPATHCOUNT"], row["INPATHDAYS"], row["NOTINPATHCOUNT"], row["INHOSCOUNT"], row["INHOSDAYS"] });
         }
 
         [Fact]

@@ -143,10 +143,11 @@ namespace BusinessRules.His.ReportDesign
                 // The average over all stays: the summed pathway days plus the off-pathway
                 // average times its count, over the total count. For example, 4 days on the
                 // pathway and one off-pathway stay of 10 give (4 + 10) / 2 = 7.
-                dRow["INHOSDAYS"] = Math.Round((dic[key][1].Sum() + dic[key][3].Average() * dic[key][2].Sum()) / (dic[key][0].Sum() + dic[key][2].Sum()), 2);
+                dRow["INHOSDAYS"] = Math.Round((dic[key][1].Sum() + dic[key][3].Average() * dic[key][2].Sum()) / Math.Max(dic[key][0].Sum() + dic[key][2].Sum(), 1), 2);
                 dRow["INPATHCOUNT"] = dic[key][0].Sum();
-                // A patient row with no pathway stay adds 0 to this average.
-                dRow["INPATHDAYS"] = Math.Round(dic[key][1].Average(), 2);
+                // The average over the pathway stays: a patient row with no pathway stay adds
+                // neither days nor count, and no pathway stay gives 0.
+                dRow["INPATHDAYS"] = Math.Round(dic[key][1].Sum() / Math.Max(dic[key][0].Sum(), 1), 2);
                 dRow["NOTINPATHCOUNT"] = dic[key][2].Sum();
                 dRow["NOTINPATHDAYS"] = Math.Round(dic[key][3].Average(), 2);
                 ds.Tables[0].Rows.Add(dRow);
