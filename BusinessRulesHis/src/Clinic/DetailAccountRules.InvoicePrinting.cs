@@ -458,7 +458,7 @@ namespace BusinessRules.His.Clinic
                             {
                                 // The invoice has no matching slot yet, so the next free slot is
                                 // used. This counter is only reset when a new invoice row is
-                                // started at 461. Because input is sorted by INVOICEID, all lines
+                                // started below. Because input is sorted by INVOICEID, all lines
                                 // of one invoice arrive together, so the counter stays in step
                                 // with the row being filled, the invoice's last row.
                                 currentDetailAccountNum += 1;

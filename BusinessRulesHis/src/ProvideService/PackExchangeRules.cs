@@ -450,7 +450,7 @@ namespace BusinessRules.His.ProvideService
                         i = Convert.ToInt32(row["AMOUNT"]);
                         foreach (System.Data.DataRow rowItem in dsTemp.Tables[0].Rows)
                         {
-                            if (Convert.ToInt32(rowItem["AMOUNT"]) < i && dsTemp.Tables[0].Rows.IndexOf(rowItem) < dsTemp.Tables[0].Rows.Count - 1)//	如果该批号无法完全出库
+                            if (Convert.ToInt32(rowItem["AMOUNT"]) < i && rowItem != dsTemp.Tables[0].Rows[dsTemp.Tables[0].Rows.Count - 1])//	如果该批号无法完全出库
                             {
                                 //先将该批号从数据库中清零，同时减去相应的细包数量
                                 PLSDAO.UpdateAmount(rowTemp["EXISTINGOFFICEID"].ToString(), Convert.ToInt32(row["PACKAGEID"]), rowItem["BATCHSERIAL"].ToString(), -1 * Convert.ToInt32(rowItem["AMOUNT"]), rowTemp["EXISTINGOFFICEID"].ToString());//传"-1"参数，说明是从科室包库存中减去
