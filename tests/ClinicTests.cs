@@ -366,5 +366,23 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal(300m, Convert.ToDecimal(found.Rows[0]["BALANCEMONEY"]));
         }
+
+        [Fact]
+        public void FreeHoldListsEachMedicineRowOnce()
+        {
+            // A free hold of a medicine line (account A) with one medicine row, and an exam line (account B).
+            string key = Key();
+            Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'免费')", "M" + key);
+            Put("INSERT INTO D_PATIENT_INFO_HANG (HANGID,PATIENTNAME) VALUES (@P0,@P1)", "M" + key, "免费病人" + key);
+            Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,SUMMARY) VALUES (@P0,@P1,'检查费')", "M" + key, "心电图" + key);
+            Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,TRADENAME) VALUES (@P0,@P1)", "M" + key, "阿莫西林" + key);
+            Put("INSERT INTO D_DETAIL_ACCOUNT_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,ITEMID,MONEY,SICKTYPEID,HANGTIME) VALUES (@P0,'1','A','01',12,@P0,@P1)", "M" + key, DateTime.Now);
+            Put("INSERT INTO D_DETAIL_ACCOUNT_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,ITEMID,MONEY,SICKTYPEID,HANGTIME) VALUES (@P0,'2','B',@P0,20,@P0,@P1)", "M" + key, DateTime.Now);
+            Put("INSERT INTO D_ECIPE_MEDICINE_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,LEECHDOMNO,AMOUNT,UNITPRICE,TOTALMONEY) VALUES (@P0,'1','A',@P0,2,6,12)", "M" + key);
+
+            DataTable listed = server.Get<DetailAccountHangFacade>().FreeChargeQuary().Tables[0];
+            Assert.Single(listed.Select("CHARGEITEM='阿莫西林" + key + "'"));
+            Assert.Equal(32m, Convert.ToDecimal(listed.Compute("SUM(MONEY)", "PATIENTNAME='免费病人" + key + "'")));
+        }
     }
 }
