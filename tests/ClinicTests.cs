@@ -384,5 +384,19 @@ namespace Tests
             Assert.Single(listed.Select("CHARGEITEM='阿莫西林" + key + "'"));
             Assert.Equal(32m, Convert.ToDecimal(listed.Compute("SUM(MONEY)", "PATIENTNAME='免费病人" + key + "'")));
         }
+
+        [Fact]
+        public void GatheringIsFoundByItsSettlementID()
+        {
+            string key = Key();
+            GatheringMasterData input = new GatheringMasterData();
+            Row(input, "D_GATHERING_MASTER", "GATHERINGID", "R" + key, "OPERATORID", "O" + key, "PAYMENTMONEY", 250m);
+            GatheringMasterFacade gatherings = server.Get<GatheringMasterFacade>();
+            gatherings.insertEntity(input);
+
+            DataTable found = gatherings.FindByPrimaryKey((object)("R" + key)).Tables["D_GATHERING_MASTER"];
+            Assert.Single(found.Rows);
+            Assert.Equal(250m, Convert.ToDecimal(found.Rows[0]["PAYMENTMONEY"]));
+        }
     }
 }
