@@ -398,5 +398,16 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal(250m, Convert.ToDecimal(found.Rows[0]["PAYMENTMONEY"]));
         }
+
+        [Fact]
+        public void HoldLinesAreFoundByTheHoldID()
+        {
+            string key = Key();
+            Put("INSERT INTO D_DETAIL_ACCOUNT_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,MONEY) VALUES (@P0,'1','A',10)", "Q" + key);
+            Put("INSERT INTO D_DETAIL_ACCOUNT_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,MONEY) VALUES (@P0,'2','B',15)", "Q" + key);
+
+            DataTable found = server.Get<DetailAccountHangFacade>().FindByPrimaryKey((object)("Q" + key)).Tables["D_DETAIL_ACCOUNT_HANG"];
+            Assert.Equal(2, found.Rows.Count);
+        }
     }
 }
