@@ -273,5 +273,19 @@ namespace Tests
             Assert.Equal("0.25g*24", found.Rows[0]["SPECS"]);
             Assert.Equal(25m, Convert.ToDecimal(found.Rows[0]["TOTALMONEY"]));
         }
+
+        [Fact]
+        public void CheckReportIsFoundByItsBillIdAlone()
+        {
+            string key = Key();
+            ClinicCheckRequisitionReportData report = new ClinicCheckRequisitionReportData();
+            Row(report, "CLINICCHECKREQUISITIONREPORT", "BILLID", "B" + key, "CHECKTYPE", "报告单", "DIAGNOSEID", "D" + key, "CHECKITEMNAME", "胸片" + key);
+            ClinicCheckRequisitionReportFacade reports = server.Get<ClinicCheckRequisitionReportFacade>();
+            reports.insertEntity(report);
+
+            DataTable found = reports.FindByPrimaryKey("B" + key).Tables["CLINICCHECKREQUISITIONREPORT"];
+            Assert.Single(found.Rows);
+            Assert.Equal("胸片" + key, found.Rows[0]["CHECKITEMNAME"]);
+        }
     }
 }
