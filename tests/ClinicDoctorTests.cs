@@ -287,5 +287,18 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal("胸片" + key, found.Rows[0]["CHECKITEMNAME"]);
         }
+
+        [Fact]
+        public void DiagnosisRegistrationIsFoundWithAllItsDegreesByItsDiagnoseId()
+        {
+            string key = Key();
+            ClinicDiagEnregisterData diagnosis = new ClinicDiagEnregisterData();
+            Row(diagnosis, "CLINICDIAGENREGISTER", "DIAGNOSEID", "D" + key, "DIAGNOSEDEGREE", 1, "REGISTEROFFICEID", "K" + key);
+            Row(diagnosis, "CLINICDIAGENREGISTER", "DIAGNOSEID", "D" + key, "DIAGNOSEDEGREE", 2, "REGISTEROFFICEID", "K" + key);
+            ClinicDiagEnregisterFacade diagnoses = server.Get<ClinicDiagEnregisterFacade>();
+            diagnoses.insertEntity(diagnosis);
+
+            Assert.Equal(2, diagnoses.FindByPrimaryKey("D" + key).Tables["CLINICDIAGENREGISTER"].Rows.Count);
+        }
     }
 }

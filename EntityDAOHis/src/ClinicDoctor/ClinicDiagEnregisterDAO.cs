@@ -154,10 +154,9 @@ namespace EntityDAO.His.ClinicDoctor
                 ClinicDiagEnregisterData clinicdiagenregisterData = new ClinicDiagEnregisterData();
                 strSql = "SELECT CLINICDIAGENREGISTER.DIAGNOSEID,CLINICDIAGENREGISTER.DIAGNOSEDEGREE,CLINICDIAGENREGISTER.REGISTEROFFICEID,CLINICDIAGENREGISTER.DIAGNOSISOFFICE,CLINICDIAGENREGISTER.DIAGNOSISDOCTORID,CLINICDIAGENREGISTER.DIAGNOSISTIME,CLINICDIAGENREGISTER.DIAGNOSISSTATE,CLINICDIAGENREGISTER.OPERATETIME,CLINICDIAGENREGISTER.OPERATORID " +
                             "from CLINICDIAGENREGISTER " +
-                            "WHERE DIAGNOSEID=@DIAGNOSEID AND DIAGNOSEDEGREE=@DIAGNOSEDEGREE";
-                parameter = new QueryParameterCollection(2);
+                            "WHERE DIAGNOSEID=@DIAGNOSEID";
+                parameter = new QueryParameterCollection(1);
                 parameter.Add("@DIAGNOSEID", strKeyValue);
-                parameter.Add("@DIAGNOSEDEGREE", strKeyValue);
                 data.ExecuteDataset(strSql, parameter, clinicdiagenregisterData, "CLINICDIAGENREGISTER");
                 return clinicdiagenregisterData;
             } 
