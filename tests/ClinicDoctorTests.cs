@@ -300,5 +300,19 @@ namespace Tests
 
             Assert.Equal(2, diagnoses.FindByPrimaryKey("D" + key).Tables["CLINICDIAGENREGISTER"].Rows.Count);
         }
+
+        [Fact]
+        public void PrescriptionIsFoundWithAllItsLinesByItsIdAlone()
+        {
+            string key = Key();
+            ClinicPhysicianRecipeData recipe = new ClinicPhysicianRecipeData();
+            for (int line = 1; line <= 2; line++)
+                Row(recipe, "CLINICPHYSICIANRECIPE", "CLINICRECIPEID", key, "RECIPELISTNUM", line, "COORDINATORID", "F" + key, "REGISTERID", "G" + key,
+                    "DIAGNOSEID", "D" + key, "RECIPECONTENT", "Y" + key + line, "RECIPETYPE", "药品费", "AMOUNT", 1m, "UNITPRICE", 5m, "TOTALMONEY", 5m);
+            ClinicPhysicianRecipeFacade recipes = server.Get<ClinicPhysicianRecipeFacade>();
+            recipes.insertEntity(recipe);
+
+            Assert.Equal(2, recipes.FindByPrimaryKey(key).Tables["CLINICPHYSICIANRECIPE"].Rows.Count);
+        }
     }
 }

@@ -463,12 +463,9 @@ namespace EntityDAO.His.ClinicDoctor
                 +"APPLYDOCNO,USETYPE"
                 + " from CLINICPHYSICIANRECIPE LEFT JOIN T_CODEX_DETAIL ON CLINICPHYSICIANRECIPE.RECIPECONTENT=T_CODEX_DETAIL.LEECHDOMDETAILNO"
                 + " LEFT JOIN T_CODEX ON T_CODEX_DETAIL.LEECHDOMNO=T_CODEX.LEECHDOMNO"
-                + " WHERE CLINICPHYSICIANRECIPE.CLINICRECIPEID=@CLINICRECIPEID AND CLINICPHYSICIANRECIPE.RECIPELISTNUM=@RECIPELISTNUM";
-                QueryParameterCollection param = new QueryParameterCollection(2);
-                // The single key value is bound to both the prescription id and the line number,
-                // so a row is returned only when both columns equal that same value.
+                + " WHERE CLINICPHYSICIANRECIPE.CLINICRECIPEID=@CLINICRECIPEID";
+                QueryParameterCollection param = new QueryParameterCollection(1);
                 param.Add("@CLINICRECIPEID", strKeyValue);
-                param.Add("@RECIPELISTNUM", strKeyValue);
 
 				ClinicPhysicianRecipeData ClinicPhysicianRecipeData = new ClinicPhysicianRecipeData();
                 this.data.ExecuteDataset(queryString, param, ClinicPhysicianRecipeData, "CLINICPHYSICIANRECIPE");
@@ -495,7 +492,7 @@ namespace EntityDAO.His.ClinicDoctor
                 string queryString = "";
 
 
-                // Same statement as the single-key overload; the two must be changed together.
+                // Same columns and joins as the single-key overload; the two must be changed together.
                 queryString = "SELECT CLINICPHYSICIANRECIPE.CLINICRECIPEID,CLINICPHYSICIANRECIPE.RECIPELISTNUM,"
                 + "CLINICPHYSICIANRECIPE.DIAGNOSEID,CLINICPHYSICIANRECIPE.RECIPECONTENT,T_CODEX.LEECHDOMNAME,"
                 + "T_CODEX_DETAIL.SPECS,T_CODEX_DETAIL.UNIT,CLINICPHYSICIANRECIPE.CARDID,CLINICPHYSICIANRECIPE.USAGEID,CLINICPHYSICIANRECIPE.REGISTEROFFICEID,"
