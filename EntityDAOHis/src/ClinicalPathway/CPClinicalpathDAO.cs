@@ -267,7 +267,7 @@ namespace EntityDAO.His.ClinicalPathway
 		///<summary>
          ///数据查询
          ///<summary>
-         ///<param name="whereClause">条件表达式，必须参数化,不包含 标识符 WHERE</param>
+         ///<param name="whereClause">条件表达式，值直接写在条件中(不绑定参数),不包含 标识符 WHERE</param>
          ///<return>clinicalpath</return>
          public EntityList<CPClinicalpathData> Get(string whereClause){
              return Get(whereClause, null, null);
@@ -276,7 +276,7 @@ namespace EntityDAO.His.ClinicalPathway
 		///<summary>
         ///Get
         ///<summary>
-        ///<param name="whereClause">条件表达式，必须参数化,不包含 标识符：WHERE(eg:StrUserCode=@StrUserCode AND StrPassWord=@StrPassWord)</param>
+        ///<param name="whereClause">条件表达式，值直接写在条件中(不绑定参数),不包含 标识符：WHERE(eg:CLINICALPATHID='CP001')</param>
         ///<param name="isOrderBy">是否定制排序</param>
         ///<param name="context">如果isOrderBy为T,:context定义为 OrderBy条件;如果isOrderBy为false,sqlText=context;</param>
         /// <returns></returns>
@@ -288,7 +288,7 @@ namespace EntityDAO.His.ClinicalPathway
 		///<summary>
         ///Get
         ///<summary>
-        ///<param name="whereClause">条件表达式，必须参数化,不包含 标识符：WHERE(eg:StrUserCode=@StrUserCode AND StrPassWord=@StrPassWord)</param>
+        ///<param name="whereClause">条件表达式，值直接写在条件中(不绑定参数),不包含 标识符：WHERE(eg:CLINICALPATHID='CP001')</param>
         ///<param name="orderBy">定制排序SQL语句</param>
         ///<param name="sqlText">完整SQL语句</param> 
         ///<return>clinicalpath</return>
