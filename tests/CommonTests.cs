@@ -711,5 +711,23 @@ namespace Tests
             Assert.Single(sets.Rows);
             Assert.Equal("A" + k, sets.Rows[0]["UNITECODE"]);
         }
+
+        [Fact]
+        public void BedWithoutChargeItemsIsDeleted()
+        {
+            string office = "W" + Key();
+            TOfficeData ward = new TOfficeData();
+            ward.Officeid = office;
+            ward.Office = "外科病区" + office;
+            ward.Bedamount = 0;
+            server.Get<TOfficeFacade>().Insert(ward);
+            BedFileData input = new BedFileData();
+            Row(input, "H_BED_FILE", "OFFICEID", office, "BEDID", "01", "BEDSTATE", 1m, "BEDISUSE", 0m, "ROLLITEM", "");
+            BedFileFacade beds = server.Get<BedFileFacade>();
+            beds.insertEntity(input);
+
+            beds.deleteEntity(beds.FindByOffice(office));
+            Assert.Empty(beds.FindByOffice(office).Tables[0].Rows);
+        }
     }
 }

@@ -159,8 +159,9 @@ namespace EntityDAO.His.Common
 			try
 			{
 				SqlStruct sqlStruct=new SqlStruct();
-				// This deletes by office and bed only, so all charge items on that bed go at once.
-				// Deleting two rows for the same bed gets a count of 0 on the second and throws.
+				// This deletes by office and bed only, so all charge items on that bed go at once, as
+				// BedFileRules.deleteEntity wants for each bed it deletes. A bed without charge items
+				// deletes nothing, which is no error.
 				sqlStruct.SqlString="DELETE FROM H_BED_ROLLITEM WHERE OFFICEID=:OFFICEID AND BEDID=:BEDID";
 				sqlStruct.ParamFields=new ParamField[]
 					{
@@ -168,14 +169,9 @@ namespace EntityDAO.His.Common
 						new ParamField(":BEDID","BEDID")//BEDID
 					};
                 
-				int iResult;
 				foreach(DataRow rowCurrent in entityData.Tables["H_BED_ROLLITEM"].Rows)
 				{
-					iResult=data.ExecuteNonQuery(rowCurrent,sqlStruct);
-					if(iResult==0)
-					{
-						throw new LogonException("床位档案没有删除成功！");
-					}
+					data.ExecuteNonQuery(rowCurrent,sqlStruct);
 				}
 			}
 			catch(System.Exception err)
