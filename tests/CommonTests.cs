@@ -729,5 +729,16 @@ namespace Tests
             beds.deleteEntity(beds.FindByOffice(office));
             Assert.Empty(beds.FindByOffice(office).Tables[0].Rows);
         }
+
+        [Fact]
+        public void BusinessMidstRowsOfAPeriodAreFoundByThePeriodAlone()
+        {
+            string period = "P" + Key();
+            ServerFixture.Put("INSERT INTO T_BUSINESS_MIDST (PERIOD,OFFICEID,LEECHDOMNO,BATCHSERIAL,INAMOUNT) VALUES (@P0,'K1','D1','B1',3)", period);
+
+            DataTable found = server.Get<BusinessMidstFacade>().FindByPrimaryKey((object)period).Tables["T_BUSINESS_MIDST"];
+            Assert.Single(found.Rows);
+            Assert.Equal(3m, Convert.ToDecimal(found.Rows[0]["INAMOUNT"]));
+        }
     }
 }

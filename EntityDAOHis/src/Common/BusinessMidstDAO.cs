@@ -11,8 +11,9 @@ namespace EntityDAO.His.Common
     /// <summary>
     /// Data access for T_BUSINESS_MIDST, the per-period stock summary. A row is identified by the
     /// four columns PERIOD, OFFICEID, LEECHDOMNO and BATCHSERIAL, and every update, delete and
-    /// lookup here matches on all four. Each movement kind has an amount plus buying, wholesale and
-    /// retail money columns. Every failure leaves a public method as a LogonException.
+    /// lookup here matches on all four, except the single-value FindByPrimaryKey, which matches
+    /// on PERIOD. Each movement kind has an amount plus buying, wholesale and retail money
+    /// columns. Every failure leaves a public method as a LogonException.
     /// </summary>
     public class BusinessMidstDAO : IEntityDAO
     {
@@ -415,7 +416,8 @@ namespace EntityDAO.His.Common
         }
 
         /// <summary>
-        /// Binds the single strKeyValue to all four key placeholders.
+        /// Looks rows up by PERIOD, the leading key column, which strKeyValue stands for. The
+        /// ArrayList overload takes the full four-part key.
         /// </summary>
         public DataSet FindByPrimaryKey(Object strKeyValue)
         {
@@ -446,13 +448,9 @@ namespace EntityDAO.His.Common
                 "T_BUSINESS_MIDST.WITHDRAWINRETAILMONEY,T_BUSINESS_MIDST.WITHDRAWOUTAMOUNT,T_BUSINESS_MIDST.WITHDRAWOUTBUYMONEY," +
                 "T_BUSINESS_MIDST.WITHDRAWOUTWHOLESALEMONEY,T_BUSINESS_MIDST.WITHDRAWOUTRETAILMONEY,T_BUSINESS_MIDST.MOVEINAMOUNT," +
                 "T_BUSINESS_MIDST.MOVEINBUYMONEY,T_BUSINESS_MIDST.MOVEINWHOLESALEMONEY,T_BUSINESS_MIDST.MOVEINRETAILMONEY "	
-                + "from T_BUSINESS_MIDST WHERE PERIOD=:PERIOD AND OFFICEID=:OFFICEID AND LEECHDOMNO=:LEECHDOMNO AND BATCHSERIAL=:BATCHSERIAL";	
-                // The capacity of 4 matches the four key placeholders in the WHERE clause.
-                paramCol = new QueryParameterCollection(4);
+                + "from T_BUSINESS_MIDST WHERE PERIOD=:PERIOD";	
+                paramCol = new QueryParameterCollection(1);
                 paramCol.Add(":PERIOD", strKeyValue);
-                paramCol.Add(":OFFICEID", strKeyValue);
-                paramCol.Add(":LEECHDOMNO", strKeyValue);
-                paramCol.Add(":BATCHSERIAL", strKeyValue);
                 data.ExecuteDataset(strSql, paramCol, ds, "T_BUSINESS_MIDST");
                 return ds;
             }
