@@ -740,5 +740,16 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal(3m, Convert.ToDecimal(found.Rows[0]["INAMOUNT"]));
         }
+
+        [Fact]
+        public void CheckRequisitionReportSavedWithoutChangesIsLeftAsItIs()
+        {
+            string bill = "B" + Key();
+            ServerFixture.Put("INSERT INTO E_CHECKREQUISITIONREPORT (BILLID,CHECKTYPE,DETAILACCOUNTID,SUMMARY) VALUES (@P0,'申请单','A1','未打印')", bill);
+            ECheckRequisitionReportFacade reports = server.Get<ECheckRequisitionReportFacade>();
+
+            reports.updateEntity(reports.FindByPrimaryKey((object)bill));
+            Assert.Equal("未打印", reports.FindByPrimaryKey((object)bill).Tables["E_CHECKREQUISITIONREPORT"].Rows[0]["SUMMARY"]);
+        }
     }
 }

@@ -115,6 +115,8 @@ namespace EntityDAO.His.Common
                 // Only the Added, Modified and Deleted rows are processed below. Unchanged rows in
                 // the set are ignored, and rows in any other state fall through the switch.
                 entityData = entityData.GetChanges();//记录集中所有的数据更改（添加、更改和删除）
+                // With no pending changes GetChanges returns null, and nothing is written.
+                if (entityData == null) return;
                 // The set must contain a table named E_CHECKREQUISITIONREPORT, otherwise
                 // Tables[...] returns null and the loop fails.
                 foreach (DataRow theRow in entityData.Tables["E_CHECKREQUISITIONREPORT"].Rows)
