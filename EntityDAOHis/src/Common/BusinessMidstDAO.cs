@@ -158,8 +158,8 @@ namespace EntityDAO.His.Common
                 SqlStruct sqlStruct = new SqlStruct();
 
                 // GetChanges returns only the rows with pending changes, as a separate copy. It
-                // returns null when nothing is pending, so callers should call this only when the
-                // DataSet has at least one added, deleted or modified T_BUSINESS_MIDST row.
+                // returns null when nothing is pending, and then nothing is written.
+                if (entityData.GetChanges() == null) return;
                 foreach (System.Data.DataRow dr in entityData.GetChanges().Tables["T_BUSINESS_MIDST"].Rows)
                 {
                     // Rows in any other state have no case here and are passed over. The one
