@@ -92,9 +92,9 @@ namespace EntityDAO.His.Common
             {
                 SqlStruct sqlStruct = new SqlStruct();
 
-                // GetChanges returns null when nothing in the DataSet has changed, and the Tables
-                // lookup then throws, which surfaces as LogonException. Unchanged rows are skipped
-                // because they are not in the changes copy.
+                // GetChanges returns null when nothing in the DataSet has changed, and then nothing
+                // is written. Unchanged rows are skipped because they are not in the changes copy.
+                if (entityData.GetChanges() == null) return;
                 foreach (DataRow row in entityData.GetChanges().Tables["C_DOSAGE_MODE"].Rows)
                         {
                             // Rows that are not Added, Deleted or Modified fall through the switch
