@@ -751,5 +751,20 @@ namespace Tests
             reports.updateEntity(reports.FindByPrimaryKey((object)bill));
             Assert.Equal("未打印", reports.FindByPrimaryKey((object)bill).Tables["E_CHECKREQUISITIONREPORT"].Rows[0]["SUMMARY"]);
         }
+
+        [Fact]
+        public void SpiceActionSavedWithoutChangesStaysAsItWas()
+        {
+            string code = "S" + Key();
+            SpiceActionData input = new SpiceActionData();
+            Row(input, "T_SPICEACTION", "ACTIONID", "new", "SPICEACTION", "先煎", "CODENO", code);
+            SpiceActionFacade actions = server.Get<SpiceActionFacade>();
+            actions.insertEntity(input);
+
+            actions.updateEntity(actions.FindAll());
+            DataRow[] kept = actions.FindAll().Tables["T_SPICEACTION"].Select("CODENO='" + code + "'");
+            Assert.Single(kept);
+            Assert.Equal("先煎", kept[0]["SPICEACTION"]);
+        }
     }
 }

@@ -72,8 +72,8 @@ namespace EntityDAO.His.Common
 			{
 				SqlStruct modify=new SqlStruct();
 				
-				// GetChanges is null when nothing has changed, so an unchanged DataSet raises a
-				// LogonException.
+				// GetChanges is null when nothing has changed; then nothing is written.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow row in entityData.GetChanges().Tables["T_SPICEACTION"].Rows)
 				{
 					switch(row.RowState)
