@@ -753,6 +753,24 @@ namespace Tests
         }
 
         [Fact]
+        public void OperatorMovedToAnotherOfficeIsFoundThereOnly()
+        {
+            string k = Key();
+            foreach (string office in new[] { "A" + k, "B" + k })
+                ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P0)", office);
+            DataSet input = new OfficeAttachData();
+            Row(input, "T_OFFICEATTACH", "OPERATORID", "P" + k, "OFFICEID", "A" + k);
+            OfficeAttachFacade links = server.Get<OfficeAttachFacade>();
+            links.insertEntity(input);
+
+            DataSet found = links.FindByPrimaryKey(new ArrayList { "P" + k, "A" + k });
+            found.Tables["T_OFFICEATTACH"].Rows[0]["OFFICEID"] = "B" + k;
+            links.updateEntity(found);
+            Assert.Empty(links.FindByPrimaryKey(new ArrayList { "P" + k, "A" + k }).Tables["T_OFFICEATTACH"].Rows);
+            Assert.Single(links.FindByPrimaryKey(new ArrayList { "P" + k, "B" + k }).Tables["T_OFFICEATTACH"].Rows);
+        }
+
+        [Fact]
         public void SpiceActionSavedWithoutChangesStaysAsItWas()
         {
             string code = "S" + Key();

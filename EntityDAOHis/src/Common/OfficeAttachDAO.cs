@@ -80,10 +80,12 @@ namespace EntityDAO.His.Common
                             data.ExecuteNonQuery(dr, t_struct);
 							break;
 						case DataRowState.Modified:
-							t_struct.SqlString="UPDATE T_OFFICEATTACH SET  WHERE OPERATORID=@OPERATORID AND OFFICEID=@OFFICEID";
-							t_struct.ParamFields=new ParamField[2]{
+							t_struct.SqlString="UPDATE T_OFFICEATTACH SET OPERATORID=@OPERATORID,OFFICEID=@OFFICEID WHERE OPERATORID=@_OPERATORID AND OFFICEID=@_OFFICEID";
+							t_struct.ParamFields=new ParamField[4]{
 								new ParamField("@OPERATORID","OPERATORID"),
-								new ParamField("@OFFICEID","OFFICEID")};
+								new ParamField("@OFFICEID","OFFICEID"),
+								new ParamField("@_OPERATORID","OPERATORID"),
+								new ParamField("@_OFFICEID","OFFICEID")};
                             data.ExecuteNonQuery(dr, t_struct);
 							break;
 					}
