@@ -771,6 +771,19 @@ namespace Tests
         }
 
         [Fact]
+        public void OfficeLinksOfAnOperatorSavedWithoutChangesAreFoundByTheOperator()
+        {
+            string k = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P0)", "A" + k);
+            ServerFixture.Put("INSERT INTO T_OFFICEATTACH (OPERATORID,OFFICEID) VALUES (@P0,@P1)", "P" + k, "A" + k);
+            OfficeAttachFacade links = server.Get<OfficeAttachFacade>();
+
+            DataSet found = links.FindByPrimaryKey("P" + k);
+            links.updateEntity(found);
+            Assert.Equal("A" + k, found.Tables["T_OFFICEATTACH"].Rows[0]["OFFICEID"]);
+        }
+
+        [Fact]
         public void SpiceActionSavedWithoutChangesStaysAsItWas()
         {
             string code = "S" + Key();

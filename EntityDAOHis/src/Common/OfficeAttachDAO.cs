@@ -60,6 +60,7 @@ namespace EntityDAO.His.Common
 
 			try
 			{
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["T_OFFICEATTACH"].Rows)
 				{
 				switch(dr.RowState)
@@ -129,10 +130,9 @@ namespace EntityDAO.His.Common
 				QueryParameterCollection paramCollection;
 				OfficeAttachData findDataSet=new OfficeAttachData();
 
-                selectCmd = "SELECT T_OFFICE.OFFICE,T_OFFICEATTACH.OPERATORID,T_OFFICEATTACH.OFFICEID from T_OFFICEATTACH,T_OFFICE WHERE OPERATORID=@OPERATORID AND T_OFFICEATTACH.OFFICEID=@OFFICEID AND T_OFFICEATTACH.OFFICEID=T_OFFICE.OFFICEID";
+                selectCmd = "SELECT T_OFFICE.OFFICE,T_OFFICEATTACH.OPERATORID,T_OFFICEATTACH.OFFICEID from T_OFFICEATTACH,T_OFFICE WHERE OPERATORID=@OPERATORID AND T_OFFICEATTACH.OFFICEID=T_OFFICE.OFFICEID";
 				paramCollection=new QueryParameterCollection(2);
 				paramCollection.Add("@OPERATORID",strKeyValue);
-				paramCollection.Add("@OFFICEID",strKeyValue);
 
                 data.ExecuteDataset(selectCmd, paramCollection, findDataSet, "T_OFFICEATTACH");
 				return findDataSet;
