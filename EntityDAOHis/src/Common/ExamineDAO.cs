@@ -107,8 +107,8 @@ namespace EntityDAO.His.Common
        break;
 
       case DataRowState.Modified:
-       // EXAMINENAME is part of the key and may itself be edited; the WHERE clause binds
-       // @_EXAMINENAME to the same column, so it matches on the value the row holds now.
+       // EXAMINENAME is part of the key and may itself be edited; @_EXAMINENAME binds the
+       // row's original name, so the WHERE clause matches the stored row.
        sqlStruct.SqlString="UPDATE T_EXAMINE SET EXAMINENAME=@EXAMINENAME,EXAMINELOC=@EXAMINELOC,REMARK=@REMARK,EXAMINELIMIT=@EXAMINELIMIT WHERE OFFICEID=@OFFICEID AND EXAMINENAME=@_EXAMINENAME";
        sqlStruct.ParamFields=new ParamField[]
         {
