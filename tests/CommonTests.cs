@@ -753,6 +753,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ExamineStagesSavedWithoutChangesAreFoundByTheirOffice()
+        {
+            string office = "E" + Key();
+            ServerFixture.Put("INSERT INTO T_EXAMINE (OFFICEID,EXAMINENAME,EXAMINELOC) VALUES (@P0,'初审','1')", office);
+            ExamineFacade stages = server.Get<ExamineFacade>();
+
+            DataSet found = stages.FindByPrimaryKey(office);
+            stages.updateEntity(found);
+            Assert.Equal("初审", found.Tables["T_EXAMINE"].Rows[0]["EXAMINENAME"]);
+        }
+
+        [Fact]
         public void OperatorMovedToAnotherOfficeIsFoundThereOnly()
         {
             string k = Key();

@@ -71,8 +71,8 @@ namespace EntityDAO.His.Common
    try
    {
     SqlStruct sqlStruct=new SqlStruct();
-    // GetChanges() returns null when nothing changed, so an unchanged DataSet raises here and
-    // surfaces as LogonException.
+    // GetChanges() returns null when nothing changed; then nothing is written.
+    if (entityData.GetChanges() == null) return;
     foreach( DataRow row in entityData.GetChanges().Tables["T_EXAMINE"].Rows)
     {
      switch(row.RowState)
@@ -158,8 +158,7 @@ namespace EntityDAO.His.Common
   }
 
   /// <summary>
-  /// Binds the single key value to both OFFICEID and EXAMINENAME, so only a row whose two fields
-  /// share that value is found.
+  /// The single key value is the office id; every stage of that office is found.
   /// </summary>
   public DataSet FindByPrimaryKey(object strKeyValue)
   {
@@ -170,10 +169,9 @@ namespace EntityDAO.His.Common
     QueryParameterCollection p;
     T_EXAMINEData entityData=new T_EXAMINEData();
 
-    sql="SELECT T_EXAMINE.EXAMINELOC,T_EXAMINE.EXAMINENAME,T_EXAMINE.OFFICEID,T_EXAMINE.REMARK,T_EXAMINE.EXAMINELIMIT from T_EXAMINE WHERE OFFICEID=@OFFICEID AND EXAMINENAME=@EXAMINENAME";
+    sql="SELECT T_EXAMINE.EXAMINELOC,T_EXAMINE.EXAMINENAME,T_EXAMINE.OFFICEID,T_EXAMINE.REMARK,T_EXAMINE.EXAMINELIMIT from T_EXAMINE WHERE OFFICEID=@OFFICEID";
     p=new QueryParameterCollection(2);
     p.Add("@OFFICEID",strKeyValue);
-    p.Add( "@EXAMINENAME",strKeyValue );
     data.ExecuteDataset(sql,p,(DataSet)entityData,"T_EXAMINE");
     return entityData;
    }
