@@ -107,5 +107,19 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal("赵医生" + office, found.Rows[0]["USERNAME"]);
         }
+
+        [Fact]
+        public void ScheduleLimitIsFoundByItsOffice()
+        {
+            string office = "M" + Key();
+            ScheculMaxData limit = new ScheculMaxData();
+            Row(limit, "F_SCHECUL_MAX", "OFFICEID", office, "DOCTORID", "D" + office, "SCHEDULTYPE", "1", "DATE", new DateTime(2026, 12, 16), "MAX", 7);
+            ScheculMaxFacade limits = server.Get<ScheculMaxFacade>();
+            limits.insertEntity(limit);
+
+            DataTable found = limits.FindByPrimaryKey(office).Tables["F_SCHECUL_MAX"];
+            Assert.Single(found.Rows);
+            Assert.Equal(7, Convert.ToInt32(found.Rows[0]["MAX"]));
+        }
     }
 }

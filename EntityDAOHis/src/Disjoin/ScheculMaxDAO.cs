@@ -107,12 +107,9 @@ namespace EntityDAO.His.Disjoin
 				EntityData.His.Disjoin.ScheculMaxData result = new EntityData.His.Disjoin.ScheculMaxData();
 		
 
-			strSQLCommand="SELECT F_SCHECUL_MAX.DATE,F_SCHECUL_MAX.DOCTORID,F_SCHECUL_MAX.MAX,F_SCHECUL_MAX.OFFICEID,F_SCHECUL_MAX.SCHEDULTYPE from F_SCHECUL_MAX WHERE OFFICEID=@OFFICEID AND DOCTORID=@DOCTORID AND SCHEDULTYPE=@SCHEDULTYPE AND DATE=@DATE";
-			Params = new QueryParameterCollection(4);
+			strSQLCommand="SELECT F_SCHECUL_MAX.DATE,F_SCHECUL_MAX.DOCTORID,F_SCHECUL_MAX.MAX,F_SCHECUL_MAX.OFFICEID,F_SCHECUL_MAX.SCHEDULTYPE from F_SCHECUL_MAX WHERE OFFICEID=@OFFICEID";
+			Params = new QueryParameterCollection(1);
 			Params.Add("@OFFICEID", strKeyValue);
-			Params.Add("@DOCTORID", strKeyValue);
-			Params.Add("@SCHEDULTYPE", strKeyValue);
-			Params.Add("@DATE", strKeyValue);
 
 		
 		
