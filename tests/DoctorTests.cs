@@ -206,5 +206,18 @@ namespace Tests
                 Assert.Equal(2, Convert.ToInt32(left.Rows[0]["ROWNO"]));
             }
         }
+
+        [Fact]
+        public void AnExecutionIsFoundByItsOrderNumber()
+        {
+            string inHosId = "X" + DateTime.Now.Ticks;
+            int parentNo = (int)(DateTime.Now.Ticks % 1000000000);
+            Put("INSERT INTO C_LTMEDORDEXEC (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,EXECTIMES,DETAILACCOUNTID,EXECTYPE,EXECDATE) VALUES (@P0,1,@P1,1,1,'A1','执行',@P2)",
+                inHosId, parentNo, new DateTime(2026, 12, 6));
+
+            DataTable found = server.Get<LTMedOrdExecFacade>().FindByPrimaryKey(parentNo).Tables["C_LTMEDORDEXEC"];
+            Assert.Single(found.Rows);
+            Assert.Equal(inHosId, found.Rows[0]["INHOSID"]);
+        }
     }
 }

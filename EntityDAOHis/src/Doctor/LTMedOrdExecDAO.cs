@@ -410,13 +410,9 @@ namespace EntityDAO.His.Doctor
                 LTMedOrdExecData entityData = new LTMedOrdExecData();
                 // Only ten columns are selected, so the returned entity lacks amounts, flags and
                 // audit fields.
-                sqlString = "SELECT C_LTMEDORDEXEC.PARENTNO,C_LTMEDORDEXEC.CHILDNO,C_LTMEDORDEXEC.DETAILACCOUNTID,C_LTMEDORDEXEC.EXECTYPE,C_LTMEDORDEXEC.EXECDATE,C_LTMEDORDEXEC.EXECTIMES,C_LTMEDORDEXEC.INHOSID,C_LTMEDORDEXEC.CURRENTINHOSMARK,C_LTMEDORDEXEC.OPERATORID,C_LTMEDORDEXEC.DIAGNOSEID from C_LTMEDORDEXEC WHERE PARENTNO=:PARENTNO AND CHILDNO=:CHILDNO AND EXECTIMES=:EXECTIMES AND INHOSID=:INHOSID AND CURRENTINHOSMARK=:CURRENTINHOSMARK";
-                parameter = new QueryParameterCollection(5);
+                sqlString = "SELECT C_LTMEDORDEXEC.PARENTNO,C_LTMEDORDEXEC.CHILDNO,C_LTMEDORDEXEC.DETAILACCOUNTID,C_LTMEDORDEXEC.EXECTYPE,C_LTMEDORDEXEC.EXECDATE,C_LTMEDORDEXEC.EXECTIMES,C_LTMEDORDEXEC.INHOSID,C_LTMEDORDEXEC.CURRENTINHOSMARK,C_LTMEDORDEXEC.OPERATORID,C_LTMEDORDEXEC.DIAGNOSEID from C_LTMEDORDEXEC WHERE PARENTNO=:PARENTNO";
+                parameter = new QueryParameterCollection(1);
                 parameter.Add(":PARENTNO",Convert.ToInt32(strKeyValue));
-                parameter.Add(":CHILDNO",Convert.ToInt32(strKeyValue));
-                parameter.Add(":EXECTIMES",Convert.ToInt32(strKeyValue));
-                parameter.Add(":INHOSID", strKeyValue);
-                parameter.Add(":CURRENTINHOSMARK",Convert.ToInt32(strKeyValue));
                 data.ExecuteDataset(sqlString, parameter, entityData, "C_LTMEDORDEXEC");
                 return entityData;
             }
