@@ -219,5 +219,28 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal(inHosId, found.Rows[0]["INHOSID"]);
         }
+
+        [Fact]
+        public void TheOfficesInfusionListPairsEachTemporaryChildWithItsOwnExecution()
+        {
+            string inHosId = "T" + DateTime.Now.Ticks;
+            Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,'Ward')", inHosId);
+            Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,'Li Ming')", inHosId);
+            Put("INSERT INTO H_INHOS_RECORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,OFFICEBEDID,INHOSSTATE) VALUES (@P0,1,@P0,@P0,@P0,'07',0)", inHosId);
+            Put("INSERT INTO C_PERFORMFREQ (FREQID,PERFORMFREQ) VALUES (@P0,'st')", inHosId);
+            Put("INSERT INTO C_MEDUSAGE (USAGEID,MEDUSAGE,TYPE) VALUES (@P0,'Drip','静滴')", inHosId);
+            // One temporary order with two children, each executed once.
+            for (int childNo = 1; childNo <= 2; childNo++)
+            {
+                Put("INSERT INTO C_TEMPMEDORD (INHOSID,CURRENTINHOSMARK,DIAGNOSEID,PARENTNO,CHILDNO,MEDORD,FREQID,USAGEID,INVALIDMARK,ISAPPLICATION,EXECTIMES) VALUES (@P0,1,@P0,1,@P1,@P2,@P0,@P0,0,0,1)",
+                    inHosId, childNo, "Saline " + childNo);
+                Put("INSERT INTO C_TEMPMEDORDEXEC (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,EXECTIMES,DETAILACCOUNTID,EXECDATE,ISCHARGE) VALUES (@P0,1,1,@P1,1,@P2,@P3,1)",
+                    inHosId, childNo, "A" + childNo, new DateTime(2026, 12, 5, 9, 0, 0));
+            }
+
+            DataTable list = server.Get<LongTermMedOrdFacade>().FindTransfusionOffice_hz(inHosId, new DateTime(2026, 12, 5), new DateTime(2026, 12, 6), 3, 0).Tables[0];
+            Assert.Equal(2, list.Rows.Count);
+            Assert.Single(list.Select("MEDORD='Saline 1' AND DETAILACCOUNTID='A1'"));
+        }
     }
 }
