@@ -127,11 +127,14 @@ namespace EntityDAO.His.Doctor
 				// returns null and the resulting exception surfaces as a LogonException.
 				foreach(DataRow changeRow in entityData.GetChanges().Tables["C_LONGTERMMEDORD"].Rows)
 				{
-                    changeRow.BeginEdit();
-                    // On this path PAYSUM is not recomputed from TOTALAMOUNT and UNITPRICE. The
-                    // stored value is only rounded to two decimals.
-                    changeRow["PAYSUM"] = DecimalRound.Round(Convert.ToDouble(changeRow["PAYSUM"]), 2);
-                    changeRow.EndEdit();
+                    if (changeRow.RowState != DataRowState.Deleted)
+                    {
+                        changeRow.BeginEdit();
+                        // On this path PAYSUM is not recomputed from TOTALAMOUNT and UNITPRICE. The
+                        // stored value is only rounded to two decimals.
+                        changeRow["PAYSUM"] = DecimalRound.Round(Convert.ToDouble(changeRow["PAYSUM"]), 2);
+                        changeRow.EndEdit();
+                    }
 
 					// Unchanged rows cannot appear here, and any other state falls through the
 					// switch without touching the database.
