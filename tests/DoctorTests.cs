@@ -242,5 +242,24 @@ namespace Tests
             Assert.Equal(2, list.Rows.Count);
             Assert.Single(list.Select("MEDORD='Saline 1' AND DETAILACCOUNTID='A1'"));
         }
+
+        [Fact]
+        public void ARequisitionIsFoundByItsItem()
+        {
+            string itemId = "Q" + DateTime.Now.Ticks;
+            RequisitionData requisition = new RequisitionData();
+            DataRow row = requisition.Tables[0].NewRow();
+            row["ITEMID"] = itemId;
+            row["REQUISITIONNO"] = "R1";
+            row["DIAGNOSEID"] = "P" + itemId;
+            row["FROMTYPE"] = "住院";
+            requisition.Tables[0].Rows.Add(row);
+            RequisitionFacade requisitions = server.Get<RequisitionFacade>();
+            requisitions.insertEntity(requisition);
+
+            DataTable found = requisitions.FindByPrimaryKey(itemId).Tables["C_REQUISITION"];
+            Assert.Single(found.Rows);
+            Assert.Equal("R1", found.Rows[0]["REQUISITIONNO"]);
+        }
     }
 }
