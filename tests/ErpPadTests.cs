@@ -59,5 +59,21 @@ namespace Tests
             Assert.Equal(found[0].Qrecordid, details[0].Qrecordid);
             Assert.Equal("Signature missing", details[0].Questioncontent);
         }
+
+        [Fact]
+        public void QualityRecordTakesAnotherChargeDoctor()
+        {
+            string id = "Q" + DateTime.Now.Ticks;
+            ENewpadqualityctrlRecordFacade records = server.Get<ENewpadqualityctrlRecordFacade>();
+            ENewpadqualityctrlRecordData record = new ENewpadqualityctrlRecordData();
+            record.Qrecordid = id;
+            record.Inhosid = id;
+            record.Chargedoctorid = "D1";
+            records.Insert(record);
+
+            record.Chargedoctorid = "D2";
+            Assert.Equal(1, records.Update(record));
+            Assert.Single(records.Get("QRECORDID='" + id + "' AND CHARGEDOCTORID='D2'"));
+        }
     }
 }

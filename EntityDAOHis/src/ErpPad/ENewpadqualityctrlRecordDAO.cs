@@ -96,11 +96,12 @@ namespace EntityDAO.His.ErpPad
         {
             try
             {
-                string strSql=@"UPDATE E_NEWPADQUALITYCTRL_RECORD SET INHOSID=@INHOSID,CURRENTINHOSMARK=@CURRENTINHOSMARK,CHECKESTATUS=@CHECKESTATUS,DIAGNOSEID=@DIAGNOSEID,ENTERHOSOFFICEID=@ENTERHOSOFFICEID,INHOSOFFICEID=@INHOSOFFICEID,INHOSTIMES=@INHOSTIMES,VISITTIMES=@VISITTIMES WHERE QRECORDID=@QRECORDID";
+                string strSql=@"UPDATE E_NEWPADQUALITYCTRL_RECORD SET INHOSID=@INHOSID,CURRENTINHOSMARK=@CURRENTINHOSMARK,CHARGEDOCTORID=@CHARGEDOCTORID,CHECKESTATUS=@CHECKESTATUS,DIAGNOSEID=@DIAGNOSEID,ENTERHOSOFFICEID=@ENTERHOSOFFICEID,INHOSOFFICEID=@INHOSOFFICEID,INHOSTIMES=@INHOSTIMES,VISITTIMES=@VISITTIMES WHERE QRECORDID=@QRECORDID";
 
                 QueryParameterCollection paras = new QueryParameterCollection();
                         paras.Add("@INHOSID", entity.Inhosid);
                         paras.Add("@CURRENTINHOSMARK", entity.Currentinhosmark);
+                        paras.Add("@CHARGEDOCTORID", entity.Chargedoctorid);
                         paras.Add("@CHECKESTATUS", entity.Checkestatus);
                         paras.Add("@DIAGNOSEID", entity.Diagnoseid);
                         paras.Add("@ENTERHOSOFFICEID", entity.Enterhosofficeid);
