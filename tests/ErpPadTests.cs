@@ -74,6 +74,7 @@ namespace Tests
             record.Chargedoctorid = "D2";
             Assert.Equal(1, records.Update(record));
             Assert.Single(records.Get("QRECORDID='" + id + "' AND CHARGEDOCTORID='D2'"));
+            Assert.Equal("D2", records.GetByPrimaryKey(id).Chargedoctorid);
         }
     }
 }

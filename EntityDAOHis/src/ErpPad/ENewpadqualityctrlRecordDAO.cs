@@ -38,6 +38,8 @@ namespace EntityDAO.His.ErpPad
                 data.Inhosid=reader["INHOSID"].ToString();
             if (reader["CURRENTINHOSMARK"] != System.DBNull.Value)
                 data.Currentinhosmark=Convert.ToInt32(reader["CURRENTINHOSMARK"]);
+            if (DataRecordColumns.HasColumn(reader, "CHARGEDOCTORID") && reader["CHARGEDOCTORID"] != System.DBNull.Value)
+                data.Chargedoctorid=reader["CHARGEDOCTORID"].ToString();
             if (reader["CHECKESTATUS"] != System.DBNull.Value)
                 data.Checkestatus=Convert.ToInt32(reader["CHECKESTATUS"]);
             if (reader["DIAGNOSEID"] != System.DBNull.Value)
@@ -169,7 +171,7 @@ namespace EntityDAO.His.ErpPad
         /// <param name="orderBy">不含“ORDER BY”几个字母，只包含排序字符。
         /// 当orderBy为null或empty时完全按sqlText的值执行，否则为sqlText和orderBy的结合；当sqlText为null或empty时，返回所有数据。
         /// </param>
-        /// <param name="sqlText">当此值为null或empty时视作SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD。
+        /// <param name="sqlText">当此值为null或empty时视作SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHARGEDOCTORID,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD。
         /// </param>
         public EntityList<ENewpadqualityctrlRecordData> GetAll(string orderBy, string sqlText)
         {
@@ -179,7 +181,7 @@ namespace EntityDAO.His.ErpPad
 
                 orderBy = string.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
                 sqlText = string.IsNullOrEmpty(sqlText)
-                     ? @"SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD" + orderBy
+                     ? @"SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHARGEDOCTORID,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD" + orderBy
                      : sqlText + orderBy;
 
                 using (IDataReader reader = data.ExecuteReader(sqlText))
@@ -238,7 +240,7 @@ namespace EntityDAO.His.ErpPad
         /// <param name="orderBy">不含“ORDER BY”几个字母，只包含排序字符。
         /// 当orderBy为null或empty时完全按sqlText的值执行，否则为sqlText、whereClause和orderBy的结合。
         /// </param>
-        /// <param name="sqlText">当此值为null或empty时视作SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD。
+        /// <param name="sqlText">当此值为null或empty时视作SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHARGEDOCTORID,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD。
         /// </param>
         public EntityList<ENewpadqualityctrlRecordData> Get(string whereClause, string orderBy, string sqlText)
         {
@@ -249,7 +251,7 @@ namespace EntityDAO.His.ErpPad
                 whereClause = string.IsNullOrEmpty(whereClause) ? string.Empty : " WHERE " + whereClause;
                 orderBy = string.IsNullOrEmpty(orderBy) ? string.Empty : " ORDER BY " + orderBy;
                 sqlText = string.IsNullOrEmpty(sqlText)
-                     ? @"SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD" + whereClause + orderBy
+                     ? @"SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHARGEDOCTORID,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD" + whereClause + orderBy
                      : sqlText + whereClause + orderBy;
 
                 using (IDataReader reader = data.ExecuteReader(sqlText))
@@ -280,7 +282,7 @@ namespace EntityDAO.His.ErpPad
         /// <summary>
         /// 根据主键(PrimaryKey)获取一条数据。
         /// <param name=qrecordid>参数Qrecordid:[Qrecordid]</param>
-        /// <param name="sqlText">指定SQL语句。当此值为null或empty时视作SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD WHERE QRECORDID=@QRECORDID。
+        /// <param name="sqlText">指定SQL语句。当此值为null或empty时视作SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHARGEDOCTORID,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD WHERE QRECORDID=@QRECORDID。
         /// </param>
         /// <returns>ENewpadqualityctrlRecordData</returns>
         /// </summary>
@@ -291,7 +293,7 @@ namespace EntityDAO.His.ErpPad
                 ENewpadqualityctrlRecordData entity = null;
 
                 sqlText = string.IsNullOrEmpty(sqlText)
-                    ? @"SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD WHERE QRECORDID=@QRECORDID"
+                    ? @"SELECT QRECORDID,INHOSID,CURRENTINHOSMARK,CHARGEDOCTORID,CHECKESTATUS,DIAGNOSEID,ENTERHOSOFFICEID,INHOSOFFICEID,INHOSTIMES,VISITTIMES FROM E_NEWPADQUALITYCTRL_RECORD WHERE QRECORDID=@QRECORDID"
                     : sqlText;
 
                 QueryParameterCollection paras = new QueryParameterCollection();
