@@ -62,10 +62,12 @@ namespace EntityDAO.His.Inpatient
                 // before executing, so a mix of row states never runs one row with another state's
                 // statement.
                 SqlStruct ss=new SqlStruct();
-                // GetChanges returns null when nothing changed, so an unchanged DataSet ends in
-                // the catch below rather than as a no-op. Only Added, Deleted and Modified rows
-                // are handled; other states are skipped.
-                foreach(DataRow dr in entityData.GetChanges().Tables["H_BALANCE_DETAIL"].Rows)
+                // GetChanges returns null when nothing changed, so an unchanged DataSet writes
+                // nothing. Only Added, Deleted and Modified rows are handled; other states are
+                // skipped.
+                DataSet changes = entityData.GetChanges();
+                if (changes == null) return;
+                foreach(DataRow dr in changes.Tables["H_BALANCE_DETAIL"].Rows)
                 {
                     switch(dr.RowState)
                     {
