@@ -550,5 +550,17 @@ namespace Tests
             Assert.Equal("Ward " + newWard, stay["INHOSOFFICE"]);
             Assert.Equal(80m, Convert.ToDecimal(stay["TOTALCONSUMEMONEY"]));
         }
+
+        [Fact]
+        public void DetailChargeKindsAreFoundByStay()
+        {
+            string id = "Z" + DateTime.Now.Ticks;
+            DetailChargeKindData kinds = new DetailChargeKindData();
+            kinds.Tables["H_DETAILCHARGEKIND"].Rows.Add("01", 1, "A1", id, "I1");
+            kinds.Tables["H_DETAILCHARGEKIND"].Rows.Add("02", 1, "A1", id, "I2");
+            DetailChargeKindFacade facade = server.Get<DetailChargeKindFacade>();
+            facade.insertEntity(kinds);
+            Assert.Equal(2, facade.FindByPrimaryKey((object)id).Tables["H_DETAILCHARGEKIND"].Rows.Count);
+        }
     }
 }
