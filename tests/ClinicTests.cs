@@ -375,7 +375,8 @@ namespace Tests
             Put("INSERT INTO S_CHARGE_KIND (CHARGEKINDID,CHARGEKIND) VALUES (@P0,'免费')", "M" + key);
             Put("INSERT INTO D_PATIENT_INFO_HANG (HANGID,PATIENTNAME) VALUES (@P0,@P1)", "M" + key, "免费病人" + key);
             Put("INSERT INTO D_SUMMARY_INFO (ITEMID,CHARGEITEM,SUMMARY) VALUES (@P0,@P1,'检查费')", "M" + key, "心电图" + key);
-            Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,TRADENAME) VALUES (@P0,@P1)", "M" + key, "阿莫西林" + key);
+            Put("INSERT INTO T_CODEX (LEECHDOMNO) VALUES (@P0)", "M" + key);
+            Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,LEECHDOMNO,TRADENAME) VALUES (@P0,@P0,@P1)", "M" + key, "阿莫西林" + key);
             Put("INSERT INTO D_DETAIL_ACCOUNT_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,ITEMID,MONEY,SICKTYPEID,HANGTIME) VALUES (@P0,'1','A','01',12,@P0,@P1)", "M" + key, DateTime.Now);
             Put("INSERT INTO D_DETAIL_ACCOUNT_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,ITEMID,MONEY,SICKTYPEID,HANGTIME) VALUES (@P0,'2','B',@P0,20,@P0,@P1)", "M" + key, DateTime.Now);
             Put("INSERT INTO D_ECIPE_MEDICINE_HANG (HANGID,HANGITEMID,DETAILACCOUNTID,LEECHDOMNO,AMOUNT,UNITPRICE,TOTALMONEY) VALUES (@P0,'1','A',@P0,2,6,12)", "M" + key);
@@ -383,6 +384,7 @@ namespace Tests
             DataTable listed = server.Get<DetailAccountHangFacade>().FreeChargeQuary().Tables[0];
             Assert.Single(listed.Select("CHARGEITEM='阿莫西林" + key + "'"));
             Assert.Equal(32m, Convert.ToDecimal(listed.Compute("SUM(MONEY)", "PATIENTNAME='免费病人" + key + "'")));
+            Assert.Single(server.Get<EcipeMedicineHangFacade>().FreeChargeEcipeMedicineData().Tables[0].Select("LEECHDOMNO='M" + key + "'"));
         }
 
         [Fact]
