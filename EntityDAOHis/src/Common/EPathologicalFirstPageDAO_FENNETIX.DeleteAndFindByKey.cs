@@ -89,7 +89,7 @@ namespace EntityDAO.His.Common
                 parameters = new QueryParameterCollection(2);
                 parameters.Add("@INHOSID", strKeyValue);
                 // Rows are loaded into the table named E_PATHOLOGICALFIRSTPAGE inside the dataset
-                // created at 72, so this name must stay the same as the one callers read.
+                // created above, so this name must stay the same as the one callers read.
                 data.ExecuteDataset(strSelect, parameters, firstPageData, "E_PATHOLOGICALFIRSTPAGE");
                 // The dataset instance filled above is returned to the caller.
                 return firstPageData;
