@@ -170,7 +170,7 @@ namespace EntityDAO.His.Common
     T_EXAMINEData entityData=new T_EXAMINEData();
 
     sql="SELECT T_EXAMINE.EXAMINELOC,T_EXAMINE.EXAMINENAME,T_EXAMINE.OFFICEID,T_EXAMINE.REMARK,T_EXAMINE.EXAMINELIMIT from T_EXAMINE WHERE OFFICEID=@OFFICEID";
-    p=new QueryParameterCollection(2);
+    p=new QueryParameterCollection(1);
     p.Add("@OFFICEID",strKeyValue);
     data.ExecuteDataset(sql,p,(DataSet)entityData,"T_EXAMINE");
     return entityData;

@@ -131,7 +131,7 @@ namespace EntityDAO.His.Common
 				OfficeAttachData findDataSet=new OfficeAttachData();
 
                 selectCmd = "SELECT T_OFFICE.OFFICE,T_OFFICEATTACH.OPERATORID,T_OFFICEATTACH.OFFICEID from T_OFFICEATTACH,T_OFFICE WHERE OPERATORID=@OPERATORID AND T_OFFICEATTACH.OFFICEID=T_OFFICE.OFFICEID";
-				paramCollection=new QueryParameterCollection(2);
+				paramCollection=new QueryParameterCollection(1);
 				paramCollection.Add("@OPERATORID",strKeyValue);
 
                 data.ExecuteDataset(selectCmd, paramCollection, findDataSet, "T_OFFICEATTACH");

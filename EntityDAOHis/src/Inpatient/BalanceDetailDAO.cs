@@ -155,7 +155,7 @@ namespace EntityDAO.His.Inpatient
 				QueryParameterCollection qpc;
 				EntityData.His.Inpatient.BalanceDetailData ds = new EntityData.His.Inpatient.BalanceDetailData();
 				strSql = "SELECT H_BALANCE_DETAIL.BALANCEID,H_BALANCE_DETAIL.INHOSID,H_BALANCE_DETAIL.INVOICEITEMID,H_BALANCE_DETAIL.CURRENTINHOSMARK,H_BALANCE_DETAIL.PAYMENTMONEY,H_BALANCE_DETAIL.INFACTMONEY from H_BALANCE_DETAIL WHERE BALANCEID=:BALANCEID"; 
-				qpc = new QueryParameterCollection(2);
+				qpc = new QueryParameterCollection(1);
 			 	qpc.Add(":BALANCEID",strKeyValue);
 				this.data.ExecuteDataset(strSql,qpc,ds,"H_BALANCE_DETAIL");
 				return ds;

@@ -122,7 +122,7 @@ namespace EntityDAO.His.Inpatient
 				QueryParameterCollection qpc;
 				DetailChargeKindData objDS = new DetailChargeKindData();
 				strSQL = "SELECT H_DETAILCHARGEKIND.CHARGEKINDID,H_DETAILCHARGEKIND.CURRENTINHOSMARK,H_DETAILCHARGEKIND.DETAILACCOUNTID,H_DETAILCHARGEKIND.INHOSID,H_DETAILCHARGEKIND.ITEMID from H_DETAILCHARGEKIND WHERE INHOSID=@INHOSID";
-				qpc = new QueryParameterCollection(4);
+				qpc = new QueryParameterCollection(1);
 				qpc.Add("@INHOSID",strKeyValue);
 				data.ExecuteDataset(strSQL,qpc,objDS,"H_DETAILCHARGEKIND");
 				return objDS;
