@@ -562,5 +562,16 @@ namespace Tests
             facade.insertEntity(kinds);
             Assert.Equal(2, facade.FindByPrimaryKey((object)id).Tables["H_DETAILCHARGEKIND"].Rows.Count);
         }
+
+        [Fact]
+        public void DoctorGroupWithoutRemarkIsListed()
+        {
+            string id = "G" + DateTime.Now.Ticks;
+            DoctorGroupMgrDataData groups = new DoctorGroupMgrDataData();
+            groups.Tables["D_GROUPDATA"].Rows.Add(DateTime.Today, null, id);
+            DoctorGroupMgrDataFacade facade = server.Get<DoctorGroupMgrDataFacade>();
+            facade.insertEntity(groups);
+            Assert.Single(facade.GetAll().Tables[0].Select("ITEMNAME='" + id + "'"));
+        }
     }
 }

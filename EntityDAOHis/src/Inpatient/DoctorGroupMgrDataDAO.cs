@@ -199,9 +199,8 @@ namespace EntityDAO.His.Inpatient{
         {
             string sqlText;
             DataSet entityList = new DataSet();
-            // The filter uses <>, so rows whose REM is NULL are also left out, because a
-            // comparison with NULL is not true.
-            sqlText = "SELECT * FROM D_GROUPDATA WHERE REM <> 'PASSED'";
+            // A row whose REM is NULL is kept too: only rows marked PASSED are left out.
+            sqlText = "SELECT * FROM D_GROUPDATA WHERE REM IS NULL OR REM <> 'PASSED'";
             try
             {
                 this.data.ExecuteDataset(sqlText, entityList);
