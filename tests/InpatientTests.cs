@@ -573,5 +573,17 @@ namespace Tests
             facade.insertEntity(groups);
             Assert.Single(facade.GetAll().Tables[0].Select("ITEMNAME='" + id + "'"));
         }
+
+        [Fact]
+        public void DoctorGroupMembersAreFoundByGroup()
+        {
+            string id = "G" + DateTime.Now.Ticks;
+            DoctorGroupMgrDetailData members = new DoctorGroupMgrDetailData();
+            members.Tables["D_GROUPDETAIL"].Rows.Add(id, "D1", DateTime.Today, DateTime.Today.AddDays(30));
+            members.Tables["D_GROUPDETAIL"].Rows.Add(id, "D2", DateTime.Today, DateTime.Today.AddDays(30));
+            DoctorGroupMgrDetailFacade facade = server.Get<DoctorGroupMgrDetailFacade>();
+            facade.insertEntity(members);
+            Assert.Equal(2, facade.FindByPrimaryKey((object)id).Tables["D_GROUPDETAIL"].Rows.Count);
+        }
     }
 }

@@ -149,8 +149,8 @@ namespace EntityDAO.His.Inpatient
 			}
 		}
         /// <summary>
-        /// Binds the single key value to all three key parameters, so a row matches only when
-        /// ITEMNAME, DOCTORID and INDATE all equal that one value.
+        /// Looks the rows up by ITEMNAME, the leading key the single value stands for, so every
+        /// member row of that group is returned.
         /// </summary>
         public System.Data.DataSet FindByPrimaryKey(object strKeyValue)
 		{
@@ -159,11 +159,9 @@ namespace EntityDAO.His.Inpatient
                 SqlStruct sqlStruct=new SqlStruct();
 				string strSql="";
 			    EntityData.His.Inpatient.DoctorGroupMgrDetailData objResultDataSet =new EntityData.His.Inpatient.DoctorGroupMgrDetailData();
-				strSql="SELECT D_GROUPDETAIL.ITEMNAME,D_GROUPDETAIL.DOCTORID,D_GROUPDETAIL.INDATE,D_GROUPDETAIL.OUTDATE from D_GROUPDETAIL WHERE ITEMNAME=@ITEMNAME AND DOCTORID=@DOCTORID AND INDATE=@INDATE";
-                QueryParameterCollection objParams = new QueryParameterCollection(3);
+				strSql="SELECT D_GROUPDETAIL.ITEMNAME,D_GROUPDETAIL.DOCTORID,D_GROUPDETAIL.INDATE,D_GROUPDETAIL.OUTDATE from D_GROUPDETAIL WHERE ITEMNAME=@ITEMNAME";
+                QueryParameterCollection objParams = new QueryParameterCollection(1);
                 objParams.Add("@ITEMNAME", strKeyValue);
-                objParams.Add("@DOCTORID", strKeyValue);
-                objParams.Add("@INDATE", strKeyValue);
                 data.ExecuteDataset(strSql, objParams, objResultDataSet, "D_GROUPDETAIL"); 
                 
                 return objResultDataSet;
