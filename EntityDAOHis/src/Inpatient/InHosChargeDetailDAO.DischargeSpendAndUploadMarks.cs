@@ -412,13 +412,11 @@ namespace EntityDAO.His.Inpatient
 					"UPDATE H_INHOSCHARGE_DETAIL SET TRANSNUMBER=@TRANSNUMBER,UPLOADTIME=@UPLOADTIME,DISCOUNTDEFRAY=@DISCOUNTDEFRAY WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND DETAILACCOUNTID=@DETAILACCOUNTID AND CANCELMARK=@CANCELMARK"; 
 				paraSql.Add("@TRANSNUMBER",transNumber);
 				paraSql.Add("@UPLOADTIME",upLoadTime);
+				paraSql.Add("@DISCOUNTDEFRAY",discountdefray);
 				paraSql.Add("@INHOSID",inHosID);
 				paraSql.Add("@CURRENTINHOSMARK",currentInHosMark);
 				paraSql.Add("@DETAILACCOUNTID",detailAccountID);
 				paraSql.Add("@CANCELMARK",cancelMark);
-				// The discount is added last, after the WHERE parameters, although DISCOUNTDEFRAY
-				// appears third in the SET list.
-				paraSql.Add("@DISCOUNTDEFRAY",discountdefray);
 				//执行
 				this.data.ExecuteNonQuery(strSql,paraSql);
 			}
