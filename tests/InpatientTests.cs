@@ -585,5 +585,17 @@ namespace Tests
             facade.insertEntity(members);
             Assert.Equal(2, facade.FindByPrimaryKey((object)id).Tables["D_GROUPDETAIL"].Rows.Count);
         }
+
+        [Fact]
+        public void DoctorGroupSavedWithoutChangesStaysAsItWas()
+        {
+            string id = "G" + DateTime.Now.Ticks;
+            DoctorGroupMgrDataData groups = new DoctorGroupMgrDataData();
+            groups.Tables["D_GROUPDATA"].Rows.Add(DateTime.Today, "Ward 3", id);
+            DoctorGroupMgrDataFacade facade = server.Get<DoctorGroupMgrDataFacade>();
+            facade.insertEntity(groups);
+            facade.updateEntity(facade.FindByPrimaryKey((object)id));
+            Assert.Equal("Ward 3", facade.FindByPrimaryKey((object)id).Tables["D_GROUPDATA"].Rows[0]["REM"]);
+        }
     }
 }

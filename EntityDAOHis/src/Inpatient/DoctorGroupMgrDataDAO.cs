@@ -80,8 +80,8 @@ namespace EntityDAO.His.Inpatient{
             try
             {
                 SqlStruct sql = new SqlStruct();
-                // GetChanges returns null when nothing has changed, so an unchanged DataSet throws
-                // here.
+                // GetChanges returns null when nothing has changed; then nothing is written.
+                if (entityData.GetChanges() == null) return;
                 foreach (DataRow row in entityData.GetChanges().Tables[0].Rows)
                 {
                     switch (row.RowState)
