@@ -275,5 +275,24 @@ namespace Tests
             balances.Save(balance);
             Assert.Equal(45m, Assert.Single(balances.Get("MTBALANCENO='" + id + "'")).Selfmoney);
         }
+
+        [Fact]
+        public void PlanRulesAddedAndDeletedThroughUpdateAreSavedAndRemoved()
+        {
+            string id = "PM" + DateTime.Now.Ticks % 10000000000L;
+            MplanMedicFacade plans = server.Get<MplanMedicFacade>();
+            ServerFixture.Put("INSERT INTO M_PLANMEDIC (ID,MEDICTYPE,RATE) VALUES (@P0,@P1,@P2)", id + "D", "1", "0.5");
+            DataSet rules = plans.FindByPrimaryKey(id + "D");
+            rules.Tables["M_PLANMEDIC"].Rows[0].Delete();
+            DataRow added = rules.Tables["M_PLANMEDIC"].NewRow();
+            added["ID"] = id + "A";
+            added["MEDICTYPE"] = "1";
+            added["RATE"] = "0.8";
+            rules.Tables["M_PLANMEDIC"].Rows.Add(added);
+            plans.update(rules);
+
+            Assert.Empty(plans.FindByPrimaryKey(id + "D").Tables["M_PLANMEDIC"].Rows);
+            Assert.Equal("0.8", Assert.Single(plans.FindByPrimaryKey(id + "A").Tables["M_PLANMEDIC"].Select())["RATE"]);
+        }
     }
 }

@@ -224,10 +224,13 @@ namespace EntityDAO.His.Medicare
 			try
 			{
 				SqlStruct SqlStruct=new SqlStruct();
-				// Every changed row is sent as an UPDATE, including added and deleted rows. Use
-				// updateEntity when the row state should decide between insert, update and delete.
+				// Added and deleted rows are inserted and deleted as updateEntity does; each
+				// modified row is sent as the UPDATE below.
+				DataSet addedOrDeleted = entityData.GetChanges(DataRowState.Added | DataRowState.Deleted);
+				if (addedOrDeleted != null) updateEntity(addedOrDeleted);
 				foreach(DataRow dr in  entityData.GetChanges().Tables["M_PLANMEDIC"].Rows)
 				{
+					if (dr.RowState != DataRowState.Modified) continue;
                     SqlStruct.SqlString = "UPDATE M_PLANMEDIC SET MDEICCONFINE=@MDEICCONFINE,MEDICTYPE=@MEDICTYPE,OFFICIAL=@OFFICIAL,PATIENTSTATE=@PATIENTSTATE,PATIENTTYPE=@PATIENTTYPE,RATE=@RATE,MAXVALUE=@MAXVALUE,MINVALUE=@MINVALUE WHERE ID=@ID";
 					SqlStruct.ParamFields=new ParamField[]{new ParamField("@MDEICCONFINE","MDEICCONFINE"),new ParamField("@MEDICTYPE","MEDICTYPE"),new ParamField("@OFFICIAL","OFFICIAL"),new ParamField("@PATIENTSTATE","PATIENTSTATE"),new ParamField("@PATIENTTYPE","PATIENTTYPE"),new ParamField("@RATE","RATE"),new ParamField("@MAXVALUE","MAXVALUE"),new ParamField("@MINVALUE","MINVALUE"),new ParamField("@ID","ID")};
 					data.ExecuteNonQuery(dr, SqlStruct);
