@@ -294,5 +294,26 @@ namespace Tests
             Assert.Empty(plans.FindByPrimaryKey(id + "D").Tables["M_PLANMEDIC"].Rows);
             Assert.Equal("0.8", Assert.Single(plans.FindByPrimaryKey(id + "A").Tables["M_PLANMEDIC"].Select())["RATE"]);
         }
+
+        [Fact]
+        public void RuralInsuranceItemsAreFoundByTheirType()
+        {
+            string type = "NT" + DateTime.Now.Ticks % 10000000000L;
+            NHInfoFacade items = server.Get<NHInfoFacade>();
+            NHInfoData input = new NHInfoData();
+            foreach (string code in new[] { "X1", "X2" })
+            {
+                DataRow row = input.Tables["NH_INFO"].NewRow();
+                row["MEDTYPE"] = type;
+                row["XMBM"] = code;
+                row["XMMC"] = "Item " + code;
+                input.Tables["NH_INFO"].Rows.Add(row);
+            }
+            items.insertEntity(input);
+
+            DataTable found = items.FindByPrimaryKey(type).Tables["NH_INFO"];
+            Assert.Equal(2, found.Rows.Count);
+            Assert.Single(found.Select("XMBM='X2' AND XMMC='Item X2'"));
+        }
     }
 }

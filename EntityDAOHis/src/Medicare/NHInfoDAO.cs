@@ -208,10 +208,9 @@ namespace EntityDAO.His.Medicare
                 string strSql ="";
                 QueryParameterCollection paramColl;
                 EntityData.His.Medicare.NHInfoData vNHInfoData = new EntityData.His.Medicare.NHInfoData();
-		strSql ="SELECT NH_INFO.BNW,NH_INFO.JG,NH_INFO.JYLY,NH_INFO.MEDTYPE,NH_INFO.PRE1,NH_INFO.PRE2,NH_INFO.PYZJM,NH_INFO.SPEC,NH_INFO.UNIT,NH_INFO.UPDATETIME,NH_INFO.XMBM,NH_INFO.XMLB,NH_INFO.XMMC,NH_INFO.ZFBL from NH_INFO WHERE MEDTYPE=@MEDTYPE AND XMBM=@XMBM";
-		paramColl = new QueryParameterCollection(2);
+		strSql ="SELECT NH_INFO.BNW,NH_INFO.JG,NH_INFO.JYLY,NH_INFO.MEDTYPE,NH_INFO.PRE1,NH_INFO.PRE2,NH_INFO.PYZJM,NH_INFO.SPEC,NH_INFO.UNIT,NH_INFO.UPDATETIME,NH_INFO.XMBM,NH_INFO.XMLB,NH_INFO.XMMC,NH_INFO.ZFBL from NH_INFO WHERE MEDTYPE=@MEDTYPE";
+		paramColl = new QueryParameterCollection(1);
 		paramColl.Add("@MEDTYPE",strKeyValue);
-		paramColl.Add("@XMBM",strKeyValue);
 		data.ExecuteDataset(strSql,paramColl,vNHInfoData,"NH_INFO");
 		return vNHInfoData;
 		#endregion		
