@@ -315,5 +315,15 @@ namespace Tests
             Assert.Equal(2, found.Rows.Count);
             Assert.Single(found.Select("XMBM='X2' AND XMMC='Item X2'"));
         }
+
+        [Fact]
+        public void RuralInsuranceLinksAreFoundByTheirItemId()
+        {
+            string id = "NK" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO NH_RELATION_INFO (MEDTYPE,ITEMIDHIS,ITEMIDMED) VALUES ('ZLXX',@P0,'M1')", id);
+
+            DataTable found = server.Get<NHRelationInfoFacade>().FindByPrimaryKey(id).Tables["NH_RELATION_INFO"];
+            Assert.Equal("M1", Assert.Single(found.Select())["ITEMIDMED"]);
+        }
     }
 }
