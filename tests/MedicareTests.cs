@@ -325,5 +325,22 @@ namespace Tests
             DataTable found = server.Get<NHRelationInfoFacade>().FindByPrimaryKey(id).Tables["NH_RELATION_INFO"];
             Assert.Equal("M1", Assert.Single(found.Select())["ITEMIDMED"]);
         }
+
+        [Fact]
+        public void InsuranceDrugSavedWithoutChangesIsLeftAsItWas()
+        {
+            string code = "YB" + DateTime.Now.Ticks % 10000000000L;
+            YBYPInfoFacade drugs = server.Get<YBYPInfoFacade>();
+            YBYPInfoData input = new YBYPInfoData();
+            DataRow row = input.Tables["YB_YP_INFO"].NewRow();
+            row["MEDICARETYPE"] = 1;
+            row["YPBM"] = code;
+            row["YPMC"] = "Drug " + code;
+            input.Tables["YB_YP_INFO"].Rows.Add(row);
+            drugs.insertEntity(input);
+
+            drugs.updateEntity(drugs.FindByPrimaryKey(code));
+            Assert.Equal("Drug " + code, Assert.Single(drugs.FindByPrimaryKey(code).Tables["YB_YP_INFO"].Select())["YPMC"]);
+        }
     }
 }

@@ -88,9 +88,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 		
-				// Only pending changes are written. GetChanges returns null when nothing changed,
-				// so calling this with an unchanged DataSet throws here, and the throw is
-				// rewrapped as LogonException.
+				// Only pending changes are written; an unchanged DataSet writes nothing.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["YB_YP_INFO"].Rows)
 				{
 					switch (dr.RowState)
