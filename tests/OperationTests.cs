@@ -147,6 +147,17 @@ namespace Tests
             Assert.Equal("U" + no, renumbered.Rows[0]["DISINFECTUNIT"]);
         }
 
+        [Fact]
+        public void ChargeLinesAreFoundByTheirOperationNumber()
+        {
+            string no = "CK" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO O_CHARGRREGISTER (OPERATIONNO,INHOSID,TYPE,CHARGEORDER,ITEMID,MONEY) VALUES (@P0,@P1,'Operation',1,'I1',100)", no, "IH" + no);
+
+            DataTable found = server.Get<ChargeRegisterFacade>().FindByPrimaryKey((object)no).Tables["O_CHARGRREGISTER"];
+            Assert.Single(found.Rows);
+            Assert.Equal("IH" + no, found.Rows[0]["INHOSID"]);
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;

@@ -198,7 +198,7 @@ namespace EntityDAO.His.Operation
                         case DataRowState.Deleted:
 
                             // Rows are keyed by OPERATIONNO, TYPE and CHARGEORDER. The same three
-                            // columns are used by the UPDATE branch and by FindByPrimaryKey.
+                            // columns are used by the UPDATE branch and by FindByPrimaryKey(ArrayList).
                             ss.SqlString = "DELETE from O_CHARGRREGISTER WHERE OPERATIONNO=@OPERATIONNO AND TYPE=@TYPE AND CHARGEORDER=@CHARGEORDER";
 
                             ss.ParamFields = new ParamField[] { 
@@ -324,13 +324,11 @@ namespace EntityDAO.His.Operation
                   "O_CHARGRREGISTER.OPERATORID,O_CHARGRREGISTER.OPERATEDTIME," +
                   "O_CHARGRREGISTER.TYPE " +
                   "from O_CHARGRREGISTER " +
-                  "WHERE OPERATIONNO=@OPERATIONNO AND TYPE=@TYPE AND CHARGEORDER=@CHARGEORDER";
-                // A single key value is bound to all three key parameters. A row therefore matches
-                // only when OPERATIONNO, TYPE and CHARGEORDER all equal that one value.
-                pc = new QueryParameterCollection(3);
+                  "WHERE OPERATIONNO=@OPERATIONNO";
+                // A single key value is the operation number, the leading key, so every charge
+                // line of that operation is returned.
+                pc = new QueryParameterCollection(1);
                 pc.Add("@OPERATIONNO", strKeyValue);
-                pc.Add("@TYPE", strKeyValue);
-                pc.Add("@CHARGEORDER", strKeyValue);
                 data.ExecuteDataset(strSql, pc, entityData, "O_CHARGRREGISTER");
                 return entityData;
             }
