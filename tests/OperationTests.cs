@@ -158,6 +158,26 @@ namespace Tests
             Assert.Equal("IH" + no, found.Rows[0]["INHOSID"]);
         }
 
+        [Fact]
+        public void AnEditedSummaryItemIsSavedUnderItsNewItem()
+        {
+            string no = "SU" + DateTime.Now.Ticks % 10000000000L;
+            OperSummaryFacade summaries = server.Get<OperSummaryFacade>();
+            OperSummaryData input = new OperSummaryData();
+            DataRow row = input.Tables["O_OPER_SUMMARY"].NewRow();
+            row["TYPE"] = "T" + no;
+            row["ITEMID"] = "A" + no;
+            input.Tables["O_OPER_SUMMARY"].Rows.Add(row);
+            summaries.insertEntity(input);
+
+            DataSet found = summaries.FindByPrimaryKey(new System.Collections.ArrayList { "T" + no, "A" + no });
+            found.Tables["O_OPER_SUMMARY"].Rows[0]["ITEMID"] = "B" + no;
+            summaries.updateEntity(found);
+
+            Assert.Empty(summaries.FindByPrimaryKey(new System.Collections.ArrayList { "T" + no, "A" + no }).Tables["O_OPER_SUMMARY"].Rows);
+            Assert.Single(summaries.FindByPrimaryKey(new System.Collections.ArrayList { "T" + no, "B" + no }).Tables["O_OPER_SUMMARY"].Rows);
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;

@@ -103,7 +103,7 @@ namespace EntityDAO.His.Operation
                             data.ExecuteNonQuery(row, ss);
                             break;
                         case DataRowState.Modified:
-                            ss.SqlString = "UPDATE O_OPER_SUMMARY SET  WHERE TYPE=@TYPE AND ITEMID=@ITEMID"; ss.ParamFields = new ParamField[] { new ParamField("@TYPE", "TYPE"), new ParamField("@ITEMID", "ITEMID") };
+                            ss.SqlString = "UPDATE O_OPER_SUMMARY SET TYPE=@TYPE,ITEMID=@ITEMID WHERE TYPE=@_TYPE AND ITEMID=@_ITEMID"; ss.ParamFields = new ParamField[] { new ParamField("@TYPE", "TYPE"), new ParamField("@ITEMID", "ITEMID"), new ParamField("@_TYPE", "TYPE"), new ParamField("@_ITEMID", "ITEMID") };
                             data.ExecuteNonQuery(row, ss);
                             break;
                     }
