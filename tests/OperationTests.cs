@@ -178,6 +178,17 @@ namespace Tests
             Assert.Single(summaries.FindByPrimaryKey(new System.Collections.ArrayList { "T" + no, "B" + no }).Tables["O_OPER_SUMMARY"].Rows);
         }
 
+        [Fact]
+        public void AnOperationNoticeReadByItsNumberKeepsItsOperatingDoctor()
+        {
+            string no = "IN" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO O_OPERATIONINFORM (OPERATIONINFORMNO,OPERATIONNO,OPERATIONDOCTORID) VALUES (@P0,@P1,@P2)", no, "OP" + no, "D" + no);
+
+            DataTable found = server.Get<OperationInformFacade>().FindByPrimaryKey((object)no).Tables["O_OPERATIONINFORM"];
+            Assert.Single(found.Rows);
+            Assert.Equal("D" + no, found.Rows[0]["OPERATIONDOCTORID"]);
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;
