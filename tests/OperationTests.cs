@@ -189,6 +189,21 @@ namespace Tests
             Assert.Equal("D" + no, found.Rows[0]["OPERATIONDOCTORID"]);
         }
 
+        [Fact]
+        public void DrugsBilledToAnOfficeAreTotalledForThePeriodOnly()
+        {
+            string no = "RD" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "S" + no, "Pharmacy " + no);
+            ServerFixture.Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,LEECHDOMNO,TRADENAME,SPECS) VALUES (@P0,@P0,@P1,'10mg')", "M" + no, "Drug " + no);
+            foreach (DateTime day in new[] { new DateTime(2026, 12, 3, 10, 0, 0), new DateTime(2026, 11, 3, 10, 0, 0) })
+                ServerFixture.Put("INSERT INTO H_INHOSLEECHDOM_RECORD (INHOSID,LEECHDOMNO,UNITPRICE,AMOUNT,MONEY,OCCUROFFICEID,SENDLEECHDOMMARK,STOREROOMID,OPERATEDATE) VALUES (@P0,@P1,5,2,10,@P2,0,@P3,@P4)",
+                    "IH" + no, "M" + no, "OF" + no, "S" + no, day);
+
+            DataTable report = server.Get<ReportOperationFacade>().FindOperationBillDrawLeechdom(new DateTime(2026, 12, 1), new DateTime(2026, 12, 31), "OF" + no).Tables[0];
+            Assert.Single(report.Rows);
+            Assert.Equal(10m, Convert.ToDecimal(report.Rows[0]["MONEY"]));
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;

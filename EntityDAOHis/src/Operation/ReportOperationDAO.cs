@@ -40,8 +40,8 @@ namespace EntityDAO.His.Operation
                 string sql;
 
                 DataSet myDataSet = new System.Data.DataSet();
-                // Totals per drug and storeroom office are taken only from rows with
-                // SENDLEECHDOMMARK = 0. The outer MONEY<>0 drops drugs whose charges net to zero,
+                // Totals per drug and storeroom office are taken only from rows entered in the
+                // period with SENDLEECHDOMMARK = 0. The outer MONEY<>0 drops drugs whose charges net to zero,
                 // for example +5 then -5. Because of coalesce, a drug whose MONEY is all null
                 // gives 0 and is dropped as well.
                 sql =" select * from " 
@@ -50,7 +50,8 @@ namespace EntityDAO.His.Operation
                    + " coalesce(sum(H_INHOSLEECHDOM_RECORD.MONEY),0) As MONEY, "
                    + " H_INHOSLEECHDOM_RECORD.LEECHDOMNO,OFFICE,T_CODEX_DETAIL.TRADENAME As LEECHDOMNAME,T_CODEX_DETAIL.SPECS "
                    + " from H_INHOSLEECHDOM_RECORD,T_OFFICE,T_CODEX_DETAIL "
-                   + " where H_INHOSLEECHDOM_RECORD.OCCUROFFICEID = :OCCUROFFICEID  "
+                   + " where H_INHOSLEECHDOM_RECORD.OPERATEDATE between :STARTTIME and :ENDTIME "
+                   + " and H_INHOSLEECHDOM_RECORD.OCCUROFFICEID = :OCCUROFFICEID  "
                    + " and H_INHOSLEECHDOM_RECORD.SENDLEECHDOMMARK = 0 "
                    + " and H_INHOSLEECHDOM_RECORD.STOREROOMID = T_OFFICE.OFFICEID "
                    + " and T_CODEX_DETAIL.LEECHDOMDETAILNO = H_INHOSLEECHDOM_RECORD.LEECHDOMNO "
