@@ -204,6 +204,22 @@ namespace Tests
             Assert.Equal(10m, Convert.ToDecimal(report.Rows[0]["MONEY"]));
         }
 
+        [Fact]
+        public void SummaryItemsAreFoundByTheirType()
+        {
+            string no = "ST" + DateTime.Now.Ticks % 10000000000L;
+            OperSummaryData input = new OperSummaryData();
+            DataRow row = input.Tables["O_OPER_SUMMARY"].NewRow();
+            row["TYPE"] = "T" + no;
+            row["ITEMID"] = "A" + no;
+            input.Tables["O_OPER_SUMMARY"].Rows.Add(row);
+            server.Get<OperSummaryFacade>().insertEntity(input);
+
+            DataTable found = server.Get<OperSummaryFacade>().FindByPrimaryKey((object)("T" + no)).Tables["O_OPER_SUMMARY"];
+            Assert.Single(found.Rows);
+            Assert.Equal("A" + no, found.Rows[0]["ITEMID"]);
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;

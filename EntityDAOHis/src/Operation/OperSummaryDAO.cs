@@ -161,11 +161,11 @@ namespace EntityDAO.His.Operation
 				QueryParameterCollection coll;
 				EntityData.His.Operation.OperSummaryData ds=new EntityData.His.Operation.OperSummaryData();
 				
-				strSQL="SELECT O_OPER_SUMMARY.TYPE,O_OPER_SUMMARY.ITEMID from O_OPER_SUMMARY WHERE TYPE=@TYPE AND ITEMID=@ITEMID";
+				strSQL="SELECT O_OPER_SUMMARY.TYPE,O_OPER_SUMMARY.ITEMID from O_OPER_SUMMARY WHERE TYPE=@TYPE";
 				 
-				coll=new QueryParameterCollection(2);
-				// The one key value is bound to both @TYPE and @ITEMID.
-				coll.Add("@TYPE",strKeyValue);coll.Add("@ITEMID",strKeyValue);
+				coll=new QueryParameterCollection(1);
+				// The one key value is the TYPE, the leading key, so every item of that type is returned.
+				coll.Add("@TYPE",strKeyValue);
 				data.ExecuteDataset(strSQL,coll,ds,"O_OPER_SUMMARY");
 				
 				return ds;
