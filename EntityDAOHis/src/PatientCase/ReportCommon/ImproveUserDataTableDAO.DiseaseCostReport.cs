@@ -147,7 +147,7 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                     ImproveUserDataTableData daata = new ImproveUserDataTableData();
                     M_or_Q = M_Q_A;
                     myStruct.SqlString = @"SELECT * FROM R_IMPROVEUSERDATATABLE WHERE REPORTID=@REPORTID AND REPORTKIND_ANNUAL = @REPORTKIND_ANNUAL AND REPORTKIND_MONTH = @REPORTKIND_MONTH";
-                    Params = new QueryParameterCollection(3);
+                    Params = new QueryParameterCollection(5);
                     Params.Add("@REPORTID", reportId);
                     Params.Add("@REPORTKIND_ANNUAL", year);
                     // For reportType 0, M_or_Q holds the month or quarter passed in as M_Q_A. It
@@ -162,9 +162,10 @@ namespace EntityDAO.His.PatientCase.ReportCommon
 
                     sql = @"SELECT SUM(IMPROPRIATESICKBEDCOUNT) AS IMPROPRIATESICKBEDCOUNT FROM R_DYNAMICEFFECTIVEDAILYREPORT WHERE REGISTERDATETIME >= @StartDate AND REGISTERDATETIME <= @EndDate";
 
-                    // This reuses the parameter collection filled for the previous query. It
-                    // supplies @REPORTID, @REPORTKIND_ANNUAL and @REPORTKIND_MONTH, while this SQL
-                    // names @StartDate and @EndDate.
+                    // This reuses the parameter collection filled for the previous query, with
+                    // @StartDate and @EndDate added: the first and the last second of the month.
+                    Params.Add("@StartDate", new DateTime(year, M_or_Q, 1));
+                    Params.Add("@EndDate", new DateTime(year, M_or_Q, 1).AddMonths(1).AddSeconds(-1));
                     data.ExecuteDataset(sql, Params, temp, "IMPROPRIATESICKBEDCOUNT");
                     return temp;
                 }
