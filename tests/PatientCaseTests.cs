@@ -203,6 +203,31 @@ namespace Tests
             Assert.Equal(2, server.Get<OfficeDayRptInfoFacade>().GetOldCount_Other(new DateTime(2026, 12, 1), office));
         }
 
+        [Fact]
+        public void DiseaseAgeReportAddsTheBalancedInpatientsToTheDischarged()
+        {
+            string code = "Q" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO E_SICKNESSCODE (SICK,SICKCODE) VALUES (@P0,@P0)", code);
+            // Two men of 30 with the code, first pages closed in December 2026: one discharged, one still in with a balance.
+            for (int i = 1; i <= 2; i++)
+            {
+                ServerFixture.Put("INSERT INTO E_PATHOLOGICALFIRSTPAGE (INHOSID,CURRENTINHOSMARK,ICD_10CODE_0,LEAVEHOSDATE) VALUES (@P0,1,@P1,@P2)",
+                    code + i, code, new DateTime(2026, 12, 10));
+                ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,SEX,AGE) VALUES (@P0,'男',30)", code + i);
+            }
+            ServerFixture.Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,INHOSTIMES,DIAGNOSEID) VALUES (@P0,1,@P0)", code + 1);
+            ServerFixture.Put("INSERT INTO H_INHOS_RECORD (INHOSID,INHOSTIMES,CURRENTINHOSMARK,DIAGNOSEID) VALUES (@P0,1,1,@P0)", code + 2);
+            ServerFixture.Put("INSERT INTO H_BALANCE_RECORD (INHOSID,CURRENTINHOSMARK,OPERATETYPE) VALUES (@P0,1,1)", code + 2);
+            string[] report = NewReport("BusinessRules.His.PatientCase.ReportObjects.Report_BATJ_WT_yybrjbflnlbqk",
+                new[] { "newField0", "newField1", "newField2", "newField3", "newField4", "newField5", "newField6", "newField7" }, new[] { 0, 1, 2, 3, 4, 5, 6, 7 });
+
+            DateTime start = new DateTime(2026, 12, 1), end = new DateTime(2026, 12, 31);
+            server.Get<CaseReportFacade>().SetReportObject_Context(report[0], report[1], start, end, "op", "");
+            DataTable men = server.Get<CaseReportFacade>().SetReportObject_Context_Level2(
+                report[0], report[1], 1, 2026, 4, "", start, end, "男").Tables["report"];
+            Assert.Equal("2", men.Select("疾病名称='" + code + "'")[0]["15-44岁"].ToString());
+        }
+
         /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
         private string[] NewReport(string className, string[] captions, int[] indexes)
         {
