@@ -228,6 +228,17 @@ namespace Tests
             Assert.Equal("2", men.Select("疾病名称='" + code + "'")[0]["15-44岁"].ToString());
         }
 
+        [Fact]
+        public void MedTechniqueItemIsFoundInTheMonthItWasRegistered()
+        {
+            ServerFixture.Put("INSERT INTO R_MEDTECHNIQUEMAINTENANCE (ITEMNO,ITEMNAME,REGISTERDATETIME) VALUES (@P0,@P0,@P1)",
+                "T" + DateTime.Now.Ticks % 10000000000L, new DateTime(2019, 7, 15));
+            MedTechniqueMaintenanceFacade items = server.Get<MedTechniqueMaintenanceFacade>();
+
+            Assert.True(items.FindRecordIsExistByDateTimeFacade(new DateTime(2019, 7, 1)));
+            Assert.False(items.FindRecordIsExistByDateTimeFacade(new DateTime(2019, 8, 1)));
+        }
+
         /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
         private string[] NewReport(string className, string[] captions, int[] indexes)
         {

@@ -228,15 +228,14 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 		{
 			bool ret = false;
 			string strSQL = string.Empty; 
-			// Only the Oracle branch sets a statement; for any other database type strSQL stays
-			// empty when it reaches ExecuteDataset.
 			switch (data.DatabaseType)
 			{
 				case DatabaseType.Oracle:
 					strSQL = "SELECT * FROM R_MEDTECHNIQUEMAINTENANCE WHERE TO_CHAR(REGISTERDATETIME,'yyyy') =@YEAR AND TO_CHAR(REGISTERDATETIME,'mm') = @MONTH";
 					break;
 				//如果是MS Sql Server数据库
-				case DatabaseType.SqlServer:      
+				default:      
+					strSQL = "SELECT * FROM R_MEDTECHNIQUEMAINTENANCE WHERE YEAR(REGISTERDATETIME) =@YEAR AND MONTH(REGISTERDATETIME) = @MONTH";
 					break;
 			}
 			QueryParameterCollection _cmdParms = new QueryParameterCollection(2);
