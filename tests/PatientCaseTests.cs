@@ -239,6 +239,12 @@ namespace Tests
             Assert.False(items.FindRecordIsExistByDateTimeFacade(new DateTime(2019, 8, 1)));
         }
 
+        [Fact]
+        public void SavingUnchangedMedTechniqueItemsRaisesNoError()
+        {
+            server.Get<MedTechniqueMaintenanceFacade>().updateEntity(new MedTechniqueMaintenanceData());
+        }
+
         /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
         private string[] NewReport(string className, string[] captions, int[] indexes)
         {

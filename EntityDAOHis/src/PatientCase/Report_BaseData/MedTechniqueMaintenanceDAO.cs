@@ -70,8 +70,9 @@ namespace EntityDAO.His.PatientCase.Report_BaseData
 			try
 			{
 				SqlStruct _sqlStruct = new SqlStruct();
-				// GetChanges returns null when nothing changed, so calling this on an unmodified
-				// DataSet throws and is reported as LogonException.
+				// GetChanges returns null when nothing changed, so an unmodified DataSet writes
+				// nothing.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["R_MEDTECHNIQUEMAINTENANCE"].Rows) 
 				{
 					switch(dr.RowState)
