@@ -245,6 +245,12 @@ namespace Tests
             server.Get<MedTechniqueMaintenanceFacade>().updateEntity(new MedTechniqueMaintenanceData());
         }
 
+        [Fact]
+        public void SavingUnchangedStoredReportValuesRaisesNoError()
+        {
+            server.Get<ImproveUserDataTableFacade>().updateEntity(new ImproveUserDataTableData());
+        }
+
         /// <summary>A report of the given class with one field a caption, at the given display indexes: its name, its id and the id of its first field.</summary>
         private string[] NewReport(string className, string[] captions, int[] indexes)
         {

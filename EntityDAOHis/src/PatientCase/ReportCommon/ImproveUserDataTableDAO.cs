@@ -134,8 +134,9 @@ namespace EntityDAO.His.PatientCase.ReportCommon
                 SqlStruct sqlStruct = new SqlStruct();
 
                 // GetChanges returns a copy holding only the Added, Deleted and Modified rows, so
-                // unchanged rows send no SQL. If nothing has changed it returns null, and the loop
-                // then fails with an exception that is rethrown as LogonException.
+                // unchanged rows send no SQL. If nothing has changed it returns null, and nothing
+                // is written.
+                if (entityData.GetChanges() == null) return;
                 foreach (DataRow dr in entityData.GetChanges().Tables["R_IMPROVEUSERDATATABLE"].Rows)
                 {
                     switch (dr.RowState)
