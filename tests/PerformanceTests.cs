@@ -91,5 +91,16 @@ namespace Tests
             DataRow[] listed = server.Get<BonusGatherDetailFacade>().FindAll().Tables["PER_BONUSGATHER_DETAIL"].Select("FORMSNAME='" + tag + "'");
             Assert.Equal(new object[] { tag + "1", tag + "2" }, new[] { listed[0]["BONUSGATHERID"], listed[1]["BONUSGATHERID"] });
         }
+
+        [Fact]
+        public void BonusGatherDetailsAreFoundByTheirFormsName()
+        {
+            string tag = "G" + DateTime.Now.Ticks % 10000000000L;
+            ServerFixture.Put("INSERT INTO PER_BONUSGATHER_DETAIL (FORMSNAME,BONUSMONTH,BONUSOBJECTCODE,FORMSHEAD,BONUSSUM) VALUES (@P0,'202401','K1','H1','300')", tag);
+
+            DataTable found = server.Get<BonusGatherDetailFacade>().FindByPrimaryKey((object)tag).Tables["PER_BONUSGATHER_DETAIL"];
+            Assert.Single(found.Rows);
+            Assert.Equal("300", found.Rows[0]["BONUSSUM"]);
+        }
     }
 }

@@ -186,15 +186,11 @@ namespace EntityDAO.His.Performance
 				string strSQL="";
 				QueryParameterCollection paramtercoll;
 				EntityData.His.Performance.BonusGatherDetailData entitydata = new EntityData.His.Performance.BonusGatherDetailData();
-				// The single argument is bound to all four key columns. A row is returned only
-				// where the form name, month, recipient code and form header all equal that one
-				// value.
-				strSQL = "SELECT * FROM PER_BONUSGATHER_DETAIL WHERE FORMSNAME=@FORMSNAME AND BONUSMONTH=@BONUSMONTH AND BONUSOBJECTCODE=@BONUSOBJECTCODE AND FORMSHEAD=@FORMSHEAD ";
-				paramtercoll=new QueryParameterCollection(4);
+				// The single argument is the form name, the leading key column: every detail row
+				// of that form is returned.
+				strSQL = "SELECT * FROM PER_BONUSGATHER_DETAIL WHERE FORMSNAME=@FORMSNAME ";
+				paramtercoll=new QueryParameterCollection(1);
 				paramtercoll.Add("@FORMSNAME",strKeyValue);
-				paramtercoll.Add("@BONUSMONTH",strKeyValue);
-				paramtercoll.Add("@BONUSOBJECTCODE",strKeyValue);
-				paramtercoll.Add("@FORMSHEAD",strKeyValue);
 				data.ExecuteDataset(strSQL,paramtercoll,entitydata,"PER_BONUSGATHER_DETAIL");
 
 				return entitydata;
