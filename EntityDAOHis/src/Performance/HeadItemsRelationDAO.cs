@@ -120,7 +120,7 @@ namespace EntityDAO.His.Performance
                                         };
                 sqlStructDel.ParamFields = spc2;
 
-                foreach (DataRow dr in entityData.Tables["PER_EXPRESSIONS"].Rows)
+                foreach (DataRow dr in entityData.Tables["PER_HEADITEMRELATIONS"].Rows)
                 {
                     data.ExecuteNonQuery(dr, sqlStructDel);
                 }
