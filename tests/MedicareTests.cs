@@ -342,5 +342,14 @@ namespace Tests
             drugs.updateEntity(drugs.FindByPrimaryKey(code));
             Assert.Equal("Drug " + code, Assert.Single(drugs.FindByPrimaryKey(code).Tables["YB_YP_INFO"].Select())["YPMC"]);
         }
+
+        [Fact]
+        public void PlanRulesReportDetailsAndRuralLinksSavedWithoutChangesRaiseNoError()
+        {
+            server.Get<MplanMedicFacade>().updateEntity(new MplanMedicData());
+            server.Get<MplanMedicFacade>().update(new MplanMedicData());
+            server.Get<MedicReportDetailFacade>().updateEntity(new MedicReportDetailData());
+            server.Get<NHRelationInfoFacade>().updateEntity(new NHRelationInfoData());
+        }
     }
 }

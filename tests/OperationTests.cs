@@ -220,6 +220,13 @@ namespace Tests
             Assert.Equal("A" + no, found.Rows[0]["ITEMID"]);
         }
 
+        [Fact]
+        public void ChargeLinesAndOperationNoticesSavedWithoutChangesRaiseNoError()
+        {
+            server.Get<ChargeRegisterFacade>().updateEntity(new ChargeRegisterData());
+            server.Get<OperationInformFacade>().updateEntity(new OperationInformData());
+        }
+
         private static string Register(OPerationRegisterFacade register)
         {
             string no = "OP" + DateTime.Now.Ticks % 10000000000L;

@@ -68,6 +68,7 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct sqlStruct = new SqlStruct();
 
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow row in entityData.GetChanges().Tables["T_MEDICREPORT_DETAIL"].Rows)
 				{
 					switch(row.RowState)

@@ -70,8 +70,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct SqlStruct=new SqlStruct();
 				// Only added, deleted and modified rows are sent. If the data set holds no
-				// changes, GetChanges returns null and this line throws, which is rethrown as
-				// LogonException.
+				// changes, GetChanges returns null and nothing is written.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in  entityData.GetChanges().Tables["M_PLANMEDIC"].Rows)
 				{
 					// One SqlStruct is reused for every row, and each case sets both the SQL text
@@ -225,7 +225,8 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct SqlStruct=new SqlStruct();
 				// Added and deleted rows are inserted and deleted as updateEntity does; each
-				// modified row is sent as the UPDATE below.
+				// modified row is sent as the UPDATE below. With no changes nothing is written.
+				if (entityData.GetChanges() == null) return;
 				DataSet addedOrDeleted = entityData.GetChanges(DataRowState.Added | DataRowState.Deleted);
 				if (addedOrDeleted != null) updateEntity(addedOrDeleted);
 				foreach(DataRow dr in  entityData.GetChanges().Tables["M_PLANMEDIC"].Rows)

@@ -78,9 +78,9 @@ namespace EntityDAO.His.Medicare
 			{
 				SqlStruct oSqlStruct = new SqlStruct();
 				
-				// GetChanges returns null when nothing has changed. That null then surfaces as a
-				// LogonException instead of a no-op. The loop works on that copy, so the caller's
-				// own DataSet keeps its row states.
+				// GetChanges returns null when nothing has changed, and then nothing is written. The
+				// loop works on the copy it returns, so the caller's own DataSet keeps its row states.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["NH_RELATION_INFO"].Rows)
 				{						
 					switch(dr.RowState)

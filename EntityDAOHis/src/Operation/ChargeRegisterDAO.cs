@@ -149,8 +149,9 @@ namespace EntityDAO.His.Operation
                 SqlStruct ss = new SqlStruct();
 
                 // GetChanges returns a copy holding only the Added, Deleted and Modified rows, so
-                // unchanged rows cause no statement. It returns null when nothing changed, and the
-                // Tables lookup then throws, which surfaces as a LogonException.
+                // unchanged rows cause no statement. It returns null when nothing changed, and then
+                // nothing is written.
+                if (entityData.GetChanges() == null) return;
                 foreach (DataRow dr in entityData.GetChanges().Tables["O_CHARGRREGISTER"].Rows)
                 {
                     // Rows in any other state produce no statement. One SqlStruct is reused for

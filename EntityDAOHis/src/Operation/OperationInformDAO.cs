@@ -101,7 +101,8 @@ namespace EntityDAO.His.Operation
 				SqlStruct sqlStruct = new SqlStruct();
 				// GetChanges returns a copy that holds only Added, Modified and Deleted rows, so
 				// the caller's DataSet keeps its own row states. When nothing has changed,
-				// GetChanges returns null and the loop throws, which surfaces as a LogonException.
+				// GetChanges returns null and nothing is written.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow row in entityData.GetChanges().Tables["O_OPERATIONINFORM"].Rows)
 				{  
 					switch (row.RowState)
