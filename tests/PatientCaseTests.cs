@@ -296,7 +296,7 @@ namespace Tests
             data.Tables[0].Rows.Add(row);
         }
 
-        /// <summary>A saved value of March 2026 (quarter 1) in an ImproveUserDataTableData.</summary>
+        /// <summary>A saved value of March 2026 (quarter 1) in an ImproveUserDataTableData, under a negative placeholder id that the serial numbers the save draws never meet.</summary>
         private static void AddStoredValue(DataSet stored, string reportId, string fieldId, string result, int userDataId)
         {
             DataRow row = stored.Tables[0].NewRow();
@@ -309,7 +309,7 @@ namespace Tests
             row["OPERATIONDATETIME"] = new DateTime(2026, 3, 31);
             row["REMARK"] = "无";
             row["RECORDSERIALNUMBER"] = "0";
-            row["USERDATAID"] = userDataId;
+            row["USERDATAID"] = -userDataId;
             row["REPORTKIND_MONTH"] = 3;
             row["REPORTKIND_QUARTER"] = 1;
             row["REPORTKIND_ANNUAL"] = 2026;
