@@ -597,5 +597,29 @@ namespace Tests
             facade.updateEntity(facade.FindByPrimaryKey((object)id));
             Assert.Equal("Ward 3", facade.FindByPrimaryKey((object)id).Tables["D_GROUPDATA"].Rows[0]["REM"]);
         }
+
+        [Fact]
+        public void PatientLeavesTheGroup()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            InHosPatientGroupData group = new InHosPatientGroupData();
+            DataRow row = group.Tables["H_INHOSPATIENTGROUP"].NewRow();
+            row["GROUPID"] = "G1";
+            row["OFFICEID"] = "W" + id;
+            row["INHOSID"] = "Z" + id;
+            row["CURRENTINHOSMARK"] = 1;
+            row["ENTERGROUPDATE"] = DateTime.Today.AddDays(-1);
+            row["OUTGROUPDATE"] = DateTime.Today;
+            row["OUTGROUPMARK"] = 0;
+            group.Tables["H_INHOSPATIENTGROUP"].Rows.Add(row);
+            InHosPatientGroupFacade groups = server.Get<InHosPatientGroupFacade>();
+            groups.insertEntity(group);
+
+            // Marked out of the group (2) and saved: the patient no longer counts as grouped.
+            DataSet found = groups.FindDelInGroupForThisOffice("W" + id, "G1", "Z" + id, "1", DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"));
+            found.Tables["H_INHOSPATIENTGROUP"].Rows[0]["OUTGROUPMARK"] = 2;
+            groups.updateEntity(found);
+            Assert.False(groups.IsInHosPatientGroup("Z" + id));
+        }
     }
 }

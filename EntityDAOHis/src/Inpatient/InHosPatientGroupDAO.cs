@@ -122,9 +122,9 @@ namespace EntityDAO.His.Inpatient
 							break;
 						case System.Data.DataRowState.Modified :
 							// ENTERGROUPDATE is a SET column here, not part of the key. Every row
-							// with the same patient stay, group and ward gets the new dates,
-							// whatever entry date it had before.
-							sqlStruct.SqlString = "UPDATE H_INHOSPATIENTGROUP SET DIAGNOSEID=@DIAGNOSEID,ENTERGROUPDATE=@ENTERGROUPDATE,OUTGROUPDATE=@OUTGROUPDATE WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID";
+							// with the same patient stay, group and ward gets the new dates and
+							// out-of-group mark, whatever entry date it had before.
+							sqlStruct.SqlString = "UPDATE H_INHOSPATIENTGROUP SET DIAGNOSEID=@DIAGNOSEID,ENTERGROUPDATE=@ENTERGROUPDATE,OUTGROUPDATE=@OUTGROUPDATE,OUTGROUPMARK=@OUTGROUPMARK WHERE INHOSID=@INHOSID AND CURRENTINHOSMARK=@CURRENTINHOSMARK AND GROUPID=@GROUPID AND OFFICEID=@OFFICEID";
 							sqlStruct.ParamFields = new ParamField[]
 							{
 								new ParamField ("@DIAGNOSEID", "DIAGNOSEID"),
