@@ -621,5 +621,28 @@ namespace Tests
             groups.updateEntity(found);
             Assert.False(groups.IsInHosPatientGroup("Z" + id));
         }
+
+        [Fact]
+        public void DailyPayReportIsEdited()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            InhosPersonPayReportBydayData report = new InhosPersonPayReportBydayData();
+            DataRow row = report.Tables["H_INHOSPERSONPAYREPORTBYDAY"].NewRow();
+            row["CHARGEID"] = "C" + id;
+            row["OPERATORID"] = "OP" + id;
+            row["ENDTIME"] = DateTime.Today;
+            row["FACTMONEY"] = 100m;
+            report.Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows.Add(row);
+            InhosPersonPayReportBydayFacade reports = server.Get<InhosPersonPayReportBydayFacade>();
+            reports.insertEntity(report);
+
+            DataSet found = reports.FindByDays("OP" + id, 1);
+            found.Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows[0]["FACTMONEY"] = 120m;
+            found.Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows[0]["REMARK"] = "short 20";
+            reports.updateEntity(found);
+            DataRow saved = reports.FindByDays("OP" + id, 1).Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows[0];
+            Assert.Equal(120m, Convert.ToDecimal(saved["FACTMONEY"]));
+            Assert.Equal("short 20", saved["REMARK"]);
+        }
     }
 }

@@ -121,9 +121,8 @@ namespace EntityDAO.His.Inpatient
 			{
 				SqlStruct sqlObj=new SqlStruct();
 				// GetChanges returns null when the DataSet has no pending changes, so the loop
-				// then fails and the error comes back as a LogonException. Only added and deleted
-				// rows are handled. Modified rows match no case and are passed over without any
-				// statement.
+				// then fails and the error comes back as a LogonException. Added, deleted and
+				// modified rows are handled.
 				foreach(DataRow dr in entityData.GetChanges().Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows)
 				{   
 					switch(dr.RowState)
@@ -172,6 +171,63 @@ namespace EntityDAO.His.Inpatient
 							// ExecuteNonQuery. Afterwards the row is no longer marked deleted in
 							// the DataSet.
 							dr.RejectChanges();
+							data.ExecuteNonQuery(dr,sqlObj);
+							break;
+						// An edited row is found by its key, CHARGEID and OPERATORID, and every other
+						// column is written.
+						case DataRowState.Modified:
+							sqlObj.SqlString="UPDATE H_INHOSPERSONPAYREPORTBYDAY SET ARREAR=@ARREAR,BLANKOUTINVOICE=@BLANKOUTINVOICE,BLANKOUTINVOICENUM=@BLANKOUTINVOICENUM,CASHADVANCE=@CASHADVANCE,CHECKOUTPERSON=@CHECKOUTPERSON,CHECKOUTTIME=@CHECKOUTTIME,CHEQUEADVANCE=@CHEQUEADVANCE,ENDTIME=@ENDTIME,GATHERINGDATE=@GATHERINGDATE,GATHERINGMONEY=@GATHERINGMONEY,INDIVIDUALPAY=@INDIVIDUALPAY,INVOICEENDNO=@INVOICEENDNO,INVOICENUM=@INVOICENUM,INVOICESTARTNO=@INVOICESTARTNO,REMARK=@REMARK,RETURNINVOICE=@RETURNINVOICE,RETURNINVOICENUM=@RETURNINVOICENUM,STARTTIME=@STARTTIME,JILHOSINVOICENUM=@JILHOSINVOICENUM,SILHOSINVOICENUM=@SILHOSINVOICENUM,JILPERSONNUM=@JILPERSONNUM,CUTRATEMONEY=@CUTRATEMONEY,SILPERSONNUM=@SILPERSONNUM,ADVANCEINVOICENUM=@ADVANCEINVOICENUM,NORMALLEAVEHOSNUM=@NORMALLEAVEHOSNUM,REPRTLEAVEHOSNUM=@REPRTLEAVEHOSNUM,LEAVECHANGENUM=@LEAVECHANGENUM,JICSUM=@JICSUM,SIARREAR=@SIARREAR,JIPPAY=@JIPPAY,SIPPAY=@SIPPAY,ACCOUNTBALANCE=@ACCOUNTBALANCE,CCHADVANCE=@CCHADVANCE,CCQADVANCE=@CCQADVANCE,CCHADVANCENUM=@CCHADVANCENUM,CCQADVANCENUM=@CCQADVANCENUM,ARREARAGEINVOICENUM=@ARREARAGEINVOICENUM,ARREARAGEPERSONNUM=@ARREARAGEPERSONNUM,ARREARAGEMONEY=@ARREARAGEMONEY,FACTMONEY=@FACTMONEY,RETURNARREARAGE=@RETURNARREARAGE,JIHTEMPPAY=@JIHTEMPPAY,REPRTINVOICE=@REPRTINVOICE,CHANGEINVOICE=@CHANGEINVOICE,BLANKBLANCEINVOICE=@BLANKBLANCEINVOICE,BLANKOUTVOICE=@BLANKOUTVOICE,ADVANCEINVOICEIDSTART=@ADVANCEINVOICEIDSTART,ADVANCEINVOICEIDEND=@ADVANCEINVOICEIDEND WHERE CHARGEID=@CHARGEID AND OPERATORID=@OPERATORID";
+							sqlObj.ParamFields=new ParamField[]{
+												new ParamField("@ARREAR","ARREAR"),
+												new ParamField("@BLANKOUTINVOICE","BLANKOUTINVOICE"),
+												new ParamField("@BLANKOUTINVOICENUM","BLANKOUTINVOICENUM"),
+												new ParamField("@CASHADVANCE","CASHADVANCE"),
+												new ParamField("@CHECKOUTPERSON","CHECKOUTPERSON"),
+												new ParamField("@CHECKOUTTIME","CHECKOUTTIME"),
+												new ParamField("@CHEQUEADVANCE","CHEQUEADVANCE"),
+												new ParamField("@ENDTIME","ENDTIME"),
+												new ParamField("@GATHERINGDATE","GATHERINGDATE"),
+												new ParamField("@GATHERINGMONEY","GATHERINGMONEY"),
+												new ParamField("@INDIVIDUALPAY","INDIVIDUALPAY"),
+												new ParamField("@INVOICEENDNO","INVOICEENDNO"),
+												new ParamField("@INVOICENUM","INVOICENUM"),
+												new ParamField("@INVOICESTARTNO","INVOICESTARTNO"),
+												new ParamField("@REMARK","REMARK"),
+												new ParamField("@RETURNINVOICE","RETURNINVOICE"),
+												new ParamField("@RETURNINVOICENUM","RETURNINVOICENUM"),
+												new ParamField("@STARTTIME","STARTTIME"),
+												new ParamField("@JILHOSINVOICENUM","JILHOSINVOICENUM"),
+												new ParamField("@SILHOSINVOICENUM","SILHOSINVOICENUM"),
+												new ParamField("@JILPERSONNUM","JILPERSONNUM"),
+												new ParamField("@CUTRATEMONEY","CUTRATEMONEY"),
+												new ParamField("@SILPERSONNUM","SILPERSONNUM"),
+												new ParamField("@ADVANCEINVOICENUM","ADVANCEINVOICENUM"),
+												new ParamField("@NORMALLEAVEHOSNUM","NORMALLEAVEHOSNUM"),
+												new ParamField("@REPRTLEAVEHOSNUM","REPRTLEAVEHOSNUM"),
+												new ParamField("@LEAVECHANGENUM","LEAVECHANGENUM"),
+												new ParamField("@JICSUM","JICSUM"),
+												new ParamField("@SIARREAR","SIARREAR"),
+												new ParamField("@JIPPAY","JIPPAY"),
+												new ParamField("@SIPPAY","SIPPAY"),
+												new ParamField("@ACCOUNTBALANCE","ACCOUNTBALANCE"),
+												new ParamField("@CCHADVANCE","CCHADVANCE"),
+												new ParamField("@CCQADVANCE","CCQADVANCE"),
+												new ParamField("@CCHADVANCENUM","CCHADVANCENUM"),
+												new ParamField("@CCQADVANCENUM","CCQADVANCENUM"),
+												new ParamField("@ARREARAGEINVOICENUM","ARREARAGEINVOICENUM"),
+												new ParamField("@ARREARAGEPERSONNUM","ARREARAGEPERSONNUM"),
+												new ParamField("@ARREARAGEMONEY","ARREARAGEMONEY"),
+												new ParamField("@FACTMONEY","FACTMONEY"),
+												new ParamField("@RETURNARREARAGE","RETURNARREARAGE"),
+												new ParamField("@JIHTEMPPAY","JIHTEMPPAY"),
+												new ParamField("@REPRTINVOICE","REPRTINVOICE"),
+												new ParamField("@CHANGEINVOICE","CHANGEINVOICE"),
+												new ParamField("@BLANKBLANCEINVOICE","BLANKBLANCEINVOICE"),
+												new ParamField("@BLANKOUTVOICE","BLANKOUTVOICE"),
+												new ParamField("@ADVANCEINVOICEIDSTART","ADVANCEINVOICEIDSTART"),
+												new ParamField("@ADVANCEINVOICEIDEND","ADVANCEINVOICEIDEND"),
+												new ParamField("@CHARGEID","CHARGEID"),
+												new ParamField("@OPERATORID","OPERATORID")};
 							data.ExecuteNonQuery(dr,sqlObj);
 							break;
 					}
