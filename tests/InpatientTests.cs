@@ -644,5 +644,17 @@ namespace Tests
             Assert.Equal(120m, Convert.ToDecimal(saved["FACTMONEY"]));
             Assert.Equal("short 20", saved["REMARK"]);
         }
+
+        [Fact]
+        public void UnchangedDischargeDrugsAreSavedAsTheyAre()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            Put("INSERT INTO H_LEAVEHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,AMOUNT,LEECHDOMSTATE) VALUES (@P0,1,'1','L1',1,0)", "M" + id);
+
+            // Saving the records as read, with nothing changed, writes nothing and is no error.
+            LeaveHosLeechdomRecordFacade records = server.Get<LeaveHosLeechdomRecordFacade>();
+            records.updateEntity(records.FindByInHosID("M" + id));
+            Assert.Single(records.FindByInHosID("M" + id).Tables["H_LEAVEHOSLEECHDOM_RECORD"].Rows);
+        }
     }
 }

@@ -93,8 +93,9 @@ namespace EntityDAO.His.Inpatient
 				int rtn=0;
 				SqlStruct sqlStruct = new SqlStruct();
 
-				// GetChanges is not checked for null here, so calling this with no pending changes
-				// raises NullReferenceException, which is rethrown as LogonException.
+				// GetChanges returns null when there are no pending changes, and then nothing is
+				// written.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["H_LEAVEHOSLEECHDOM_RECORD"].Rows)
 				{
 					switch (dr.RowState)
