@@ -656,5 +656,23 @@ namespace Tests
             records.updateEntity(records.FindByInHosID("M" + id));
             Assert.Single(records.FindByInHosID("M" + id).Tables["H_LEAVEHOSLEECHDOM_RECORD"].Rows);
         }
+
+        [Fact]
+        public void DischargeAuditsAreFoundByStay()
+        {
+            string id = "Z" + DateTime.Now.Ticks;
+            OuthosAuditingData audits = new OuthosAuditingData();
+            foreach (int times in new int[] { 1, 2 })
+            {
+                DataRow row = audits.Tables["H_OUTHOSAUDITING"].NewRow();
+                row["INHOSID"] = id;
+                row["INHOSTIMES"] = times;
+                row["OUTHOSSTATE"] = 0;
+                audits.Tables["H_OUTHOSAUDITING"].Rows.Add(row);
+            }
+            OuthosAuditingFacade facade = server.Get<OuthosAuditingFacade>();
+            facade.insertEntity(audits, new InhosAuditingData());
+            Assert.Equal(2, facade.FindByPrimaryKey((object)id).Tables["H_OUTHOSAUDITING"].Rows.Count);
+        }
     }
 }

@@ -146,12 +146,12 @@ namespace EntityDAO.His.Inpatient
             {
                 SqlStruct ss = new SqlStruct();
                 string strSql = "";
-                strSql = "SELECT * from H_OUTHOSAUDITING WHERE INHOSID=@INHOSID AND INHOSTIMES=@INHOSTIMES";
-                QueryParameterCollection queryParams = new QueryParameterCollection(2);
+                strSql = "SELECT * from H_OUTHOSAUDITING WHERE INHOSID=@INHOSID";
+                QueryParameterCollection queryParams = new QueryParameterCollection(1);
                 ;
-                // The same value is bound to both key parameters.
+                // The value is the stay id (INHOSID), the leading key: every audit record of
+                // that stay is returned, whatever its INHOSTIMES.
                 queryParams.Add("@INHOSID", strKeyValue);
-                queryParams.Add("@INHOSTIMES", strKeyValue);
                 OuthosAuditingData ds = new OuthosAuditingData();
                 data.ExecuteDataset(strSql, queryParams, ds, "H_OUTHOSAUDITING");
                 return ds;
