@@ -120,9 +120,9 @@ namespace EntityDAO.His.Inpatient
 			try
 			{
 				SqlStruct sqlObj=new SqlStruct();
-				// GetChanges returns null when the DataSet has no pending changes, so the loop
-				// then fails and the error comes back as a LogonException. Added, deleted and
-				// modified rows are handled.
+				// GetChanges returns null when the DataSet has no pending changes, and then
+				// nothing is written. Added, deleted and modified rows are handled.
+				if (entityData.GetChanges() == null) return;
 				foreach(DataRow dr in entityData.GetChanges().Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows)
 				{   
 					switch(dr.RowState)
