@@ -80,6 +80,7 @@ namespace EntityDAO.His.Inpatient
 				SqlStruct sqlStruct = new SqlStruct ();
 
 				// 判断变更的数据
+				if (entityData.GetChanges() == null) return;
 				foreach (System.Data.DataRow r in entityData.GetChanges ().Tables["H_INHOSPATIENTGROUP"].Rows)
 				{
 					switch (r.RowState)
