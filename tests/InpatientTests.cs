@@ -674,5 +674,28 @@ namespace Tests
             facade.insertEntity(audits, new InhosAuditingData());
             Assert.Equal(2, facade.FindByPrimaryKey((object)id).Tables["H_OUTHOSAUDITING"].Rows.Count);
         }
+
+        [Fact]
+        public void PatientGroupsAreFoundByPatient()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            string[] wardAndKind = WardAndChargeKind(id);
+            string inHosId = Admit(server.Get<InHosRecordFacade>(), id, wardAndKind[0], wardAndKind[1]);
+            InHosPatientGroupData group = new InHosPatientGroupData();
+            DataRow row = group.Tables["H_INHOSPATIENTGROUP"].NewRow();
+            row["GROUPID"] = "G1";
+            row["OFFICEID"] = wardAndKind[0];
+            row["INHOSID"] = inHosId;
+            row["CURRENTINHOSMARK"] = 1;
+            row["DIAGNOSEID"] = id;
+            row["ENTERGROUPDATE"] = DateTime.Today;
+            row["OUTGROUPMARK"] = 0;
+            group.Tables["H_INHOSPATIENTGROUP"].Rows.Add(row);
+            InHosPatientGroupFacade groups = server.Get<InHosPatientGroupFacade>();
+            groups.insertEntity(group);
+            DataTable found = groups.FindByPrimaryKey((object)inHosId).Tables["H_INHOSPATIENTGROUP"];
+            Assert.Single(found.Rows);
+            Assert.Equal("Zhao Lei", found.Rows[0]["PATIENTNAME"]);
+        }
     }
 }
