@@ -697,5 +697,20 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal("Zhao Lei", found.Rows[0]["PATIENTNAME"]);
         }
+
+        [Fact]
+        public void DischargeDrugCostsOfTwoClassesWithEqualSumsAreBothListed()
+        {
+            string id = "Y" + DateTime.Now.Ticks;
+            Put("INSERT INTO H_LEAVEHOS_RECORD (INHOSID,INHOSTIMES,CURRENTINHOSMARK) VALUES (@P0,1,1)", id);
+            foreach (string drugClass in new[] { "中成药", "中草药" })
+            {
+                Put("INSERT INTO T_CODEX (LEECHDOMNO,LEECHDOMCLASS) VALUES (@P0,@P1)", id + drugClass, drugClass);
+                Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,LEECHDOMNO) VALUES (@P0,@P0)", id + drugClass);
+                Put("INSERT INTO H_LEAVEHOSLEECHDOM_RECORD (INHOSID,CURRENTINHOSMARK,LEECHDOMNO,MONEY) VALUES (@P0,1,@P1,30)", id, id + drugClass);
+            }
+            DataTable costs = server.Get<OuthosAuditingFacade>().FindDetailMoney(id, 1).Tables[0];
+            Assert.Equal(60m, (decimal)costs.Compute("SUM(TOTAL)", "SUMMARY=2"));
+        }
     }
 }
