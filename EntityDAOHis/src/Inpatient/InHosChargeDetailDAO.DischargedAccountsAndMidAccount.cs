@@ -176,17 +176,18 @@ namespace EntityDAO.His.Inpatient
             {
                 DataSet ds = new DataSet();
                 string strSQL;
-                // When Operation is false, only rows with an empty OCCUROFFICEID are returned.
-                // When it is true, only rows with an OCCUROFFICEID are returned. Each time the
-                // operator-office argument is matched against a different column.
+                // When Operation is false, an office or operator given keeps only rows with an
+                // empty OCCUROFFICEID. When it is true, only rows with an OCCUROFFICEID are
+                // returned. Each time the operator-office argument is matched against a different
+                // column.
                 if (!Operation)
                 {
                     //按照科室开单判断
                     if (OperatorOffice == null && strOperator == null)
                     {
                         strSQL = "";
-                        // No office or operator given: all qualifying rows with an empty
-                        // OCCUROFFICEID are returned for the patient.
+                        // No office or operator given: all qualifying rows are returned for the
+                        // patient, whatever their OCCUROFFICEID.
                         strSQL = "SELECT H_BALANCE_RECORD.MIDACCOUNTMARK,H_LEAVEHOSCHARGE_DETAIL.INHOSID,H_LEAVEHOSCHARGE_DETAIL.CURRENTINHOSMARK,H_LEAVEHOSCHARGE_DETAIL.DIAGNOSEID,H_LEAVEHOSCHARGE_DETAIL.DETAILACCOUNTID,H_LEAVEHOSCHARGE_DETAIL.BILLID,H_LEAVEHOSCHARGE_DETAIL.ITEMID,H_LEAVEHOSCHARGE_DETAIL.UNITPRICE,H_LEAVEHOSCHARGE_DETAIL.AMOUNT,H_LEAVEHOSCHARGE_DETAIL.MONEY,H_LEAVEHOSCHARGE_DETAIL.BILLOFOFFICEID,H_LEAVEHOSCHARGE_DETAIL.EXECOFFICEID,H_LEAVEHOSCHARGE_DETAIL.OCCUROFFICEID,H_LEAVEHOSCHARGE_DETAIL.BILLOFDOCTORID,H_LEAVEHOSCHARGE_DETAIL.OPERATEDATE,H_LEAVEHOSCHARGE_DETAIL.OPERATORID,H_LEAVEHOSCHARGE_DETAIL.ACCOUNTSTYPE,H_LEAVEHOSCHARGE_DETAIL.CASHDEFRAY,H_LEAVEHOSCHARGE_DETAIL.ACCOUNTDEFRAY,H_LEAVEHOSCHARGE_DETAIL.DISCOUNTPAY,H_LEAVEHOSCHARGE_DETAIL.LOWMONEYPAY,H_LEAVEHOSCHARGE_DETAIL.CANCELMARK,D_SUMMARY_INFO.CHARGEITEM,D_SUMMARY_INFO.UNIT,T_OFFICE.OFFICE AS EXECOFFICE,OPERATORNAME from H_LEAVEHOSCHARGE_DETAIL,D_SUMMARY_INFO,T_OFFICE,T_OPERATOR,H_BALANCE_RECORD WHERE H_BALANCE_RECORD.INHOSID=:INHOSID  AND CANCELMARK=0 And H_LEAVEHOSCHARGE_DETAIL.ITEMID=D_SUMMARY_INFO.ITEMID AND ACCOUNTSTYPE NOT LIKE '%滚动%' AND H_LEAVEHOSCHARGE_DETAIL.EXECOFFICEID = T_OFFICE.OFFICEID AND H_LEAVEHOSCHARGE_DETAIL.OPERATORID = T_OPERATOR.OPERATORID AND H_BALANCE_RECORD.INHOSID = H_LEAVEHOSCHARGE_DETAIL.INHOSID AND H_BALANCE_RECORD.CURRENTINHOSMARK = H_LEAVEHOSCHARGE_DETAIL.CURRENTINHOSMARK AND H_BALANCE_RECORD.OPERATETYPE = 1 AND H_BALANCE_RECORD.MIDACCOUNTMARK = 1 AND H_LEAVEHOSCHARGE_DETAIL.CANCELDETAILACCOUNTID = '0'";
 
                         QueryParameterCollection qpc = new QueryParameterCollection(1);
