@@ -351,5 +351,24 @@ namespace Tests
             server.Get<MedicReportDetailFacade>().updateEntity(new MedicReportDetailData());
             server.Get<NHRelationInfoFacade>().updateEntity(new NHRelationInfoData());
         }
+
+        [Fact]
+        public void InsuranceDrugFoundByItsCodeTakesAnEdit()
+        {
+            string code = "YB" + DateTime.Now.Ticks % 10000000000L;
+            YBYPInfoFacade drugs = server.Get<YBYPInfoFacade>();
+            YBYPInfoData input = new YBYPInfoData();
+            DataRow row = input.Tables["YB_YP_INFO"].NewRow();
+            row["MEDICARETYPE"] = 1;
+            row["YPBM"] = code;
+            row["YPMC"] = "Drug " + code;
+            input.Tables["YB_YP_INFO"].Rows.Add(row);
+            drugs.insertEntity(input);
+
+            DataSet found = drugs.FindByPrimaryKey(code);
+            found.Tables["YB_YP_INFO"].Rows[0]["YPMC"] = "Renamed " + code;
+            drugs.updateEntity(found);
+            Assert.Equal("Renamed " + code, Assert.Single(drugs.FindByPrimaryKey(code).Tables["YB_YP_INFO"].Select())["YPMC"]);
+        }
     }
 }
