@@ -712,5 +712,30 @@ namespace Tests
             DataTable costs = server.Get<OuthosAuditingFacade>().FindDetailMoney(id, 1).Tables[0];
             Assert.Equal(60m, (decimal)costs.Compute("SUM(TOTAL)", "SUMMARY=2"));
         }
+
+        [Fact]
+        public void DeletingADailyPayReportLeavesTheOtherOperatorsReportsOfTheSameNumber()
+        {
+            string id = DateTime.Now.Ticks.ToString();
+            InhosPersonPayReportBydayData report = new InhosPersonPayReportBydayData();
+            foreach (string op in new[] { "A", "B", "C" })
+            {
+                DataRow row = report.Tables["H_INHOSPERSONPAYREPORTBYDAY"].NewRow();
+                row["CHARGEID"] = "C" + id;
+                row["OPERATORID"] = op + id;
+                row["ENDTIME"] = DateTime.Today;
+                report.Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows.Add(row);
+            }
+            InhosPersonPayReportBydayFacade reports = server.Get<InhosPersonPayReportBydayFacade>();
+            reports.insertEntity(report);
+
+            DataSet ofA = reports.FindByDays("A" + id, 1);
+            ofA.Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows[0].Delete();
+            reports.updateEntity(ofA);
+            reports.deleteEntity(reports.FindByDays("B" + id, 1));
+            Assert.Empty(reports.FindByDays("A" + id, 1).Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows);
+            Assert.Empty(reports.FindByDays("B" + id, 1).Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows);
+            Assert.Single(reports.FindByDays("C" + id, 1).Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows);
+        }
     }
 }

@@ -159,15 +159,15 @@ namespace EntityDAO.His.Inpatient
 								   		          	  };
 							data.ExecuteNonQuery(dr,sqlObj);
 							break;
-						// The delete matches on CHARGEID alone, so every row with that settlement
-						// number goes, whichever operator it belongs to.
+						// The delete matches on CHARGEID and OPERATORID, so another operator's row
+						// with the same settlement number stays.
 						case DataRowState.Deleted:
-							sqlObj.SqlString="DELETE H_INHOSPERSONPAYREPORTBYDAY WHERE CHARGEID=@CHARGEID";
+							sqlObj.SqlString="DELETE H_INHOSPERSONPAYREPORTBYDAY WHERE CHARGEID=@CHARGEID AND OPERATORID=@OPERATORID";
 							sqlObj.ParamFields=new ParamField[]{
-																new ParamField("@CHARGEID","CHARGEID")};
+																new ParamField("@CHARGEID","CHARGEID"),new ParamField("@OPERATORID","OPERATORID")};
 							// A row in the Deleted state throws when its current values are read.
 							// RejectChanges restores the row to Unchanged with its original
-							// values, so CHARGEID can be bound. This call must stay before
+							// values, so CHARGEID and OPERATORID can be bound. This call must stay before
 							// ExecuteNonQuery. Afterwards the row is no longer marked deleted in
 							// the DataSet.
 							dr.RejectChanges();
@@ -248,11 +248,11 @@ namespace EntityDAO.His.Inpatient
 			try
 			{
 				SqlStruct sqlObj=new SqlStruct();
-				sqlObj.SqlString="DELETE H_INHOSPERSONPAYREPORTBYDAY WHERE CHARGEID=@CHARGEID";
+				sqlObj.SqlString="DELETE H_INHOSPERSONPAYREPORTBYDAY WHERE CHARGEID=@CHARGEID AND OPERATORID=@OPERATORID";
 				sqlObj.ParamFields=new ParamField[]{
-													new ParamField("@CHARGEID","CHARGEID")};
-				// Each row is deleted by CHARGEID alone. A settlement number shared by several
-				// operators removes all of their records.
+													new ParamField("@CHARGEID","CHARGEID"),new ParamField("@OPERATORID","OPERATORID")};
+				// Each row is deleted by its CHARGEID and OPERATORID, so a settlement number shared
+				// by several operators removes only that operator's record.
 				foreach(DataRow dr in entityData.Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows)
 				{
 					data.ExecuteNonQuery(dr,sqlObj);
@@ -688,7 +688,7 @@ namespace EntityDAO.His.Inpatient
             {
                  string strSql = "";
                  // This delete requires both the operator and the settlement number to match,
-                 // unlike deleteEntity, which matches CHARGEID alone. The statement uses the ':'
+                 // as deleteEntity does. The statement uses the ':'
                  // prefix for its parameters.
                  strSql = "DELETE FROM H_INHOSPERSONPAYREPORTBYDAY WHERE OPERATORID=:OPERATORID AND CHARGEID=:CHARGEID";
                  QueryParameterCollection sqlParams = new QueryParameterCollection(2);
