@@ -737,5 +737,12 @@ namespace Tests
             Assert.Empty(reports.FindByDays("B" + id, 1).Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows);
             Assert.Single(reports.FindByDays("C" + id, 1).Tables["H_INHOSPERSONPAYREPORTBYDAY"].Rows);
         }
+
+        [Fact]
+        public void PatientGroupsAndDailyPayReportsSavedWithoutChangesRaiseNoError()
+        {
+            server.Get<InHosPatientGroupFacade>().updateEntity(new InHosPatientGroupData());
+            server.Get<InhosPersonPayReportBydayFacade>().updateEntity(new InhosPersonPayReportBydayData());
+        }
     }
 }
