@@ -226,12 +226,12 @@ namespace EntityDAO.His.Medicare
 				SqlStruct SqlStruct=new SqlStruct();
 				// Added and deleted rows are inserted and deleted as updateEntity does; each
 				// modified row is sent as the UPDATE below. With no changes nothing is written.
-				if (entityData.GetChanges() == null) return;
 				DataSet addedOrDeleted = entityData.GetChanges(DataRowState.Added | DataRowState.Deleted);
 				if (addedOrDeleted != null) updateEntity(addedOrDeleted);
-				foreach(DataRow dr in  entityData.GetChanges().Tables["M_PLANMEDIC"].Rows)
+				DataSet modified = entityData.GetChanges(DataRowState.Modified);
+				if (modified == null) return;
+				foreach(DataRow dr in  modified.Tables["M_PLANMEDIC"].Rows)
 				{
-					if (dr.RowState != DataRowState.Modified) continue;
                     SqlStruct.SqlString = "UPDATE M_PLANMEDIC SET MDEICCONFINE=@MDEICCONFINE,MEDICTYPE=@MEDICTYPE,OFFICIAL=@OFFICIAL,PATIENTSTATE=@PATIENTSTATE,PATIENTTYPE=@PATIENTTYPE,RATE=@RATE,MAXVALUE=@MAXVALUE,MINVALUE=@MINVALUE WHERE ID=@ID";
 					SqlStruct.ParamFields=new ParamField[]{new ParamField("@MDEICCONFINE","MDEICCONFINE"),new ParamField("@MEDICTYPE","MEDICTYPE"),new ParamField("@OFFICIAL","OFFICIAL"),new ParamField("@PATIENTSTATE","PATIENTSTATE"),new ParamField("@PATIENTTYPE","PATIENTTYPE"),new ParamField("@RATE","RATE"),new ParamField("@MAXVALUE","MAXVALUE"),new ParamField("@MINVALUE","MINVALUE"),new ParamField("@ID","ID")};
 					data.ExecuteNonQuery(dr, SqlStruct);
