@@ -327,7 +327,16 @@ namespace Tests
         }
 
         [Fact]
-        public void InsuranceDrugSavedWithoutChangesIsLeftAsItWas()
+        public void PlanRulesReportDetailsAndRuralLinksSavedWithoutChangesRaiseNoError()
+        {
+            server.Get<MplanMedicFacade>().updateEntity(new MplanMedicData());
+            server.Get<MplanMedicFacade>().update(new MplanMedicData());
+            server.Get<MedicReportDetailFacade>().updateEntity(new MedicReportDetailData());
+            server.Get<NHRelationInfoFacade>().updateEntity(new NHRelationInfoData());
+        }
+
+        [Fact]
+        public void InsuranceDrugFoundByItsCodeIsSavedUnchangedAndThenEdited()
         {
             string code = "YB" + DateTime.Now.Ticks % 10000000000L;
             YBYPInfoFacade drugs = server.Get<YBYPInfoFacade>();
@@ -341,29 +350,6 @@ namespace Tests
 
             drugs.updateEntity(drugs.FindByPrimaryKey(code));
             Assert.Equal("Drug " + code, Assert.Single(drugs.FindByPrimaryKey(code).Tables["YB_YP_INFO"].Select())["YPMC"]);
-        }
-
-        [Fact]
-        public void PlanRulesReportDetailsAndRuralLinksSavedWithoutChangesRaiseNoError()
-        {
-            server.Get<MplanMedicFacade>().updateEntity(new MplanMedicData());
-            server.Get<MplanMedicFacade>().update(new MplanMedicData());
-            server.Get<MedicReportDetailFacade>().updateEntity(new MedicReportDetailData());
-            server.Get<NHRelationInfoFacade>().updateEntity(new NHRelationInfoData());
-        }
-
-        [Fact]
-        public void InsuranceDrugFoundByItsCodeTakesAnEdit()
-        {
-            string code = "YB" + DateTime.Now.Ticks % 10000000000L;
-            YBYPInfoFacade drugs = server.Get<YBYPInfoFacade>();
-            YBYPInfoData input = new YBYPInfoData();
-            DataRow row = input.Tables["YB_YP_INFO"].NewRow();
-            row["MEDICARETYPE"] = 1;
-            row["YPBM"] = code;
-            row["YPMC"] = "Drug " + code;
-            input.Tables["YB_YP_INFO"].Rows.Add(row);
-            drugs.insertEntity(input);
 
             DataSet found = drugs.FindByPrimaryKey(code);
             found.Tables["YB_YP_INFO"].Rows[0]["YPMC"] = "Renamed " + code;
