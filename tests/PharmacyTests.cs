@@ -279,5 +279,32 @@ namespace Tests
 
             Assert.Equal(2, audits.FindByPrimaryKey(inhos).Tables["H_MEDORDAUDITL_RECORD"].Rows.Count);
         }
+
+        [Fact]
+        public void NonOralLabelsShowOnlyThePatientsOwnOrder()
+        {
+            string key = Key();
+            string inHosId = "N" + key;
+            string detail = "NX" + key;
+            ServerFixture.Put("INSERT INTO T_CODEX (LEECHDOMNO,CURRENCYNAME,LEECHDOMCLASS) VALUES (@P0,'头孢唑林','西药')", "C" + key);
+            ServerFixture.Put("INSERT INTO T_CODEX_DETAIL (LEECHDOMDETAILNO,LEECHDOMNO,TRADENAME) VALUES (@P0,@P0,'头孢唑林')", "C" + key);
+            ServerFixture.Put("INSERT INTO T_OPERATOR (OPERATORID,CODENO,OPERATORNAME) VALUES (@P0,@P0,@P1)", "O" + key, "药师" + key);
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "Y" + key, "住院药房" + key);
+            ServerFixture.Put("INSERT INTO P_INHOSSENDLEECHDOM (ID,INHOSID,CURRENTINHOSMARK,DETAILACCOUNTID,LEECHDOMNO,UNITPRICE,AMOUNT,MONEY,LEECHDOMSTATE,EXECPHARMACYID,OPERATORID,OPERATEDATE) VALUES (1,@P0,1,@P1,@P2,3.5,2,7,0,@P3,@P4,@P5)",
+                inHosId, detail, "C" + key, "Y" + key, "O" + key, DateTime.Now);
+            // The patient's long-term order is a drip and the temporary one is oral; another patient's
+            // orders of the same stay mark are drips.
+            string exec = "INSERT INTO {0} (INHOSID,CURRENTINHOSMARK,PARENTNO,CHILDNO,EXECTIMES,DETAILACCOUNTID,EXECTYPE,EXECDATE) VALUES (@P0,1,1,1,1,@P1,@P2,@P3)";
+            ServerFixture.Put(string.Format(exec, "C_LTMEDORDEXEC"), inHosId, detail, "静滴", DateTime.Now);
+            ServerFixture.Put(string.Format(exec, "C_TEMPMEDORDEXEC"), inHosId, detail, "口服", DateTime.Now);
+            ServerFixture.Put(string.Format(exec, "C_LTMEDORDEXEC"), "M" + key, "MX" + key, "静滴", DateTime.Now);
+            ServerFixture.Put(string.Format(exec, "C_TEMPMEDORDEXEC"), "M" + key, "MX" + key, "静滴", DateTime.Now);
+
+            InHosSendLeechdomFacade labels = server.Get<InHosSendLeechdomFacade>();
+            DataTable longTerm = labels.GetLongTermMedOrdNoKouFuData(inHosId, detail, "1").Tables[0];
+            Assert.Single(longTerm.Rows);
+            Assert.Equal(7m, Convert.ToDecimal(longTerm.Rows[0]["MONEY"]));
+            Assert.Empty(labels.GetTempMedOrdNoKouFuData(inHosId, detail, "1").Tables[0].Rows);
+        }
     }
 }

@@ -267,9 +267,8 @@ namespace EntityDAO.His.Pharmacy
         
         /// <summary>
         /// Long-term orders, non-oral only. The filter keeps orders whose ExecType is not '口服'.
-        /// Rows with a NULL ExecType fail the != test and are excluded as well. The order table is
-        /// joined only on CurrentInHosMark, so each dispensing row repeats once for every matching
-        /// order row.
+        /// Rows with a NULL ExecType fail the != test and are excluded as well. The order row is
+        /// matched on account, detail account and CurrentInHosMark, as in the oral queries.
         /// </summary>
         public DataSet GetLongTermMedOrdNoKouFuData(string inHosId, string detailAccountId, string CurrentInhosMark)
         {
@@ -281,7 +280,7 @@ namespace EntityDAO.His.Pharmacy
                 int inHosMark = Convert.ToInt32(CurrentInhosMark);
                 QueryParameterCollection parms;
                 DataSet dataSet = new DataSet();
-                queryString = "SELECT T.LeechdomClass,T.LeechdomName,T.Specs,T.MedicareType,L.InHosId,L.DetailAccountId,L.Amount,L.Money,L.UnitPrice,L.OperateDate,L.ExecPharmacyID,P.OperatorName,TF.OFFICE  ExecPharmacy FROM C_LTMedOrdExec  A,P_INHOSSENDLEECHDOM  L,T_Operator  P,T_OFFICE  TF,( select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO  LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME  LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO  CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  )  T  WHERE  A.ExecType != '口服' AND A.CurrentInHosMark = L.CurrentInHosMark AND L.LeechdomNo = T.LeechdomNo AND L.LeechdomState = 0 AND L.OperatorID = P.OperatorID AND L.InHosID = :INHOSID AND L.DETAILACCOUNTID = :DETAILACCOUNTID AND L.CURRENTINHOSMARK = :CURRENTINHOSMARK AND TF.OFFICEID = L.ExecPharmacyID";
+                queryString = "SELECT T.LeechdomClass,T.LeechdomName,T.Specs,T.MedicareType,L.InHosId,L.DetailAccountId,L.Amount,L.Money,L.UnitPrice,L.OperateDate,L.ExecPharmacyID,P.OperatorName,TF.OFFICE  ExecPharmacy FROM C_LTMedOrdExec  A,P_INHOSSENDLEECHDOM  L,T_Operator  P,T_OFFICE  TF,( select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO  LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME  LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO  CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  )  T  WHERE  A.ExecType != '口服' AND A.InHosID = L.InHosID AND A.DetailAccountID = L.DetailAccountID AND A.CurrentInHosMark = L.CurrentInHosMark AND L.LeechdomNo = T.LeechdomNo AND L.LeechdomState = 0 AND L.OperatorID = P.OperatorID AND L.InHosID = :INHOSID AND L.DETAILACCOUNTID = :DETAILACCOUNTID AND L.CURRENTINHOSMARK = :CURRENTINHOSMARK AND TF.OFFICEID = L.ExecPharmacyID";
                 parms = new QueryParameterCollection(3);
                 parms.Add(":inHosId", inHosId);
                 parms.Add(":detailAccountId", detailAccountId);
@@ -296,8 +295,8 @@ namespace EntityDAO.His.Pharmacy
         }
 
         /// <summary>
-        /// This mirrors the long-term non-oral query but reads temporary orders. The join, the
-        /// filters and the row repetition for each matching order row are the same.
+        /// This mirrors the long-term non-oral query but reads temporary orders. The join and the
+        /// filters are the same.
         /// </summary>
         public DataSet GetTempMedOrdNoKouFuData(string inHosId, string detailAccountId, string CurrentInhosMark)
         {
@@ -307,7 +306,7 @@ namespace EntityDAO.His.Pharmacy
                 int inHosMark = Convert.ToInt32(CurrentInhosMark);
                 QueryParameterCollection parms;
                 DataSet dataSet = new DataSet();
-                queryString = "SELECT T.LeechdomClass,T.LeechdomName,T.Specs,T.MedicareType,L.InHosId,L.DetailAccountId,L.Amount,L.Money,L.UnitPrice,L.OperateDate,L.ExecPharmacyID,P.OperatorName,TF.OFFICE  ExecPharmacy FROM C_TempMedOrdExec  A,P_INHOSSENDLEECHDOM  L,T_Operator  P,T_OFFICE  TF,( select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO  LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME  LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO  CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  )  T  WHERE A.ExecType != '口服' AND A.CurrentInHosMark = L.CurrentInHosMark AND L.LeechdomNo = T.LeechdomNo AND L.LeechdomState = 0 AND L.OperatorID = P.OperatorID AND L.InHosID = :INHOSID AND L.DETAILACCOUNTID = :DETAILACCOUNTID AND L.CURRENTINHOSMARK = :CURRENTINHOSMARK AND L.ExecPharmacyID = TF.OFFICEID";
+                queryString = "SELECT T.LeechdomClass,T.LeechdomName,T.Specs,T.MedicareType,L.InHosId,L.DetailAccountId,L.Amount,L.Money,L.UnitPrice,L.OperateDate,L.ExecPharmacyID,P.OperatorName,TF.OFFICE  ExecPharmacy FROM C_TempMedOrdExec  A,P_INHOSSENDLEECHDOM  L,T_Operator  P,T_OFFICE  TF,( select CURRENCYNAME, LEECHDOMCHEMNAME,  STROKENO, LEECHDOMCLASS, LEECHDOMUSE, RECIPEHEADSHIP, DOSAGETYPE, TOXICITY ,  EXPLAIN, ARCHIVESTIME, STOPTIME, LEECHDOMALIAS, CHARACTER,  FUNCTIONSORT, DRUGTRUTHACTION, FITDISEASE, TABU, ADVERT, RECIPROCITY, BADNESSFEEDBACK, STORAGE,  LEECHDOMDETAILNO  LEECHDOMNO, SPECS, PACK, UNIT, DOSAGEUNIT,  CHANGERATIO, BARCODE, GMP, PRODUCTAREA, RATIFYNO, REGISTERBRAND,  OUTPATIENTUNIT, INHOSPITALUNIT, WORTH, SOURCE, BUYPRICE, MEDICARETYPE, BID ,  RATIO, WHOLESALEPRICE, USAGEDOSAGE, ENHANCERATIO, RETAILPRICE,  BATCHCALCULATE, TRADENAME  LEECHDOMNAME, T_CODEX_DETAIL.SPELLNO,  T_CODEX_DETAIL.ALIASNO, T_CODEX_DETAIL.CUSTOMNO,T_CODEX.SPELLNO  CODENO  FROM T_CODEX ,T_CODEX_DETAIL  where T_CODEX.LEECHDOMNO =T_CODEX_DETAIL.LEECHDOMNO  )  T  WHERE A.ExecType != '口服' AND A.InHosID = L.InHosID AND A.DetailAccountID = L.DetailAccountID AND A.CurrentInHosMark = L.CurrentInHosMark AND L.LeechdomNo = T.LeechdomNo AND L.LeechdomState = 0 AND L.OperatorID = P.OperatorID AND L.InHosID = :INHOSID AND L.DETAILACCOUNTID = :DETAILACCOUNTID AND L.CURRENTINHOSMARK = :CURRENTINHOSMARK AND L.ExecPharmacyID = TF.OFFICEID";
                 parms = new QueryParameterCollection(3);
                 parms.Add(":inHosId", inHosId);
                 parms.Add(":detailAccountId", detailAccountId);
