@@ -52,6 +52,7 @@ namespace Tests
             DataTable listed = windows.FindWindowInfo(pharmacy).Tables[0];
             Assert.Equal(2, listed.Rows.Count);
             Assert.Equal("发药窗口2", listed.Select("WINDOWID='2'")[0]["WINDOWNAME"]);
+            Assert.Equal(2, windows.FindByPrimaryKey((object)pharmacy).Tables[0].Rows.Count);
         }
 
         [Fact]

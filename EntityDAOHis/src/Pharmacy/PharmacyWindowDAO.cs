@@ -226,11 +226,11 @@ namespace EntityDAO.His.Pharmacy
                 QueryParameterCollection pc;
                 PharmacyWindowData entityData = new PharmacyWindowData();
                 strSql = "SELECT P_PHARMACYWINDOW.PHARMACYID,P_PHARMACYWINDOW.WINDOWID,P_PHARMACYWINDOW.RECIPENUM,P_PHARMACYWINDOW.OPENSTATE,P_PHARMACYWINDOW.OPENTIME,P_PHARMACYWINDOW.STOPTIME,P_PHARMACYWINDOW.OPERATORID,P_PHARMACYWINDOW.WINDOWNAME,P_PHARMACYWINDOW.PHARMARYWINDOWID,P_PHARMACYWINDOW.WINDOWTYPE" +
-                    " from P_PHARMACYWINDOW WHERE PHARMACYID=@PHARMACYID AND WINDOWID=@WINDOWID";
-                pc = new QueryParameterCollection(2);
-                // The single key value is bound to both the pharmacy and the window parameter.
+                    " from P_PHARMACYWINDOW WHERE PHARMACYID=@PHARMACYID";
+                pc = new QueryParameterCollection(1);
+                // The single key value is the pharmacy id, the leading key, so every window of that
+                // pharmacy is returned.
                 pc.Add("@PHARMACYID", strKeyValue);
-                pc.Add("@WINDOWID", strKeyValue);
                 data.ExecuteDataset(strSql, pc, entityData, "P_PHARMACYWINDOW");
                 return entityData;
             }
