@@ -391,5 +391,22 @@ namespace Tests
             Assert.Contains("库存不足", refused.Message);
             Assert.Single(exchanges.FindExchangeInfo(room, 0).Tables[0].Rows);
         }
+
+        [Fact]
+        public void AnOfficesStockIsFoundAndDeletedByTheOfficeAlone()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            string ward = "L" + key, other = "M" + key;
+            foreach (string batch in new[] { "P1", "P2" })
+                ServerFixture.Put("INSERT INTO PRS_PACKAGELISTSTORAGE (OFFICEID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@P0,1,@P1,@P0,2)", ward, batch);
+            ServerFixture.Put("INSERT INTO PRS_PACKAGELISTSTORAGE (OFFICEID,PACKAGEID,BATCHSERIAL,BELONGOFFICEID,AMOUNT) VALUES (@P0,1,'P1',@P0,2)", other);
+            PackageListStorageFacade stock = server.Get<PackageListStorageFacade>();
+
+            Assert.Equal(2, stock.FindByPrimaryKey(ward).Tables["PRS_PACKAGELISTSTORAGE"].Rows.Count);
+            stock.DeleteByPrimaryKey(ward);
+            Assert.Empty(stock.FindByPrimaryKey(ward).Tables["PRS_PACKAGELISTSTORAGE"].Rows);
+            Assert.Single(stock.FindByPrimaryKey(other).Tables["PRS_PACKAGELISTSTORAGE"].Rows);
+        }
+
     }
 }

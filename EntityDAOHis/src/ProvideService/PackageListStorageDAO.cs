@@ -255,19 +255,13 @@ namespace EntityDAO.His.ProvideService
 
             try
             {
+                // The single value is the office, the leading key: every batch of its stock is read.
                 string strSql = @"SELECT * FROM PRS_PACKAGELISTSTORAGE "
 				+ " WHERE " 
 				 + " OFFICEID=@OFFICEID" 
-				+ " and" 
-				 + " PACKAGEID=@PACKAGEID" 
-				+ " and" 
-				 + " BATCHSERIAL=@BATCHSERIAL" 
 				;
-                QueryParameterCollection Parms = new QueryParameterCollection(3);
-				// The same single value is bound to all three key parameters.
+                QueryParameterCollection Parms = new QueryParameterCollection(1);
 				Parms.Add("@OFFICEID",strKeyValue); 
-				Parms.Add("@PACKAGEID",strKeyValue);
-				Parms.Add("@BATCHSERIAL",strKeyValue);
                 DataSet dSet = new DataSet();
                 data.ExecuteDataset(strSql, Parms, dSet, DataSetTable.PRS_PACKAGELISTSTORAGE);
                 return dSet;
@@ -310,19 +304,13 @@ namespace EntityDAO.His.ProvideService
 
             try
             {
+                // The single value is the office, the leading key: every batch of its stock is deleted.
                 string strSql = @"Delete FROM PRS_PACKAGELISTSTORAGE "
 				+ " WHERE " 
 				 + " OFFICEID=@OFFICEID"
-                + " AND" 
-				 + " PACKAGEID=@PACKAGEID"
-				+ " AND" 
-				 + " BATCHSERIAL=@BATCHSERIAL"
 				;
-                QueryParameterCollection Parms = new QueryParameterCollection(3);
-				// The same single value is bound to all three key conditions.
+                QueryParameterCollection Parms = new QueryParameterCollection(1);
 				Parms.Add("@OFFICEID",strKeyValue); 
-				Parms.Add("@PACKAGEID",strKeyValue);
-				Parms.Add("@BATCHSERIAL",strKeyValue);
                 data.ExecuteNonQuery(strSql, Parms);
 
             }
