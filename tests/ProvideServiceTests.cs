@@ -408,5 +408,37 @@ namespace Tests
             Assert.Single(stock.FindByPrimaryKey(other).Tables["PRS_PACKAGELISTSTORAGE"].Rows);
         }
 
+        [Fact]
+        public void ARequestDeletedByItsNumberLosesAllItsLines()
+        {
+            string key = DateTime.Now.Ticks.ToString().Substring(8);
+            string office = "Q" + key;
+            PackageRequestData request = new PackageRequestData();
+            for (int line = 1; line <= 2; line++)
+            {
+                DataRow r = request.Tables["PRS_PACKAGEREQUEST"].NewRow();
+                r["REQUESTID"] = "";
+                r["REQUESTDETAILID"] = line;
+                r["PACKAGEID"] = line;
+                r["REQUISITIONAMOUNT"] = 1;
+                r["PROVIDEPRICE"] = 5m;
+                r["DESINFECTIONPRICE"] = 2.5m;
+                r["MONEY"] = 5m;
+                r["STOREROOMID"] = office;
+                r["REQUISITIONDEPARTID"] = office;
+                r["REQUISITIONPERSONID"] = "0001";
+                r["STATE"] = 0;
+                r["REQUESTTYPE"] = 1;
+                request.Tables["PRS_PACKAGEREQUEST"].Rows.Add(r);
+            }
+            PackageRequestFacade requests = server.Get<PackageRequestFacade>();
+            requests.insertEntity(request);
+            string no = requests.FindInvoiceInfobyOfficeID(office, false).Tables[0].Rows[0]["REQUESTID"].ToString();
+            Assert.Equal(2, requests.FindByPrimaryKey(no).Tables["PRS_PACKAGEREQUEST"].Rows.Count);
+
+            requests.DeleteByPrimaryKey(no);
+
+            Assert.Empty(requests.FindByPrimaryKey(no).Tables["PRS_PACKAGEREQUEST"].Rows);
+        }
     }
 }

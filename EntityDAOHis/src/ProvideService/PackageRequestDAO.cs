@@ -254,11 +254,11 @@ namespace EntityDAO.His.ProvideService
         {
             try
             {
-                // The single value is bound to both key columns.
-                string strSql = "Delete FROM PRS_PACKAGEREQUEST  WHERE  REQUESTID=@REQUESTID AND REQUESTDETAILID=@REQUESTDETAILID";
-                QueryParameterCollection parms = new QueryParameterCollection(2);
+                // The single value is the request number, as in FindByPrimaryKey(object): every line
+                // of the request is deleted.
+                string strSql = "Delete FROM PRS_PACKAGEREQUEST  WHERE  REQUESTID=@REQUESTID";
+                QueryParameterCollection parms = new QueryParameterCollection(1);
                 parms.Add("@REQUESTID", strKeyValue);
-                parms.Add("@REQUESTDETAILID", strKeyValue);
                 data.ExecuteNonQuery(strSql, parms);
             }
             catch (Exception er)
