@@ -124,8 +124,11 @@ namespace Tests
             Assert.Equal("爽约者" + card, found.Rows[0]["PATIENTNAME"]);
             Assert.Equal(1, Convert.ToInt32(found.Rows[0]["LOCKSTATE"]));
 
+            Assert.Single(blackList.FindByPrimaryKey(card).Tables["T_REGISTER_BLACKLIST"].Rows);
+
             Assert.Equal(1, blackList.UpdateLockState(card, 0));
             Assert.Equal(0, Convert.ToInt32(blackList.FindByIdentitycard(card).Tables[0].Rows[0]["LOCKSTATE"]));
         }
+
     }
 }

@@ -128,14 +128,13 @@ new ParamField("@IDENTITYNAME", "IDENTITYNAME")};
             {
                 SqlStruct mySqlStruct = new SqlStruct();
                 string strSql = "";
-                strSql = @"SELECT T_REGISTER_BLACKLIST.IDENTITYCARD,T_REGISTER_BLACKLIST.IDENTITYNAME,T_REGISTER_BLACKLIST.LOCKSTATE,T_REGISTER_BLACKLIST.PATIENTNAME,T_REGISTER_BLACKLIST.TELEPHONE from T_REGISTER_BLACKLIST WHERE IDENTITYCARD=@IDENTITYCARD AND IDENTITYNAME=@IDENTITYNAME";
+                strSql = @"SELECT T_REGISTER_BLACKLIST.IDENTITYCARD,T_REGISTER_BLACKLIST.IDENTITYNAME,T_REGISTER_BLACKLIST.LOCKSTATE,T_REGISTER_BLACKLIST.PATIENTNAME,T_REGISTER_BLACKLIST.TELEPHONE from T_REGISTER_BLACKLIST WHERE IDENTITYCARD=@IDENTITYCARD";
                 EntityData.His.Register.RegisterBlackListData register = new EntityData.His.Register.RegisterBlackListData();
 
-                QueryParameterCollection qp = new QueryParameterCollection(2);
-                // The same single value is bound to both the card and the name, so a row matches
-                // only when both columns equal it.
+                QueryParameterCollection qp = new QueryParameterCollection(1);
+                // The single value is the card number, the leading key: its entries under every
+                // card type name are returned.
                 qp.Add("@IDENTITYCARD", strKeyValue);
-                qp.Add("@IDENTITYNAME", strKeyValue);
                 data.ExecuteDataset(strSql, qp, register, "T_REGISTER_BLACKLIST");
 
                 return register;
