@@ -130,5 +130,29 @@ namespace Tests
             Assert.Equal(0, Convert.ToInt32(blackList.FindByIdentitycard(card).Tables[0].Rows[0]["LOCKSTATE"]));
         }
 
+        [Fact]
+        public void RegistrationWithItsDoctorIsFoundByItsNumberAndByItsTime()
+        {
+            string key = Key();
+            ServerFixture.Put("INSERT INTO T_OFFICE (OFFICEID,OFFICE) VALUES (@P0,@P1)", "K" + key, "儿科" + key);
+            ServerFixture.Put("INSERT INTO T_PATIENT_INFO (DIAGNOSEID,PATIENTNAME) VALUES (@P0,@P1)", "K" + key, "就诊者" + key);
+            ServerFixture.Put("INSERT INTO T_USERS (USERID,USERNAME) VALUES (@P0,@P1)", "K" + key, "医生" + key);
+            ServerFixture.Put("INSERT INTO T_OPERATOR (OPERATORID,OPERATORNAME) VALUES (@P0,@P1)", "K" + key, "挂号员" + key);
+            // Made on a day long past, so no other case's registration falls in the range read below.
+            DateTime made = DateTime.Today.AddYears(-20).AddHours(9);
+            ServerFixture.Put("INSERT INTO T_REGISTER_INFO (REGISTERID,DIAGNOSEID,REGISTEROFFICEID,DOCTORID,BESPEAKID,OPERATORID,OPERATEDATE,CANCELMARK,CHARGEMARK,BALANCESTATE,REGISTERFEE,EXAMINEMONEY,CASECOST,CHECKFEE,BESPEAKMONEY) VALUES (@P0,@P1,@P1,@P1,'',@P1,@P2,0,0,0,5,10,1,0,0)",
+                "K1" + key, "K" + key, made);
+            RegisterInfoFacade registers = server.Get<RegisterInfoFacade>();
+
+            DataTable found = registers.FindByPrimaryKey("K1" + key).Tables["T_REGISTER_INFO"];
+            Assert.Single(found.Rows);
+            Assert.Equal("就诊者" + key, found.Rows[0]["PATIENTNAME"]);
+            Assert.Equal("儿科" + key, found.Rows[0]["OFFICE"]);
+            Assert.Equal("医生" + key, found.Rows[0]["USERNAME"]);
+            Assert.Equal("挂号员" + key, found.Rows[0]["NAME"]);
+
+            DataTable inRange = registers.FindRegisterInfo(made.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), made.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss")).Tables["T_REGISTER_INFO"];
+            Assert.Single(inRange.Select("REGISTERID='K1" + key + "'"));
+        }
     }
 }

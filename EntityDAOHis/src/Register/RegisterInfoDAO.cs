@@ -236,8 +236,8 @@ namespace EntityDAO.His.Register
 
 
         /// <summary>
-        /// The same key value is bound to both REGISTERID and CANCELMARK, so a row is found only
-        /// when its cancel mark equals its own registration number.
+        /// Looks the registration up by REGISTERID, the leading key, which strKeyValue stands for;
+        /// a cancelled registration comes back with its reversal row.
         /// </summary>
         public DataSet FindByPrimaryKey( object strKeyValue )
         {
@@ -249,9 +249,6 @@ namespace EntityDAO.His.Register
                 RegisterInfoData regInfo = new RegisterInfoData( );
 
 
-                // This select names OPERATIONDATE, REGISTEROFFICE, DOCTOR and OPERATOR, while the
-                // insert in this class writes OPERATEDATE, REGISTEROFFICEID, DOCTORID and
-                // OPERATORID.
                 strSqlSelectString = "SELECT T_REGISTER_INFO.REGISTERID,"
                     + "T_REGISTER_INFO.DIAGNOSEID,"
                     + "T_REGISTER_INFO.BESPEAKID,"
@@ -259,7 +256,7 @@ namespace EntityDAO.His.Register
                     + "T_REGISTER_INFO.REGISTERFEE,"
                     + "T_REGISTER_INFO.EXAMINEMONEY,"
                     + "T_REGISTER_INFO.CASECOST,"
-                    + "T_REGISTER_INFO.OPERATIONDATE,"
+                    + "T_REGISTER_INFO.OPERATEDATE,"
                     + "T_REGISTER_INFO.BALANCEMARK,"
                     + "T_REGISTER_INFO.OVERTYPETIMES,"
                     + "T_REGISTER_INFO.INVOICEID,"
@@ -269,9 +266,9 @@ namespace EntityDAO.His.Register
                     + "T_REGISTER_INFO.ACCOUNTDEFRAY,"
                     + "T_REGISTER_INFO.DISCOUNTDEFRAY,"
                     + "T_OFFICE.OFFICE,"
-                    + "T_REGISTER_INFO.REGISTEROFFICE,"
+                    + "T_REGISTER_INFO.REGISTEROFFICEID,"
                     + "T_USERS.USERNAME,"
-                    + "T_REGISTER_INFO.DOCTOR,"
+                    + "T_REGISTER_INFO.DOCTORID,"
                     + "T_PATIENT_INFO.PATIENTNAME,"
                     + "T_PATIENT_INFO.SEX,"
                     + "T_PATIENT_INFO.BIRTHDAY,"
@@ -285,19 +282,17 @@ namespace EntityDAO.His.Register
                     + "T_PATIENT_INFO.TELEPHONE,"
                     + "T_PATIENT_INFO.MOBILE,"
                     + "T_OPERATOR.OPERATORNAME NAME,"
-                    + "T_REGISTER_INFO.OPERATOR,"
+                    + "T_REGISTER_INFO.OPERATORID,"
                     + "T_REGISTER_INFO.BALANCESTATE from T_REGISTER_INFO,T_PATIENT_INFO,T_OFFICE,T_USERS,T_OPERATOR "
-                    + "WHERE REGISTERID=:REGISTERID AND CANCELMARK=:CANCELMARK AND "
+                    + "WHERE REGISTERID=:REGISTERID AND "
                     + "T_REGISTER_INFO.DIAGNOSEID=T_PATIENT_INFO.DIAGNOSEID AND "
-                    + "T_REGISTER_INFO.REGISTEROFFICE=T_OFFICE.OFFICEID AND "
-                    + "T_REGISTER_INFO.DOCTOR=T_USERS.USERID AND "
-                    + "T_REGISTER_INFO.OPERATOR=T_OPERATOR.OPERATORID";
+                    + "T_REGISTER_INFO.REGISTEROFFICEID=T_OFFICE.OFFICEID AND "
+                    + "T_REGISTER_INFO.DOCTORID=T_USERS.USERID AND "
+                    + "T_REGISTER_INFO.OPERATORID=T_OPERATOR.OPERATORID";
 
 
-                // Two bind values, both taken from strKeyValue.
-                QueryParameterCollection paramValues = new QueryParameterCollection( 2 );
+                QueryParameterCollection paramValues = new QueryParameterCollection( 1 );
                 paramValues.Add( ":REGISTERID", strKeyValue );
-                paramValues.Add( ":CANCELMARK", strKeyValue );
 
                 this.data.ExecuteDataset(
                     strSqlSelectString, paramValues, ( DataSet )regInfo, "T_REGISTER_INFO" );
@@ -1146,14 +1141,14 @@ namespace EntityDAO.His.Register
         }
 
         /// <summary>
-        /// Filters on OPERATIONDATE for the start and on OPERATEDATE for the end, and passes both
-        /// bounds as strings, leaving their conversion to the database.
+        /// Filters on OPERATEDATE between the two bounds, both included, and passes both bounds as
+        /// strings, leaving their conversion to the database.
         /// </summary>
         public DataSet FindRegisterInfo( string strBeginTime, string strEndTime )
         {
             try
             {
-                string strSQl = "SELECT * FROM T_REGISTER_INFO WHERE OPERATIONDATE >= :STRBEGINTIME AND OPERATEDATE <= :STRENDTIME";
+                string strSQl = "SELECT * FROM T_REGISTER_INFO WHERE OPERATEDATE >= :STRBEGINTIME AND OPERATEDATE <= :STRENDTIME";
 
                 RegisterInfoData ds = new RegisterInfoData( );
 
