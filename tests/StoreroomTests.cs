@@ -636,5 +636,20 @@ namespace Tests
             DataTable listed = server.Get<ListDrugStorageFacade>().FindCodexInfo("", store).Tables["T_LISTDRUG_STORAGE"];
             Assert.Equal(batch, listed.Select("LEECHDOMNO='" + fresh + "'")[0]["BATCHSERIAL"].ToString().Trim());
         }
+
+        [Fact]
+        public void AStoreroomsDrugQuotaIsFoundByTheStoreroomAlone()
+        {
+            string room = Room();
+            string drugNo = StoreroomAndDrug(room, "氯雷他定" + room);
+            LeechdomQuotaData quota = new LeechdomQuotaData();
+            Row(quota, "T_LEECHDOM_QUOTA", "STOREROOMID", room, "LEECHDOMNO", drugNo, "STORAGELOWERLIMIT", 10m, "STORAGEUPERLIMIT", 50m);
+            LeechdomQuotaFacade quotas = server.Get<LeechdomQuotaFacade>();
+            quotas.insertEntity(quota);
+
+            DataTable found = quotas.FindByPrimaryKey((object)room).Tables["T_LEECHDOM_QUOTA"];
+            Assert.Single(found.Rows);
+            Assert.Equal(drugNo, found.Rows[0]["LEECHDOMNO"]);
+        }
     }
 }
