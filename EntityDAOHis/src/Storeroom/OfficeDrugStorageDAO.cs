@@ -454,10 +454,9 @@ namespace EntityDAO.His.Storeroom
             {
                 int count;
                 QueryParameterCollection param=new QueryParameterCollection();
-                // The check uses the integer conversion, which rounds to the nearest integer with
-                // ties going to the even number. A decrease of -0.3 or -0.5 converts to 0, so the
-                // stock is left unchanged.
-                if(Convert.ToInt32(amount)<0)
+                // Any amount but zero, an increase or a decrease of any size including a
+                // fraction such as -0.3, is added to the batch's stock below. Zero changes nothing.
+                if(amount!=0)
                 {
                     DataSet ds=new DataSet();
                     sqlStr="SELECT B.TRADENAME,B.PRODUCTAREA ,A.AMOUNT,A.BATCHSERIAL"
