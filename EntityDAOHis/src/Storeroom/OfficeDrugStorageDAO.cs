@@ -203,9 +203,9 @@ namespace EntityDAO.His.Storeroom
             }
         }
         /// <summary>
-        /// Binds the same single value to all three key columns, so a row is found only when
-        /// LEECHDOMNO, BATCHSERIAL and OFFICEID all equal that one value. Use the ArrayList
-        /// overload to look up a real three-part key.
+        /// Takes the one value as LEECHDOMNO, the leading key, so every batch of that drug in
+        /// every department is returned. Use the ArrayList overload to look up a real three-part
+        /// key.
         /// </summary>
         public DataSet FindByPrimaryKey(object strKeyValue)
         {
@@ -221,13 +221,10 @@ namespace EntityDAO.His.Storeroom
                             +"T_OFFICEDRUG_STORAGE.AMOUNT,"
                             +"T_OFFICEDRUG_STORAGE.VALIDITY,"
                             +"T_OFFICEDRUG_STORAGE.PUTPLACE,"
-                            +"T_OFFICEDRUG_STORAGE.STOCKUNITID from T_OFFICEDRUG_STORAGE WHERE LEECHDOMNO=:LEECHDOMNO "
-                            +"AND BATCHSERIAL=:BATCHSERIAL AND OFFICEID=:OFFICEID";
+                            +"T_OFFICEDRUG_STORAGE.STOCKUNITID from T_OFFICEDRUG_STORAGE WHERE LEECHDOMNO=:LEECHDOMNO";
 
-                parameter = new QueryParameterCollection(3);
+                parameter = new QueryParameterCollection(1);
                 parameter.Add(":LEECHDOMNO",strKeyValue);
-                parameter.Add(":BATCHSERIAL",strKeyValue);
-                parameter.Add(":OFFICEID",strKeyValue);
                 data.ExecuteDataset(SQLSTRING,parameter,ds,"T_OFFICEDRUG_STORAGE");
                 return ds;
             }
