@@ -87,7 +87,8 @@ namespace EntityDAO.His.Storeroom
 
                 SqlStruct sql=new SqlStruct();
                 // GetChanges returns null when the DataSet has no pending changes, so calling this
-                // with nothing changed throws here rather than doing nothing.
+                // with nothing changed does nothing.
+                if (entityData.GetChanges() == null) return;
                 foreach(DataRow dr in entityData.GetChanges().Tables["T_OFFICEDRUG_STORAGE"].Rows)
                 {
                     switch(dr.RowState)
