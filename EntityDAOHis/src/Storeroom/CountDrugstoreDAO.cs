@@ -145,12 +145,14 @@ namespace EntityDAO.His.Storeroom
                             struSql.SqlString = "DELETE FROM T_COUNT_STORAGE WHERE LEECHDOMNO=:LEECHDOMNO AND DRUGSTOREID=:DRUGSTOREID"; 
                             struSql.ParamFields = new ParamField[2]{new ParamField(":LEECHDOMNO","LEECHDOMNO"),
                                                                     new ParamField(":DRUGSTOREID","DRUGSTOREID")};
-                            // After RejectChanges the row is Unchanged again, and the final
-                            // AcceptChanges leaves it in the DataSet rather than removing it.
+                            // After RejectChanges the row is Unchanged again; once the DELETE has
+                            // run it is marked deleted again, so the final AcceptChanges removes
+                            // it from the DataSet.
                             r.RejectChanges();
                             i = data.ExecuteNonQuery(r, struSql); 
                             if (0 == i)
                             {throw new Exception("数据删除失败！");}
+                            r.Delete();
                             break;
                         // Both UPDATE forms add AMOUNT=:_AMOUNT to the WHERE clause, so the write
                         // succeeds only while the stored quantity still matches the row's value.
@@ -193,7 +195,8 @@ namespace EntityDAO.His.Storeroom
                     }
                 }
                 // Runs only after every row succeeded. On an exception the DataSet keeps its
-                // pending changes, except for rows already reset by RejectChanges.
+                // pending changes, except for a deleted row whose DELETE matched nothing, which
+                // RejectChanges has already reset.
                 entityData.AcceptChanges(); 
             }
             catch (Exception e)

@@ -134,15 +134,16 @@ namespace EntityDAO.His.Storeroom
                             // table needs the key columns the generator expects.
                             sqlStruct = generator.GenerateSql(entityData, SqlOperationType.Delete);
                             // A Deleted row's current values can't be read; RejectChanges restores
-                            // the original values so the key parameters can be bound. The row
-                            // becomes Unchanged here, and AcceptChanges below keeps it in the
-                            // DataSet rather than removing it.
+                            // the original values so the key parameters can be bound. Once the
+                            // DELETE has run the row is marked deleted again, so AcceptChanges
+                            // below removes it from the DataSet.
                             row.RejectChanges();
                             int deletedRows = this.data.ExecuteNonQuery(row, sqlStruct);
                             if (deletedRows == 0)
                             {
                                 throw new LogonException("删除没有成功");
                             }
+                            row.Delete();
                             break;
 
                         case DataRowState.Modified:
