@@ -419,7 +419,7 @@ namespace EntityDAO.His.Storeroom
                  // Takes the next number for the "CK" prefix. The same number is written to every
                  // header and line, so a slip and its lines share one OUTSTORAGENO.
                  string operationNo = OperationNo.GetMaxOperationNo(data, "CK");
-                 string storagdID = "CK" + operationNo.PadLeft(8 - operationNo.Length, '0');
+                 string storagdID = "CK" + operationNo.PadLeft(8, '0');
                  // Only the in-memory rows are changed. Nothing is saved here.
                  for (int i = 0; i < entityData.Tables[0].Rows.Count; i++)
                  {
