@@ -651,5 +651,21 @@ namespace Tests
             Assert.Single(found.Rows);
             Assert.Equal(drugNo, found.Rows[0]["LEECHDOMNO"]);
         }
+
+        [Fact]
+        public void AnIssueOfAllThatASecondLevelBatchHoldsIsNotShort()
+        {
+            string drug = Room() + "T";
+            int store = (int)(DateTime.Now.Ticks / 10000 % 1000000) + 5000000;
+            ServerFixture.Put("INSERT INTO T_TWO_STORAGE (LEECHDOMNO,BATCHSERIAL,DRUGSTOREID,AMOUNT) VALUES (@P0,'B1',@P1,10)", drug, store);
+            OutStoreRoomData issue = new OutStoreRoomData();
+            Row(issue, "T_OUT_STOREROOM", "OUTSTORAGENO", "new", "OUTUNITID", store.ToString(), "ACCEPTUNITID", "0001", "OUTSTORAGEMODE", "领用");
+            DataRow line = Row(issue, "T_OUTLIST_STOREROOM", "OUTSTORAGENO", "CK新单", "SMALLSTORAGENO", 1, "LEECHDOMNO", drug, "BATCHSERIAL", "B1", "AMOUNT", 10);
+            OutStoreRoomFacade issues = server.Get<OutStoreRoomFacade>();
+
+            Assert.False(issues.judgeTwoSatrageDataAmount(issue));
+            line["AMOUNT"] = 11;
+            Assert.True(issues.judgeTwoSatrageDataAmount(issue));
+        }
     }
 }

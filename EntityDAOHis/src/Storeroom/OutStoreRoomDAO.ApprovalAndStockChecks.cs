@@ -474,9 +474,9 @@ namespace EntityDAO.His.Storeroom
          //判断出库药品数量是否大于二次库药品数量
          public bool judgeTwoSatrageDataAmount(DataSet entityData)
          {
-             // Returns true when some line's amount is not strictly below its T_TWO_STORAGE stock.
-             // Here an equal amount counts as short: stock 10 with a line amount of 10 returns
-             // true. An empty line table returns true.
+             // Returns true when some line asks for more than its batch holds in T_TWO_STORAGE.
+             // An equal amount fits, as at the audit: stock 10 with a line amount of 10 returns
+             // false. An empty line table returns true.
              bool result = true;
              try
              {
@@ -487,7 +487,7 @@ namespace EntityDAO.His.Storeroom
                      para.Add("@LEECHDOMNO", dr["LEECHDOMNO"]);
                      para.Add("@BATCHSERIAL", dr["BATCHSERIAL"]);
                      int twoamount = Convert.ToInt32(data.ExecuteScalar(twostoragedrugsql, para));
-                     if (twoamount > Convert.ToInt32(dr["AMOUNT"])) result = false;
+                     if (twoamount >= Convert.ToInt32(dr["AMOUNT"])) result = false;
                      else { result = true; break; }
                      para.Clear();
                  }
