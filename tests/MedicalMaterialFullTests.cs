@@ -92,5 +92,24 @@ namespace Tests
             Assert.Equal("Licence 2026", attachments.GetByPrimaryKey(id).Attachmentname);
             Assert.Equal(new byte[] { 1, 2, 3 }, attachments.GetFiledByPrimaryKey(id));
         }
+
+        [Fact]
+        public void NewGoodsSortIsSavedAndAnEditOfItIsSaved()
+        {
+            MMGoodssortFacade sorts = server.Get<MMGoodssortFacade>();
+            string id = "GS" + DateTime.Now.Ticks;
+            MMGoodssortData sort = new MMGoodssortData();
+            sort.Gsid = id;
+            sort.Gsname = "Dressings";
+            sort.Isdisable = 2;
+            sorts.Save(sort);
+
+            MMGoodssortData found = sorts.GetByPrimaryKey(id);
+            Assert.NotNull(found);
+            Assert.Equal("Dressings", found.Gsname);
+            found.Gsname = "Wound dressings";
+            sorts.Save(found);
+            Assert.Equal("Wound dressings", sorts.GetByPrimaryKey(id).Gsname);
+        }
     }
 }

@@ -42,9 +42,9 @@ namespace EntityData.His.MedicalMaterialFull
 				// Assigning the current value returns here, so it never changes EditState.
 				if (gsid == value)	{	return;	}
 				gsid = value;
-				// Only a New entity flips to Modified, and only after initialization; any other
-				// state is left as is, so a Modified or Deleted entity keeps its state.
-				if ( !_isInitalize && EditState == EntityState.Added)
+				// Only an UnChanged entity flips to Modified, and only after initialization; any
+				// other state is left as is, so a New, Modified or Deleted entity keeps its state.
+				if ( !_isInitalize && EditState == EntityState.UnChanged)
 				{
 					EditState = EntityState.Modified;
 				}
@@ -65,7 +65,7 @@ namespace EntityData.His.MedicalMaterialFull
 			{
 				if (gsname == value)	{	return;	}
 				gsname = value;
-				if ( !_isInitalize && EditState == EntityState.Added)
+				if ( !_isInitalize && EditState == EntityState.UnChanged)
 				{
 					EditState = EntityState.Modified;
 				}
@@ -86,7 +86,7 @@ namespace EntityData.His.MedicalMaterialFull
 			{
 				if (speelno == value)	{	return;	}
 				speelno = value;
-				if ( !_isInitalize && EditState == EntityState.Added)
+				if ( !_isInitalize && EditState == EntityState.UnChanged)
 				{
 					EditState = EntityState.Modified;
 				}
@@ -107,7 +107,7 @@ namespace EntityData.His.MedicalMaterialFull
 			{
 				if (strokeno == value)	{	return;	}
 				strokeno = value;
-				if ( !_isInitalize && EditState == EntityState.Added)
+				if ( !_isInitalize && EditState == EntityState.UnChanged)
 				{
 					EditState = EntityState.Modified;
 				}
@@ -128,7 +128,7 @@ namespace EntityData.His.MedicalMaterialFull
 			{
 				if (customno == value)	{	return;	}
 				customno = value;
-				if ( !_isInitalize && EditState == EntityState.Added)
+				if ( !_isInitalize && EditState == EntityState.UnChanged)
 				{
 					EditState = EntityState.Modified;
 				}
@@ -149,7 +149,7 @@ namespace EntityData.His.MedicalMaterialFull
 			{
 				if (isdisable == value)	{	return;	}
 				isdisable = value;
-				if ( !_isInitalize && EditState == EntityState.Added)
+				if ( !_isInitalize && EditState == EntityState.UnChanged)
 				{
 					EditState = EntityState.Modified;
 				}
@@ -172,7 +172,7 @@ namespace EntityData.His.MedicalMaterialFull
 				// not change EditState.
 				if (disabletime == value)	{	return;	}
 				disabletime = value;
-				if ( !_isInitalize && EditState == EntityState.Added)
+				if ( !_isInitalize && EditState == EntityState.UnChanged)
 				{
 					EditState = EntityState.Modified;
 				}
