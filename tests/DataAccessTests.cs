@@ -177,5 +177,27 @@ namespace Tests
                 data.Close();
             }
         }
+
+        [Fact]
+        public void DateTimeTypedParameterKeepsTheTimeOfDay()
+        {
+            int typeNo = NewTypeNo();
+            DateTime created = new DateTime(2026, 12, 1, 14, 30, 15);
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                data.ExecuteNonQuery("INSERT INTO T_CARD_TYPES (TYPE_NO,CREATE_DT) VALUES (@TYPE_NO,@CREATE_DT)", new QueryParameterCollection(
+                    new QueryParameter("@TYPE_NO", typeNo, "INTEGER", ParameterDirection.Input),
+                    new QueryParameter("@CREATE_DT", created, "DATETIME", ParameterDirection.Input)));
+                QueryParameterCollection p = new QueryParameterCollection(1);
+                p.Add("@TYPE_NO", typeNo);
+                Assert.Equal(created, Convert.ToDateTime(data.ExecuteScalar("SELECT CREATE_DT FROM T_CARD_TYPES WHERE TYPE_NO=@TYPE_NO", p)));
+            }
+            finally
+            {
+                data.Close();
+            }
+        }
     }
 }

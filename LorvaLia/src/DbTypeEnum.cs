@@ -24,9 +24,9 @@ namespace LorvaLia
                 case "BINARY": return DB2Type.Binary.GetHashCode();
                 case "BIGINT": return DB2Type.BigInt.GetHashCode();
                 case "CHAR": return DB2Type.Char.GetHashCode();
-                // "DATETIME" maps to DB2 Date, not Timestamp, so a value passed with this type
-                // carries no time of day.
-                case "DATETIME": return DB2Type.Date.GetHashCode();
+                // "DATETIME" maps to DB2 Timestamp, so a value passed with this type keeps its
+                // time of day.
+                case "DATETIME": return DB2Type.Timestamp.GetHashCode();
                 case "DECIMAL": return DB2Type.Decimal.GetHashCode();
                 case "DOUBLE": return DB2Type.Double.GetHashCode();
                 case "FLOAT": return DB2Type.Float.GetHashCode();
