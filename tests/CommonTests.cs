@@ -268,6 +268,37 @@ namespace Tests
         }
 
         [Fact]
+        public void LookingUpAGlassTypeLeavesNoConnectionOpen()
+        {
+            string name = "配比玻璃" + Key();
+            MatchGlassTypeData input = new MatchGlassTypeData();
+            Row(input, "T_MATCH_GLASS_TYPE", "MATCHGLASSTYPEID", 0, "MATCHGLASSTYPENAME", name);
+            MatchGlassTypeFacade types = server.Get<MatchGlassTypeFacade>();
+            types.insertEntity(input);
+            object id = types.FindAll().Tables["T_MATCH_GLASS_TYPE"].Select("MATCHGLASSTYPENAME='" + name + "'")[0]["MATCHGLASSTYPEID"];
+
+            Assert.Equal(name, types.FindByPrimaryKey(id).Tables["T_MATCH_GLASS_TYPE"].Rows[0]["MATCHGLASSTYPENAME"]);
+            int before = Sessions();
+            for (int i = 0; i < 3; i++) types.FindByPrimaryKey(id);
+            Assert.True(Sessions() <= before);
+        }
+
+        /// <summary>How many sessions the database has open now.</summary>
+        private static int Sessions()
+        {
+            IDataAccess data = DataAccessFactory.instance.CreateDataAccess();
+            data.Open();
+            try
+            {
+                return Convert.ToInt32(data.ExecuteScalar("SELECT COUNT(*) FROM pg_stat_activity WHERE datname=current_database()"));
+            }
+            finally
+            {
+                data.Close();
+            }
+        }
+
+        [Fact]
         public void OperationLogEntryGoesIntoTheServersLog()
         {
             string text = "操作日志" + Key();

@@ -14,8 +14,7 @@ namespace EntityDAO.His.Common
     public class MatchGlassTypeDAO : IEntityDAO
     {
         /// <summary>
-        /// The constructor sets this field, but both FindByPrimaryKey methods replace it with a new
-        /// opened connection. Later calls on this instance then use that new connection.
+        /// The constructor sets this field; every method of this instance runs on it.
         /// </summary>
         private IDataAccess data;
 
@@ -33,10 +32,6 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                // A new data access object is created and opened for each lookup, so the one
-                // passed to the constructor is not used by this call.
-                data = DataAccessFactory.instance.CreateDataAccess();
-                data.Open();
                 string strSql = "";
                 QueryParameterCollection qrmParm;
                 DataSet pDataSet = new DataSet();
@@ -61,8 +56,6 @@ namespace EntityDAO.His.Common
         {
             try
             {
-                data = DataAccessFactory.instance.CreateDataAccess();
-                data.Open();
                 string strSql = "";
                 QueryParameterCollection qrmParm;
                 DataSet pDataSet = new DataSet();
