@@ -268,6 +268,34 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoNewOperatorsEachKeepTheirOwnOfficeLink()
+        {
+            string k = Key();
+            OperatorData input = new OperatorData();
+            DataTable attach = new OfficeAttachData().Tables["T_OFFICEATTACH"].Copy();
+            foreach (string code in new[] { "M" + k, "N" + k })
+            {
+                TOfficeData office = new TOfficeData();
+                office.Officeid = code;
+                office.Office = "收费处" + code;
+                office.Limitfund = 0;
+                server.Get<TOfficeFacade>().Insert(office);
+                Row(input, "T_OPERATOR", "OPERATORID", "new" + code, "CODENO", code, "OPERATORNAME", "收费员" + code);
+                attach.Rows.Add(code, "new" + code);
+            }
+            input.Tables.Add(attach);
+            input.Tables.Add(new OperPrivData().Tables["T_OPERATOR_PRIVILEGE"].Copy());
+            OperatorFacade operators = server.Get<OperatorFacade>();
+            operators.insertEntity(input);
+
+            foreach (string code in new[] { "M" + k, "N" + k })
+            {
+                string id = operators.FindOperatorInfo(code).Tables[0].Rows[0]["OPERATORID"].ToString();
+                Assert.Single(server.Get<OfficeAttachFacade>().FindByPrimaryKey(new ArrayList { id, code }).Tables[0].Rows);
+            }
+        }
+
+        [Fact]
         public void LookingUpAGlassTypeLeavesNoConnectionOpen()
         {
             string name = "配比玻璃" + Key();

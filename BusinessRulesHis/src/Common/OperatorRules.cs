@@ -55,13 +55,14 @@ namespace BusinessRules.His.Common
                         // Pads to at least four digits, so serial "7" becomes "0007" and "123"
                         // becomes "0123". Values longer than four digits are kept whole.
                         newRoleId = newRoleId.PadLeft(4, '0');
+                        string oldOperatorId = dr["OPERATORID"].ToString();
                         dr["OPERATORID"] = newRoleId;
-                        // Every office link row gets the id of the operator currently in the loop.
-                        // With several added operators, all links end up with the id of the last
-                        // one.
+                        // Each office link row that carries this operator's temporary id gets its
+                        // new id, so with several added operators each keeps its own links.
                         foreach (DataRow drOfficeAttach in entityData.Tables["T_OFFICEATTACH"].Rows)
                         {
-                            drOfficeAttach["OPERATORID"] = newRoleId;
+                            if (drOfficeAttach["OPERATORID"].ToString() == oldOperatorId)
+                                drOfficeAttach["OPERATORID"] = newRoleId;
                            
                         }
                         //操作员权限表中生成数据
